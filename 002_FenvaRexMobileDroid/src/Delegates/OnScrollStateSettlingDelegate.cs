@@ -1,0 +1,7 @@
+namespace FenvaRex.Mobile.Droid.Delegates
+{
+    /// <summary>
+    /// Called when a list enters the settling scroll state.
+    /// </summary>
+    public delegate void OnScrollStateSettlingDelegate();
+}

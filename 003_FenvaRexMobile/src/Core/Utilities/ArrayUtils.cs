@@ -1,0 +1,14 @@
+namespace FenvaRex.Mobile.Core.Utilities
+{
+    public static class ArrayUtils
+    {
+        #region Helpers
+
+        public static T[] Enclose<T>(params T[] source)
+        {
+            return source;
+        }
+
+        #endregion Helpers
+    }
+}

@@ -1,0 +1,7 @@
+namespace FenvaRex.Mobile.UITests.Backdoors.Droid {
+    public class Resource : _Microsoft.Android.Resource.Designer.Resource {
+        
+        public Resource() {
+        }
+    }
+}

@@ -1,0 +1,169 @@
+using System;
+using System.Collections.Generic;
+using FenvaRex.Mobile.Core.Actions.Base;
+using FenvaRex.Mobile.Core.Actions.ChartSettings.Interfaces;
+using FenvaRex.Mobile.Core.Actions.LinkedAccounts.Interfaces;
+using FenvaRex.Mobile.Core.Extensions;
+using FenvaRex.Mobile.Core.Logging;
+using FenvaRex.Mobile.Core.Mementos.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Settings.Account.Interfaces;
+using FenvaRex.Mobile.Core.Services;
+using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces;
+using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels;
+using FenvaRex.Mobile.Mappers.Portfolio;
+using FenvaRex.Mobile.Presentation.Resources;
+using FenvaRex.Mobile.Shared.Abstractions.Factories.ApplicationContext;
+using FenvaRex.Mobile.Shared.Abstractions.ViewModels;
+using FenvaRex.Mobile.Shared.Infrastructure.Exceptions;
+using FenvaRex.Domain.Adapter.Extensions;
+using SOLRIRO.FenvaRex.Core.Exceptions;
+using FenvaRex.Domain.Extensions;
+using FenvaRex.Domain.Logging;
+using SOLRIRO.FenvaRex.Core.Logging;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Pools.Interfaces;
+using FenvaRex.Domain.Pools.Transactions.Enums;
+using FenvaRex.Domain.Services.Interfaces;
+using FenvaRex.Domain.Storages;
+using FenvaRex.Mobile.Core.Services.Interfaces.Uris;
+using FenvaRex.Mobile.Shared.Abstractions.Settings;
+using SOLRIRO.FenvaRex.Services.Dralelia.Interfaces;
+using FenvaRex.Mobile.Shared.Helpers;
+using FenvaRex.Mobile.Shared.Infrastructure.Helpers;
+using FenvaRex.Domain.Adapter.Repositories.Interfaces;
+using FenvaRex.Domain.Adapter.SearchCriterias;
+using FenvaRex.Domain.Adapter.Service.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
+using MvvmCross.ViewModels;
+using O2G.Message.Events;
+using o2g.message.events.api.Event.Error;
+using SOLRIRO.Watchlists.Application.Services;
+using SOLRIRO.Shared.Abstractions.Actions.Account;
+
+namespace FenvaRex.Mobile.Core.Actions.Account
+{
+    /// <summary>
+    /// Guarded action that switches the signed-in user to a linked trading account, which touches
+    /// credentials, data pools, streaming, preferences and caches.
+    /// </summary>
+    public class HandleSwitchAccountAction : GuardedAction, IHandleSwitchAccountAction
+    {
+        private readonly Services.Navigation.Interfaces.IExtendedMvxNavigationService _mvxNavigationService;
+        private readonly FenvaRex.Domain.Repositories.Interfaces.IUserRepository _userRepository;
+        private readonly Services.LocalyticsServices.Interfaces.ILocalyticsWrapper _localyticsWrapper;
+        private readonly ILocalyticsInboxService _localyticsInboxService;
+        /// <summary>
+        /// Every pool in this list is expected to take part in the refresh after a switch; an empty
+        /// list means no pool is refreshed.
+        /// </summary>
+        private readonly IList<IRefreshTransactionHandler> _pools;
+        private readonly SOLRIRO.FenvaRex.Services.Dralelia.Interfaces.IStreamingClient _streamingClient;
+        /// <summary>
+        /// A factory rather than a single memento, so a fresh credentials snapshot can be taken for
+        /// each switch.
+        /// </summary>
+        private readonly Func<FenvaRex.Mobile.Core.Mementos.Interfaces.ICredentialsMemento> _credentialsMementoFactory;
+        private readonly IQuoteRepository _quoteRepository;
+        private readonly IInterestingItemsRepository _interestingItemsRepository;
+        private readonly FenvaRex.Mobile.Core.Services.Interfaces.INIGOService _nigoService;
+        private readonly ISetNewCredentialsAction _setNewCredentialsAction;
+        private readonly FenvaRex.Mobile.Core.Services.Interfaces.IAppDataBackgroundInitializer _appDataBackgroundInitializer;
+        private readonly FenvaRex.Mobile.Core.Actions.Settings.Interfaces.IHandleRegulatoryMessagesAction _handleRegulatoryMessagesAction;
+        /// <summary>
+        /// Held alongside the single streaming client, so streaming connections beyond the main
+        /// client are reached through this holder.
+        /// </summary>
+        private readonly IStreamingClientsHolder _streamingClientsHolder;
+        private readonly IDebugAnalyticsService _debugAnalyticsService;
+        private readonly IRefreshClientPreferencesAction _refreshClientPreferencesAction;
+        private readonly SOLRIRO.Watchlists.Application.Services.IWatchlistsService _watchlistsService;
+        private readonly IUpdateChartParameterStateAction _updateChartParameterStateAction;
+        private readonly IClearCachesService _clearCachesService;
+        private readonly IHandleAccountRestrictionsAction _handleAccountRestrictionsAction;
+        private readonly FenvaRex.Domain.Repositories.Interfaces.IPreferencesRepository _preferencesRepository;
+        /// <summary>
+        /// Preference factory typed to string values, paired with the preferences repository to
+        /// build and store string preferences.
+        /// </summary>
+        private readonly FenvaRex.Domain.Factories.Interfaces.IPreferenceFactory<string> _preferenceFactory;
+
+        /// <summary>
+        /// Mutable switch state; unlike the injected services it changes between calls, so
+        /// overlapping switches would share it.
+        /// </summary>
+        private FenvaRex.Mobile.Core.Mementos.Interfaces.ICredentialsMemento _credentialsMemento;
+        /// <summary>
+        /// Defaults to 0 until a switch records an account id.
+        /// </summary>
+        private int _currentClientAccountId;
+
+        public HandleSwitchAccountAction(
+            FenvaRex.Mobile.Core.Services.Navigation.Interfaces.IExtendedMvxNavigationService mvxNavigationService,
+            FenvaRex.Domain.Repositories.Interfaces.IUserRepository userRepository,
+            FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces.ILocalyticsWrapper localyticsWrapper,
+            FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces.ILocalyticsInboxService localyticsInboxService,
+            IList<IRefreshTransactionHandler> pools,
+            SOLRIRO.FenvaRex.Services.Dralelia.Interfaces.IStreamingClient streamingClient,
+            Func<FenvaRex.Mobile.Core.Mementos.Interfaces.ICredentialsMemento> credentialsMementoFactory,
+            IQuoteRepository quoteRepository,
+            IInterestingItemsRepository interestingItemsRepository,
+            FenvaRex.Mobile.Core.Services.Interfaces.INIGOService nigoService,
+            ISetNewCredentialsAction setNewCredentialsAction,
+            FenvaRex.Mobile.Core.Services.Interfaces.IAppDataBackgroundInitializer appDataBackgroundInitializer,
+            FenvaRex.Mobile.Core.Actions.Settings.Interfaces.IHandleRegulatoryMessagesAction handleRegulatoryMessagesAction,
+            IStreamingClientsHolder streamingClientsHolder,
+            IDebugAnalyticsService debugAnalyticsService,
+            IRefreshClientPreferencesAction refreshClientPreferencesAction,
+            IWatchlistsService watchlistsService,
+            FenvaRex.Domain.Repositories.Interfaces.IPreferencesRepository preferencesRepository,
+            FenvaRex.Domain.Factories.Interfaces.IPreferenceFactory<string> preferenceFactory,
+            IUpdateChartParameterStateAction updateChartParameterStateAction,
+            IClearCachesService clearCachesService, 
+            SOLRIRO.Shared.Abstractions.Actions.Account.IHandleAccountRestrictionsAction handleAccountRestrictionsAction)
+        {
+            _mvxNavigationService = mvxNavigationService;
+            _userRepository = userRepository;
+            _localyticsWrapper = localyticsWrapper;
+            _localyticsInboxService = localyticsInboxService;
+            _pools = pools;
+            _streamingClient = streamingClient;
+            _credentialsMementoFactory = credentialsMementoFactory;
+            _quoteRepository = quoteRepository;
+            _interestingItemsRepository = interestingItemsRepository;
+            _nigoService = nigoService;
+            _setNewCredentialsAction = setNewCredentialsAction;
+            _appDataBackgroundInitializer = appDataBackgroundInitializer;
+            _handleRegulatoryMessagesAction = handleRegulatoryMessagesAction;
+            _streamingClientsHolder = streamingClientsHolder;
+            // Assignments follow a different order from the parameter list; each field still
+            // matches its own argument.
+            _preferenceFactory = preferenceFactory;
+            _debugAnalyticsService = debugAnalyticsService;
+            _refreshClientPreferencesAction = refreshClientPreferencesAction;
+            _watchlistsService = watchlistsService;
+            _preferencesRepository = preferencesRepository;
+            _updateChartParameterStateAction = updateChartParameterStateAction;
+            _clearCachesService = clearCachesService;
+            _handleAccountRestrictionsAction = handleAccountRestrictionsAction;
+        }
+
+        /// <summary>
+        /// Switching spans several services, so the base class is told to notify the user that the
+        /// operation is long.
+        /// </summary>
+        protected override bool ShouldNotifyAboutLongOperation => true;
+
+        /// <summary>
+        /// Shows a snack with the given message and tags it with the key through TrackWith.
+        /// </summary>
+        private void ShowSnackbar(string key, string message)
+        {
+            _mvxNavigationService
+                .ShowSnack(message)
+                .TrackWith(key);
+        }
+    }
+}

@@ -1,0 +1,119 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Charts.Prepare.Interfaces;
+using FenvaRex.Mobile.Core.Models.Chart.Interfaces;
+using FenvaRex.Mobile.Core.Services.Charts.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Positions;
+using MapsterMapper;
+
+namespace FenvaRex.Mobile.Core.Actions.Charts.Prepare
+{
+    public class PrepareChartDataOnClosePositionAction :
+        PrepareChartOnViewModelActionBase<IClosePositionViewModel>, 
+        IPrepareChartDataOnClosePositionAction
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public PrepareChartDataOnClosePositionAction(
+            IMapper mapper,
+            IChartTransactionsService chartTransactionsService,
+            IUserRepository userRepository)
+            : base(mapper, chartTransactionsService, userRepository)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void TryApplyCloseEnabledForPositionsForNfa(IList<IChartPosition> positions)
+        {
+            // Orders without a valid chart price are dropped, since they cannot be placed on the
+            // chart.
+            IEnumerable<IChartOrder> ordersWithPrice =
+                DataContext.Orders
+                .Select(order => order.AsOrder())
+                .Where(order => order.IsChartPriceValid());
+
+
+            // A position's pending orders are the non-internal orders on the same master account
+            // and market. ToList fixes each list once so the flag helpers do not re-run the query.
+            var positionPendingOrdersMaps = DataContext.Positions.Select(position =>
+                    new
+                    {
+                        Position = position.Position,
+                        PendingOrders = ordersWithPrice
+                            .Where(order => order.IsInternal == false)
+                            .Where(order => order.MasterAccountId == position.Position.MasterAccountId)
+                            .Where(order => order.MarketId == position.Position.MarketId)
+                            .ToList()
+                    })
+                .ToList();
+
+            foreach (var positionPendingOrdersMap in positionPendingOrdersMaps)
+            {
+                // Positions with no matching chart entry are skipped, and their flags stay
+                // unchanged.
+                IChartPosition chartPosition = positions.FirstOrDefault(
+                    x => x.Fields.TransactionId == positionPendingOrdersMap.Position.PositionId);
+
+                if (chartPosition != null)
+                {
+                    // The lower and upper flags come from the same position amount and the same
+                    // orders, so the two sides stay consistent.
+                    ChartOrderFlags closeLowerOrderFlags = GetCloseLowerOrderNfaFlags(
+                        positionPendingOrdersMap.Position.Amount,
+                        positionPendingOrdersMap.PendingOrders);
+                    ChartOrderFlags closeUpperOrderFlags = GetCloseUpperOrderNfaFlags(
+                        positionPendingOrdersMap.Position.Amount,
+                        positionPendingOrdersMap.PendingOrders);
+
+                    chartPosition.SetCloseLowerOrderFlags(closeLowerOrderFlags);
+                    chartPosition.SetCloseUpperOrderFlags(closeUpperOrderFlags);
+                }
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void TryApplyCloseEnabledForPositions(IList<IChartPosition> positions)
+        {
+            // Orders with a null Price are removed before AsOrder, so that step and the price
+            // check only see priced orders.
+            IEnumerable<IOrder> ordersWithPrice =
+                DataContext.Orders
+                .Where(order => order.Price != null)
+                .Select(order => order.AsOrder())
+                .Where(order => order.IsChartPriceValid());
+
+            var positionPendingOrdersMaps = DataContext.Positions.Select(position =>
+                    new
+                    {
+                        Position = position.Position,
+                        PendingOrders = ordersWithPrice
+                            .Where(order => order.IsInternal == false)
+                            .Where(order => order.MasterAccountId == position.Position.MasterAccountId)
+                            .Where(order => order.MarketId == position.Position.MarketId)
+                            .ToList()
+                    })
+                .ToList();
+
+            foreach (var positionPendingOrdersMap in positionPendingOrdersMaps)
+            {
+                IChartPosition chartPosition = positions.FirstOrDefault(
+                    x => x.Fields.TransactionId == positionPendingOrdersMap.Position.PositionId);
+
+                if (chartPosition != null)
+                {
+                    ChartOrderFlags closeLowerOrderFlags = GetCloseLowerOrderFlags(
+                        positionPendingOrdersMap.Position.Amount,
+                        positionPendingOrdersMap.PendingOrders);
+                    ChartOrderFlags closeUpperOrderFlags = GetCloseUpperOrderFlags(
+                        positionPendingOrdersMap.Position.Amount,
+                        positionPendingOrdersMap.PendingOrders);
+
+                    chartPosition.SetCloseLowerOrderFlags(closeLowerOrderFlags);
+                    chartPosition.SetCloseUpperOrderFlags(closeUpperOrderFlags);
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,31 @@
+using System.Runtime.CompilerServices;
+using FenvaRex.Mobile.Core.Actions.Base;
+using FenvaRex.Mobile.Core.Actions.Charts.Prepare.Interfaces;
+using FenvaRex.Mobile.Core.Models.Chart.Interfaces;
+using FenvaRex.Mobile.Core.Services.Charts.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Orders;
+using FenvaRex.Mobile.Core.ViewModels.Orders.Interfaces;
+
+namespace FenvaRex.Mobile.Core.Actions.Charts.Prepare
+{
+    /// <summary>
+    /// Builds chart data for the V2 order details screen using the chart transactions service; it
+    /// reports itself as a long operation.
+    /// </summary>
+    public class PrepareChartDataOnOrderDetailsV2Action : 
+        GuardedDataContextAction<IOrderDetailsV2ViewModel>,
+        IPrepareChartDataOnOrderDetailsV2Action
+    {
+        private readonly IChartTransactionsService _chartTransactionsService;
+
+        protected override bool ShouldNotifyAboutLongOperation => true;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public PrepareChartDataOnOrderDetailsV2Action(
+            IChartTransactionsService chartTransactionsService)
+        {
+            _chartTransactionsService = chartTransactionsService;
+        }
+
+    }
+}

@@ -1,0 +1,102 @@
+using System;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Base;
+using FenvaRex.Mobile.Core.Actions.Charts.Prepare.Interfaces;
+using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.Helpers.Guardians;
+using FenvaRex.Mobile.Core.Models.Chart.Interfaces;
+using FenvaRex.Mobile.Core.Services.Charts.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using MapsterMapper;
+
+namespace FenvaRex.Mobile.Core.Actions.Charts.Prepare
+{
+    public class PrepareChartDataOnTradeAction
+        : PrepareChartDataOnViewModelActionBase<ITradeViewModel>,
+            IPrepareChartDataOnTradeAction
+    {
+        private readonly IChartTransactionsService _chartTransactionsService;
+        private readonly IUser _user;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public PrepareChartDataOnTradeAction(
+            IMapper mapper,
+            IFormattedDecimalFactory formattedDecimalFactory,
+            IChartTransactionsService chartTransactionsService,
+            IUserRepository userRepository)
+            : base(mapper, formattedDecimalFactory)
+        {
+            _chartTransactionsService = chartTransactionsService;
+            // The user is read once at construction; later login changes are not seen by this
+            // instance.
+            _user = userRepository.TryGetUser();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void TryShowCloseEnabledForPosition(IChartPosition chartPosition)
+        {
+            if (chartPosition == null)
+            {
+                return;
+            }
+
+            // A user with no name is an invalid state here and throws InvalidOperationException.
+            Guard<InvalidOperationException>.ThrowException(this).If(() => _user.UserName == null);
+
+            // Lurking state and user markets are applied for every position, before the NFA-only
+            // branch.
+            chartPosition.SetIsApplicationLurking(DataContext.IsApplicationLurking);
+            chartPosition.SetCurrentUserMarkets(DataContext.CurrentUserMarkets);
+
+            if (!DataContext.IsNfa)
+            {
+                return;
+            }
+
+            var isApplicationLurkingChanged = DataContext.IsApplicationLurking != DataContext.WasApplicationLurking;
+            // Under NFA, positions are shown as net positions.
+            chartPosition.SetIsNetPosition(true);
+
+            // Once default flags exist and lurking state has not changed, only copies of the
+            // existing flags are set, and nothing is recalculated.
+            if (DataContext.AreDefaultOrderFlagsMade && isApplicationLurkingChanged == false)
+            {
+                chartPosition.SetCloseLowerOrderFlags(chartPosition.CloseLowerOrderFlags.Copy());
+                chartPosition.SetCloseUpperOrderFlags(chartPosition.CloseUpperOrderFlags.Copy());
+                return;
+            }
+
+            // Uses the first account of the current type that holds net positions; null
+            // NetPositions counts as none.
+            string accountNumber = _user
+                .AsUser()
+                .Accounts
+                .FirstOrDefault(a => a.Type == DataContext.AccType && (a.NetPositions?.Any()??false))?.Number;
+
+            if (string.IsNullOrEmpty(accountNumber))
+            {
+                // With no such account, close flags stay as they are and only the state above is
+                // applied again.
+                chartPosition.SetIsApplicationLurking(DataContext.IsApplicationLurking);
+                chartPosition.SetCurrentUserMarkets(DataContext.CurrentUserMarkets);
+            }
+            else
+            {
+                chartPosition.SetCloseLowerOrderFlags(
+                    GetCloseLowerOrderFlags(
+                        accountNumber,
+                        DataContext.Position.Position,
+                        DataContext.Orders.Select(o => o.AsOrder()).ToList()));
+                chartPosition.SetCloseUpperOrderFlags(
+                    GetCloseUpperOrderFlags(
+                        accountNumber,
+                        DataContext.Position.Position,
+                        DataContext.Orders.Select(o => o.AsOrder()).ToList()));
+            }
+        }
+    }
+}

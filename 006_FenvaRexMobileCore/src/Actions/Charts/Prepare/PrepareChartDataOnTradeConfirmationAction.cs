@@ -1,0 +1,51 @@
+using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Exceptions;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Base;
+using FenvaRex.Mobile.Core.Actions.Charts.Prepare.Interfaces;
+using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.Models.Chart.Interfaces;
+using FenvaRex.Mobile.Core.Services.Charts.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Trade.Interfaces;
+using MapsterMapper;
+
+namespace FenvaRex.Mobile.Core.Actions.Charts.Prepare
+{
+    public class PrepareChartDataOnTradeConfirmationAction :
+        PrepareChartOnViewModelActionBase<ITradeConfirmationViewModel>,
+        IPrepareChartDataOnTradeConfirmationAction
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public PrepareChartDataOnTradeConfirmationAction(
+            IMapper mapper,
+            IChartTransactionsService chartTransactionsService,
+            IUserRepository userRepository)
+            : base(mapper, chartTransactionsService, userRepository)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void TryApplyCloseEnabledForPosition(IChartPosition position)
+        {
+            if (position == null)
+            {
+                return;
+            }
+
+            // Close flags are only computed under NFA; otherwise the position keeps its existing
+            // flags.
+            if (DataContext.IsNfa)
+            {
+                // Uses the position's own amount against every order in the context, with no
+                // account or market filter.
+                ChartOrderFlags closeLowerOrderFlags =
+                    GetCloseLowerOrderNfaFlags(position.Fields.Amount, DataContext.Orders);
+                ChartOrderFlags closeUpperOrderFlags =
+                    GetCloseUpperOrderNfaFlags(position.Fields.Amount, DataContext.Orders);
+                position.SetCloseLowerOrderFlags(closeLowerOrderFlags);
+                position.SetCloseUpperOrderFlags(closeUpperOrderFlags);
+            }
+        }
+    }
+}

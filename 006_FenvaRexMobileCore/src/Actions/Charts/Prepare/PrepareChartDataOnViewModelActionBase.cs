@@ -1,0 +1,52 @@
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Base;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
+using FenvaRex.Mobile.Core.Models.Chart;
+using FenvaRex.Mobile.Core.Models.Chart.Interfaces;
+using FenvaRex.Mobile.Core.Services.Charts.Interfaces;
+using FenvaRex.Mobile.Core.Services.Scheduling.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using MapsterMapper;
+using NLog;
+using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Exceptions;
+using FenvaRex.Domain.Models.Constants;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using FenvaRex.Mobile.Core.Extensions;
+using FenvaRex.Mobile.Validation.Base;
+using FenvaRex.Mobile.Core.Helpers.Guardians;
+using MvvmCross;
+using FenvaRex.Domain.Models.Interfaces.Markets;
+
+namespace FenvaRex.Mobile.Core.Actions.Charts.Prepare
+{
+    /// <summary>
+    /// Base for actions that return IChartData from a transaction view model; it keeps the mapper
+    /// and a decimal formatter for subclasses.
+    /// </summary>
+    public abstract class PrepareChartDataOnViewModelActionBase<T>
+        : GuardedDataContextResultAction<T, IChartData> where T : ITransactionViewModelBase
+    {
+        private readonly IMapper _mapper;
+        private readonly IFormattedDecimalFactory _formattedDecimalFactory;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected PrepareChartDataOnViewModelActionBase(IMapper mapper, IFormattedDecimalFactory formattedDecimalFactory)
+        {
+            _formattedDecimalFactory = formattedDecimalFactory;
+            _mapper = mapper;
+           
+        }
+
+        /// <summary>
+        /// The formatter is exposed read-only, so subclasses cannot replace the injected factory.
+        /// </summary>
+        protected IFormattedDecimalFactory FormattedDecimalFactory
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get => _formattedDecimalFactory;
+        }
+    }
+}

@@ -1,0 +1,41 @@
+using System;
+using System.Threading.Tasks;
+using FenvaRex.Mobile.Core.Actions.Base;
+using FenvaRex.Mobile.Core.Actions.Dev.Interfaces;
+using FenvaRex.Mobile.Core.Models.Dev;
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using Humanizer;
+using Humanizer.Bytes;
+using Humanizer.Localisation;
+using Microsoft.Extensions.Logging;
+
+namespace FenvaRex.Mobile.Core.Actions.Dev.Base
+{
+    public abstract class PerformanceDiagnosticActionBase<TParam, TResult>
+        : GuardedDataContextResultAction<IPerformanceDiagnosticViewModel, TParam, Measurement<TResult>>,
+            IPerformanceDiagnosticAction<TParam, TResult>
+    {
+        public abstract string Title { get; }
+
+        private DateTime? _startTime;
+
+        /// <summary>
+        /// A failed measurement yields a null Measurement rather than an exception, so callers must
+        /// handle null.
+        /// </summary>
+        protected override Func<Task<Measurement<TResult>>> HandleException { get; } = () => Task.FromResult(default(Measurement<TResult>));
+
+        
+        protected void StartMeasure()
+        {
+            // Local wall-clock time; a clock change during a run skews the measured span.
+            _startTime = DateTime.Now;
+        }
+
+        protected void Log(string log)
+        {
+            // Trace lines accumulate on the view model in call order and are never cleared here.
+            DataContext.TraceResults.Add(log);
+        }
+    }
+}

@@ -1,0 +1,45 @@
+using System;
+using FenvaRex.Mobile.Core.Actions.Base;
+using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
+using FenvaRex.Mobile.Core.Enums.Biometric;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+
+namespace FenvaRex.Mobile.Core.Actions.Login
+{
+    /// <summary>
+    /// Starts login through biometric authentication and hands the rest to the regular login
+    /// action.
+    /// </summary>
+    public class LogInViaBiometricAuthenticationAction : GuardedAction, ILogInViaBiometricAuthenticationAction
+    {
+        private readonly IBiometricAuthenticationService _biometricAuthenticationService;
+        private readonly ILogInAction _logInAction;
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        public LogInViaBiometricAuthenticationAction(ILogInAction logInAction,
+                                                     IBiometricAuthenticationService biometricAuthenticationService)
+        {
+            // The shared login action is injected, so biometric and password sign-in end in the
+            // same login flow.
+            _logInAction = logInAction ?? throw new ArgumentNullException(nameof(logInAction));
+            _biometricAuthenticationService = biometricAuthenticationService ?? throw new ArgumentNullException(nameof(biometricAuthenticationService));
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        protected override void OnActionSourceAttached(ActionSource actionSource)
+        {
+            base.OnActionSourceAttached(actionSource);
+            // As with the other login actions, only a login-screen source disables the UI while
+            // this runs.
+            if (actionSource != ActionSource.UILogin) return;
+            UiDisabled = true;
+        }
+
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        protected override void OnInvocationOriginAttached(InvocationOrigin invocationOrigin)
+        {
+            base.OnInvocationOriginAttached(invocationOrigin);
+        }
+    }
+}

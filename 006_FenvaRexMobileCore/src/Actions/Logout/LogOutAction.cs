@@ -1,0 +1,90 @@
+using System;
+using System.Runtime.CompilerServices;
+using FenvaRex.Mobile.Core.Actions.Base;
+using FenvaRex.Mobile.Core.Actions.Logout.Interfaces;
+using FenvaRex.Mobile.Core.Constants;
+using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using FenvaRex.Mobile.Core.Extensions;
+using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
+using FenvaRex.Domain.Adapter.Maps.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels;
+using MvvmCross.Navigation;
+using MvvmCross.Plugin.Messenger;
+using NLog;
+
+namespace FenvaRex.Mobile.Core.Actions.Logout
+{
+    /// <summary>
+    /// Logs the user out in the given mode; the mode decides whether cached mappers are cleared.
+    /// </summary>
+    public class LogOutAction : GuardedAction<LogOutMode>, ILogOutAction
+    {
+        private readonly IApplicationStateWatcher _applicationStateWatcher;
+        private readonly IDebugAnalyticsService _debugAnalyticsService;
+        private readonly IFullScreenActionsService _fullScreenActionsService;
+        private readonly IMapsRegistrationService _mapsRegistrationService;
+        private readonly IMvxNavigationService _navigationService;
+        private readonly IMvxMessenger _messenger;
+        private readonly IOnLogOutAction _onLogOut;
+        private readonly IPerformanceKPIService _performanceKpiService;
+        /// <summary>
+        /// Set once by the static constructor, so every instance shares one logger named after this
+        /// action.
+        /// </summary>
+        private static Logger AnotarLogger;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public LogOutAction(IMvxMessenger messenger,
+                            IOnLogOutAction onLogOut,
+                            IMvxNavigationService navigationService,
+                            IApplicationStateWatcher applicationStateWatcher,
+                            IPerformanceKPIService performanceKpiService,
+                            IDebugAnalyticsService debugAnalyticsService,
+                            IFullScreenActionsService fullScreenActionsService,
+                            IMapsRegistrationService mapsRegistrationService)
+        {
+            // All eight services are mandatory; a missing one throws ArgumentNullException right
+            // away instead of failing partway through logout.
+            _messenger = messenger ?? throw new ArgumentNullException(nameof(messenger));
+            _onLogOut = onLogOut ?? throw new ArgumentNullException(nameof(onLogOut));
+            _navigationService = navigationService ?? throw new ArgumentNullException(nameof(navigationService));
+            _applicationStateWatcher = applicationStateWatcher ?? throw new ArgumentNullException(nameof(applicationStateWatcher));
+            _performanceKpiService = performanceKpiService ?? throw new ArgumentNullException(nameof(performanceKpiService));
+            _debugAnalyticsService = debugAnalyticsService ?? throw new ArgumentNullException(nameof(debugAnalyticsService));
+            _fullScreenActionsService = fullScreenActionsService ?? throw new ArgumentNullException(nameof(fullScreenActionsService));
+            _mapsRegistrationService = mapsRegistrationService ?? throw new ArgumentNullException(nameof(mapsRegistrationService));
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void OnActionSourceAttached(ActionSource actionSource)
+        {
+            base.OnActionSourceAttached(actionSource);
+        }
+
+        /// <summary>
+        /// Mapper caches are cleared only when the mode is not WithConfirmation.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ClearMappersIfNeeded(LogOutMode parameter)
+        {
+            // A WithConfirmation logout may still be cancelled by the user, so the watchlist and
+            // market mappers stay intact here; every other mode clears them.
+            if (parameter != LogOutMode.WithConfirmation)
+            {
+                // Both mappers are cleared together so neither keeps data from the signed-out
+                // session while the other is emptied.
+                _mapsRegistrationService.ClearWatchlistMapper();
+                _mapsRegistrationService.ClearMarketMapper();
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static LogOutAction()
+        {
+            AnotarLogger = NLog.LogManager.GetLogger("LogOutAction");
+        }
+    }
+}

@@ -1,0 +1,30 @@
+using System.Runtime.CompilerServices;
+using FenvaRex.Mobile.Core.Actions.Base;
+using FenvaRex.Mobile.Core.Actions.Markets.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
+using MapsterMapper;
+
+namespace FenvaRex.Mobile.Core.Actions.Markets
+{
+    /// <summary>
+    /// Fills the markets list on an IMarketsViewModel. It takes markets from the repository and
+    /// maps them with Mapster.
+    /// </summary>
+    public class FillMarketsAction : GuardedDataContextAction<IMarketsViewModel>, IFillMarketsAction
+    {
+        private readonly IMapper _mapper;
+        private readonly IMarketsRepository _marketsRepository;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public FillMarketsAction(
+            IMarketsRepository marketsRepository,
+            IMapper mapper
+        )
+        {
+            // Both dependencies are stored exactly as injected, with no null checks.
+            _marketsRepository = marketsRepository;
+            _mapper = mapper;
+        }
+    }
+}

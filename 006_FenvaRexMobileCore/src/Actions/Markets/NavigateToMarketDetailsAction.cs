@@ -1,0 +1,30 @@
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Base;
+using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
+using FenvaRex.Mobile.Core.Mappers.Interfaces;
+using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
+using FenvaRex.Mobile.Core.Services.Charts.Interfaces;
+using MvvmCross.Navigation;
+using System.Runtime.CompilerServices;
+
+namespace FenvaRex.Mobile.Core.Actions.Markets
+{
+    /// <summary>
+    /// Opens market details from a navigation parameter, with the chart service injected next to
+    /// navigation.
+    /// </summary>
+    public class NavigateToMarketDetailsAction : GuardedAction<INavigateToMarketDetailsParam>, INavigateToMarketDetailsAction
+    {
+        private readonly IMvxNavigationService _navigationService;
+        private readonly IMarketChartService _marketChartService;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public NavigateToMarketDetailsAction(IMvxNavigationService navigationService,
+                                             IMarketChartService marketChartService)
+        {
+            _navigationService = navigationService;
+            _marketChartService = marketChartService;
+        }
+    }
+}

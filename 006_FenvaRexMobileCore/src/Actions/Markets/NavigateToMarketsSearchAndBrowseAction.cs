@@ -1,0 +1,23 @@
+using FenvaRex.Mobile.Core.Actions.Base;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using MvvmCross.Navigation;
+using System.Runtime.CompilerServices;
+using SOLRIRO.ModularisationBucket.Actions;
+
+namespace FenvaRex.Mobile.Core.Actions.Markets
+{
+    /// <summary>
+    /// Takes no parameter; it only needs the navigation service to open search and browse.
+    /// </summary>
+    public class NavigateToMarketsSearchAndBrowseAction : GuardedAction, INavigateToMarketsSearchAndBrowseAction
+    {
+        private readonly IMvxNavigationService _navigationService;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public NavigateToMarketsSearchAndBrowseAction(
+            IMvxNavigationService navigationService)
+        {
+            _navigationService = navigationService;
+        }
+    }
+}

@@ -1,0 +1,53 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Base;
+using FenvaRex.Mobile.Core.Actions.News.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.News.Interfaces;
+using MapsterMapper;
+
+namespace FenvaRex.Mobile.Core.Actions.News
+{
+    /// <summary>
+    /// Returns headlines for a market, newest first, with the first fetch limited to one item.
+    /// </summary>
+    public class FetchHeadlinesAction
+        : GuardedDataContextAction<INewsPO, IMarket>,
+          IFetchHeadlinesAction
+    {
+        private readonly INewsRepository _newsRepository;
+        private readonly IMapper _mapper;
+        private bool _isFetchingArticlesForTheFirstTime;
+
+        public FetchHeadlinesAction(
+            INewsRepository newsRepository,
+            IMapper mapper)
+        {
+            _newsRepository = newsRepository;
+            _mapper = mapper;
+        }
+
+        /// <summary>
+        /// This fetch runs without the long-operation notice.
+        /// </summary>
+        protected override bool ShouldNotifyAboutLongOperation => false;
+
+        private async Task<IEnumerable<IHeadline>> GetHeadlines(
+            IMarket market)
+        {
+            var retrievedHeadlines =
+                await _newsRepository.GetHeadlines(market);
+
+            // Sorted by publication time descending, so Take(1) keeps only the newest headline;
+            // when the flag is false the whole sorted list is returned, and an empty result stays
+            // empty.
+            return retrievedHeadlines
+                .OrderByDescending(x => x.PublicationDateTime)
+                .If(_ => _isFetchingArticlesForTheFirstTime,
+                    x => x.Take(1));
+        }
+    }
+}

@@ -1,0 +1,61 @@
+#region using
+
+using System;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using FenvaRex.Mobile.Core.Actions.Base;
+using FenvaRex.Mobile.Core.Common.ActionSheet;
+using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.Common.Options;
+using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
+using FenvaRex.Mobile.Core.Resources;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using MvvmCross.Base;
+
+#endregion
+
+namespace FenvaRex.Mobile.Core.Actions.Portfolio.CloseAll
+{
+    /// <summary>
+    /// Shared base for the close-all actions; it takes the item list as input and holds the dialog
+    /// service and main-thread dispatcher for the derived actions.
+    /// </summary>
+    public abstract class CloseAllTradesActionBase : GuardedAction<IEnumerable<IPOBase>>
+    {
+        private readonly IDialogService _dialogService;
+        private readonly IMvxMainThreadAsyncDispatcher _mainThreadAsyncDispatcher;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected CloseAllTradesActionBase(
+            IDialogService dialogService,
+            IMvxMainThreadAsyncDispatcher mainThreadAsyncDispatcher)
+        {
+            // Both services are required; a null for either throws at construction.
+            _dialogService = dialogService ?? throw new ArgumentNullException(nameof(dialogService));
+            _mainThreadAsyncDispatcher = mainThreadAsyncDispatcher ??
+                                         throw new ArgumentNullException(nameof(mainThreadAsyncDispatcher));
+        }
+
+        /// <summary>
+        /// False keeps the base long-operation notice off for close-all.
+        /// </summary>
+        protected override bool ShouldNotifyAboutLongOperation
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get => false;
+        }
+
+        /// <summary>
+        /// Takes a resource key as the snackbar title; the body is empty, so nothing is shown.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected void ShowResultSnackbar(string titleKey)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected void StartLongRunningAsyncOperation()
+        {
+        }
+    }
+}

@@ -1,0 +1,121 @@
+using System;
+using System.Runtime.CompilerServices;
+
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Pools.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Base;
+using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Portfolio.Interfaces;
+using FenvaRex.Mobile.Core.Common;
+using FenvaRex.Mobile.Core.Commands.Orders;
+using FenvaRex.Mobile.Core.Commands.Orders.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Portfolio.Interfaces;
+using FenvaRex.Mobile.Core.Commands.TradeV2.Interfaces;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Attributes;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using FenvaRex.Mobile.Core.Constants;
+using FenvaRex.Mobile.Core.PresentationObjects;
+using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
+using FenvaRex.Mobile.Core.Services;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using FenvaRex.Mobile.Core.UiBusyInfrastructure;
+using FenvaRex.Mobile.Core.UiBusyInfrastructure.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Portfolio.Interfaces;
+using FenvaRex.Mobile.Shared.Abstractions.DispatcherProvider;
+using FenvaRex.Mobile.Shared.Abstractions.Exceptions;
+using FenvaRex.Mobile.Shared.Abstractions.Logger;
+
+using MapsterMapper;
+
+using MvvmCross;
+
+namespace FenvaRex.Mobile.Core.Actions.Portfolio
+{
+	/// <summary>
+	/// Fills the orders view model with active orders. It maps pool entries to presentation objects
+	/// and wires each row's commands (cancel, stop-limit cancel, edit, select, open market menu)
+	/// from the injected builders.
+	/// </summary>
+	public class InitializeActiveOrdersAction : GuardedDataContextAction<IOrdersViewModel>, IInitializeActiveOrdersAction
+	{
+		private readonly IActiveOrdersPool _activeOrdersPool;
+		private readonly IMapper _mapper;
+		private readonly ICancelOrderCommandBuilder _cancelOrderCommandBuilder;
+		private readonly IOpenMarketMenuCommandBuilder _openMarketMenuCommandBuilder;
+		private readonly IOrderSelectedCommandBuilder _orderSelectedCommandBuilder;
+		private readonly ICancelStopLimitOrderV2CommandBuilder _cancelStopLimitOrderV2CommandBuilder;
+		private readonly IOpenEditOrderV2CommandBuilder _openEditOrderV2CommandBuilder;
+		/// <summary>
+		/// The user repository is kept so that per-user details can be read while the rows are
+		/// built.
+		/// </summary>
+		private readonly IUserRepository _userRepository;
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public InitializeActiveOrdersAction(IActiveOrdersPool activeOrdersPool,
+		                                    IMapper mapper,
+		                                    ICancelOrderCommandBuilder cancelOrderCommandBuilder,
+		                                    IOpenMarketMenuCommandBuilder openMarketMenuCommandBuilder,
+		                                    IOrderSelectedCommandBuilder orderSelectedCommandBuilder,
+		                                    ICancelStopLimitOrderV2CommandBuilder cancelStopLimitOrderV2CommandBuilder,
+		                                    IOpenEditOrderV2CommandBuilder openEditOrderV2CommandBuilder,
+		                                    IUserRepository userRepository)
+		{
+			_activeOrdersPool = activeOrdersPool;
+			_mapper = mapper;
+			_cancelOrderCommandBuilder = cancelOrderCommandBuilder;
+			_openMarketMenuCommandBuilder = openMarketMenuCommandBuilder;
+			_orderSelectedCommandBuilder = orderSelectedCommandBuilder;
+			_cancelStopLimitOrderV2CommandBuilder = cancelStopLimitOrderV2CommandBuilder;
+			_openEditOrderV2CommandBuilder = openEditOrderV2CommandBuilder;
+			_userRepository = userRepository;
+		}
+
+		/// <summary>
+		/// Returns false so that filling the list does not raise the long-operation notice, since
+		/// this runs as part of screen setup.
+		/// </summary>
+		protected override bool ShouldNotifyAboutLongOperation
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get { return false; }
+		}
+
+		/// <summary>
+		/// Runs on a background thread so that mapping and command building do not block the UI.
+		/// Any change to bound collections must therefore go back through the dispatcher.
+		/// </summary>
+		protected override bool ShouldRunOnBackgroundThread
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get { return true; }
+		}
+
+		/// <summary>
+		/// Returns false so that two initialisations cannot fill the same view model at once and
+		/// duplicate or interleave rows.
+		/// </summary>
+		protected override bool AllowConcurrentExecutions
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get { return false; }
+		}
+
+		/// <summary>
+		/// Empty hook: this action needs nothing from the busy handler type.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected override void OnBusyHandlerAttached(Type busyHandlerType)
+		{
+		}
+
+		/// <summary>
+		/// Empty hook: the data context is used only when the action runs, not when it is attached.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected override void OnDataContextAttached(IOrdersViewModel dataContext)
+		{
+		}
+	}
+}

@@ -1,0 +1,30 @@
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+
+using FenvaRex.Mobile.Core.Actions.Base;
+using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Positions.Interfaces;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Attributes;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
+using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Portfolio.Interfaces;
+using FenvaRex.Mobile.Shared.Abstractions.DispatcherProvider;
+
+namespace FenvaRex.Mobile.Core.Actions.Positions
+{
+    /// <summary>
+    /// Guarded action bound to the positions view model whose payload is a list of position
+    /// aggregates. The list it receives is meant to become the new source of the positions screen.
+    /// </summary>
+    public class
+        ReplacePositionsWithNewSourceAction : GuardedDataContextAction
+                                                  <IPositionsViewModel, IList<IPositionsAggregatePO>>,
+                                              IReplacePositionsWithNewSourceAction
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ReplacePositionsWithNewSourceAction()
+        {
+        }
+    }
+}

@@ -1,0 +1,63 @@
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+
+using FenvaRex.Mobile.Core.Actions.Base;
+using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Positions.Interfaces;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Attributes;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Portfolio.Interfaces;
+using FenvaRex.Mobile.Shared.Abstractions.DispatcherProvider;
+
+namespace FenvaRex.Mobile.Core.Actions.Positions
+{
+	/// <summary>
+	/// Switches the positions screen to a netted view, working on the same view model and aggregate
+	/// list type as the replace action.
+	/// </summary>
+	public class SwitchNettedViewAction : GuardedDataContextAction<IPositionsViewModel, IList<IPositionsAggregatePO>>,
+	                                      ISwitchNettedViewAction
+	{
+		/// <summary>
+		/// The replace action is injected here, so the netted switch can hand its list to it rather
+		/// than setting the source itself.
+		/// </summary>
+		private readonly IReplacePositionsWithNewSourceAction _replacePositionsWithNewSourceAction;
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public SwitchNettedViewAction(IReplacePositionsWithNewSourceAction replacePositionsWithNewSourceAction)
+		{
+			_replacePositionsWithNewSourceAction = replacePositionsWithNewSourceAction;
+		}
+
+		/// <summary>
+		/// Returning false keeps a second switch from running while one is still in progress, so
+		/// two toggles cannot overlap.
+		/// </summary>
+		protected override bool AllowConcurrentExecutions
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get { return false; }
+		}
+
+		/// <summary>
+		/// These attach hooks are left empty on purpose; nothing here depends on the action source,
+		/// origin or data context at attach time.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected override void OnActionSourceAttached(ActionSource actionSource)
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected override void OnInvocationOriginAttached(InvocationOrigin invocationOrigin)
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected override void OnDataContextAttached(IPositionsViewModel dataContext)
+		{
+		}
+	}
+}

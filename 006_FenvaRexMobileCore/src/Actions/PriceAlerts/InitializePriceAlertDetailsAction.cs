@@ -1,0 +1,51 @@
+using System;
+using System.Threading.Tasks;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Pools.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Base;
+using FenvaRex.Mobile.Core.Actions.PriceAlerts.Interfaces;
+using FenvaRex.Mobile.Core.Factories.Options.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using MapsterMapper;
+using FenvaRex.Domain.Repositories.Interfaces;
+using Mapster;
+
+namespace FenvaRex.Mobile.Core.Actions.PriceAlerts
+{
+    /// <summary>
+    /// Prepares the price alert details screen, filling the edit copy and the expiry options.
+    /// </summary>
+    public class InitializePriceAlertDetailsAction : GuardedDataContextAction<IPriceAlertDetailsViewModel>, IInitializePriceAlertDetailsAction
+    {
+        /// <summary>
+        /// Default expiry used when building the expiration type options.
+        /// </summary>
+        private const int DefaultExpiryPeriod = 30;
+        private readonly IPriceAlertPool _priceAlertPool;
+        private readonly IMapper _mapper;
+        private readonly IUserRepository _userRepository;
+        private readonly IPriceAlertExpirationTypeOptionFactory _priceAlertExpirationTypeOptionFactory;
+
+        public InitializePriceAlertDetailsAction(IPriceAlertPool priceAlertPool, IMapper mapper,
+            IUserRepository userRepository, IPriceAlertExpirationTypeOptionFactory priceAlertExpirationTypeOptionFactory)
+        {
+            _priceAlertPool = priceAlertPool;
+            _mapper = mapper;
+            _userRepository = userRepository;
+            _priceAlertExpirationTypeOptionFactory = priceAlertExpirationTypeOptionFactory;
+        }
+
+        /// <summary>
+        /// The pooled alert is mapped to a new IPriceAlert, so edits go to the copy held by the
+        /// data context rather than straight to the pooled object.
+        /// </summary>
+        private async Task SetUpForCreateState() =>
+            DataContext.PriceAlertCopyForEdit = _mapper.Map<IPriceAlert>(await _priceAlertPool.Create());
+
+        /// <summary>
+        /// The options are built from DefaultExpiryPeriod; the value returned by the factory is not
+        /// kept here.
+        /// </summary>
+        private void SetupExpiryOptions() => _priceAlertExpirationTypeOptionFactory.CreateFromDefaultValue(DefaultExpiryPeriod);
+    }
+}

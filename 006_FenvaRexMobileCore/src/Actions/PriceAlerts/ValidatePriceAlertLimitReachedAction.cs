@@ -1,0 +1,25 @@
+using FenvaRex.Mobile.Core.Actions.Base;
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using FenvaRex.Mobile.Core.Localization.Interfaces;
+using FenvaRex.Mobile.Core.Resouces;
+
+namespace FenvaRex.Mobile.Core.Actions.PriceAlerts
+{
+    /// <summary>
+    /// Works on the price alert details view model with an int parameter, and uses the dialog
+    /// service and localized texts when the alert limit is reached.
+    /// </summary>
+    public class ValidatePriceAlertLimitReachedAction : GuardedDataContextAction<IPriceAlertDetailsViewModel, int>, IValidatePriceAlertLimitReachedAction
+    {
+        private readonly ICommonDialogsService _dialogService;
+        private readonly ILocalizationProvider _localizationProvider;
+
+        public ValidatePriceAlertLimitReachedAction(ICommonDialogsService dialogService,
+            ILocalizationProvider localizationProvider)
+        {
+            _dialogService = dialogService;
+            _localizationProvider = localizationProvider;
+        }
+    }
+}

@@ -1,0 +1,67 @@
+using System.Threading.Tasks;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Base;
+using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.Constants;
+using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.Enums.PushNotifications;
+using FenvaRex.Mobile.Core.Models.PushNotifications;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using FenvaRex.Mobile.Logging;
+using JetBrains.Annotations;
+using MvvmCross.Navigation;
+using MvvmCross.Plugin.Messenger;
+
+namespace FenvaRex.Mobile.Core.Actions.PushNotifications.Base
+{
+   /// <summary>
+   /// Base class for foreground push prompts. Subclasses supply the category, the action and the
+   /// button label, and services arrive through the IInjector interfaces rather than the
+   /// constructor.
+   /// </summary>
+   public abstract class NotificationActionBase : GuardedResultAction<PushPayload, bool>, IInjector<IUserRepository>, IInjector<IMvxNavigationService>
+      , IInjector<IDialogService>, IInjector<IMvxMessenger>
+   {
+      /// <summary>
+      /// Protected so subclasses can navigate from PerformNotificationAction.
+      /// </summary>
+      protected IMvxNavigationService MvxNavigationService;
+
+      private IUserRepository _userRepository;
+      private IDialogService _dialogService;
+      
+      protected abstract string FirstButtonText { get; }
+      protected abstract FenvaRexNotificationAction InstanceNotificationAction { get; }
+      protected abstract string InstanceCategory { get; }
+
+      /// <summary>
+      /// Services are set after construction. Until Inject has run, the matching field is null.
+      /// </summary>
+      public void Inject(IUserRepository service)
+      {
+         _userRepository = service;
+      }
+
+      public void Inject(IMvxNavigationService service)
+      {
+         MvxNavigationService = service;
+      }
+
+      public void Inject(IDialogService service)
+      {
+         _dialogService = service;
+      }
+
+      /// <summary>
+      /// The messenger is accepted as part of the injector set, but it is not stored.
+      /// </summary>
+      public void Inject(IMvxMessenger service)
+      {
+      }
+
+      /// <summary>
+      /// Subclasses implement the work to run for a given payload.
+      /// </summary>
+      protected abstract Task PerformNotificationAction(PushPayload pushPayload);
+   }
+}

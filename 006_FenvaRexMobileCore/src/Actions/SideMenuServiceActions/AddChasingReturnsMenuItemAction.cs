@@ -1,0 +1,37 @@
+using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Adapter.Service.Interfaces;
+using FenvaRex.Domain.Models.ChasingReturns.Interfaces;
+using FenvaRex.Domain.Models.Users.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Base;
+using FenvaRex.Mobile.Core.Actions.SideMenuServiceActions.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Menu;
+using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
+using FenvaRex.Mobile.Core.Services.Device.Interfaces;
+using FenvaRex.Mobile.Core.Services.Enums;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using MvvmCross.Navigation;
+
+namespace FenvaRex.Mobile.Core.Actions.SideMenuServiceActions
+{
+    /// <summary>
+    /// Result action that yields one side-menu item. It holds the chasing-returns service, user
+    /// data, configuration, navigation and device info for that purpose.
+    /// </summary>
+    public class AddChasingReturnsMenuItemAction : GuardedResultAction<IMenuItemPO>, IAddChasingReturnsMenuItemAction
+    {
+        private readonly IChasingReturnsService _chasingReturnsService;
+        private readonly IUserRepository _userRepository;
+        private readonly IConfigService _configService;
+        private readonly IMvxNavigationService _navigationService;
+        private readonly IDeviceInfoService _deviceInfoService;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public AddChasingReturnsMenuItemAction(IChasingReturnsService chasingReturnsService,
+                                               IUserRepository userRepository, 
+                                               IConfigService configService,
+                                               IMvxNavigationService navigationService,
+                                               IDeviceInfoService deviceInfoService) =>
+            (_chasingReturnsService, _userRepository, _configService, _navigationService, _deviceInfoService) = (chasingReturnsService, userRepository, configService, navigationService, deviceInfoService);
+    }
+}

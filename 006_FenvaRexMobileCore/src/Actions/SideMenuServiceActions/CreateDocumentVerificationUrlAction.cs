@@ -1,0 +1,32 @@
+using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Adapter.Service.Interfaces;
+using FenvaRex.Domain.Models.ChasingReturns.Interfaces;
+using FenvaRex.Domain.Models.Users.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Base;
+using FenvaRex.Mobile.Core.Actions.SideMenuServiceActions.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Menu;
+using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
+using FenvaRex.Mobile.Core.Services.Device.Interfaces;
+using FenvaRex.Mobile.Core.Services.Enums;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using MvvmCross.Navigation;
+using SOLRIRO.FenvaRex.Common;
+
+namespace FenvaRex.Mobile.Core.Actions.SideMenuServiceActions
+{
+    /// <summary>
+    /// Result action that yields a document-verification URL as a string. It draws on the
+    /// interesting-items repository, the user repository and read-only credentials.
+    /// </summary>
+    public class CreateDocumentVerificationUrlAction : GuardedResultAction<string>, ICreateDocumentVerificationUrlAction
+    {
+        private readonly IInterestingItemsRepository _interestingItemsRepository;
+        private readonly IUserRepository _userRepository;
+        private readonly ICredentialsHolderReadOnly _credentialsHolder;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public CreateDocumentVerificationUrlAction(IInterestingItemsRepository interestingItemsRepository, IUserRepository userRepository, ICredentialsHolderReadOnly credentialsHolder) =>
+            (_interestingItemsRepository, _userRepository, _credentialsHolder) = (interestingItemsRepository, userRepository, credentialsHolder);
+    }
+}

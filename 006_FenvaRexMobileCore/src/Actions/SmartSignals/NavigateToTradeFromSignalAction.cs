@@ -1,0 +1,49 @@
+using System.Runtime.CompilerServices;
+using FenvaRex.Mobile.Core.Actions.Base;
+using FenvaRex.Mobile.Core.Actions.Common.Interfaces;
+using FenvaRex.Mobile.Core.Actions.SmartSignals.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Interfaces;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
+using FenvaRex.Mobile.Core.NavigationParams;
+using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.SmartSignals.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels;
+
+namespace FenvaRex.Mobile.Core.Actions.SmartSignals
+{
+    /// <summary>
+    /// Action that takes a smart signal and leads to the trade ticket. The parameter it runs with
+    /// is an ISmartSignalPO.
+    /// </summary>
+    public class NavigateToTradeFromSignalAction : GuardedAction<ISmartSignalPO>, INavigateToTradeFromSignalAction
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public NavigateToTradeFromSignalAction(INavigateToViewModelAction<TradeTicketViewModel, ITransactionPrepareParams> navigateToTradeAction)
+        {
+            
+        }
+
+        /// <summary>
+        /// Returning true makes the guarded base treat this as a long operation and report it while
+        /// it runs, because navigating to the trade ticket can take noticeable time.
+        /// </summary>
+        protected override bool ShouldNotifyAboutLongOperation
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get => true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void OnActionSourceAttached(ActionSource actionSource)
+        {
+         
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void OnInvocationOriginAttached(InvocationOrigin invocationOrigin)
+        {
+            
+        }
+    }
+}

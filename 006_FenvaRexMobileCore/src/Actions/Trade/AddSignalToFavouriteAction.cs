@@ -1,0 +1,39 @@
+using System.Threading.Tasks;
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Base;
+using FenvaRex.Mobile.Core.Actions.Trade.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.SmartSignals.Interfaces;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+
+namespace FenvaRex.Mobile.Core.Actions.Trade
+{
+    public class AddSignalToFavouriteAction : GuardedAction<ISmartSignalPO>, IAddSignalToFavouriteAction
+    {
+        private readonly ISmartSignalsRepository _smartSignalsRepository;
+        private readonly IFavouriteSignalRequestFactory _favouriteSignalRequestFactory;
+        private readonly ITryAgainService _tryAgainService;
+
+        public AddSignalToFavouriteAction(ISmartSignalsRepository smartSignalsRepository,
+            IFavouriteSignalRequestFactory favouriteSignalRequestFactory,
+            ITryAgainService tryAgainService)
+        {
+            _smartSignalsRepository = smartSignalsRepository;
+            _favouriteSignalRequestFactory = favouriteSignalRequestFactory;
+            _tryAgainService = tryAgainService;
+        }
+
+        /// <summary>
+        /// The request is built once, outside the retry, so a session retry resends the same
+        /// favourite request.
+        /// </summary>
+        protected override async Task ExecuteAction(ISmartSignalPO parameter)
+        {
+            var favouriteSignalRequest = await _favouriteSignalRequestFactory.CreateAsync(parameter);
+            // Only the repository call is retried when the session has elapsed; a failure in the
+            // factory is not retried.
+            await _tryAgainService.TryCallingAsyncAndRetryIfSessionsElapsed(
+                () => _smartSignalsRepository.AddSignalToFavourite(favouriteSignalRequest));
+        }
+    }
+}

@@ -1,0 +1,55 @@
+using System;
+using System.Threading;
+using System.Threading.Tasks;
+using FenvaRex.Domain.Models.Adapter.SmallInts;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Base;
+using FenvaRex.Mobile.Core.Actions.Trade.Interfaces;
+using FenvaRex.Mobile.Core.Localization.Interfaces;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+
+namespace FenvaRex.Mobile.Core.Actions.Trade
+{
+    /// <summary>
+    /// Places a trade through either the direct-market-access repository or the regular one,
+    /// wrapped in the try-again service.
+    /// </summary>
+    public class PlaceTradeAction : GuardedResultAction<ITradeRequest, ITradeOrder>, IPlaceTradeAction
+    {
+        private readonly ITryAgainService _tryAgainService;
+        private readonly ILocalizationProvider _localizationProvider;
+        private readonly ITradeRepository _tradeRepository;
+        private readonly IDMATradeRepository _dmaTradeRepository;
+
+        public PlaceTradeAction(ITryAgainService tryAgainService, ILocalizationProvider localizationProvider, 
+            ITradeRepository tradeRepository, IDMATradeRepository dmaTradeRepository)
+        {
+            _tryAgainService = tryAgainService ?? throw new ArgumentNullException(nameof(tryAgainService));
+            _localizationProvider = localizationProvider ?? throw new ArgumentNullException(nameof(localizationProvider));
+            _tradeRepository = tradeRepository ?? throw new ArgumentNullException(nameof(tradeRepository));
+            _dmaTradeRepository = dmaTradeRepository ?? throw new ArgumentNullException(nameof(dmaTradeRepository));
+        }
+
+        protected override async Task<ITradeOrder> GuardedActionCoreAsync(ITradeRequest parameter)
+        {
+            // GetFunction is called twice, giving one delegate for the first attempt and one for
+            // the retry parameter. Both target the same repository and request. Retries cannot be
+            // cancelled here because CancellationToken.None is passed.
+            return await _tryAgainService.ExecuteRepeatableActionAsync(GetFunction(parameter),
+                new RepeatableActionFailedParam<ITradeOrder>(GetFunction(parameter), CancellationToken.None,
+                    title: _localizationProvider["CannotPerformOperation"],
+                    message: _localizationProvider["CheckYourConnectionMessage"]),
+                ignoreErrorCodes: new object[] { IntOrderStatus.Error_MarketClosed });
+        }
+
+        private Func<Task<ITradeOrder>> GetFunction(ITradeRequest parameter)
+        {
+            // The cast gives the conditional expression a delegate type, since the two lambdas
+            // alone have none.
+            return parameter.IsDirectMarketAccessQuote()
+                ? (Func<Task<ITradeOrder>>)(() => _dmaTradeRepository.PlaceTradeAsync(parameter))
+                : () => _tradeRepository.PlaceTradeAsync(parameter);
+        }
+    }
+}

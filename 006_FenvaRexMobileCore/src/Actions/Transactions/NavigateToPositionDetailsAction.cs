@@ -1,0 +1,70 @@
+using System;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Helpers;
+using FenvaRex.Mobile.Core.Actions.Common.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Transactions.Payloads.Interfaces;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Attributes;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Positions;
+using FenvaRex.Mobile.Shared.Abstractions;
+using FenvaRex.Mobile.Shared.Infrastructure.Extensions;
+using FenvaRex.Mobile.Shared.Infrastructure.Navigation;
+using SOLRIRO.Analytics;
+
+namespace FenvaRex.Mobile.Core.Actions.Transactions
+{
+    /// <summary>
+    /// Action to navigate to Position Details
+    /// </summary>
+    public class NavigateToPositionDetailsAction : Base.GuardedAction<IPositionDetailsPayload>, INavigateToPositionDetailsAction
+    {
+        /// <summary>
+        /// Only the user repository is kept; both navigation actions passed to the constructor are
+        /// dropped.
+        /// </summary>
+        private readonly IUserRepository _userRepository;
+
+        /// <summary>
+        /// DI ctor
+        /// </summary>
+        /// <param name="userRepository">Repo for user</param>
+        /// <param name="navigateToPositionDetailsAction">Action for navigating to positions</param>
+        /// <param name="navigateToPositionDetailsV2Action">Action for navigating to position v2 (started with cash equity)</param>
+        public NavigateToPositionDetailsAction(IUserRepository userRepository, INavigateToViewModelAction<PositionDetailsViewModel, IPositionDetailsParam> navigateToPositionDetailsAction, INavigateToViewModelAction<PositionDetailsV2ViewModel, ICashEquityPositionDetailsParams> navigateToPositionDetailsV2Action)
+        {
+            _userRepository = userRepository;
+        }
+
+        /// <summary>
+        /// Assigns enum value to any relevant KPIs after this Action Source is attached
+        /// </summary>
+        /// <param name="actionSource">Action source</param>
+        protected override void OnActionSourceAttached(ActionSource actionSource) => 
+            PerformanceKpiService.IfPresentSetActionSource(actionSource);
+
+        /// <summary>
+        /// Assigns enum value to any relevant KPIs after this Invocation Origin is attached
+        /// </summary>
+        /// <param name="invocationOrigin">Invocation origin</param>
+        protected override void OnInvocationOriginAttached(InvocationOrigin invocationOrigin)
+        {
+            // Only the positions screen and widget have their own KPI origin keys; every other
+            // origin is recorded as not applicable.
+            switch (invocationOrigin)
+            {
+                case InvocationOrigin.PositionsScreen:
+                    PerformanceKpiService.IfPresentSetAttributeValue<GoToPositionOrderScreenKPIData, PositionDetailOriginKeys>(PositionDetailOriginKeys.PositionsScreen);
+                    break;
+                case InvocationOrigin.PositionsWidget:
+                    PerformanceKpiService.IfPresentSetAttributeValue<GoToPositionOrderScreenKPIData, PositionDetailOriginKeys>(PositionDetailOriginKeys.WidgetScreen);
+                    break;
+                default:
+                    // Setting not applicable keeps the attribute explicit instead of leaving it
+                    // empty for unlisted origins.
+                    PerformanceKpiService.IfPresentSetAttributeNotApplicable<GoToPositionOrderScreenKPIData, PositionDetailOriginKeys>();
+                    break;
+            }
+        }
+    }
+}

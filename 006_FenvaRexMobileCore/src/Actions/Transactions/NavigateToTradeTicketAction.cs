@@ -1,0 +1,75 @@
+using System;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Helpers;
+using FenvaRex.Mobile.Core.Actions.Common.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Users.Interfaces;
+using FenvaRex.Mobile.Core.Exceptions;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Attributes;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels;
+using FenvaRex.Mobile.Core.ViewModels.TradeV2;
+using FenvaRex.Mobile.Localisation.Localisation;
+using FenvaRex.Mobile.Shared.Abstractions;
+using FenvaRex.Mobile.Shared.Infrastructure.Extensions;
+using SOLRIRO.Analytics;
+
+namespace FenvaRex.Mobile.Core.Actions.Transactions
+{
+    /// <summary>
+    /// Action for navigating to a trade ticket
+    /// </summary>
+    public class NavigateToTradeTicketAction : Base.GuardedAction<INavigateToTradeTicketParams>, INavigateToTradeTicketAction
+    {
+        /// <summary>
+        /// The crypto permission action and user repository are kept; the two navigation actions
+        /// are not stored.
+        /// </summary>
+        private readonly IRequestPermissionForTradingCryptoAction _requestPermissionForTradingCryptoAction;
+        private readonly IUserRepository _userRepository;
+
+        /// <summary>
+        /// DI ctor
+        /// </summary>
+        /// <param name="navigateToTradeTicketAction">Action for navigating to trade ticket</param>
+        /// <param name="navigateToTradeTicketV2Action">Action for navigating to trade ticket (started with cash equity)</param>
+        /// <param name="requestPermissionForTradingCryptoAction">Action for asking for trading crypto permission</param>
+        /// <param name="userRepository">User repository</param>
+        public NavigateToTradeTicketAction(INavigateToViewModelAction<TradeTicketViewModel, ITransactionPrepareParams> navigateToTradeTicketAction, INavigateToViewModelAction<TradeTicketV2ViewModel, ITradeTicketV2ViewModelParams> navigateToTradeTicketV2Action, IRequestPermissionForTradingCryptoAction requestPermissionForTradingCryptoAction, IUserRepository userRepository)
+        {
+            _requestPermissionForTradingCryptoAction = requestPermissionForTradingCryptoAction;
+            _userRepository = userRepository;
+        }
+        
+        /// <summary>
+        /// Assigns enum value to any relevant KPIs after this Action Source is attached
+        /// </summary>
+        /// <param name="actionSource">Action source</param>
+        protected override void OnActionSourceAttached(ActionSource actionSource) =>
+            PerformanceKpiService.IfPresentSetActionSource(actionSource);
+
+        /// <summary>
+        /// Assigns enum value to any relevant KPIs after this Invocation Origin is attached
+        /// </summary>
+        /// <param name="invocationOrigin">Invocation origin</param>
+        protected override void OnInvocationOriginAttached(InvocationOrigin invocationOrigin)
+        {
+            // Only My Accounts and Positions have their own origin keys; other origins, including
+            // the widget, are recorded as not applicable.
+            switch (invocationOrigin)
+            {
+                case InvocationOrigin.MyAccountsScreen:
+                    PerformanceKpiService.IfPresentSetAttributeValue<GoToPositionOrderScreenKPIData, PositionOrderScreenOriginKeys>(PositionOrderScreenOriginKeys.MyAccountsScreen);
+                    break;
+                case InvocationOrigin.PositionsScreen:
+                    PerformanceKpiService.IfPresentSetAttributeValue<GoToPositionOrderScreenKPIData, PositionOrderScreenOriginKeys>(PositionOrderScreenOriginKeys.PositionsScreen);
+                    break;
+                default:
+                    // Uses PositionOrderScreenOriginKeys, a different key set from the position
+                    // details action, for the same KPI data type.
+                    PerformanceKpiService.IfPresentSetAttributeNotApplicable<GoToPositionOrderScreenKPIData, PositionOrderScreenOriginKeys>();
+                    break;
+            }
+        }
+    }
+}

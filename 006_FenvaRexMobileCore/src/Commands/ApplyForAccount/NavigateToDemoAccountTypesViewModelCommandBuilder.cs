@@ -1,0 +1,27 @@
+using FenvaRex.Mobile.Core.Actions.Common.Interfaces;
+using FenvaRex.Mobile.Core.Commands.ApplyForAccount.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.ApplyForAccount;
+
+namespace FenvaRex.Mobile.Core.Commands.ApplyForAccount
+{
+     /// <summary>
+     /// Builder that holds a navigation action targeting AccountTypesViewModel with an
+     /// IOpenAccountTypePrepareParam; only its construction is shown.
+     /// </summary>
+     public class NavigateToDemoAccountTypesViewModelCommandBuilder :
+         AsyncGuardedCommandBuilder, INavigateToDemoAccountTypesViewModelCommandBuilder
+    {
+         private readonly INavigateToViewModelAction<AccountTypesViewModel, IOpenAccountTypePrepareParam> _navigateToViewModelAction;
+        public NavigateToDemoAccountTypesViewModelCommandBuilder(INavigateToViewModelAction<AccountTypesViewModel, IOpenAccountTypePrepareParam> navigateToViewModelAction)
+        {
+            _navigateToViewModelAction = navigateToViewModelAction;
+        }
+
+        /// <summary>
+        /// Set to false, so the base class does not signal a long operation for this command.
+        /// </summary>
+        protected override bool ShouldNotifyAboutLongOperation => false;
+    }
+}

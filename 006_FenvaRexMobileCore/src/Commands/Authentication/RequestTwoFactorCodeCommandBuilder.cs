@@ -1,0 +1,46 @@
+using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
+using FenvaRex.Mobile.Core.Common;
+using FenvaRex.Mobile.Core.PresentationObjects;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using FenvaRex.Mobile.Shared.Extensions;
+
+using SOLRIRO.FenvaRex.Core.Services.Interfaces;
+
+namespace FenvaRex.Mobile.Core.Commands.Authentication
+{
+    /// <summary>
+    /// Command builder bound to a two-factor view model, taking an Additional2FaMethodPO as its
+    /// command parameter. It only stores the service and dialog dependencies it is constructed
+    /// with.
+    /// </summary>
+    public class RequestTwoFactorCodeCommandBuilder
+        : AsyncGuardedDataContextCommandBuilder<ITwoFactorAuthenticationViewModel, Additional2FaMethodPO>,
+          IRequestTwoFactorCodeCommandBuilder
+    {
+        /// <summary>
+        /// These keys are built with nameof, so each constant's value equals its own name; renaming
+        /// a constant changes the key it carries.
+        /// </summary>
+        private const string ProblemWithRequestingMessage = nameof(ProblemWithRequestingMessage);
+
+        private const string AuthenticationCodeHasBeenSent = nameof(AuthenticationCodeHasBeenSent);
+
+        private const string Success = nameof(Success);
+
+        private const string Ok = nameof(Ok);
+
+        private const string Error = nameof(Error);
+
+        private readonly IFenvaRexService _fenvaRexService;
+
+        private readonly IDialogService _dialogService;
+
+        public RequestTwoFactorCodeCommandBuilder(IFenvaRexService fenvaRexService, IDialogService dialogService)
+        {
+            _fenvaRexService = fenvaRexService;
+            _dialogService = dialogService;
+        }
+    }
+}

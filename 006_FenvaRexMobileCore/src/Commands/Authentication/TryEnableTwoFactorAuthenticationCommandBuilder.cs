@@ -1,0 +1,41 @@
+using MvvmCross.Navigation;
+using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.Common;
+using FenvaRex.Mobile.Core.Dialogs;
+using FenvaRex.Mobile.Core.Localization.Interfaces;
+using FenvaRex.Mobile.Core.NavigationParams;
+using FenvaRex.Mobile.Core.PresentationObjects;
+using FenvaRex.Mobile.Core.ViewModels;
+using FenvaRex.Mobile.Resources.Localization;
+
+namespace FenvaRex.Mobile.Core.Commands.Authentication
+{
+    /// <summary>
+    /// Command builder with no data context, holding navigation, repository and localization
+    /// dependencies. Only the constructor is shown, and it stores each dependency unchanged.
+    /// </summary>
+    public class TryEnableTwoFactorAuthenticationCommandBuilder : AsyncGuardedCommandBuilder, ITryEnableTwoFactorAuthenticationCommandBuilder
+    {
+        private readonly IMvxNavigationService _navigationService;
+        private readonly IInterestingItemsRepository _interestingItemsRepository;
+        private readonly IUserRepository _userRepository;
+        private readonly ILocalizationProvider _localizationProvider;
+
+        /// <summary>
+        /// All four dependencies are assigned as given, with no null checks, so a null argument is
+        /// only noticed when the field is later used.
+        /// </summary>
+        public TryEnableTwoFactorAuthenticationCommandBuilder(IMvxNavigationService navigationService,
+                                                              IInterestingItemsRepository interestingItemsRepository,
+                                                              IUserRepository userRepository,
+                                                              ILocalizationProvider localizationProvider)
+        {
+            _navigationService = navigationService;
+            _interestingItemsRepository = interestingItemsRepository;
+            _userRepository = userRepository;
+            _localizationProvider = localizationProvider;
+        }
+    }
+}

@@ -1,0 +1,120 @@
+using System;
+using System.Threading;
+using System.Threading.Tasks;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Dev.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Login.Parameters;
+using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.Commands.Dev.Interfaces;
+using FenvaRex.Mobile.Core.Exceptions;
+using FenvaRex.Mobile.Core.HelpfulInformation.HelpfulInformationEntries;
+using FenvaRex.Mobile.Core.Localisation.Providers.Interfaces;
+using FenvaRex.Mobile.Core.Messages.DebugMenu;
+using FenvaRex.Mobile.Core.Models.Dev;
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using SOLRIRO.FenvaRex.Services.Dralelia.Interfaces;
+
+namespace FenvaRex.Mobile.Core.Commands.Dev
+{
+    /// <summary>
+    /// Runs the developer performance diagnostic against the attached view model and sends its
+    /// collected logs and metrics. Several injected actions (login, logout, Dralelia, trade,
+    /// order and cancel) are held but not run by ExecuteLogicAsync.
+    /// </summary>
+    public class RunPerformanceDiagnosticCommandBuilder : AsyncGuardedDataContextCommandBuilder<IPerformanceDiagnosticViewModel>, IRunPerformanceDiagnosticCommandBuilder
+    {
+        private readonly IPerformanceDiagnosticSendAction _performanceDiagnosticSendAction;
+        private readonly ICollectDeviceInfoPerformanceDiagnosticAction _collectDeviceInfoPerformanceDiagnosticAction;
+        private readonly IConnectivityPerformanceDiagnosticAction _connectivityPerformanceDiagnosticAction;
+        private readonly IApplicationInfoPerformanceDiagnosticAction _applicationInfoPerformanceDiagnosticAction;
+        private readonly IPingPerformanceDiagnosticAction _pingPerformanceDiagnosticAction;
+        private readonly ILoggingInPerformanceDiagnosticAction _loggingInPerformanceDiagnosticAction;
+        private readonly ILoggingOutPerformanceDiagnosticAction _loggingOutPerformanceDiagnosticAction;
+        private readonly IFetchingMarketsPerformanceDiagnosticAction _fetchingMarketsPerformanceDiagnosticAction;
+        private readonly ILsConnectionPerformanceDiagnosticAction _lsConnectionPerformanceDiagnosticAction;
+        private readonly ILsSubscriptionPerformanceDiagnosticAction _lsSubscriptionPerformanceDiagnosticAction;
+        private readonly IPlaceTradePerformanceDiagnosticAction _placeTradeDiagnosticAction;
+        private readonly IPlaceOrderPerformanceDiagnosticAction _placeOrderPerformanceDiagnosticAction;
+        private readonly ICancelOrderPerformanceDiagnosticAction _cancelOrderPerformanceDiagnosticAction;
+
+
+        public RunPerformanceDiagnosticCommandBuilder(
+            IPerformanceDiagnosticSendAction performanceDiagnosticSendAction,
+            ICollectDeviceInfoPerformanceDiagnosticAction collectDeviceInfoPerformanceDiagnosticAction,
+            IConnectivityPerformanceDiagnosticAction connectivityPerformanceDiagnosticAction,
+            IApplicationInfoPerformanceDiagnosticAction applicationInfoPerformanceDiagnosticAction,
+            IPingPerformanceDiagnosticAction pingPerformanceDiagnosticAction,
+            ILoggingInPerformanceDiagnosticAction loggingInPerformanceDiagnosticAction,
+            ILoggingOutPerformanceDiagnosticAction loggingOutPerformanceDiagnosticAction,
+            IFetchingMarketsPerformanceDiagnosticAction fetchingMarketsPerformanceDiagnosticAction,
+            ILsConnectionPerformanceDiagnosticAction lsConnectionPerformanceDiagnosticAction,
+            ILsSubscriptionPerformanceDiagnosticAction lsSubscriptionPerformanceDiagnosticAction,
+            IPlaceTradePerformanceDiagnosticAction placeTradeDiagnosticAction,
+            IPlaceOrderPerformanceDiagnosticAction placeOrderPerformanceDiagnosticAction,
+            ICancelOrderPerformanceDiagnosticAction cancelOrderPerformanceDiagnosticAction)
+        {
+            _performanceDiagnosticSendAction = performanceDiagnosticSendAction;
+            _collectDeviceInfoPerformanceDiagnosticAction = collectDeviceInfoPerformanceDiagnosticAction;
+            _connectivityPerformanceDiagnosticAction = connectivityPerformanceDiagnosticAction;
+            _applicationInfoPerformanceDiagnosticAction = applicationInfoPerformanceDiagnosticAction;
+            _pingPerformanceDiagnosticAction = pingPerformanceDiagnosticAction;
+            _loggingInPerformanceDiagnosticAction = loggingInPerformanceDiagnosticAction;
+            _loggingOutPerformanceDiagnosticAction = loggingOutPerformanceDiagnosticAction;
+            _fetchingMarketsPerformanceDiagnosticAction = fetchingMarketsPerformanceDiagnosticAction;
+            _lsConnectionPerformanceDiagnosticAction = lsConnectionPerformanceDiagnosticAction;
+            _lsSubscriptionPerformanceDiagnosticAction = lsSubscriptionPerformanceDiagnosticAction;
+            _placeTradeDiagnosticAction = placeTradeDiagnosticAction;
+            _placeOrderPerformanceDiagnosticAction = placeOrderPerformanceDiagnosticAction;
+            _cancelOrderPerformanceDiagnosticAction = cancelOrderPerformanceDiagnosticAction;
+        }
+
+        /// <summary>
+        /// The diagnostic is expected to take a while, so the long-operation notice is turned off
+        /// for this command.
+        /// </summary>
+        protected override bool ShouldNotifyAboutLongOperation => false;
+
+        /// <summary>
+        /// Shows the loading message as soon as the view model attaches, before any step has run.
+        /// </summary>
+        protected override void OnDataContextAttached(IPerformanceDiagnosticViewModel dataContext)
+        {
+            AddMessage(LocalisationProvider.LoadingLbl);
+        }
+
+        /// <summary>
+        /// Steps run one after another in this order, each awaited before the next. An exception
+        /// from any step ends the run before SendResult, so nothing is sent for a partial run.
+        /// </summary>
+        protected override async Task ExecuteLogicAsync(CancellationToken cancellationToken)
+        {
+            await _collectDeviceInfoPerformanceDiagnosticAction.RunCollectDeviceInfoActionAsync(cancellationToken);
+
+            // The connectivity step receives an empty string here, not a user's address.
+            string email = string.Empty;
+
+            await _connectivityPerformanceDiagnosticAction.RunConnectivityActionAsync(email, cancellationToken);
+
+            await _applicationInfoPerformanceDiagnosticAction.RunAppInfoActionAsync(cancellationToken);
+
+            await _pingPerformanceDiagnosticAction.RunPingActionAsync(cancellationToken);
+
+            await _fetchingMarketsPerformanceDiagnosticAction.RunFetchingMarketsActionAsync(cancellationToken);
+
+            // Runs only after every step has finished, so the logs and metrics it reads already
+            // hold all of their output.
+            SendResult();
+        }
+
+        /// <summary>
+        /// Reads Logs and Metrics from DataContext, so a view model must be attached when this
+        /// runs.
+        /// </summary>
+        private void SendResult()
+        {
+            AddMessage(LocalisationProvider.SendingResultsLbl);
+            // Not awaited, so the command can complete before the results have been sent.
+            _performanceDiagnosticSendAction.SendDiagnosticsResult(DataContext.Logs, DataContext.Metrics);
+        }
+    }
+}

@@ -1,0 +1,52 @@
+using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
+using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.Commands.InboxCampaign.Interfaces;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using FenvaRex.Mobile.Core.Requests.ReadAll;
+using FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces;
+using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
+using FenvaRex.Mobile.Core.Utilities;
+using FenvaRex.Mobile.Core.ViewModels.Menu;
+using FenvaRex.Mobile.Core.ViewModels.Menu.Interfaces;
+using MvvmCross;
+using FenvaRex.Mobile.Core.PresentationObjects.LocalyticsInbox.Interfaces;
+
+namespace FenvaRex.Mobile.Core.Commands.InboxCampaign
+{
+    /// <summary>
+    /// Opens the detail page of one inbox campaign. The holder is attached as data context but the
+    /// campaign itself comes in as the command parameter.
+    /// </summary>
+    public class OpenInboxCampaignCommandBuilder : AsyncGuardedDataContextCommandBuilder<IInboxCampaignsHolder, IInboxCampaignPO>, IOpenInboxCampaignCommandBuilder
+    {
+        private readonly IExtendedMvxNavigationService _navigationService;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public OpenInboxCampaignCommandBuilder(IExtendedMvxNavigationService navigationService)
+        {
+            _navigationService = navigationService;
+        }
+
+        protected override bool ShouldNotifyAboutLongOperation
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get => false;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override async Task ExecuteCommand(IInboxCampaignPO parameter)
+        {
+            // A soft deleted campaign is still in the list, possibly awaiting restore or flush,
+            // but must not be opened. Tapping it does nothing.
+            if (parameter.SoftDeleted)
+            {
+                return;
+            }
+
+            // The current ExecutionContext is passed to the navigation so the page opens in the
+            // context of this command.
+            await _navigationService.Navigate<InboxCampaignViewModel, InboxCampaignViewModelParameter>(new InboxCampaignViewModelParameter(parameter), ExecutionContext);
+        }
+    }
+}

@@ -1,0 +1,54 @@
+using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Login.Parameters;
+using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.Commands.Login.Interfaces;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using FenvaRex.Mobile.Core.ViewModels.LogIn.Interfaces;
+using SOLRIRO.Analytics;
+using SOLRIRO.Analytics.Enums;
+
+namespace FenvaRex.Mobile.Core.Commands.Login
+{
+    /// <summary>
+    /// Login command bound to the login view model, also holding actions that may enable developer
+    /// options or open performance diagnostics.
+    /// </summary>
+    public class LogInCommandBuilder : AsyncGuardedDataContextCommandBuilder<ILoginViewModel>, ILogInCommandBuilder
+    {
+        private readonly ILogInAction _logInAction;
+        private readonly ITryEnableDevOptionsAction _tryEnableDevOptionsAction;
+        private readonly ITryNavigateToPerformanceDiagnosticAction _tryNavigateToPerformanceDiagnosticAction;
+
+        public LogInCommandBuilder
+        (
+            ILogInAction logInAction,
+            ITryEnableDevOptionsAction tryEnableDevOptionsAction,
+            ITryNavigateToPerformanceDiagnosticAction tryNavigateToPerformanceDiagnosticAction
+        )
+        {
+            _logInAction = logInAction;
+            _tryEnableDevOptionsAction = tryEnableDevOptionsAction;
+            _tryNavigateToPerformanceDiagnosticAction = tryNavigateToPerformanceDiagnosticAction;
+        }
+
+        /// <summary>
+        /// Logging in asks for the long-operation notice.
+        /// </summary>
+        protected override bool ShouldNotifyAboutLongOperation { get; } = true;
+
+        protected override void OnActionSourceAttached(ActionSource actionSource)
+        {
+        }
+
+        protected override void OnInvocationOriginAttached(InvocationOrigin invocationOrigin)
+        {
+        }
+
+        /// <summary>
+        /// Callback run when developer options get enabled; it does nothing here.
+        /// </summary>
+        private void OnDevOptionsEnabled()
+        {
+        }
+    }
+}

@@ -1,0 +1,45 @@
+using System.Reactive.Linq;
+using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.Commands.Menu.Interfaces;
+using FenvaRex.Mobile.Core.Localization.Interfaces;
+using FenvaRex.Mobile.Core.Messages.Base;
+using FenvaRex.Mobile.Core.Messages.Menu;
+using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.FeedbackForm;
+using FenvaRex.Domain;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Menu.Interfaces;
+using MvvmCross.Plugin.Messenger;
+
+namespace FenvaRex.Mobile.Core.Commands.Menu
+{
+    /// <summary>
+    /// Command builder for opening feedback, holding navigation, messaging, localization and
+    /// interesting-items dependencies.
+    /// </summary>
+    public class OpenFeedbackCommandBuilder : AsyncGuardedCommandBuilder, IOpenFeedbackCommandBuilder
+    {
+        private readonly IExtendedMvxNavigationService _navigationService;
+        private readonly IMvxMessenger _messenger;
+        private readonly ILocalizationProvider _localizationProvider;
+        private readonly IInterestingItemsRepository _interestingItemsRepository;
+
+        public OpenFeedbackCommandBuilder(
+            IExtendedMvxNavigationService navigationService, 
+            IMvxMessenger messenger,
+            ILocalizationProvider localizationProvider,
+            IInterestingItemsRepository interestingItemsRepository)
+        {
+            _navigationService = navigationService;
+            _messenger = messenger;
+            _localizationProvider = localizationProvider;
+            _interestingItemsRepository = interestingItemsRepository;
+        }
+        
+        /// <summary>
+        /// The long-operation notice is off for this command, unlike the signals and market
+        /// commands.
+        /// </summary>
+        protected override bool ShouldNotifyAboutLongOperation => false;
+    }
+}

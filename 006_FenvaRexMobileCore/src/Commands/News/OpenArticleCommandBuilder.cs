@@ -1,0 +1,62 @@
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Common.Interfaces;
+using FenvaRex.Mobile.Core.Actions.News.Interfaces;
+using FenvaRex.Mobile.Core.Actions.News.Models;
+using FenvaRex.Mobile.Core.Analytics.Interfaces;
+using FenvaRex.Domain.DataProviders.Interfaces;
+using FenvaRex.Domain.Events.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.Commands.News.Interfaces;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.News.Interfaces;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
+using MapsterMapper;
+using System.Runtime.CompilerServices;
+
+namespace FenvaRex.Mobile.Core.Commands.News
+{
+    /// <summary>
+    /// Opens a news article for a headline and marks its story as read before showing it.
+    /// </summary>
+    public class OpenArticleCommandBuilder : AsyncGuardedDataContextCommandBuilder<INewsPO, IHeadlinePO>, IOpenArticleCommandBuilder
+    {
+        private readonly INewsRepository _newsRepository;
+        private readonly IUserRepository _userRepository;
+        private readonly IMapper _mapper;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public OpenArticleCommandBuilder(
+            INewsRepository newsRepository,
+            IUserRepository userRepository,
+            IMapper mapper)
+        {
+            _newsRepository = newsRepository;
+            _userRepository = userRepository;
+            _mapper = mapper;
+        }
+
+        /// <summary>
+        /// Opening an article gives no long-operation notice, so the user sees no busy indicator
+        /// while it loads.
+        /// </summary>
+        protected override bool ShouldNotifyAboutLongOperation
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get => false;
+        }
+
+        private void PrepareArticle(IHeadlinePO headline)
+        {
+            // Marking the story read happens as part of preparing the article, so a headline
+            // counts as read once it is opened.
+            MarkStoryAsRead(headline);
+        }
+
+        private void MarkStoryAsRead(IHeadlinePO headline)
+        {
+            // Sets the flag on the headline's data context, the object the news list reads from.
+            headline.DataContext.IsReadStory = true;
+        }
+    }
+}

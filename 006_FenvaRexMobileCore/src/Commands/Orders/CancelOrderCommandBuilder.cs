@@ -1,0 +1,67 @@
+using FenvaRex.Mobile.Core.Actions.Orders.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Orders.Models;
+using FenvaRex.Mobile.Core.Analytics.Interfaces;
+using FenvaRex.Domain.DataProviders.Interfaces;
+using FenvaRex.Domain.Events.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.Commands.Orders.Interfaces;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using FenvaRex.Mobile.Core.Localization.Interfaces;
+using FenvaRex.Mobile.Core.Models.Orders;
+using FenvaRex.Mobile.Core.PresentationObjects;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Base;
+using System.Runtime.CompilerServices;
+
+namespace FenvaRex.Mobile.Core.Commands.Orders
+{
+    /// <summary>
+    /// Cancels an order through an action that first asks the user to confirm, reporting failures
+    /// in a snack bar.
+    /// </summary>
+    public class CancelOrderCommandBuilder : AsyncGuardedDataContextCommandBuilder<IViewModelBase, IOrderPO>, ICancelOrderCommandBuilder
+    {
+        /// <summary>
+        /// Messages shorter than three characters are treated as not valid.
+        /// </summary>
+        public const int MinValidMessageLength = 3;
+
+        private readonly ICancelOrderWithConfirmationAction _cancelOrderWithConfirmationAction;
+        private readonly ILocalizationProvider _localizationProvider;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public CancelOrderCommandBuilder(
+            ICancelOrderWithConfirmationAction cancelOrderWithConfirmationAction,
+            ILocalizationProvider localizationProvider)
+        {
+            _cancelOrderWithConfirmationAction = cancelOrderWithConfirmationAction;
+            _localizationProvider = localizationProvider;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void OnActionSourceAttached(ActionSource actionSource)
+        {
+            // The base handler runs first so the builder records the source before it is passed on
+            // to the cancel action.
+            base.OnActionSourceAttached(actionSource);
+
+            _cancelOrderWithConfirmationAction.AddActionSource(actionSource);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ShowFailedSnackBar(CancelOrderActionResult result)
+        {
+            // Only a Fail result shows a snack bar; any other result type produces no message.
+            switch (result.Type)
+            {
+                case ActionResultType.Fail:
+                    // The alert message returned with the result is inserted into the localized
+                    // snack bar text.
+                    ExecutionContext.FailedActionSnackBarContentAction(
+                        _localizationProvider.GetValue(OrderActionSnackBars.Message090, OrderActionSnackBars.Message090, result.AlertMessage)
+                    );
+                    break;
+            }
+        }
+    }
+}

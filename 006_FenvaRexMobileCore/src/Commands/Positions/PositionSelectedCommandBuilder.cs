@@ -1,0 +1,145 @@
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Pools.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.Commands.Positions.Interfaces;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
+using FenvaRex.Mobile.Core.Navigation.Routers.Behaviours;
+using FenvaRex.Mobile.Core.Navigation.Routers.Interfaces;
+using FenvaRex.Mobile.Core.Navigation.Services.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
+using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Threading.Tasks;
+using SOLRIRO.Common.Exceptions;
+using SOLRIRO.Common.Exceptions.Exceptions.NotSupportedExceptions;
+using static FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums.ActionSource;
+using static FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums.InvocationOrigin;
+
+namespace FenvaRex.Mobile.Core.Commands.Positions
+{
+    /// <summary>
+    /// Command fired when a position row is tapped: it loads the market's open positions aggregate
+    /// and routes to the position details screen.
+    /// </summary>
+    public class PositionSelectedCommandBuilder : AsyncGuardedCommandBuilder<IPositionPO>, IPositionSelectedCommandBuilder
+    {
+        private readonly IPositionsAggregateFactory _positionsAggregateFactory;
+        private readonly IOpenPositionsPool _openPositionsPool;
+        private readonly INavigateToPositionDetailsAction _navigateToPositionDetailsAction;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public PositionSelectedCommandBuilder(
+            INavigateToPositionDetailsAction navigateToPositionDetailsAction,
+            IPositionsAggregateFactory positionsAggregateFactory,
+            IOpenPositionsPool openPositionsPool)
+        {
+            _navigateToPositionDetailsAction = navigateToPositionDetailsAction;
+            _positionsAggregateFactory = positionsAggregateFactory;
+            _openPositionsPool = openPositionsPool;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void OnActionSourceAttached(ActionSource actionSource)
+        {
+            // Each action source maps to one allowed invocation origin set; an unlisted source
+            // throws, so a new source must be added here before the command can be used from it.
+            switch (actionSource)
+            {
+                case ActivePosition:
+                    AllowPositionInvocationOrigin();
+                    break;
+
+                case RelatedPosition:
+                    AllowRelatedPositionInvocationOrigin();
+                    break;
+
+                case HistoryPosition:
+                    AllowPositionInvocationOrigin();
+                    break;
+
+                case Order:
+                    AllowPositionInvocationOrigin();
+                    break;
+
+                case ContractExpiry:
+                    AllowPositionInvocationOrigin();
+                    break;
+
+                case SquareOffExposure:
+                    AllowPositionInvocationOrigin();
+                    break;
+
+                // Rollover positions get their own origin set, so the rollover screen can be
+                // handled differently below.
+                case RolloverPosition:
+                    AllowRolloverInvocationOrigin();
+                    break;
+
+                case ProductSearchTab:
+                    AllowProductSearchInvocationOrigin();
+                    break;
+
+                default:
+                    throw new NotSupportedEnumException(actionSource);
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void OnInvocationOriginAttached(InvocationOrigin invocationOrigin)
+        {
+            // The origin decides which navigation transactions are queued: returning to details,
+            // returning while dismissing everything, or a fresh navigation from the positions
+            // list.
+            switch (invocationOrigin)
+            {
+                case PositionDetailsScreen:
+                    AddAdditionalTransactions(_navigateToPositionDetailsAction.GetBackToPositionDetailsTransactions());
+                    break;
+
+                // Coming from the rollover screen, DismissAll clears the stacked screens before
+                // going back to position details.
+                case RolloverScreen:
+                    AddAdditionalTransactions(
+                        _navigateToPositionDetailsAction.GetBackToPositionDetailsTransactions(
+                            RouterResultChange.DismissAll));
+                    break;
+
+                case PositionScreen:
+                    AddAdditionalTransactions(
+                        _navigateToPositionDetailsAction.GetNavigateToPositionDetailsTransactions());
+                    break;
+
+                default:
+                    throw new NotSupportedEnumException(invocationOrigin);
+            }
+        }
+
+        /// <summary>
+        /// Only the market id of the selected item is used; the aggregate is rebuilt from the open
+        /// positions pool so details show the current positions for that market.
+        /// </summary>
+        protected override async Task FireAsync(IPositionPO item, CancellationToken cancellationToken)
+        {
+            var positionAggregatePO = _positionsAggregateFactory.CreatePositionsAggregate(item.MarketInfo.MarketId);
+            var positionsAggregate = await _openPositionsPool.GetPositionsAggregateAsync(positionAggregatePO.MarketID, cancellationToken);
+
+            // The action is shared state, so route, source, transactions and origin must all be
+            // set before the navigation call reads them.
+            _navigateToPositionDetailsAction.Route = Route;
+            _navigateToPositionDetailsAction.ActionSource = ActionSource;
+            _navigateToPositionDetailsAction.TransactionBehaviour =
+                GetUnProcessedAdditionalTransactions<NavigateToPositionTransaction>();
+            _navigateToPositionDetailsAction.InvocationOrigin = InvocationOrigin;
+
+            // This call is not awaited, so marking transactions processed can run before the
+            // navigation finishes.
+            _navigateToPositionDetailsAction.NavigateToPositionDetailsAsync(positionsAggregate);
+
+           await MarkAdditionalTransactionsAsProcessedAsync<NavigateToPositionTransaction>(cancellationToken)
+                .ConfigureAwait(false);
+        }
+    }
+}

@@ -1,0 +1,104 @@
+using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Threading.Tasks;
+using FenvaRex.Mobile.Core.Actions.PriceAlerts.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.Commands.PriceAlerts.Interfaces;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
+using FenvaRex.Mobile.Core.Models;
+using FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts;
+using FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts.Interfaces;
+using Microsoft.Extensions.Logging;
+
+namespace FenvaRex.Mobile.Core.Commands.PriceAlerts
+{
+    /// <summary>
+    /// Hides the deleted alert at once and defers the real delete, so an undo can roll the hide
+    /// back before the commit runs.
+    /// </summary>
+    public class DeleteWithUndoPriceAlertCommandBuilder
+        : AsyncGuardedDataContextCommandBuilder<IPriceAlertsPO, IPriceAlertItemPO>, IDeleteWithUndoPriceAlertCommandBuilder
+    {
+        private readonly IDeleteAlertAndHideSnackbarAction _deleteAlertAndHideSnackbarAction;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DeleteWithUndoPriceAlertCommandBuilder(IDeleteAlertAndHideSnackbarAction deleteAlertAndHideSnackbarAction)
+        {
+            _deleteAlertAndHideSnackbarAction = deleteAlertAndHideSnackbarAction;
+        }
+
+        /// <summary>
+        /// Replaced on every run, so only the latest deletion's rollback and commit actions are
+        /// kept here.
+        /// </summary>
+        private AlertForDeletionInfo Info { set; get; } = new AlertForDeletionInfo();
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void OnDataContextAttached(IPriceAlertsPO dataContext)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override async Task ExecuteAsync(IPriceAlertItemPO? parameter, CancellationToken cancellationToken)
+        {
+            // A null item is logged and ignored, so nothing is hidden or deleted.
+            if (parameter == null)
+            {
+                Log.LogError($"{nameof(DeleteWithUndoPriceAlertCommandBuilder)}.{nameof(ExecuteAsync)} was called with parameter being equal to null");
+
+                return;
+            }
+            
+            var productOption = new ProductOptionPO(
+                parameter.ProductOption.ProductId,
+                parameter.ProductOption.OptionId,
+                parameter.ProductOption.PriceDecimalPlaces,
+                parameter.ProductOption.MinQuantity,
+                parameter.ProductOption.MaxQuantity,
+                parameter.ProductOption.TickSize,
+                parameter.ProductOption.FinancingDailyLongPercentage,
+                parameter.ProductOption.FinancingDailyLongPoints,
+                parameter.ProductOption.FinancingDailyShortPercentage,
+                parameter.ProductOption.FinancingDailyShortPoints,
+                parameter.ProductOption.IsShortSell
+            );
+
+            // Created before the actions below are added, so they attach to this deletion and not
+            // the previous one.
+            Info = new AlertForDeletionInfo(parameter);
+
+            // The trailing false is passed as-is for the presentation object handed to both
+            // channels.
+            IPriceAlertPO priceAlertPO = new PriceAlertPO(
+                parameter.ItemId,
+                parameter.MarketId,
+                parameter.Name,
+                parameter.MinimumAlertValue,
+                parameter.MaximumAlertValue,
+                productOption,
+                false);
+
+            // The hide is placed before any commit exists, so the item disappears at once while
+            // the delete stays pending.
+            await _deleteAlertAndHideSnackbarAction.HideSnackbarChannel.PlaceAction(priceAlertPO);
+            // Rollback clears the pending hide so the item shows again.
+            Info.AddAsyncRollbackAction(async () =>
+            {
+                Log.LogDebug($"Hide on {parameter.ItemId}");
+                await _deleteAlertAndHideSnackbarAction.HideSnackbarChannel.TryClearAction();
+            });
+
+            // Only the commit sends the delete, together with the token of this run.
+            Info.AddCommitAction(async () =>
+            {
+                Log.LogDebug($"Commit on {parameter.ItemId}");
+
+                await _deleteAlertAndHideSnackbarAction.DeletePriceAlertChannel.PlaceAction((priceAlertPO, cancellationToken));
+            });
+
+            // Started without awaiting, so the command ends while undo or commit is still pending;
+            // its exceptions are not observed here.
+            _ = _deleteAlertAndHideSnackbarAction.OnInvokeAsync(cancellationToken);
+        }
+    }
+}

@@ -1,0 +1,78 @@
+using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Threading.Tasks;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.Commands.PriceAlerts.Interfaces;
+using FenvaRex.Mobile.Core.Common.Impl;
+using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.Configuration.Interfaces;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Screens;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
+using FenvaRex.Mobile.Core.Services.Analytics;
+using FenvaRex.Mobile.BackdoorsLog;
+using Microsoft.Extensions.Logging;
+using MvvmCross;
+using MvvmCross.Views;
+using MvvmCross.ViewModels;
+using MvvmCross.Navigation;
+
+namespace FenvaRex.Mobile.Core.Commands.PriceAlerts
+{
+    public partial class PriceAlertsGridContextualMenuCommandBuilder
+        : AsyncGuardedDataContextCommandBuilder<IPriceAlertsViewModel>, IPriceAlertsGridContextualMenuCommandBuilder
+    {
+        /// <summary>
+        /// Ids that OpenSelectedTabIfRequired compares the chosen option against.
+        /// </summary>
+        public const int AddPriceAlertOptionId = 0;
+        public const int ManageNotificationOptionId = 1;
+
+        private readonly IDialogService _dialogService;
+
+        private readonly IMvxNavigationService _navigationService;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public PriceAlertsGridContextualMenuCommandBuilder(IDialogService dialogService, IMvxNavigationService navigationService)
+        {
+            _dialogService = dialogService;
+            _navigationService = navigationService;
+        }
+
+        /// <summary>
+        /// False here and in the other opening commands, so no long-operation notice is shown while
+        /// they run.
+        /// </summary>
+        protected override bool ShouldNotifyAboutLongOperation
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get => false;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override async Task ExecuteAsync(CancellationToken cancellationToken)
+        {
+            // The second option is disabled and sets no Id, so it keeps the default of its Id
+            // property.
+            IActionSheetOption selectedOption = await _dialogService.ShowActionSheetAsync(new[]
+            {
+                new ActionSheetOption
+                {
+                    Id = AddPriceAlertOptionId,
+                    Label = PriceAlertResources.AddPriceAlertText
+                },
+                new ActionSheetOption
+                {
+                    IsEnabled = false,
+                    Label = "Manage notifications"
+                }
+            });
+
+            // The selection, as returned by the dialog, is passed on unchecked.
+            await OpenSelectedTabIfRequired(selectedOption, cancellationToken);
+        }
+    }
+}

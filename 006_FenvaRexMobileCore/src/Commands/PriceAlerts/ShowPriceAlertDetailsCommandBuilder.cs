@@ -1,0 +1,54 @@
+using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Threading.Tasks;
+using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.Commands.PriceAlerts.Interfaces;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
+using FenvaRex.Mobile.Core.NavigationResult.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts;
+using FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts.Interfaces;
+using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.ResourceConfirmationDialog;
+using FenvaRex.Mobile.Core.ViewModels.Screens;
+using Microsoft.Extensions.Logging;
+
+namespace FenvaRex.Mobile.Core.Commands.PriceAlerts
+{
+    /// <summary>
+    /// Opens the details screen for a tapped alert from the list.
+    /// </summary>
+    public class ShowPriceAlertDetailsCommandBuilder
+        : AsyncGuardedDataContextCommandBuilder<IPriceAlertsPO, IPriceAlertItemPO>, IShowPriceAlertDetailsCommandBuilder
+    {
+        private readonly IExtendedMvxNavigationService _navigationService;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ShowPriceAlertDetailsCommandBuilder(IExtendedMvxNavigationService navigationService)
+        {
+            _navigationService = navigationService;
+        }
+
+        protected override bool ShouldNotifyAboutLongOperation
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get => false;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override async Task ExecuteAsync(IPriceAlertItemPO item, CancellationToken cancellationToken)
+        {
+            // Copies the list item into the presentation object the details screen takes as its
+            // navigation parameter.
+            var priceAlert = new PriceAlertPO(
+                item.ItemId,
+                item.MarketId,
+                item.Name,
+                item.MinimumAlertValue,
+                item.MaximumAlertValue,
+                item.ProductOption);
+
+            // The navigation result is stored in a local and not read afterwards.
+            IPriceAlertDetailsResult result = await _navigationService.Navigate<PriceAlertDetailsViewModel, IPriceAlertDetailsResult, PriceAlertPO>(priceAlert);
+        }
+    }
+}

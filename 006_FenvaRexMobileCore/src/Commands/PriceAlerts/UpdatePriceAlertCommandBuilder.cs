@@ -1,0 +1,92 @@
+using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Threading.Tasks;
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Pools.Enums;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Actions.PushNotifications;
+using FenvaRex.Mobile.Core.Chains.Actions.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.Commands.PriceAlerts.Interfaces;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
+using FenvaRex.Mobile.Core.Factories.Validators.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using FluentValidation;
+using MvvmCross.Navigation;
+
+namespace FenvaRex.Mobile.Core.Commands.PriceAlerts
+{
+    /// <summary>
+    /// Validates the edited bounds, saves them on the stored alert, asks for a push confirmation,
+    /// then closes the screen.
+    /// </summary>
+    public class UpdatePriceAlertCommandBuilder
+        : AsyncGuardedDataContextCommandBuilder<IPriceAlertDetailsViewModel>, IUpdatePriceAlertCommandBuilder
+    {
+        private readonly IPriceAlertsRepository _priceAlertsRepository;
+        private readonly IFormattedDecimalFactory _formattedDecimalFactory;
+        private readonly IMvxNavigationService _navigationService;
+        private readonly PriceAlertNotificationConfirmationTriggerAction _priceAlertNotificationConfirmationTriggerAction;
+        private readonly IValidator<IPriceAlertDetailsViewModel> _validator;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public UpdatePriceAlertCommandBuilder(IPriceAlertsRepository priceAlertsRepository,
+                                              IFormattedDecimalFactory formattedDecimalFactory,
+                                              IPriceAlertValidatorFactory priceAlertValidatorFactory,
+                                              IMvxNavigationService navigationService,
+                                              PriceAlertNotificationConfirmationTriggerAction priceAlertNotificationConfirmationTriggerAction)
+        {
+            _priceAlertsRepository = priceAlertsRepository;
+            _formattedDecimalFactory = formattedDecimalFactory;
+            _navigationService = navigationService;
+            _priceAlertNotificationConfirmationTriggerAction = priceAlertNotificationConfirmationTriggerAction;
+
+            _validator = priceAlertValidatorFactory.Build();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void OnDataContextAttached(IPriceAlertDetailsViewModel dataContext)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override async Task ExecuteAsync(CancellationToken cancellationToken)
+        {
+            // Same rule sets as on create; a failure throws before the repository is read.
+            await _validator.ValidateAndThrowAsync(DataContext, options => options.IncludeRuleSets(nameof(IPriceAlertDetailsViewModel.MinimumAlertValue), nameof(IPriceAlertDetailsViewModel.MaximumAlertValue)));
+
+            var priceAlert = await _priceAlertsRepository.GetByIdOrDefaultAsync(DataContext.Id, cancellationToken);
+
+            // With no stored alert for this id, nothing is saved and no push is sent, but the
+            // screen still closes.
+            if (priceAlert != null)
+            {
+                // Both bounds are truncated, not rounded, to the alert precision, so the saved
+                // value may be below what was typed.
+                priceAlert.MinimumAlertValue = _formattedDecimalFactory.BuildTruncated(DataContext.MinimumAlertValue, (int)PricePrecisionAppropriateForPriceAlerts.DecimalPlaces);
+
+                priceAlert.MaximumAlertValue = _formattedDecimalFactory.BuildTruncated(DataContext.MaximumAlertValue, (int)PricePrecisionAppropriateForPriceAlerts.DecimalPlaces);
+
+                // Saved before the push request, so a failed push leaves the new bounds stored.
+                await _priceAlertsRepository.SavePriceAlertAsync(priceAlert, cancellationToken);
+
+                var payload = priceAlert.ToMobileShared(ActionType.Updated.ToString().ToLower())
+                    .ToCamelCaseObjectDictionary();
+
+                // The user name is a fixed literal here, unlike create, which reads it from the
+                // first trading account.
+                string username = "sample-user";
+                await _priceAlertNotificationConfirmationTriggerAction.PlaceAction(username, payload);
+            }
+
+            await _navigationService.Close(DataContext);
+
+            ShowUpdateAlertConfirmationSnackbarMessage();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ShowUpdateAlertConfirmationSnackbarMessage()
+        {
+        }
+    }
+}

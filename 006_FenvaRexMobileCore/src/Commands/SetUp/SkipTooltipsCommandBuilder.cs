@@ -1,0 +1,24 @@
+using FenvaRex.Mobile.Core.Commands.SetUp.Abstractions;
+using FenvaRex.Mobile.Core.Commands.SetUp.Interfaces;
+using FenvaRex.Mobile.Core.Commands.SetUp.Tasks;
+using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
+using FenvaRex.Core.Services.Settings.Interfaces;
+using SOLRIRO.Spotlight.Services;
+using SOLRIRO.Spotlight.Services.Enums;
+
+namespace FenvaRex.Mobile.Core.Commands.SetUp
+{
+    /// <summary>
+    /// Skips first-run tooltips for now, acting through the spotlight interactor, instead of
+    /// turning them on.
+    /// </summary>
+    public class SkipTooltipsCommandBuilder : SkipForNowCommandBuilder, ISkipTooltipsCommandBuilder
+    {
+        private readonly ISpotlightInteractor _spotlightInteractor;
+
+        public SkipTooltipsCommandBuilder(ISpotlightInteractor spotlightInteractor)
+        {
+            _spotlightInteractor = spotlightInteractor;
+        }
+    }
+}

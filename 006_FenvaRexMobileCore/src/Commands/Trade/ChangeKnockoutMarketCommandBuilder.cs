@@ -1,0 +1,150 @@
+using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Threading.Tasks;
+using FenvaRex.Domain;
+using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.Commands.Trade.Base.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Trade.Interfaces;
+using FenvaRex.Mobile.Core.Controllers.ProgressBar;
+using FenvaRex.Mobile.Core.Controllers.ProgressBar.Interfaces;
+using FenvaRex.Mobile.Core.ExceptionHandlers.Base;
+using FenvaRex.Mobile.Core.ExceptionHandlers.Base.Interfaces;
+using FenvaRex.Mobile.Core.ExceptionHandlers.RequestRunnerMapped;
+using FenvaRex.Mobile.Core.ExceptionHandlers.RequestRunnerMapped.Base;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using FenvaRex.Mobile.Core.Factories.Exception.Interfaces;
+using FenvaRex.Mobile.Core.Loaders.Interfaces;
+using FenvaRex.Mobile.Core.Models.Api;
+using FenvaRex.Mobile.Core.Navigators.Base.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Utils.Interfaces;
+using FenvaRex.Mobile.Core.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Services.Analytics.Branch.Interfaces;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using FenvaRex.Mobile.Core.Services.Interfaces.Factories;
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using FenvaRex.Mobile.Shared.Abstractions.Factories;
+using FenvaRex.Mobile.Shared.Abstractions.Repositories;
+using FluentValidation;
+using MvvmCross.Commands;
+
+namespace FenvaRex.Mobile.Core.Commands.Trade
+{
+    /// <summary>
+    /// Command run when the knockout market changes on a trade ticket. It clears state tied to the
+    /// old market, refreshes spreads and prices, then reloads levels.
+    /// </summary>
+    public class ChangeKnockoutMarketCommandBuilder
+        : AsyncGuardedDataContextCommandBuilder<ITradeTicketViewModel>,
+            IChangeKnockoutMarketCommandBuilder
+    {
+        #region Constructors
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ChangeKnockoutMarketCommandBuilder()
+        {
+        }
+
+        #endregion
+
+        #region IChangeKnockoutMarketCommandBuilder implementation
+
+        /// <summary>
+        /// Order matters: stale state is cleared first, spread and price selection are refreshed
+        /// for the new market, and only then are levels validated and loaded.
+        /// </summary>
+        protected override async Task Proceed(CancellationToken cancellationToken=new CancellationToken())
+        {
+            ReinitializeTradeTicket();
+            
+            // The data context must also implement IKnockoutTradeTicketViewModel, otherwise this
+            // cast throws InvalidCastException.
+            IKnockoutTradeTicketViewModel knockoutTradeTicketViewModel = (IKnockoutTradeTicketViewModel)DataContext;
+            
+            UpdateKnockoutUpDownMarketSelectionPO(knockoutTradeTicketViewModel);
+
+            UpdateKnockoutOpenClosePriceSelectionPO(knockoutTradeTicketViewModel);
+
+            bool isDirectionValidForLevels =
+                await knockoutTradeTicketViewModel.IsDirectionValidForLevelsAsync(cancellationToken);
+
+            // A loading message is shown only when the current direction does not fit the levels;
+            // otherwise levels reload without it.
+            if (!isDirectionValidForLevels)
+            {
+                knockoutTradeTicketViewModel.LevelsMessageObject.Value.IfSome(m => m.ShowMessage("TradeTicket_ChangingMarket_LoadingLM"));
+            }
+            
+            await knockoutTradeTicketViewModel.LoadLevelsAsync(cancellationToken);
+
+            // Handlers on the level PO's descendants are detached after the new levels load.
+            knockoutTradeTicketViewModel.KnockoutLevelPO.DetachDescendantsHandlers();
+        }
+
+        #endregion
+
+        #region PrivateMethods
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ReinitializeTradeTicket()
+        {
+            // The same DataContext is read through both interfaces, so the earlier cast
+            // precondition applies here as well.
+            ITradeTicketViewModel tradeTicketViewModel = (ITradeTicketViewModel) DataContext;
+            
+            IKnockoutTradeTicketViewModel knockoutTradeTicketViewModel = (IKnockoutTradeTicketViewModel)DataContext;
+
+            knockoutTradeTicketViewModel.TextChangeBuySellMessageObject.Value.IfSome(m => m.HideMessage());
+            
+            tradeTicketViewModel.PerUnptPartialCloseMessageObject.Value.IfSome(m => m.HideMessage());
+            
+            // Clears the previous response, amount message and selected level so nothing from the
+            // old market carries over.
+            tradeTicketViewModel.TradeResponse = null;
+            tradeTicketViewModel.DisableAmountMessageObject = null;
+            knockoutTradeTicketViewModel.SelectedLevelPO = null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void UpdateKnockoutUpDownMarketSelectionPO(IKnockoutTradeTicketViewModel knockoutTradeTicketViewModel)
+        {
+            IClientAccountViewModel clientAccountViewModel = CurrentClientAccount;
+            
+            // Only a market explicitly marked Cfd gets the plain spread; a null DmaCfd falls
+            // through to the knockout spread.
+            if (knockoutTradeTicketViewModel.MarketSelectionPO.Market.DmaCfd.HasValue
+                && (knockoutTradeTicketViewModel.MarketSelectionPO.Market.DmaCfd == DmaCfdType.Cfd))
+            {
+                knockoutTradeTicketViewModel
+                    .MarketSelectionPO
+                    .RefreshSpread(clientAccountViewModel
+                    .EffectiveClientAccount
+                    .MinStopLimitPecentageValue);
+            }
+            else
+            {
+                knockoutTradeTicketViewModel
+                    .MarketSelectionPO
+                    .RefreshKnockoutSpread(clientAccountViewModel
+                    .EffectiveClientAccount
+                    .MinStopLimitPecentageValue);
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void UpdateKnockoutOpenClosePriceSelectionPO(IKnockoutTradeTicketViewModel knockoutTradeTicketViewModel)
+        {
+            // When there is no price entry for the current bet type, the selected knockout price
+            // becomes null instead of keeping the old one.
+            knockoutTradeTicketViewModel.SelectedKnockoutPricePO =
+                knockoutTradeTicketViewModel
+                .BetTypesPricesPO.TryGetValue(knockoutTradeTicketViewModel.BetType)
+                .IfSome(out KnockoutBetTypesPricePO knockoutBetTypesPricePO) 
+                    ? knockoutBetTypesPricePO
+                        .GetBetTypePrice(knockoutTradeTicketViewModel.MarketSelectionPO.IsBuyDirection)
+                    : null;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,80 @@
+using FenvaRex.Mobile.Core.Actions.Analytics;
+using FenvaRex.Mobile.Core.Actions.PushNotifications;
+using FenvaRex.Mobile.Core.Actions.Trade.Interfaces;
+using FenvaRex.Mobile.Core.Commands.TradeConfirmation.Interfaces;
+using FenvaRex.Mobile.Core.Enums.PushNotifications;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using FenvaRex.Mobile.Core.Extensions;
+using FenvaRex.Mobile.Core.Helpers;
+using FenvaRex.Mobile.Core.Interfaces;
+using FenvaRex.Mobile.Core.Localization;
+using FenvaRex.Mobile.Core.Localization.Interfaces;
+using FenvaRex.Mobile.Core.Localization.Keys;
+using FenvaRex.Mobile.Core.Services.Analytics.AnalyticsEvents.TradeConfirmation;
+using FenvaRex.Mobile.Core.Services.Analytics.AnalyticsIdentifiers;
+using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
+using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Trade.Interfaces;
+using FenvaRex.Mobile.Core.Options.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
+using FenvaRex.Domain.Models.Enums;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Options.ItemViewModels.OrderTemplates.Interfaces;
+using FluentValidation;
+using FenvaRex.Domain.Models;
+
+namespace FenvaRex.Mobile.Core.Commands.TradeConfirmation
+{
+    /// <summary>
+    /// Order update builder that adds analytics for edits.
+    /// </summary>
+    public class UpdateOrderCommandBuilder
+        : UpdateOrderCommandBuilderBase, IUpdateOrderCommandBuilder
+    {
+        private readonly IAnalyticsService _analyticsService;
+
+        /// <summary>
+        /// Records an edit-order analytics event only when the response shows success.
+        /// </summary>
+        private void TrackEditOrderIfSuccess(ITradeOrder response)
+        {
+        }
+    }
+
+    /// <summary>
+    /// Base for editing pending orders; results are IOrder and the screen is IEditOrderViewModel.
+    /// </summary>
+    public abstract class UpdateOrderCommandBuilderBase
+        : CloseConfirmationCommandBuilderBase<IEditOrderViewModel, IOrder>
+    {
+        private readonly ILocalizationProvider _localizationProvider;
+        private readonly IOrdersRepository _ordersRepository;
+        private readonly IUpdateOrderAction _updateOrderAction;
+        /// <summary>
+        /// Validates limit options before the update is sent.
+        /// </summary>
+        private readonly IValidator<ITransactionLimitOptionsProperties> _validator;
+        
+        protected override string SuccessfulSnackbarTitle
+        {
+            // Read on each access, so the message follows the current language.
+            get => _localizationProvider.GetText(TradingTranslationKeys.OrderUpdatedConfirmationMessage);
+        }
+
+        /// <summary>
+        /// Editing an order leaves linked stop and limit orders in place.
+        /// </summary>
+        protected override bool CancelAssociatedStopLimit { get => false; }
+
+        /// <summary>
+        /// Overrides the base hook, so any base behaviour there applies only if it is called.
+        /// </summary>
+        protected override void OnActionSourceAttached(ActionSource actionSource)
+        {
+        }
+    }
+}

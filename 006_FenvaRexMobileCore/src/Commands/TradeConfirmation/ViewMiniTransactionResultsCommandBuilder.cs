@@ -1,0 +1,26 @@
+using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.Commands.TradeConfirmation.Interfaces;
+using FenvaRex.Mobile.Core.Services.PaperTrail;
+using FenvaRex.Mobile.Core.ViewModels.Options;
+using FenvaRex.Mobile.Core.ViewModels.Trade.Interfaces;
+using MvvmCross.Navigation;
+
+namespace FenvaRex.Mobile.Core.Commands.TradeConfirmation
+{
+    /// <summary>
+    /// Shows compact transaction results from any transaction confirmation screen.
+    /// </summary>
+    public class ViewMiniTransactionResultsCommandBuilder
+        : AsyncGuardedDataContextCommandBuilder<ITransactionConfirmationViewModel>,
+          IViewMiniTransactionResultsCommandBuilder
+    {
+        /// <summary>
+        /// Uses the plain MvvmCross navigation service.
+        /// </summary>
+        private readonly IMvxNavigationService _navigationService;
+        
+        public ViewMiniTransactionResultsCommandBuilder(IMvxNavigationService navigationService)
+        {
+        }
+    }
+}

@@ -1,0 +1,42 @@
+using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.Commands.TradeConfirmation.Interfaces;
+using FenvaRex.Mobile.Core.Services.Device.Interfaces;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Trade.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.TradeV2;
+using FenvaRex.Mobile.Core.ViewModels.TradeV2.Interfaces;
+using FenvaRex.Domain.Models.Enums;
+using MvvmCross.Navigation;
+using MvvmCross.ViewModels;
+
+namespace FenvaRex.Mobile.Core.Commands.TradeConfirmation
+{
+    /// <summary>
+    /// Shows full transaction results; it needs a results-screen view model as its data context.
+    /// </summary>
+    public class ViewTransactionResultsCommandBuilder
+        : AsyncGuardedDataContextCommandBuilder<IResultsScreenViewModel>, IViewTransactionResultsCommandBuilder
+    {
+        private readonly IMvxNavigationService _navigationService;
+        /// <summary>
+        /// Supplies navigation state used when choosing how to show results.
+        /// </summary>
+        private readonly INavigationInformationService _navigationInformationService;
+        /// <summary>
+        /// Loads the results view model directly rather than only navigating to it.
+        /// </summary>
+        private readonly IMvxViewModelLoader _viewModelLoader;
+        /// <summary>
+        /// Device details used to pick how the results are presented.
+        /// </summary>
+        private readonly IDeviceInfoService _deviceInfoService;
+
+        public ViewTransactionResultsCommandBuilder(
+            IMvxNavigationService navigationService,
+            INavigationInformationService navigationInformationService,
+            IMvxViewModelLoader viewModelLoader,
+            IDeviceInfoService deviceInfoService)
+        {
+        }
+    }
+}

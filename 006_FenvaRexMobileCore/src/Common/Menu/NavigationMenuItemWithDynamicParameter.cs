@@ -1,0 +1,15 @@
+using FenvaRex.Mobile.Core.Presentation.Legacy.Commands.LoadParameterForTargetViewModel.Interfaces;
+using FenvaRex.Mobile.Core.Resources;
+using FenvaRex.Mobile.Core.ViewModels.Base;
+
+namespace FenvaRex.Mobile.Core.Common.Menu
+{
+	/// <summary>
+	/// TParameter must be a reference type, and TViewModel must be an IViewModelBase that takes
+	/// that parameter type.
+	/// </summary>
+	public class NavigationMenuItemWithDynamicParameter<TViewModel, TParameter> : NavigationMenuItem<TViewModel>
+		where TViewModel : IViewModelBase<TParameter> where TParameter : class
+	{
+	}
+}

@@ -1,0 +1,12 @@
+using MvvmCross.ViewModels;
+
+namespace FenvaRex.Mobile.Core.Config
+{
+    public interface ICiViewModelLocator : IMvxViewModelLocator
+    {
+        /// <summary>
+        /// Lets cached view models be dropped so that later lookups create new ones.
+        /// </summary>
+        void ClearCache();
+    }
+}

@@ -1,0 +1,19 @@
+using System.Runtime.CompilerServices;
+using FenvaRex.Mobile.Core.Converters.Base.MvxValueConverters;
+using FenvaRex.Mobile.Core.ViewModels.Alerts;
+using SOLRIRO.Analytics.Legacy;
+
+namespace FenvaRex.Mobile.Core.Converters.Alerts
+{
+    /// <summary>
+    /// Inherits all conversion behaviour from the invisible converter; this type adds no members of
+    /// its own.
+    /// </summary>
+    public class AlertExpiryToVisibleConverter : AlertExpiryToInvisibleConverter
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public AlertExpiryToVisibleConverter()
+        {
+        }
+    }
+}

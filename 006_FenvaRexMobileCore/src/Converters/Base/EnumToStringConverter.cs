@@ -1,0 +1,24 @@
+using MvvmCross.Converters;
+
+using FenvaRex.Mobile.Core.Localization.Constants;
+using FenvaRex.Mobile.Core.Localization.Interfaces;
+using FenvaRex.Mobile.Core.Common.Interfaces;
+
+namespace FenvaRex.Mobile.Core.Converters.Base
+{
+    /// <summary>
+    /// Base for localizing enum values; subclasses inherit the injected provider.
+    /// </summary>
+    public abstract class EnumToStringConverter<TEnum> : MvxValueConverter<TEnum, string>, IInjector<ILocalizationProvider>
+    {
+        /// <summary>
+        /// Protected so that subclasses can look up their own keys.
+        /// </summary>
+        protected ILocalizationProvider LocalizationProvider;
+
+        public void Inject(ILocalizationProvider service)
+        {
+            LocalizationProvider = service;
+        }
+    }
+}

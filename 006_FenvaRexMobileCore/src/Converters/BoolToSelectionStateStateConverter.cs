@@ -1,0 +1,10 @@
+using FenvaRex.Mobile.Core.Converters.Base;
+using FenvaRex.Mobile.Core.Enums.UILibrary.States;
+
+namespace FenvaRex.Mobile.Core.Converters
+{
+    /// <summary>
+    /// Mapping comes wholly from the base converter.
+    /// </summary>
+    public class BoolToSelectionStateStateConverter : EnumToIntConverterBase<bool, SelectionState> { }
+}

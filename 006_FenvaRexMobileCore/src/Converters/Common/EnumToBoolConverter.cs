@@ -1,0 +1,12 @@
+using MvvmCross.Converters;
+using System;
+
+namespace FenvaRex.Mobile.Core.Converters.Common
+{
+    /// <summary>
+    /// Maps any Enum value to a bool.
+    /// </summary>
+    public class EnumToBoolConverter : MvxValueConverter<Enum, bool>
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using MvvmCross.Converters;
+
+namespace FenvaRex.Mobile.Core.Converters.Decimals
+{
+    /// <summary>
+    /// Formats a nullable decimal for a label with trailing zeros removed.
+    /// </summary>
+    public class DecimalToLabelWithoutTrailingZerosConverter : MvxValueConverter<decimal?, string>
+    {
+    }
+}

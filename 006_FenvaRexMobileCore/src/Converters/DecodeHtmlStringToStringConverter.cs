@@ -1,0 +1,16 @@
+using MvvmCross.Converters;
+
+namespace FenvaRex.Mobile.Core.Converters
+{
+    public class DecodeHtmlStringToStringConverter : MvxValueConverter<string, string>
+    {
+        #region Constants
+
+        /// <summary>
+        /// Line break used when decoding; the form is LF only.
+        /// </summary>
+        private const string NewLine = "\n";
+
+        #endregion
+    }
+}

@@ -1,0 +1,25 @@
+using FenvaRex.Mobile.Core.Enums.Markets;
+using FenvaRex.Mobile.Core.Localization.Constants;
+using MvvmCross.Converters;
+
+using FenvaRex.Mobile.Core.Localization.Interfaces;
+using FenvaRex.Mobile.Core.Common.Interfaces;
+
+namespace FenvaRex.Mobile.Core.Converters.Market
+{
+    /// <summary>
+    /// Turns a MarketSearchResult into a localized title string.
+    /// </summary>
+    public class MarketSearchResultToStringTitleConverter : MvxValueConverter<MarketSearchResult, string>, IInjector<ILocalizationProvider>
+    {
+        /// <summary>
+        /// Null until Inject runs, so it must not be used before injection.
+        /// </summary>
+        private ILocalizationProvider _localizationProvider;
+
+        public void Inject(ILocalizationProvider service)
+        {
+            _localizationProvider = service;
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using MvvmCross.Converters;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Mobile.Core.Localization.Constants;
+
+namespace FenvaRex.Mobile.Core.Converters.Market
+{
+    /// <summary>
+    /// Maps a MarketStatusSummary to a visibility flag.
+    /// </summary>
+    public class MarketStatusSummaryToVisibleConverter : MvxValueConverter<MarketStatusSummary, bool>
+    {
+    }
+}

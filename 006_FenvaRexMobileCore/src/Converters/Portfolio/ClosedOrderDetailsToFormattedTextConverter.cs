@@ -1,0 +1,43 @@
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Factories;
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.Constants.UiConstants;
+using FenvaRex.Mobile.Core.Converters.Base;
+using FenvaRex.Mobile.Core.Converters.Trade;
+using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
+using FenvaRex.Mobile.Core.Localization.Interfaces;
+using FenvaRex.Mobile.Core.Models.FormattedText;
+using FenvaRex.Mobile.Core.PresentationObjects.Portfolio.Interfaces;
+using FenvaRex.Mobile.Core.Services.Localization;
+using FenvaRex.Mobile.Core.Services.Localization.Dynamic;
+using MvvmCross.Converters;
+using System.Runtime.CompilerServices;
+
+namespace FenvaRex.Mobile.Core.Converters.Portfolio
+{
+	/// <summary>
+	/// Formatted details text for a closed order. It takes all label styles from the base and also
+	/// keeps a user repository.
+	/// </summary>
+	public class ClosedOrderDetailsToFormattedTextConverter :
+                                           TransactionDetailsToFormattedTextConverterBase<IClosedOrderPO>,
+                                           IInjector<IUserRepository>
+   {
+       private IUserRepository _userRepository;
+
+       [MethodImpl(MethodImplOptions.NoInlining)]
+       public void Inject(IUserRepository service)
+       {
+           _userRepository = service;
+       }
+
+       [MethodImpl(MethodImplOptions.NoInlining)]
+       public ClosedOrderDetailsToFormattedTextConverter(
+       )
+       {
+       }
+
+   }
+}

@@ -1,0 +1,31 @@
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Factories;
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.Constants.UiConstants;
+using FenvaRex.Mobile.Core.Converters.Base;
+using FenvaRex.Mobile.Core.Converters.Trade;
+using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
+using FenvaRex.Mobile.Core.Localization.Interfaces;
+using FenvaRex.Mobile.Core.Models.FormattedText;
+using FenvaRex.Mobile.Core.Services.Localization;
+using FenvaRex.Mobile.Core.Services.Localization.Dynamic;
+using MvvmCross.Converters;
+using System.Runtime.CompilerServices;
+
+namespace FenvaRex.Mobile.Core.Converters.Portfolio
+{
+	/// <summary>
+	/// Formatted text for the details of one position. It uses the base styles and defaults
+	/// unchanged.
+	/// </summary>
+	public class PositionDetailsToFormattedTextConverter : TransactionDetailsToFormattedTextConverterBase<ITransactionDetails>
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public PositionDetailsToFormattedTextConverter(
+        )
+        {
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using MvvmCross.Converters;
+
+namespace FenvaRex.Mobile.Core.Converters
+{
+    /// <summary>
+    /// The inverse of StringNullToBoolConverter.
+    /// </summary>
+    public class StringNullToInvertedBoolConverter : MvxValueConverter<string, bool>
+    {
+    }
+}

@@ -1,0 +1,24 @@
+using FenvaRex.Mobile.Core.Localization.Entities;
+using FenvaRex.Mobile.Core.Localization.Entities.Common;
+using FenvaRex.Mobile.Core.Localization.Interfaces;
+using FenvaRex.Mobile.Core.Localization.Resources;
+using FenvaRex.Mobile.Core.Localization.Str;
+using MvvmCross.Converters;
+
+namespace FenvaRex.Mobile.Core.Converters.Trade
+{
+    /// <summary>
+    /// Despite the name the input is a bool, not a market; the provider comes through the
+    /// constructor.
+    /// </summary>
+    public class MarketToPipPointValueLabelConverter
+        : MvxValueConverter<bool, string>
+    {
+        private readonly ILocalizationProvider _localizationProvider;
+
+        public MarketToPipPointValueLabelConverter(ILocalizationProvider localizationProvider)
+        {
+            _localizationProvider = localizationProvider;
+        }
+    }
+}

@@ -1,0 +1,44 @@
+using FenvaRex.Mobile.Core.Analytics.Interfaces;
+using FenvaRex.Mobile.Core.Common;
+using FenvaRex.Mobile.Core.Constants.Resources;
+using FenvaRex.Mobile.Core.ExceptionHandlers.Attributes;
+using FenvaRex.Mobile.Core.ExceptionHandlers.Base;
+using FenvaRex.Mobile.Core.ExceptionHandlers.Base.Interfaces;
+using FenvaRex.Mobile.Core.Localization.Interfaces;
+using FenvaRex.Mobile.Core.NavigationParams;
+using FenvaRex.Mobile.Core.ViewModels.Common;
+using FenvaRex.Domain.Contracts.Responses.FetchLatestPrices.API.Enums.ServerResponses;
+using SOLRIRO.FenvaRex.Common.Extensions;
+using MvvmCross.Navigation;
+using MvvmCross.Plugin.Messenger;
+using NLog;
+
+namespace FenvaRex.Mobile.Core.ExceptionHandlers.Default
+{
+    /// <summary>
+    /// Marked as a default handler, so it applies to any Refit ApiException that no more specific
+    /// handler claims.
+    /// </summary>
+    [DefaultExceptionHandler]
+    public class ApiExceptionHandler : ExceptionHandler<Refit.ApiException>
+    {
+        private readonly IMvxMessenger _messenger;
+        private readonly ILocalizationProvider _localizationProvider;
+
+        /// <summary>
+        /// Logger is named after the full type name, so logging rules can target this handler
+        /// alone.
+        /// </summary>
+        private static Logger AnotarLogger = LogManager.GetLogger(typeof(ApiExceptionHandler).FullName);
+
+        /// <summary>
+        /// Both dependencies are resolved by the container; the messenger carries user
+        /// notifications and the localization provider supplies their text.
+        /// </summary>
+        public ApiExceptionHandler(IMvxMessenger messenger, ILocalizationProvider localizationProvider)
+        {
+            _messenger = messenger;
+            _localizationProvider = localizationProvider;
+        }
+    }
+}

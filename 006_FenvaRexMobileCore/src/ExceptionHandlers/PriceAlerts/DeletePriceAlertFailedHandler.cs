@@ -1,0 +1,30 @@
+using FenvaRex.Mobile.Core.Commands.PriceAlerts.Interfaces;
+using FenvaRex.Mobile.Core.ExceptionHandlers.Attributes;
+using FenvaRex.Mobile.Core.ExceptionHandlers.Base;
+using FenvaRex.Mobile.Core.Localization.Interfaces;
+using FenvaRex.Mobile.Shared.Infrastructure.Helpers.v2;
+using MvvmCross.Plugin.Messenger;
+using Refit;
+
+namespace FenvaRex.Mobile.Core.ExceptionHandlers.PriceAlerts
+{
+    /// <summary>
+    /// Only ApiException failures of delete-with-undo are caught; other exception types of that
+    /// command pass by.
+    /// </summary>
+    [ExceptionHandlerFor(
+        typeof(IDeleteWithUndoPriceAlertCommandBuilder))]
+    public class DeletePriceAlertFailedHandler : ExceptionHandler<ApiException>
+    {
+        private readonly ILocalizationProvider _localizationProvider;
+        private readonly IMvxMessenger _mvxMessenger;
+
+        public DeletePriceAlertFailedHandler(
+            IMvxMessenger mvxMessenger,
+            ILocalizationProvider localizationProvider)
+        {
+            _mvxMessenger = mvxMessenger;
+            _localizationProvider = localizationProvider;
+        }
+    }
+}

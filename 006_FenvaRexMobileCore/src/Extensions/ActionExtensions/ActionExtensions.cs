@@ -1,0 +1,8 @@
+namespace FenvaRex.Mobile.Core.Extensions.ActionExtensions
+{
+    using System.Runtime.CompilerServices;
+
+    public static class ActionExtensions
+    {
+    }
+}

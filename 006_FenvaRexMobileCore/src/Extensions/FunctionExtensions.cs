@@ -1,0 +1,8 @@
+namespace FenvaRex.Mobile.Core.Extensions
+{
+    using System.Runtime.CompilerServices;
+
+    public static class FunctionExtensions
+    {
+    }
+}

@@ -1,0 +1,17 @@
+namespace FenvaRex.Mobile.Core.Extensions
+{
+    using PresentationObjects.Menu.Interfaces;
+    using System.Collections.Generic;
+    using System.Runtime.CompilerServices;
+
+    public static class ListExtensions
+    {
+        /// <summary>
+        /// Takes IList rather than List, so any mutable menu section list can call it.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static void AddSectionIfHasItems(this IList<IMenuSectionPO> collection, IMenuSectionPO section)
+        {
+        }
+    }
+}

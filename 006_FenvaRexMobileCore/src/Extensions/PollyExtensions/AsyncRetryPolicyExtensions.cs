@@ -1,0 +1,13 @@
+namespace FenvaRex.Mobile.Core.Extensions.PollyExtensions
+{
+    using Polly;
+    using System.Runtime.CompilerServices;
+
+    #region -- AsyncRetryPolicyExtensions --
+
+    public static class AsyncRetryPolicyExtensions
+    {
+    }
+
+    #endregion
+}

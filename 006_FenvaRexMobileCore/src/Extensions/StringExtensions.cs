@@ -1,0 +1,12 @@
+namespace FenvaRex.Mobile.Core.Extensions;
+
+public static class StringExtensions
+{
+    /// <summary>
+    /// Returns only the text that HtmlHelper.ExtractTags leaves after removing tags.
+    /// </summary>
+    public static string WithoutHtmlTags(this string value)
+    {
+        return HtmlHelper.ExtractTags(value).Text;
+    }
+}

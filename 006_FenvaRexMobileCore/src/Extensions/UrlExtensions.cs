@@ -1,0 +1,13 @@
+namespace FenvaRex.Mobile.Core.Extensions
+{
+    using Base.Extensions;
+    using System.Runtime.CompilerServices;
+
+    #region -- UrlExtensions --
+
+    public static class UrlExtensions
+    {
+    }
+
+    #endregion
+}

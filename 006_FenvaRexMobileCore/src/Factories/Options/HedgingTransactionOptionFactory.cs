@@ -1,0 +1,22 @@
+using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.PresentationObjects.Accounts.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Options.Interfaces;
+using FenvaRex.Mobile.Core.Factories.Options.Interfaces;
+using FenvaRex.Mobile.Core.Options.Interfaces;
+using FenvaRex.Mobile.Core.Services.Options.Interfaces;
+using SOLRIRO.FenvaRex.Common;
+
+namespace FenvaRex.Mobile.Core.Factories.Options
+{
+    /// <summary>
+    /// Registered like the other option factories, with false passed to the attribute.
+    /// </summary>
+    [SingleInstanceIoCRegistration(false)]
+    public class HedgingTransactionOptionFactory : IHedgingTransactionOptionFactory
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public HedgingTransactionOptionFactory()
+        { }
+    }
+}

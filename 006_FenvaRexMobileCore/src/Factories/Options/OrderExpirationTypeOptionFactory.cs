@@ -1,0 +1,38 @@
+using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Adapter.Factories.Interfaces;
+using FenvaRex.Mobile.Core.Factories.Options.Interfaces;
+using FenvaRex.Mobile.Core.Factories.Validators.Interfaces;
+using FenvaRex.Mobile.Core.Helpers.Interfaces;
+using FenvaRex.Mobile.Core.Localization.Interfaces;
+using FenvaRex.Mobile.Core.Options;
+using FenvaRex.Mobile.Core.Options.Interfaces;
+using FenvaRex.Mobile.Core.Validators.Interfaces;
+using SOLRIRO.FenvaRex.Common;
+
+namespace FenvaRex.Mobile.Core.Factories.Options
+{
+    /// <summary>
+    /// Builds the order expiry option, with a validator and a timer from their factories.
+    /// </summary>
+    [SingleInstanceIoCRegistration(false)]
+    public class OrderExpirationTypeOptionFactory : IOrderExpirationTypeOptionFactory
+    {
+        private readonly IOrderExpirationValidatorFactory _validatorFactory;
+        /// <summary>
+        /// Expiry depends on time, so a timer is provided to keep the option up to date.
+        /// </summary>
+        private readonly ITimerWrapperFactory _timerWrapperFactory;
+        private readonly ILocalizationProvider _localizationProvider;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public OrderExpirationTypeOptionFactory(
+            IOrderExpirationValidatorFactory validatorFactory,
+            ITimerWrapperFactory timerWrapperFactory,
+            ILocalizationProvider localizationProvider)
+        {
+            _validatorFactory = validatorFactory;
+            _timerWrapperFactory = timerWrapperFactory;
+            _localizationProvider = localizationProvider;
+        }
+    }
+}

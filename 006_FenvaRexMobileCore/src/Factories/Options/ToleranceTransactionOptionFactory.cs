@@ -1,0 +1,17 @@
+namespace FenvaRex.Mobile.Core.Factories.Options
+{
+    using Common;
+    using Options.Interfaces;
+    using System.Runtime.CompilerServices;
+
+    /// <summary>
+    /// Takes no dependencies, so the container can build it without resolving anything else.
+    /// </summary>
+    [SOLRIRO.FenvaRex.Common.SingleInstanceIoCRegistration(false)]
+    public class ToleranceTransactionOptionFactory : IToleranceTransactionOptionFactory
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ToleranceTransactionOptionFactory()
+            { }
+    }
+}

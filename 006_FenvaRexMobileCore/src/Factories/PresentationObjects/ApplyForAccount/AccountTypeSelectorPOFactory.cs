@@ -1,0 +1,30 @@
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Extensions;
+using FenvaRex.Mobile.Core.Factories.PresentationObjects.ApplyForAccount.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.ApplyForAccount.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.ApplyForAccount.Wrappers;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using SOLRIRO.FenvaRex.Common;
+
+namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.ApplyForAccount
+{
+    /// <summary>
+    /// Chooses display texts for each account link type; US accounts use a table of their own.
+    /// </summary>
+    public class AccountTypeSelectorPOFactory : IAccountTypeSelectorPOFactory
+    {
+        /// <summary>
+        /// Each entry pairs a title translation key with a description key.
+        /// </summary>
+        private readonly IReadOnlyDictionary<OpenAccountLinkType, (string Key, string DescriptionKey)> _accountTypeToTranslationsKeyDict;
+
+        private readonly IReadOnlyDictionary<OpenAccountLinkType, (string Key, string DescriptionKey)>_usAccountTypeToTranslationsKeyDict;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public AccountTypeSelectorPOFactory()
+        {
+           
+        }
+    }
+}

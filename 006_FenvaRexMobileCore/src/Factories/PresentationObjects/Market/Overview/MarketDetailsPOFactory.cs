@@ -1,0 +1,30 @@
+using FenvaRex.Domain.Interactions.News.UseCases.Interfaces;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.PresentationObjects.Interfaces;
+using FenvaRex.Mobile.Core.Commands.MarketDetails.Interfaces;
+using FenvaRex.Mobile.Core.Enums.Menu;
+using FenvaRex.Mobile.Core.Factories.PresentationObjects.Market.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Market.Overview;
+using System.Runtime.CompilerServices;
+using SOLRIRO.FenvaRex.Common;
+
+namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.Market.Overview
+{
+    /// <summary>
+    /// Combines the details chart with a command that opens the same chart full screen.
+    /// </summary>
+    public class MarketDetailsPOFactory : IMarketDetailsPOFactory
+    {
+        private readonly INavigateToFullscreenChartCommandBuilder _navigateToFullscreenChartCommandBuilder;
+        private readonly IMarketDetailsChartPOFactory _marketDetailsChartPOFactory;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public MarketDetailsPOFactory(
+            INavigateToFullscreenChartCommandBuilder navigateToFullscreenChartCommandBuilder,
+            IMarketDetailsChartPOFactory marketDetailsChartPOFactory)
+        {
+            _navigateToFullscreenChartCommandBuilder = navigateToFullscreenChartCommandBuilder;
+            _marketDetailsChartPOFactory = marketDetailsChartPOFactory;
+        }
+    }
+}

@@ -1,0 +1,54 @@
+using FenvaRex.Domain.Enums;
+using FenvaRex.Mobile.Core.Factories.PresentationObjects.TradeV2.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using SOLRIRO.FenvaRex.Common;
+
+namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.TradeV2
+{
+    /// <summary>
+    /// Holds one sub-factory per order kind (cash equity market, stop, limit and RFQ, plus crypto
+    /// market) and a shared market status factory.
+    /// </summary>
+    public class TradeTicketOrderTypesPOFactory : ITradeTicketOrderTypesPOFactory
+    {
+        private readonly ITradeTicketCashEquityMarketOrderPOFactory _tradeTicketCashEquityMarketOrderPOFactory;
+        private readonly ITradeTicketCryptoMarketOrderPOFactory _tradeTicketCryptoMarketOrderPOFactory;
+        private readonly ITradeTicketCashEquityStopOrderPOFactory _tradeTicketCashEquityStopOrderPOFactory;
+        private readonly ITradeTicketCashEquityLimitOrderPOFactory _tradeTicketCashEquityLimitOrderPOFactory;
+        private readonly ITradeTicketCashEquityRFQOrderPOFactory _tradeTicketCashEquityRfqOrderPOFactory;
+        private readonly ITradeTicketMarketStatusPOFactory _tradeTicketMarketStatusPOFactory;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public TradeTicketOrderTypesPOFactory(
+            ITradeTicketCashEquityMarketOrderPOFactory tradeTicketCashEquityMarketOrderPOFactory,
+            ITradeTicketCryptoMarketOrderPOFactory tradeTicketCryptoMarketOrderPOFactory,
+            ITradeTicketCashEquityStopOrderPOFactory tradeTicketCashEquityStopOrderPOFactory,
+            ITradeTicketCashEquityLimitOrderPOFactory tradeTicketCashEquityLimitOrderPOFactory, 
+            ITradeTicketCashEquityRFQOrderPOFactory tradeTicketCashEquityRfqOrderPOFactory,
+            ITradeTicketMarketStatusPOFactory tradeTicketMarketStatusPOFactory)
+        {
+            _tradeTicketCashEquityMarketOrderPOFactory = tradeTicketCashEquityMarketOrderPOFactory;
+            _tradeTicketCryptoMarketOrderPOFactory = tradeTicketCryptoMarketOrderPOFactory;
+            _tradeTicketCashEquityStopOrderPOFactory = tradeTicketCashEquityStopOrderPOFactory;
+            _tradeTicketCashEquityLimitOrderPOFactory = tradeTicketCashEquityLimitOrderPOFactory;
+            _tradeTicketCashEquityRfqOrderPOFactory = tradeTicketCashEquityRfqOrderPOFactory;
+            _tradeTicketMarketStatusPOFactory = tradeTicketMarketStatusPOFactory;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void ApplyMarketStatus(IEnumerable<ITradeTicketOrderTypePOBase> tradeTicketOrderTypePOs, MarketStatusSummary marketStatusSummary)
+        {
+            // One market status presentation object is built per call and the same instance is
+            // assigned to every order type, so all tabs of the ticket show identical status and a
+            // change to it affects them all.
+            var tradeTicketMarketStatusPO = _tradeTicketMarketStatusPOFactory.Get(marketStatusSummary);
+
+            // The sequence is enumerated once; an empty sequence leaves nothing assigned, though
+            // the status object is still built.
+            foreach (var tradeTicketOrderTypePO in tradeTicketOrderTypePOs)
+                tradeTicketOrderTypePO.TradeTicketMarketStatusPO = tradeTicketMarketStatusPO;
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System.Runtime.CompilerServices;
+using FenvaRex.Mobile.Core.Enums.PushNotifications;
+using FenvaRex.Mobile.Core.Strategies.PushNotification.Interfaces;
+
+namespace FenvaRex.Mobile.Core.Factories.Strategies.Interfaces
+{
+    /// <summary>
+    /// Picks the confirmation trigger strategy that matches where a notification confirmation came
+    /// from.
+    /// </summary>
+    public interface INotificationConfirmationTriggerStrategyFactory
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        INotificationConfirmationTriggerStrategy Create(NotificationConfirmationSource notificationConfirmationSource);
+    }
+}

@@ -1,0 +1,37 @@
+using System.Runtime.CompilerServices;
+using FenvaRex.Mobile.Core.Factories.Strategies.Interfaces;
+using FenvaRex.Mobile.Core.Strategies.PushNotification;
+using FenvaRex.Mobile.Core.Strategies.PushNotification.Interfaces;
+using SOLRIRO.FenvaRex.Common;
+
+namespace FenvaRex.Mobile.Core.Factories.Strategies
+{
+    /// <summary>
+    /// Registered as a single instance, so the two strategies captured below live as long as the
+    /// container does.
+    /// </summary>
+    [SingleInstanceIoCRegistrationAttribute(IsOverridableInTestEnv: false)]
+    public class NotificationConfirmationTriggerStrategyFactory : INotificationConfirmationTriggerStrategyFactory
+    {
+        private readonly INotificationConfirmationTriggerStrategy _defaultNotificationConfirmationTriggerStrategy;
+        private readonly INotificationConfirmationTriggerStrategy _triggerCount10ToWaitForPushNotificationConfirmationStrategy;
+
+        /// <summary>
+        /// This constructor takes the concrete strategy classes rather than the interface. The
+        /// container must therefore be able to resolve each class directly. Injecting the interface
+        /// would not tell the two strategies apart.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public NotificationConfirmationTriggerStrategyFactory(
+            DefaultNotificationConfirmationTriggerStrategy defaultNotificationConfirmationTriggerStrategy,
+            TriggerCount10ToWaitForPushNotificationConfirmationStrategy
+                triggerCount10ToWaitForPushNotificationConfirmationStrategy)
+        {
+            // The strategies are stored under the shared interface type, so code that picks one
+            // only sees their common contract.
+            _defaultNotificationConfirmationTriggerStrategy = defaultNotificationConfirmationTriggerStrategy;
+            _triggerCount10ToWaitForPushNotificationConfirmationStrategy =
+                triggerCount10ToWaitForPushNotificationConfirmationStrategy;
+        }
+    }
+}

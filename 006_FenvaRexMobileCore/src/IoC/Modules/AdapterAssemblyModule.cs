@@ -1,0 +1,75 @@
+using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Adapter.Helpers.Interfaces;
+using FenvaRex.Domain.Adapter.Repositories.Interfaces;
+using FenvaRex.Domain.Adapter.Services.Interfaces;
+using FenvaRex.Domain.Services.Interfaces;
+using FenvaRex.Mobile.Core.Extensions;
+using FenvaRex.Mobile.Core.IoC.Modules.Base;
+using DryIoc;
+using Mapster;
+using MapsterMapper;
+using MvvmCross;
+
+namespace FenvaRex.Mobile.Core.IoC.Modules
+{
+	/// <summary>
+	/// Marks which assembly this module sweeps; the attribute only stores the name.
+	/// </summary>
+	[AssemblyName("FenvaRex.Domain.Adapter")]
+	public class AdapterAssemblyModule : AssemblyModule
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected override void RegisterAssemblies()
+		{
+			// The adapter-wide mapper is a singleton built over the global Mapster settings, so
+			// mapping rules added to those settings are seen by every resolve.
+			LifeSpanAssemblyKind.UsingRegex(assembly => {
+				Container.RegisterDelegate<IMapper>(_ => new Mapper(TypeAdapterConfig.GlobalSettings), Reuse.Singleton);
+
+				Container.RegisterInstanceAssemblySweep(assembly, reuse: Reuse.Singleton);
+
+				Container.RegisterCastorAssemblySweep(assembly);
+				// Repository listeners and strategies are registered inside the same assembly
+				// callback, after the instance and castor sweeps.
+				RegisterPoolsLSUpdatesListeners();
+				RegisterStrategies();
+			});
+
+			// Each resolved formatter service is also handed to MvvmCross, so both containers
+			// return that instance.
+			Container.RegisterInitializer<IDecimalFormatterService>((service, a) => {
+				Mvx.IoCProvider.RegisterSingleton(service);
+			});
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		void RegisterPoolsLSUpdatesListeners()
+		{
+			// Sweeps only the types matching the adapter repositories pattern in the core
+			// repositories assemblies, as singletons.
+			LifeSpanAssemblyKind.UsingRegex(
+				AssemblyExtension.CoreAssemblyName + AssemblyExtension.RepositoriesAssemblyPattern,
+				typesWithRegexPattern: new[] {
+					AssemblyExtension.AdapterRepositoriesAssemblyPatternName
+				},
+				action: types => Container.RegisterInstanceAssemblySweep(types, reuse: Reuse.Singleton)
+			);
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		void RegisterStrategies()
+		{
+			// Strategies and their contexts live per scope, so each scope gets its own instances.
+			var reuseInCurrentScope = Reuse.InCurrentScope;
+
+			LifeSpanAssemblyKind.UsingRegex(AssemblyExtension.StrategiesAssemblyPattern, assembly => {
+				Container.RegisterAssemblySweep(assembly, type => type.Name.EndsWith("Strategy"),
+					reuse: reuseInCurrentScope
+				);
+				Container.RegisterAssemblySweep(assembly, type => type.Name.EndsWith("StrategyContext"),
+					reuse: reuseInCurrentScope
+				);
+			});
+		}
+	}
+}

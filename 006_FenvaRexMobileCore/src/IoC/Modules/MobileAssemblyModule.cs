@@ -1,0 +1,27 @@
+using System.Runtime.CompilerServices;
+using FenvaRex.Mobile.Core.IoC.Modules.Base;
+using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
+using DryIoc;
+
+namespace FenvaRex.Mobile.Core.IoC.Modules
+{
+	[AssemblyName("FenvaRex.Mobile.")]
+	public class MobileAssemblyModule : AssemblyModule
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected override void RegisterAssemblies()
+		{
+			// Only assemblies of the FenvaRexSmall kind are swept here.
+			LifeSpanAssemblyKind
+				.UsingRegex(
+					assembly => {
+						Container.RegisterInstanceAssemblySweep(assembly, reuse: Reuse.Singleton);
+					}
+					, kind: AssemblyKind.FenvaRexSmall
+				);
+
+			// The initializer is empty, so resolving this service does nothing extra.
+			Container.RegisterInitializer<IDebugAnalyticsService>((service, context) => {});
+		}
+	}
+}

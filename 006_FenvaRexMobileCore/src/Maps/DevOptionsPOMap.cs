@@ -1,0 +1,18 @@
+using FenvaRex.DomainHelpers.Extensions;
+using FenvaRex.Mobile.Core.Models.Dev;
+using FenvaRex.Mobile.Core.Models.Dev.Interfaces;
+using FenvaRex.Mobile.Core.Presentation.PresentationObject.Settings.Interfaces;
+using MapsterMapper;
+
+namespace FenvaRex.Mobile.Core.Maps
+{
+    /// <summary>
+    /// Registration for developer option screen objects; it has no constructor dependencies.
+    /// </summary>
+    public class DevOptionsPOMap : Domain.Adapter.Maps.Interfaces.IMap
+    {
+        public void Register()
+        {
+        }
+    }
+}

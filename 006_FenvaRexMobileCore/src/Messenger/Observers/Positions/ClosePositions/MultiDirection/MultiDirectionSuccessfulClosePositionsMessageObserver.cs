@@ -1,0 +1,19 @@
+using FenvaRex.Mobile.Core.Messenger.Messages.Positions;
+using FenvaRex.Mobile.Core.Messenger.Observers.Positions.ClosePositions.Base;
+using FenvaRex.Mobile.Presentation.Common.Services.FormatterServices.Interfaces;
+
+namespace FenvaRex.Mobile.Core.Messenger.Observers.Positions.ClosePositions.MultiDirection
+{
+	/// <summary>
+	/// Handles successful closes of MultiDirectionPositionCloseResponseMessage, using the success
+	/// flow from SuccessfulClosePositionsMessageObserverBase.
+	/// </summary>
+	public class MultiDirectionSuccessfulClosePositionsMessageObserver :
+		SuccessfulClosePositionsMessageObserverBase<MultiDirectionPositionCloseResponseMessage>
+	{
+		protected override void TrackSuccessfulClose(MultiDirectionPositionCloseResponseMessage messageToHandle)
+		{
+			
+		}
+	}
+}

@@ -1,0 +1,30 @@
+using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Clients.Responses;
+using FenvaRex.Domain.Models;
+using FenvaRex.Mobile.Core.Analytics.Constants.Events;
+using FenvaRex.Mobile.Core.Collector;
+using FenvaRex.Mobile.Core.Messenger.Messages;
+using FenvaRex.Mobile.Core.Messenger.Messages.Positions;
+using FenvaRex.Mobile.Core.Messenger.Observers.Positions.ClosePositions.Base;
+using FenvaRex.Mobile.Core.PresentationObjects.Account.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Interfaces;
+
+namespace FenvaRex.Mobile.Core.Messenger.Observers.Positions.ClosePositions.SameDirection
+{
+  /// <summary>
+  /// Same-direction version of the successful close observer; the base class handles the shared
+  /// work.
+  /// </summary>
+  public class
+    SameDirectionSuccessfulClosePositionsMessageObserver : SuccessfulClosePositionsMessageObserverBase<
+      PositionsCloseResponseMessage>
+  {
+    /// <summary>
+    /// Records analytics for the successful same-direction close.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    protected override void TrackSuccessfulClose(PositionsCloseResponseMessage messageToHandle)
+    {
+    }
+  }
+}

@@ -1,0 +1,9 @@
+namespace FenvaRex.Mobile.Core.Models.Common
+{
+    public enum SnackbarType
+    {
+        Positive,
+        Negative,
+        Neutral
+    }
+}

@@ -1,0 +1,21 @@
+namespace FenvaRex.Mobile.Core.Models.Dev
+{
+    /// <summary>
+    /// Outcome of a measured operation. Result is the default of T when nothing is set.
+    /// </summary>
+    public class Measurement<T>
+    {
+        private bool _isSuccessful;
+        private T _result;
+
+        public bool IsSuccessful
+        {
+            set => _isSuccessful = value;
+        }
+
+        public T Result
+        {
+            set => _result = value;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace FenvaRex.Mobile.Core.Models.Html
+{
+    public enum HtmlTagType
+    {
+        Bold,
+        Font,
+        Link
+    }
+}

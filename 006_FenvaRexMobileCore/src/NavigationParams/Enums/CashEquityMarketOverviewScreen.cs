@@ -1,0 +1,10 @@
+namespace FenvaRex.Mobile.Core.NavigationParams.Enums
+{
+    public enum CashEquityMarketOverviewScreen
+    {
+        Details,
+        News,
+        Fundamentals,
+        Alerts
+    }
+}

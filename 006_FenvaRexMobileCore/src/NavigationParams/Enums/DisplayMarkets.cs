@@ -1,0 +1,8 @@
+namespace FenvaRex.Mobile.Core.NavigationParams.Enums
+{
+    public enum DisplayMarkets
+    {
+        All,
+        ById
+    }
+}

@@ -1,0 +1,14 @@
+using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Models.Interfaces;
+
+namespace FenvaRex.Mobile.Core.NavigationParams.Interfaces
+{
+    public interface INavigateToMarketDetailsParam
+    {
+        IMarket Market
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get;
+        }
+    }
+}

@@ -1,0 +1,15 @@
+using System.Runtime.CompilerServices;
+using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.NavigationParams.Enums;
+
+namespace FenvaRex.Mobile.Core.NavigationParams.Interfaces
+{
+    /// <summary>
+    /// Parameters that choose which portfolio screen opens first and which item status it shows.
+    /// </summary>
+    public interface IPortfolioPrepareParams
+    {
+        PortfolioScreen InitialScreen { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        PortfolioItemStatus Status { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+    }
+}

@@ -1,0 +1,13 @@
+using System.Runtime.CompilerServices;
+using FenvaRex.Mobile.Core.Enums;
+
+namespace FenvaRex.Mobile.Core.NavigationParams.Interfaces
+{
+    /// <summary>
+    /// Carries the state the market search screen should open in.
+    /// </summary>
+    public interface ISearchMarketPrepareParam
+    {
+        SearchMarketState StateParam { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+    }
+}

@@ -1,0 +1,15 @@
+using System.Runtime.CompilerServices;
+using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
+
+namespace FenvaRex.Mobile.Core.NavigationParams
+{
+    /// <summary>
+    /// The account type is set through an initializer.
+    /// </summary>
+    public class OpenAccountTypePrepareParam : IOpenAccountTypePrepareParam
+    {
+        private bool _isLiveAccount;
+
+        public bool IsLiveAccount { [MethodImpl(MethodImplOptions.NoInlining)] set => _isLiveAccount = value; }
+    }
+}

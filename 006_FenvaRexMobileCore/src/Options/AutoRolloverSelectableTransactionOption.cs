@@ -1,0 +1,25 @@
+using FenvaRex.Mobile.Core.Constants;
+using FenvaRex.Mobile.Core.Options.Abstractions;
+using FenvaRex.Mobile.Core.Options.Interfaces;
+using FenvaRex.Domain.Models.Interfaces;
+using System.Runtime.CompilerServices;
+
+namespace FenvaRex.Mobile.Core.Options
+{
+    /// <summary>
+    /// A selectable transaction option that holds a market reference for the auto-rollover choice.
+    /// </summary>
+    public class AutoRolloverSelectableTransactionOption : SelectableTransactionOption, IAutoRolloverSelectableTransactionOption
+    {
+        private readonly IMarket _market;
+
+        public bool AutoRolloverAllowed { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        /// <summary>
+        /// Sets the starting selection state from isSelected; its body is empty as shown.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void SetInitialValues(bool isSelected)
+        {}
+    }
+}

@@ -1,0 +1,18 @@
+using System.Runtime.CompilerServices;
+
+namespace FenvaRex.Mobile.Core.Options.Interfaces
+{
+    /// <summary>
+    /// A selectable option that also carries whether auto rollover is allowed.
+    /// </summary>
+    public interface IAutoRolloverSelectableTransactionOption : ISelectableTransactionOption
+    {
+        bool AutoRolloverAllowed { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        /// <summary>
+        /// Sets the starting selection so the option is filled in from existing state.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void SetInitialValues(bool isSelected);
+    }
+}

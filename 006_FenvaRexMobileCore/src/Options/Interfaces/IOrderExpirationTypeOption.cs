@@ -1,0 +1,28 @@
+using System;
+using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Interfaces.Validators;
+
+namespace FenvaRex.Mobile.Core.Options.Interfaces
+{
+    /// <summary>
+    /// The order expiry option, adding DMA and new order flags to the generic expiry option.
+    /// </summary>
+    public interface IOrderExpirationTypeOption : IExpirationTypeOption<OrderApplicability>, IOrderExpirationProperties
+    {
+        bool IsDMA { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        bool IsNewOrder { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        /// <summary>
+        /// Hides the inherited MaximumDate with a member of the same name.
+        /// </summary>
+        DateTime? MaximumDate { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        /// <summary>
+        /// Sets the starting expiry state; the expiry date is given in UTC and may be null.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void SetInitialValues(OrderApplicability orderApplicability, DateTime? expiryDateTimeUtc, bool isNewOrder, bool isDMA);
+    }
+}

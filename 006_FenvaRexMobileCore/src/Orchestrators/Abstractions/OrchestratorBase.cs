@@ -1,0 +1,22 @@
+using FenvaRex.Mobile.Core.Orchestrators.Interfaces;
+using System.Runtime.CompilerServices;
+
+namespace FenvaRex.Mobile.Core.Orchestrators.Abstractions
+{
+    /// <summary>
+    /// Base class that stores one subject of type TSubject for a derived orchestrator.
+    /// </summary>
+    public abstract class OrchestratorBase<TSubject>
+    {
+        private readonly TSubject _subject;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected OrchestratorBase(TSubject subject)
+        {}
+
+        /// <summary>
+        /// Read-only to derived classes; the empty constructor leaves it at default(TSubject).
+        /// </summary>
+        protected TSubject Subject { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+    }
+}

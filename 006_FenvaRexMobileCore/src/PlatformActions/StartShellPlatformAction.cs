@@ -1,0 +1,60 @@
+using System.Runtime.CompilerServices;
+using FenvaRex.Mobile.Core.Actions.PushNotifications.Handlers.BackgroundHandlers.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Settings.Interfaces;
+using FenvaRex.Mobile.Core.Properties;
+using FenvaRex.Mobile.Core.Providers.Environments;
+using FenvaRex.Mobile.Core.Providers.Internal;
+using FenvaRex.Mobile.Core.PwsExtractors;
+using FenvaRex.Mobile.Core.Services.Device.Interfaces;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
+using FenvaRex.Mobile.Core.Utilities;
+using FenvaRex.Mobile.Shared.Infrastructure.MessageBus.Account.Messages;
+using FenvaRex.Domain.Repositories.Interfaces;
+using MvvmCross.Navigation;
+using SOLRIRO.Shared.Abstractions.Actions.Account;
+using IFullScreenActionsService = FenvaRex.Mobile.Core.Services.Interfaces.IFullScreenActionsService;
+
+namespace FenvaRex.Mobile.Core.PlatformActions
+{
+    /// <summary>
+    /// Receives every collaborator needed to start the shell: navigation, a pending background
+    /// notification, the user record, full-screen actions, regulatory messages and account
+    /// restrictions.
+    /// </summary>
+    public class StartShellPlatformAction : IStartShellPlatformAction
+    {
+        private readonly IMvxNavigationService _navigationService;
+        private readonly INotificationFromBackgroundAction _notificationFromBackgroundAction;
+        private readonly IUserRepository _userRepository;
+        private readonly IFullScreenActionsService _fullScreenActionsService;
+        /// <summary>
+        /// Declared as a field but never assigned here, so any step routed through it would see
+        /// null.
+        /// </summary>
+        private readonly IExceptionGuard _exceptionGuard;
+        private readonly IDeviceInfoService _deviceInfoService;
+        private readonly IPerformanceKPIService _performanceKpiService;
+        private readonly INIGOService _nigoService;
+        private readonly IHandleRegulatoryMessagesAction _handleRegulatoryMessagesAction;
+        private readonly IHandleAccountRestrictionsAction _handleAccountRestrictionsAction;
+
+        /// <summary>
+        /// The constructor body is empty, so none of the readonly fields is assigned and each keeps
+        /// its default of null.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StartShellPlatformAction(
+            IMvxNavigationService navigationService,
+            INotificationFromBackgroundAction notificationFromBackgroundAction,
+            IUserRepository userRepository,
+            IFullScreenActionsService fullScreenActionsService,
+            IExceptionGuard exceptionGuard,
+            IDeviceInfoService deviceInfoService,
+            IPerformanceKPIService performanceKpiService,
+            INIGOService nigoService,
+            IHandleRegulatoryMessagesAction handleRegulatoryMessagesAction,
+            IHandleAccountRestrictionsAction handleAccountRestrictionsAction)
+        {}
+    }
+}

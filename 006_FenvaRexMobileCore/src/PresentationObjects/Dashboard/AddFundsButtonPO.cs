@@ -1,0 +1,32 @@
+namespace FenvaRex.Mobile.Core.PresentationObjects.Dashboard
+{
+    using System.Runtime.CompilerServices;
+    using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
+    using MvvmCross.Commands;
+
+    /// <summary>
+    /// Dashboard add-funds button whose command is assigned after construction instead of being
+    /// passed in.
+    /// </summary>
+    public class AddFundsButtonPO : POBase
+    {
+        /// <summary>
+        /// Not readonly because AddFundsCommand sets it after the constructor runs.
+        /// </summary>
+        private IMvxCommand addFundsCommand;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public AddFundsButtonPO()
+        {
+        }
+
+        public IMvxCommand AddFundsCommand
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this.addFundsCommand = value;
+            }
+        }
+    }
+}

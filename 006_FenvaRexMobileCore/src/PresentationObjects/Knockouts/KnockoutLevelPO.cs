@@ -1,0 +1,39 @@
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
+using FenvaRex.Mobile.Core.PresentationObjects.Knockouts.Interfaces;
+
+namespace FenvaRex.Mobile.Core.PresentationObjects.Knockouts
+{
+    /// <summary>
+    /// One selectable knockout level; all three values are write-only and exist for binding
+    /// notifications.
+    /// </summary>
+    public class KnockoutLevelPO : POBase, IKnockoutLevelPO
+    {
+        #region Fields
+
+        private IFormattedDecimal _formattedValue;
+        private bool _isSelected;
+        private bool _isValid;
+        #endregion
+
+        #region Properties
+
+        public IFormattedDecimal FormattedValue
+        {
+            set => SetProperty(ref _formattedValue, value);
+        }
+
+        public bool IsSelected
+        {
+            set => SetProperty(ref _isSelected, value);
+        }
+
+        public bool IsValid
+        {
+            // Validity is set from outside; this class does not check the value.
+            set => SetProperty(ref _isValid, value);
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,80 @@
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Markets.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Portfolio.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Watchlists.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Market.CommandHolders.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Market.Interfaces;
+using System;
+using MvvmCross.Commands;
+
+namespace FenvaRex.Mobile.Core.PresentationObjects.Market.CommandHolders
+{
+    /// <summary>
+    /// Shared buy, sell, watchlist and menu commands for market rows, exposed for button, swipe
+    /// menu and full swipe gestures.
+    /// </summary>
+    public abstract class MarketPOCommandsHolderBase : IMarketPOCommandsHolder
+    {
+        #region Fields
+        /// <summary>
+        /// A factory rather than an instance, so each trade could get a fresh action.
+        /// </summary>
+        private readonly Func<IMarketTradeAction> _marketTradeActionFactory;
+
+        private readonly IMvxAsyncCommand<IMarketPO> _addToWatchlistSwipeMenuCommand;
+
+        private readonly IMvxAsyncCommand<IMarketPO> _addToWatchlistCommand;
+
+        private readonly IMvxAsyncCommand<IMarketHolder> _openMoreMenuCommand;
+
+        private readonly IMvxAsyncCommand<IMarketPO> _buyButtonCommand;
+
+        private readonly IMvxAsyncCommand<IMarketPO> _buySwipeMenuCommand;
+
+        private readonly IMvxAsyncCommand<IMarketPO> _buyFullSwipeCommand;
+
+        private readonly IMvxAsyncCommand<IMarketPO> _sellButtonCommand;
+
+        private readonly IMvxAsyncCommand<IMarketPO> _sellSwipeMenuCommand;
+
+        private readonly IMvxAsyncCommand<IMarketPO> _sellFullSwipeCommand;
+        #endregion
+
+        #region Constructors
+        /// <summary>
+        /// The constructor ignores its arguments, so every command property returns null unless a
+        /// subclass sets the fields; the fields are readonly, so only this constructor could.
+        /// </summary>
+        protected MarketPOCommandsHolderBase(
+            IOpenMarketMenuCommandBuilder openMarketMenuCommandBuilder,
+            Func<IMarketTradeAction> marketTradeActionFactory,
+            Func<INavigateToAddToWatchlistViewModelCommandBuilder> navigateToAddToWatchlistViewModelCommandBuilderFactory
+        )
+        {
+        }
+        #endregion
+
+        #region Properties
+        public IMvxAsyncCommand<IMarketPO> AddToWatchlistSwipeMenuCommand => _addToWatchlistSwipeMenuCommand;
+
+        public IMvxAsyncCommand<IMarketPO> AddToWatchlistCommand => _addToWatchlistCommand;
+
+        /// <summary>
+        /// Takes IMarketHolder rather than IMarketPO, unlike the other commands.
+        /// </summary>
+        public IMvxAsyncCommand<IMarketHolder> OpenMoreMenuCommand => _openMoreMenuCommand;
+
+        public IMvxAsyncCommand<IMarketPO> BuyButtonCommand => _buyButtonCommand;
+
+        public IMvxAsyncCommand<IMarketPO> BuySwipeMenuCommand => _buySwipeMenuCommand;
+
+        public IMvxAsyncCommand<IMarketPO> BuyFullSwipeCommand => _buyFullSwipeCommand;
+
+        public IMvxAsyncCommand<IMarketPO> SellButtonCommand => _sellButtonCommand;
+
+        public IMvxAsyncCommand<IMarketPO> SellSwipeMenuCommand => _sellSwipeMenuCommand;
+
+        public IMvxAsyncCommand<IMarketPO> SellFullSwipeCommand => _sellFullSwipeCommand;
+        #endregion
+    }
+}

@@ -1,0 +1,232 @@
+using System;
+using System.Collections.Specialized;
+using System.Threading;
+using System.Timers;
+using FenvaRex.Domain.Adapter.Factories.Interfaces;
+using FenvaRex.Domain.Adapter.Timers;
+using FenvaRex.Domain.EventArgs;
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.Actions.News.Interfaces;
+using FenvaRex.Mobile.Core.Common;
+using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.Commands.News.Interfaces;
+using FenvaRex.Mobile.Core.Factories.PresentationObjects.News.Interfaces;
+using FenvaRex.Mobile.Core.Interfaces;
+using FenvaRex.Mobile.Core.Localization.Keys;
+using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
+using FenvaRex.Mobile.Core.PresentationObjects.News.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using MvvmCross;
+using MvvmCross.Commands;
+
+namespace FenvaRex.Mobile.Core.PresentationObjects.News
+{
+    /// <summary>
+    /// News tab state: headline lists, article panel, commands, and a 30-second timer that
+    /// re-evaluates derived flags.
+    /// </summary>
+    public class NewsPO : POBase, INewsPO
+    {
+        private readonly ITimerWrapperFactory _timerWrapperFactory;
+        private readonly double _timerInterval;
+        private ITimerWrapper _refreshTimer;
+        private IMarket _market;
+        private bool _isInitialized;
+        private readonly string _title;
+        private bool _isAtTheTop;
+        private bool _selected;
+        private bool _isCallToActionVisible;
+        private bool _shouldNotCloseArticle;
+        private readonly ICiConcurrentObservableCollection<IHeadlinePO> _items;
+        private readonly ICiConcurrentObservableCollection<IHeadlinePO> _allItems;
+        private readonly IFetchHeadlinesAction _fetchHeadlinesAction;
+        private readonly IMvxAsyncCommand<IHeadlinePO> _itemSelectedCommand;
+        private readonly IMvxAsyncCommand<bool> _scrolledCommand;
+        private readonly IMvxAsyncCommand _callToActionCommand;
+        private ICiInteraction<bool> _scrollToTopInteraction;
+        private IArticlePO _articlePO;
+        private CancellationTokenSource _fetchArticleCancellationTokenSource;
+        private CancellationTokenSource _fetchHeadlinesCancellationTokenSource;
+        private bool _isBusy;
+        private string _busyLabel;
+
+        public NewsPO(IFetchHeadlinesAction fetchHeadlinesAction,
+            IOpenArticleCommandBuilder openArticleCommandBuilder,
+            ICloseArticleCommandBuilder closeArticleCommandBuilder,
+            INewHeadlinesCallToActionCommandBuilder newHeadlinesCallToActionCommandBuilder,
+            IScrolledCommandBuilder scrolledCommandBuilder,
+            IArticlePOFactory articlePOFactory,
+            ITimerWrapperFactory timerWrapperFactory)
+        {
+            // Thirty seconds between re-evaluations of IsShowingNewsForSingleMarket and
+            // ShowNoItemsMessage.
+            _timerInterval = 30000;
+            _title = AppStrings.News;
+            _timerWrapperFactory = timerWrapperFactory;
+            _fetchHeadlinesAction = fetchHeadlinesAction;
+
+            _items = new CollectionRefresher<IHeadlinePO>();
+            _allItems = new CollectionRefresher<IHeadlinePO>();
+
+            // The builders receive the fields by ref, so their commands are wired to this object's
+            // storage for the article, busy label and busy flag.
+            _itemSelectedCommand = openArticleCommandBuilder.Create(ref _articlePO, ref _busyLabel, ref _isBusy);
+            // The command receives the Items collection as it is when the command is built.
+            _scrolledCommand = scrolledCommandBuilder.Create(ref _isAtTheTop, Items);
+            _callToActionCommand = newHeadlinesCallToActionCommandBuilder.Create(this);
+
+            // _articlePO is still null when it is passed by ref here; the assignment happens only
+            // after the close command has been created.
+            _articlePO = articlePOFactory.Create(closeArticleCommandBuilder.Create(ref _articlePO));
+        }
+
+        public string Title => _title;
+
+        public bool Selected
+        {
+            set => SetProperty(ref _selected, value);
+        }
+
+        /// <summary>
+        /// True when Items is empty; refreshed on every collection change and on each timer tick.
+        /// </summary>
+        public bool ShowNoItemsMessage => _items.Count < 1;
+
+        public bool IsCallToActionVisible
+        {
+            set => SetProperty(ref _isCallToActionVisible, value);
+        }
+
+        public bool IsAtTheTop
+        {
+            set => SetProperty(ref _isAtTheTop, value);
+        }
+
+        public bool ShouldNotCloseArticle
+        {
+            set => SetProperty(ref _shouldNotCloseArticle, value);
+        }
+
+        public ICiConcurrentObservableCollection<IHeadlinePO> Items => _items;
+
+        public ICiConcurrentObservableCollection<IHeadlinePO> AllItems => _allItems;
+
+        public IFetchHeadlinesAction FetchHeadlinesAction => _fetchHeadlinesAction;
+
+        public IMvxAsyncCommand<IHeadlinePO> ItemSelectedCommand => _itemSelectedCommand;
+
+        public IMvxAsyncCommand<bool> ScrolledCommand => _scrolledCommand;
+
+        public IMvxAsyncCommand CallToActionCommand => _callToActionCommand;
+
+        public ICiInteraction<bool> ScrollToTopInteraction
+        {
+            set => SetProperty(ref _scrollToTopInteraction, value);
+        }
+
+        public IArticlePO ArticlePO
+        {
+            set => SetProperty(ref _articlePO, value);
+        }
+
+        /// <summary>
+        /// Throws if Market has not been set; the timer raises this property, so Market must be set
+        /// before Initialize.
+        /// </summary>
+        public bool IsShowingNewsForSingleMarket => !_market.Name.Equals(Core.Constants.MarketNames.News);
+
+        public IMarket Market
+        {
+            set => SetProperty(ref _market, value);
+        }
+
+        public CancellationTokenSource FetchArticleCancellationTokenSource
+        {
+            set => SetProperty(ref _fetchArticleCancellationTokenSource, value);
+        }
+
+        public CancellationTokenSource FetchHeadlinesCancellationTokenSource
+        {
+            set => SetProperty(ref _fetchHeadlinesCancellationTokenSource, value);
+        }
+
+        public bool IsBusy
+        {
+            set => SetProperty(ref _isBusy, value);
+        }
+
+        public string BusyLabel
+        {
+            set => SetProperty(ref _busyLabel, value);
+        }
+
+        /// <summary>
+        /// Idempotent until Cleanup; a second call would otherwise add a duplicate handler and
+        /// create another timer.
+        /// </summary>
+        public void Initialize()
+        {
+            if (_isInitialized)
+                return;
+
+            _isInitialized = true;
+
+            _refreshTimer = _timerWrapperFactory.Create(_timerInterval, false);
+            _refreshTimer.Elapsed += Refresh;
+
+            _items.CollectionChanged += ItemsOnCollectionChanged;
+
+            _refreshTimer.Start();
+        }
+
+        /// <summary>
+        /// Calls Initialize must come first: _refreshTimer is null until then.
+        /// </summary>
+        public void Cleanup()
+        {
+            _items.CollectionChanged -= ItemsOnCollectionChanged;
+            _refreshTimer.Elapsed -= Refresh;
+            _refreshTimer.Stop();
+            // Cleared last so a later Initialize builds a fresh timer and resubscribes.
+            _isInitialized = false;
+        }
+
+        #region IDisposable Support
+
+        public void Dispose()
+        {
+            Dispose(true);
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                _itemSelectedCommand.SafeDispose();
+                _callToActionCommand.SafeDispose();
+                _scrolledCommand.SafeDispose();
+                // The article panel is the only child that may be null here.
+                _articlePO?.SafeDispose();
+            }
+
+            // Runs even when disposing is false; the timer is null if Initialize never ran.
+            _refreshTimer?.Stop();
+        }
+
+        #endregion
+
+        private void Refresh(object sender, ElapsedEventArgs e)
+        {
+            // Stopped while notifying so that slow handlers cannot overlap with the next tick.
+            _refreshTimer.Stop();
+
+            OnPropertyChanged(nameof(IsShowingNewsForSingleMarket));
+            OnPropertyChanged(nameof(ShowNoItemsMessage));
+
+            _refreshTimer.Start();
+        }
+
+        private void ItemsOnCollectionChanged(object sender, NotifyCollectionChangedEventArgs e) => OnPropertyChanged(nameof(ShowNoItemsMessage));
+    }
+}

@@ -1,0 +1,86 @@
+using System.Runtime.CompilerServices;
+using FenvaRex.Mobile.Core.Constants.Application;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.Constants.Market;
+using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
+using FenvaRex.Mobile.Core.Models.FormattedText;
+using FenvaRex.Mobile.Core.PresentationObjects.Embedded;
+using FenvaRex.Mobile.Core.PresentationObjects.Formatters;
+using FenvaRex.Mobile.Core.PresentationObjects.Portfolio.Interfaces;
+using FenvaRex.Mobile.Core.LocalizedResources.StringTokenConfigs;
+using FenvaRex.Mobile.Core.Styling.Constants;
+using JetBrains.Annotations;
+
+namespace FenvaRex.Mobile.Core.PresentationObjects.Portfolio
+{
+    /// <summary>
+    /// Use <see cref="PositionDetailsV2SummaryPO"/> for new screen design.
+    /// </summary>
+    public class PositionDetailsSummaryPO : TransactionSummaryPOBase, IPositionDetailsSummaryPO
+    {
+        /// <summary>
+        /// This backing field is never read here. TradeCreatedLocalDate is a get-only auto-property
+        /// with its own storage.
+        /// </summary>
+        private string _tradeCreatedLocalDate;
+
+        [PublicAPI]
+        [NotNull]
+        public IPositionsAggregatePO PositionsAggregatePO { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        [PublicAPI]
+        public override string MarketName { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        [PublicAPI]
+        public override FormattedText FormattedTitle { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        [PublicAPI]
+        public override Direction OrderDirection { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        [PublicAPI]
+        public override bool IsCurrentPriceVisible { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        [PublicAPI]
+        public override bool IsKnockout { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        
+        [PublicAPI]
+        public override string DisplayOrderId { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        [PublicAPI]
+        public override IFormattedDecimal Quantity { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        [PublicAPI]
+        public override IMarketProperties MarketProperties { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        [PublicAPI]
+        public override IPositionPOBase BasePositionPO { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        [PublicAPI]
+        public override string TradeCreatedLocalDate { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        /// <summary>
+        /// Whether this summary sits on an embedded page. It is set once, in the constructor.
+        /// </summary>
+        private readonly bool _embeddedPageInd;
+        
+        private bool Use12HourFormat { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        /// <summary>
+        /// Reads positionsAggregatePO.PositionPO before the body runs, so a null aggregate or
+        /// position fails in the base constructor call, not in the body.
+        /// </summary>
+        public PositionDetailsSummaryPO
+        (
+            [NotNull] IPositionsAggregatePO positionsAggregatePO,
+            bool embeddedPageInd
+        )
+        : base(positionsAggregatePO.PositionPO.OrderInfoOrigin)
+        {
+            // The overridden get-only properties are not assigned here, so they keep their default
+            // values.
+            PositionsAggregatePO = positionsAggregatePO;
+            _embeddedPageInd = embeddedPageInd;
+        }
+    }
+}

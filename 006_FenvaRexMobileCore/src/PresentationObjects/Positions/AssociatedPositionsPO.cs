@@ -1,0 +1,42 @@
+using FenvaRex.Mobile.Core.Models.FormattedText;
+using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
+using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
+using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Models.Interfaces.Base;
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+
+namespace FenvaRex.Mobile.Core.PresentationObjects.Positions
+{
+    /// <summary>
+    /// Summary of open positions linked to a market: quantity, weighted opening price, direction
+    /// and stop/limit holder. Values are pushed in through write-only setters.
+    /// </summary>
+    public class AssociatedPositionsPO : POBase, IAssociatedPositionsPO
+    {
+        private IFormattedDecimal _associatedQuantity;
+        private IFormattedDecimal _associatedWeightedOpeningPrice;
+        private Direction _directionForNfaUser;
+        private bool _hasOpenedPositionsForMarket;
+        private bool _hasMoreThanOnePosition;
+        private ITransactionResultBase _associatedStopLimitHolder;
+
+        public IFormattedDecimal AssociatedQuantity { [MethodImpl(MethodImplOptions.NoInlining)] set => _associatedQuantity = value; }
+
+        public IFormattedDecimal AssociatedWeightedOpeningPrice { [MethodImpl(MethodImplOptions.NoInlining)] set => _associatedWeightedOpeningPrice = value; }
+
+        public FormattedText AssociatedQuantityFormatted { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        /// <summary>
+        /// The direction is set separately for NFA users, and it is kept apart from the quantity.
+        /// </summary>
+        public Direction DirectionForNfaUser { [MethodImpl(MethodImplOptions.NoInlining)] set => _directionForNfaUser = value; }
+
+        public bool HasOpenedPositionsForMarket { [MethodImpl(MethodImplOptions.NoInlining)] set => _hasOpenedPositionsForMarket = value; }
+
+        public bool HasMoreThanOnePosition { [MethodImpl(MethodImplOptions.NoInlining)] set => _hasMoreThanOnePosition = value; }
+
+        public ITransactionResultBase AssociatedStopLimitHolder { [MethodImpl(MethodImplOptions.NoInlining)] set => _associatedStopLimitHolder = value; }
+    }
+}

@@ -1,0 +1,55 @@
+using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
+using FenvaRex.Mobile.Core.Enums.Theme;
+using MvvmCross.Plugin.Visibility;
+using System.Drawing;
+using System.Runtime.CompilerServices;
+
+namespace FenvaRex.Mobile.Core.PresentationObjects.Settings.Themes
+{
+    /// <summary>
+    /// Selectable colour theme entry. The theme passed in is stored in a private field; the public
+    /// Theme property is a separate auto-property.
+    /// </summary>
+    public class ThemePO : POBase, IThemePO
+    {
+        #region Private Properties
+
+        private readonly Theme _theme;
+        private bool _isSelected;
+
+        #endregion Private Properties
+
+        #region Constructors
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ThemePO(Theme theme)
+        {
+            _theme = theme;
+        }
+
+        #endregion Constructors
+
+        #region Public Properties
+
+        public Theme Theme { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        public string ImagePath { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        /// <summary>
+        /// Write-only, so selection can only be pushed in. Set raises a change notification only
+        /// when the value differs.
+        /// </summary>
+        public bool IsSelected
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)] set
+            {
+                Set(ref _isSelected, value);
+            }
+        }
+
+        public Color ImageBackgroundColor { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public string Text { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        #endregion Public Properties
+    }
+}

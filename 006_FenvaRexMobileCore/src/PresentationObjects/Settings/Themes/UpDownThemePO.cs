@@ -1,0 +1,57 @@
+using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
+using FenvaRex.Mobile.Core.Enums.Theme;
+using System.Drawing;
+using System.Runtime.CompilerServices;
+
+namespace FenvaRex.Mobile.Core.PresentationObjects.Settings.Themes
+{
+    /// <summary>
+    /// Selectable up/down colour pair. The constructor argument is stored in a private field and
+    /// does not assign the public UpDownTheme property.
+    /// </summary>
+    public sealed class UpDownThemePO : POBase, IUpDownThemePO
+    {
+        #region Private Properties
+
+        private readonly Theme _theme;
+        private readonly UpDownTheme _upDownTheme;
+        private bool _isSelected;
+
+        #endregion Private Properties
+
+        #region Constructors
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public UpDownThemePO(UpDownTheme theme)
+        {
+            _upDownTheme = theme;
+        }
+
+        #endregion Constructors
+
+        #region Public Properties
+
+        public string Text { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        public Theme ParentTheme { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        public UpDownTheme UpDownTheme { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        public Color UpColor { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        public Color DownColor { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        /// <summary>
+        /// Write-only selection flag. Set raises a change notification only when the value changes.
+        /// </summary>
+        public bool IsSelected
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)] set
+            {
+                Set(ref _isSelected, value);
+            }
+        }
+
+        #endregion Public Properties
+    }
+}

@@ -1,0 +1,181 @@
+namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
+{
+    using System.Linq;
+    using FenvaRex.Domain.Models.Interfaces;
+    using FenvaRex.Mobile.Core.Common.Interfaces;
+    using FenvaRex.Mobile.Core.Enums;
+    using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
+    using FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces;
+
+    /// <summary>
+    /// Cost summary of a cash equity order. The defaults passed to the constructor are kept so
+    /// Reset can restore them after later UpdateCosts calls.
+    /// </summary>
+    public class CashEquityOrderSummaryV2PO : POBase, ICashEquityOrderSummaryV2PO
+    {
+        #region Fields
+
+        private readonly ICashEquityOrderSummaryV2 _defaultOrderSummary;
+        private string _fxConversion;
+        private string _valueOfShares;
+        private string _commission;
+        private string _taxes;
+        private string _total;
+        private bool _isCommissionAvailable;
+        private readonly bool _isTaxesAvailable;
+        private bool _isFxConversionAvailable;
+        private string _totalTitleText;
+        private readonly ICiObservableCollection<IOrderSummaryItemPO> _summaryItems;
+
+        #endregion
+
+        #region Constructors
+
+        public CashEquityOrderSummaryV2PO(ICashEquityOrderSummaryV2 defaultOrderSummary, bool showTaxes)
+        {
+            _defaultOrderSummary = defaultOrderSummary;
+
+            _isTaxesAvailable = showTaxes;
+            _isFxConversionAvailable = false;
+
+            // Summary items are built once from the default summary, each wrapped in new objects,
+            // and UpdateCosts never touches them.
+            _summaryItems = new CiObservableCollection<IOrderSummaryItemPO>(
+                _defaultOrderSummary.SummaryItems.Select(i => new OrderSummaryItemPO(new OrderSummaryItem(i))));
+        }
+
+        #endregion
+
+        #region Properties
+
+        public string FxConversion
+        {
+            get => _fxConversion;
+            private set => _fxConversion = value;
+        }
+
+        public string ValueOfShares
+        {
+            get => _valueOfShares;
+            private set => _valueOfShares = value;
+        }
+
+        public string Commission
+        {
+            get => _commission;
+            private set => _commission = value;
+        }
+
+        public string Taxes
+        {
+            get => _taxes;
+            private set => _taxes = value;
+        }
+
+        public string Total
+        {
+            get => _total;
+            private set => _total = value;
+        }
+
+        public bool IsCommissionAvailable
+        {
+            get => _isCommissionAvailable;
+            private set => _isCommissionAvailable = value;
+        }
+
+        public bool IsTaxesAvailable => _isTaxesAvailable;
+
+        public bool IsFxConversionAvailable
+        {
+            get => _isFxConversionAvailable;
+            private set => _isFxConversionAvailable = value;
+        }
+
+        public string TotalTitleText
+        {
+            set => _totalTitleText = value;
+        }
+
+        public ICiObservableCollection<IOrderSummaryItemPO> SummaryItems => _summaryItems;
+
+        public bool IsEstimatedValueTitleVisible => false;
+
+        public OrderSummaryType OrderSummaryType => OrderSummaryType.CashEquity;
+
+        #endregion
+
+        #region Methods
+
+        /// <summary>
+        /// Both flags default to true, so a caller that passes only the summary gets the
+        /// "≈"-prefixed texts and the commission check.
+        /// </summary>
+        public void UpdateCosts(ICashEquityOrderSummaryV2 orderSummary, bool forcedToShowFxConversion = true, bool forcedToShowCommission = true)
+        {
+            if (forcedToShowFxConversion)
+            {
+                // The FX flag follows only whether the excluded amount is present, whichever
+                // branch runs.
+                IsFxConversionAvailable = orderSummary.FxConvertionExcluded != null;
+                // Builds texts like "≈ EUR 12.50". A null value interpolates as empty text, so a
+                // missing amount still leaves the "≈" and currency.
+                SetCostsValues(string.Format($"≈ {orderSummary.FxConvertionExcludedCurrency} {orderSummary.FxConvertionExcluded}"                    ),
+                    string.Format($"≈ {orderSummary.SubTotalCurrency} {orderSummary.SubTotal}"),
+                              orderSummary.Commission == null ? string.Empty : orderSummary.Commission,
+                              orderSummary.Taxes,
+                              string.Format($"≈ {orderSummary.TotalCurrency} {orderSummary.Total}"));
+            }
+            else
+            {
+                IsFxConversionAvailable = orderSummary.FxConvertionExcluded != null;
+                // Raw amounts without currency or "≈", and the FX text is blanked.
+                SetCostsValues(string.Empty,
+                               orderSummary.SubTotal,
+                               orderSummary.Commission == null ? string.Empty : orderSummary.Commission,
+                               orderSummary.Taxes,
+                               orderSummary.Total);
+            }
+
+            // When false, Commission keeps the value just set by SetCostsValues and
+            // IsCommissionAvailable keeps its previous value.
+            if (forcedToShowCommission)
+            {
+                if (orderSummary.Commission == null)
+                {
+                    IsCommissionAvailable = false;
+                }
+                else
+                {
+                    Commission = orderSummary.Commission;
+                    IsCommissionAvailable = !Equals(Commission, decimal.Zero);
+                }
+            }
+        }
+
+        public void Reset()
+        {
+            // Restores the defaults in raw form without FX text, while still refreshing the
+            // commission flag.
+            UpdateCosts(_defaultOrderSummary, false, true);
+        }
+
+        /// <summary>
+        /// Sets all five texts together. Availability flags are left to the caller.
+        /// </summary>
+        private void SetCostsValues(string fxConversion,
+                                    string valueOfShares,
+                                    string commissionsValue,
+                                    string taxesValue,
+                                    string totalValue)
+        {
+            FxConversion = fxConversion;
+            ValueOfShares = valueOfShares;
+            Commission = commissionsValue;
+            Taxes = taxesValue;
+            Total = totalValue;
+        }
+
+        #endregion
+    }
+}

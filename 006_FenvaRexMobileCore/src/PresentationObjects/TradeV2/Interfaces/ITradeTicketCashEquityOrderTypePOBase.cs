@@ -1,0 +1,29 @@
+using FenvaRex.Mobile.Core.Enums;
+using System;
+using MvvmCross.ViewModels;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Models;
+using System.Runtime.CompilerServices;
+
+namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces
+{
+    /// <summary>
+    /// Contract for cash-equity order types. Quantity and simulation id can only be written through
+    /// it.
+    /// </summary>
+    public interface ITradeTicketCashEquityOrderTypePOBase : ITradeTicketOrderTypePOBase
+    {
+        decimal? Quantity { set; }
+
+        MarketStatusSummary[] TradeableMarketStatuses { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        string QuantityHint { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        /// <summary>
+        /// This is write-only here. It is set when an order is simulated.
+        /// </summary>
+        Guid? SimulationTransactionId { set; }
+
+        ICashEquityOrderSummaryV2PO OrderSummaryPO { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+    }
+}

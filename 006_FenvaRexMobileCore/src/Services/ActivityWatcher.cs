@@ -1,0 +1,78 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Timers;
+using Timer = FenvaRex.Domain.Adapter.Timers.Timer;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using FenvaRex.Domain.Adapter.Factories.Interfaces;
+using FenvaRex.Domain.Adapter.Timers;
+
+namespace FenvaRex.Mobile.Core.Services
+{
+    /// <summary>
+    /// Tracks the time since the last reported activity and raises an event once the user has been
+    /// inactive.
+    /// </summary>
+    public class ActivityWatcher : IActivityWatcher
+    {
+        /// <summary>
+        /// Timer period in milliseconds, so inactivity is checked once a second.
+        /// </summary>
+        private const int ActivityWatcherTimerInterval = 1000;
+        private readonly ITimerWrapper _timer;
+        /// <summary>
+        /// Reset by IndicateActivity; the inactive time is measured from this moment.
+        /// </summary>
+        private DateTime _lastActivity;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ActivityWatcher(ITimerWrapperFactory timerWrapperFactory)
+        {
+        }
+
+        #region IActivityIndicator members
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void IActivityIndicator.IndicateActivity()
+        {
+        }
+
+        #endregion
+
+        #region IActivityWatcher members
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void StartWatching()
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void StopWatching()
+        {
+        }
+
+        #endregion
+
+        #region Implementation
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void TimerOnElapsed(object sender, ElapsedEventArgs e)
+        {
+        }
+
+        #endregion
+
+        #region IActivityWatcher members
+
+        /// <summary>
+        /// The TimeSpan argument carries how long the user has been inactive.
+        /// </summary>
+        public event EventHandler<TimeSpan> InactiveTimeElapsed;
+
+        public TimeSpan InactiveFor
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get;
+        }
+        #endregion
+    }
+}

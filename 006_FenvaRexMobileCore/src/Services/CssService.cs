@@ -1,0 +1,29 @@
+using FenvaRex.Mobile.Core.Helpers;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using FenvaRex.Mobile.Core.Xaml.Css;
+using MvvmCross.Logging;
+using SOLRIRO.FenvaRex.Common;
+
+namespace FenvaRex.Mobile.Core.Services
+{
+    [SingleInstanceIoCRegistration]
+    public class CssService : ICssService
+    {
+        /// <summary>
+        /// Prefix for embedded resource names. A file name from CssFileNames is appended to it.
+        /// </summary>
+        private const string ResourcePath = "FenvaRex.Mobile.Core.Resources.CssFiles.";
+
+        private readonly ICachedFileHelper _cachedFileHelper;
+
+        public CssService(ICachedFileHelper cachedFileHelper)
+        {
+            _cachedFileHelper = cachedFileHelper;
+        }
+
+        private static class CssFileNames
+        {
+            public const string AdjustBodyColor = "AdjustBodyColor.css";
+        }
+    }
+}

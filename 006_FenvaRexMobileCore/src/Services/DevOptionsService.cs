@@ -1,0 +1,201 @@
+using FenvaRex.Mobile.BackdoorsLog;
+using FenvaRex.Mobile.Core.Commands.Common.Interfaces;
+using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.Models.CommandParams;
+using FenvaRex.Mobile.Core.Models.Dev;
+using FenvaRex.Mobile.Core.Models.Dev.Interfaces;
+using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
+using FenvaRex.Mobile.Core.Providers.Interfaces;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Dev;
+using MvvmCross.Commands;
+using System;
+using System.Collections.Generic;
+using SOLRIRO.FenvaRex.Common;
+using SOLRIRO.Shared.Abstractions.Services;
+using SOLRIRO.Shared.Abstractions.Storage;
+
+namespace FenvaRex.Mobile.Core.Services
+{
+    /// <summary>
+    /// Builds the developer menu once, in the constructor. The option list cannot change
+    /// afterwards.
+    /// </summary>
+    [SingleInstanceIoCRegistration]
+    public class DevOptionsService : IDevOptionsService
+    {
+        private readonly IConfigService _configService;
+        private readonly IFeatureFlagsService _featureFlagsService;
+        private readonly IConsoleWindowService _consoleWindowService;
+        private readonly ILoggerConfigurator _logConfigurator;
+        private readonly IMvxAsyncCommand _navigateToKvpSpoofingCommand;
+        private readonly IMvxAsyncCommand _navigateToAppUsageStatistics;
+        private readonly IMvxAsyncCommand<INavigateToPerformanceDiagnosticViewModelParams> _navigateToPerformanceDiagnostic;
+        private readonly IConfigStorage _configStorage;
+        private readonly IDialogService _dialogService;
+        private bool _devOptionsVisible;
+        private EventHandler _mainOptionChanged;
+        private EventHandler<bool> _devOptionsVisibilityChanged;
+        private readonly IReadOnlyList<IDevOption> _availableOptions;
+
+        public DevOptionsService(
+            IConfigService configService,
+            IConsoleWindowService consoleWindowService,
+            INavigateToViewModelCommandBuilder<KVPSpoofingViewModel> navigateToKvpSpoofingCommandBuilder,
+            INavigateToViewModelCommandBuilder<AppUsageStatisticsViewModel> navigateToAppUsageStatisticsCommandBuilder,
+            ILoggerConfigurator logConfigurator,
+            INavigateToViewModelCommandBuilder<PerformanceDiagnosticViewModel, INavigateToPerformanceDiagnosticViewModelParams> navigateToPerformanceDiagnostic,
+            IConfigStorage configStorage,
+            IDialogService dialogService,
+            IFeatureFlagsService featureFlagsService)
+        {
+            _configService = configService;
+            _consoleWindowService = consoleWindowService;
+            // The navigation commands are built up front so the option lambdas below can capture
+            // them.
+            _navigateToKvpSpoofingCommand = navigateToKvpSpoofingCommandBuilder.Build();
+            _navigateToAppUsageStatistics = navigateToAppUsageStatisticsCommandBuilder.Build();
+            _logConfigurator = logConfigurator;
+            _navigateToPerformanceDiagnostic = navigateToPerformanceDiagnostic.Build();
+            _configStorage = configStorage;
+            _dialogService = dialogService;
+            _featureFlagsService = featureFlagsService;
+
+            _availableOptions = new List<IDevOption>
+            {
+                new ExecutableDevOption(new ChangeEnvironmentDevOptionParams(_configService, _configStorage, _dialogService), "Change Environment"),
+                new ExecutableDevOption(CommandBuilder.FromAsync(() => _navigateToKvpSpoofingCommand.ExecuteAsync()), "Key Value Pair Spoofing"),
+                new ExecutableDevOption(CommandBuilder.FromAsync(() => _navigateToAppUsageStatistics.ExecuteAsync()), "App Usage Statistics"),
+                new ExecutableDevOption(CommandBuilder.FromAsync(() => _navigateToPerformanceDiagnostic.ExecuteAsync(new NavigateToPerformanceDiagnosticViewModelParams
+                {
+                    Id = DiagnosticIds.Spotlight
+                })), "Spotlight Performance Diagnostic"),
+                new NestedDevOption("Backdoor Logs", new List<ISelectableDevOption>
+                {
+                    new SelectableDevOption(LogType.HelperLogs),
+                    new SelectableDevOption(LogType.AppLogs),
+                    new SelectableDevOption(LogType.ErrorLogs),
+                    new SelectableDevOption(LogType.MocksLogs),
+                    new SelectableDevOption(LogType.PerformanceMonitoring)
+                }),
+                new DevOptionsGroup(
+                    new NestedDevOption(nameof(DevOptions.Mocks), new List<ISelectableDevOption>
+                    {
+                        new SelectableDevOption(DevOptions.MocksForV2TradesAndOrders, HandleUseMocksForV2TradesAndOrdersOptionChanged),
+                        new SelectableDevOption(DevOptions.OnlyMockedDataForSimulations, HandleUseOnlyMockedDataOptionChanged),
+                        new SelectableDevOption(DevOptions.MocksForSimulations, HandleUseMocksForSimulationsOptionChanged),
+                    }),
+                    new NestedDevOption(nameof(DevOptions.Api), new List<ISelectableDevOption>
+                    {
+                        new SelectableDevOption(nameof(DevOptions.PPEApi), HandlePPEApiOptionChanged),
+                    }),
+                    new NestedDevOption(nameof(DevOptions.Logs), new List<ISelectableDevOption>
+                    {
+                        new SelectableDevOption(nameof(DevOptions.FilterOutDebugStringLogsEnabled), HandleFilterOutDebugLogsOptionChanged),
+                        new SelectableDevOption(DevOptions.ConsoleWindowEnabled, HandleConsoleWindowOptionChanged),
+                    })
+                ).AsDevOption(),
+            };
+        }
+
+        public event EventHandler MainOptionChanged
+        {
+            add
+            {
+                _mainOptionChanged = (EventHandler)Delegate.Combine(_mainOptionChanged, value);
+            }
+            remove
+            {
+                _mainOptionChanged = (EventHandler)Delegate.Remove(_mainOptionChanged, value);
+            }
+        }
+
+        public event EventHandler<bool> DevOptionsVisibilityChanged
+        {
+            add
+            {
+                _devOptionsVisibilityChanged = (EventHandler<bool>)Delegate.Combine(_devOptionsVisibilityChanged, value);
+            }
+            remove
+            {
+                _devOptionsVisibilityChanged = (EventHandler<bool>)Delegate.Remove(_devOptionsVisibilityChanged, value);
+            }
+        }
+
+        public IReadOnlyList<IDevOption> AvailableOptions => _availableOptions;
+
+        public bool DevOptionsVisible
+        {
+            // The property is write-only. Subscribers learn the state from the event argument,
+            // which fires only when the value changes.
+            set
+            {
+                if (_devOptionsVisible == value) return;
+                _devOptionsVisible = value;
+                _devOptionsVisibilityChanged?.Invoke(this, value);
+            }
+        }
+
+        /// <summary>
+        /// Only top-level options raise MainOptionChanged. Nested options just persist their value.
+        /// </summary>
+        private void SetOption(string key, bool value, bool isNested)
+        {
+            _configService.SetDevOption(key, value);
+            if (!isNested)
+            {
+                _mainOptionChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        private void HandleUseMocksForV2TradesAndOrdersOptionChanged(bool enabled)
+        {
+            _configService.UseMocksForV2TradesAndOrders(enabled);
+        }
+
+        private void HandleUseOnlyMockedDataOptionChanged(bool enabled)
+        {
+            _configService.UseOnlyMockedData(enabled);
+        }
+
+        private void HandleUseMocksForSimulationsOptionChanged(bool enabled)
+        {
+            _configService.UseMocksForSimulations(enabled);
+        }
+
+        private void HandlePPEApiOptionChanged(bool enabled)
+        {
+            _configService.SwitchToPPEApi(enabled);
+        }
+
+        private void HandleFilterOutDebugLogsOptionChanged(bool enabled)
+        {
+            _configService.FilterOutDebugStringLogs(enabled);
+        }
+
+        private void HandleConsoleWindowOptionChanged(bool enabled)
+        {
+            var logType = LogType.ConsoleLogWindow;
+
+            SetLogType(logType, enabled);
+        }
+
+        /// <summary>
+        /// The dev-option flag is stored before the partial logger is reloaded or closed, so the
+        /// reload can read the new setting.
+        /// </summary>
+        private void SetLogType(LogType logType, bool isEnabled)
+        {
+            _configService.SetDevOption(logType.GetDevOptionName(), isEnabled);
+
+            if (isEnabled)
+            {
+                _logConfigurator.ReloadPartialLogger(logType.GetPartialLoggerName());
+            }
+            else
+            {
+                _logConfigurator.ClosePartialLogger(logType.GetPartialLoggerName());
+            }
+        }
+    }
+}

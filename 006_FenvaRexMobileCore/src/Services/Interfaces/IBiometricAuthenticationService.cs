@@ -1,0 +1,28 @@
+using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
+using FenvaRex.Mobile.Core.Enums.Biometric;
+
+namespace FenvaRex.Mobile.Core.Services.Interfaces
+{
+    /// <summary>
+    /// AuthenticateIfEnabled returns a state rather than a bool, so callers can tell "not enabled"
+    /// apart from a failure.
+    /// </summary>
+    public interface IBiometricAuthenticationService
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Task<bool> IsBiometricAuthenticationSupported();
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Task<BiometricAuthenticationState> AuthenticateIfEnabled();
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Task TryEnableBiometricAuthentication();
+
+        /// <summary>
+        /// Disabling is synchronous, unlike enabling.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void DisableBiometricAuthentication();
+    }
+}

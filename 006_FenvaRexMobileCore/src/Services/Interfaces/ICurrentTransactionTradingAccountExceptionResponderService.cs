@@ -1,0 +1,21 @@
+using System.Runtime.CompilerServices;
+using FenvaRex.Mobile.Core.Property.Interfaces;
+
+namespace FenvaRex.Mobile.Core.Services.Interfaces
+{
+    /// <summary>
+    /// A stack of transaction failure responders. The last one added is the one returned and
+    /// removed.
+    /// </summary>
+    public interface ICurrentTransactionTradingAccountExceptionResponderService
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void AddResponder(ITransactionFailureProperties transactionFailureProperties);
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        ITransactionFailureProperties GetLastResponder();
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void RemoveLastResponder();
+    }
+}

@@ -1,0 +1,17 @@
+using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
+
+namespace FenvaRex.Mobile.Core.Services.Interfaces
+{
+    /// <summary>
+    /// Each method returns whether the settings screen could be opened.
+    /// </summary>
+    public interface ISystemService
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Task<bool> OpenSystemSettings();
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Task<bool> OpenNotificationSettings();
+    }
+}

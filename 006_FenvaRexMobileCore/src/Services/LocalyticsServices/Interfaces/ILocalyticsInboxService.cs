@@ -1,0 +1,34 @@
+using System.Threading.Tasks;
+
+using FenvaRex.Mobile.Core.PresentationObjects.LocalyticsInbox.Interfaces;
+
+namespace FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces
+{
+    public interface ILocalyticsInboxService
+    {
+        /// <summary>
+        /// A false result means the cache was not reset.
+        /// </summary>
+        Task<bool> TryResetCache();
+
+        Task<bool> HasUnread();
+
+        /// <summary>
+        /// Gives the unread count as a number, where HasUnread only says whether any exist.
+        /// </summary>
+        Task<long> FetchNumberOfUnreadMessages();
+
+        Task<IInboxCampaignPO[]> FetchAll();
+
+        Task<IInboxCampaignPO[]> FetchUnread();
+
+        /// <summary>
+        /// The boolean result reports whether the campaign was marked; callers should check it.
+        /// </summary>
+        Task<bool> MarkAsRead(IInboxCampaignPO inboxCampaignPO);
+
+        Task<bool> MarkAsDeleted(IInboxCampaignPO inboxCampaignPO);
+
+        Task ClearLedger();
+    }
+}

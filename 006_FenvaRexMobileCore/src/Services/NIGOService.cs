@@ -1,0 +1,102 @@
+using System;
+using System.Collections.Concurrent;
+using System.Runtime.CompilerServices;
+using FenvaRex.Domain.ChangesNotifications;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Common.Interfaces;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using MvvmCross.Commands;
+using SOLRIRO.FenvaRex.Common;
+using LogLevel = FenvaRex.Mobile.Core.Common.LogLevel;
+using SOLRIRO.Analytics.NLogConfigurations;
+using ILogger = FenvaRex.Domain.Loggers.Interfaces.ILogger;
+using LoggingHelper = FenvaRex.Mobile.Core.Utility.LoggingHelper;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.NavigationParams;
+using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels;
+using MvvmCross.Plugin.Messenger;
+using FenvaRex.Mobile.Core.Localization.Interfaces;
+using FenvaRex.Mobile.Core.Actions.SideMenuServiceActions.Interfaces;
+using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.Common;
+
+namespace FenvaRex.Mobile.Core.Services
+{
+#pragma warning disable S101
+    /// <summary>
+    /// One shared instance serves the whole app, so contract changes recorded here are seen by
+    /// every consumer.
+    /// </summary>
+    [SingleInstanceIoCRegistration(registerViewModel: false)]
+    public class NIGOService : INIGOService
+    {
+        /// <summary>
+        /// Keyed by an int id; the concurrent map lets writers on several threads update it without
+        /// an outer lock.
+        /// </summary>
+        private readonly ConcurrentDictionary<int, ContractChange> _contractChanges;
+        private readonly IInterestingItemsRepository _interestingItemsRepository;
+        private readonly IDialogService _dialogService;
+        private readonly ILocalizationProvider _localizationProvider;
+        private readonly ICreateDocumentVerificationUrlAction _createDocumentVerificationUrlAction;
+        private readonly IInitialSpotlightInformationService _initialSpotlightInformationService;
+        private readonly IUserRepository _userRepository;
+        private readonly IMvxMessenger _mvxMessenger;
+
+        /// <summary>
+        /// Stays null until a contract is assigned; readers must allow for that.
+        /// </summary>
+        private IContract _contract;
+        private readonly IMvxAsyncCommand<IWebBrowserPrepareParams> _navigateToWebViewCommand;
+
+        public event EventHandler<ContractChange> ContractChanged;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public NIGOService(
+            IInterestingItemsRepository interestingItemsRepository,
+            IDialogService dialogService,
+            ILocalizationProvider localizationProvider,
+            ICreateDocumentVerificationUrlAction createDocumentVerificationUrlAction,
+            IInitialSpotlightInformationService initialSpotlightInformationService,
+            IUserRepository userRepository,
+            INavigateToViewModelCommandBuilder<WebBrowserViewModel, IWebBrowserPrepareParams> navigateToWebViewCommandBuilder,
+            IMvxMessenger mvxMessenger)
+        {
+            _interestingItemsRepository = interestingItemsRepository;
+            _dialogService = dialogService;
+            _localizationProvider = localizationProvider;
+            _createDocumentVerificationUrlAction = createDocumentVerificationUrlAction;
+            _initialSpotlightInformationService = initialSpotlightInformationService;
+            _userRepository = userRepository;
+            // The browser navigation command is built once here and reused, rather than rebuilt on
+            // each use.
+            _navigateToWebViewCommand = navigateToWebViewCommandBuilder.Build();
+            _mvxMessenger = mvxMessenger;
+
+            // Starts empty, so every lookup misses until a change has been stored.
+            _contractChanges = new ConcurrentDictionary<int, ContractChange>();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Subscribe()
+        {
+            // Calling Subscribe twice attaches the handler twice and each event then runs it
+            // twice; pair every Subscribe with one Unsubscribe.
+            ContractChanged += OnContractChanged;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Unsubscribe()
+        {
+            // Removing a handler that was never attached does nothing, so an extra Unsubscribe is
+            // harmless.
+            ContractChanged -= OnContractChanged;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnContractChanged(object sender, ContractChange e)
+        {
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+
+namespace FenvaRex.Mobile.Core.Services
+{
+    /// <summary>
+    /// Platform projects supply the actual ping; the result is the measured round-trip time.
+    /// </summary>
+    public abstract class PingService : IPingService
+    {
+        /// <summary>
+        /// The timeout is in milliseconds, so the default of 10000 is ten seconds.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public abstract Task<TimeSpan> Ping(Uri uri, int timeout = 10000);
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected PingService()
+        {
+        }
+    }
+}

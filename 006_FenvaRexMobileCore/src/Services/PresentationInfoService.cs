@@ -1,0 +1,44 @@
+using System;
+using System.Runtime.CompilerServices;
+using FenvaRex.Mobile.Core.ViewModels;
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using MvvmCross.IoC;
+using MvvmCross.Logging;
+using MvvmCross.Navigation;
+using MvvmCross.Views;
+using FenvaRex.Mobile.Core.Presentation;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using MvvmCross.Presenters;
+
+using SOLRIRO.FenvaRex.Common;
+using LogLevel = FenvaRex.Mobile.Core.Common.LogLevel;
+using NLog;
+using SOLRIRO.Analytics.NLogConfigurations;
+using ILogger = FenvaRex.Domain.Loggers.Interfaces.ILogger;
+using LoggingHelper = FenvaRex.Mobile.Core.Utility.LoggingHelper;
+
+namespace FenvaRex.Mobile.Core.Services
+{
+    public abstract class PresentationInfoService : IPresentationInfoService
+    {
+        private readonly Lazy<IMvxViewsContainer> _lazyViewsContainer;
+        private readonly Type[] _rootAttributes;
+        private readonly Type[] _viewModelsTypesToExclude;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected PresentationInfoService(IMvxIoCProvider iocProvider, Type[] rootAttributes)
+        {
+            // Resolved on first use rather than in the constructor, so the views container need
+            // not be registered yet when this service is built.
+            _lazyViewsContainer = new Lazy<IMvxViewsContainer>(iocProvider.Resolve<IMvxViewsContainer>);
+
+            _rootAttributes = rootAttributes;
+
+            // Types listed here are left out of the presentation lookups.
+            _viewModelsTypesToExclude = new[] { typeof(AgreementViewModel) };
+        }
+
+        private IMvxViewsContainer ViewsContainer { [MethodImpl(MethodImplOptions.NoInlining)]
+                                                    get; }
+    }
+}

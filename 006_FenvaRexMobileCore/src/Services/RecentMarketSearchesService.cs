@@ -1,0 +1,36 @@
+using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Watchlist.Interfaces;
+using SOLRIRO.FenvaRex.Common;
+using LogLevel = FenvaRex.Mobile.Core.Common.LogLevel;
+
+namespace FenvaRex.Mobile.Core.Services
+{
+    #pragma warning disable S101
+    public class RecentMarketSearchesService : IRecentMarketSearchesService
+    {
+        /// <summary>
+        /// The recent searches list shows at most five markets.
+        /// </summary>
+        private const int MaxCountOfMarketsVisibleOnRecentSearches = 5;
+
+        private readonly IUserRepository _userRepository;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public RecentMarketSearchesService(IUserRepository userRepository)
+        {
+            _userRepository = userRepository;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void AddMarketSearch(int marketId)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Clear()
+        {
+        }
+    }
+}

@@ -1,0 +1,31 @@
+using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Services.Interfaces;
+using FenvaRex.Mobile.Core.Helpers;
+using SOLRIRO.FenvaRex.Common;
+using LogLevel = FenvaRex.Mobile.Core.Common.LogLevel;
+using Humanizer;
+
+using Xamarin.Essentials;
+using SOLRIRO.Analytics.NLogConfigurations;
+using ILogger = FenvaRex.Domain.Loggers.Interfaces.ILogger;
+using LoggingHelper = FenvaRex.Mobile.Core.Utility.LoggingHelper;
+using NLog;
+
+namespace FenvaRex.Mobile.Core.Services
+{
+    #pragma warning disable S101
+    public class RegionalDisclaimerProvider : IRegionalDisclaimerProvider
+    {
+        /// <summary>
+        /// The language to use when no regional version is chosen.
+        /// </summary>
+        private const string DefaultLanguage = "en";
+        private readonly IFileHelper _fileHelper;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public RegionalDisclaimerProvider(IFileHelper fileHelper)
+        {
+            _fileHelper = fileHelper;
+        }
+    }
+}

@@ -1,0 +1,46 @@
+using FenvaRex.Domain.Enums;
+using FenvaRex.Mobile.Core.Models.TradeV2.Orders.Interfaces;
+
+namespace FenvaRex.Mobile.Core.Services.TradeV2
+{
+    /// <summary>
+    /// Holds the fields of the order being edited. Every property is write-only, so values can be
+    /// set here but not read back through this type.
+    /// </summary>
+    public class CashEquityOrderUpdateSession
+    {
+        private long? _existingOrderId;
+        private string _marketName;
+        private Direction _direction;
+        private decimal? _quantity;
+        private decimal? _triggerPrice;
+
+        /// <summary>
+        /// Stays null until a caller sets it.
+        /// </summary>
+        public long? ExistingOrderId
+        {
+            set => _existingOrderId = value;
+        }
+
+        public string MarketName
+        {
+            set => _marketName = value;
+        }
+
+        public Direction Direction
+        {
+            set => _direction = value;
+        }
+
+        public decimal? Quantity
+        {
+            set => _quantity = value;
+        }
+
+        public decimal? TriggerPrice
+        {
+            set => _triggerPrice = value;
+        }
+    }
+}

@@ -1,0 +1,37 @@
+using FenvaRex.Mobile.Core.Enums.TradeV2;
+using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
+using System;
+using System.Collections.Concurrent;
+using FenvaRex.Domain.Utilities;
+using SOLRIRO.FenvaRex.Common;
+
+namespace FenvaRex.Mobile.Core.Services.TradeV2
+{
+    [SingleInstanceIoCRegistration(false)]
+    public class OrderV2SessionService : IOrderV2SessionService
+    {
+        /// <summary>
+        /// Keyed by a nullable Guid, so a null session id is one valid key shared by all sessions
+        /// started without an id.
+        /// </summary>
+        private readonly ConcurrentDictionary<Guid?, OrderV2SessionType> _activeSessions;
+
+        public OrderV2SessionService()
+        {
+            _activeSessions = new ConcurrentDictionary<Guid?, OrderV2SessionType>();
+        }
+
+        public void StartSession(Guid? sessionId, OrderV2SessionType sessionType)
+        {
+           // Indexer assignment: starting a session again with the same id replaces its type
+           // instead of throwing.
+           _activeSessions[sessionId] = sessionType;
+        }
+
+        public void EndSession(Guid? sessionId)
+        {
+            // Ending an unknown session does nothing.
+            _activeSessions.TryRemove(sessionId, out var _);
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Adapter.Storages.Interfaces;
+using SOLRIRO.FenvaRex.Endpoints.Messages.DTO;
+
+namespace FenvaRex.Mobile.Core.Storage.Local
+{
+    /// <summary>
+    /// In-memory list of culture lookups, held only for the life of the process.
+    /// </summary>
+    public class CulturesLocalStorage : ICulturesLocalStorage
+    {
+        private readonly List<ApiCultureLookupDTO> _cultures;
+
+        /// <summary>
+        /// Replaces the whole set rather than merging into it.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Replace(IList<ApiCultureLookupDTO> cultures)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Clear()
+        {
+        }
+    }
+}

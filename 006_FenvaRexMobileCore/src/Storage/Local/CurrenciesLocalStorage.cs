@@ -1,0 +1,28 @@
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Adapter.Storages.Interfaces;
+using SOLRIRO.FenvaRex.Endpoints.Messages.DTO;
+
+namespace FenvaRex.Mobile.Core.Storage.Local
+{
+    /// <summary>
+    /// In-memory list of currency lookups, held only for the life of the process.
+    /// </summary>
+    public class CurrenciesLocalStorage : ICurrenciesLocalStorage
+    {
+        private readonly List<ApiLookupDTO> _currencies;
+
+        /// <summary>
+        /// Replaces the whole set rather than merging into it.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Replace(IList<ApiLookupDTO> currencies)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Clear()
+        {
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Adapter.Storages.Interfaces;
+using SOLRIRO.FenvaRex.Endpoints.Messages.DTO;
+
+namespace FenvaRex.Mobile.Core.Storage.Local
+{
+    /// <summary>
+    /// Message translations keyed by account operator id; each operator has its own list.
+    /// </summary>
+    public class InterestingItemsLocalStorage : IInterestingItemsLocalStorage
+    {
+        private readonly Dictionary<int, IList<ApiClientApplicationMessageTranslationDTO>>
+            _accountOperatorToInterestingItemsDictionary;
+
+        /// <summary>
+        /// Updating an operator that is already present replaces its list as a whole.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void AddOrUpdate(int accountOperatorId, IList<ApiClientApplicationMessageTranslationDTO> items)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Clear()
+        {
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace FenvaRex.Mobile.Core.ViewModels;
+
+public interface ITwoFactorAuthenticationViewModelResult
+{
+    bool Result { get; set; }
+}

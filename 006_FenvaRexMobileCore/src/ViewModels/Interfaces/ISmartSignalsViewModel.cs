@@ -1,0 +1,29 @@
+using FenvaRex.Mobile.Core.Actions.SmartSignals.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Base;
+using FenvaRex.Mobile.Core.Common.Interfaces;
+using MvvmCross.Commands;
+using FenvaRex.Mobile.Core.PresentationObjects.SmartSignals.Interfaces;
+
+namespace FenvaRex.Mobile.Core.ViewModels.Interfaces
+{
+    /// <summary>
+    /// Signal list that carries a disclaimer through IDisclaimerViewModel.
+    /// </summary>
+    public interface ISmartSignalsViewModel : IDisclaimerViewModel
+    {
+        ICiObservableCollection<ISmartSignalPO> Signals { get; }
+
+        /// <summary>
+        /// Exposed as an action object rather than a command, so loading state can be observed and
+        /// retriggered from outside.
+        /// </summary>
+        ILoadSmartSignalsAction LoadSmartSignalsAction { get; }
+
+        ISmartSignalPO SelectedSmartSignal { get; set; }
+
+        /// <summary>
+        /// Fired on a tap in the list; SelectedSmartSignal holds the tapped item.
+        /// </summary>
+        IMvxCommand SignalClickedCommand { get; }
+    }
+}

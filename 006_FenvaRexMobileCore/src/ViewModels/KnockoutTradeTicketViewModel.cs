@@ -1,0 +1,200 @@
+using System;
+using System.Reactive.Linq;
+using System.Reactive.Subjects;
+using System.Threading.Tasks;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Events.EventArgs.PoolUpdatedEventArgs;
+using FenvaRex.Domain.Pools.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Knockouts.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Trade.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Trade.Interfaces;
+using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.Extensions;
+using FenvaRex.Mobile.Core.Messages.TradeMessages.Data;
+using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.ApplicationEvents;
+using FenvaRex.Mobile.Core.PresentationObjects.ApplicationEvents.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Base;
+using FenvaRex.Mobile.Core.PresentationObjects.Knockouts.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Market;
+using FenvaRex.Mobile.Core.PresentationObjects.Trade;
+using FenvaRex.Mobile.Core.ViewModels.Base;
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using MvvmCross.Commands;
+using SOLRIRO.FenvaRex.Common;
+using SOLRIRO.FenvaRex.Common.Events;
+
+namespace FenvaRex.Mobile.Core.ViewModels
+{
+    public partial class KnockoutTradeTicketViewModel : ViewModelBase<IKnockoutTradeTicketViewModelParams>, IKnockoutTradeTicketViewModel
+    {
+        private readonly IKnockoutMinDistancePool _knockoutMinDistancePool;
+        private readonly IInitializeKnockoutTradeTicketViewModelAction _initializeKnockoutTradeTicketViewModelAction;
+        private readonly IInitializeKnockoutLevelsListAction _initializeKnockoutLevelsListAction;
+        private readonly ILoadPairedMarketAction _loadPairedMarketAction;
+        private readonly IConnectivityWatcher _connectivityWatcher;
+
+        private IKnockoutLevelPO _selectedKnockoutLevel;
+
+        private bool _knockoutMarketDirectionLoaded;
+        private bool _pairedMarketLoaded;
+
+        public KnockoutTradeTicketViewModel(IInitializeKnockoutTradeTicketViewModelAction initializeKnockoutTradeTicketViewModelAction,
+            ISelectKnockoutLevelCommandBuilder selectKnockoutLevelCommandBuilder,
+            IInitializeKnockoutLevelsListAction initializeKnockoutLevelsListAction, IKnockoutMinDistancePool knockoutMinDistancePool,
+            ILoadPairedMarketAction loadPairedMarketAction, IConnectivityWatcher connectivityWatcher)
+        {
+            this.SelectKnockoutLevelCommand = selectKnockoutLevelCommandBuilder.Build(this);
+            this.ChangeKnockoutMarketCommand = ActionCommand(ChangeKnockoutMarket);
+            this._initializeKnockoutTradeTicketViewModelAction = initializeKnockoutTradeTicketViewModelAction;
+            this._initializeKnockoutLevelsListAction = initializeKnockoutLevelsListAction;
+            this._knockoutMinDistancePool = knockoutMinDistancePool;
+            this._loadPairedMarketAction = loadPairedMarketAction;
+            this._connectivityWatcher = connectivityWatcher;
+        }
+
+        public bool IsKnockoutLevelInitialized { private get; set; }
+
+        public IMarketPO MarketPO { private get; set; }
+
+        public IMarketPO PairedMarketPO { private get; set; }
+
+        public ICiObservableCollection<IKnockoutLevelPO> KnockoutLevels { private get; set; }
+
+        private bool _isAnInternetConnection => this._connectivityWatcher.InternetConnectionLive;
+
+        public IMvxAsyncCommand ChangeKnockoutMarketCommand { get; private set; }
+
+        public IKnockoutLevelPO SelectedKnockoutLevel
+        {
+            private get { return this._selectedKnockoutLevel; }
+            // The field is stored before the callback, so the handler reads the new level; with no
+            // handler set only the field changes.
+            set
+            {
+                this._selectedKnockoutLevel = value;
+                if (this.OnSelectedKnockoutLevelChanged == null)
+                {
+                    return;
+                }
+
+                InvokeOnMainThread(this.OnSelectedKnockoutLevelChanged);
+            }
+        }
+
+        public Action OnSelectedKnockoutLevelChanged { private get; set; }
+
+        public string SelectedKnockoutLevelError { private get; set; }
+
+        public decimal KnockoutLevelMaxDecimalPlaces { get; }
+
+        public KnockoutUpDownMarketSelectionPO KnockoutUpDownMarketSelectionPO { private get; set; }
+
+        public KnockoutOpenClosePriceSelectionPO KnockoutOpenClosePriceSelectionPO { private get; set; }
+
+        public IMvxCommand SelectKnockoutLevelCommand { get; }
+        
+        public TaskCompletionSource<bool> PairedMarketLoadTaskCompletionSource { private get; set; }
+
+        public override void Prepare(IKnockoutTradeTicketViewModelParams parameter)
+        {
+
+            // Both initialisations start together without being awaited, so their completion order
+            // is not fixed and Prepare returns before either finishes.
+            TaskExtensions.SafeFireAndForget(() => this._initializeKnockoutLevelsListAction.InitializeKnockoutsListAsync(parameter.AccountKey,
+                parameter.Direction, parameter.TradeTicket, parameter.Operation, this.IsKnockoutLevelInitialized));
+
+            TaskExtensions.SafeFireAndForget(() => this._initializeKnockoutTradeTicketViewModelAction.InitializeKnockoutTradeTicketAsync(parameter.AccountKey, parameter.MarketId, parameter.Direction,
+                parameter.TradeTicket, parameter.Operation));
+        }
+
+        /// <summary>
+        /// Paired with OnDetachEvents so the pool and watcher hold no handler after the view
+        /// detaches.
+        /// </summary>
+        public override void OnAttachEvents()
+        {
+            this._connectivityWatcher.ConnectivityChanged += ConnectivityWatcherOnConnectivityChanged;
+            this._knockoutMinDistancePool.MinDistanceRefreshed += KnockoutMinDistancePoolOnMinDistanceRefreshed;
+        }
+
+        public override void OnDetachEvents()
+        {
+            this._connectivityWatcher.ConnectivityChanged -= ConnectivityWatcherOnConnectivityChanged;
+            this._knockoutMinDistancePool.MinDistanceRefreshed -= KnockoutMinDistancePoolOnMinDistanceRefreshed;
+        }
+
+        private void ConnectivityWatcherOnConnectivityChanged(object sender, ConnectivityStatusChangedEventArgs e)
+        {
+            // Losing the connection marks the paired market's bet window closed and drops both
+            // markets' cached minimum distances, so stale distances are never shown; the paired
+            // market must be reloaded later.
+            if (this._isAnInternetConnection == false)
+            {
+                if (this.PairedMarketPO != null)
+                {
+                    this.PairedMarketPO.IsBetWindowActive = false;
+                }
+
+                this._pairedMarketLoaded = false;
+                this.ClearMinDistancePool();
+                return;
+            }
+
+            // Any event that finds the connection live reloads the paired market, even if it was
+            // already loaded.
+            this.LoadPairedMarket();
+        }
+
+        private void LoadPairedMarket()
+        {
+            // Without a market id there is nothing to pair with, so this does nothing until
+            // MarketPO is set.
+            if (this.MarketPO?.MarketId == null)
+            {
+                return;
+            }
+
+            // Captures this.MarketPO when the task runs, not when it is scheduled.
+            TaskExtensions.SafeFireAndForget(() => this._loadPairedMarketAction.LoadPairedMarketAsync(this.MarketPO.MarketId.GetValueOrDefault()));
+        }
+
+        private void ClearMinDistancePool()
+        {
+            // Each market is cleared independently; a missing paired market still clears the main
+            // one.
+            if (this.MarketPO?.MarketId != null)
+            {
+                this._knockoutMinDistancePool.Clear(this.MarketPO.MarketId.Value);
+            }
+
+            if (this.PairedMarketPO?.MarketId != null)
+            {
+                this._knockoutMinDistancePool.Clear(this.PairedMarketPO.MarketId.Value);
+            }
+        }
+
+        /// <summary>
+        /// Every level gets up distances from the main market and down distances from the paired
+        /// one. A missing market id falls back to 0 via GetValueOrDefault, while a null
+        /// KnockoutLevels, MarketPO or PairedMarketPO throws here.
+        /// </summary>
+        private void KnockoutMinDistancePoolOnMinDistanceRefreshed(object sender, EventArgs e)
+        {
+            foreach (var knockoutLevel in this.KnockoutLevels)
+            {
+                knockoutLevel.KnockoutUpMinDistance = this._knockoutMinDistancePool.GetMinDistanceFor(this.MarketPO.MarketId.GetValueOrDefault());
+                knockoutLevel.KnockoutDownMinDistance = this._knockoutMinDistancePool.GetMinDistanceFor(this.PairedMarketPO.MarketId.GetValueOrDefault());
+
+                knockoutLevel.RefineKnockOuts();
+
+                if (knockoutLevel.Error.HasValue)
+                {
+                    // The last level with an error wins; levels without an error never reset an
+                    // earlier message.
+                    this.SelectedKnockoutLevelError = this.GetKnockoutError(knockoutLevel.Error.Value);
+                }
+            }
+        }
+    }                                    
+}                                        

@@ -1,0 +1,20 @@
+namespace FenvaRex.Mobile.Core.ViewModels.LogIn;
+
+using System;
+using System.Threading.Tasks;
+using Interfaces;
+using PresentationObjects.Login.Interfaces;
+using Services.Navigation;
+
+/// <summary>
+/// Carries the country currently chosen into the picker; OnResult receives the picker's result.
+/// </summary>
+public class CountriesViewModelParameter : ICountriesViewModelParameter
+{
+    public CountriesViewModelParameter(ICountryInfoPO selectedCountryInfoPO) =>
+        SelectedCountry = selectedCountryInfoPO;
+
+    public Func<ICountriesViewModelResult, Task> OnResult { get; set; }
+
+    public ICountryInfoPO SelectedCountry { get; }
+}

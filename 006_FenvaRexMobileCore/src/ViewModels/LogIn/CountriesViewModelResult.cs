@@ -1,0 +1,14 @@
+namespace FenvaRex.Mobile.Core.ViewModels.LogIn;
+
+using Interfaces;
+using PresentationObjects.Login.Interfaces;
+
+/// <summary>
+/// Holds the country selected when the picker closed; it may be the one originally passed in.
+/// </summary>
+public class CountriesViewModelResult : ICountriesViewModelResult
+{
+    public CountriesViewModelResult(ICountryInfoPO countryInfoPO) => CountryInfoPO = countryInfoPO;
+
+    public ICountryInfoPO CountryInfoPO { get; }
+}

@@ -1,0 +1,241 @@
+using FenvaRex.Domain.Responses;
+using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
+using FenvaRex.Mobile.Core.Attributes;
+using FenvaRex.Mobile.Core.Commands.ApplyForAccount.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Common.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Login.Interfaces;
+using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.Constants;
+using FenvaRex.Mobile.Core.Consts.Localisation;
+using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.Messenger;
+using FenvaRex.Mobile.Core.Messenger.Events;
+using FenvaRex.Mobile.Core.Localisation;
+using FenvaRex.Mobile.Core.Models.Validation.Abstraction;
+using FenvaRex.Mobile.Core.ViewModels.Base;
+using FenvaRex.Mobile.Core.ViewModels.Dev;
+using FenvaRex.Mobile.Core.ViewModels.LogIn.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.UILibrary.Root;
+using FenvaRex.Mobile.Shared.Infrastructure;
+using FenvaRex.Mobile.Core.Services.Application.Interfaces;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using MvvmCross.Base;
+using MvvmCross.Commands;
+using System;
+using System.Threading;
+using System.Reactive.Linq;
+using SOLRIRO.FenvaRex.Common;
+using SOLRIRO.ModularisationBucket;
+using FenvaRex.Domain.Repositories.Interfaces;
+using System.Runtime.CompilerServices;
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using FenvaRex.Mobile.Core.Messenger.Observers.Base;
+using FenvaRex.Mobile.Core.Messenger.Observers;
+
+namespace FenvaRex.Mobile.Core.ViewModels.LogIn
+{
+    [Title("Login")]
+    public partial class LoginViewModel : ViewModelBase<LoginViewModelParameter>, ILoginViewModel
+    {
+        /// <summary>
+        /// Created with a count of one, so at most one holder at a time; nothing shown here waits
+        /// on it.
+        /// </summary>
+        private readonly SemaphoreSlim _semaphoreSlim;
+        private readonly ILogInViaBiometricAuthenticationAction _logInViaBiometricAuthenticationAction;
+        private readonly IConnectivityWatcher _connectivityWatcher;
+        private readonly IDevOptionsService _devOptionsService;
+        private readonly IDialogService _dialogService;
+        private readonly IMvxMainThreadAsyncDispatcher _mainThreadAsyncDispatcher;
+        private readonly IUserRepository _userRepository;
+
+        /// <summary>
+        /// Flags below start false except _canTryBiometric, which the constructor sets to true.
+        /// </summary>
+        private bool _alreadyTriedLogin;
+        private bool _isLoginInProgress;
+        private bool _connectionAvailable;
+        private bool _canTryBiometric;
+        private bool _inactivityAlertHasBeenDisplayed;
+        private bool _inactivityAlertIsVisible;
+
+        private string _username;
+        private string _password;
+        private LogOutMode _logOutMode;
+        private bool _shouldRelogin;
+
+        private bool _rememberCredentials;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public LoginViewModel(ILogInViaBiometricAuthenticationAction logInViaBiometricAuthenticationAction,
+            ILogInCommandBuilder logInCommandBuilder,
+            IConnectivityWatcher connectivityWatcher,
+            IDevOptionsService devOptionsService,
+            INavigateToApplyForAccountCommandBuilder navigateToApplyForAccountCommandBuilder,
+            INavigateToViewModelCommandBuilder<DevOptionsViewModel> devOptionsTapCommandBuilder,
+            INavigateToViewModelCommandBuilder<UILibraryViewModel> uiLibraryTapCommandBuilder,
+            IForgottenPasswordTapCommand forgottenPasswordTapCommand,
+            IDialogService dialogService,
+            IMvxMainThreadAsyncDispatcher mainThreadAsyncDispatcher,
+            IApplicationInfoProvider applicationInfoProvider,
+            IUserRepository userRepository)
+        {
+            _logInViaBiometricAuthenticationAction = logInViaBiometricAuthenticationAction;
+            _connectivityWatcher = connectivityWatcher;
+            _devOptionsService = devOptionsService;
+            _dialogService = dialogService;
+            _mainThreadAsyncDispatcher = mainThreadAsyncDispatcher;
+            _userRepository = userRepository;
+
+            // OnLogInCompleted is passed as the completion callback, so the builder decides when
+            // it runs.
+            LogInCommand = logInCommandBuilder.BuildCommand(OnLogInCompleted);
+            NavigateToApplyForAccountCommand = navigateToApplyForAccountCommandBuilder.BuildCommand();
+            DevOptionsTapCommand = devOptionsTapCommandBuilder.BuildCommand();
+            UILibraryTapCommand = uiLibraryTapCommandBuilder.BuildCommand();
+            ForgottenPasswordTapCommand = forgottenPasswordTapCommand;
+
+            _inactivityAlertIsVisible = false;
+            _inactivityAlertHasBeenDisplayed = false;
+            _alreadyTriedLogin = false;
+            _canTryBiometric = true;
+            // A count of one makes this semaphore usable as a mutual-exclusion lock.
+            _semaphoreSlim = new SemaphoreSlim(1);
+            Version = applicationInfoProvider.GetAndroidFormattedVersionNumber();
+        }
+
+        /// <summary>
+        /// Read through on every get, so bindings refresh only when OnDevOptionsVisibilityChanged
+        /// raises a change for it.
+        /// </summary>
+        public bool DevOptionsEnabled { 
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get => _devOptionsService.IsDevOptionsEnabled; 
+        }
+
+        public string Version { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        /// <summary>
+        /// Write-only for the view; SetField stores the value and handles change notification.
+        /// </summary>
+        public bool RememberCredentials { [MethodImpl(MethodImplOptions.NoInlining)] set => SetField(ref _rememberCredentials, value); }
+
+        public IMvxAsyncCommand LogInCommand { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        public IMvxAsyncCommand ForgottenPasswordTapCommand { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        public IMvxAsyncCommand UILibraryTapCommand { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        public IMvxAsyncCommand DevOptionsTapCommand { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        public IMvxAsyncCommand NavigateToApplyForAccountCommand { [MethodImpl(MethodImplOptions.NoInlining)]  get; }
+
+        public string Username { [MethodImpl(MethodImplOptions.NoInlining)] set => SetField(ref _username, value); }
+
+        public string Password { [MethodImpl(MethodImplOptions.NoInlining)] set => SetField(ref _password, value); }
+
+        public bool ConnectionAvailable { [MethodImpl(MethodImplOptions.NoInlining)] set => SetField(ref _connectionAvailable, value); }
+
+        /// <summary>
+        /// Read from _configService on each get, a member of the partial class not declared in this
+        /// file.
+        /// </summary>
+        public bool IsForgotPasswordVisible { [MethodImpl(MethodImplOptions.NoInlining)] get => _configService.EnableForgotPassword; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void Prepare(LoginViewModelParameter parameter)
+        {
+            base.Prepare(parameter);
+
+            _logOutMode = parameter.LogOutMode;
+            // Relogin is required when forced, or when the logout mode is Inactivity, NotLoggedIn
+            // or ServerSideLogout.
+            _shouldRelogin = parameter.ForceRelogin || _logOutMode == LogOutMode.Inactivity || _logOutMode == LogOutMode.NotLoggedIn || _logOutMode == LogOutMode.ServerSideLogout;
+            // Seeds the connection state once; later changes come only through OnConnectionLost
+            // and OnConnectionRestored.
+            _connectionAvailable = _connectivityWatcher.IsCurrentlyConnected;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void OnConnectionLost()
+        {
+            base.OnConnectionLost();
+            ConnectionAvailable = false;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void OnConnectionRestored()
+        {
+            base.OnConnectionRestored();
+            ConnectionAvailable = true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override async void ViewResume()
+        {
+            base.ViewResume();
+
+            // The timeout and server-logout alerts share one displayed flag, so at most one of
+            // them appears per instance.
+            if (_logOutMode == LogOutMode.Inactivity && !_inactivityAlertHasBeenDisplayed)
+            {
+                _inactivityAlertIsVisible = true;
+                var dialogResult = await _dialogService.ShowAlertAsync(
+                     Strings.LoginScreenTimeoutAlertTitleText,
+                     Strings.LoginScreenTimeoutAlertMessageText,
+                     Strings.LoginScreenTimeoutAlertOkButtonText,
+                     null);
+
+                // A null result counts as dismissal as well as Ok; any other result type leaves
+                // the visible flag set.
+                if (dialogResult == null || dialogResult.Type == DialogResultType.Ok)
+                {
+                    _inactivityAlertIsVisible = false;
+                }
+                // Set after the await regardless of how the dialog closed, so a later resume does
+                // not show the alert again.
+                _inactivityAlertHasBeenDisplayed = true;
+            }
+            else if (_logOutMode == LogOutMode.ServerSideLogout && !_inactivityAlertHasBeenDisplayed)
+            {
+                _inactivityAlertIsVisible = true;
+                var dialogResult = await _dialogService.ShowAlertAsync(
+                     Strings.LoginScreenLogoutAlertTitleText,
+                     Strings.LoginScreenLogoutAlertMessageText,
+                     Strings.LoginScreenLogoutAlertOkButtonText,
+                     null);
+
+                if (dialogResult == null || dialogResult.Type == DialogResultType.Ok)
+                {
+                    _inactivityAlertIsVisible = false;
+                }
+                _inactivityAlertHasBeenDisplayed = true;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void OnAttachEvents()
+        {
+            base.OnAttachEvents();
+
+            // Paired with the unsubscribe in OnDetachEvents so the service holds no handler after
+            // detach.
+            _devOptionsService.VisibilityChanged += OnDevOptionsVisibilityChanged;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void OnDetachEvents()
+        {
+            // Unsubscribes before base.OnDetachEvents, the reverse of the attach order.
+            _devOptionsService.VisibilityChanged -= OnDevOptionsVisibilityChanged;
+
+            base.OnDetachEvents();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnDevOptionsVisibilityChanged(object sender, bool e)
+        {
+            RaisePropertyChanged(nameof(DevOptionsEnabled));
+        }
+    }
+}

@@ -1,0 +1,97 @@
+using System;
+using System.Threading.Tasks;
+using FenvaRex.Domain.Entities;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Mobile.Core.Commands.Markets.Interfaces;
+using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.Localization.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Market;
+using FenvaRex.Mobile.Core.ViewModels.Base;
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using MvvmCross.Commands;
+
+namespace FenvaRex.Mobile.Core.ViewModels
+{
+    public partial class MarketsPopularityTypeViewModel : ViewModelBase, IMarketsPopularityTypeViewModel
+    {
+        private readonly IMarketSelectedCommandBuilder _marketSelectedCommandBuilder;
+
+        private bool _selected;
+        private string _title;
+
+        private readonly ICiObservableCollection<IMarketPO> _items;
+
+        public MarketsPopularityTypeViewModel(IMarketSelectedCommandBuilder marketSelectedCommandBuilder,
+            ILocalizationProvider localizationProvider)
+        {
+            this._marketSelectedCommandBuilder = marketSelectedCommandBuilder;
+            this._items = new CiObservableCollection<IMarketPO>();
+
+            // Starts empty rather than null so the equality check in the Title setter compares
+            // strings.
+            this._title = String.Empty;
+        }
+
+        /// <summary>
+        /// A new command is built on every read, each wired to the same items collection.
+        /// </summary>
+        public IMvxCommand<IMarketPO> MarketSelectedCommand => this._marketSelectedCommandBuilder.Build(this._items);
+
+        public bool Selected
+        {
+            get => this._selected;
+            set
+            {
+                // Setting the same value again only raises a change notification, so bound views
+                // can resync without re-running the update.
+                if (this._selected == value)
+                {
+                    this.ReportExpression(() => this.Selected);
+                    return;
+                }
+
+                this._selected = value;
+                // The backing field changes at once; the update runs later in the background and
+                // its failure does not undo the new value.
+                TaskExtensions.SafeFireAndForget(() => this.UpdateSelectedState(value));
+            }
+        }
+
+        /// <summary>
+        /// Recomputed on every read; there is no change notification here when Items grows or
+        /// shrinks.
+        /// </summary>
+        public bool IsSelectable => this.Items.Count > 0;
+
+        public string Title
+        {
+            get => this._title;
+            set
+            {
+                if (this._title == value)
+                {
+                    this.ReportExpression(() => this.Title);
+                    return;
+                }
+
+                this._title = value;                
+                TaskExtensions.SafeFireAndForget(this.UpdateTitlePropety);
+            }
+        }
+
+        public ICiObservableCollection<IMarketPO> Items => this._items;
+
+        public override void ViewResume()
+        {
+            base.ViewResume();
+        }
+
+        public override void ViewEnd()
+        {
+            // Clearing the selection before the base teardown lets the deselect update start while
+            // the view model is still active.
+            this.Selected = false;
+            base.ViewEnd();
+        }
+    }
+}

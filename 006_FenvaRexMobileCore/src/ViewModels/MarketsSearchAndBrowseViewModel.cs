@@ -1,0 +1,252 @@
+using FenvaRex.Mobile.Core.Actions.Markets;
+using FenvaRex.Mobile.Core.Attributes;
+using FenvaRex.Mobile.Core.Commands.Markets.Interfaces;
+using FenvaRex.Mobile.Core.Common;
+using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.Constants;
+using FenvaRex.Mobile.Core.Extensions;
+using FenvaRex.Mobile.Core.Messenger.Messages;
+using FenvaRex.Mobile.Core.Messenger.Observers;
+using FenvaRex.Mobile.Core.Messenger.Observers.Base;
+using FenvaRex.Mobile.Core.Models.Markets;
+using FenvaRex.Mobile.Core.NavigationParams;
+using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
+using FenvaRex.Mobile.Core.Observables;
+using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
+using FenvaRex.Mobile.Core.PresentationObjects.LocalyticsInbox.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Market;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces;
+using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Base;
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using MvvmCross.Commands;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+
+namespace FenvaRex.Mobile.Core.ViewModels
+{
+    [TabBarTitle("MarketsSearchAndBrowseTitle")]
+    public partial class MarketsSearchAndBrowseViewModel : CachedViewModel,
+                                                   IMarketsSearchAndBrowseViewModel
+    {
+        /// <summary>
+        /// Caps how many markets the main list shows, so at most 20 of the action's markets are
+        /// copied in on each re-initialization.
+        /// </summary>
+        private const int MostPopularMarketsCount = 20;
+        private readonly IInitializeSearchAndBrowseMarketsTagsAction _initializeSearchAndBrowseMarketsTagsAction;
+        private readonly IInitializeSearchAndBrowseMarketsAction _initializeSearchAndBrowseMarketsAction;
+        private readonly IInitializeSearchFilterSettingsAction _initializeSearchFilterSettingsAction;
+        private readonly IMvxCommand<IMarketPO> _marketSelectedCommand;
+        private readonly IPerformanceKPIService _performanceKpiService;
+
+        //inbox campaign
+        private readonly IInboxCampaignsService _inboxCampaignsService;
+        private readonly ICiObservableCollection<IPOBase> _observableMarketsList = new CiObservableCollection<IPOBase>();
+
+        private readonly IActiveViewModelsService _activeViewModelsService;
+
+        private MarketSearchTagsPO _tagsPO;
+        private bool _initialized;
+        private IMvxCommand _searchMarketsCommand;
+        private readonly ICiInteraction<IUnreadInboxCampaignsPO> _unreadInboxCampaignsUpdated = new CiInteraction<IUnreadInboxCampaignsPO>();
+        private bool _setToDefaultOnViewStart;
+        private readonly ICiInteraction _showSpotlightIfNeeded = new CiInteraction();
+
+        public MarketsSearchAndBrowseViewModel(IInitializeSearchAndBrowseMarketsAction initializeSearchAndBrowseMarketsAction,
+                                               IInitializeSearchAndBrowseMarketsTagsAction initializeSearchAndBrowseMarketsTagsAction,
+                                               IInitializeSearchFilterSettingsAction initializeSearchFilterSettingsAction,
+                                               IMarketSelectedCommandBuilder marketSelectedCommandBuilder,
+                                               IPerformanceKPIService performanceKpiService,
+                                               IInboxCampaignsService inboxCampaignsService,
+                                               IActiveViewModelsService activeViewModelsService)
+        {
+            _initializeSearchAndBrowseMarketsAction = initializeSearchAndBrowseMarketsAction;
+            _initializeSearchAndBrowseMarketsTagsAction = initializeSearchAndBrowseMarketsTagsAction;
+            _initializeSearchFilterSettingsAction = initializeSearchFilterSettingsAction;
+            _marketSelectedCommand = marketSelectedCommandBuilder.Build(AfterMarketSelected);
+            _performanceKpiService = performanceKpiService;
+            _inboxCampaignsService = inboxCampaignsService;
+            _activeViewModelsService = activeViewModelsService;
+        }
+
+        public override bool IsBusy
+        {
+            set
+            {
+                base.IsBusy = value;
+            }
+        }
+
+        public IMvxCommand SearchMarketsCommand => _searchMarketsCommand ??
+                                                   (
+                                                       _searchMarketsCommand = new MvxCommand(SearchMarkets)
+                                                   );
+
+        public ICiObservableCollection<IPOBase> Items => _observableMarketsList;
+
+        public MarketSearchTagsPO TagsPO
+        {
+            set
+            {
+                SetPropertyAndFire(ref _tagsPO, value);
+            }
+        }
+
+        public ICiInteraction<IUnreadInboxCampaignsPO> UnreadInboxCampaignsUpdated => _unreadInboxCampaignsUpdated;
+
+        /// <summary>
+        /// A new wrapper is built on each read; items that are not IMarketPO are passed on as null.
+        /// </summary>
+        public IMvxCommand<IPOBase> MarketSelectedCommand => new MvxCommand<IPOBase>(po => _marketSelectedCommand.Execute(po as IMarketPO));
+
+        public bool SetToDefaultOnViewStart
+        {
+            set
+            {
+                _setToDefaultOnViewStart = value;
+            }
+        }
+
+        public ICiInteraction ShowSpotlightIfNeededInteraction => _showSpotlightIfNeeded;
+
+        /// <summary>
+        /// Keys of active view models removed when snackbars are dismissed.
+        /// </summary>
+        private static string[] SnackbarsToDismiss => new[] {ActiveViewModelsServiceKeys.MarketSearch};
+
+        public void RequestDismissingSnackbars()
+        {
+            foreach (var snackbar in SnackbarsToDismiss)
+            {
+                _activeViewModelsService.RemoveViewModel(snackbar);
+            }
+        }
+
+
+        public override async void ViewStart()
+        {
+            await HandleViewStart();
+        }
+
+        public override void ViewResume()
+        {
+            //inbox campaign
+            Messenger.Subscribe<UnreadInboxCampaignsMessage>(UnreadInboxCampaignsMessageReceived);
+        }
+
+        public override void ViewPause()
+        {
+            Messenger.Unsubscribe<UnreadInboxCampaignsMessage>(UnreadInboxCampaignsMessageReceived);
+        }
+
+        public override void ViewDestroy(bool viewFinishing = true)
+        {
+            // Assumes _tagsPO was set before the view is destroyed; if TagsPO was never assigned
+            // this line throws.
+            _tagsPO.TagsExpanded -= TagsPOOnTagsExpanded;
+            UnsubscribeMarkets();
+
+            if (viewFinishing)
+            {
+                // Only reset when the view is really finishing; a view torn down but kept in cache
+                // keeps the action state so re-initialization can reuse it.
+                _initializeSearchAndBrowseMarketsAction.Reset();
+            }
+        }
+
+        /// <summary>
+        /// Leaving the cache is a final teardown, so subscriptions are disposed and the action
+        /// reset whatever state the view is in.
+        /// </summary>
+        public override void RemovedFromCache()
+        {
+            UnsubscribeMarkets();
+            _initializeSearchAndBrowseMarketsAction.Reset();
+        }
+
+        /// <summary>
+        /// Fires once per subscription: after navigating to the inner tag view the handler detaches
+        /// itself, so a later expand needs a fresh subscription.
+        /// </summary>
+        private void TagsPOOnTagsExpanded(object sender, EventArgs e)
+        {
+            if (sender is IMarketSearchTagsPO tagsPO)
+            {
+                // Marks the chosen tag as selected before navigation so the inner view receives it
+                // already in its selected state.
+                tagsPO.SelectedTag.IsSelected = true;
+
+                NavigateToInnerTagView(tagsPO.SelectedTag);
+            }
+
+            _tagsPO.TagsExpanded -= TagsPOOnTagsExpanded;
+        }
+
+        private void UnsubscribeMarkets()
+        {
+            _initializeSearchAndBrowseMarketsAction?.DisposeMarekts();
+        }
+
+        /// <summary>
+        /// The first start only loads the tags; every later start rebuilds the market list from the
+        /// already initialized markets action.
+        /// </summary>
+        private void InitializeOnViewStart()
+        {
+            if (_initialized)
+            {
+                ReInitializeMarkets();
+                return;
+            }
+
+            // Set before the tag initialization runs, so a second start arriving while it is still
+            // pending takes the re-initialize path instead of loading again.
+            _initialized = true;
+
+            var initializeSearchAndBrowseMarketsTask = _initializeSearchAndBrowseMarketsTagsAction.Initialize();
+            // Task.WhenAll is not awaited here, so this method returns without waiting for the tag
+            // initialization to finish.
+            Task.WhenAll(initializeSearchAndBrowseMarketsTask);
+        }
+
+        private void ReInitializeMarkets()
+        {
+            // Clearing first keeps the list from holding duplicates of markets added on an earlier
+            // start.
+            _observableMarketsList.Clear();
+
+            _initializeSearchAndBrowseMarketsAction.InitializeAllMarkets();
+
+            // Copied into a list before adding, so the loop does not enumerate the action's live
+            // collection while items are being added elsewhere.
+            var marketsSource = _initializeSearchAndBrowseMarketsAction.MarketsObservableList.Take(MostPopularMarketsCount).ToList();
+
+            marketsSource.ForEach(po => _observableMarketsList.Add(po));
+        }
+
+        private void NavigateToInnerTagView(ISearchTagPO poSelectedTag)
+        {
+            // Prepare for navigation to inner tag
+            _performanceKpiService.StartInnerTagPerformanceKPI();
+
+            // The KPI timer is started before ShowViewModel so that navigation and the inner
+            // view's load fall inside the measured span.
+            ShowViewModel<MarketsSearchInnerTagViewModel, IMarketsSearchInnerParams>(
+                new MarketsSearchInnerTagViewParams(poSelectedTag));
+        }
+
+        private IEnumerable<IMessageObserver> GetCustomObservers()
+        {
+            yield return new MarketsPOPropertyChangedObserver(Messenger, _observableMarketsList, this);
+        }
+
+        private void AfterMarketSelected(IPOBase po)
+        {
+        }
+    }
+}

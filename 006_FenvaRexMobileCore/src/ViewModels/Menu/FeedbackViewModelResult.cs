@@ -1,0 +1,13 @@
+namespace FenvaRex.Mobile.Core.ViewModels.Menu;
+
+using Interfaces;
+
+/// <summary>
+/// Carries the feedback screen's outcome back to the caller through OnResult.
+/// </summary>
+public class FeedbackViewModelResult : IFeedbackViewModelResult
+{
+    public FeedbackViewModelResult(bool result) => Result = result;
+
+    public bool Result { get; set; }
+}

@@ -1,0 +1,292 @@
+using FenvaRex.Domain;
+using FenvaRex.Domain.Adapter;
+using FenvaRex.Domain.Adapter.Common;
+using FenvaRex.Domain.Adapters.Interface;
+using FenvaRex.Domain.Managers;
+using FenvaRex.Domain.Managers.Interfaces;
+using FenvaRex.Domain.Models;
+using FenvaRex.Domain.Models.Interfaces.Aggregates;
+using FenvaRex.Domain.Pools.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Domain.Services.Interface;
+using FenvaRex.Mobile.Core.Actions.Portfolio.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Positions.Interfaces;
+using FenvaRex.Mobile.Core.Attributes;
+using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.Controllers.Interfaces;
+using FenvaRex.Mobile.Core.Cooldown;
+using FenvaRex.Mobile.Core.Factories.NavigationBarMenus.Interfaces;
+using FenvaRex.Mobile.Core.Listeners;
+using FenvaRex.Mobile.Core.Loggers.Interfaces;
+using FenvaRex.Mobile.Core.Messenger.Messages;
+using FenvaRex.Mobile.Core.Messenger.Messages.MessageInterfaces;
+using FenvaRex.Mobile.Core.Messenger.Observers.Base;
+using FenvaRex.Mobile.Core.PresentationObjects.Portfolio.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
+using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
+using FenvaRex.Mobile.Core.Services.ApplicationState.Interfaces;
+using FenvaRex.Mobile.Core.Services.TradingNavigator.Interfaces;
+using FenvaRex.Mobile.Core.Services.UI.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Base;
+using FenvaRex.Mobile.Core.ViewModels.Base.EventArgs;
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Portfolio.Base;
+using FenvaRex.Mobile.Core.ViewModels.Portfolio.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Positions.Interaction.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Store;
+using MvvmCross;
+using MvvmCross.Commands;
+using MvvmCross.Plugin.Messenger;
+using Polly;
+using System;
+using System.Reactive.Linq;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Threading.Tasks;
+
+namespace FenvaRex.Mobile.Core.ViewModels.Portfolio
+{
+    [Title("Positions")]
+    public partial class PositionsViewModel : PortfolioItemViewModelBase, IPositionsViewModel, ICurrencyRatesLoadedListener
+    {
+        /// <summary>
+        /// This is the throttle window in milliseconds for history refreshes caused by bursts of
+        /// trade events.
+        /// </summary>
+        private const int TradesRefreshThrottleMs = 200;
+
+        private bool _ordersChangingFromDralelia;
+
+        private readonly bool _allowsSelection = false;
+
+        private readonly IReplacePositionsWithNewSourceAction _replacePositionsWithNewSourceAction;
+        private readonly IAnalyticsService _analyticsService;
+        private readonly IInitializeOpenPositionsAction _initializeOpenPositionsAction;
+        private readonly IInitializeTradesHistoryAction _initializeTradesHistoryAction;
+        private readonly ISwitchNettedViewAction _switchNettedViewAction;
+        private readonly IOpenPositionsPool _openPositionsPool;
+        private readonly ITradesHistoryPool _tradesHistoryPool;
+        private readonly IUserRepository _userRepository;
+        private readonly INavigationActionItemsPortfolioOpenPositionsFactory _navigationActionItemsPortfolioOpenPositionsFactory;
+        private readonly IOpenPositionsMoreMenuAction _openPositionsMoreMenuAction;
+
+        private bool _showCommissions;
+        private bool _showSpreadCost;
+        private bool _showTaxes;
+        private bool _itemsInNet;
+
+        private readonly FunctionThrottler _refreshOpenPositionsThrottler;
+        private readonly FunctionThrottler _refreshTradesHistoryThrottler;
+        private readonly object _lockToAvoidCollectionFromModificationDuringEnumeration;
+        private IActiveOrdersAggregate _activeOrdersAggregate;
+        private IList<IPositionsAggregatePO> _openPositions;
+
+        public MvxAsyncCommand SwitchNettedViewCommand { get; }
+
+        public bool ItemsInNet
+        {
+            set
+            {
+                if (value == _itemsInNet)
+                {
+                    return;
+                }
+
+                _itemsInNet = value;
+                RaisePropertyChanged();
+            }
+        }
+        public bool OrdersChangingFromDralelia
+        {
+            set
+            {
+                if (value == _ordersChangingFromDralelia)
+                {
+                    return;
+                }
+                _ordersChangingFromDralelia = value;
+                RaisePropertyChanged();
+            }
+        }
+        public IActiveOrdersAggregate ActiveOrdersAggregate
+        {
+            set
+            {
+                _activeOrdersAggregate = value;
+            }
+        }
+        public bool AllowsSelection
+        {
+            get
+            {
+                return _allowsSelection;
+            }
+        }
+        public bool ShowCommissions
+        {
+            set
+            {
+                if (value == _showCommissions)
+                {
+                    return;
+                }
+                _showCommissions = value;
+                RaisePropertyChanged();
+            }
+        }
+        public bool ShowSpreadCost
+        {
+            set
+            {
+                if (value == _showSpreadCost)
+                {
+                    return;
+                }
+                _showSpreadCost = value;
+                RaisePropertyChanged();
+            }
+        }
+        public bool ShowTaxes
+        {
+            get
+            {
+                return _showTaxes;
+            }
+        }
+
+        public IList<IPositionsAggregatePO> OpenPositions
+        {
+            get => _openPositions;
+            private set
+            {
+                _openPositions = value;
+                RaisePropertyChanged();
+            }
+        }
+
+        /// <summary>
+        /// These snackbars report the result of an open-positions refresh. They are dismissed
+        /// together so an old result is not left showing.
+        /// </summary>
+        protected override string[] SnackbarsToDismiss => (new string[] { nameof(OpenPositionsRefreshFailedMessage), nameof(OpenPositionsRefreshSuccededMessage) });
+
+        public override void SetToDefaultViewModel()
+        {
+            base.SetToDefaultViewModel();
+
+            ShowCommissions = false;
+            ShowSpreadCost = false;
+            ItemsInNet = false;
+            // The backing field is set directly, so no change notification is raised for this
+            // reset.
+            _ordersChangingFromDralelia = false;
+
+            // Taxes are shown only when user information is loaded and the tax status is gross. A
+            // null UserInformation hides taxes.
+            _showTaxes = (_userRepository.UserInformation != null) && 
+                _userRepository.UserInformation.TaxStatusIsGross;
+        }
+        public override void ViewDestroy(bool viewFinishing = true)
+        {
+            base.ViewDestroy(viewFinishing);
+
+            // Pool events are detached in both ViewPause and ViewDestroy. Removing a handler that
+            // is not attached does nothing, so destroying a paused view is harmless. This keeps
+            // the pools from calling into a view model whose view is gone.
+            _openPositionsPool.PositionsUpdated -= OpenPositionsPoolOnPositionsUpdated;
+            _tradesHistoryPool.TradeHistoryUpdated -= TradesHistoryPoolOnTradeHistoryUpdated;
+        }
+        public override void ViewResume()
+        {
+            base.ViewResume();
+
+            // Handlers are attached on every resume and detached on every pause, so each resume
+            // adds exactly one subscription. If the detach in ViewPause were removed, every later
+            // resume would add another handler and each pool update would trigger several
+            // refreshes.
+            _openPositionsPool.PositionsUpdated += OpenPositionsPoolOnPositionsUpdated;
+            _tradesHistoryPool.TradeHistoryUpdated += TradesHistoryPoolOnTradeHistoryUpdated;
+
+            // Updates raised while the view was paused were never received, so the data is
+            // refreshed once here to catch up.
+            TryRefreshData();
+        }
+
+        public override void ViewPause()
+        {
+            base.ViewPause();
+            _openPositionsPool.PositionsUpdated -= OpenPositionsPoolOnPositionsUpdated;
+            _tradesHistoryPool.TradeHistoryUpdated -= TradesHistoryPoolOnTradeHistoryUpdated;
+        }
+
+        protected override void ItemsCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            // The open-positions handling runs before the base handling, so the base class sees
+            // the collection after this class has reacted to the change.
+            CurrentOpenPositionsChanged(sender, e);
+            base.ItemsCollectionChanged(sender, e);
+        }
+        protected override void ForceHistoryUpdate()
+        {
+            // This goes through the same throttler as pool and message updates, so a forced update
+            // joins any pending burst instead of running a separate refresh.
+            _refreshTradesHistoryThrottler.ProcessTask();
+        }
+        private void InitializeMenuActions()
+        {
+            _navigationActionItemsPortfolioOpenPositionsFactory.SetSwitchNetView();
+        }
+        /// <summary>
+        /// Pool events only allow a void handler, so async void is needed here. An exception after
+        /// the await cannot reach the event raiser.
+        /// </summary>
+        private async void TradesHistoryPoolOnTradeHistoryUpdated(object sender, EventArgs e)
+        {
+            await _refreshTradesHistoryThrottler.ProcessTask();
+        }
+        private async void OpenPositionsPoolOnPositionsUpdated(object sender, EventArgs e)
+        {
+            await _refreshOpenPositionsThrottler.ProcessTask();
+        }
+        private void SubscribeToTrades()
+        {
+            // Refresh requests from the messenger share the throttlers with the pool events. A
+            // burst of trades or refresh triggers within the throttle window ends up as a single
+            // refresh.
+            MessengerObservers.Add(new DelegatedMessageObserver<OpenedPositionsRefreshTriggeredMessage>(
+                message => _refreshOpenPositionsThrottler.ProcessTask()));
+            MessengerObservers.Add(new DelegatedMessageObserver<TradeReceivedMessage>(
+                message => _refreshTradesHistoryThrottler.ProcessTask()));
+        }
+        private void UpdateCachedAggregates(IList<IPositionsAggregatePO> openPositions)
+        {
+            // The cache replacement runs on a thread-pool task and is not awaited, so the screen
+            // does not wait for it. The caller must not change the list it passes in while this
+            // task may still be reading it.
+            Task.Run(() => _replacePositionsWithNewSourceAction.Execute(openPositions));
+        }
+        private void AddOnlyNewPositionsToCache(IList<IPositionsAggregatePO> openPositions)
+        {
+            // Unlike UpdateCachedAggregates, this only adds or replaces entries by position.
+            // Cached positions missing from the list stay in the cache.
+            Task.Run(() =>
+            {
+                foreach (var newPosition in openPositions)
+                {
+                    // The task returned by AddOrReplaceAsync is not awaited, so the adds may
+                    // overlap and finish in any order.
+                    _openPositionsPool.AddOrReplaceAsync(newPosition);
+                }
+            });
+        }
+        void ICurrencyRatesLoadedListener.OnCurrencyRatesLoaded()
+        {
+            // Rates only change the values shown for trades history, so other states ignore this
+            // call. They pick up the new rates on their next refresh.
+            if (State == PortfolioState.Trades)
+            {
+                TradesHistoryUpdated();
+            }
+        }
+    }
+}

@@ -1,0 +1,259 @@
+namespace FenvaRex.Mobile.Core.ViewModels
+{
+    using System.Threading;
+    using FenvaRex.Domain.Pools.Interfaces;
+    using FenvaRex.Domain.Repositories.Interfaces;
+    using FenvaRex.Mobile.Core.Actions.App.Interfaces;
+    using FenvaRex.Mobile.Core.Actions.Interfaces.Login;
+    using FenvaRex.Mobile.Core.Actions.Logout.Interfaces;
+    using FenvaRex.Mobile.Core.Attributes;
+    using FenvaRex.Mobile.Core.Errors;
+    using FenvaRex.Mobile.Core.Factories.PresentationObjects.ClientFinancialOverview.Interfaces;
+    using FenvaRex.Mobile.Core.Global;
+    using FenvaRex.Mobile.Core.Listeners;
+    using FenvaRex.Mobile.Core.Messenger.Observers.Base;
+    using FenvaRex.Mobile.Core.Models.Application.Interfaces;
+    using FenvaRex.Mobile.Core.PlatformActions;
+    using FenvaRex.Mobile.Core.PresentationObjects.ClientFinancialOverview.Interfaces;
+    using FenvaRex.Mobile.Core.Services.Application.Interfaces;
+    using FenvaRex.Mobile.Core.Services.Interfaces;
+    using FenvaRex.Mobile.Core.Utils;
+    using FenvaRex.Mobile.Core.ViewModels.Base;
+    using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+    using SOLRIRO.Shared.Abstractions.Interfaces;
+    using SOLRIRO.Shared.Abstractions.Popup;
+
+    [ExcludeFromNavigationAnalytics]
+    public partial class ShellViewModel : ViewModelBase, IShellViewModel, ISwitchAccountHandler, ICurrencyRatesLoadedListener
+    {
+        private readonly IStartShellPlatformAction _startShellPlatformAction;
+        private readonly IApplicationVersionValidatorService _versionValidatorService;
+        private readonly IApplicationVersionValidationAction _applicationVersionValidationAction;
+        private readonly IMarginPool _marginPool;
+        private readonly ILogOutAction _logOutAction;
+        private readonly INIGOService _nigoService;
+        private readonly IUserRepository _userRepository;
+        private readonly IOpenPositionsPool _openPositionsPool;
+        private readonly IInitializeSystemValuesService _initializeSystemValuesService;
+        private readonly IActiveViewModelsService _activeViewModelsService;
+        private readonly IClientFinancialOverviewHeaderPOFactory _headerPOFactory;
+
+        private bool _alreadyAppeared = false;
+        private bool _isInitialNavigationMadeForTheFirstTime = false;
+        private CancellationTokenSource _initializeSystemValuesCancellationTokenSource;
+        private IClientFinancialOverviewHeaderPO _clientFinancialOverviewHeaderPO;
+
+        public IClientFinancialOverviewHeaderPO ClientFinancialOverviewHeaderPO
+        {
+            get => _clientFinancialOverviewHeaderPO;
+            private set => _clientFinancialOverviewHeaderPO = value;
+        }
+        /// <summary>
+        /// True only when all three pending flags are true. A null User gives false.
+        /// </summary>
+        public bool IsNIGO => User?.CFDNigoPending == true && User?.SpreadBetNigoPending == true && User?.FinNigoPending == true;
+        /// <summary>
+        /// A null User or a null CanViewMetaTrader counts as a MetaTrader user. Only an explicit
+        /// false excludes the user.
+        /// </summary>
+        public bool IsMetaTraderUser => User?.CanViewMetaTrader != false;
+        /// <summary>
+        /// A saved-state entry under this key marks a restart after the system killed the app. That
+        /// is the only case where the NIGO alert check runs.
+        /// </summary>
+        private bool WasAppKilledBySystem => SavedStateBundle.ContainsKey(Constants.WAS_APP_KILLED_BY_SYSTEM);
+
+        public ShellViewModel(IStartShellPlatformAction startShellPlatformAction,
+            IApplicationVersionValidatorService versionValidatorService,
+            IApplicationVersionValidationAction applicationVersionValidationAction,
+            IClientFinancialOverviewHeaderPOFactory headerPOFactory,
+            IMarginPool marginPool,
+            ILogOutAction logOutAction,
+            INIGOService nigoService,
+            IUserRepository userRepository,
+            IReloadPoolsWhenReconnectedAction reloadPoolsWhenReconnectedAction,
+            IOpenPositionsPool openPositionsPool,
+            IInitializeSystemValuesService initializeSystemValuesService,
+            IActiveViewModelsService activeViewModelsService)
+        {
+            _startShellPlatformAction = startShellPlatformAction;
+            _versionValidatorService = versionValidatorService;
+            _applicationVersionValidationAction = applicationVersionValidationAction;
+            _headerPOFactory = headerPOFactory;
+            _marginPool = marginPool;
+            _logOutAction = logOutAction;
+            _nigoService = nigoService;
+            _userRepository = userRepository;
+            _openPositionsPool = openPositionsPool;
+            _initializeSystemValuesService = initializeSystemValuesService;
+            _activeViewModelsService = activeViewModelsService;
+        }
+
+        #region ViewModel lifecycle
+
+        /// <summary>
+        /// async void, so exceptions thrown after the first await reach the synchronization context
+        /// rather than a caller. MetaTrader users go through version validation first. Everyone
+        /// else runs the same steps directly.
+        /// </summary>
+        public override async void ViewStart()
+        {
+            base.ViewStart();
+
+            CurrentUserContext();
+
+            if (IsMetaTraderUser)
+            {
+                _applicationVersionValidationAction.Execute(async versionValidationResult =>
+                {
+                    // An unsupported version returns to the start shell and reports the error,
+                    // then ends there. No header is built, and OnShellStarted is not sent on this
+                    // path.
+                    if (versionValidationResult == IVersionValidationResult.Invalid)
+                    {
+                        _startShellPlatformAction.NavigateToStartShellActivity();
+
+                        MessengerHub.Publish(new ShellInitializationMessage(this, StartShellErrors.APPLICATION_VERSION_NOT_SUPPORTED));
+                    }
+                    else
+                    {
+                        var fromConnectivityFallback = this.WasAppKilledBySystem;
+
+                        await CheckDemoAccount();
+
+                        // The NIGO alert is shown only when the app was killed by the system and
+                        // the user is pending. In that case the logout check is skipped, but the
+                        // header and first-time initialization still run.
+                        if (fromConnectivityFallback
+                            && await _nigoService.IsUserNigoPending())
+                        {
+                            await NavigationProvider.NavigateToAsync<NigoAccountAlertViewModel>();
+                        }
+                        else
+                        {
+                            // A true result means the account is suspended. The popup is awaited
+                            // before logging out, so it appears while the session still exists.
+                            // The current user is cleared after that.
+                            if (await _logOutAction.Execute(User) == true)
+                            {
+                                await Navigate(PopupMessageDictionary.SuspendedForNonPaymentMinimalRequired);
+                                _logOutAction.ExecuteLogOut();
+                                _userRepository.ClearCurrentUser();
+
+                                // Observers still get OnShellStarted on the suspended path, so
+                                // listeners waiting for shell start are released even though the
+                                // shell is not set up.
+                                true.ForEvery(messenger => messenger.Observers, observer => observer.OnShellStarted());
+
+                                return;
+                            }
+                        }
+
+                        // The header is built before first-time initialization and before
+                        // observers are told the shell started.
+                        ProduceClientFinancialOverviewHeader();
+                        DoInitializeViewModelForFirstTime();
+
+                        true.ForEvery(messenger => messenger.Observers, observer => observer.OnShellStarted());
+                        return;
+                    }
+                });
+            }
+            else
+            {
+                // Copy of the MetaTrader-branch flow without the version check. Change both
+                // together so they keep matching.
+                var fromConnectivityFallback = this.WasAppKilledBySystem;
+
+                await CheckDemoAccount();
+
+                if (fromConnectivityFallback
+                    && await _nigoService.IsUserNigoPending())
+                {
+                    await NavigationProvider.NavigateToAsync<NigoAccountAlertViewModel>();
+                }
+                else
+                {
+                    if (await _logOutAction.Execute(User) == true)
+                    {
+                        await Navigate(PopupMessageDictionary.SuspendedForNonPaymentMinimalRequired);
+                        _logOutAction.ExecuteLogOut();
+                        _userRepository.ClearCurrentUser();
+
+                        true.ForEvery(messenger => messenger.Observers, observer => observer.OnShellStarted());
+
+                        return;
+                    }
+                }
+
+                ProduceClientFinancialOverviewHeader();
+                DoInitializeViewModelForFirstTime();
+
+                true.ForEvery(messenger => messenger.Observers, observer => observer.OnShellStarted());
+            }
+        }
+
+        public override void ViewResume()
+        {
+            base.ViewResume();
+        }
+
+        public override void ViewDestroy(bool viewFinishing = true)
+        {
+            // Observers are notified first, then pending system-value initialization is cancelled,
+            // and only then is base teardown run.
+            true.ForEvery(messenger => messenger.Observers, observer => observer.OnShellDestroyed());
+
+            InitializeSystemValuesCancelAndDispose();
+
+            base.ViewDestroy(viewFinishing);
+        }
+
+        /// <summary>
+        /// After reconnecting, the demo-account check runs again. This is async void, so its
+        /// exceptions are not returned to the caller.
+        /// </summary>
+        public override async void OnConnectionRestored()
+        {
+            base.OnConnectionRestored();
+
+            await CheckDemoAccount();
+        }
+
+        /// <summary>
+        /// Null-conditional calls make this safe to call when no source exists or when it was
+        /// already disposed. Setting the field to null stops a second Cancel call on the disposed
+        /// source.
+        /// </summary>
+        private void InitializeSystemValuesCancelAndDispose()
+        {
+            _initializeSystemValuesCancellationTokenSource?.Cancel();
+            _initializeSystemValuesCancellationTokenSource?.Dispose();
+            _initializeSystemValuesCancellationTokenSource = null;
+        }
+
+        #endregion
+        #region ICurrencyRatesLoadedListener
+
+        /// <summary>
+        /// The header is rebuilt once currency rates arrive, because profit/loss shown in the
+        /// account currency depends on those rates.
+        /// </summary>
+        void ICurrencyRatesLoadedListener.OnCurrencyRatesLoaded()
+        {
+            ProduceClientFinancialOverviewHeader();
+        }
+
+        #endregion
+        #region private methods
+
+        private void ProduceClientFinancialOverviewHeader()
+        {
+            // The header is built for the user's currency code, which is null when there is no
+            // current user.
+            ClientFinancialOverviewHeaderPO = _headerPOFactory.OpenPositionsProfitOrLossPO(User?.CurrencyIsoCode);
+        }
+
+        #endregion
+    }
+}

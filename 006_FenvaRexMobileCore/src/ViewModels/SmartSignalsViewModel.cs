@@ -1,0 +1,128 @@
+using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
+using FenvaRex.Mobile.Core.Actions.SmartSignals.Interfaces;
+using FenvaRex.Mobile.Core.Attributes;
+using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.Constants;
+using FenvaRex.Mobile.Core.PresentationObjects.MarketInfo.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Markets.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.SmartSignals.Interfaces;
+using FenvaRex.Mobile.Core.Providers.Interfaces;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using FenvaRex.Mobile.Core.UserInteraction.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Base;
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using FenvaRex.Domain.Adapter.Common.Interfaces;
+using FenvaRex.Domain.Adapter.Controller.Interfaces;
+using FenvaRex.Domain.Adapter.Factories.Interfaces;
+using FenvaRex.Domain.Adapter.Service.Interfaces;
+using FenvaRex.Domain.Adapter.Timers;
+using FenvaRex.Domain.Repositories.Constants;
+using FenvaRex.Domain.Repositories.Enums;
+using FenvaRex.Domain.Repositories.Interfaces;
+using Microsoft.Extensions.Logging;
+using MvvmCross.Commands;
+using MvvmCross.Navigation.EventArguments;
+
+namespace FenvaRex.Mobile.Core.ViewModels
+{
+  /// <summary>
+  /// The view title is keyed by "SmartSignals".
+  /// </summary>
+  [Title("SmartSignals")]
+  public class SmartSignalsViewModel : ViewModelBase, ISmartSignalsViewModel
+  {
+    private readonly INotifyAboutSignalsUpdateService _notifyAboutSignalsUpdateService;
+    private readonly IClearSmartSignalsAction _clearSmartSignalsAction;
+    private readonly ISortSmartSignalPOsBatchAction _sortSmartSignalPOsBatchAction;
+    private readonly ITimerWrapperFactory _timerWrapperFactory;
+    /// <summary>
+    /// The flag is fixed at construction, so whether the list refreshes on a timer cannot change
+    /// for the life of this view model.
+    /// </summary>
+    private readonly bool _isRefreshEnabled;
+    private readonly ILoadSmartSignalsAction _loadSmartSignalsAction;
+    private readonly IRequestMoreSignalsIfRequiredAction _requestMoreSignalsIfRequiredAction;
+    private readonly ICiObservableCollection<ISmartSignalPO> _signals;
+    private readonly IMvxCommand _signalClickedCommand;
+    private ISmartSignalPO _selectedSmartSignal;
+    /// <summary>
+    /// This is the only mutable timer reference, and it is the one handle DisposeTimer has for
+    /// releasing it.
+    /// </summary>
+    private ITimerWrapper _refreshTimer;
+
+    public bool IsDisclaimerVisible { get; }
+    public string ProceedsDisclaimer { get; }
+
+    public ILoadSmartSignalsAction LoadSmartSignalsAction { get; }
+    public IRequestMoreSignalsIfRequiredAction RequestMoreSignalsIfRequiredAction { get; }
+    public ICiObservableCollection<ISmartSignalPO> Signals { get; }
+
+    /// <summary>
+    /// Setter only: tapping a signal routes through SignalClickedCommand, and nothing is stored
+    /// here. The value is dropped when CanExecute returns false.
+    /// </summary>
+    public ISmartSignalPO SelectedSmartSignal
+    {
+      set
+      {
+        // The CanExecute check comes before Execute, so a tap the command rejects has no effect
+        // instead of running the command anyway.
+        if (_signalClickedCommand.CanExecute(value))
+        {
+          _signalClickedCommand.Execute(value);
+        }
+      }
+    }
+
+    public IMvxCommand SignalClickedCommand { get; }
+
+    public SmartSignalsViewModel(
+      ILoadSmartSignalsAction loadSmartSignalsAction, 
+      IClearSmartSignalsAction clearSmartSignalsAction, 
+      IRequestMoreSignalsIfRequiredAction requestMoreSignalsIfRequiredAction,
+      ISortSmartSignalPOsBatchAction sortSmartSignalPOsBatchAction, 
+      INotifyAboutSignalsUpdateService notifyAboutSignalsUpdateService, 
+      IInterestingItemsRepository interestingItemsRepository, 
+      ITimerWrapperFactory timerWrapperFactory)
+    {
+    }
+
+    public void RespondToSignalUpdate(int signalId)
+    {
+    }
+
+    public override void OnAttachEvents()
+    {
+    }
+
+    /// <summary>
+    /// This method is the counterpart of OnAttachEvents, so handlers attached there belong here.
+    /// </summary>
+    public override void OnDetachEvents()
+    {
+    }
+
+    public override void ViewDestroy(bool viewFinishing = true)
+    {
+    }
+
+    #region REFRESHER
+    /// <summary>
+    /// This handler receives System.Timers events, which can be raised off the UI thread.
+    /// </summary>
+    private void RefreshTimerOnElapsed(object sender, System.Timers.ElapsedEventArgs e)
+    {
+
+    }
+
+    private void DisposeTimer()
+    {
+    }
+    #endregion
+    
+    private void HandleCellExpand(ISmartSignalPO signal)
+    {
+    }
+  }
+}

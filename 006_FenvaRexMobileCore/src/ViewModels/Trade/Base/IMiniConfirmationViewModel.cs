@@ -1,0 +1,10 @@
+namespace FenvaRex.Mobile.Core.ViewModels.Trade.Base
+{
+  /// <summary>
+  /// Compact confirmation that adds only the caption of its navigation button.
+  /// </summary>
+  public interface IMiniConfirmationViewModel : IConfirmationViewModelBase
+  {
+    string NavigationButtonTitle { get; }
+  }
+}

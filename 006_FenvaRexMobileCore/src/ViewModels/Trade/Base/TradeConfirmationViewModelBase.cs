@@ -1,0 +1,57 @@
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Models;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.Extensions;
+using FenvaRex.Mobile.Core.PresentationObjects.Positions;
+using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
+
+namespace FenvaRex.Mobile.Core.ViewModels.Trade.Base
+{
+    /// <summary>
+    /// Confirmation base for positions. It adds the money, currency and decimal-formatting services
+    /// needed for the closed-trade summary.
+    /// </summary>
+    public abstract class TradeConfirmationViewModelBase : ConfirmationViewModelBase<IPosition, IPositionPO>, IInjector<IMoneyFactory>, IInjector<ICurrencyRepository>, IInjector<IFormattedDecimalFactory>
+    {
+        protected IMoneyFactory MoneyFactory { get; private set; }
+        protected ICurrencyRepository CurrencyRepository { get; private set; }
+
+        protected FullyOrPartialClosedTradeInfoPO FullyOrPartialClosedTradeInfoPO { get; private set; }        
+
+        public void Inject(IMoneyFactory service)
+        {
+            MoneyFactory = service;
+        }
+
+        public void Inject(ICurrencyRepository service)
+        {
+            CurrencyRepository = service;
+        }
+
+        public void Inject(IFormattedDecimalFactory service)
+        {
+            FormattedDecimalFactory = service;
+        }
+
+        /// <summary>
+        /// Builds the closed-trade summary. currentOrder.CurrencyId must have a value, or .Value
+        /// throws. Direction comes from this view model, while the Buy/Sell text comes from the
+        /// order, so the two can differ.
+        /// </summary>
+        protected void InitializePartialOrFullyClosedTradeInfoPO(Money moneyPnL, IOrderDetails currentOrder)
+        {
+            FullyOrPartialClosedTradeInfoPO = new FullyOrPartialClosedTradeInfoPO();
+            FullyOrPartialClosedTradeInfoPO.Instrument = currentOrder.Instrument;
+            FullyOrPartialClosedTradeInfoPO.Direction = Direction;
+            FullyOrPartialClosedTradeInfoPO.BuyOrSellText = currentOrder.Direction == Domain.Enums.Direction.Buy ? "Buy" : "Sell";
+            // The close price is formatted as a spread price using the order's tick size.
+            FullyOrPartialClosedTradeInfoPO.PriceBrand = FormattedDecimalFactory.CreateSpreadPrice(currentOrder.ClosePrice, currentOrder.Tick).Brand();
+            // The profit or loss is converted into the order's currency before the short money
+            // text is formatted.
+            FullyOrPartialClosedTradeInfoPO.PnLText = MoneyFactory.ConvertToMoney(moneyPnL, currentOrder.CurrencyId.Value, currentOrder.CurrencyIsoCode).ShortMoney.FormatMoney();
+        }
+
+    }
+}

@@ -1,0 +1,152 @@
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.Managers.MessageBox.Interfaces;
+using FenvaRex.Mobile.Core.Models.FormattedText;
+using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
+using FenvaRex.Mobile.Core.NavigationResult;
+using FenvaRex.Mobile.Core.Services.LocalizedFormattedText.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Base;
+using FenvaRex.Mobile.Core.ViewModels.Trade.Interfaces;
+using MvvmCross.Commands;
+using System.Runtime.CompilerServices;
+
+namespace FenvaRex.Mobile.Core.ViewModels.Trade
+{
+    /// <summary>
+    /// Confirmation message shown before an order is sent, with stop-loss, take-profit and trailing
+    /// details. Its result is a RefBool handed back to the caller.
+    /// </summary>
+    public class TradeOrderConfirmationMessageViewModel : ResultViewModelBase<ITradeOrderConfirmationMessagePrepareParams, RefBool>,
+        ITradeOrderConfirmationMessageViewModel,
+        IInjector<IClientPreferencesRepository>
+    {
+        #region Fields
+
+        private readonly IUserRepository _userRepository;
+        private readonly ITradeConfirmationMessageLocalizedService _tradeConfirmationMessageLocalizedService;
+        private IMvxCommand _cancelCommand;
+        private IMvxCommand _submitCommand;
+        private IClientPreferencesRepository _clientPreferencesRepository;
+        /// <summary>
+        /// Backs IsNfaUser; the view uses it to decide which content applies to the user.
+        /// </summary>
+        private bool _isNfaUser;
+        private TransactionGeneralType _transactionGeneralType;
+        private IFormattedDecimal _trailingDistance;
+        private bool _isIgnoreShowConfirmationSwitchSelected;
+
+        #endregion
+
+        #region Constructors
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public TradeOrderConfirmationMessageViewModel(
+            IUserRepository userRepository,
+            ITradeConfirmationMessageLocalizedService tradeConfirmationMessageLocalizedService)
+        {
+            _userRepository = userRepository;
+            _tradeConfirmationMessageLocalizedService = tradeConfirmationMessageLocalizedService;
+        }
+
+        #endregion
+
+        #region Commands
+
+        public IMvxCommand CancelCommand { [MethodImpl(MethodImplOptions.NoInlining)] get => _cancelCommand; }
+        public IMvxCommand SubmitCommand { [MethodImpl(MethodImplOptions.NoInlining)] get => _submitCommand; }
+
+        #endregion
+
+        #region Bindable Properties
+
+        /// <summary>
+        /// Each setter raises PropertyChanged only when the value changes, which avoids needless
+        /// rebinding in the view.
+        /// </summary>
+        public bool IsNfaUser
+        {
+            get => _isNfaUser;
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                if (_isNfaUser != value)
+                {
+                    _isNfaUser = value;
+                    RaisePropertyChanged(() => IsNfaUser);
+                }
+            }
+        }
+
+        public TransactionGeneralType TransactionGeneralType
+        {
+            get => _transactionGeneralType;
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                if (_transactionGeneralType != value)
+                {
+                    _transactionGeneralType = value;
+                    RaisePropertyChanged(() => TransactionGeneralType);
+                }
+            }
+        }
+
+        public IFormattedDecimal TrailingDistance
+        {
+            get => _trailingDistance;
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                if (_trailingDistance != value)
+                {
+                    _trailingDistance = value;
+                    RaisePropertyChanged(() => TrailingDistance);
+                }
+            }
+        }
+
+        /// <summary>
+        /// These three texts are get-only with no initializer, so they keep their default value
+        /// unless a subclass or constructor assigns them.
+        /// </summary>
+        public FormattedText InfoFormattedText { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public FormattedText TakeProfitFormattedValue { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public FormattedText StopLossFormattedValue { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        /// <summary>
+        /// State of the switch that lets the user turn off this confirmation for later orders.
+        /// </summary>
+        public bool IsIgnoreShowConfirmationSwitchSelected
+        {
+            get => _isIgnoreShowConfirmationSwitchSelected;
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                if (_isIgnoreShowConfirmationSwitchSelected != value)
+                {
+                    _isIgnoreShowConfirmationSwitchSelected = value;
+                    RaisePropertyChanged(() => IsIgnoreShowConfirmationSwitchSelected);
+                }
+            }
+        }
+
+        #endregion
+
+        #region Methods
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void Prepare(ITradeOrderConfirmationMessagePrepareParams parameter)
+        { }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Inject(IClientPreferencesRepository service)
+        {
+            _clientPreferencesRepository = service;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,98 @@
+using FenvaRex.Mobile.Core.Controls.MiniPanel.Interfaces;
+using FenvaRex.Mobile.Core.Controls.PresentationObjects.Interfaces;
+using FenvaRex.Mobile.Core.CustomPreferences.Interfaces;
+using FenvaRex.Mobile.Core.NavigationParams;
+using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
+using FenvaRex.Mobile.Core.PresentationObjects.Interfaces;
+using FenvaRex.Mobile.Core.Property.Driver;
+using FenvaRex.Mobile.Core.Services;
+using FenvaRex.Mobile.Core.Services.Trade.Ticket.Store.Interfaces;
+using FenvaRex.Mobile.Core.ViewModelPayloads;
+using FenvaRex.Mobile.Core.ViewModels.Base;
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Settings.Subwindow.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Trade;
+using FenvaRex.Mobile.Core.ViewModels.Trade.Base;
+using FenvaRex.Mobile.Core.ViewModels.Trade.Interfaces;
+using FenvaRex.Mobile.Services.Interfaces;
+using FenvaRex.Mobile.Shared.Abstractions.Interfaces.Language;
+using MvvmCross.Logging;
+using MvvmCross.Navigation;
+using SOLRIRO.Analytics.Services.Interfaces;
+using SOLRIRO.Shared.Abstractions.Support.Interfaces;
+using SOLRIRO.Trading.Core.Service.Order.PositionPlacement.ViewModels.Interfaces;
+using SOLRIRO.Trading.Infrastructure.CustomTicketRules.Interfaces;
+
+namespace FenvaRex.Mobile.Core.ViewModels
+{
+    /// <summary>
+    /// Full ticket that navigates to a preview step when warning marks are shown and otherwise goes
+    /// straight to confirmation.
+    /// </summary>
+    public class TradeTicketViewModel : TradeTicketViewModelBase, ITradeTicketViewModel
+    {
+        public IKnockoutTradeTicketViewModel KnockoutTradeTicketViewModel { private get; set; }
+
+        public override void ViewStart()
+        {
+            base.ViewStart();
+            // TransactionUnitsDisplay is re-notified whenever PositionToMoveTo or OrderId changes.
+            MvvmBindUtils.Bind(PositionToMoveTo, nameof(PositionToMoveTo), this, nameof(TransactionUnitsDisplay));
+            MvvmBindUtils.Bind(OrderId, nameof(OrderId), this, nameof(TransactionUnitsDisplay));
+            // Subscribed here and removed in ViewEnd, so repeated start and end cycles do not
+            // stack handlers.
+            PropertyChanging += OnPropertyChanging;
+            LevelsShownPropertyChanged();
+        }
+
+        public override void ViewResume()
+        {
+            base.ViewResume();
+            // Knock-out levels with warnings are refreshed on resume because prices may have moved
+            // while the view was hidden.
+            if (ShowKnockoutViewModel.Value && AreExclamationMarksShown) RefreshData();
+        }
+
+        public override void ViewEnd()
+        {
+            base.ViewEnd();
+            PropertyChanging -= OnPropertyChanging;
+        }
+
+        /// <summary>
+        /// The placement tasks are discarded, so their failures are not observed here.
+        /// </summary>
+        public override void DecideTicketMode()
+        {
+            if (ShowKnockoutViewModel.Value)
+            {
+                if (AreExclamationMarksShown)
+                    _ = PrepareKnockoutConfirmationStepAsync<KnockoutConfirmationPreviewPrepareParams>();
+                else
+                    _ = PushConfirmationStepAsync(() => new KnockoutConfirmationPrepareParams((KnockoutTransactionResult)GetPositionPlacementResult()));
+            }
+            else
+            {
+                if (AreExclamationMarksShown)
+                    _ = PrepareConfirmationStepAsync<ConfirmationPreviewPrepareParams>();
+                else
+                    _ = PushConfirmationStepAsync(() => new TradeConfirmationPrepareParams((TradeTransactionResult)GetPositionPlacementResult()));
+            }
+        }
+
+        public void RefreshPropertiesDependentOnSelectedKnockoutLevel()
+        {
+            if (MarginHandling == null || KnockoutPrices == null)
+                return;
+
+            // When margin handling has no price exclamation marks, UndefinedId is used instead of
+            // the selected level.
+            int? selectedLevelId = MarginHandling.WithoutPriceExclamationMarks
+                ? PriceExclamationMarksSupport.UndefinedId
+                : KnockoutPrices.SelectedLevelId;
+            // The async refresh is not awaited.
+            RefreshPropertiesDependentOnSelectedPriceAndStopLevelAsync(selectedLevelId);
+        }
+    }
+}

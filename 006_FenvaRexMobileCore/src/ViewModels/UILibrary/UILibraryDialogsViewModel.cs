@@ -1,0 +1,81 @@
+using FenvaRex.Mobile.Core.Attributes;
+using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Base;
+using MvvmCross.Commands;
+using FenvaRex.Mobile.Core.Collections;
+using FenvaRex.Mobile.Core.Common;
+using System.Threading.Tasks;
+
+namespace FenvaRex.Mobile.Core.ViewModels.UILibrary
+{
+    /// <summary>
+    /// Showcase screen for dialogs. The dialog service arrives through Inject, not the constructor.
+    /// </summary>
+    [Title("Dialogs")]
+    public class UILibraryDialogsViewModel : ViewModelBase, IInjector<IDialogService>
+    {
+        #region Private variables
+
+        private IDialogService _dialogService;
+        private ICiObservableCollection<IDialog> _items;
+
+        private readonly MvxAsyncCommand<IDialog> _itemClickCommand;
+
+        #endregion
+
+        #region Constructor
+
+        public UILibraryDialogsViewModel()
+        {
+            _itemClickCommand = new MvxAsyncCommand<IDialog>(OnItemClicked);
+        }
+        #endregion
+
+        #region Public properties
+
+        public ICiObservableCollection<IDialog> Items
+        {
+            get => _items;
+            private set
+            {
+                _items = value;
+                RaisePropertyChanged();
+            }
+        }
+
+        public MvxAsyncCommand<IDialog> ItemClickCommand => _itemClickCommand;
+
+        #endregion
+
+        #region Public Method
+
+        /// <summary>
+        /// Must run before any item is clicked, because OnItemClicked uses the service without
+        /// checking it.
+        /// </summary>
+        public void Inject(IDialogService service)
+        {
+            _dialogService = service;
+        }
+
+        #endregion
+
+        #region Private Methods
+
+        /// <summary>
+        /// The clicked item is ignored, so every item shows the same sample warning dialog.
+        /// </summary>
+        private async Task OnItemClicked(IDialog arg)
+        {
+            var dialog = new Dialog
+            {
+                Title = "Warning",
+                Description = "Your Password will expire within 7 days",
+            };
+
+            await _dialogService.Show(dialog);
+        }
+        #endregion
+    }
+}

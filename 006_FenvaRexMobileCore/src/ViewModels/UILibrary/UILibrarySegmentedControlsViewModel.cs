@@ -1,0 +1,190 @@
+using FenvaRex.Mobile.Core.Attributes;
+using FenvaRex.Mobile.Core.Commands.Portfolio.Interfaces;
+using FenvaRex.Mobile.Core.Common;
+using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.Factories.CommandBuilders.Interfaces;
+using FenvaRex.Mobile.Core.Messages;
+using FenvaRex.Mobile.Core.Models.Application;
+using FenvaRex.Mobile.Core.PresentationObjects.Market.CommandHolders.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Navigation;
+using FenvaRex.Mobile.Core.PresentationObjects.Trade;
+using FenvaRex.Mobile.Core.PresentationObjects.UILibrary.TemporaryPOs;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using FenvaRex.Mobile.Core.Tools.CommandInvoking;
+using FenvaRex.Mobile.Core.Tools.ToolBox;
+using FenvaRex.Mobile.Core.ViewModels.Base;
+using FenvaRex.Mobile.Core.ViewModels.Portfolio.Interfaces;
+using FenvaRex.Mobile.Shared.Abstractions;
+using FenvaRex.Domain.Entities;
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
+using MvvmCross.Plugin.Messenger;
+using System;
+using System.Collections.Generic;
+using FenvaRex.Domain.Enums;
+
+namespace FenvaRex.Mobile.Core.ViewModels.UILibrary
+{
+    /// <summary>
+    /// Gallery page for segmented controls; each dictionary maps an enum value to the label of one
+    /// segment.
+    /// </summary>
+    [Title("SegmentedControls")]
+    [System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverage]
+    public class UILibrarySegmentedControlsViewModel : ViewModelBase
+    {
+        private readonly IMarketsRepository _marketsRepository;
+        private readonly IUserDetailsService _userDetailsService;
+        private readonly IUserRepository _userRepository;
+        private readonly IMvxMessenger _messenger;
+        private readonly ISpreadCalculatorFactory _spreadCalculatorFactory;
+        private readonly ICommandBuilderFactory _commandBuilderFactory;
+        private readonly IOpenMarketMenuCommandBuilder _openMarketMenuCommandBuilder;
+        private readonly IFormattedDecimalFactory _formattedDecimalFactory;
+        private readonly IMarketCommandsHolder _marketPOCommandsHolder;
+        private AlertExpiry _currentGoodTillSegment;
+        private UILibraryMarketPO _market;
+        private MarketStatusSummary _currentMarketStatusSummary;
+
+        public UILibrarySegmentedControlsViewModel(
+            IMarketsRepository marketsRepository,
+            IUserDetailsService userDetailsService,
+            IUserRepository userRepository,
+            IMvxMessenger messenger,
+            ISpreadCalculatorFactory spreadCalculatorFactory,
+            ICommandBuilderFactory commandBuilderFactory,
+            IOpenMarketMenuCommandBuilder openMarketMenuCommandBuilder,
+            IFormattedDecimalFactory formattedDecimalFactory,
+            IMarketCommandsHolder marketPOCommandsHolder
+            )
+        {
+            _marketsRepository = marketsRepository;
+            _userDetailsService = userDetailsService;
+            _userRepository = userRepository;
+            _messenger = messenger;
+            _spreadCalculatorFactory = spreadCalculatorFactory;
+            _commandBuilderFactory = commandBuilderFactory;
+            _openMarketMenuCommandBuilder = openMarketMenuCommandBuilder;
+            _formattedDecimalFactory = formattedDecimalFactory;
+            _marketPOCommandsHolder = marketPOCommandsHolder;
+        }
+
+        #region Direction selection
+        public MarketDirectionSelectionPO DirectionSelectionProductPage { set => _directionSelectionProductPage = value; }
+        public MarketDirectionSelectionPO DirectionSelectionTradeTicket { set => _directionSelectionTradeTicket = value; }
+        public MarketDirectionSelectionPO DirectionSelectionMiniTradeTicket { set => _directionSelectionMiniTradeTicket = value; }
+        #endregion Direction selection
+
+        #region TradingTabs
+        /// <summary>
+        /// The Market and Limit labels are localized; the other segment labels are fixed strings.
+        /// </summary>
+        public Dictionary<System.Enum, string> TradeOrderSegments { get; private set; } = new Dictionary<System.Enum, string> {
+            {TransactionGeneralType.Market, "Market".Localized() },
+            {TransactionGeneralType.Limit, "Limit".Localized() }
+        };
+
+        /// <summary>
+        /// Three identical stop loss maps so three controls on the page can each keep their own
+        /// selection.
+        /// </summary>
+        public Dictionary<System.Enum, string> StopLossSegmentsOne { get; private set; } = new Dictionary<System.Enum, string> {
+            {FenvaRex.Domain.Models.Enums.StopLossType.Stop, "SL" }, // Must display Stop Loss abbreviated with no space between SL when used in mini trade ticket
+            {FenvaRex.Domain.Models.Enums.StopLossType.Limit, "TP" }   // Must display Take Profit abbreviated with no space between TP when used in mini trade ticket
+        };
+
+        public Dictionary<System.Enum, string> StopLossSegmentsTwo { get; private set; } = new Dictionary<System.Enum, string> {
+            {FenvaRex.Domain.Models.Enums.StopLossType.Stop, "SL" }, // Must display Stop Loss abbreviated with no space between SL when used in mini trade ticket
+            {FenvaRex.Domain.Models.Enums.StopLossType.Limit, "TP" }   // Must display Take Profit abbreviated with no space between TP when used in mini trade ticket
+        };
+
+        public Dictionary<System.Enum, string> StopLossSegmentsThree { get; private set; } = new Dictionary<System.Enum, string> {
+            {FenvaRex.Domain.Models.Enums.StopLossType.Stop, "SL" }, // Must display Stop Loss abbreviated with no space between SL when used in mini trade ticket
+            {FenvaRex.Domain.Models.Enums.StopLossType.Limit, "TP" }   // Must display Take Profit abbreviated with no space between TP when used in mini trade ticket
+        };
+
+        /// <summary>
+        /// Keys are AlertExpiry values, the same type as CurrentGoodTillSegment.
+        /// </summary>
+        public Dictionary<System.Enum, string> GoodTillSegments { get; private set; } = new Dictionary<System.Enum, string> {
+            {AlertExpiry.LongTerm, "Not daily" },
+            {AlertExpiry.UntilDayEnd, "Daily" } // Only shown if trade order type is market!!
+        };
+
+        public Dictionary<System.Enum, string> ListSegmentedControl { get; private set; } = new Dictionary<System.Enum, string> {
+            {PositionStatus.Open, "Open" },
+            {PositionStatus.Working, "Working" }
+        };
+
+        /// <summary>
+        /// Four states, so the control can show each market status on its own.
+        /// </summary>
+        public Dictionary<System.Enum, string> MarketStatusControl { get; private set; } = new Dictionary<System.Enum, string> {
+            {MarketStatusSummary.Closed, "Closed" },
+            {MarketStatusSummary.NearlyOpen, "Nearly open" },
+            {MarketStatusSummary.Open, "Open" },
+            {MarketStatusSummary.MarketIndicatedClosed, "Market indicated closed" },
+        };
+
+
+        public MarketStatusSummary CurrentMarketStatusSummary { set => _currentMarketStatusSummary = value; }
+        /// <summary>
+        /// Hands the view the selected enum value and its title so a button label can be updated.
+        /// </summary>
+        public ICiInteraction<(Enum selectedValue, string title)> UpdateButtonTitleInteraction => _updateButtonTitleInteraction;
+        #endregion TradingTabs
+
+        #region Backing fields
+        private readonly ICiInteraction<(Enum selectedValue, string title)> _updateButtonTitleInteraction = new CiInteraction<(Enum selectedValue, string title)>();
+        private MarketDirectionSelectionPO _directionSelectionProductPage;
+        private MarketDirectionSelectionPO _directionSelectionTradeTicket;
+        private MarketDirectionSelectionPO _directionSelectionMiniTradeTicket;
+        private TransactionGeneralType _currentTradeOrderSegment;
+        private FenvaRex.Domain.Models.Enums.StopLossType _currentStopLossOneSegment;
+        private FenvaRex.Domain.Models.Enums.StopLossType _currentStopLossTwoSegment;
+        private FenvaRex.Domain.Models.Enums.StopLossType _currentStopLossThreeSegment;
+        private PositionStatus _currentPositionStatus;
+        public TransactionGeneralType CurrentTradeOrderSegment { set => _currentTradeOrderSegment = value; }
+        public FenvaRex.Domain.Models.Enums.StopLossType CurrentStopLossOneSegment { set => _currentStopLossOneSegment = value; }
+        public FenvaRex.Domain.Models.Enums.StopLossType CurrentStopLossTwoSegment { set => _currentStopLossTwoSegment = value; }
+        public FenvaRex.Domain.Models.Enums.StopLossType CurrentStopLossThreeSegment { set => _currentStopLossThreeSegment = value; }
+        public AlertExpiry CurrentGoodTillSegment { set => _currentGoodTillSegment = value; }
+        public PositionStatus CurrentListSegmentedControl { set => _currentPositionStatus = value; }
+        #endregion Backing fields
+
+        public override void ViewStart()
+        {
+            base.ViewStart();
+        }
+
+        /// <summary>
+        /// async void: the view gets no task back, so an exception from either repository call is
+        /// not returned to the caller of ViewResume.
+        /// </summary>
+        public override async void ViewResume()
+        {
+            base.ViewResume();
+            // The user's account information is passed into the market presentation object built
+            // below.
+            var userAccountInformation = (await _userRepository.GetUserAuthenticationData()).UserAccountInformation;
+            // waitIndefinetlyForMarkets is true, so this await can last until markets arrive.
+            var market = (await _marketsRepository.GetMarketsAggregate(marketsApiVersion: _applicationDataManager.DraleliaMaximumMarketsToStream, watchlistsApiVersion: _applicationDataManager.MaxWatchlists, waitIndefinetlyForMarkets: true, watchlistApiVersion: 0));
+
+            // Only the first market of the aggregate is used, so an empty market list throws here;
+            // the object is rebuilt on every resume.
+            _market = new UILibraryMarketPO(market.Markets[0],
+                await UITools.BuildMarketPLAsync(_userDetailsService),
+                null,
+                _quoteCurrency,
+                _formattedDecimalFactory,
+                _messenger,
+                _commandBuilderFactory,
+                _openMarketMenuCommandBuilder,
+                _marketsRepository,
+                _userDetailsService,
+                _spreadCalculatorFactory,
+                userAccountInformation);
+        }
+    }
+}

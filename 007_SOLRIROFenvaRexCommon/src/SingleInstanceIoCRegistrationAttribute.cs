@@ -1,0 +1,24 @@
+using System;
+using System.Runtime.CompilerServices;
+
+namespace SOLRIRO.FenvaRex.Common
+{
+    /// <summary>
+    /// Marks a type to be registered as a single shared instance.
+    /// </summary>
+    public class SingleInstanceIoCRegistrationAttribute : Attribute
+    {
+        private readonly bool _autoActivate;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public SingleInstanceIoCRegistrationAttribute(bool autoActivate = false)
+        {
+        }
+
+        public bool AutoActivate
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get;
+        }
+    }
+}

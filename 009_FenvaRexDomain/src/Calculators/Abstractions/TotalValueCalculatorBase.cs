@@ -1,0 +1,29 @@
+using FenvaRex.Domain.Calculators.Interfaces;
+using FenvaRex.Domain.CoreExtensions;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Models;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
+
+namespace FenvaRex.Domain.Calculators.Abstractions
+{
+    /// <summary>
+    /// Subclasses give the money factory and currency repository. The base keeps them private.
+    /// </summary>
+    public abstract class TotalValueCalculatorBase : ITotalValueCalculator
+    {
+        protected TotalValueCalculatorBase(IMoneyFactory moneyFactory, ICurrencyRepository currencyRepository)
+        {
+            _moneyFactory = moneyFactory;
+            _currencyRepository = currencyRepository;
+        }
+
+        /// <summary>
+        /// These are declared after the constructor, but C# fields are set up before the
+        /// constructor body runs, so the order does not matter.
+        /// </summary>
+        private readonly IMoneyFactory _moneyFactory;
+        private readonly ICurrencyRepository _currencyRepository;
+    }
+}

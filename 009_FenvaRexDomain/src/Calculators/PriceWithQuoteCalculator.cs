@@ -1,0 +1,16 @@
+using FenvaRex.Domain.Calculators.Interfaces;
+using System.Runtime.CompilerServices;
+
+namespace FenvaRex.Domain.Calculators
+{
+    /// <summary>
+    /// Stateless. Bid and offer are adjusted only from the quote passed in on each call.
+    /// </summary>
+    public class PriceWithQuoteCalculator : IPriceWithQuoteCalculator
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public PriceWithQuoteCalculator()
+        {
+        }
+    }
+}

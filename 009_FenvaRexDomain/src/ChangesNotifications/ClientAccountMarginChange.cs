@@ -1,0 +1,127 @@
+namespace FenvaRex.Domain.ChangesNotifications
+{
+    using System;
+    using System.Runtime.CompilerServices;
+
+    using FenvaRex.Domain.Interfaces.ChangesNotifications;
+    using FenvaRex.Domain.Models;
+    using FenvaRex.Domain.Models.Interfaces.Base;
+
+    /// <summary>
+    /// Margin figures for one client account, raised as event data. Origin is not a constructor
+    /// parameter, so whoever raises the change sets it. Unlike the order and heartbeat changes,
+    /// this type has no snapshot flag.
+    /// </summary>
+    public class ClientAccountMarginChange : EventArgs, IMarginBase, IOriginAware
+    {
+        private decimal _marginIndicator;
+        private Money _netEquity;
+
+        private Money _cash;
+        private Money _marginValue;
+
+        private Origin _origin;
+        private Money _openTradeEquity;
+        private Money _tradeableFunds;
+        private Money _cryptoValue;
+        private Money _cryptoPnl;
+        private decimal _pendingFunds;
+        private Money _tradingResource;
+        private Money _totalMarginRequirement;
+
+        /// <summary>
+        /// Eight Money parameters sit side by side in an order that differs from the field order.
+        /// Two swapped arguments would still compile, so passing them by name is safer.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ClientAccountMarginChange(
+            decimal marginIndicator,
+            Money netEquity,
+            Money openTradeEquity,
+            Money tradeableFunds,
+            Money marginValue,
+            Money cash,
+            Money cryptoValue,
+            Money cryptoPnl,
+            decimal pendingFunds,
+            Money tradingResource,
+            Money totalMarginRequirement
+        ) { }
+
+        public decimal MarginIndicator
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set => this._marginIndicator = value;
+        }
+
+        public Money NetEquity
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set => this._netEquity = value;
+        }
+
+        public Money OpenTradeEquity
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set => this._openTradeEquity = value;
+        }
+
+        public Money TradeableFunds
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set => this._tradeableFunds = value;
+        }
+
+        public Money MarginValue
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set => this._marginValue = value;
+        }
+
+        public Origin Origin
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set => this._origin = value;
+        }
+
+        public Money Cash
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set => this._cash = value;
+        }
+
+        public Money CryptoValue
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set => this._cryptoValue = value;
+        }
+
+        public Money CryptoPnl
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set => this._cryptoPnl = value;
+        }
+
+        /// <summary>
+        /// This is a bare decimal, like MarginIndicator, while every other figure here is a Money
+        /// value.
+        /// </summary>
+        public decimal PendingFunds
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set => this._pendingFunds = value;
+        }
+
+        public Money TradingResource
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set => this._tradingResource = value;
+        }
+
+        public Money TotalMarginRequirement
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set => this._totalMarginRequirement = value;
+        }
+    }
+}

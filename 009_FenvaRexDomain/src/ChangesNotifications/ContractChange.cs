@@ -1,0 +1,22 @@
+using System;
+using FenvaRex.Domain.ChangesNotifications.Interfaces;
+using FenvaRex.Domain.Interfaces.ChangesNotifications;
+using FenvaRex.Domain.Interfaces.ChangesNotifications.Payloads;
+
+namespace FenvaRex.Domain.ChangesNotifications
+{
+    /// <summary>
+    /// Properties can be set from outside but read only from within this class.
+    /// </summary>
+    public class ContractChange : EventArgs, ISnapshot, IOriginAware
+    {
+        public int ContractId { set; private get; }
+        public bool IsNIGO { set; private get; }
+        public Origin Origin { set; private get; }
+
+        /// <summary>
+        /// Nothing assigns this, so it is always false.
+        /// </summary>
+        public bool ShouldKeepSnapshotAlive { get; }
+    }
+}

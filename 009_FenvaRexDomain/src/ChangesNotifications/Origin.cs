@@ -1,0 +1,8 @@
+namespace FenvaRex.Domain.ChangesNotifications
+{
+    public enum Origin
+	{
+		DraleLia,
+		Snapshot
+	}
+}

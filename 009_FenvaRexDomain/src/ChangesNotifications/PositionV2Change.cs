@@ -1,0 +1,105 @@
+#region using
+
+using System;
+using FenvaRex.Domain.ChangesNotifications.Interfaces;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Interfaces;
+using FenvaRex.Domain.Interfaces.ChangesNotifications;
+
+#endregion
+
+namespace FenvaRex.Domain.ChangesNotifications
+{
+    /// <summary>
+    /// Carries one position update as event data. Every property here is write-only. Unset nullable
+    /// fields stay null, and the rest keep their type defaults.
+    /// </summary>
+    public class PositionV2Change : EventArgs, ICloneable<PositionV2Change>, ISnapshot, IOriginAware
+    {
+        private int m_MarketId;
+        private string m_MarketName;
+        private Direction m_DirectionId;
+        private decimal? m_Quantity;
+        private int m_CurrencyId;
+        private decimal? m_OriginalPrice;
+        private decimal? m_BookCost;
+        private long m_PositionId;
+        /// <summary>
+        /// This value is in UTC, as its name says. A null means no opening date was supplied, not a
+        /// default date.
+        /// </summary>
+        private DateTime? m_DateOpenedUtc;
+        /// <summary>
+        /// Defaults to false when the update leaves it unset.
+        /// </summary>
+        private bool m_CorporateAction;
+        private int m_ClientAccountId;
+        private Origin m_Origin;
+
+        public int MarketId
+        {
+            set => m_MarketId = value;
+        }
+
+        public string MarketName
+        {
+            set => m_MarketName = value;
+        }
+
+        public Direction DirectionId
+        {
+            set => m_DirectionId = value;
+        }
+
+        public decimal? Quantity
+        {
+            set => m_Quantity = value;
+        }
+
+        public int CurrencyId
+        {
+            set => m_CurrencyId = value;
+        }
+
+        public decimal? OriginalPrice
+        {
+            set => m_OriginalPrice = value;
+        }
+
+        public decimal? BookCost
+        {
+            set => m_BookCost = value;
+        }
+
+        public long PositionId
+        {
+            set => m_PositionId = value;
+        }
+
+        public DateTime? DateOpenedUtc
+        {
+            set => m_DateOpenedUtc = value;
+        }
+
+        public bool CorporateAction
+        {
+            set => m_CorporateAction = value;
+        }
+
+        public int ClientAccountId
+        {
+            set => m_ClientAccountId = value;
+        }
+
+        public Origin Origin
+        {
+            set => m_Origin = value;
+        }
+
+        /// <summary>
+        /// No constructor or initializer sets this get-only auto-property, so it is always false
+        /// for this class.
+        /// </summary>
+        public bool ShouldKeepSnapshotAlive { get; }
+    }
+}

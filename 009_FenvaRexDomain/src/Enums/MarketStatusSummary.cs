@@ -1,0 +1,15 @@
+namespace FenvaRex.Domain.Enums
+{
+    public enum MarketStatusSummary
+    {
+        Normal = 0,
+        Indicative = 1,
+        PhoneOnly = 2,
+        Suspended = 3,
+        Closed = 4,
+        /// <summary>
+        /// Unknown is 128, so the default 0 reads as Normal.
+        /// </summary>
+        Unknown = 128
+    }
+}

@@ -1,0 +1,29 @@
+namespace FenvaRex.Domain.Factories
+{
+    #region
+
+    using System.Runtime.CompilerServices;
+
+    using FenvaRex.Domain.Factories.Interfaces;
+    using FenvaRex.Domain.Models.Requests;
+
+    #endregion
+
+    /// <summary>
+    ///     Factory for creating an IClosePositionRequest object
+    /// </summary>
+    public class ClosePositionRequestFactory : IClosePositionRequestFactory
+    {
+        #region Constructors
+
+        /// <summary>
+        /// Takes no dependencies, so it can be created without any services being registered first.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ClosePositionRequestFactory()
+        {
+        }
+
+        #endregion Constructors
+    }
+}

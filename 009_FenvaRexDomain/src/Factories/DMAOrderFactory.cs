@@ -1,0 +1,44 @@
+namespace FenvaRex.Domain.Factories
+{
+    using FenvaRex.Domain.Enums;
+    using FenvaRex.Domain.Factories.Interfaces;
+    using FenvaRex.Domain.Models.Requests;
+    using FenvaRex.Domain.Models.Responses;
+    using System.Runtime.CompilerServices;
+    using FenvaRex.Domain.Services.Interfaces;
+    using Serenity.Data.Result;
+    using Serenity.TradingAPI.DMA;
+    using Serenity.TradingAPI.DMA.DTO;
+
+    using Direction = Enums.Direction;
+    using Order = Serenity.TradingAPI.DMA.Order;
+    using OrderType = Enums.OrderType;
+
+    /// <summary>
+    /// Builds DMA orders. The Serenity Order, Direction and OrderType aliases above settle which of
+    /// the clashing type names this file refers to.
+    /// </summary>
+    public class DMAOrderFactory : IDMAOrderFactory
+    {
+        private readonly IFormattedDecimalFactory _formattedDecimalFactory;
+        private readonly IDistanceAwayCalculatorFactory _distanceAwayCalculatorFactory;
+        private readonly IDMAOrdersIDService _dmaOrdersIdService;
+        private readonly ITimeSpanProvider _timeSpanProvider;
+        private readonly ITaskFactory _taskFactory;
+
+        /// <summary>
+        /// Uses the same time span provider and task factory pair as the other subscription-backed
+        /// factories.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DMAOrderFactory(
+            IFormattedDecimalFactory formattedDecimalFactory,
+            IDistanceAwayCalculatorFactory distanceAwayCalculatorFactory,
+            IDMAOrdersIDService dmaOrdersIdService,
+            ITimeSpanProvider timeSpanProvider,
+            ITaskFactory taskFactory)
+        {
+           
+        }
+    }
+}

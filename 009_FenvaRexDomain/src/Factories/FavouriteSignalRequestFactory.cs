@@ -1,0 +1,16 @@
+namespace FenvaRex.Domain.Factories
+{
+    using FenvaRex.Domain.Factories.Interfaces;
+    using System.Runtime.CompilerServices;
+
+    /// <summary>
+    /// Factory for favourite signal requests. It takes no dependencies.
+    /// </summary>
+    public class FavouriteSignalRequestFactory : IFavouriteSignalRequestFactory
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public FavouriteSignalRequestFactory()
+        {
+        }
+    }
+}

@@ -1,0 +1,32 @@
+namespace FenvaRex.Domain.Factories
+{
+    using FenvaRex.Domain.Factories.Interfaces;
+    using FenvaRex.Domain.Repositories.Interfaces;
+    using FenvaRex.Domain.Values;
+    using FenvaRex.Domain.Models.Interfaces.Aggregates;
+    using System.Runtime.CompilerServices;
+    using Serenity.Data.Result;
+
+    /// <summary>
+    /// Builds market prices. It depends on the spread calculator, the formatted decimal factory,
+    /// the markets repository and the distance away calculator factory. Only the last of these is
+    /// itself a factory built in this layer.
+    /// </summary>
+    public class MarketPriceFactory : IMarketPriceFactory
+    {
+        private readonly ISpreadCalculatorFactory _spreadCalculatorFactory;
+        private readonly IFormattedDecimalFactory _formattedDecimalFactory;
+        private readonly IMarketsRepository _marketsRepository;
+        private readonly IDistanceAwayCalculatorFactory _distanceAwayCalculatorFactory;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public MarketPriceFactory(
+            ISpreadCalculatorFactory spreadCalculatorFactory,
+            IFormattedDecimalFactory formattedDecimalFactory,
+            IMarketsRepository marketsRepository,
+            IDistanceAwayCalculatorFactory distanceAwayCalculatorFactory)
+        {
+            
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Models.Interfaces.OrderRequestsV2;
+
+namespace FenvaRex.Domain.Factories.OrderRequestsV2.Interfaces
+{
+    /// <summary>
+    /// Identified by a transaction Guid for request-for-quote orders.
+    /// </summary>
+    public interface IRfqOrderRequestV2Factory
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        IRfqOrderRequestV2 Create(Guid transactionId, Direction direction, decimal quantity, IMarket market);
+    }
+}

@@ -1,0 +1,24 @@
+namespace FenvaRex.Domain.Factories.OrderRequestsV2
+{
+    #region
+
+    using System.Diagnostics.CodeAnalysis;
+    using System.Runtime.CompilerServices;
+    using FenvaRex.Domain.Factories.OrderRequestsV2.Interfaces;
+    using FenvaRex.Domain.Models.Concrete.OrderRequestsV2;
+    using FenvaRex.Domain.Models.Interfaces.Concrete.OrderRequestsV2;
+
+    #endregion
+
+    /// <summary>
+    /// Builds V2 requests that cancel a stop or limit order. It has no constructor dependencies and
+    /// uses no DTO input.
+    /// </summary>
+    public class StopLimitOrderCancelRequestV2Factory : IStopLimitOrderCancelRequestV2Factory
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StopLimitOrderCancelRequestV2Factory()
+        {
+        }
+    }
+}

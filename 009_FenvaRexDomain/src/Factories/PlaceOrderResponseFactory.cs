@@ -1,0 +1,25 @@
+using System.Diagnostics.CodeAnalysis;
+using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Models.Concrete;
+using FenvaRex.Domain.Models.Interfaces.Concrete;
+using FenvaRex.Domain.Models.Responses.Interfaces;
+using FenvaRex.Domain.Responses;
+using FenvaRex.Domain.Responses.Interfaces;
+using FenvaRex.Endpoints.TradesAndOrders;
+
+namespace FenvaRex.Domain.Factories
+{
+    /// <summary>
+    /// Turns a place-order service reply into a domain response object. It takes no constructor
+    /// dependencies, so callers can create it directly.
+    /// </summary>
+    public class PlaceOrderResponseFactory : IPlaceOrderResponseFactory
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public PlaceOrderResponseFactory()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,23 @@
+using System.Diagnostics.CodeAnalysis;
+using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Models.Concrete;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Responses;
+using FenvaRex.Domain.Responses.Interfaces;
+using FenvaRex.Endpoints.Preferences;
+
+namespace FenvaRex.Domain.Factories
+{
+    /// <summary>
+    /// Generic over the preference value type T. Each closed type gives a separate factory for
+    /// building preferences from preference-service replies.
+    /// </summary>
+    public class PreferenceFactory<T> : IPreferenceFactory<T>
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public PreferenceFactory()
+        {
+        }
+    }
+}

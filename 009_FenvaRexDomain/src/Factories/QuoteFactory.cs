@@ -1,0 +1,23 @@
+using System.Diagnostics.CodeAnalysis;
+using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Models.Concrete;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Responses.Interfaces;
+using FenvaRex.Endpoints.TradesAndOrders;
+
+namespace FenvaRex.Domain.Factories
+{
+    /// <summary>
+    /// Turns a trade-and-order reply into a quote model. It has no constructor dependencies.
+    /// </summary>
+    public class QuoteFactory : IQuoteFactory
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public QuoteFactory()
+        {
+
+        }
+       
+    }
+}

@@ -1,0 +1,22 @@
+using System.Diagnostics.CodeAnalysis;
+using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Models.Concrete;
+using FenvaRex.Domain.Models.DTOs;
+using FenvaRex.Domain.Models.Interfaces;
+
+namespace FenvaRex.Domain.Factories
+{
+    /// <summary>
+    /// Builds signal market info from a DTO. It has no constructor dependencies, so a new instance
+    /// can be created freely.
+    /// </summary>
+    public class
+        SignalMarketInfoFactory : ISignalMarketInfoFactory
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public SignalMarketInfoFactory()
+        {
+        }
+    }
+}

@@ -1,0 +1,23 @@
+namespace FenvaRex.Domain.Factories
+{
+    using FenvaRex.Domain.Models.Concrete;
+    using FenvaRex.Domain.Models.Interfaces;
+    using FenvaRex.Domain.Responses.Interfaces;
+    using FenvaRex.Domain.Factories.Interfaces;
+    using FenvaRex.Endpoints.TradesAndOrders;
+    using System.Diagnostics.CodeAnalysis;
+    using System.Runtime.CompilerServices;
+
+    /// <summary>
+    /// Produces spread calculators from trade-and-order replies. It has no constructor
+    /// dependencies, so instances can be made directly.
+    /// </summary>
+    public class SpreadCalculatorFactory : ISpreadCalculatorFactory
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public SpreadCalculatorFactory()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,36 @@
+namespace FenvaRex.Domain.Factories
+{
+    #region
+
+    using System.Diagnostics.CodeAnalysis;
+    using System.Runtime.CompilerServices;
+    using FenvaRex.Domain.Factories.Interfaces;
+    using FenvaRex.Domain.Interfaces.Plugins;
+    using FenvaRex.Domain.Models.Concrete;
+    using FenvaRex.Domain.Models.Interfaces;
+    using FenvaRex.Domain.Models.Responses.Interfaces;
+    using FenvaRex.Domain.Services.Interfaces;
+    using FenvaRex.Domain.Utilities.Interfaces;
+    using FenvaRex.Endpoints.Account;
+
+    #endregion
+
+    /// <summary>
+    /// Builds the standard user object from account replies. It receives the domain authentication
+    /// plugin for the user's sign-in details and the trading accounts service for the user's
+    /// accounts.
+    /// </summary>
+    public class StandardUserFactory : IUserFactory
+    {
+        private readonly IDomainAuthenticationPlugin _domainAuthenticationPlugin;
+
+        private readonly ITradingAccountsService _tradingAccountsService;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StandardUserFactory(
+            IDomainAuthenticationPlugin domainAuthenticationPlugin,
+            ITradingAccountsService tradingAccountsService)
+        {
+        }
+    }
+}

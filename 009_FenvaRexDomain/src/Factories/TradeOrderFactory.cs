@@ -1,0 +1,25 @@
+using System.Diagnostics.CodeAnalysis;
+using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Calculators.Interfaces;
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Models.Concrete;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Models.Interfaces.Concrete;
+using FenvaRex.Domain.Responses.Interfaces;
+using FenvaRex.Endpoints.TradesAndOrders;
+
+namespace FenvaRex.Domain.Factories
+{
+    /// <summary>
+    /// Turns trade-and-order replies into trade order models. It has no constructor dependencies,
+    /// so it can be created directly.
+    /// </summary>
+    public class TradeOrderFactory : ITradeOrderFactory
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public TradeOrderFactory()
+        {
+
+        }
+    }
+}

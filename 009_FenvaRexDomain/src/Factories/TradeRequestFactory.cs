@@ -1,0 +1,25 @@
+using System.Diagnostics.CodeAnalysis;
+using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Models.Concrete.Requests;
+using FenvaRex.Domain.Models.DTOs;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Models.Interfaces.Concrete;
+using FenvaRex.Endpoints.PlaceOrderTypes;
+using NLog;
+
+namespace FenvaRex.Domain.Factories
+{
+    /// <summary>
+    /// Builds trade requests from DTOs for the place-order endpoint. It has no constructor
+    /// dependencies, so it can be created directly.
+    /// </summary>
+    public class TradeRequestFactory : ITradeRequestFactory
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public TradeRequestFactory()
+        {
+
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using System.Diagnostics.CodeAnalysis;
+using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Models.Concrete.Requests;
+using FenvaRex.Domain.Models.DTOs;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Models.Interfaces.Concrete;
+using FenvaRex.Endpoints.PlaceOrderTypes;
+using NLog;
+
+namespace FenvaRex.Domain.Factories
+{
+    /// <summary>
+    /// Builds requests that change an existing trade, using DTOs for the place-order endpoint. It
+    /// has no constructor dependencies.
+    /// </summary>
+    public class UpdateTradeRequestFactory : IUpdateTradeRequestFactory
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public UpdateTradeRequestFactory()
+        {
+        }
+    }
+}

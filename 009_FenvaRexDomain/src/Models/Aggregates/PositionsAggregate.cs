@@ -1,0 +1,221 @@
+namespace FenvaRex.Domain.Models.Aggregates
+{
+    #region
+
+    using System.Collections.Generic;
+    using System.ComponentModel;
+    using System.Linq;
+    using System.Runtime.CompilerServices;
+
+    using FenvaRex.Domain.ChangesNotifications;
+    using FenvaRex.Domain.ChangesNotifications.Interfaces;
+    using FenvaRex.Domain.Enums;
+    using FenvaRex.Domain.Factories.Interfaces;
+    using FenvaRex.Domain.Interfaces.SubscriptionsManagers;
+    using FenvaRex.Domain.Models.Interfaces;
+    using FenvaRex.Domain.Models.Interfaces.Aggregates;
+
+    #endregion
+
+    /// <summary>
+    ///     Positions Aggregate
+    /// </summary>
+    public class PositionsAggregate : IPositionsAggregate
+    {
+        #region Fields
+
+        private readonly IFormattedDecimalFactory _formattedDecimalFactory;
+
+        private readonly object _subscriptionLock;
+
+        private readonly decimal? _initialPrice;
+        private IPositionChange _lastChange;
+        private bool _subscribed;
+
+        #endregion Fields
+
+        #region Constructors
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="PositionsAggregate"/> class.
+        /// </summary>
+        /// <param name="market">
+        /// The market.
+        /// </param>
+        /// <param name="positions">
+        /// The positions.
+        /// </param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public PositionsAggregate(
+            IFormattedDecimalFactory formattedDecimalFactory,
+            IMarket market,             
+            IEnumerable<IPosition> positions)
+        {
+
+        }
+
+        #endregion Constructors
+
+        #region Events
+
+        /// <summary>
+        /// Occurs when [property changed].
+        /// </summary>
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        #endregion
+
+        #region Properties
+
+        #region Public
+
+        /// <summary>
+        ///     Gets the Market
+        /// </summary>
+        /// <value>
+        ///     The Market
+        /// </value>
+        public IMarket Market { get; }
+
+        public IList<IPosition> Positions { get;  }
+
+        public decimal? KnockoutLevel { get;  }
+
+        public Money ProfitAndLossValue { get;  }
+
+        public Money QuoteProfitAndLossValue { get; }
+
+        public IFormattedDecimal OpenPrice { get;  }
+
+        public IFormattedDecimal Quantity { get;  }
+
+        public Direction OrderDirection { get; }
+
+        public Direction CloseOrderDirection { get; }
+
+        public Money Margin { get;  }
+
+        public IFormattedDecimal CurrentPrice { get; }
+
+        public MarketStatusSummary MarketStatusSummary { get;  }
+
+        public bool IsSingle { get;  }
+
+        public bool IsOneDirection { get; }
+
+        #endregion
+
+        #endregion Properties
+
+        #region Public Methods
+
+        /// <summary>
+        /// Sets the adjustments from quote.
+        /// </summary>
+        /// <param name="bidAdjustment">The bid adjustment.</param>
+        /// <param name="offerAdjustment">The offer adjustment.</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void SetAdjustmentsFromQuote(decimal bidAdjustment, decimal offerAdjustment)
+        {
+        }
+
+        /// <summary>
+        /// Subscribes this instance.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Subscribe()
+        {
+            // Fast path: once subscribed, repeat calls return without taking the lock.
+            if (_subscribed)
+            {
+                return;
+            }
+
+            // The flag is checked again under the lock because another thread may have set it
+            // between the first check and acquiring the lock; without this second check two
+            // callers could both go on to subscribe.
+            lock (_subscriptionLock)
+            {
+                if (_subscribed)
+                {
+                    return;
+                }                        
+                // The flag is set inside the lock, so at most one caller sees it go from false to
+                // true.
+                _subscribed = true;
+            }
+        }
+
+        /// <summary>
+        /// Unsubscribes this instance.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Unsubscribe()
+        {
+            // Unlike Subscribe, there is no check outside the lock, so every call takes the lock.
+            // Calling this when not subscribed only returns.
+            lock (_subscriptionLock)
+            {
+                if (!_subscribed)
+                {
+                    return;
+                }
+
+                _subscribed = false;
+            }
+        }
+
+        #endregion Public Methods
+
+        #region Protected Methods
+
+        /// <summary>
+        /// Called when [property changed].
+        /// </summary>
+        /// <param name="propertyName">Name of the property.</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
+        {
+            // The null-conditional call raises nothing when there are no handlers, instead of
+            // throwing. CallerMemberName fills the name when a property setter calls this without
+            // an argument.
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        #endregion Protected Methods
+
+        #region Methods
+
+        #region Private Methods
+
+        /// <summary>
+        /// Marketses the on value changed.
+        /// </summary>
+        /// <param name="sender">The sender.</param>
+        /// <param name="priceChange">The <see cref="PriceChange"/> instance containing the event data.</param>
+        // ReSharper disable once UnusedParameter.Local
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void MarketOnValueChanged(object sender, PriceChange priceChange)
+        {
+        }
+
+        /// <summary>
+        /// Positions s the on value changed.
+        /// </summary>
+        /// <param name="sender">The sender.</param>
+        /// <param name="e">The <see cref="PositionChange"/> instance containing the event data.</param>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void PositionOnValueChanged(object sender, IPositionChange e)
+        {
+            // Forwards a position's change as this aggregate's own PropertyChanged, reusing the
+            // position's property name. Listeners therefore see position-level names, such as a
+            // profit and loss change, raised by the aggregate.
+            var valueChange = e;
+            OnPropertyChanged(valueChange.PropertyName);
+        }
+
+        #endregion Private Methods
+
+        #endregion
+    }
+}

@@ -1,0 +1,82 @@
+using FenvaRex.Domain.Models.Interfaces;
+
+namespace FenvaRex.Domain.Models
+{
+    /// <summary>
+    /// Every property is set-only and the backing fields are never read here, so a value assigned
+    /// to this class cannot be read back through these members.
+    /// </summary>
+    internal class Culture : ICulture
+    {
+        /// <summary>
+        /// Null object returned in place of a missing culture; every member keeps its default, so
+        /// Code, Description and TranslationText are null, the ids and DisplayOrder are zero and
+        /// both flags are false.
+        /// </summary>
+        private class EmptyCulture : ICulture
+        {
+            public string Code { get; }
+            public int Id { get; }
+            public string Description { get; }
+            public int DisplayOrder { get; }
+            public int? TranslationTextId { get; }
+            public string TranslationText { get; }
+            public bool IsActive { get; }
+            public bool IsAllowed { get; }
+        }
+
+        /// <summary>
+        /// One shared instance; all its properties are getter-only with no setter, so it cannot be
+        /// altered by callers.
+        /// </summary>
+        public static readonly ICulture Empty = new EmptyCulture();
+
+        private string _code;
+        public string Code
+        {
+            set => _code = value;
+        }
+
+        private int _id;
+        public int Id
+        {
+            set => _id = value;
+        }
+
+        private string _description;
+        public string Description
+        {
+            set => _description = value;
+        }
+
+        private int _displayOrder;
+        public int DisplayOrder
+        {
+            set => _displayOrder = value;
+        }
+
+        private int? _translationTextId;
+        public int? TranslationTextId
+        {
+            set => _translationTextId = value;
+        }
+
+        private string _translationText;
+        public string TranslationText
+        {
+            set => _translationText = value;
+        }
+
+        private bool _isActive;
+        public bool IsActive
+        {
+            set => _isActive = value;
+        }
+
+        private bool _isAllowed;
+        public bool IsAllowed
+        {
+            set => _isAllowed = value;
+        }
+    }
+}

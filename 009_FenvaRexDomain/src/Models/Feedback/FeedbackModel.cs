@@ -1,0 +1,22 @@
+using FenvaRex.Domain.Models.Abstractions;
+using FenvaRex.Domain.Models.Feedback.Interfaces;
+
+namespace FenvaRex.Domain.Models.Feedback
+{
+    /// <summary>
+    /// Feedback text is write-only on this model. The length limits are get-only properties.
+    /// </summary>
+    public class FeedbackModel : Model,
+                                 IFeedbackModel
+    {
+        private string _content;
+
+        public string Content
+        {
+            set { _content = value; }
+        }
+
+        public int ContentMaximumLength { get; }
+        public int ContentMinimumLength { get; }
+    }
+}

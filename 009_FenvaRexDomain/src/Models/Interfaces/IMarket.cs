@@ -1,0 +1,128 @@
+using FenvaRex.Domain.ChangesNotifications;
+using FenvaRex.Domain.EventArguments;
+using FenvaRex.Domain.Extensions;
+using FenvaRex.Domain.Interfaces;
+using FenvaRex.Domain.Models.Base;
+using FenvaRex.Domain.Models.Interfaces.Features;
+using FenvaRex.Domain.Models.Subscriptions.Base;
+using FenvaRex.Domain.Values;
+using System;
+using System.Collections.Generic;
+using SOLRIRO.FenvaRex.Endpoints.Market.Enums;
+
+namespace FenvaRex.Domain.Models.Interfaces
+{
+	/// <summary>
+	/// Live market contract that is both a price subscription source and a listener for incoming
+	/// MarketPrice data, raising PriceChange notifications to subscribers.
+	/// </summary>
+	public interface IMarket : ISubscription<IMarket, PriceChange>,
+		IValueChangedRiser<PriceChange>,
+		ISubscriptionEquivalentComparer<IMarket>,
+		ISpreadMarket,
+        IUpdateable<IMarket>,
+		IDataListener<MarketPrice>
+	{
+        event EventHandler<MarketPriceEventArgs> MarketPriceChanged;
+
+		int Id { get; }
+		string Name { get; }
+		MarketPrice MarketPrice { get; }
+		Enums.MarketSettingsType MarketSettingsType { get; }
+		int? Weighting { get; }
+
+		/// <summary>
+		/// Margin factor with optional bounds; null means the value was not supplied, and units
+		/// come from MarginFactorUnits.
+		/// </summary>
+		decimal? MarginFactor { get; }
+		decimal? MinMarginFactor { get; }
+		decimal? MaxMarginFactor { get; }
+
+		Enums.DistanceUnits MarginFactorUnits { get; }
+		decimal? WebMinSize { get; }
+		/// <summary>
+		/// Size limits are nullable, so a missing limit must be handled by callers rather than read
+		/// as zero.
+		/// </summary>
+		decimal? MaxSize { get; }
+		decimal? MaxLongSize { get; }
+		decimal? MaxShortSize { get; }
+		decimal QuantityConversionFactor { get; }
+		decimal TrailingStopConversionFactor { get; }
+        DateTime? ExpiryUtc { get; }
+		int MarketCurrencyId { get; }
+
+		decimal? GuaranteedOrderPremium { get; }
+		decimal? GuaranteedOrderMinDistance { get; }
+		Enums.OrderPremiumUnits GuaranteedOrderPremiumUnits { get; }
+		Enums.DistanceUnits GuaranteedMinDistanceUnits { get; }
+
+		bool AllowGuaranteedOrders { get; }
+
+		bool AllowRollover { get; }
+
+		decimal? MinDistance { get; }
+		Enums.DistanceUnits MinDistanceUnits { get; }
+		Enums.MarketType MarketType { get; }
+		bool HasPrice { get; }
+		int QuantityDecimalPlaces { get; }
+		decimal? PriceTolerance { get; }
+
+		bool IsDMA { get; }
+		bool IsSpotFX { get; }
+
+		bool IsKnockout { get; }
+		IMarketKnockout Knockout { get; }
+
+		decimal? IncrementSize { get; }
+		string MarketUnderlyingTypeName { get; }
+		int? FractionalPipSuperscriptIndex { get; }
+		int KnockoutLevelDecimalPlaces { get; }
+		/// <summary>
+		/// Kept only for existing callers; MarketPrice carries the current prices.
+		/// </summary>
+		[Obsolete("Use MarketPrice instead.")]
+		decimal? BidPrice { get; }
+		[Obsolete("Use MarketPrice instead.")]
+		decimal? OfferPrice { get; }
+		string IdentifierCode { get; }
+		MarketState? MarketState { get; }
+		decimal? OriginalBetPer { get; }
+		decimal? OriginalQuantityConversionFactor { get; }
+		decimal? OriginalTrailingStopConversionFactor { get; }
+
+		int ExchangeId { get; }
+		string ExchangeName { get; }
+
+		DateTime? TradingStartTimeUtc { get; }
+		DateTime? TradingEndTimeUtc { get; }
+
+		IList<ITradingDayTimes> MarketPricingTimes { get; }
+		IList<ITradingDayTimes> MarketBreakTimes { get; }
+		/// <summary>
+		/// Settable on a read-mostly contract, so changing it alters prices seen by every holder of
+		/// this market.
+		/// </summary>
+		[Obsolete("Consider usage of MarketPrice.SetAdjustmentsToPricing method.")]
+        decimal AdjustPriceValue { get; set; }
+
+		bool SatisfiesMinimumQuantityForOrder(decimal quantity);
+		decimal GetMaxLimitForDirection(Enums.Direction direction);
+		bool SatisfiesMaxQuantityForDirection(decimal quantity, Enums.Direction direction);
+		bool SatisfiesOrderPriceForDirection(decimal price, Enums.Direction direction);
+		/// <summary>
+		/// The knockout level and sell-only flag are optional, letting plain markets call this with
+		/// the direction alone.
+		/// </summary>
+		decimal GetPriceForDirection(Enums.Direction direction, decimal? knockoutLevel = null, bool calculateKnockoutPriceForSellDirectionOnly = false);
+		decimal GetFeesForDirection(Enums.Direction direction);
+		/// <summary>
+		/// Guaranteed orders may use a different minimum distance, given by
+		/// GuaranteedOrderMinDistance and its units.
+		/// </summary>
+		decimal CalculateMinDistanceValue(decimal price, bool isGuaranteed = false);
+		Enums.KnockoutMarketType GetKnockoutMarketType();
+		void UpdatePriceTolerance(decimal? priceTolerance);
+	}
+}

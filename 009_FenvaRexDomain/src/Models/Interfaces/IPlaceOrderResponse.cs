@@ -1,0 +1,16 @@
+using System;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.StaticTypes;
+
+namespace FenvaRex.Domain.Models.Interfaces
+{
+	/// <summary>
+	/// Outcome of placing an order; RequestId may be null, and Reason explains the status.
+	/// </summary>
+	public interface IPlaceOrderResponse
+	{
+		Guid? RequestId { get; }
+		PlaceOrderStatus PlaceOrderStatus { get; }
+		string Reason { get; }
+	}
+}

@@ -1,0 +1,47 @@
+namespace FenvaRex.Domain.Models.Interfaces
+{
+    using FenvaRex.Domain.Interfaces;
+    using FenvaRex.Domain.Models.Enums;
+    using System.Collections.Generic;
+
+    /// <summary>
+    /// Client account data: contacts, culture, accounts, holders, linked accounts, regulation and
+    /// restrictions.
+    /// </summary>
+    public interface IUserAccountInformation
+    {
+        string LogonUserName { get; }
+        string PersonalEmailAddress { get; }
+        int CultureId { get; }
+        string ClientAccountCurrency { get; }
+        ClientType ClientType { get; }
+        IList<IAccountInformation> AllTradingAccounts { get; }
+        int ActiveAccountsCount { get; }
+        bool HasMultipleEmailAddresses { get; }
+        bool IsNfaEnabledClient { get; }
+        IAccountHolder AccountHolderWithLegalPartyAvailable { get; }
+        /// <summary>
+        /// Null when the FIFO setting is absent.
+        /// </summary>
+        bool? IsFifo { get; }
+        /// <summary>
+        /// Null when the demo expiry is absent.
+        /// </summary>
+        long? DaysUntilExpiryForDemo { get; }
+        int? LegalPartyUniqueReference { get; }
+        bool Is2FAEnabledAO { get; }
+        bool IsDMAClient { get; }
+        IList<IAccountHolder> AccountHolders { get; }
+        IList<IUserAccountInformation> LinkedClientAccounts { get; }
+        IList<IClientAccount> ClientAccounts { get; }
+        IContract Contract { get; }
+        IRegulatory Regulatory { get; }
+        IList<IRestrictions> Restrictions { get; }
+        bool IsHedgeAllowed { get; }        
+        int AccountOperatorId { get; }
+        /// <summary>
+        /// The only writable member, matching the settable IsMetaTraderUser on IUser.
+        /// </summary>
+        bool IsMetaTraderClient { get; set; }
+    }
+}

@@ -1,0 +1,16 @@
+namespace FenvaRex.Domain.Models.Interfaces.OrderRequestsV2
+{
+    using Base;
+
+    /// <summary>
+    /// Amends an existing stop or limit order; type and direction stay as they were.
+    /// </summary>
+    public interface IStopLimitOrderUpdateRequestV2 :
+        IStopLimitOrderCreateUpdateRequestV2Base
+    {
+        /// <summary>
+        /// Identifier of the order being amended.
+        /// </summary>
+        long OrderId { [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)] get; }
+    }
+}

@@ -1,0 +1,30 @@
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Models.Interfaces.Extensions;
+using FenvaRex.Domain.Models.Interfaces.OrderRequestsV2;
+using FenvaRex.Domain.Models.OrderRequestsV2.Base;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
+
+namespace FenvaRex.Domain.Models.OrderRequestsV2
+{
+    /// <summary>
+    /// Create request for a stop or limit order. It adds order type and direction to the trigger,
+    /// quantity and expiry fields kept in the shared base.
+    /// </summary>
+    public class StopLimitOrderCreateRequestV2 : StopLimitOrderCreateUpdateRequestV2Base,
+                                                 IStopLimitOrderCreateRequestV2
+    {
+        private readonly OrderV2Type _orderType;
+        private readonly Direction _direction;
+
+        public OrderV2Type OrderType
+        {
+            get { return _orderType; }
+        }
+
+        public Direction Direction
+        {
+            get { return _direction; }
+        }
+    }
+}

@@ -1,0 +1,30 @@
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Models.Interfaces.Extensions;
+using FenvaRex.Domain.Models.Interfaces.OrderRequestsV2;
+using FenvaRex.Domain.Models.OrderRequestsV2.Base;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
+
+namespace FenvaRex.Domain.Models.OrderRequestsV2
+{
+    /// <summary>
+    /// Request to trade against a quote already received. It is identified by QuoteId and carries a
+    /// trigger price along with the shared request fields.
+    /// </summary>
+    public class TradeAgainstQuoteRequestV2 : RfqOrderRequestV2Base,
+                                              ITradeAgainstQuoteRequestV2
+    {
+        private readonly long _quoteId;
+        private readonly decimal _triggerPrice;
+
+        public long QuoteId
+        {
+            get { return _quoteId; }
+        }
+
+        public decimal TriggerPrice
+        {
+            get { return _triggerPrice; }
+        }
+    }
+}

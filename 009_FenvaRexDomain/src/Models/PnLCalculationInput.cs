@@ -1,0 +1,29 @@
+namespace FenvaRex.Domain.Models
+{
+    using Enums;
+    using Interfaces;
+    using Validation;
+
+    /// <summary>
+    /// Both members are write-only; the setters validate each assignment, including those in the
+    /// constructor.
+    /// </summary>
+    public class PnLCalculationInput : IPnLCalculationInput
+    {
+        private IMarket _market;
+        private Direction _direction;
+
+        public PnLCalculationInput(IMarket market, Direction direction)
+        {
+            Market = market;
+            Direction = direction;
+        }
+
+        public IMarket Market { set => _market = Requires.That(value != null, nameof(Market), "must not be null") ? value : value; }
+
+        /// <summary>
+        /// Direction.Both is rejected because a calculation needs a single side.
+        /// </summary>
+        public Direction Direction { set => _direction = Requires.That(value != Direction.Both, nameof(Direction), $"cannot be {Direction.Both}") ? value : value; }
+    }
+}

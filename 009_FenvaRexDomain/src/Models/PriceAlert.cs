@@ -1,0 +1,122 @@
+using FenvaRex.Domain.ChangesNotifications;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Interfaces;
+using FenvaRex.Domain.Models.Base;
+using FenvaRex.Domain.Models.Interfaces;
+using System;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+
+namespace FenvaRex.Domain.Models
+{
+    /// <summary>
+    /// Price alert that follows a market's price changes and republishes them to its own listeners
+    /// as PriceAlertChange snapshots.
+    /// </summary>
+    internal class PriceAlert : SubscriptionWrapper<IMarket, PriceChange, PriceAlertChange>, IPriceAlert
+    {
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        public Direction Direction { [MethodImpl(MethodImplOptions.NoInlining)] set; [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public AlertCriterion Criterion { [MethodImpl(MethodImplOptions.NoInlining)] set; [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public IFormattedDecimal FillRate { [MethodImpl(MethodImplOptions.NoInlining)] set; [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public AlertExpiry Expiry { [MethodImpl(MethodImplOptions.NoInlining)] set; [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public DateTime? ExpiryDate { [MethodImpl(MethodImplOptions.NoInlining)] set; [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public string EmailAddress { [MethodImpl(MethodImplOptions.NoInlining)] set; [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        public IFormattedDecimal CurrentPrice { [MethodImpl(MethodImplOptions.NoInlining)] set; [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        /// <summary>
+        /// Only this class can assign the buy price, unlike the sell price, which has a public
+        /// setter.
+        /// </summary>
+        public IFormattedDecimal MarketBuyPrice { [MethodImpl(MethodImplOptions.NoInlining)] private set; [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public IFormattedDecimal MarketSellPrice { [MethodImpl(MethodImplOptions.NoInlining)] set; [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        public ValueMoved PriceMoved { [MethodImpl(MethodImplOptions.NoInlining)] set; [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        public Origin Origin { [MethodImpl(MethodImplOptions.NoInlining)] set; [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        public IFormattedDecimal Distance { [MethodImpl(MethodImplOptions.NoInlining)] set; [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        public ValueMoved DistanceMoved { [MethodImpl(MethodImplOptions.NoInlining)] set; [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        public AlertNotificationMethod? NotificationMethod { [MethodImpl(MethodImplOptions.NoInlining)] set; [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void UpdateState(AlertStateChange change)
+        {
+            // Only raises PropertyChanged under the name carried by the change; no property of
+            // this alert is assigned here.
+            OnPropertyChanged(change.PropertyName);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void InvokeBaseChange(object sender, PriceChange priceChange)
+        {
+            // Changes that do not affect alerts leave LastValue as it was, but listeners are still
+            // notified and get the earlier snapshot, or the default value if none was ever stored.
+            if (priceChange.AffectAlerts)
+            {
+                UpdateState(priceChange);
+            }
+
+            InvokeWrappedValueChange();
+        }
+
+        /// <summary>
+        /// When called with no argument, CallerMemberName passes in the calling member's name.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void UpdateState(PriceChange priceChange)
+        {
+            // Direction, criterion, fill rate, prices, distances and notification method are
+            // copied from this alert's current properties; only Origin and Time come from the
+            // incoming price change.
+            var change = new PriceAlertChange
+            {
+                Origin = priceChange.Origin,
+                Direction = Direction,
+                Criterion = Criterion,
+                FillRate = FillRate,
+                CurrentPrice = CurrentPrice,
+                MarketBuyPrice = MarketBuyPrice,
+                MarketSellPrice = MarketSellPrice,
+                PriceMoved = PriceMoved,
+                Distance = Distance,
+                DistanceMoved = DistanceMoved,
+                NotificationMethod = NotificationMethod,
+                Time = priceChange.Time
+            };
+
+            UpdateProperties(change);
+
+            // The snapshot is stored only after UpdateProperties, so LastValue never holds a
+            // half-applied change; InvokeWrappedValueChange then sends this stored value.
+            base.LastValue = change;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void Subscribe()
+        {
+
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void Unsubscribe()
+        {
+
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void EmptyHandler(object sender, PriceAlertChange e)
+        {
+
+        }
+    }
+}

@@ -1,0 +1,128 @@
+using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Models.Interfaces;
+
+namespace FenvaRex.Domain.Models
+{
+    /// <summary>
+    /// Result of simulating a trade. It pairs the simulated and actual cash and margin figures so
+    /// the two can be compared, and carries one entry per order in Orders.
+    /// </summary>
+    public class SimulateTradeOrderResponse : ISimulateTradeOrderResponse
+    {
+        private int _status;
+        private int _statusReason;
+        private decimal _simulatedCash;
+        private decimal _actualCash;
+        private decimal _simulatedTotalMarginRequirement;
+        private decimal _actualTotalMarginRequirement;
+        private int _currencyId;
+        /// <summary>
+        /// The array reference is stored as given, with no copy and no null check. Changes the
+        /// caller makes to the array afterwards show through here.
+        /// </summary>
+        private ISimulateOrderResponse[] _orders;
+        private decimal _adjust;
+
+        #region .ctor
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public SimulateTradeOrderResponse() {}
+        #endregion
+
+        #region Properties
+
+        public int Status
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this._status = value;
+            }
+        }
+
+        public int StatusReason
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this._statusReason = value;
+            }
+        }
+
+        public decimal SimulatedCash
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this._simulatedCash = value;
+            }
+        }
+
+        public decimal ActualCash
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this._actualCash = value;
+            }
+        }
+
+        public decimal SimulatedTotalMarginRequirement
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this._simulatedTotalMarginRequirement = value;
+            }
+        }
+
+        public decimal ActualTotalMarginRequirement
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this._actualTotalMarginRequirement = value;
+            }
+        }
+
+        public int CurrencyId
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this._currencyId = value;
+            }
+        }
+
+        public ISimulateOrderResponse[] Orders
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this._orders = value;
+            }
+        }
+
+        /// <summary>
+        /// As in SimulateOrderResponse, this get-only auto-property has no initializer and defaults
+        /// to false.
+        /// </summary>
+        public bool Successful
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get;
+        }
+
+        public decimal Adjust
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                this._adjust = value;
+            }
+        }
+
+        #endregion
+
+    }
+}

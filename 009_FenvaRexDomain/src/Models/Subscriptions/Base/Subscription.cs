@@ -1,0 +1,117 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
+using FenvaRex.Domain.Extensions;
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Interfaces;
+using FenvaRex.Domain.Interfaces.ChangesNotifications;
+using FenvaRex.Domain.Interfaces.SubscriptionsManagers.Base;
+using FenvaRex.Domain.Models.Subscriptions.Base;
+using FenvaRex.Domain.Services.Interfaces;
+using FenvaRex.Domain.Triggers;
+
+namespace FenvaRex.Domain.Models.Subscriptions.Base
+{
+    public abstract partial class Subscription<T, TChange> : ISubscription<T, TChange>, IValueChangedRiser<TChange>
+        where TChange : IOriginAware
+    {
+        protected readonly ITimeSpanProvider TimeSpanProvider;
+        private readonly TimeSpan _subscriptionDelay;
+        private TChange _lastValue;
+        private readonly ISubscriptionManager<T> subscriptionManager;
+        private bool _subscribed;
+        protected readonly ITaskFactory TaskFactory;
+
+        /// <summary>
+        /// The first subscriber waits for the delay and only then registers and subscribes, and the
+        /// _subscribed check stops a repeat. Later subscribers get the last value again at once,
+        /// unless it came from database initialization.
+        /// </summary>
+        private void SubscribeIntention(EventHandler<TChange> eventHandler, bool isFirstSubscriber)
+        {
+            if (isFirstSubscriber)
+            {
+                TaskFactory.GetTask(async () =>
+                {
+                    if (_subscribed)
+                        return;
+
+                    await Task.Delay(_subscriptionDelay);
+
+                    _subscribed = true;
+                    _valueChanged += eventHandler;
+                    SubscriptionManager.SubscribeIntention(Entity);
+                }).StartSynchronously();
+            }
+            else
+            {
+                _valueChanged += eventHandler;
+                // Values from database initialization are not replayed to late subscribers.
+                if (_lastValue != null && !_lastValue.Origin.Equals(Origin.DatabaseInitialization))
+                    InvokeValueChanged(_lastValue);
+            }
+        }
+
+        private void UnsubscribeIntention()
+        {
+            if (_subscribed)
+                SubscriptionManager.UnsubscribeIntention(Entity);
+
+            _subscribed = false;
+            _valueChanged = null;
+        }
+
+        public event EventHandler<TChange> ValueChanged
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            add
+            {
+                // The handler is added on a task, so it is not attached yet when add returns.
+                TaskFactory.GetTask(() =>
+                {
+                    bool isFirstSubscriber = _valueChanged == null;
+                    SubscribeIntention(value, isFirstSubscriber);
+                }).Start();
+            }
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            remove
+            {
+                // Removing any handler clears every handler and ends the whole subscription, not
+                // only the one given.
+                TaskFactory.GetTask(UnsubscribeIntention).Start();
+            }
+        }
+        private event EventHandler<TChange> _valueChanged;
+
+        void IValueChangedRiser<TChange>.InvokeValueChange(TChange change)
+        {
+            InvokeValueChanged(change);
+        }
+
+        protected abstract T Entity
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get;
+        }
+        public ISubscriptionManager<T> SubscriptionManager
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get { return subscriptionManager; }
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected Subscription(ISubscriptionManager<T> subscriptionManager, ITimeSpanProvider timeSpanProvider, ITaskFactory taskFactory)
+        {
+            TimeSpanProvider = timeSpanProvider;
+            TaskFactory = taskFactory;
+            // The delay is read once at construction and used for every first subscription.
+            _subscriptionDelay = TimeSpanProvider.GetTimeSpanForDraleliaSubscriptionDelay();
+            this.subscriptionManager = subscriptionManager;
+        }
+
+        public virtual TChange LastValue
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set { _lastValue = value; }
+        }
+    }
+}

@@ -1,0 +1,83 @@
+using FenvaRex.Domain.ChangesNotifications;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Processors.Interfaces;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
+
+namespace FenvaRex.Domain.Models
+{
+    /// <summary>
+    /// Result of a placed order, holding its status codes, translated texts, order details and
+    /// allowed actions.
+    /// </summary>
+    internal class TradeOrder : ITradeOrder
+    {
+        /// <summary>
+        /// Supplies the active-orders Dralelia updates that the OrdersChange handler below
+        /// listens to.
+        /// </summary>
+        private readonly IActiveOrdersDraleliaUpdatesListenerProcessor _activeOrdersDraleliaUpdatesListenerProcessor;
+        /// <summary>
+        /// Completion source whose task yields the OrdersChange list gathered for a close request.
+        /// </summary>
+        private TaskCompletionSource<IList<OrdersChange>> _closePositionApproveCts;
+        /// <summary>
+        /// Ids of the orders taking part in a close, matched against incoming order changes.
+        /// </summary>
+        private IList<int> _orderIdsToClose;
+        /// <summary>
+        /// Order changes collected so far for that close.
+        /// </summary>
+        private IList<OrdersChange> _ordersResponses;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public TradeOrder(int status, int statusReason, int orderId, string errorMessage, IList<IOrderDetails> orders, IQuote quote, IList<IOrderAction> actions, string statusTranslated, string instructionStatusReasonTranslated, string instructionStatusReasonDescription, IActiveOrdersDraleliaUpdatesListenerProcessor activeOrdersDraleliaUpdatesListenerProcessor)
+        {
+        }
+
+        public int Status { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public int StatusReason { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public int OrderId { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public string ErrorMessage { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public IList<IOrderDetails> Orders { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public IQuote Quote { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public IList<IOrderAction> Actions { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public string StatusTranslated { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public string InstructionStatusReasonTranslated { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public string InstructionStatusReasonDescription { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        /// <summary>
+        /// The four status flags are get-only and are fixed at construction.
+        /// </summary>
+        public bool IsOpen { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        public bool IsAccepted { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        public bool IsSuccessfullyClosed { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        public bool IsSuccessfullyCancelled { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        /// <summary>
+        /// Private flag for closure of DMA orders, which is kept apart from IsSuccessfullyClosed.
+        /// </summary>
+        private bool IsDMASuccessfullyClosed { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        /// <summary>
+        /// Event handler for order changes raised by the active-orders subscription.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OrdersSubscriptionOnValueChanged(object sender, OrdersChange e)
+        {
+        }
+
+        /// <summary>
+        /// Detaches the order-change handler from the subscription.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void RemoveSubscription()
+        {
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Interfaces;
+using System.Runtime.CompilerServices;
+
+namespace FenvaRex.Domain.Models
+{
+    /// <summary>
+    /// A contact that can receive a two-factor sign-in code.
+    /// </summary>
+    public class TwoFactorAuthenticationMethod : ITwoFactorAuthenticationMethod
+    {
+        private int _contactId;
+        /// <summary>
+        /// Typed as the contact-type enum even though the name ends in Id.
+        /// </summary>
+        private TwoFactorAuthenticationContactType _contactCategoryId;
+        /// <summary>
+        /// The contact value itself for this method.
+        /// </summary>
+        private string _value;
+
+        public int ContactId
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set => this._contactId = value;
+        }
+
+        public TwoFactorAuthenticationContactType ContactCategoryId
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set => this._contactCategoryId = value;
+        }
+
+        public string Value
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set => this._value = value;
+        }
+    }
+}

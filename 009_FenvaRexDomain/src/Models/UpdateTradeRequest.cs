@@ -1,0 +1,38 @@
+#region
+
+using System.Runtime.CompilerServices;
+using FenvaRex.Domain.DataStorage.Interfaces;
+using FenvaRex.Domain.DataStorage.Redis;
+using FenvaRex.Domain.DataStorage.Redis.RedisModels;
+using FenvaRex.Domain.Models.AccountSpecific.Logon;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Models.Validation;
+
+#endregion
+
+namespace FenvaRex.Domain.Models {
+    /// <summary>
+    /// Request to change an existing trade. OrderId names the order being changed; CloseByOrderId
+    /// is null unless a close-by order is given.
+    /// </summary>
+    internal class UpdateTradeRequest : TradeRequest, IUpdateTradeRequest {
+        private readonly int v_orderId;
+
+        private readonly int? v_tradeIdToClose;
+
+
+        public int OrderId {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get => v_orderId;
+        }
+
+        /// <summary>
+        /// Reads the field named v_tradeIdToClose, so the stored value is exposed under the
+        /// close-by order name.
+        /// </summary>
+        public int? CloseByOrderId {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get => v_tradeIdToClose;
+        }
+    }
+}

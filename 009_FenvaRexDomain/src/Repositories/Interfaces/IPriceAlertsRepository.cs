@@ -1,0 +1,20 @@
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Models.Interfaces.Aggregates;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace FenvaRex.Domain.Repositories.Interfaces
+{
+    /// <summary>
+    /// Reads, deletes and saves price alerts.
+    /// </summary>
+    public interface IPriceAlertsRepository
+    {
+        Task<IPriceAlertsAggregate> GetPriceAlertsAggregate(CancellationToken ct = default);
+        Task<bool> DeletePriceAlert(int alertId, CancellationToken ct = default);
+        /// <summary>
+        /// Returns the id of the saved alert as an int.
+        /// </summary>
+        Task<int> SavePriceAlert(IPriceAlert priceAlert, CancellationToken ct = default);
+    }
+}

@@ -1,0 +1,24 @@
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Models.Interfaces;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace FenvaRex.Domain.Repositories.Interfaces
+{
+    public interface ISystemValuesRepository
+    {
+        /// <summary>
+        /// Loads the system values that CheckValue, GetTranslation and GetDescription read from.
+        /// </summary>
+        Task<bool> LoadSystemValues(CancellationToken cancellationToken);
+        
+        /// <summary>
+        /// A lookup is identified by its type together with its id.
+        /// </summary>
+        ILookup CheckValue(SystemLookupType type, int id);
+        
+        string GetTranslation(SystemLookupType type, int id);
+        
+        string GetDescription(SystemLookupType type, int id);
+    }
+}

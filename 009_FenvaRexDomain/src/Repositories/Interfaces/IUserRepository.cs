@@ -1,0 +1,66 @@
+using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Models.Interfaces;
+
+namespace FenvaRex.Domain.Repositories.Interfaces
+{
+    /// <summary>
+    /// Holds the signed-in user and the trading account code chosen for that user.
+    /// </summary>
+    public interface IUserRepository
+    {
+        string CurrentTradingAccountCode
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get;
+        }
+
+        string CurrentAccountGroupName
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get;
+        }
+
+        bool IsCurrentUserAuthenticated
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get;
+        }
+
+        /// <summary>
+        /// Separate from IsCurrentUserAuthenticated because a user can be set either from a
+        /// password or from a session id.
+        /// </summary>
+        bool IsCurrentUserAuthenticatedFromSessionId
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get;
+        }
+
+        bool AreLinkedAccountsAvailable
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        IUser SetCurrentUser(string username, string password);
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        IUser SetCurrentUserFromSessionId(string username, string sessionId);
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        IUser GetUser();
+
+        /// <summary>
+        /// Non-throwing counterpart of GetUser; check the result before reading user.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        bool TryGetUser(out IUser user);
+
+        /// <summary>
+        /// Sign-out should call this so that the authentication flags reflect the cleared user.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void ClearUser();
+    }
+}

@@ -1,0 +1,18 @@
+using FenvaRex.Domain.Validators.Base;
+using FluentValidation;
+using System.Collections.Generic;
+using FenvaRex.Domain.Interfaces.Validators;
+
+namespace FenvaRex.Domain.Validators.Order
+{
+    /// <summary>
+    /// Validates order expiry settings, with messages drawn from the supplied dictionary.
+    /// </summary>
+    public class OrderExpirationDateValidator : ValidatorBase<IOrderExpirationProperties>
+    {
+        public OrderExpirationDateValidator(Dictionary<string, string> errorMessages)
+            : base(errorMessages)
+        {
+        }
+    }
+}

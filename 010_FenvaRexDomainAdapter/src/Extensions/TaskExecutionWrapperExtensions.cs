@@ -1,0 +1,9 @@
+namespace FenvaRex.Domain.Adapter.Extensions
+{
+    /// <summary>
+    /// Declares no members.
+    /// </summary>
+    public static class TaskExecutionWrapperExtensions
+    {
+    }
+}

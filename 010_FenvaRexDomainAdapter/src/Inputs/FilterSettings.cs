@@ -1,0 +1,45 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Inputs.Interfaces;
+
+namespace FenvaRex.Domain.Adapter.Inputs
+{
+  /// <summary>
+  /// Always holds all three SearchFilters keys from construction on, so the indexers below never
+  /// miss.
+  /// </summary>
+  public class FilterSettings : Dictionary<SearchFilters,IFilterProperty>, IFilterSettings
+  {
+    #region constructors
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public FilterSettings()
+    {
+      this[SearchFilters.SpreadBetting] = new FilterProperty();
+      this[SearchFilters.ContractsForDifferences] = new FilterProperty();
+      this[SearchFilters.OptionsMarket] = new FilterProperty();
+    }
+
+    #endregion
+
+    #region properties
+    public bool CanUserFilter
+    {
+      // True when more than one visible filter is still unused. For example, three visible filters
+      // with one used gives 2, which is true.
+      [MethodImpl(MethodImplOptions.NoInlining)]
+      get { return this.Count(d => d.Value.Visible && !d.Value.IsUsed) > 1; } 
+    }
+    #endregion
+
+    #region public methods
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public void SetSettingValue(SearchFilters key, bool value)
+    {
+      // Throws KeyNotFoundException for a key not added in the constructor.
+      this[key].IsUsed = value;
+    }
+    #endregion
+  }
+}

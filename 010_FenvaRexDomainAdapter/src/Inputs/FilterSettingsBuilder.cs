@@ -1,0 +1,109 @@
+using System.Linq;
+using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Inputs.Interfaces;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Domain.Services.Interfaces;
+
+namespace FenvaRex.Domain.Adapter.Inputs
+{
+  /// <summary>
+  /// Turns the account's filter config into FilterSettings: first visibility, then which filters
+  /// start in use.
+  /// </summary>
+  public class FilterSettingsBuilder : IFilterSettingsBuilder
+  {
+    #region field
+    private readonly IInterestingItemsRepository _repository;
+    private readonly ITradingAccountsService _tradingAccountsService;
+    private IFilterSettingsConfig _filterSettingsConfig;
+    #endregion
+
+    #region constructors
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public FilterSettingsBuilder(IInterestingItemsRepository repository, ITradingAccountsService tradingAccountsService)
+    {
+      _repository = repository;
+      _tradingAccountsService = tradingAccountsService;
+    }
+    #endregion
+
+    #region private methods
+
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private void OverrideSettingsWithUserPreferences(FilterSettings filterSettings)
+    {
+      // Keeps only the filter kinds the config enables. The count decides which rule applies.
+      var availableFilterSettings = _filterSettingsConfig.Where(kvp => kvp.Value).ToDictionary(x => x.Key, x => x.Value);
+      
+      switch (availableFilterSettings.Count)
+      {
+        // When none are enabled, the values set earlier are left as they are.
+        case 0:
+          break;
+
+        // With exactly one kind enabled, every visible filter is marked used. The value read is
+        // always true, since only true entries survive the Where.
+        case 1:
+          foreach (var filterSetting in filterSettings)
+          {
+            if(filterSetting.Value.Visible == false)
+              continue;
+            
+            filterSetting.Value.IsUsed = availableFilterSettings.FirstOrDefault().Value;
+          }
+
+          break;
+        
+        default:
+          // When spread betting is enabled, options are switched off by default. For example,
+          // spreads and options both enabled gives options IsUsed false.
+          _filterSettingsConfig.TryGetValue(SearchFilters.SpreadBetting, out var spreadsBettingCfd);
+
+          if (filterSettings[SearchFilters.OptionsMarket] != null)
+          {
+            // The null checks cannot fail for a FilterSettings built by its constructor.
+            filterSettings[SearchFilters.OptionsMarket].IsUsed = filterSettings[SearchFilters.OptionsMarket].Visible && spreadsBettingCfd == false;
+          }
+
+          if(filterSettings[SearchFilters.ContractsForDifferences] != null)
+          {
+            filterSettings[SearchFilters.ContractsForDifferences].IsUsed = filterSettings[SearchFilters.ContractsForDifferences].Visible;
+          }
+
+          if (filterSettings[SearchFilters.SpreadBetting] != null)
+          {
+            filterSettings[SearchFilters.SpreadBetting].IsUsed = filterSettings[SearchFilters.SpreadBetting].Visible;
+          }
+          
+          break;
+      }
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private void SetSettingsForOptions(FilterSettings filterSettings)
+    {
+      // A missing key leaves hasOptions false, so the filter is hidden and unused.
+      _filterSettingsConfig.TryGetValue(SearchFilters.OptionsMarket, out bool hasOptions);
+      filterSettings[SearchFilters.OptionsMarket].Visible = hasOptions;
+      filterSettings[SearchFilters.OptionsMarket].IsUsed = hasOptions;
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    private void SetSettingsForSpreadsAndCFDS(FilterSettings filterSettings)
+    {
+      _filterSettingsConfig.TryGetValue(SearchFilters.SpreadBetting, out bool hasSpreads);
+      _filterSettingsConfig.TryGetValue(SearchFilters.ContractsForDifferences, out bool hasCfds);
+      
+      // Visible and IsUsed both follow the config, so an enabled kind starts out selected.
+      filterSettings[SearchFilters.SpreadBetting].Visible = hasSpreads;
+      filterSettings[SearchFilters.ContractsForDifferences].Visible = hasCfds;
+      
+      filterSettings[SearchFilters.SpreadBetting].IsUsed = hasSpreads;
+      filterSettings[SearchFilters.ContractsForDifferences].IsUsed = hasCfds;
+    }
+    #endregion
+  }
+}

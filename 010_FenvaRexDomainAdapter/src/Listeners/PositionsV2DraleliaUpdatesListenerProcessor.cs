@@ -1,0 +1,35 @@
+using FenvaRex.Domain.Adapter.Common;
+using FenvaRex.Domain.Adapter.Pools.Transactions;
+using FenvaRex.Domain.Adapter.Pools.Transactions.Interfaces;
+using FenvaRex.Domain.ChangesNotifications;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Interfaces.Updates.DraleliaListeners.Listeners;
+using FenvaRex.Domain.Interfaces.Updates.DraleliaListeners.Models;
+using FenvaRex.Domain.Interfaces.Updates.DraleliaListeners.Updates;
+using FenvaRex.Domain.Models;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Models.Subscriptions.Interfaces;
+using FenvaRex.Domain.Pools.Interfaces;
+using FenvaRex.Domain.Processors.Interfaces;
+using System.Reactive.Concurrency;
+using System.Reactive.Linq;
+using FenvaRex.Domain.Interfaces.SubscriptionsManagers;
+
+namespace FenvaRex.Domain.Adapter.Listeners
+{
+    /// <summary>
+    /// Handles streamed V2 position updates as PositionV2Change items, building on the shared
+    /// Dralelia listener processor base.
+    /// </summary>
+    public class PositionsV2DraleliaUpdatesListenerProcessor :
+        DraleliaUpdatesListenerProcessor<IPositionsV2Subscription, PositionV2Change>, IPositionsV2DraleliaUpdatesListenerProcessor
+    {
+        private readonly ISubscriptionFactory _subscriptionFactory;
+        /// <summary>
+        /// Readonly, so both the factory and the manager stay fixed for the processor's lifetime.
+        /// </summary>
+        private readonly IPositionsV2SubscriptionManager _positionsV2SubscriptionManager;
+
+    }
+}

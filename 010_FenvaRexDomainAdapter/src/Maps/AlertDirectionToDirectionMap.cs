@@ -1,0 +1,27 @@
+using FenvaRex.Domain.Adapter.Maps.Interfaces;
+using Mapster;
+using MapsterMapper;
+using SOLRIRO.FenvaRex.Endpoints.PriceAlert.Enums;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
+using SOLRIRO.Common;
+using SOLRIRO.FenvaRex.Domain.Models.Enums;
+
+namespace FenvaRex.Domain.Adapter.Maps
+{
+    public class AlertDirectionToDirectionMap : IMap
+    {
+        [SourceTrace]
+        public void Register()
+        {
+            // Rising becomes Buy; every other alert direction becomes Sell.
+            TypeAdapterConfig<AlertDirection, Direction>.ForType()
+                .MapWith(src => src == AlertDirection.Rising ? Direction.Buy : Direction.Sell);
+            // Anything but Buy becomes Sell, including any value added to Direction later.
+            TypeAdapterConfig<Direction, DirectionDTO>.ForType()
+                .MapWith(src => src == Direction.Buy ? DirectionDTO.Buy : DirectionDTO.Sell);
+
+
+
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using FenvaRex.Domain.Adapter.Maps.Interfaces;
+using Mapster;
+using SOLRIRO.FenvaRex.Endpoints.AccountInformation.DTO.Request;
+using SOLRIRO.FenvaRex.Endpoints.AccountInformation.DTO.Response;
+using SOLRIRO.Common;
+using SOLRIRO.FenvaRex.Domain.Models.Login;
+
+namespace FenvaRex.Domain.Adapter.Maps
+{
+    public class ClientAccountCreationDateMap : IMap
+    {
+        [SourceTrace]
+        public void Register()
+        {
+        }
+    }
+}

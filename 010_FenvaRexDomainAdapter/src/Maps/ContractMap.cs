@@ -1,0 +1,39 @@
+using FenvaRex.Domain.Adapter.Maps.Interfaces;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Interfaces.SubscriptionsManagers;
+using FenvaRex.Domain.Models;
+using FenvaRex.Domain.Services.Interfaces;
+using FenvaRex.Mobile.Shared.Abstractions.Models.Contracts;
+using MapsterMapper;
+using SOLRIRO.FenvaRex.Services.Price.Response.Interfaces;
+using SOLRIRO.Common;
+using ITaskFactory = FenvaRex.Domain.Factories.Interfaces.ITaskFactory;
+using ICorePriceBar = SOLRIRO.FenvaRex.Services.Price.Response.Interfaces.ICorePriceBar;
+using PriceBarDTO = SOLRIRO.FenvaRex.Services.Dralelia.DTO.PriceBarDTO;
+using PriceDTO = SOLRIRO.FenvaRex.Services.Dralelia.DTO.PriceDTO;
+using PriceSourceDTO = SOLRIRO.FenvaRex.Services.Dralelia.DTO.PriceSourceDTO;
+using QuoteAlertDTO = SOLRIRO.FenvaRex.Services.Dralelia.DTO.QuoteAlertDTO;
+
+namespace FenvaRex.Domain.Adapter.Maps
+{
+    public class ContractMap : IMap
+    {
+        /// <summary>
+        /// Held for building contract models that depend on live subscriptions.
+        /// </summary>
+        private readonly IContractSubscriptionManager _contractSubscriptionManager;
+        private readonly ITimeSpanProvider _timeSpanProvider;
+        private readonly ITaskFactory _taskFactory;
+        [SourceTrace]
+        public ContractMap(IContractSubscriptionManager contractSubscriptionManager, ITimeSpanProvider timeSpanProvider, ITaskFactory taskFactory)
+        {
+            _contractSubscriptionManager = contractSubscriptionManager;
+            _timeSpanProvider = timeSpanProvider;
+            _taskFactory = taskFactory;
+        }
+        [SourceTrace]
+        public void Register()
+        {
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Adapter.Maps.Interfaces;
+using FenvaRex.Domain.Models.TradesAndOrders;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.PositionV2;
+
+namespace FenvaRex.Domain.Adapter.Maps.DraleliaChanges
+{
+    /// <summary>
+    /// Takes no dependencies, and targets the trade history models.
+    /// </summary>
+    public class PositionV2ChangeToTradeHistoryMap : IMap
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Register()
+        {
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using System.Collections.Generic;
+using FenvaRex.Domain.Adapter.Maps.Interfaces;
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Aggregates;
+using Mapster;
+using MapsterMapper;
+using SOLRIRO.FenvaRex.Endpoints.Mocks.DTO.Response;
+
+namespace FenvaRex.Domain.Adapter.Maps
+{
+	public partial class MarketsAggregateMap : IMap
+	{
+		private readonly IMarketsAggregateFactory _marketsFactory;
+		private readonly IMapper _mapper;
+
+		public MarketsAggregateMap(IMarketsAggregateFactory marketsFactory, IMapper mapper)
+		{
+			_marketsFactory = marketsFactory;
+			_mapper = mapper;
+		}
+
+		public void Register()
+		{
+			// One markets result can yield several aggregates, hence the list target.
+			TypeAdapterConfig<MarketsResult, IList<MarketsAggregate>>.NewConfig().MapWith(x => MarketsAggregateMap.Map(x));
+		}
+	}
+}

@@ -1,0 +1,17 @@
+using FenvaRex.Domain.Adapter.Maps.Interfaces;
+using FenvaRex.Domain.Aggregates;
+using Mapster;
+using MapsterMapper;
+using SOLRIRO.FenvaRex.Endpoints.DMA.DTO.Response;
+
+namespace FenvaRex.Domain.Adapter.Maps
+{
+	public partial class OrderTypeMap : IMap
+	{
+		public void Register()
+		{
+			// Converts a DMA order type into the domain order type aggregate.
+			TypeAdapterConfig<DMATypeType, OrderTypeAggregate>.NewConfig().MapWith(x => OrderTypeMap.Map(x));
+		}
+	}
+}

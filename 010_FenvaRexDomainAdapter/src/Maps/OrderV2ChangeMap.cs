@@ -1,0 +1,34 @@
+using Mapster;
+using MapsterMapper;
+using FenvaRex.Domain.Adapter.Maps.Interfaces;
+using FenvaRex.Domain.Aggregates;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.Response;
+using ZalneLix.Domain.Core.Extensions;
+using FenvaRex.Domain.Factories.Interfaces;
+using ZalneLix.Domain.Core.Helpers;
+using ZalneLix.Domain.Core.StaticHelpers;
+using ZalneLix.Domain.Core.Enums;
+using SOLRIRO.FenvaRex.Endpoints.DMA.DTO.Response;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Domain.Adapter.Factories.Interfaces;
+using FenvaRex.Domain.Factories;
+
+namespace FenvaRex.Domain.Adapter.Maps
+{
+	public partial class OrderV2ChangeMap : IMap
+	{
+		private readonly IMapper _mapper;
+
+		public OrderV2ChangeMap(IMapper mapper)
+		{
+			_mapper = mapper;
+		}
+
+		public void Register()
+		{
+			// Turns a domain order change into the API change payload that is sent out.
+			TypeAdapterConfig<OrderChangeDetailsAggregate, OrderChangeDetailsApi>.NewConfig()
+				.MapWith(x => OrderV2ChangeMap.Map(x));
+		}
+	}
+}

@@ -1,0 +1,36 @@
+using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Adapter.Maps.Interfaces;
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
+using MapsterMapper;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO;
+
+namespace FenvaRex.Domain.Adapter.Maps
+{
+    /// <summary>
+    /// Implements IMap, so the mapping registry can call Register on it like any other map.
+    /// </summary>
+    public class StopLimitResponseMapBase : IMap
+    {
+        /// <summary>
+        /// Held with the system values repository for use in the mappings that Register sets up.
+        /// </summary>
+        readonly IStopLimitResponseFactory _stopLimitResponseFactory;
+        readonly ISystemValuesRepository _systemValuesRepository;
+        readonly IMapper _mapper;
+
+        /// <summary>
+        /// NoInlining keeps the constructor as its own frame in stack traces.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StopLimitResponseMapBase(IMapper mapper, IStopLimitResponseFactory stopLimitResponseFactory,
+            ISystemValuesRepository systemValuesRepository)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Register()
+        {
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Adapter.Maps.Interfaces;
+using MapsterMapper;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.OrderV2;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.PositionV2;
+
+namespace FenvaRex.Domain.Adapter.Maps
+{
+    /// <summary>
+    /// Uses the OrderV2 and PositionV2 change types, and needs only the mapper.
+    /// </summary>
+    public class TradeV2ChangeMap : IMap
+    {
+        readonly IMapper _mapper;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public TradeV2ChangeMap(IMapper mapper)
+        {
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Register()
+        {
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Calculators.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Domain.Services.Interfaces;
+using MapsterMapper;
+
+namespace FenvaRex.Domain.Adapter.Maps
+{
+    /// <summary>
+    /// Takes the same four dependencies as TradeRequestMap and passes all of them to it unchanged.
+    /// </summary>
+    public class UpdateTradeRequestMap : TradeRequestMap
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public UpdateTradeRequestMap(IMapper mapper, IUserRepository userRepository,
+            IDMAOrdersIDService dmaOrdersIdService, IPriceWithQuoteCalculator priceWithQuoteCalculator)
+            : base(mapper, userRepository, dmaOrdersIdService, priceWithQuoteCalculator)
+        {
+        }
+
+        /// <summary>
+        /// Overrides the TradeRequestMap registration.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void Register()
+        {
+        }
+    }
+}

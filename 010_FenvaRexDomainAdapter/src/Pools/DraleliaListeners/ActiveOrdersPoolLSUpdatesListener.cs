@@ -1,0 +1,61 @@
+using System.Diagnostics.Contracts;
+using System.Runtime.CompilerServices;
+using FenvaRex.Core;
+using FenvaRex.Domain.Adapter.Pools.DraleliaListeners.Interfaces;
+using FenvaRex.Domain.Adapter.Pools.DraleliaListeners.Interfaces.Listeners;
+using FenvaRex.Domain.ChangesNotifications;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Models.Interfaces.Aggregates;
+using FenvaRex.Domain.Pools;
+using FenvaRex.Domain.Pools.Interfaces;
+using FenvaRex.Domain.Processors.Interfaces;
+using NLog;
+
+namespace FenvaRex.Domain.Adapter.Pools.DraleliaListeners
+{
+	/// <summary>
+	/// Listens for active order changes; the same processor serves both cash equity and crypto
+	/// users.
+	/// </summary>
+	public class ActiveOrdersPoolLSUpdatesListener : 
+		TransactionPoolLSUpdatesListener<IOrder, OrderV2Change>,
+		IActiveOrdersPoolLSUpdatesListener
+	{
+		private readonly IOrdersV2DraleliaUpdatesListenerProcessor _ordersV2DraleliaUpdatesListenerProcessor;
+
+		protected override IDraleliaUpdatesListenerProcessor[] CashEquityUserProcessors
+		{
+			// A new one-element array on each read, so callers cannot change the processor set.
+			get { return new[] { _ordersV2DraleliaUpdatesListenerProcessor }; }
+		}
+
+		protected override IDraleliaUpdatesListenerProcessor[] CryptoUserProcessors
+		{
+			get { return new[] { _ordersV2DraleliaUpdatesListenerProcessor }; }
+		}
+
+		/// <summary>
+		/// New orders arriving by stream are not added to the pool here.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected override void OnAddNewItem(OrderV2Change change, int tradingAccountId, IMarketsAggregate marketsAggregate)
+		{
+		}
+
+		/// <summary>
+		/// Updates to existing orders leave the pooled item as it is.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected override void OnUpdateItem(OrderV2Change change, IOrder existingItem)
+		{
+		}
+
+		/// <summary>
+		/// Removal notifications leave the pooled order in place.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected override void OnRemoveItem(OrderV2Change change, IOrder existingItem, int tradingAccountId)
+		{
+		}
+	}
+}

@@ -1,0 +1,56 @@
+using System.Diagnostics.Contracts;
+using System.Runtime.CompilerServices;
+using FenvaRex.Core;
+using FenvaRex.Domain.Adapter.Pools.DraleliaListeners.Interfaces;
+using FenvaRex.Domain.Adapter.Pools.DraleliaListeners.Interfaces.Listeners;
+using FenvaRex.Domain.ChangesNotifications;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Pools;
+using FenvaRex.Domain.Pools.Interfaces;
+using FenvaRex.Domain.Processors.Interfaces;
+using NLog;
+
+namespace FenvaRex.Domain.Adapter.Pools.DraleliaListeners
+{
+	/// <summary>
+	/// Feeds closed orders into the order history pool; cash equity and crypto users share the one
+	/// processor.
+	/// </summary>
+	public class OrdersHistoryPoolLSUpdatesListener : 
+		TransactionPoolLSUpdatesListener<IStopLimitOrderHistory, OrderV2Change>,
+		IOrdersHistoryPoolLSUpdatesListener
+	{
+		private readonly IOrdersV2DraleliaUpdatesListenerProcessor _ordersV2DraleliaUpdatesListenerProcessor;
+
+		protected override IDraleliaUpdatesListenerProcessor[] CashEquityUserProcessors
+		{
+			get { return new[] { _ordersV2DraleliaUpdatesListenerProcessor }; }
+		}
+
+		protected override IDraleliaUpdatesListenerProcessor[] CryptoUserProcessors
+		{
+			get { return new[] { _ordersV2DraleliaUpdatesListenerProcessor }; }
+		}
+
+		/// <summary>
+		/// Null if the pool is not an IOrdersHistoryPoolInteractor, and OnAddNewItem would then
+		/// throw.
+		/// </summary>
+		private IOrdersHistoryPoolInteractor OrdersHistoryPoolInteractor { get { return Pool as IOrdersHistoryPoolInteractor; } }
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected override void OnAddNewItem(OrderV2Change change, int tradingAccountId)
+		{
+			// Only a change that has both a close date and an order id becomes a history entry;
+			// anything else is skipped without notice.
+			if (!change.CloseDate.HasValue || !change.OrderId.HasValue)
+				return;
+
+			var newItem = change.CreateNewStopLimitOrderHistory();
+			// The new entry is stamped with the account it is filed under, so the item and the
+			// dictionary key agree.
+			newItem.TradingAccountId = tradingAccountId;
+			OrdersHistoryPoolInteractor.AddItem(tradingAccountId, newItem);
+		}
+	}
+}

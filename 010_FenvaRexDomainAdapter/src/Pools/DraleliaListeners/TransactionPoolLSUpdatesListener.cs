@@ -1,0 +1,198 @@
+using System.Collections.Generic;
+using System.Reactive.Linq;
+using System.Threading.Tasks;
+using FenvaRex.Domain.Adapter.Models;
+using FenvaRex.Domain.Adapter.Models.Interfaces;
+using FenvaRex.Domain.Adapter.Pools.DraleliaListeners.Interfaces;
+using FenvaRex.Domain.Adapter.Pools.DraleliaListeners.Interfaces.Listeners;
+using FenvaRex.Domain.Adapter.Pools.DraleliaListeners.Interfaces.V2.LS;
+using FenvaRex.Domain.ChangesNotifications;
+using FenvaRex.Domain.Exceptions;
+using FenvaRex.Domain.Extensions;
+using FenvaRex.Domain.Listeners.Interfaces;
+using FenvaRex.Domain.Models;
+using FenvaRex.Domain.Models.Base.Adapter;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Models.Interfaces.Aggregates;
+using FenvaRex.Domain.Pools.Abstractions;
+using FenvaRex.Domain.Pools.Interfaces;
+using FenvaRex.Domain.Processors.Interfaces;
+using FenvaRex.Domain.Repositories.Crypto.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Domain.Services.Interfaces;
+using MapsterMapper;
+
+namespace FenvaRex.Domain.Adapter.Pools.DraleliaListeners
+{
+    /// <summary>
+    /// Base for listeners that map one kind of streamed V2 change onto a pool of TPoolItem.
+    /// TLsV2ChangeType is constrained to a reference type, so a change can be null.
+    /// </summary>
+    public abstract class TransactionPoolLSUpdatesListener<TPoolItem, TLsV2ChangeType> :
+        ITransactionPoolLSUpdatesListener<TPoolItem>,
+        IDraleliaChangeListener
+        where TLsV2ChangeType : class
+    {
+        private readonly IActiveDMAOrdersDraleliaUpdatesListenerProcessor _activeDMAOrdersDraleliaUpdatesListenerProcessor;
+
+        private readonly IDraleliaUpdatesListenerProcessor[] _defaultProcessors;
+
+        private readonly IOrderV2ChangeHandlingValidator _orderV2ChangeHandlingValidator;
+
+        private readonly IActiveOrdersDraleliaUpdatesListenerProcessor
+            _activeOrdersDraleliaUpdatesListenerProcessor;
+
+        private readonly IMarketsRepository _marketsRepository;
+
+        private readonly IMapper _mapper;
+
+        private readonly IUserRepository _userRepository;
+
+        /// <summary>
+        /// Holds the single interactor this listener feeds; PoolInteractor exposes it to
+        /// subclasses.
+        /// </summary>
+        private ITransactionsPoolInteractor<TPoolItem> _poolInteractor;
+
+        protected TransactionPoolLSUpdatesListener(IUserRepository userRepository, IMarketsRepository marketsRepository,
+            IMapper mapper,
+            IOrderV2ChangeHandlingValidator orderV2ChangeHandlingValidator,
+            IActiveOrdersDraleliaUpdatesListenerProcessor activeOrdersDraleliaUpdatesListenerProcessor,
+            IActiveDMAOrdersDraleliaUpdatesListenerProcessor activeDMAOrdersDraleliaUpdatesListenerProcessor)
+        {
+        }
+
+        protected IOrderV2ChangeHandlingValidator OrderV2ChangeHandlingValidator
+        {
+            get;
+        }
+
+        protected IActiveOrdersDraleliaUpdatesListenerProcessor ActiveOrdersDraleliaUpdatesListenerProcessor
+        {
+            get;
+        }
+
+        protected IMarketsRepository MarketsRepository
+        {
+            get;
+        }
+
+        protected IMapper Mapper
+        {
+            get;
+        }
+
+        protected IUserRepository UserRepository
+        {
+            get;
+        }
+
+        protected ITransactionsPoolInteractor<TPoolItem> PoolInteractor
+        {
+            get;
+            // The setter is private, so subclasses can read the interactor but only this class can
+            // replace it.
+            private set;
+        }
+
+        /// <summary>
+        /// Virtual so each subclass supplies its own processor set per user type; a subclass that
+        /// does not override them inherits these.
+        /// </summary>
+        protected virtual IDraleliaUpdatesListenerProcessor[] CryptoUserProcessors
+        {
+            get;
+        }
+
+        protected virtual IDraleliaUpdatesListenerProcessor[] CashEquityUserProcessors
+        {
+            get;
+        }
+
+        /// <summary>
+        /// Private, so the DMA processor set cannot be overridden by subclasses.
+        /// </summary>
+        private IDraleliaUpdatesListenerProcessor[] DMAUserProcessors
+        {
+            get;
+        }
+
+        /// <summary>
+        /// Returns the pool item the change refers to, taken from a snapshot of all items; this
+        /// decides whether a change updates or removes an item or adds a new one.
+        /// </summary>
+        protected abstract TPoolItem GetExistingPoolItemForLsChange(List<TPoolItem> allItems, TLsV2ChangeType change);
+
+        protected abstract Task OnCollectionsUpdate(DraleliaUpdatesDeliveredParamsV1 updatesDeliveredParams);
+
+        /// <summary>
+        /// The id returned here is what the change is tracked by.
+        /// </summary>
+        protected abstract string GetChangeId(TLsV2ChangeType change);
+
+        /// <summary>
+        /// Asynchronous so the decision may depend on data that has to be awaited before the change
+        /// is handled.
+        /// </summary>
+        protected abstract Task<bool> ChangeShouldBeProcessedByV2(TLsV2ChangeType changeType);
+
+        public void AddChangesListener(ITransactionsPoolInteractor<TPoolItem> listener)
+        {
+        }
+
+        public void RemoveChangesListener(ITransactionsPoolInteractor<TPoolItem> listener)
+        {
+        }
+
+        /// <summary>
+        /// Two add overloads exist, one with a markets aggregate for items that need market data;
+        /// subclasses override whichever one they use.
+        /// </summary>
+        protected virtual void OnAddNewItem(TLsV2ChangeType change, int tradingAccountId,
+            IMarketsAggregate marketsAggregate)
+        {
+        }
+
+        protected virtual void OnAddNewItem(TLsV2ChangeType change, int tradingAccountId)
+        {
+        }
+
+        protected virtual void OnUpdateItem(TLsV2ChangeType change, TPoolItem existingItem)
+        {
+        }
+
+        /// <summary>
+        /// The trading account id is passed as well as the existing item, so a removal can be tied
+        /// to its account.
+        /// </summary>
+        protected virtual void OnRemoveItem(TLsV2ChangeType change, TPoolItem existingItem, int tradingAccountId)
+        {
+        }
+
+        #region IDraleliaChangeListener
+
+        protected virtual void OnEnqueueUpdates(string id)
+        {
+        }
+
+        /// <summary>
+        /// Explicit interface implementation: reachable only through IDraleliaChangeListener,
+        /// not as a public member of the class.
+        /// </summary>
+        void IDraleliaChangeListener.DraleliaUpdateEnqueued(string id)
+        {
+        }
+
+        void IDraleliaChangeListener.OnUndeliveredUpdateTimeout(
+            IDraleliaUpdatesUndeliveredParameter draleliaUpdatesDeliveredParams)
+        {
+        }
+
+        private void OnUndeliveredUpdateTimeout(
+            IDraleliaUpdatesUndeliveredParameter updatesUndeliveredParam)
+        {
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,51 @@
+using FenvaRex.Domain.Adapter.Pools.Abstractions;
+using FenvaRex.Domain.Adapter.Pools.Transactions.Interfaces;
+using FenvaRex.Domain.ChangesNotifications;
+using FenvaRex.Domain.Factories;
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Models;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Pools.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Domain.Services.Interfaces;
+using FenvaRex.Domain.Services.Interfaces.Factories;
+using FenvaRex.Mobile.Core.Utilities.Extensions;
+using System.Threading.Tasks;
+using SOLRIRO.FenvaRex.Common;
+using Task = System.Threading.Tasks.Task;
+
+namespace FenvaRex.Domain.Adapter.Pools
+{
+    [SingleInstanceIoCRegistration(false)]
+    public class MarginPool : Pool<IMargin, IPendingMarginTransaction>, IMarginPool
+    {
+        private readonly IMarginRepository _marginRepository;
+        private readonly IMarginFactory _marginFactory;
+        private IMargin _margin;
+        
+        public MarginPool(IMarginRepository marginRepository, IMarginFactory marginFactory)
+        {
+            _marginRepository = marginRepository;
+            _marginFactory = marginFactory;
+        }
+
+        private void Subscribe()
+        {
+            // Removing before adding keeps repeated Subscribe calls from attaching the handler
+            // twice, which would apply each change twice.
+            _marginRepository.MarginOnValueChanged -= MarginOnValueChanged;
+            _marginRepository.MarginOnValueChanged += MarginOnValueChanged;
+        }
+
+        /// <summary>
+        /// Assumes _margin has already been created; a notification arriving earlier would throw.
+        /// </summary>
+        private void MarginOnValueChanged(object sender, ClientAccountMarginChange e)
+        {
+            // Cash balance and indicators are replaced as a pair from the same notification, so
+            // they always reflect one change.
+            _margin.Balance = e.CashBalance;
+            _margin.MarginIndicators = e.MarginIndicators;
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics.Contracts;
+using FenvaRex.Domain.Adapter.Pools.Transactions.Interfaces;
+using FenvaRex.Domain.Adapter.Pools.Transactions.Interfaces.Base;
+
+namespace FenvaRex.Domain.Adapter.Pools.Transactions
+{
+	/// <summary>
+	/// Carries a per-account snapshot of items into the pool as one unit; the dictionary is held by
+	/// reference, so later edits by the caller show through.
+	/// </summary>
+	public class PendingItemsTransaction<T> : IPendingItemsTransaction<T>
+	{
+		private readonly IDictionary<int, IList<T>> _items;
+
+		#region C-tor
+		public PendingItemsTransaction(IDictionary<int, IList<T>> items)
+		{
+			Contract.Requires<ArgumentNullException>(items != null);
+
+			_items = items;
+		}
+		#endregion
+
+		public IDictionary<int, IList<T>> Items => _items;
+	}
+}

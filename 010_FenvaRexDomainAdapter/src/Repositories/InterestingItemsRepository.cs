@@ -1,0 +1,125 @@
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
+using System;
+using System.Linq;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using FenvaRex.Domain.Adapter.Api;
+using FenvaRex.Domain.Exceptions;
+using FenvaRex.Domain.Extensions;
+using FenvaRex.Domain.Interfaces;
+using SOLRIRO.FenvaRex.Endpoints.Messages;
+using SOLRIRO.FenvaRex.Endpoints.Messages.DTO;
+using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Adapter.Deserializers.Interfaces;
+using FenvaRex.Domain.Adapter.Service.Interfaces;
+using FenvaRex.Domain.Models.Models;
+using FenvaRex.Domain.Services.Interfaces;
+using FenvaRex.Domain.Adapter.Storages.Interfaces;
+using Newtonsoft.Json;
+using NLog;
+using SOLRIRO.FenvaRex.Common;
+
+namespace FenvaRex.Domain.Adapter.Repositories
+{
+    [SingleInstanceIoCRegistration]
+    public partial class InterestingItemsRepository :
+        IInterestingItemsRepository,
+        IInterestingRetrieveActions,
+        ICachedDataContainer
+    {
+        /// <summary>
+        /// Application identifier for client message requests.
+        /// </summary>
+        private const int ClientApplicationId = 1;
+
+        private static Logger AnotarLogger = FenvaRexLoggerUtil.Instance.GetLogger(typeof(InterestingItemsRepository));
+
+        /// <summary>
+        /// The endpoint is Lazy, so it is built only on the first API fetch, not when the
+        /// repository is constructed.
+        /// </summary>
+        private readonly Lazy<IMessagesEndpoint> _messagesEndpoint;
+        private readonly IUserRepository _userRepository;
+        private readonly ICulturesRepository _culturesRepository;
+        private readonly ICiDictionaryFormatDeserializer _ciDictionaryFormatDeserializer;
+        private readonly IInterestingItemsOverrideHandler _interestingItemsOverrideHandler;
+        private readonly IInterestingItemsLocalStorage _interestingItemsLocalStorage;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public InterestingItemsRepository(Lazy<IMessagesEndpoint> messagesEndpoint,
+            IUserRepository userRepository,
+            ICulturesRepository culturesRepository,
+            ICiDictionaryFormatDeserializer ciDictionaryFormatDeserializer,
+            IInterestingItemsOverrideHandler interestingItemsOverrideHandler,
+            IInterestingItemsLocalStorage interestingItemsLocalStorage)
+        {
+            _messagesEndpoint = messagesEndpoint;
+            _userRepository = userRepository;
+            _culturesRepository = culturesRepository;
+            _ciDictionaryFormatDeserializer = ciDictionaryFormatDeserializer;
+            _interestingItemsOverrideHandler = interestingItemsOverrideHandler;
+            _interestingItemsLocalStorage = interestingItemsLocalStorage;
+
+            // Items cached earlier are loaded at construction, so AreInterestingItemsLoaded can be
+            // true before any API call.
+            LoadInterestingItemsFromLocalStorage();
+        }
+
+        public bool AreInterestingItemsLoaded => _interestingItemsLocalStorage.AreInterestingItemsLoaded;
+        /// <summary>
+        /// Read on each access, so a change of main account is picked up on the next fetch.
+        /// </summary>
+        private int AccountOperatorIdForMainAccount => _userRepository.GetAccountOperatorIdForMainAccount();
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void InvalidateCache()
+        {
+            _interestingItemsLocalStorage.Clear();
+        }
+
+        private async Task<bool> GetInterestingItemsFromAPIAsync()
+        {
+            AnotarLogger.Trace("GetInterestingItemsFromAPIAsync of Ringer");
+
+            int accountOperatorId = AccountOperatorIdForMainAccount;
+            var response = await _messagesEndpoint.Value.GetInterestingItemsAsync(1, accountOperatorId);
+
+            // A null reply or an empty translation list returns false and leaves the cache
+            // untouched.
+            if (response?.Translations == null || response.Translations.Length < 1)
+            {
+                AnotarLogger.Trace("GetInterestingItemsFromAPIAsync of Ringer no Translation");
+                return false;
+            }
+
+            AnotarLogger.Trace("GetInterestingItemsFromAPIAsync of Ringer before parseKeyValuePairs");
+
+            // Pairs are joined as "key:value" for the override handler; if it returns null, the
+            // raw translations are used, and a duplicate key then makes ToDictionary throw.
+            var parsedItems =
+                _interestingItemsOverrideHandler.ParseKeyValuePairs(response.Translations.Select(t => t.Key + ":" + t.Value)) ?? response.Translations.ToDictionary(api => api.Key, api => api.Value);
+            // The fetched pairs go through the override handler a second time inside
+            // AddInterestingItemsToCache.
+            AddInterestingItemsToCache(parsedItems, accountOperatorId);
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void AddInterestingItemsToCache(Dictionary<string, string> translationKeyValuePairs, int accountOperatorId)
+        {
+            // When the override handler returns null, the dictionary passed in is stored
+            // unchanged.
+            Dictionary<string, string> dictionary =
+                _interestingItemsOverrideHandler.ParseKeyValuePairs(translationKeyValuePairs.Select(tkv => tkv.Key + ":" + tkv.Value))
+                ?? translationKeyValuePairs;
+
+            var interestingItems = dictionary.Select(tkv => new ApiClientApplicationMessageTranslationDTO { Key = tkv.Key, Value = tkv.Value }).ToList();
+
+            _interestingItemsLocalStorage.SetInterestingItems(interestingItems);
+            // The items are stored before the account operator ID, so the stored ID is tied to the
+            // set just written.
+            _interestingItemsLocalStorage.SetAccountOperatorId(accountOperatorId);
+        }
+    }
+}

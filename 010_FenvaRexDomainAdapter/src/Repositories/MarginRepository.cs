@@ -1,0 +1,38 @@
+using FenvaRex.Domain.Adapter.Api;
+using FenvaRex.Domain.Adapter.Extensions;
+using FenvaRex.Domain.Exceptions;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
+using MapsterMapper;
+using Newtonsoft.Json;
+using NLog;
+using SOLRIRO.FenvaRex.Common;
+using SOLRIRO.FenvaRex.Endpoints.Margin;
+using System.Runtime.CompilerServices;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
+using SOLRIRO.FenvaRex.Endpoints.Margin.DTO.Request;
+using FenvaRex.Domain.Adapter.Service;
+
+namespace FenvaRex.Domain.Adapter.Repositories
+{
+    /// <summary>
+    /// Registered as a single instance sharing the margin endpoint, user repository and mapper.
+    /// </summary>
+    [SingleInstanceIoCRegistration]
+    public class MarginRepository : IMarginRepository
+    {
+        private readonly IMarginEndpoint _marginEndpoint;
+        private readonly IUserRepository _userRepository;
+        private readonly IMapper _mapper;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public MarginRepository(IMarginEndpoint marginEndpoint, IUserRepository userRepository, IMapper mapper)
+        {
+            _marginEndpoint = marginEndpoint;
+            _userRepository = userRepository;
+            // Only dependencies are kept; the constructor makes no calls and loads nothing.
+            _mapper = mapper;
+        }
+    }
+
+}

@@ -1,0 +1,28 @@
+using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Repositories.Interfaces;
+using SOLRIRO.FenvaRex.Common;
+
+namespace FenvaRex.Domain.Adapter.Repositories
+{
+    [SingleInstanceIoCRegistration(false)]
+    public partial class PositionRepository : IPositionRepository
+    {
+        /// <summary>
+        /// Holds an ITradeRepository despite the endpoint-style name; go by the type.
+        /// </summary>
+        private readonly ITradeRepository _tradesAndOrdersEndpoint;
+        private readonly IDMATradeRepository _dmaTradeRepository;
+
+        #region ctor
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public PositionRepository(ITradeRepository tradesAndOrdersEndpoint, IDMATradeRepository dmaTradeRepository)
+        {
+            // No null checks here; a null argument surfaces on first use.
+            this._tradesAndOrdersEndpoint = tradesAndOrdersEndpoint;
+            this._dmaTradeRepository = dmaTradeRepository;
+        }
+
+        #endregion ctor
+    }
+}

@@ -1,0 +1,64 @@
+#region usings
+
+using JetBrains.Annotations;
+using System.Collections.Generic;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
+using MapsterMapper;
+using System.Threading.Tasks;
+using SOLRIRO.FenvaRex.Common;
+using SOLRIRO.FenvaRex.Endpoints.Market;
+
+#endregion
+
+namespace FenvaRex.Domain.Adapter.Repositories
+{
+    [SingleInstanceIoCRegistration]
+    [UsedImplicitly]
+    public class TagsRepository : ITagsRepository
+    {
+        #region Properties
+
+        private readonly IMarketEndpoint _marketService;
+        private readonly IUserRepository _userRepository;
+        private readonly IMapper _mapper;
+
+        #endregion
+
+        #region Methods
+
+        #region Public
+
+        #region ITagsRepository Members
+
+        #endregion
+
+        #region ITagsRepository
+
+        public TagsRepository(
+            IMarketEndpoint marketService,
+            IUserRepository userRepository,
+            IMapper mapper)
+        {
+            _marketService = marketService;
+            _userRepository = userRepository;
+            _mapper = mapper;
+        }
+
+        /// <summary>
+        /// Tags are requested for the default trading account; if there is no signed-in account,
+        /// the code passed is null.
+        /// </summary>
+        public async Task<IList<IMarketTag>> GetMarketTags()
+        {
+            var apiInformationTagLookupResponseDTO = await _marketService.GetFenvaRexMarketTags(
+                _userRepository.CurrentTradingAccountCode);
+            return _mapper.Map<IList<IMarketTag>>(apiInformationTagLookupResponseDTO.MarketTags);
+        }
+
+        #endregion
+
+        #endregion
+        #endregion
+    }
+}

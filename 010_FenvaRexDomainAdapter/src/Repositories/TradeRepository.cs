@@ -1,0 +1,187 @@
+#region usings
+
+using FenvaRex.Domain.Enums.OrderRequestsV2;
+using FenvaRex.Domain.Exceptions;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Models.Interfaces.OrderRequestsV2;
+using FenvaRex.Domain.Models.Interfaces.OrderRequestsV2.Base;
+using FenvaRex.Domain.Processors.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
+using JetBrains.Annotations;
+using MapsterMapper;
+using System;
+using System.Collections.Concurrent;
+using System.Threading;
+using System.Threading.Tasks;
+using SOLRIRO.FenvaRex.Common;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.Request;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.Response;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
+using SOLRIRO.Mocks.AppIntegration.Services.Interfaces;
+using IDraleliaUndeliveredUpdatesHandler = FenvaRex.Domain.Processors.Interfaces.IDraleliaUndeliveredUpdatesHandler;
+using IUpdateTradeRequest = FenvaRex.Domain.Models.Interfaces.IUpdateTradeRequest;
+using NewTradeOrderRequestDTO = SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.Request.NewTradeOrderRequestDTO;
+using PlaceOrderResponse = FenvaRex.Domain.Models.PlaceOrderResponse;
+using RawNotification = FenvaRex.Domain.Models.RawNotification;
+
+#endregion
+
+namespace FenvaRex.Domain.Adapter.Repositories
+{
+    [SingleInstanceIoCRegistration]
+    [UsedImplicitly]
+    public class TradeRepository : ITradeRepository
+    {
+        #region Constants
+
+        public const string NoMarketSetExceptionMessage = "No market set for this trade";
+        public const string NoCurrentPriceExceptionMessageFormat = "{0} did not received any current price";
+
+        #endregion
+
+        #region Properties
+
+        private readonly ITradesAndOrdersEndpoint _tradesAndOrdersEndpoint;
+        private readonly IMapper _mapper;
+        private readonly IDraleliaUndeliveredUpdatesHandler _draleliaUndeliveredUpdatesHandler;
+        private readonly IMockApiAndLsService _mockApiAndLsService;
+
+        #endregion
+
+        #region Methods
+
+        #region Constructors
+
+        public TradeRepository(
+            ITradesAndOrdersEndpoint tradesAndOrdersEndpoint,
+            IMapper mapper,
+            IDraleliaUndeliveredUpdatesHandler draleliaUndeliveredUpdatesHandler,
+            IMockApiAndLsService mockApiAndLsService)
+        {
+            _tradesAndOrdersEndpoint = tradesAndOrdersEndpoint;
+            _mapper = mapper;
+            _draleliaUndeliveredUpdatesHandler = draleliaUndeliveredUpdatesHandler;
+            _mockApiAndLsService = mockApiAndLsService;
+        }
+
+        #endregion
+
+        #region Private
+
+        private void ValidateIfNeeded(IOrderRequestV2Base orderRequestV2Base)
+        {
+            orderRequestV2Base.Validate();
+        }
+
+        #endregion
+
+        #region Public
+
+        #region IEndpointController Members
+
+        #endregion
+
+        #region ITradeRepository
+
+        /// <summary>
+        /// An empty OCO list is sent as null, so the request never carries an empty list.
+        /// </summary>
+        public async Task<ITradeOrder> AmendTradeOrder(IUpdateTradeRequest updateTradeRequest)
+        {
+            var updateTradeOrderRequestDTO = new UpdateTradeOrderRequestDTO
+            {
+                TradingAccountId = updateTradeRequest.TradingAccountId,
+                TradeOrderID = updateTradeRequest.OrderId,
+                Price = updateTradeRequest.Price,
+                TriggerPrice = updateTradeRequest.TriggerPrice,
+                IsTrade = updateTradeRequest.IsTrade,
+                ReferencePrice1 = updateTradeRequest.ReferencePrice,
+                OcoOrder = updateTradeRequest.OcoOrder == null || updateTradeRequest.OcoOrder.Count == 0
+                    ? null
+                    : updateTradeRequest.OcoOrder,
+                Direction = updateTradeRequest.Direction
+            };
+
+            var apiTradeOrderResponseDTO = await _tradesAndOrdersEndpoint.UpdateTradeOrder(updateTradeOrderRequestDTO);
+
+            return _mapper.Map<ITradeOrder>(apiTradeOrderResponseDTO);
+        }
+
+        /// <summary>
+        /// Closing is sent as a new market order against the position; the order type is always
+        /// Market whatever the request holds.
+        /// </summary>
+        public async Task<ITradeOrder> ClosePosition(IClosePositionRequest closePositionRequest)
+        {
+            var newTradeOrderRequestDTO = new NewTradeOrderRequestDTO()
+            {
+                TradingAccountId = closePositionRequest.TradingAccountId,
+                PositionId = closePositionRequest.PositionId,
+                IsBuy = closePositionRequest.IsBuy,
+                ReferencePrice1 = closePositionRequest.ReferencePrice,
+                Quantity = closePositionRequest.Size,
+                BypassMarketId = closePositionRequest.BypassMarketId,
+                AuditId = closePositionRequest.AuditId,
+                Origin = closePositionRequest.Origin,
+                OrderType = OrderTypes.Market,
+                TriggerPrice = closePositionRequest.TriggerPrice,
+            };
+
+            var apiTradeOrderResponseDTO = await _tradesAndOrdersEndpoint.ClosePosition(newTradeOrderRequestDTO);
+
+            return _mapper.Map<ITradeOrder>(apiTradeOrderResponseDTO);
+        }
+
+        public async Task<IPlaceOrderResponse> RequestTrade(
+            ITradeRequestV2 tradeRequest,
+            CancellationToken cancellationToken)
+        {
+            // In mock mode this sets a static flag that is never reset here, so it stays on for
+            // the rest of the process.
+            if (_mockApiAndLsService.IsWorkingInMockMode())
+            {
+                //seed the old one to react with the new one
+                RawNotification.ENABLE_SEND_SUBSYSTEM = true;
+            }
+
+            // Validation runs before mapping, so a request that fails validation is never sent.
+            ValidateIfNeeded(tradeRequest);
+
+            var apiResponse = await _tradesAndOrdersEndpoint.PlaceOrder(
+                _mapper.Map<ApiPlaceOrderRequestDTO>(tradeRequest), cancellationToken);
+
+            return _mapper.Map<PlaceOrderResponse>(apiResponse);
+        }
+
+        public async Task<IPlaceOrderResponse> RequestTradeAgainstQuote(
+            ITradeAgainstQuoteRequestV2 tradeAgainstQuoteRequestV2,
+            CancellationToken cancellationToken)
+        {
+            ValidateIfNeeded(tradeAgainstQuoteRequestV2);
+
+            var apiResponse = await _tradesAndOrdersEndpoint
+                .PlaceOrder(_mapper.Map<ApiPlaceOrderRequestDTO>(tradeAgainstQuoteRequestV2), cancellationToken);
+
+            return _mapper.Map<PlaceOrderResponse>(apiResponse);
+        }
+
+        public async Task<IPlaceOrderResponse> RequestRfqOrder(
+            IRfqOrderRequestV2 rfqOrderRequestV2,
+            CancellationToken cancellationToken)
+        {
+            ValidateIfNeeded(rfqOrderRequestV2);
+            
+            var apiResponse = await _tradesAndOrdersEndpoint
+                .PlaceOrder(_mapper.Map<ApiPlaceOrderRequestDTO>(rfqOrderRequestV2), cancellationToken);
+
+            return _mapper.Map<PlaceOrderResponse>(apiResponse);
+        }
+
+        #endregion
+
+        #endregion
+        #endregion
+    }
+}

@@ -1,0 +1,69 @@
+using FenvaRex.Domain.Adapter.Common;
+using FenvaRex.Domain.Adapter.Common.Extensions;
+using FenvaRex.Domain.Adapter.Common.Interfaces;
+using FenvaRex.Domain.Adapter.Factories.Interfaces;
+using FenvaRex.Domain.Adapter.Service.Interfaces;
+using FenvaRex.Domain.Adapter.Timers;
+using FenvaRex.Domain.Exceptions;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
+using NLog;
+using System.Collections.Generic;
+using System.Threading;
+using System.Timers;
+
+namespace FenvaRex.Domain.Adapter.Service
+{
+    public partial class FxCurrencyRatesRefresher : IFxCurrencyRatesRefresher
+    {
+        /// <summary>
+        /// Passed to the timer's Start, so the refresh interval is 30 in whatever unit
+        /// ITimerWrapper.Start uses.
+        /// </summary>
+        private const int DefaultRefreshMinutes = 30;
+
+        private readonly IInterestingItemsRepository _interestingItemsRepository;
+        private readonly IMarketsDetailsRepository _marketsDetailsRepository;
+        private readonly ITimerWrapperFactory _timerWrapperFactory;
+
+        private IList<IFxConversionRate> _rates;
+        private ITimerWrapper _refreshTimer;
+        private CancellationTokenSource _cancellationTokenSource;
+
+        public FxCurrencyRatesRefresher(IInterestingItemsRepository interestingItemsRepository, IMarketsDetailsRepository marketsDetailsRepository, ITimerWrapperFactory timerWrapperFactory)
+        {
+            _interestingItemsRepository = interestingItemsRepository;
+            _marketsDetailsRepository = marketsDetailsRepository;
+            _timerWrapperFactory = timerWrapperFactory;
+        }
+
+        /// <summary>
+        /// Must only run after StartRefreshTimer has set _refreshTimer. Otherwise the Dispose call
+        /// throws.
+        /// </summary>
+        public void CancelRefreshTimer()
+        {
+            _refreshTimer.Dispose();
+            // Cancels the token that any refresh still running was given.
+            _cancellationTokenSource.Cancel();
+        }
+
+        public void StartRefreshTimer()
+        {
+            // Each call makes a new timer and does not dispose one made earlier, so calling this
+            // twice leaves two handlers raising refreshes.
+            _refreshTimer = _timerWrapperFactory.CreateTimer();
+            _refreshTimer.Elapsed += RefreshTimerElapsed;
+            _refreshTimer.Start(DefaultRefreshMinutes);
+        }
+
+        /// <summary>
+        /// async void on an event handler means exceptions from RefreshRates are not observed by
+        /// any caller.
+        /// </summary>
+        private async void RefreshTimerElapsed(object sender, ElapsedEventArgs e)
+        {
+            await RefreshRates(_cancellationTokenSource.Token);
+        }
+    }
+}

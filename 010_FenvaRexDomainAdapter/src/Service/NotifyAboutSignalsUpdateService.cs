@@ -1,0 +1,38 @@
+using FenvaRex.Domain.Adapter.Common;
+using FenvaRex.Domain.Adapter.Common.Extensions;
+using FenvaRex.Domain.Adapter.Common.Interfaces;
+using FenvaRex.Domain.Adapter.Service.Interfaces;
+using NLog;
+using SOLRIRO.FenvaRex.Common;
+using Logger = NLog.Logger;
+
+namespace FenvaRex.Domain.Adapter.Service
+{
+    [SingleInstanceIoCRegistration(false)]
+    public class NotifyAboutSignalsUpdateService : INotifyAboutSignalsUpdateService
+    {
+        /// <summary>
+        /// Keeps one handler only. Adding another replaces the one before.
+        /// </summary>
+        ISignalUpdateHandler _handler;
+
+        public void AddNotificationHandler(ISignalUpdateHandler handler)
+        {
+            _handler = handler;
+        }
+
+        /// <summary>
+        /// Does nothing, so a handler stays registered until another is added.
+        /// </summary>
+        public void RemoveNotificationHandler(ISignalUpdateHandler handler)
+        {
+        }
+
+        public void Notify(int signalId)
+        {
+            // Each signal id is sent on its own as a one-element array. With no handler the call
+            // does nothing.
+            _handler?.OnAdd(new[] { signalId });
+        }
+    }
+}

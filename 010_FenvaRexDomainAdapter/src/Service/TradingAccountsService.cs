@@ -1,0 +1,106 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using JetBrains.Annotations;
+using MapsterMapper;
+using NLog;
+using SOLRIRO.FenvaRex.Common;
+using SOLRIRO.FenvaRex.Common.Extensions;
+using FenvaRex.Domain.Exceptions;
+using FenvaRex.Domain.Models.Enums;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Domain.Services.Interfaces;
+
+namespace FenvaRex.Domain.Adapter.Service
+{
+    [ManualIoCRegistration]
+    public partial class TradingAccountsService : ITradingAccountsService
+    {
+        public const string NoOpenTradingAccountExceptionMessage = "No open accounts for trading";
+        public const string NoOpenTradingAccountOfRequestedTypeExceptionMessageFormat = "No appropriate trading account found for trading on {0}";
+
+        private readonly IMapper _mapper;
+        private readonly Lazy<IUserRepository> _userRepository;
+
+        private IAccountInformation _currentTradingAccount;
+        /// <summary>
+        /// 0 means no account chosen. The getter below then falls back to the user's first account.
+        /// </summary>
+        private int _selectedTradingAccountId;
+
+        private static readonly Logger AnotarLogger = LogManager.GetCurrentClassLogger();
+
+        public TradingAccountsService(
+            IMapper mapper,
+            Lazy<IUserRepository> userRepository)
+        {
+            _mapper = mapper;
+            _userRepository = userRepository;
+        }
+
+        public int SelectedTradingAccountId { set => _selectedTradingAccountId = value; }
+
+        /// <summary>
+        /// Has no setter and is never assigned here, so it always returns the enum's default value.
+        /// </summary>
+        public AccountType AccountType { get; }
+
+        /// <summary>
+        /// Only accounts with an OperatorId count. Null when no user is logged in.
+        /// </summary>
+        [CanBeNull]
+        public IList<IAccountInformation> TradingAccountsForCurrentlySelectedClientAccount =>
+            User?.UserAccountInformation.Where(x => x.OperatorId != null).ToArray();
+
+        public IAccountInformation CurrentTradingAccount
+        {
+            get
+            {
+                // The cache is only used while its id still matches the selected id, so changing
+                // SelectedTradingAccountId makes the next read look up again.
+                if (_currentTradingAccount != null && _currentTradingAccount.AccountId == _selectedTradingAccountId) return _currentTradingAccount;
+                var user = User;
+
+                if (user == null || !user.UserAccountInformation.Any())
+                    throw new CriticalException(localize("Models__Trading_NoMatchingTradingAccount", "No trading account can be found for your username."));
+
+                // Example: if the selected id is 0 and the first account has id 42, the selection
+                // is stored as 42 from now on.
+                _selectedTradingAccountId = _selectedTradingAccountId == 0 ? user.UserAccountInformation.First().AccountId : _selectedTradingAccountId;
+
+                var currentTradingAccount = user.UserAccountInformation.FirstOrDefault(x => x.AccountId == _selectedTradingAccountId);
+
+                if (currentTradingAccount == null)
+                {
+                    // Raised when a nonzero selected id matches none of the user's accounts.
+                    throw new CriticalException($"{localize("Models__Trading_NoMatchingTradingAccount", "No trading account can be found for your username.")}");
+                }
+
+                _currentTradingAccount = currentTradingAccount;
+                return _currentTradingAccount;
+            }
+        }
+
+        private IUser User
+        {
+            get
+            {
+                // The username is read from the app data store on every access. A null username
+                // means no user.
+                var username = AMS.AppDataStore.GetAppDataValueForKey<string>(Constants.ApplicationValueKeyPrefix + Constants.AccountUsername);
+                if (username is null) return null;
+                var user = _userRepository.Value.GetUserByUsername(username);
+                return user;
+            }
+        }
+
+        public void ClearTradingAccount()
+        {
+            // Resets both the cache and the selection, so the next read falls back to the first
+            // account again.
+            _selectedTradingAccountId = 0;
+            _currentTradingAccount = null;
+        }
+    }
+}

@@ -1,0 +1,162 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
+using FenvaRex.Domain.Adapter.Helpers;
+using SOLRIRO.FenvaRex.Common;
+using FenvaRex.Domain.Events.Subscription.Arguments;
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Interfaces;
+using FenvaRex.Domain.Interfaces.SubscriptionsManagers.Base;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Domain.Services.Interfaces;
+using SOLRIRO.FenvaRex.Endpoints.Mocks;
+using SOLRIRO.FenvaRex.Endpoints.Mocks.DTO;
+using SOLRIRO.FenvaRex.Endpoints.Mocks.RequestParameters;
+using SOLRIRO.FenvaRex.Services.Dralelia.LsTableSubscriptionData.Interfaces;
+using SOLRIRO.FenvaRex.Services.Dralelia.Interfaces;
+using Mapster;
+using MapsterMapper;
+using Polly;
+using NLog;
+using SOLRIRO.Mocks.AppIntegration.Services.Interfaces;
+using SOLRIRO.Mocks.DataProviders.Responses.Enums;
+
+namespace FenvaRex.Domain.Adapter.Subscriptions.Base
+{
+    /// <summary>
+    /// Use this class as base if dataobject can be updated without snapshot correction
+    /// </summary>
+    public abstract class SubscriptionManagerBase<T, TDto, TAdapted> : ISubscriptionManager<T> where T : ISubscriptionEquivalentComparer<T>
+    {
+        /// <summary>
+        /// Retry limits for removing a subscription, which can race with concurrent subscribes.
+        /// </summary>
+        private const int TryRemoveSubscriptionRetryCount = 3;
+        private const int SubscriptionRemoveRetryDelayMs = 10;
+
+        /// <summary>
+        /// Keyed by the entity's equivalence key, so equivalent entities share a single stream.
+        /// </summary>
+        protected readonly ConcurrentDictionary<object, SubscriptionEntity<T, TDto>> Subscriptions;
+
+        private readonly IStreamingClient _streamingClient;
+        private readonly IMapper _mapper;
+        private readonly object _subscriptionLock;
+        /// <summary>
+        /// Delay before an empty subscription is dropped, so a quick resubscribe can reuse the
+        /// stream.
+        /// </summary>
+        private readonly TimeSpan _waitingPeriodBeforeRemovingSubscription;
+
+        private readonly IUserRepository _userRepository;
+        private readonly ITaskFactory _taskFactory;
+        private readonly Lazy<IMockServerEndpoint> _mockServerEndpoint;
+        private readonly IMockApiAndLsService _mockApiAndLsService;
+
+        protected SubscriptionManagerBase(
+            IStreamingClient streamingClient,
+            IMapper mapper,
+            ITimeSpanProvider timeSpanProvider,
+            ITaskFactory taskFactory,
+            IMockApiAndLsService mockApiAndLsService,
+            Lazy<IMockServerEndpoint> mockServerEndpoint,
+            IUserRepository userRepository = null)
+        {
+            _streamingClient = streamingClient;
+            _mapper = mapper;
+            _taskFactory = taskFactory;
+            _userRepository = userRepository;
+
+            _subscriptionLock = new object();
+            _waitingPeriodBeforeRemovingSubscription = timeSpanProvider.WaitBeforeRemovingTableSubscription;
+
+            // Hooked up in the constructor, so the manager hears about cleanup for its whole
+            // lifetime.
+            _streamingClient.SubscriptionsCleaned += StreamingClientOnSubscriptionsCleaned;
+            Subscriptions = new ConcurrentDictionary<object, SubscriptionEntity<T, TDto>>();
+            _mockServerEndpoint = mockServerEndpoint;
+            _mockApiAndLsService = mockApiAndLsService;
+        }
+
+        /// <summary>
+        /// Every subclass must assign value from TAdapted to the entity
+        /// </summary>
+        protected abstract void AssignValue(T entity, TAdapted valueChange);
+        protected abstract ILsTableSubscriptionData CreateLsTableSubscriptionData(T subscription);
+
+        /// <summary>
+        /// Subscribe will create new subscription to streamingClient if subscription does not exist
+        /// Or will find existing and adds additional subscriber and then it will will assign last known AdaptedValue to entity
+        /// </summary>
+        /// <param name="entity"></param>
+        public virtual void Subscribe(T entity)
+        {
+            // Fast path without the lock. The check is repeated under the lock in
+            // CreateNewSubscription, because another thread may add the key between the two
+            // checks.
+            if (Subscriptions.TryGetValue(entity.GetEquivalenceComparer(), out var subscription))
+            {
+                // The existing stream is kept; the entity's current state becomes the last known
+                // value.
+                subscription.LastValueUpdate = _mapper.Map<TDto>(entity);
+            }
+            else
+            {
+                CreateNewSubscription(entity);
+            }
+
+            // In IxMock mode the mock server endpoint is resolved here, which forces the lazy
+            // value to be created.
+            if (_mockApiAndLsService.MockDataType == MockApiAndLsDataType.IxMock)
+            {
+               _mockServerEndpoint.Value.GetMockServerEndpoint(MockServerType.IxServer);
+            }
+            
+        }
+
+        public void UnsubscribeAll()
+        {
+        }
+
+        private void CreateNewSubscription(T entity)
+        {
+            lock (_subscriptionLock)
+            {
+                // Second check under the lock, so two threads subscribing at once cannot open
+                // duplicate streams for the same key.
+                if (Subscriptions.TryGetValue(entity.GetEquivalenceComparer(), out var subscription))
+                {
+                    subscription.LastValueUpdate = _mapper.Map<TDto>(entity);
+                }
+                else
+                {
+                    var newLsTableSubscriptionData = CreateLsTableSubscriptionData(entity);
+
+                    // The handler captures the entity that created the stream, so updates are
+                    // routed to it on behalf of all sharers.
+                    newLsTableSubscriptionData.DataUpdated += (sender, args) => ValueUpdated(entity, args.draleliaDataStructure);
+                    var subscriptionEntity = new SubscriptionEntity<T, TDto>(newLsTableSubscriptionData);
+              
+                    // Added to the dictionary before streaming starts, so an early update finds
+                    // the entry present.
+                    Subscriptions.TryAdd(entity.GetEquivalenceComparer(), subscriptionEntity);
+
+                    _streamingClient.Subscribe(subscriptionEntity.LSTableSubscriptionData);
+                }
+            }
+        }
+
+        public virtual void Unsubscribe(T entity)
+        {
+        }
+
+        protected virtual void StreamingClientOnSubscriptionsCleaned(object sender, EventArgs e)
+        {
+        }
+
+        protected void ValueUpdated(T subscription, TDto dto)
+        {
+        }
+    }
+}

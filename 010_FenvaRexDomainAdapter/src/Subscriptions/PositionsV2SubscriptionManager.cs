@@ -1,0 +1,53 @@
+using System.Reactive.Concurrency;
+using System.Reactive.Disposables;
+using FenvaRex.Domain.Adapter.Subscriptions.Base;
+using FenvaRex.Domain.ChangesNotifications;
+using FenvaRex.Domain.Extensions.Mappers.Adapter.Services;
+using FenvaRex.Domain.Interfaces.SubscriptionsManagers;
+using FenvaRex.Domain.Interfaces.SubscriptionsManagers.InternalSwitches;
+using FenvaRex.Domain.Models.Subscriptions.Interfaces;
+using FenvaRex.Domain.Repositories;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Domain.Repositories.Parameters;
+using FenvaRex.Domain.Repositories.Parameters.Dralelia;
+using FenvaRex.Domain.Subscriptions.Parameters;
+using FenvaRex.Domain.Subscriptions.Parameters.Interfaces;
+using SOLRIRO.FenvaRex.Common;
+using SOLRIRO.FenvaRex.Services.Dralelia.Converters.Interfaces;
+using SOLRIRO.FenvaRex.Services.Dralelia.DTO;
+using SOLRIRO.FenvaRex.Services.Dralelia.Factories.Interfaces;
+using SOLRIRO.FenvaRex.Services.Dralelia.Parameters;
+using SOLRIRO.FenvaRex.Services.Dralelia.Parameters.Interfaces;
+using SOLRIRO.FenvaRex.Services.Dralelia.Results;
+using SOLRIRO.FenvaRex.Services.Dralelia.Results.Interfaces;
+
+namespace FenvaRex.Domain.Adapter.Subscriptions
+{
+    /// <summary>
+    /// Streams V2 positions, seeding the model from a snapshot and then applying each
+    /// PositionV2Change built from PositionV2DTO data.
+    /// </summary>
+    [SingleInstanceIoCRegistration(false)]
+    public class PositionsV2SubscriptionManager : SubscriptionManagerWithSnapshotsBase<IPositionsV2Subscription,
+            PositionV2DTO, PositionV2Change>,
+        IPositionsV2SubscriptionManager
+    {
+        private readonly IPositionsV2LsTableSubscriptionDataFactory _positionsV2LsTableSubscriptionDataFactory;
+
+        private readonly IUserRepository _userRepository;
+
+        /// <summary>
+        /// Runs once with the snapshot, so later position changes update known positions.
+        /// </summary>
+        protected override void SetInitialValueFromSnapshot(IPositionsV2Subscription entity)
+        {
+        }
+
+        /// <summary>
+        /// Applies one streamed position change after the snapshot state has been set.
+        /// </summary>
+        protected override void AssignValue(IPositionsV2Subscription entity, PositionV2Change valueChange)
+        {
+        }
+    }
+}

@@ -1,0 +1,45 @@
+using System.Collections.Concurrent;
+using FenvaRex.Domain.Adapter.Services.Interfaces;
+using FenvaRex.Domain.Adapter.Subscriptions.Base;
+using FenvaRex.Domain.ChangesNotifications;
+using FenvaRex.Domain.Enumerations;
+using SOLRIRO.FenvaRex.Common;
+using FenvaRex.Domain.Events.Subscription.Arguments;
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Interfaces.SubscriptionsManagers;
+using FenvaRex.Domain.Models;
+using FenvaRex.Domain.Models.Interfaces.Aggregates;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Domain.Services.Interfaces;
+using SOLRIRO.FenvaRex.Services.Dralelia.DTO;
+using SOLRIRO.FenvaRex.Services.Dralelia.Enums;
+using SOLRIRO.FenvaRex.Services.Dralelia.Factories.Interfaces;
+using SOLRIRO.FenvaRex.Services.Dralelia.Interfaces;
+using Mapster;
+using MapsterMapper;
+using NLog;
+using Polly;
+using SOLRIRO.FenvaRex.Endpoints.Mocks;
+using SOLRIRO.Mocks.AppIntegration.Services.Interfaces;
+using SOLRIRO.Mocks.DataProviders.Responses.Enums;
+
+namespace FenvaRex.Domain.Adapter.Subscriptions
+{
+    /// <summary>
+    /// Manager for smart signal updates; it keeps no snapshots, so a new subscriber joining an
+    /// existing stream receives nothing until the next streamed change arrives.
+    /// </summary>
+    [SingleInstanceIoCRegistration(false)]
+    public class SmartSignalsSubscriptionManager : SubscriptionManagerBase<ISmartSignalsAggregate, SignalStateTransitionDraleliaDTO, SmartSignalChange>, ISmartSignalsSubscriptionManager
+    {
+        private readonly ISmartSignalsLsTableSubscriptionDataFactory _smartSignalsLsTableSubscriptionDataFactory;
+
+        /// <summary>
+        /// Streamed changes are not copied onto the aggregate here, so subscribing entities keep
+        /// whatever values they already held.
+        /// </summary>
+        protected override void AssignValue(ISmartSignalsAggregate entity, SmartSignalChange valueChange)
+        {
+        }
+    }
+}

@@ -1,0 +1,70 @@
+using System.Collections.Concurrent;
+using FenvaRex.Domain.Adapter.Helpers;
+using FenvaRex.Domain.Adapter.Subscriptions.Base;
+using FenvaRex.Domain.ChangesNotifications;
+using FenvaRex.Domain.Enumerations;
+using SOLRIRO.FenvaRex.Common;
+using FenvaRex.Domain.Events.Subscription.Arguments;
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Interfaces.SubscriptionsManagers;
+using FenvaRex.Domain.Models;
+using FenvaRex.Domain.Models.Interfaces.Aggregates;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Domain.Services.Interfaces;
+using SOLRIRO.FenvaRex.Endpoints.Mocks;
+using SOLRIRO.FenvaRex.Endpoints.Mocks.DTO;
+using SOLRIRO.FenvaRex.Endpoints.Mocks.RequestParameters;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO;
+using SOLRIRO.FenvaRex.Services.Dralelia.DTO;
+using SOLRIRO.FenvaRex.Services.Dralelia.Enums;
+using SOLRIRO.FenvaRex.Services.Dralelia.Factories.Interfaces;
+using SOLRIRO.FenvaRex.Services.Dralelia.Interfaces;
+using Mapster;
+using MapsterMapper;
+using Polly;
+using SOLRIRO.Mocks.AppIntegration.Services.Interfaces;
+using SOLRIRO.Mocks.DataProviders.Responses.Enums;
+
+namespace FenvaRex.Domain.Adapter.Subscriptions
+{
+    /// <summary>
+    /// Manager for margin credit changes per account; uses snapshots so that an aggregate joining
+    /// late still gets the latest credit used figure.
+    /// </summary>
+    [SingleInstanceIoCRegistration(false)]
+    public class TradeMarginChangesSubscriptionManager : SubscriptionManagerWithSnapshotsBase<IActiveOrdersAggregate, TradeMarginDTO, TradeMarginChange>, ITradeMarginChangesSubscriptionManager
+    {
+        private readonly ITradeMarginChangesLsTableSubscriptionDataFactory _tradeMarginChangesLsTableSubscriptionDataFactory;
+        private readonly IUserRepository _userRepository;
+
+
+        /// <summary>
+        /// Credit used comes from the stream, while credit available is always re-read from the
+        /// user repository for the same account, so both move together.
+        /// </summary>
+        protected override void AssignValue(IActiveOrdersAggregate entity, TradeMarginChange valueChange)
+        {
+            entity.TotalCreditUsed = valueChange.TotalCreditUsed;
+            // This needs a repository lookup on every streamed update, and it fails if the manager
+            // was built without a user repository.
+            entity.TotalCreditAvailable = _userRepository.Query().GetEquityUserMarginCredit(entity.AccountId);
+        }
+
+        protected override void SetInitialValueFromSnapshot(IActiveOrdersAggregate entity)
+        {
+            // Only a snapshot for the same account that is not older than the entity's own update
+            // time is applied. For example, an entity stamped 10:00:05 ignores a snapshot stamped
+            // 10:00:03.
+            var snapshotValue = LastValues.FindFreshValueOrDefault(x => x.AccountId == entity.AccountId && x.UpdatedDate >= entity.UpdatedDate);
+
+            if (snapshotValue != null)
+            {
+                entity.TotalCreditUsed = snapshotValue.TotalCreditUsed;
+                entity.TotalCreditAvailable = _userRepository.Query().GetEquityUserMarginCredit(entity.AccountId);
+                // The entity takes the snapshot's time, so a later snapshot comparison starts from
+                // that point.
+                entity.UpdatedDate = snapshotValue.UpdatedDate;
+            }
+        }
+    }
+}

@@ -1,0 +1,153 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Threading.Tasks;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Enums.Theme;
+using FenvaRex.Mobile.Core.Extensions;
+using FenvaRex.Mobile.Core.Helpers;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using MvvmCross.Plugin.Color;
+using Newtonsoft.Json;
+using SOLRIRO.FenvaRex.Common;
+using SOLRIRO.Shared.Abstractions.Storage;
+
+namespace FenvaRex.Mobile.Core.Services
+{
+    [ManualIoCRegistration]
+    public class ThemeRepository : IThemeRepository
+    {
+        private static readonly Color FallbackColor = Color.Aqua;
+
+        private static Theme? _default;
+
+        private readonly IThemeResourcesProvider _themeResourcesProvider;
+        private readonly IUpDownThemeResourceProvider _upDownThemeResourceProvider;
+        private readonly IConfigService _configService;
+        private readonly IInterestingItemsRepository _interestingItemsRepository;
+        private readonly IThemeStorage _themeStorage;
+
+        private Theme _currentTheme;
+        private UpDownTheme _currentUpDownTheme;
+        private IReadOnlyList<ThemeDefinition> _themeDefinitions;
+        private IReadOnlyList<UpDownThemeDefinition> _upDownThemeDefinitions;
+
+        public ThemeRepository(IThemeResourcesProvider themeResourcesProvider,
+                               IUpDownThemeResourceProvider upDownThemeResourceProvider,
+                               IConfigService configService,
+                               IInterestingItemsRepository interestingItemsRepository,
+                               IThemeStorage themeStorage)
+        {
+            _themeResourcesProvider = themeResourcesProvider;
+            _upDownThemeResourceProvider = upDownThemeResourceProvider;
+            _configService = configService;
+            _interestingItemsRepository = interestingItemsRepository;
+            _themeStorage = themeStorage;
+        }
+
+        public event EventHandler<Theme> ThemeChanged;
+        public event EventHandler<UpDownTheme> UpDownThemeChanged;
+
+        public Theme DefaultTheme => GetDefaultTheme();
+
+        public UpDownTheme CurrentUpDownTheme
+        {
+            get
+            {
+                return _currentUpDownTheme;
+            }
+            set
+            {
+                if (_currentUpDownTheme == value)
+                {
+                    return;
+                }
+
+                _currentUpDownTheme = value;
+                _themeStorage.UpDownTheme = value;
+
+                UpDownThemeChanged?.Invoke(null, value);
+
+                DefinitionForCurrentUpDownTheme =  UpDownThemeDefinitions.First(x => x.UpDownTheme == _currentUpDownTheme);
+            }
+        }
+
+        public ThemeDefinition DefinitionForCurrentTheme { get; private set; }
+
+        public UpDownThemeDefinition DefinitionForCurrentUpDownTheme { get; private set; }
+        
+        public Theme CurrentTheme
+        {
+            get
+            {
+                return _currentTheme;
+            }
+            set
+            {
+                if (_currentTheme == value)
+                {
+                    return;
+                }
+
+                _currentTheme = value;
+                _themeStorage.Theme = _currentTheme;
+
+                ThemeChanged?.Invoke(null, value);
+
+                DefinitionForCurrentTheme =
+                    ThemeDefinitions.First(x => x.Theme == _currentTheme);
+            }
+        }
+
+        public Color this[string key] => GetColorForKey(key);
+
+
+        private IReadOnlyList<ThemeDefinition> ThemeDefinitions
+        {
+            get => _themeDefinitions;
+            set => _themeDefinitions = value;
+        }
+
+        private IReadOnlyList<UpDownThemeDefinition> UpDownThemeDefinitions
+        {
+            get => _upDownThemeDefinitions;
+            set => _upDownThemeDefinitions = value;
+        }
+
+
+        public void SetDefaultUpDownTheme()
+            => CurrentUpDownTheme = UpDownTheme.UnderlinedWithUpDownHorisontalArrows2;
+
+        public async Task InitializeAsync()
+        {
+            ThemeDefinitions = await _themeResourcesProvider
+                .GetAvailableThemeDefinitions();
+
+            UpDownThemeDefinitions = await _upDownThemeResourceProvider.GetAvailableUpDownThemeDefinitions();
+        }
+
+        private Color GetColorForKey(string key)
+        {
+            return _themeStorage.Colors[key].ToDrawingColor();
+        }
+
+        private Theme GetDefaultTheme()
+        {
+ #if DEBUG
+ 
+            // See: MessageIcons.xml and consider updating it with possible
+            // new attributes
+            var themeNameForAttribute = _themeStorage.Theme.ToString();
+            var matchesMessageIcons = MessageIconsHelper.MatchesAttributeInMessageIconsXML(themeNameForAttribute);
+
+            if (!matchesMessageIcons)
+            {
+                throw new KeyNotFoundException($"Themes.Core.MessageIcons.xml do not contain {themeNameForAttribute} theme. Please extend it to support the new theme or set the MessageBoxAndToast2 to false. (See http://docs.example/DemoSite/Theming#toc_34)");
+            }
+
+#endif
+            return _themeStorage.Theme;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using MvvmCross.Converters;
+
+namespace FenvaRex.Mobile.iOS.Converters
+{
+    /// <summary>
+    /// Untyped value converter from MvvmCross, registered by its class name.
+    /// </summary>
+    public class ImageResourceNameToiOSAssetNameConverter : MvxValueConverter
+    {
+    }
+}

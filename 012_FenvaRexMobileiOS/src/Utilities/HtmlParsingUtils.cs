@@ -1,0 +1,9 @@
+namespace FenvaRex.Mobile.iOS.Utilities
+{
+    /// <summary>
+    /// Holds no members.
+    /// </summary>
+    public static class HtmlParsingUtils
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using FenvaRex.Mobile.Core.ViewModels.Dev;
+using FenvaRex.Mobile.iOS.ViewControllers.Base;
+
+namespace FenvaRex.Mobile.iOS.ViewControllers.Dev
+{
+    public partial class PerformanceDiagnosticViewController : DetailViewControllerBase<PerformanceDiagnosticViewModel>
+    {
+    }
+}

@@ -1,0 +1,20 @@
+using System;
+using System.Threading.Tasks;
+using Refit;
+using SOLRIRO.FenvaRex.Core.DTO.Response;
+using SOLRIRO.FenvaRex.Core.Enums;
+
+namespace SOLRIRO.FenvaRex.Core.Extensions
+{
+    public static class ApiExceptionExtensions
+    {
+        /// <summary>
+        /// Deserializes the failed call's response body into the error DTO.
+        /// </summary>
+        public static async Task<ApiErrorResponseDTO> GetContentAsApiErrorResponseDTO(this ApiException exception)
+        {
+            var reader = await exception.GetContentAsAsync<ApiErrorResponseDTO>();
+            return reader;
+        }
+    }
+}

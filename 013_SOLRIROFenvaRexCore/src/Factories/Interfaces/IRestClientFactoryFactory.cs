@@ -1,0 +1,12 @@
+using SOLRIRO.FenvaRex.Core.Configs.Interfaces;
+
+namespace SOLRIRO.FenvaRex.Core.Factories.Interfaces
+{
+    public interface IRestClientFactoryFactory
+    {
+        /// <summary>
+        /// The config passed in decides how the REST client factory is built.
+        /// </summary>
+        IRestClientFactory Create(IServicesConfig config);
+    }
+}

@@ -1,0 +1,155 @@
+using Newtonsoft.Json;
+using Refit;
+using NLog;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Http;
+using System.Threading;
+using System.Threading.Tasks;
+using CookieCollection = System.Collections.Generic.IDictionary<string, string>;
+using SOLRIRO.FenvaRex.Common;
+using SOLRIRO.FenvaRex.Core.Configs.Interfaces;
+using SOLRIRO.FenvaRex.Core.DTO.Request;
+using SOLRIRO.FenvaRex.Core.DTO.Response;
+using SOLRIRO.FenvaRex.Core.Extensions;
+using SOLRIRO.FenvaRex.Core.Factories;
+using SOLRIRO.FenvaRex.Core.Factories.Interfaces;
+using SOLRIRO.FenvaRex.Core.Mappers.DataTypes;
+using SOLRIRO.FenvaRex.Core.RequestModifiers;
+using SOLRIRO.FenvaRex.Core.Services.Interfaces;
+using SOLRIRO.FenvaRex.Core.RequestModifiers.Interfaces;
+using SOLRIRO.FenvaRex.Core.Models;
+using System.Net.Http.Headers;
+
+namespace SOLRIRO.FenvaRex.Core.Services
+{
+    public partial class FenvaRexService : IFenvaRexService
+    {
+        /// <summary>
+        /// Builds one REST client factory per service configuration, keyed by the configuration's
+        /// interface type.
+        /// </summary>
+        private readonly IRestClientFactoryFactory _restClientFactoryFactory;
+        private readonly ICredentialsHolder _credentialsHolder;
+        private readonly string _appComments;
+        private readonly string _appKey;
+        private readonly string _appVersion;
+        private readonly IEnumerable<IServicesConfig> _configs;
+        private readonly Type _defaultKey;
+        private readonly Dictionary<Type, IRestClientFactory> _factories;
+        private IAuthenticationService _authenticationService;
+        private bool _configurationInitialized;
+        private string _previousSessionId;
+        private string _previousUsername;
+
+        /// <summary>
+        /// Convenience overload; app key, version and comments stay empty, so log-on sends the
+        /// basic request.
+        /// </summary>
+        public FenvaRexService(IRestClientFactoryFactory restClientFactoryFactory, ICredentialsHolder credentialsHolder,
+            params IServicesConfig[] configs)
+            : this(configs, restClientFactoryFactory, credentialsHolder)
+        {
+        }
+
+        public FenvaRexService(IEnumerable<IServicesConfig> configs, IRestClientFactoryFactory restClientFactoryFactory,
+            ICredentialsHolder credentialsHolder, string appKey = "", string appVersion = "", string appComments = "")
+        {
+            // Mappers are registered on every construction, before any client is created.
+            StaticMappers.Register();
+            _defaultKey = typeof(IServicesConfig);
+            _configs = configs;
+            // Filled only when configuration is initialized; until then no per-service factory
+            // exists.
+            _factories = new Dictionary<Type, IRestClientFactory>();
+            _restClientFactoryFactory = restClientFactoryFactory;
+            _credentialsHolder = credentialsHolder;
+            _appKey = appKey;
+            _appVersion = appVersion;
+            _appComments = appComments;
+        }
+
+        public async Task<ApiLogOnResponseDTO> LogInAsync(string deviceId, string username, string password,
+            CancellationToken cancellationToken)
+        {
+            // Built per call so this log-on carries the given device id header alongside the
+            // session and user headers.
+            var authenticationService =
+                _restClientFactoryFactory.Create(new DeviceIdRequestModifier(deviceId),
+                    new AuthenticationHttpRequestModifier(_credentialsHolder))
+                    .CreateForAuthenticationService();
+
+            ApiLogOnRequestDTO dto = null;
+            // An empty or null version selects the basic request; any other version sends app key,
+            // version and comments too, even if they are empty.
+            switch (_appVersion)
+            {
+                case "":
+                case null:
+                    dto = new ApiLogOnRequestDTO
+                    {
+                        UserName = username,
+                        Password = password
+                    };
+                    break;
+                default:
+                    dto = new ApiAdvancedLogOnRequestDTO
+                    {
+                        UserName = username,
+                        Password = password,
+                        AppKey = _appKey,
+                        AppVersion = _appVersion,
+                        AppComments = _appComments,
+                    };
+                    break;
+            }
+
+            var response =
+                await authenticationService.TryLogOnAsync(dto, cancellationToken);
+
+            return response;
+        }
+
+        private void InitializeAuthService()
+        {
+            _authenticationService =
+                _restClientFactoryFactory.Create(new AuthenticationHttpRequestModifier(_credentialsHolder))
+                    .CreateForAuthenticationService();
+            // The mapper reads session data through this shared static, so the most recently
+            // initialized service wins.
+            CookieValueMappers.AuthenticationSessionServiceDataHolder = _authenticationService;
+        }
+
+        /// <summary>
+        /// Order matters: per-service factories first, then the authentication service, then the
+        /// managed client URLs, and only then is the flag set.
+        /// </summary>
+        private void InitializeConfiguration()
+        {
+            foreach (var config in _configs)
+            {
+                AddConfig(config);
+            }
+            InitializeAuthService();
+            // The null-conditional skips the URL update when no factory factory was given; the
+            // credentials holder is still dereferenced only if it is not.
+            _restClientFactoryFactory?.CreateManagedClientFactory()
+                .UpdateConfiguration(_credentialsHolder.ApiUrl, _credentialsHolder.TradingUrl, _credentialsHolder.StreamingUrl);
+            _configurationInitialized = true;
+        }
+
+        private void AddConfig(IServicesConfig config)
+        {
+            // A configuration without an interface is stored under the IServicesConfig key; a
+            // later one with the same key replaces the earlier factory.
+            var key = config.Interface;
+            if (key == null)
+            {
+                key = _defaultKey;
+            }
+            _factories[key] = _restClientFactoryFactory?.Create(config.HttpRequestModifiers);
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace SOLRIRO.FenvaRex.Services.Dralelia.Constants
+{
+    public static class SubscriptionConstants
+    {
+        /// <summary>
+        /// Prepended to item names when subscription items are built.
+        /// </summary>
+        public const string ItemNamePrefix = "ID";
+    }
+}

@@ -1,0 +1,34 @@
+using System;
+using System.Runtime.CompilerServices;
+using SOLRIRO.FenvaRex.Services.Dralelia.DTO;
+using SOLRIRO.FenvaRex.Services.Dralelia.Listeners.Interfaces;
+using SOLRIRO.FenvaRex.Services.Dralelia.Listeners;
+using SOLRIRO.FenvaRex.Services.Dralelia.LsTableSubscriptionData.Interfaces;
+
+namespace SOLRIRO.FenvaRex.Services.Dralelia.LsTableSubscriptionData
+{
+    /// <summary>
+    /// Heartbeat table, not tied to any client account or market, so it derives straight from
+    /// LsTableSubscriptionDataBase.
+    /// </summary>
+    internal class HeartbeatLsTableSubscriptionData : LsTableSubscriptionDataBase,
+                                                      IHeartbeatLsTableSubscriptionData
+    {
+        private const string ChannelName = "HEARTBEAT";
+
+        /// <summary>
+        /// Both arguments are accepted but not stored by this constructor; the listener defaults to
+        /// null.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public HeartbeatLsTableSubscriptionData(
+            Action<HeartbeatDTO> updateReceivedAction,
+            IListenerBase<HeartbeatDTO> heartbeatListener = null)
+        {
+        }
+
+        public override string Mode { [MethodImpl(MethodImplOptions.NoInlining)]get; }
+
+        public override string DataAdapter { [MethodImpl(MethodImplOptions.NoInlining)]get; }
+    }
+}

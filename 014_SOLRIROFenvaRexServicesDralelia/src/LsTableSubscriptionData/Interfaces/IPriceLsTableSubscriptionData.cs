@@ -1,0 +1,10 @@
+namespace SOLRIRO.FenvaRex.Services.Dralelia.LsTableSubscriptionData.Interfaces
+{
+    public interface IPriceLsTableSubscriptionData : ILsTableSubscriptionData
+    {
+        /// <summary>
+        /// The market id passed to the price factory's Create.
+        /// </summary>
+        int MarketId { get; }
+    }
+}

@@ -1,0 +1,23 @@
+using System.Runtime.CompilerServices;
+using SOLRIRO.FenvaRex.Services.Dralelia.LsTableSubscriptionData.Interfaces;
+
+namespace SOLRIRO.FenvaRex.Services.Dralelia.LsTableSubscriptionData
+{
+    /// <summary>
+    /// Simulated V2 orders table for one client account.
+    /// </summary>
+    internal class OrdersSimulatedV2LsTableSubscriptionData : ClientAccountLsTableSubscriptionDataBase, IOrdersSimulatedV2LsTableSubscriptionData
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public OrdersSimulatedV2LsTableSubscriptionData(int clientAccountId) : base(clientAccountId)
+        {
+        }
+
+        /// <summary>
+        /// Auto-property with no setter or initializer, so it returns null in the code shown.
+        /// </summary>
+        public override string Mode { [MethodImpl(MethodImplOptions.NoInlining)]get; }
+
+        public override string DataAdapter { [MethodImpl(MethodImplOptions.NoInlining)]get; }
+    }
+}

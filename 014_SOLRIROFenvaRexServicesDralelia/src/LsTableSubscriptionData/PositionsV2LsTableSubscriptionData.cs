@@ -1,0 +1,27 @@
+using System.Runtime.CompilerServices;
+using SOLRIRO.FenvaRex.Services.Dralelia.LsTableSubscriptionData.Interfaces;
+
+#region Using directives
+
+#endregion
+
+namespace SOLRIRO.FenvaRex.Services.Dralelia.LsTableSubscriptionData
+{
+    /// <summary>
+    /// V2 positions table for one client account.
+    /// </summary>
+    internal class PositionsV2LsTableSubscriptionData : ClientAccountLsTableSubscriptionDataBase, IPositionsV2LsTableSubscriptionData
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public PositionsV2LsTableSubscriptionData(int clientAccountId) : base(clientAccountId)
+        {
+        }
+
+        /// <summary>
+        /// Auto-property with no setter or initializer, so it returns null in the code shown.
+        /// </summary>
+        public override string Mode { [MethodImpl(MethodImplOptions.NoInlining)]get; }
+
+        public override string DataAdapter { [MethodImpl(MethodImplOptions.NoInlining)]get; }
+    }
+}

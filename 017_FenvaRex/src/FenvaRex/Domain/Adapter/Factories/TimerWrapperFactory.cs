@@ -1,0 +1,11 @@
+using FenvaRex.Domain.Adapter.Factories.Interfaces;
+using SOLRIRO.Shared.Abstractions.Timers;
+
+namespace FenvaRex.Domain.Adapter.Factories {
+    public class TimerWrapperFactory : ITimerWrapperFactory {
+        /// <summary>
+        /// Each call creates a new, separate timer.
+        /// </summary>
+        public ITimerWrapper Create(double interval) => new TimerWrapper(interval);
+    }
+}

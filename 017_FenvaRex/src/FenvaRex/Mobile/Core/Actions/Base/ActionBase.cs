@@ -1,0 +1,79 @@
+using System;
+using System.Diagnostics.CodeAnalysis;
+using System.Runtime.CompilerServices;
+using MvvmCross.IoC;
+using MvvmCross.Plugin.Messenger;
+using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
+using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
+using FenvaRex.Mobile.Core.Localization.Interfaces;
+using FenvaRex.Mobile.Core.Services.AppInsights.Interfaces;
+using FenvaRex.Mobile.Core.Utilities;
+
+namespace FenvaRex.Mobile.Core.Actions.Base
+{
+	/// <summary>
+	/// Base for actions; services arrive through explicit IInjector implementations rather than the
+	/// constructor, so they are unset until injected.
+	/// </summary>
+	[SuppressMessage("Design", "CA1063:Implement IDisposable Correctly")]
+	public abstract class ActionBase : ExecutionContextHolder, IAction,
+		IInjector<IExceptionGuard>, IInjector<IMvxMessenger>, IInjector<IMethodsInfoService>
+	{
+		protected IMvxMessenger Messenger;
+
+		protected IMethodsInfoService MethodsInfoService { get; [MethodImpl(MethodImplOptions.NoInlining)] private set; }
+
+		/// <summary>
+		/// Derived actions override this to true when their work should be reported to the user as
+		/// long-running.
+		/// </summary>
+		protected virtual bool ShouldNotifyAboutLongOperation { [MethodImpl(MethodImplOptions.NoInlining)] get => false; }
+
+		protected ILocalizationProvider LocalizationProvider { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+		protected IExceptionGuard ExceptionGuard { get; [MethodImpl(MethodImplOptions.NoInlining)] private set; }
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected ActionBase()
+		{
+		}
+
+		/// <summary>
+		/// Takes the flag as an argument so callers decide per call whether a start notice is sent;
+		/// it should be paired with the end notice.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected void NotifyActionStartIfNeeded(bool shouldNotifyAboutLongOperation)
+		{
+		}
+
+		/// <summary>
+		/// Call with the same flag passed to the start notice so start and end notices stay
+		/// balanced.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected void NotifyActionEndIfNeeded(bool shouldNotifyAboutLongOperation)
+		{
+		}
+
+		/// <summary>
+		/// Explicit implementation: callable only through the IInjector interface, not on the
+		/// action directly.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		void IInjector<IExceptionGuard>.Inject(IExceptionGuard service)
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		void IInjector<IMvxMessenger>.Inject(IMvxMessenger service)
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		void IInjector<IMethodsInfoService>.Inject(IMethodsInfoService service)
+		{
+		}
+	}
+}

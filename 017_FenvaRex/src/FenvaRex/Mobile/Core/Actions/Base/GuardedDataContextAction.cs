@@ -1,0 +1,59 @@
+using System.Runtime.CompilerServices;
+using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
+
+namespace FenvaRex.Mobile.Core.Actions.Base
+{
+    /// <summary>
+    /// Sets DataContext only when the attached execution context has the type TDataContext; any
+    /// other context leaves it unchanged.
+    /// </summary>
+    public abstract class GuardedDataContextAction<TDataContext> : GuardedAction , IGuardedDataContextAction<TDataContext>
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void OnAttachedOnExecutionContext(IExecutionContext sender, Core.ExecutionContextInfrastructure.AttachedOnExecutionContextEventArgs e)
+        {
+            if (e.ExecutionContext is TDataContext dataContext)
+            {
+                DataContext = dataContext;
+                // Called before the base handler runs, so overrides already see the new
+                // DataContext.
+                OnDataContextAttached(DataContext);
+            }
+
+            base.OnAttachedOnExecutionContext(sender, e);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected virtual void OnDataContextAttached(TDataContext dataContext)
+        {
+        }
+
+        public TDataContext DataContext { get; private set; }
+    }
+
+    /// <summary>
+    /// Same binding as the version without a parameter, for actions that take a TParameter.
+    /// </summary>
+    public abstract class GuardedDataContextAction<TDataContext, TParameter> : GuardedAction<TParameter>, IGuardedDataContextAction<TDataContext, TParameter>
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void OnAttachedOnExecutionContext(IExecutionContext sender, Core.ExecutionContextInfrastructure.AttachedOnExecutionContextEventArgs e)
+        {
+            if (e.ExecutionContext is TDataContext dataContext)
+            {
+                DataContext = dataContext;
+                OnDataContextAttached(DataContext);
+            }
+
+            base.OnAttachedOnExecutionContext(sender, e);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected virtual void OnDataContextAttached(TDataContext dataContext)
+        {
+        }
+
+        public TDataContext DataContext { get; private set; }
+    }
+}

@@ -1,0 +1,27 @@
+using System.Runtime.CompilerServices;
+using FenvaRex.Mobile.Core.Actions.Base;
+using FenvaRex.Mobile.Core.Actions.Common.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Base;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using MvvmCross.Navigation;
+using MvvmCross.ViewModels;
+
+namespace FenvaRex.Mobile.Core.Actions.Common
+{
+    /// <summary>
+    /// Guarded action that opens a screen taking a parameter of type TParameter.
+    /// </summary>
+    public class NavigateToViewModelAction<TNavigatingToViewModel, TParameter>
+        : GuardedAction<TParameter>, INavigateToViewModelAction<TNavigatingToViewModel, TParameter>
+        where TNavigatingToViewModel : IViewModelBase, IMvxViewModel<TParameter>
+        where TParameter : class
+    {
+        private readonly IMvxNavigationService _navigationService;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public NavigateToViewModelAction(IMvxNavigationService navigationService)
+        {
+            _navigationService = navigationService;
+        }
+    }
+}

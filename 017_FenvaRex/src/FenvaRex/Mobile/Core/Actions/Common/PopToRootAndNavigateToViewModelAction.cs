@@ -1,0 +1,28 @@
+using System.Runtime.CompilerServices;
+using FenvaRex.Mobile.Core.Actions.Base;
+using FenvaRex.Mobile.Core.Actions.Common.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Base;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using MvvmCross.Navigation;
+using MvvmCross.ViewModels;
+
+namespace FenvaRex.Mobile.Core.Actions.Common
+{
+    /// <summary>
+    /// Guarded action that, by its name, clears the navigation stack back to the root before
+    /// opening a screen that takes a parameter.
+    /// </summary>
+    public class PopToRootAndNavigateToViewModelAction<TNavigatingToViewModel, TParameter>
+        : GuardedAction<TParameter>, IPopToRootAndNavigateToViewModelAction<TNavigatingToViewModel, TParameter>
+        where TNavigatingToViewModel : IViewModelBase, IMvxViewModel<TParameter>
+        where TParameter : class
+    {
+        private readonly IMvxNavigationService _navigationService;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public PopToRootAndNavigateToViewModelAction(IMvxNavigationService navigationService)
+        {
+            _navigationService = navigationService;
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using System;
+using System.Runtime.CompilerServices;
+using FenvaRex.Mobile.Core.Logging;
+
+namespace FenvaRex.Mobile.Core.Attributes
+{
+	/// <summary>
+	/// Allowed only on properties; it carries no data, so marking a property is its only effect.
+	/// </summary>
+	[AttributeUsage(AttributeTargets.Property)]
+	public class DecimalForceSetValueAttribute : Attribute
+	{
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public DecimalForceSetValueAttribute()
+        {
+        }
+    }
+}

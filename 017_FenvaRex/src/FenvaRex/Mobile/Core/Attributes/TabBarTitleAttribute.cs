@@ -1,0 +1,25 @@
+using System;
+using System.Runtime.CompilerServices;
+
+
+namespace FenvaRex.Mobile.Core.Attributes
+{
+    [AttributeUsage(AttributeTargets.Class)]
+    public class TabBarTitleAttribute : TitleAttribute
+    {
+        /// <summary>
+        /// Backing field kept alongside the auto-property; the getter does not read it.
+        /// </summary>
+        readonly string _tabBarTitleKey;
+
+        /// <summary>
+        /// Tab-bar key sits beside the inherited TitleKey, so one class carries both a screen title
+        /// key and a tab title key.
+        /// </summary>
+        public string TabBarTitleKey
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get;
+        }
+    }
+}

@@ -1,0 +1,70 @@
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.Logging;
+using FenvaRex.Mobile.Libs.Miscellaneous.Attributes;
+using MvvmCross.ViewModels;
+
+namespace FenvaRex.Mobile.Core.Common
+{
+	/// <summary>
+	/// Extends the MvvmCross collection with index-based edits that raise change notifications for
+	/// bound lists.
+	/// </summary>
+	[ModularMonolithMigrationWorkaround("Should be extracted to some tool project. Is used by ViewModelBase.")]
+	public class CiObservableCollection<T> : MvxObservableCollection<T>, ICiObservableCollection<T>
+	{
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public CiObservableCollection()
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public CiObservableCollection(IEnumerable<T> items)
+		{
+		}
+
+		/// <summary>
+		/// The index must be a valid position in the collection, within [0, Count).
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void ReplaceItem(int index, T item)
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void RefreshItem(T item)
+		{
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void InsertRange(int index, IEnumerable<T> items)
+		{
+		}
+
+		/// <summary>
+		/// Removes a contiguous run of items starting at the given index.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void RemoveAdjacentItems(int index, IEnumerable<T> items)
+		{
+		}
+
+		/// <summary>
+		/// Adds the item only if the collection does not already hold it, so calling it twice
+		/// leaves a single copy.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public void AddIfNotExist(T item)
+		{
+		}
+		
+		/// <summary>
+		/// Explicit implementation, so this Move is reached only through ICiObservableCollection.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		void ICiObservableCollection<T>.Move(int oldIndex, int newIndex)
+		{
+		}
+	}
+}

@@ -1,0 +1,163 @@
+namespace FenvaRex.Mobile.Core.Constants;
+
+/// <summary>
+/// Image resource names, matched exactly, including case and underscores, against the platform
+/// assets. Spelling is mixed: some use underscores, such as Arrow_Down, and some do not, such as
+/// BiometricsFaceId or ObsatoOneBanner. Do not normalise a value without renaming the asset. Some
+/// constant names differ from their values, for example MarketIndicative maps to
+/// Indicative_Market_Status, and ObsatoOneBanner and ObsaToOnePromoScreenBanner differ in
+/// letter case, so look up the value, not the name. Pairs such as Line and Solid, or Selected and
+/// NotSelected, are used for the two visual states of the same icon. The NoPadding variants are
+/// separate assets, not a style flag. LedgerReport124 is a separate asset from LedgerReport. Adding
+/// a constant also needs the matching asset on each platform, or the image fails to load.
+/// </summary>
+public static class ImageResourcesConstants
+{
+    public const string Account = "Account";
+    public const string AccountSwitcherIcon = "Account_Switcher_Icon";
+    public const string AddCircleSolid = "Add_Circle_Solid";
+    public const string AppGuideTooltipSolid = "App_Guide_Tooltip_Solid";
+    public const string ArrowDown = "Arrow_Down";
+    public const string ArrowDownNoPadding = "Arrow_Down_No_Padding";
+    public const string ArrowLeft = "Arrow_Left";
+    public const string ArrowRight = "Arrow_Right";
+    public const string ArrowUp = "Arrow_Up";
+    public const string AddCircleLine = "Add_Circle_Line";
+    public const string BaselineArrowBack = "Baseline_Arrow_Back";
+    public const string BiometricsFaceId = "BiometricsFaceId";
+    public const string BiometricsTouchId = "BiometricsTouchId";
+    public const string BiometricsId = "BiometricsId";
+    public const string Bonds = "Bonds";
+    public const string Chart = "Chart";
+    public const string Chat = "Chat";
+    public const string CheckCircleSolid = "Check_Circle_Solid";
+    public const string CheckCircleLine = "Check_Circle_Line";
+    public const string CircleLineEmpty = "Circle_Line_Empty";
+    public const string CheckboxChecked = "Checkbox_Checked";
+    public const string CheckboxEmpty = "Checkbox_Empty";
+    public const string Close = "Close";
+    public const string Commodities = "Commodities";
+    public const string CreateAPriceAlert = "Create_A_Price_Alert";
+    public const string Credentials = "Credentials";
+    public const string CryptoCurrencies = "Crypto_Currencies";
+    public const string DragHandle = "Drag_Handle";
+    public const string Equities = "Equities";
+    public const string Edit = "Edit";
+    public const string EURCrosses = "EUR_Crosses";
+    public const string ExpandChart = "Expand_Chart";
+    public const string FAQsLine = "FAQs_Line";
+    public const string FavouriteStarLine = "Favourite_Star_Line";
+    public const string FavouriteStarSolid = "Favourite_Star_Solid";
+    public const string Feedback = "Feedback";
+    public const string Filter = "Filter";
+    public const string Forex = "Forex";
+    public const string GBPCrosses = "GBP_Crosses";
+    public const string GenericMarkets = "Generic_Markets";
+    public const string InboxEmail = "Inbox_Email";
+    public const string Indices = "Indices";
+    public const string InterestRates = "Interest_Rates";
+    public const string KeyboardArrowBack = "Keyboard_Arrow_Back";
+    public const string Knockouts = "Knockouts";
+    public const string Locked = "Locked";
+    public const string Metals = "Metals";
+    public const string MoreHorizontal = "More_Horizontal";
+    public const string MoreVertical = "More_Vertical";
+    public const string NoResultsFound = "No_Results_Found";
+    public const string NoteAdd = "Note_Add";
+    public const string PhoneCallOnly = "Phone_Call_Only";
+    public const string PricingArrowDown = "Pricing_Arrow_Down";
+    public const string PricingArrowUp = "Pricing_Arrow_Up";
+    public const string PricingArrowDownNoPadding = "Pricing_Arrow_Down_No_Padding";
+    public const string PricingArrowUpNoPadding = "Pricing_Arrow_Up_No_Padding";
+    public const string QuoteRequest = "Quote_Request";
+    public const string QuoteReturn = "Quote_Return";
+    public const string RadioButtonEmpty = "Radio_Button_Empty";
+    public const string RadioButtonFilled = "Radio_Button_Filled";
+    public const string RemoveCircleLine = "Remove_Circle_Line";
+    public const string RemoveCircleSolid = "Remove_Circle_Solid";
+    public const string SchoolEducation = "School_Education";
+    public const string Search = "Search";
+    public const string SettingsApplications = "Settings_Applications";
+    public const string Shares = "Shares";
+    public const string Sort = "Sort";
+    public const string Suspended = "Suspended";
+    public const string SwipeAddToLine = "Swipe_Add_To_Line";
+    public const string SwipeAddToSolid = "Swipe_Add_To_Solid";
+    public const string SwipeCloseLine = "Swipe_Close_Line";
+    public const string SwipeCloseSolid = "Swipe_Close_Solid";
+    public const string SwipeSellLeft = "Swipe_Sell_Left";
+    public const string SwipeSellRight = "Swipe_Sell_Right";
+    public const string Tick = "Tick";
+    public const string TradeFail = "Trade_Fail";
+    public const string USDCrosses = "USD_Crosses";
+    public const string VisibilityOff = "Visibility_Off";
+    public const string VisibilityOn = "Visibility_On";
+    public const string AlertsLine = "Alerts_Line";
+    public const string AlertsSolid = "Alerts_Solid";
+    public const string MarketsLine = "Markets_Line";
+    public const string MarketsSolid = "Markets_Solid";
+    public const string MoreLine = "More_Line";
+    public const string MoreSolid = "More_Solid";
+    public const string PortfolioLine = "Portfolio_Line";
+    public const string PortfolioSolid = "Portfolio_Solid";
+    public const string WatchlistLine = "Watchlist_Line";
+    public const string WatchlistSolid = "Watchlist_Solid";
+    public const string ClosedLock = "Closed_Lock";
+    public const string AddCreateAPriceAlert = "Add_Create_A_Price_Alert";
+    public const string MarketClosed = "Market_Closed";
+    public const string MarketCloseOnly = "Market_Close_Only";
+    public const string MarketLongOnly = "Market_Long_Only";
+    public const string MarketShortOnly = "Market_Short_Only";
+    public const string PhoneCallOnlyBig = "Phone_Call_Only_Big";
+    public const string MarketSuspended = "Market_Suspended";
+    public const string MarketIndicative = "Indicative_Market_Status";
+    public const string Positions = "Positions";
+    public const string ViewMarkets = "View_Markets";
+    public const string YouHaveNoFunds = "You_Have_No_Funds";
+    public const string AddFunds = "Add_Funds";
+    public const string Calendar = "Calendar";
+    public const string FundsActivity = "Funds_Activity";
+    public const string MarketAnalysis = "Market_Analysis";
+    public const string News = "News";
+    public const string Statements = "Statements";
+    public const string Support = "Support";
+    public const string Withdraw = "Withdraw";
+    public const string Information = "Information";
+    public const string Fingerprint = "Fingerprint";
+    public const string LogoO = "LogoO";
+    public const string ThemeDarkNotSelected = "Theme_Dark_Not_Selected";
+    public const string ThemeDarkSelected = "Theme_Dark_Selected";
+    public const string ThemeLightNotSelected = "Theme_Light_Not_Selected";
+    public const string ThemeLightSelected = "Theme_Light_Selected";
+    public const string CheckCircleBlue = "Check_Circle_Blue";
+    public const string PopOut = "Pop_Out";
+    public const string Carousel1 = "Carousel_1";
+    public const string Carousel2 = "Carousel_2";
+    public const string Carousel3 = "Carousel_3";
+    public const string Carousel4 = "Carousel_4";
+    public const string PerformanceAnalytics = "Performance_Analytics";
+    public const string InboxCampaignPlaceholder = "Inbox_Campaign_Placeholder";
+    public const string Bin = "Bin";
+    public const string UpdateAccountInformation = "Update_Account_Information";
+    public const string ChangePassword = "Change_Password";
+    public const string ContactPreferences = "Contact_Preferences";
+    public const string DocumentVerification = "Document_Verification";
+    public const string ZeroHashLogoDark = "ZeroHashLogoDark";
+    public const string ZeroHashLogoLight = "ZeroHashLogoLight";
+    public const string ZeroHashTag = "ZeroHash_Tag";
+    public const string GetShareDealingAccount = "Get_Share_Dealing_Account";
+    public const string LedgerReport = "Ledger_Report";
+    public const string LedgerReport124 = "Ledger_Report_124";
+    public const string SX1Logo = "SX1_Logo";
+    public const string LeaveApp = "Leave_App";
+    public const string ObsatoOneBanner = "ObsatoOneBanner";
+    public const string ObsaToOnePromoScreenBanner = "ObsaToOnePromoScreenBanner";
+    public const string CheckMark = "CheckMark";
+    public const string CorporateAction = "Corporate_Action";
+    public const string DividendPreferences = "DividendPreferences";
+    public const string StockTransfer = "StockTransfer";
+    public const string NotificationBanner = "NotificationBanner";
+    public const string BrandLogo = "BrandLogo";
+    public const string LoginBackground = "Login_Background";
+    public const string SelectedAccountIcon = "SelectedAccountIcon";
+}

@@ -1,0 +1,8 @@
+namespace FenvaRex.Mobile.Core.Enums.Localytics
+{
+    public enum RealisedProfitAndLossType
+    {
+        Negative,
+        Positive
+    }
+}

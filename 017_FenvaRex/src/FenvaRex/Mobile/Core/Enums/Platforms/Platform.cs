@@ -1,0 +1,8 @@
+namespace FenvaRex.Mobile.Core.Enums.Platforms
+{
+    public enum Platform
+    {
+        iOS,
+        Android
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+using System.Threading.Tasks;
+using NLog;
+
+namespace FenvaRex.Mobile.Core.ExceptionHandlers.Base
+{
+    /// <summary>
+    /// Base for handlers of one exception type, and subclasses supply the asynchronous handling.
+    /// </summary>
+    public abstract class ExceptionHandler<TException> : IExceptionHandler<TException>
+        where TException : Exception
+    {
+        private static Logger AnotarLogger;
+
+        public abstract Task Handle(IExceptionHandlingAction<TException> exceptionHandlingAction);
+    }
+}

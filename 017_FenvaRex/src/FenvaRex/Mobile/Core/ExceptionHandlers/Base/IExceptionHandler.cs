@@ -1,0 +1,30 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
+
+namespace FenvaRex.Mobile.Core.ExceptionHandlers.Base
+{
+    public interface IExceptionHandler
+    {
+        /// <summary>
+        /// The non-generic overload lets handlers be stored and called without knowing their
+        /// exception type.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Task Handle(IExceptionHandlingAction exception);
+        /// <summary>
+        /// Asynchronous, so deciding whether to handle can await before answering.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Task<bool> CanHandle(Exception exception);
+    }
+
+    /// <summary>
+    /// Contravariant exception type: a handler for a base exception can serve for derived ones.
+    /// </summary>
+    public interface IExceptionHandler<in TException> : IExceptionHandler where TException : Exception
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Task Handle(IExceptionHandlingAction<TException> exceptionHandlingAction);
+    }
+}

@@ -1,0 +1,13 @@
+namespace FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums
+{
+    /// <summary>
+    /// Unknown is 0, so an unset source reads as Unknown, and Build in the dirty state builder
+    /// defaults to it.
+    /// </summary>
+    public enum ActionSource
+    {
+        Unknown,
+        UserInteraction,
+        InvokedFromCode
+    }
+}

@@ -1,0 +1,28 @@
+namespace FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums
+{
+    /// <summary>
+    /// Unknown is 0, so an unset origin reads as Unknown.
+    /// </summary>
+    public enum InvocationOrigin
+    {
+        Unknown,
+        Automatic,
+        Biometric,
+        Push,
+        BottomNavBar,
+        Click,
+        Button,
+        BuyButton,
+        SellButton,
+        Cell,
+        SwipeMenu,
+        SwipeMenuBuy,
+        SwipeMenuSell,
+        FullSwipeBuy,
+        FullSwipeSell,
+        FullSwipe,
+        MarketMenu,
+        ContextMenu,
+        OrientationChange
+    }
+}

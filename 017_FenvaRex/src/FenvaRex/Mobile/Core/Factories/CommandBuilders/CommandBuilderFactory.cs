@@ -1,0 +1,32 @@
+using System.Runtime.CompilerServices;
+using FenvaRex.Mobile.Core.Common;
+using FenvaRex.Mobile.Core.Factories.CommandBuilders.Interfaces;
+using FenvaRex.Mobile.Core.Logging;
+using FenvaRex.Mobile.Core.ViewModels;
+using FenvaRex.Mobile.Core.ViewModels.Base;
+using FenvaRex.Mobile.Core.Workflows.Messages.Observers.TrackedPositionUpdated;
+using FenvaRex.Mobile.Core.Workflows.Messages.Observers.UpdateContent;
+using MvvmCross.Commands;
+using MvvmCross.Plugin.Messenger;
+using MvvmCross.ViewModels;
+using DryIoc;
+using FenvaRex.Mobile.Core.Extension;
+using MvvmCross.Views;
+
+namespace FenvaRex.Mobile.Core.Factories.CommandBuilders
+{
+	/// <summary>
+	/// Resolves dependencies through the DryIoc resolver it is given, so it relies on the container
+	/// that created it.
+	/// </summary>
+	public class CommandBuilderFactory : ICommandBuilderFactory
+	{
+		private readonly IResolver _resolver;
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public CommandBuilderFactory(IResolver resolver)
+		{
+			_resolver = resolver;
+		}
+	}
+}

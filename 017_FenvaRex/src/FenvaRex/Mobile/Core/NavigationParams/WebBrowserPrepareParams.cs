@@ -1,0 +1,99 @@
+using System;
+using System.Threading.Tasks;
+using Xamarin.Essentials;
+using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
+using System.Collections.Generic;
+
+namespace FenvaRex.Mobile.Core.NavigationParams
+{
+    public class WebBrowserPrepareParams : IWebBrowserPrepareParams
+    {
+        #region Fields
+
+        /// <summary>
+        /// Readonly, and only the private constructor that takes a URL function sets it.
+        /// </summary>
+        private readonly Func<Task<string>> _urlFunc;
+
+        private string _url;
+        /// <summary>
+        /// Only the private constructors set this. The public constructor leaves it false.
+        /// </summary>
+        private readonly bool _showProgressBarBeforeNavigation;
+        private string _title;
+        private Type _openInViewModelType;
+        private Func<Task<bool>> _closeConfirmationFunc;
+        private Func<Task<bool>> _customCloseFunc;
+        /// <summary>
+        /// Handlers are keyed by name, and each receives a string argument.
+        /// </summary>
+        private IDictionary<string, Action<string>> _javaScriptEventHandlers;
+
+        #endregion
+
+        #region Constructors
+
+        public WebBrowserPrepareParams()
+        {
+        }
+
+        /// <summary>
+        /// A fixed URL is known up front, so the progress bar shows before navigation starts.
+        /// </summary>
+        private WebBrowserPrepareParams(string title, string url)
+        {
+            this._title = title;
+            this._url = url;
+            this._showProgressBarBeforeNavigation = true;
+        }
+
+        /// <summary>
+        /// The URL comes later from an async function, so no progress bar is requested before
+        /// navigation.
+        /// </summary>
+        private WebBrowserPrepareParams(string title, Func<Task<string>> urlFunc)
+        {
+            this._title = title;
+            this._urlFunc = urlFunc;
+            this._showProgressBarBeforeNavigation = false;
+        }
+
+        #endregion
+
+        #region Properties
+
+        public string Url
+        {
+            set { this._url = value; }
+        }
+
+        public bool ShowProgressBarBeforeNavigation => this._showProgressBarBeforeNavigation;
+
+        public string Title
+        {
+            set { this._title = value; }
+        }
+
+        public Type OpenInViewModelType
+        {
+            set { this._openInViewModelType = value; }
+        }
+
+        public Func<Task<bool>> CloseConfirmationFunc
+        {
+            set { this._closeConfirmationFunc = value; }
+        }
+
+        public Func<Task<bool>> CustomCloseFunc
+        {
+            set { this._customCloseFunc = value; }
+        }
+
+        public IDictionary<string, Action<string>> JavaScriptEventHandlers
+        {
+            set { this._javaScriptEventHandlers = value; }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,18 @@
+using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
+using FenvaRex.Mobile.Core.Common.Interfaces;
+
+namespace FenvaRex.Mobile.Core.Services.Interfaces
+{
+    /// <summary>
+    /// ShowDialog resolves with the user's result; ShowActionSheet resolves with the option picked.
+    /// </summary>
+    public interface IDialogService
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Task<IDialogResult> ShowDialog(IDialog dialog);
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Task<IActionSheetOption> ShowActionSheet(IActionSheet actionSheet);
+    }
+}

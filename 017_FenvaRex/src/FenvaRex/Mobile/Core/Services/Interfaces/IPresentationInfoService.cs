@@ -1,0 +1,14 @@
+using System;
+using System.Runtime.CompilerServices;
+
+namespace FenvaRex.Mobile.Core.Services.Interfaces
+{
+    /// <summary>
+    /// Answers whether a view model type is shown as a root screen.
+    /// </summary>
+    public interface IPresentationInfoService
+    {
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        bool IsRootViewModel(Type viewModelType);
+    }
+}

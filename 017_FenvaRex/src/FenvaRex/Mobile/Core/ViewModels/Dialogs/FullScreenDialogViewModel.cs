@@ -1,0 +1,49 @@
+using FenvaRex.Mobile.Core.Commands.Dialogs.FullScreenDialog.Interfaces;
+using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Dialogs;
+using FenvaRex.Mobile.Core.PresentationObjects.Dialogs.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Base;
+using FenvaRex.Mobile.Core.ViewModels.Dialogs.Interfaces;
+using MvvmCross.Commands;
+using FenvaRex.Mobile.Core.Commands;
+
+namespace FenvaRex.Mobile.Core.ViewModels.Dialogs
+{
+    /// <summary>
+    /// Dialog model whose confirm and cancel commands run through guarded async wrappers.
+    /// </summary>
+    public class FullScreenDialogViewModel : ViewModelBase<IFullScreenDialogParams>, IFullScreenDialogViewModel
+    {
+        private IFullScreenDialogPO _fullScreenDialogPO;
+        private readonly IMvxAsyncCommand _confirmCommand;
+        private readonly IMvxAsyncCommand _cancelCommand;
+
+        public FullScreenDialogViewModel(
+            IConfirmCommandBuilder confirmCommandBuilder,
+            ICancelCommandBuilder cancelCommandBuilder)
+        {
+            // Each command is built from its builder and run through
+            // ResponseButtonCommandExtensions.ExecuteAsync.
+            _confirmCommand = new GuardedAsyncMvxCommand<IMvxCommand>(confirmCommandBuilder, ResponseButtonCommandExtensions.ExecuteAsync);
+            _cancelCommand = new GuardedAsyncMvxCommand<IMvxCommand>(cancelCommandBuilder, ResponseButtonCommandExtensions.ExecuteAsync);
+        }
+
+        public IFullScreenDialogPO FullScreenDialogPO
+        {
+            get => _fullScreenDialogPO;
+            private set => _fullScreenDialogPO = value;
+        }
+
+        public IMvxAsyncCommand ConfirmCommand => _confirmCommand;
+        public IMvxAsyncCommand CancelCommand => _cancelCommand;
+
+        /// <summary>
+        /// Only the presentation object is taken from the parameters; it stays null until Prepare
+        /// runs.
+        /// </summary>
+        public override void Prepare(IFullScreenDialogParams parameter)
+        {
+            FullScreenDialogPO = parameter.FullScreenDialogPO;
+        }
+    }
+}

@@ -1,0 +1,39 @@
+using FenvaRex.Mobile.Application.UiLibrary.Extensions;
+using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Base;
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using MvvmCross.Commands;
+using System;
+using System.Threading.Tasks;
+
+namespace FenvaRex.Mobile.Core.ViewModels
+{
+    public class WebBrowserViewModel : WebBrowserViewModelBase<IWebBrowserPrepareParams>, INavigableWebBrowserViewModel
+    {
+        /// <summary>
+        /// async void, so callers cannot await it; every exception, including from the base call,
+        /// is swallowed and the page simply stays unloaded.
+        /// </summary>
+        public override async void Prepare(IWebBrowserPrepareParams parameter)
+        {
+            try
+            {
+                base.Prepare(parameter);
+
+                // The page body is built off the calling thread.
+                var htmlResult =  await Task.Run(() => parameter.GetPageBody());
+
+                Load(htmlResult);
+            }
+            catch
+            {
+            }
+        }
+
+        private void Load(string html)
+        {
+            // The fetched body is stored in Url.
+            WebBrowserPO.Url = html;
+        }
+    }
+}
