@@ -16,11 +16,13 @@ namespace SOLRIRO.FenvaRex.Common
         /// </summary>
         public void RaiseCredentialsChanged()
         {
+            CredentialsChanged?.Invoke(this, EventArgs.Empty);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetCurrentSessionId(string sessionId)
         {
+            CurrentSessionId = sessionId;
         }
 
         public string CurrentSessionId
@@ -30,12 +32,14 @@ namespace SOLRIRO.FenvaRex.Common
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
+                _currentSessionId = value;
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetCurrentUsername(string username)
         {
+            CurrentUsername = username;
         }
 
         public string CurrentUsername
@@ -45,8 +49,19 @@ namespace SOLRIRO.FenvaRex.Common
             [MethodImpl(MethodImplOptions.NoInlining)]
             private set
             {
+                _currentUsername = value;
             }
         }
+
+        public string CurrentPassword { get; set; }
+
+        public string CurrentPasskey { get; set; }
+
+        public string ApiUrl { get; set; }
+
+        public string TradingUrl { get; set; }
+
+        public string StreamingUrl { get; set; }
 
         /// <summary>
         /// Backing fields read directly by the public getters.

@@ -18,5 +18,18 @@ namespace SOLRIRO.FenvaRex.Common
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         void RaiseCredentialsChanged();
+
+        string CurrentPassword { get; set; }
+
+        string CurrentPasskey { get; set; }
+
+        /// <summary>
+        /// Base URLs of the REST API, the trading API and the streaming server.
+        /// </summary>
+        string ApiUrl { get; set; }
+
+        string TradingUrl { get; set; }
+
+        string StreamingUrl { get; set; }
     }
 }

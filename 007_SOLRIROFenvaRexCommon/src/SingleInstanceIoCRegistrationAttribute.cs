@@ -13,12 +13,13 @@ namespace SOLRIRO.FenvaRex.Common
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SingleInstanceIoCRegistrationAttribute(bool autoActivate = false)
         {
+            _autoActivate = autoActivate;
         }
 
         public bool AutoActivate
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get { return _autoActivate; }
         }
     }
 }

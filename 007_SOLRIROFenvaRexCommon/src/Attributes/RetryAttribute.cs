@@ -16,13 +16,15 @@ namespace SOLRIRO.FenvaRex.Common.Attributes
         /// Overload without a delay.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public RetryAttribute(int retryCount)
+        public RetryAttribute(int retryCount) : this(retryCount, 0)
         {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public RetryAttribute(int retryCount, int retryDelayInMiliseconds)
         {
+            _retryCount = retryCount;
+            _retryDelayInMiliseconds = retryDelayInMiliseconds;
         }
 
         /// <summary>
@@ -31,7 +33,7 @@ namespace SOLRIRO.FenvaRex.Common.Attributes
         public int RetryCount
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get { return _retryCount; }
         }
 
         /// <summary>
@@ -40,7 +42,7 @@ namespace SOLRIRO.FenvaRex.Common.Attributes
         public int RetryDelayInMiliseconds
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get { return _retryDelayInMiliseconds; }
         }
     }
 }

@@ -13,6 +13,7 @@ namespace SOLRIRO.FenvaRex.Common.Attributes
         [MethodImpl(MethodImplOptions.NoInlining)]
         public TimeoutAttribute(int timeoutMiliseconds)
         {
+            _timeoutMiliseconds = timeoutMiliseconds;
         }
 
         /// <summary>
@@ -21,7 +22,7 @@ namespace SOLRIRO.FenvaRex.Common.Attributes
         public int TimeoutMiliseconds
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get { return _timeoutMiliseconds; }
         }
     }
 }

@@ -17,12 +17,13 @@ namespace SOLRIRO.FenvaRex.Common.Events
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ConnectivityStatusChangedEventArgs(NetworkAccess networkAccess)
         {
+            _networkAccess = networkAccess;
         }
 
         public NetworkAccess NetworkAccess
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get { return _networkAccess; }
         }
     }
 }

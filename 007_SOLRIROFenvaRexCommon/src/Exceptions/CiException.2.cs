@@ -17,19 +17,23 @@ namespace SOLRIRO.FenvaRex.Common.Exceptions
         [MethodImpl(MethodImplOptions.NoInlining)]
         private CiException()
         {
+            ExceptionType = typeof(TExceptionType);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private CiException(string message)
+        private CiException(string message) : base(message)
         {
+            ExceptionType = typeof(TExceptionType);
         }
 
         /// <summary>
         /// Carries the parameter name through to the base ParameterName.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private CiException(string parameterName, string message)
+        private CiException(string parameterName, string message) : base(message)
         {
+            ExceptionType = typeof(TExceptionType);
+            ParameterName = parameterName;
         }
 
         public Type ExceptionType
@@ -37,5 +41,12 @@ namespace SOLRIRO.FenvaRex.Common.Exceptions
             [MethodImpl(MethodImplOptions.NoInlining)]
             get;
         }
+
+        public static CiException<TExceptionType> Create() => new CiException<TExceptionType>();
+
+        public static CiException<TExceptionType> WithMessage(string message) => new CiException<TExceptionType>(message);
+
+        public static CiException<TExceptionType> WithParameterName(string parameterName) =>
+            new CiException<TExceptionType>(parameterName, $"Value of '{parameterName}' is not valid.");
     }
 }

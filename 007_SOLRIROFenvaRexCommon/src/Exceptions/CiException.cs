@@ -16,7 +16,7 @@ namespace SOLRIRO.FenvaRex.Common.Exceptions
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public CiException(string message)
+        public CiException(string message) : base(message)
         {
         }
 
@@ -31,6 +31,7 @@ namespace SOLRIRO.FenvaRex.Common.Exceptions
             [MethodImpl(MethodImplOptions.NoInlining)]
             protected set
             {
+                _parameteName = value;
             }
         }
     }

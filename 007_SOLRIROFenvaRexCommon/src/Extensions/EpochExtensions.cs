@@ -10,6 +10,6 @@ namespace SOLRIRO.FenvaRex.Common.Extensions
         public static DateTime Epoch
         {
             get;
-        }
+        } = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
     }
 }

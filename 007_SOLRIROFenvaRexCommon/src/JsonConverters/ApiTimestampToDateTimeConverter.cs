@@ -5,7 +5,27 @@ namespace SOLRIRO.FenvaRex.Common.JsonConverters
 {
     public partial class ApiTimestampToDateTimeConverter : JsonConverter
     {
-        private static Logger AnotarLogger;
+        private static Logger AnotarLogger = LogManager.GetCurrentClassLogger();
+
+        public override bool CanConvert(Type objectType)
+        {
+            return objectType == typeof(DateTime) || objectType == typeof(DateTime?);
+        }
+
+        /// <summary>
+        /// Reads an API timestamp object ({ "Seconds": ..., "Nanos": ... } since the Unix epoch) as a UTC DateTime.
+        /// </summary>
+        public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
+        {
+            if (reader.TokenType == JsonToken.Null)
+                return objectType == typeof(DateTime?) ? null : default(DateTime);
+
+            var timestamp = Newtonsoft.Json.Linq.JObject.Load(reader);
+            var seconds = timestamp.Value<long?>(SecondsPropertyName) ?? 0;
+            var nanos = timestamp.Value<long?>(NanosPropertyName) ?? 0;
+
+            return DateTime.UnixEpoch.AddSeconds(seconds).AddTicks(nanos / NanosecondsPerTick);
+        }
 
         public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
         {

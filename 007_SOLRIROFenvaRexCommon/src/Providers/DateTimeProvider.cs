@@ -10,17 +10,17 @@ namespace SOLRIRO.FenvaRex.Common.Providers
     {
         public static DateTime Now
         {
-            get;
+            get { return _instance.Now; }
         }
 
         public static DateTime UtcNow
         {
-            get;
+            get { return _instance.UtcNow; }
         }
 
         public static DateTime Today
         {
-            get;
+            get { return _instance.Today; }
         }
 
         /// <summary>
@@ -28,6 +28,7 @@ namespace SOLRIRO.FenvaRex.Common.Providers
         /// </summary>
         public static void ClearImplementation()
         {
+            _instance = new DateTimeWrapper();
         }
 
         /// <summary>
@@ -35,6 +36,7 @@ namespace SOLRIRO.FenvaRex.Common.Providers
         /// </summary>
         public static void SetImplementation(IDateTime dateTime)
         {
+            _instance = dateTime;
         }
 
         /// <summary>
@@ -44,23 +46,23 @@ namespace SOLRIRO.FenvaRex.Common.Providers
         {
             DateTime IDateTime.Now
             {
-                get;
+                get { return DateTime.Now; }
             }
 
             DateTime IDateTime.UtcNow
             {
-                get;
+                get { return DateTime.UtcNow; }
             }
 
             DateTime IDateTime.Today
             {
-                get;
+                get { return DateTime.Today; }
             }
         }
 
         /// <summary>
         /// Shared current implementation behind the static properties.
         /// </summary>
-        private static IDateTime _instance;
+        private static IDateTime _instance = new DateTimeWrapper();
     }
 }
