@@ -6,7 +6,7 @@ using NLog.Targets;
 
 namespace FenvaRex.Mobile.BackdoorsLog;
 
-public class BackdoorsLogRule : LoggingRule
+public partial class BackdoorsLogRule : LoggingRule
 {
     public BackdoorsLogRule(LogLevel minLevel, LogLevel maxLevel) : base("*", minLevel, maxLevel, new BackdoorsLogTarget())
     {

@@ -8,12 +8,7 @@ namespace FenvaRex.Mobile.BackdoorsLog
     /// <summary>
     /// Routes log events to the backdoor target.
     /// </summary>
-    public class BackdoorsLogRule : LoggingRule
+    public partial class BackdoorsLogRule : LoggingRule
     {
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        void SetRules()
-        {
-            
-        }
     }
 }

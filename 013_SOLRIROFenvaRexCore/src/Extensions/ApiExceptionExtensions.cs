@@ -2,7 +2,6 @@ using System;
 using System.Threading.Tasks;
 using Refit;
 using SOLRIRO.FenvaRex.Core.DTO.Response;
-using SOLRIRO.FenvaRex.Core.Enums;
 
 namespace SOLRIRO.FenvaRex.Core.Extensions
 {

@@ -22,5 +22,12 @@ namespace SOLRIRO.FenvaRex.Core.RequestModifiers
         {
             _credentialsHolder = credentialsHolder;
         }
+
+        public Task<HttpRequestMessage> ModifyRequest(HttpRequestMessage request)
+        {
+            request.Headers.Add(SessionKey, _credentialsHolder.CurrentSessionId);
+            request.Headers.Add(UserNameKey, _credentialsHolder.CurrentUsername);
+            return Task.FromResult(request);
+        }
     }
 }

@@ -9,5 +9,24 @@ namespace SOLRIRO.FenvaRex.Core.RequestModifiers
     public class ConnectionWatchingHttpClientHandler : DelegatingHandler
     {
         private readonly IConnectivityWatcher _connectivityWatcher;
+
+        public ConnectionWatchingHttpClientHandler(IConnectivityWatcher connectivityWatcher, HttpMessageHandler messageHandler) : base(messageHandler)
+        {
+            _connectivityWatcher = connectivityWatcher;
+        }
+
+        protected override async Task<HttpResponseMessage> SendAsync(HttpRequestMessage request, CancellationToken cancellationToken)
+        {
+            try
+            {
+                return await base.SendAsync(request, cancellationToken).ConfigureAwait(false);
+            }
+            catch (HttpRequestException)
+            {
+                // A request that could not reach the server makes the watcher check the network again.
+                await _connectivityWatcher.RefreshNetworkState();
+                throw;
+            }
+        }
     }
 }

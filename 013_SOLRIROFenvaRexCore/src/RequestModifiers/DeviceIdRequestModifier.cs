@@ -15,5 +15,11 @@ namespace SOLRIRO.FenvaRex.Core.RequestModifiers
         {
             _deviceId = deviceId;
         }
+
+        public Task<HttpRequestMessage> ModifyRequest(HttpRequestMessage request)
+        {
+            request.Headers.Add(Header, _deviceId);
+            return Task.FromResult(request);
+        }
     }
 }

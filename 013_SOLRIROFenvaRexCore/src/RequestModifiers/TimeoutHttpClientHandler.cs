@@ -16,6 +16,11 @@ namespace SOLRIRO.FenvaRex.Core.RequestModifiers
         private CancellationToken _internalCancellationToken;
         private CancellationToken _externalCancellationToken;
 
+        public TimeoutHttpClientHandler(TimeSpan timeout, HttpMessageHandler messageHandler) : base(messageHandler)
+        {
+            _timeout = timeout;
+        }
+
         public TimeSpan Timeout => _timeout;
 
         public CancellationToken InternalCancellationToken { set => _internalCancellationToken = value; }

@@ -20,7 +20,6 @@ using SOLRIRO.FenvaRex.Core.Mappers.DataTypes;
 using SOLRIRO.FenvaRex.Core.RequestModifiers;
 using SOLRIRO.FenvaRex.Core.Services.Interfaces;
 using SOLRIRO.FenvaRex.Core.RequestModifiers.Interfaces;
-using SOLRIRO.FenvaRex.Core.Models;
 using System.Net.Http.Headers;
 
 namespace SOLRIRO.FenvaRex.Core.Services
@@ -107,7 +106,7 @@ namespace SOLRIRO.FenvaRex.Core.Services
             }
 
             var response =
-                await authenticationService.TryLogOnAsync(dto, cancellationToken);
+                await authenticationService.LogOn(dto, cancellationToken);
 
             return response;
         }

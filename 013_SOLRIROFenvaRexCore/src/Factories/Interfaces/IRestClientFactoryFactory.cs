@@ -1,4 +1,5 @@
 using SOLRIRO.FenvaRex.Core.Configs.Interfaces;
+using SOLRIRO.FenvaRex.Core.RequestModifiers.Interfaces;
 
 namespace SOLRIRO.FenvaRex.Core.Factories.Interfaces
 {
@@ -7,6 +8,8 @@ namespace SOLRIRO.FenvaRex.Core.Factories.Interfaces
         /// <summary>
         /// The config passed in decides how the REST client factory is built.
         /// </summary>
-        IRestClientFactory Create(IServicesConfig config);
+        IRestClientFactory Create(params IHttpRequestModifier[] modifiers);
+
+        IManagedClientFactory CreateManagedClientFactory();
     }
 }

@@ -1,0 +1,28 @@
+using System.Runtime.Serialization;
+
+namespace SOLRIRO.FenvaRex.Core.DTO.Response
+{
+    [DataContract]
+    public class ApiLogOnResponseDTO
+    {
+        [DataMember]
+        public string Session { get; set; }
+
+        [DataMember]
+        public bool TwoFactorAuthenticationRequired { get; set; }
+    }
+
+    [DataContract]
+    public class ApiChangePasswordResponseDTO
+    {
+        [DataMember]
+        public bool IsPasswordChanged { get; set; }
+    }
+
+    [DataContract]
+    public class ApiLogOffResponseDTO
+    {
+        [DataMember]
+        public bool LoggedOut { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace SOLRIRO.FenvaRex.Core.Factories.Interfaces
+{
+    public interface IHttpClientHandlerFactory
+    {
+    }
+}
