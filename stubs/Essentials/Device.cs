@@ -89,3 +89,11 @@ namespace Xamarin.Essentials.Interfaces
         Task OpenAsync(string uri);
     }
 }
+
+namespace Xamarin.Essentials
+{
+    /// <summary>Named by an alias in the callers; none of its members is called.</summary>
+    public static class FileSystem
+    {
+    }
+}
