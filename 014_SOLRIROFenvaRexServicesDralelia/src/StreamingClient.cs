@@ -7,6 +7,8 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using SOLRIRO.FenvaRex.Common;
+using SOLRIRO.FenvaRex.Common.Enums;
+using SOLRIRO.FenvaRex.Services.Dralelia.Settings;
 using SOLRIRO.FenvaRex.Services.Dralelia.Interfaces;
 using SOLRIRO.FenvaRex.Services.Dralelia.LsTableSubscriptionData.Enums;
 using SOLRIRO.FenvaRex.Services.Dralelia.LsTableSubscriptionData.Extensions;
@@ -65,7 +67,7 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia
 
         private ConnectionInfo ConnectionInfo => _lsClientWrapper.LsClient.ConnectionInfo;
 
-        private bool IsInternetConnectionAvailable => _connectivityWatcher.IsInternetConnectionAvailable;
+        private bool IsInternetConnectionAvailable => _connectivityWatcher.CurrentNetworkAccess == NetworkAccess.Internet;
 
         /// <summary>
         /// Initializes the StreamingClient and thereby the session with the pricing endpoint.
@@ -84,7 +86,7 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia
             _lsClientWrapper.OnConnectionListenerChanged = RestartSubscriptionsAfterReconnectionIfNeeded;
             // Any listener passed to the constructor must be an AutoReconnectConnectionListener,
             // because the casts below throw InvalidCastException otherwise.
-            _lsClientWrapper.ConnectionListener = _connectionListener ?? new AutoReconnectConnectionListener();
+            _lsClientWrapper.ConnectionListener = _connectionListener ?? new AutoReconnectConnectionListener(_lsClientWrapper);
 
             ((AutoReconnectConnectionListener)_lsClientWrapper.ConnectionListener).Connected += AutoReconnectConnectionListenerOnReconnected;
             ((AutoReconnectConnectionListener)_lsClientWrapper.ConnectionListener).ConnectionLost += AutoReconnectConnectionListenerOnConnectionLost;
@@ -118,7 +120,7 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia
                         connectionListenerDisposable.Dispose();
                     }
 
-                    _connectivityWatcher.Dispose();
+                    (_connectivityWatcher as IDisposable)?.Dispose();
                 });
 
             LogTo.Debug($"StreamingClient disposal finished.");
@@ -200,7 +202,7 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia
                     // too. Without it, they would stop the loop for good.
                     new CommunicationInformation
                     {
-                        PortID = Constants.CommunicationPortNotAssigned,
+                        PortID = Constants.SubscriptionConstants.CommunicationPortNotAssigned,
                         CommunicationStatePreassignment = CommunicationState.Free
                     }
                 };

@@ -6,5 +6,10 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.Constants
         /// Prepended to item names when subscription items are built.
         /// </summary>
         public const string ItemNamePrefix = "ID";
+
+        /// <summary>
+        /// Port id of a table not yet bound to a communication port.
+        /// </summary>
+        public const int CommunicationPortNotAssigned = -1;
     }
 }

@@ -19,6 +19,11 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.DTO
         /// <summary>
         /// Current Date
         /// </summary>
+        /// <summary>
+        /// The server's time field, as streamed.
+        /// </summary>
+        public double? Time { get; set; }
+
         public DateTime? CurrentDate { [MethodImpl(MethodImplOptions.NoInlining)] set => _currentDate = value; }
 
         /// <summary>

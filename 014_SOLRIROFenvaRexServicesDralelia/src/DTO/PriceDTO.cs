@@ -4,7 +4,7 @@ using SOLRIRO.FenvaRex.Services.Dralelia.Enums;
 namespace SOLRIRO.FenvaRex.Services.Dralelia.DTO
 {
     /// <summary>
-    /// Price tick for one market together with its market status; every value is write-only.
+    /// Price tick for one market together with its market status.
     /// </summary>
     public class PriceDTO
     {
@@ -49,32 +49,32 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.DTO
         /// </summary>
         private MktState _mktState;
 
-        public int AuditId { set { _auditId = value; } }
+        public int AuditId { get { return _auditId; } set { _auditId = value; } }
 
-        public decimal Bid { set { _bid = value; } }
+        public decimal Bid { get { return _bid; } set { _bid = value; } }
         
-        public decimal Change { set { _change = value; } }
+        public decimal Change { get { return _change; } set { _change = value; } }
 
-        public DirectionType Direction { set { _direction = value; } }
+        public DirectionType Direction { get { return _direction; } set { _direction = value; } }
         
-        public decimal High { set { _high = value; } }
+        public decimal High { get { return _high; } set { _high = value; } }
 
-        public decimal Low { set { _low = value; } }
+        public decimal Low { get { return _low; } set { _low = value; } }
 
-        public int MarketId { set { _marketId = value; } } 
+        public int MarketId { get { return _marketId; } set { _marketId = value; } } 
 
-        public decimal Offer { set { _offer = value; } }
+        public decimal Offer { get { return _offer; } set { _offer = value; } }
 
-        public decimal Price { set { _price = value; } }
+        public decimal Price { get { return _price; } set { _price = value; } }
 
-        public DateTime TickDate { set { _tickDate = value; } }
+        public DateTime TickDate { get { return _tickDate; } set { _tickDate = value; } }
 
-        public MarketStatusSummary StatusSummary { set { _statusSummary = value; } }
+        public MarketStatusSummary StatusSummary { get { return _statusSummary; } set { _statusSummary = value; } }
 
-        public decimal Delta { set { _delta = value; } }
+        public decimal Delta { get { return _delta; } set { _delta = value; } }
 
-        public decimal ImpliedVolatility { set { _impliedVolatility = value; } }
+        public decimal ImpliedVolatility { get { return _impliedVolatility; } set { _impliedVolatility = value; } }
         
-        public MktState MktState { set { _mktState = value; } }
+        public MktState MktState { get { return _mktState; } set { _mktState = value; } }
     }
 }

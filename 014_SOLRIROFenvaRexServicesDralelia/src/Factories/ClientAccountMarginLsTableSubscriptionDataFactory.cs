@@ -1,6 +1,7 @@
 using System.Runtime.CompilerServices;
-using SOLRIRO.FenvaRex.CommonUtil.CommonUtil;
-using SOLRIRO.FenvaRex.ExceptionHandling.Special;
+using System;
+using SOLRIRO.FenvaRex.Services.Dralelia.Listeners;
+using SOLRIRO.FenvaRex.Services.Dralelia.Utilities;
 using SOLRIRO.FenvaRex.Services.Dralelia.DTO;
 using SOLRIRO.FenvaRex.Services.Dralelia.Factories.Interfaces;
 using SOLRIRO.FenvaRex.Services.Dralelia.LsTableSubscriptionData;
@@ -19,6 +20,18 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.Factories
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ClientAccountMarginLsTableSubscriptionDataFactory()
         {
+        }
+
+        /// <summary>
+        /// The table for one client account, with a listener (and its own updates processor) that
+        /// hands each update to the action.
+        /// </summary>
+        public IClientAccountMarginLsTableSubscriptionData Create(int clientAccountId, Action<ClientAccountMarginDTO> updateReceivedAction)
+        {
+            return new ClientAccountMarginLsTableSubscriptionData(clientAccountId)
+            {
+                UpdatesListener = new ClientAccountMarginListener(updateReceivedAction, null, new UpdatesProcessor())
+            };
         }
     }
 }

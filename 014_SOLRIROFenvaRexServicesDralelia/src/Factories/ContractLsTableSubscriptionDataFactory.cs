@@ -1,8 +1,9 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
-using SOLRIRO.FenvaRex.CommonUtil.CommonUtil;
+using System;
 using SOLRIRO.FenvaRex.Endpoints.AccountInformation.DTO;
-using SOLRIRO.FenvaRex.ExceptionHandling.Special;
+using SOLRIRO.FenvaRex.Services.Dralelia.Listeners;
+using SOLRIRO.FenvaRex.Services.Dralelia.Utilities;
 using SOLRIRO.FenvaRex.Services.Dralelia.DTO;
 using SOLRIRO.FenvaRex.Services.Dralelia.Factories.Interfaces;
 using SOLRIRO.FenvaRex.Services.Dralelia.LsTableSubscriptionData;
@@ -22,6 +23,18 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.Factories
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ContractLsTableSubscriptionDataFactory()
         {
+        }
+
+        /// <summary>
+        /// The table for one client account, with a listener (and its own updates processor) that
+        /// hands each update to the action.
+        /// </summary>
+        public IContractLsTableSubscriptionData Create(int clientAccountId, Action<ContractDTO> updateReceivedAction)
+        {
+            return new ContractLsTableSubscriptionData(clientAccountId)
+            {
+                UpdatesListener = new ContractListener(updateReceivedAction, null, new UpdatesProcessor())
+            };
         }
     }
 }

@@ -1,7 +1,8 @@
 using System.Runtime.CompilerServices;
-using SOLRIRO.FenvaRex.CommonUtil.CommonUtil;
+using System;
 using SOLRIRO.FenvaRex.Endpoints.DMA.Enums;
-using SOLRIRO.FenvaRex.ExceptionHandling.Special;
+using SOLRIRO.FenvaRex.Services.Dralelia.Listeners;
+using SOLRIRO.FenvaRex.Services.Dralelia.Utilities;
 using SOLRIRO.FenvaRex.Services.Dralelia.DTO;
 using SOLRIRO.FenvaRex.Services.Dralelia.Factories.Interfaces;
 using SOLRIRO.FenvaRex.Services.Dralelia.LsTableSubscriptionData;
@@ -20,6 +21,18 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.Factories
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DMAOrdersLsTableSubscriptionDataFactory()
         {
+        }
+
+        /// <summary>
+        /// The table for one client account, with a listener (and its own updates processor) that
+        /// hands each update to the action.
+        /// </summary>
+        public IDmaOrdersLsTableSubscriptionData Create(int clientAccountId, Action<DMAOrderDTO> updateReceivedAction)
+        {
+            return new DmaOrdersLsTableSubscriptionData(clientAccountId)
+            {
+                UpdatesListener = new DmaOrdersListener(updateReceivedAction, null, new UpdatesProcessor())
+            };
         }
     }
 }

@@ -1,6 +1,7 @@
 using System.Runtime.CompilerServices;
-using SOLRIRO.FenvaRex.CommonUtil.CommonUtil;
-using SOLRIRO.FenvaRex.ExceptionHandling.Special;
+using System;
+using SOLRIRO.FenvaRex.Services.Dralelia.Listeners;
+using SOLRIRO.FenvaRex.Services.Dralelia.Utilities;
 using SOLRIRO.FenvaRex.Services.Dralelia.DTO;
 using SOLRIRO.FenvaRex.Services.Dralelia.Factories.Interfaces;
 using SOLRIRO.FenvaRex.Services.Dralelia.LsTableSubscriptionData.Interfaces;
@@ -19,6 +20,18 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.Factories
         [MethodImpl(MethodImplOptions.NoInlining)]
         public QuoteLsTableSubscriptionDataFactory()
         {
+        }
+
+        /// <summary>
+        /// The table for one client account, with a listener (and its own updates processor) that
+        /// hands each update to the action.
+        /// </summary>
+        public IQuoteLsTableSubscriptionData Create(int clientAccountId, Action<QuoteDTO> updateReceivedAction)
+        {
+            return new QuoteLsTableSubscriptionData(clientAccountId)
+            {
+                UpdatesListener = new QuoteListener(updateReceivedAction, null, new UpdatesProcessor())
+            };
         }
     }
 }

@@ -1,7 +1,6 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
-using SOLRIRO.FenvaRex.CommonUtil.CommonUtil;
-using SOLRIRO.FenvaRex.ExceptionHandling.Special;
+using System;
 using SOLRIRO.FenvaRex.Services.Dralelia.DTO;
 using SOLRIRO.FenvaRex.Services.Dralelia.Factories.Interfaces;
 using SOLRIRO.FenvaRex.Services.Dralelia.LsTableSubscriptionData;
@@ -21,6 +20,11 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.Factories
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SmartSignalsLsTableSubscriptionDataFactory()
         {
+        }
+
+        public ISmartSignalsLsTableSubscriptionData Create(Action<SignalStateTransitionDraleliaDTO> updateReceivedAction)
+        {
+            return new SmartSignalsLsTableSubscriptionData(updateReceivedAction);
         }
     }
 }

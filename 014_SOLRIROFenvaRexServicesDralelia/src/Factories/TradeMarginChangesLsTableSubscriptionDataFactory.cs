@@ -1,7 +1,8 @@
 using System.Runtime.CompilerServices;
-using SOLRIRO.FenvaRex.CommonUtil.CommonUtil;
+using System;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO;
-using SOLRIRO.FenvaRex.ExceptionHandling.Special;
+using SOLRIRO.FenvaRex.Services.Dralelia.Listeners;
+using SOLRIRO.FenvaRex.Services.Dralelia.Utilities;
 using SOLRIRO.FenvaRex.Services.Dralelia.Factories.Interfaces;
 using SOLRIRO.FenvaRex.Services.Dralelia.LsTableSubscriptionData;
 using SOLRIRO.FenvaRex.Services.Dralelia.LsTableSubscriptionData.Interfaces;
@@ -19,6 +20,18 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.Factories
         [MethodImpl(MethodImplOptions.NoInlining)]
         public TradeMarginChangesLsTableSubscriptionDataFactory()
         {
+        }
+
+        /// <summary>
+        /// The table for one client account, with a listener (and its own updates processor) that
+        /// hands each update to the action.
+        /// </summary>
+        public ITradeMarginChangesLsTableSubscriptionData Create(int clientAccountId, Action<TradeMarginDTO> updateReceivedAction)
+        {
+            return new TradeMarginChangesLsTableSubscriptionData(clientAccountId)
+            {
+                UpdatesListener = new TradeMarginListener(updateReceivedAction, null, new UpdatesProcessor())
+            };
         }
     }
 }

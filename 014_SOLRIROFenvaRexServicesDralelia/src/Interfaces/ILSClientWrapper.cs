@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 using Dralelia.DotNetStandard.Client;
@@ -86,6 +87,40 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.Interfaces
         /// </summary>
         void CloseBatch();
 
+        /// <summary>
+        /// The client library's own client.
+        /// </summary>
+        LSClient LsClient { get; }
+
+        /// <summary>
+        /// Milliseconds between subscription batches; negative for no pause.
+        /// </summary>
+        int BatchWaitTime { get; set; }
+
+        int BatchJobThreadsLimit { get; set; }
+
+        /// <summary>
+        /// Called each time ConnectionListener is replaced.
+        /// </summary>
+        Action OnConnectionListenerChanged { get; set; }
+
+        IConnectionListener ConnectionListener { get; set; }
+
+        /// <summary>
+        /// Takes server URL, user name, session id and adapter set for the next connection.
+        /// </summary>
+        void InitializeConnectionSettings(IStreamingSettings streamingSettings);
+
+        INetworkConnectionProxy GetNetworkConnectionProxy();
+
+        /// <summary>
+        /// The communication ports by id.
+        /// </summary>
+        IEnumerable<KeyValuePair<int, string>> ListCommunicationParameters();
+
+        CommunicationState GetCommunicationState(int portId);
+
+        void Dispose();
 
     }
 }

@@ -1,4 +1,5 @@
 using System.Runtime.CompilerServices;
+using SOLRIRO.FenvaRex.Services.Dralelia.Constants;
 using SOLRIRO.FenvaRex.Services.Dralelia.LsTableSubscriptionData.Interfaces;
 
 #region Using directives
@@ -22,6 +23,6 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.LsTableSubscriptionData
 
         public int ClientAccountId { [MethodImpl(MethodImplOptions.NoInlining)]get => _clientAccountId; }
 
-        public override string GroupName { [MethodImpl(MethodImplOptions.NoInlining)]get; }
+        public override string GroupName { [MethodImpl(MethodImplOptions.NoInlining)]get => $"{SubscriptionConstants.ItemNamePrefix}.{_clientAccountId}"; }
     }
 }

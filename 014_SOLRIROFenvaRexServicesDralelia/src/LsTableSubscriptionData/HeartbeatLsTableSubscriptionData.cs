@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
+using SOLRIRO.FenvaRex.Services.Dralelia.Utilities;
 using SOLRIRO.FenvaRex.Services.Dralelia.DTO;
 using SOLRIRO.FenvaRex.Services.Dralelia.Listeners.Interfaces;
 using SOLRIRO.FenvaRex.Services.Dralelia.Listeners;
@@ -17,18 +18,18 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.LsTableSubscriptionData
         private const string ChannelName = "HEARTBEAT";
 
         /// <summary>
-        /// Both arguments are accepted but not stored by this constructor; the listener defaults to
-        /// null.
+        /// A listener passed in wins; otherwise one with its own updates processor wraps the action.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public HeartbeatLsTableSubscriptionData(
             Action<HeartbeatDTO> updateReceivedAction,
             IListenerBase<HeartbeatDTO> heartbeatListener = null)
         {
+            UpdatesListener = heartbeatListener ?? new HeartbeatListener(updateReceivedAction, null, new UpdatesProcessor());
         }
 
-        public override string Mode { [MethodImpl(MethodImplOptions.NoInlining)]get; }
+        public override string Mode { [MethodImpl(MethodImplOptions.NoInlining)]get => "MERGE"; }
 
-        public override string DataAdapter { [MethodImpl(MethodImplOptions.NoInlining)]get; }
+        public override string DataAdapter { [MethodImpl(MethodImplOptions.NoInlining)]get => ChannelName; }
     }
 }

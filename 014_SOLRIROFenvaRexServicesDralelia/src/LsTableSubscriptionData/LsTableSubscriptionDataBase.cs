@@ -23,11 +23,13 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.LsTableSubscriptionData
 
         public abstract string DataAdapter { [MethodImpl(MethodImplOptions.NoInlining)]get; }
 
-        public string Id { [MethodImpl(MethodImplOptions.NoInlining)]get; }
+        public string Id { [MethodImpl(MethodImplOptions.NoInlining)]get => $"{DataAdapter}_{GroupName}"; }
         public IListenerBase UpdatesListener
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            protected set => _updatesListener = value;
+            get => _updatesListener;
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            protected internal set => _updatesListener = value;
         }
         /// <summary>
         /// A counter of failed subscription attempts, set by the caller; this class never resets
@@ -35,6 +37,8 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.LsTableSubscriptionData
         /// </summary>
         public int SubscribingFailures
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get => _subscribingFailures;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _subscribingFailures = value;
         }
@@ -44,14 +48,22 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.LsTableSubscriptionData
         public SubscribedTableKey SubscribedKey
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
+            get => _subscribedKey;
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set => _subscribedKey = value;
         }
+
         /// <summary>
-        /// Virtual with no setter, so these return null or false unless a subclass overrides them.
+        /// The table's state on the client side: its communication port and its active subscription.
         /// </summary>
-        public virtual string GroupName { [MethodImpl(MethodImplOptions.NoInlining)]get; }
-        public virtual string Schema { [MethodImpl(MethodImplOptions.NoInlining)]get; }
-        public virtual bool IsSnapshotRequired { [MethodImpl(MethodImplOptions.NoInlining)]get; }
-        public virtual bool CommandLogic { [MethodImpl(MethodImplOptions.NoInlining)]get; }
+        public DraleliaTableSubscription DraleliaTableSubscription { get; } = new DraleliaTableSubscription();
+        /// <summary>
+        /// The group is the data adapter's name and no snapshot is asked, unless a subclass
+        /// overrides them; the schema is the listener's.
+        /// </summary>
+        public virtual string GroupName { [MethodImpl(MethodImplOptions.NoInlining)]get => DataAdapter; }
+        public virtual string Schema { [MethodImpl(MethodImplOptions.NoInlining)]get => _updatesListener.Schema; }
+        public virtual bool IsSnapshotRequired { [MethodImpl(MethodImplOptions.NoInlining)]get => false; }
+        public virtual bool CommandLogic { [MethodImpl(MethodImplOptions.NoInlining)]get => false; }
     }
 }

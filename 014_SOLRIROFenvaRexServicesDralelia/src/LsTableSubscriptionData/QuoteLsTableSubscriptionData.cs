@@ -13,11 +13,8 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.LsTableSubscriptionData
         {
         }
 
-        /// <summary>
-        /// Auto-property with no setter or initializer, so it returns null in the code shown.
-        /// </summary>
-        public override string Mode { [MethodImpl(MethodImplOptions.NoInlining)]get; }
+        public override string Mode { [MethodImpl(MethodImplOptions.NoInlining)]get => "RAW"; }
 
-        public override string DataAdapter { [MethodImpl(MethodImplOptions.NoInlining)]get; }
+        public override string DataAdapter { [MethodImpl(MethodImplOptions.NoInlining)]get => "QUOTES"; }
     }
 }

@@ -1,10 +1,12 @@
 using System;
 using System.Runtime.CompilerServices;
+using SOLRIRO.FenvaRex.Services.Dralelia.Utilities;
 using SOLRIRO.FenvaRex.Services.Dralelia.DTO;
 using SOLRIRO.FenvaRex.Services.Dralelia.LsTableSubscriptionData.Interfaces;
 
 namespace SOLRIRO.FenvaRex.Services.Dralelia.LsTableSubscriptionData
 {
+    using SOLRIRO.FenvaRex.Services.Dralelia.Listeners;
     using SOLRIRO.FenvaRex.Services.Dralelia.Listeners.Interfaces;
 
     /// <summary>
@@ -14,17 +16,18 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.LsTableSubscriptionData
                                                          ISmartSignalsLsTableSubscriptionData
     {
         /// <summary>
-        /// Both arguments are accepted but not stored; the listener defaults to null.
+        /// A listener passed in wins; otherwise one with its own updates processor wraps the action.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SmartSignalsLsTableSubscriptionData(
             Action<SignalStateTransitionDraleliaDTO> updateReceivedAction,
             IListenerBase<SignalStateTransitionDraleliaDTO> smartSignalsListener = null)
         {
+            UpdatesListener = smartSignalsListener ?? new SmartSignalsListener(updateReceivedAction, null, new UpdatesProcessor());
         }
 
-        public override string Mode { [MethodImpl(MethodImplOptions.NoInlining)]get; }
+        public override string Mode { [MethodImpl(MethodImplOptions.NoInlining)]get => "MERGE"; }
 
-        public override string DataAdapter { [MethodImpl(MethodImplOptions.NoInlining)]get; }
+        public override string DataAdapter { [MethodImpl(MethodImplOptions.NoInlining)]get => "PMASIGNALS"; }
     }
 }

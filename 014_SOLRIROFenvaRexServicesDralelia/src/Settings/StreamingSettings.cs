@@ -99,5 +99,13 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.Settings
             // remark.
             this._adapter = adapter;
         }
+
+        /// <summary>
+        /// A copy of the given settings.
+        /// </summary>
+        public StreamingSettings(IStreamingSettings streamingSettings)
+            : this(streamingSettings.ServerUrl, streamingSettings.Username, streamingSettings.SessionId, streamingSettings.Adapter)
+        {
+        }
     }
 }

@@ -96,5 +96,13 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.Utilities
         }
 
         #endregion
+
+        #region Public Methods
+
+        public void Start() => this._updateProcessingTimer.Start();
+
+        public void Stop() => this._updateProcessingTimer.Stop();
+
+        #endregion
     }
 }

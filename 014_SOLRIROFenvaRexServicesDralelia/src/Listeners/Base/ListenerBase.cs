@@ -44,6 +44,7 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.Listeners.Base
             _updateReceivedAction = updateReceivedAction;
             _updatesProcessor = updatesProcessor;
             _mapper = mapper;
+            Schema = mapper.Schema;
         }
 
         public string Schema { [MethodImpl(MethodImplOptions.NoInlining)]get; }
@@ -53,6 +54,11 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.Listeners.Base
         /// Dralelia field positions start at 1.
         /// </summary>
         protected virtual int? ChannelKeyPositionInUpdateInfo { [MethodImpl(MethodImplOptions.NoInlining)]get; }
+
+        /// <summary>
+        /// Position of a field in the mapper's schema, as the key of an update.
+        /// </summary>
+        protected int GetPosition(string propertyName) => _mapper.GetPosition(propertyName);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetIsListenerMocked(bool isListenerMocked)
@@ -128,7 +134,7 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.Listeners.Base
             // Unsubscribes before stopping; a null processor means nothing was ever started.
             if (_updatesProcessor != null)
             {
-                _updatesProcessor.ProcessingUpdates -= ProcessLastUpdates;
+                _updatesProcessor.UpdatesProcessingCycle -= ProcessLastUpdates;
 
                 _updatesProcessor.Stop();
             }
@@ -141,14 +147,14 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.Listeners.Base
         {
             // Throws if no processor was supplied to the constructor.
             _updatesProcessor.Start();
-            _updatesProcessor.ProcessingUpdates += ProcessLastUpdates;
+            _updatesProcessor.UpdatesProcessingCycle += ProcessLastUpdates;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void StopUpdates()
         {
             _updatesProcessor.Stop();
-            _updatesProcessor.ProcessingUpdates -= ProcessLastUpdates;
+            _updatesProcessor.UpdatesProcessingCycle -= ProcessLastUpdates;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -188,7 +194,7 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.Listeners.Base
             // delivered, because the exception leaves the loop.
             foreach (var channelUpdate in channelUpdates)
             {
-                _updateReceivedAction(_mapper.DecodeToDto(channelUpdate));
+                _updateReceivedAction(_mapper.Map(channelUpdate));
             }
         }
     }

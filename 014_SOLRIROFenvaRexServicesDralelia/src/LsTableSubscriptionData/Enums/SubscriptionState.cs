@@ -14,6 +14,9 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.LsTableSubscriptionData.Enums
         Subscribed,
         WaitingForUnsubscription,
         Unsubscribing,
-        Unsubscribed
+        Unsubscribed,
+        None,
+        BatchQueuedSubscribing,
+        BatchQueuedUnsubscribing
     }
 }

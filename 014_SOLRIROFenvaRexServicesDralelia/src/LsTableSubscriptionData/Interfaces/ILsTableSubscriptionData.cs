@@ -33,6 +33,11 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.LsTableSubscriptionData.Interfaces
         /// Settable count of failed subscribe attempts, kept on the subscription itself.
         /// </summary>
         int SubscribingFailures { get; set; }
+
+        /// <summary>
+        /// The table's client-side state (communication port, active subscription).
+        /// </summary>
+        DraleliaTableSubscription DraleliaTableSubscription { get; }
      }
 
 }

@@ -1,8 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
+using System.Linq;
+using Dralelia.DotNetStandard.Client;
 using NLog;
-using SOLRIRO.FenvaRex.Services.Dralelia.DTO.Abstractions;
 using SOLRIRO.FenvaRex.Services.Dralelia.Mappers.Interfaces;
 using SOLRIRO.FenvaRex.Services.Dralelia.Mappers.Maps.Interfaces;
 using SOLRIRO.FenvaRex.Services.Dralelia.Utilities;
@@ -27,6 +28,39 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.Mappers.Abstractions
         }
 
         public string Schema { [MethodImpl(MethodImplOptions.NoInlining)]get; }
+
+        /// <summary>
+        /// Fills a new T from the update: the n-th field of the schema goes to the n-th mapping.
+        /// A field that fails to convert is logged and left at its default.
+        /// </summary>
+        public T Map(IUpdateInfo info)
+        {
+            var dto = new T();
+            var position = MapStartingIndex;
+            foreach (var fieldMapping in _fieldMappings)
+            {
+                try
+                {
+                    fieldMapping.Value(dto, GetEffectiveValue(position, info));
+                }
+                catch (Exception ex)
+                {
+                    AnotarLogger.Warn(ex, $"{typeof(T).Name}.{fieldMapping.Key}");
+                }
+
+                position++;
+            }
+
+            return dto;
+        }
+
+        public string GetEffectiveValue(int position, IUpdateInfo info)
+        {
+            var value = info.GetNewValue(position);
+            return string.IsNullOrEmpty(value) ? null : value;
+        }
+
+        public int GetPosition(string propertyName) => _fieldMappings.Keys.ToList().IndexOf(propertyName) + MapStartingIndex;
 
         public SOLRIRO.FenvaRex.Services.Dralelia.DTO.HeartbeatDTO DecodeToHeartbeatDto(string input)
         {

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using SOLRIRO.FenvaRex.Services.Dralelia.DTO;
 using SOLRIRO.FenvaRex.Services.Dralelia.Extensions;
-using SOLRIRO.FenvaRex.Services.Dralelia.Managers.Abstractions;
-using SOLRIRO.FenvaRex.Services.Dralelia.Mappers.Helpers.Abstractions;
 using SOLRIRO.FenvaRex.Services.Dralelia.Mappers.Maps.Abstractions;
 
 namespace SOLRIRO.FenvaRex.Services.Dralelia.Mappers.Maps

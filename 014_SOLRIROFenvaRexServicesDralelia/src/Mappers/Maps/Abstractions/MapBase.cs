@@ -26,5 +26,12 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.Mappers.Maps.Abstractions
         public string Schema { [MethodImpl(MethodImplOptions.NoInlining)]get => DataTypeConverter.SchemaFromDictionary(Map); }
 
         public abstract Dictionary<string, System.Action<T,object>> Map { [MethodImpl(MethodImplOptions.NoInlining)]get; }
+
+        protected static bool? ConvertFieldToNBoolean(object value) => DataTypeConverter.Convert<bool?>(value);
+        protected static int? ConvertFieldToNInt32(object value) => DataTypeConverter.Convert<int?>(value);
+        protected static long? ConvertFieldToNInt64(object value) => DataTypeConverter.Convert<long?>(value);
+        protected static decimal? ConvertFieldToNDecimal(object value) => DataTypeConverter.Convert<decimal?>(value);
+        protected static double? ConvertFieldToNDouble(object value) => DataTypeConverter.Convert<double?>(value);
+        protected static System.DateTime? ConvertFieldToNDateTime(object value) => DataTypeConverter.Convert<System.DateTime?>(value);
     }
 }

@@ -1,0 +1,9 @@
+using SOLRIRO.FenvaRex.Services.Dralelia.DTO;
+using SOLRIRO.FenvaRex.Services.Dralelia.LsTableSubscriptionData.Interfaces;
+
+namespace SOLRIRO.FenvaRex.Services.Dralelia.Factories.Interfaces
+{
+    public interface IOrdersSimulatedV2LsTableSubscriptionDataFactory : IClientAccountLsTableSubscriptionDataFactory<IOrdersSimulatedV2LsTableSubscriptionData, OrderSimulatedV2DTO>
+    {
+    }
+}

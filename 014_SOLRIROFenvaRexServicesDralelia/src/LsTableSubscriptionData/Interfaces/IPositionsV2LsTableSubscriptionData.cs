@@ -1,0 +1,6 @@
+namespace SOLRIRO.FenvaRex.Services.Dralelia.LsTableSubscriptionData.Interfaces
+{
+    public interface IPositionsV2LsTableSubscriptionData : IClientAccountLsTableSubscriptionData
+    {
+    }
+}

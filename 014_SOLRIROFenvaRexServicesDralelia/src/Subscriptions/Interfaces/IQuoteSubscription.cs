@@ -1,0 +1,6 @@
+namespace SOLRIRO.FenvaRex.Services.Dralelia.Subscriptions.Interfaces
+{
+    public interface IQuoteSubscription : IClientAccountSubscription
+    {
+    }
+}
