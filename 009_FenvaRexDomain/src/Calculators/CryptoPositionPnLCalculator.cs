@@ -8,7 +8,6 @@ using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Utilities.Interfaces;
 using System.Runtime.CompilerServices;
-using static FenvaRex.Domain.Extensions.PnLExtension;
 
 namespace FenvaRex.Domain.Calculators
 {

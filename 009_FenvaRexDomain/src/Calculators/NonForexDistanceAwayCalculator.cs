@@ -1,6 +1,5 @@
 using SOLRIRO.FenvaRex.Common;
 using FenvaRex.Domain.Calculators.Interfaces;
-using FenvaRex.Domain.CoreExtensions;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using System.Runtime.CompilerServices;

@@ -7,7 +7,6 @@ using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using System.Runtime.CompilerServices;
-using static FenvaRex.Domain.Extensions.PnLExtension;
 
 namespace FenvaRex.Domain.Calculators
 {

@@ -1,6 +1,5 @@
 using FenvaRex.Domain.Calculators.Abstractions;
 using FenvaRex.Domain.Calculators.Interfaces;
-using FenvaRex.Domain.CoreExtensions;
 using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Models.Interfaces;
 using System.Runtime.CompilerServices;

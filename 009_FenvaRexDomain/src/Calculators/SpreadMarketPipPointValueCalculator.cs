@@ -1,5 +1,4 @@
 using FenvaRex.Domain.Calculators.Interfaces;
-using FenvaRex.Domain.CoreExtensions;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Models;

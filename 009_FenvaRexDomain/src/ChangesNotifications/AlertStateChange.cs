@@ -2,8 +2,6 @@ using System;
 using FenvaRex.Domain.ChangesNotifications.Interfaces;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Interfaces;
-using FenvaRex.Domain.Interfaces.ChangesNotifications;
-using FenvaRex.Domain.Interfaces.ChangesNotifications.Payloads;
 
 namespace FenvaRex.Domain.ChangesNotifications
 {

@@ -3,7 +3,6 @@ namespace FenvaRex.Domain.ChangesNotifications
     using System;
     using System.Runtime.CompilerServices;
 
-    using FenvaRex.Domain.Interfaces.ChangesNotifications;
     using FenvaRex.Domain.Models;
     using FenvaRex.Domain.Models.Interfaces.Base;
 

@@ -1,7 +1,5 @@
 using System;
 using FenvaRex.Domain.ChangesNotifications.Interfaces;
-using FenvaRex.Domain.Interfaces.ChangesNotifications;
-using FenvaRex.Domain.Interfaces.ChangesNotifications.Payloads;
 
 namespace FenvaRex.Domain.ChangesNotifications
 {

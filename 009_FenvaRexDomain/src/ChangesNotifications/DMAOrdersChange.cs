@@ -6,7 +6,6 @@ namespace FenvaRex.Domain.ChangesNotifications
     using FenvaRex.Domain.ChangesNotifications.Interfaces;
     using FenvaRex.Domain.Enums;
     using FenvaRex.Domain.Interfaces;
-    using FenvaRex.Domain.Interfaces.ChangesNotifications;
 
     using SOLRIRO.FenvaRex.Endpoints.DMA.Enums;
     

@@ -5,7 +5,6 @@ namespace FenvaRex.Domain.ChangesNotifications
 
     using FenvaRex.Domain.ChangesNotifications.Interfaces;
     using FenvaRex.Domain.Interfaces;
-    using FenvaRex.Domain.Interfaces.ChangesNotifications;
 
     /// <summary>
     /// A heartbeat notification. CurrentDate is nullable, so a heartbeat may carry no date.

@@ -4,7 +4,6 @@ using System;
 using FenvaRex.Domain.ChangesNotifications.Interfaces;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Interfaces;
-using FenvaRex.Domain.Interfaces.ChangesNotifications;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
 
 #endregion

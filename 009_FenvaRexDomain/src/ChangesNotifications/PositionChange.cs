@@ -3,7 +3,6 @@
 using FenvaRex.Domain.ChangesNotifications.Base;
 using FenvaRex.Domain.ChangesNotifications.Interfaces;
 using FenvaRex.Domain.Enums;
-using FenvaRex.Domain.Interfaces.ChangesNotifications;
 using FenvaRex.Domain.Models;
 
 #endregion

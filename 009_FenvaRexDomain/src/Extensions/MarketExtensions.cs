@@ -4,9 +4,7 @@ namespace FenvaRex.Domain.Extensions
 
     using System.Diagnostics.CodeAnalysis;
     using System.Runtime.CompilerServices;
-    using FenvaRex.Domain.Models.Concrete;
     using FenvaRex.Domain.Models.Interfaces;
-    using FenvaRex.Endpoints.Markets;
 
     #endregion
 

@@ -1,5 +1,4 @@
 using FenvaRex.Domain.Enums;
-using FenvaRex.Domain.Extensions.EnumExtensions;
 
 namespace FenvaRex.Domain.Extensions;
 

@@ -5,7 +5,6 @@ namespace FenvaRex.Domain.Factories
     using System.Runtime.CompilerServices;
 
     using FenvaRex.Domain.Factories.Interfaces;
-    using FenvaRex.Domain.Models.Requests;
 
     #endregion
 

@@ -2,13 +2,8 @@ namespace FenvaRex.Domain.Factories
 {
     using FenvaRex.Domain.Enums;
     using FenvaRex.Domain.Factories.Interfaces;
-    using FenvaRex.Domain.Models.Requests;
-    using FenvaRex.Domain.Models.Responses;
     using System.Runtime.CompilerServices;
     using FenvaRex.Domain.Services.Interfaces;
-    using Serenity.Data.Result;
-    using Serenity.TradingAPI.DMA;
-    using Serenity.TradingAPI.DMA.DTO;
 
     using Direction = Enums.Direction;
     using Order = Serenity.TradingAPI.DMA.Order;

@@ -2,14 +2,9 @@ namespace FenvaRex.Domain.Factories
 {
     using FenvaRex.Domain.Factories.Interfaces;
     using FenvaRex.Domain.Models.Aggregates;
-    using FenvaRex.Domain.Models.Responses;
-    using FenvaRex.Domain.Models.TradeLookup.Interfaces;
 
-    using Serenity.TradingAPI.DMA.DTO;
     using System.Runtime.CompilerServices;
     using FenvaRex.Domain.Services.Interfaces;
-    using Serenity.Data.Result;
-    using Serenity.TradingAPI.DMA;
 
     using Order = Serenity.TradingAPI.DMA.Order;
 

@@ -10,14 +10,10 @@ namespace FenvaRex.Domain.Factories
     using FenvaRex.Domain.Factories.Interfaces;
     using FenvaRex.Domain.Interfaces.Observers;
     using FenvaRex.Domain.Interfaces.SubscriptionsManagers;
-    using FenvaRex.Domain.Interfaces.Tracers;
     using FenvaRex.Domain.Models.Aggregates;
-    using FenvaRex.Domain.Models.QuotesHistory.Interfaces;
-    using FenvaRex.Domain.Models.Responses;
     using FenvaRex.Domain.Repositories.Interfaces;
     using FenvaRex.Domain.Services.Interfaces;
 
-    using Serenity.TradingAPI.DMA.DTO;
     using SOLRIRO.FenvaRex.Common;
     #endregion
 

@@ -5,8 +5,6 @@ namespace FenvaRex.Domain.Factories
     using SOLRIRO.FenvaRex.Common;
 
     using FenvaRex.Domain.Factories.Interfaces;
-    using FenvaRex.Domain.Models.Responses;
-    using FenvaRex.Domain.Interfaces.Tracers;
 
     /// <summary>
     /// Registered with the single-instance IoC attribute, like MarketFactory and MoneyFactory.

@@ -5,7 +5,6 @@ namespace FenvaRex.Domain.Factories
     using FenvaRex.Domain.Values;
     using FenvaRex.Domain.Models.Interfaces.Aggregates;
     using System.Runtime.CompilerServices;
-    using Serenity.Data.Result;
 
     /// <summary>
     /// Builds market prices. It depends on the spread calculator, the formatted decimal factory,

@@ -9,7 +9,6 @@ namespace FenvaRex.Domain.Factories
     using FenvaRex.Domain.Inputs.Interfaces;
     using FenvaRex.Domain.Repositories.Interfaces;
     using FenvaRex.Domain.Values;
-    using FenvaRex.Serenity.Core;
 
     /// <summary>
     ///     A factory for creating Money instances

@@ -2,9 +2,6 @@ namespace FenvaRex.Domain.Factories
 {
     using FenvaRex.Domain.Enums;
     using FenvaRex.Domain.Factories.Interfaces;
-    using FenvaRex.Domain.Models.Requests;
-    using FenvaRex.Domain.Models.Settings;
-    using FenvaRex.Domain.UseCases.Interfaces;
     using System.Runtime.CompilerServices;
 
     /// <summary>

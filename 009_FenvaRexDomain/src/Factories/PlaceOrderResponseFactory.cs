@@ -1,12 +1,6 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Factories.Interfaces;
-using FenvaRex.Domain.Models.Concrete;
-using FenvaRex.Domain.Models.Interfaces.Concrete;
-using FenvaRex.Domain.Models.Responses.Interfaces;
-using FenvaRex.Domain.Responses;
-using FenvaRex.Domain.Responses.Interfaces;
-using FenvaRex.Endpoints.TradesAndOrders;
 
 namespace FenvaRex.Domain.Factories
 {

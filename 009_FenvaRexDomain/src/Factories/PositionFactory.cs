@@ -1,10 +1,8 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Factories.Interfaces;
-using FenvaRex.Domain.Models.Concrete;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
-using FenvaRex.Endpoints.TradingAccounts;
 
 namespace FenvaRex.Domain.Factories
 {

@@ -5,9 +5,7 @@ namespace FenvaRex.Domain.Factories
     using System.Diagnostics.CodeAnalysis;
     using System.Runtime.CompilerServices;
     using FenvaRex.Domain.Factories.Interfaces;
-    using FenvaRex.Domain.Models.Concrete.Aggregates;
     using FenvaRex.Domain.Models.Interfaces.Aggregates;
-    using FenvaRex.Endpoints.TradingAccounts;
 
     #endregion
 

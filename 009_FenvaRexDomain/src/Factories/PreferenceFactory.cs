@@ -1,11 +1,7 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Factories.Interfaces;
-using FenvaRex.Domain.Models.Concrete;
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Domain.Responses;
-using FenvaRex.Domain.Responses.Interfaces;
-using FenvaRex.Endpoints.Preferences;
 
 namespace FenvaRex.Domain.Factories
 {

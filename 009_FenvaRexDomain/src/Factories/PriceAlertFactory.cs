@@ -3,12 +3,9 @@ using System.Runtime.CompilerServices;
 using FenvaRex.Domain.ChangesNotifications;
 using FenvaRex.Domain.EventArguments;
 using FenvaRex.Domain.Factories.Interfaces;
-using FenvaRex.Domain.Models.Concrete;
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Domain.Models.Interfaces.Concrete;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
-using FenvaRex.Endpoints.PriceAlerts;
 using NLog;
 
 namespace FenvaRex.Domain.Factories

@@ -1,8 +1,6 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Factories.Interfaces;
-using FenvaRex.Domain.Models.Concrete;
-using FenvaRex.Domain.Models.DTOs;
 using FenvaRex.Domain.Models.Interfaces;
 
 namespace FenvaRex.Domain.Factories

@@ -1,10 +1,7 @@
 namespace FenvaRex.Domain.Factories
 {
-    using FenvaRex.Domain.Models.Concrete;
     using FenvaRex.Domain.Models.Interfaces;
-    using FenvaRex.Domain.Responses.Interfaces;
     using FenvaRex.Domain.Factories.Interfaces;
-    using FenvaRex.Endpoints.TradesAndOrders;
     using System.Diagnostics.CodeAnalysis;
     using System.Runtime.CompilerServices;
 

@@ -6,12 +6,9 @@ namespace FenvaRex.Domain.Factories
     using System.Runtime.CompilerServices;
     using FenvaRex.Domain.Factories.Interfaces;
     using FenvaRex.Domain.Interfaces.Plugins;
-    using FenvaRex.Domain.Models.Concrete;
     using FenvaRex.Domain.Models.Interfaces;
-    using FenvaRex.Domain.Models.Responses.Interfaces;
     using FenvaRex.Domain.Services.Interfaces;
     using FenvaRex.Domain.Utilities.Interfaces;
-    using FenvaRex.Endpoints.Account;
 
     #endregion
 

@@ -1,11 +1,8 @@
 using System.Diagnostics.CodeAnalysis;
 using FenvaRex.Domain.Calculators.Interfaces;
 using FenvaRex.Domain.Factories.Interfaces;
-using FenvaRex.Domain.Models.Concrete;
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Domain.Models.Responses.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
-using FenvaRex.Endpoints.TradesAndOrders;
 using NLog;
 using System.Runtime.CompilerServices;
 

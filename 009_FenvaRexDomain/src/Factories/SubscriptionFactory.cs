@@ -5,12 +5,8 @@ namespace FenvaRex.Domain.Factories
     using System.Diagnostics.CodeAnalysis;
     using System.Runtime.CompilerServices;
     using FenvaRex.Domain.Factories.Interfaces;
-    using FenvaRex.Domain.Models.Concrete;
     using FenvaRex.Domain.Models.Interfaces;
-    using FenvaRex.Domain.Responses;
-    using FenvaRex.Domain.Responses.Interfaces;
     using FenvaRex.Domain.Services.Interfaces;
-    using FenvaRex.Endpoints.Subscriptions;
 
     #endregion
 

@@ -2,11 +2,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Calculators.Interfaces;
 using FenvaRex.Domain.Factories.Interfaces;
-using FenvaRex.Domain.Models.Concrete;
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Domain.Models.Interfaces.Concrete;
-using FenvaRex.Domain.Responses.Interfaces;
-using FenvaRex.Endpoints.TradesAndOrders;
 
 namespace FenvaRex.Domain.Factories
 {

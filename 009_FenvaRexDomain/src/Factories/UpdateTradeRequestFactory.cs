@@ -1,11 +1,7 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Factories.Interfaces;
-using FenvaRex.Domain.Models.Concrete.Requests;
-using FenvaRex.Domain.Models.DTOs;
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Domain.Models.Interfaces.Concrete;
-using FenvaRex.Endpoints.PlaceOrderTypes;
 using NLog;
 
 namespace FenvaRex.Domain.Factories

@@ -3,7 +3,6 @@ namespace FenvaRex.Domain.Factories
     #region
 
     using FenvaRex.Domain.Factories.Interfaces;
-    using FenvaRex.Domain.Models.Concrete;
     using FenvaRex.Domain.Models.Interfaces;
     using FenvaRex.Domain.Repositories.Interfaces;
     using System.Diagnostics.CodeAnalysis;

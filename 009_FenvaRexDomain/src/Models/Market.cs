@@ -1,7 +1,6 @@
 using FenvaRex.Domain.ChangesNotifications;
 using FenvaRex.Domain.Extensions;
 using FenvaRex.Domain.Models.Subscriptions.Base;
-using FenvaRex.Domain.Models.Subscriptions.Raisers;
 using FenvaRex.Domain.Values;
 using System;
 

@@ -2,7 +2,6 @@ namespace FenvaRex.Domain.Models
 {
     using System.Collections.Generic;
     using Interfaces;
-    using Validation;
 
     internal class MarketTag : IMarketTag
     {

@@ -1,7 +1,6 @@
 namespace FenvaRex.Domain.Models
 {
     using System.Collections.Generic;
-    using Validation;
 
     /// <summary>
     /// Only RequestedNumber can change after construction; MarketsIds stays the list passed in, so

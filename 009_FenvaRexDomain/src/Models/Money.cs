@@ -2,7 +2,6 @@ namespace FenvaRex.Domain.Models
 {
     using System.Diagnostics;
     using Interfaces;
-    using Validation;
 
     /// <summary>
     /// A default Money has a null Currency, so the formatted strings that read Currency throw on

@@ -1,7 +1,6 @@
 using FenvaRex.Domain.ChangesNotifications;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models.Base;
-using FenvaRex.Domain.Models.Subscriptions.Raisers;
 using System;
 
 namespace FenvaRex.Domain.Models

@@ -3,7 +3,6 @@ namespace FenvaRex.Domain.Models
     using System;
     using Enums;
     using Interfaces;
-    using Validation;
 
     /// <summary>
     /// Instances are immutable; the protected constructor lets subclasses copy another request

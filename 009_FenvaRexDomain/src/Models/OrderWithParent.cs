@@ -2,7 +2,6 @@ namespace FenvaRex.Domain.Models
 {
     using Interfaces;
     using Interfaces.Base;
-    using Validation;
 
     /// <summary>
     /// The parent may be null; only the order is required.

@@ -2,7 +2,6 @@ namespace FenvaRex.Domain.Models
 {
     using Enums;
     using Interfaces;
-    using Validation;
 
     /// <summary>
     /// Both members are write-only; the setters validate each assignment, including those in the

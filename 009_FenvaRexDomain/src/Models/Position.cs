@@ -3,7 +3,6 @@ using FenvaRex.Domain.ChangesNotifications.Interfaces;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Models.Base;
-using FenvaRex.Domain.Models.Subscriptions.Raisers;
 using FenvaRex.Domain.Values;
 
 namespace FenvaRex.Domain.Models

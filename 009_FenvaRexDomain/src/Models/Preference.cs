@@ -1,7 +1,6 @@
 namespace FenvaRex.Domain.Models
 {
     using Interfaces;
-    using Validation;
 
     internal class Preference<T> : IPreference<T>
     {

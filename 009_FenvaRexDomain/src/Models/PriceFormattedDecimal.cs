@@ -2,7 +2,6 @@ namespace FenvaRex.Domain.Models
 {
     using System.Diagnostics;
     using Interfaces;
-    using Validation;
 
     [DebuggerDisplay("{FormattedValue}^{FormattedSuperscriptValue}")]
     public partial class PriceFormattedDecimal : FormattedDecimal, IPriceFormattedDecimal

@@ -1,7 +1,6 @@
 namespace FenvaRex.Domain.Models
 {
     using Interfaces;
-    using Validation;
     /// <summary>
     /// Only QuoteId is checked; the three text properties can be set from outside but read only
     /// inside this class.

@@ -1,12 +1,7 @@
 #region
 
 using System.Runtime.CompilerServices;
-using FenvaRex.Domain.DataStorage.Interfaces;
-using FenvaRex.Domain.DataStorage.Redis;
-using FenvaRex.Domain.DataStorage.Redis.RedisModels;
-using FenvaRex.Domain.Models.AccountSpecific.Logon;
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Domain.Models.Validation;
 
 #endregion
 

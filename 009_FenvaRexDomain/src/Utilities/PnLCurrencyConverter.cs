@@ -1,8 +1,6 @@
-using FenvaRex.Domain.DataRequestsAndResponses;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
-using FenvaRex.Domain.Repositories.NullObjects;
 using FenvaRex.Domain.Utilities.Interfaces;
 
 namespace FenvaRex.Domain.Utilities

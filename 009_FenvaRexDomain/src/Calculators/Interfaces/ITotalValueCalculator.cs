@@ -1,4 +1,3 @@
-using FenvaRex.Domain.CoreExtensions;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Models.Interfaces;

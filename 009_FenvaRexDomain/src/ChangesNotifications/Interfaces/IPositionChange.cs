@@ -1,5 +1,4 @@
 using FenvaRex.Domain.Enums;
-using FenvaRex.Domain.Interfaces.ChangesNotifications;
 using FenvaRex.Domain.Models;
 
 namespace FenvaRex.Domain.ChangesNotifications.Interfaces

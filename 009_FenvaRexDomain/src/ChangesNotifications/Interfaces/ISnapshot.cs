@@ -1,4 +1,3 @@
-using FenvaRex.Domain.Interfaces.ChangesNotifications;
 
 namespace FenvaRex.Domain.ChangesNotifications.Interfaces
 {

@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using FenvaRex.Domain.Models.Subscriptions.Interfaces;
 
 namespace FenvaRex.Domain.Factories.Interfaces
 {

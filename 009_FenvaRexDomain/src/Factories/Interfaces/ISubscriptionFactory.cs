@@ -1,7 +1,5 @@
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Interfaces.SubscriptionsManagers;
-using FenvaRex.Domain.Models.Subscriptions.Interfaces;
-using FenvaRex.Domain.Subscriptions.Orders;
 
 namespace FenvaRex.Domain.Factories.Interfaces
 {

@@ -5,10 +5,6 @@ namespace FenvaRex.Domain.Factories.OrderRequestsV2
     using System.Diagnostics.CodeAnalysis;
     using System.Runtime.CompilerServices;
     using FenvaRex.Domain.Factories.OrderRequestsV2.Interfaces;
-    using FenvaRex.Domain.Models.Concrete.OrderRequestsV2;
-    using FenvaRex.Domain.Models.DTOs;
-    using FenvaRex.Domain.Models.Interfaces.Concrete.OrderRequestsV2;
-    using FenvaRex.Endpoints.PlaceOrderTypes;
 
     #endregion
 

@@ -1,4 +1,3 @@
-using FenvaRex.Domain.Interfaces.ChangesNotifications;
 using System;
 using System.Collections.Generic;
 

@@ -11,7 +11,6 @@ using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Models.Interfaces.Aggregates;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
-using FenvaRex.Domain.Models.Subscriptions.Interfaces;
 
 namespace FenvaRex.Domain.Models.Aggregates
 {

@@ -1,4 +1,3 @@
-using FenvaRex.Domain.Interfaces.ChangesNotifications;
 using FenvaRex.Domain.Models.Subscriptions.Base;
 using System;
 

@@ -1,5 +1,4 @@
 using FenvaRex.Domain.Models.Abstractions;
-using FenvaRex.Domain.Models.Feedback.Interfaces;
 
 namespace FenvaRex.Domain.Models.Feedback
 {

@@ -28,7 +28,7 @@ namespace FenvaRex.Domain.Models.Interfaces
 		int Id { get; }
 		string Name { get; }
 		MarketPrice MarketPrice { get; }
-		Enums.MarketSettingsType MarketSettingsType { get; }
+		Domain.Enums.MarketSettingsType MarketSettingsType { get; }
 		int? Weighting { get; }
 
 		/// <summary>
@@ -39,7 +39,7 @@ namespace FenvaRex.Domain.Models.Interfaces
 		decimal? MinMarginFactor { get; }
 		decimal? MaxMarginFactor { get; }
 
-		Enums.DistanceUnits MarginFactorUnits { get; }
+		Domain.Enums.DistanceUnits MarginFactorUnits { get; }
 		decimal? WebMinSize { get; }
 		/// <summary>
 		/// Size limits are nullable, so a missing limit must be handled by callers rather than read
@@ -55,16 +55,16 @@ namespace FenvaRex.Domain.Models.Interfaces
 
 		decimal? GuaranteedOrderPremium { get; }
 		decimal? GuaranteedOrderMinDistance { get; }
-		Enums.OrderPremiumUnits GuaranteedOrderPremiumUnits { get; }
-		Enums.DistanceUnits GuaranteedMinDistanceUnits { get; }
+		Domain.Enums.OrderPremiumUnits GuaranteedOrderPremiumUnits { get; }
+		Domain.Enums.DistanceUnits GuaranteedMinDistanceUnits { get; }
 
 		bool AllowGuaranteedOrders { get; }
 
 		bool AllowRollover { get; }
 
 		decimal? MinDistance { get; }
-		Enums.DistanceUnits MinDistanceUnits { get; }
-		Enums.MarketType MarketType { get; }
+		Domain.Enums.DistanceUnits MinDistanceUnits { get; }
+		Domain.Enums.MarketType MarketType { get; }
 		bool HasPrice { get; }
 		int QuantityDecimalPlaces { get; }
 		decimal? PriceTolerance { get; }
@@ -108,21 +108,21 @@ namespace FenvaRex.Domain.Models.Interfaces
         decimal AdjustPriceValue { get; set; }
 
 		bool SatisfiesMinimumQuantityForOrder(decimal quantity);
-		decimal GetMaxLimitForDirection(Enums.Direction direction);
-		bool SatisfiesMaxQuantityForDirection(decimal quantity, Enums.Direction direction);
-		bool SatisfiesOrderPriceForDirection(decimal price, Enums.Direction direction);
+		decimal GetMaxLimitForDirection(Domain.Enums.Direction direction);
+		bool SatisfiesMaxQuantityForDirection(decimal quantity, Domain.Enums.Direction direction);
+		bool SatisfiesOrderPriceForDirection(decimal price, Domain.Enums.Direction direction);
 		/// <summary>
 		/// The knockout level and sell-only flag are optional, letting plain markets call this with
 		/// the direction alone.
 		/// </summary>
-		decimal GetPriceForDirection(Enums.Direction direction, decimal? knockoutLevel = null, bool calculateKnockoutPriceForSellDirectionOnly = false);
-		decimal GetFeesForDirection(Enums.Direction direction);
+		decimal GetPriceForDirection(Domain.Enums.Direction direction, decimal? knockoutLevel = null, bool calculateKnockoutPriceForSellDirectionOnly = false);
+		decimal GetFeesForDirection(Domain.Enums.Direction direction);
 		/// <summary>
 		/// Guaranteed orders may use a different minimum distance, given by
 		/// GuaranteedOrderMinDistance and its units.
 		/// </summary>
 		decimal CalculateMinDistanceValue(decimal price, bool isGuaranteed = false);
-		Enums.KnockoutMarketType GetKnockoutMarketType();
+		Domain.Enums.KnockoutMarketType GetKnockoutMarketType();
 		void UpdatePriceTolerance(decimal? priceTolerance);
 	}
 }

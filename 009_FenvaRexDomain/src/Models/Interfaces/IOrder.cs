@@ -3,7 +3,6 @@ using FenvaRex.Domain.Interfaces;
 using FenvaRex.Domain.Models.Base;
 using FenvaRex.Domain.Models.Interfaces.Base;
 using SOLRIRO.FenvaRex.Endpoints.Market.Enums;
-using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.StaticTypes;
 using System;
 using FenvaRex.Domain.Enums;
 
@@ -18,7 +17,7 @@ namespace FenvaRex.Domain.Models.Interfaces
 		ISubscriptionWrapper<IMarket, PriceChange, DistanceChangeWithMarketStatus>,
 		ISubscriptionEquivalentComparer<IOrder>
 	{
-		Enums.OrderStatus? OrderStatus { get; }
+		Domain.Enums.OrderStatus? OrderStatus { get; }
 
 		/// <summary>
 		/// Formatted values keep display precision together with the number.
@@ -34,10 +33,10 @@ namespace FenvaRex.Domain.Models.Interfaces
 		/// </summary>
 		IFormattedDecimal TrailingDistance { get; }
 
-		Enums.OrderApplicability Applicability { get; }
+		Domain.Enums.OrderApplicability Applicability { get; }
 		DateTime? ExpiryDateTimeUtc { get; }
 
-		Enums.PositionMethod? PositionMethod { get; }
+		Domain.Enums.PositionMethod? PositionMethod { get; }
 
 		Money? Commission { get; }
 		Money? Tax { get; }
@@ -64,6 +63,6 @@ namespace FenvaRex.Domain.Models.Interfaces
 			IFormattedDecimal triggerPrice = null,
 			IFormattedDecimal quantity = null,
 			IFormattedDecimal originalQuantity = null,
-			Enums.OrderStatus? orderStatus = default(Enums.OrderStatus?));
+			Domain.Enums.OrderStatus? orderStatus = default(Domain.Enums.OrderStatus?));
 	}
 }

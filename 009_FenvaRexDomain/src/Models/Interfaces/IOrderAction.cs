@@ -13,6 +13,6 @@ namespace FenvaRex.Domain.Models.Interfaces
 		decimal Quantity { get; }
 		decimal ProfitAndLoss { get; }
 		string ProfitAndLossCurrency { get; }
-		Enums.OrderActionType OrderActionType { get; }
+		Domain.Enums.OrderActionType OrderActionType { get; }
 	}
 }

@@ -12,7 +12,7 @@ namespace FenvaRex.Domain.Models.Interfaces
 		int OrderId { get; }
 		int StatusReason { get; }
 		int Status { get; }
-		Enums.OrderType OrderType { get; }
+		Domain.Enums.OrderType OrderType { get; }
 		decimal Price { get; }
 		decimal Quantity { get; }
 		decimal TriggerPrice { get; }

@@ -1,6 +1,5 @@
 using System;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
-using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.StaticTypes;
 
 namespace FenvaRex.Domain.Models.Interfaces
 {

@@ -1,7 +1,6 @@
 using System;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Domain.Models.Interfaces.Extensions;
 using FenvaRex.Domain.Models.Interfaces.OrderRequestsV2;
 
 namespace FenvaRex.Domain.Models.OrderRequestsV2

@@ -1,6 +1,5 @@
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Domain.Models.Interfaces.Extensions;
 using FenvaRex.Domain.Models.Interfaces.OrderRequestsV2;
 using FenvaRex.Domain.Models.OrderRequestsV2.Base;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;

@@ -1,4 +1,3 @@
-using FenvaRex.Domain.Models.Interfaces.Extensions;
 using FenvaRex.Domain.Models.Interfaces.OrderRequestsV2;
 using FenvaRex.Domain.Models.OrderRequestsV2.Base;
 

@@ -1,5 +1,4 @@
 using FenvaRex.Domain.ChangesNotifications;
-using FenvaRex.Domain.Interfaces.ChangesNotifications;
 using FenvaRex.Domain.Models.Base;
 using FenvaRex.Domain.Models.Enums;
 using FenvaRex.Domain.Models.Interfaces;

@@ -1,4 +1,3 @@
-using FenvaRex.Domain.Interfaces.ChangesNotifications;
 using FenvaRex.Domain.Listeners.Interfaces;
 using FenvaRex.Domain.Pools.Interfaces;
 using System;

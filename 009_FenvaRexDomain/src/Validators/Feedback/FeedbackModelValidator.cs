@@ -1,4 +1,3 @@
-using FenvaRex.Domain.Models.Feedback.Interfaces;
 using FluentValidation;
 
 namespace FenvaRex.Domain.Validators.Feedback

@@ -12,5 +12,10 @@ namespace FenvaRex.Domain.Values.Base
         protected ValueObject()
         {
         }
+
+        public override bool Equals(object obj) =>
+            obj != null && obj.GetType() == GetType() && GetEqualityProperties().SequenceEqual(((ValueObject)obj).GetEqualityProperties());
+
+        public override int GetHashCode() => GetEqualityProperties().Aggregate(0, (hash, x) => hash ^ (x?.GetHashCode() ?? 0));
     }
 }

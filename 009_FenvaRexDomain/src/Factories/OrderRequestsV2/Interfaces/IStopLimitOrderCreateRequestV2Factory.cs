@@ -3,9 +3,6 @@ namespace FenvaRex.Domain.Factories.OrderRequestsV2.Interfaces
     #region
 
     using System.Diagnostics.CodeAnalysis;
-    using FenvaRex.Domain.Models.DTOs;
-    using FenvaRex.Domain.Models.Interfaces.Concrete.OrderRequestsV2;
-    using FenvaRex.Endpoints.TradesAndOrders;
 
     #endregion
 

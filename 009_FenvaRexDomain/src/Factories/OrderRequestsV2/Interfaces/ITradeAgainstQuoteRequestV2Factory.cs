@@ -2,9 +2,6 @@ namespace FenvaRex.Domain.Factories.OrderRequestsV2.Interfaces
 {
     #region
 
-    using FenvaRex.Domain.Models.DTOs;
-    using FenvaRex.Domain.Models.Interfaces.Concrete.OrderRequestsV2;
-    using FenvaRex.Endpoints.TradesAndOrders;
 
     #endregion
 

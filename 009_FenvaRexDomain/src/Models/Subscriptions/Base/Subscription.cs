@@ -4,11 +4,9 @@ using System.Threading.Tasks;
 using FenvaRex.Domain.Extensions;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Interfaces;
-using FenvaRex.Domain.Interfaces.ChangesNotifications;
 using FenvaRex.Domain.Interfaces.SubscriptionsManagers.Base;
 using FenvaRex.Domain.Models.Subscriptions.Base;
 using FenvaRex.Domain.Services.Interfaces;
-using FenvaRex.Domain.Triggers;
 
 namespace FenvaRex.Domain.Models.Subscriptions.Base
 {

@@ -1,11 +1,12 @@
 using System;
+using FenvaRex.Domain.Inputs.Interfaces;
 
 namespace FenvaRex.Domain.Inputs {
     /// <summary>
     /// Cache key for NumberFormatInfoRepository; equality and hash must cover every field so
     /// different precisions or symbols never share a cached format.
     /// </summary>
-    public class NumberFormatInfoParams {
+    public class NumberFormatInfoParams : INumberFormatInfoParams {
         public NumberFormatInfoParams(int? currencyDecimalDigits, string currencySymbol, int? numberDecimalDigits) {
             CurrencyDecimalDigits = currencyDecimalDigits;
             CurrencySymbol = currencySymbol;

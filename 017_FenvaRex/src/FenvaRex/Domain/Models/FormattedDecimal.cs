@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Diagnostics;
 using FenvaRex.Domain.Models.Interfaces;
-using SOLRIRO.Shared.Abstractions.Values.Base;
+using FenvaRex.Domain.Values.Base;
 
 namespace FenvaRex.Domain.Models {
     /// <summary>
