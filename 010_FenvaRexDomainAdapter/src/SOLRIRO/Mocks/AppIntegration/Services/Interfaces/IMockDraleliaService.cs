@@ -1,0 +1,7 @@
+namespace SOLRIRO.Mocks.AppIntegration.Services.Interfaces
+{
+    public interface IMockDraleliaService
+    {
+        IMockLSPublicService GetLSPublicService();
+    }
+}

@@ -1,0 +1,7 @@
+namespace SOLRIRO.FenvaRex.Endpoints.Mocks
+{
+    public enum MockServerType
+    {
+        IxServer
+    }
+}
