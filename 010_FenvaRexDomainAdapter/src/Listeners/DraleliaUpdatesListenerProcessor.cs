@@ -5,7 +5,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using FenvaRex.Domain.Adapter.Common;
-using FenvaRex.Domain.Adapter.Pools.Abstractions;
+using SOLRIRO.Shared.Abstractions.Pools.Abstractions;
 using FenvaRex.Domain.Common.Interfaces.Loggers;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Interfaces.ChangesNotifications;

@@ -1,5 +1,5 @@
 using FenvaRex.Domain.Adapter.Factories.Interfaces;
-using FenvaRex.Domain.Adapter.Pools.Abstractions;
+using SOLRIRO.Shared.Abstractions.Pools.Abstractions;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;

@@ -6,7 +6,7 @@ using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using SOLRIRO.FenvaRex.Common;
 using FenvaRex.Domain.Adapter.Collections;
-using FenvaRex.Domain.Adapter.Pools.Abstractions;
+using SOLRIRO.Shared.Abstractions.Pools.Abstractions;
 using FenvaRex.Domain.Adapter.Pools.Transactions.Interfaces;
 using FenvaRex.Domain.ChangesNotifications;
 using FenvaRex.Domain.Collections.Interfaces;

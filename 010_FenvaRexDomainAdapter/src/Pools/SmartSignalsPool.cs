@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using FenvaRex.Domain.Adapter.Pools.Abstractions;
+using SOLRIRO.Shared.Abstractions.Pools.Abstractions;
 using FenvaRex.Domain.Adapter.Pools.Transactions.Interfaces;
 using FenvaRex.Domain.Adapter.Service.Interfaces;
 using FenvaRex.Domain.ChangesNotifications;

@@ -1,4 +1,4 @@
-using FenvaRex.Domain.Adapter.Pools.Abstractions;
+using SOLRIRO.Shared.Abstractions.Pools.Abstractions;
 using FenvaRex.Domain.Adapter.Pools.DraleliaListeners.Attributes;
 using FenvaRex.Domain.Adapter.Pools.DraleliaListeners.Interfaces;
 using FenvaRex.Domain.Adapter.Pools.DraleliaListeners.Interfaces.Listeners;

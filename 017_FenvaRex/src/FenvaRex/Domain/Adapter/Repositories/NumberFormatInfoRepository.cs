@@ -1,5 +1,6 @@
 using FenvaRex.Domain.Constants;
 using FenvaRex.Domain.Inputs;
+using FenvaRex.Domain.Inputs.Interfaces;
 using FenvaRex.Domain.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using System.Collections.Concurrent;
@@ -18,8 +19,8 @@ namespace FenvaRex.Domain.Adapter.Repositories {
         /// The cache lives for the whole object and is not emptied by Refresh, so entries built
         /// before a culture change keep the old separators.
         /// </summary>
-        private readonly ConcurrentDictionary<NumberFormatInfoParams, NumberFormatInfo> _numberFormatInfoCache
-            = new ConcurrentDictionary<NumberFormatInfoParams, NumberFormatInfo>();
+        private readonly ConcurrentDictionary<INumberFormatInfoParams, NumberFormatInfo> _numberFormatInfoCache
+            = new ConcurrentDictionary<INumberFormatInfoParams, NumberFormatInfo>();
 
         private NumberFormatInfo _numberFormatInfoHolder;
 
@@ -44,7 +45,7 @@ namespace FenvaRex.Domain.Adapter.Repositories {
         /// Each cache entry is a new object with the overrides applied; callers share it and must
         /// not change it.
         /// </summary>
-        public NumberFormatInfo Get(NumberFormatInfoParams numberFormatInfoParams) {
+        public NumberFormatInfo Get(INumberFormatInfoParams numberFormatInfoParams) {
             if(_numberFormatInfoCache.TryGetValue(numberFormatInfoParams, out var numberFormatInfo)) {
                 return numberFormatInfo;
             }
