@@ -3,6 +3,7 @@ namespace FenvaRex.Domain.ChangesNotifications
     using System;
     using System.Runtime.CompilerServices;
 
+    using FenvaRex.Domain.Interfaces.ChangesNotifications;
     using FenvaRex.Domain.Models;
     using FenvaRex.Domain.Models.Interfaces.Base;
 
@@ -49,54 +50,63 @@ namespace FenvaRex.Domain.ChangesNotifications
 
         public decimal MarginIndicator
         {
+            get => this._marginIndicator;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._marginIndicator = value;
         }
 
         public Money NetEquity
         {
+            get => this._netEquity;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._netEquity = value;
         }
 
         public Money OpenTradeEquity
         {
+            get => this._openTradeEquity;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._openTradeEquity = value;
         }
 
         public Money TradeableFunds
         {
+            get => this._tradeableFunds;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._tradeableFunds = value;
         }
 
         public Money MarginValue
         {
+            get => this._marginValue;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._marginValue = value;
         }
 
         public Origin Origin
         {
+            get => this._origin;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._origin = value;
         }
 
         public Money Cash
         {
+            get => this._cash;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._cash = value;
         }
 
         public Money CryptoValue
         {
+            get => this._cryptoValue;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._cryptoValue = value;
         }
 
         public Money CryptoPnl
         {
+            get => this._cryptoPnl;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._cryptoPnl = value;
         }
@@ -107,18 +117,21 @@ namespace FenvaRex.Domain.ChangesNotifications
         /// </summary>
         public decimal PendingFunds
         {
+            get => this._pendingFunds;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._pendingFunds = value;
         }
 
         public Money TradingResource
         {
+            get => this._tradingResource;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._tradingResource = value;
         }
 
         public Money TotalMarginRequirement
         {
+            get => this._totalMarginRequirement;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._totalMarginRequirement = value;
         }

@@ -1,5 +1,6 @@
 using System;
 using FenvaRex.Domain.ChangesNotifications.Interfaces;
+using FenvaRex.Domain.Interfaces.ChangesNotifications;
 
 namespace FenvaRex.Domain.ChangesNotifications
 {

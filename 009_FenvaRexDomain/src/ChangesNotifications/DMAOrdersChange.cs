@@ -6,6 +6,7 @@ namespace FenvaRex.Domain.ChangesNotifications
     using FenvaRex.Domain.ChangesNotifications.Interfaces;
     using FenvaRex.Domain.Enums;
     using FenvaRex.Domain.Interfaces;
+    using FenvaRex.Domain.Interfaces.ChangesNotifications;
 
     using SOLRIRO.FenvaRex.Endpoints.DMA.Enums;
     
@@ -61,150 +62,175 @@ namespace FenvaRex.Domain.ChangesNotifications
 
         public int TradingAccountId
         {
+            get => this._tradingAccountId;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._tradingAccountId = value;
         }
 
         public string ClientOrderId
         {
+            get => this._clientOrderId;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._clientOrderId = value;
         }
 
         public string OrderId
         {
+            get => this._orderId;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._orderId = value;
         }
 
         public DMAOrderStatus OrderStatus
         {
+            get => this._orderStatus;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._orderStatus = value;
         }
 
         public ExecType ExecType
         {
+            get => this._execType;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._execType = value;
         }
 
         public int OrderRejectReason
         {
+            get => this._orderRejectReason;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._orderRejectReason = value;
         }
 
         public int MarketId
         {
+            get => this._marketId;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._marketId = value;
         }
 
         public string Symbol
         {
+            get => this._symbol;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._symbol = value;
         }
 
         public Direction Direction
         {
+            get => this._direction;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._direction = value;
         }
 
         public OrderType OrderType
         {
+            get => this._orderType;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._orderType = value;
         }
 
         public decimal OrderQty
         {
+            get => this._orderQty;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._orderQty = value;
         }
 
         public decimal? Price
         {
+            get => this._price;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._price = value;
         }
 
         public decimal? StopPrice
         {
+            get => this._stopPrice;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._stopPrice = value;
         }
 
         public OrderApplicability OrderApplicability
         {
+            get => this._orderApplicability;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._orderApplicability = value;
         }
 
         public DateTime? ExpireDateTime
         {
+            get => this._expireDateTime;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._expireDateTime = value;
         }
 
         public long? ExpireTimeMs
         {
+            get => this._expireTimeMs;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._expireTimeMs = value;
         }
 
         public decimal LastQty
         {
+            get => this._lastQty;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._lastQty = value;
         }
 
         public decimal LastPrice
         {
+            get => this._lastPrice;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._lastPrice = value;
         }
 
         public decimal AveragePrice
         {
+            get => this._averagePrice;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._averagePrice = value;
         }
 
         public decimal CumulativeQty
         {
+            get => this._cumulativeQty;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._cumulativeQty = value;
         }
 
         public decimal LeavesQty
         {
+            get => this._leavesQty;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._leavesQty = value;
         }
 
         public string Text
         {
+            get => this._text;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._text = value;
         }
 
         public DateTime TransactionDateTime
         {
+            get => this._transactionDateTime;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._transactionDateTime = value;
         }
 
         public int? StatusReasonId
         {
+            get => this._statusReasonId;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._statusReasonId = value;
         }
 
         public Origin Origin
         {
+            get => this._origin;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._origin = value;
         }

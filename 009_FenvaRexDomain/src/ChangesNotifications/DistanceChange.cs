@@ -20,12 +20,14 @@ namespace FenvaRex.Domain.ChangesNotifications
 
         public IFormattedDecimal Distance
         {
+            get => this._distance;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._distance = value;
         }
 
         public ValueMoved DistanceMoved
         {
+            get => this._distanceMoved;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._distanceMoved = value;
         }

@@ -17,6 +17,7 @@ namespace FenvaRex.Domain.ChangesNotifications
         
         public MarketStatusSummary MarketStatusSummary
         {
+            get => this._marketStatusSummary;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._marketStatusSummary = value;
         }

@@ -5,6 +5,7 @@ namespace FenvaRex.Domain.ChangesNotifications
 
     using FenvaRex.Domain.ChangesNotifications.Interfaces;
     using FenvaRex.Domain.Interfaces;
+    using FenvaRex.Domain.Interfaces.ChangesNotifications;
 
     /// <summary>
     /// A heartbeat notification. CurrentDate is nullable, so a heartbeat may carry no date.
@@ -19,12 +20,14 @@ namespace FenvaRex.Domain.ChangesNotifications
 
         public DateTime? CurrentDate
         {
+            get => this._currentDate;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._currentDate = value;
         }
 
         public Origin Origin
         {
+            get => this._origin;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._origin = value;
         }

@@ -2,6 +2,7 @@ using System;
 using FenvaRex.Domain.ChangesNotifications.Interfaces;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Interfaces;
+using FenvaRex.Domain.Interfaces.ChangesNotifications;
 
 namespace FenvaRex.Domain.ChangesNotifications
 {
@@ -13,6 +14,7 @@ namespace FenvaRex.Domain.ChangesNotifications
         /// </summary>
         public int MarketId
         {
+            get => this.m_marketId;
             set { this.m_marketId = value; }
         }
 
@@ -21,6 +23,7 @@ namespace FenvaRex.Domain.ChangesNotifications
         /// </summary>
         public Direction OrderDirectionId
         {
+            get => this.m_direction;
             // The enum is stored as given, so values outside the defined Direction members are
             // kept.
             set { this.m_direction = value; }
@@ -31,6 +34,7 @@ namespace FenvaRex.Domain.ChangesNotifications
         /// </summary>
         public decimal? Quantity
         {
+            get => this.m_quantity;
             // Null means no quantity was supplied, which differs from an explicit zero.
             set { this.m_quantity = value; }
         }
@@ -40,6 +44,7 @@ namespace FenvaRex.Domain.ChangesNotifications
         /// </summary>
         public decimal? Commission
         {
+            get => this.m_commission;
             set { this.m_commission = value; }
         }
 
@@ -48,6 +53,7 @@ namespace FenvaRex.Domain.ChangesNotifications
         /// </summary>
         public decimal? Tax
         {
+            get => this.m_tax;
             set { this.m_tax = value; }
         }
 
@@ -65,6 +71,7 @@ namespace FenvaRex.Domain.ChangesNotifications
         /// </summary>
         public int ClientAccountId
         {
+            get => this.m_clientAccountId;
             set { this.m_clientAccountId = value; }
         }
 
@@ -73,6 +80,7 @@ namespace FenvaRex.Domain.ChangesNotifications
         /// </summary>
         public int OrderReasonId
         {
+            get => this.m_orderReasonId;
             set { this.m_orderReasonId = value; }
         }
         
@@ -81,6 +89,7 @@ namespace FenvaRex.Domain.ChangesNotifications
         /// </summary>
         public string ReasonText
         {
+            get => this.m_reasonText;
             // Free text stored unchanged, and it may be null.
             set { this.m_reasonText = value; }
         }
@@ -90,6 +99,7 @@ namespace FenvaRex.Domain.ChangesNotifications
         /// </summary>
         public Origin Origin
         {
+            get => this.m_origin;
             set { this.m_origin = value; }
         }
 
@@ -108,6 +118,7 @@ namespace FenvaRex.Domain.ChangesNotifications
         /// </summary>
         public OrderStatus StatusId
         {
+            get => this.m_statusId;
             set { this.m_statusId = value; }
         }
 
@@ -117,6 +128,7 @@ namespace FenvaRex.Domain.ChangesNotifications
         /// </summary>
         public decimal? TriggerPrice
         {
+            get => this.m_triggerPrice;
             set { this.m_triggerPrice = value; }
         }
 
@@ -125,6 +137,7 @@ namespace FenvaRex.Domain.ChangesNotifications
         /// </summary>
         public decimal? TotalValue
         {
+            get => this.m_totalValue;
             // The value is not derived here. By the rule in the summary, 2 lots at a price of 1.5
             // give 3.
             set { this.m_totalValue = value; }
@@ -135,6 +148,7 @@ namespace FenvaRex.Domain.ChangesNotifications
         /// </summary>
         public decimal? OrderValue
         {
+            get => this.m_orderValue;
             set { this.m_orderValue = value; }
         }
 
@@ -144,6 +158,7 @@ namespace FenvaRex.Domain.ChangesNotifications
         /// </summary>
         public decimal? FxConversion
         {
+            get => this.m_fxConversion;
             set { this.m_fxConversion = value; }
         }
 

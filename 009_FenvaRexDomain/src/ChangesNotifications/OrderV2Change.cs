@@ -4,6 +4,7 @@ using System;
 using FenvaRex.Domain.ChangesNotifications.Interfaces;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Interfaces;
+using FenvaRex.Domain.Interfaces.ChangesNotifications;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
 
 #endregion
@@ -66,110 +67,132 @@ namespace FenvaRex.Domain.ChangesNotifications
 
         public int MarketId
         {
+            get => this.m_MarketId;
             set => m_MarketId = value;
         }
 
         public string MarketName
         {
+            get => this.m_MarketName;
             set => m_MarketName = value;
         }
 
         public Direction OrderDirectionId
         {
+            get => this.m_OrderDirectionId;
             set => m_OrderDirectionId = value;
         }
 
         public OrderV2Type OrderTypeId
         {
+            get => this.m_OrderTypeId;
             set => m_OrderTypeId = value;
         }
 
         public decimal? Quantity
         {
+            get => this.m_Quantity;
             set => m_Quantity = value;
         }
 
         public decimal? TriggerPrice
         {
+            get => this.m_TriggerPrice;
             set => m_TriggerPrice = value;
         }
 
         public OrderExpiryType? OrderExpiryId
         {
+            get => this.m_OrderExpiryId;
             set => m_OrderExpiryId = value;
         }
 
         public ExecutionPolicyType ExecutionPolicyType
         {
+            get => this.m_ExecutionPolicyType;
             set => m_ExecutionPolicyType = value;
         }
 
         public DateTime? ExpiryDateTimeUtc
         {
+            get => this.m_ExpiryDateTimeUtc;
             set => m_ExpiryDateTimeUtc = value;
         }
 
         public TimeSpan? RfqExpiryTime
         {
+            get => this.m_RfqExpiryTime;
             set => m_RfqExpiryTime = value;
         }
         public long OrderId
         {
+            get => this.m_OrderId;
             set => m_OrderId = value;
         }
 
         public OrderStatus StatusId
         {
+            get => this.m_StatusId;
             set => m_StatusId = value;
         }
 
         public int CurrencyId
         {
+            get => this.m_CurrencyId;
             set => m_CurrencyId = value;
         }
 
         public decimal? OriginalQuantity
         {
+            get => this.m_OriginalQuantity;
             set => m_OriginalQuantity = value;
         }
 
         public Guid? RequestId
         {
+            get => this.m_RequestId;
             set => m_RequestId = value;
         }
 
         public int ClientAccountId
         {
+            get => this.m_ClientAccountId;
             set => m_ClientAccountId = value;
         }
 
         public decimal? Tax
         {
+            get => this.m_Tax;
             set => m_Tax = value;
         }
 
         public decimal? Commission
         {
+            get => this.m_Commission;
             set => m_Commission = value;
         }
 
         public string ReasonText
         {
+            get => this.m_ReasonText;
             set => m_ReasonText = value;
         }
 
         public int OrderReasonId
         {
+            get => this.m_OrderReasonId;
             set => m_OrderReasonId = value;
         }
 
         public decimal? FxConversionCharge
         {
+            get => this.m_FxConversionCharge;
             set => m_FxConversionCharge = value;
         }
 
         public Origin Origin
         {
+            get => this.m_Origin;
             set => m_Origin = value;
         }
 
@@ -181,36 +204,43 @@ namespace FenvaRex.Domain.ChangesNotifications
 
         public Guid? TransactionId
         {
+            get => this.m_TransactionId;
             set => m_TransactionId = value;
         }
 
         public decimal? FillLevel
         {
+            get => this.m_FillLevel;
             set => m_FillLevel = value;
         }
 
         public int Version
         {
+            get => this.m_Version;
             set => m_Version = value;
         }
 
         public decimal? TotalValue
         {
+            get => this.m_TotalValue;
             set => m_TotalValue = value;
         }
 
         public decimal? OrderValue
         {
+            get => this.m_OrderValue;
             set => m_OrderValue = value;
         }
 
         public DateTime LastChangedDateTimeUtc
         {
+            get => this.m_LastChangedDateTimeUtc;
             set => m_LastChangedDateTimeUtc = value;
         }
 
         public ExecutionVenueRequestType RequestTypeId
         {
+            get => this.m_RequestTypeId;
             set => m_RequestTypeId = value;
         }
     }

@@ -2,6 +2,7 @@ using System;
 using FenvaRex.Domain.ChangesNotifications.Interfaces;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Interfaces;
+using FenvaRex.Domain.Interfaces.ChangesNotifications;
 
 namespace FenvaRex.Domain.ChangesNotifications
 {
@@ -15,6 +16,7 @@ namespace FenvaRex.Domain.ChangesNotifications
         /// </summary>
         public int OrderId
         {
+            get => this.m_orderId;
             // Each setter stores the value unchanged. No range, sign or null check happens here,
             // so zero or negative identifiers are kept as given.
             set { this.m_orderId = value; }
@@ -25,6 +27,7 @@ namespace FenvaRex.Domain.ChangesNotifications
         /// </summary>
         public int MarketId
         {
+            get => this.m_marketId;
             set { this.m_marketId = value; }
         }
 
@@ -33,6 +36,7 @@ namespace FenvaRex.Domain.ChangesNotifications
         /// </summary>
         public int ClientAccountId
         {
+            get => this.m_clientAccountId;
             set { this.m_clientAccountId = value; }
         }
 
@@ -41,6 +45,7 @@ namespace FenvaRex.Domain.ChangesNotifications
         /// </summary>
         public int TradingAccountId
         {
+            get => this.m_tradingAccountId;
             set { this.m_tradingAccountId = value; }
         }
 
@@ -49,6 +54,7 @@ namespace FenvaRex.Domain.ChangesNotifications
         /// </summary>
         public int CurrencyId
         {
+            get => this.m_currencyId;
             set { this.m_currencyId = value; }
         }
 
@@ -57,6 +63,7 @@ namespace FenvaRex.Domain.ChangesNotifications
         /// </summary>
         public string CurrencyISO
         {
+            get => this.m_currencyISO;
             // A null or empty code is stored as it comes.
             set { this.m_currencyISO = value; }
         }
@@ -66,6 +73,7 @@ namespace FenvaRex.Domain.ChangesNotifications
         /// </summary>
         public int Direction
         {
+            get => this.m_direction;
             // Direction is a plain int here, so any value is accepted, not only buy or sell codes.
             set { this.m_direction = value; }
         }
@@ -75,6 +83,7 @@ namespace FenvaRex.Domain.ChangesNotifications
         /// </summary>
         public bool AutoRollover
         {
+            get => this.m_AutoRollover;
             set { this.m_AutoRollover = value; }
         }
 
@@ -83,6 +92,7 @@ namespace FenvaRex.Domain.ChangesNotifications
         /// </summary>
         public DateTime LastChangedTime
         {
+            get => this.m_LastChangedTime;
             // The value is stored with its DateTimeKind as given. Nothing here converts it to UTC.
             set { this.m_LastChangedTime = value; }
         }
@@ -92,6 +102,7 @@ namespace FenvaRex.Domain.ChangesNotifications
         /// </summary>
         public decimal OpenPrice
         {
+            get => this.m_OpenPrice;
             set { this.m_OpenPrice = value; }
         }
 
@@ -100,6 +111,7 @@ namespace FenvaRex.Domain.ChangesNotifications
         /// </summary>
         public DateTime OriginalLastChangedDateTime
         {
+            get => this.m_OriginalLastChangedDateTime;
             // Stored as given. No conversion to UTC is made in this setter.
             set { this.m_OriginalLastChangedDateTime = value; }
         }
@@ -109,6 +121,7 @@ namespace FenvaRex.Domain.ChangesNotifications
         /// </summary>
         public decimal OriginalQuantity
         {
+            get => this.m_OriginalQuantity;
             set { this.m_OriginalQuantity = value; }
         }
 
@@ -126,6 +139,7 @@ namespace FenvaRex.Domain.ChangesNotifications
         /// </summary>
         public decimal Quantity
         {
+            get => this.m_quantity;
             set { this.m_quantity = value; }
         }
 
@@ -134,6 +148,7 @@ namespace FenvaRex.Domain.ChangesNotifications
         /// </summary>
         public OrderStatus Status
         {
+            get => this.m_status;
             // An enum field accepts any integer cast to OrderStatus, including values with no
             // defined member.
             set { this.m_status = value; }
@@ -144,6 +159,7 @@ namespace FenvaRex.Domain.ChangesNotifications
         /// </summary>
         public OrderType Type
         {
+            get => this.m_type;
             set { this.m_type = value; }
         }
 
@@ -152,6 +168,7 @@ namespace FenvaRex.Domain.ChangesNotifications
         /// </summary>
         public int ReasonId
         {
+            get => this.m_reasonId;
             set { this.m_reasonId = value; }
         }
 
@@ -160,6 +177,7 @@ namespace FenvaRex.Domain.ChangesNotifications
         /// </summary>
         public Origin Origin
         {
+            get => this.m_origin;
             set { this.m_origin = value; }
         }
 

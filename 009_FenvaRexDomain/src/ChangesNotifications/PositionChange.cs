@@ -3,6 +3,7 @@
 using FenvaRex.Domain.ChangesNotifications.Base;
 using FenvaRex.Domain.ChangesNotifications.Interfaces;
 using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Interfaces.ChangesNotifications;
 using FenvaRex.Domain.Models;
 
 #endregion
@@ -22,21 +23,25 @@ namespace FenvaRex.Domain.ChangesNotifications
 
         public Money ProfitAndLoss
         {
+            get => this.m_ProfitAndLoss;
             set => m_ProfitAndLoss = value;
         }
 
         public Money Margin
         {
+            get => this.m_Margin;
             set => m_Margin = value;
         }
 
         public Money QuoteProfitAndLoss
         {
+            get => this.m_QuoteProfitAndLoss;
             set => m_QuoteProfitAndLoss = value;
         }
 
         public MarketStatusSummary MarketStatusSummary
         {
+            get => this.m_MarketStatusSummary;
             set => m_MarketStatusSummary = value;
         }
     }

@@ -4,6 +4,7 @@ using System;
 using FenvaRex.Domain.ChangesNotifications.Interfaces;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Interfaces;
+using FenvaRex.Domain.Interfaces.ChangesNotifications;
 
 #endregion
 
@@ -37,61 +38,73 @@ namespace FenvaRex.Domain.ChangesNotifications
 
         public int MarketId
         {
+            get => this.m_MarketId;
             set => m_MarketId = value;
         }
 
         public string MarketName
         {
+            get => this.m_MarketName;
             set => m_MarketName = value;
         }
 
         public Direction DirectionId
         {
+            get => this.m_DirectionId;
             set => m_DirectionId = value;
         }
 
         public decimal? Quantity
         {
+            get => this.m_Quantity;
             set => m_Quantity = value;
         }
 
         public int CurrencyId
         {
+            get => this.m_CurrencyId;
             set => m_CurrencyId = value;
         }
 
         public decimal? OriginalPrice
         {
+            get => this.m_OriginalPrice;
             set => m_OriginalPrice = value;
         }
 
         public decimal? BookCost
         {
+            get => this.m_BookCost;
             set => m_BookCost = value;
         }
 
         public long PositionId
         {
+            get => this.m_PositionId;
             set => m_PositionId = value;
         }
 
         public DateTime? DateOpenedUtc
         {
+            get => this.m_DateOpenedUtc;
             set => m_DateOpenedUtc = value;
         }
 
         public bool CorporateAction
         {
+            get => this.m_CorporateAction;
             set => m_CorporateAction = value;
         }
 
         public int ClientAccountId
         {
+            get => this.m_ClientAccountId;
             set => m_ClientAccountId = value;
         }
 
         public Origin Origin
         {
+            get => this.m_Origin;
             set => m_Origin = value;
         }
 

@@ -1,6 +1,7 @@
 using System;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Interfaces;
+using FenvaRex.Domain.Interfaces.ChangesNotifications;
 
 namespace FenvaRex.Domain.ChangesNotifications
 {

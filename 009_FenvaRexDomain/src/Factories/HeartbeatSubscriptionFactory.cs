@@ -4,6 +4,7 @@ namespace FenvaRex.Domain.Factories
 
     using FenvaRex.Domain.Factories.Interfaces;
     using FenvaRex.Domain.Interfaces.SubscriptionsManagers;
+    using FenvaRex.Domain.Models.Subscriptions.Interfaces;
     using FenvaRex.Domain.Services.Interfaces;
     
 

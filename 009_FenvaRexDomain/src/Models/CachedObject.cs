@@ -20,6 +20,7 @@ namespace FenvaRex.Domain.Models
 
         public DateTime ExpiryTime
         {
+            get => this.expiryTime;
             // Write-only, so callers can extend or shorten the lifetime but only read it through
             // IsExpired.
             set => this.expiryTime = value;

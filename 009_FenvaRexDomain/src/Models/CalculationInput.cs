@@ -20,16 +20,19 @@ namespace FenvaRex.Domain.Models
 
         public decimal CurrentPrice
         {
+            get => this.currentPrice;
             set => this.currentPrice = value;
         }
 
         public int PFD
         {
+            get => this.pfd;
             set => this.pfd = value;
         }
 
         public decimal OpenPrice
         {
+            get => this.openPrice;
             set => this.openPrice = value;
         }
 
@@ -38,6 +41,7 @@ namespace FenvaRex.Domain.Models
         /// </summary>
         public decimal BetPer
         {
+            get => this.roundTurn;
             set => this.roundTurn = value;
         }
 
@@ -46,21 +50,25 @@ namespace FenvaRex.Domain.Models
         /// </summary>
         public decimal QCF
         {
+            get => this.quantityConversionFactor;
             set => this.quantityConversionFactor = value;
         }
 
         public decimal Quantity
         {
+            get => this.quantity;
             set => this.quantity = value;
         }
 
         public Direction Direction
         {
+            get => this.direction;
             set => this.direction = value;
         }
 
         public IMarket Market
         {
+            get => this.market;
             set => this.market = value;
         }
     }

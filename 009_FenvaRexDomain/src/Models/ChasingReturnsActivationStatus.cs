@@ -14,16 +14,19 @@ namespace FenvaRex.Domain.Models
 
         public bool Active
         {
+            get => this.active;
             set => this.active = value;
         }
 
         public DateTime ActivationDate
         {
+            get => this.activationDate;
             set => this.activationDate = value;
         }
 
         public int ClientAccountId
         {
+            get => this.clientAccountId;
             set => this.clientAccountId = value;
         }
     }

@@ -45,6 +45,7 @@ namespace FenvaRex.Domain.Models
         /// </summary>
         public MarketOrderQuantityType QuantityType
         {
+            get => this.quantityType;
             set => this.quantityType = value;
         }
 

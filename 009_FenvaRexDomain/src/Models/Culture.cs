@@ -34,48 +34,56 @@ namespace FenvaRex.Domain.Models
         private string _code;
         public string Code
         {
+            get => this._code;
             set => _code = value;
         }
 
         private int _id;
         public int Id
         {
+            get => this._id;
             set => _id = value;
         }
 
         private string _description;
         public string Description
         {
+            get => this._description;
             set => _description = value;
         }
 
         private int _displayOrder;
         public int DisplayOrder
         {
+            get => this._displayOrder;
             set => _displayOrder = value;
         }
 
         private int? _translationTextId;
         public int? TranslationTextId
         {
+            get => this._translationTextId;
             set => _translationTextId = value;
         }
 
         private string _translationText;
         public string TranslationText
         {
+            get => this._translationText;
             set => _translationText = value;
         }
 
         private bool _isActive;
         public bool IsActive
         {
+            get => this._isActive;
             set => _isActive = value;
         }
 
         private bool _isAllowed;
         public bool IsAllowed
         {
+            get => this._isAllowed;
             set => _isAllowed = value;
         }
     }

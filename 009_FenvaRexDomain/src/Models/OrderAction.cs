@@ -1,6 +1,6 @@
 namespace FenvaRex.Domain.Models
 {
-    using Enums;
+    using FenvaRex.Domain.Enums;
     using Interfaces;
 
     /// <summary>

@@ -1,7 +1,7 @@
 namespace FenvaRex.Domain.Models
 {
     using System;
-    using Enums;
+    using FenvaRex.Domain.Enums;
     using Interfaces;
 
     /// <summary>

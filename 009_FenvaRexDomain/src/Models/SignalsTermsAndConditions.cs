@@ -25,6 +25,7 @@ namespace FenvaRex.Domain.Models
         /// </summary>
         public string Title
         {
+            get => this._title;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -34,6 +35,7 @@ namespace FenvaRex.Domain.Models
 
         public string Subheading
         {
+            get => this._subheading;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -43,6 +45,7 @@ namespace FenvaRex.Domain.Models
 
         public string Text
         {
+            get => this._text;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {

@@ -18,6 +18,7 @@ namespace FenvaRex.Domain.Models
 
         public int Status
         {
+            get => this._status;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -27,6 +28,7 @@ namespace FenvaRex.Domain.Models
 
         public int StatusReason
         {
+            get => this._statusReason;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {

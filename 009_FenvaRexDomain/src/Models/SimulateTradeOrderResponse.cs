@@ -33,6 +33,7 @@ namespace FenvaRex.Domain.Models
 
         public int Status
         {
+            get => this._status;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -42,6 +43,7 @@ namespace FenvaRex.Domain.Models
 
         public int StatusReason
         {
+            get => this._statusReason;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -51,6 +53,7 @@ namespace FenvaRex.Domain.Models
 
         public decimal SimulatedCash
         {
+            get => this._simulatedCash;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -60,6 +63,7 @@ namespace FenvaRex.Domain.Models
 
         public decimal ActualCash
         {
+            get => this._actualCash;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -69,6 +73,7 @@ namespace FenvaRex.Domain.Models
 
         public decimal SimulatedTotalMarginRequirement
         {
+            get => this._simulatedTotalMarginRequirement;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -78,6 +83,7 @@ namespace FenvaRex.Domain.Models
 
         public decimal ActualTotalMarginRequirement
         {
+            get => this._actualTotalMarginRequirement;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -87,6 +93,7 @@ namespace FenvaRex.Domain.Models
 
         public int CurrencyId
         {
+            get => this._currencyId;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -96,6 +103,7 @@ namespace FenvaRex.Domain.Models
 
         public ISimulateOrderResponse[] Orders
         {
+            get => this._orders;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -115,6 +123,7 @@ namespace FenvaRex.Domain.Models
 
         public decimal Adjust
         {
+            get => this._adjust;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {

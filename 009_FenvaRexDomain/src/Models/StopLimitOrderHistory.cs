@@ -87,6 +87,7 @@ namespace FenvaRex.Domain.Models
 
         public IMarket Market
         {
+            get => this._market;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -96,6 +97,7 @@ namespace FenvaRex.Domain.Models
 
         public DateTime? CreatedDateTimeUtc
         {
+            get => this._createdDateTimeUtc;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -105,6 +107,7 @@ namespace FenvaRex.Domain.Models
 
         public Direction OrderDirection
         {
+            get => this._orderDirection;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -114,6 +117,7 @@ namespace FenvaRex.Domain.Models
 
         public OrderV2Type OrderType
         {
+            get => this._orderType;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -123,6 +127,7 @@ namespace FenvaRex.Domain.Models
 
         public decimal? OriginalQuantity
         {
+            get => this._originalQuantity;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -132,6 +137,7 @@ namespace FenvaRex.Domain.Models
 
         public decimal? Price
         {
+            get => this._price;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -141,6 +147,7 @@ namespace FenvaRex.Domain.Models
 
         public decimal? FillLevel
         {
+            get => this._fillLevel;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -150,6 +157,7 @@ namespace FenvaRex.Domain.Models
 
         public OrderStatus OrderStatus
         {
+            get => this._orderStatus;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -159,6 +167,7 @@ namespace FenvaRex.Domain.Models
 
         public decimal? TriggerPrice
         {
+            get => this._triggerPrice;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -168,6 +177,7 @@ namespace FenvaRex.Domain.Models
 
         public DateTime? LastChangedDateTimeUtc
         {
+            get => this._lastChangedDateTimeUtc;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -177,6 +187,7 @@ namespace FenvaRex.Domain.Models
 
         public OrderApplicability Applicability
         {
+            get => this._applicability;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -186,6 +197,7 @@ namespace FenvaRex.Domain.Models
 
         public string OrderId
         {
+            get => this._orderId;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -195,6 +207,7 @@ namespace FenvaRex.Domain.Models
 
         public string Currency
         {
+            get => this._currency;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -204,6 +217,7 @@ namespace FenvaRex.Domain.Models
 
         public AccountType UnderlyingAccountType
         {
+            get => this._underlyingAccountType;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -240,6 +254,7 @@ namespace FenvaRex.Domain.Models
 
         public string MarketName
         {
+            get => this._marketName;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {

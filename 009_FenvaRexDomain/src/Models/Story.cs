@@ -15,6 +15,7 @@ namespace FenvaRex.Domain.Models
 
         public string ContentInHtml
         {
+            get => this._contentInHtml;
             // NoInlining keeps each accessor a separate method call rather than being inlined into
             // callers.
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -23,12 +24,14 @@ namespace FenvaRex.Domain.Models
 
         public int StoryId
         {
+            get => this._storyId;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._storyId = value;
         }
 
         public string Content
         {
+            get => this._content;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._content = value;
         }

@@ -57,96 +57,112 @@ namespace FenvaRex.Domain.Models
 
         public long OrderId
         {
+            get => this._orderId;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._orderId = value;
         }
 
         public int? CurrencyId
         {
+            get => this._currencyId;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._currencyId = value;
         }
 
         public IMarket Market
         {
+            get => this._market;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._market = value;
         }
 
         public Direction Direction
         {
+            get => this._direction;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._direction = value;
         }
 
         public decimal OriginalQuantity
         {
+            get => this._originalQuantity;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._originalQuantity = value;
         }
 
         public decimal? Price
         {
+            get => this._price;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._price = value;
         }
 
         public decimal? RealisedPnl
         {
+            get => this._realisedPnl;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._realisedPnl = value;
         }
 
         public string RealisedPnlCurrency
         {
+            get => this._realisedPnlCurrency;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._realisedPnlCurrency = value;
         }
 
         public DateTime? ExecutedDateTimeUtc
         {
+            get => this._executedDateTimeUtc;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._executedDateTimeUtc = value;
         }
 
         public DateTime? LastChangedDateTimeUtc
         {
+            get => this._lastChangedDateTimeUtc;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._lastChangedDateTimeUtc = value;
         }
 
         public decimal? Commissions
         {
+            get => this._commissions;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._commissions = value;
         }
 
         public decimal? Tax
         {
+            get => this._tax;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._tax = value;
         }
 
         public decimal? SpreadCost
         {
+            get => this._spreadCost;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._spreadCost = value;
         }
 
         public FillPositionActionType? FillActionType
         {
+            get => this._fillActionType;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._fillActionType = value;
         }
 
         public string MarketName
         {
+            get => this._marketName;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._marketName = value;
         }
 
         public decimal? KnockoutLevel
         {
+            get => this._knockoutLevel;
             // NoInlining applies to each setter separately.
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._knockoutLevel = value;
@@ -154,6 +170,7 @@ namespace FenvaRex.Domain.Models
 
         public IFormattedDecimal KnockoutLevelFormatted
         {
+            get => this._knockoutLevelFormatted;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._knockoutLevelFormatted = value;
         }

@@ -21,18 +21,21 @@ namespace FenvaRex.Domain.Models
 
         public int ContactId
         {
+            get => this._contactId;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._contactId = value;
         }
 
         public TwoFactorAuthenticationContactType ContactCategoryId
         {
+            get => this._contactCategoryId;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._contactCategoryId = value;
         }
 
         public string Value
         {
+            get => this._value;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._value = value;
         }

@@ -217,6 +217,7 @@ namespace FenvaRex.Domain.Models
         /// </summary>
         public bool IsMetaTraderClient
         {
+            get => this.isMetaTraderClient;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { isMetaTraderClient = value; }
         }
@@ -293,6 +294,7 @@ namespace FenvaRex.Domain.Models
 
             public bool IsMetaTraderClient
             {
+                get => this._isMetaTraderClient;
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 set { _isMetaTraderClient = value; }
             }

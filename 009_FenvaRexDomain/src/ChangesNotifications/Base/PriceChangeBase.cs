@@ -1,6 +1,7 @@
 using System;
 using FenvaRex.Domain.ChangesNotifications.Interfaces;
 using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Interfaces.ChangesNotifications;
 using FenvaRex.Domain.Models.Interfaces;
 
 namespace FenvaRex.Domain.ChangesNotifications.Base

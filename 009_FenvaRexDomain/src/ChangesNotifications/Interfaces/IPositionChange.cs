@@ -1,4 +1,5 @@
 using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Interfaces.ChangesNotifications;
 using FenvaRex.Domain.Models;
 
 namespace FenvaRex.Domain.ChangesNotifications.Interfaces

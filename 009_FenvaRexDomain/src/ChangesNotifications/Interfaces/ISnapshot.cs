@@ -1,3 +1,4 @@
+using FenvaRex.Domain.Interfaces.ChangesNotifications;
 
 namespace FenvaRex.Domain.ChangesNotifications.Interfaces
 {

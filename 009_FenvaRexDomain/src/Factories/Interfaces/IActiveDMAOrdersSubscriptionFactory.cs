@@ -1,4 +1,5 @@
 using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Models.Subscriptions.Interfaces;
 
 namespace FenvaRex.Domain.Factories.Interfaces
 {

@@ -1,3 +1,4 @@
+using FenvaRex.Domain.Interfaces.ChangesNotifications;
 using System;
 using System.Collections.Generic;
 

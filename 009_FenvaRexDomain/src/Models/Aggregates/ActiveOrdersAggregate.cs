@@ -11,6 +11,7 @@ using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Models.Interfaces.Aggregates;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
+using FenvaRex.Domain.Models.Subscriptions.Interfaces;
 
 namespace FenvaRex.Domain.Models.Aggregates
 {

@@ -9,6 +9,7 @@ namespace FenvaRex.Domain.Models.Aggregates
     using FenvaRex.Domain.Interfaces.SubscriptionsManagers;
     using FenvaRex.Domain.Models.Interfaces;
     using FenvaRex.Domain.Models.Interfaces.Aggregates;
+    using FenvaRex.Domain.Models.Subscriptions.Interfaces;
     using FenvaRex.Domain.Services.Interfaces;
     using FenvaRex.Domain.Factories.Interfaces;
 

@@ -1,3 +1,4 @@
+using FenvaRex.Domain.Interfaces.ChangesNotifications;
 using FenvaRex.Domain.Models.Subscriptions.Base;
 using System;
 

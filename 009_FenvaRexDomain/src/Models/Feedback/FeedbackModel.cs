@@ -1,4 +1,5 @@
 using FenvaRex.Domain.Models.Abstractions;
+using FenvaRex.Domain.Models.Feedback.Interfaces;
 
 namespace FenvaRex.Domain.Models.Feedback
 {
@@ -12,6 +13,7 @@ namespace FenvaRex.Domain.Models.Feedback
 
         public string Content
         {
+            get => this._content;
             set { _content = value; }
         }
 

@@ -1,4 +1,5 @@
 using FenvaRex.Domain.ChangesNotifications;
+using FenvaRex.Domain.Interfaces.ChangesNotifications;
 using FenvaRex.Domain.Models.Base;
 using FenvaRex.Domain.Models.Enums;
 using FenvaRex.Domain.Models.Interfaces;

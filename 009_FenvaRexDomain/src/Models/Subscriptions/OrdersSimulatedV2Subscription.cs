@@ -3,6 +3,7 @@ using FenvaRex.Domain.ChangesNotifications;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Interfaces.SubscriptionsManagers.Base;
 using FenvaRex.Domain.Models.Subscriptions.Base;
+using FenvaRex.Domain.Models.Subscriptions.Interfaces;
 using IOrdersSimulatedV2SubscriptionManager = FenvaRex.Domain.Interfaces.SubscriptionsManagers.Base.ISubscriptionManager<FenvaRex.Domain.Models.Subscriptions.Interfaces.IOrdersSimulatedV2Subscription>;
 
 namespace FenvaRex.Domain.Models.Subscriptions

@@ -3,6 +3,7 @@ using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Interfaces;
 using FenvaRex.Domain.Interfaces.SubscriptionsManagers;
 using FenvaRex.Domain.Models.Subscriptions.Base;
+using FenvaRex.Domain.Models.Subscriptions.Interfaces;
 
 namespace FenvaRex.Domain.Models.Subscriptions;
 

@@ -4,6 +4,7 @@ using FenvaRex.Domain.Interfaces;
 using FenvaRex.Domain.Interfaces.SubscriptionsManagers.Base;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Models.Subscriptions.Base;
+using FenvaRex.Domain.Models.Subscriptions.Interfaces;
 
 namespace FenvaRex.Domain.Models.Subscriptions;
 

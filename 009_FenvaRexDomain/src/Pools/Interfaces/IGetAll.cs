@@ -3,6 +3,7 @@ namespace FenvaRex.Domain.Pools.Interfaces
     using System.Runtime.CompilerServices;
     using System.Threading.Tasks;
 
+    using Domain.Collections.Interfaces;
 
     /// <summary>
     /// Provides entity methods for getting all values.

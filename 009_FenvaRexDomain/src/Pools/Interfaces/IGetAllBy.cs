@@ -4,6 +4,7 @@ namespace FenvaRex.Domain.Pools.Interfaces
     using System.Runtime.CompilerServices;
     using System.Threading.Tasks;
 
+    using Domain.Collections.Interfaces;
 
     /// <summary>
     /// Queries filtered by a predicate.

@@ -1,3 +1,4 @@
+using FenvaRex.Domain.Interfaces.ChangesNotifications;
 using FenvaRex.Domain.Listeners.Interfaces;
 using FenvaRex.Domain.Pools.Interfaces;
 using System;

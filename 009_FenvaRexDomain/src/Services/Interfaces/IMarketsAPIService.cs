@@ -3,6 +3,7 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Domain.Inputs.Interfaces;
+using SOLRIRO.FenvaRex.Endpoints.Market.DTO;
 using SOLRIRO.FenvaRex.Endpoints.Market.DTO.Response;
 
 namespace FenvaRex.Domain.Services.Interfaces

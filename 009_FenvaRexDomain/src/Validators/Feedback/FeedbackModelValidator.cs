@@ -1,3 +1,4 @@
+using FenvaRex.Domain.Models.Feedback.Interfaces;
 using FluentValidation;
 
 namespace FenvaRex.Domain.Validators.Feedback

@@ -4,6 +4,7 @@ namespace FenvaRex.Domain.Models.Interfaces.Aggregates
     using System.Runtime.CompilerServices;
 
     using FenvaRex.Domain.Interfaces;
+    using FenvaRex.Domain.Models.Subscriptions.Interfaces;
 
     /// <summary>
     /// Price alerts for one subscription; equivalence comparison lets a caller reuse an existing

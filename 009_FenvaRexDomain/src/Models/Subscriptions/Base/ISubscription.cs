@@ -3,6 +3,7 @@ namespace FenvaRex.Domain.Models.Subscriptions.Base
     using System;
     using System.Runtime.CompilerServices;
 
+    using Domain.Interfaces.ChangesNotifications;
     using Domain.Interfaces.SubscriptionsManagers.Base;
 
     /// <summary>

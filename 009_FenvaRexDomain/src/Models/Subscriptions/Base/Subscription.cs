@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using FenvaRex.Domain.Extensions;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Interfaces;
+using FenvaRex.Domain.Interfaces.ChangesNotifications;
 using FenvaRex.Domain.Interfaces.SubscriptionsManagers.Base;
 using FenvaRex.Domain.Models.Subscriptions.Base;
 using FenvaRex.Domain.Services.Interfaces;
@@ -108,6 +109,7 @@ namespace FenvaRex.Domain.Models.Subscriptions.Base
 
         public virtual TChange LastValue
         {
+            get => this._lastValue;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { _lastValue = value; }
         }

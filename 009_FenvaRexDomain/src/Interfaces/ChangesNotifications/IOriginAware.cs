@@ -1,0 +1,9 @@
+using FenvaRex.Domain.ChangesNotifications;
+
+namespace FenvaRex.Domain.Interfaces.ChangesNotifications
+{
+    public interface IOriginAware
+    {
+        Origin Origin { get; }
+    }
+}

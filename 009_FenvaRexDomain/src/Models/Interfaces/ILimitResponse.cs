@@ -1,0 +1,9 @@
+using FenvaRex.Domain.Models.Interfaces.Base;
+
+namespace FenvaRex.Domain.Models.Interfaces
+{
+    public interface ILimitResponse : IStopLimitResponseBase
+    {
+
+    }
+}
