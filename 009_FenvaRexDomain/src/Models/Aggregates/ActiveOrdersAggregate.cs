@@ -9,9 +9,9 @@ using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Interfaces.SubscriptionsManagers;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Models.Interfaces.Aggregates;
+using FenvaRex.Domain.Models.Subscriptions.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
-using FenvaRex.Domain.Models.Subscriptions.Interfaces;
 
 namespace FenvaRex.Domain.Models.Aggregates
 {

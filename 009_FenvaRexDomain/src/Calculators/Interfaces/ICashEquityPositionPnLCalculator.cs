@@ -1,0 +1,7 @@
+namespace FenvaRex.Domain.Calculators.Interfaces
+{
+    public interface ICashEquityPositionPnLCalculator : IPositionPnLCalculator
+    {
+
+    }
+}

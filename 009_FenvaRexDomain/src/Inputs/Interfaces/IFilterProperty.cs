@@ -1,0 +1,9 @@
+namespace FenvaRex.Domain.Inputs.Interfaces
+{
+    public interface IFilterProperty
+    {
+        bool Visible { get; }
+        bool IsUsed { get; }
+        bool Available { get; }
+    }
+}

@@ -1,0 +1,9 @@
+using FenvaRex.Domain.Enums;
+
+namespace FenvaRex.Domain.Interfaces.Validators
+{
+    public interface IOrderExpirationProperties : IExpirationProperties<OrderApplicability>
+    {
+
+    }
+}

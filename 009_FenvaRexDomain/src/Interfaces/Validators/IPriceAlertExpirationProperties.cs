@@ -1,0 +1,9 @@
+using FenvaRex.Domain.Enums;
+
+namespace FenvaRex.Domain.Interfaces.Validators
+{
+    public interface IPriceAlertExpirationProperties : IExpirationProperties<AlertExpiry>
+    {
+
+    }
+}

@@ -1,0 +1,9 @@
+using FenvaRex.Domain.Models.Interfaces;
+
+namespace FenvaRex.Domain.Interfaces.Validators
+{
+    public interface IQuickTradeProperties
+    {
+        IMarket Market { get; }
+    }
+}

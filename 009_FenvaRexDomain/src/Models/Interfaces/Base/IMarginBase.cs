@@ -1,0 +1,7 @@
+namespace FenvaRex.Domain.Models.Interfaces.Base
+{
+    public interface IMarginBase
+    {
+
+    }
+}

@@ -1,0 +1,7 @@
+namespace FenvaRex.Domain.Pools.Interfaces
+{
+    public interface IPool
+    {
+
+    }
+}
