@@ -9,6 +9,8 @@ namespace FenvaRex.Domain.ChangesNotifications
     using FenvaRex.Domain.Interfaces.ChangesNotifications;
 
     using SOLRIRO.FenvaRex.Endpoints.DMA.Enums;
+    using OrderType = FenvaRex.Domain.Enums.OrderType;
+    using Direction = FenvaRex.Domain.Enums.Direction;
     
     /// <summary>
     /// One direct-market-access order update. Whether its snapshot is kept depends only on Origin.

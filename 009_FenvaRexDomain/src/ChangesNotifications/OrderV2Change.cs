@@ -6,6 +6,9 @@ using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Interfaces;
 using FenvaRex.Domain.Interfaces.ChangesNotifications;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
+using OrderStatus = FenvaRex.Domain.Enums.OrderStatus;
+using ExecutionPolicyType = FenvaRex.Domain.Enums.ExecutionPolicyType;
+using OrderExpiryType = FenvaRex.Domain.Enums.OrderExpiryType;
 
 #endregion
 

@@ -9,6 +9,10 @@ using FenvaRex.Domain.Models.Interfaces.Features;
 using FenvaRex.Domain.Values;
 using SOLRIRO.FenvaRex.Common.Exceptions;
 using SOLRIRO.FenvaRex.Endpoints.Market.Enums;
+using DistanceUnits = FenvaRex.Domain.Enums.DistanceUnits;
+using MarketSettingsType = FenvaRex.Domain.Enums.MarketSettingsType;
+using MarketUnderlyingType = FenvaRex.Domain.Enums.MarketUnderlyingType;
+using MarketType = FenvaRex.Domain.Enums.MarketType;
 
 
 namespace FenvaRex.Domain.Models

@@ -4,6 +4,10 @@ using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models.Interfaces;
 using SOLRIRO.FenvaRex.Endpoints.Market.Enums;
+using DistanceUnits = FenvaRex.Domain.Enums.DistanceUnits;
+using MarketSettingsType = FenvaRex.Domain.Enums.MarketSettingsType;
+using MarketUnderlyingType = FenvaRex.Domain.Enums.MarketUnderlyingType;
+using MarketType = FenvaRex.Domain.Enums.MarketType;
 
 namespace FenvaRex.Domain.Factories.Interfaces
 {

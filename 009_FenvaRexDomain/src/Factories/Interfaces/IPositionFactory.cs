@@ -3,6 +3,7 @@ using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models.Interfaces;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
+using PositionMethod = FenvaRex.Domain.Enums.PositionMethod;
 
 namespace FenvaRex.Domain.Factories.Interfaces
 {

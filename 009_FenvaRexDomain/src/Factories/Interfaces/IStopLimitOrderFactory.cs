@@ -4,6 +4,8 @@ using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models.Enums;
 using FenvaRex.Domain.Models.Interfaces;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
+using OrderStatus = FenvaRex.Domain.Enums.OrderStatus;
+using OrderApplicability = FenvaRex.Domain.Enums.OrderApplicability;
 
 namespace FenvaRex.Domain.Factories.Interfaces
 {

@@ -4,6 +4,8 @@ namespace FenvaRex.Domain.Models.Interfaces
     using FenvaRex.Domain.Models.Enums;
     using System;
     using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
+    using OrderStatus = FenvaRex.Domain.Enums.OrderStatus;
+    using OrderApplicability = FenvaRex.Domain.Enums.OrderApplicability;
 
     /// <summary>
     /// History of one stop or limit order, carrying knockout and market data through the inherited

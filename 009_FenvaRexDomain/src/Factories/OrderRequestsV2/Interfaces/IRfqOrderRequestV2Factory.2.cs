@@ -9,7 +9,7 @@ namespace FenvaRex.Domain.Factories.OrderRequestsV2.Interfaces
     /// <summary>
     /// Identified by a transaction Guid for request-for-quote orders.
     /// </summary>
-    public interface IRfqOrderRequestV2Factory
+    public partial interface IRfqOrderRequestV2Factory
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         IRfqOrderRequestV2 Create(Guid transactionId, Direction direction, decimal quantity, IMarket market);

@@ -8,7 +8,7 @@ namespace FenvaRex.Domain.Factories.OrderRequestsV2.Interfaces
     /// <summary>
     /// Builds V2 request-for-quote order requests.
     /// </summary>
-    public interface IRfqOrderRequestV2Factory
+    public partial interface IRfqOrderRequestV2Factory
     {
     }
 }

@@ -8,7 +8,7 @@ namespace FenvaRex.Domain.Factories.OrderRequestsV2.Interfaces
     /// Every request takes a caller-supplied transaction id so that it can be matched to its
     /// result.
     /// </summary>
-    public interface IStopLimitOrderCancelRequestV2Factory
+    public partial interface IStopLimitOrderCancelRequestV2Factory
     {
         /// <summary>
         /// Builds a cancel request for an existing order; the market is passed along with the order

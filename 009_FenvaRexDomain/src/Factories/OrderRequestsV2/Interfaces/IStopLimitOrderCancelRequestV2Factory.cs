@@ -8,7 +8,7 @@ namespace FenvaRex.Domain.Factories.OrderRequestsV2.Interfaces
     /// <summary>
     /// Builds V2 stop or limit order cancel requests.
     /// </summary>
-    public interface IStopLimitOrderCancelRequestV2Factory
+    public partial interface IStopLimitOrderCancelRequestV2Factory
     {
     }
 }

@@ -2,11 +2,12 @@ using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Models.Interfaces.OrderRequestsV2;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
+using OrderExpiryType = FenvaRex.Domain.Enums.OrderExpiryType;
 using System;
 
 namespace FenvaRex.Domain.Factories.OrderRequestsV2.Interfaces
 {
-    public interface IStopLimitOrderCreateRequestV2Factory
+    public partial interface IStopLimitOrderCreateRequestV2Factory
     {
         /// <summary>
         /// Plain-order creation: the trigger price and order type travel with the request, and the

@@ -9,7 +9,7 @@ namespace FenvaRex.Domain.Factories.OrderRequestsV2.Interfaces
     /// <summary>
     /// Builds V2 stop or limit order create requests from DTOs.
     /// </summary>
-    public interface IStopLimitOrderCreateRequestV2Factory
+    public partial interface IStopLimitOrderCreateRequestV2Factory
     {
     }
 }

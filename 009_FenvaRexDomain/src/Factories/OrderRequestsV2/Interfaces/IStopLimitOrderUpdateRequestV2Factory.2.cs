@@ -5,7 +5,7 @@ using System;
 
 namespace FenvaRex.Domain.Factories.OrderRequestsV2.Interfaces
 {
-    public interface IStopLimitOrderUpdateRequestV2Factory
+    public partial interface IStopLimitOrderUpdateRequestV2Factory
     {
         /// <summary>
         /// Amends an existing order identified by its id; the direction and the order type are not

@@ -8,7 +8,7 @@ namespace FenvaRex.Domain.Factories.OrderRequestsV2.Interfaces
     /// <summary>
     /// Builds V2 stop or limit order update requests.
     /// </summary>
-    public interface IStopLimitOrderUpdateRequestV2Factory
+    public partial interface IStopLimitOrderUpdateRequestV2Factory
     {
     }
 }

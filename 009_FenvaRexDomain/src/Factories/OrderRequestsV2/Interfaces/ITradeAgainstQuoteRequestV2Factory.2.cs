@@ -4,7 +4,7 @@ using System;
 
 namespace FenvaRex.Domain.Factories.OrderRequestsV2.Interfaces
 {
-    public interface ITradeAgainstQuoteRequestV2Factory
+    public partial interface ITradeAgainstQuoteRequestV2Factory
     {
         /// <summary>
         /// Trades at the price of a given quote; quoteId names that quote and triggerPrice is the

@@ -8,7 +8,7 @@ namespace FenvaRex.Domain.Factories.OrderRequestsV2.Interfaces
     /// <summary>
     /// Builds V2 trade-against-quote requests.
     /// </summary>
-    public interface ITradeAgainstQuoteRequestV2Factory
+    public partial interface ITradeAgainstQuoteRequestV2Factory
     {
     }
 }

@@ -5,7 +5,7 @@ using System;
 
 namespace FenvaRex.Domain.Factories.OrderRequestsV2.Interfaces
 {
-    public interface ITradeRequestV2Factory
+    public partial interface ITradeRequestV2Factory
     {
         /// <summary>
         /// Quantity is an amount of the market's unit.

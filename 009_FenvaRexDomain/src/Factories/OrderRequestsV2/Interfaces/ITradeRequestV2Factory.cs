@@ -8,7 +8,7 @@ namespace FenvaRex.Domain.Factories.OrderRequestsV2.Interfaces
     /// <summary>
     /// Builds V2 trade requests from DTOs.
     /// </summary>
-    public interface ITradeRequestV2Factory
+    public partial interface ITradeRequestV2Factory
     {
     }
 }
