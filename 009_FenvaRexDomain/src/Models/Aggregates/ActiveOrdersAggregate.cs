@@ -9,6 +9,7 @@ using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Interfaces.SubscriptionsManagers;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Models.Interfaces.Aggregates;
+using FenvaRex.Domain.Models.Subscriptions.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
 
