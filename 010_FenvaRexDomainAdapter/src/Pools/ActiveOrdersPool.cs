@@ -22,7 +22,7 @@ namespace FenvaRex.Domain.Adapter.Pools
 {
     [PublicAPI]
     [SuppressMessage("Miscellaneous", "CA1062:Validate arguments of public methods", Justification = "PropertyAccessors")]
-    [SingleInstanceIoCRegistration(allowReregistration: false)]
+    [SingleInstanceIoCRegistration(false)]
     public class ActiveOrdersPool : ActiveTransactionsPool<IOrder>, IActiveOrdersPool
     {
     }

@@ -27,7 +27,7 @@ using FenvaRex.Domain.Entities;
 
 namespace FenvaRex.Domain.Adapter.Pools
 {
-	[SingleInstanceIoCRegistration(isTest: false)]
+	[SingleInstanceIoCRegistration(false)]
 	public class OpenPositionsPool : ActiveTransactionsPool<IPosition>, IOpenPositionsPool
 	{
 		public OpenPositionsPool()

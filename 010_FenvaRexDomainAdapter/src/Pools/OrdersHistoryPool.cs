@@ -26,7 +26,7 @@ namespace FenvaRex.Domain.Adapter.Pools
 	/// <summary>
 	/// One shared instance of the past-orders pool.
 	/// </summary>
-	[SingleInstanceIoCRegistration(isTest: false)]
+	[SingleInstanceIoCRegistration(false)]
 	public class OrdersHistoryPool : TransactionsPool<IStopLimitOrderHistory>, IOrdersHistoryPool, IOrdersHistoryPoolInteractor
 	{
 		/// <summary>

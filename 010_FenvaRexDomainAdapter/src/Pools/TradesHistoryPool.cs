@@ -28,7 +28,7 @@ namespace FenvaRex.Domain.Adapter.Pools
 	/// <summary>
 	/// One shared instance of the past-trades pool.
 	/// </summary>
-	[SingleInstanceIoCRegistration(isTest: false)]
+	[SingleInstanceIoCRegistration(false)]
 	public class TradesHistoryPool : TransactionsPool<ITradeHistory>, ITradesHistoryPool, ITradesHistoryPoolInteractor
 	{
 		/// <summary>

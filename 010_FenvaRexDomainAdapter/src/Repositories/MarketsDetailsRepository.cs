@@ -14,7 +14,7 @@ namespace FenvaRex.Domain.Adapter.Repositories
     /// Registered as a non-singleton, so each resolution gets its own instance. This class holds no
     /// state beyond its injected collaborators.
     /// </summary>
-    [SingleInstanceIoCRegistration(singleton: false)]
+    [SingleInstanceIoCRegistration(false)]
     public class MarketsDetailsRepository : IMarketsDetailsRepository
     {
         readonly IMapper _mapper;

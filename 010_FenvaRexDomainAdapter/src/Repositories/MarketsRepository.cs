@@ -22,7 +22,7 @@ namespace FenvaRex.Domain.Adapter.Repositories
     /// Non-singleton registration. Any caching that outlives this instance lives in the injected
     /// cached-market services, not here.
     /// </summary>
-    [SingleInstanceIoCRegistration(singleton: false)]
+    [SingleInstanceIoCRegistration(false)]
     public class MarketsRepository : IMarketsRepository
     {
         private readonly IInterestingItemsRepository _interestingItemsRepository;

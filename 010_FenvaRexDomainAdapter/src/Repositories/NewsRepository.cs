@@ -14,7 +14,7 @@ namespace FenvaRex.Domain.Adapter.Repositories
     /// <summary>
     /// Handles news of the given market or headlines based on user preferences.
     /// </summary>
-    [SingleInstanceIoCRegistration(singleton: false)]
+    [SingleInstanceIoCRegistration(false)]
     public class NewsRepository : INewsRepository
     {
         /// <summary>

@@ -12,7 +12,7 @@ namespace FenvaRex.Domain.Adapter.Repositories
     /// Non-singleton; each instance builds its own format cache and separator values in the
     /// constructor.
     /// </summary>
-    [SingleInstanceIoCRegistration(singleton: false)]
+    [SingleInstanceIoCRegistration(false)]
     public class NumberFormatInfoRepository : INumberFormatInfoRepository
     {
         private readonly IPlatformCulture _platformCulture;

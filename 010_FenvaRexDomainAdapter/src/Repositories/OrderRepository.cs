@@ -18,7 +18,7 @@ namespace FenvaRex.Domain.Adapter.Repositories
     /// <summary>
     /// Non-singleton. The logger is static, so all instances share it.
     /// </summary>
-    [SingleInstanceIoCRegistration(singleton: false)]
+    [SingleInstanceIoCRegistration(false)]
     public class OrderRepository : IOrderRepository
     {
         private static readonly Logger AnotarLogger = LogManager.GetCurrentClassLogger();

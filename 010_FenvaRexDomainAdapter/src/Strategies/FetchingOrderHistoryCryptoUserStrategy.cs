@@ -20,5 +20,19 @@ namespace FenvaRex.Domain.Adapter.Strategies
             _ordersRepository = ordersRepository;
             _userAccountIdsProvider = userAccountIdsProvider;
         }
-    }
+    
+        /// <summary>
+        /// Crypto order history is read by client account (the V2 history), keyed by the client
+        /// account id.
+        /// </summary>
+        async Task<IDictionary<int, IList<IStopLimitOrderHistory>>> IFetchingOrderHistoryStrategy.FetchOrderHistory(CancellationToken ct, IList<int> tradingAccountIds)
+        {
+            ct.ThrowIfCancellationRequested();
+
+            var clientAccountId = _userAccountIdsProvider.GetCurrentClientAccountId();
+            var orderHistory = await _ordersRepository.GetStopLimitOrderHistoryV2(clientAccountId, ct: ct);
+
+            return new Dictionary<int, IList<IStopLimitOrderHistory>> { { clientAccountId, orderHistory } };
+        }
+}
 }

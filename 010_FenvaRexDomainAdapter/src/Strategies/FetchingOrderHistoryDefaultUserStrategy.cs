@@ -20,5 +20,22 @@ namespace FenvaRex.Domain.Adapter.Strategies
             _ordersRepository = ordersRepository;
             _userAccountIdsProvider = userAccountIdsProvider;
         }
-    }
+    
+        /// <summary>
+        /// All accounts are requested at once; accounts whose request failed are left out.
+        /// </summary>
+        async Task<IDictionary<int, IList<IStopLimitOrderHistory>>> IFetchingOrderHistoryStrategy.FetchOrderHistory(CancellationToken ct, IList<int> tradingAccountIds)
+        {
+            ct.ThrowIfCancellationRequested();
+
+            var taskWrappers = tradingAccountIds
+                .Select(tradingAccountId => new TaskExecutionWrapper<int, IList<IStopLimitOrderHistory>>(tradingAccountId,
+                    _ordersRepository.GetStopLimitOrderHistory(tradingAccountId, ct: ct)))
+                .ToList();
+
+            await Task.WhenAll(taskWrappers.Select(tw => tw.ExecuteAsync()));
+
+            return taskWrappers.Where(tw => tw.IsSuccessful).ToDictionary(tw => tw.Key, tw => tw.Result);
+        }
+}
 }

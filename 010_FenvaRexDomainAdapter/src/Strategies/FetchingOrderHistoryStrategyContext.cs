@@ -35,5 +35,23 @@ namespace FenvaRex.Domain.Adapter.Strategies
       _fetchingOrderHistoryV2UserStrategy = fetchingOrderHistoryV2UserStrategy;
       _fetchingOrderHistoryCryptoUserStrategy = fetchingOrderHistoryCryptoUserStrategy;
     }
-  }
+  
+    /// <summary>
+    /// DMA users take the DMA strategy, crypto users the crypto one, accounts of the new structure
+    /// the V2 one, everyone else the default strategy.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public Task<IDictionary<int, IList<IStopLimitOrderHistory>>> GetHistoricalOrders(IList<int> tradingAccountIds, CancellationToken ct = default)
+    {
+      var user = _userRepository.GetUser();
+      IFetchingOrderHistoryStrategy strategy = user.Roles.IsDMAUser
+        ? _fetchingOrderHistoryDMAClientStrategy
+        : user.Roles.IsCryptoUser
+          ? _fetchingOrderHistoryCryptoUserStrategy
+          : user.IsNewStructureAccount
+            ? _fetchingOrderHistoryV2UserStrategy
+            : _fetchingOrderHistoryDefaultUserStrategy;
+      return strategy.FetchOrderHistory(ct, tradingAccountIds);
+    }
+}
 }

@@ -28,5 +28,21 @@ namespace FenvaRex.Domain.Adapter.Strategies
       _fetchingOrdersCashEquityUserStrategy = fetchingOrdersCashEquityUserStrategy;
       _fetchingOrdersDMAClientStrategy = fetchingOrdersDMAClientStrategy;
     }
-  }
+  
+    /// <summary>
+    /// DMA users' orders come from the DMA strategy, cash equity users' from the cash equity
+    /// one, everyone else's from the default strategy.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public Task<IDictionary<int, IList<IOrder>>> GetActiveOrders(IList<int> tradingAccountId, int? maxResults = null, CancellationToken ct = default)
+    {
+      var roles = _userRepository.GetUser().Roles;
+      IFetchingOrdersStrategy strategy = roles.IsDMAUser
+        ? _fetchingOrdersDMAClientStrategy
+        : roles.IsCashEquityUser
+          ? _fetchingOrdersCashEquityUserStrategy
+          : _fetchingOrdersDefaultUserStrategy;
+      return strategy.FetchOrders(maxResults, ct, tradingAccountId);
+    }
+}
 }

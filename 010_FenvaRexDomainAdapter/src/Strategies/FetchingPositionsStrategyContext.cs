@@ -32,5 +32,20 @@ namespace FenvaRex.Domain.Adapter.Strategies
       _fetchingPositionsCashEquityUserStrategy = fetchingPositionsCashEquityUserStrategy;
       _fetchingPositionsCryptoUserStrategy = fetchingPositionsCryptoUserStrategy;
     }
-  }
+  
+    /// <summary>
+    /// Cash equity and crypto users have their own strategies; everyone else takes the default one.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public Task<IDictionary<int, IList<IPosition>>> GetPositions(IList<int> tradingAccountIds, int? maxResults = null, CancellationToken ct = default)
+    {
+      var roles = _userRepository.GetUser().Roles;
+      IFetchingPositionsStrategy strategy = roles.IsCashEquityUser
+        ? _fetchingPositionsCashEquityUserStrategy
+        : roles.IsCryptoUser
+          ? _fetchingPositionsCryptoUserStrategy
+          : _fetchingPositionsDefaultUserStrategy;
+      return strategy.FetchPositions(maxResults, ct, tradingAccountIds);
+    }
+}
 }

@@ -23,7 +23,7 @@ namespace FenvaRex.Domain.Adapter.Strategies
         /// Builds one history list per trading account, keyed by account id. With no accounts the
         /// result is an empty dictionary.
         /// </summary>
-        public async Task<IDictionary<int, IList<ITradeHistory>>> Fetch(int maxResults, CancellationToken ct)
+        public async Task<IDictionary<int, IList<ITradeHistory>>> FetchTradeHistory(int maxResults, CancellationToken ct)
         {
             var tradingAccountIds = await UserAccountIdsProvider.GetTradingAccountIds();
 

@@ -1,4 +1,5 @@
 using FenvaRex.Domain.Adapter.Strategies.Interfaces;
+using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Utils.Extensions;
 
@@ -29,5 +30,20 @@ namespace FenvaRex.Domain.Adapter.Strategies
             _fetchingTradeHistoryCashEquityUserStrategy = fetchingTradeHistoryCashEquityUserStrategy;
             _fetchingTradeHistoryCryptoUserStrategy     = fetchingTradeHistoryCryptoUserStrategy;
         }
-    }
+    
+        /// <summary>
+        /// Cash equity and crypto users have their own strategies; everyone else takes the default
+        /// one, which fetches every trading account of the user.
+        /// </summary>
+        public Task<IDictionary<int, IList<ITradeHistory>>> GetTradeHistory(IList<int> tradingAccountIds, int maxResults = 50, CancellationToken ct = default)
+        {
+            var roles = _userRepository.GetUser().Roles;
+            IFetchingTradeHistoryStrategy strategy = roles.IsCashEquityUser
+                ? _fetchingTradeHistoryCashEquityUserStrategy
+                : roles.IsCryptoUser
+                    ? _fetchingTradeHistoryCryptoUserStrategy
+                    : _fetchingTradeHistoryDefaultUserStrategy;
+            return strategy.FetchTradeHistory(maxResults, ct);
+        }
+}
 }

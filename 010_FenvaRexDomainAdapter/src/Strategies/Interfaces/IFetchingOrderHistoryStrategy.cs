@@ -17,9 +17,7 @@ namespace FenvaRex.Domain.Adapter.Strategies.Interfaces
         [MethodImpl(MethodImplOptions.NoInlining)]
         [PublicAPI]
         [ItemCanBeNull]
-        Task<IDictionary<int, IList<IStopLimitOrderHistory>>> GetOrderHistory(
-            IList<int> tradingAccountIds,
-            CancellationToken ct = default);
+        Task<IDictionary<int, IList<IStopLimitOrderHistory>>> FetchOrderHistory(CancellationToken ct, IList<int> tradingAccountIds);
     }
 
    /// <summary>

@@ -16,7 +16,7 @@ namespace FenvaRex.Domain.Adapter.Strategies.Interfaces
         [MethodImpl(MethodImplOptions.NoInlining)]
         [PublicAPI]
         [ItemCanBeNull]
-        Task<IDictionary<int, IList<IOrder>>> GetActiveOrders(IList<int> tradingAccountIds, int? maxResults = null, CancellationToken ct = default);
+        Task<IDictionary<int, IList<IOrder>>> FetchOrders(int? maxResults, CancellationToken ct, IList<int> tradingAccountIds);
     }
 
     /// <summary>

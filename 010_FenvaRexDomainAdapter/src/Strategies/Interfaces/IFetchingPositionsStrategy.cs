@@ -15,7 +15,7 @@ namespace FenvaRex.Domain.Adapter.Strategies.Interfaces
         [MethodImpl(MethodImplOptions.NoInlining)]
         [PublicAPI]
         [ItemCanBeNull]
-        Task<IDictionary<int, IList<IPosition>>> GetPositions(IList<int> tradingAccountIds, int? maxResults = null, CancellationToken ct = default);
+        Task<IDictionary<int, IList<IPosition>>> FetchPositions(int? maxResults, CancellationToken ct, IList<int> tradingAccountIds);
     }
 
     /// <summary>

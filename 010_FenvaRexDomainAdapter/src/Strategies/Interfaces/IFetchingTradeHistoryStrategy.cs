@@ -16,10 +16,7 @@ namespace FenvaRex.Domain.Adapter.Strategies.Interfaces
         [MethodImpl(MethodImplOptions.NoInlining)]
         [PublicAPI]
         [ItemCanBeNull]
-        Task<IDictionary<int, IList<ITradeHistory>>> GetTradeHistory(
-            IList<int> tradingAccountIds,
-            int maxResults = 50,
-            CancellationToken ct = default);
+        Task<IDictionary<int, IList<ITradeHistory>>> FetchTradeHistory(int maxResults, CancellationToken ct);
     }
 
     /// <summary>

@@ -1,0 +1,9 @@
+namespace FenvaRex.Domain.Adapter.Strategies.Interfaces
+{
+    /// <summary>
+    /// The TradeHistory fetching strategy the context picks for this type of user.
+    /// </summary>
+    public interface IFetchingTradeHistoryDefaultUserStrategy : IFetchingTradeHistoryStrategy
+    {
+    }
+}
