@@ -46,8 +46,8 @@ namespace FenvaRex.Domain.Adapter.Repositories
 
         public async Task<IEnumerable<IHeadline>> GetHeadlines(CancellationToken cancellationToken)
         {
-            var response = await _newsEndpoint.GetHeadlines(Region, MaxResults, cancellationToken);
-            var headlines = _mapper.Map<IEnumerable<IHeadline>>(response.Stories);
+            var response = await _newsEndpoint.GetHeadlines(Region, _culturesRepository.CultureId, MaxResults, cancellationToken);
+            var headlines = _mapper.Map<IEnumerable<IHeadline>>(response.Headlines);
             return headlines;
         }
 
@@ -58,8 +58,8 @@ namespace FenvaRex.Domain.Adapter.Repositories
         public async Task<IEnumerable<IHeadline>> GetHeadlinesByMarket(IMarket market, CancellationToken cancellationToken)
         {
             var response =
-                await _newsEndpoint.GetHeadlinesByMarketId(Region, market.MarketId, MaxResults, cancellationToken);
-            var headlines = _mapper.Map<IEnumerable<IHeadline>>(response.Stories);
+                await _newsEndpoint.GetMarketReportHeadlines(market.Id, _culturesRepository.CultureId, MaxResults, cancellationToken);
+            var headlines = _mapper.Map<IEnumerable<IHeadline>>(response.Headlines);
             return headlines;
         }
         
