@@ -3,7 +3,6 @@ using FenvaRex.Domain.ChangesNotifications.Interfaces;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Interfaces;
 using FenvaRex.Domain.Interfaces.ChangesNotifications;
-using FenvaRex.Domain.Interfaces.ChangesNotifications.Payloads;
 
 namespace FenvaRex.Domain.ChangesNotifications
 {

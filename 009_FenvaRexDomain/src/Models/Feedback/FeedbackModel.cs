@@ -13,6 +13,7 @@ namespace FenvaRex.Domain.Models.Feedback
 
         public string Content
         {
+            get => this._content;
             set { _content = value; }
         }
 

@@ -2,16 +2,13 @@ namespace FenvaRex.Domain.Factories.OrderRequestsV2.Interfaces
 {
     #region
 
-    using FenvaRex.Domain.Models.DTOs;
-    using FenvaRex.Domain.Models.Interfaces.Concrete.OrderRequestsV2;
-    using FenvaRex.Endpoints.TradesAndOrders;
 
     #endregion
 
     /// <summary>
     /// Builds V2 trade-against-quote requests.
     /// </summary>
-    public interface ITradeAgainstQuoteRequestV2Factory
+    public partial interface ITradeAgainstQuoteRequestV2Factory
     {
     }
 }
