@@ -32,7 +32,7 @@ namespace FenvaRex.Domain.ChangesNotifications
         public System.DateTime? ExpiryDate { set; private get; }
         public string Comment { set; private get; }
         public AlertNotificationMethod NotificationMethod { set; private get; }
-        public Origin Origin { set; private get; }
+        public Origin Origin { set; get; }
 
         /// <summary>
         /// No setter, initializer or constructor assigns this, so it always reads false.

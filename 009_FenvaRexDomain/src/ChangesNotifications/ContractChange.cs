@@ -11,7 +11,7 @@ namespace FenvaRex.Domain.ChangesNotifications
     {
         public int ContractId { set; private get; }
         public bool IsNIGO { set; private get; }
-        public Origin Origin { set; private get; }
+        public Origin Origin { set; get; }
 
         /// <summary>
         /// Nothing assigns this, so it is always false.

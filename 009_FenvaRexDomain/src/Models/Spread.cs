@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Values.Base;
@@ -50,5 +51,7 @@ namespace FenvaRex.Domain.Models
         }
 
         #endregion
+
+        protected override IEnumerable<object> GetEqualityProperties() => new object[] { _value, _formattedValue };
     }
 }
