@@ -1,7 +1,5 @@
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Adapter.Factories.Interfaces;
-using FenvaRex.Domain.Adapter.SubscriptionTimers.Abstract;
-using FenvaRex.Domain.Adapter.SubscriptionTimers.Implementations;
 
 namespace FenvaRex.Domain.Adapter.Factories
 {

@@ -1,8 +1,5 @@
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Adapter.Factories.Interfaces;
-using FenvaRex.Domain.Adapter.SnapshotDataLoaders;
-using FenvaRex.Domain.Adapter.SnapshotDataLoaders.Interfaces;
-using FenvaRex.Domain.Models.StreamingModels.Base;
 
 namespace FenvaRex.Domain.Adapter.Factories
 {

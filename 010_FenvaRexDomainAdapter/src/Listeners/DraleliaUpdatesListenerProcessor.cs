@@ -6,7 +6,6 @@ using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using FenvaRex.Domain.Adapter.Common;
 using SOLRIRO.Shared.Abstractions.Pools.Abstractions;
-using FenvaRex.Domain.Common.Interfaces.Loggers;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Interfaces.ChangesNotifications;
 using FenvaRex.Domain.Listeners.Interfaces;

@@ -3,7 +3,6 @@ using Mapster;
 using System.Collections.Concurrent;
 using SOLRIRO.FenvaRex.Endpoints.AccountInformation.DTO.Response;
 using SOLRIRO.Common;
-using SOLRIRO.FenvaRex.Domain.Models.PlatformAccount;
 
 namespace FenvaRex.Domain.Adapter.Maps
 {

@@ -1,8 +1,6 @@
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
 using FenvaRex.Domain.Models.Enums;
-using FenvaRex.Mobile.Shared.Abstractions.Models.Base;
 using MapsterMapper;
-using SOLRIRO.FenvaRex.Domain.Models.Enums;
 using SOLRIRO.FenvaRex.Endpoints.AccountInformation.DTO.Response;
 using SOLRIRO.Common;
 

@@ -2,7 +2,6 @@ using FenvaRex.Domain.Adapter.Maps.Interfaces;
 using Mapster;
 using SOLRIRO.Common;
 using SOLRIRO.FenvaRex.Endpoints.AccountInformation.DTO.Response;
-using SOLRIRO.FenvaRex.Domain.Models.PlatformAccount;
 
 namespace FenvaRex.Domain.Adapter.Maps
 {

@@ -1,6 +1,5 @@
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
 using FenvaRex.Domain.Models.Enums;
-using FenvaRex.Mobile.Shared.Abstractions.Models.Base;
 using MapsterMapper;
 using FenvaRex.Domain.Repositories.Interfaces;
 using SOLRIRO.Common;

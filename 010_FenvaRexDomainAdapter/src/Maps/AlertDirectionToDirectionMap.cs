@@ -4,7 +4,6 @@ using MapsterMapper;
 using SOLRIRO.FenvaRex.Endpoints.PriceAlert.Enums;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
 using SOLRIRO.Common;
-using SOLRIRO.FenvaRex.Domain.Models.Enums;
 
 namespace FenvaRex.Domain.Adapter.Maps
 {

@@ -1,10 +1,5 @@
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
-using FenvaRex.Domain.Loggers.Interfaces;
-using FenvaRex.Domain.Models.PriceAlerts;
-using FenvaRex.Mobile.Shared.Abstractions.Models.Base;
 using MapsterMapper;
-using SOLRIRO.FenvaRex.Domain.Models.Enums;
-using SOLRIRO.FenvaRex.Domain.Models.PriceAlerts;
 using SOLRIRO.FenvaRex.Endpoints.PriceAlert.Enums;
 using SOLRIRO.FenvaRex.Services.Dralelia.DTO;
 using SOLRIRO.FenvaRex.Services.Dralelia.Interfaces;

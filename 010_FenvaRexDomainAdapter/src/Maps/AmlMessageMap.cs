@@ -1,7 +1,6 @@
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
 using FenvaRex.Domain.Models;
 using Mapster;
-using SOLRIRO.FenvaRex.Domain.Models.Enums;
 using SOLRIRO.FenvaRex.Endpoints.Messages.DTO.Response;
 using SOLRIRO.Common;
 

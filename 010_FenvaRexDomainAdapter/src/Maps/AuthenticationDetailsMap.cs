@@ -1,16 +1,9 @@
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
-using FenvaRex.Domain.Models.Login;
-using FenvaRex.Mobile.Shared.Abstractions.Models.AccountOperator;
-using FenvaRex.Mobile.Shared.Abstractions.Models.Base;
-using FenvaRex.Mobile.Shared.Abstractions.Models.Positions;
 using MapsterMapper;
 using System;
 using System.Linq;
-using SOLRIRO.FenvaRex.Domain.Models.Enums;
 using SOLRIRO.FenvaRex.Endpoints.AccountInformation.DTO.Response;
-using SOLRIRO.FenvaRex.Endpoints.AccountInformation.DTO.Response.Base;
 using SOLRIRO.FenvaRex.Endpoints.Onboarding.DTO.Response;
-using SOLRIRO.FenvaRex.Services.Price.Response.Interfaces;
 using SOLRIRO.Common;
 
 namespace FenvaRex.Domain.Adapter.Maps

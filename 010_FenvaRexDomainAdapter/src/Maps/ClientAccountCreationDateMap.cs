@@ -3,7 +3,6 @@ using Mapster;
 using SOLRIRO.FenvaRex.Endpoints.AccountInformation.DTO.Request;
 using SOLRIRO.FenvaRex.Endpoints.AccountInformation.DTO.Response;
 using SOLRIRO.Common;
-using SOLRIRO.FenvaRex.Domain.Models.Login;
 
 namespace FenvaRex.Domain.Adapter.Maps
 {

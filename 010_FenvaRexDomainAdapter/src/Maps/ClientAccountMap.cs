@@ -1,9 +1,6 @@
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
-using FenvaRex.Domain.Models.Login;
 using MapsterMapper;
-using SOLRIRO.FenvaRex.Domain.Models.Enums;
 using SOLRIRO.FenvaRex.Endpoints.AccountInformation.DTO.Response;
-using SOLRIRO.FenvaRex.Services.Interfaces.Login.Response;
 using SOLRIRO.Common;
 
 

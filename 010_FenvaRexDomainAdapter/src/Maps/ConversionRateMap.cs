@@ -1,6 +1,5 @@
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
 using FenvaRex.Domain.Factories.Interfaces;
-using FenvaRex.Mobile.Shared.Abstractions.Models.Contracts.Forex;
 using Mapster;
 using SOLRIRO.FenvaRex.Services.Dralelia.DTO;
 using SOLRIRO.Common;

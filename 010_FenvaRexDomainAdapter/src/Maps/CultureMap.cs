@@ -1,7 +1,6 @@
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
 using Mapster;
 using MapsterMapper;
-using SOLRIRO.FenvaRex.Common.Resources;
 using SOLRIRO.FenvaRex.Endpoints.Market.DTO.Response;
 
 namespace FenvaRex.Domain.Adapter.Maps

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
-using FenvaRex.Domain.Aggregates;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
 using Mapster;

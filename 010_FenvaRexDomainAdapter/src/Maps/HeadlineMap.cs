@@ -1,7 +1,6 @@
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
 using Mapster;
 using MapsterMapper;
-using SOLRIRO.FenvaRex.Endpoints.Mocks.DTO.Response;
 
 namespace FenvaRex.Domain.Adapter.Maps
 {

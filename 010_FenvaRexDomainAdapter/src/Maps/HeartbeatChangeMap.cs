@@ -1,9 +1,7 @@
 using FenvaRex.Domain.Adapter.Factories.Interfaces;
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
-using FenvaRex.Domain.Aggregates;
 using Mapster;
 using MapsterMapper;
-using SOLRIRO.FenvaRex.Services.Dralelia.SignalR.NTM.HeartBeat.X.DTO.Response;
 
 namespace FenvaRex.Domain.Adapter.Maps
 {

@@ -1,7 +1,5 @@
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
 using FenvaRex.Domain.Factories.Interfaces;
-using FenvaRex.Domain.Aggregates;
-using ZalneLix.Domain.Core.StaticHelpers;
 using Mapster;
 using MapsterMapper;
 using SOLRIRO.FenvaRex.Endpoints.AccountInformation.DTO.Response;

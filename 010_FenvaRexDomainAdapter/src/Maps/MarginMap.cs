@@ -1,6 +1,5 @@
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
 using FenvaRex.Domain.Factories.Interfaces;
-using FenvaRex.Domain.Aggregates;
 using Mapster;
 using MapsterMapper;
 using SOLRIRO.FenvaRex.Endpoints.Margin.DTO.Response;

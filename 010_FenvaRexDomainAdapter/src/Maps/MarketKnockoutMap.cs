@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
-using FenvaRex.Domain.Aggregates;
 using FenvaRex.Domain.Factories.Interfaces;
 using Mapster;
 using MapsterMapper;

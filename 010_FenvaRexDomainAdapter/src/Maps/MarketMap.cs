@@ -1,11 +1,7 @@
 using FenvaRex.Domain.Adapter.Factories.Interfaces;
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
 using FenvaRex.Domain.Adapter.Service.Interfaces;
-using FenvaRex.Domain.Aggregates;
 using FenvaRex.Domain.Factories.Interfaces;
-using ZalneLix.Domain.Core.Enums;
-using ZalneLix.Domain.Core.Helpers;
-using ZalneLix.Domain.Core.StaticHelpers;
 using Mapster;
 using MapsterMapper;
 using SOLRIRO.FenvaRex.Endpoints.Market.DTO.Response;

@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
 using FenvaRex.Domain.Factories.Interfaces;
-using FenvaRex.Domain.Aggregates;
 using Mapster;
 using MapsterMapper;
-using SOLRIRO.FenvaRex.Endpoints.Mocks.DTO.Response;
 
 namespace FenvaRex.Domain.Adapter.Maps
 {

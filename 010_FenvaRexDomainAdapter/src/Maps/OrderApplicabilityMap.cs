@@ -1,5 +1,4 @@
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
-using FenvaRex.Domain.Aggregates;
 using Mapster;
 using MapsterMapper;
 using SOLRIRO.FenvaRex.Endpoints.DMA.DTO.Response;

@@ -1,18 +1,11 @@
 using System;
-using FenvaRex.Domain.Adapter.Maps.Helpers;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
-using FenvaRex.Domain.DataTypes;
 using FenvaRex.Domain.Repositories.Interfaces;
-using FenvaRex.Domain.Services.Definitions;
-using FenvaRex.Domain.Services.EventMatcher;
-using FenvaRex.Mobile.Shared.Abstractions.Interfaces;
 using MapsterMapper;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.Request;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.Response;
-using SOLRIRO.FenvaRex.Services.Dralelia.Events;
-using SOLRIRO.FenvaRex.Services.Dralelia.Events.Enums;
 
 namespace FenvaRex.Domain.Adapter.Maps
 {

@@ -3,7 +3,6 @@ using Mapster;
 using MapsterMapper;
 using SOLRIRO.FenvaRex.Endpoints.AccountInformation.Enums;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.Request;
-using SOLRIRO.FenvaRex.Services.Dralelia.Events.Enums;
 
 namespace FenvaRex.Domain.Adapter.Maps
 {

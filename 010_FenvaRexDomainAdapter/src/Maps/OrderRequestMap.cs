@@ -1,15 +1,9 @@
 using FenvaRex.Domain.Adapter.Maps.Base;
-using FenvaRex.Domain.Models.Tickets;
-using FenvaRex.Domain.Models.Tickets.Atomic;
 using FenvaRex.Domain.Repositories.Interfaces;
-using FenvaRex.Mobile.Shared.Abstractions.DataTypes.Cached;
 using SOLRIRO.FenvaRex.Endpoints.Market.DTO.Response;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.Request;
-using SOLRIRO.FenvaRex.Services.Dralelia.Events.Enums;
 using System.Linq;
-using FenvaRex.Domain.Adapter.Maps.Contract.Ticket;
 using FenvaRex.Domain.Services.Interfaces;
-using FenvaRex.Domain.Logging;
 using NLog;
 
 namespace FenvaRex.Domain.Adapter.Maps

@@ -1,13 +1,8 @@
 using Mapster;
 using MapsterMapper;
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
-using FenvaRex.Domain.Aggregates;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.Response;
-using ZalneLix.Domain.Core.Extensions;
 using FenvaRex.Domain.Factories.Interfaces;
-using ZalneLix.Domain.Core.Helpers;
-using ZalneLix.Domain.Core.StaticHelpers;
-using ZalneLix.Domain.Core.Enums;
 using SOLRIRO.FenvaRex.Endpoints.DMA.DTO.Response;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Adapter.Factories.Interfaces;

@@ -1,10 +1,7 @@
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
-using FenvaRex.Domain.Aggregates;
 using FenvaRex.Domain.Factories.Interfaces;
-using ZalneLix.Domain.Core.StaticHelpers;
 using Mapster;
 using MapsterMapper;
-using SOLRIRO.FenvaRex.Endpoints.Messages.DTO.Request;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.Response;
 
 namespace FenvaRex.Domain.Adapter.Maps

@@ -2,8 +2,6 @@ using FenvaRex.Domain.Adapter.Maps.Interfaces;
 using FenvaRex.Domain.Adapter.Service.Interfaces;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Repositories;
-using ZalneLix.Domain.Core.Extensions;
-using ZalneLix.Domain.Core.Helpers;
 using MapsterMapper;
 using SOLRIRO.FenvaRex.Endpoints.AccountInformation.DTO.Response;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.Response;

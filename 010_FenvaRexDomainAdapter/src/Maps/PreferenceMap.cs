@@ -1,11 +1,7 @@
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
 using FenvaRex.Domain.Factories.Interfaces;
-using FenvaRex.Domain.Aggregates;
-using ZalneLix.Domain.Core.Enums;
-using ZalneLix.Domain.Core.StaticHelpers;
 using Mapster;
 using MapsterMapper;
-using SOLRIRO.FenvaRex.Endpoints.ClientPreferences.DTO.Response;
 
 namespace FenvaRex.Domain.Adapter.Maps
 {

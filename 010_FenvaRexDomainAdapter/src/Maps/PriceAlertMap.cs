@@ -3,11 +3,8 @@ using FenvaRex.Domain.Adapter.Maps.Interfaces;
 using FenvaRex.Domain.Repositories;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Factories.Interfaces;
-using FenvaRex.Domain.Aggregates;
 using Mapster;
 using MapsterMapper;
-using ZalneLix.Domain.Core.Helpers;
-using ZalneLix.Domain.Core.Enums;
 using SOLRIRO.FenvaRex.Endpoints.PriceAlert.DTO.Response;
 
 namespace FenvaRex.Domain.Adapter.Maps

@@ -2,7 +2,6 @@ using FenvaRex.Domain.Adapter.Factories.Interfaces;
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
 using FenvaRex.Domain.Factories;
 using FenvaRex.Domain.Factories.Interfaces;
-using FenvaRex.Domain.Aggregates;
 using Mapster;
 using MapsterMapper;
 using SOLRIRO.FenvaRex.Endpoints.PriceAlert.DTO.Response;

@@ -1,12 +1,8 @@
 using Mapster;
 using MapsterMapper;
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
-using FenvaRex.Domain.Aggregates;
 using SOLRIRO.FenvaRex.Endpoints.Market.DTO.Response;
-using ZalneLix.Domain.Core.Enums;
-using ZalneLix.Domain.Core.Extensions;
 using FenvaRex.Domain.Repositories.Interfaces;
-using ZalneLix.Domain.Core.StaticHelpers;
 using FenvaRex.Domain.Adapter.Factories.Interfaces;
 using FenvaRex.Domain.Factories.Interfaces;
 

@@ -1,13 +1,8 @@
 using Mapster;
 using MapsterMapper;
-using FenvaRex.Domain.Aggregates;
-using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Requests;
-using ZalneLix.Domain.Core.Helpers;
 using SOLRIRO.FenvaRex.Endpoints.DMA.DTO.Response;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
-using ZalneLix.Domain.Core.Enums;
-using ZalneLix.Domain.Core.Extensions;
 
 namespace FenvaRex.Domain.Adapter.Maps
 {

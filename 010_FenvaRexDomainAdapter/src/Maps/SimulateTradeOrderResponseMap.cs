@@ -1,6 +1,5 @@
 using MapsterMapper;
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
-using FenvaRex.Domain.Aggregates;
 using SOLRIRO.FenvaRex.Endpoints.DMA.DTO.Response;
 
 

@@ -1,8 +1,6 @@
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
-using FenvaRex.Domain.Aggregates;
 using Mapster;
 using MapsterMapper;
-using SOLRIRO.FenvaRex.Services.Dralelia.SignalR.NTM.X.DTO.Response;
 
 namespace FenvaRex.Domain.Adapter.Maps
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using FenvaRex.Domain.Adapter.Factories.Interfaces;
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
 using FenvaRex.Domain.Factories;
-using FenvaRex.Domain.Aggregates;
 using Mapster;
 using MapsterMapper;
 using SOLRIRO.FenvaRex.Endpoints.Signals.DTO.Response;

@@ -3,7 +3,6 @@ using FenvaRex.Domain.Calculators.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
 using MapsterMapper;
-using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.Enums;
 
 namespace FenvaRex.Domain.Adapter.Maps
 {

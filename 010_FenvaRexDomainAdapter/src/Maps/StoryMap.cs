@@ -1,7 +1,5 @@
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
-using FenvaRex.Domain.Models.StoryItems;
-using FenvaRex.Domain.Models.StoryItems.Interfaces;
 using SOLRIRO.FenvaRex.Endpoints.News.DTO;
 
 namespace FenvaRex.Domain.Adapter.Maps

@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
 using FenvaRex.Domain.Factories.Interfaces;
 using MapsterMapper;
-using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.PositionV2;
 
 namespace FenvaRex.Domain.Adapter.Maps
 {

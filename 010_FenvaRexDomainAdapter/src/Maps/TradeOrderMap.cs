@@ -1,12 +1,9 @@
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
 using FenvaRex.Domain.Factories.Interfaces;
-using FenvaRex.Domain.Models.TradesAndOrders;
 using FenvaRex.Domain.Processors.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
-using FenvaRex.Domain.Models.TradesAndOrders.Interfaces;
 using MapsterMapper;
-using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.OrderV2;
 
 namespace FenvaRex.Domain.Adapter.Maps
 {

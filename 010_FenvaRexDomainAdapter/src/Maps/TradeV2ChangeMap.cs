@@ -1,8 +1,6 @@
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
 using MapsterMapper;
-using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.OrderV2;
-using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.PositionV2;
 
 namespace FenvaRex.Domain.Adapter.Maps
 {

@@ -1,7 +1,5 @@
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
-using Mobile.Shared.Abstractions.Enums;
-using Mobile.Shared.Abstractions.Interfaces;
 using MapsterMapper;
 using SOLRIRO.FenvaRex.Endpoints.AccountInformation.DTO;
 

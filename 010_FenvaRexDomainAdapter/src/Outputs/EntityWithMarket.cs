@@ -1,5 +1,4 @@
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Domain.Models.Interfaces.Identifiers;
 using System.Runtime.CompilerServices;
 
 namespace FenvaRex.Domain.Adapter.Outputs

@@ -1,4 +1,3 @@
-using FenvaRex.Domain.Interfaces.EventArgs;
 using FenvaRex.Domain.Interfaces.Plugins;
 using FenvaRex.Domain.Interfaces.SubscriptionsManagers;
 using FenvaRex.Domain.Models.Interfaces;

@@ -1,12 +1,8 @@
 using FenvaRex.Domain.Exceptions;
 using FenvaRex.Domain.Interfaces;
-using FenvaRex.Domain.Interfaces.Events;
 using FenvaRex.Domain.Interfaces.Plugins;
 using FenvaRex.Domain.Models;
-using FenvaRex.Domain.Models.Args;
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Domain.Models.Interfaces.Identifiers;
-using FenvaRex.Domain.Models.Snapshot;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
 using MapsterMapper;

@@ -4,7 +4,6 @@ using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
-using FenvaRex.Mobile.Core.Utilities.Extensions;
 using System;
 using System.Threading.Tasks;
 using SOLRIRO.FenvaRex.Common;

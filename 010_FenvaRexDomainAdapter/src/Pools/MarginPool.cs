@@ -8,8 +8,6 @@ using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
-using FenvaRex.Domain.Services.Interfaces.Factories;
-using FenvaRex.Mobile.Core.Utilities.Extensions;
 using System.Threading.Tasks;
 using SOLRIRO.FenvaRex.Common;
 using Task = System.Threading.Tasks.Task;

@@ -1,29 +1,11 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
-using SelbeDor.Mobile.Shared.Abstractions.Pools.Delegates;
-using FenvaRex.Domain.DataTypes;
-using FenvaRex.Domain.Entities.EntityResponses.OrdersHistory;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Pools.Interfaces;
-using FenvaRex.Domain.PriceOperators.Interfaces;
 using Microsoft.Extensions.Caching.Memory;
-using FenvaRex.Domain.Facades.Listner.Handlers;
 using SOLRIRO.FenvaRex.Common;
-using SOLRIRO.FenvaRex.Core.Models;
-using SOLRIRO.FenvaRex.Endpoints.Messages.Models.Notifications.Trades;
-using SOLRIRO.Mobile.Common.Transactions;
-using SOLRIRO.FenvaRex.Services.TransactionsAndReferences.JsonSchema;
-using FenvaRex.Domain.ApiInterfaces.Trades;
-using FenvaRex.Domain.Entities.EntityResponses.Price;
-using SOLRIRO.FenvaRex.Endpoints.Messages.Models.Base;
-using SOLRIRO.FenvaRex.Endpoints.Messages.Models.Notifications.Orders;
-using FenvaRex.Domain.Entities.EntityResponses.Streamer;
 using System.Collections.Generic;
-using SOLRIRO.FenvaRex.Endpoints.Messages.Models.AppIntegration.Common;
-using FenvaRex.Domain.Facades.MessageProcesssing;
-using FenvaRex.Domain.Facades;
-using FenvaRex.Domain.Entities;
 
 namespace FenvaRex.Domain.Adapter.Pools
 {

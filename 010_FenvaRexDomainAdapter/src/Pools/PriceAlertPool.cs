@@ -14,9 +14,7 @@ using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Models.Interfaces.Aggregates;
 using FenvaRex.Domain.Pools.Interfaces;
-using FenvaRex.Domain.Provider.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
-using FenvaRex.Domain.Utils;
 
 namespace FenvaRex.Domain.Adapter.Pools
 {

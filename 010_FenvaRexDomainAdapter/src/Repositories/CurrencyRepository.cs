@@ -1,11 +1,8 @@
 using System.Runtime.CompilerServices;
-using FenvaRex.Domain.Adapter.Api;
 using FenvaRex.Domain.Adapter.Deserializers.Interfaces;
 using FenvaRex.Domain.Adapter.Storages.Interfaces;
-using FenvaRex.Domain.DomainStores;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Domain.Models.Models;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
 using MapsterMapper;

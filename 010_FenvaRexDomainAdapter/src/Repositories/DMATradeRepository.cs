@@ -3,7 +3,6 @@ using FenvaRex.Domain.Repositories.Interfaces;
 using MapsterMapper;
 using System;
 using System.Threading.Tasks;
-using FenvaRex.Domain.Adapter.Api;
 using FenvaRex.Domain.Repositories;
 using Newtonsoft.Json;
 using System.Runtime.CompilerServices;

@@ -1,4 +1,3 @@
-using FenvaRex.Domain.Adapter.Api;
 using FenvaRex.Domain.Adapter.Repositories;
 using FenvaRex.Domain.Exceptions;
 using FenvaRex.Domain.Models.Interfaces;
@@ -10,7 +9,6 @@ using SOLRIRO.FenvaRex.Common;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.Request;
 using System.Runtime.CompilerServices;
-using FenvaRex.Domain.Adapter.Services.Interfaces;
 using SOLRIRO.FenvaRex.Endpoints.AccountInformation;
 using SOLRIRO.FenvaRex.Endpoints.AccountInformation.DTO.Response;
 using FenvaRex.Domain.Factories.Interfaces;

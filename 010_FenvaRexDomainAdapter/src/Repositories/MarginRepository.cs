@@ -1,4 +1,3 @@
-using FenvaRex.Domain.Adapter.Api;
 using FenvaRex.Domain.Adapter.Extensions;
 using FenvaRex.Domain.Exceptions;
 using FenvaRex.Domain.Models.Interfaces;
@@ -10,7 +9,6 @@ using SOLRIRO.FenvaRex.Common;
 using SOLRIRO.FenvaRex.Endpoints.Margin;
 using System.Runtime.CompilerServices;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
-using SOLRIRO.FenvaRex.Endpoints.Margin.DTO.Request;
 using FenvaRex.Domain.Adapter.Service;
 
 namespace FenvaRex.Domain.Adapter.Repositories

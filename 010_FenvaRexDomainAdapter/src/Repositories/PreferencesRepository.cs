@@ -13,7 +13,6 @@ using SOLRIRO.FenvaRex.Common;
 using SOLRIRO.FenvaRex.Core.Services.Interfaces;
 using SOLRIRO.FenvaRex.Endpoints.Preferences;
 using SOLRIRO.FenvaRex.Endpoints.Preferences.DTO.Response;
-using SOLRIRO.FenvaRex.Common.Utilities;
 
 namespace FenvaRex.Domain.Adapter.Repositories {
     [SingleInstanceIoCRegistration(false)]

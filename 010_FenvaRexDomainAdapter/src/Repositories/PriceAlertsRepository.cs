@@ -11,7 +11,6 @@ using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Models.Interfaces.Aggregates;
 using FenvaRex.Domain.Repositories.Interfaces;
 using SOLRIRO.FenvaRex.Common;
-using SOLRIRO.FenvaRex.Common.Utilities;
 using SOLRIRO.FenvaRex.Endpoints.PriceAlert;
 using MarketStatus = SOLRIRO.FenvaRex.Endpoints.PriceAlert.DTO.MarketStatus;
 

@@ -10,7 +10,6 @@ using FenvaRex.Domain.Adapter.Repositories.Interfaces;
 using FenvaRex.Domain.ChangesNotifications;
 using FenvaRex.Domain.Models.Interfaces;
 using SOLRIRO.FenvaRex.Common;
-using SOLRIRO.FenvaRex.Common.Utilities;
 
 namespace FenvaRex.Domain.Adapter.Repositories {
     // because of when IQuoteRepository was originally implemented, the

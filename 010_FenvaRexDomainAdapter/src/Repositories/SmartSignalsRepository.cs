@@ -2,7 +2,6 @@
 
 using FenvaRex.Domain.Adapter.Outputs;
 using FenvaRex.Domain.Enums;
-using FenvaRex.Domain.Exceptions.Signals;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Models.Interfaces.Aggregates;
 using FenvaRex.Domain.Repositories.Interfaces;
@@ -18,7 +17,6 @@ using SOLRIRO.FenvaRex.Endpoints.Signals;
 using SOLRIRO.FenvaRex.Endpoints.Signals.DTO;
 using SOLRIRO.FenvaRex.Endpoints.Signals.DTO.Response;
 using SOLRIRO.FenvaRex.Endpoints.Signals.Enums;
-using SOLRIRO.FenvaRex.Endpoints.Signals.Utilities;
 using AggregateHelper = FenvaRex.Domain.Models.Interfaces.Aggregates.AggregateHelper;
 using IMarketsAggregate = FenvaRex.Domain.Models.Interfaces.Aggregates.IMarketsAggregate;
 using ISmartSignalsAggregate = FenvaRex.Domain.Models.Interfaces.Aggregates.ISmartSignalsAggregate;

@@ -14,7 +14,6 @@ using SOLRIRO.FenvaRex.Common;
 using SOLRIRO.FenvaRex.Endpoints.Messages;
 using SOLRIRO.FenvaRex.Endpoints.Messages.DTO;
 using SOLRIRO.FenvaRex.Endpoints.Messages.DTO.Response;
-using SOLRIRO.FenvaRex.Endpoints.Messages.Enums;
 
 #endregion
 

@@ -1,6 +1,5 @@
 #region usings
 
-using FenvaRex.Domain.Enums.OrderRequestsV2;
 using FenvaRex.Domain.Exceptions;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Models.Interfaces.OrderRequestsV2;

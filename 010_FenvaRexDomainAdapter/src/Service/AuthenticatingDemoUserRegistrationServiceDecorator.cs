@@ -1,7 +1,6 @@
 using FenvaRex.Domain.Adapter.Common;
 using FenvaRex.Domain.Adapter.Inputs;
 using FenvaRex.Domain.Adapter.Service.Interfaces;
-using FenvaRex.Domain.Interfaces.Authentication;
 using FenvaRex.Domain.Interfaces.Plugins;
 using FenvaRex.Domain.Models.Interfaces;
 using SOLRIRO.FenvaRex.Common;

@@ -4,7 +4,6 @@ using FenvaRex.Domain.Adapter.Models;
 using FenvaRex.Domain.Adapter.Service.Interfaces;
 using System.Collections.Generic;
 using FenvaRex.Domain.Interfaces.Plugins;
-using FenvaRex.Domain.Utils.Constants;
 using Newtonsoft.Json;
 using NLog;
 using SOLRIRO.FenvaRex.Endpoints.Market.DTO.Response;

@@ -5,7 +5,6 @@ using FenvaRex.Domain.Adapter.Models;
 using FenvaRex.Domain.Adapter.Service.Interfaces;
 using FenvaRex.Domain.Models.Enums;
 using FenvaRex.Domain.Repositories.Interfaces;
-using FenvaRex.Domain.Utils.Constants;
 using Newtonsoft.Json;
 using SOLRIRO.FenvaRex.Endpoints.Market.DTO.Response;
 using SOLRIRO.Shared.Abstractions.Storage;

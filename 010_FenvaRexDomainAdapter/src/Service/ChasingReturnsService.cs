@@ -1,11 +1,8 @@
 using FenvaRex.Domain.Adapter.Service.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Models.Interfaces.Aggregates;
-using FenvaRex.Domain.Models.Interfaces.Aggregates.Filters;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
-using FenvaRex.Domain.Utils.Constants;
-using FenvaRex.Domain.Utils.Extensions;
 using System.Runtime.CompilerServices;
 using NLog;
 using SOLRIRO.FenvaRex.Common;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Adapter.Service.Interfaces;
 using FenvaRex.Domain.Storages;
-using FenvaRex.Domain.Utils.Logging.Interfaces;
 using SOLRIRO.FenvaRex.Common;
 
 namespace FenvaRex.Domain.Adapter.Service

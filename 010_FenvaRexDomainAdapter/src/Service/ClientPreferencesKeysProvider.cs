@@ -1,6 +1,5 @@
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
-using FenvaRex.Domain.Utils.Constants;
 using System.Runtime.CompilerServices;
 
 namespace FenvaRex.Domain.Adapter.Service

@@ -7,12 +7,10 @@ using SOLRIRO.FenvaRex.Endpoints.Onboarding;
 using SOLRIRO.FenvaRex.Endpoints.Onboarding.DTO.Request;
 using SOLRIRO.FenvaRex.Endpoints.Onboarding.DTO.Response;
 using FenvaRex.Domain.Adapter.Common;
-using FenvaRex.Domain.Adapter.Common.Exceptions;
 using FenvaRex.Domain.Adapter.Common.Interfaces;
 using FenvaRex.Domain.Adapter.Inputs;
 using FenvaRex.Domain.Adapter.Service.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Domain.Models.OnboardingEnums;
 
 
 using MapsterMapper;

@@ -2,7 +2,6 @@ using FenvaRex.Domain.Exceptions;
 using FenvaRex.Domain.Inputs.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Domain.Adapter.Inputs;
-using FenvaRex.Domain.Adapter.Common.Exceptions;
 using System;
 using System.Collections.Generic;
 using System.Threading;

@@ -1,5 +1,4 @@
 using FenvaRex.Domain.Adapter.Common;
-using FenvaRex.Domain.Adapter.Common.Extensions;
 using FenvaRex.Domain.Adapter.Common.Interfaces;
 using FenvaRex.Domain.Adapter.Service.Interfaces;
 using NLog;

@@ -5,7 +5,6 @@ using FenvaRex.Domain.Extensions;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Models.Interfaces.OrderRequestsV2;
 using FenvaRex.Domain.Services.Interfaces;
-using FenvaRex.Domain.Adapter.Common.Exceptions;
 using SOLRIRO.FenvaRex.Common;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.Request;

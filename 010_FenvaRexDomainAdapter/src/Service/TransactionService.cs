@@ -1,16 +1,10 @@
 using FenvaRex.Domain.Adapter.Service.Interfaces;
 using FenvaRex.Domain.Calculators.Interfaces;
-using FenvaRex.Domain.Entity.Messages.Transaction;
-using FenvaRex.Domain.Entity.Response.Transaction;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Factories.Interfaces;
-using FenvaRex.Domain.Services.Interfaces.CFD.Option.Account;
-using FenvaRex.Domain.Services.Interfaces.Old.Messages;
-using FenvaRex.Domain.Services.Interfaces.Transaction;
 using JetBrains.Annotations;
 using NLog;
 using SOLRIRO.FenvaRex.Common;
-using SOLRIRO.DMABroker.Entity.Response.Market;
 using Command = FenvaRex.Domain.Enums.Command;
 
 namespace FenvaRex.Domain.Adapter.Service

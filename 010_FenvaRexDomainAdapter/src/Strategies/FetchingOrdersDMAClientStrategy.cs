@@ -4,7 +4,6 @@ using FenvaRex.Domain.Models.Interfaces.Aggregates;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
 using System.Collections.Generic;
-using System.Global.Extensions;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading;

@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Domain.Adapter.Strategies.Interfaces;
-using FenvaRex.Domain.DTO.Response;
 using FenvaRex.Domain.Models.Interfaces;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.Response;
 

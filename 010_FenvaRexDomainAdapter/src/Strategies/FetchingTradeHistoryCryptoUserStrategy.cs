@@ -4,7 +4,6 @@ using FenvaRex.Domain.Adapter.Strategies.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
-using FenvaRex.Domain.Utils.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Linq;

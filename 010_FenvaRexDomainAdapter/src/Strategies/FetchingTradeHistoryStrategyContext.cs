@@ -1,7 +1,6 @@
 using FenvaRex.Domain.Adapter.Strategies.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
-using FenvaRex.Domain.Utils.Extensions;
 
 namespace FenvaRex.Domain.Adapter.Strategies
 {

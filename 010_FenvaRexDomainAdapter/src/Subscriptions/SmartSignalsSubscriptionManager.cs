@@ -1,10 +1,7 @@
 using System.Collections.Concurrent;
-using FenvaRex.Domain.Adapter.Services.Interfaces;
 using FenvaRex.Domain.Adapter.Subscriptions.Base;
 using FenvaRex.Domain.ChangesNotifications;
-using FenvaRex.Domain.Enumerations;
 using SOLRIRO.FenvaRex.Common;
-using FenvaRex.Domain.Events.Subscription.Arguments;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Interfaces.SubscriptionsManagers;
 using FenvaRex.Domain.Models;

@@ -1,8 +1,6 @@
 using System;
 using System.Reactive.Concurrency;
 using System.Reactive.Linq;
-using FenvaRex.Domain.Adapter.Threading.Schedulers;
-using FenvaRex.Domain.Adapter.Timers.Interfaces;
 
 namespace FenvaRex.Domain.Adapter.Timers
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Timers;
-using FenvaRex.Domain.Adapter.Timers.Interfaces;
 
 namespace FenvaRex.Domain.Adapter.Timers
 {

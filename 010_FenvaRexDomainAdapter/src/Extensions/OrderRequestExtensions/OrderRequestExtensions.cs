@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Exceptions;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Models.Interfaces.OrderRequestsV2.Base;
-using FenvaRex.Domain.StaticData.Definitions.MarketEnums;
 
 namespace FenvaRex.Domain.Adapter.Extensions.OrderRequestExtensions
 {

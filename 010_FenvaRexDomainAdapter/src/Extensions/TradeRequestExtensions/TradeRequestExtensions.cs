@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Exceptions;
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Domain.StaticData.Definitions.MarketEnums;
 
 namespace FenvaRex.Domain.Adapter.Extensions.TradeRequestExtensions
 {

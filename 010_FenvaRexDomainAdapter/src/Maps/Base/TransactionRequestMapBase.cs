@@ -2,8 +2,6 @@ using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using MapsterMapper;
-using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.TransactionsV2;
-using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.TransactionsV2.Requests;
 
 namespace FenvaRex.Domain.Adapter.Maps.Base
 {

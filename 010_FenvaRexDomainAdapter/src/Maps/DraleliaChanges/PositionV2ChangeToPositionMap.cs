@@ -3,7 +3,6 @@ using FenvaRex.Domain.Adapter.Maps.Interfaces;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Adapter.Service.Interfaces;
 using MapsterMapper;
-using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.PositionV2;
 
 namespace FenvaRex.Domain.Adapter.Maps.DraleliaChanges
 {

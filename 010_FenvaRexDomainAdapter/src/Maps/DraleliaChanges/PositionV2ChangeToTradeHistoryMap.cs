@@ -1,7 +1,5 @@
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
-using FenvaRex.Domain.Models.TradesAndOrders;
-using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.PositionV2;
 
 namespace FenvaRex.Domain.Adapter.Maps.DraleliaChanges
 {

@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
 using FenvaRex.Domain.Factories.Interfaces;
-using Mobile.Shared.Abstractions.Enums;
 using MapsterMapper;
 using SOLRIRO.FenvaRex.Endpoints.Signals.DTO;
 

@@ -1,6 +1,5 @@
 using System.Diagnostics.Contracts;
 using System.Runtime.CompilerServices;
-using FenvaRex.Core;
 using FenvaRex.Domain.Adapter.Pools.DraleliaListeners.Interfaces;
 using FenvaRex.Domain.Adapter.Pools.DraleliaListeners.Interfaces.Listeners;
 using FenvaRex.Domain.ChangesNotifications;

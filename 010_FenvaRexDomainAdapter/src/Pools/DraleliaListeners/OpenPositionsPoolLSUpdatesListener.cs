@@ -1,7 +1,5 @@
 using System.Diagnostics.Contracts;
 using System.Runtime.CompilerServices;
-using FenvaRex.Core;
-using FenvaRex.Core.Extensions;
 using FenvaRex.Domain.Adapter.Pools.DraleliaListeners.Interfaces;
 using FenvaRex.Domain.Adapter.Pools.DraleliaListeners.Interfaces.Listeners;
 using FenvaRex.Domain.ChangesNotifications;

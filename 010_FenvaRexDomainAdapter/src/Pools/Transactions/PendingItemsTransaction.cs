@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics.Contracts;
 using FenvaRex.Domain.Adapter.Pools.Transactions.Interfaces;
-using FenvaRex.Domain.Adapter.Pools.Transactions.Interfaces.Base;
 
 namespace FenvaRex.Domain.Adapter.Pools.Transactions
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using FenvaRex.Domain.ChangesNotifications.Interfaces;
-using FenvaRex.Domain.Events.Subscription.Arguments;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Interfaces;
 using FenvaRex.Domain.Interfaces.Snapshots;

@@ -1,7 +1,6 @@
 using Mapster;
 using FenvaRex.Domain.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Domain.Presentation.Interfaces.Factories;
 using FenvaRex.Domain.Repositories.Interfaces;
 using SOLRIRO.FenvaRex.Common;
 using FenvaRex.Domain.Factories.Interfaces;
