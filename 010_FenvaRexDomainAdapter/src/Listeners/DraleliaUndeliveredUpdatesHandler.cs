@@ -11,6 +11,7 @@ using FenvaRex.Domain.Services.Interfaces;
 using SOLRIRO.FenvaRex.Common;
 using SOLRIRO.Mocks.AppIntegration.Services.Interfaces;
 using NLog;
+using SOLRIRO.Shared.Abstractions.Timers;
 
 namespace FenvaRex.Domain.Adapter.Listeners
 {

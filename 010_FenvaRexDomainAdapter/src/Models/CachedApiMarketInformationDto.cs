@@ -2,6 +2,7 @@ using System;
 using SOLRIRO.Common;
 using FenvaRex.Domain.Adapter.Models.Interfaces;
 using SOLRIRO.FenvaRex.Endpoints.Market.DTO.Response;
+using SOLRIRO.FenvaRex.Endpoints.Market.DTO;
 
 namespace FenvaRex.Domain.Adapter.Models
 {

@@ -15,6 +15,7 @@ using FenvaRex.Domain.Services.Interfaces;
 using MapsterMapper;
 using SOLRIRO.FenvaRex.Common;
 using SOLRIRO.FenvaRex.Endpoints.Market.DTO.Response;
+using SOLRIRO.FenvaRex.Endpoints.Market.DTO;
 
 namespace FenvaRex.Domain.Adapter.Repositories
 {

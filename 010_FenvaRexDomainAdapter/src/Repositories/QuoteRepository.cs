@@ -10,6 +10,7 @@ using FenvaRex.Domain.Adapter.Repositories.Interfaces;
 using FenvaRex.Domain.ChangesNotifications;
 using FenvaRex.Domain.Models.Interfaces;
 using SOLRIRO.FenvaRex.Common;
+using FenvaRex.Domain.Models.Subscriptions.Interfaces;
 
 namespace FenvaRex.Domain.Adapter.Repositories {
     // because of when IQuoteRepository was originally implemented, the

@@ -8,6 +8,7 @@ using Newtonsoft.Json;
 using NLog;
 using SOLRIRO.FenvaRex.Endpoints.Market.DTO.Response;
 using SOLRIRO.Shared.Abstractions.Storage;
+using SOLRIRO.FenvaRex.Endpoints.Market.DTO;
 
 namespace FenvaRex.Domain.Adapter.Service
 {

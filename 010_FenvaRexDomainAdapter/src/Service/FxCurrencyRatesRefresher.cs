@@ -10,6 +10,7 @@ using NLog;
 using System.Collections.Generic;
 using System.Threading;
 using System.Timers;
+using SOLRIRO.Shared.Abstractions.Timers;
 
 namespace FenvaRex.Domain.Adapter.Service
 {

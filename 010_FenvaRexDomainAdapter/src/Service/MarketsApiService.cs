@@ -9,6 +9,7 @@ using System.Threading.Tasks;
 using SOLRIRO.FenvaRex.Common;
 using SOLRIRO.FenvaRex.Endpoints.Market;
 using SOLRIRO.FenvaRex.Endpoints.Market.DTO.Response;
+using SOLRIRO.FenvaRex.Endpoints.Market.DTO;
 
 namespace FenvaRex.Domain.Adapter.Service
 {

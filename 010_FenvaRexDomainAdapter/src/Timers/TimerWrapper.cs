@@ -1,5 +1,6 @@
 using System;
 using System.Timers;
+using SOLRIRO.Shared.Abstractions.Timers;
 
 namespace FenvaRex.Domain.Adapter.Timers
 {

@@ -1,7 +1,8 @@
 using FenvaRex.Domain.Collections.Interfaces;
 using System;
 using System.Threading.Tasks;
-using SOLRIRO.Shared.Abstractions.Pools.Interfaces;
+using FenvaRex.Domain.Pools.Interfaces;
+using FenvaRex.Domain.Adapter.Pools.Transactions.Interfaces.Base;
 
 namespace SOLRIRO.Shared.Abstractions.Pools.Abstractions
 {

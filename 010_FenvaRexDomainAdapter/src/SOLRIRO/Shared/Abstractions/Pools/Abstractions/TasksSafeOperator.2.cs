@@ -1,8 +1,9 @@
 using System;
 using System.Threading.Tasks;
 using NLog;
-using SOLRIRO.Shared.Abstractions.Pools.Enums;
-using SOLRIRO.Shared.Abstractions.Pools.Interfaces;
+using FenvaRex.Domain.Pools.Transactions.Enums;
+using FenvaRex.Domain.Pools.Interfaces;
+using FenvaRex.Domain.Adapter.Pools.Transactions.Interfaces.Base;
 
 namespace SOLRIRO.Shared.Abstractions.Pools.Abstractions;
 

@@ -1,10 +1,10 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using FenvaRex.Mobile.Core.Extensions.SemaphoreSlimExtensions;
+using FenvaRex.Domain.Adapter.Extensions.SemaphoreSlimExtensions;
 using NLog;
 using SOLRIRO.FenvaRex.Common.Exceptions;
-using SOLRIRO.Shared.Abstractions.Pools.Interfaces;
+using FenvaRex.Domain.Pools.Interfaces;
 
 namespace SOLRIRO.Shared.Abstractions.Pools.Abstractions;
 

@@ -1,0 +1,21 @@
+using FenvaRex.Domain.Adapter.Models;
+using FenvaRex.Domain.Adapter.Service.Interfaces;
+using FenvaRex.Domain.Interfaces.Plugins;
+using NLog;
+using Newtonsoft.Json;
+using SOLRIRO.FenvaRex.Endpoints.Market.DTO.Response;
+using SOLRIRO.FenvaRex.Endpoints.Market.DTO;
+using SOLRIRO.Shared.Abstractions.Storage;
+using System.Collections.Generic;
+using System.Linq;
+using System;
+
+namespace FenvaRex.Domain.Adapter.Service.Interfaces
+{
+    public interface ICachedMarketsService
+    {
+        string LocalStorageKey { get; }
+        TimeSpan MaxAge { get; }
+        void SaveIntoCache(IList<ApiMarketInformationDTO> fetchedMarkets);
+    }
+}
