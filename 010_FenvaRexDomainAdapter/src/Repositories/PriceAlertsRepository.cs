@@ -6,12 +6,15 @@ using System.Threading;
 using System.Threading.Tasks;
 using MapsterMapper;
 using FenvaRex.Domain.Adapter.Outputs;
+using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Factories;
+using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Models.Interfaces.Aggregates;
 using FenvaRex.Domain.Repositories.Interfaces;
 using SOLRIRO.FenvaRex.Common;
 using SOLRIRO.FenvaRex.Endpoints.PriceAlert;
+using SOLRIRO.FenvaRex.Endpoints.PriceAlert.Enums;
 using MarketStatus = SOLRIRO.FenvaRex.Endpoints.PriceAlert.DTO.MarketStatus;
 
 namespace FenvaRex.Domain.Adapter.Repositories {
@@ -22,12 +25,14 @@ namespace FenvaRex.Domain.Adapter.Repositories {
         private readonly IPriceAlertAggregateFactory _priceAlertAggregateFactory;
         private readonly IMapper _mapper;
         private readonly IUserRepository _userRepository;
+        private readonly IPriceAlertFactory _priceAlertFactory;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PriceAlertsRepository(IMarketsRepository marketsRepository,
             IPriceAlertEndpoint priceAlertEndpoint, IPriceAlertAggregateFactory priceAlertAggregateFactory,
-            IMapper mapper, IUserRepository userRepository)
+            IMapper mapper, IUserRepository userRepository, IPriceAlertFactory priceAlertFactory)
         {
+            _priceAlertFactory = priceAlertFactory;
             _marketsRepository = marketsRepository;
             _priceAlertEndpoint = priceAlertEndpoint;
             _priceAlertAggregateFactory = priceAlertAggregateFactory;
@@ -36,18 +41,27 @@ namespace FenvaRex.Domain.Adapter.Repositories {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public async Task<IPriceAlertsAggregate> GetPriceAlertsAsync(CancellationToken ct)
+        public async Task<IPriceAlertsAggregate> GetPriceAlertsAggregate(CancellationToken ct = default)
         {
-            var info = await _marketsRepository.GetMarketsAsync();
-            var response = await _priceAlertEndpoint.GetPriceAlertsAsync().ConfigureAwait(false);
+            var response = await _priceAlertEndpoint.GetPriceAlertsAsync(ct).ConfigureAwait(false);
             var alerts = response.Alert.ToList();
-            // The alert limit comes from the first Details entry, so an empty Details list throws
-            // here.
-            int maxAlerts = response.Details[0].MaximumAlerts;
+            var info = await _marketsRepository.GetMarketsByIds(alerts.Select(x => x.Market.MarketId).Distinct().ToList(), ct);
 
             // Alerts are split by comparing AlertType to the enum names. An alert whose type is
             // neither GENERAL nor PREDEFINED lands in neither list.
-            return _priceAlertAggregateFactory.Create(new PriceAlertsWithMarkets { General = alerts.Where(x => x.AlertType == AlertType.GENERAL.ToString()), Predefined = alerts.Where(x => x.AlertType == AlertType.PREDEFINED.ToString()) }, info, maxAlerts);
+            return _priceAlertAggregateFactory.Create(alerts.Where(x => x.AlertType == AlertType.GENERAL.ToString())
+                .Concat(alerts.Where(x => x.AlertType == AlertType.PREDEFINED.ToString()))
+                .Select(x => CreatePriceAlert(x, info.GetMarketById(x.Market.MarketId))).ToList());
+        }
+
+        /// <summary>
+        /// A rising alert fires at or above its target price, a falling one at or below it.
+        /// </summary>
+        private IPriceAlert CreatePriceAlert(SOLRIRO.FenvaRex.Endpoints.PriceAlert.DTO.AlertDTO alert, IMarket market)
+        {
+            var criterion = alert.Direction == AlertDirection.Falling.ToString() ? AlertCriterion.AtOrBelow : AlertCriterion.AtOrAbove;
+            return _priceAlertFactory.Create(alert.AlertId.GetValueOrDefault(), market, Direction.Buy, criterion, alert.TargetPrice.GetValueOrDefault(),
+                alert.ExpiryDateTime.HasValue ? AlertExpiry.GTD : AlertExpiry.GTC, alert.ExpiryDateTime, null, null);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -150,8 +164,14 @@ namespace FenvaRex.Domain.Adapter.Repositories {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public async Task<int> SetPriceAlertAsync(IPriceAlert priceAlert, CancellationToken ct) {
-            var result = await _priceAlertEndpoint.CreatePriceAlert(_mapper.Map<SOLRIRO.FenvaRex.Endpoints.PriceAlert.DTO.Request.PriceAlertRequestDTO>(priceAlert)).ConfigureAwait(false);
+        public async Task<bool> DeletePriceAlert(int alertId, CancellationToken ct = default) {
+            await _priceAlertEndpoint.DeletePriceAlert(alertId, ct).ConfigureAwait(false);
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public async Task<int> SavePriceAlert(IPriceAlert priceAlert, CancellationToken ct = default) {
+            var result = await _priceAlertEndpoint.CreatePriceAlert(_mapper.Map<SOLRIRO.FenvaRex.Endpoints.PriceAlert.DTO.Request.PriceAlertRequestDTO>(priceAlert), ct).ConfigureAwait(false);
             // Returns the id assigned by the server, not a value taken from the input alert.
             return result.AlertId;
         }

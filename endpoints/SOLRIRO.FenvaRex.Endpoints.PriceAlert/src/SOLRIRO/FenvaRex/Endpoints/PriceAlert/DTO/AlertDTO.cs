@@ -21,5 +21,14 @@ namespace SOLRIRO.FenvaRex.Endpoints.PriceAlert.DTO
         public int? DefaultInterval { get; set; }
         [DataMember]
         public DateTime? StatusChangeTime { get; set; }
+        [DataMember]
+        public decimal? TargetPrice { get; set; }
+        /// <summary>
+        /// An AlertDirection name, as in the request.
+        /// </summary>
+        [DataMember]
+        public string Direction { get; set; }
+        [DataMember]
+        public DateTime? ExpiryDateTime { get; set; }
     }
 }

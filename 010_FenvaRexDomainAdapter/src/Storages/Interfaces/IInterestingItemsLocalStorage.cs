@@ -1,0 +1,13 @@
+using FenvaRex.Domain.Adapter.Storages.Interfaces;
+using SOLRIRO.FenvaRex.Endpoints.Messages.DTO;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+
+namespace FenvaRex.Domain.Adapter.Storages.Interfaces
+{
+    public interface IInterestingItemsLocalStorage
+    {
+        void AddOrUpdate(int accountOperatorId, IList<ApiClientApplicationMessageTranslationDTO> items);
+        void Clear();
+    }
+}
