@@ -1,5 +1,6 @@
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
 using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Models.Interfaces;
 using Mapster;
 using MapsterMapper;
 using SOLRIRO.FenvaRex.Endpoints.Margin.DTO.Response;
@@ -17,8 +18,10 @@ namespace FenvaRex.Domain.Adapter.Maps
 
 		public void Register()
 		{
-			// Builds the margin aggregate from the API margins through the partial Map method.
-			TypeAdapterConfig<ApiMargins, MarginAggregate>.NewConfig().MapWith(x => MarginMap.Map(x));
+			// Builds the margin from the API margins through the margin factory.
+			TypeAdapterConfig<ApiMargins, IMargin>.NewConfig().MapWith(x => _marginFactory.Create(x.CurrencyIsoCode, x.Cash,
+				x.MarginIndicator, x.NetEquity, x.OpenTradeEquity, x.TradeableFunds, x.PendingFunds, x.TradingResource,
+				x.TotalMarginRequirement, x.CurrencyId, x.Margin, x.CryptoValue, x.CryptoPnl));
 		}
 	}
 }

@@ -31,6 +31,13 @@ namespace FenvaRex.Domain.Adapter.Repositories
             // Only dependencies are kept; the constructor makes no calls and loads nothing.
             _mapper = mapper;
         }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public async Task<IMargin> GetClientAccountMargin(CancellationToken token = default)
+        {
+            var margins = await _marginEndpoint.GetClientAccountMargin(token).ConfigureAwait(false);
+            return _mapper.Map<IMargin>(margins);
+        }
     }
 
 }

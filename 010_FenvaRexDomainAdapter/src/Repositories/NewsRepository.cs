@@ -8,6 +8,7 @@ using FenvaRex.Domain.Repositories.Interfaces;
 using MapsterMapper;
 using SOLRIRO.FenvaRex.Common;
 using SOLRIRO.FenvaRex.Endpoints.News;
+using System.Globalization;
 
 namespace FenvaRex.Domain.Adapter.Repositories
 {
@@ -42,7 +43,7 @@ namespace FenvaRex.Domain.Adapter.Repositories
         /// English. It is read on every request, so a language change takes effect on the next
         /// call.
         /// </summary>
-        private string Region => _culturesRepository.GetPrimaryLanguage().ThreeLetterISOLanguageName.ToUpper();
+        private string Region => new CultureInfo(_culturesRepository.CultureCode).ThreeLetterISOLanguageName.ToUpper();
 
         public async Task<IEnumerable<IHeadline>> GetHeadlines(CancellationToken cancellationToken)
         {
@@ -55,7 +56,7 @@ namespace FenvaRex.Domain.Adapter.Repositories
         /// Headlines are filtered by the market's id and use the same region and result limit as
         /// the general headlines.
         /// </summary>
-        public async Task<IEnumerable<IHeadline>> GetHeadlinesByMarket(IMarket market, CancellationToken cancellationToken)
+        public async Task<IEnumerable<IHeadline>> GetHeadlines(IMarket market, CancellationToken cancellationToken)
         {
             var response =
                 await _newsEndpoint.GetMarketReportHeadlines(market.Id, _culturesRepository.CultureId, MaxResults, cancellationToken);

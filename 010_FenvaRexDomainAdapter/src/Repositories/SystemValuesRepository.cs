@@ -43,6 +43,15 @@ namespace FenvaRex.Domain.Adapter.Repositories
 
         #region ISystemValuesRepository Members
 
+        public Task<bool> LoadSystemValues(CancellationToken cancellationToken) => CacheSystemValues(cancellationToken);
+
+        public ILookup CheckValue(SystemLookupType type, int id) =>
+            _systemValues.TryGetValue(type, out var lookups) ? lookups.FirstOrDefault(lookup => lookup.Id == id) : null;
+
+        public string GetTranslation(SystemLookupType type, int id) => CheckValue(type, id)?.TranslationText;
+
+        public string GetDescription(SystemLookupType type, int id) => CheckValue(type, id)?.Description;
+
         #endregion
 
         #region ISystemValuesRepository
@@ -82,9 +91,9 @@ namespace FenvaRex.Domain.Adapter.Repositories
                 // Refetches everything only when the current culture differs from the cached one.
                 // The field starts at 0, so a culture id of 0 is treated as already cached on
                 // first use.
-                if (_valuesCachedForCultureId != _culturesRepository.GetCurrentCultureId())
+                if (_valuesCachedForCultureId != _culturesRepository.CultureId)
                 {
-                    _valuesCachedForCultureId = _culturesRepository.GetCurrentCultureId();
+                    _valuesCachedForCultureId = _culturesRepository.CultureId;
 
                     foreach (var lookUpType in Enum.GetValues(typeof(SystemLookupType))
                         .Cast<SystemLookupType>())
@@ -94,7 +103,7 @@ namespace FenvaRex.Domain.Adapter.Repositories
                         // changes.
                         var response =
                             await _messagesEndpoint.GetLookups(
-                                (int)lookUpType, _culturesRepository.GetCurrentCultureId(), cancellationToken);
+                                (int)lookUpType, _culturesRepository.CultureId, cancellationToken);
 
                         ((List<ILookup>)_systemValues[lookUpType]).Clear();
 
