@@ -25,28 +25,41 @@ namespace FenvaRex.Domain.Adapter.Collections
         /// </summary>
         private readonly WeakReference<ObservableCollection<T>> _sourceCollection;
 
-        public ReadOnlyObservableCollection(ObservableCollection<T> sourceCollection)
+        public ReadOnlyObservableCollection(ObservableCollection<T> sourceCollection) : this(sourceCollection, null)
         {
         }
 
         public ReadOnlyObservableCollection(ObservableCollection<T> sourceCollection, Predicate<T> filter)
         {
+            _filter = filter;
+            _sourceCollection = new WeakReference<ObservableCollection<T>>(sourceCollection);
+            sourceCollection.CollectionChanged += OnCollectionChanged;
+            ((INotifyPropertyChanged)sourceCollection).PropertyChanged += OnPropertyChanged;
         }
 
         public event NotifyCollectionChangedEventHandler CollectionChanged;
 
         public event PropertyChangedEventHandler PropertyChanged;
         
-        public int Count { get; }
+        public int Count => SourceCollection?.Count(item => _filter == null || _filter(item)) ?? 0;
 
-        private ObservableCollection<T> SourceCollection { get; }
+        private ObservableCollection<T> SourceCollection => _sourceCollection.TryGetTarget(out var source) ? source : null;
+
+        public IEnumerator<T> GetEnumerator() => new Enumerator(SourceCollection ?? new ObservableCollection<T>(), _filter);
+
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 
         private void OnPropertyChanged(object sender, PropertyChangedEventArgs args)
         {
+            PropertyChanged?.Invoke(this, args);
         }
 
+        /// <summary>
+        /// With a filter the source indexes do not match this view, so a reset is raised instead.
+        /// </summary>
         private void OnCollectionChanged(object sender, NotifyCollectionChangedEventArgs args)
         {
+            CollectionChanged?.Invoke(this, _filter == null ? args : new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
         }
 
         private class Enumerator : IEnumerator<T>
@@ -59,14 +72,26 @@ namespace FenvaRex.Domain.Adapter.Collections
             private int _position;
             public Enumerator(ObservableCollection<T> sourceCollection, Predicate<T> filter)
             {
+                _filter = filter;
+                _sourceCollectionMaterialized = sourceCollection.ToList();
+                _position = -1;
             }
 
-            public T Current { get; }
+            public T Current => _sourceCollectionMaterialized[_position];
 
-            object IEnumerator.Current { get; }
+            object IEnumerator.Current => Current;
+
+            public bool MoveNext()
+            {
+                while (++_position < _sourceCollectionMaterialized.Count)
+                    if (_filter == null || _filter(_sourceCollectionMaterialized[_position]))
+                        return true;
+                return false;
+            }
 
             public void Reset()
             {
+                _position = -1;
             }
 
             public void Dispose() { }

@@ -1,5 +1,7 @@
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Adapter.Factories.Interfaces;
+using FenvaRex.Domain.Adapter.Timers;
+using FenvaRex.Domain.Adapter.Timers.Interfaces;
 
 namespace FenvaRex.Domain.Adapter.Factories
 {
@@ -20,5 +22,8 @@ namespace FenvaRex.Domain.Adapter.Factories
 		}
 
 		#endregion
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public IDelayedAction CreateDelayedAction(TimeSpan interval, Action action) => new DelayedAction(interval, action);
 	}
 }

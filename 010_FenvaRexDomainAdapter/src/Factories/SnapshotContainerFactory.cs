@@ -1,5 +1,9 @@
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Adapter.Factories.Interfaces;
+using FenvaRex.Domain.Adapter.Snapshots;
+using FenvaRex.Domain.ChangesNotifications.Interfaces;
+using FenvaRex.Domain.Interfaces;
+using FenvaRex.Domain.Interfaces.Snapshots;
 
 namespace FenvaRex.Domain.Adapter.Factories
 {
@@ -20,5 +24,9 @@ namespace FenvaRex.Domain.Adapter.Factories
 		}
 
 		#endregion
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public ISnapshotContainer<T> Create<T>(TimeSpan snapshotLifetime) where T : ICloneable<T>, ISnapshot =>
+			new SnapshotContainer<T>(snapshotLifetime);
 	}
 }

@@ -8,6 +8,7 @@ using System;
 using System.Threading.Tasks;
 using SOLRIRO.FenvaRex.Common;
 using Task = System.Threading.Tasks.Task;
+using SOLRIRO.Shared.Abstractions.Timers;
 
 namespace FenvaRex.Domain.Adapter.Pools
 {
@@ -20,7 +21,7 @@ namespace FenvaRex.Domain.Adapter.Pools
 
         private IMarketKnockoutMinDistance _knockoutMinDistance;
         private string _marketId;
-        private Adapter.Timers.ITimerWrapper _refreshTimer;
+        private ITimerWrapper _refreshTimer;
 
         #region Events
 

@@ -27,5 +27,7 @@ namespace FenvaRex.Domain.Adapter.Service
             {TimeSpanType.Day, TimeSpan.FromDays(1)},
             {TimeSpanType.Week, TimeSpan.FromDays(7)},
         };
+
+        public TimeSpan GetTimeSpanFor(TimeSpanType timeSpanType) => Map[timeSpanType];
     }
 }

@@ -33,8 +33,13 @@ namespace FenvaRex.Domain.Adapter.Snapshots
         public T this[int key]
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
+            get => _snapshots[key];
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set => CreateSnapshot(key, value);
         }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool TryGetValue(int entityId, out T value) => _snapshots.TryGetValue(entityId, out value);
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void MarkAsExpiring(int key)

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Adapter.Service.Interfaces;
+using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Models.Interfaces.Features;
 using FenvaRex.Domain.Storages;
@@ -27,6 +28,34 @@ namespace FenvaRex.Domain.Adapter.Storages
         }
         
         public virtual TimeSpan MaxAge { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ICachedObject<T> Get(int id) => _items.TryGetValue(id, out var item) ? item : null;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ICachedObject<T> TryAdd(int id, T itemToAdd) => _items.GetOrAdd(id, _ => CreateCachedObject(itemToAdd));
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ICachedObject<T> AddOrUpdate(int id, T itemToAdd) =>
+            _items.AddOrUpdate(id, _ => CreateCachedObject(itemToAdd), (_, existing) => UpdateCachedObject(existing, itemToAdd));
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool Remove(int id) => _items.TryRemove(id, out _);
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ICachedObject<T> Update(int id, T itemToUpdate) =>
+            _items.TryGetValue(id, out var existing) ? _items[id] = UpdateCachedObject(existing, itemToUpdate) : null;
+
+        private ICachedObject<T> CreateCachedObject(T item) => new CachedObject<T>(item, DateTime.UtcNow + MaxAge);
+
+        /// <summary>
+        /// The cached instance is updated in place, so holders of it see the new values; its age starts again.
+        /// </summary>
+        private ICachedObject<T> UpdateCachedObject(ICachedObject<T> existing, T item)
+        {
+            existing.Object.Update(item);
+            return CreateCachedObject(existing.Object);
+        }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Clear()
@@ -35,7 +64,7 @@ namespace FenvaRex.Domain.Adapter.Storages
             {
                 // Null entries and values that cannot be cleared are skipped. Nested caches are
                 // emptied before the outer map is dropped.
-                if (pair.Value != null && pair.Value.Value is IClearable clearableCache)
+                if (pair.Value != null && pair.Value.Object is IClearable clearableCache)
                 {
                     clearableCache.Clear();
                 }

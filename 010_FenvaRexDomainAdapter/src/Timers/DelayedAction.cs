@@ -1,6 +1,7 @@
 using System;
 using System.Reactive.Concurrency;
 using System.Reactive.Linq;
+using FenvaRex.Domain.Adapter.Timers.Interfaces;
 
 namespace FenvaRex.Domain.Adapter.Timers
 {

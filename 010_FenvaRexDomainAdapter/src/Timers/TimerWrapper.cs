@@ -1,5 +1,6 @@
 using System;
 using System.Timers;
+using Timer = System.Timers.Timer;
 using SOLRIRO.Shared.Abstractions.Timers;
 
 namespace FenvaRex.Domain.Adapter.Timers
@@ -38,11 +39,13 @@ namespace FenvaRex.Domain.Adapter.Timers
         /// </summary>
         public bool AutoReset
         {
+            get => _timer.AutoReset;
             set => _timer.AutoReset = value;
         }
 
         public bool Enabled
         {
+            get => _timer.Enabled;
             set => _timer.Enabled = value;
         }
 

@@ -1,6 +1,7 @@
 using FenvaRex.Domain.Adapter.Timers;
 using System;
 using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Adapter.Timers.Interfaces;
 
 namespace FenvaRex.Domain.Adapter.Factories.Interfaces
 {
