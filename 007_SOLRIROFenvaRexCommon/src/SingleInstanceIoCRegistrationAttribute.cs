@@ -11,10 +11,13 @@ namespace SOLRIRO.FenvaRex.Common
         private readonly bool _autoActivate;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public SingleInstanceIoCRegistrationAttribute(bool autoActivate = false)
+        public SingleInstanceIoCRegistrationAttribute(bool autoActivate = false, bool registerAsSelf = false)
         {
             _autoActivate = autoActivate;
+            RegisterAsSelf = registerAsSelf;
         }
+
+        public bool RegisterAsSelf { get; }
 
         public bool AutoActivate
         {

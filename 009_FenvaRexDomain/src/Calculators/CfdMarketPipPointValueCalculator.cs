@@ -31,5 +31,20 @@ namespace FenvaRex.Domain.Calculators
             _currencyRepository = currencyRepository;
             _fxConversionRepository = fxConversionRepository;
         }
+    
+
+        /// <summary>
+        /// The value of one point for the quantity, in the market's currency, converted to the
+        /// account currency when the rate is known.
+        /// </summary>
+        public Money Calculate(decimal quantity, decimal trailingStopConversionFactor, decimal quantityConversionFactor, int marketCurrencyId, Direction direction)
+        {
+            var value = quantity * quantityConversionFactor * trailingStopConversionFactor;
+            var accountCurrency = _currencyRepository.FindAccountCurrency();
+            var rate = _fxConversionRepository.Find(marketCurrencyId, accountCurrency.Id, direction);
+            return rate.HasValue
+                ? _moneyFactory.Create(value * rate.Value, accountCurrency)
+                : _moneyFactory.Create(value, marketCurrencyId);
+        }
     }
 }

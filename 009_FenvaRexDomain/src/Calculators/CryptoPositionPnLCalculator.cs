@@ -37,5 +37,16 @@ namespace FenvaRex.Domain.Calculators
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => decimal.Compare(Position.Quantity, decimal.Zero) != 0;
         }
+    
+
+        /// <summary>
+        /// Crypto PnL stays in the market's currency.
+        /// </summary>
+        public Money Calculate(IPosition position, decimal currentPrice)
+        {
+            var sign = position.Direction == Direction.Buy ? 1 : -1;
+            var pnl = (currentPrice - position.OpenPrice.Value) * sign * position.Quantity.Value;
+            return _moneyFactory.Create(pnl, position.Market.MarketCurrencyId);
+        }
     }
 }

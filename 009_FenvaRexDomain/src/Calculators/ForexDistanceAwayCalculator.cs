@@ -39,5 +39,18 @@ namespace FenvaRex.Domain.Calculators
             _pipPointsCalculator = pipPointsCalculator;
             _formattedDecimalFactory = formattedDecimalFactory;
         }
+    
+
+        public IFormattedDecimal CalculateDistanceAwayInPointsOrPips(decimal price, decimal tradePrice)
+        {
+            var points = Math.Abs(_pipPointsCalculator.CalculatePointsFromPrice(Multiplier, price, tradePrice, _marketPointFactorDivisor, _marketBetPer, _trailingStopConversionFactor));
+            return _formattedDecimalFactory.Create(decimal.Round(points, DistanceAwayDecimalPlaces), DistanceAwayDecimalPlaces);
+        }
+
+        public IFormattedDecimal CalculateChangeInPointsOrPips(decimal change)
+        {
+            var points = _pipPointsCalculator.CalculatePointsFromPrice(Multiplier, change, 0, _marketPointFactorDivisor, _marketBetPer, _trailingStopConversionFactor);
+            return _formattedDecimalFactory.Create(decimal.Round(points, DistanceAwayDecimalPlaces), DistanceAwayDecimalPlaces);
+        }
     }
 }

@@ -1,3 +1,4 @@
+using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Models.Interfaces;
 using System.Runtime.CompilerServices;
 
@@ -24,6 +25,27 @@ namespace FenvaRex.Domain.Calculators
         [MethodImpl(MethodImplOptions.NoInlining)]
         static ForexSpreadCalculator()
         {
+            SpreadThresholdForLosingFractionalPart = 10m;
+        }
+    
+
+        public ForexSpreadCalculator(decimal marketBetPer, int marketPointFactorDivisor, int? marketPriceDecimalPlaces)
+            : base(marketBetPer, marketPointFactorDivisor, marketPriceDecimalPlaces)
+        {
+        }
+
+        /// <summary>
+        /// Pips are shown with one decimal place; on markets quoted to the threshold number of places,
+        /// spreads at or above the threshold lose the fractional part.
+        /// </summary>
+        protected override ISpread CalculateSpread(decimal spreadValue)
+        {
+            var decimalPlaces = PriceDecimalPlaces == PriceDecimalPlacesThresholdForLosingFractionalPart
+                                && spreadValue >= SpreadThresholdForLosingFractionalPart
+                ? ForexDecimalPlacesWithoutFraction
+                : ForexDecimalPlaces;
+            var value = decimal.Round(spreadValue, decimalPlaces, MidpointRounding.AwayFromZero);
+            return new Spread(value, value.ToString("F" + decimalPlaces, System.Globalization.CultureInfo.InvariantCulture));
         }
     }
 }

@@ -43,5 +43,20 @@ namespace FenvaRex.Domain.Calculators
             _pipPointsCalculator = pipPointsCalculator;
             _formattedDecimalFactory = formattedDecimalFactory;
         }
+    
+
+        public IFormattedDecimal CalculateDistanceAwayInPointsOrPips(decimal price, decimal tradePrice)
+        {
+            var points = Math.Abs(_pipPointsCalculator.CalculatePointsFromPrice(Multiplier, price, tradePrice, _marketPointFactorDivisor, _marketBetPer, _trailingStopConversionFactor));
+            return _formattedDecimalFactory.Create(decimal.Round(points, DistanceAwayDecimalPlaces), DistanceAwayDecimalPlaces);
+        }
+
+        public IFormattedDecimal CalculateChangeInPointsOrPips(decimal change)
+        {
+            // Knockout changes on FX markets are scaled up by the knockout change factor.
+            var scaledChange = _isFxMarket ? change * KnockoutChangeFactor : change;
+            var points = _pipPointsCalculator.CalculatePointsFromPrice(Multiplier, scaledChange, 0, _marketPointFactorDivisor, _marketBetPer, _trailingStopConversionFactor);
+            return _formattedDecimalFactory.Create(decimal.Round(points, DistanceAwayDecimalPlaces), DistanceAwayDecimalPlaces);
+        }
     }
 }

@@ -1,3 +1,5 @@
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Models;
 using SOLRIRO.FenvaRex.Common;
 using FenvaRex.Domain.Calculators.Interfaces;
 using FenvaRex.Domain.Enums;
@@ -15,6 +17,17 @@ namespace FenvaRex.Domain.Calculators
         [MethodImpl(MethodImplOptions.NoInlining)]
         public KnockoutPriceCalculator()
         {
+        }
+    
+
+        /// <summary>
+        /// A bull knockout is worth the distance of the price above the knockout level, a bear
+        /// knockout the distance below it.
+        /// </summary>
+        public decimal CalculateKnockoutPriceValue(decimal price, decimal knockoutLevel, decimal betPer, int pointFactorDivisor, bool isJpFx, KnockoutMarketType knockoutMarketType)
+        {
+            var distance = knockoutMarketType == KnockoutMarketType.MarketBearType ? knockoutLevel - price : price - knockoutLevel;
+            return decimal.Round(distance, PriceDecimalPlaces, MidpointRounding.AwayFromZero);
         }
     }
 }

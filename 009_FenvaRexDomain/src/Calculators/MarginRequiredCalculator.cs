@@ -28,5 +28,29 @@ namespace FenvaRex.Domain.Calculators
             _currencyRepository = currencyRepository;
             _fxConversionRepository = fxConversionRepository;
         }
+    
+
+        /// <summary>
+        /// The margin a trade adds is the simulated total requirement less the actual one.
+        /// </summary>
+        public Money Calculate(ISimulateTradeOrderResponse simulateTradeOrderResponse)
+        {
+            var margin = simulateTradeOrderResponse.SimulatedTotalMarginRequirement - simulateTradeOrderResponse.ActualTotalMarginRequirement;
+            return _moneyFactory.Create(margin, simulateTradeOrderResponse.CurrencyId);
+        }
+
+        /// <summary>
+        /// A knockout's margin is its full cost (quantity times knockout price), converted to the
+        /// account currency when the rate is known.
+        /// </summary>
+        public Money CalculateForKnockoutTrade(decimal quantity, decimal koPrice, IMarket market, Direction direction, decimal? multiplier)
+        {
+            var value = quantity * koPrice * (multiplier ?? 1);
+            var accountCurrency = _currencyRepository.FindAccountCurrency();
+            var rate = _fxConversionRepository.Find(market.MarketCurrencyId, accountCurrency.Id, direction);
+            return rate.HasValue
+                ? _moneyFactory.Create(value * rate.Value, accountCurrency)
+                : _moneyFactory.Create(value, market.MarketCurrencyId);
+        }
     }
 }

@@ -21,5 +21,11 @@ namespace FenvaRex.Domain.Calculators
             _pnlCurrencyConverter = pnlCurrencyConverter;
             _pricePointsConverter = pricePointsConverter;
         }
+    
+
+        public decimal CalculatePointsFromPrice(decimal multiplier, decimal orderPrice, decimal tradePrice, decimal pointFactorDivisor, decimal betPer, decimal trailingStopConversionFactor)
+        {
+            return multiplier * _pricePointsConverter.ConvertPriceToPoints(orderPrice - tradePrice, pointFactorDivisor, betPer, trailingStopConversionFactor);
+        }
     }
 }

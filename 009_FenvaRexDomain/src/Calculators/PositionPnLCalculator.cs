@@ -1,3 +1,4 @@
+using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Calculators.Abstractions;
 using FenvaRex.Domain.Calculators.Interfaces;
 using FenvaRex.Domain.Enums;
@@ -28,6 +29,18 @@ namespace FenvaRex.Domain.Calculators
         {
             _interestingItemsRepository = interestingItemsRepository;
             _pnlCurrencyConverter = pnlCurrencyConverter;
+        }
+    
+
+        /// <summary>
+        /// Price move since opening, signed by the position's direction, times quantity; converted
+        /// to the reporting currency.
+        /// </summary>
+        public virtual Money Calculate(IPosition position, decimal currentPrice)
+        {
+            var sign = position.Direction == Direction.Buy ? 1 : -1;
+            var pnl = (currentPrice - position.OpenPrice.Value) * sign * position.Quantity.Value * position.Market.QuantityConversionFactor;
+            return _pnlCurrencyConverter.Convert(pnl, new PnLCalculationInput(position.Market, position.Direction));
         }
     }
 }

@@ -1,3 +1,4 @@
+using FenvaRex.Domain.ChangesNotifications;
 using FenvaRex.Domain.Calculators.Interfaces;
 using System.Runtime.CompilerServices;
 
@@ -11,6 +12,17 @@ namespace FenvaRex.Domain.Calculators
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PriceWithQuoteCalculator()
         {
+        }
+    
+
+        public decimal GetQuoteAdjustedBidPrice(decimal bid, QuoteChange quote)
+        {
+            return quote == null ? bid : bid + quote.BidAdjust;
+        }
+
+        public decimal GetQuoteAdjustedOfferPrice(decimal offer, QuoteChange quote)
+        {
+            return quote == null ? offer : offer + quote.OfferAdjust;
         }
     }
 }

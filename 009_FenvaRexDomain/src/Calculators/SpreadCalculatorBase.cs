@@ -34,5 +34,12 @@ namespace FenvaRex.Domain.Calculators
             _pointFactorDivisor = marketPointFactorDivisor;
         }
         protected int PriceDecimalPlaces { get; }
+    
+
+        public ISpread Calculate(decimal offer, decimal bid)
+        {
+            var spreadValue = (offer - bid) * _pointFactorDivisor / _betPer;
+            return CalculateSpread(spreadValue);
+        }
     }
 }

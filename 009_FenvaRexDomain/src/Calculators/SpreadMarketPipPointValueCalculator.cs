@@ -1,3 +1,4 @@
+using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Calculators.Interfaces;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Factories.Interfaces;
@@ -24,6 +25,15 @@ namespace FenvaRex.Domain.Calculators
         {
             _moneyFactory = moneyFactory;
             _currencyRepository = currencyRepository;
+        }
+    
+
+        /// <summary>
+        /// A spread bet's stake is its value per point, in the account currency.
+        /// </summary>
+        public Money Calculate(decimal quantity, decimal quantityConversionFactor)
+        {
+            return _moneyFactory.Create(quantity * quantityConversionFactor, _currencyRepository.FindAccountCurrency());
         }
     }
 }

@@ -29,5 +29,29 @@ namespace FenvaRex.Domain.Calculators
             _cfdMarketPipPointValueCalculator = cfdMarketPipPointValueCalculator;
             _spreadMarketPipPointValueCalculator = spreadMarketPipPointValueCalculator;
         }
+    
+
+        public ITradeSimulation Calculate(decimal? quantity, Direction direction, IMarket market, ISimulateTradeOrderResponse simulateTradeOrderResponse)
+        {
+            var marginRequired = _marginRequiredCalculator.Calculate(simulateTradeOrderResponse);
+            return new TradeSimulation(simulateTradeOrderResponse.Successful, marginRequired,
+                GetPipPoint(quantity ?? 0, direction, market), simulateTradeOrderResponse.Adjust);
+        }
+
+        public ITradeSimulation CalculateForKnockoutTrade(decimal? quantity, decimal koPrice, IMarket market, Direction direction, decimal? multiplier = null)
+        {
+            var marginRequired = _marginRequiredCalculator.CalculateForKnockoutTrade(quantity ?? 0, koPrice, market, direction, multiplier);
+            return new TradeSimulation(true, marginRequired, GetPipPoint(quantity ?? 0, direction, market));
+        }
+
+        /// <summary>
+        /// Spread-bet markets value a point by stake; every other market as a CFD.
+        /// </summary>
+        private Money GetPipPoint(decimal quantity, Direction direction, IMarket market)
+        {
+            return market.MarketSettingsType == MarketSettingsType.Spread
+                ? _spreadMarketPipPointValueCalculator.Calculate(quantity, market.QuantityConversionFactor)
+                : _cfdMarketPipPointValueCalculator.Calculate(quantity, market.TrailingStopConversionFactor, market.QuantityConversionFactor, market.MarketCurrencyId, direction);
+        }
     }
 }

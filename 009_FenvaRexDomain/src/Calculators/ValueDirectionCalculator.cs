@@ -13,5 +13,13 @@ namespace FenvaRex.Domain.Calculators
         public ValueDirectionCalculator()
         {
         }
+    
+
+        public ValueMoved GetValueDirection(decimal newValue, decimal oldValue)
+        {
+            if (newValue > oldValue)
+                return ValueMoved.Up;
+            return newValue < oldValue ? ValueMoved.Down : ValueMoved.NoChange;
+        }
     }
 }

@@ -38,5 +38,7 @@ namespace FenvaRex.Domain.ChangesNotifications
         /// No setter, initializer or constructor assigns this, so it always reads false.
         /// </summary>
         public bool ShouldKeepSnapshotAlive { get; }
+    
+        public AlertStateChange Clone() => (AlertStateChange)MemberwiseClone();
     }
 }

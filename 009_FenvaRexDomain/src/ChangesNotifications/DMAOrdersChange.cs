@@ -246,5 +246,7 @@ namespace FenvaRex.Domain.ChangesNotifications
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => this._origin == Origin.API;
         }
+    
+        public DMAOrdersChange Clone() => (DMAOrdersChange)MemberwiseClone();
     }
 }

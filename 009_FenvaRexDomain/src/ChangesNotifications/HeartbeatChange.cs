@@ -41,5 +41,7 @@ namespace FenvaRex.Domain.ChangesNotifications
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => this._origin == Origin.API;
         }
+    
+        public HeartbeatChange Clone() => (HeartbeatChange)MemberwiseClone();
     }
 }

@@ -189,5 +189,7 @@ namespace FenvaRex.Domain.ChangesNotifications
         private decimal? m_totalValue;
         private decimal? m_orderValue;
         private decimal? m_fxConversion;
+    
+        public OrderSimulatedV2Change Clone() => (OrderSimulatedV2Change)MemberwiseClone();
     }
 }

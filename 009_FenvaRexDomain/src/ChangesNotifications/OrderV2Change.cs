@@ -246,5 +246,7 @@ namespace FenvaRex.Domain.ChangesNotifications
             get => this.m_RequestTypeId;
             set => m_RequestTypeId = value;
         }
+    
+        public OrderV2Change Clone() => (OrderV2Change)MemberwiseClone();
     }
 }

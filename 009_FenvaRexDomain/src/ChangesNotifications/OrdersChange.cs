@@ -209,5 +209,7 @@ namespace FenvaRex.Domain.ChangesNotifications
         private OrderType m_type;
         private int m_reasonId;
         private Origin m_origin;
+    
+        public OrdersChange Clone() => (OrdersChange)MemberwiseClone();
     }
 }

@@ -3,6 +3,8 @@ namespace FenvaRex.Domain.ChangesNotifications
     public enum Origin
 	{
 		DraleLia,
-		Snapshot
+		Snapshot,
+		API,
+		DatabaseInitialization
 	}
 }

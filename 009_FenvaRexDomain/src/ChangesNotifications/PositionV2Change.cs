@@ -113,5 +113,7 @@ namespace FenvaRex.Domain.ChangesNotifications
         /// for this class.
         /// </summary>
         public bool ShouldKeepSnapshotAlive { get; }
+    
+        public PositionV2Change Clone() => (PositionV2Change)MemberwiseClone();
     }
 }

@@ -30,5 +30,7 @@ namespace FenvaRex.Domain.ChangesNotifications
             get { return _priceReached; }
             set { _priceReached = value; }
         }
+    
+        public PriceAlertChange Clone() => (PriceAlertChange)MemberwiseClone();
     }
 }

@@ -157,5 +157,7 @@ namespace FenvaRex.Domain.ChangesNotifications
             get { return _auditId; }
             set { _auditId = value; }
         }
+    
+        public PriceChange Clone() => (PriceChange)MemberwiseClone();
     }
 }

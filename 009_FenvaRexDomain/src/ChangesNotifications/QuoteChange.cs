@@ -223,5 +223,7 @@ namespace FenvaRex.Domain.ChangesNotifications
       get { return _origin; }
       set { _origin = value; }
     }
-  }
+  
+        public QuoteChange Clone() => (QuoteChange)MemberwiseClone();
+    }
 }

@@ -87,5 +87,7 @@ namespace FenvaRex.Domain.ChangesNotifications
 	/// </summary>
 	public bool ShouldKeepSnapshotAlive { get; }
 
-  }
+  
+        public SmartSignalChange Clone() => (SmartSignalChange)MemberwiseClone();
+    }
 }

@@ -201,5 +201,7 @@ namespace FenvaRex.Domain.ChangesNotifications
 	/// </summary>
 	public bool ShouldKeepSnapshotAlive { get; }
 
-  }
+  
+        public TradeMarginChange Clone() => (TradeMarginChange)MemberwiseClone();
+    }
 }

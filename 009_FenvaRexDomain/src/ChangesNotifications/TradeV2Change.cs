@@ -182,5 +182,7 @@ namespace FenvaRex.Domain.ChangesNotifications
 	/// </summary>
 	public bool ShouldKeepSnapshotAlive { get; }
 
-  }
+  
+        public TradeV2Change Clone() => (TradeV2Change)MemberwiseClone();
+    }
 }

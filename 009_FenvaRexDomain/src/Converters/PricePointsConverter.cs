@@ -10,5 +10,16 @@ namespace FenvaRex.Domain.Converters
     public class PricePointsConverter : Interfaces.IPricePointsConverter
     {
 
+    
+
+        public decimal ConvertPriceToPoints(decimal price, decimal pointFactorDivisor, decimal betPer, decimal trailingStopConversionFactor)
+        {
+            return price * pointFactorDivisor / (betPer * trailingStopConversionFactor);
+        }
+
+        public decimal ConvertPointsToPrice(decimal points, decimal pointFactorDivisor, decimal betPer, decimal trailingStopConversionFactor)
+        {
+            return points * betPer * trailingStopConversionFactor / pointFactorDivisor;
+        }
     }
 }

@@ -6,11 +6,10 @@ namespace FenvaRex.Domain.Factories
     using FenvaRex.Domain.Services.Interfaces;
 
     using Direction = Enums.Direction;
-    using Order = Serenity.TradingAPI.DMA.Order;
     using OrderType = Enums.OrderType;
 
     /// <summary>
-    /// Builds DMA orders. The Serenity Order, Direction and OrderType aliases above settle which of
+    /// Builds DMA orders. The Direction and OrderType aliases above settle which of
     /// the clashing type names this file refers to.
     /// </summary>
     public class DMAOrderFactory : IDMAOrderFactory

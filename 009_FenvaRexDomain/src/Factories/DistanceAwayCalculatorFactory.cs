@@ -1,3 +1,7 @@
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Extensions;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Calculators;
 namespace FenvaRex.Domain.Factories
 {
     using FenvaRex.Domain.Calculators.Interfaces;
@@ -23,8 +27,20 @@ namespace FenvaRex.Domain.Factories
             IFormattedDecimalFactory formattedDecimalFactory
             )
         {
-            
+            _pipPointsCalculator = pipPointsCalculator;
+            _formattedDecimalFactory = formattedDecimalFactory;
         }
 
+    
+
+        public IDistanceAwayCalculator Create(IMarket market)
+        {
+            var isFx = market.MarketUnderlyingType == MarketUnderlyingType.FX;
+            if (market.IsKnockout && market.IsJapanKnockoutFXMarket())
+                return new JapanKnockoutsDistanceAwayCalculator(market.BetPer, market.PointFactorDivisor, market.TrailingStopConversionFactor, isFx, _pipPointsCalculator, _formattedDecimalFactory);
+            return isFx
+                ? new ForexDistanceAwayCalculator(market.BetPer, market.PointFactorDivisor, market.TrailingStopConversionFactor, _pipPointsCalculator, _formattedDecimalFactory)
+                : new NonForexDistanceAwayCalculator(market.BetPer, market.PointFactorDivisor, market.TrailingStopConversionFactor, _pipPointsCalculator, _formattedDecimalFactory);
+        }
     }
 }

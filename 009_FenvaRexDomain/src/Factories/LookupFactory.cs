@@ -6,10 +6,9 @@ namespace FenvaRex.Domain.Factories
     using System.Runtime.CompilerServices;
     using FenvaRex.Domain.Services.Interfaces;
 
-    using Order = Serenity.TradingAPI.DMA.Order;
 
     /// <summary>
-    /// Builds trade lookup results from Serenity DMA types. It takes no constructor dependencies.
+    /// Builds trade lookup results. It takes no constructor dependencies.
     /// </summary>
     public class LookupFactory:ILookupFactory
     {

@@ -3,6 +3,10 @@ using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Models;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
+using PositionMethod = FenvaRex.Domain.Enums.PositionMethod;
 
 namespace FenvaRex.Domain.Factories
 {
@@ -31,7 +35,30 @@ namespace FenvaRex.Domain.Factories
         public PositionFactory(IPositionPnLCalculatorFactory positionPnLCalculatorFactory,
             IFormattedDecimalFactory formattedDecimalFactory,IMoneyFactory moneyFactory, ITimeSpanProvider timeSpanProvider, ITaskFactory taskFactory)
         {
-          
+            _positionPnLCalculatorFactory = positionPnLCalculatorFactory;
+            _formattedDecimalFactory = formattedDecimalFactory;
+            _moneyFactory = moneyFactory;
+            _timeSpanProvider = timeSpanProvider;
+            _taskFactory = taskFactory;
+        }
+
+        public IPosition Create(IMarket market, OrderV2Type orderType, long orderId, IFormattedDecimal quantity, IFormattedDecimal underlyingPrice, IFormattedDecimal openPrice, Direction underlyingDirection,
+            Direction orderDirection, DateTime createdAt, IOrder stopOrder, IOrder limitOrder, bool autoRollover, PositionMethod positionMethod, IOrder associatedOrderStop = null,
+            IOrder associatedOrderLimit = null, string reference = "", string orderReference = "", decimal? knockoutLevel = null, IFormattedDecimal bookCost = null)
+        {
+            // The associated orders stand in when the position has no stop or limit of its own.
+            return new Position(market, orderType, orderId, quantity, underlyingPrice, openPrice, underlyingDirection, orderDirection, createdAt,
+                stopOrder ?? associatedOrderStop, limitOrder ?? associatedOrderLimit, autoRollover, positionMethod, reference, orderReference,
+                knockoutLevel, bookCost, _positionPnLCalculatorFactory.Create(market), _moneyFactory, _formattedDecimalFactory, _taskFactory,
+                _timeSpanProvider.GetTimeSpanFor(TimeSpanType.SubscriptionDelay));
+        }
+
+        public IPosition CreateFromV2PositionDTO(IMarket market, long positionId, IFormattedDecimal quantity,
+           IFormattedDecimal underlyingPrice, IFormattedDecimal openPrice, decimal? bookCost, Direction underlyingDirection,
+           Direction orderDirection, DateTime createdAt)
+        {
+            return Create(market, default, positionId, quantity, underlyingPrice, openPrice, underlyingDirection, orderDirection, createdAt,
+                null, null, false, default, bookCost: _formattedDecimalFactory.Create(bookCost, market.PriceDecimalPlaces));
         }
     }
 }

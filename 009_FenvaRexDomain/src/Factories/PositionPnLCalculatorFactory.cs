@@ -1,3 +1,6 @@
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Extensions;
+using FenvaRex.Domain.Enums;
 namespace FenvaRex.Domain.Factories
 {
     #region
@@ -37,6 +40,18 @@ namespace FenvaRex.Domain.Factories
             ICashEquityPositionPnLCalculator cashEquityPositionPnLCalculator,
             IUserRepository userRepository)
         {
+            _positionPnLCalculator = positionPnLCalculator;
+            _cryptoPositionPnLCalculator = cryptoPositionPnLCalculator;
+            _cashEquityPositionPnLCalculator = cashEquityPositionPnLCalculator;
+            _userRepository = userRepository;
+        }
+    
+
+        public IPnLCalculator Create(IMarket market)
+        {
+            if (market.IsCryptoMarket())
+                return _cryptoPositionPnLCalculator;
+            return market.MarketSettingsType == MarketSettingsType.Cash ? _cashEquityPositionPnLCalculator : _positionPnLCalculator;
         }
     }
 }

@@ -1,3 +1,6 @@
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Calculators.Interfaces;
+using FenvaRex.Domain.Calculators;
 namespace FenvaRex.Domain.Factories
 {
     using FenvaRex.Domain.Models.Interfaces;
@@ -15,6 +18,12 @@ namespace FenvaRex.Domain.Factories
         public SpreadCalculatorFactory()
         {
 
+        }
+    
+
+        public ISpreadCalculator Create(decimal marketBetPer, int marketPointFactorDivisor, int? marketPriceDecimalPlaces, MarketUnderlyingType marketUnderlyingType)
+        {
+            return new ForexSpreadCalculator(marketBetPer, marketPointFactorDivisor, marketPriceDecimalPlaces);
         }
     }
 }

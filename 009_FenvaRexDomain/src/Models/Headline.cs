@@ -12,12 +12,12 @@ namespace FenvaRex.Domain.Models
         /// Set-only like the other members; the field is never read in this class.
         /// </summary>
         private int _storyId;
-        public int StoryId { set { _storyId = value; } }
+        public int StoryId { get => _storyId; set { _storyId = value; } }
 
         private DateTime _publishDate;
-        public DateTime PublishDate { set { _publishDate = value; } }
+        public DateTime PublishDate { get => _publishDate; set { _publishDate = value; } }
 
         private string _title;
-        public string Title { set { _title = value; } }
+        public string Title { get => _title; set { _title = value; } }
     }
 }

@@ -12,27 +12,27 @@ namespace FenvaRex.Domain.Models
         /// be read back through it.
         /// </summary>
         private int _id;
-        public int Id { set { _id = value; } }
+        public int Id { get => _id; set { _id = value; } }
 
         private string _description;
-        public string Description { set { _description = value; } }
+        public string Description { get => _description; set { _description = value; } }
 
         private int _displayOrder;
-        public int DisplayOrder { set { _displayOrder = value; } }
+        public int DisplayOrder { get => _displayOrder; set { _displayOrder = value; } }
 
         private int? _translationTextId;
-        public int? TranslationTextId { set { _translationTextId = value; } }
+        public int? TranslationTextId { get => _translationTextId; set { _translationTextId = value; } }
 
         private string _translationText;
-        public string TranslationText { set { _translationText = value; } }
+        public string TranslationText { get => _translationText; set { _translationText = value; } }
 
         private bool _isActive;
-        public bool IsActive { set { _isActive = value; } }
+        public bool IsActive { get => _isActive; set { _isActive = value; } }
 
         /// <summary>
         /// Stored separately from IsActive; nothing here links the two flags.
         /// </summary>
         private bool _isAllowed;
-        public bool IsAllowed { set { _isAllowed = value; } }
+        public bool IsAllowed { get => _isAllowed; set { _isAllowed = value; } }
     }
 }

@@ -4,6 +4,8 @@ using System.Diagnostics;
 using FenvaRex.Domain.Calculators.Interfaces;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Extensions;
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Interfaces.SubscriptionsManagers.Base;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Models.Interfaces.Features;
 using FenvaRex.Domain.Values;
@@ -22,7 +24,7 @@ namespace FenvaRex.Domain.Models
     /// and checks order quantities and prices against them.
     /// </summary>
     [DebuggerDisplay("{Name} - {Id}")]
-    public class Market : IMarket, ISpreadMarket, IUpdateable<IMarket>
+    public partial class Market : IMarket, ISpreadMarket, IUpdateable<IMarket>
     {
         // currently for these Platforms we manually set the decimal places until we create a fix in Platform which provides this
         private const int SpreadQuantityDecimalPlaces = 2;
@@ -40,7 +42,8 @@ namespace FenvaRex.Domain.Models
         /// Lightweight constructor with no distance calculator, so CalculateMinDistanceValue throws
         /// on instances built this way.
         /// </summary>
-        public Market(MarketId id, string name, int? weighting, MarketPrice marketPrice, MarketSettingsType marketSettingsType = MarketSettingsType.Unknown)
+        public Market(ISubscriptionManager<IMarket> subscriptionManager, ITaskFactory taskFactory, TimeSpan subscriptionDelay, MarketId id, string name, int? weighting, MarketPrice marketPrice, MarketSettingsType marketSettingsType = MarketSettingsType.Unknown)
+            : base(subscriptionManager, taskFactory, subscriptionDelay)
         {
             Id = id;
             Name = name;
@@ -49,7 +52,8 @@ namespace FenvaRex.Domain.Models
             MarketSettingsType = marketSettingsType;
         }
 
-        public Market(IDistanceCalculator distanceCalculator,
+        public Market(ISubscriptionManager<IMarket> subscriptionManager, ITaskFactory taskFactory, TimeSpan subscriptionDelay,
+                      IDistanceCalculator distanceCalculator,
                       MarketId id,
                       string name,
                       int? weighting,
@@ -94,6 +98,7 @@ namespace FenvaRex.Domain.Models
                       int? corporateActionId,
                       IList<ITradingDayTimes> marketPricingTimes,
                       IList<ITradingDayTimes> marketBreakTimes)
+            : base(subscriptionManager, taskFactory, subscriptionDelay)
         {
             Id = id;
             Name = name;

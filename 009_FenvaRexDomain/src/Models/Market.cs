@@ -18,7 +18,7 @@ namespace FenvaRex.Domain.Models
     /// in watch windows.
     /// </summary>
     [DebuggerDisplay("{Name} - {Id}")]
-    public class Market : Subscription<IMarket, PriceChange>, IMarket, IDataListener<MarketPrice>
+    public partial class Market : Subscription<IMarket, PriceChange>, IMarket, IDataListener<MarketPrice>
     {
         event EventHandler<MarketPriceEventArgs> _marketPriceChanged;
         /// <summary>
@@ -30,40 +30,16 @@ namespace FenvaRex.Domain.Models
             [MethodImpl(MethodImplOptions.NoInlining)]
             add
             {
-
+                _marketPriceChanged += value;
             }
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             remove
             {
-
+                _marketPriceChanged -= value;
             }
         }
 
-        /// <summary>
-        /// Every property here has a private setter, so its value can change only from inside
-        /// Market; outside code reads it but cannot assign it.
-        /// </summary>
-        public string Name { get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set; }
-        public decimal BetPer { get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set; }
-        public int PointFactorDivisor { get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set; }
-        /// <summary>
-        /// Nullable, so a market may carry no decimal-place setting; callers must handle null
-        /// before formatting prices.
-        /// </summary>
-        public int? PriceDecimalPlaces { get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set; }
-        public string MarketUnderlyingTypeName { get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set; }
-        public MarketUnderlyingType MarketUnderlyingType { get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set; }
-        public MarketSettingsType MarketSettingsType { get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set; }
-        public int? Weighting { get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set; }
         /// <summary>
         /// The margin factor and its minimum and maximum are all nullable, so any of them may be
         /// absent independently.
@@ -76,83 +52,9 @@ namespace FenvaRex.Domain.Models
             private set; }
         public FenvaRex.Domain.Enums.DistanceUnits MarginFactorUnits { get; [MethodImpl(MethodImplOptions.NoInlining)]
             private set; }
-        public decimal? WebMinSize { get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set; }
-        public decimal? MaxSize { get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set; }
-        public decimal? MaxLongSize { get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set; }
-        public decimal? MaxShortSize { get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set; }
-        public decimal QuantityConversionFactor { get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set; }
-        public decimal TrailingStopConversionFactor { get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set; }
-        public DateTime? ExpiryUtc { get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set; }
-        public int MarketCurrencyId { get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set; }
         public decimal? GuaranteedOrderPremium { get; [MethodImpl(MethodImplOptions.NoInlining)]
             private set; }
-        public decimal? GuaranteedOrderMinDistance { get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set; }
         public FenvaRex.Domain.Enums.OrderPremiumUnits GuaranteedOrderPremiumUnits { get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set; }
-        public FenvaRex.Domain.Enums.DistanceUnits GuaranteedMinDistanceUnits { get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set; }
-        public bool AllowGuaranteedOrders { get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set; }
-        public bool AllowRollover { get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set; }
-        public Nullable<decimal> MinDistance { get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set; }
-        public decimal? PriceTolerance { get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set; }
-        public bool IsDMA { get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set; }
-        public int? FractionalPipSuperscriptIndex { get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set; }
-        public FenvaRex.Domain.Enums.DistanceUnits MinDistanceUnits { get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set; }
-        public MarketType MarketType { get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set; }
-        public bool IsSpotFX { get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set; }
-        public bool IsKnockout { get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set; }
-        public IMarketKnockout Knockout { get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set; }
-        public int KnockoutLevelDecimalPlaces { get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set; }
-        public decimal? IncrementSize { get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set; }
-        public int ExchangeId { get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set; }
-        public string ExchangeName { get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set; }
-        /// <summary>
-        /// Bid and offer are nullable, so either side can be missing; check both before computing a
-        /// spread or mid price.
-        /// </summary>
-        public decimal? BidPrice { get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set; }
-        public decimal? OfferPrice { get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set; }
-        public string IdentifierCode { get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set; }
-        public SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketState? MarketState { get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set; }
-        /// <summary>
-        /// The Original values are kept alongside BetPer and the conversion factors, and are
-        /// nullable unlike the current values they sit beside.
-        /// </summary>
-        public decimal? OriginalBetPer { get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set; }
-        public decimal? OriginalQuantityConversionFactor { get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set; }
-        public decimal? OriginalTrailingStopConversionFactor { get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set; }
-        public int QuantityDecimalPlaces { get; [MethodImpl(MethodImplOptions.NoInlining)]
             private set; }
 
         /// <summary>
@@ -166,24 +68,10 @@ namespace FenvaRex.Domain.Models
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-
+                _marketPrice.AdjustPriceValue = value;
             }
         }
 
-        /// <summary>
-        /// Takes a nullable tolerance, so null is an accepted argument.
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public void UpdatePriceTolerance(decimal? priceTolerance)
-        {
-
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public void Update(IMarket market)
-        {
-
-        }
 
         /// <summary>
         /// Pairs with StopListening; the callback receives each MarketPrice change.
@@ -191,17 +79,37 @@ namespace FenvaRex.Domain.Models
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ListenForChanges(Action<MarketPrice> onDataChanged)
         {
-
+            _onDataChanged = onDataChanged;
+            ValueChanged += FakeOnPriceChanged;
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void StopListening()
         {
-
+            ValueChanged -= FakeOnPriceChanged;
+            _onDataChanged = null;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void FakeOnPriceChanged(object sender, PriceChange change)
         {
+            _marketPrice.Update(change);
+            _onDataChanged?.Invoke(_marketPrice);
+            _marketPriceChanged?.Invoke(this, new MarketPriceEventArgs(_marketPrice));
+        }
+
+        private Action<MarketPrice> _onDataChanged;
+
+        int IMarket.Id => Id;
+
+        public MarketPrice MarketPrice => _marketPrice;
+
+        public bool HasPrice => _marketPrice != null;
+
+        protected override IMarket Entity => this;
+
+        public bool IsSubscriptionEquivalent(IMarket entity)
+        {
+            return entity != null && entity.Id == Id;
         }
     }
 }

@@ -10,6 +10,13 @@ namespace FenvaRex.Domain.Models
     using FenvaRex.Domain.Models.Subscriptions.Base;
     using FenvaRex.Domain.Extensions;
     using System.Runtime.CompilerServices;
+    using FenvaRex.Domain.Calculators.Interfaces;
+    using FenvaRex.Domain.Factories.Interfaces;
+    using FenvaRex.Domain.Values;
+    using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
+    using OrderStatus = FenvaRex.Domain.Enums.OrderStatus;
+    using OrderApplicability = FenvaRex.Domain.Enums.OrderApplicability;
+    using PositionMethod = FenvaRex.Domain.Enums.PositionMethod;
 
     /// <summary>
     /// An order whose base class publishes distance changes together with market status.
@@ -20,19 +27,64 @@ namespace FenvaRex.Domain.Models
         /// Write-only: callers can assign the underlying direction but can never read it from this
         /// type.
         /// </summary>
+        private Direction _underlyingDirection;
+        private Direction _direction;
+        private Guid? _transactionId;
+        private readonly IFormattedDecimalFactory _formattedDecimalFactory;
+        private readonly IDistanceAwayCalculator _distanceAwayCalculator;
+
+        public Order(IMarket market, OrderStatus? orderStatus, OrderV2Type type, long orderId, IFormattedDecimal quantity,
+            IFormattedDecimal triggerPrice, decimal? underlyingTriggerPrice, Direction direction, bool isAssociated, bool isGuaranteed,
+            DateTime createdAt, IFormattedDecimal trailingDistance, OrderApplicability applicability, DateTime? expiryDateTimeUtc,
+            PositionMethod? positionMethod, IOrder stopOrder, IOrder limitOrder, string reference, string orderReference,
+            Guid? transactionId, IFormattedDecimal originalQuantity, IFormattedDecimalFactory formattedDecimalFactory,
+            IDistanceAwayCalculator distanceAwayCalculator, ITaskFactory taskFactory, TimeSpan subscriptionDelay)
+            : base(market, type, orderId, createdAt, stopOrder, limitOrder, reference, orderReference, taskFactory, subscriptionDelay)
+        {
+            OrderStatus = orderStatus;
+            Quantity = quantity;
+            TriggerPrice = triggerPrice;
+            UnderlyingTriggerPrice = underlyingTriggerPrice;
+            _direction = direction;
+            _underlyingDirection = direction;
+            IsAssociated = isAssociated;
+            IsGuaranteed = isGuaranteed;
+            TrailingDistance = trailingDistance;
+            Applicability = applicability;
+            ExpiryDateTimeUtc = expiryDateTimeUtc;
+            PositionMethod = positionMethod;
+            _transactionId = transactionId;
+            OriginalQuantity = originalQuantity;
+            _formattedDecimalFactory = formattedDecimalFactory;
+            _distanceAwayCalculator = distanceAwayCalculator;
+        }
+
+        public decimal? UnderlyingTriggerPrice { get; }
+        public bool IsAssociated { get; }
+        public bool IsGuaranteed { get; }
+        public IFormattedDecimal TrailingDistance { get; }
+        public OrderApplicability Applicability { get; }
+        public DateTime? ExpiryDateTimeUtc { get; }
+        public PositionMethod? PositionMethod { get; }
+        public Money? Commission { get; set; }
+        public Money? Tax { get; set; }
+
         public Direction UnderlyingDirection
         {
+            get => _underlyingDirection;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
-
+                _underlyingDirection = value;
             }
         }
         public Direction Direction
         {
+            get => _direction;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                _direction = value;
             }
         }
         public IFormattedDecimal Quantity { get; [MethodImpl(MethodImplOptions.NoInlining)]
@@ -48,10 +100,32 @@ namespace FenvaRex.Domain.Models
         /// back from here.
         /// </summary>
         public Nullable<Guid> TransactionId { 
+            get => _transactionId;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                _transactionId = value;
             }
+        }
+
+        public IFormattedDecimal GetCurrentPrice(decimal price)
+        {
+            return _formattedDecimalFactory.CreatePrice(price, Market.PriceDecimalPlaces, Market.FractionalPipSuperscriptIndex);
+        }
+
+        public IFormattedDecimal CalculateDistance(decimal price)
+        {
+            return _distanceAwayCalculator.CalculateDistanceAwayInPointsOrPips(TriggerPrice.Value, price);
+        }
+
+        public IOrder Clone()
+        {
+            return (IOrder)MemberwiseClone();
+        }
+
+        public bool IsSubscriptionEquivalent(IOrder entity)
+        {
+            return entity != null && entity.OrderId == OrderId;
         }
 
         /// <summary>
@@ -60,7 +134,10 @@ namespace FenvaRex.Domain.Models
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void UpdateOrder(IFormattedDecimal triggerPrice = null, IFormattedDecimal quantity = null, IFormattedDecimal originalQuantity = null, OrderStatus? orderStatus = null)
         {
-
+            TriggerPrice = triggerPrice ?? TriggerPrice;
+            Quantity = quantity ?? Quantity;
+            OriginalQuantity = originalQuantity ?? OriginalQuantity;
+            OrderStatus = orderStatus ?? OrderStatus;
         }
 
         /// <summary>
@@ -69,7 +146,13 @@ namespace FenvaRex.Domain.Models
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void InvokeBaseChange(object sender, PriceChange priceChange)
         {
-            
+            var price = Market.GetPriceForDirection(Direction);
+            LastValue = new DistanceChangeWithMarketStatus
+            {
+                Distance = CalculateDistance(price),
+                MarketStatusSummary = Market.MarketPrice.MarketStatusSummary
+            };
+            InvokeWrappedValueChange();
         }
     }
 }

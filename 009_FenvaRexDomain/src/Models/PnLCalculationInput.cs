@@ -18,11 +18,11 @@ namespace FenvaRex.Domain.Models
             Direction = direction;
         }
 
-        public IMarket Market { set => _market = Requires.That(value != null, nameof(Market), "must not be null") ? value : value; }
+        public IMarket Market { get => _market; set => _market = Requires.That(value != null, nameof(Market), "must not be null") ? value : value; }
 
         /// <summary>
         /// Direction.Both is rejected because a calculation needs a single side.
         /// </summary>
-        public Direction Direction { set => _direction = Requires.That(value != Direction.Both, nameof(Direction), $"cannot be {Direction.Both}") ? value : value; }
+        public Direction Direction { get => _direction; set => _direction = Requires.That(value != Direction.Both, nameof(Direction), $"cannot be {Direction.Both}") ? value : value; }
     }
 }

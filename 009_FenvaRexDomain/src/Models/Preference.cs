@@ -28,7 +28,7 @@ namespace FenvaRex.Domain.Models
         /// Assigning null fails the check; if Requires.That returns false without throwing, the old
         /// value is kept.
         /// </summary>
-        public T Value { set => _value = Requires.That(!object.ReferenceEquals(value, null), nameof(Value), "must not be null") ? value : _value; }
+        public T Value { get => _value; set => _value = Requires.That(!object.ReferenceEquals(value, null), nameof(Value), "must not be null") ? value : _value; }
 
         public string Key { get; }
     }

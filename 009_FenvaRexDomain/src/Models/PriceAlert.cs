@@ -3,6 +3,7 @@ using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Interfaces;
 using FenvaRex.Domain.Models.Base;
 using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Factories.Interfaces;
 using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
@@ -16,6 +17,30 @@ namespace FenvaRex.Domain.Models
     internal class PriceAlert : SubscriptionWrapper<IMarket, PriceChange, PriceAlertChange>, IPriceAlert
     {
         public event PropertyChangedEventHandler PropertyChanged;
+
+        public PriceAlert(int alertId, IMarket market, ITaskFactory taskFactory, TimeSpan subscriptionDelay)
+            : base(market.SubscriptionManager, taskFactory, subscriptionDelay)
+        {
+            AlertId = alertId;
+            Market = market;
+        }
+
+        public int AlertId { get; }
+
+        public IMarket Market { get; }
+
+        protected override IMarket Entity => Market;
+
+        private void UpdateProperties(PriceAlertChange change)
+        {
+            CurrentPrice = change.CurrentPrice;
+            MarketBuyPrice = change.MarketBuyPrice;
+            MarketSellPrice = change.MarketSellPrice;
+            PriceMoved = change.PriceMoved;
+            Distance = change.Distance;
+            DistanceMoved = change.DistanceMoved;
+            Origin = change.Origin;
+        }
 
         public Direction Direction { [MethodImpl(MethodImplOptions.NoInlining)] set; [MethodImpl(MethodImplOptions.NoInlining)] get; }
         public AlertCriterion Criterion { [MethodImpl(MethodImplOptions.NoInlining)] set; [MethodImpl(MethodImplOptions.NoInlining)] get; }

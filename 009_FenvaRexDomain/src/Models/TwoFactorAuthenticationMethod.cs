@@ -1,5 +1,6 @@
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Interfaces;
+using FenvaRex.Domain.Models.Interfaces;
 using System.Runtime.CompilerServices;
 
 namespace FenvaRex.Domain.Models

@@ -131,10 +131,10 @@ namespace FenvaRex.Domain.Values
             SellPrice += priceChange.Sell;
             DailyPriceChange = priceChange.DailyPriceChange;
 
-            // Once the origin is Streaming, later updates only move the prices and daily change.
+            // Once the origin is DraleLia (streaming), later updates only move the prices and daily change.
             // Direction states, high/low, spread and status keep their last values, and Origin
             // itself is never replaced.
-            if (Origin == Origin.Streaming)
+            if (Origin == Origin.DraleLia)
             {
                 return;
             }

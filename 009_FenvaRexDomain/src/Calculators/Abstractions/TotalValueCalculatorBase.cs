@@ -24,5 +24,15 @@ namespace FenvaRex.Domain.Calculators.Abstractions
         /// </summary>
         private readonly IMoneyFactory _moneyFactory;
         private readonly ICurrencyRepository _currencyRepository;
+    
+
+        /// <summary>
+        /// Shares times the price for the direction, in the market's currency.
+        /// </summary>
+        public virtual Money CalculateTotalValue(IMarket market, Direction direction, decimal numberOfShares)
+        {
+            var value = numberOfShares * market.GetPriceForDirection(direction);
+            return _moneyFactory.Create(value, _currencyRepository.Find(market.MarketCurrencyId));
+        }
     }
 }

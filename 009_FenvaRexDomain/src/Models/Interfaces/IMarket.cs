@@ -105,7 +105,7 @@ namespace FenvaRex.Domain.Models.Interfaces
 		/// this market.
 		/// </summary>
 		[Obsolete("Consider usage of MarketPrice.SetAdjustmentsToPricing method.")]
-        decimal AdjustPriceValue { get; set; }
+        decimal AdjustPriceValue { set; }
 
 		bool SatisfiesMinimumQuantityForOrder(decimal quantity);
 		decimal GetMaxLimitForDirection(Domain.Enums.Direction direction);

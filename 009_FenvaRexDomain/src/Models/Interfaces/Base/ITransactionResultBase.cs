@@ -88,4 +88,11 @@ namespace FenvaRex.Domain.Models.Interfaces.Base
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         decimal? GetTrailingPoints();
     }
+
+    /// <summary>
+    /// A transaction result whose wrapped subscription raises TChange.
+    /// </summary>
+    public interface ITransactionResultBase<TChange> : ITransactionResultBase
+    {
+    }
 }

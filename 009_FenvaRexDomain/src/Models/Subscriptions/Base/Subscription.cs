@@ -14,7 +14,6 @@ namespace FenvaRex.Domain.Models.Subscriptions.Base
     public abstract partial class Subscription<T, TChange> : ISubscription<T, TChange>, IValueChangedRiser<TChange>
         where TChange : IOriginAware
     {
-        protected readonly ITimeSpanProvider TimeSpanProvider;
         private readonly TimeSpan _subscriptionDelay;
         private TChange _lastValue;
         private readonly ISubscriptionManager<T> subscriptionManager;
@@ -30,7 +29,7 @@ namespace FenvaRex.Domain.Models.Subscriptions.Base
         {
             if (isFirstSubscriber)
             {
-                TaskFactory.GetTask(async () =>
+                TaskFactory.CreateAndRun(async () =>
                 {
                     if (_subscribed)
                         return;
@@ -39,8 +38,8 @@ namespace FenvaRex.Domain.Models.Subscriptions.Base
 
                     _subscribed = true;
                     _valueChanged += eventHandler;
-                    SubscriptionManager.SubscribeIntention(Entity);
-                }).StartSynchronously();
+                    SubscriptionManager.Subscribe(Entity);
+                }).Wait();
             }
             else
             {
@@ -54,7 +53,7 @@ namespace FenvaRex.Domain.Models.Subscriptions.Base
         private void UnsubscribeIntention()
         {
             if (_subscribed)
-                SubscriptionManager.UnsubscribeIntention(Entity);
+                SubscriptionManager.Unsubscribe(Entity);
 
             _subscribed = false;
             _valueChanged = null;
@@ -66,18 +65,18 @@ namespace FenvaRex.Domain.Models.Subscriptions.Base
             add
             {
                 // The handler is added on a task, so it is not attached yet when add returns.
-                TaskFactory.GetTask(() =>
+                TaskFactory.CreateAndRun(() =>
                 {
                     bool isFirstSubscriber = _valueChanged == null;
                     SubscribeIntention(value, isFirstSubscriber);
-                }).Start();
+                });
             }
             [MethodImpl(MethodImplOptions.NoInlining)]
             remove
             {
                 // Removing any handler clears every handler and ends the whole subscription, not
                 // only the one given.
-                TaskFactory.GetTask(UnsubscribeIntention).Start();
+                TaskFactory.CreateAndRun(UnsubscribeIntention);
             }
         }
         private event EventHandler<TChange> _valueChanged;
@@ -85,6 +84,12 @@ namespace FenvaRex.Domain.Models.Subscriptions.Base
         void IValueChangedRiser<TChange>.InvokeValueChange(TChange change)
         {
             InvokeValueChanged(change);
+        }
+
+        protected void InvokeValueChanged(TChange change)
+        {
+            LastValue = change;
+            _valueChanged?.Invoke(this, change);
         }
 
         protected abstract T Entity
@@ -98,12 +103,11 @@ namespace FenvaRex.Domain.Models.Subscriptions.Base
             get { return subscriptionManager; }
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected Subscription(ISubscriptionManager<T> subscriptionManager, ITimeSpanProvider timeSpanProvider, ITaskFactory taskFactory)
+        protected Subscription(ISubscriptionManager<T> subscriptionManager, ITaskFactory taskFactory, TimeSpan subscriptionDelay)
         {
-            TimeSpanProvider = timeSpanProvider;
             TaskFactory = taskFactory;
-            // The delay is read once at construction and used for every first subscription.
-            _subscriptionDelay = TimeSpanProvider.GetTimeSpanForDraleliaSubscriptionDelay();
+            // The delay is given once at construction and used for every first subscription.
+            _subscriptionDelay = subscriptionDelay;
             this.subscriptionManager = subscriptionManager;
         }
 
@@ -111,7 +115,7 @@ namespace FenvaRex.Domain.Models.Subscriptions.Base
         {
             get => this._lastValue;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { _lastValue = value; }
+            protected set { _lastValue = value; }
         }
     }
 }
