@@ -1,3 +1,7 @@
+using FenvaRex.Domain.Models;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.ChangesNotifications;
 namespace FenvaRex.Domain.Factories
 {
     #region
@@ -24,5 +28,11 @@ namespace FenvaRex.Domain.Factories
         }
 
         #endregion Constructors
+    
+
+        public IClosePositionRequest Create(IMarket market, Direction direction, int[] positionsIds, decimal quantity, decimal bidPrice, decimal offerPrice, int tradingAccountId, QuoteChange quote, int auditId)
+        {
+            return new ClosePositionRequest(market, direction, positionsIds, quantity, bidPrice, offerPrice, tradingAccountId, quote, auditId);
+        }
     }
 }

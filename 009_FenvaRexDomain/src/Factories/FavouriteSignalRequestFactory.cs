@@ -1,3 +1,5 @@
+using FenvaRex.Domain.Models;
+using FenvaRex.Domain.Models.Interfaces;
 namespace FenvaRex.Domain.Factories
 {
     using FenvaRex.Domain.Factories.Interfaces;
@@ -11,6 +13,12 @@ namespace FenvaRex.Domain.Factories
         [MethodImpl(MethodImplOptions.NoInlining)]
         public FavouriteSignalRequestFactory()
         {
+        }
+    
+
+        public IFavouriteSignalRequest Create(int signalId, int marketId)
+        {
+            return new FavouriteSignalRequest(signalId, marketId);
         }
     }
 }

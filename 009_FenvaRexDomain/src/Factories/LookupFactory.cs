@@ -1,3 +1,5 @@
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Models;
 namespace FenvaRex.Domain.Factories
 {
     using FenvaRex.Domain.Factories.Interfaces;
@@ -16,6 +18,21 @@ namespace FenvaRex.Domain.Factories
         public LookupFactory()
         {
             
+        }
+    
+
+        public ILookup Create(int id, string description, int displayOrder, int? translationTextId, string translationText, bool isActive, bool isAllowed)
+        {
+            return new Lookup
+            {
+                Id = id,
+                Description = description,
+                DisplayOrder = displayOrder,
+                TranslationTextId = translationTextId,
+                TranslationText = translationText,
+                IsActive = isActive,
+                IsAllowed = isAllowed
+            };
         }
     }
 }

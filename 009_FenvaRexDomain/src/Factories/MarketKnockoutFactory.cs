@@ -1,3 +1,6 @@
+using FenvaRex.Domain.Models;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Enums;
 namespace FenvaRex.Domain.Factories
 {
     using System.Runtime.CompilerServices;
@@ -16,6 +19,12 @@ namespace FenvaRex.Domain.Factories
         public MarketKnockoutFactory()
         {
             
+        }
+    
+
+        public IMarketKnockout Create(string bullBear, decimal? knockoutIncrement, KnockoutDistanceUnits knockoutIncrementUnits, int knockoutLevels, decimal? knockoutMinDistance, KnockoutDistanceUnits knockoutMinDistanceUnits, int pairedMarket)
+        {
+            return new MarketKnockout(bullBear, knockoutIncrement, knockoutIncrementUnits, knockoutLevels, knockoutMinDistance, knockoutMinDistanceUnits, pairedMarket);
         }
     }
 }

@@ -1,3 +1,6 @@
+using FenvaRex.Domain.Models;
+using FenvaRex.Domain.Models.Interfaces;
+using System.Collections.Generic;
 namespace FenvaRex.Domain.Factories
 {
     using FenvaRex.Domain.Factories.Interfaces;
@@ -11,6 +14,12 @@ namespace FenvaRex.Domain.Factories
         [MethodImpl(MethodImplOptions.NoInlining)]
         public MarketTagFactory()
         {
+        }
+    
+
+        public IMarketTag Create(int marketTagId, string name, int? weighting, IList<IMarketTag> children)
+        {
+            return new MarketTag(marketTagId, name, weighting, children);
         }
     }
 }

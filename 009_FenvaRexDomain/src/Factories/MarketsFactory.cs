@@ -1,3 +1,7 @@
+using FenvaRex.Domain.Models;
+using FenvaRex.Domain.Models.Interfaces.Aggregates;
+using FenvaRex.Domain.Models.Interfaces;
+using System.Collections.Generic;
 namespace FenvaRex.Domain.Factories
 {
     using System.Runtime.CompilerServices;
@@ -13,6 +17,12 @@ namespace FenvaRex.Domain.Factories
         public MarketsFactory()
         {
             
+        }
+    
+
+        public IMarketsAggregate Create(IList<IMarket> markets)
+        {
+            return new MarketsAggregate(markets);
         }
     }
 }

@@ -1,3 +1,5 @@
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Models;
 namespace FenvaRex.Domain.Factories
 {
     using System.Runtime.CompilerServices;
@@ -36,9 +38,30 @@ namespace FenvaRex.Domain.Factories
         [MethodImpl(MethodImplOptions.NoInlining)]
         public MoneyFactory(ICurrencyRepository currencyRepository)
         {
-         
+            _currencyRepository = currencyRepository;
         }
 
         #endregion Constructors
+    
+
+        public Money Create(decimal value, ICurrency currency)
+        {
+            return new Money(value, currency);
+        }
+
+        public Money Create(decimal value, string currencyIso)
+        {
+            return new Money(value, _currencyRepository.Find(currencyIso));
+        }
+
+        public Money Create(decimal value, int currencyId)
+        {
+            return new Money(value, _currencyRepository.Find(currencyId));
+        }
+
+        public Money CreateZero(int? currencyId = null)
+        {
+            return new Money(decimal.Zero, currencyId.HasValue ? _currencyRepository.Find(currencyId.Value) : null);
+        }
     }
 }

@@ -1,3 +1,6 @@
+using FenvaRex.Domain.Models;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Enums;
 namespace FenvaRex.Domain.Factories
 {
     using FenvaRex.Domain.Factories.Interfaces;
@@ -14,6 +17,12 @@ namespace FenvaRex.Domain.Factories
         public OrderActionFactory()
         {
             
+        }
+    
+
+        public IOrderAction Create(int actionedOrderId, int actioningOrderId, decimal quantity, decimal profitAndLoss, string profitAndLossCurrency, OrderActionType orderActionType)
+        {
+            return new OrderAction(actionedOrderId, actioningOrderId, quantity, profitAndLoss, profitAndLossCurrency, orderActionType);
         }
     }
 }

@@ -1,3 +1,7 @@
+using FenvaRex.Domain.Models;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
+using FenvaRex.Domain.Models.Interfaces;
+using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Factories.Interfaces;
@@ -14,6 +18,12 @@ namespace FenvaRex.Domain.Factories
         public PlaceOrderResponseFactory()
         {
 
+        }
+    
+
+        public IPlaceOrderResponse Create(Guid? requestId, PlaceOrderStatus placeOrderStatus, string reason)
+        {
+            return new PlaceOrderResponse(requestId, placeOrderStatus, reason);
         }
     }
 }

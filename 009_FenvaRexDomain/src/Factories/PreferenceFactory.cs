@@ -1,3 +1,4 @@
+using FenvaRex.Domain.Models;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Factories.Interfaces;
@@ -14,6 +15,12 @@ namespace FenvaRex.Domain.Factories
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PreferenceFactory()
         {
+        }
+    
+
+        public IPreference<T> Create(string key, T value)
+        {
+            return new Preference<T>(key, value);
         }
     }
 }

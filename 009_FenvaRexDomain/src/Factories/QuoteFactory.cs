@@ -1,3 +1,4 @@
+using FenvaRex.Domain.Models;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Factories.Interfaces;
@@ -16,5 +17,11 @@ namespace FenvaRex.Domain.Factories
 
         }
        
+    
+
+        public IQuote Create(int quoteId, int status, int statusReason, string statusTranslated, string statusReasonTranslated, string statusReasonDescription)
+        {
+            return new Quote(quoteId, status, statusReason, statusTranslated, statusReasonTranslated, statusReasonDescription);
+        }
     }
 }

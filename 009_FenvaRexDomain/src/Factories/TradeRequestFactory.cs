@@ -1,3 +1,6 @@
+using FenvaRex.Domain.Models;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.ChangesNotifications;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Factories.Interfaces;
@@ -16,6 +19,12 @@ namespace FenvaRex.Domain.Factories
         public TradeRequestFactory()
         {
 
+        }
+    
+
+        public ITradeRequest Create(IMarket market, Direction direction, decimal quantity, PositionMethod positionMethod, ILimitRequest limitRequest, IStopRequest stopRequest, IStopRequest knockoutRequest, bool autoRollover, QuoteChange quote = null, string source = null, string orderReference = null)
+        {
+            return new TradeRequest(market, direction, quantity, positionMethod, limitRequest, stopRequest, knockoutRequest, autoRollover, quote, source, orderReference);
         }
     }
 }

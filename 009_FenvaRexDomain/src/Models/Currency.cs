@@ -21,7 +21,10 @@ namespace FenvaRex.Domain.Models
             public int DecimalDigits { get; }
             public string Symbol { get; }
             public string ShortSymbol { get; }
-        }
+        
+
+            public bool Equals(ICurrency other) => ReferenceEquals(this, other);
+    }
 
         /// <summary>
         /// Shared single instance; compare against it to detect a missing currency.
@@ -62,5 +65,12 @@ namespace FenvaRex.Domain.Models
         /// </summary>
         public string Symbol => _currencySymbolService.GetSymbolForCurrency(this);
         public string ShortSymbol => _currencySymbolService.GetShortSymbolForCurrency(this);
+    
+
+        public bool Equals(ICurrency other) => other != null && other.Id == Id;
+
+        public override bool Equals(object obj) => Equals(obj as ICurrency);
+
+        public override int GetHashCode() => Id;
     }
 }

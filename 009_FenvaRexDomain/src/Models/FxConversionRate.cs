@@ -1,3 +1,4 @@
+using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models.Interfaces;
 
 namespace FenvaRex.Domain.Models
@@ -57,6 +58,37 @@ namespace FenvaRex.Domain.Models
             _marketId = marketId;
             _bid = bid;
             _offer = offer;
+        }
+    
+
+        /// <summary>
+        /// A buy converts at the offer, a sell at the bid.
+        /// </summary>
+        private decimal? GetRate(Direction direction) => direction == Direction.Buy ? _offer : _bid;
+
+        public bool IsConversionRateAvailable(Direction direction)
+        {
+            return GetRate(direction).HasValue;
+        }
+
+        public bool HasCurrency(int currencyId)
+        {
+            return currencyId == _fromCurrencyId || currencyId == _toCurrencyId;
+        }
+
+        /// <summary>
+        /// The rate into the given currency; converting the other way round uses the inverse rate.
+        /// </summary>
+        public decimal GetConversionRateToCurrency(Direction direction, int toCurrencyId)
+        {
+            var rate = GetRate(direction).Value;
+            return toCurrencyId == _toCurrencyId ? rate : 1 / rate;
+        }
+
+        public decimal GetConversionRateFromCurrency(Direction direction, int fromCurrencyId)
+        {
+            var rate = GetRate(direction).Value;
+            return fromCurrencyId == _fromCurrencyId ? rate : 1 / rate;
         }
     }
 }

@@ -9,10 +9,10 @@ using System.Threading.Tasks;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Interfaces.Plugins;
 using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Models.Enums;
 using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Domain.Validators;
 using NLog;
-using StatusType = FenvaRex.Domain.Enums.StatusType;
 
 #endregion
 
@@ -205,6 +205,7 @@ namespace FenvaRex.Domain.Models {
         /// the lazy load.
         /// </summary>
         public IUserAccountInformation LoggedInAccountInformation {
+            get { return v_accountInformation; }
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { v_accountInformation = value; }
         }
@@ -284,7 +285,7 @@ namespace FenvaRex.Domain.Models {
         /// Order matters: SessionId must be set before RefreshCurrentTradingAccount, because that
         /// step uses the session to establish the client account.
         /// </summary>
-        private async Task<IAuthenticationDetails> Authenticate(CancellationToken cancellationToken) {
+        public async Task<IAuthenticationDetails> Authenticate(CancellationToken cancellationToken = default) {
             var tokenResponse = await _domainAuthenticationPlugin.AuthenticateWithUsernameAndPassword(v_username, v_password);
 
             AnotarLogger.Trace(() => string.Concat("_domainAuthenticationPlugin.AuthenticateWithUsernameAndPassword: ", v_username));
@@ -327,6 +328,25 @@ namespace FenvaRex.Domain.Models {
         /// <summary>
         /// The logger is created once per type, before any instance can use it in Authenticate.
         /// </summary>
+        public async Task<bool> Logout() {
+            var loggedOut = await _domainAuthenticationPlugin.Logout(v_username);
+            SessionId = null;
+            return loggedOut;
+        }
+
+        /// <summary>
+        /// The id of the current client account's trading account of the given type.
+        /// </summary>
+        public int GetTradingAccountId(AccountType accountType) {
+            return AccountInformation.AllTradingAccounts
+                .First(account => account.ClientAccountId == CurrentClientAccountId && account.TradingAccountType == accountType)
+                .TradingAccountId;
+        }
+
+        public int? GetCurrentAccountOperatorId() {
+            return AccountInformation?.AccountOperatorId;
+        }
+
         static User() {
             AnotarLogger = LogManager.GetLogger("AnotarLogger");
         }
@@ -385,6 +405,7 @@ namespace FenvaRex.Domain.Models {
             }
 
             public IUserAccountInformation LoggedInAccountInformation {
+                get { return v_accountInformation; }
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 set { }
             }
@@ -450,6 +471,14 @@ namespace FenvaRex.Domain.Models {
 
             [MethodImpl(MethodImplOptions.NoInlining)]
             public void RefreshRoles() {}
+
+            public Task<IAuthenticationDetails> Authenticate(CancellationToken cancellationToken = default) => Task.FromResult<IAuthenticationDetails>(null);
+
+            public Task<bool> Logout() => Task.FromResult(false);
+
+            public int GetTradingAccountId(AccountType accountType) => 0;
+
+            public int? GetCurrentAccountOperatorId() => null;
         }
 
     }

@@ -1,3 +1,5 @@
+using FenvaRex.Domain.Models;
+using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
@@ -26,6 +28,28 @@ namespace FenvaRex.Domain.Utilities
             _fxConversionRepository = fxConversionRepository;
             _moneyFactory = moneyFactory;
             _currencyRepository = currencyRepository;
+        }
+    
+
+        /// <summary>
+        /// Profit and loss comes in the market's currency and is reported in the account currency
+        /// when a conversion rate is known; a missing value is zero.
+        /// </summary>
+        public Money Convert(decimal? profitAndLoss, IPnLCalculationInput pnlCalculationInput)
+        {
+            var market = pnlCalculationInput.Market;
+            var accountCurrency = _currencyRepository.FindAccountCurrency();
+            var rate = _fxConversionRepository.Find(market.MarketCurrencyId, accountCurrency.Id, pnlCalculationInput.Direction);
+            return rate.HasValue
+                ? _moneyFactory.Create((profitAndLoss ?? 0) * rate.Value, accountCurrency)
+                : _moneyFactory.Create(profitAndLoss ?? 0, market.MarketCurrencyId);
+        }
+
+        public decimal? ConvertBack(decimal convertedProfitAndLoss, IPnLCalculationInput pnlCalculationInput)
+        {
+            var accountCurrency = _currencyRepository.FindAccountCurrency();
+            var rate = _fxConversionRepository.Find(pnlCalculationInput.Market.MarketCurrencyId, accountCurrency.Id, pnlCalculationInput.Direction);
+            return rate.HasValue ? convertedProfitAndLoss / rate.Value : null;
         }
     }
 }

@@ -40,7 +40,11 @@ namespace FenvaRex.Domain.Interfaces.Validators
             int marketPrecision,
             IPosition transactionResult)
         {
-            
+            Market = market;
+            _direction = direction;
+            IsHedgeSelected = isHedgeSelected;
+            MarketPrecision = marketPrecision;
+            TransactionResult = transactionResult;
         }
 
         /// <summary>
@@ -54,17 +58,18 @@ namespace FenvaRex.Domain.Interfaces.Validators
         public decimal? Quantity { get; }
 
         /// <summary>
-        /// Sets the direction.
+        /// Gets or sets the direction.
         /// </summary>
         public Direction Direction 
         { 
-            // Direction has a setter but no getter, so a caller can assign the direction through
-            // this type but cannot read it back from it. The value is kept in the private
+            // The value is kept in the private
             // _direction field, separate from the values that are fixed in the constructor:
             // market, hedge selection, market precision and transaction result.
             [MethodImpl(MethodImplOptions.NoInlining)]
+            get => _direction;
             set
             {
+                _direction = value;
                 
             }
         }

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Collections.Generic;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Models.Interfaces.Aggregates;
@@ -15,6 +16,25 @@ namespace FenvaRex.Domain.Models.Aggregates
         public MarketsAggregate(IList<IMarket> markets)
         {
             _markets = new List<IMarket>(markets);
+        }
+    
+
+        public IMarket GetMarketById(int id)
+        {
+            return _markets.FirstOrDefault(market => market.Id == id);
+        }
+
+        public IList<IMarket> GetMarkets()
+        {
+            return _markets;
+        }
+
+        /// <summary>
+        /// Markets by weighting (unweighted last), then by name.
+        /// </summary>
+        public IList<IMarket> GetSortedMarkets()
+        {
+            return _markets.OrderBy(market => market.Weighting ?? int.MaxValue).ThenBy(market => market.Name).ToList();
         }
     }
 }

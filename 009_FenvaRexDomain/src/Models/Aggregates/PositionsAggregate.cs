@@ -217,5 +217,16 @@ namespace FenvaRex.Domain.Models.Aggregates
         #endregion Private Methods
 
         #endregion
+    
+
+        public IList<IPosition> GetBuyPositions()
+        {
+            return Positions.Where(position => position.Direction == Direction.Buy).ToList();
+        }
+
+        public IList<IPosition> GetSellPositions()
+        {
+            return Positions.Where(position => position.Direction == Direction.Sell).ToList();
+        }
     }
 }

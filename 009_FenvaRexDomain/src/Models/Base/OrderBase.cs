@@ -13,7 +13,7 @@ namespace FenvaRex.Domain.Models.Base
     /// Common part of orders and positions: the market they stand on (whose price changes they wrap),
     /// their identity, and their attached stop and limit orders.
     /// </summary>
-    internal abstract class OrderBase<TChange> : SubscriptionWrapper<IMarket, PriceChange, TChange>, ITransactionResultBase<TChange>
+    internal abstract class OrderBase<TChange> : SubscriptionWrapper<IMarket, PriceChange, TChange>
     {
         protected OrderBase(IMarket market, OrderV2Type type, long orderId, DateTime createdAt, IOrder stopOrder, IOrder limitOrder,
             string reference, string orderReference, ITaskFactory taskFactory, TimeSpan subscriptionDelay)
