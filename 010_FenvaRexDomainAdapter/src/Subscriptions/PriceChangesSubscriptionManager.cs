@@ -9,6 +9,15 @@ using FenvaRex.Domain.Repositories.Interfaces;
 using SOLRIRO.FenvaRex.Common;
 using SOLRIRO.FenvaRex.Services.Dralelia.DTO;
 using SOLRIRO.FenvaRex.Services.Dralelia.Factories.Interfaces;
+using System;
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Services.Interfaces;
+using FenvaRex.Domain.Adapter.Factories.Interfaces;
+using SOLRIRO.FenvaRex.Services.Dralelia.Interfaces;
+using SOLRIRO.FenvaRex.Services.Dralelia.LsTableSubscriptionData.Interfaces;
+using SOLRIRO.FenvaRex.Endpoints.Mocks;
+using SOLRIRO.Mocks.AppIntegration.Services.Interfaces;
+using MapsterMapper;
 
 namespace FenvaRex.Domain.Adapter.Subscriptions
 {
@@ -23,6 +32,25 @@ namespace FenvaRex.Domain.Adapter.Subscriptions
     {
         private readonly IPriceLsTableSubscriptionDataFactory _priceLsTableSubscriptionDataFactory;
 
+        public PriceChangesSubscriptionManager(
+            IStreamingClient streamingClient,
+            IMapper mapper,
+            ITimeSpanProvider timeSpanProvider,
+            ITaskFactory taskFactory,
+            IMockApiAndLsService mockApiAndLsService,
+            Lazy<IMockServerEndpoint> mockServerEndpoint,
+            ISnapshotContainerFactory snapshotContainerFactory,
+            IPriceLsTableSubscriptionDataFactory priceLsTableSubscriptionDataFactory)
+            : base(streamingClient, mapper, timeSpanProvider, taskFactory, mockApiAndLsService, mockServerEndpoint, snapshotContainerFactory)
+        {
+            _priceLsTableSubscriptionDataFactory = priceLsTableSubscriptionDataFactory;
+        }
+
+        protected override ILsTableSubscriptionData CreateLsTableSubscriptionData(IMarket subscription) =>
+            _priceLsTableSubscriptionDataFactory.Create(subscription.Id, dto => ValueUpdated(subscription, dto));
+
+        protected override int[] GetUnsubscribingIds(IMarket entity) => new[] { entity.Id };
+
 
 
         /// <summary>
@@ -31,13 +59,20 @@ namespace FenvaRex.Domain.Adapter.Subscriptions
         /// </summary>
         protected override void SetInitialValueFromSnapshot(IMarket entity)
         {
+            if (LastValues.TryGetValue(entity.Id, out var snapshot))
+                entity.InvokeValueChange(snapshot);
         }
 
         /// <summary>
         /// Applies one streamed price change to the market after the snapshot has been applied.
         /// </summary>
+        /// <summary>
+        /// The change is kept as the market's snapshot, for markets subscribing later.
+        /// </summary>
         protected override void AssignValue(IMarket entity, PriceChange valueChange)
         {
+            LastValues[entity.Id] = valueChange;
+            entity.InvokeValueChange(valueChange);
         }
     }
 }

@@ -34,6 +34,12 @@ namespace FenvaRex.Domain.Adapter.Subscriptions.Base
             set => _lastValueUpdate = value;
         }
 
+        public IEnumerable<TEntity> SubscribedEntities => Subscribers.Keys;
+
         private ConcurrentDictionary<TEntity, byte> Subscribers => _subscribers;
+
+        public void AddSubscriber(TEntity entity) => Subscribers.TryAdd(entity, 0);
+
+        public void RemoveSubscriber(TEntity entity) => Subscribers.TryRemove(entity, out _);
     }
 }

@@ -35,7 +35,7 @@ namespace FenvaRex.Domain.Adapter.Subscriptions.Base
         /// <summary>
         /// Keyed by the entity's equivalence key, so equivalent entities share a single stream.
         /// </summary>
-        protected readonly ConcurrentDictionary<object, SubscriptionEntity<T, TDto>> Subscriptions;
+        protected readonly ConcurrentDictionary<T, SubscriptionEntity<T, TDto>> Subscriptions;
 
         private readonly IStreamingClient _streamingClient;
         private readonly IMapper _mapper;
@@ -71,7 +71,7 @@ namespace FenvaRex.Domain.Adapter.Subscriptions.Base
             // Hooked up in the constructor, so the manager hears about cleanup for its whole
             // lifetime.
             _streamingClient.SubscriptionsCleaned += StreamingClientOnSubscriptionsCleaned;
-            Subscriptions = new ConcurrentDictionary<object, SubscriptionEntity<T, TDto>>();
+            Subscriptions = new ConcurrentDictionary<T, SubscriptionEntity<T, TDto>>(new SubscriptionEquivalenceComparer<T>());
             _mockServerEndpoint = mockServerEndpoint;
             _mockApiAndLsService = mockApiAndLsService;
         }
@@ -92,10 +92,11 @@ namespace FenvaRex.Domain.Adapter.Subscriptions.Base
             // Fast path without the lock. The check is repeated under the lock in
             // CreateNewSubscription, because another thread may add the key between the two
             // checks.
-            if (Subscriptions.TryGetValue(entity.GetEquivalenceComparer(), out var subscription))
+            if (Subscriptions.TryGetValue(entity, out var subscription))
             {
                 // The existing stream is kept; the entity's current state becomes the last known
                 // value.
+                subscription.AddSubscriber(entity);
                 subscription.LastValueUpdate = _mapper.Map<TDto>(entity);
             }
             else
@@ -114,6 +115,9 @@ namespace FenvaRex.Domain.Adapter.Subscriptions.Base
 
         public void UnsubscribeAll()
         {
+            foreach (var subscription in Subscriptions.Values)
+                _streamingClient.RemoveSubscription(subscription.LSTableSubscriptionData);
+            Subscriptions.Clear();
         }
 
         private void CreateNewSubscription(T entity)
@@ -122,38 +126,80 @@ namespace FenvaRex.Domain.Adapter.Subscriptions.Base
             {
                 // Second check under the lock, so two threads subscribing at once cannot open
                 // duplicate streams for the same key.
-                if (Subscriptions.TryGetValue(entity.GetEquivalenceComparer(), out var subscription))
+                if (Subscriptions.TryGetValue(entity, out var subscription))
                 {
+                    subscription.AddSubscriber(entity);
                     subscription.LastValueUpdate = _mapper.Map<TDto>(entity);
                 }
                 else
                 {
                     var newLsTableSubscriptionData = CreateLsTableSubscriptionData(entity);
 
-                    // The handler captures the entity that created the stream, so updates are
-                    // routed to it on behalf of all sharers.
-                    newLsTableSubscriptionData.DataUpdated += (sender, args) => ValueUpdated(entity, args.draleliaDataStructure);
+                    // The subscription data is created with an update action that captures the
+                    // entity that created the stream, so updates are routed to it on behalf of all
+                    // sharers.
                     var subscriptionEntity = new SubscriptionEntity<T, TDto>(newLsTableSubscriptionData);
+                    subscriptionEntity.AddSubscriber(entity);
               
                     // Added to the dictionary before streaming starts, so an early update finds
                     // the entry present.
-                    Subscriptions.TryAdd(entity.GetEquivalenceComparer(), subscriptionEntity);
+                    Subscriptions.TryAdd(entity, subscriptionEntity);
 
-                    _streamingClient.Subscribe(subscriptionEntity.LSTableSubscriptionData);
+                    _streamingClient.AddSubscription(subscriptionEntity.LSTableSubscriptionData);
                 }
             }
         }
 
         public virtual void Unsubscribe(T entity)
         {
+            if (!Subscriptions.TryGetValue(entity, out var subscription))
+                return;
+
+            subscription.RemoveSubscriber(entity);
+            if (subscription.ContainsAnySubscribers)
+                return;
+
+            // The stream is dropped only after the waiting period, and only if nobody subscribed
+            // again meanwhile.
+            _ = Task.Delay(_waitingPeriodBeforeRemovingSubscription).ContinueWith(_ =>
+                Policy.HandleResult(false)
+                    .WaitAndRetry(TryRemoveSubscriptionRetryCount, attempt => TimeSpan.FromMilliseconds(SubscriptionRemoveRetryDelayMs))
+                    .Execute(() => TryRemoveSubscription(entity, subscription)));
         }
 
+        private bool TryRemoveSubscription(T entity, SubscriptionEntity<T, TDto> subscription)
+        {
+            lock (_subscriptionLock)
+            {
+                if (subscription.ContainsAnySubscribers || !Subscriptions.TryGetValue(entity, out var current) || current != subscription)
+                    return true;
+                if (!Subscriptions.TryRemove(entity, out _))
+                    return false;
+                _streamingClient.RemoveSubscription(subscription.LSTableSubscriptionData);
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// The streaming client has dropped every table, so the streams kept here are gone too.
+        /// </summary>
         protected virtual void StreamingClientOnSubscriptionsCleaned(object sender, EventArgs e)
         {
+            Subscriptions.Clear();
         }
 
+        /// <summary>
+        /// Maps the streamed DTO once and assigns it to every entity sharing the stream.
+        /// </summary>
         protected void ValueUpdated(T subscription, TDto dto)
         {
+            if (!Subscriptions.TryGetValue(subscription, out var subscriptionEntity))
+                return;
+
+            subscriptionEntity.LastValueUpdate = dto;
+            var valueChange = _mapper.Map<TAdapted>(dto);
+            foreach (var entity in subscriptionEntity.SubscribedEntities)
+                AssignValue(entity, valueChange);
         }
     }
 }

@@ -13,6 +13,8 @@ using Newtonsoft.Json;
 using NLog;
 using SOLRIRO.Mocks.AppIntegration.Services.Interfaces;
 using SOLRIRO.Mocks.DataProviders.Responses.Enums;
+using FenvaRex.Domain.Adapter.Factories.Interfaces;
+using SOLRIRO.FenvaRex.Services.Dralelia.Interfaces;
 
 
 namespace FenvaRex.Domain.Adapter.Subscriptions.Base
@@ -32,6 +34,21 @@ namespace FenvaRex.Domain.Adapter.Subscriptions.Base
         protected readonly ISnapshotContainer<TAdapted> LastValues;
         private readonly List<T> _alreadyUpdatedEntities;
 
+        protected SubscriptionManagerWithSnapshotsBase(
+            IStreamingClient streamingClient,
+            IMapper mapper,
+            ITimeSpanProvider timeSpanProvider,
+            ITaskFactory taskFactory,
+            IMockApiAndLsService mockApiAndLsService,
+            Lazy<IMockServerEndpoint> mockServerEndpoint,
+            ISnapshotContainerFactory snapshotContainerFactory,
+            IUserRepository userRepository = null)
+            : base(streamingClient, mapper, timeSpanProvider, taskFactory, mockApiAndLsService, mockServerEndpoint, userRepository)
+        {
+            LastValues = snapshotContainerFactory.Create<TAdapted>(TimeSpan.FromSeconds(DefaultSnapshotLifetimeInSeconds));
+            _alreadyUpdatedEntities = new List<T>();
+        }
+
         protected abstract int[] GetUnsubscribingIds(T entity);
         protected abstract void SetInitialValueFromSnapshot(T entity);
         
@@ -45,6 +62,9 @@ namespace FenvaRex.Domain.Adapter.Subscriptions.Base
 
         public override void Unsubscribe(T entity)
         {
+            // Snapshots of the ids the entity leaves are kept one more lifetime, then replaced.
+            foreach (var id in GetUnsubscribingIds(entity))
+                LastValues.MarkAsExpiring(id);
             base.Unsubscribe(entity);
         }
 
@@ -55,6 +75,7 @@ namespace FenvaRex.Domain.Adapter.Subscriptions.Base
         protected override void StreamingClientOnSubscriptionsCleaned(object sender, EventArgs e)
         {
             base.StreamingClientOnSubscriptionsCleaned(sender, e);
+            LastValues.Clear();
         }
     }
 }
