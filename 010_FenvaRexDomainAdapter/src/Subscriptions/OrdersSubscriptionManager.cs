@@ -9,6 +9,16 @@ using FenvaRex.Domain.Repositories.Interfaces;
 using SOLRIRO.FenvaRex.Common;
 using SOLRIRO.FenvaRex.Services.Dralelia.DTO;
 using SOLRIRO.FenvaRex.Services.Dralelia.Factories.Interfaces;
+using System;
+using System.Linq;
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Services.Interfaces;
+using FenvaRex.Domain.Adapter.Factories.Interfaces;
+using SOLRIRO.FenvaRex.Services.Dralelia.Interfaces;
+using SOLRIRO.FenvaRex.Services.Dralelia.LsTableSubscriptionData.Interfaces;
+using SOLRIRO.FenvaRex.Endpoints.Mocks;
+using SOLRIRO.Mocks.AppIntegration.Services.Interfaces;
+using MapsterMapper;
 
 namespace FenvaRex.Domain.Adapter.Subscriptions
 {
@@ -25,12 +35,39 @@ namespace FenvaRex.Domain.Adapter.Subscriptions
 
         private readonly IUserRepository _userRepository;
 
+        public OrdersSubscriptionManager(
+            IStreamingClient streamingClient,
+            IMapper mapper,
+            ITimeSpanProvider timeSpanProvider,
+            ITaskFactory taskFactory,
+            IMockApiAndLsService mockApiAndLsService,
+            Lazy<IMockServerEndpoint> mockServerEndpoint,
+            ISnapshotContainerFactory snapshotContainerFactory,
+            IOrdersLsTableSubscriptionDataFactory ordersLsTableSubscriptionDataFactory,
+            IUserRepository userRepository)
+            : base(streamingClient, mapper, timeSpanProvider, taskFactory, mockApiAndLsService, mockServerEndpoint, snapshotContainerFactory, userRepository)
+        {
+            _ordersLsTableSubscriptionDataFactory = ordersLsTableSubscriptionDataFactory;
+            _userRepository = userRepository;
+        }
+
+        protected override ILsTableSubscriptionData CreateLsTableSubscriptionData(IActiveOrdersSubscription subscription) =>
+            _ordersLsTableSubscriptionDataFactory.Create(_userRepository.GetUser().CurrentTradingAccount.ClientAccountId,
+                dto => ValueUpdated(subscription, dto));
+
+        /// <summary>
+        /// One stream carries every order, so every kept order snapshot starts expiring.
+        /// </summary>
+        protected override int[] GetUnsubscribingIds(IActiveOrdersSubscription entity) => LastValues.Select(pair => pair.Key).ToArray();
+
         /// <summary>
         /// Runs once with the snapshot, so later changes are applied to a filled model instead of
         /// an empty one.
         /// </summary>
         protected override void SetInitialValueFromSnapshot(IActiveOrdersSubscription entity)
         {
+            foreach (var snapshot in LastValues)
+                entity.InvokeValueChange(snapshot.Value);
         }
 
         /// <summary>
@@ -38,6 +75,8 @@ namespace FenvaRex.Domain.Adapter.Subscriptions
         /// </summary>
         protected override void AssignValue(IActiveOrdersSubscription entity, OrdersChange valueChange)
         {
+            LastValues[valueChange.OrderId] = valueChange;
+            entity.InvokeValueChange(valueChange);
         }
     }
 }
