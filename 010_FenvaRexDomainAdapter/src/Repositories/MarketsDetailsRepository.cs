@@ -39,8 +39,8 @@ namespace FenvaRex.Domain.Adapter.Repositories
         /// Looks up the minimum knockout distance for a market. The value is scoped to the user's
         /// first trading account.
         /// </summary>
-        public async Task<IMarketKnockoutMinDistance> GetMarketKnockoutMinDistance(string marketId,
-            CancellationToken token)
+        public async Task<IMarketKnockoutMinDistance> GetKnockoutMinDistance(string marketId,
+            CancellationToken token = default)
         {
             // The account information is fetched on every call rather than cached here, so each
             // lookup costs an extra request before the market request.
@@ -60,7 +60,7 @@ namespace FenvaRex.Domain.Adapter.Repositories
         /// Returns rates for every market in the response. An empty market list maps to an empty
         /// rate list.
         /// </summary>
-        public async Task<IList<IFxConversionRate>> GetFxConversionRates(CancellationToken token)
+        public async Task<IList<IFxConversionRate>> GetFxConversionRates(CancellationToken token = default)
         {
             var response = await _marketEndpoint.GetFxConversionRates(token);
             var rates = _mapper.Map<IList<IFxConversionRate>>(response.Markets);

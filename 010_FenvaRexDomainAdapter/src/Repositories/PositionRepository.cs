@@ -1,6 +1,7 @@
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Repositories.Interfaces;
 using SOLRIRO.FenvaRex.Common;
+using FenvaRex.Domain.Models.Interfaces;
 
 namespace FenvaRex.Domain.Adapter.Repositories
 {
@@ -24,5 +25,15 @@ namespace FenvaRex.Domain.Adapter.Repositories
         }
 
         #endregion ctor
+
+        /// <summary>
+        /// A position on a DMA market is closed through the DMA trade repository, any other through
+        /// the trade repository.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public Task<ITradeOrder> ClosePosition(IClosePositionRequest closePositionRequest) =>
+            closePositionRequest.Market.IsDMA
+                ? _dmaTradeRepository.CloseTrade(closePositionRequest)
+                : _tradesAndOrdersEndpoint.ClosePosition(closePositionRequest);
     }
 }

@@ -49,7 +49,7 @@ namespace FenvaRex.Domain.Adapter.Repositories
         /// Tags are requested for the default trading account; if there is no signed-in account,
         /// the code passed is null.
         /// </summary>
-        public async Task<IList<IMarketTag>> GetMarketTags()
+        public async Task<IList<IMarketTag>> GetTags()
         {
             var apiInformationTagLookupResponseDTO = await _marketService.GetFenvaRexMarketTags(
                 _userRepository.CurrentTradingAccountCode);

@@ -6,6 +6,7 @@ using System.Threading.Tasks;
 using JetBrains.Annotations;
 using SOLRIRO.FenvaRex.Common;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.Request;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.Response;
 
 namespace FenvaRex.Domain.Adapter.Repositories
@@ -32,23 +33,21 @@ namespace FenvaRex.Domain.Adapter.Repositories
 			_tradesAndOrdersEndpoint = tradesAndOrdersEndpoint;
 		}
 
-		public async Task<ListTradeHistoryResponseDTO> GetListTradeHistory(
+		public async Task<ListTradeHistoryResponseDTO> GetTradeHistoryFromApi(
 			int tradingAccountId,
-			int maxResults,
-			CancellationToken ct)
+			int maxResults = 50,
+			CancellationToken ct = default)
 		{
-			return await _tradesAndOrdersEndpoint.GetListTradeHistory(tradingAccountId, maxResults, ct);
+			return await _tradesAndOrdersEndpoint.ListTradeHistory(tradingAccountId, maxResults, ct);
 		}
 
-		/// <summary>
-		/// Note the parameter order here, page size first, which differs from GetListTradeHistory.
-		/// </summary>
-		public async Task<List<ApiTradeHistoryV2DTO>> GetListTradeHistoryV2(
-			int pageSize,
+		public async Task<List<ApiTradeHistoryV2DTO>> GetTradeHistoryV2FromApi(
 			int clientAccountId,
-			CancellationToken ct)
+			int maxResults = 50,
+			CancellationToken ct = default)
 		{
-			return await _tradesAndOrdersEndpoint.GetListTradeHistoryV2(pageSize, clientAccountId, ct);
+			return await _tradesAndOrdersEndpoint.GetTradeHistoryV2(
+				new GetTradeHistoryV2RequestDTO { ClientAccountId = clientAccountId, PageSize = maxResults }, ct);
 		}
 
 		#endregion
