@@ -15,6 +15,7 @@ using FenvaRex.Domain.Models.Interfaces;
 
 using MapsterMapper;
 using Refit;
+using static FenvaRex.Domain.Adapter.Common.Localization;
 
 namespace FenvaRex.Domain.Adapter.Service
 {

@@ -10,6 +10,8 @@ using SOLRIRO.FenvaRex.Common;
 using SOLRIRO.FenvaRex.Endpoints.Market;
 using SOLRIRO.FenvaRex.Endpoints.Market.DTO.Response;
 using SOLRIRO.FenvaRex.Endpoints.Market.DTO;
+using static FenvaRex.Domain.Adapter.Common.Localization;
+using FenvaRex.Domain.Adapter.Common.Exceptions;
 
 namespace FenvaRex.Domain.Adapter.Service
 {

@@ -10,6 +10,8 @@ using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.Request;
 using IPlaceOrderResponse = FenvaRex.Domain.Models.Interfaces.IPlaceOrderResponse;
 using ISimulateTradeOrderResponse = FenvaRex.Domain.Models.Interfaces.ISimulateTradeOrderResponse;
+using static FenvaRex.Domain.Adapter.Common.Localization;
+using FenvaRex.Domain.Adapter.Common.Exceptions;
 
 namespace FenvaRex.Domain.Adapter.Service
 {

@@ -11,6 +11,8 @@ using FenvaRex.Domain.Models.Enums;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
+using static FenvaRex.Domain.Adapter.Common.Localization;
+using FenvaRex.Domain.Adapter.Exceptions;
 
 namespace FenvaRex.Domain.Adapter.Service
 {
@@ -39,19 +41,19 @@ namespace FenvaRex.Domain.Adapter.Service
             _userRepository = userRepository;
         }
 
-        public int SelectedTradingAccountId { set => _selectedTradingAccountId = value; }
+        public int SelectedTradingAccountId { get => _selectedTradingAccountId; set => _selectedTradingAccountId = value; }
 
         /// <summary>
         /// Has no setter and is never assigned here, so it always returns the enum's default value.
         /// </summary>
-        public AccountType AccountType { get; }
+        public AccountType AccountType => CurrentTradingAccount.TradingAccountType;
 
         /// <summary>
         /// Only accounts with an OperatorId count. Null when no user is logged in.
         /// </summary>
         [CanBeNull]
         public IList<IAccountInformation> TradingAccountsForCurrentlySelectedClientAccount =>
-            User?.UserAccountInformation.Where(x => x.OperatorId != null).ToArray();
+            User?.TradingAccountsForCurrentlySelectedClientAccount;
 
         public IAccountInformation CurrentTradingAccount
         {
@@ -59,17 +61,17 @@ namespace FenvaRex.Domain.Adapter.Service
             {
                 // The cache is only used while its id still matches the selected id, so changing
                 // SelectedTradingAccountId makes the next read look up again.
-                if (_currentTradingAccount != null && _currentTradingAccount.AccountId == _selectedTradingAccountId) return _currentTradingAccount;
+                if (_currentTradingAccount != null && _currentTradingAccount.TradingAccountId == _selectedTradingAccountId) return _currentTradingAccount;
                 var user = User;
 
-                if (user == null || !user.UserAccountInformation.Any())
+                if (user == null || !user.TradingAccountsForCurrentlySelectedClientAccount.Any())
                     throw new CriticalException(localize("Models__Trading_NoMatchingTradingAccount", "No trading account can be found for your username."));
 
                 // Example: if the selected id is 0 and the first account has id 42, the selection
                 // is stored as 42 from now on.
-                _selectedTradingAccountId = _selectedTradingAccountId == 0 ? user.UserAccountInformation.First().AccountId : _selectedTradingAccountId;
+                _selectedTradingAccountId = _selectedTradingAccountId == 0 ? user.TradingAccountsForCurrentlySelectedClientAccount.First().TradingAccountId : _selectedTradingAccountId;
 
-                var currentTradingAccount = user.UserAccountInformation.FirstOrDefault(x => x.AccountId == _selectedTradingAccountId);
+                var currentTradingAccount = user.TradingAccountsForCurrentlySelectedClientAccount.FirstOrDefault(x => x.TradingAccountId == _selectedTradingAccountId);
 
                 if (currentTradingAccount == null)
                 {
@@ -86,13 +88,34 @@ namespace FenvaRex.Domain.Adapter.Service
         {
             get
             {
-                // The username is read from the app data store on every access. A null username
-                // means no user.
-                var username = AMS.AppDataStore.GetAppDataValueForKey<string>(Constants.ApplicationValueKeyPrefix + Constants.AccountUsername);
-                if (username is null) return null;
-                var user = _userRepository.Value.GetUserByUsername(username);
-                return user;
+                // The current user is read from the user repository on every access; no current
+                // user means null.
+                return _userRepository.Value.TryGetUser(out var user) ? user : null;
             }
+        }
+
+        public IUserAccountInformation GetCurrentAccountInformation() => User?.AccountInformation;
+
+        /// <summary>
+        /// Market settings types and account types share their values up to Cash; All and Crypto
+        /// come one later among the account types.
+        /// </summary>
+        public int GetTradingAccountIdFor(MarketSettingsType marketSettingsType) =>
+            GetTradingAccountIdFor(marketSettingsType switch
+            {
+                MarketSettingsType.All => AccountType.All,
+                MarketSettingsType.Crypto => AccountType.Crypto,
+                _ => (AccountType)(int)marketSettingsType
+            });
+
+        public int GetTradingAccountIdFor(AccountType accountType)
+        {
+            var tradingAccounts = TradingAccountsForCurrentlySelectedClientAccount;
+            if (tradingAccounts == null || !tradingAccounts.Any())
+                throw new CriticalException(NoOpenTradingAccountExceptionMessage);
+
+            return tradingAccounts.FirstOrDefault(account => account.TradingAccountType == accountType)?.TradingAccountId
+                   ?? throw new CriticalException(string.Format(NoOpenTradingAccountOfRequestedTypeExceptionMessageFormat, accountType));
         }
 
         public void ClearTradingAccount()

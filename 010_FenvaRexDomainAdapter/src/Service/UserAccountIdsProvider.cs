@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
+using FenvaRex.Domain.Models.Enums;
 
 namespace FenvaRex.Domain.Adapter.Service
 {
@@ -14,14 +15,26 @@ namespace FenvaRex.Domain.Adapter.Service
             _userRepository = userRepository;
         }
 
+        public IList<int> GetTradingAccountIds() =>
+            _userRepository.GetUser().TradingAccountsForCurrentlySelectedClientAccount.Select(account => account.TradingAccountId).ToList();
+
+        public int GetCurrentClientAccountId() => _userRepository.GetUser().CurrentTradingAccount.ClientAccountId;
+
+        /// <summary>
+        /// The first trading account of the type, among those of the selected client account.
+        /// </summary>
+        public int GetTradingAccountId(AccountType accountType) =>
+            _userRepository.GetUser().TradingAccountsForCurrentlySelectedClientAccount
+                .First(account => account.TradingAccountType == accountType).TradingAccountId;
+
         public IEnumerable<int> GetUserAccounts()
         {
-            // Expects a current user. If CurrentUser is null, the access on the next line throws.
-            var user = _userRepository.CurrentUser;
+            // Expects a current user. If there is none, the access on the next line throws.
+            var user = _userRepository.GetUser();
 
             // The ids are computed lazily, so they reflect the account list at the time of
             // enumeration.
-            return user.UserAccountInformation.Select(info => info.AccountId);
+            return user.TradingAccountsForCurrentlySelectedClientAccount.Select(info => info.TradingAccountId);
         }
     }
 }
