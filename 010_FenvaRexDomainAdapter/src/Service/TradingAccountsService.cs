@@ -13,6 +13,7 @@ using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
 using static FenvaRex.Domain.Adapter.Common.Localization;
 using FenvaRex.Domain.Adapter.Exceptions;
+using FenvaRex.Domain.Enums;
 
 namespace FenvaRex.Domain.Adapter.Service
 {
