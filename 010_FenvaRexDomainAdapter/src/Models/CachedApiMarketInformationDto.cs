@@ -27,6 +27,7 @@ namespace FenvaRex.Domain.Adapter.Models
         public DateTime ExpiryTime
         {
             // Setter only; readers go through IsExpired rather than the raw time.
+            [SourceTrace] get => _expiryTime;
             [SourceTrace] set => _expiryTime = value;
         }
 
@@ -35,6 +36,7 @@ namespace FenvaRex.Domain.Adapter.Models
         /// </summary>
         public ApiMarketInformationDTO MarketInformationDTO
         {
+            [SourceTrace] get => _marketInformationDTO;
             [SourceTrace] set => _marketInformationDTO = value;
         }
 

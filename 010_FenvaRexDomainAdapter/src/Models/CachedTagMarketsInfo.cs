@@ -29,6 +29,7 @@ namespace FenvaRex.Domain.Adapter.Models
         /// </summary>
         public int RequestedNumber
         {
+            [SourceTrace] get => _requestedNumber;
             [SourceTrace] set => _requestedNumber = value;
         }
 
@@ -37,6 +38,7 @@ namespace FenvaRex.Domain.Adapter.Models
         /// </summary>
         public IList<int> MarketsIds
         {
+            [SourceTrace] get => _marketsIds;
             [SourceTrace] set => _marketsIds = value;
         }
 
@@ -45,6 +47,7 @@ namespace FenvaRex.Domain.Adapter.Models
         /// </summary>
         public DateTime ExpiryTime
         {
+            [SourceTrace] get => _expiryTime;
             [SourceTrace] set => _expiryTime = value;
         }
 
@@ -55,6 +58,7 @@ namespace FenvaRex.Domain.Adapter.Models
 
         public AccountType AccountType
         {
+            [SourceTrace] get => _accountType;
             [SourceTrace] set => _accountType = value;
         }
     }

@@ -20,6 +20,7 @@ namespace FenvaRex.Domain.Adapter.Models
         [JsonProperty("Web_Url")]
         public string Url
         {
+            [SourceTrace] get => _url;
             [SourceTrace] set => _url = value;
         }
 
@@ -29,6 +30,7 @@ namespace FenvaRex.Domain.Adapter.Models
         [JsonProperty("Tc_Text")]
         public string TermsAndConditionsText
         {
+            [SourceTrace] get => _termsAndConditionsText;
             [SourceTrace] set => _termsAndConditionsText = value;
         }
 
@@ -38,6 +40,7 @@ namespace FenvaRex.Domain.Adapter.Models
         [JsonProperty("Api_Url")]
         public string ApiUrl
         {
+            [SourceTrace] get => _apiUrl;
             [SourceTrace] set => _apiUrl = value;
         }
     }

@@ -31,19 +31,13 @@ namespace FenvaRex.Domain.Adapter.Service
         /// Runs the position and order fetches at the same time with trading account 0, then adds
         /// the positions onto the cross-margin orders.
         /// </summary>
-        public async Task<IActiveOrdersAggregate> GetActiveOrdersCrossMarginAsync(int marketId)
+        public async Task<IActiveOrdersAggregate> GetPositionsAndOrdersForMarket(int marketId)
         {
-            var tradingAccountId = 0;
-            var positionsTask = _openPositionsPool.GetAllWithAggregation(marketId, tradingAccountId);
-            var ordersTask = _activeOrdersPool.GetAll(marketId, tradingAccountId);
+            var positionsTask = _openPositionsPool.GetOpenPositionsForMarket(marketId);
+            var ordersTask = _activeOrdersPool.GetActiveOrdersForMarket(marketId);
             await Task.WhenAll(positionsTask, ordersTask);
 
-            var activeOrders = _activeOrdersFactory.CreateCrossMarginActiveOrders(ordersTask.Result);
-            var openPositions = positionsTask.Result;
-            // The orders are built first so the positions can be appended to them.
-            activeOrders.AppendPositions(openPositions);
-
-            return activeOrders;
+            return _activeOrdersFactory.Create(ordersTask.Result, positionsTask.Result);
         }
     }
 }

@@ -10,6 +10,8 @@ namespace FenvaRex.Domain.Adapter.Service
     {
         private readonly Dictionary<string, string> _overrides = new Dictionary<string, string>();
 
+        public IReadOnlyDictionary<string, string> GetOverrides() => _overrides;
+
         public void SaveOverride(string key, string overrideValue)
         {
             // Dictionary.Add throws if the key is already there, so a second save for the same key

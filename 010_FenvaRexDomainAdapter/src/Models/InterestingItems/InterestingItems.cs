@@ -11,6 +11,7 @@ namespace FenvaRex.Domain.Adapter.Models.InterestingItems
 
         public LinkData Data
         {
+            [SourceTrace] get => _data;
             [SourceTrace] set => _data = value;
         }
     }
@@ -22,11 +23,13 @@ namespace FenvaRex.Domain.Adapter.Models.InterestingItems
 
         public string Title
         {
+            [SourceTrace] get => _title;
             [SourceTrace] set => _title = value;
         }
 
         public string Link
         {
+            [SourceTrace] get => _link;
             [SourceTrace] set => _link = value;
         }
     }

@@ -31,6 +31,7 @@ namespace FenvaRex.Domain.Adapter.Subscriptions.Base
         public ILsTableSubscriptionData LSTableSubscriptionData => _lsTableSubscriptionData;
         public TDto LastValueUpdate
         {
+            get => _lastValueUpdate;
             set => _lastValueUpdate = value;
         }
 
