@@ -4,6 +4,7 @@ using FenvaRex.Domain.Models.Interfaces.Aggregates;
 using FenvaRex.Domain.Models.Interfaces.OrderRequestsV2;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
+using FenvaRex.Domain.ChangesNotifications;
 
 namespace FenvaRex.Domain.Adapter.Service
 {
@@ -27,11 +28,15 @@ namespace FenvaRex.Domain.Adapter.Service
         /// True when the market is not found or any returned market has no LimitOrderRange.
         /// orderModel is not read.
         /// </summary>
-        public async Task<bool> IsSatisfiedBy(ISpecificInstrumentOrderCreateRequestV2 orderModel, int marketId)
+        public Task<bool> ShouldBeHandledByV2Flow(OrderV2Change change) => IsSatisfiedBy(change.MarketId);
+
+        public Task<bool> ShouldBeHandledByV2Flow(PositionV2Change change) => IsSatisfiedBy(change.MarketId);
+
+        public async Task<bool> IsSatisfiedBy(int marketId)
         {
             _marketIdWrapper[0] = marketId;
-            IMarketsAggregate searchResult = await _marketsRepository.GetMarketDetails(_marketIdWrapper);
-            return !searchResult.Markets.Any() || searchResult.Markets.Any(m => m.LimitOrderRange == null);
+            IMarketsAggregate searchResult = await _marketsRepository.GetMarketsByIds(_marketIdWrapper);
+            return !searchResult.GetMarkets().Any() || searchResult.GetMarkets().Any(m => m.LimitOrderRange == null);
         }
     }
 }
