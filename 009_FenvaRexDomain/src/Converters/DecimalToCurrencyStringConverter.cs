@@ -22,5 +22,11 @@ namespace FenvaRex.Domain.Converters
             _moneyFactory = moneyFactory;
             _currencyRepository = currencyRepository;
         }
+    
+
+        public string ConvertToFormattedCurrencyWithSymbolString(decimal value)
+        {
+            return _moneyFactory.Create(value, _currencyRepository.FindAccountCurrency()).FormattedWithCurrencySymbol;
+        }
     }
 }

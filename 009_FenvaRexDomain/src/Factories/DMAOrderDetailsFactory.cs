@@ -1,3 +1,6 @@
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Models;
 namespace FenvaRex.Domain.Factories
 {
     using FenvaRex.Domain.Factories.Interfaces;
@@ -12,6 +15,12 @@ namespace FenvaRex.Domain.Factories
         public DMAOrderDetailsFactory()
         {
             
+        }
+    
+
+        public IDMAOrderDetails Create(string clientOrderId, int orderId, int statusReason, int status, OrderType orderType, decimal price, decimal quantity, decimal triggerPrice, string statusTranslated, string statusReasonTranslated)
+        {
+            return new DMAOrderDetails(clientOrderId, orderId, statusReason, status, orderType, price, quantity, triggerPrice, statusTranslated, statusReasonTranslated);
         }
     }
 }

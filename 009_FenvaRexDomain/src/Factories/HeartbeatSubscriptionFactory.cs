@@ -1,3 +1,5 @@
+using FenvaRex.Domain.Models.Subscriptions;
+using FenvaRex.Domain.Enums;
 namespace FenvaRex.Domain.Factories
 {
     using System.Runtime.CompilerServices;
@@ -37,7 +39,15 @@ namespace FenvaRex.Domain.Factories
             ITimeSpanProvider timeSpanProvider,
             ITaskFactory taskFactory)
         {
-           
+            _heartbeatSubscriptionManager = heartbeatSubscriptionManager;
+            _timeSpanProvider = timeSpanProvider;
+            _taskFactory = taskFactory;
+        }
+    
+
+        public IHeartbeatSubscription Create()
+        {
+            return new HeartbeatSubscription(_heartbeatSubscriptionManager, _taskFactory, _timeSpanProvider.GetTimeSpanFor(TimeSpanType.SubscriptionDelay));
         }
     }
 }

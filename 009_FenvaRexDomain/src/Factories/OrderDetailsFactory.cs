@@ -1,3 +1,6 @@
+using FenvaRex.Domain.Models;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Enums;
 namespace FenvaRex.Domain.Factories
 {
     using FenvaRex.Domain.Factories.Interfaces;
@@ -18,6 +21,12 @@ namespace FenvaRex.Domain.Factories
         [MethodImpl(MethodImplOptions.NoInlining)]
         public OrderDetailsFactory()
         {
+        }
+    
+
+        public IOrderDetails Create(int orderId, int statusReason, int status, OrderType orderType, decimal price, decimal quantity, decimal triggerPrice, decimal commisionCharge, decimal guaranteedPremium, IOrderDetails oco, bool associated, string statusTranslated, string statusReasonTranslated, ILimitResponse limitResponse, IStopResponse stopResponse)
+        {
+            return new OrderDetails(orderId, statusReason, status, orderType, price, quantity, triggerPrice, commisionCharge, guaranteedPremium, oco, associated, statusTranslated, statusReasonTranslated, limitResponse, stopResponse);
         }
     }
 }

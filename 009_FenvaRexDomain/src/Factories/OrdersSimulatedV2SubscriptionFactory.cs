@@ -1,3 +1,6 @@
+using FenvaRex.Domain.Models.Subscriptions.Interfaces;
+using FenvaRex.Domain.Models.Subscriptions;
+using FenvaRex.Domain.Enums;
 namespace FenvaRex.Domain.Factories
 {
     #region
@@ -30,6 +33,15 @@ namespace FenvaRex.Domain.Factories
             ITimeSpanProvider timeSpanProvider,
             ITaskFactory taskFactory)
         {
+            _ordersSimulatedSubscriptionManager = ordersSimulatedSubscriptionManager;
+            _timeSpanProvider = timeSpanProvider;
+            _taskFactory = taskFactory;
+        }
+    
+
+        public IOrdersSimulatedV2Subscription Create()
+        {
+            return new OrdersSimulatedV2Subscription(_ordersSimulatedSubscriptionManager, _taskFactory, _timeSpanProvider.GetTimeSpanFor(TimeSpanType.SubscriptionDelay));
         }
     }
 }

@@ -1,3 +1,5 @@
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Models;
 namespace FenvaRex.Domain.Factories
 {
     #region
@@ -28,6 +30,22 @@ namespace FenvaRex.Domain.Factories
             IDomainAuthenticationPlugin domainAuthenticationPlugin,
             ITradingAccountsService tradingAccountsService)
         {
+            _domainAuthenticationPlugin = domainAuthenticationPlugin;
+            _tradingAccountsService = tradingAccountsService;
+        }
+    
+
+        public IUser Create(string username, string password)
+        {
+            return new User(username, password, _domainAuthenticationPlugin, _tradingAccountsService);
+        }
+
+        /// <summary>
+        /// A session id does not tell the user type.
+        /// </summary>
+        public IUser CreateFromSessionId(string username, string sessionId)
+        {
+            return new User(username, sessionId, UserType.Unknown, _domainAuthenticationPlugin, _tradingAccountsService);
         }
     }
 }

@@ -1,3 +1,6 @@
+using FenvaRex.Domain.Models;
+using FenvaRex.Domain.Processors.Interfaces;
+using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Calculators.Interfaces;
@@ -16,6 +19,12 @@ namespace FenvaRex.Domain.Factories
         public TradeOrderFactory()
         {
 
+        }
+    
+
+        public ITradeOrder Create(int status, int statusReason, int orderId, string errorMessage, IList<IOrderDetails> orders, IQuote quote, IList<IOrderAction> orderActions, string statusTranslated, string instructionStatusReasonTranslated, string instructionStatusReasonDescription, IActiveOrdersDraleliaUpdatesListenerProcessor activeOrdersDraleliaUpdatesListenerProcessor)
+        {
+            return new TradeOrder(status, statusReason, orderId, errorMessage, orders, quote, orderActions, statusTranslated, instructionStatusReasonTranslated, instructionStatusReasonDescription, activeOrdersDraleliaUpdatesListenerProcessor);
         }
     }
 }

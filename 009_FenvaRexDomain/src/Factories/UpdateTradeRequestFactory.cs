@@ -1,3 +1,4 @@
+using FenvaRex.Domain.Models;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Factories.Interfaces;
@@ -15,6 +16,12 @@ namespace FenvaRex.Domain.Factories
         [MethodImpl(MethodImplOptions.NoInlining)]
         public UpdateTradeRequestFactory()
         {
+        }
+    
+
+        public IUpdateTradeRequest Create(ITradeRequest tradeRequest, int orderId, int? closeByOrderId = null)
+        {
+            return new UpdateTradeRequest(tradeRequest, orderId, closeByOrderId);
         }
     }
 }

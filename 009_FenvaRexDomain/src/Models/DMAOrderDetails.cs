@@ -1,3 +1,4 @@
+using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models.Interfaces;
 
 namespace FenvaRex.Domain.Models
@@ -19,5 +20,14 @@ namespace FenvaRex.Domain.Models
         /// The Client Order ID of this order.
         /// </summary>
         public string ClientOrderId { get { return _clientOrderId; } }
+    
+
+        public DMAOrderDetails(string clientOrderId, int orderId, int statusReason, int status, OrderType orderType, decimal price,
+            decimal quantity, decimal triggerPrice, string statusTranslated, string statusReasonTranslated)
+            : base(orderId, statusReason, status, orderType, price, quantity, triggerPrice, 0, 0, null, false, statusTranslated,
+                statusReasonTranslated, null, null)
+        {
+            _clientOrderId = clientOrderId;
+        }
     }
 }

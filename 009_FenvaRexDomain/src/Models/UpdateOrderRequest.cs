@@ -18,5 +18,10 @@ namespace FenvaRex.Domain.Models {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => v_orderId;
         }
+    
+
+        public UpdateOrderRequest(int orderId, IOrderRequest orderRequest) : base(orderRequest) {
+            v_orderId = orderId;
+        }
     }
 }

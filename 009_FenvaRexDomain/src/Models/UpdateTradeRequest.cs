@@ -29,5 +29,11 @@ namespace FenvaRex.Domain.Models {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => v_tradeIdToClose;
         }
+    
+
+        public UpdateTradeRequest(ITradeRequest tradeRequest, int orderId, int? closeByOrderId) : base(tradeRequest) {
+            v_orderId = orderId;
+            v_tradeIdToClose = closeByOrderId;
+        }
     }
 }

@@ -25,12 +25,37 @@ namespace FenvaRex.Domain.Services
 
         public void Clear()
         {
+            SymbolDictionary.Clear();
+            lock (_lock)
+            {
+                _shortSymbolDictionary = null;
+            }
         }
 
         protected CurrencySymbolServiceBase()
         {
             SymbolDictionary = new ConcurrentDictionary<string, string>();
             _lock = new object();
+        }
+    
+
+        public string GetSymbol(string isoCode)
+        {
+            return SymbolDictionary.TryGetValue(isoCode, out var symbol) ? symbol : AddAndReturnSymbol(isoCode);
+        }
+
+        /// <summary>
+        /// The short symbol where one is known, otherwise the full symbol.
+        /// </summary>
+        public string GetShortSymbolIfAvailable(string isoCode)
+        {
+            lock (_lock)
+            {
+                if (_shortSymbolDictionary != null && _shortSymbolDictionary.TryGetValue(isoCode, out var shortSymbol))
+                    return shortSymbol;
+            }
+
+            return GetSymbol(isoCode);
         }
     }
 }
