@@ -80,7 +80,11 @@ namespace FenvaRex.Domain.Factories
             ITimeSpanProvider timeSpanProvider,
             ITaskFactory taskFactory)
         {
-            
+            _tradeMarginChangesSubscriptionManager = tradeMarginChangesSubscriptionManager;
+            _positionsAggregateFactory = positionsAggregateFactory;
+            _userRepository = userRepository;
+            _timeSpanProvider = timeSpanProvider;
+            _taskFactory = taskFactory;
         }
 
         #endregion

@@ -1,3 +1,6 @@
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Models;
+using FenvaRex.Domain.Enums;
 namespace FenvaRex.Domain.Factories
 {
     #region
@@ -68,9 +71,31 @@ namespace FenvaRex.Domain.Factories
             ITimeSpanProvider timeSpanProvider,
             ITaskFactory taskFactory)
         {
-            
+            _clientAccountMarginSubscriptionManager = clientAccountMarginSubscriptionManager;
+            _moneyFactory = moneyFactory;
+            _timeSpanProvider = timeSpanProvider;
+            _taskFactory = taskFactory;
         }
 
         #endregion Constructors
+    
+
+        public IMargin Create(string currencyIso, decimal cash, decimal marginIndicator, decimal netEquity, decimal openTradeEquity, decimal tradeableFunds, decimal pendingFunds, decimal tradingResource, decimal totalMarginRequirement, int currencyId, decimal marginValue, decimal cryptoValue, decimal cryptoPnl)
+        {
+            Money Amount(decimal value) => _moneyFactory.Create(value, currencyId);
+            return new Margin(_clientAccountMarginSubscriptionManager, Amount(cash), marginIndicator, Amount(netEquity), Amount(openTradeEquity),
+                Amount(tradeableFunds), pendingFunds, Amount(tradingResource), Amount(totalMarginRequirement), Amount(marginValue),
+                Amount(cryptoValue), Amount(cryptoPnl), Amount(0), _taskFactory, _timeSpanProvider.GetTimeSpanFor(TimeSpanType.SubscriptionDelay));
+        }
+
+        /// <summary>
+        /// An empty margin is all zeros and not yet initialized.
+        /// </summary>
+        public IMargin CreateEmpty()
+        {
+            var zero = _moneyFactory.CreateZero();
+            return new Margin(_clientAccountMarginSubscriptionManager, zero, 0, zero, zero, zero, 0, zero, zero, zero, zero, zero, zero,
+                _taskFactory, _timeSpanProvider.GetTimeSpanFor(TimeSpanType.SubscriptionDelay), false);
+        }
     }
 }

@@ -1,3 +1,7 @@
+using System.Linq;
+using System.Collections.Generic;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Models.Aggregates;
 namespace FenvaRex.Domain.Factories
 {
     #region
@@ -20,6 +24,16 @@ namespace FenvaRex.Domain.Factories
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PositionsAggregateFactory(IFormattedDecimalFactory formattedDecimalFactory)
         {
+            _formattedDecimalFactory = formattedDecimalFactory;
+        }
+    
+
+        /// <summary>
+        /// The positions are all on one market, the first one's.
+        /// </summary>
+        public IPositionsAggregate Create(IList<IPosition> positions)
+        {
+            return new PositionsAggregate(_formattedDecimalFactory, positions.First().Market, positions);
         }
     }
 }

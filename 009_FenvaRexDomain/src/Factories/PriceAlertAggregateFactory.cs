@@ -1,3 +1,7 @@
+using System.Collections.Generic;
+using FenvaRex.Domain.Models.Interfaces.Aggregates;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Models.Aggregates;
 namespace FenvaRex.Domain.Factories
 {
     #region
@@ -29,6 +33,15 @@ namespace FenvaRex.Domain.Factories
             ITimeSpanProvider timeSpanProvider,
             ITaskFactory taskFactory)
         {
+            _priceAlertSubscriptionManager = priceAlertSubscriptionManager;
+            _timeSpanProvider = timeSpanProvider;
+            _taskFactory = taskFactory;
+        }
+    
+
+        public IPriceAlertsAggregate Create(IList<IPriceAlert> priceAlerts)
+        {
+            return new PriceAlertsAggregate(_priceAlertSubscriptionManager, priceAlerts, _timeSpanProvider, _taskFactory);
         }
     }
 }

@@ -1,3 +1,8 @@
+using System.Collections.Generic;
+using FenvaRex.Domain.Models.Interfaces.Aggregates;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Models.Aggregates;
+using FenvaRex.Domain.Enums;
 namespace FenvaRex.Domain.Factories
 {
     #region
@@ -29,6 +34,15 @@ namespace FenvaRex.Domain.Factories
             ITimeSpanProvider timeSpanProvider,
             ITaskFactory taskFactory)
         {
+            _smartSignalsSubscriptionManager = smartSignalsSubscriptionManager;
+            _timeSpanProvider = timeSpanProvider;
+            _taskFactory = taskFactory;
+        }
+    
+
+        public ISmartSignalsAggregate Create(IList<ISmartSignal> smartSignals)
+        {
+            return new SmartSignalsAggregate(_smartSignalsSubscriptionManager, smartSignals, _taskFactory, _timeSpanProvider.GetTimeSpanFor(TimeSpanType.SubscriptionDelay));
         }
     }
 }

@@ -1,3 +1,10 @@
+using ExecutionPolicyType = FenvaRex.Domain.Enums.ExecutionPolicyType;
+using OrderExpiryType = FenvaRex.Domain.Enums.OrderExpiryType;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
+using FenvaRex.Domain.Models.Interfaces.OrderRequestsV2;
+using FenvaRex.Domain.Models.OrderRequestsV2;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Enums;
 namespace FenvaRex.Domain.Factories.OrderRequestsV2
 {
     #region
@@ -17,6 +24,15 @@ namespace FenvaRex.Domain.Factories.OrderRequestsV2
         [MethodImpl(MethodImplOptions.NoInlining)]
         public RfqOrderRequestV2Factory()
         {
+        }
+    
+
+        /// <summary>
+        /// A request for quote is a market order placed with the request-for-quote policy.
+        /// </summary>
+        public IRfqOrderRequestV2 Create(Guid transactionId, Direction direction, decimal quantity, IMarket market)
+        {
+            return new RfqOrderRequestV2(transactionId, RequestType.PlaceOrder, market, ExecutionPolicyType.RequestForQuote, direction, OrderV2Type.Market, quantity);
         }
     }
 }

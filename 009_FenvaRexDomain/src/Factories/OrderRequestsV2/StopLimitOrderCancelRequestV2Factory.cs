@@ -1,3 +1,10 @@
+using ExecutionPolicyType = FenvaRex.Domain.Enums.ExecutionPolicyType;
+using OrderExpiryType = FenvaRex.Domain.Enums.OrderExpiryType;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
+using FenvaRex.Domain.Models.Interfaces.OrderRequestsV2;
+using FenvaRex.Domain.Models.OrderRequestsV2;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Enums;
 namespace FenvaRex.Domain.Factories.OrderRequestsV2
 {
     #region
@@ -17,6 +24,12 @@ namespace FenvaRex.Domain.Factories.OrderRequestsV2
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StopLimitOrderCancelRequestV2Factory()
         {
+        }
+    
+
+        public IStopLimitOrderCancelRequestV2 Create(long orderId, IMarket market, Guid transactionId)
+        {
+            return new StopLimitOrderCancelRequestV2(orderId, RequestType.CancelOrder, market, transactionId);
         }
     }
 }

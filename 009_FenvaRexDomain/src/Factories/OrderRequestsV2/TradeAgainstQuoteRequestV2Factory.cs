@@ -1,3 +1,10 @@
+using ExecutionPolicyType = FenvaRex.Domain.Enums.ExecutionPolicyType;
+using OrderExpiryType = FenvaRex.Domain.Enums.OrderExpiryType;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
+using FenvaRex.Domain.Models.Interfaces.OrderRequestsV2;
+using FenvaRex.Domain.Models.OrderRequestsV2;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Enums;
 namespace FenvaRex.Domain.Factories.OrderRequestsV2
 {
     #region
@@ -17,6 +24,12 @@ namespace FenvaRex.Domain.Factories.OrderRequestsV2
         [MethodImpl(MethodImplOptions.NoInlining)]
         public TradeAgainstQuoteRequestV2Factory()
         {
+        }
+    
+
+        public ITradeAgainstQuoteRequestV2 Create(Guid transactionId, decimal triggerPrice, long quoteId, IMarket market)
+        {
+            return new TradeAgainstQuoteRequestV2(transactionId, RequestType.PlaceOrder, market, ExecutionPolicyType.TradeAgainstQuote, quoteId, triggerPrice);
         }
     }
 }

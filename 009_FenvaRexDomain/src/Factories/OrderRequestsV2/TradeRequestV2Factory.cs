@@ -1,3 +1,10 @@
+using ExecutionPolicyType = FenvaRex.Domain.Enums.ExecutionPolicyType;
+using OrderExpiryType = FenvaRex.Domain.Enums.OrderExpiryType;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
+using FenvaRex.Domain.Models.Interfaces.OrderRequestsV2;
+using FenvaRex.Domain.Models.OrderRequestsV2;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Enums;
 namespace FenvaRex.Domain.Factories.OrderRequestsV2
 {
     #region
@@ -17,6 +24,20 @@ namespace FenvaRex.Domain.Factories.OrderRequestsV2
         [MethodImpl(MethodImplOptions.NoInlining)]
         public TradeRequestV2Factory()
         {
+        }
+    
+
+        public ITradeRequestV2 Create(Direction direction, decimal quantity, IMarket market, Guid transactionId)
+        {
+            return new TradeRequestV2(RequestType.PlaceOrder, ExecutionPolicyType.MarketOrder, market, direction, quantity, null, transactionId);
+        }
+
+        /// <summary>
+        /// A notional-value trade gives the amount in the given currency.
+        /// </summary>
+        public ITradeRequestV2 Create(Direction direction, decimal quantity, int notionalValueCurrencyId, IMarket market, Guid transactionId)
+        {
+            return new TradeRequestV2(RequestType.PlaceOrder, ExecutionPolicyType.MarketOrder, market, direction, quantity, notionalValueCurrencyId, transactionId);
         }
     }
 }

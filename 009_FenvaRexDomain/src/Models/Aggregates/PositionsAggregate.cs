@@ -51,7 +51,10 @@ namespace FenvaRex.Domain.Models.Aggregates
             IMarket market,             
             IEnumerable<IPosition> positions)
         {
-
+            _formattedDecimalFactory = formattedDecimalFactory;
+            _subscriptionLock = new object();
+            Market = market;
+            Positions = positions.ToList();
         }
 
         #endregion Constructors
@@ -79,29 +82,31 @@ namespace FenvaRex.Domain.Models.Aggregates
 
         public IList<IPosition> Positions { get;  }
 
-        public decimal? KnockoutLevel { get;  }
+        public decimal? KnockoutLevel => Positions.FirstOrDefault()?.KnockoutLevel;
 
-        public Money ProfitAndLossValue { get;  }
+        public Money ProfitAndLossValue => Sum(position => position.LastValue?.ProfitAndLoss ?? default);
 
-        public Money QuoteProfitAndLossValue { get; }
+        public Money QuoteProfitAndLossValue => Sum(position => position.LastValue?.QuoteProfitAndLoss ?? default);
 
-        public IFormattedDecimal OpenPrice { get;  }
+        public IFormattedDecimal OpenPrice => _formattedDecimalFactory.CreatePrice(
+            Positions.Sum(position => position.OpenPrice.Value * position.Quantity.Value) / Positions.Sum(position => position.Quantity.Value),
+            Market.PriceDecimalPlaces, Market.FractionalPipSuperscriptIndex);
 
-        public IFormattedDecimal Quantity { get;  }
+        public IFormattedDecimal Quantity => _formattedDecimalFactory.Create(Positions.Sum(position => position.Quantity.Value), Market.QuantityDecimalPlaces);
 
-        public Direction OrderDirection { get; }
+        public Direction OrderDirection => Positions.First().Direction;
 
-        public Direction CloseOrderDirection { get; }
+        public Direction CloseOrderDirection => OrderDirection == Direction.Buy ? Direction.Sell : Direction.Buy;
 
-        public Money Margin { get;  }
+        public Money Margin => Sum(position => position.LastValue?.Margin ?? default);
 
-        public IFormattedDecimal CurrentPrice { get; }
+        public IFormattedDecimal CurrentPrice => Positions.First().GetCurrentPrice(Market.GetPriceForDirection(CloseOrderDirection));
 
-        public MarketStatusSummary MarketStatusSummary { get;  }
+        public MarketStatusSummary MarketStatusSummary => Market.MarketPrice.MarketStatusSummary;
 
-        public bool IsSingle { get;  }
+        public bool IsSingle => Positions.Count == 1;
 
-        public bool IsOneDirection { get; }
+        public bool IsOneDirection => Positions.Select(position => position.Direction).Distinct().Count() == 1;
 
         #endregion
 
@@ -117,6 +122,8 @@ namespace FenvaRex.Domain.Models.Aggregates
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetAdjustmentsFromQuote(decimal bidAdjustment, decimal offerAdjustment)
         {
+            foreach (var position in Positions)
+                position.SetAdjustmentsFromQuote(bidAdjustment, offerAdjustment);
         }
 
         /// <summary>
@@ -218,6 +225,15 @@ namespace FenvaRex.Domain.Models.Aggregates
 
         #endregion
     
+
+        /// <summary>
+        /// Adds up the positions' amounts, in the currency of the first that has one.
+        /// </summary>
+        private Money Sum(Func<IPosition, Money> amount)
+        {
+            var amounts = Positions.Select(amount).ToList();
+            return new Money(amounts.Sum(money => money.Value), amounts.FirstOrDefault(money => !money.IsEmpty).Currency);
+        }
 
         public IList<IPosition> GetBuyPositions()
         {

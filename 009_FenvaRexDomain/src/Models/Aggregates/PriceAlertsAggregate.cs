@@ -53,7 +53,7 @@ namespace FenvaRex.Domain.Models.Aggregates
             ITimeSpanProvider timeSpanProvider,
             ITaskFactory taskFactory)
         {
-
+            _priceAlerts = priceAlerts;
         }
 
         #endregion
@@ -77,5 +77,16 @@ namespace FenvaRex.Domain.Models.Aggregates
             PriceAlertSubscription { get; }
 
         #endregion
+    
+
+        public IList<IPriceAlert> GetPriceAlerts()
+        {
+            return _priceAlerts;
+        }
+
+        public bool IsSubscriptionEquivalent(IPriceAlertsAggregate entity)
+        {
+            return entity != null;
+        }
     }
 }

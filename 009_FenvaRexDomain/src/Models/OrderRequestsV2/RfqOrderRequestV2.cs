@@ -32,5 +32,15 @@ namespace FenvaRex.Domain.Models.OrderRequestsV2
         {
             get { return _quantity; }
         }
+    
+
+        public RfqOrderRequestV2(Guid transactionId, Domain.Enums.RequestType requestType, Models.Interfaces.IMarket market, Domain.Enums.ExecutionPolicyType executionPolicyType,
+            Direction direction, OrderV2Type orderType, decimal quantity)
+            : base(transactionId, requestType, market, executionPolicyType)
+        {
+            _direction = direction;
+            _orderType = orderType;
+            _quantity = quantity;
+        }
     }
 }

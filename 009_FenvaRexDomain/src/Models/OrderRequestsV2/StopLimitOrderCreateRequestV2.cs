@@ -25,5 +25,14 @@ namespace FenvaRex.Domain.Models.OrderRequestsV2
         {
             get { return _direction; }
         }
+    
+
+        public StopLimitOrderCreateRequestV2(Domain.Enums.RequestType requestType, Models.Interfaces.IMarket market, decimal triggerPrice, decimal quantity,
+            Domain.Enums.OrderExpiryType orderExpiryType, DateTime? expiryDateTimeUtc, Guid transactionId, OrderV2Type orderType, Direction direction)
+            : base(requestType, market, triggerPrice, quantity, orderExpiryType, expiryDateTimeUtc, transactionId)
+        {
+            _orderType = orderType;
+            _direction = direction;
+        }
     }
 }

@@ -16,5 +16,13 @@ namespace FenvaRex.Domain.Models.OrderRequestsV2
         {
             get { return _orderId; }
         }
+    
+
+        public StopLimitOrderUpdateRequestV2(long orderId, Domain.Enums.RequestType requestType, Models.Interfaces.IMarket market, decimal triggerPrice, decimal quantity,
+            Domain.Enums.OrderExpiryType orderExpiryType, DateTime? expiryDateTimeUtc, Guid transactionId)
+            : base(requestType, market, triggerPrice, quantity, orderExpiryType, expiryDateTimeUtc, transactionId)
+        {
+            _orderId = orderId;
+        }
     }
 }

@@ -25,5 +25,14 @@ namespace FenvaRex.Domain.Models.OrderRequestsV2
         {
             get { return _triggerPrice; }
         }
+    
+
+        public TradeAgainstQuoteRequestV2(Guid transactionId, Domain.Enums.RequestType requestType, Models.Interfaces.IMarket market, Domain.Enums.ExecutionPolicyType executionPolicyType,
+            long quoteId, decimal triggerPrice)
+            : base(transactionId, requestType, market, executionPolicyType)
+        {
+            _quoteId = quoteId;
+            _triggerPrice = triggerPrice;
+        }
     }
 }
