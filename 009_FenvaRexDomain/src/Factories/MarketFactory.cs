@@ -1,3 +1,13 @@
+using DistanceUnits = FenvaRex.Domain.Enums.DistanceUnits;
+using MarketSettingsType = FenvaRex.Domain.Enums.MarketSettingsType;
+using MarketUnderlyingType = FenvaRex.Domain.Enums.MarketUnderlyingType;
+using MarketType = FenvaRex.Domain.Enums.MarketType;
+using SOLRIRO.FenvaRex.Endpoints.Market.Enums;
+using System.Collections.Generic;
+using FenvaRex.Domain.Values;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Models;
+using FenvaRex.Domain.Enums;
 namespace FenvaRex.Domain.Factories
 {
     #region
@@ -107,7 +117,14 @@ namespace FenvaRex.Domain.Factories
             IMarketPriceFactory marketPriceFactory,
             IChangesObserver<PriceChange> priceObserver)
         {
-            
+            _priceChangesSubscriptionManager = priceChangesSubscriptionManager;
+            _distanceCalculator = distanceCalculator;
+            _timeSpanProvider = timeSpanProvider;
+            _knockoutPriceCalculator = knockoutPriceCalculator;
+            _userRepository = userRepository;
+            _taskFactory = taskFactory;
+            _marketPriceFactory = marketPriceFactory;
+            _priceObserver = priceObserver;
         }
 
         #endregion
@@ -120,5 +137,51 @@ namespace FenvaRex.Domain.Factories
         public event EventHandler<int> MarketHasBeenCreated;
 
         #endregion
+    
+
+        private TimeSpan SubscriptionDelay => _timeSpanProvider.GetTimeSpanFor(TimeSpanType.SubscriptionDelay);
+
+        /// <summary>
+        /// A market has no price until the first price arrives (HasPrice is false until then).
+        /// </summary>
+        public IMarket Create(int marketId, string marketName, int? weighting = null)
+        {
+            var market = new Market(_priceChangesSubscriptionManager, _taskFactory, SubscriptionDelay, new MarketId(marketId), marketName, weighting, null);
+            MarketHasBeenCreated?.Invoke(this, marketId);
+            return market;
+        }
+
+        public IMarket Create(int marketId, string marketName, int? weighting, decimal? betPer,
+            int pointFactorDivisor, int? priceDecimalPlaces, string marketUnderlyingTypeName,
+            MarketUnderlyingType marketUnderlyingType, MarketSettingsType marketSettingsType, decimal? marginFactor,
+            decimal? minMarginFactor, decimal? maxMarginFactor, DistanceUnits marginFactorUnits, decimal? webMinSize,
+            decimal? maxSize, decimal? maxLongSize, decimal? maxShortSize, decimal? quantityConversionFactor,
+            DateTime? expiryUtc, int marketCurrencyId, decimal? guaranteedOrderPremium, decimal? guaranteedOrderMinDistance,
+            OrderPremiumUnits guaranteedOrderPremiumUnits, DistanceUnits guaranteedMinDistanceUnits, bool allowGuaranteedOrders,
+            bool allowRollover, decimal? minDistance, DistanceUnits minDistanceUnits, MarketType marketType,
+            decimal? trailingStopConversionFactor, decimal? priceTolerance, bool isDMA, decimal? incrementSize,
+            bool isKnockout, IMarketKnockout knockout, int exchangeId, string exchangeName, decimal? bidPrice, decimal? offerPrice,
+            MarketState? marketState, string identifierCode, DateTime? tradingStartTimeUtc, DateTime? tradingEndTimeUtc, IList<ITradingDayTimes> marketPricingTimes,
+            IList<ITradingDayTimes> marketBreakTimes)
+        {
+            var isSpotFx = marketUnderlyingType == MarketUnderlyingType.FX && expiryUtc == null;
+            var market = new Market(_priceChangesSubscriptionManager, _taskFactory, SubscriptionDelay, _distanceCalculator, new MarketId(marketId),
+                marketName, weighting, null, betPer, pointFactorDivisor, priceDecimalPlaces, marketUnderlyingTypeName, marketUnderlyingType,
+                marketSettingsType, webMinSize, maxSize, maxLongSize, maxShortSize, quantityConversionFactor, expiryUtc, marketCurrencyId,
+                guaranteedOrderMinDistance, guaranteedMinDistanceUnits, allowGuaranteedOrders, allowRollover, minDistance, minDistanceUnits,
+                marketType, trailingStopConversionFactor, priceTolerance, isDMA, isSpotFx, null, incrementSize, isKnockout, knockout,
+                exchangeId, exchangeName, null, bidPrice, offerPrice, marketState, identifierCode, tradingStartTimeUtc, tradingEndTimeUtc,
+                null, marketPricingTimes, marketBreakTimes)
+            {
+                MarginFactor = marginFactor,
+                MinMarginFactor = minMarginFactor,
+                MaxMarginFactor = maxMarginFactor,
+                MarginFactorUnits = marginFactorUnits,
+                GuaranteedOrderPremium = guaranteedOrderPremium,
+                GuaranteedOrderPremiumUnits = guaranteedOrderPremiumUnits
+            };
+            MarketHasBeenCreated?.Invoke(this, marketId);
+            return market;
+        }
     }
 }

@@ -1,3 +1,4 @@
+using System.Threading.Tasks;
 namespace FenvaRex.Domain.Factories
 {
     using FenvaRex.Domain.Factories.Interfaces;
@@ -25,7 +26,24 @@ namespace FenvaRex.Domain.Factories
             IMarketsRepository marketsRepository,
             IDistanceAwayCalculatorFactory distanceAwayCalculatorFactory)
         {
-            
+            _spreadCalculatorFactory = spreadCalculatorFactory;
+            _formattedDecimalFactory = formattedDecimalFactory;
+            _marketsRepository = marketsRepository;
+            _distanceAwayCalculatorFactory = distanceAwayCalculatorFactory;
+        }
+    
+
+        /// <summary>
+        /// The market's own bid and offer are the starting sell and buy prices.
+        /// </summary>
+        public async Task<MarketPrice> Create(int marketId)
+        {
+            var market = await _marketsRepository.GetMarketById(marketId);
+#pragma warning disable 618
+            return new MarketPrice(marketId, market.OfferPrice, market.BidPrice, market.PriceDecimalPlaces, market.FractionalPipSuperscriptIndex,
+                _spreadCalculatorFactory.Create(market.BetPer, market.PointFactorDivisor, market.PriceDecimalPlaces, market.MarketUnderlyingType),
+                _formattedDecimalFactory, _distanceAwayCalculatorFactory.Create(market));
+#pragma warning restore 618
         }
     }
 }

@@ -1,3 +1,6 @@
+using FenvaRex.Domain.Models.Interfaces.Base;
+using FenvaRex.Domain.Models;
+using FenvaRex.Domain.Enums;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Factories.Interfaces;
@@ -13,6 +16,15 @@ namespace FenvaRex.Domain.Factories
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StopLimitResponseFactory()
         {
+        }
+    
+
+        public T Create<T>(int orderId, int statusReasonId, int statusId, OrderType orderType, decimal price, decimal quantity,
+            decimal triggerPrice, decimal commissionCharge, decimal guaranteedPremium, string statusTranslated,
+            string statusReasonTranslated) where T : class, IStopLimitResponseBase
+        {
+            return new StopLimitResponse(orderId, statusReasonId, statusId, orderType, price, quantity, triggerPrice, commissionCharge,
+                guaranteedPremium, statusTranslated, statusReasonTranslated) as T;
         }
     }
 }

@@ -45,17 +45,17 @@ namespace FenvaRex.Domain.Models
         /// absent independently.
         /// </summary>
         public decimal? MarginFactor { get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set; }
+            internal set; }
         public decimal? MinMarginFactor { get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set; }
+            internal set; }
         public decimal? MaxMarginFactor { get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set; }
+            internal set; }
         public FenvaRex.Domain.Enums.DistanceUnits MarginFactorUnits { get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set; }
+            internal set; }
         public decimal? GuaranteedOrderPremium { get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set; }
+            internal set; }
         public FenvaRex.Domain.Enums.OrderPremiumUnits GuaranteedOrderPremiumUnits { get; [MethodImpl(MethodImplOptions.NoInlining)]
-            private set; }
+            internal set; }
 
         /// <summary>
         /// Marked obsolete: new code should set the adjustment through

@@ -1,3 +1,5 @@
+using System.Threading;
+using System.Linq;
 using FenvaRex.Domain.ChangesNotifications;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models.Interfaces;
@@ -35,6 +37,17 @@ namespace FenvaRex.Domain.Models
         [MethodImpl(MethodImplOptions.NoInlining)]
         public TradeOrder(int status, int statusReason, int orderId, string errorMessage, IList<IOrderDetails> orders, IQuote quote, IList<IOrderAction> actions, string statusTranslated, string instructionStatusReasonTranslated, string instructionStatusReasonDescription, IActiveOrdersDraleliaUpdatesListenerProcessor activeOrdersDraleliaUpdatesListenerProcessor)
         {
+            Status = status;
+            StatusReason = statusReason;
+            OrderId = orderId;
+            ErrorMessage = errorMessage;
+            Orders = orders;
+            Quote = quote;
+            Actions = actions;
+            StatusTranslated = statusTranslated;
+            InstructionStatusReasonTranslated = instructionStatusReasonTranslated;
+            InstructionStatusReasonDescription = instructionStatusReasonDescription;
+            _activeOrdersDraleliaUpdatesListenerProcessor = activeOrdersDraleliaUpdatesListenerProcessor;
         }
 
         public int Status { [MethodImpl(MethodImplOptions.NoInlining)] get; }
@@ -70,6 +83,15 @@ namespace FenvaRex.Domain.Models
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OrdersSubscriptionOnValueChanged(object sender, OrdersChange e)
         {
+            if (!_orderIdsToClose.Contains(e.OrderId))
+                return;
+            _ordersResponses.Add(e);
+            // Done once every order of the close has had its update.
+            if (_ordersResponses.Count >= _orderIdsToClose.Count)
+            {
+                RemoveSubscription();
+                _closePositionApproveCts.TrySetResult(_ordersResponses);
+            }
         }
 
         /// <summary>
@@ -78,6 +100,25 @@ namespace FenvaRex.Domain.Models
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void RemoveSubscription()
         {
+            _activeOrdersDraleliaUpdatesListenerProcessor.ChangesArrived -= OrdersSubscriptionOnValueChanged;
+        }
+    
+
+        /// <summary>
+        /// Waits for the streamed order update of each order of a close that went to the dealer.
+        /// </summary>
+        public Task<IList<OrdersChange>> HandleDealerApprovalOnClose(CancellationToken ct)
+        {
+            _orderIdsToClose = Orders.Select(order => order.OrderId).ToList();
+            _ordersResponses = new List<OrdersChange>();
+            _closePositionApproveCts = new TaskCompletionSource<IList<OrdersChange>>(TaskCreationOptions.RunContinuationsAsynchronously);
+            ct.Register(() =>
+            {
+                RemoveSubscription();
+                _closePositionApproveCts.TrySetCanceled();
+            });
+            _activeOrdersDraleliaUpdatesListenerProcessor.ChangesArrived += OrdersSubscriptionOnValueChanged;
+            return _closePositionApproveCts.Task;
         }
     }
 }
