@@ -12,26 +12,26 @@ namespace FenvaRex.Domain.ChangesNotifications
     /// </summary>
     public class AlertStateChange : EventArgs, ICloneable<AlertStateChange>, ISnapshot, IOriginAware
     {
-        public int AlertId { set; private get; }
-        public int MarketId { set; private get; }
-        public string MarketName { set; private get; }
-        public int ClientAccountId { set; private get; }
-        public decimal TriggeredPrice { set; private get; }
+        public int AlertId { set; get; }
+        public int MarketId { set; get; }
+        public string MarketName { set; get; }
+        public int ClientAccountId { set; get; }
+        public decimal TriggeredPrice { set; get; }
         /// <summary>
         /// System.DateTime and DateTime name the same type here, so TriggeredDate and CreateDate
         /// are interchangeable.
         /// </summary>
-        public System.DateTime? TriggeredDate { set; private get; }
-        public AlertState AlertState { set; private get; }
-        public DateTime CreateDate { set; private get; }
-        public AlertCriterion Criterion { set; private get; }
-        public Direction Direction { set; private get; }
-        public decimal FillRate { set; private get; }
-        public string EmailAddress { set; private get; }
-        public AlertExpiry Expiry { set; private get; }
-        public System.DateTime? ExpiryDate { set; private get; }
-        public string Comment { set; private get; }
-        public AlertNotificationMethod NotificationMethod { set; private get; }
+        public System.DateTime? TriggeredDate { set; get; }
+        public AlertState AlertState { set; get; }
+        public DateTime CreateDate { set; get; }
+        public AlertCriterion Criterion { set; get; }
+        public Direction Direction { set; get; }
+        public decimal FillRate { set; get; }
+        public string EmailAddress { set; get; }
+        public AlertExpiry Expiry { set; get; }
+        public System.DateTime? ExpiryDate { set; get; }
+        public string Comment { set; get; }
+        public AlertNotificationMethod NotificationMethod { set; get; }
         public Origin Origin { set; get; }
 
         /// <summary>

@@ -1,3 +1,8 @@
+using PositionMethod = FenvaRex.Domain.Enums.PositionMethod;
+using OrderApplicability = FenvaRex.Domain.Enums.OrderApplicability;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Models;
 namespace FenvaRex.Domain.Factories
 {
     using FenvaRex.Domain.Enums;
@@ -32,7 +37,23 @@ namespace FenvaRex.Domain.Factories
             ITimeSpanProvider timeSpanProvider,
             ITaskFactory taskFactory)
         {
-           
+            _formattedDecimalFactory = formattedDecimalFactory;
+            _distanceAwayCalculatorFactory = distanceAwayCalculatorFactory;
+            _dmaOrdersIdService = dmaOrdersIdService;
+            _timeSpanProvider = timeSpanProvider;
+            _taskFactory = taskFactory;
+        }
+    
+
+        public IOrder Create(IMarket market, OrderV2Type orderType, string clientOrderId, int tradingAccountId, IFormattedDecimal quantity,
+            IFormattedDecimal triggerPrice, decimal? underlyingTriggerPrice, Direction orderDirection, DateTime lastChangedDateTimeUtc,
+            OrderApplicability applicability, DateTime? expiryDateTimeUtc, long? expiryDateTimeMs, PositionMethod? positionMethod,
+            DMAOrderStatus orderStatus, DMAExecType execType, string internalOrderId = "")
+        {
+            return new DMAOrder(market, orderType, clientOrderId, tradingAccountId, quantity, triggerPrice, underlyingTriggerPrice, orderDirection,
+                lastChangedDateTimeUtc, applicability, expiryDateTimeUtc, expiryDateTimeMs, positionMethod, orderStatus, execType, internalOrderId,
+                _formattedDecimalFactory, _distanceAwayCalculatorFactory.Create(market), _taskFactory,
+                _timeSpanProvider.GetTimeSpanFor(TimeSpanType.SubscriptionDelay));
         }
     }
 }

@@ -1,3 +1,6 @@
+using System.Threading.Tasks;
+using FenvaRex.Domain.Models;
+using FenvaRex.Domain.Enums;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.ChangesNotifications;
@@ -39,6 +42,40 @@ namespace FenvaRex.Domain.Factories
             ITimeSpanProvider timeSpanProvider,
             ITaskFactory taskFactory)
         {
+            _formattedDecimalFactory = formattedDecimalFactory;
+            _marketsRepository = marketsRepository;
+            _distanceAwayCalculatorFactory = distanceAwayCalculatorFactory;
+            _timeSpanProvider = timeSpanProvider;
+            _taskFactory = taskFactory;
+        }
+    
+
+        public IPriceAlert Create(int alertId, IMarket market, Direction direction, AlertCriterion criterion,
+            decimal fillRate,
+            AlertExpiry expiry, DateTime? expiryDate, string emailAddress, AlertNotificationMethod? alertNotificationMethod)
+        {
+            return new PriceAlert(alertId, market, _taskFactory, _timeSpanProvider.GetTimeSpanFor(TimeSpanType.SubscriptionDelay))
+            {
+                Direction = direction,
+                Criterion = criterion,
+                FillRate = _formattedDecimalFactory.CreatePrice(fillRate, market.PriceDecimalPlaces, market.FractionalPipSuperscriptIndex),
+                Expiry = expiry,
+                ExpiryDate = expiryDate,
+                EmailAddress = emailAddress,
+                NotificationMethod = alertNotificationMethod
+            };
+        }
+
+        public async Task<IPriceAlert> Create(AlertStateChange alertStateChange)
+        {
+            var market = await _marketsRepository.GetMarketById(alertStateChange.MarketId);
+            return Create(alertStateChange, market);
+        }
+
+        public IPriceAlert Create(AlertStateChange alertStateChange, IMarket market)
+        {
+            return Create(alertStateChange.AlertId, market, alertStateChange.Direction, alertStateChange.Criterion, alertStateChange.FillRate,
+                alertStateChange.Expiry, alertStateChange.ExpiryDate, alertStateChange.EmailAddress, alertStateChange.NotificationMethod);
         }
     }
 }

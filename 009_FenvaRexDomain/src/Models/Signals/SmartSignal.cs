@@ -27,9 +27,9 @@ namespace FenvaRex.Domain.Models.Signals
 
         public DistanceSide DistanceSide { [MethodImpl(MethodImplOptions.NoInlining)] private set; [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
-        public Domain.Enums.SignalStatus StatusId { [MethodImpl(MethodImplOptions.NoInlining)] private set; [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public Domain.Enums.SignalStatus StatusId { [MethodImpl(MethodImplOptions.NoInlining)] internal set; [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
-        public Domain.Enums.SignalStatusReason? StatusReasonId { [MethodImpl(MethodImplOptions.NoInlining)] private set; [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public Domain.Enums.SignalStatusReason? StatusReasonId { [MethodImpl(MethodImplOptions.NoInlining)] internal set; [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
         public IFormattedDecimal Distance { [MethodImpl(MethodImplOptions.NoInlining)] private set; [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
