@@ -63,11 +63,15 @@ namespace FenvaRex.Domain.Values
 
         public int MarketId { get; }
 
+        public decimal BuyPrice { get => _buyPrice; private set => _buyPrice = value; }
+
+        public decimal SellPrice { get => _sellPrice; private set => _sellPrice = value; }
+
         public Origin Origin { get; private set; }
 
-        public IPriceFormattedDecimal High => _formattedDecimalFactory.FromDecimal(_high, _pricePrecision, _fractionalPipSuperscriptIndex);
+        public IPriceFormattedDecimal High => (IPriceFormattedDecimal)_formattedDecimalFactory.CreatePrice(_high, _pricePrecision, _fractionalPipSuperscriptIndex);
 
-        public IPriceFormattedDecimal Low => _formattedDecimalFactory.FromDecimal(_low, _pricePrecision, _fractionalPipSuperscriptIndex);
+        public IPriceFormattedDecimal Low => (IPriceFormattedDecimal)_formattedDecimalFactory.CreatePrice(_low, _pricePrecision, _fractionalPipSuperscriptIndex);
 
         public PriceState BuyPriceState
         {
@@ -86,10 +90,10 @@ namespace FenvaRex.Domain.Values
         /// at once. For example, a sell price of 100.5 with a -0.5 adjustment formats as 100.0.
         /// </summary>
         public IPriceFormattedDecimal AdjustedSellPrice => 
-            _formattedDecimalFactory.FromDecimal(_sellPriceAdjustmentValue + SellPrice, _pricePrecision, _fractionalPipSuperscriptIndex);
+            (IPriceFormattedDecimal)_formattedDecimalFactory.CreatePrice(_sellPriceAdjustmentValue + SellPrice, _pricePrecision, _fractionalPipSuperscriptIndex);
 
         public IPriceFormattedDecimal AdjustedBuyPrice =>
-            _formattedDecimalFactory.FromDecimal(_buyPriceAdjustmentValue + BuyPrice, _pricePrecision, _fractionalPipSuperscriptIndex); 
+            (IPriceFormattedDecimal)_formattedDecimalFactory.CreatePrice(_buyPriceAdjustmentValue + BuyPrice, _pricePrecision, _fractionalPipSuperscriptIndex); 
 
         /// <summary>
         /// Applies one adjustment to both sides; use SetAdjustmentsToPricing when they differ.
@@ -119,17 +123,17 @@ namespace FenvaRex.Domain.Values
         }
 
         /// <summary>
-        /// Buy, Sell and DailyPriceChange in the change are deltas or values applied on every call,
-        /// before the origin check.
+        /// The change carries the new offer (buy) and bid (sell) prices and the daily change; the
+        /// prices and daily change are applied on every call, before the origin check.
         /// </summary>
         public void Update(PriceChange priceChange)
         {
-            _changeFromLastUpdateBuy = priceChange.Buy;
-            _changeFromLastUpdateSell = priceChange.Sell;
+            _changeFromLastUpdateBuy = priceChange.Offer - BuyPrice;
+            _changeFromLastUpdateSell = priceChange.Bid - SellPrice;
 
-            BuyPrice += priceChange.Buy;
-            SellPrice += priceChange.Sell;
-            DailyPriceChange = priceChange.DailyPriceChange;
+            BuyPrice += _changeFromLastUpdateBuy;
+            SellPrice += _changeFromLastUpdateSell;
+            DailyPriceChange = priceChange.Change;
 
             // Once the origin is DraleLia (streaming), later updates only move the prices and daily change.
             // Direction states, high/low, spread and status keep their last values, and Origin
@@ -140,25 +144,25 @@ namespace FenvaRex.Domain.Values
             }
 
             Origin = priceChange.Origin;
-            // Direction follows the sign of this update's delta; a zero delta gives Unchanged.
-            BuyPriceState = priceChange.Buy > 0
-                ? PriceState.Increased
-                : priceChange.Buy < 0
-                    ? PriceState.Decreased
-                    : PriceState.Unchanged;
+            // Direction follows the sign of this update's delta; a zero delta gives Steady.
+            BuyPriceState = _changeFromLastUpdateBuy > 0
+                ? PriceState.Up
+                : _changeFromLastUpdateBuy < 0
+                    ? PriceState.Down
+                    : PriceState.Steady;
 
-            SellPriceState = priceChange.Sell > 0
-                ? PriceState.Increased
-                : priceChange.Sell < 0
-                    ? PriceState.Decreased
-                    : PriceState.Unchanged;
+            SellPriceState = _changeFromLastUpdateSell > 0
+                ? PriceState.Up
+                : _changeFromLastUpdateSell < 0
+                    ? PriceState.Down
+                    : PriceState.Steady;
 
             // Snapshot or streaming updates take the supplied high/low and fall back to the
             // current sell price when a value is not valid.
-            if (priceChange.IsSnapshotOriginated || priceChange.IsStreamingOriginated)
+            if (priceChange.Origin == Origin.Snapshot || priceChange.Origin == Origin.DraleLia)
             {
-                _high = priceChange.High.IsValid() ? priceChange.High.Value : SellPrice;
-                _low = priceChange.Low.IsValid() ? priceChange.Low.Value : SellPrice;
+                _high = priceChange.High > 0 ? priceChange.High : SellPrice;
+                _low = priceChange.Low > 0 ? priceChange.Low : SellPrice;
             }
             else
             {
@@ -169,11 +173,9 @@ namespace FenvaRex.Domain.Values
             }
 
             // This runs after the prices move, so the spread and distance use the updated values.
-            Spread = _spreadCalculator.CalculateSpread();
-            // A positive daily change measures from the adjusted sell price; zero or negative
-            // measures from the adjusted buy price.
-            DailyPriceChangePoints = _distanceAwayCalculator.CalculateDistanceAwayFromPrice(priceChange.DailyPriceChange > 0 ? AdjustedSellPrice : AdjustedBuyPrice);
-            MarketStatusSummary = priceChange.MarketStatusSummary;
+            Spread = _spreadCalculator.Calculate(BuyPrice, SellPrice);
+            DailyPriceChangePoints = _distanceAwayCalculator.CalculateChangeInPointsOrPips(DailyPriceChange);
+            MarketStatusSummary = priceChange.StatusSummary;
             
         }
 
