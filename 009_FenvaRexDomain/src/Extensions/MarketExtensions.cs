@@ -31,5 +31,37 @@ namespace FenvaRex.Domain.Extensions
         {
 
         }
+    
+
+        public static bool IsCryptoMarket(this IMarket market) =>
+            market.MarketUnderlyingType == Enums.MarketUnderlyingType.Crypto;
+
+        public static bool IsSpreadMarket(this IMarket market) =>
+            market.MarketSettingsType == Enums.MarketSettingsType.Spread;
+
+        public static bool IsCfdMarket(this IMarket market) =>
+            market.MarketSettingsType == Enums.MarketSettingsType.CFD;
+
+        /// <summary>
+        /// A knockout on a yen FX pair.
+        /// </summary>
+        public static bool IsJapanKnockoutFXMarket(this IMarket market) =>
+            market.IsKnockout && market.MarketUnderlyingType == Enums.MarketUnderlyingType.FX && market.Name?.Contains("JPY") == true;
+
+        /// <summary>
+        /// Tradable states are normal; close-, long- and short-only have no summary of their own and
+        /// count as normal too.
+        /// </summary>
+        public static Enums.MarketStatusSummary GetMarketStatusSummary(this SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketState marketState)
+        {
+            switch (marketState)
+            {
+                case SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketState.Indicative: return Enums.MarketStatusSummary.Indicative;
+                case SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketState.PhoneOnly: return Enums.MarketStatusSummary.PhoneOnly;
+                case SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketState.Close: return Enums.MarketStatusSummary.Closed;
+                case SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketState.Suspended: return Enums.MarketStatusSummary.Suspended;
+                default: return Enums.MarketStatusSummary.Normal;
+            }
+        }
     }
 }

@@ -188,5 +188,26 @@ namespace FenvaRex.Domain.Values
             yield return BuyPrice;
             yield return SellPrice;
         }
+    
+
+        /// <summary>
+        /// A buy deals at the adjusted buy price, a sell at the adjusted sell price; with a knockout
+        /// level the price is the knockout's (for a sell only when asked to).
+        /// </summary>
+        public decimal GetPriceForDirection(Direction direction, decimal? knockoutLevel = null, bool calculateKnockoutPriceForSellDirectionOnly = false)
+        {
+            var price = direction == Direction.Buy ? _buyPriceAdjustmentValue + BuyPrice : _sellPriceAdjustmentValue + SellPrice;
+            if (!knockoutLevel.HasValue || (calculateKnockoutPriceForSellDirectionOnly && direction != Direction.Sell))
+                return price;
+            return GetKnockoutPrice(price, knockoutLevel);
+        }
+
+        /// <summary>
+        /// A knockout is worth the distance between the price and its level.
+        /// </summary>
+        public decimal GetKnockoutPrice(decimal? price, decimal? knockoutLevel)
+        {
+            return Math.Abs((price ?? 0) - (knockoutLevel ?? 0));
+        }
     }
 }

@@ -49,5 +49,12 @@ namespace FenvaRex.Domain.Models.Base
             // default(TChange).
             method?.Invoke(this, LastValue);
         }
+    
+
+        protected SubscriptionWrapper(Domain.Interfaces.SubscriptionsManagers.Base.ISubscriptionManager<TEntity> subscriptionManager,
+            Factories.Interfaces.ITaskFactory taskFactory, TimeSpan subscriptionDelay)
+            : base(subscriptionManager, taskFactory, subscriptionDelay)
+        {
+        }
     }
 }

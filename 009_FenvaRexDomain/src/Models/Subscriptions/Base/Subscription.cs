@@ -1,3 +1,4 @@
+using FenvaRex.Domain.ChangesNotifications;
 using System;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
