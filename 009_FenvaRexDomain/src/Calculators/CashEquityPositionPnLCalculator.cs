@@ -1,3 +1,4 @@
+using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Calculators.Interfaces;
 using FenvaRex.Domain.Extensions;
 using FenvaRex.Domain.Models.Interfaces;
@@ -13,5 +14,11 @@ namespace FenvaRex.Domain.Calculators
     /// Get-only with no initializer, so it is always false.
     /// </summary>
     public bool IsCalculationRequired { get; }
-  }
+  
+
+    public CashEquityPositionPnLCalculator(IInterestingItemsRepository interestingItemsRepository, Utilities.Interfaces.IPnLCurrencyConverter pnlCurrencyConverter)
+        : base(interestingItemsRepository, pnlCurrencyConverter)
+    {
+    }
+    }
 }

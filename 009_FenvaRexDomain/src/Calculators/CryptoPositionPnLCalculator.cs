@@ -35,7 +35,7 @@ namespace FenvaRex.Domain.Calculators
         public bool IsCalculationRequired
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => decimal.Compare(Position.Quantity, decimal.Zero) != 0;
+            get => decimal.Compare(Position.Quantity.Value, decimal.Zero) != 0;
         }
     
 
@@ -44,6 +44,7 @@ namespace FenvaRex.Domain.Calculators
         /// </summary>
         public Money Calculate(IPosition position, decimal currentPrice)
         {
+            Position = position;
             var sign = position.Direction == Direction.Buy ? 1 : -1;
             var pnl = (currentPrice - position.OpenPrice.Value) * sign * position.Quantity.Value;
             return _moneyFactory.Create(pnl, position.Market.MarketCurrencyId);

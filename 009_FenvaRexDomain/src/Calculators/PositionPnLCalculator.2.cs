@@ -22,7 +22,7 @@ namespace FenvaRex.Domain.Calculators
         public bool IsCalculationRequired
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => decimal.Compare(Position.Quantity, decimal.Zero) != 0;
+            get => decimal.Compare(Position.Quantity.Value, decimal.Zero) != 0;
         }
     }
 }

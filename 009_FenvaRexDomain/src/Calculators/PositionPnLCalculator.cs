@@ -38,6 +38,7 @@ namespace FenvaRex.Domain.Calculators
         /// </summary>
         public virtual Money Calculate(IPosition position, decimal currentPrice)
         {
+            Position = position;
             var sign = position.Direction == Direction.Buy ? 1 : -1;
             var pnl = (currentPrice - position.OpenPrice.Value) * sign * position.Quantity.Value * position.Market.QuantityConversionFactor;
             return _pnlCurrencyConverter.Convert(pnl, new PnLCalculationInput(position.Market, position.Direction));

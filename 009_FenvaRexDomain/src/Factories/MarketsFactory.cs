@@ -1,3 +1,4 @@
+using FenvaRex.Domain.Models.Aggregates;
 using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Models.Interfaces.Aggregates;
 using FenvaRex.Domain.Models.Interfaces;

@@ -1,3 +1,4 @@
+using FenvaRex.Domain.Models.Signals;
 using FenvaRex.Domain.Models;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;

@@ -33,9 +33,9 @@ namespace FenvaRex.Domain.Models
         public Money TotalValue => this.totalValue;
 
         /// <summary>
-        /// True only when value of shares, total and commission are all null; FX conversion and tax
+        /// True only when value of shares, total and commission are all empty; FX conversion and tax
         /// are ignored, so a summary holding just those still counts as empty.
         /// </summary>
-        public bool AreEmpty => (this.valueOfShares == null) && (this.totalValue == null) && (this.commission == null);
+        public bool AreEmpty => this.valueOfShares.IsEmpty && this.totalValue.IsEmpty && this.commission.IsEmpty;
     }
 }

@@ -53,6 +53,6 @@ namespace FenvaRex.Domain.Models
         /// Checks only the three Money parts, so a summary with only an estimated quantity still
         /// counts as empty.
         /// </summary>
-        public bool AreEmpty => (this.estimatedValue == null) && (this.fees == null) && (this.totalValue == null);
+        public bool AreEmpty => this.estimatedValue.IsEmpty && this.fees.IsEmpty && this.totalValue.IsEmpty;
     }
 }

@@ -63,8 +63,8 @@ namespace FenvaRex.Domain.Models
         /// Not stored: each read asks the service again, passing this instance so the service can
         /// look at its ISO and other fields.
         /// </summary>
-        public string Symbol => _currencySymbolService.GetSymbolForCurrency(this);
-        public string ShortSymbol => _currencySymbolService.GetShortSymbolForCurrency(this);
+        public string Symbol => _currencySymbolService.GetSymbol(ISO);
+        public string ShortSymbol => _currencySymbolService.GetShortSymbolIfAvailable(ISO);
     
 
         public bool Equals(ICurrency other) => other != null && other.Id == Id;

@@ -40,7 +40,7 @@ namespace FenvaRex.Domain.Models
         /// </summary>
         public string FormattedWithoutCurrency => $"{Value:#,##0.0#}";
 
-        public string FormattedWithCurrency => $"{Value:#,##0.0#} {Currency.ShortName}";
+        public string FormattedWithCurrency => $"{Value:#,##0.0#} {Currency.ISO}";
 
         public string FormattedWithCurrencySymbol => $"{Currency.Symbol}{Value:#,##0.0#}";
 

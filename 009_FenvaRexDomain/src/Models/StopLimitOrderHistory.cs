@@ -81,7 +81,7 @@ namespace FenvaRex.Domain.Models
             // field. The factory is called even when the level is null, and the null is passed
             // straight through. formattedDecimalFactory must be non-null here, or construction
             // throws.
-            this._knockoutLevelFormatted = formattedDecimalFactory.Create(this._knockoutLevel);
+            this._knockoutLevelFormatted = formattedDecimalFactory.Create(this._knockoutLevel, this._market?.KnockoutLevelDecimalPlaces);
         }
         #endregion
 

@@ -14,5 +14,11 @@ namespace FenvaRex.Domain.Calculators.Abstractions
         protected PositionPnLCalculatorBase()
         {
         }
+    
+
+        /// <summary>
+        /// The position last calculated.
+        /// </summary>
+        protected IPosition Position { get; set; }
     }
 }

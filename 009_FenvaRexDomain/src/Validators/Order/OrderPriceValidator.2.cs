@@ -44,13 +44,13 @@ namespace FenvaRex.Domain.Validators.Order
 
             // Until the market price has arrived once, any nonzero price is accepted because there
             // is nothing to compare against.
-            if (!_orderProperties.Market.MarketPriceUpdatedAtLeastOnce)
+            if (!((ITransactionProperties)_orderProperties).Market.HasPrice)
             {
                 return true;
             }
             
             // The direction rule is applied only after a market price exists.
-            if (!_orderProperties.Market.SatisfiesOrderPriceForDirection(orderPrice, _orderProperties.Direction))
+            if (!((ITransactionProperties)_orderProperties).Market.SatisfiesOrderPriceForDirection(orderPrice, _orderProperties.Direction))
             {
                 SetMessage(_wrongValue?.Invoke(), context);
                 return false;
