@@ -40,5 +40,11 @@ namespace FenvaRex.Domain.ChangesNotifications
         public bool ShouldKeepSnapshotAlive { get; }
     
         public AlertStateChange Clone() => (AlertStateChange)MemberwiseClone();
+    
+
+        /// <summary>
+        /// The alert property the change is about; null means all of them.
+        /// </summary>
+        public string PropertyName { get; set; }
     }
 }

@@ -1,3 +1,5 @@
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Enums;
 using System;
 using FenvaRex.Domain.Interfaces;
 
@@ -32,5 +34,16 @@ namespace FenvaRex.Domain.ChangesNotifications
         }
     
         public PriceAlertChange Clone() => (PriceAlertChange)MemberwiseClone();
+    
+
+        public Direction Direction { get; set; }
+
+        public AlertCriterion Criterion { get; set; }
+
+        public IFormattedDecimal FillRate { get; set; }
+
+        public AlertNotificationMethod? NotificationMethod { get; set; }
+
+        public DateTime Time { get; set; }
     }
 }

@@ -1,3 +1,4 @@
+using FenvaRex.Domain.Models.Interfaces;
 using System;
 using FenvaRex.Domain.ChangesNotifications.Interfaces;
 using FenvaRex.Domain.Enums;
@@ -89,5 +90,15 @@ namespace FenvaRex.Domain.ChangesNotifications
 
   
         public SmartSignalChange Clone() => (SmartSignalChange)MemberwiseClone();
+    
+
+    /// <summary>
+    /// The signal property the change is about; null means all of them.
+    /// </summary>
+    public string PropertyName { get; set; }
+
+    public IFormattedDecimal Distance { get; set; }
+
+    public IFormattedDecimal CurrentPrice { get; set; }
     }
 }

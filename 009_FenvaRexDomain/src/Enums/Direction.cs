@@ -6,6 +6,7 @@ namespace FenvaRex.Domain.Enums
         /// Buy is 0, so an unset Direction reads as Buy.
         /// </summary>
         Buy = 0,
-        Sell = 1
+        Sell = 1,
+        Both = 2
     }
 }

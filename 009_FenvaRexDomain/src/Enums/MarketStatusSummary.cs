@@ -7,6 +7,9 @@ namespace FenvaRex.Domain.Enums
         PhoneOnly = 2,
         Suspended = 3,
         Closed = 4,
+        CloseOnly = 5,
+        LongOnly = 6,
+        ShortOnly = 7,
         /// <summary>
         /// Unknown is 128, so the default 0 reads as Normal.
         /// </summary>

@@ -20,6 +20,10 @@ namespace FenvaRex.Domain.Enums
         /// </summary>
         CancelledByClient = 2,
         YellowCard = 3,
-        DMAMarket = 4
+        DMAMarket = 4,
+        NEY = 5,
+        IOU = 6,
+        MCA = 7,
+        FTD = 8
     }
 }

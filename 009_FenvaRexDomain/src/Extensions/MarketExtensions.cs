@@ -49,8 +49,7 @@ namespace FenvaRex.Domain.Extensions
             market.IsKnockout && market.MarketUnderlyingType == Enums.MarketUnderlyingType.FX && market.Name?.Contains("JPY") == true;
 
         /// <summary>
-        /// Tradable states are normal; close-, long- and short-only have no summary of their own and
-        /// count as normal too.
+        /// Tradable states are normal.
         /// </summary>
         public static Enums.MarketStatusSummary GetMarketStatusSummary(this SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketState marketState)
         {
@@ -60,6 +59,9 @@ namespace FenvaRex.Domain.Extensions
                 case SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketState.PhoneOnly: return Enums.MarketStatusSummary.PhoneOnly;
                 case SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketState.Close: return Enums.MarketStatusSummary.Closed;
                 case SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketState.Suspended: return Enums.MarketStatusSummary.Suspended;
+                case SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketState.CloseOnly: return Enums.MarketStatusSummary.CloseOnly;
+                case SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketState.LongOnly: return Enums.MarketStatusSummary.LongOnly;
+                case SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketState.ShortOnly: return Enums.MarketStatusSummary.ShortOnly;
                 default: return Enums.MarketStatusSummary.Normal;
             }
         }

@@ -31,6 +31,6 @@ namespace FenvaRex.Domain.Models
         /// <summary>
         /// Strictly greater than, so at the exact expiry instant the entry still counts as live.
         /// </summary>
-        public bool IsExpired => DateTimeUtility.UtcNow() > this.expiryTime;
+        public bool IsExpired => DateTime.UtcNow > this.expiryTime;
     }
 }

@@ -14,7 +14,7 @@ namespace FenvaRex.Domain.Models
                 Requires.That(marketsIds != null, nameof(marketsIds), "must not be null");
                 // Every id must be positive; an empty list passes, and a zero or negative id fails
                 // on the first one found.
-                marketsIds.ForEach(i => Requires.That(i > 0, nameof(marketsIds), "number must be greater then 0"));
+                marketsIds.ToList().ForEach(i => Requires.That(i > 0, nameof(marketsIds), "number must be greater then 0"));
                 Requires.That(requestedNumber >= 0, nameof(requestedNumber), "must be positive or 0");
             }
             RequestedNumber = requestedNumber;

@@ -2,6 +2,7 @@ namespace FenvaRex.Domain.Models
 {
     using System;
     using FenvaRex.Domain.Enums;
+    using FenvaRex.Domain.Extensions;
     using Interfaces;
 
     /// <summary>
@@ -27,9 +28,9 @@ namespace FenvaRex.Domain.Models
                 Requires.That(limitRequest == null || positionMethod.HasFlag(PositionMethod.UseLimit), nameof(limitRequest), $"requires {PositionMethod.UseLimit}");
             }
 
-            // This constructor always sets RequestType to Order and never sets KnockoutRequest,
+            // This constructor always sets RequestType to PlaceOrder and never sets KnockoutRequest,
             // which stays null.
-            RequestType = RequestType.Order;
+            RequestType = RequestType.PlaceOrder;
             Market = market;
             Direction = direction;
             Quantity = quantity;

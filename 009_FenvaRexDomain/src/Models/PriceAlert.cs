@@ -78,9 +78,9 @@ namespace FenvaRex.Domain.Models
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void InvokeBaseChange(object sender, PriceChange priceChange)
         {
-            // Changes that do not affect alerts leave LastValue as it was, but listeners are still
+            // Changes for other markets do not affect the alert and leave LastValue as it was, but listeners are still
             // notified and get the earlier snapshot, or the default value if none was ever stored.
-            if (priceChange.AffectAlerts)
+            if (priceChange.MarketId == Market.Id)
             {
                 UpdateState(priceChange);
             }
@@ -116,7 +116,7 @@ namespace FenvaRex.Domain.Models
                 Distance = Distance,
                 DistanceMoved = DistanceMoved,
                 NotificationMethod = NotificationMethod,
-                Time = priceChange.Time
+                Time = priceChange.TickDate
             };
 
             UpdateProperties(change);

@@ -12,6 +12,11 @@ namespace FenvaRex.Domain.ChangesNotifications.Base
   public class PriceChangeBase : EventArgs, IPriceChangeBase, IOriginAware
   {
     /// <summary>
+    /// The property the change is about; null means all of them.
+    /// </summary>
+    public string PropertyName { get; set; }
+
+    /// <summary>
     /// The three price fields are references and stay null until set, so readers must allow for
     /// null.
     /// </summary>

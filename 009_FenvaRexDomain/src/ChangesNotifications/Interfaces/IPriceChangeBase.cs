@@ -10,6 +10,7 @@ namespace FenvaRex.Domain.ChangesNotifications.Interfaces
     public interface IPriceChangeBase : IOriginAware
     {
         IFormattedDecimal CurrentPrice { get; set; }
+        string PropertyName { get; set; }
         IFormattedDecimal MarketBuyPrice { get; set; }
         IFormattedDecimal MarketSellPrice { get; set; }
         ValueMoved PriceMoved { get; set; }

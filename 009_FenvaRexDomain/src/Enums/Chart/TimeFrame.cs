@@ -19,5 +19,7 @@ namespace FenvaRex.Domain.Enums.Chart
         Daily,
         Weekly,
         Monthly,
+        BullBarCallOut,
+        Pulse,
     }
 }

@@ -15,20 +15,20 @@ namespace FenvaRex.Domain.Extensions.TimeFrameExtensions
 
         /// <summary>
         /// Maps each time frame to the short code the chart expects. For example, OneHour becomes
-        /// "h1" and OneMonth becomes "mth1". A time frame missing from this map has no code.
+        /// "h1" and Monthly becomes "mth1". A time frame missing from this map has no code.
         /// </summary>
         private static readonly Dictionary<TimeFrame, string> TimeFrames =
             new Dictionary<TimeFrame, string>
                 {
                     { TimeFrame.OneMinute, "m1" },
-                    { TimeFrame.FiveMinute, "m5" },
-                    { TimeFrame.TenMinute, "m10" },
-                    { TimeFrame.ThirtyMinute, "m30" },
+                    { TimeFrame.FiveMinutes, "m5" },
+                    { TimeFrame.TenMinutes, "m10" },
+                    { TimeFrame.ThirtyMinutes, "m30" },
                     { TimeFrame.OneHour, "h1" },
-                    { TimeFrame.FourHour, "h4" },
-                    { TimeFrame.OneDay, "d1" },
-                    { TimeFrame.OneWeek, "w1" },
-                    { TimeFrame.OneMonth, "mth1" },
+                    { TimeFrame.FourHours, "h4" },
+                    { TimeFrame.Daily, "d1" },
+                    { TimeFrame.Weekly, "w1" },
+                    { TimeFrame.Monthly, "mth1" },
                     { TimeFrame.BullBarCallOut, "bbco" },
                     { TimeFrame.Pulse, "p" }
                 };

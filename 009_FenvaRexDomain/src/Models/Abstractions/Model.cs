@@ -19,7 +19,7 @@ namespace FenvaRex.Domain.Models.Abstractions
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected Model(IValidator validator)
         {
-           
+            _validator = validator;
         }
 
         /// <summary>

@@ -19,5 +19,10 @@ namespace FenvaRex.Domain.Models.Feedback
 
         public int ContentMaximumLength { get; }
         public int ContentMinimumLength { get; }
+    
+
+        public FeedbackModel(FluentValidation.IValidator validator) : base(validator)
+        {
+        }
     }
 }

@@ -40,8 +40,8 @@ namespace FenvaRex.Domain.Models.Signals
         {
             // The four values are assigned before PropertyChanged is raised, so a handler reading
             // them sees the new state.
-            StatusId = change.StatusId;
-            StatusReasonId = change.ReasonId;
+            StatusId = change.NewState;
+            StatusReasonId = change.Reason;
             Distance = change.Distance;
             CurrentPrice = change.CurrentPrice;
 
