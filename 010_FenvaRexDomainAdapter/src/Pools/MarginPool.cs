@@ -11,6 +11,7 @@ using FenvaRex.Domain.Services.Interfaces;
 using System.Threading.Tasks;
 using SOLRIRO.FenvaRex.Common;
 using Task = System.Threading.Tasks.Task;
+using FenvaRex.Domain.Adapter.Pools.Transactions;
 
 namespace FenvaRex.Domain.Adapter.Pools
 {
@@ -25,6 +26,33 @@ namespace FenvaRex.Domain.Adapter.Pools
         {
             _marginRepository = marginRepository;
             _marginFactory = marginFactory;
+        }
+
+        protected override async Task InitializeSafe()
+        {
+            _margin = await _marginRepository.GetClientAccountMargin(CancellationToken) ?? _marginFactory.CreateEmpty();
+        }
+
+        protected override Task ClearSafe()
+        {
+            _margin = null;
+            return Task.CompletedTask;
+        }
+
+        protected override async Task RefreshSafe()
+        {
+            _margin = await _marginRepository.GetClientAccountMargin(CancellationToken);
+        }
+
+        protected override Task<IMargin> GetSafe() => Task.FromResult(_margin);
+
+        protected override async Task<IPendingMarginTransaction> StartRefreshTransactionSafe() =>
+            new PendingMarginTransaction(await _marginRepository.GetClientAccountMargin(CancellationToken));
+
+        protected override Task CommitRefreshTransactionSafe(IPendingMarginTransaction pendingTransaction)
+        {
+            _margin = pendingTransaction.Margin;
+            return Task.CompletedTask;
         }
 
         private void Subscribe()
