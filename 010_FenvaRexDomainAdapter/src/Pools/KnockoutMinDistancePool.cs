@@ -9,6 +9,8 @@ using System.Threading.Tasks;
 using SOLRIRO.FenvaRex.Common;
 using Task = System.Threading.Tasks.Task;
 using SOLRIRO.Shared.Abstractions.Timers;
+using FenvaRex.Mobile.Core.Utilities.Extensions;
+using FenvaRex.Domain.Enums;
 
 namespace FenvaRex.Domain.Adapter.Pools
 {
@@ -42,6 +44,54 @@ namespace FenvaRex.Domain.Adapter.Pools
         #endregion
 
         #region Methods
+
+        private bool IsSuspended { get; set; }
+
+        /// <summary>
+        /// A new market gets its distance at once; the timer then keeps it fresh.
+        /// </summary>
+        public async Task SetMarket(string marketId)
+        {
+            await ExecuteSafe(async () =>
+            {
+                _marketId = marketId;
+                _knockoutMinDistance = await GetOnlineKnockoutMinDistanceAsync(marketId).ConfigureAwait(false);
+            });
+            MinDistanceRefreshed?.Invoke(this, new EventArgs());
+        }
+
+        /// <summary>
+        /// The distance is refreshed once per cache validity period.
+        /// </summary>
+        protected override Task InitializeSafe()
+        {
+            _refreshTimer = _timerWrapperFactory.Create(_timeSpanProvider.GetTimeSpanFor(TimeSpanType.KnockoutMinDistanceCacheValidity).TotalMilliseconds);
+            _refreshTimer.Elapsed += RefreshTimerElapsed;
+            StartTimer();
+            return Task.CompletedTask;
+        }
+
+        protected override Task ClearSafe()
+        {
+            StopTimer();
+            _refreshTimer?.Dispose();
+            _refreshTimer = null;
+            _knockoutMinDistance = null;
+            _marketId = null;
+            return Task.CompletedTask;
+        }
+
+        protected override async Task RefreshSafe()
+        {
+            _knockoutMinDistance = await GetOnlineKnockoutMinDistanceAsync(_marketId).ConfigureAwait(false);
+        }
+
+        protected override Task<IMarketKnockoutMinDistance> GetSafe() => Task.FromResult(_knockoutMinDistance);
+
+        private Task<IMarketKnockoutMinDistance> GetCachedKnockoutMinDistanceAsync(string marketId) => Task.FromResult(_knockoutMinDistance);
+
+        private Task<IMarketKnockoutMinDistance> GetOnlineKnockoutMinDistanceAsync(string marketId) =>
+            _marketsDetailsRepository.GetKnockoutMinDistance(marketId, CancellationToken);
 
         /// <summary>
         /// Both Suspend and Continue do nothing to the timer if none has been created yet.

@@ -18,6 +18,7 @@ using Polly;
 using NLog;
 using SOLRIRO.Mocks.AppIntegration.Services.Interfaces;
 using SOLRIRO.Mocks.DataProviders.Responses.Enums;
+using FenvaRex.Domain.Enums;
 
 namespace FenvaRex.Domain.Adapter.Subscriptions.Base
 {
@@ -66,7 +67,7 @@ namespace FenvaRex.Domain.Adapter.Subscriptions.Base
             _userRepository = userRepository;
 
             _subscriptionLock = new object();
-            _waitingPeriodBeforeRemovingSubscription = timeSpanProvider.WaitBeforeRemovingTableSubscription;
+            _waitingPeriodBeforeRemovingSubscription = timeSpanProvider.GetTimeSpanFor(TimeSpanType.SubscriptionManagerWaitingPeriodBeforeRemovingSubscription);
 
             // Hooked up in the constructor, so the manager hears about cleanup for its whole
             // lifetime.
