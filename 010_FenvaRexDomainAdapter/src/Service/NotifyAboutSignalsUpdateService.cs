@@ -25,6 +25,9 @@ namespace FenvaRex.Domain.Adapter.Service
         /// </summary>
         public void RemoveNotificationHandler(ISignalUpdateHandler handler)
         {
+            // Only the handler that is set can remove itself.
+            if (_handler == handler)
+                _handler = null;
         }
 
         public void Notify(int signalId)
