@@ -50,9 +50,8 @@ namespace FenvaRex.Domain.Adapter.Repositories
             {
                 var account = GetCurrentAccountInformation();
 
-                // Uses the trading account marked Default; gives null when there is no account or
-                // no default account.
-                return account?.TradingAccounts.FirstOrDefault(t => t.Default)?.TradingAccountReference;
+                // Uses the user's current trading account; gives null when there is no account.
+                return account == null ? null : GetCurrentUser().CurrentTradingAccount?.TradingAccountCode;
             }
         }
 
@@ -72,8 +71,8 @@ namespace FenvaRex.Domain.Adapter.Repositories
             {
                 var user = GetCurrentUser();
 
-                // Null-safe for no user, but LinkedAccounts must not be null on a loaded user.
-                return user != null && user.LinkedAccounts.Any();
+                // Null-safe for no user, but LinkedClientAccounts must not be null on a loaded user.
+                return user != null && user.AccountInformation.LinkedClientAccounts.Any();
             }
         }
 
@@ -89,9 +88,21 @@ namespace FenvaRex.Domain.Adapter.Repositories
         [SuppressMessage("ReSharper", "SuspiciousTypeConversion.Global")]
         public bool IsCurrentUserAuthenticatedFromSessionId
         {
-            // Authenticated from a session id means the current user object also implements
-            // IUserWithAccountIds.
-            get { return GetCurrentUser() is IUserWithAccountIds; }
+            // Authenticated from a session id means the current user was logged in from one.
+            get { return GetCurrentUser()?.IsLoggedFromSessionId == true; }
+        }
+
+        public IUser SetCurrentUser(string username, string password) => _currentUser = _factory.Create(username, password);
+
+        public IUser SetCurrentUserFromSessionId(string username, string sessionId) =>
+            _currentUser = _factory.CreateFromSessionId(username, sessionId);
+
+        public IUser GetUser() => _currentUser ?? throw new InvalidOperationException("No user is signed in.");
+
+        public bool TryGetUser(out IUser user)
+        {
+            user = _currentUser;
+            return user != null;
         }
 
         public void ClearUser()
@@ -102,6 +113,16 @@ namespace FenvaRex.Domain.Adapter.Repositories
         #endregion
 
         #region Private
+
+        private IUser GetCurrentUser() => _currentUser;
+
+        /// <summary>
+        /// The client account of the current trading account, once the user's account information
+        /// is loaded.
+        /// </summary>
+        private IClientAccount GetCurrentAccountInformation() =>
+            _currentUser?.AccountInformation?.ClientAccounts?.FirstOrDefault(
+                clientAccount => clientAccount.ClientAccountId == _currentUser.CurrentTradingAccount?.ClientAccountId);
 
         private void ClearUserCache()
         {
