@@ -20,12 +20,14 @@ namespace FenvaRex.Domain.ChangesNotifications
 
         public DateTime? CurrentDate
         {
+            get => this._currentDate;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._currentDate = value;
         }
 
         public Origin Origin
         {
+            get => this._origin;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this._origin = value;
         }

@@ -1,9 +1,8 @@
 namespace FenvaRex.Domain.Models
 {
     using System;
-    using Enums;
+    using FenvaRex.Domain.Enums;
     using Interfaces;
-    using Validation;
 
     /// <summary>
     /// Instances are immutable; the protected constructor lets subclasses copy another request

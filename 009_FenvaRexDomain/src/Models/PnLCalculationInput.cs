@@ -1,8 +1,7 @@
 namespace FenvaRex.Domain.Models
 {
-    using Enums;
+    using FenvaRex.Domain.Enums;
     using Interfaces;
-    using Validation;
 
     /// <summary>
     /// Both members are write-only; the setters validate each assignment, including those in the

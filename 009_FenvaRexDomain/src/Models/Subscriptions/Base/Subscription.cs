@@ -8,7 +8,6 @@ using FenvaRex.Domain.Interfaces.ChangesNotifications;
 using FenvaRex.Domain.Interfaces.SubscriptionsManagers.Base;
 using FenvaRex.Domain.Models.Subscriptions.Base;
 using FenvaRex.Domain.Services.Interfaces;
-using FenvaRex.Domain.Triggers;
 
 namespace FenvaRex.Domain.Models.Subscriptions.Base
 {
@@ -110,6 +109,7 @@ namespace FenvaRex.Domain.Models.Subscriptions.Base
 
         public virtual TChange LastValue
         {
+            get => this._lastValue;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { _lastValue = value; }
         }
