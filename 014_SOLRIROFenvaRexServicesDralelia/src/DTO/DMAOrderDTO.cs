@@ -69,12 +69,12 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.DTO
         /// <summary>
         /// Market Id
         /// </summary>
-        private int _marketId;
+        private long? _marketId;
 
         /// <summary>
         /// Market Id
         /// </summary>
-        public int MarketId { [MethodImpl(MethodImplOptions.NoInlining)] set => _marketId = value; }
+        public long? MarketId { [MethodImpl(MethodImplOptions.NoInlining)] set => _marketId = value; }
 
         /// <summary>
         /// Symbol
@@ -245,6 +245,30 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.DTO
         /// Status Reason Id
         /// </summary>
         public int? StatusReasonId { [MethodImpl(MethodImplOptions.NoInlining)] set => _statusReasonId = value; }
+
+        public int? CloseReason { get; set; }
+        public decimal? ClosePrice { get; set; }
+        public int? CurrencyId { get; set; }
+        public int? OrderRouteSuppLevelClient { get; set; }
+        public decimal? GrossProfitAndLoss { get; set; }
+        public long? Id { get; set; }
+        public bool? IsCloseBet { get; set; }
+        public bool? IsOpenBet { get; set; }
+        public decimal? Level { get; set; }
+        public decimal? Margin { get; set; }
+        public DateTime? ProvGTDTime { get; set; }
+        public bool? ProvIfd { get; set; }
+        public bool? ProvIfDone { get; set; }
+        public decimal? ProvLimitOrderDistance { get; set; }
+        public bool? ProvOtc { get; set; }
+        public decimal? ProvStopLimitOrderDistance { get; set; }
+        public decimal? ProvStopOrderDistance { get; set; }
+        public bool? ProvTrailingStop { get; set; }
+        public bool? ProvGTDisClientDate { get; set; }
+        public int? Validity { get; set; }
+        public decimal? Quantity { get; set; }
+        public int? Status { get; set; }
+        public long? IfDoneParentOrderId { get; set; }
 
         /// <summary>
         /// Constructor

@@ -49,5 +49,20 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.DTO
         {
             set { _alertState = value; }
         }
+
+        public string MarketId { get; set; }
+        public double? MarketRate { get; set; }
+        public DateTimeOffset? MarketUpdated { get; set; }
+        public string EmailAccount { get; set; }
+        public DateTimeOffset? DateTimeCreateUTC { get; set; }
+        public int? Duration { get; set; }
+        public bool? Trigger { get; set; }
+        public DateTimeOffset? DateTimeTriggeredUTC { get; set; }
+        public CIPriceDirection? PriceDirection { get; set; }
+        public int? StrategyId { get; set; }
+        public long? AuthorizationNumber { get; set; }
+        public string AppKey { get; set; }
+        public UpdateStatus? UpdateStatus { get; set; }
+        public CIPriceAlertStatus? Status { get; set; }
     }
 }

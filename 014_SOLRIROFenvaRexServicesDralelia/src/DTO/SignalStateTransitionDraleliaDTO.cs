@@ -9,12 +9,18 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.DTO
     {
         public int SignalId { private get; set; }
 
-        public SignalStatus NewState { private get; set; }
+        public SignalStatus? NewState { private get; set; }
 
-        public SignalStatus PreviousState { private get; set; }
+        public SignalStatus? PreviousState { private get; set; }
 
         public SignalStatusReason? Reason { private get; set; }
 
         public bool Triggered { private get; set; }
+
+        public int? MarketId { private get; set; }
+
+        public long? Version { private get; set; }
+
+        public bool? LongTradingIsBlocked { private get; set; }
     }
 }

@@ -13,7 +13,7 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.DTO
         /// <summary>
         /// Every getter is private, so only this class can read what is assigned.
         /// </summary>
-        public int MarketId { private get; set; }
+        public long? MarketId { private get; set; }
 
         /// <summary>
         /// Is set in case of a MarketOpenTrade
@@ -29,7 +29,7 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.DTO
 
         public int ClientAccountId { private get; set; }
 
-        public long PositionId { private get; set; }
+        public long? PositionId { private get; set; }
 
         /// <summary>
         /// FillQuantity, FillPrice, Tax and Commission are nullable, so an absent value must be
@@ -48,5 +48,26 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.DTO
         public decimal? Commission { private get; set; }
 
         public FillPositionActionType FillActionType { private get; set; }
+
+        public long? Id { private get; set; }
+        public string TradeId { private get; set; }
+        public DateTime? DateTime { private get; set; }
+        public string ExecutionType { private get; set; }
+        public bool? Auto { private get; set; }
+        public string Direction { private get; set; }
+        public DateTime? LimitOrderExpiry { private get; set; }
+        public string Nonce { private get; set; }
+        public bool? Oco { private get; set; }
+        public bool? OffsetAuto { private get; set; }
+        public long? OrderId { private get; set; }
+        public string OrderType { private get; set; }
+        public long? ParentOrderId { private get; set; }
+        public decimal? Price { private get; set; }
+        public string Qsid { private get; set; }
+        public decimal? Quantity { private get; set; }
+        public decimal? StopDistance { private get; set; }
+        public decimal? TailOffset { private get; set; }
+        public string TradeType { private get; set; }
+        public string Reference { private get; set; }
     }
 }

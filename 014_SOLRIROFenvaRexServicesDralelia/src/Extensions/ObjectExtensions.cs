@@ -13,5 +13,7 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.Extensions
         public static decimal ToDecimal(this object value) => DataTypeConverter.Convert<decimal>(value);
 
         public static DateTime ToDateTime(this object value) => DataTypeConverter.Convert<DateTime>(value);
+
+        public static Guid? ToGuid(this object value) => Guid.TryParse(value?.ToString(), out var guid) ? guid : null;
     }
 }

@@ -287,6 +287,12 @@ namespace SOLRIRO.FenvaRex.Endpoints.AccountInformation.DTO {
 
         [DataMember]
         public int ContractType { get; set; }
+
+        [DataMember]
+        public bool? IsActive { get; set; }
+
+        [DataMember]
+        public int? ClientAccountId { get; set; }
     }
 
     public class LegalPartiesDTO

@@ -26,7 +26,7 @@ public class TradeMarginDTO
     public string? MarginRequirementConvertedCurrencyISOCode { get; set; }
 
     [DataMember]
-    public int MarketId { get; set; }
+    public int? MarketId { get; set; }
 
     [DataMember]
     public int MarketTypeId { get; set; }
@@ -54,4 +54,40 @@ public class TradeMarginDTO
 
     [DataMember]
     public decimal Quantity { get; set; }
+
+    [DataMember]
+    public int? AccountId { get; set; }
+
+    [DataMember]
+    public int? AccountOperatorId { get; set; }
+
+    [DataMember]
+    public DateTimeOffset? CreatedDateTimeUTC { get; set; }
+
+    [DataMember]
+    public string? CurrencyIsoCode { get; set; }
+
+    [DataMember]
+    public DateTimeOffset? LastChangedDateTimeUTC { get; set; }
+
+    [DataMember]
+    public long? LastSequenceNumber { get; set; }
+
+    [DataMember]
+    public int? MarginIndicator { get; set; }
+
+    [DataMember]
+    public decimal? MarginRequirement { get; set; }
+
+    [DataMember]
+    public decimal? StopOrderMaxLoss { get; set; }
+
+    [DataMember]
+    public decimal? TotalMarginRequirement { get; set; }
+
+    [DataMember]
+    public decimal? PreviousMarginRequirement { get; set; }
+
+    [DataMember]
+    public decimal? PreviousTotalMarginRequirement { get; set; }
 }

@@ -124,7 +124,7 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.Listeners.Mocks
                     if (parsedSchema.Length != children.Count())
                     {
                         var message = $"Mocked LS data exception. Number of fields does not match with current mapper: {_listenerType}";
-                        AnotarLogger.DebugException("Method: 'Void RunLoop()'. Line: ~115. " + message, new Exception());
+                        AnotarLogger.Debug(new Exception(), "Method: 'Void RunLoop()'. Line: ~115. " + message);
                         continue;
                     }
 

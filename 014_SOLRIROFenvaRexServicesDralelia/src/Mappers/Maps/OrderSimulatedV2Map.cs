@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
 using SOLRIRO.FenvaRex.Services.Dralelia.DTO;
 using SOLRIRO.FenvaRex.Services.Dralelia.Extensions;
 using SOLRIRO.FenvaRex.Services.Dralelia.Mappers.Maps.Abstractions;
@@ -55,17 +56,17 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.Mappers.Maps
         public override Dictionary<string, Action<OrderSimulatedV2DTO, object>> Map { get; } = new Dictionary<string, Action<OrderSimulatedV2DTO, object>>
             {
                 { MarketIdFieldName, (p, v) => p.MarketId = v.ToInt() }, 
-                { OrderDirectionIdFieldName, (p, v) => p.OrderDirectionId = v.ToInt() }, 
+                { OrderDirectionIdFieldName, (p, v) => p.OrderDirectionId = (OrderDirectionType)v.ToInt() }, 
                 { QuantityFieldName, (p, v) => p.Quantity = v.ToDecimal() }, 
                 { CommissionFieldName, (p, v) => p.Commission = v.ToDecimal() }, 
                 { TaxFieldName, (p, v) => p.Tax = v.ToDecimal() }, 
-                { RequestIdFieldName, (p, v) => p.RequestId = v.ToInt() }, 
+                { RequestIdFieldName, (p, v) => p.RequestId = v.ToGuid() }, 
                 { ClientAccountIdFieldName, (p, v) => p.ClientAccountId = v.ToInt() },
                 { OrderReasonIdFieldName, (p, v) => p.OrderReasonId = v.ToInt() }, 
-                { ReasonTextFieldName, (p, v) => p.ReasonText = v },
-                { TransactionIdFieldName, (p, v) => p.TransactionId = v.ToInt() },
-                { StatusIdFieldName, (p, v) => p.StatusId = v.ToInt() }, 
-                { LevelFieldName, (p, v) => p.Level = v.ToDecimal() },
+                { ReasonTextFieldName, (p, v) => p.ReasonText = (string)v },
+                { TransactionIdFieldName, (p, v) => p.TransactionId = v.ToGuid() },
+                { StatusIdFieldName, (p, v) => p.StatusId = (OrderStatus)v.ToInt() }, 
+                { LevelFieldName, (p, v) => p.TriggerPrice = v.ToDecimal() },
                 { TotalValueFieldName, (p, v) => p.TotalValue = v.ToDecimal() },
                 { OrderValueFieldName, (p, v) => p.OrderValue = v.ToDecimal() },
                 { FxConversionFieldName, (p, v) => p.FxConversion = v.ToDecimal() }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
 using SOLRIRO.FenvaRex.Services.Dralelia.DTO;
 using SOLRIRO.FenvaRex.Services.Dralelia.Extensions;
 using SOLRIRO.FenvaRex.Services.Dralelia.Mappers.Maps.Abstractions;
@@ -65,28 +66,28 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.Mappers.Maps
         public override Dictionary<string, Action<OrderV2DTO, object>> Map { get; } = new Dictionary<string, Action<OrderV2DTO, object>>
             {
                 { MarketIdFieldName, (p, v) => p.MarketId = v.ToInt() }, 
-                { MarketNameFieldName, (p, v) => p.MarketName = v }, 
-                { OrderDirectionIdFieldName, (p, v) => p.OrderDirectionId = v.ToInt() }, 
-                { OrderTypeIdFieldName, (p, v) => p.OrderTypeId = v.ToInt() }, 
+                { MarketNameFieldName, (p, v) => p.MarketName = (string)v }, 
+                { OrderDirectionIdFieldName, (p, v) => p.OrderDirectionId = (OrderDirectionType)v.ToInt() }, 
+                { OrderTypeIdFieldName, (p, v) => p.OrderTypeId = (OrderV2Type)v.ToInt() }, 
                 { QuantityFieldName, (p, v) => p.Quantity = v.ToDecimal() }, 
-                { LevelFieldName, (p, v) => p.Level = v.ToDecimal() }, 
-                { OrderExpiryIdFieldName, (p, v) => p.OrderExpiryId = v.ToInt() }, 
+                { LevelFieldName, (p, v) => p.TriggerPrice = v.ToDecimal() }, 
+                { OrderExpiryIdFieldName, (p, v) => p.OrderExpiryId = (OrderExpiryType)v.ToInt() }, 
                 { ExpiryDateTimeUtcFieldName, (p, v) => p.ExpiryDateTimeUtc = v.ToDateTime() }, 
-                { StatusIdFieldName, (p, v) => p.StatusId = v.ToInt() }, 
+                { StatusIdFieldName, (p, v) => p.StatusId = (OrderStatus)v.ToInt() }, 
                 { CurrencyIdFieldName, (p, v) => p.CurrencyId = v.ToInt() }, 
                 { OriginalQuantityFieldName, (p, v) => p.OriginalQuantity = v.ToDecimal() }, 
-                { RequestIdFieldName, (p, v) => p.RequestId = v.ToInt() }, 
+                { RequestIdFieldName, (p, v) => p.RequestId = v.ToGuid() }, 
                 { ClientAccountIdFieldName, (p, v) => p.ClientAccountId = v.ToInt() }, 
                 { TaxFieldName, (p, v) => p.Tax = v.ToDecimal() }, 
                 { CommissionFieldName, (p, v) => p.Commission = v.ToDecimal() }, 
-                { ExecutionPolicyIdFieldName, (p, v) => p.ExecutionPolicyId = v.ToInt() }, 
-                { ReasonTextFieldName, (p, v) => p.ReasonText = v }, 
+                { ExecutionPolicyIdFieldName, (p, v) => p.ExecutionPolicyType = (ExecutionPolicyType)v.ToInt() }, 
+                { ReasonTextFieldName, (p, v) => p.ReasonText = (string)v }, 
                 { OrderReasonIdFieldName, (p, v) => p.OrderReasonId = v.ToInt() }, 
                 { FxConversionChargeFieldName, (p, v) => p.FxConversionCharge = v.ToDecimal() }, 
-                { TransactionIdFieldName, (p, v) => p.TransactionId = v.ToInt() },               
+                { TransactionIdFieldName, (p, v) => p.TransactionId = v.ToGuid() },               
                 { FillLevelName, (p, v) => p.FillLevel = v.ToDecimal() },
                 { VersionFieldName, (p, v) => p.Version = v.ToInt() },
-                { RequestTypeIdName, (p, v) => p.RequestTypeId = v.ToInt() },
+                { RequestTypeIdName, (p, v) => p.RequestTypeId = (ExecutionVenueRequestType)v.ToInt() },
                 { TotalValue, (p, v) => p.TotalValue = v.ToDecimal() },
                 { OrderValue, (p, v) => p.OrderValue = v.ToDecimal() },
                 { LastChangedDateTimeUtc, (p, v) => p.LastChangedDateTimeUtc = v.ToDateTime() }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
 using SOLRIRO.FenvaRex.Services.Dralelia.DTO;
 using SOLRIRO.FenvaRex.Services.Dralelia.Extensions;
 using SOLRIRO.FenvaRex.Services.Dralelia.Mappers.Maps.Abstractions;
@@ -38,8 +39,8 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.Mappers.Maps
         public override Dictionary<string, Action<PositionV2DTO, object>> Map { get; } = new Dictionary<string, Action<PositionV2DTO, object>>
             {
                 { MarketIdFieldName, (p, v) => p.MarketId = v.ToInt() }, 
-                { MarketNameFieldName, (p, v) => p.MarketName = v }, 
-                { DirectionIdFieldName, (p, v) => p.DirectionId = v.ToInt() }, 
+                { MarketNameFieldName, (p, v) => p.MarketName = (string)v }, 
+                { DirectionIdFieldName, (p, v) => p.DirectionId = (OrderDirectionType)v.ToInt() }, 
                 { QuantityFieldName, (p, v) => p.Quantity = v.ToDecimal() }, 
                 { CurrencyIdFieldName, (p, v) => p.CurrencyId = v.ToInt() }, 
                 { OriginalPriceFieldName, (p, v) => p.OriginalPrice = v.ToDecimal() }, 

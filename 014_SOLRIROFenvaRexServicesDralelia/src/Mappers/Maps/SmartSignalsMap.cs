@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using SOLRIRO.FenvaRex.Services.Dralelia.DTO;
+using ClientRiskState = SOLRIRO.FenvaRex.Endpoints.Signals.Enums.SignalStatus;
 using SOLRIRO.FenvaRex.Services.Dralelia.Mappers.Maps.Abstractions;
 
 namespace SOLRIRO.FenvaRex.Services.Dralelia.Mappers.Maps

@@ -1,6 +1,7 @@
 using System.Threading;
 using System.Threading.Tasks;
 using Refit;
+using SOLRIRO.FenvaRex.Mocks.Common.Enums;
 
 namespace SOLRIRO.FenvaRex.Endpoints.Mocks
 {
@@ -20,5 +21,11 @@ namespace SOLRIRO.FenvaRex.Endpoints.Mocks
         /// </summary>
         [Post("/mock/ls/orderaccepted/{orderId}")]
         Task BroadcastOrderAccepted(int orderId, CancellationToken ct = default(CancellationToken));
+
+        /// <summary>
+        /// The next scripted action for the given streamed table, or an empty reply if none.
+        /// </summary>
+        [Get("/mock/ls/actions/{adapter}")]
+        Task<string> GetLsActions(DraleliaAdapter adapter, CancellationToken ct = default(CancellationToken));
     }
 }

@@ -1,0 +1,7 @@
+namespace SOLRIRO.FenvaRex.Common.Extensions
+{
+    public static class StringExtensions
+    {
+        public static bool IsNullOrWhiteSpace(this string value) => string.IsNullOrWhiteSpace(value);
+    }
+}
