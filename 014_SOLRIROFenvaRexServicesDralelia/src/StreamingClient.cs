@@ -94,6 +94,7 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia
             // The host name is read after connect. The null-conditional covers ConnectionInfo
             // being null when no connection info exists yet.
             _lsClientWrapper.LsClient.connect();
+            _isStreamingOn = _lsClientWrapper.LsClient.IsConnected;
 
             ServerAddressesAfterLoadBalancing = ConnectionInfo?.ServerHostName;
         }
@@ -135,6 +136,7 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia
 
         private async void AutoReconnectConnectionListenerOnReconnected(object sender, EventArgs e)
         {
+            _isStreamingOn = _lsClientWrapper.LsClient.IsConnected;
             var oldServerAddress = ServerAddressesAfterLoadBalancing;
             // The host is read again because load balancing may assign a different server on
             // reconnect.
@@ -162,6 +164,7 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia
 
         private void AutoReconnectConnectionListenerOnConnectionLost(object sender, EventArgs e)
         {
+            _isStreamingOn = false;
             LogTo.Warn($"All the subscriptions are lost at {DateTime.Now.ToLongTimeString()}");
 
             // TryUpdate sets None only where the current value still equals
@@ -292,7 +295,7 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia
         {
             void RemoveSubscription(ILsTableSubscriptionData sub)
             {
-                if (!_isDuringSubscriptionExceptionLogging)
+                if (!_isStreamingOn)
                 {
                     return;
                 }

@@ -37,7 +37,8 @@ namespace TradingServer
 
         /// <summary>
         /// Streams one line per update for the items of the group, with the values of the fields the
-        /// schema names (unknown fields empty); a snapshot first when asked.
+        /// schema names (unknown fields empty); a snapshot first when asked. HEARTBEAT sends its
+        /// item every second with Time = milliseconds since 1970.
         /// </summary>
         private static async Task StreamTableAsync(HttpContext context, TradingState state, string session, string adapter, string group, string schema, bool snapshot)
         {
@@ -80,6 +81,9 @@ namespace TradingServer
 
             state.PriceTicked += onPrice;
             state.AccountItemChanged += onAccountItem;
+            using var heartbeat = adapter == "HEARTBEAT"
+                ? new Timer(_ => lines.Writer.TryWrite(Line(1, false, f => f == "Time" ? DateTimeOffset.UtcNow.ToUnixTimeMilliseconds().ToString() : string.Empty)), null, 0, 1000)
+                : null;
             try
             {
                 context.Response.ContentType = "application/x-ndjson";

@@ -54,6 +54,36 @@ public class StreamingTests
     }
 
     [Fact]
+    public async Task MarginStreamDeliversServerChangesUntilUnsubscribed()
+    {
+        var (app, url, state) = await StartServerAsync();
+        var wrapper = new LSClientWrapper();
+        var client = new StreamingClient(wrapper, new StreamingSettings(url, "ann", state.IssueSession("ann", 7), "STREAMINGALL"), new OnlineWatcher());
+        var received = new TaskCompletionSource<ClientAccountMarginDTO>();
+        try
+        {
+            client.Initialize();
+            var table = client.AddSubscription(new ClientAccountMarginLsTableSubscriptionDataFactory().Create(7, dto => received.TrySetResult(dto)));
+            for (var i = 0; i < 50 && !received.Task.IsCompleted; i++)
+            {
+                state.SetAccountItem("CLIENTACCOUNTMARGIN", 7, "7", new Dictionary<string, string> { ["Cash"] = "1500.5", ["NetEquity"] = "1480", ["CurrencyIsoCode"] = "GBP" });
+                await Task.WhenAny(received.Task, Task.Delay(200));
+            }
+
+            var margin = await received.Task;
+            Assert.Equal((1500.5m, 1480m, "GBP", (decimal?)null), (margin.Cash, margin.NetEquity, margin.CurrencyIsoCode, margin.Margin));
+
+            client.RemoveSubscription(table);
+            Assert.Empty(wrapper.LsClient.SubscribedTables);
+        }
+        finally
+        {
+            client.Dispose();
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    [Fact]
     public async Task RefusedSessionIsReportedToTheConnectionListener()
     {
         var (app, url, _) = await StartServerAsync();
