@@ -7,6 +7,8 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using SOLRIRO.FenvaRex.Common;
+using SOLRIRO.FenvaRex.Common.Enums;
+using SOLRIRO.FenvaRex.Services.Dralelia.Settings;
 using SOLRIRO.FenvaRex.Services.Dralelia.Interfaces;
 using SOLRIRO.FenvaRex.Services.Dralelia.LsTableSubscriptionData.Enums;
 using SOLRIRO.FenvaRex.Services.Dralelia.LsTableSubscriptionData.Extensions;
@@ -65,7 +67,7 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia
 
         private ConnectionInfo ConnectionInfo => _lsClientWrapper.LsClient.ConnectionInfo;
 
-        private bool IsInternetConnectionAvailable => _connectivityWatcher.IsInternetConnectionAvailable;
+        private bool IsInternetConnectionAvailable => _connectivityWatcher.CurrentNetworkAccess == NetworkAccess.Internet;
 
         /// <summary>
         /// Initializes the StreamingClient and thereby the session with the pricing endpoint.
@@ -84,7 +86,7 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia
             _lsClientWrapper.OnConnectionListenerChanged = RestartSubscriptionsAfterReconnectionIfNeeded;
             // Any listener passed to the constructor must be an AutoReconnectConnectionListener,
             // because the casts below throw InvalidCastException otherwise.
-            _lsClientWrapper.ConnectionListener = _connectionListener ?? new AutoReconnectConnectionListener();
+            _lsClientWrapper.ConnectionListener = _connectionListener ?? new AutoReconnectConnectionListener(_lsClientWrapper);
 
             ((AutoReconnectConnectionListener)_lsClientWrapper.ConnectionListener).Connected += AutoReconnectConnectionListenerOnReconnected;
             ((AutoReconnectConnectionListener)_lsClientWrapper.ConnectionListener).ConnectionLost += AutoReconnectConnectionListenerOnConnectionLost;
@@ -92,6 +94,7 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia
             // The host name is read after connect. The null-conditional covers ConnectionInfo
             // being null when no connection info exists yet.
             _lsClientWrapper.LsClient.connect();
+            _isStreamingOn = _lsClientWrapper.LsClient.IsConnected;
 
             ServerAddressesAfterLoadBalancing = ConnectionInfo?.ServerHostName;
         }
@@ -118,7 +121,7 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia
                         connectionListenerDisposable.Dispose();
                     }
 
-                    _connectivityWatcher.Dispose();
+                    (_connectivityWatcher as IDisposable)?.Dispose();
                 });
 
             LogTo.Debug($"StreamingClient disposal finished.");
@@ -133,6 +136,7 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia
 
         private async void AutoReconnectConnectionListenerOnReconnected(object sender, EventArgs e)
         {
+            _isStreamingOn = _lsClientWrapper.LsClient.IsConnected;
             var oldServerAddress = ServerAddressesAfterLoadBalancing;
             // The host is read again because load balancing may assign a different server on
             // reconnect.
@@ -160,6 +164,7 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia
 
         private void AutoReconnectConnectionListenerOnConnectionLost(object sender, EventArgs e)
         {
+            _isStreamingOn = false;
             LogTo.Warn($"All the subscriptions are lost at {DateTime.Now.ToLongTimeString()}");
 
             // TryUpdate sets None only where the current value still equals
@@ -200,7 +205,7 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia
                     // too. Without it, they would stop the loop for good.
                     new CommunicationInformation
                     {
-                        PortID = Constants.CommunicationPortNotAssigned,
+                        PortID = Constants.SubscriptionConstants.CommunicationPortNotAssigned,
                         CommunicationStatePreassignment = CommunicationState.Free
                     }
                 };
@@ -290,7 +295,7 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia
         {
             void RemoveSubscription(ILsTableSubscriptionData sub)
             {
-                if (!_isDuringSubscriptionExceptionLogging)
+                if (!_isStreamingOn)
                 {
                     return;
                 }
