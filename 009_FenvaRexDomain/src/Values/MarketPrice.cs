@@ -47,6 +47,8 @@ namespace FenvaRex.Domain.Values
             IDistanceAwayCalculator distanceAwayCalculator)
         {
             MarketId = marketId;
+            // Built from the market's own prices, so a snapshot until streaming updates arrive.
+            Origin = Origin.Snapshot;
             BuyPrice = buyPrice ?? PriceNotSet;
             SellPrice = sellPrice ?? PriceNotSet;
             _spreadCalculator = spreadCalculator;
