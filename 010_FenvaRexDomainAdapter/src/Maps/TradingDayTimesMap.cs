@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
-using FenvaRex.Domain.Models.Market;
 using SOLRIRO.FenvaRex.Endpoints.Market.DTO;
 
 namespace FenvaRex.Domain.Adapter.Maps

@@ -17,6 +17,7 @@ using Polly;
 using Polly.Timeout;
 using SOLRIRO.FenvaRex.Endpoints.Mocks;
 using Task = System.Threading.Tasks.Task;
+using NotNullAttribute = JetBrains.Annotations.NotNullAttribute;
 
 namespace FenvaRex.Domain.Adapter.Pools
 {

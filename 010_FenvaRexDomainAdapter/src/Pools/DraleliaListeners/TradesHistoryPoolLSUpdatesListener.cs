@@ -6,7 +6,6 @@ using FenvaRex.Domain.Collections.Interfaces;
 using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Models.Interfaces.Aggregates;
-using FenvaRex.Domain.Models.Market;
 using FenvaRex.Domain.Processors.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
