@@ -27,7 +27,6 @@ namespace FenvaRex.Domain.Adapter.Models
         public DateTime ExpiryTime
         {
             // Setter only; readers go through IsExpired rather than the raw time.
-            [SourceTrace] get => _expiryTime;
             [SourceTrace] set => _expiryTime = value;
         }
 
@@ -43,6 +42,6 @@ namespace FenvaRex.Domain.Adapter.Models
         /// <summary>
         /// Gets a value indicating whether this cache object has expired
         /// </summary>
-        public bool IsExpired { [SourceTrace] get; }
+        public bool IsExpired { [SourceTrace] get => DateTime.UtcNow > _expiryTime; }
     }
 }

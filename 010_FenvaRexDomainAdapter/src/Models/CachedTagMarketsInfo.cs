@@ -54,7 +54,7 @@ namespace FenvaRex.Domain.Adapter.Models
         /// <summary>
         /// Gets a value indicating whether this cache object has expired
         /// </summary>
-        public bool IsExpired { [SourceTrace] get; }
+        public bool IsExpired { [SourceTrace] get => DateTime.UtcNow > _expiryTime; }
 
         public AccountType AccountType
         {
