@@ -17,6 +17,7 @@ using FenvaRex.Domain.Adapter.Storages.Interfaces;
 using Newtonsoft.Json;
 using NLog;
 using SOLRIRO.FenvaRex.Common;
+using System.Globalization;
 
 namespace FenvaRex.Domain.Adapter.Repositories
 {
@@ -68,7 +69,35 @@ namespace FenvaRex.Domain.Adapter.Repositories
         /// <summary>
         /// Read on each access, so a change of main account is picked up on the next fetch.
         /// </summary>
-        private int AccountOperatorIdForMainAccount => _userRepository.GetAccountOperatorIdForMainAccount();
+        private int AccountOperatorIdForMainAccount => _userRepository.GetUser().AccountInformation.AccountOperatorId;
+
+        public IList<string> GetKeys() => _interestingItemsLocalStorage.GetInterestingItems().Select(item => item.Key).ToList();
+
+        public Task<bool> LoadInterestingItems() => GetInterestingItemsFromAPIAsync();
+
+        /// <summary>
+        /// Another account operator's item is read from the server, without touching the cache.
+        /// </summary>
+        public async Task<string> GetInterestingItem(string interestingItem, int accountOperatorId)
+        {
+            var response = await _messagesEndpoint.Value.GetInterestingItemsAsync(ClientApplicationId, accountOperatorId);
+            return response?.Translations?.FirstOrDefault(translation => translation.Key == interestingItem)?.Value;
+        }
+
+        public string GetItem(string key) =>
+            _interestingItemsLocalStorage.GetInterestingItems().FirstOrDefault(item => item.Key == key)?.Value;
+
+        public T GetItem<T>(string key)
+        {
+            var value = GetItem(key);
+            return value == null ? default : (T)Convert.ChangeType(value, typeof(T), CultureInfo.InvariantCulture);
+        }
+
+        public bool GetItemAsBool(string key) => bool.TryParse(GetItem(key), out var value) && value;
+
+        public int GetItemAsInt(string key) => int.TryParse(GetItem(key), out var value) ? value : 0;
+
+        public Dictionary<string, string> GetItemFromCiDictionaryFormat(string key) => _ciDictionaryFormatDeserializer.Deserialize(GetItem(key));
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void InvalidateCache()

@@ -1,13 +1,17 @@
-using FenvaRex.Domain.Adapter.Storages.Interfaces;
-using SOLRIRO.FenvaRex.Endpoints.Messages.DTO;
 using System.Collections.Generic;
-using System.Runtime.CompilerServices;
+using SOLRIRO.FenvaRex.Endpoints.Messages.DTO;
 
 namespace FenvaRex.Domain.Adapter.Storages.Interfaces
 {
+    /// <summary>
+    /// Keeps the interesting items of one account operator on the device between runs.
+    /// </summary>
     public interface IInterestingItemsLocalStorage
     {
-        void AddOrUpdate(int accountOperatorId, IList<ApiClientApplicationMessageTranslationDTO> items);
+        bool AreInterestingItemsLoaded { get; }
+        IList<ApiClientApplicationMessageTranslationDTO> GetInterestingItems();
+        void SetInterestingItems(IList<ApiClientApplicationMessageTranslationDTO> items);
+        void SetAccountOperatorId(int accountOperatorId);
         void Clear();
     }
 }
