@@ -32,5 +32,26 @@ namespace FenvaRex.Domain.Adapter.Plugins
 			// Stored as given, with no null check, for the plugin's lifetime.
 			_interestingItemsRepository = interestingItemsRepository;
 		}
+
+		public Dictionary<string, string> GetItemFromCiDictionaryFormat(string key) => _interestingItemsRepository.GetItemFromCiDictionaryFormat(key);
+
+		public string GetItem(string key) => _interestingItemsRepository.GetItem(key);
+
+		public T GetItem<T>(string key) => _interestingItemsRepository.GetItem<T>(key);
+
+		public bool GetItemAsBool(string key) => _interestingItemsRepository.GetItemAsBool(key);
+
+		public int GetItemAsInt(string key) => _interestingItemsRepository.GetItemAsInt(key);
+
+		/// <summary>
+		/// The items are those of the signed-in account operator, so the account is not looked at;
+		/// false when the key is missing.
+		/// </summary>
+		public bool TryGetValue<T>(string key, Guid accountGuid, out T value)
+		{
+			var found = _interestingItemsRepository.GetItem(key) != null;
+			value = found ? _interestingItemsRepository.GetItem<T>(key) : default;
+			return found;
+		}
 	}
 }

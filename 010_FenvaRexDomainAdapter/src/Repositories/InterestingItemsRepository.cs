@@ -17,7 +17,7 @@ using FenvaRex.Domain.Adapter.Storages.Interfaces;
 using Newtonsoft.Json;
 using NLog;
 using SOLRIRO.FenvaRex.Common;
-using System.Globalization;
+using System.ComponentModel;
 
 namespace FenvaRex.Domain.Adapter.Repositories
 {
@@ -90,7 +90,7 @@ namespace FenvaRex.Domain.Adapter.Repositories
         public T GetItem<T>(string key)
         {
             var value = GetItem(key);
-            return value == null ? default : (T)Convert.ChangeType(value, typeof(T), CultureInfo.InvariantCulture);
+            return value == null ? default : (T)TypeDescriptor.GetConverter(typeof(T)).ConvertFromInvariantString(value);
         }
 
         public bool GetItemAsBool(string key) => bool.TryParse(GetItem(key), out var value) && value;
