@@ -1,5 +1,7 @@
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Adapter.Deserializers.Interfaces;
+using System;
+using System.Collections.Generic;
 
 // ReSharper disable CommentTypo
 namespace FenvaRex.Domain.Adapter.Deserializers
@@ -39,6 +41,34 @@ namespace FenvaRex.Domain.Adapter.Deserializers
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public CiDictionaryFormatDeserializer()
 		{
+		}
+
+		#endregion
+
+		#region Methods
+
+		/// <summary>
+		/// "[a:1],[b:2]" gives a=1 and b=2; a value keeps any further colons, and an entry with no
+		/// colon, or text not wrapped in the tokens, gives no pairs.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public Dictionary<string, string> Deserialize(string value)
+		{
+			var result = new Dictionary<string, string>();
+			if (string.IsNullOrEmpty(value) || !value.StartsWith(StartToken) || !value.EndsWith(EndToken))
+				return result;
+
+			var entries = value.Substring(StartEndTokenLength, value.Length - 2 * StartEndTokenLength)
+				.Split(new[] { EntrySeparator }, StringSplitOptions.None);
+			foreach (var entry in entries)
+			{
+				var separatorIndex = entry.IndexOf(KeyValueSeparator, StringComparison.Ordinal);
+				if (separatorIndex == NotFoundIndex)
+					continue;
+				result[entry.Substring(0, separatorIndex)] = entry.Substring(separatorIndex + KeyValueSeparator.Length);
+			}
+
+			return result;
 		}
 
 		#endregion
