@@ -13,6 +13,9 @@ using SOLRIRO.FenvaRex.Common;
 using SOLRIRO.FenvaRex.Core.Services.Interfaces;
 using SOLRIRO.FenvaRex.Endpoints.Preferences;
 using SOLRIRO.FenvaRex.Endpoints.Preferences.DTO.Response;
+using System.Linq;
+using FenvaRex.Domain.Adapter.Models;
+using SOLRIRO.FenvaRex.Endpoints.Preferences.DTO;
 
 namespace FenvaRex.Domain.Adapter.Repositories {
     [SingleInstanceIoCRegistration(false)]
@@ -46,48 +49,38 @@ namespace FenvaRex.Domain.Adapter.Repositories {
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public async Task<IPreference<string>> GetPreferenceAsync(string key, CancellationToken ct)
+        public async Task<IPreference<string>> Get(string key, CancellationToken ct = default)
         {
             // Preferences are cached per logged-in user name. The local store is read first, and
             // the endpoint is called only when it returns null. The fetched set is then stored for
             // that user so later reads skip the network.
-            var username = await _userRepository.GetLoggedInUserName();
+            var username = _userRepository.GetUser().Username;
             var preferences = _preferencesLocalStorage.GetPreferencesForUser(username);
             if (preferences == null)
             {
-                preferences = await _preferencesEndpoint.Value.GetAll().ConfigureAwait(false);
+                preferences = await _preferencesEndpoint.Value.Get().ConfigureAwait(false);
                 _preferencesLocalStorage.AddOrUpdate(username, preferences);
             }
 
-            // A missing key and a key whose entry is null both give null. Otherwise the entry's
-            // "value" field is wrapped.
-            if (preferences.Preferences.ContainsKey(key) && preferences.Preferences[key] != null)
-                return new MappablePreference<string>(key, preferences.Preferences[key]["value"]);
+            // A missing key and a key whose value is null both give null. Otherwise the value is
+            // wrapped.
+            var preference = preferences.Preferences?.FirstOrDefault(p => p.Key == key);
+            if (preference?.Value != null)
+                return new MappablePreference<string>(key, preference.Value);
 
             return null;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public async Task SetPreferenceAsync(IPreference<string> preference, CancellationToken ct)
+        public async Task Save(IPreference<string> preference)
         {
-            var user = await _userRepository.GetLoggedInUserAccountInformation();
-            // TryAdd returns false when the key already exists on the account's preferences, so
-            // this path never overwrites a preference. That case is logged and nothing is sent.
-            bool settingsSaved = user.Preferences.TryAdd(preference.Key, preference.Value);
-            if (!settingsSaved)
+            // The changed entry is sent on its own; the local copy of the user's preferences then
+            // takes the same value.
+            await _preferencesEndpoint.Value.Save(new PreferencesCollectionDTO
             {
-                AnotarLogger.Error($"PreferencesRepository Exception for SetPreferenceAsync Token key {preference.Key}. Value {preference.Value}.");
-                return;
-            }
-
-            // The whole preference set is sent, not just the changed entry. The local copy is
-            // updated only with the value the server returns for this key.
-            var result = await _preferencesEndpoint.Value.SetAll(user.Preferences as PreferencesDTO);
-            if (result != null && result.Preferences.ContainsKey(preference.Key))
-                AddOrUpdate(preference.Key, new MappablePreference<string>(preference.Key, result.Preferences[preference.Key]["value"]));
-
-            // Drops the cached account so the next read sees the new preferences.
-            await _userRepository.InvalidateCachedUser();
+                Preferences = new List<PreferenceDTO> { new PreferenceDTO { Key = preference.Key, Value = preference.Value } }
+            }).ConfigureAwait(false);
+            AddOrUpdate(preference.Key, preference);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
