@@ -40,6 +40,32 @@ namespace FenvaRex.Domain.Adapter.Observers
             _subscriptions = new ConcurrentDictionary<int, ConcurrentDictionary<Guid, SubscriptionHolder>>();
             _subscriptionLock = new object();
         }
+        /// <summary>
+        /// Each observer of an entity gets its own stream; subscribing again under the same id
+        /// keeps the stream and replaces the action.
+        /// </summary>
+        [SourceTrace]
+        public Guid SubscribeFor(int entityId, Guid changesObserverId, Action<TModel> onChanged)
+        {
+            lock (_subscriptionLock)
+            {
+                var entitySubscriptions = _subscriptions.GetOrAdd(entityId, _ => new ConcurrentDictionary<Guid, SubscriptionHolder>());
+                if (entitySubscriptions.TryGetValue(changesObserverId, out var subscriptionHolder))
+                {
+                    subscriptionHolder.ScheduledDeletionDate = null;
+                    subscriptionHolder.ReloadSubscription(onChanged);
+                }
+                else
+                {
+                    var subscriptionData = _streamingClient.AddSubscription(CreateSubscriptionData(entityId));
+                    entitySubscriptions[changesObserverId] =
+                        new SubscriptionHolder(entityId, changesObserverId, subscriptionData, new Subject<TModel>(), onChanged);
+                }
+
+                return changesObserverId;
+            }
+        }
+
         [SourceTrace]
         public void RemoveSubscriptionFor(int entityId, Guid changesObserverId)
         {
@@ -111,7 +137,7 @@ namespace FenvaRex.Domain.Adapter.Observers
             public ISubject<TModel> Subject { [SourceTrace] get; }
             public int EntityId { [SourceTrace] get; }
             public DateTime? ScheduledDeletionDate { [SourceTrace] get; [SourceTrace] set; }
-            public bool IsMarkedUnsubscribed { [SourceTrace] get; }
+            public bool IsMarkedUnsubscribed { [SourceTrace] get => ScheduledDeletionDate != null; }
             public Guid ChangesObserverId { [SourceTrace] get; }
 
             [SourceTrace]
@@ -123,6 +149,8 @@ namespace FenvaRex.Domain.Adapter.Observers
             [SourceTrace]
             public void ReloadSubscription(Action<TModel> action)
             {
+                _subscription?.Dispose();
+                _subscription = Subject.Subscribe(action);
             }
         }
     }
