@@ -40,6 +40,18 @@ namespace FenvaRex.Domain.Adapter.Inputs
       // Throws KeyNotFoundException for a key not added in the constructor.
       this[key].IsUsed = value;
     }
+
+    /// <summary>
+    /// The configuration holds, per filter, whether it is in use.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public IFilterSettingsConfig GetCurrentConfig()
+    {
+      var config = new FilterSettingsConfig();
+      foreach (var setting in this)
+        config[setting.Key] = setting.Value.IsUsed;
+      return config;
+    }
     #endregion
   }
 }
