@@ -23,5 +23,23 @@ namespace FenvaRex.Domain.Adapter.Service
             _baseService = baseService;
             _authenticationPlugin = authenticationPlugin;
         }
+
+        public Task<DemoUserRegistrationForm> GetPreviousForm() => _baseService.GetPreviousForm();
+
+        public async Task<Response<IDemoUser>> Resubmit() => await AuthenticateIfCreated(await _baseService.Resubmit());
+
+        public async Task<Response<IDemoUser>> Submit(DemoUserRegistrationForm demoUserRequest) =>
+            await AuthenticateIfCreated(await _baseService.Submit(demoUserRequest));
+
+        /// <summary>
+        /// A demo account that comes back with credentials is signed in at once; a queued one has
+        /// none yet.
+        /// </summary>
+        private async Task<Response<IDemoUser>> AuthenticateIfCreated(Response<IDemoUser> response)
+        {
+            if (response.IsSuccess && response.Value?.UserName != null && response.Value.Password != null)
+                await _authenticationPlugin.Authenticate(response.Value.UserName, response.Value.Password);
+            return response;
+        }
     }
 }

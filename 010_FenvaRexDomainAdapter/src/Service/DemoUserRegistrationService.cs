@@ -23,6 +23,7 @@ namespace FenvaRex.Domain.Adapter.Service
     {
         private readonly IOnboardingEndpoint _onboardingService;
         private readonly IMapper _mapper;
+        private DemoUserRegistrationForm _previousForm;
 
         public DemoUserRegistrationService
         (
@@ -39,6 +40,19 @@ namespace FenvaRex.Domain.Adapter.Service
         /// Maps the form first, so the zero checks see the mapped DTO values, not the form. A zero
         /// Income or Wealth means no range was picked and fails before any call is made.
         /// </summary>
+        public Task<DemoUserRegistrationForm> GetPreviousForm() => Task.FromResult(_previousForm);
+
+        /// <summary>
+        /// Sends the last submitted form again, e.g. after a failed or queued registration.
+        /// </summary>
+        public Task<Response<IDemoUser>> Resubmit() => Submit(_previousForm);
+
+        public Task<Response<IDemoUser>> Submit(DemoUserRegistrationForm demoUserRequest)
+        {
+            _previousForm = demoUserRequest;
+            return RegisterUser(demoUserRequest);
+        }
+
         public async Task<Response<IDemoUser>> RegisterUser(DemoUserRegistrationForm demoUserRequest)
         {
             var mappedModel = _mapper.Map<ApiCreateDemoAccountRequestDTO>(demoUserRequest);
