@@ -56,7 +56,7 @@ namespace FenvaRex.Domain.Adapter.Repositories
         /// Loads markets by id, preferring the per-market cache, then wraps them with the user's
         /// interesting items and accounts into an aggregate.
         /// </summary>
-        public async Task<IMarketsAggregate> GetMarketsByIds(IList<int> marketsIds, CancellationToken token)
+        public async Task<IMarketsAggregate> GetMarketsByIds(IList<int> marketsIds, CancellationToken token = default)
         {
             // Cache entries and server requests are keyed by this group, so both must use the same
             // value or cached entries are never found.
@@ -90,7 +90,7 @@ namespace FenvaRex.Domain.Adapter.Repositories
                         // Every server path saves the result under tag -1, so only the per-market
                         // cache is written, never the tag cache.
                         var markets =
-                            await _marketsApiService.GetMarketsByIds(marketsIds, group);
+                            await _marketsApiService.GetMarketsByIds(marketsIds.ToArray(), token);
                         SaveIntoCache(-1, marketsIds.Count, markets);
                         return markets;
                     },
@@ -98,7 +98,7 @@ namespace FenvaRex.Domain.Adapter.Repositories
                     {
                         // Return cached result, request update from the server without waiting
 #pragma warning disable 4014
-                        _marketsApiService.GetMarketsByIds(marketsIds, group)
+                        _marketsApiService.GetMarketsByIds(marketsIds.ToArray(), token)
 #pragma warning restore 4014
                             .ContinueWith(result =>
                             {
@@ -127,7 +127,7 @@ namespace FenvaRex.Domain.Adapter.Repositories
                     {
                         // Request update and Waiting for the result
                         var apiMarkets =
-                            await _marketsApiService.GetMarketsByIds(marketsIds, group);
+                            await _marketsApiService.GetMarketsByIds(marketsIds.ToArray(), token);
                         SaveIntoCache(-1, marketsIds.Count, apiMarkets);
                         return apiMarkets;
                     },
@@ -135,7 +135,7 @@ namespace FenvaRex.Domain.Adapter.Repositories
                     {
                         // Return result or cached but Update cache
                         var apiMarkets =
-                            await _marketsApiService.GetMarketsByIds(marketsIds, group);
+                            await _marketsApiService.GetMarketsByIds(marketsIds.ToArray(), token);
                         SaveIntoCache(-1, marketsIds.Count, apiMarkets);
                         return apiMarkets;
                     })
@@ -160,7 +160,7 @@ namespace FenvaRex.Domain.Adapter.Repositories
         /// Assumes the aggregate holds at least one group with at least one market. An unknown id
         /// that yields no market fails on this indexing.
         /// </summary>
-        public async Task<IMarket> GetMarketById(int marketId, CancellationToken token)
+        public async Task<IMarket> GetMarketById(int marketId, CancellationToken token = default)
         {
             var markets = await GetMarketsByIds(new[] {marketId}, token);
             return markets.MarketGroups[0].MarketsList[0];
@@ -170,17 +170,17 @@ namespace FenvaRex.Domain.Adapter.Repositories
         /// Popular markets are markets under one fixed tag id, so they share the tag cache and
         /// refresh rules of GetMarkets.
         /// </summary>
-        public async Task<IMarketsAggregate> GetPopularMarkets(int popularMarketsCount, CancellationToken token)
+        public async Task<IMarketsAggregate> GetPopularMarkets(int popularMarketsCount = 20, CancellationToken token = default)
         {
             const int popularMarketTagId = 1000374;
-            return await GetMarkets(popularMarketTagId, popularMarketsCount, token);
+            return await GetMarketsByTagId(popularMarketTagId, popularMarketsCount, token);
         }
 
         /// <summary>
         /// Loads markets for a tag, preferring the per-tag cache. An entry counts as a miss when it
         /// was stored for a different maxResult, e.g. cached for 10 but asked for 20.
         /// </summary>
-        public async Task<IMarketsAggregate> GetMarkets(int tagId, int maxResult, CancellationToken token)
+        public async Task<IMarketsAggregate> GetMarketsByTagId(int tagId, int maxResult = 100, CancellationToken token = default)
         {
             var cachedMarkets = _cachedTagMarketsService.GetCachedMarkets(tagId);
 
@@ -202,7 +202,7 @@ namespace FenvaRex.Domain.Adapter.Repositories
                     async () =>
                     {
                         var markets =
-                            await _marketsApiService.GetMarketsByTagId(tagId: tagId, maxResult: maxResult);
+                            await _marketsApiService.GetMarketsByTagId(tagId: tagId, maxResult: maxResult, token);
                         SaveIntoCache(tagId, maxResult, markets);
                         return markets;
                     },
@@ -210,7 +210,7 @@ namespace FenvaRex.Domain.Adapter.Repositories
                     {
                         // Return cached result, request update from the server without waiting
 #pragma warning disable 4014
-                        _marketsApiService.GetMarketsByTagId(tagId: tagId, maxResult: maxResult)
+                        _marketsApiService.GetMarketsByTagId(tagId: tagId, maxResult: maxResult, token)
 #pragma warning restore 4014
                             .ContinueWith(result =>
                             {
@@ -233,7 +233,7 @@ namespace FenvaRex.Domain.Adapter.Repositories
                     {
                         // Request update and Waiting for the result
                         var apiMarkets =
-                            await _marketsApiService.GetMarketsByTagId(tagId: tagId, maxResult: maxResult);
+                            await _marketsApiService.GetMarketsByTagId(tagId: tagId, maxResult: maxResult, token);
                         SaveIntoCache(tagId, maxResult, apiMarkets);
                         return apiMarkets;
                     },
@@ -241,7 +241,7 @@ namespace FenvaRex.Domain.Adapter.Repositories
                     {
                         // Return result or cached but Update cache
                         var apiMarkets =
-                            await _marketsApiService.GetMarketsByTagId(tagId: tagId, maxResult: maxResult);
+                            await _marketsApiService.GetMarketsByTagId(tagId: tagId, maxResult: maxResult, token);
                         SaveIntoCache(tagId, maxResult, apiMarkets);
                         return apiMarkets;
                     })
@@ -288,9 +288,9 @@ namespace FenvaRex.Domain.Adapter.Repositories
         /// <summary>
         /// Search results always come from the server and are never cached.
         /// </summary>
-        public async Task<IMarketsAggregate> GetMarketsBySearchForm(IMarketSearchForm form, CancellationToken token)
+        public async Task<IMarketsAggregate> SearchMarkets(IMarketSearchForm form, CancellationToken token = default)
         {
-            var apiMarkets = await _marketsApiService.GetMarketsBySearchForm(form);
+            var apiMarkets = await _marketsApiService.SearchMarkets(form, token);
 
             var interestingMarkets =
                 await _interestingItemsRepository.GetInterestingMarkets(new[] {new UnPagedResultRequestDto()}, token);

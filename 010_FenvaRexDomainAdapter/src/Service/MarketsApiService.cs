@@ -39,7 +39,7 @@ namespace FenvaRex.Domain.Adapter.Service
             _filterSettingsBuilder = filterSettingsBuilder;
         }
 
-        public async Task<IList<ApiMarketInformationDTO>> GetMarkets(int[] marketsIds, CancellationToken token)
+        public async Task<IList<ApiMarketInformationDTO>> GetMarketsByIds(int[] marketsIds, CancellationToken token = default)
         {
             // The wait ignores the token, so cancelling does not release a caller still queued
             // here. Only the request itself sees the token.
@@ -67,7 +67,7 @@ namespace FenvaRex.Domain.Adapter.Service
             }
         }
 
-        public async Task<IList<ApiMarketInformationDTO>> SearchMarkets(IMarketSearchForm form, CancellationToken token)
+        public async Task<IList<ApiMarketInformationDTO>> SearchMarkets(IMarketSearchForm form, CancellationToken token = default)
         {
             // The domain form is first turned into the endpoint's query fields. Account type
             // always comes from the current trading account service.
@@ -90,7 +90,7 @@ namespace FenvaRex.Domain.Adapter.Service
             return response.Markets;
         }
 
-        public async Task<IList<ApiMarketInformationDTO>> BrowseMarketsByTag(int tagId, int maxResult, CancellationToken token)
+        public async Task<IList<ApiMarketInformationDTO>> GetMarketsByTagId(int tagId, int maxResult, CancellationToken token = default)
         {
             var response = await _marketEndpoint.Value.SearchMarketsWithTags(_tradingAccountsService.AccountType, tagId, maxResult, token);
 
