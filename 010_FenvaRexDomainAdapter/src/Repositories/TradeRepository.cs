@@ -87,7 +87,14 @@ namespace FenvaRex.Domain.Adapter.Repositories
         /// <summary>
         /// An empty OCO list is sent as null, so the request never carries an empty list.
         /// </summary>
-        public async Task<ITradeOrder> AmendTradeOrder(IUpdateTradeRequest updateTradeRequest)
+        public async Task<ITradeOrder> PlaceTrade(ITradeRequest tradeRequest)
+        {
+            var apiTradeOrderResponseDTO = await _tradesAndOrdersEndpoint.PlaceTrade(_mapper.Map<NewTradeOrderRequestDTO>(tradeRequest));
+
+            return _mapper.Map<ITradeOrder>(apiTradeOrderResponseDTO);
+        }
+
+        public async Task<ITradeOrder> UpdateTrade(IUpdateTradeRequest updateTradeRequest)
         {
             var updateTradeOrderRequestDTO = new UpdateTradeOrderRequestDTO
             {
@@ -103,7 +110,7 @@ namespace FenvaRex.Domain.Adapter.Repositories
                 Direction = updateTradeRequest.Direction
             };
 
-            var apiTradeOrderResponseDTO = await _tradesAndOrdersEndpoint.UpdateTradeOrder(updateTradeOrderRequestDTO);
+            var apiTradeOrderResponseDTO = await _tradesAndOrdersEndpoint.UpdateTrade(updateTradeOrderRequestDTO);
 
             return _mapper.Map<ITradeOrder>(apiTradeOrderResponseDTO);
         }
@@ -128,14 +135,14 @@ namespace FenvaRex.Domain.Adapter.Repositories
                 TriggerPrice = closePositionRequest.TriggerPrice,
             };
 
-            var apiTradeOrderResponseDTO = await _tradesAndOrdersEndpoint.ClosePosition(newTradeOrderRequestDTO);
+            var apiTradeOrderResponseDTO = await _tradesAndOrdersEndpoint.PlaceTrade(newTradeOrderRequestDTO);
 
             return _mapper.Map<ITradeOrder>(apiTradeOrderResponseDTO);
         }
 
-        public async Task<IPlaceOrderResponse> RequestTrade(
+        public async Task<IPlaceOrderResponse> PlaceTradeV2(
             ITradeRequestV2 tradeRequest,
-            CancellationToken cancellationToken)
+            CancellationToken cancellationToken = default)
         {
             // In mock mode this sets a static flag that is never reset here, so it stays on for
             // the rest of the process.
@@ -154,9 +161,9 @@ namespace FenvaRex.Domain.Adapter.Repositories
             return _mapper.Map<PlaceOrderResponse>(apiResponse);
         }
 
-        public async Task<IPlaceOrderResponse> RequestTradeAgainstQuote(
+        public async Task<IPlaceOrderResponse> TradeAgainstQuote(
             ITradeAgainstQuoteRequestV2 tradeAgainstQuoteRequestV2,
-            CancellationToken cancellationToken)
+            CancellationToken cancellationToken = default)
         {
             ValidateIfNeeded(tradeAgainstQuoteRequestV2);
 
@@ -166,9 +173,9 @@ namespace FenvaRex.Domain.Adapter.Repositories
             return _mapper.Map<PlaceOrderResponse>(apiResponse);
         }
 
-        public async Task<IPlaceOrderResponse> RequestRfqOrder(
+        public async Task<IPlaceOrderResponse> PlaceRfqOrderV2(
             IRfqOrderRequestV2 rfqOrderRequestV2,
-            CancellationToken cancellationToken)
+            CancellationToken cancellationToken = default)
         {
             ValidateIfNeeded(rfqOrderRequestV2);
             
