@@ -44,13 +44,13 @@ namespace FenvaRex.Domain.Adapter.Repositories
         /// <summary>
         /// Places a stop/limit order and links the response to the request that produced it.
         /// </summary>
-        public async Task<IPlaceOrderResponse> PlaceLimitOrderRequest(IStopLimitOrderRequestV2Base stopLimitOrderRequestV2Base, CancellationToken cancellationToken)
+        public async Task<IPlaceOrderResponse> PlaceStopLimitOrderV2(IStopLimitOrderRequestV2Base stopLimitOrderRequestV2Base, CancellationToken cancellationToken = default)
         {
             // Only logs. It never throws, so placement continues even when the checks report a
             // problem.
             ValidateIfNeeded(stopLimitOrderRequestV2Base);
             var request = _mapper.Map<NewStopLimitOrderRequestDTO>(stopLimitOrderRequestV2Base);
-            var apiPlaceOrderResponseDto = await _tradesAndOrdersEndpoint.PlaceLimitOrderRequest(request, cancellationToken);
+            var apiPlaceOrderResponseDto = await _tradesAndOrdersEndpoint.PlaceOrder(request, cancellationToken);
             var placeOrder = _mapper.Map<IPlaceOrderResponse>(apiPlaceOrderResponseDto);
             // The response keeps a reference to the request that produced it.
             placeOrder.OriginalNewOrder = stopLimitOrderRequestV2Base;
@@ -65,10 +65,10 @@ namespace FenvaRex.Domain.Adapter.Repositories
         /// Maps to the same request DTO type as limit orders before calling the market-order
         /// endpoint.
         /// </summary>
-        public async Task<ITradeOrder> PlaceMarketOrderRequest(IOrderRequest tradeOrderRequest)
+        public async Task<ITradeOrder> PlaceOrder(IOrderRequest tradeOrderRequest)
         {
             var request = _mapper.Map<NewStopLimitOrderRequestDTO>(tradeOrderRequest);
-            var apiTradeOrder = await _tradesAndOrdersEndpoint.PlaceMarketOrderRequest(request);
+            var apiTradeOrder = await _tradesAndOrdersEndpoint.PlaceOrder(request);
             var tradeOrder = _mapper.Map<ITradeOrder>(apiTradeOrder);
             _mockApiAndLsService.DraleliaService.GetLSPublicService().BroadcastOrderAccepted(tradeOrder.OrderId);
             return tradeOrder;
@@ -77,12 +77,19 @@ namespace FenvaRex.Domain.Adapter.Repositories
         /// <summary>
         /// Unlike placement, an update sends no accepted-order broadcast.
         /// </summary>
-        public async Task<ITradeOrder> UpdateStopLimitOrderRequest(IUpdateOrderRequest updateOrderRequest)
+        public async Task<ITradeOrder> UpdateOrder(IUpdateOrderRequest updateOrderRequest)
         {
             var request = _mapper.Map<UpdateStopLimitOrderRequestDTO>(updateOrderRequest);
-            var apiTradeOrder = await _tradesAndOrdersEndpoint.UpdateStopLimitOrderRequest(request);
+            var apiTradeOrder = await _tradesAndOrdersEndpoint.UpdateOrder(request);
             var tradeOrder = _mapper.Map<ITradeOrder>(apiTradeOrder);
             return tradeOrder;
+        }
+
+        public async Task<ITradeOrder> CancelOrder(int orderId, int tradingAccountId, int marketId)
+        {
+            var apiTradeOrder = await _tradesAndOrdersEndpoint.CancelOrder(
+                new CancelOrderRequestDTO { OrderId = orderId, TradingAccountId = tradingAccountId, MarketId = marketId });
+            return _mapper.Map<ITradeOrder>(apiTradeOrder);
         }
 
         public async Task<ITradeOrder> GetActiveOrderByOrderId(int orderId, int tradingAccountId, int marketId)
