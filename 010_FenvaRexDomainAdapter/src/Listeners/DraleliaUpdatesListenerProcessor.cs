@@ -41,6 +41,7 @@ namespace FenvaRex.Domain.Adapter.Listeners
     #region properties
     public bool ShouldReactOnUpdates
     {
+      [MethodImpl( MethodImplOptions.NoInlining )]get { return _shouldReactOnUpdates; }
       [MethodImpl( MethodImplOptions.NoInlining )]set { _shouldReactOnUpdates = value; }
     }
     protected TSubscription Subscription { get; private set; }
