@@ -55,12 +55,14 @@ namespace FenvaRex.Domain.Adapter.Repositories {
         }
 
         /// <summary>
-        /// A rising alert fires at or above its target price, a falling one at or below it.
+        /// A rising alert fires at or above its target price, a falling one at or below it; the
+        /// direction follows the alert direction map.
         /// </summary>
         private IPriceAlert CreatePriceAlert(SOLRIRO.FenvaRex.Endpoints.PriceAlert.DTO.AlertDTO alert, IMarket market)
         {
-            var criterion = alert.Direction == AlertDirection.Falling.ToString() ? AlertCriterion.AtOrBelow : AlertCriterion.AtOrAbove;
-            return _priceAlertFactory.Create(alert.AlertId.GetValueOrDefault(), market, Direction.Buy, criterion, alert.TargetPrice.GetValueOrDefault(),
+            var alertDirection = alert.Direction == AlertDirection.Falling.ToString() ? AlertDirection.Falling : AlertDirection.Rising;
+            var criterion = alertDirection == AlertDirection.Falling ? AlertCriterion.AtOrBelow : AlertCriterion.AtOrAbove;
+            return _priceAlertFactory.Create(alert.AlertId.GetValueOrDefault(), market, _mapper.Map<Direction>(alertDirection), criterion, alert.TargetPrice.GetValueOrDefault(),
                 alert.ExpiryDateTime.HasValue ? AlertExpiry.GTD : AlertExpiry.GTC, alert.ExpiryDateTime, null, null);
         }
 
