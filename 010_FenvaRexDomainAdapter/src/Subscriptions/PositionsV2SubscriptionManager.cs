@@ -9,6 +9,16 @@ using FenvaRex.Domain.Repositories.Interfaces;
 using SOLRIRO.FenvaRex.Common;
 using SOLRIRO.FenvaRex.Services.Dralelia.DTO;
 using SOLRIRO.FenvaRex.Services.Dralelia.Factories.Interfaces;
+using System;
+using System.Linq;
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Services.Interfaces;
+using FenvaRex.Domain.Adapter.Factories.Interfaces;
+using SOLRIRO.FenvaRex.Services.Dralelia.Interfaces;
+using SOLRIRO.FenvaRex.Services.Dralelia.LsTableSubscriptionData.Interfaces;
+using SOLRIRO.FenvaRex.Endpoints.Mocks;
+using SOLRIRO.Mocks.AppIntegration.Services.Interfaces;
+using MapsterMapper;
 
 namespace FenvaRex.Domain.Adapter.Subscriptions
 {
@@ -24,6 +34,31 @@ namespace FenvaRex.Domain.Adapter.Subscriptions
         private readonly IPositionsV2LsTableSubscriptionDataFactory _positionsV2LsTableSubscriptionDataFactory;
 
         private readonly IUserRepository _userRepository;
+
+        public PositionsV2SubscriptionManager(
+            IStreamingClient streamingClient,
+            IMapper mapper,
+            ITimeSpanProvider timeSpanProvider,
+            ITaskFactory taskFactory,
+            IMockApiAndLsService mockApiAndLsService,
+            Lazy<IMockServerEndpoint> mockServerEndpoint,
+            ISnapshotContainerFactory snapshotContainerFactory,
+            IPositionsV2LsTableSubscriptionDataFactory positionsV2LsTableSubscriptionDataFactory,
+            IUserRepository userRepository)
+            : base(streamingClient, mapper, timeSpanProvider, taskFactory, mockApiAndLsService, mockServerEndpoint, snapshotContainerFactory, userRepository)
+        {
+            _positionsV2LsTableSubscriptionDataFactory = positionsV2LsTableSubscriptionDataFactory;
+            _userRepository = userRepository;
+        }
+
+        protected override ILsTableSubscriptionData CreateLsTableSubscriptionData(IPositionsV2Subscription subscription) =>
+            _positionsV2LsTableSubscriptionDataFactory.Create(_userRepository.GetUser().CurrentTradingAccount.ClientAccountId,
+                dto => ValueUpdated(subscription, dto));
+
+        /// <summary>
+        /// One stream carries every item, so every kept snapshot starts expiring.
+        /// </summary>
+        protected override int[] GetUnsubscribingIds(IPositionsV2Subscription entity) => LastValues.Select(pair => pair.Key).ToArray();
 
         /// <summary>
         /// Runs once with the snapshot, so later position changes update known positions.

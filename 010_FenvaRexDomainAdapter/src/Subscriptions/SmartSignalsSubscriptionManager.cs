@@ -19,6 +19,10 @@ using Polly;
 using SOLRIRO.FenvaRex.Endpoints.Mocks;
 using SOLRIRO.Mocks.AppIntegration.Services.Interfaces;
 using SOLRIRO.Mocks.DataProviders.Responses.Enums;
+using System;
+using System.Linq;
+using FenvaRex.Domain.Adapter.Factories.Interfaces;
+using SOLRIRO.FenvaRex.Services.Dralelia.LsTableSubscriptionData.Interfaces;
 
 namespace FenvaRex.Domain.Adapter.Subscriptions
 {
@@ -30,6 +34,22 @@ namespace FenvaRex.Domain.Adapter.Subscriptions
     public class SmartSignalsSubscriptionManager : SubscriptionManagerBase<ISmartSignalsAggregate, SignalStateTransitionDraleliaDTO, SmartSignalChange>, ISmartSignalsSubscriptionManager
     {
         private readonly ISmartSignalsLsTableSubscriptionDataFactory _smartSignalsLsTableSubscriptionDataFactory;
+
+        public SmartSignalsSubscriptionManager(
+            IStreamingClient streamingClient,
+            IMapper mapper,
+            ITimeSpanProvider timeSpanProvider,
+            ITaskFactory taskFactory,
+            IMockApiAndLsService mockApiAndLsService,
+            Lazy<IMockServerEndpoint> mockServerEndpoint,
+            ISmartSignalsLsTableSubscriptionDataFactory smartSignalsLsTableSubscriptionDataFactory)
+            : base(streamingClient, mapper, timeSpanProvider, taskFactory, mockApiAndLsService, mockServerEndpoint)
+        {
+            _smartSignalsLsTableSubscriptionDataFactory = smartSignalsLsTableSubscriptionDataFactory;
+        }
+
+        protected override ILsTableSubscriptionData CreateLsTableSubscriptionData(ISmartSignalsAggregate subscription) =>
+            _smartSignalsLsTableSubscriptionDataFactory.Create(dto => ValueUpdated(subscription, dto));
 
         /// <summary>
         /// Streamed changes are not copied onto the aggregate here, so subscribing entities keep

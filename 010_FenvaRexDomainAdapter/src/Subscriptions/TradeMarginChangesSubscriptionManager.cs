@@ -20,6 +20,10 @@ using MapsterMapper;
 using Polly;
 using SOLRIRO.Mocks.AppIntegration.Services.Interfaces;
 using SOLRIRO.Mocks.DataProviders.Responses.Enums;
+using System;
+using System.Linq;
+using FenvaRex.Domain.Adapter.Factories.Interfaces;
+using SOLRIRO.FenvaRex.Services.Dralelia.LsTableSubscriptionData.Interfaces;
 
 namespace FenvaRex.Domain.Adapter.Subscriptions
 {
@@ -32,6 +36,31 @@ namespace FenvaRex.Domain.Adapter.Subscriptions
     {
         private readonly ITradeMarginChangesLsTableSubscriptionDataFactory _tradeMarginChangesLsTableSubscriptionDataFactory;
         private readonly IUserRepository _userRepository;
+
+        public TradeMarginChangesSubscriptionManager(
+            IStreamingClient streamingClient,
+            IMapper mapper,
+            ITimeSpanProvider timeSpanProvider,
+            ITaskFactory taskFactory,
+            IMockApiAndLsService mockApiAndLsService,
+            Lazy<IMockServerEndpoint> mockServerEndpoint,
+            ISnapshotContainerFactory snapshotContainerFactory,
+            ITradeMarginChangesLsTableSubscriptionDataFactory tradeMarginChangesLsTableSubscriptionDataFactory,
+            IUserRepository userRepository)
+            : base(streamingClient, mapper, timeSpanProvider, taskFactory, mockApiAndLsService, mockServerEndpoint, snapshotContainerFactory, userRepository)
+        {
+            _tradeMarginChangesLsTableSubscriptionDataFactory = tradeMarginChangesLsTableSubscriptionDataFactory;
+            _userRepository = userRepository;
+        }
+
+        protected override ILsTableSubscriptionData CreateLsTableSubscriptionData(IActiveOrdersAggregate subscription) =>
+            _tradeMarginChangesLsTableSubscriptionDataFactory.Create(_userRepository.GetUser().CurrentTradingAccount.ClientAccountId,
+                dto => ValueUpdated(subscription, dto));
+
+        /// <summary>
+        /// One stream carries every item, so every kept snapshot starts expiring.
+        /// </summary>
+        protected override int[] GetUnsubscribingIds(IActiveOrdersAggregate entity) => LastValues.Select(pair => pair.Key).ToArray();
 
 
         /// <summary>

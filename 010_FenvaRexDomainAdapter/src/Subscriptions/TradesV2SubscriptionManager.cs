@@ -13,6 +13,11 @@ using SOLRIRO.FenvaRex.Services.Dralelia.Factories.Interfaces;
 using SOLRIRO.FenvaRex.Services.Dralelia.Interfaces;
 using Mapster;
 using MapsterMapper;
+using System;
+using System.Linq;
+using FenvaRex.Domain.Adapter.Factories.Interfaces;
+using SOLRIRO.FenvaRex.Services.Dralelia.LsTableSubscriptionData.Interfaces;
+using SOLRIRO.Mocks.AppIntegration.Services.Interfaces;
 
 namespace FenvaRex.Domain.Adapter.Subscriptions
 {
@@ -25,6 +30,31 @@ namespace FenvaRex.Domain.Adapter.Subscriptions
     {
         private readonly ITradesV2LsTableSubscriptionDataFactory _tradesV2LsTableSubscriptionDataFactory;
         private readonly IUserRepository _userRepository;
+
+        public TradesV2SubscriptionManager(
+            IStreamingClient streamingClient,
+            IMapper mapper,
+            ITimeSpanProvider timeSpanProvider,
+            ITaskFactory taskFactory,
+            IMockApiAndLsService mockApiAndLsService,
+            Lazy<IMockServerEndpoint> mockServerEndpoint,
+            ISnapshotContainerFactory snapshotContainerFactory,
+            ITradesV2LsTableSubscriptionDataFactory tradesV2LsTableSubscriptionDataFactory,
+            IUserRepository userRepository)
+            : base(streamingClient, mapper, timeSpanProvider, taskFactory, mockApiAndLsService, mockServerEndpoint, snapshotContainerFactory, userRepository)
+        {
+            _tradesV2LsTableSubscriptionDataFactory = tradesV2LsTableSubscriptionDataFactory;
+            _userRepository = userRepository;
+        }
+
+        protected override ILsTableSubscriptionData CreateLsTableSubscriptionData(ITradesV2Subscription subscription) =>
+            _tradesV2LsTableSubscriptionDataFactory.Create(_userRepository.GetUser().CurrentTradingAccount.ClientAccountId,
+                dto => ValueUpdated(subscription, dto));
+
+        /// <summary>
+        /// One stream carries every item, so every kept snapshot starts expiring.
+        /// </summary>
+        protected override int[] GetUnsubscribingIds(ITradesV2Subscription entity) => LastValues.Select(pair => pair.Key).ToArray();
 
         protected override void SetInitialValueFromSnapshot(ITradesV2Subscription entity)
         {
