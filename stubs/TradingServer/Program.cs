@@ -1,5 +1,5 @@
-// Stand-in for the trading platform's servers (the streaming server for now; the REST part comes
-// later). Start: dotnet run --project stubs/TradingServer -- --urls http://127.0.0.1:5050
+// Stand-in for the trading platform's servers: the streaming server and the REST API (Rest/).
+// Start: dotnet run --project stubs/TradingServer -- --urls http://127.0.0.1:5050
 using System.Text.Json;
 using System.Threading.Channels;
 using TradingServer;
@@ -32,6 +32,7 @@ namespace TradingServer
             });
 
             app.MapGet("/stream/table", StreamTableAsync);
+            app.MapRest(tradingState);
             return app;
         }
 

@@ -36,7 +36,7 @@ public record MarketPrice(Market Market, decimal Bid, decimal Offer, decimal Hig
 /// Markets and their moving prices, the sessions it issued, and the account items (orders,
 /// positions, trades, margin, alerts) per data adapter and client account.
 /// </summary>
-public class TradingState
+public partial class TradingState
 {
     private readonly ConcurrentDictionary<string, (string User, int ClientAccountId)> _sessions = new();
     private readonly ConcurrentDictionary<int, MarketPrice> _prices = new();

@@ -1,0 +1,381 @@
+// Stand-in for the trading platform's servers: the state behind the REST part (users and their
+// trading accounts, orders, positions, fills, price alerts, preferences), loaded from users.json and
+// kept next to the streaming part's prices and sessions; every change is pushed on its stream.
+using System.Globalization;
+using Newtonsoft.Json;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
+
+namespace TradingServer;
+
+public class TradingAccount
+{
+    public int TradingAccountId;
+    public string Type;
+    public string Currency = "GBP";
+    public decimal Cash;
+}
+
+public class User
+{
+    public string UserName, Password, FirstName, LastName, Email;
+    public int ClientAccountId;
+    public bool Demo, TwoFactor;
+    public List<TradingAccount> TradingAccounts = [];
+    public Dictionary<string, string> Preferences = new();
+    public HashSet<(int MarketId, int SignalId)> FavouriteSignals = [];
+}
+
+public class Order
+{
+    public int OrderId, ClientAccountId, TradingAccountId, MarketId;
+    public int? PositionId;
+    public bool IsBuy, Guaranteed;
+    public OrderV2Type Type;
+    public OrderStatus Status;
+    public decimal Quantity, OriginalQuantity;
+    public decimal? Level, FillPrice;
+    public Guid TransactionId;
+    public DateTime Created = DateTime.UtcNow, Changed = DateTime.UtcNow;
+}
+
+public class Position
+{
+    public int PositionId, ClientAccountId, TradingAccountId, MarketId;
+    public bool IsBuy;
+    public decimal Quantity, Price;
+    public DateTime Opened = DateTime.UtcNow;
+    public Guid TransactionId;
+}
+
+public class Fill
+{
+    public int TradeId, OrderId, PositionId, TradingAccountId, MarketId;
+    public bool IsBuy;
+    public decimal Quantity, Price;
+    public decimal? RealisedPnl;
+    public FillPositionActionType Action;
+    public DateTime Time = DateTime.UtcNow;
+    public Guid TransactionId;
+}
+
+public class PriceAlert
+{
+    public int AlertId, ClientAccountId, MarketId;
+    public decimal Target;
+    public bool Rising, Triggered;
+    public DateTime Created = DateTime.UtcNow;
+    public DateTime? TriggeredAt;
+}
+
+public partial class TradingState
+{
+    private const decimal MarginFactor = 0.05m;
+    private readonly object _lock = new();
+    private readonly List<User> _users = Load<List<User>>("users.json");
+    private readonly List<Order> _orders = [];
+    private readonly List<Position> _positions = [];
+    private readonly List<Fill> _fills = [];
+    private readonly List<PriceAlert> _alerts = [];
+    private readonly Dictionary<string, (User User, string Code)> _twoFactor = new();
+    private int _nextId = 50000;
+
+    public static T Load<T>(string file) =>
+        JsonConvert.DeserializeObject<T>(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, file)));
+
+    public User FindUser(string userName)
+    {
+        lock (_lock) return _users.FirstOrDefault(u => string.Equals(u.UserName, userName, StringComparison.OrdinalIgnoreCase));
+    }
+
+    /// <summary>The user of a session the REST calls carry in their Session and UserName headers.</summary>
+    public User SessionUser(string userName, string session) => TryGetSession(userName, session, out _) ? FindUser(userName) : null;
+
+    /// <summary>A two-factor token for the user; the code comes with <see cref="SendTwoFactorCode"/>.</summary>
+    public string StartTwoFactor(User user)
+    {
+        var token = Guid.NewGuid().ToString("N");
+        lock (_lock) _twoFactor[token] = (user, null);
+        return token;
+    }
+
+    public bool SendTwoFactorCode(string token)
+    {
+        lock (_lock)
+        {
+            if (!_twoFactor.TryGetValue(token ?? string.Empty, out var entry)) return false;
+            var code = Random.Shared.Next(100000, 1000000).ToString(CultureInfo.InvariantCulture);
+            _twoFactor[token] = (entry.User, code);
+            Console.WriteLine($"Two-factor code for {entry.User.UserName}: {code}");
+            return true;
+        }
+    }
+
+    public User VerifyTwoFactorCode(string token, string code)
+    {
+        lock (_lock)
+            return _twoFactor.TryGetValue(token ?? string.Empty, out var entry) && entry.Code != null && entry.Code == code && _twoFactor.Remove(token)
+                ? entry.User : null;
+    }
+
+    /// <summary>A new demo user with one CFD account funded with the given amount.</summary>
+    public User RegisterDemoUser(string userName, string password, string firstName, string lastName, string email, decimal funds)
+    {
+        lock (_lock)
+        {
+            if (_users.Any(u => string.Equals(u.UserName, userName, StringComparison.OrdinalIgnoreCase))) return null;
+            var clientAccountId = _users.Max(u => u.ClientAccountId) + 1;
+            var user = new User
+            {
+                UserName = userName, Password = password, FirstName = firstName, LastName = lastName, Email = email, Demo = true,
+                ClientAccountId = clientAccountId,
+                TradingAccounts = [new TradingAccount { TradingAccountId = clientAccountId * 10 + 1, Type = "CFD", Cash = funds }]
+            };
+            _users.Add(user);
+            return user;
+        }
+    }
+
+    public TradingAccount Account(User user, int tradingAccountId) =>
+        user.TradingAccounts.FirstOrDefault(a => a.TradingAccountId == tradingAccountId) ?? user.TradingAccounts[0];
+
+    public List<Order> Orders(User user) { lock (_lock) return _orders.Where(o => o.ClientAccountId == user.ClientAccountId).ToList(); }
+
+    public List<Position> Positions(User user) { lock (_lock) return _positions.Where(p => p.ClientAccountId == user.ClientAccountId).ToList(); }
+
+    public List<Fill> Fills(User user) { lock (_lock) return _fills.Where(f => user.TradingAccounts.Any(a => a.TradingAccountId == f.TradingAccountId)).OrderByDescending(f => f.Time).ToList(); }
+
+    public List<PriceAlert> Alerts(User user) { lock (_lock) return _alerts.Where(a => a.ClientAccountId == user.ClientAccountId).ToList(); }
+
+    /// <summary>
+    /// A new order: a market order is filled at once at the current price (opening a position, or
+    /// closing part or all of the position it names); a stop or limit order waits for the price.
+    /// </summary>
+    public Order PlaceOrder(User user, int tradingAccountId, int marketId, bool isBuy, OrderV2Type type, decimal quantity, decimal? level, int? positionId, Guid transactionId)
+    {
+        var price = Price(marketId) ?? throw new ArgumentException($"Unknown market {marketId}.");
+        lock (_lock)
+        {
+            if (positionId != null && !_positions.Any(p => p.PositionId == positionId && p.ClientAccountId == user.ClientAccountId))
+                throw new ArgumentException($"Unknown position {positionId}.");
+            if (quantity <= 0) throw new ArgumentException("The quantity must be above zero.");
+            var order = new Order
+            {
+                OrderId = ++_nextId, ClientAccountId = user.ClientAccountId, TradingAccountId = Account(user, tradingAccountId).TradingAccountId,
+                MarketId = marketId, IsBuy = isBuy, Type = type, Quantity = quantity, OriginalQuantity = quantity, Level = level,
+                PositionId = positionId, TransactionId = transactionId, Status = OrderStatus.Accepted
+            };
+            _orders.Add(order);
+            if (type == OrderV2Type.Market) Execute(order, price);
+            else PushOrder(order);
+            return order;
+        }
+    }
+
+    /// <summary>Moves a waiting order's level and/or quantity.</summary>
+    public Order AmendOrder(User user, int orderId, decimal? level, decimal? quantity, Guid transactionId)
+    {
+        lock (_lock)
+        {
+            var order = WaitingOrder(user, orderId);
+            order.Level = level ?? order.Level;
+            order.Quantity = quantity is > 0 ? quantity.Value : order.Quantity;
+            order.TransactionId = transactionId;
+            order.Changed = DateTime.UtcNow;
+            PushOrder(order);
+            return order;
+        }
+    }
+
+    public Order CancelOrder(User user, int orderId, Guid transactionId)
+    {
+        lock (_lock)
+        {
+            var order = WaitingOrder(user, orderId);
+            order.Status = OrderStatus.Cancelled;
+            order.TransactionId = transactionId;
+            order.Changed = DateTime.UtcNow;
+            PushOrder(order);
+            return order;
+        }
+    }
+
+    /// <summary>Sets (level given), keeps or cancels (level null) the stop or limit order attached to a position.</summary>
+    public void SetPositionOrder(User user, int positionId, OrderV2Type type, decimal? level, Guid transactionId)
+    {
+        Position position;
+        Order existing;
+        lock (_lock)
+        {
+            position = _positions.FirstOrDefault(p => p.PositionId == positionId && p.ClientAccountId == user.ClientAccountId)
+                       ?? throw new ArgumentException($"Unknown position {positionId}.");
+            existing = _orders.FirstOrDefault(o => o.PositionId == positionId && o.Type == type && o.Status == OrderStatus.Accepted);
+        }
+        if (existing != null && level != null) AmendOrder(user, existing.OrderId, level, position.Quantity, transactionId);
+        else if (existing != null) CancelOrder(user, existing.OrderId, transactionId);
+        else if (level != null) PlaceOrder(user, position.TradingAccountId, position.MarketId, !position.IsBuy, type, position.Quantity, level, positionId, transactionId);
+    }
+
+    public PriceAlert AddAlert(User user, int marketId, decimal target, bool rising)
+    {
+        lock (_lock)
+        {
+            var alert = new PriceAlert { AlertId = ++_nextId, ClientAccountId = user.ClientAccountId, MarketId = marketId, Target = target, Rising = rising };
+            _alerts.Add(alert);
+            PushAlert(alert);
+            return alert;
+        }
+    }
+
+    public bool UpdateAlert(User user, int alertId, decimal? target, bool? rising, bool delete)
+    {
+        lock (_lock)
+        {
+            var alert = _alerts.FirstOrDefault(a => a.AlertId == alertId && a.ClientAccountId == user.ClientAccountId);
+            if (alert == null) return false;
+            if (delete) _alerts.Remove(alert);
+            alert.Target = target ?? alert.Target;
+            alert.Rising = rising ?? alert.Rising;
+            alert.Triggered = false;
+            PushAlert(alert, delete ? "Deleted" : null);
+            return true;
+        }
+    }
+
+    /// <summary>Cash, open P&amp;L, margin and what is left to trade with, for one trading account.</summary>
+    public (decimal Cash, decimal OpenPnl, decimal Margin, decimal NetEquity, decimal Tradeable) Margin(User user, int tradingAccountId)
+    {
+        lock (_lock)
+        {
+            var account = Account(user, tradingAccountId);
+            var open = _positions.Where(p => p.TradingAccountId == account.TradingAccountId).ToList();
+            var pnl = open.Sum(p => Pnl(p, p.Quantity, ClosePrice(p)));
+            var margin = open.Sum(p => p.Quantity * ClosePrice(p) * MarginFactor);
+            return (account.Cash, pnl, margin, account.Cash + pnl, account.Cash + pnl - margin);
+        }
+    }
+
+    /// <summary>On each price tick: triggers the waiting stop/limit orders and the price alerts the price has crossed.</summary>
+    public void CheckTriggers(MarketPrice price)
+    {
+        lock (_lock)
+        {
+            foreach (var order in _orders.Where(o => o.MarketId == price.Market.Id && o.Status == OrderStatus.Accepted && o.Level != null).ToList())
+            {
+                var current = order.IsBuy ? price.Offer : price.Bid;
+                var risesThrough = order.Type == OrderV2Type.Stop == order.IsBuy;
+                if (risesThrough ? current >= order.Level : current <= order.Level) Execute(order, price);
+            }
+            foreach (var alert in _alerts.Where(a => a.MarketId == price.Market.Id && !a.Triggered))
+            {
+                if (alert.Rising ? price.Bid < alert.Target : price.Bid > alert.Target) continue;
+                alert.Triggered = true;
+                alert.TriggeredAt = DateTime.UtcNow;
+                PushAlert(alert);
+            }
+        }
+    }
+
+    private Order WaitingOrder(User user, int orderId) =>
+        _orders.FirstOrDefault(o => o.OrderId == orderId && o.ClientAccountId == user.ClientAccountId && o.Status == OrderStatus.Accepted)
+        ?? throw new ArgumentException($"No working order {orderId}.");
+
+    private decimal ClosePrice(Position position) => position.IsBuy ? Price(position.MarketId).Bid : Price(position.MarketId).Offer;
+
+    private static decimal Pnl(Position position, decimal quantity, decimal price) => (price - position.Price) * quantity * (position.IsBuy ? 1 : -1);
+
+    /// <summary>Fills an order at the current price: closes (part of) its position, or opens a new one.</summary>
+    private void Execute(Order order, MarketPrice price)
+    {
+        var fillPrice = order.IsBuy ? price.Offer : price.Bid;
+        var position = _positions.FirstOrDefault(p => p.PositionId == order.PositionId);
+        order.Status = order.Type == OrderV2Type.Market ? OrderStatus.Closed : OrderStatus.Triggered;
+        order.FillPrice = fillPrice;
+        order.Changed = DateTime.UtcNow;
+        var fill = new Fill
+        {
+            TradeId = ++_nextId, OrderId = order.OrderId, TradingAccountId = order.TradingAccountId, MarketId = order.MarketId, IsBuy = order.IsBuy,
+            Price = fillPrice, TransactionId = order.TransactionId
+        };
+        if (position == null)
+        {
+            position = new Position
+            {
+                PositionId = order.OrderId, ClientAccountId = order.ClientAccountId, TradingAccountId = order.TradingAccountId, MarketId = order.MarketId,
+                IsBuy = order.IsBuy, Quantity = order.Quantity, Price = fillPrice, TransactionId = order.TransactionId
+            };
+            _positions.Add(position);
+            (fill.Quantity, fill.Action) = (order.Quantity, FillPositionActionType.Open);
+        }
+        else
+        {
+            fill.Quantity = Math.Min(order.Quantity, position.Quantity);
+            fill.RealisedPnl = Pnl(position, fill.Quantity, fillPrice);
+            _users.First(u => u.ClientAccountId == order.ClientAccountId).TradingAccounts.First(a => a.TradingAccountId == position.TradingAccountId).Cash += fill.RealisedPnl.Value;
+            position.Quantity -= fill.Quantity;
+            position.TransactionId = order.TransactionId;
+            fill.Action = position.Quantity == 0 ? FillPositionActionType.FullClose : FillPositionActionType.PartClose;
+            if (position.Quantity == 0)
+            {
+                _positions.Remove(position);
+                foreach (var attached in _orders.Where(o => o.PositionId == position.PositionId && o.Status == OrderStatus.Accepted))
+                {
+                    attached.Status = OrderStatus.Cancelled;
+                    PushOrder(attached);
+                }
+            }
+        }
+        fill.PositionId = position.PositionId;
+        _fills.Add(fill);
+        PushOrder(order);
+        PushPosition(position);
+        PushFill(fill);
+        PushMargin(order.ClientAccountId, order.TradingAccountId);
+    }
+
+    private string MarketName(int marketId) => Price(marketId)?.Market.Name ?? string.Empty;
+
+    private static string S(object value) => value switch
+    {
+        null => string.Empty,
+        DateTime time => time.ToString("o", CultureInfo.InvariantCulture),
+        IFormattable formattable => formattable.ToString(null, CultureInfo.InvariantCulture),
+        _ => value.ToString()
+    };
+
+    private static Dictionary<string, string> Fields(params (string Name, object Value)[] fields) => fields.ToDictionary(f => f.Name, f => S(f.Value));
+
+    private void PushOrder(Order o) => SetAccountItem("ORDERSV2", o.ClientAccountId, S(o.OrderId), Fields(
+        ("order_id", o.OrderId), ("market_id", o.MarketId), ("market_name", MarketName(o.MarketId)), ("order_direction_id", o.IsBuy ? 1 : 2),
+        ("order_type_id", (int)o.Type), ("quantity", o.Quantity), ("level", o.Level ?? o.FillPrice), ("order_expiry_id", (int)OrderExpiryType.GTC),
+        ("status_id", (int)o.Status), ("currency_id", 1), ("original_quantity", o.OriginalQuantity), ("request_id", o.TransactionId),
+        ("client_account_id", o.ClientAccountId), ("transaction_id", o.TransactionId), ("fill_level", o.FillPrice), ("position_id", o.PositionId),
+        ("last_changed_date_time_utc", o.Changed)));
+
+    private void PushPosition(Position p) => SetAccountItem("POSITIONSV2", p.ClientAccountId, S(p.PositionId), Fields(
+        ("position_id", p.PositionId), ("market_id", p.MarketId), ("market_name", MarketName(p.MarketId)), ("direction_id", p.IsBuy ? 1 : 2),
+        ("quantity", p.Quantity), ("currency_id", 1), ("original_price", p.Price), ("date_opened_utc", p.Opened),
+        ("client_account_id", p.ClientAccountId), ("transaction_id", p.TransactionId)));
+
+    private void PushFill(Fill f) => SetAccountItem("TRADESV2", ClientAccountOf(f.TradingAccountId), S(f.TradeId), Fields(
+        ("Id", f.TradeId), ("TradeID", f.TradeId), ("DateTime", f.Time), ("Direction", f.IsBuy ? "Buy" : "Sell"), ("MarketID", f.MarketId),
+        ("OrderId", f.OrderId), ("PositionId", f.PositionId), ("Price", f.Price), ("Quantity", f.Quantity), ("FillPrice", f.Price),
+        ("Reference", f.TransactionId), ("transaction_id", f.TransactionId)));
+
+    private void PushMargin(int clientAccountId, int tradingAccountId)
+    {
+        var user = _users.First(u => u.ClientAccountId == clientAccountId);
+        var m = Margin(user, tradingAccountId);
+        SetAccountItem("CLIENTACCOUNTMARGIN", clientAccountId, S(clientAccountId), Fields(
+            ("Cash", m.Cash), ("Margin", m.Margin), ("MarginIndicator", m.NetEquity == 0 ? 0 : Math.Round(m.Margin / m.NetEquity * 100, 2)),
+            ("NetEquity", m.NetEquity), ("OpenTradeEquity", m.OpenPnl), ("TradeableFunds", m.Tradeable), ("PendingFunds", 0m),
+            ("TradingResource", m.Tradeable), ("TotalMarginRequirement", m.Margin), ("CurrencyId", 1), ("CurrencyISO", Account(user, tradingAccountId).Currency)));
+    }
+
+    private void PushAlert(PriceAlert a, string status = null) => SetAccountItem("PRICEALERTS", a.ClientAccountId, S(a.AlertId), Fields(
+        ("StrategyId", a.AlertId), ("MarketId", a.MarketId), ("MarketName", MarketName(a.MarketId)), ("MarketRate", a.Target),
+        ("DateTimeCreateUTC", a.Created), ("Trigger", a.Triggered ? "True" : "False"), ("DateTimeTriggeredUTC", a.TriggeredAt),
+        ("PriceDirection", a.Rising ? "Up" : "Down"), ("Status", status ?? (a.Triggered ? "Triggered" : "Active"))));
+
+    private int ClientAccountOf(int tradingAccountId) =>
+        _users.First(u => u.TradingAccounts.Any(a => a.TradingAccountId == tradingAccountId)).ClientAccountId;
+}
