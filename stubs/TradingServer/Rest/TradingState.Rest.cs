@@ -368,7 +368,7 @@ public partial class TradingState
         SetAccountItem("CLIENTACCOUNTMARGIN", clientAccountId, S(clientAccountId), Fields(
             ("Cash", m.Cash), ("Margin", m.Margin), ("MarginIndicator", m.NetEquity == 0 ? 0 : Math.Round(m.Margin / m.NetEquity * 100, 2)),
             ("NetEquity", m.NetEquity), ("OpenTradeEquity", m.OpenPnl), ("TradeableFunds", m.Tradeable), ("PendingFunds", 0m),
-            ("TradingResource", m.Tradeable), ("TotalMarginRequirement", m.Margin), ("CurrencyId", 1), ("CurrencyISO", Account(user, tradingAccountId).Currency)));
+            ("TradingResource", m.Tradeable), ("TotalMarginRequirement", m.Margin), ("CurrencyId", 1), ("CurrencyIsoCode", Account(user, tradingAccountId).Currency), ("CryptoValue", 0m), ("CryptoPnl", 0m)));
     }
 
     private void PushAlert(PriceAlert a, string status = null) => SetAccountItem("PRICEALERTS", a.ClientAccountId, S(a.AlertId), Fields(
