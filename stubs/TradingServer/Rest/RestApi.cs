@@ -49,8 +49,6 @@ public static class RestApi
 
     private record MarketTags(int Id, string Tag);
 
-    private static readonly string[] Currencies = ["GBP", "USD", "EUR"];
-
     /// <summary>Newtonsoft with the DTOs' DataMember names; API timestamps written as {Seconds, Nanos}.</summary>
     private static readonly JsonSerializerSettings Settings = new() { ContractResolver = new TimestampResolver() };
 
@@ -114,7 +112,7 @@ public static class RestApi
             {
                 Cash = m.Cash, Margin = m.Margin, NetEquity = m.NetEquity, OpenTradeEquity = m.OpenPnl, TradeableFunds = m.Tradeable, TradingResource = m.Tradeable,
                 TotalMarginRequirement = m.Margin, MarginIndicator = m.NetEquity == 0 ? 0 : Math.Round(m.Margin / m.NetEquity * 100, 2),
-                CurrencyIsoCode = account.Currency, CurrencyId = CurrencyId(account.Currency)
+                CurrencyIsoCode = account.Currency, CurrencyId = TradingState.CurrencyId(account.Currency)
             });
         });
         api.MapGet("/tradingapi/ledgerreport", (HttpContext c) =>
@@ -146,7 +144,7 @@ public static class RestApi
                 0 => Enum.GetNames<OrderStatus>(),
                 2 => ["Accepted", "RedCard", "YellowCard", "Error", "Pending"],
                 4 => Enum.GetNames<OrderApplicability>(),
-                5 => Currencies,
+                5 => TradingState.Currencies,
                 8 => ["en-GB", "de-DE", "fr-FR"],
                 _ => ["OK"]
             };
@@ -200,8 +198,8 @@ public static class RestApi
         }));
         api.MapGet("/tradingapi/v2/market/conversionratefxmarkets", () => Json(new ConversionRateFxMarketsListDTO
         {
-            ConversionRateFxMarkets = state.Prices.Where(p => p.Market.Name.Length == 7 && p.Market.Name[3] == '/' && Currencies.Contains(p.Market.Name[..3]) && Currencies.Contains(p.Market.Name[4..]))
-                .Select(p => new ConversionRateFxMarketDTO { MarketId = p.Market.Id, FromCurrencyId = CurrencyId(p.Market.Name[..3]), ToCurrencyId = CurrencyId(p.Market.Name[4..]), Bid = p.Bid, Offer = p.Offer }).ToList()
+            ConversionRateFxMarkets = state.Prices.Where(p => p.Market.Name.Length == 7 && p.Market.Name[3] == '/' && TradingState.Currencies.Contains(p.Market.Name[..3]) && TradingState.Currencies.Contains(p.Market.Name[4..]))
+                .Select(p => new ConversionRateFxMarketDTO { MarketId = p.Market.Id, FromCurrencyId = TradingState.CurrencyId(p.Market.Name[..3]), ToCurrencyId = TradingState.CurrencyId(p.Market.Name[4..]), Bid = p.Bid, Offer = p.Offer }).ToList()
         }));
         api.MapGet("/tradingapi/market/{marketId}/knockout/mindistance", (int marketId) =>
             state.Price(marketId) is { } p ? Json(new ApiMarketKnockoutMinDistanceDTO { KnockoutMinDistance = p.Market.Spread * 10 }) : Error(404, 404, "Unknown market."));
@@ -356,7 +354,7 @@ public static class RestApi
             var added = price == null ? 0 : trade.Quantity * (IsBuy(trade.Direction) ? price.Offer : price.Bid) * 0.05m;
             return Json(new ApiSimulateTradeOrderResponseDTO
             {
-                Status = price == null || added > m.Tradeable ? 2 : 1, ActualCash = m.Tradeable, SimulatedCash = m.Tradeable - added, CurrencyId = CurrencyId(account.Currency),
+                Status = price == null || added > m.Tradeable ? 2 : 1, ActualCash = m.Tradeable, SimulatedCash = m.Tradeable - added, CurrencyId = TradingState.CurrencyId(account.Currency),
                 ActualTotalMarginRequirement = m.Margin, SimulatedTotalMarginRequirement = m.Margin + added
             });
         });
@@ -401,7 +399,7 @@ public static class RestApi
         {
             OrderId = o.OrderId, MarketId = o.MarketId, MarketName = state.Price(o.MarketId)?.Market.Name, OrderDirectionId = o.IsBuy ? OrderDirectionType.Buy : OrderDirectionType.Sell,
             OrderTypeId = o.Type, Quantity = o.Quantity, OriginalQuantity = o.OriginalQuantity, Level = o.Level, StatusId = o.Status, OrderExpiryId = (int)OrderExpiryType.GTC,
-            ClientAccountId = o.ClientAccountId, CurrencyId = CurrencyId(state.Account(U(c), o.TradingAccountId).Currency), RequestId = o.TransactionId, TransactionId = o.TransactionId
+            ClientAccountId = o.ClientAccountId, CurrencyId = TradingState.CurrencyId(state.Account(U(c), o.TradingAccountId).Currency), RequestId = o.TransactionId, TransactionId = o.TransactionId
         }).ToList()));
         api.MapGet("/v2/positions", (HttpContext c) =>
         {
@@ -410,7 +408,7 @@ public static class RestApi
             {
                 PositionId = p.PositionId, MarketId = p.MarketId, MarketName = state.Price(p.MarketId)?.Market.Name, DirectionId = p.IsBuy ? PositionDirection.Long : PositionDirection.Short,
                 Quantity = p.Quantity, OriginalPrice = p.Price, BookCost = p.Price * p.Quantity, DateOpenedUtc = p.Opened, ClientAccountId = p.ClientAccountId,
-                CurrencyId = CurrencyId(state.Account(U(c), p.TradingAccountId).Currency)
+                CurrencyId = TradingState.CurrencyId(state.Account(U(c), p.TradingAccountId).Currency)
             }).ToList());
         });
         api.MapGet("/tradingapi/order/tradehistory", (HttpContext c, int tradingAccountId, int? maxResults) => Json(new ListTradeHistoryResponseDTO
@@ -419,7 +417,7 @@ public static class RestApi
             TradeHistory = state.Fills(U(c)).Where(f => f.TradingAccountId == tradingAccountId).Take(maxResults ?? 50).Select(f => new ApiTradeHistoryDTO
             {
                 OrderId = f.OrderId, MarketId = f.MarketId, MarketName = state.Price(f.MarketId)?.Market.Name, Direction = f.IsBuy ? Direction.Buy : Direction.Sell,
-                Quantity = f.Quantity, OriginalQuantity = f.Quantity, Price = f.Price, TradingAccountId = f.TradingAccountId, Currency = state.Account(U(c), f.TradingAccountId).Currency,
+                Quantity = f.Quantity, OriginalQuantity = f.Quantity, Price = f.Price, TradingAccountId = f.TradingAccountId, CurrencyId = TradingState.CurrencyId(state.Account(U(c), f.TradingAccountId).Currency), Currency = state.Account(U(c), f.TradingAccountId).Currency,
                 OrderStatus = OrderStatus.Closed, OrderType = OrderType.Trade, LastChangedDateTimeUTC = f.Time, ExecutedDateTimeUTC = f.Time, CreatedDateTimeUTC = f.Time,
                 OpeningOrderIds = f.Action == FillPositionActionType.Open ? [] : [f.PositionId], RealisedPnl = f.RealisedPnl, RealisedPnlCurrency = state.Account(U(c), f.TradingAccountId).Currency
             }).ToList()
@@ -433,7 +431,7 @@ public static class RestApi
                 MarketId = f.MarketId, MarketName = state.Price(f.MarketId)?.Market.Name, TradeDateTimeUtc = f.Time, RequestId = f.TransactionId, ClientAccountId = U(c).ClientAccountId,
                 PositionId = f.PositionId, FillQuantity = f.Quantity, FillPrice = f.Price, FillActionType = f.Action, RealizedPnL = f.RealisedPnl,
                 PositionDirectionId = f.IsBuy == (f.Action == FillPositionActionType.Open) ? PositionDirection.Long : PositionDirection.Short,
-                CurrencyId = CurrencyId(state.Account(U(c), f.TradingAccountId).Currency)
+                CurrencyId = TradingState.CurrencyId(state.Account(U(c), f.TradingAccountId).Currency)
             }).ToList());
         });
         api.MapGet("/tradingapi/order/stoplimitorderhistory", (HttpContext c, int tradingAccountId, int? maxResults) => Json(new ListStopLimitOrdersHistoryResponseDTO
@@ -457,7 +455,7 @@ public static class RestApi
                     OrderId = o.OrderId, MarketId = o.MarketId, MarketName = state.Price(o.MarketId)?.Market.Name, CreatedDateTimeUtc = o.Created,
                     DirectionId = o.IsBuy ? OrderDirectionType.Buy : OrderDirectionType.Sell, OriginalQuantity = o.OriginalQuantity, TriggerPrice = o.Level, ExpiryTypeId = OrderExpiryType.GTC,
                     StatusId = o.Status, OrderTypeId = o.Type, ClientAccountId = o.ClientAccountId, FilledQuantity = o.FillPrice == null ? 0 : o.Quantity, FillLevel = (double)(o.FillPrice ?? 0),
-                    CurrencyId = CurrencyId(state.Account(U(c), o.TradingAccountId).Currency)
+                    CurrencyId = TradingState.CurrencyId(state.Account(U(c), o.TradingAccountId).Currency)
                 }).ToList());
         });
     }
@@ -602,8 +600,6 @@ public static class RestApi
 
     private static bool InRange(DateTime time, long? fromSeconds, long? toSeconds) =>
         (fromSeconds is null or 0 || time >= DateTime.UnixEpoch.AddSeconds(fromSeconds.Value)) && (toSeconds is null or 0 || time <= DateTime.UnixEpoch.AddSeconds(toSeconds.Value));
-
-    private static int CurrencyId(string code) => Array.IndexOf(Currencies, code) + 1;
 
     private static ApiMarketTagDTO Tag(int id, string name) => Tag<ApiMarketTagDTO>(id, name);
 

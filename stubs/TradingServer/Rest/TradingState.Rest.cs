@@ -69,6 +69,7 @@ public class PriceAlert
 
 public partial class TradingState
 {
+    public static readonly string[] Currencies = ["GBP", "USD", "EUR"];
     private const decimal MarginFactor = 0.05m;
     private readonly object _lock = new();
     private readonly List<User> _users = Load<List<User>>("users.json");
@@ -78,6 +79,8 @@ public partial class TradingState
     private readonly List<PriceAlert> _alerts = [];
     private readonly Dictionary<string, (User User, string Code)> _twoFactor = new();
     private int _nextId = 50000;
+
+    public static int CurrencyId(string code) => Array.IndexOf(Currencies, code) + 1;
 
     public static T Load<T>(string file) =>
         JsonConvert.DeserializeObject<T>(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, file)));
@@ -347,13 +350,13 @@ public partial class TradingState
     private void PushOrder(Order o) => SetAccountItem("ORDERSV2", o.ClientAccountId, S(o.OrderId), Fields(
         ("order_id", o.OrderId), ("market_id", o.MarketId), ("market_name", MarketName(o.MarketId)), ("order_direction_id", o.IsBuy ? 1 : 2),
         ("order_type_id", (int)o.Type), ("quantity", o.Quantity), ("level", o.Level ?? o.FillPrice), ("order_expiry_id", (int)OrderExpiryType.GTC),
-        ("status_id", (int)o.Status), ("currency_id", 1), ("original_quantity", o.OriginalQuantity), ("request_id", o.TransactionId),
+        ("status_id", (int)o.Status), ("currency_id", CurrencyOf(o.TradingAccountId)), ("original_quantity", o.OriginalQuantity), ("request_id", o.TransactionId),
         ("client_account_id", o.ClientAccountId), ("transaction_id", o.TransactionId), ("fill_level", o.FillPrice), ("position_id", o.PositionId),
         ("last_changed_date_time_utc", o.Changed)));
 
     private void PushPosition(Position p) => SetAccountItem("POSITIONSV2", p.ClientAccountId, S(p.PositionId), Fields(
         ("position_id", p.PositionId), ("market_id", p.MarketId), ("market_name", MarketName(p.MarketId)), ("direction_id", p.IsBuy ? 1 : 2),
-        ("quantity", p.Quantity), ("currency_id", 1), ("original_price", p.Price), ("date_opened_utc", p.Opened),
+        ("quantity", p.Quantity), ("currency_id", CurrencyOf(p.TradingAccountId)), ("original_price", p.Price), ("date_opened_utc", p.Opened),
         ("client_account_id", p.ClientAccountId), ("transaction_id", p.TransactionId)));
 
     private void PushFill(Fill f) => SetAccountItem("TRADESV2", ClientAccountOf(f.TradingAccountId), S(f.TradeId), Fields(
@@ -368,13 +371,16 @@ public partial class TradingState
         SetAccountItem("CLIENTACCOUNTMARGIN", clientAccountId, S(clientAccountId), Fields(
             ("Cash", m.Cash), ("Margin", m.Margin), ("MarginIndicator", m.NetEquity == 0 ? 0 : Math.Round(m.Margin / m.NetEquity * 100, 2)),
             ("NetEquity", m.NetEquity), ("OpenTradeEquity", m.OpenPnl), ("TradeableFunds", m.Tradeable), ("PendingFunds", 0m),
-            ("TradingResource", m.Tradeable), ("TotalMarginRequirement", m.Margin), ("CurrencyId", 1), ("CurrencyIsoCode", Account(user, tradingAccountId).Currency), ("CryptoValue", 0m), ("CryptoPnl", 0m)));
+            ("TradingResource", m.Tradeable), ("TotalMarginRequirement", m.Margin), ("CurrencyId", CurrencyOf(tradingAccountId)), ("CurrencyIsoCode", Account(user, tradingAccountId).Currency), ("CryptoValue", 0m), ("CryptoPnl", 0m)));
     }
 
     private void PushAlert(PriceAlert a, string status = null) => SetAccountItem("PRICEALERTS", a.ClientAccountId, S(a.AlertId), Fields(
         ("StrategyId", a.AlertId), ("MarketId", a.MarketId), ("MarketName", MarketName(a.MarketId)), ("MarketRate", a.Target),
         ("DateTimeCreateUTC", a.Created), ("Trigger", a.Triggered ? "True" : "False"), ("DateTimeTriggeredUTC", a.TriggeredAt),
         ("PriceDirection", a.Rising ? "Up" : "Down"), ("Status", status ?? (a.Triggered ? "Triggered" : "Active"))));
+
+    private int CurrencyOf(int tradingAccountId) =>
+        CurrencyId(_users.SelectMany(u => u.TradingAccounts).First(a => a.TradingAccountId == tradingAccountId).Currency);
 
     private int ClientAccountOf(int tradingAccountId) =>
         _users.First(u => u.TradingAccounts.Any(a => a.TradingAccountId == tradingAccountId)).ClientAccountId;
