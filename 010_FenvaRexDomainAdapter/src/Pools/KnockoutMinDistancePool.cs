@@ -4,11 +4,11 @@ using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
-using FenvaRex.Mobile.Core.Utilities.Extensions;
 using System;
 using System.Threading.Tasks;
 using SOLRIRO.FenvaRex.Common;
 using Task = System.Threading.Tasks.Task;
+using SOLRIRO.Shared.Abstractions.Timers;
 
 namespace FenvaRex.Domain.Adapter.Pools
 {
@@ -21,7 +21,7 @@ namespace FenvaRex.Domain.Adapter.Pools
 
         private IMarketKnockoutMinDistance _knockoutMinDistance;
         private string _marketId;
-        private Adapter.Timers.ITimerWrapper _refreshTimer;
+        private ITimerWrapper _refreshTimer;
 
         #region Events
 

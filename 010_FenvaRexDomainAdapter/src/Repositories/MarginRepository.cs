@@ -1,4 +1,3 @@
-using FenvaRex.Domain.Adapter.Api;
 using FenvaRex.Domain.Adapter.Extensions;
 using FenvaRex.Domain.Exceptions;
 using FenvaRex.Domain.Models.Interfaces;
@@ -10,7 +9,6 @@ using SOLRIRO.FenvaRex.Common;
 using SOLRIRO.FenvaRex.Endpoints.Margin;
 using System.Runtime.CompilerServices;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
-using SOLRIRO.FenvaRex.Endpoints.Margin.DTO.Request;
 using FenvaRex.Domain.Adapter.Service;
 
 namespace FenvaRex.Domain.Adapter.Repositories
@@ -32,6 +30,13 @@ namespace FenvaRex.Domain.Adapter.Repositories
             _userRepository = userRepository;
             // Only dependencies are kept; the constructor makes no calls and loads nothing.
             _mapper = mapper;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public async Task<IMargin> GetClientAccountMargin(CancellationToken token = default)
+        {
+            var margins = await _marginEndpoint.GetClientAccountMargin(token).ConfigureAwait(false);
+            return _mapper.Map<IMargin>(margins);
         }
     }
 

@@ -4,11 +4,11 @@ using FenvaRex.Domain.Adapter.Models;
 using FenvaRex.Domain.Adapter.Service.Interfaces;
 using System.Collections.Generic;
 using FenvaRex.Domain.Interfaces.Plugins;
-using FenvaRex.Domain.Utils.Constants;
 using Newtonsoft.Json;
 using NLog;
 using SOLRIRO.FenvaRex.Endpoints.Market.DTO.Response;
 using SOLRIRO.Shared.Abstractions.Storage;
+using SOLRIRO.FenvaRex.Endpoints.Market.DTO;
 
 namespace FenvaRex.Domain.Adapter.Service
 {

@@ -1,5 +1,4 @@
 using FenvaRex.Domain.Adapter.Common;
-using FenvaRex.Domain.Adapter.Common.Extensions;
 using FenvaRex.Domain.Adapter.Common.Interfaces;
 using FenvaRex.Domain.Adapter.Factories.Interfaces;
 using FenvaRex.Domain.Adapter.Service.Interfaces;
@@ -11,6 +10,7 @@ using NLog;
 using System.Collections.Generic;
 using System.Threading;
 using System.Timers;
+using SOLRIRO.Shared.Abstractions.Timers;
 
 namespace FenvaRex.Domain.Adapter.Service
 {

@@ -2,7 +2,6 @@ using FenvaRex.Domain.Exceptions;
 using FenvaRex.Domain.Inputs.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Domain.Adapter.Inputs;
-using FenvaRex.Domain.Adapter.Common.Exceptions;
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -10,6 +9,7 @@ using System.Threading.Tasks;
 using SOLRIRO.FenvaRex.Common;
 using SOLRIRO.FenvaRex.Endpoints.Market;
 using SOLRIRO.FenvaRex.Endpoints.Market.DTO.Response;
+using SOLRIRO.FenvaRex.Endpoints.Market.DTO;
 
 namespace FenvaRex.Domain.Adapter.Service
 {

@@ -2,24 +2,22 @@ using System.Reactive.Concurrency;
 using System.Reactive.Disposables;
 using FenvaRex.Domain.Adapter.Subscriptions.Base;
 using FenvaRex.Domain.ChangesNotifications;
-using FenvaRex.Domain.Extensions.Mappers.Adapter.Services;
 using FenvaRex.Domain.Interfaces.SubscriptionsManagers;
-using FenvaRex.Domain.Interfaces.SubscriptionsManagers.InternalSwitches;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories;
 using FenvaRex.Domain.Repositories.Interfaces;
-using FenvaRex.Domain.Repositories.Parameters;
-using FenvaRex.Domain.Repositories.Parameters.Dralelia;
-using FenvaRex.Domain.Subscriptions.Parameters;
-using FenvaRex.Domain.Subscriptions.Parameters.Interfaces;
 using SOLRIRO.FenvaRex.Common;
-using SOLRIRO.FenvaRex.Services.Dralelia.Converters.Interfaces;
 using SOLRIRO.FenvaRex.Services.Dralelia.DTO;
 using SOLRIRO.FenvaRex.Services.Dralelia.Factories.Interfaces;
-using SOLRIRO.FenvaRex.Services.Dralelia.Parameters;
-using SOLRIRO.FenvaRex.Services.Dralelia.Parameters.Interfaces;
-using SOLRIRO.FenvaRex.Services.Dralelia.Results;
-using SOLRIRO.FenvaRex.Services.Dralelia.Results.Interfaces;
+using System;
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Services.Interfaces;
+using FenvaRex.Domain.Adapter.Factories.Interfaces;
+using SOLRIRO.FenvaRex.Services.Dralelia.Interfaces;
+using SOLRIRO.FenvaRex.Services.Dralelia.LsTableSubscriptionData.Interfaces;
+using SOLRIRO.FenvaRex.Endpoints.Mocks;
+using SOLRIRO.Mocks.AppIntegration.Services.Interfaces;
+using MapsterMapper;
 
 namespace FenvaRex.Domain.Adapter.Subscriptions
 {
@@ -34,6 +32,25 @@ namespace FenvaRex.Domain.Adapter.Subscriptions
     {
         private readonly IPriceLsTableSubscriptionDataFactory _priceLsTableSubscriptionDataFactory;
 
+        public PriceChangesSubscriptionManager(
+            IStreamingClient streamingClient,
+            IMapper mapper,
+            ITimeSpanProvider timeSpanProvider,
+            ITaskFactory taskFactory,
+            IMockApiAndLsService mockApiAndLsService,
+            Lazy<IMockServerEndpoint> mockServerEndpoint,
+            ISnapshotContainerFactory snapshotContainerFactory,
+            IPriceLsTableSubscriptionDataFactory priceLsTableSubscriptionDataFactory)
+            : base(streamingClient, mapper, timeSpanProvider, taskFactory, mockApiAndLsService, mockServerEndpoint, snapshotContainerFactory)
+        {
+            _priceLsTableSubscriptionDataFactory = priceLsTableSubscriptionDataFactory;
+        }
+
+        protected override ILsTableSubscriptionData CreateLsTableSubscriptionData(IMarket subscription) =>
+            _priceLsTableSubscriptionDataFactory.Create(subscription.Id, dto => ValueUpdated(subscription, dto));
+
+        protected override int[] GetUnsubscribingIds(IMarket entity) => new[] { entity.Id };
+
 
 
         /// <summary>
@@ -42,13 +59,20 @@ namespace FenvaRex.Domain.Adapter.Subscriptions
         /// </summary>
         protected override void SetInitialValueFromSnapshot(IMarket entity)
         {
+            if (LastValues.TryGetValue(entity.Id, out var snapshot))
+                entity.InvokeValueChange(snapshot);
         }
 
         /// <summary>
         /// Applies one streamed price change to the market after the snapshot has been applied.
         /// </summary>
+        /// <summary>
+        /// The change is kept as the market's snapshot, for markets subscribing later.
+        /// </summary>
         protected override void AssignValue(IMarket entity, PriceChange valueChange)
         {
+            LastValues[entity.Id] = valueChange;
+            entity.InvokeValueChange(valueChange);
         }
     }
 }
