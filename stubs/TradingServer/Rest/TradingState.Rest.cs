@@ -224,7 +224,7 @@ public partial class TradingState
         {
             var alert = new PriceAlert { AlertId = ++_nextId, ClientAccountId = user.ClientAccountId, MarketId = marketId, Target = target, Rising = rising };
             _alerts.Add(alert);
-            PushAlert(alert);
+            PushAlert(alert, "Added");
             return alert;
         }
     }
@@ -239,7 +239,7 @@ public partial class TradingState
             alert.Target = target ?? alert.Target;
             alert.Rising = rising ?? alert.Rising;
             alert.Triggered = false;
-            PushAlert(alert, delete ? "Deleted" : null);
+            PushAlert(alert, delete ? "Deleted" : "Updated");
             return true;
         }
     }
@@ -273,7 +273,7 @@ public partial class TradingState
                 if (alert.Rising ? price.Bid < alert.Target : price.Bid > alert.Target) continue;
                 alert.Triggered = true;
                 alert.TriggeredAt = DateTime.UtcNow;
-                PushAlert(alert);
+                PushAlert(alert, "Updated");
             }
         }
     }
@@ -362,7 +362,7 @@ public partial class TradingState
     private void PushFill(Fill f) => SetAccountItem("TRADESV2", ClientAccountOf(f.TradingAccountId), S(f.TradeId), Fields(
         ("Id", f.TradeId), ("TradeID", f.TradeId), ("DateTime", f.Time), ("Direction", f.IsBuy ? "Buy" : "Sell"), ("MarketID", f.MarketId),
         ("OrderId", f.OrderId), ("PositionId", f.PositionId), ("Price", f.Price), ("Quantity", f.Quantity), ("FillPrice", f.Price),
-        ("Reference", f.TransactionId), ("transaction_id", f.TransactionId)));
+        ("TradeType", f.Action), ("Reference", f.TransactionId), ("transaction_id", f.TransactionId)));
 
     private void PushMargin(int clientAccountId, int tradingAccountId)
     {
@@ -374,10 +374,10 @@ public partial class TradingState
             ("TradingResource", m.Tradeable), ("TotalMarginRequirement", m.Margin), ("CurrencyId", CurrencyOf(tradingAccountId)), ("CurrencyIsoCode", Account(user, tradingAccountId).Currency), ("CryptoValue", 0m), ("CryptoPnl", 0m)));
     }
 
-    private void PushAlert(PriceAlert a, string status = null) => SetAccountItem("PRICEALERTS", a.ClientAccountId, S(a.AlertId), Fields(
+    private void PushAlert(PriceAlert a, string update) => SetAccountItem("PRICEALERTS", a.ClientAccountId, S(a.AlertId), Fields(
         ("StrategyId", a.AlertId), ("MarketId", a.MarketId), ("MarketName", MarketName(a.MarketId)), ("MarketRate", a.Target),
         ("DateTimeCreateUTC", a.Created), ("Trigger", a.Triggered ? "True" : "False"), ("DateTimeTriggeredUTC", a.TriggeredAt),
-        ("PriceDirection", a.Rising ? "Up" : "Down"), ("Status", status ?? (a.Triggered ? "Triggered" : "Active"))));
+        ("PriceDirection", a.Rising ? "AtOrAbove" : "AtOrBelow"), ("UpdateStatus", update), ("Status", a.Triggered ? "Triggered" : "Active")));
 
     private int CurrencyOf(int tradingAccountId) =>
         CurrencyId(_users.SelectMany(u => u.TradingAccounts).First(a => a.TradingAccountId == tradingAccountId).Currency);
