@@ -299,6 +299,7 @@ public static class RestApi
                     var tradingAccountId = item.TradingAccountId ?? request.TradingAccountId;
                     if (type == ExecutionVenueRequestType.CancelOrder) state.CancelOrder(U(c), (int)(item.OrderId ?? 0), transactionId);
                     else if (type == ExecutionVenueRequestType.AmendOrder) state.AmendOrder(U(c), (int)(item.OrderId ?? 0), item.Level, item.Quantity, transactionId);
+                    else if (type != ExecutionVenueRequestType.PlaceOrder) throw new ArgumentException($"Request type {type} is not served.");
                     else
                         state.PlaceOrder(U(c), tradingAccountId, item.MarketId ?? request.MarketId, item.OrderDirectionId != OrderDirectionType.Sell, item.OrderTypeId ?? OrderV2Type.Market,
                             item.Quantity ?? 0, item.Level, item.PositionId, transactionId);
