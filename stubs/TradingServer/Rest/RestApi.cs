@@ -67,7 +67,7 @@ public static class RestApi
             if (user == null || user.Password != logOn.Password) return Error(401, 4010, "The user name or password is wrong.");
             return user.TwoFactor
                 ? Json(new ApiLogOnResponseDTO { Session = state.StartTwoFactor(user), TwoFactorAuthenticationRequired = true })
-                : Json(new ApiLogOnResponseDTO { Session = state.IssueSession(user.UserName, user.ClientAccountId) });
+                : Json(new ApiLogOnResponseDTO { Session = state.IssueSession(logOn.UserName, user.ClientAccountId) });
         });
         app.MapPost("/tradingapi/session/2FA/Token/{twoFaToken}/Code", (string twoFaToken) =>
             state.SendTwoFactorCode(twoFaToken) ? Results.Ok() : Error(401, 4011, "The two-factor token is not known."));
