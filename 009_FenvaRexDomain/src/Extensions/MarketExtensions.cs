@@ -31,5 +31,39 @@ namespace FenvaRex.Domain.Extensions
         {
 
         }
+    
+
+        public static bool IsCryptoMarket(this IMarket market) =>
+            market.MarketUnderlyingType == Enums.MarketUnderlyingType.Crypto;
+
+        public static bool IsSpreadMarket(this IMarket market) =>
+            market.MarketSettingsType == Enums.MarketSettingsType.Spread;
+
+        public static bool IsCfdMarket(this IMarket market) =>
+            market.MarketSettingsType == Enums.MarketSettingsType.CFD;
+
+        /// <summary>
+        /// A knockout on a yen FX pair.
+        /// </summary>
+        public static bool IsJapanKnockoutFXMarket(this IMarket market) =>
+            market.IsKnockout && market.MarketUnderlyingType == Enums.MarketUnderlyingType.FX && market.Name?.Contains("JPY") == true;
+
+        /// <summary>
+        /// Tradable states are normal.
+        /// </summary>
+        public static Enums.MarketStatusSummary GetMarketStatusSummary(this SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketState marketState)
+        {
+            switch (marketState)
+            {
+                case SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketState.Indicative: return Enums.MarketStatusSummary.Indicative;
+                case SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketState.PhoneOnly: return Enums.MarketStatusSummary.PhoneOnly;
+                case SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketState.Close: return Enums.MarketStatusSummary.Closed;
+                case SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketState.Suspended: return Enums.MarketStatusSummary.Suspended;
+                case SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketState.CloseOnly: return Enums.MarketStatusSummary.CloseOnly;
+                case SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketState.LongOnly: return Enums.MarketStatusSummary.LongOnly;
+                case SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketState.ShortOnly: return Enums.MarketStatusSummary.ShortOnly;
+                default: return Enums.MarketStatusSummary.Normal;
+            }
+        }
     }
 }

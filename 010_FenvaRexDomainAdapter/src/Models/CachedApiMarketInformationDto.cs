@@ -35,12 +35,13 @@ namespace FenvaRex.Domain.Adapter.Models
         /// </summary>
         public ApiMarketInformationDTO MarketInformationDTO
         {
+            [SourceTrace] get => _marketInformationDTO;
             [SourceTrace] set => _marketInformationDTO = value;
         }
 
         /// <summary>
         /// Gets a value indicating whether this cache object has expired
         /// </summary>
-        public bool IsExpired { [SourceTrace] get; }
+        public bool IsExpired { [SourceTrace] get => DateTime.UtcNow > _expiryTime; }
     }
 }

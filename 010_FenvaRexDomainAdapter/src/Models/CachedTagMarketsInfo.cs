@@ -29,6 +29,7 @@ namespace FenvaRex.Domain.Adapter.Models
         /// </summary>
         public int RequestedNumber
         {
+            [SourceTrace] get => _requestedNumber;
             [SourceTrace] set => _requestedNumber = value;
         }
 
@@ -37,6 +38,7 @@ namespace FenvaRex.Domain.Adapter.Models
         /// </summary>
         public IList<int> MarketsIds
         {
+            [SourceTrace] get => _marketsIds;
             [SourceTrace] set => _marketsIds = value;
         }
 
@@ -45,16 +47,18 @@ namespace FenvaRex.Domain.Adapter.Models
         /// </summary>
         public DateTime ExpiryTime
         {
+            [SourceTrace] get => _expiryTime;
             [SourceTrace] set => _expiryTime = value;
         }
 
         /// <summary>
         /// Gets a value indicating whether this cache object has expired
         /// </summary>
-        public bool IsExpired { [SourceTrace] get; }
+        public bool IsExpired { [SourceTrace] get => DateTime.UtcNow > _expiryTime; }
 
         public AccountType AccountType
         {
+            [SourceTrace] get => _accountType;
             [SourceTrace] set => _accountType = value;
         }
     }

@@ -27,9 +27,9 @@ namespace FenvaRex.Domain.Models.Signals
 
         public DistanceSide DistanceSide { [MethodImpl(MethodImplOptions.NoInlining)] private set; [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
-        public Domain.Enums.SignalStatus StatusId { [MethodImpl(MethodImplOptions.NoInlining)] private set; [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public Domain.Enums.SignalStatus StatusId { [MethodImpl(MethodImplOptions.NoInlining)] internal set; [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
-        public Domain.Enums.SignalStatusReason? StatusReasonId { [MethodImpl(MethodImplOptions.NoInlining)] private set; [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public Domain.Enums.SignalStatusReason? StatusReasonId { [MethodImpl(MethodImplOptions.NoInlining)] internal set; [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
         public IFormattedDecimal Distance { [MethodImpl(MethodImplOptions.NoInlining)] private set; [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
@@ -40,8 +40,8 @@ namespace FenvaRex.Domain.Models.Signals
         {
             // The four values are assigned before PropertyChanged is raised, so a handler reading
             // them sees the new state.
-            StatusId = change.StatusId;
-            StatusReasonId = change.ReasonId;
+            StatusId = change.NewState;
+            StatusReasonId = change.Reason;
             Distance = change.Distance;
             CurrentPrice = change.CurrentPrice;
 
