@@ -29,6 +29,19 @@ namespace SOLRIRO.FenvaRex.Common.JsonConverters
 
         public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
         {
+            if (value == null)
+            {
+                writer.WriteNull();
+                return;
+            }
+
+            var sinceEpoch = ((DateTime)value).ToUniversalTime() - DateTime.UnixEpoch;
+            writer.WriteStartObject();
+            writer.WritePropertyName(SecondsPropertyName);
+            writer.WriteValue(sinceEpoch.Ticks / TimeSpan.TicksPerSecond);
+            writer.WritePropertyName(NanosPropertyName);
+            writer.WriteValue(sinceEpoch.Ticks % TimeSpan.TicksPerSecond * NanosecondsPerTick);
+            writer.WriteEndObject();
         }
         /// <summary>
         /// A DateTime tick is 100 ns, so nanoseconds divide by this; 1,500 ns gives 15 ticks.

@@ -49,8 +49,8 @@ public static class RestApi
 
     private record MarketTags(int Id, string Tag);
 
-    /// <summary>Newtonsoft with the DTOs' DataMember names; API timestamps written as {Seconds, Nanos}.</summary>
-    private static readonly JsonSerializerSettings Settings = new() { ContractResolver = new TimestampResolver() };
+    /// <summary>Newtonsoft with the DTOs' DataMember names.</summary>
+    private static readonly JsonSerializerSettings Settings = new();
 
     public static void MapRest(this WebApplication app, TradingState state)
     {
@@ -619,24 +619,4 @@ public static class RestApi
     /// <summary>A DTO sent as query parameters (Refit flattens its properties into name=value pairs).</summary>
     private static T Query<T>(HttpRequest request) =>
         JObject.FromObject(request.Query.ToDictionary(q => q.Key, q => q.Value.ToString())).ToObject<T>(JsonSerializer.Create(Settings));
-
-    /// <summary>The DTOs' timestamp converter only reads; this one writes the same {Seconds, Nanos} shape.</summary>
-    private class TimestampResolver : DefaultContractResolver
-    {
-        protected override JsonProperty CreateProperty(MemberInfo member, MemberSerialization memberSerialization)
-        {
-            var property = base.CreateProperty(member, memberSerialization);
-            if (property.Converter is ApiTimestampToDateTimeConverter) property.Converter = new TimestampWriter();
-            return property;
-        }
-    }
-
-    private class TimestampWriter : ApiTimestampToDateTimeConverter
-    {
-        public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
-        {
-            var ticks = ((DateTime)value - DateTime.UnixEpoch).Ticks;
-            serializer.Serialize(writer, new { Seconds = ticks / TimeSpan.TicksPerSecond, Nanos = ticks % TimeSpan.TicksPerSecond * 100 });
-        }
-    }
 }
