@@ -13,6 +13,10 @@ namespace FenvaRex.Domain.Enums
         /// <summary>
         /// Can be both long and short at the same time with a position number for each order e.g. bought EUR/USD then again bought EUR/USD then sell EUR/USD
         /// </summary>
-        LongAndShort = 2
+        LongAndShort = 2,
+
+        UseStop = 4,
+
+        UseLimit = 8
     }
 }
