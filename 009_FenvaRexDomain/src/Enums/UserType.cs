@@ -8,6 +8,8 @@ namespace FenvaRex.Domain.Enums
         /// </summary>
         Live = 0,
         Demo = 1,
-        Test = 2
+        Test = 2,
+        FxAnotar = 3,
+        EqAnotar = 4
     }
 }

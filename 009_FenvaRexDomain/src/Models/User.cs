@@ -13,6 +13,8 @@ using FenvaRex.Domain.Models.Enums;
 using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Domain.Validators;
 using NLog;
+using SOLRIRO.FenvaRex.Common.Extensions;
+using FenvaRex.Domain.Extensions;
 
 #endregion
 
@@ -104,19 +106,19 @@ namespace FenvaRex.Domain.Models {
                     // The Constants comparisons are repeated on every call, and each one goes
                     // through AccountInformation. Any one of them may trigger a blocking account
                     // load.
-                    if (AccountInformation.AccountCurrency == Constants.ANOTAR_CURRENCY && AccountInformation.OperatorId == Constants.ANOTAR_OPERATORID) {
+                    if (AccountInformation.ClientAccountCurrency == Constants.ANOTAR_CURRENCY && AccountInformation.AccountOperatorId == Constants.ANOTAR_OPERATORID) {
                         return UserType.FxAnotar;
                     }
 
                     // Older operator ids still count as FxAnotar. The second pair matches accounts
                     // whose currency differs from ANOTAR_CURRENCY.
-                    if ((AccountInformation.AccountCurrency == Constants.ANOTAR_CURRENCY && AccountInformation.OperatorId == Constants.ANOTAR_OPERATORID_OLD)
-                        || (AccountInformation.AccountCurrency != Constants.ANOTAR_CURRENCY && AccountInformation.OperatorId == Constants.ANOTAR_OPERATORID_OLD_2)) {
+                    if ((AccountInformation.ClientAccountCurrency == Constants.ANOTAR_CURRENCY && AccountInformation.AccountOperatorId == Constants.ANOTAR_OPERATORID_OLD)
+                        || (AccountInformation.ClientAccountCurrency != Constants.ANOTAR_CURRENCY && AccountInformation.AccountOperatorId == Constants.ANOTAR_OPERATORID_OLD_2)) {
                         return UserType.FxAnotar;
                     }
 
-                    if ((AccountInformation.AccountCurrency == Constants.ANOTAR_CURRENCY && AccountInformation.OperatorId == Constants.ANOTAR_OPERATORID_EQ)
-                        || (AccountInformation.AccountCurrency != Constants.ANOTAR_CURRENCY && AccountInformation.OperatorId == Constants.ANOTAR_OPERATORID_EQ_2))
+                    if ((AccountInformation.ClientAccountCurrency == Constants.ANOTAR_CURRENCY && AccountInformation.AccountOperatorId == Constants.ANOTAR_OPERATORID_EQ)
+                        || (AccountInformation.ClientAccountCurrency != Constants.ANOTAR_CURRENCY && AccountInformation.AccountOperatorId == Constants.ANOTAR_OPERATORID_EQ_2))
                     {
                       return UserType.EqAnotar;
                     }
@@ -140,7 +142,7 @@ namespace FenvaRex.Domain.Models {
 
                     // Blocks on the async call through Result. Any exception from the plugin
                     // surfaces here wrapped in an AggregateException.
-                    return Authenticate(CancellationToken.None).Result.AuthenticationResults == AuthenticationResults.Success;
+                    return Authenticate(CancellationToken.None).Result.IsLoggedIn;
                 }
 
                 return true;
@@ -162,7 +164,7 @@ namespace FenvaRex.Domain.Models {
         public IList<IAccountInformation> TradingAccountsForCurrentlySelectedClientAccount {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return (IList<IAccountInformation>)AccountInformation.TradingAccounts;
+                return AccountInformation.AllTradingAccounts;
             }
         }
 
@@ -215,7 +217,7 @@ namespace FenvaRex.Domain.Models {
         /// </summary>
         public bool IsNfaUser {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return AccountInformation != null && AccountInformation.IsNfaClient; }
+            get { return AccountInformation != null && AccountInformation.IsNfaEnabledClient; }
         }
 
         public bool IsMetaTraderUser {
@@ -227,17 +229,17 @@ namespace FenvaRex.Domain.Models {
 
         public bool IsDMAUser {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return AccountInformation != null && AccountInformation.IsDMAAccountUser; }
+            get { return AccountInformation != null && AccountInformation.IsDMAClient; }
         }
 
         public bool IsLinkedAccount {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return AccountInformation != null && AccountInformation.IsAccountLinked; }
+            get { return AccountInformation != null && !AccountInformation.LinkedClientAccounts.IsNullOrEmpty(); }
         }
 
         public bool IsCashEquityUser {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return AccountInformation != null && AccountInformation.IsCashEquityAccount; }
+            get { return AccountInformation != null && AccountInformation.IsCashEquityClient; }
         }
 
 
@@ -250,22 +252,22 @@ namespace FenvaRex.Domain.Models {
 
         public int CurrentClientAccountId {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return AccountInformation.CurrentClientAccountId; }
+            get { return AccountInformation.ClientAccountId; }
         }
 
         public IRestrictions CurrentRestrictions {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                return AccountInformation.CurrentRestrictions;
+                return AccountInformation.Restrictions.FirstOrDefault(restrictions => restrictions.ClientAccountId == CurrentClientAccountId);
             }
         }
 
         /// <summary>
-        /// Throws if there is no current trading account or it has no trader details.
+        /// Throws if no account information is loaded.
         /// </summary>
         public string CurrentLogonUserName {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return AccountInformation.CurrentTradingAccount.TraderDetails.TraderLogonUsername; }
+            get { return AccountInformation.LogonUserName; }
         }
 
         public bool IsNewStructureAccount {
@@ -286,17 +288,17 @@ namespace FenvaRex.Domain.Models {
         /// step uses the session to establish the client account.
         /// </summary>
         public async Task<IAuthenticationDetails> Authenticate(CancellationToken cancellationToken = default) {
-            var tokenResponse = await _domainAuthenticationPlugin.AuthenticateWithUsernameAndPassword(v_username, v_password);
+            var tokenResponse = await _domainAuthenticationPlugin.Authenticate(v_username, v_password, cancellationToken);
 
             AnotarLogger.Trace(() => string.Concat("_domainAuthenticationPlugin.AuthenticateWithUsernameAndPassword: ", v_username));
 
             // A failed result is returned unchanged and the session stays null, so IsAuthenticated
             // retries on every read.
-            if (tokenResponse.AuthenticationResults != AuthenticationResults.Success) {
+            if (!tokenResponse.IsLoggedIn) {
                 return tokenResponse;
             }
 
-            SessionId = tokenResponse.SessionId;
+            SessionId = tokenResponse.Session;
 
             await RefreshCurrentTradingAccount(cancellationToken);
 

@@ -12,6 +12,7 @@ using FenvaRex.Domain.Models.Enums;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Domain.Validators;
+using SOLRIRO.FenvaRex.Common.Extensions;
 
 namespace FenvaRex.Domain.Models
 {
@@ -79,7 +80,7 @@ namespace FenvaRex.Domain.Models
             _restrictions = restrictions;
         }
 
-        private IAccountInformation CurrentTradingAccount
+        public IAccountInformation CurrentTradingAccount
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
@@ -103,7 +104,7 @@ namespace FenvaRex.Domain.Models
                 // ClientAccountId, and also when there are no trading accounts, since
                 // CurrentTradingAccount is then null; every property built on this getter shares
                 // both failure modes.
-                return clientAccounts.First(_ => _.Id == CurrentTradingAccount.ClientAccountId);
+                return clientAccounts.First(_ => _.ClientAccountId == CurrentTradingAccount.ClientAccountId);
             }
         }
         private IAccountOperator AccountOperatorForCurrentTradingAccount
@@ -113,7 +114,7 @@ namespace FenvaRex.Domain.Models
             {
                 // Yields null when no operator matches; Is2FAEnabledAO depends on that and treats
                 // null as false.
-                return _accountOperators.FirstOrDefault(accountOperator => CurrentTradingAccount.OperatorId == accountOperator.Id);
+                return _accountOperators.FirstOrDefault(accountOperator => CurrentTradingAccount.AccountOperatorId == accountOperator.AccountOperatorId);
             }
         }
 
@@ -122,6 +123,8 @@ namespace FenvaRex.Domain.Models
             [MethodImpl(MethodImplOptions.NoInlining)]
             get { return logonUserName; }
         }
+        public int ClientAccountId => CurrentTradingAccount.ClientAccountId;
+        public bool IsCashEquityClient => CurrentTradingAccount?.TradingAccountType == AccountType.CashEquity;
         public string PersonalEmailAddress
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -136,7 +139,7 @@ namespace FenvaRex.Domain.Models
         public string ClientAccountCurrency
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return CurrentClientAccount.DefaultCurrency; }
+            get { return CurrentClientAccount.ClientAccountCurrency; }
         }
         public IList<IAccountInformation> AllTradingAccounts
         {
@@ -151,7 +154,7 @@ namespace FenvaRex.Domain.Models
         public int ActiveAccountsCount
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return tradingAccounts.Count(account => account.Active); }
+            get { return tradingAccounts.Count(account => account.TradingAccountStatus == TradingAccountStatus.Open); }
         }
 
         public bool HasMultipleEmailAddresses
@@ -163,7 +166,7 @@ namespace FenvaRex.Domain.Models
         public bool IsNfaEnabledClient
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => CurrentClientAccount.IsNfaEnabledClient;
+            get => AccountOperatorForCurrentTradingAccount?.IsNFAEnabledClient == true;
         }
 
         public IAccountHolder AccountHolderWithLegalPartyAvailable
@@ -174,20 +177,19 @@ namespace FenvaRex.Domain.Models
         public bool? IsFifo
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => CurrentClientAccount.IsFifo;
+            get => AccountOperatorForCurrentTradingAccount?.IsFifo;
         }
         public long? DaysUntilExpiryForDemo
         {
-            // Unlike the guarded lookups, this dereferences the current trading account directly
-            // and throws when there are no trading accounts.
+            // Read from the current trading account's operator; null when no operator matches.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => CurrentTradingAccount.DaysUntilExpiry;
+            get => AccountOperatorForCurrentTradingAccount?.DaysUntilExpiryForDemo;
         }
 
         public ClientType ClientType
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => CurrentClientAccount.ClientType;
+            get => (ClientType)CurrentClientAccount.ClientTypeId;
         }
 
         public int? LegalPartyUniqueReference
@@ -199,17 +201,17 @@ namespace FenvaRex.Domain.Models
         public bool Is2FAEnabledAO
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => AccountOperatorForCurrentTradingAccount != null ? AccountOperatorForCurrentTradingAccount.Is2FAEnabledAO : false;
+            get => AccountOperatorForCurrentTradingAccount != null ? AccountOperatorForCurrentTradingAccount.Is2FAEnabledAo : false;
         }
         public bool IsDMAClient
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => CurrentClientAccount.IsDMAClient;
+            get => AccountOperatorForCurrentTradingAccount?.IsDMAClient == true;
         }
         public int AccountOperatorId
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return CurrentClientAccount.AccountOperatorId; }
+            get { return (int)CurrentClientAccount.AccountOperatorId; }
         }
 
         /// <summary>
@@ -233,7 +235,7 @@ namespace FenvaRex.Domain.Models
                 return _linkedClientAccounts.IsNullOrEmpty()
                     ? _linkedClientAccounts
                     : _linkedClientAccounts.Where(_ =>
-                        _.AllTradingAccounts.Any(i => i.Id == _tradingAccountsService.CurrentAccountId) is false)
+                        _.AllTradingAccounts.Any(i => i.TradingAccountId == _tradingAccountsService.SelectedTradingAccountId) is false)
                         .ToArray();
             }
         }
@@ -243,9 +245,8 @@ namespace FenvaRex.Domain.Models
             [MethodImpl(MethodImplOptions.NoInlining)]
             get
             {
-                // Matches on both the current client account and its CfdBrokerId category; null
-                // when no contract fits.
-                return _contracts.FirstOrDefault(_ => _.ClientAccountId == CurrentClientAccount.Id && _.CategoryId == CurrentClientAccount.CfdBrokerId);
+                // The contract of the current client account; null when no contract fits.
+                return _contracts.FirstOrDefault(_ => _.ContractId == CurrentClientAccount.ContractId);
             }
         }
 
@@ -258,7 +259,7 @@ namespace FenvaRex.Domain.Models
         public bool IsHedgeAllowed
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => AllTradingAccounts.First().IsHedgeAllowed;
+            get => _interestingItemsPlugin.IsHedgeAllowed;
         }
 
         public IList<IAccountHolder> AccountHolders
@@ -353,7 +354,7 @@ namespace FenvaRex.Domain.Models
                 // A new holder with empty fields is built on each read, so two reads never return
                 // the same instance.
                 [MethodImpl(MethodImplOptions.NoInlining)]
-                get => new AccountHolder(string.Empty, default, string.Empty);
+                get => new AccountHolder(default, string.Empty);
             }
             public bool? IsFifo
             {
@@ -417,7 +418,8 @@ namespace FenvaRex.Domain.Models
                 get => ObjectsFactory.Regulatory;
             }
             public IList<IRestrictions> Restrictions => Array.Empty<IRestrictions>();
-            public AccountType AccountType => AccountType.Undefined;
+            public AccountType AccountType => AccountType.Unknown;
+            public IAccountInformation CurrentTradingAccount => null;
 
             public bool IsHedgeAllowed
             {

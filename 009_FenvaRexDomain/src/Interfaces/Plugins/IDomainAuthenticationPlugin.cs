@@ -21,5 +21,15 @@ namespace FenvaRex.Domain.Interfaces.Plugins
         /// The result reports whether the logout succeeded.
         /// </summary>
         Task<bool> Logout(string username);
+
+        /// <summary>
+        /// The roles of the signed-in user.
+        /// </summary>
+        IUserRoles GetRoles(string username, string sessionId);
+
+        /// <summary>
+        /// Reuses a live session and returns the client account it establishes.
+        /// </summary>
+        int? ReuseSessionAndEstablishClientAccount(string username, string sessionId);
     }
 }

@@ -5,6 +5,7 @@ namespace FenvaRex.Domain.Models.Enums
         TradingClient = 1,
         HedgingClient = 2,
         TradingAdvisor = 3,
+        HomeTest = 4,
         /// <summary>
         /// Zero is Undefined, so a default value means no client type.
         /// </summary>

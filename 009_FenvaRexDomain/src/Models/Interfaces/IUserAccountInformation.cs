@@ -10,6 +10,9 @@ namespace FenvaRex.Domain.Models.Interfaces
     /// </summary>
     public interface IUserAccountInformation
     {
+        int ClientAccountId { get; }
+        IAccountInformation CurrentTradingAccount { get; }
+        bool IsCashEquityClient { get; }
         string LogonUserName { get; }
         string PersonalEmailAddress { get; }
         int CultureId { get; }

@@ -52,6 +52,18 @@ namespace FenvaRex.Domain.Services.Interfaces
         IUserAccountInformation GetCurrentAccountInformation();
 
         /// <summary>
+        /// The stored account information of the user's session; null when none is stored yet.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        System.Threading.Tasks.Task<IUserAccountInformation> GetUserAccountInformation(string username, string sessionId, int? clientAccountId = null);
+
+        /// <summary>
+        /// Loads and stores the account information of the session for the given client account.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        System.Threading.Tasks.Task SetUserAccountInformation(string username, string sessionId, int? clientAccountId);
+
+        /// <summary>
         /// Resolves which account id a market setting trades on. The overload below resolves it by
         /// account type.
         /// </summary>
