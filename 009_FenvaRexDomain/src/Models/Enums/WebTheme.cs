@@ -6,6 +6,7 @@ namespace FenvaRex.Domain.Models.Enums
         /// Zero is Light, so the default theme is Light.
         /// </summary>
         Light = 0,
-        Dark = 1
+        Dark = 1,
+        Default = 2
     }
 }

@@ -17,6 +17,13 @@ namespace FenvaRex.Domain.Models.WebLinks
         private readonly string _autochartistKey;
         private readonly IUserRepository _userRepository;
 
+        public AutochartistLink(string title, Func<string> linkBaseGenerator, int accountTypeValue, string autochartistKey, IUserRepository userRepository)
+            : base(title, linkBaseGenerator)
+        {
+            _accountTypeValue = accountTypeValue;
+            _autochartistKey = autochartistKey;
+            _userRepository = userRepository;
+        }
 
         private static class AccountTypes
         {

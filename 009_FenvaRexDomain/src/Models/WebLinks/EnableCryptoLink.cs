@@ -8,6 +8,10 @@ namespace FenvaRex.Domain.Models.WebLinks {
 	public class EnableCryptoLink: AdvancedWebLinkBase {
 		private readonly IUserRepository _userRepository;
 
+		public EnableCryptoLink(string title, System.Func<string> linkBaseGenerator, IUserRepository userRepository) : base(title, linkBaseGenerator) {
+			_userRepository = userRepository;
+		}
+
 		protected override Dictionary<string, string> QueryParametersWithValues {
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get {

@@ -9,6 +9,11 @@ namespace FenvaRex.Domain.Models.WebLinks
     {
         private readonly string _url;
 
+        public SimpleLink(string title, string url) : base(title)
+        {
+            _url = url;
+        }
+
         public override string Url
         {
             [MethodImpl(MethodImplOptions.NoInlining)]

@@ -15,6 +15,14 @@ namespace FenvaRex.Domain.Models.WebLinks
         private readonly ICulturesRepository _culturesRepository;
         private readonly Func<WebTheme> _webThemeFunc;
 
+        public StatementsLink(string title, Func<string> linkBaseGenerator, IUserRepository userRepository, ICulturesRepository culturesRepository, Func<WebTheme> webThemeFunc)
+            : base(title, linkBaseGenerator)
+        {
+            _userRepository = userRepository;
+            _culturesRepository = culturesRepository;
+            _webThemeFunc = webThemeFunc;
+        }
+
         public override string Url
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -24,7 +32,17 @@ namespace FenvaRex.Domain.Models.WebLinks
         protected override Dictionary<string, string> QueryParametersWithValues
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get { return new Dictionary<string, string>(); }
+            get
+            {
+                return new Dictionary<string, string>
+                {
+                    {WebLinksQueryParameters.Statements.TradingAccountCode, _userRepository.CurrentTradingAccountCode},
+                    {WebLinksQueryParameters.Statements.SessionId, _userRepository.GetAuthenticationCookieId()},
+                    {WebLinksQueryParameters.Statements.CultureId, _culturesRepository.CultureId.ToString()},
+                    {WebLinksQueryParameters.Statements.Theme, _webThemeFunc.Invoke().ToString()},
+                    {WebLinksQueryParameters.Statements.Username, _userRepository.GetLogonUserName()}
+                };
+            }
         }
     }
 }

@@ -26,6 +26,27 @@ namespace FenvaRex.Domain.Models.WebLinks
         private readonly ICulturesRepository _culturesRepository;
         private readonly NameValueCollection _queryParameters;
 
+        static TradingCentralLink()
+        {
+            LanguageMapping = new Dictionary<int, string>();
+        }
+
+        public TradingCentralLink(string title, Uri baseUri, string tradingCentralKey, IUserRepository userRepository, ICulturesRepository culturesRepository)
+            : base(title)
+        {
+            _baseUri = baseUri;
+            _tradingCentralKey = tradingCentralKey;
+            _userRepository = userRepository;
+            _culturesRepository = culturesRepository;
+            _queryParameters = new NameValueCollection
+            {
+                {WebLinksQueryParameters.TradingCentral.Language, LanguageMapping.TryGetValue(culturesRepository.CultureId, out var language) ? language : DefaultLang},
+                {WebLinksQueryParameters.TradingCentral.DateTime, DateTime.UtcNow.ToString(QueryDateTimeFormat)},
+                {WebLinksQueryParameters.TradingCentral.UserId, userRepository.GetLogonUserName()},
+                {WebLinksQueryParameters.TradingCentral.UserGroupType, userRepository.GetUser().UserType == Domain.Enums.UserType.Demo ? Demo : Live}
+            };
+        }
+
         public override string Url
         {
             [MethodImpl(MethodImplOptions.NoInlining)]

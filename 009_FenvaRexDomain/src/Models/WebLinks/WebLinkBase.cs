@@ -24,6 +24,12 @@ namespace FenvaRex.Domain.Models.WebLinks
             get { return _title; }
         }
         public abstract string Url { get; }
+
+        /// <summary>
+        /// The parameters as a URL-encoded query string, without the leading '?'.
+        /// </summary>
+        protected static string ToStringQueryParameters(System.Collections.Specialized.NameValueCollection queryParameters) =>
+            string.Join("&", queryParameters.AllKeys.Select(key => Uri.EscapeDataString(key) + "=" + Uri.EscapeDataString(queryParameters[key] ?? string.Empty)));
         /// <summary>
         /// Defaults to true; subclasses may only add further conditions.
         /// </summary>

@@ -62,5 +62,26 @@ namespace FenvaRex.Domain.Repositories.Interfaces
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         void ClearUser();
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        string GetLogonUserName();
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        FenvaRex.Domain.Models.Enums.AccountSegregationLevel GetClientAccountSegregationLevel();
+
+        /// <summary>
+        /// Comma-separated NFT ids of the user; blank when there are none.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        string GetNftIds();
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        int GetClientAccountId();
+
+        /// <summary>
+        /// The session id sent as the authentication cookie.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        string GetAuthenticationCookieId();
     }
 }

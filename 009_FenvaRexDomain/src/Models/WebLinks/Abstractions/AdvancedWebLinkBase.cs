@@ -9,6 +9,11 @@ namespace FenvaRex.Domain.Models.WebLinks.Abstractions
     {
         private readonly Func<string> _linkBaseGenerator;
 
+        protected AdvancedWebLinkBase(string title, Func<string> linkBaseGenerator) : base(title)
+        {
+            _linkBaseGenerator = linkBaseGenerator;
+        }
+
         public override string Url
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
