@@ -7,6 +7,8 @@ namespace Plugin.Settings.Abstractions
     public interface ISettings
     {
         bool AddOrUpdateValue(string key, string value);
+        string GetValueOrDefault(string key, string defaultValue);
+        bool Contains(string key);
     }
 }
 
@@ -25,15 +27,29 @@ namespace Plugin.Settings
             {
                 lock (this)
                 {
-                    var values = File.Exists(FilePath)
-                        ? JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(FilePath)) ?? new()
-                        : new Dictionary<string, string>();
+                    var values = Read();
                     values[key] = value;
                     Directory.CreateDirectory(Path.GetDirectoryName(FilePath));
                     File.WriteAllText(FilePath, JsonSerializer.Serialize(values));
                     return true;
                 }
             }
+
+            public string GetValueOrDefault(string key, string defaultValue)
+            {
+                lock (this)
+                    return Read().TryGetValue(key, out var value) ? value : defaultValue;
+            }
+
+            public bool Contains(string key)
+            {
+                lock (this)
+                    return Read().ContainsKey(key);
+            }
+
+            private static Dictionary<string, string> Read() => File.Exists(FilePath)
+                ? JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(FilePath)) ?? new()
+                : new Dictionary<string, string>();
         }
     }
 }

@@ -1,4 +1,7 @@
+using System.IO;
+using System.Linq;
 using System.Net.Http;
+using Newtonsoft.Json;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using SOLRIRO.Shared.Infrastructure.IoC;
@@ -23,5 +26,26 @@ namespace FenvaRex.Mobile.Core.Helpers
 		{
 			
 		}
+
+		public T DeserializeJsonFile<T>(string fileName, string jsonResourcePath, Assembly assembly = null) =>
+			JsonConvert.DeserializeObject<T>(ReadFile(fileName, jsonResourcePath, assembly));
+
+		public string ReadFile(string fileName, string resourcePath, Assembly assembly = null)
+		{
+			using var stream = (assembly ?? ExecutingAssembly).GetManifestResourceStream(resourcePath + fileName);
+			return ReadStream(stream);
+		}
+
+		public string ReadStream(Stream stream)
+		{
+			using var reader = new StreamReader(stream);
+			return reader.ReadToEnd();
+		}
+
+		public string GetResourceName(string fileName) =>
+			ExecutingAssembly.GetManifestResourceNames().FirstOrDefault(name => name.EndsWith(fileName));
+
+		public Stream GetEmbeddedResourceStream(string resourceName) =>
+			ExecutingAssembly.GetManifestResourceStream(resourceName);
     }
 }

@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using FenvaRex.Mobile.Core.Config;
+using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Application.UiLibrary.Messages.First_Time_Set_Up;
 using FenvaRex.Mobile.Core.Config.EnvironmentConfig;
 using FenvaRex.Mobile.Core.Exceptions;
@@ -27,13 +30,14 @@ namespace FenvaRex.Mobile.Core.Services
         /// Keys are case-sensitive. This dictionary is filled only by ReadConfiguration.
         /// </summary>
         private readonly Dictionary<string, string> _currentConfig = new Dictionary<string, string>();
+        private readonly Dictionary<string, bool> _devOptions = new Dictionary<string, bool>();
         private bool _configurationHasBeenRead;
         /// <summary>
         /// None means unset. ReadConfiguration refuses to run while either environment is still
         /// None.
         /// </summary>
-        private EnvironmentConfig.EnvironmentType _fenvaRexEnvironment = EnvironmentConfig.EnvironmentType.None;
-        private EnvironmentConfig.EnvironmentType _brandConfigEnvironment = EnvironmentConfig.EnvironmentType.None;
+        private EnvironmentType _fenvaRexEnvironment = EnvironmentType.None;
+        private EnvironmentType _brandConfigEnvironment = EnvironmentType.None;
 
         // Info: This should not be used by the Modular Monolith. Use ICoreIoC only.
         private static IConfigService solriroIoC;
@@ -54,17 +58,18 @@ namespace FenvaRex.Mobile.Core.Services
         /// <summary>
         /// Must be set before ReadConfiguration. It selects the overwrite_config file.
         /// </summary>
-        public EnvironmentConfig.EnvironmentType FenvaRexEnvironment
+        public EnvironmentType FenvaRexEnvironment
         {
             // Warning! Config overload usage!
             // Env Type saving on startup in applications Resources.
+            get => _fenvaRexEnvironment;
             set => _fenvaRexEnvironment = value;
         }
 
         /// <summary>
         /// Must be set before ReadConfiguration. It selects the brand_config file.
         /// </summary>
-        public EnvironmentConfig.EnvironmentType BrandConfigEnvironment
+        public EnvironmentType BrandConfigEnvironment
         {
             set => _brandConfigEnvironment = value;
         }
@@ -78,6 +83,19 @@ namespace FenvaRex.Mobile.Core.Services
         public IReadOnlyDictionary<string, string> Current => _currentConfig;
 
         public bool IsPushSoftAskEnabled { get; private set; }
+
+        public bool InAppReviewEnabled => _currentConfig.TryGetValue(nameof(InAppReviewEnabled), out var value) && bool.Parse(value);
+
+        public string AppName => _currentConfig.TryGetValue(ConfigKeys.Keys.BrandName, out var value) ? value : null;
+
+        public int DelayToWaitBeforeNavActionFSImplementation =>
+            _currentConfig.TryGetValue(nameof(DelayToWaitBeforeNavActionFSImplementation), out var value) ? int.Parse(value) : 0;
+
+        /// <summary>
+        /// Each log type with the developer option stored under its name.
+        /// </summary>
+        public IReadOnlyDictionary<LogType, bool> EnabledLogTypes =>
+            Enum.GetValues<LogType>().ToDictionary(logType => logType, logType => _devOptions.TryGetValue(logType.GetDevOptionName(), out var enabled) && enabled);
 
         public bool UseMocksForV2TradesAndOrders
         {
@@ -173,6 +191,12 @@ namespace FenvaRex.Mobile.Core.Services
             _configurationHasBeenRead = true;
         }
 
+        public void SetDevOption(string key, bool value) => _devOptions[key] = value;
+
+        public void SwitchToPPEApi(bool enabled) => _configStorage.PpeApiIsEnabled = enabled;
+
+        public void FilterOutDebugStringLogs(bool enabled) => SetDevOption("FilterOutDebugStringLogsEnabled", enabled);
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void BuildConfig()
         {
@@ -202,7 +226,7 @@ namespace FenvaRex.Mobile.Core.Services
         private void ValidateEnvironmentPresent(string envKey, string expectedValue)
         {
             // Rejects both an empty string and the None enum name, matching the field defaults.
-            if (string.IsNullOrWhiteSpace(expectedValue) || expectedValue == EnvironmentConfig.EnvironmentType.None.ToString())
+            if (string.IsNullOrWhiteSpace(expectedValue) || expectedValue == EnvironmentType.None.ToString())
             {
                 throw new ConfigurationInvalidException($"{nameof(ConfigService)}.{envKey} has not been set.");
             }

@@ -32,6 +32,16 @@ namespace SOLRIRO.Shared.Infrastructure.Storage
             }
         }
 
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public TValue GetValueOrDefault<TValue>(string settingsKey, TValue defaultValue = default)
+        {
+            var serializedValue = _appSettings.GetValueOrDefault(settingsKey, null);
+            return serializedValue == null ? defaultValue : JsonConvert.DeserializeObject<TValue>(serializedValue, _settings);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool ContainsKey(string settingsKey) => _appSettings.Contains(settingsKey);
+
         /// <summary>
         /// Static, so every Storage instance shares the same platform settings store.
         /// </summary>

@@ -104,5 +104,31 @@ namespace FenvaRex.Mobile.Core.Config
             public const string DMAApi = nameof(Urls) + ":" + nameof(DMAApi);
             public const string PromoScreenFallbackLink = nameof(Urls) + ":" + nameof(PromoScreenFallbackLink);
         }
+
+        public static class PerformanceMetricsConfigKeys
+        {
+            public const string PerformanceMetricsEnabled = nameof(PerformanceMetricsConfigKeys) + ":" + nameof(PerformanceMetricsEnabled);
+        }
+
+        public static class AutomationFeaturesConfigKeys
+        {
+            public const string AutomationFeatures = nameof(AutomationFeaturesConfigKeys) + ":" + nameof(AutomationFeatures);
+        }
+
+        public static class AppDiagnosticConfigKey
+        {
+            public const string MemoryDiagnosticsSupport = nameof(AppDiagnosticConfigKey) + ":" + nameof(MemoryDiagnosticsSupport);
+            public const string PerformanceDiagnosticsSupportEmailAddress = nameof(AppDiagnosticConfigKey) + ":" + nameof(PerformanceDiagnosticsSupportEmailAddress);
+        }
+
+        public static class MobileAppConfigKeys
+        {
+            public const string FirstTimeSetUpModuleEnabled = nameof(MobileAppConfigKeys) + ":" + nameof(FirstTimeSetUpModuleEnabled);
+        }
+
+        public static class UserOnboardingFeaturesConfigKeys
+        {
+            public const string IsPushSoftAskEnabled = nameof(UserOnboardingFeaturesConfigKeys) + ":" + nameof(IsPushSoftAskEnabled);
+        }
     }
 }

@@ -31,5 +31,17 @@ namespace FenvaRex.Mobile.Core.Helpers
         [UiMethod(UiThreadUsage.NotApplicable)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         string ReadStream(Stream stream);
+
+        /// <summary>
+        /// The full name of the embedded resource whose name ends with the given file name.
+        /// </summary>
+        [UiMethod(UiThreadUsage.NotApplicable)]
+        string GetResourceName(string fileName);
+
+        /// <summary>
+        /// Opens the embedded resource of the given full name.
+        /// </summary>
+        [UiMethod(UiThreadUsage.NotApplicable)]
+        Stream GetEmbeddedResourceStream(string resourceName);
     }
 }

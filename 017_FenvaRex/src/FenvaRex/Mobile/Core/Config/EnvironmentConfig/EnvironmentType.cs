@@ -5,6 +5,8 @@ namespace FenvaRex.Mobile.Core.Config.EnvironmentConfig
     /// </summary>
     public enum EnvironmentType
     {
+        None,
+        Development,
         PE,
         PPE
     }
