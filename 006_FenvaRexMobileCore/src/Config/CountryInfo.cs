@@ -1,3 +1,4 @@
+using FenvaRex.Domain.Models.Interfaces;
 namespace FenvaRex.Mobile.Core.Config;
 
 public class CountryInfo : ICountryInfo

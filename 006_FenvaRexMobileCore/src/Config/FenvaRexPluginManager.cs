@@ -1,11 +1,7 @@
 using System;
-using FenvaRex.Mobile.Core.Loader.Interfaces;
-using FenvaRex.Mobile.Core.Services.Localytics.Enums;
 using MvvmCross;
 using MvvmCross.Converters;
 using MvvmCross.Plugin;
-using FenvaRex.Mobile.Core.Plugins;
-using FenvaRex.Mobile.Core.Metrics.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Config
 {

@@ -1,11 +1,9 @@
+using FenvaRex.Mobile.Core.Models.Common;
+using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 namespace FenvaRex.Mobile.Core.Extensions
 {
-    using Common.Interfaces;
-    using Models.Common;
-    using Models.Common.IndividualUpdate;
     using MvvmCross.Base;
     using NLog;
-    using PresentationObjects.Abstraction;
     using System.Collections.Generic;
     using System.Runtime.CompilerServices;
 

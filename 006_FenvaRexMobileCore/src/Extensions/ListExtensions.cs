@@ -1,6 +1,6 @@
+using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
 namespace FenvaRex.Mobile.Core.Extensions
 {
-    using PresentationObjects.Menu.Interfaces;
     using System.Collections.Generic;
     using System.Runtime.CompilerServices;
 

@@ -1,7 +1,7 @@
+using FenvaRex.Domain.Adapter.Factories.Interfaces;
+using SOLRIRO.Shared.Abstractions.Timers;
 namespace FenvaRex.Mobile.Core.Extensions
 {
-    using Domain.Adapter.Factories.Interfaces;
-    using Domain.Adapter.Timers;
     using System;
     using System.Runtime.CompilerServices;
     using System.Threading.Tasks;

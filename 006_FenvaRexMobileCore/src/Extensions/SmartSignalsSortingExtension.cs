@@ -1,6 +1,5 @@
 namespace FenvaRex.Mobile.Core.Extensions
 {
-    using PresentationObjects.SmartSignals.Interfaces;
     using System.Runtime.CompilerServices;
 
     #region -- SmartSignalsSortingExtension --

@@ -1,6 +1,5 @@
 namespace FenvaRex.Mobile.Core.Extensions
 {
-    using Base.Extensions;
     using System.Runtime.CompilerServices;
 
     #region -- UrlExtensions --

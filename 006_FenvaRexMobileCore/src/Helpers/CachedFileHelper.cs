@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Runtime.CompilerServices;
-using FenvaRex.Mobile.Core.Helpers.Extensions;
 using Xamarin.Essentials;
 using FileSystem = Xamarin.Essentials.FileSystem;
 

@@ -1,6 +1,5 @@
 using System.Net.Http;
 using System.Runtime.CompilerServices;
-using SOLRIRO.OLD.Core.Constants;
 using Polly;
 using Refit;
 

@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using System.Text;
 using System.Text.RegularExpressions;
 using FenvaRex.Domain.Repositories.Interfaces;
-using FenvaRex.Domain.Models.Requests;
 
 namespace FenvaRex.Mobile.Core.Helpers
 {

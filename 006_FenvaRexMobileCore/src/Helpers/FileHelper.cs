@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using SOLRIRO.Shared.Infrastructure.IoC;
 using Microsoft.Extensions.Logging;
-using SOLRIRO.Shared.Abstractions.Logging;
 
 namespace FenvaRex.Mobile.Core.Helpers
 {

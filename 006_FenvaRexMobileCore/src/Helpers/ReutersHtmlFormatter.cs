@@ -1,7 +1,5 @@
 using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.Core.Extensions;
-using SOLRIRO.FenvaRex.Endpoints.ClientStartup.Services.Interfaces;
-using SOLRIRO.Shared.Abstractions.StateManagement.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Helpers
 {

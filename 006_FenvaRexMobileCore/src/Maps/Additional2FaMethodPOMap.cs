@@ -1,7 +1,5 @@
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
-using FenvaRex.Domain.DataContracts.Enums;
 using FenvaRex.Mobile.Core.Extensions;
-using FenvaRex.Mobile.Core.Presentation.PresentationObject.Registration.Withdrawals;
 using MapsterMapper;
 
 namespace FenvaRex.Mobile.Core.Maps

@@ -2,10 +2,7 @@ using FenvaRex.Domain.Adapter.Maps.Interfaces;
 using FenvaRex.Domain.Adapter.Service.Interfaces;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Mobile.Core.Constants.Formatting;
 using FenvaRex.Mobile.Core.Extensions;
-using FenvaRex.Mobile.Core.Factories.Other.Interfaces;
-using FenvaRex.Mobile.Core.Presentation.PresentationObject.Positions.ClosedPositions;
 
 namespace FenvaRex.Mobile.Core.Maps
 {

@@ -4,11 +4,8 @@ using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
-using FenvaRex.Mobile.Core.Constants.Formatting;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Extensions;
-using FenvaRex.Mobile.Core.Factories.Other.Interfaces;
-using FenvaRex.Mobile.Core.Presentation.PresentationObject.Positions.ClosedPositions;
 using MapsterMapper;
 
 namespace FenvaRex.Mobile.Core.Maps

@@ -1,8 +1,4 @@
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
-using FenvaRex.Domain.DataContracts.Assemblers;
-using FenvaRex.Domain.DataContracts.Models.Interfaces.Responses;
-using FenvaRex.Mobile.Core.DataContracts.Models.Common.Interfaces;
-using FenvaRex.Mobile.Core.Presentation.PresentationObject.Registration.Common.Interfaces;
 using Mapster;
 
 namespace FenvaRex.Mobile.Core.Maps

@@ -1,7 +1,5 @@
-using FenvaRex.DomainHelpers.Extensions;
 using FenvaRex.Mobile.Core.Models.Dev;
 using FenvaRex.Mobile.Core.Models.Dev.Interfaces;
-using FenvaRex.Mobile.Core.Presentation.PresentationObject.Settings.Interfaces;
 using MapsterMapper;
 
 namespace FenvaRex.Mobile.Core.Maps

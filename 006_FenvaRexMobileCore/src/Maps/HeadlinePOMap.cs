@@ -2,7 +2,6 @@ using FenvaRex.Domain.Adapter.Factories.Interfaces;
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
-using FenvaRex.Mobile.Core.Presentation.PresentationObject.Messages.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Maps
 {

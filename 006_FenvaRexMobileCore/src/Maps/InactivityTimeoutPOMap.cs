@@ -1,5 +1,4 @@
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
-using FenvaRex.Mobile.Core.PresentationObjects.Enums;
 using FenvaRex.Mobile.Core.PresentationObjects.Settings;
 using Mapster;
 

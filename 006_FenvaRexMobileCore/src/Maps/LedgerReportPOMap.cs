@@ -1,3 +1,4 @@
+using FenvaRex.Domain.Models.LedgerReport;
 namespace FenvaRex.Mobile.Core.Maps;
 
 public class LedgerReportPOMap : IMap

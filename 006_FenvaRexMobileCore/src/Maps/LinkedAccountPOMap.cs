@@ -4,8 +4,6 @@ using System.Linq;
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
-using FenvaRex.Mobile.Core.PresentationObjects.LinkedAccounts;
-using FenvaRex.Mobile.Core.PresentationObjects.UserAccounts;
 using Mapster;
 
 namespace FenvaRex.Mobile.Core.Maps

@@ -1,11 +1,8 @@
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
 using FenvaRex.Domain.Models.Enums;
 using FenvaRex.Domain.Repositories.Interfaces;
-using FenvaRex.Mobile.Core.Factories.Other.Interfaces;
-using FenvaRex.Mobile.Core.PresentationObjects.Enums;
 using FenvaRex.Mobile.Core.PresentationObjects.Orders;
 using Mapster;
-using SOLRIRO.Common;
 
 namespace FenvaRex.Mobile.Core.Maps
 {

@@ -3,26 +3,12 @@ using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Models.Enums;
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Mobile.Core.Cells.BaseCells;
-using FenvaRex.Mobile.Core.Cells.MarketMenu;
-using FenvaRex.Mobile.Core.Cells.PositionsAggregate;
-using FenvaRex.Mobile.Core.Cells.SearchMarket;
-using FenvaRex.Mobile.Core.CellViewModels.BaseCellViewModels.Abstract;
-using FenvaRex.Mobile.Core.CellViewModels.MarketMenu;
-using FenvaRex.Mobile.Core.CellViewModels.PositionsAggregate;
-using FenvaRex.Mobile.Core.CellViewModels.SearchMarket;
-using FenvaRex.Mobile.Core.Factories.Other.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
-using FenvaRex.Mobile.Core.PresentationObjects.Enums;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
-using FenvaRex.Mobile.Core.PresentationObjects.Market.CommandHolders.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Charts;
-using FenvaRex.Mobile.Core.ViewModels.Components;
 using Mapster;
 using MvvmCross.Plugin.Messenger;
-using SOLRIRO.Common;
 using SOLRIRO.Shared.Abstractions.Extensions;
-using SOLRIRO.Shared.Abstractions.Models.Enums;
 using SOLRIRO.Shared.Abstractions.Services;
 
 namespace FenvaRex.Mobile.Core.Maps

@@ -1,10 +1,4 @@
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
-using FenvaRex.Domain.Helpers;
-using FenvaRex.Mobile.Core.PresentationObjects.Commentary;
-using FenvaRex.Mobile.Core.Validators.FluentValidation.BaseValidators.Abstract;
-using FenvaRex.Mobile.Core.Validators.FluentValidation.Commentary;
-using FenvaRex.Onboarding.Domain.Models;
-using FenvaRex.Onboarding.MobileClient.Responses.Commentary;
 using FluentValidation;
 using Mapster;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Reflection;
 using System.Runtime.CompilerServices;
-using FenvaRex.Mobile.Core.Logging;
 
 namespace FenvaRex.Mobile.Core.MvxSetup
 {

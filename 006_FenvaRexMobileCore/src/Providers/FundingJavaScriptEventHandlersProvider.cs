@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using FenvaRex.Mobile.Core.Actions.SideMenuServiceActions.Interfaces;
 using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
 using SOLRIRO.Shared.Abstractions.Providers;
 using SOLRIRO.Shared.Abstractions.Services;

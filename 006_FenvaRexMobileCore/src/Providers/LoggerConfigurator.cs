@@ -1,26 +1,21 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using FenvaRex.Domain.Abstractions;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
-using FenvaRex.Mobile.Core.Common.Utilites;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.Providers.Interfaces;
 using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using DebugLogger.Logger;
-using DebugLogger.Model;
 using NLog;
 using NLog.Config;
 using Xamarin.Essentials;
 using SOLRIRO.FenvaRex.Common;
 using SOLRIRO.FenvaRex.Common.Enums;
 using SOLRIRO.FenvaRex.Services.Dralelia.Interfaces;
-using SOLRIRO.DebugTools;
 using LogLevel = NLog.LogLevel;
 
 namespace FenvaRex.Mobile.Core.Providers

@@ -1,3 +1,4 @@
+using SOLRIRO.Shared.Abstractions.Timers;
 using System;
 using System.Runtime.CompilerServices;
 using System.Timers;

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using FenvaRex.Mobile.Core.Actions.Logout.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using SOLRIRO.FenvaRex.Common;
 

@@ -6,10 +6,8 @@ using FenvaRex.Domain.Services.Interfaces;
 using SOLRIRO.FenvaRex.Common;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Extensions;
-using FenvaRex.Mobile.Core.Logs.Interfaces;
 using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Services
 {

@@ -1,13 +1,8 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
-using FenvaRex.Mobile.Core.Actions.News.Interfaces;
-using FenvaRex.Mobile.Core.Actions.PushNotifications.Interfaces;
-using FenvaRex.Mobile.Core.Services.Charts.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces;
-using FenvaRex.Mobile.Core.Services.Logging;
 using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
 using FenvaRex.Domain.Adapter.Repositories.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;

@@ -4,15 +4,9 @@ using System.Threading.Tasks;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Common.Interfaces;
-using FenvaRex.Mobile.Core.Enums.Biometric;
-using FenvaRex.Mobile.Core.Enums.ClientPreferences;
-using FenvaRex.Mobile.Core.Enums.Dialog;
-using FenvaRex.Mobile.Core.Enums.Security;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.Services.Device.Interfaces;
-using FenvaRex.Mobile.Core.Services.FeatureFlags.FeatureFlagService.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
 using Plugin.Fingerprint.Abstractions;
 
 namespace FenvaRex.Mobile.Core.Services

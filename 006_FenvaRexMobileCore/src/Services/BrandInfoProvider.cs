@@ -4,11 +4,9 @@ using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Domain.Models.WebLinks.Interfaces;
 using FenvaRex.Mobile.Core.Config.BrandConfig;
-using FenvaRex.Mobile.Core.Config.Interfaces;
 using FenvaRex.Mobile.Core.Helpers;
 using FenvaRex.Mobile.Core.Services.Device.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using FenvaRex.Mobile.Core.Services.Logging;
 
 namespace FenvaRex.Mobile.Core.Services
 {

@@ -1,4 +1,3 @@
-using FenvaRex.Mobile.Core.Common.Enums;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;

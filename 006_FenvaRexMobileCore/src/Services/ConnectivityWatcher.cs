@@ -1,4 +1,3 @@
-using FenvaRex.Mobile.Core.Contracts.Analytics.Messages;
 using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
 using MapsterMapper;
 using MvvmCross.Plugin.Messenger;

@@ -3,7 +3,6 @@ using MapsterMapper;
 using FenvaRex.Domain.Adapter.Extensions;
 using FenvaRex.Domain.Interfaces.Plugins;
 using FenvaRex.Domain.Repositories.Interfaces;
-using SOLRIRO.TradeTicketV2.Application.Models;
 using SOLRIRO.Shared.Abstractions.PresentationObjects;
 using SOLRIRO.Shared.Abstractions.Providers;
 

@@ -1,6 +1,5 @@
 using FenvaRex.Mobile.Core.Helpers;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using FenvaRex.Mobile.Core.Xaml.Css;
 using MvvmCross.Logging;
 using SOLRIRO.FenvaRex.Common;
 

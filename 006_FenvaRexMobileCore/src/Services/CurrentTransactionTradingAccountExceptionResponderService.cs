@@ -1,4 +1,3 @@
-using FenvaRex.Mobile.Core.Property.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using SOLRIRO.FenvaRex.Common;
 

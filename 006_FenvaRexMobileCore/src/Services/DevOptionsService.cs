@@ -1,7 +1,6 @@
 using FenvaRex.Mobile.BackdoorsLog;
 using FenvaRex.Mobile.Core.Commands.Common.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
-using FenvaRex.Mobile.Core.Models.CommandParams;
 using FenvaRex.Mobile.Core.Models.Dev;
 using FenvaRex.Mobile.Core.Models.Dev.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;

@@ -1,15 +1,11 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using FenvaRex.Domain.Adapter.Entities.Enums;
 using FenvaRex.Domain.Adapter.Service.Interfaces;
-using FenvaRex.Domain.Entities;
-using FenvaRex.Domain.Entities.Enums;
 using FenvaRex.Domain.Exceptions;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
-using FenvaRex.Mobile.Core.Messages.FxCurrencyRatesService;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using MvvmCross.Plugin.Messenger;
 using SOLRIRO.FenvaRex.Common;

@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 using FenvaRex.Domain.Exceptions;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using FenvaRex.Shared.Logger.Extensions;
 using NLog;
 namespace FenvaRex.Mobile.Core.Services
 {

@@ -8,7 +8,6 @@ using FenvaRex.Mobile.Core.Services.Interfaces;
 using MvvmCross.Commands;
 using SOLRIRO.FenvaRex.Common;
 using LogLevel = FenvaRex.Mobile.Core.Common.LogLevel;
-using SOLRIRO.Analytics.NLogConfigurations;
 using ILogger = FenvaRex.Domain.Loggers.Interfaces.ILogger;
 using LoggingHelper = FenvaRex.Mobile.Core.Utility.LoggingHelper;
 using FenvaRex.Domain.Models.Interfaces;
@@ -17,7 +16,6 @@ using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels;
 using MvvmCross.Plugin.Messenger;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
-using FenvaRex.Mobile.Core.Actions.SideMenuServiceActions.Interfaces;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Common;
 

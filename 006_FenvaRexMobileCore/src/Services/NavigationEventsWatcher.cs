@@ -3,8 +3,6 @@ using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels;
-using FenvaRex.Shared.Logger.Extensions;
-using FenvaRex.Shared.NetStandardLibs.Miscellaneous.Extensions;
 using MvvmCross.Navigation;
 using MvvmCross.Navigation.EventArguments;
 using MvvmCross.ViewModels;

@@ -8,7 +8,6 @@ using FenvaRex.Mobile.Core.Services.Interfaces;
 using SOLRIRO.FenvaRex.Common;
 using LogLevel = FenvaRex.Mobile.Core.Common.LogLevel;
 using NLog;
-using SOLRIRO.Analytics.NLogConfigurations;
 using ILogger = FenvaRex.Domain.Loggers.Interfaces.ILogger;
 using LoggingHelper = FenvaRex.Mobile.Core.Utility.LoggingHelper;
 

@@ -6,14 +6,12 @@ using MvvmCross.IoC;
 using MvvmCross.Logging;
 using MvvmCross.Navigation;
 using MvvmCross.Views;
-using FenvaRex.Mobile.Core.Presentation;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using MvvmCross.Presenters;
 
 using SOLRIRO.FenvaRex.Common;
 using LogLevel = FenvaRex.Mobile.Core.Common.LogLevel;
 using NLog;
-using SOLRIRO.Analytics.NLogConfigurations;
 using ILogger = FenvaRex.Domain.Loggers.Interfaces.ILogger;
 using LoggingHelper = FenvaRex.Mobile.Core.Utility.LoggingHelper;
 

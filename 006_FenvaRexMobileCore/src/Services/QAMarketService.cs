@@ -1,3 +1,4 @@
+using FenvaRex.Domain.Repositories.Interfaces;
 using System.Threading.Tasks;
 using MvvmCross.Plugin.Messenger;
 using Newtonsoft.Json;
@@ -8,9 +9,7 @@ using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
 using FenvaRex.Mobile.Core.Messenger.Messages;
 using FenvaRex.Mobile.Core.Payloads.Snackbars;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using SOLRIRO.Markets.Infrastructure.Services;
 using Microsoft.Maui.ApplicationModel.DataTransfer;
-using SOLRIRO.Markets.Contracts.Repositories;
 using SOLRIRO.Shared.Abstractions.Dev;
 
 namespace FenvaRex.Mobile.Core.Services;

@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using FenvaRex.Mobile.Core.ViewModels.Watchlist.Interfaces;
 using SOLRIRO.FenvaRex.Common;
 using LogLevel = FenvaRex.Mobile.Core.Common.LogLevel;
 

@@ -6,7 +6,6 @@ using LogLevel = FenvaRex.Mobile.Core.Common.LogLevel;
 using Humanizer;
 
 using Xamarin.Essentials;
-using SOLRIRO.Analytics.NLogConfigurations;
 using ILogger = FenvaRex.Domain.Loggers.Interfaces.ILogger;
 using LoggingHelper = FenvaRex.Mobile.Core.Utility.LoggingHelper;
 using NLog;

@@ -3,17 +3,11 @@ using FenvaRex.Mobile.Core.Config.BrandRegionalSlides;
 using FenvaRex.Mobile.Core.Helpers;
 using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
-using FenvaRex.Mobile.Core.Navigation;
 using FenvaRex.Mobile.Core.Providers.Interfaces;
-using FenvaRex.Mobile.Core.Services.Abstrations;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using FenvaRex.Mobile.Core.Utils;
 using FenvaRex.Mobile.Core.ViewModels;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
-using FenvaRex.Mobile.Libs.Miscellaneous;
-using FenvaRex.Mobile.Shared.Abstractions.Interfaces;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
-using SOLRIRO.ModularisationBucket.Interfaces;
 using MvvmCross;
 using MvvmCross.Base;
 using MvvmCross.Commands;
@@ -25,7 +19,6 @@ using FenvaRex.Domain.Repositories.Interfaces;
 using SOLRIRO.FenvaRex.Common;
 using SOLRIRO.FenvaRex.Endpoints.SynevelRegistration;
 using SOLRIRO.FenvaRex.Endpoints.SynevelRegistration.DTO;
-using SOLRIRO.FenvaRex.Endpoints.SynevelRegistration.DTO.Response;
 
 namespace FenvaRex.Mobile.Core.Services
 {

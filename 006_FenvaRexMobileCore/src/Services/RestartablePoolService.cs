@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Services.Interfaces;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using FenvaRex.Domain.Adapter.Extensions;

@@ -3,27 +3,12 @@ using Anotar.NLog;
 using FenvaRex.Domain.Adapter.Storages.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
-using FenvaRex.Domain.ResultModels;
 using FenvaRex.Domain.Services.Interfaces;
-using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
 using SOLRIRO.FenvaRex.Endpoints.AccountInformation;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using SOLRIRO.FenvaRex.Endpoints.ClientPreferences.DTO;
-using SOLRIRO.FenvaRex.Endpoints.ClientStartup;
 using MapsterMapper;
-using SOLRIRO.FenvaRex.Endpoints.Messages;
-using SOLRIRO.FenvaRex.Endpoints.StaticImage.Response;
-using SOLRIRO.FenvaRex.Endpoints.Messages.DTO;
-using SOLRIRO.FenvaRex.Endpoints.Messages.DTO.Query;
-using SOLRIRO.FenvaRex.Endpoints.Messages.DTO.Response;
 using SOLRIRO.FenvaRex.Endpoints.AccountInformation.DTO.Response;
-using SOLRIRO.FenvaRex.Endpoints.ClientStartup.DTO.Response;
-using SOLRIRO.FenvaRex.Endpoints.Exceptions;
-using SOLRIRO.FenvaRex.Endpoints.MarketData;
-using SOLRIRO.FenvaRex.Endpoints.MarketData.DTO.Response;
 using SOLRIRO.FenvaRex.Endpoints.Preferences;
-using SOLRIRO.FenvaRex.Endpoints.ClientPreferences;
-using SOLRIRO.FenvaRex.Endpoints.Watchlist;
 
 namespace FenvaRex.Mobile.Core.Services
 {

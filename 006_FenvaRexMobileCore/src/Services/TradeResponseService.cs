@@ -1,17 +1,10 @@
 using Anotar.NLog;
-using FenvaRex.Mobile.Core.ContentProviders.Interfaces;
-using FenvaRex.Mobile.Core.Enums.Converter;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
-using FenvaRex.Mobile.Core.Localization.MessageLocalization;
 using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using FenvaRex.Mobile.Core.ViewModels.Specific.Trade.Interfaces;
-using FenvaRex.Mobile.Libs.Miscellaneous;
-using FenvaRex.Mobile.Shared.Abstractions.Enums;
 using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Mobile.Core.ViewModels.Specific.Trade;
 
 namespace FenvaRex.Mobile.Core.Services
 {

@@ -1,11 +1,7 @@
 using FenvaRex.Domain.Calculators.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Domain.Models.Interfaces.Data;
-using FenvaRex.Domain.ResultModels;
-using FenvaRex.Mobile.Libs.Miscellaneous;
 using FenvaRex.Mobile.Core.Providers.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using FenvaRex.Mobile.Core.Services.Abstrations;
 
 namespace FenvaRex.Mobile.Core.Services
 {

@@ -7,7 +7,6 @@ using System;
 using System.Threading.Tasks;
 using SOLRIRO.FenvaRex.Endpoints.AccountInformation;
 using SOLRIRO.FenvaRex.Endpoints.AccountInformation.DTO.Response;
-using SOLRIRO.User.Contracts.Models;
 
 namespace FenvaRex.Mobile.Core.Services
 {

@@ -5,7 +5,6 @@ using FenvaRex.Domain.Adapter.Service.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
-using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using Mapster;
 using MapsterMapper;

@@ -5,10 +5,8 @@ using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Models.Enums;
 using FenvaRex.Mobile.Libs.Miscellaneous.Attributes;
 using FenvaRex.Mobile.Core.Models;
-using FenvaRex.Mobile.Core.Protocols;
 using FenvaRex.Domain.Enums.Chart;
 using FenvaRex.Mobile.Core.Models.PushNotifications;
-using FenvaRex.Mobile.Core.Enums.PushNotifications;
 using Xamarin.Essentials;
 using SOLRIRO.Shared.Abstractions.Storage;
 

@@ -1,5 +1,3 @@
-using FenvaRex.Mobile.Core.Presentation.Legacy.Commands.LoadParameterForTargetViewModel.Interfaces;
-using FenvaRex.Mobile.Core.Resources;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 
 namespace FenvaRex.Mobile.Core.Common.Menu

@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using FenvaRex.Mobile.Core.Config.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Config.BrandConfig
 {

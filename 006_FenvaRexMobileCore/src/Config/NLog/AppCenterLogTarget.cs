@@ -5,7 +5,6 @@ using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Mobile.BackdoorsLog;
 using FenvaRex.Mobile.Core.Config.NLog.Abstractions;
 using FenvaRex.Mobile.Core.Constants;
-using FenvaRex.Mobile.Core.Models.SimpleClasses;
 using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Utilities;

@@ -5,8 +5,6 @@ using FenvaRex.Mobile.BackdoorsLog;
 using FenvaRex.Mobile.Core.Config.NLog.Abstractions;
 using FenvaRex.Mobile.Core.Constants;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using SOLRIRO.ModularisationBucket.Common.Diagnostic;
-using SOLRIRO.Watchlists.Infrastructure.Diagnostics;
 using LogLevel = NLog.LogLevel;
 
 namespace FenvaRex.Mobile.Core.Config.NLog

@@ -1,5 +1,4 @@
 using System;
-using FenvaRex.Mobile.Core.Attributes.Contracts;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using MvvmCross.Base;
 using MvvmCross.Views;

@@ -1,4 +1,3 @@
-using FenvaRex.Mobile.Core.Attributes.Contracts;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using MvvmCross.ViewModels;
 

@@ -1,8 +1,6 @@
+using FenvaRex.Domain.Repositories.Interfaces;
 namespace FenvaRex.Mobile.Core.Extensions.Models
 {
-    using Domain.Repositories.Interfaces;
-    using Localization.Providers;
-    using PresentationObjects.Market;
     using System.Collections.Generic;
     using System.Runtime.CompilerServices;
 

@@ -1,7 +1,6 @@
 using System;
 using FenvaRex.Mobile.Core.Enums.FormattedText;
 using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
-using FenvaRex.Mobile.Core.JsonConverters;
 using Newtonsoft.Json;
 
 namespace FenvaRex.Mobile.Core.Models.FormattedText

@@ -5,7 +5,6 @@ using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.BrowseMarkets;
-using FenvaRex.Mobile.Core.Utilities.Factories.Abstraction;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
 

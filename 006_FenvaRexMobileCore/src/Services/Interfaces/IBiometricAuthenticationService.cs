@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
-using FenvaRex.Mobile.Core.Enums.Biometric;
 
 namespace FenvaRex.Mobile.Core.Services.Interfaces
 {

@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using FenvaRex.Mobile.Core.Property.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Services.Interfaces
 {

@@ -1,12 +1,10 @@
 using System.Collections.Generic;
-using FenvaRex.Mobile.Core.Converters.Interfaces;
 using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.Models.FormattedText;
 using FenvaRex.Mobile.Core.Models.FormattedText.Interfaces;
 using FenvaRex.Mobile.Core.Services.LocalizedFormattedText.Base;
 using FenvaRex.Mobile.Core.Services.LocalizedFormattedText.Interfaces;
-using FenvaRex.Domain.Adapter;
 using FenvaRex.Domain.Models.Interfaces.Aggregates;
 
 namespace FenvaRex.Mobile.Core.Services.LocalizedFormattedText

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using FenvaRex.Mobile.Core.Enums;
-using FenvaRex.Mobile.Core.Enums.Interfaces;
-using FenvaRex.Mobile.Core.Logging;
 using FenvaRex.Mobile.Core.Models;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces;

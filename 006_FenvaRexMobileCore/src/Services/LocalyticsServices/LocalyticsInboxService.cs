@@ -1,16 +1,9 @@
 using FenvaRex.Mobile.Core.Enums;
-using FenvaRex.Mobile.Core.Enums.Interfaces;
 using FenvaRex.Mobile.Core.Enums.Platforms;
-using FenvaRex.Mobile.Core.Logging;
-using FenvaRex.Mobile.Core.Models.Localytics;
-using FenvaRex.Mobile.Core.PresentationObjects.LocalyticsInbox.Interfaces;
-using FenvaRex.Mobile.Core.Resources;
 using FenvaRex.Mobile.Core.Services.Device.Interfaces;
 using FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces;
-using FenvaRex.Domain.Models.Factories.Localytics;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
-using LocalyticsXamarin.Common;
 using MvvmCross.Plugin.Visibility;
 using NLog;
 using SOLRIRO.FenvaRex.Common;

@@ -1,6 +1,5 @@
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
-using FenvaRex.Mobile.Core.Enums.GetShareDealingAccount;
 using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.Models.ObsaToOne;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;

@@ -2,11 +2,9 @@ using System;
 using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Services.Device.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
-using FenvaRex.Mobile.Shared.Infrastructure.Utils;
 using Humanizer;
 using SOLRIRO.FenvaRex.Core.DTO.Response;
 using SOLRIRO.FenvaRex.Endpoints.SynevelRegistration;
-using SOLRIRO.FenvaRex.Endpoints.SynevelRegistration.Requests;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Services.PushNotifications

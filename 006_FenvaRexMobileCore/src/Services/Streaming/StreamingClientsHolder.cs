@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using FenvaRex.Mobile.Shared.Abstractions.Utils;
 using SOLRIRO.FenvaRex.Common;
 using SOLRIRO.FenvaRex.Services.Dralelia;
 

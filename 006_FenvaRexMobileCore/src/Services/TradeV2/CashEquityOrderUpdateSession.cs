@@ -1,5 +1,4 @@
 using FenvaRex.Domain.Enums;
-using FenvaRex.Mobile.Core.Models.TradeV2.Orders.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Services.TradeV2
 {

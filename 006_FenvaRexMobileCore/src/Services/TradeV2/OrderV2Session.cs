@@ -1,4 +1,3 @@
-using FenvaRex.Mobile.Core.Enums.TradeV2;
 using System;
 
 namespace FenvaRex.Mobile.Core.Services.TradeV2

@@ -2,17 +2,11 @@ using Anotar.NLog;
 using FenvaRex.Domain.ChangesNotifications;
 using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
-using FenvaRex.Mobile.Core.Enums.Accounts;
-using FenvaRex.Mobile.Core.Enums.Navigation;
-using FenvaRex.Mobile.Core.Enums.TradeV2;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
-using FenvaRex.Mobile.Core.Presenters.TradeV2.OrderV2Updated;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Services.TradeV2.Dialog;
-using FenvaRex.Mobile.Core.Services.TradeV2.Enums;
 using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Services.TradeV2.Snackbar;
-using FenvaRex.Mobile.Core.Services.TradeV2.Snackbar.Models;
 using FenvaRex.Mobile.Core.ViewModels;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
@@ -20,7 +14,6 @@ using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using SOLRIRO.FenvaRex.Common;
-using SOLRIRO.FenvaRex.Endpoints.AccountInformation.Handlers.Abstracts;
 
 namespace FenvaRex.Mobile.Core.Services.TradeV2
 {

@@ -1,15 +1,10 @@
 using FenvaRex.Domain.ChangesNotifications;
-using FenvaRex.Domain.Entities;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Models.Enums;
 using FenvaRex.Domain.Repositories.Interfaces;
-using FenvaRex.Mobile.Core.Enums.TradeV2;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
-using FenvaRex.Mobile.Core.Services.TradeV2.Models;
 using FenvaRex.Mobile.Core.Services.TradeV2.Snackbar;
-using FenvaRex.Mobile.Core.Services.TradeV2.Snackbar.Models;
-using FenvaRex.Mobile.Core.ValueConverters.TradeV2;
 
 namespace FenvaRex.Mobile.Core.Services.TradeV2
 {

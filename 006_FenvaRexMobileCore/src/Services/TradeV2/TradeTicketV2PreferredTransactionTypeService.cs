@@ -1,11 +1,8 @@
 using FenvaRex.Domain.Models.Enums;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
-using FenvaRex.Mobile.Core.Enums.TradeV2;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
 using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
-using FenvaRex.Mobile.Core.Utilities.Extensions;
-using FenvaRex.Mobile.Core.ValueConverters.TradeV2;
 using MvvmCross;
 using System.Threading.Tasks;
 using SOLRIRO.FenvaRex.Common;

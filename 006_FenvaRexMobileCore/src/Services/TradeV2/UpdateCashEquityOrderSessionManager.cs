@@ -1,9 +1,6 @@
 using Anotar.NLog;
 using FenvaRex.Domain.ChangesNotifications;
-using FenvaRex.Domain.Contracts.Services.Trade;
-using FenvaRex.Domain.Entities.Trade;
 using FenvaRex.Domain.Enums;
-using FenvaRex.Domain.Enums.Extensions;
 using FenvaRex.Domain.Models.Interfaces.OrderRequestsV2;
 using FenvaRex.Domain.Services.Interfaces;
 using System.Collections.Generic;
@@ -12,25 +9,15 @@ using System.Linq;
 using System.Reactive.Linq;
 using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.Core.Constants;
-using FenvaRex.Mobile.Core.Enums.TradeV2;
 using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
-using FenvaRex.Mobile.Core.Factories.Interfaces;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
-using FenvaRex.Mobile.Core.Logger;
-using FenvaRex.Mobile.Core.Logger.Interface;
-using FenvaRex.Mobile.Core.Models.Abstract;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Services.TradeV2.Snackbar;
-using FenvaRex.Mobile.Core.ViewModels.Abstract;
-using FenvaRex.Mobile.Core.ViewModels.Trade.V2;
-using FenvaRex.Mobile.Core.ViewModels.Trade.V2.CashEquity;
-using FenvaRex.Mobile.Core.ViewProviders.Interfaces;
 using MvvmCross.ViewModels;
 using System;
 using System.Threading.Tasks;
 using SOLRIRO.FenvaRex.Common;
-using SOLRIRO.Mobile.Models.UtilityObjects;
 
 namespace FenvaRex.Mobile.Core.Services.TradeV2
 {

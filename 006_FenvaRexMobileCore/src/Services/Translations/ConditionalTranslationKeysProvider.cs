@@ -1,4 +1,3 @@
-using FenvaRex.Mobile.Core.Services.Translations.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Services.Translations
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Adapter.Storages.Interfaces;
-using SOLRIRO.FenvaRex.Endpoints.Messages.DTO;
 
 namespace FenvaRex.Mobile.Core.Storage.Local
 {

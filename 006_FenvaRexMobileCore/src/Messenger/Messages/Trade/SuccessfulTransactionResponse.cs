@@ -1,7 +1,6 @@
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
-using FenvaRex.Mobile.Core.Messenger.Messages.Trade.Base;
 
 namespace FenvaRex.Mobile.Core.Messenger.Messages.Trade
 {

@@ -1,4 +1,3 @@
-using FenvaRex.Mobile.Core.Messenger.Messages.Trade.Base;
 using MvvmCross.Plugin.Messenger;
 
 namespace FenvaRex.Mobile.Core.Messenger.Messages.Trade

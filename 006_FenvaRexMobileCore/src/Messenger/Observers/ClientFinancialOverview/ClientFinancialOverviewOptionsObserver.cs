@@ -1,7 +1,6 @@
 using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Messenger.Observers.Base;
 using FenvaRex.Mobile.Core.ViewModels;
-using SOLRIRO.ClientFinancialOverview.Application.Messages;
 using SOLRIRO.FenvaRex.Common.Exceptions;
 
 namespace FenvaRex.Mobile.Core.Messenger.Observers.ClientFinancialOverview;

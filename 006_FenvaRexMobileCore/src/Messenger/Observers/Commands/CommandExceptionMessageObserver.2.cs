@@ -3,7 +3,6 @@ using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Config;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
-using FenvaRex.Mobile.Core.Messenger.Messages.Commands;
 using FenvaRex.Mobile.Core.Messenger.Observers.Base;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;

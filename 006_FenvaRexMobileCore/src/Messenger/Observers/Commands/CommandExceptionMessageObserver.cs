@@ -1,13 +1,7 @@
 using FenvaRex.Mobile.Core.Common.Interfaces;
-using FenvaRex.Mobile.Core.Common.Utils.Extensions;
-using FenvaRex.Mobile.Core.Messenger.Messages.Commands;
 using FenvaRex.Mobile.Core.Messenger.Observers.Base;
-using FenvaRex.Mobile.Core.Messenger.Observers.Commands.Interfaces;
-using FenvaRex.Mobile.Core.Metrics.Interfaces;
 using FenvaRex.Mobile.Core.Payloads.Snackbars.Interfaces;
-using FenvaRex.Mobile.Core.Resources.Localization;
 using FenvaRex.Mobile.Core.Utilities;
-using FenvaRex.Mobile.Core.ViewModels.MiscellaneousViewModels;
 
 namespace FenvaRex.Mobile.Core.Messenger.Observers.Commands
 {

@@ -1,7 +1,5 @@
 using FenvaRex.Mobile.Core.Messenger.Messages.Dev;
 using FenvaRex.Mobile.Core.Messenger.Observers.Base;
-using FenvaRex.Mobile.Core.Services.Commands.Interfaces;
-using FenvaRex.Mobile.Core.Services.Commands.Parameters.Dev;
 using System.ComponentModel;
 using FenvaRex.Mobile.Core.Payloads.Snackbars;
 

@@ -1,5 +1,4 @@
 using System.Threading.Tasks;
-using FenvaRex.Mobile.Core.Messenger.Messages.User;
 using FenvaRex.Mobile.Core.Messenger.Observers.Base;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 

@@ -1,5 +1,4 @@
 using System.Threading.Tasks;
-using FenvaRex.Mobile.Core.Messenger.Messages.Logout;
 using FenvaRex.Mobile.Core.Messenger.Observers.Base;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 

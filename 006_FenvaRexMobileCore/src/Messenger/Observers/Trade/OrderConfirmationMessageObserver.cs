@@ -1,19 +1,11 @@
-using FenvaRex.Domain.Interfaces.DataObjects;
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Mobile.Core.Account.Constants;
-using FenvaRex.Mobile.Core.Collector;
 using FenvaRex.Mobile.Core.Constants;
-using FenvaRex.Mobile.Core.DataObjects.Requests;
 using FenvaRex.Mobile.Core.Exceptions;
-using FenvaRex.Mobile.Core.Exceptions.Validation;
 using FenvaRex.Mobile.Core.Messenger.Messages;
 using FenvaRex.Mobile.Core.Messenger.Messages.Trade;
 using FenvaRex.Mobile.Core.Messenger.Observers.Base;
 using FenvaRex.Mobile.Core.Orchestrators.Interfaces;
-using FenvaRex.Mobile.Core.PresentationObjects.Account.Interfaces;
-using FenvaRex.Mobile.Core.PresentationObjects.ChartTrade;
 using FenvaRex.Mobile.Core.PresentationObjects.Market.Interfaces;
-using FenvaRex.Mobile.Core.UI.NotificationBanners.Interfaces;
 using System.Runtime.CompilerServices;
 
 namespace FenvaRex.Mobile.Core.Messenger.Observers.Trade

@@ -1,18 +1,10 @@
-using FenvaRex.Mobile.Application.Trade.Constants;
-using FenvaRex.Mobile.Core.Account.Interfaces;
-using FenvaRex.Mobile.Core.Analytics.Constants.Events;
-using FenvaRex.Mobile.Core.Collector;
 using FenvaRex.Mobile.Core.Constants;
-using FenvaRex.Mobile.Core.Exceptions.Validation.AdditionalAfterSend;
 using FenvaRex.Mobile.Core.Messenger.Messages;
 using FenvaRex.Mobile.Core.Messenger.Messages.Trade;
 using FenvaRex.Mobile.Core.Messenger.Observers.Base;
-using FenvaRex.Mobile.Core.Messenger.Observers.Trade.Base;
 using FenvaRex.Mobile.Core.Orchestrators.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Orders;
-using FenvaRex.Mobile.Core.UI.NotificationBanners.Interfaces;
-using FenvaRex.Mobile.Core.UI.NotificationBanners.Models;
 using System.Runtime.CompilerServices;
 
 namespace FenvaRex.Mobile.Core.Messenger.Observers.Trade

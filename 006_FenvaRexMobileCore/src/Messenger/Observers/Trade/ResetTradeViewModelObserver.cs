@@ -1,10 +1,7 @@
 using FenvaRex.Mobile.Core.Messenger.Messages.Trade;
 using FenvaRex.Mobile.Core.Messenger.Observers.Base;
 using FenvaRex.Mobile.Core.Orchestrators.Interfaces;
-using FenvaRex.Mobile.Core.PositionsPool.Interfaces;
-using FenvaRex.Mobile.Core.PresentationObjects.ChartTrade;
 using FenvaRex.Mobile.Core.PresentationObjects.Market.Interfaces;
-using FenvaRex.Mobile.Core.Reset.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Messenger.Observers.Trade
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
 
-using LocalyticsXamarin.Common;
 
 namespace FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces
 {

@@ -1,7 +1,6 @@
 using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Domain.Models.Interfaces.OrderRequestsV2;
-using FenvaRex.Mobile.Core.Enums.TradeV2;
 
 namespace FenvaRex.Mobile.Core.Services.TradeV2.DataServices
 {

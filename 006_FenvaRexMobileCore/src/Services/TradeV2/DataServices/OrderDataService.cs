@@ -1,25 +1,14 @@
 using FenvaRex.Domain.ChangesNotifications;
-using FenvaRex.Domain.Entities.Trade;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Models.Interfaces.OrderRequestsV2;
-using FenvaRex.Domain.Models.MarketSearch;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
-using FenvaRex.Mobile.Core.Logger;
-using FenvaRex.Mobile.Core.Logger.Interface;
-using FenvaRex.Mobile.Core.Models.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using FenvaRex.Mobile.Core.Services.Notifications.Interfaces;
 using FenvaRex.Mobile.Core.Services.TradeV2.DataServices.Base;
 using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
-using FenvaRex.Mobile.Core.Services.TradeV2.Models;
 using SOLRIRO.FenvaRex.Common;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
-using SOLRIRO.FenvaRex.Core;
-using SOLRIRO.FenvaRex.Core.Adapters.Interfaces;
-using SOLRIRO.FenvaRex.Core.Models.Interfaces;
-using SOLRIRO.Trading.Contract.Services;
 
 namespace FenvaRex.Mobile.Core.Services.TradeV2.DataServices
 {

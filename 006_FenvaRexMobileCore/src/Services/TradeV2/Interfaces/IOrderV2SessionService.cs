@@ -1,5 +1,4 @@
 using System;
-using FenvaRex.Mobile.Core.Enums.TradeV2;
 
 namespace FenvaRex.Mobile.Core.Services.TradeV2.Interfaces
 {

@@ -1,13 +1,10 @@
 using SOLRIRO.FenvaRex.Common;
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Domain.Contracts.Services.Trade;
 using FenvaRex.Mobile.Core.Services.TradeV2.OperationConfirmations.Base;
 using FenvaRex.Domain.Models.Interfaces.OrderRequestsV2;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Services.TradeV2.OperationConfirmations.Interfaces;
 using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
-using FenvaRex.Mobile.Core.ViewModels.Trade.V2.CashEquity;
-using FenvaRex.Mobile.Core.ViewModels.Trade.V2;
 using FenvaRex.Mobile.Core.Constants;
 using System.Runtime.CompilerServices;
 using System.Diagnostics.CodeAnalysis;

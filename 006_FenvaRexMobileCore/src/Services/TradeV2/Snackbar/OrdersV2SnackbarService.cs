@@ -1,20 +1,14 @@
 using FenvaRex.Domain.ChangesNotifications;
-using FenvaRex.Domain.Enums.Extensions;
 using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
-using FenvaRex.Mobile.Core.Logger;
-using FenvaRex.Mobile.Core.Logger.Interface;
 using FenvaRex.Mobile.Core.Messenger.Messages;
 using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
 using MvvmCross.Plugin.Messenger;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Mobile.Core.Constants;
 using SOLRIRO.FenvaRex.Common;
-using FenvaRex.Mobile.Core.ViewModels.Abstract;
-using SOLRIRO.Mobile.Models.UtilityObjects;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
-using FenvaRex.Mobile.Core.ViewModels.Trade.V2.CashEquity;
 
 namespace FenvaRex.Mobile.Core.Services.TradeV2.Snackbar
 {

@@ -7,11 +7,7 @@ using FenvaRex.Domain.ChangesNotifications;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Exceptions;
 using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
-using FenvaRex.Mobile.Shared.Abstractions.Utils;
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Domain.Models.Interfaces.Responses;
-using FenvaRex.Mobile.Core.Services.TradeV2.Ext.Order;
-using FenvaRex.Mobile.Core.Services.TradeV2.Ext.Order.Interfaces;
 using Microsoft.Extensions.Caching.Memory;
 using JetBrains.Annotations;
 

@@ -1,15 +1,12 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
-using FenvaRex.Mobile.Application.UiLibrary.Messages.Common;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using FenvaRex.Mobile.Libs.Miscellaneous.AppCenter;
 using FenvaRex.Mobile.Libs.Miscellaneous.Loggers;
 using MvvmCross.Plugin.Messenger;
 using NLog;
 using SOLRIRO.FenvaRex.Common;
-using SOLRIRO.FenvaRex.Common.attributes;
 using State = FenvaRex.Mobile.Core.Enums.ApplicationState;
 
 namespace FenvaRex.Mobile.Core.Services

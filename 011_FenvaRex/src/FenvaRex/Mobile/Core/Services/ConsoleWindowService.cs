@@ -1,12 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using FenvaRex.Mobile.Business.Helpers;
 using FenvaRex.Mobile.Core.Enums;
-using FenvaRex.Mobile.Core.ExtensionMethods;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Libs.Miscellaneous.Loggers;
-using FenvaRex.Mobile.Libs.Miscellaneous.Services;
 using System.Runtime.CompilerServices;
 
 namespace FenvaRex.Mobile.Core.Services

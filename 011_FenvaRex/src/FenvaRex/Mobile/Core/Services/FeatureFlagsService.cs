@@ -5,7 +5,6 @@ using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Helpers;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using FenvaRex.Mobile.Core.Services.Interfaces.MessageHandlers;
 using CommonServiceLocator;
 using MvvmCross.Plugin.Messenger;
 using Newtonsoft.Json;

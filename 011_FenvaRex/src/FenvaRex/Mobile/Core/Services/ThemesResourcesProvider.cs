@@ -2,7 +2,6 @@ using System;
 using FenvaRex.Mobile.Core.Enums.Theme;
 using FenvaRex.Mobile.Core.Helpers;
 using Newtonsoft.Json;
-using SOLRIRO.Common;
 
 namespace FenvaRex.Mobile.Core.Services
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using FenvaRex.Mobile.Core.Logging;
 
 namespace FenvaRex.Mobile.Core.Attributes
 {

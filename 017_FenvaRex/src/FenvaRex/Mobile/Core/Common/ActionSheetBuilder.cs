@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.Core.Common.Interfaces;
-using FenvaRex.Mobile.Core.Logging;
 using FenvaRex.Mobile.Core.ViewModels;
 
 namespace FenvaRex.Mobile.Core.Common

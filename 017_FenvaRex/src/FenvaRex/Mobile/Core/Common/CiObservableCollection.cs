@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.Core.Common.Interfaces;
-using FenvaRex.Mobile.Core.Logging;
 using FenvaRex.Mobile.Libs.Miscellaneous.Attributes;
 using MvvmCross.ViewModels;
 

@@ -3,7 +3,6 @@ using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
 using FenvaRex.Mobile.Core.Factories.Other;
 using FenvaRex.Mobile.Core.Models.FormattedText;
 using FenvaRex.Mobile.Core.Models.FormattedText.Interfaces;
-using FenvaRex.Mobile.Core.Schemes;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Enums.UILibrary.States.Common;
 using FormattedDecimal = FenvaRex.Domain.Models.FormattedDecimal;

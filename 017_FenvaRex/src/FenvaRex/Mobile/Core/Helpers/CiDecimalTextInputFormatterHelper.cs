@@ -1,5 +1,4 @@
 using FenvaRex.Domain.Extensions;
-using FenvaRex.Domain.Repositories.Domain.Monetary;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Constants;
 using System;

@@ -2,7 +2,6 @@ using System;
 using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Domain.Factories.Interfaces;
-using SOLRIRO.FenvaRex.Common.Extensions.CiExceptionExtensions;
 
 namespace FenvaRex.Mobile.Core.Utilities;
 

@@ -1,4 +1,3 @@
-using FenvaRex.Mobile.Application.UiLibrary.Extensions;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;

@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Config.EnvironmentConfig;
 using FenvaRex.Mobile.Core.Config;
 using System;
 using System.Collections.Generic;

@@ -1,3 +1,4 @@
+using FenvaRex.Domain.Models.Interfaces;
 namespace SOLRIRO.Shared.Abstractions.Interfaces
 {
     using global::FenvaRex.Domain.Models.Interfaces;

@@ -1,8 +1,6 @@
-using FenvaRex.Mobile.Core.Messenger.Messages.Positions;
 using FenvaRex.Mobile.Core.Messenger.Observers.Base;
 using FenvaRex.Mobile.Core.Payloads.Snackbars;
 using FenvaRex.Mobile.Core.Payloads.Snackbars.Interfaces;
-using FenvaRex.Mobile.Core.Resources.Localization;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Enums;
 

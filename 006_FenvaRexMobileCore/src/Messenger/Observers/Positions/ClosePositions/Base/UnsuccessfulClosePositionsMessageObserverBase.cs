@@ -1,7 +1,3 @@
-using FenvaRex.Mobile.Core.Messenger.Messages.Positions;
-using FenvaRex.Mobile.Core.Resources.Localization;
-using FenvaRex.Mobile.Core.Services.ErrorResolver.Interfaces;
-using FenvaRex.Mobile.Core.Utilities.DetailedErrorFormat;
 
 namespace FenvaRex.Mobile.Core.Messenger.Observers.Positions.ClosePositions.Base
 {

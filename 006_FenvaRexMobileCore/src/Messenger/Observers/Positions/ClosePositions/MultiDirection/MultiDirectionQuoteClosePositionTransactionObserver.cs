@@ -1,5 +1,4 @@
 using System.Reactive.Concurrency;
-using FenvaRex.Mobile.Core.Messenger.Messages.Positions;
 using FenvaRex.Mobile.Core.Messenger.Observers.Positions.ClosePositions.Base;
 using MvvmCross.ViewModels;
 

@@ -1,6 +1,4 @@
-using FenvaRex.Mobile.Core.Messenger.Messages.Positions;
 using FenvaRex.Mobile.Core.Messenger.Observers.Positions.ClosePositions.Base;
-using FenvaRex.Mobile.Presentation.Common.Services.FormatterServices.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Messenger.Observers.Positions.ClosePositions.MultiDirection
 {

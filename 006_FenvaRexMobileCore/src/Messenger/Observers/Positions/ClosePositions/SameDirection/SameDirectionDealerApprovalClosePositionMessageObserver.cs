@@ -1,15 +1,7 @@
-using FenvaRex.Mobile.Core.Messenger.Messages.Positions;
 using FenvaRex.Mobile.Core.Messenger.Observers.Positions.ClosePositions.Base;
-using FenvaRex.Mobile.Core.Messenger.Observers.Trade.Base;
-using FenvaRex.Mobile.Core.Orchestrators.Exceptions;
-using FenvaRex.Mobile.Core.PositionsPool.Interfaces;
-using FenvaRex.Mobile.Core.Reset.Interfaces;
-using FenvaRex.Mobile.Core.UI.NotificationBanners.Interfaces;
 using System.Runtime.CompilerServices;
-using FenvaRex.Mobile.Core.Account.Interfaces;
 using FenvaRex.Mobile.Core.Constants;
 using FenvaRex.Mobile.Core.Messenger.Messages;
-using FenvaRex.Mobile.Core.UI.NotificationBanners.Constants;
 
 namespace FenvaRex.Mobile.Core.Messenger.Observers.Positions.ClosePositions.SameDirection
 {

@@ -1,12 +1,7 @@
 using System.Runtime.CompilerServices;
-using FenvaRex.Domain.Clients.Responses;
 using FenvaRex.Domain.Models;
-using FenvaRex.Mobile.Core.Analytics.Constants.Events;
-using FenvaRex.Mobile.Core.Collector;
 using FenvaRex.Mobile.Core.Messenger.Messages;
-using FenvaRex.Mobile.Core.Messenger.Messages.Positions;
 using FenvaRex.Mobile.Core.Messenger.Observers.Positions.ClosePositions.Base;
-using FenvaRex.Mobile.Core.PresentationObjects.Account.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Messenger.Observers.Positions.ClosePositions.SameDirection

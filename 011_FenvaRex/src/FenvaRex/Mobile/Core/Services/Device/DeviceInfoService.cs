@@ -4,7 +4,6 @@ using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Mobile.Core.Enums.Platforms;
 using FenvaRex.Mobile.Core.Services.Device.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using FenvaRex.Mobile.Core.Services.Platform.Interfaces;
 using Xamarin.Essentials;
 using SOLRIRO.FenvaRex.Common;
 using SOLRIRO.Shared.Abstractions.Storage;

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using SOLRIRO.FenvaRex.Common;
-using SOLRIRO.FenvaRex.Common.attributes;
 
 namespace SOLRIRO.Shared.Infrastructure.Configuration.Services
 {

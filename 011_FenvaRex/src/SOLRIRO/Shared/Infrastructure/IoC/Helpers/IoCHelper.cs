@@ -3,7 +3,6 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
-using SOLRIRO.FenvaRex.Common.attributes;
 using Injectors = SOLRIRO.Shared.Infrastructure.IoC.Utilities.Injectors;
 using FenvaRex.Mobile.Libs.Miscellaneous.Attributes;
 

@@ -3,11 +3,8 @@ using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
-using FenvaRex.Mobile.Application.UiLibrary.Exceptions;
 using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
-using FenvaRex.Mobile.Core.ExceptionGuardInfrastructure.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
-using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Abstractions;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Actions.Base

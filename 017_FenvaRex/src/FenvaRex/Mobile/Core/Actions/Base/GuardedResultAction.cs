@@ -2,9 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
-using FenvaRex.Mobile.Application.UiLibrary.Exceptions;
 using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
-using FenvaRex.Mobile.Core.ExceptionGuardInfrastructure.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Actions.Base
 {

@@ -3,10 +3,8 @@ using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Domain.Models.WebLinks.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
-using FenvaRex.Mobile.Core.ExceptionGuardInfrastructure;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
-using FenvaRex.Mobile.Core.Services.BackButtonManager;
 using MvvmCross.Navigation;
 using SOLRIRO.Shared.Abstractions.Services;
 

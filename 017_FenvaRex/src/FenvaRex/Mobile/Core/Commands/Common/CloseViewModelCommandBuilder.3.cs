@@ -1,3 +1,6 @@
+using FenvaRex.Mobile.Core.Services.Navigation;
+using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Base;
 namespace FenvaRex.Mobile.Core.Commands.Common;
 
 /// <summary>

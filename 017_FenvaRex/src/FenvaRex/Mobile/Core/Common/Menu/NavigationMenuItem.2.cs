@@ -1,3 +1,6 @@
+using FenvaRex.Mobile.Core.PresentationObjects.UILibrary.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Base;
+using MvvmCross.Navigation;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Extensions.NavigationServiceExtensions;
 

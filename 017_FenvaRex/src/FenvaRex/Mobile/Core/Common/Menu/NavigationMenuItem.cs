@@ -1,3 +1,8 @@
+using FenvaRex.Mobile.Core.PresentationObjects.Menu;
+using FenvaRex.Mobile.Core.PresentationObjects.UILibrary.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Base;
+using MvvmCross.Navigation;
+using MvvmCross.ViewModels;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Extensions.NavigationServiceExtensions;
 

@@ -1,3 +1,5 @@
+using FenvaRex.Mobile.Core.PresentationObjects.Menu;
+using SOLRIRO.Shared.Abstractions.Services;
 namespace FenvaRex.Mobile.Core.Common.Menu;
 
 /// <summary>

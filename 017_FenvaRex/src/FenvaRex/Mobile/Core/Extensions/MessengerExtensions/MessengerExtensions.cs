@@ -1,6 +1,5 @@
 using System;
 using MvvmCross.Plugin.Messenger;
-using FenvaRex.Mobile.Core.Messages.BrandSpecific;
 using FenvaRex.Mobile.Core.Payloads.Snackbars.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Extensions.MessengerExtensions

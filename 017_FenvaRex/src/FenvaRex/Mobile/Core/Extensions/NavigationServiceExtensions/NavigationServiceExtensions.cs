@@ -1,6 +1,5 @@
 using MvvmCross.Core;
 using MvvmCross.ViewModels;
-using FenvaRex.Mobile.Core.BootstrapperNamespace;
 using FenvaRex.Mobile.Core.Extensions.NavigationServiceExtensions.Implementations.Interfaces;
 using MvvmCross.Exceptions;
 

@@ -1,16 +1,12 @@
 using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Factories.CommandBuilders.Interfaces;
-using FenvaRex.Mobile.Core.Logging;
 using FenvaRex.Mobile.Core.ViewModels;
 using FenvaRex.Mobile.Core.ViewModels.Base;
-using FenvaRex.Mobile.Core.Workflows.Messages.Observers.TrackedPositionUpdated;
-using FenvaRex.Mobile.Core.Workflows.Messages.Observers.UpdateContent;
 using MvvmCross.Commands;
 using MvvmCross.Plugin.Messenger;
 using MvvmCross.ViewModels;
 using DryIoc;
-using FenvaRex.Mobile.Core.Extension;
 using MvvmCross.Views;
 
 namespace FenvaRex.Mobile.Core.Factories.CommandBuilders

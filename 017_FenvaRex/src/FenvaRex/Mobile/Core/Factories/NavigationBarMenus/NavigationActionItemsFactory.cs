@@ -1,3 +1,8 @@
+using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.Factories.NavigationBarMenus.Interfaces;
+using FenvaRex.Mobile.Core.Localization.Interfaces;
+using FenvaRex.Mobile.Core.Models.Common;
+using MvvmCross.Commands;
 namespace FenvaRex.Mobile.Core.Factories.NavigationBarMenus;
 
 /// <summary>

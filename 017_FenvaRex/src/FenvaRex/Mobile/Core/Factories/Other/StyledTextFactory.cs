@@ -1,3 +1,5 @@
+using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
+using FenvaRex.Mobile.Core.Models.FormattedText;
 namespace FenvaRex.Mobile.Core.Factories.Other;
 
 /// <summary>

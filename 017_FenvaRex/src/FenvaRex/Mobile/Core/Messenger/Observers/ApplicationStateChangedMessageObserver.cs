@@ -1,6 +1,5 @@
 namespace FenvaRex.Mobile.Core.Messenger.Observers
 {
-    using FenvaRex.Mobile.Core.Messenger.Messages.Base;
     using FenvaRex.Mobile.Core.Messenger.Observers.Base;
     using MvvmCross.Plugin.Messenger;
     using System;

@@ -6,7 +6,6 @@ namespace FenvaRex.Mobile.Core.Messenger.Observers
     using MvvmCross.Plugin.Messenger;
     using System.Threading.Tasks;
     using SOLRIRO.FenvaRex.Common.Enums;
-    using SOLRIRO.FenvaRex.Common.Shared.Interfaces;
 
     public class ServicesReloadWhenReconnectedMessageObserver : MessageObserver<InternetConnectionChangedMessage>
     {

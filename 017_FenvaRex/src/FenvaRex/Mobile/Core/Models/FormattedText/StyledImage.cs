@@ -1,6 +1,5 @@
 using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
 using FenvaRex.Mobile.Core.Models.FormattedText.Interfaces;
-using FenvaRex.Mobile.Core.Schemes;
 using FenvaRex.Mobile.Core.Schemes.Labels;
 using SOLRIRO.FenvaRex.Common.Extensions;
 

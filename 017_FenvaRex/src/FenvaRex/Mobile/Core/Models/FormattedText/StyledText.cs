@@ -1,7 +1,6 @@
 using System;
 using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
 using FenvaRex.Mobile.Core.Models.FormattedText.Interfaces;
-using FenvaRex.Mobile.Core.Schemes;
 using SOLRIRO.FenvaRex.Common.Extensions;
 
 namespace FenvaRex.Mobile.Core.Models.FormattedText;

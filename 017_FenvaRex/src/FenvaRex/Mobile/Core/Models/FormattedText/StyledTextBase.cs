@@ -4,7 +4,6 @@ using System.Linq;
 using FenvaRex.Mobile.Core.Enums.FormattedText;
 using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
 using FenvaRex.Mobile.Core.Models.FormattedText.Interfaces;
-using FenvaRex.Mobile.Core.Schemes;
 using FenvaRex.Mobile.Core.Schemes.Labels;
 
 namespace FenvaRex.Mobile.Core.Models.FormattedText;

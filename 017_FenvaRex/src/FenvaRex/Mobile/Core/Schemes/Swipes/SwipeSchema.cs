@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using FenvaRex.Mobile.Core.Colours;
 using FenvaRex.Mobile.Core.Enums.UILibrary.States.Common;
 using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
 

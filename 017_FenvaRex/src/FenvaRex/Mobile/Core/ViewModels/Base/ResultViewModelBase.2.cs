@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
-using FenvaRex.Mobile.Core.Logging;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
 

@@ -1,5 +1,4 @@
 using System.Runtime.CompilerServices;
-using FenvaRex.Mobile.Core.Actions.App.Interfaces;
 using FenvaRex.Mobile.Core.Dev;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.Services.AppInsights.Interfaces;

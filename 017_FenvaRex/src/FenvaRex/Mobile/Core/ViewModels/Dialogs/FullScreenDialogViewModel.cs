@@ -1,11 +1,9 @@
-using FenvaRex.Mobile.Core.Commands.Dialogs.FullScreenDialog.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Dialogs;
 using FenvaRex.Mobile.Core.PresentationObjects.Dialogs.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 using FenvaRex.Mobile.Core.ViewModels.Dialogs.Interfaces;
 using MvvmCross.Commands;
-using FenvaRex.Mobile.Core.Commands;
 
 namespace FenvaRex.Mobile.Core.ViewModels.Dialogs
 {

@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.ViewModels.Base;
 using FenvaRex.Mobile.Core.Models.Dialogs.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using MvvmCross.Commands;

@@ -1,4 +1,3 @@
-using FenvaRex.Domain.Collections.Interfaces;
 using System;
 using System.Threading.Tasks;
 

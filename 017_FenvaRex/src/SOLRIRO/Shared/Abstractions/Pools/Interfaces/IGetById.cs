@@ -1,4 +1,3 @@
-using FenvaRex.Domain.Collections.Interfaces;
 using System.Threading.Tasks;
 
 namespace SOLRIRO.Shared.Abstractions.Pools.Interfaces

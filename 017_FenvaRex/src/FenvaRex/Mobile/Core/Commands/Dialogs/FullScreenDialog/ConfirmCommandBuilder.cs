@@ -3,7 +3,6 @@ using System.Threading;
 using FenvaRex.Mobile.Core.ViewModels.Dialogs.Interfaces;
 using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.Core.Commands.Base;
-using FenvaRex.Mobile.Core.Commands.Dialogs.FullScreenDialog.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Commands.Dialogs.FullScreenDialog
 {

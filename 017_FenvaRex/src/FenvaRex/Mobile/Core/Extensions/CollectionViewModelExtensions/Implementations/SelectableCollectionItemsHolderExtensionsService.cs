@@ -6,7 +6,6 @@ using MvvmCross.Plugin.Messenger;
 using MvvmCross.UI;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Extensions.CollectionViewModelExtensions.Implementations.Interfaces;
-using FenvaRex.Mobile.Core.Extensions.CollectionViewModelExtensions.Messages;
 using FenvaRex.Mobile.Core.Helpers;
 using FenvaRex.Mobile.Core.Models.Common.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;

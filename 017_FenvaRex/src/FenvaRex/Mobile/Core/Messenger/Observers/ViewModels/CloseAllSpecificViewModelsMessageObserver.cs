@@ -1,6 +1,5 @@
 using FenvaRex.Mobile.Core.Messenger.Messages;
 using FenvaRex.Mobile.Core.Messenger.Observers.Base;
-using FenvaRex.Mobile.Core.ViewModels.Parents;
 
 namespace FenvaRex.Mobile.Core.Messenger.Observers.ViewModels
 {
