@@ -4,7 +4,7 @@ namespace FenvaRex.Mobile.Core.Extensions
     using System.Collections.Generic;
     using System.Runtime.CompilerServices;
 
-    public static class ListExtensions
+    public static partial class ListExtensions
     {
         /// <summary>
         /// Takes IList rather than List, so any mutable menu section list can call it.

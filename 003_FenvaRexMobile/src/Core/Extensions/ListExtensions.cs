@@ -3,7 +3,7 @@ using System.Linq;
 
 namespace FenvaRex.Mobile.Core.Extensions
 {
-    public static class ListExtensions
+    public static partial class ListExtensions
     {
         #region Members
 

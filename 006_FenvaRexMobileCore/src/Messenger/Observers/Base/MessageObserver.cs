@@ -28,11 +28,17 @@ namespace FenvaRex.Mobile.Core.Messenger.Observers.Base
 
         public virtual bool ShouldStopOnDestroy => true;
 
+        /// <summary>
+        /// The messenger given to Start, for observers that publish in turn.
+        /// </summary>
+        protected IMvxMessenger Messenger { get; private set; }
+
         public void Start(IMvxMessenger messenger)
         {
             if (IsObserving)
                 return;
 
+            Messenger = messenger;
             _subscriptionToken = _performWhileComposed
                 ? messenger.Subscribe<TMessage>(message => OnMessageArrived(message).GetAwaiter().GetResult(), MvxReference.Strong)
                 : messenger.SubscribeOnMainThread<TMessage>(message => _ = HandleAsync(message), MvxReference.Strong);

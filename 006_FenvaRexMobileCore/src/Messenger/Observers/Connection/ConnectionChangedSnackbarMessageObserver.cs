@@ -47,7 +47,7 @@ public class ConnectionChangedSnackbarMessageObserver : MessageObserver<Internet
     protected override Task OnMessageArrived(InternetConnectionChangedMessage messageToHandle)
     {
         SnackbarMessage snackbarMessage;
-        switch (messageToHandle.NetworkAccess)
+        switch (messageToHandle.NetworkState)
         {
             case NetworkAccess.Unknown:
             case NetworkAccess.None:
@@ -62,7 +62,7 @@ public class ConnectionChangedSnackbarMessageObserver : MessageObserver<Internet
                 break;
             default:
                 // Any NetworkAccess value not listed above throws.
-                throw CiException<ArgumentOutOfRangeException>.WithParameterName(nameof(InternetConnectionChangedMessage.NetworkAccess));
+                throw CiException<ArgumentOutOfRangeException>.WithParameterName(nameof(InternetConnectionChangedMessage.NetworkState));
         }
         
         Messenger.Publish(snackbarMessage);
