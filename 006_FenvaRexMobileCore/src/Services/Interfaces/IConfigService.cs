@@ -44,10 +44,6 @@ namespace FenvaRex.Mobile.Core.Services.Interfaces
 
         bool UseOnlyMockedDataEnabled { set; }
 
-        string UsernamePreference { set; }
-
-        string PasswordPreference { set; }
-
         string this[string configKey] { get; }
 
         void ReadConfiguration();
