@@ -1,5 +1,6 @@
 using System;
 using FenvaRex.Domain.ChangesNotifications.Interfaces;
+using FenvaRex.Domain.Interfaces.ChangesNotifications;
 
 namespace FenvaRex.Domain.ChangesNotifications
 {
@@ -10,7 +11,7 @@ namespace FenvaRex.Domain.ChangesNotifications
     {
         public int ContractId { set; private get; }
         public bool IsNIGO { set; private get; }
-        public Origin Origin { set; private get; }
+        public Origin Origin { set; get; }
 
         /// <summary>
         /// Nothing assigns this, so it is always false.
