@@ -12,6 +12,8 @@ namespace Anotar.NLog
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void DebugException(string message, Exception exception) => Caller().Debug(exception, message);
+        public static void Info(string format, params object[] args) => Caller().Info(format, args);
+        public static void Warn(string format, params object[] args) => Caller().Warn(format, args);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Error(string format, params object[] args) => Caller().Error(format, args);

@@ -4,7 +4,6 @@ using FenvaRex.Domain.Adapter.Strategies.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
-using FenvaRex.Domain.Utils.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -23,7 +22,7 @@ namespace FenvaRex.Domain.Adapter.Strategies
         /// Builds one history list per trading account, keyed by account id. With no accounts the
         /// result is an empty dictionary.
         /// </summary>
-        public async Task<IDictionary<int, IList<ITradeHistory>>> Fetch(int maxResults, CancellationToken ct)
+        public async Task<IDictionary<int, IList<ITradeHistory>>> FetchTradeHistory(int maxResults, CancellationToken ct)
         {
             var tradingAccountIds = await UserAccountIdsProvider.GetTradingAccountIds();
 
