@@ -1,3 +1,4 @@
+using SOLRIRO.Common;
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Models;

@@ -1,3 +1,6 @@
+using SOLRIRO.FenvaRex.Endpoints.Messages;
+using SOLRIRO.FenvaRex.Endpoints.Messages.DTO;
+using SOLRIRO.FenvaRex.Endpoints.Messages.DTO.Response;
 using System.Diagnostics.CodeAnalysis;
 using Anotar.NLog;
 using FenvaRex.Domain.Adapter.Storages.Interfaces;

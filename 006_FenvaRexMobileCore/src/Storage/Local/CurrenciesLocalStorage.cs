@@ -1,3 +1,4 @@
+using SOLRIRO.FenvaRex.Endpoints.Messages.DTO;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Adapter.Storages.Interfaces;

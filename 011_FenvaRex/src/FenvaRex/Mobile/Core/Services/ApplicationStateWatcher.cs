@@ -29,8 +29,8 @@ namespace FenvaRex.Mobile.Core.Services
                 // Setting false maps to BackGround and completes the gate with false, so every
                 // pending or later notification returns without effect.
                 _ = NotifyStateChange(value
-                    ? State.Active
-                    : State.BackGround);
+                    ? State.Foreground
+                    : State.Background);
 
                 // TrySetResult only takes effect the first time. Later assignments do not change
                 // the gate result.

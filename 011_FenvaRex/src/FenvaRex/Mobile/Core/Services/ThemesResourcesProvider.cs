@@ -1,3 +1,4 @@
+using SOLRIRO.Common;
 using System;
 using FenvaRex.Mobile.Core.Enums.Theme;
 using FenvaRex.Mobile.Core.Helpers;

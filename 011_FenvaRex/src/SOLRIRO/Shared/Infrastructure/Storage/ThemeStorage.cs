@@ -19,6 +19,6 @@ namespace SOLRIRO.Shared.Infrastructure.Storage
         /// <summary>
         /// A null theme is serialized and stored as null, not removed.
         /// </summary>
-        public Theme? Theme { [MethodImpl(MethodImplOptions.NoInlining)] set => _storage.AddOrUpdateValue("__app_theme", value); }
+        public Theme? Theme { get => _storage.GetValueOrDefault<Theme?>("__app_theme"); [MethodImpl(MethodImplOptions.NoInlining)] set => _storage.AddOrUpdateValue("__app_theme", value); }
     }
 }

@@ -26,8 +26,7 @@ namespace FenvaRex.Mobile.Core.Config.Fody
         [Conditional("PERFORMANCE_CHECK")]
         private static void TrackExecution(MethodBase methodBase, TimeSpan elapsed, string message)
         {
-            // The returned task is not awaited.
-            MethodsInfoService.TrackAsync(methodBase, elapsed, message);
+            MethodsInfoService.Track(methodBase.DeclaringType?.FullName, methodBase.Name, elapsed);
         }
     }
 }

@@ -1,0 +1,14 @@
+using FenvaRex.Mobile.Core.Enums.Theme;
+
+namespace SOLRIRO.Shared.Abstractions.Storage
+{
+    /// <summary>
+    /// Persists the chosen app theme and up/down theme.
+    /// </summary>
+    public interface IThemeStorage
+    {
+        Theme? Theme { get; set; }
+
+        UpDownTheme UpDownTheme { set; }
+    }
+}

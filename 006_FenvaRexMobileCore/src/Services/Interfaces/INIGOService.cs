@@ -1,0 +1,12 @@
+namespace FenvaRex.Mobile.Core.Services.Interfaces
+{
+    /// <summary>
+    /// Follows the contract changes of a user whose account application is not in good order.
+    /// </summary>
+    public interface INIGOService
+    {
+        void Subscribe();
+
+        void Unsubscribe();
+    }
+}
