@@ -6,21 +6,23 @@ namespace FenvaRex.Mobile.Core.Storage
     public class SecureSettings
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public SecureSettings(ISecureStorage secureStorage) {}
+        public SecureSettings(ISecureStorage secureStorage) => _secureStorage = secureStorage;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void CleanSecureStorage()
         {
+            _secureStorage.RemoveAll();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void SetImplementation(
         ISecureStorage settings)
         {
+            _secureStorage = settings;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void ClearImplementation() { }
+        public static void ClearImplementation() => _secureStorage = null;
 
         /// <summary>
         /// Key names under which login and account settings are stored in secure storage.

@@ -11,12 +11,12 @@ namespace FenvaRex.Mobile.Core.Storage.Local
     /// </summary>
     public class ClientPreferencesLocalStorage : IClientPreferencesLocalStorage
     {
-        private readonly ConcurrentDictionary<string, string> _values;
+        private readonly ConcurrentDictionary<string, string> _values = new ConcurrentDictionary<string, string>();
 
         public bool IsEmpty
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => _values.IsEmpty;
         }
 
         /// <summary>
@@ -25,16 +25,25 @@ namespace FenvaRex.Mobile.Core.Storage.Local
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void AddOrUpdate(IDictionary<string, string> items)
         {
+            foreach (var item in items)
+            {
+                _values[item.Key] = item.Value;
+            }
         }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public string GetValue(string key) => _values.TryGetValue(key, out var value) ? value : null;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void RemoveValue(string key)
         {
+            _values.TryRemove(key, out _);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Clear()
         {
+            _values.Clear();
         }
     }
 }

@@ -10,7 +10,7 @@ namespace FenvaRex.Mobile.Core.Storage.Local
     /// </summary>
     public class CulturesLocalStorage : ICulturesLocalStorage
     {
-        private readonly List<ApiCultureLookupDTO> _cultures;
+        private readonly List<ApiCultureLookupDTO> _cultures = new List<ApiCultureLookupDTO>();
 
         /// <summary>
         /// Replaces the whole set rather than merging into it.
@@ -18,11 +18,17 @@ namespace FenvaRex.Mobile.Core.Storage.Local
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Replace(IList<ApiCultureLookupDTO> cultures)
         {
+            _cultures.Clear();
+            _cultures.AddRange(cultures);
         }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public IList<ApiCultureLookupDTO> GetAll() => _cultures.ToList();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Clear()
         {
+            _cultures.Clear();
         }
     }
 }

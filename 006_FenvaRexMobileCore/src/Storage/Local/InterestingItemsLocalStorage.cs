@@ -11,7 +11,7 @@ namespace FenvaRex.Mobile.Core.Storage.Local
     public class InterestingItemsLocalStorage : IInterestingItemsLocalStorage
     {
         private readonly Dictionary<int, IList<ApiClientApplicationMessageTranslationDTO>>
-            _accountOperatorToInterestingItemsDictionary;
+            _accountOperatorToInterestingItemsDictionary = new Dictionary<int, IList<ApiClientApplicationMessageTranslationDTO>>();
 
         /// <summary>
         /// Updating an operator that is already present replaces its list as a whole.
@@ -19,11 +19,13 @@ namespace FenvaRex.Mobile.Core.Storage.Local
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void AddOrUpdate(int accountOperatorId, IList<ApiClientApplicationMessageTranslationDTO> items)
         {
+            _accountOperatorToInterestingItemsDictionary[accountOperatorId] = items;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Clear()
         {
+            _accountOperatorToInterestingItemsDictionary.Clear();
         }
     }
 }

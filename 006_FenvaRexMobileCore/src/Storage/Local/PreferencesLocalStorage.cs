@@ -9,7 +9,7 @@ namespace FenvaRex.Mobile.Core.Storage.Local
     /// </summary>
     public class PreferencesLocalStorage : IPreferencesLocalStorage
     {
-        private readonly ConcurrentDictionary<string, string> _values;
+        private readonly ConcurrentDictionary<string, string> _values = new ConcurrentDictionary<string, string>();
 
         /// <summary>
         /// Writing an existing key overwrites its value.
@@ -17,11 +17,13 @@ namespace FenvaRex.Mobile.Core.Storage.Local
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void AddOrUpdate(string key, string value)
         {
+            _values[key] = value;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Clear()
         {
+            _values.Clear();
         }
     }
 }

@@ -20,7 +20,7 @@ namespace SOLRIRO.Shared.Abstractions.Storage.Secure
         /// The <see cref="Task"/>
         /// </returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public Task AddOrUpdateValue<TValue>(string settingsKey, TValue value);
+        public Task AddOrUpdateValueAsync<TValue>(string settingsKey, TValue value);
 
         /// <summary>
         /// Encrypts the value an adds to the storage
@@ -30,9 +30,6 @@ namespace SOLRIRO.Shared.Abstractions.Storage.Secure
         /// <returns>
         /// The <see cref="Task"/>
         /// </returns>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        public Task AddOrUpdateValue(string settingsKey, string value);
-
         /// <summary>
         /// Get decrypted value from encrypted storage or use default(null)
         /// </summary>
@@ -43,7 +40,7 @@ namespace SOLRIRO.Shared.Abstractions.Storage.Secure
         ///     The <see cref="Task"/>
         /// </returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public Task<TValue> GetValueOrDefault<TValue>(string settingsKey, TValue defaultValue = default);
+        public Task<TValue> GetValueAsync<TValue>(string settingsKey, TValue defaultValue = default);
 
         /// <summary>
         /// Get decrypted value from encrypted storage or use default(null)
@@ -54,7 +51,7 @@ namespace SOLRIRO.Shared.Abstractions.Storage.Secure
         ///     The <see cref="Task"/>
         /// </returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public Task<string> GetValueOrDefault(string settingsKey, string defaultValue = null);
+        public Task<string> GetPlainValueAsync(string settingsKey, string defaultValue = null);
 
         /// <summary>
         ///     Remove All items form secure storage
