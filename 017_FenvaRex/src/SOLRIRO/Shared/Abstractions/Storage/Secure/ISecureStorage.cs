@@ -23,14 +23,6 @@ namespace SOLRIRO.Shared.Abstractions.Storage.Secure
         public Task AddOrUpdateValueAsync<TValue>(string settingsKey, TValue value);
 
         /// <summary>
-        /// Encrypts the value an adds to the storage
-        /// </summary>
-        /// <param name="settingsKey">settings ket</param>
-        /// <param name="value">value</param>
-        /// <returns>
-        /// The <see cref="Task"/>
-        /// </returns>
-        /// <summary>
         /// Get decrypted value from encrypted storage or use default(null)
         /// </summary>
         /// <typeparam name="TValue">value type</typeparam>
