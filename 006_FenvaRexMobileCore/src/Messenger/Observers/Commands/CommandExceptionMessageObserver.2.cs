@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Messenger.Messages.Commands;
 using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
@@ -88,7 +89,7 @@ public sealed class CommandExceptionMessageObserver : MessageObserver<ExceptionM
     {
         // Shown only when a user started the action and the page has not changed since, which
         // keeps dialogs off unrelated screens.
-        return !wasPageChangedSinceActionStart && actionSource == ActionSource.User;
+        return !wasPageChangedSinceActionStart && actionSource == ActionSource.UserInteraction;
     }
     
     private async Task ShowMessage(string title, string message, bool showWithDisplayStackTraceQuestion)

@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Messenger.Messages.User;
 using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Messenger.Observers.Base;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;

@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Messenger.Messages.User;
 using FenvaRex.Mobile.Core.Exceptions;
 using FenvaRex.Mobile.Core.Messenger.Observers.Base;
 using FenvaRex.Mobile.Core.Orchestrators.Interfaces;
