@@ -12,7 +12,7 @@ namespace FenvaRex.Mobile.Core.Helpers
     /// <summary>
     /// Provides helper methods for extracting HTML tags and generating tag data.
     /// </summary>
-    public static class HtmlHelper
+    public static partial class HtmlHelper
     {
         /// <summary>
         /// Determines whether the specified text contains HTML tags.

@@ -64,16 +64,19 @@ namespace FenvaRex.Mobile.Core.Actions.Base
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		void IInjector<IExceptionGuard>.Inject(IExceptionGuard service)
 		{
+			ExceptionGuard = service;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		void IInjector<IMvxMessenger>.Inject(IMvxMessenger service)
 		{
+			Messenger = service;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		void IInjector<IMethodsInfoService>.Inject(IMethodsInfoService service)
 		{
+			MethodsInfoService = service;
 		}
 	}
 }
