@@ -1,6 +1,7 @@
 using System;
 using System.Threading.Tasks;
-using SOLRIRO.Shared.Abstractions.Pools.Interfaces;
+using FenvaRex.Domain.Pools.Interfaces;
+using FenvaRex.Domain.Adapter.Pools.Transactions.Interfaces.Base;
 
 namespace SOLRIRO.Shared.Abstractions.Pools.Abstractions
 {
