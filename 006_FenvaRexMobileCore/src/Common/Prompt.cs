@@ -23,24 +23,24 @@ namespace FenvaRex.Mobile.Core.Common
         #region Properties
 
 
-        public string Title { set => _title = value; }
+        public string Title { get => _title; set => _title = value; }
         
-        public string Message { set => _message = value; }
+        public string Message { get => _message; set => _message = value; }
 
-        public string SuccessText { set => _successText = value; }
+        public string SuccessText { get => _successText; set => _successText = value; }
 
-        public string CancelText { set => _cancelText = value; }
+        public string CancelText { get => _cancelText; set => _cancelText = value; }
 
-        public string PromptHint { set => _promptHint = value; }
+        public string PromptHint { get => _promptHint; set => _promptHint = value; }
 
-        public string PromptText { set => _promptText = value; }
+        public string PromptText { get => _promptText; set => _promptText = value; }
 
         /// <summary>
         /// Maximum length the user may type into the prompt.
         /// </summary>
-        public int MaxPromptLength { set => _maxPromptLength = value; }
+        public int MaxPromptLength { get => _maxPromptLength; set => _maxPromptLength = value; }
 
-        public string AccessibilityIdentifier { set => _accessibilityIdentifier = value; }
+        public string AccessibilityIdentifier { get => _accessibilityIdentifier; set => _accessibilityIdentifier = value; }
 
 
         #endregion
