@@ -45,5 +45,34 @@ namespace MvvmCross.ViewModels
         public MvxObservableCollection() { }
 
         public MvxObservableCollection(IEnumerable<T> items) : base(items) { }
+
+        public void AddRange(IEnumerable<T> items)
+        {
+            foreach (var item in items.ToList())
+                Add(item);
+        }
+
+        public void RemoveItems(IEnumerable<T> items)
+        {
+            foreach (var item in items.ToList())
+                Remove(item);
+        }
+
+        public void ReplaceWith(IEnumerable<T> items)
+        {
+            var newItems = items.ToList();
+            Clear();
+            AddRange(newItems);
+        }
+
+        /// <summary>Replaces the oldSize items from firstIndex with the given items.</summary>
+        public void ReplaceRange(IEnumerable<T> items, int firstIndex, int oldSize)
+        {
+            var newItems = items.ToList();
+            for (var i = 0; i < oldSize; i++)
+                RemoveAt(firstIndex);
+            for (var i = 0; i < newItems.Count; i++)
+                Insert(firstIndex + i, newItems[i]);
+        }
     }
 }

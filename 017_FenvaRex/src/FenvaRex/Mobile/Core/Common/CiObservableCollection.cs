@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Libs.Miscellaneous.Attributes;
@@ -19,7 +20,7 @@ namespace FenvaRex.Mobile.Core.Common
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public CiObservableCollection(IEnumerable<T> items)
+		public CiObservableCollection(IEnumerable<T> items) : base(items)
 		{
 		}
 
@@ -29,16 +30,22 @@ namespace FenvaRex.Mobile.Core.Common
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void ReplaceItem(int index, T item)
 		{
+			this[index] = item;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void RefreshItem(T item)
 		{
+			var index = IndexOf(item);
+			if (index >= 0)
+				this[index] = item;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void InsertRange(int index, IEnumerable<T> items)
 		{
+			foreach (var item in items.ToList())
+				Insert(index++, item);
 		}
 
 		/// <summary>
@@ -47,6 +54,8 @@ namespace FenvaRex.Mobile.Core.Common
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void RemoveAdjacentItems(int index, IEnumerable<T> items)
 		{
+			for (var count = items.Count(); count > 0; count--)
+				RemoveAt(index);
 		}
 
 		/// <summary>
@@ -56,6 +65,8 @@ namespace FenvaRex.Mobile.Core.Common
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void AddIfNotExist(T item)
 		{
+			if (!Contains(item))
+				Add(item);
 		}
 		
 		/// <summary>
@@ -64,6 +75,7 @@ namespace FenvaRex.Mobile.Core.Common
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		void ICiObservableCollection<T>.Move(int oldIndex, int newIndex)
 		{
+			Move(oldIndex, newIndex);
 		}
 	}
 }
