@@ -20,7 +20,7 @@ namespace FenvaRex.Mobile.Core.Actions.Common
         }
 
 
-        public async Task Invoke(Uri uri)
+        protected override async Task Execute(Uri uri, System.Threading.CancellationToken cancellationToken = default)
         {
             try
             {

@@ -14,7 +14,7 @@ namespace FenvaRex.Mobile.Core.Actions.Common
         /// Called by the GuardedAction base, which is expected to wrap it; the address is passed to
         /// Xamarin.Essentials Browser unchanged, with no validation here.
         /// </summary>
-        public override async Task UnsafeExecuteAsync(string parameter, IDictionary<string, object> context = null)
+        protected override async Task Execute(string parameter, System.Threading.CancellationToken cancellationToken = default)
         {
             await Browser.OpenAsync(parameter);
         }

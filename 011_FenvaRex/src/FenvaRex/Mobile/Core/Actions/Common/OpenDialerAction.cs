@@ -13,9 +13,10 @@ namespace FenvaRex.Mobile.Core.Actions.Common
         /// Runs through the GuardedAction base; the number, possibly null, goes straight to
         /// Xamarin.Essentials PhoneDialer, which opens the dialer rather than placing a call.
         /// </summary>
-        public override void UnsafeExecute(string? parameter, IDictionary<string, object?>? context = null)
+        protected override System.Threading.Tasks.Task Execute(string? parameter, System.Threading.CancellationToken cancellationToken = default)
         {
             PhoneDialer.Open(parameter);
+            return System.Threading.Tasks.Task.CompletedTask;
         }
 
         #endregion

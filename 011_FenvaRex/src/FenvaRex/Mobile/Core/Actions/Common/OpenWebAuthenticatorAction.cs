@@ -1,5 +1,6 @@
 using FenvaRex.Mobile.Core.Actions.Base;
 using Microsoft.Maui.Authentication;
+using SOLRIRO.Shared.Abstractions.Actions.Interfaces;
 using SOLRIRO.Shared.Infrastructure.Configuration;
 
 namespace FenvaRex.Mobile.Core.Actions.Common;

@@ -139,14 +139,14 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
         public void OpenDialer(string phoneNumber)
         {
             // Does nothing if the dialer action has not been injected yet.
-            _openDialerAction?.OnNumber(phoneNumber);
+            _openDialerAction?.ExecuteGuarded(phoneNumber);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void OpenInNativeLauncher(Uri uri)
         {
             // Does nothing if the launcher action has not been injected yet.
-            _nativeLauncherAction?.OpenInNativeLauncher(uri);
+            _nativeLauncherAction?.ExecuteGuarded(uri);
         }
 
         #endregion
