@@ -1,4 +1,6 @@
 using FenvaRex.Mobile.BackdoorsLog;
+using FenvaRex.Mobile.Core.Config.EnvironmentConfig;
+using SOLRIRO.Shared.Abstractions.Dev;
 using FenvaRex.Mobile.Core.Commands.Common.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Models.Dev;
@@ -123,10 +125,20 @@ namespace FenvaRex.Mobile.Core.Services
 
         public IReadOnlyList<IDevOption> AvailableOptions => _availableOptions;
 
+        /// <summary>
+        /// Points the app at another environment and reads that environment's configuration.
+        /// </summary>
+        public void SwitchEnvironment(EnvironmentType environment)
+        {
+            _configService.FenvaRexEnvironment = environment;
+            _configService.ReadConfiguration();
+        }
+
         public bool DevOptionsVisible
         {
-            // The property is write-only. Subscribers learn the state from the event argument,
-            // which fires only when the value changes.
+            // Subscribers learn changes from the event argument, which fires only when the value
+            // changes.
+            get => _devOptionsVisible;
             set
             {
                 if (_devOptionsVisible == value) return;

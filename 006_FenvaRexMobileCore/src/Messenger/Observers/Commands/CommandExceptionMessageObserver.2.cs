@@ -50,7 +50,7 @@ public sealed class CommandExceptionMessageObserver : MessageObserver<ExceptionM
     /// <summary>
     /// Checked again on each use, so changing the developer options affects the next message.
     /// </summary>
-    private bool InDebugMode => _devOptionsService.DevOptionsVisible || _configService.FenvaRexEnvironment == EnvironmentConfig.EnvironmentType.Development;
+    private bool InDebugMode => _devOptionsService.DevOptionsVisible || _configService.FenvaRexEnvironment == Config.EnvironmentConfig.EnvironmentType.Development;
 
     #region Overrides of MessageObserver<ExceptionMessage>
 

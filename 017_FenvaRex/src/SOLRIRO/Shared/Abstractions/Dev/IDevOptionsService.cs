@@ -19,7 +19,7 @@ namespace SOLRIRO.Shared.Abstractions.Dev
         /// <summary>
         /// Switches the backend environment the app talks to.
         /// </summary>
-        void SwitchEnvironment(EnvironmentConfig.EnvironmentType environment);
+        void SwitchEnvironment(EnvironmentType environment);
 
         bool DevOptionsVisible { get; set; }
     }
