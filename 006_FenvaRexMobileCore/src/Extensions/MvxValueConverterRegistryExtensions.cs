@@ -1,7 +1,6 @@
 namespace FenvaRex.Mobile.Core.Extensions
 {
     using DryIoc;
-    using MvvmCross.Binding.Binders;
     using MvvmCross.Converters;
     using System.Collections.Generic;
     using System.Runtime.CompilerServices;

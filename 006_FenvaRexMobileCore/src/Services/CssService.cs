@@ -1,6 +1,5 @@
 using FenvaRex.Mobile.Core.Helpers;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using MvvmCross.Logging;
 using SOLRIRO.FenvaRex.Common;
 
 namespace FenvaRex.Mobile.Core.Services

@@ -3,7 +3,6 @@ using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.Core.ViewModels;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using MvvmCross.IoC;
-using MvvmCross.Logging;
 using MvvmCross.Navigation;
 using MvvmCross.Views;
 using FenvaRex.Mobile.Core.Services.Interfaces;

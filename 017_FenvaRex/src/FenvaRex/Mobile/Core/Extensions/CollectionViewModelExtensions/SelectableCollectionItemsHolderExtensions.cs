@@ -1,4 +1,3 @@
-using MvvmCross.Core;
 using MvvmCross.UI;
 using FenvaRex.Mobile.Core.Extensions.CollectionViewModelExtensions.Implementations.Interfaces;
 using FenvaRex.Mobile.Core.Models.Common.Interfaces;

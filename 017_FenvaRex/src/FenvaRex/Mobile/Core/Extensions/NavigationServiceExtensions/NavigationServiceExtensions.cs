@@ -1,7 +1,5 @@
-using MvvmCross.Core;
 using MvvmCross.ViewModels;
 using FenvaRex.Mobile.Core.Extensions.NavigationServiceExtensions.Implementations.Interfaces;
-using MvvmCross.Exceptions;
 
 namespace FenvaRex.Mobile.Core.Extensions.NavigationServiceExtensions
 {

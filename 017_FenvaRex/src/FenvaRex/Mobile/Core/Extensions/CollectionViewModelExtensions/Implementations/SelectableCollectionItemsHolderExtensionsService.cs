@@ -1,7 +1,6 @@
 using System;
 using SOLRIRO.FenvaRex.Common;
 using MvvmCross;
-using MvvmCross.Core;
 using MvvmCross.Plugin.Messenger;
 using MvvmCross.UI;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;

@@ -1,5 +1,4 @@
 using SOLRIRO.FenvaRex.Common;
-using MvvmCross.Core;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
 using FenvaRex.Mobile.Core.Extensions.NavigationServiceExtensions.Implementations.Interfaces;
