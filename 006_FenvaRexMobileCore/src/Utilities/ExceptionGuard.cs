@@ -4,6 +4,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Security;
+using System.Threading.Tasks;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
 using FenvaRex.Mobile.Core.Exceptions;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Attributes;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Base;
@@ -26,6 +30,7 @@ namespace FenvaRex.Mobile.Core.Utilities
   /// </summary>
   public class ExceptionGuard : IExceptionGuard
   {
+    private static readonly NLog.Logger Logger = NLog.LogManager.GetCurrentClassLogger();
     private readonly IExceptionHandlingActionFactory _exceptionHandlingActionFactory;
     private readonly INavigationInformationService _navigationInformationService;
 
@@ -43,6 +48,87 @@ namespace FenvaRex.Mobile.Core.Utilities
     }
 
     public Lazy<IEnumerable<IExceptionHandler>> ExceptionHandlers { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+    /// <summary>
+    /// Runs the job; an exception is offered to the handlers in turn until one finishes the
+    /// handling, and is thrown on when none can handle it.
+    /// </summary>
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public async Task Guard(object sender, Func<Task> job, Func<Task> onFinally = null, Func<Task> onException = null)
+    {
+      var pageName = await _navigationInformationService.GetCurrentPageName();
+      try
+      {
+        await job();
+      }
+      catch (Exception exception)
+      {
+        await HandleException(sender, exception, pageName);
+        if (onException != null)
+        {
+          await onException();
+        }
+      }
+      finally
+      {
+        if (onFinally != null)
+        {
+          await onFinally();
+        }
+      }
+    }
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public async Task<TResult> Guard<TResult>(object sender, Func<Task<TResult>> job, Func<Task> onFinally = null, Func<Task<TResult>> onException = null)
+    {
+      var pageName = await _navigationInformationService.GetCurrentPageName();
+      try
+      {
+        return await job();
+      }
+      catch (Exception exception)
+      {
+        await HandleException(sender, exception, pageName);
+        return onException != null ? await onException() : default;
+      }
+      finally
+      {
+        if (onFinally != null)
+        {
+          await onFinally();
+        }
+      }
+    }
+
+    private async Task HandleException(object sender, Exception exception, string pageNameAtStart)
+    {
+      var actionSource = sender is IExecutionContextHolder holder && holder.ExecutionContext != null
+        ? holder.ExecutionContext.Retrieve(ExecutionContextKeys.ActionSource, ActionSource.Unknown)
+        : ActionSource.Unknown;
+      var wasPageChanged = pageNameAtStart != await _navigationInformationService.GetCurrentPageName();
+      var handlingAction = _exceptionHandlingActionFactory.Create(exception, actionSource, wasPageChanged);
+
+      var handled = false;
+      foreach (var handler in ExceptionHandlers.Value)
+      {
+        if (!await handler.CanHandle(exception))
+        {
+          continue;
+        }
+
+        handled = true;
+        await handler.Handle(handlingAction);
+        if (handlingAction.HandlingShouldFinish)
+        {
+          break;
+        }
+      }
+
+      if (!handled)
+      {
+        System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(exception).Throw();
+      }
+    }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public void SetContextFor<THandler>(object context) where THandler : IExceptionHandler

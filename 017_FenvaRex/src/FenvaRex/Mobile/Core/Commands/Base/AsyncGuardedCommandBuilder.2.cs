@@ -26,6 +26,11 @@ namespace FenvaRex.Mobile.Core.Commands.Base
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected abstract Task ExecuteCommandAction(TCommandParameter parameter,
             CancellationToken cancellationToken = default(CancellationToken));
+
+        protected override IMvxAsyncCommand<TCommandParameter> CreateCommand() =>
+            new MvxAsyncCommand<TCommandParameter>(
+                (parameter, cancellationToken) => ExecuteGuarded(() => ExecuteCommandAction(parameter, cancellationToken)),
+                parameter => CanExecuteFunction?.Invoke(parameter) ?? true);
         
 
         [MethodImpl(MethodImplOptions.NoInlining)]

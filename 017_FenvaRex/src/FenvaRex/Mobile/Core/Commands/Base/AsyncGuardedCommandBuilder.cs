@@ -23,6 +23,11 @@ namespace FenvaRex.Mobile.Core.Commands.Base
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected abstract Task ExecuteCommandAction(CancellationToken cancellationToken = default(CancellationToken));
+
+        protected override IMvxAsyncCommand CreateCommand() =>
+            new MvxAsyncCommand(
+                cancellationToken => ExecuteGuarded(() => ExecuteCommandAction(cancellationToken)),
+                () => CanExecuteFunction?.Invoke() ?? true);
         
         
         [MethodImpl(MethodImplOptions.NoInlining)]

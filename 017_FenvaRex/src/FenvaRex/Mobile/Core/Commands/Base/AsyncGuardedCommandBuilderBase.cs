@@ -1,3 +1,4 @@
+using System.Threading.Tasks;
 using System.Runtime.CompilerServices;
 using System.Diagnostics;
 using System.Windows.Input;
@@ -99,6 +100,7 @@ namespace FenvaRex.Mobile.Core.Commands.Base
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected virtual void AssignContextToExceptionHandlers(object context)
         {
+            ExceptionGuard?.AssignContextToValidExceptionHandlers(context);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -144,16 +146,68 @@ namespace FenvaRex.Mobile.Core.Commands.Base
         [MethodImpl(MethodImplOptions.NoInlining)]
         void FenvaRex.Mobile.Core.Common.Interfaces.IInjector<MvvmCross.Plugin.Messenger.IMvxMessenger>.Inject(MvvmCross.Plugin.Messenger.IMvxMessenger service)
         {
+            Messenger = service;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         void FenvaRex.Mobile.Core.Common.Interfaces.IInjector<Utilities.IExceptionGuard>.Inject(Utilities.IExceptionGuard service)
         {
+            ExceptionGuard = service;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         void FenvaRex.Mobile.Core.Common.Interfaces.IInjector<Services.AppInsights.Interfaces.IMethodsInfoService>.Inject(Services.AppInsights.Interfaces.IMethodsInfoService service)
         {
+            MethodsInfoService = service;
+        }
+
+        public TCommand BuildCommand() => CreateCommand();
+
+        public TSelf EnqueueAfterCommandExecuted(Action taskToInvoke)
+        {
+            InvokeAfterCommandExecutedTaskQueue.Enqueue(taskToInvoke);
+            return this as TSelf;
+        }
+
+        public TSelf PersistentEnqueueAfterCommandExecuted(Action taskToInvoke)
+        {
+            _persistentActionsAfterCommandExecuted.Add(taskToInvoke);
+            return this as TSelf;
+        }
+
+        /// <summary>
+        /// Runs the command's work under the exception guard, then the actions queued for after
+        /// the command: the one-off ones once, the persistent ones every time.
+        /// </summary>
+        protected async Task ExecuteGuarded(Func<Task> commandAction)
+        {
+            CommandBeingExecuted = true;
+            NotifyActionStartIfNeeded(ShouldNotifyAboutLongOperation);
+            StartStopwatch();
+            try
+            {
+                if (ExceptionGuard == null)
+                {
+                    await commandAction();
+                }
+                else
+                {
+                    await ExceptionGuard.Guard(this, commandAction);
+                }
+            }
+            finally
+            {
+                StopStopwatch();
+                CommandBeingExecuted = false;
+                NotifyActionEndIfNeeded(ShouldNotifyAboutLongOperation);
+                Finally();
+                while (InvokeAfterCommandExecutedTaskQueue.Count > 0)
+                {
+                    InvokeAfterCommandExecutedTaskQueue.Dequeue()();
+                }
+
+                _persistentActionsAfterCommandExecuted.ForEach(action => action());
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

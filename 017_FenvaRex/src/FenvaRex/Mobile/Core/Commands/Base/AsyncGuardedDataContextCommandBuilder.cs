@@ -15,12 +15,18 @@ namespace FenvaRex.Mobile.Core.Commands.Base
         /// <summary>
         /// Holds its default until attachment, so execution before attaching has no data context.
         /// </summary>
-        protected TDataContext DataContext { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        protected TDataContext DataContext { [MethodImpl(MethodImplOptions.NoInlining)] get; private set; }
         
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnAttachedOnExecutionContext(ExecutionContextInfrastructure.Interfaces.IExecutionContext sender, ExecutionContextInfrastructure.AttachedOnExecutionContextEventArgs e)
         {
+            base.OnAttachedOnExecutionContext(sender, e);
+            if (e.Key == ExecutionContextInfrastructure.ExecutionContextKeys.DataContext)
+            {
+                DataContext = (TDataContext) e.Value;
+                OnDataContextAttached(DataContext);
+            }
         }
 
         /// <summary>
@@ -47,12 +53,18 @@ namespace FenvaRex.Mobile.Core.Commands.Base
         IAsyncGuardedDataContextCommandBuilder<TDataContext, TCommandParameter>
     {
         
-        protected TDataContext DataContext { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        protected TDataContext DataContext { [MethodImpl(MethodImplOptions.NoInlining)] get; private set; }
         
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnAttachedOnExecutionContext(ExecutionContextInfrastructure.Interfaces.IExecutionContext sender, ExecutionContextInfrastructure.AttachedOnExecutionContextEventArgs e)
         {
+            base.OnAttachedOnExecutionContext(sender, e);
+            if (e.Key == ExecutionContextInfrastructure.ExecutionContextKeys.DataContext)
+            {
+                DataContext = (TDataContext) e.Value;
+                OnDataContextAttached(DataContext);
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

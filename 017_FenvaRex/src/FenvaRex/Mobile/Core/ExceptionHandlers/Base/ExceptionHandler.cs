@@ -13,5 +13,10 @@ namespace FenvaRex.Mobile.Core.ExceptionHandlers.Base
         private static Logger AnotarLogger;
 
         public abstract Task Handle(IExceptionHandlingAction<TException> exceptionHandlingAction);
+
+        public virtual Task<bool> CanHandle(Exception exception) => Task.FromResult(exception is TException);
+
+        public Task Handle(IExceptionHandlingAction exceptionHandlingAction) =>
+            exceptionHandlingAction is IExceptionHandlingAction<TException> typedAction ? Handle(typedAction) : Task.CompletedTask;
     }
 }

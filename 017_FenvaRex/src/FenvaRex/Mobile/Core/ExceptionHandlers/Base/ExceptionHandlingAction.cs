@@ -24,10 +24,11 @@ namespace FenvaRex.Mobile.Core.ExceptionHandlers.Base
         }
 
         /// <summary>
-        /// Write-only property, so handlers can set the finish flag but cannot read it here.
+        /// Set by a handler that has fully dealt with the exception, so no later handler runs.
         /// </summary>
         public bool HandlingShouldFinish
         {
+            get => _handlingShouldFinish;
             set => _handlingShouldFinish = value;
         }
 

@@ -1,0 +1,11 @@
+using System.ComponentModel;
+
+namespace FenvaRex.Mobile.Core.PresentationObjects.Abstraction
+{
+    /// <summary>
+    /// An object a view binds to.
+    /// </summary>
+    public interface IBindableBase : INotifyPropertyChanged
+    {
+    }
+}
