@@ -1,4 +1,7 @@
 using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Threading.Tasks;
+using FenvaRex.Mobile.Core.Builders;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Actions.Common.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;
@@ -23,5 +26,11 @@ namespace FenvaRex.Mobile.Core.Actions.Common
         {
             _navigationService = navigationService;
         }
+
+        public InvocationOrigin InvocationOrigin { private get; set; }
+
+        protected override Task Execute(TParameter parameter, CancellationToken cancellationToken = default) =>
+            _navigationService.Navigate<TNavigatingToViewModel, TParameter>(
+                parameter, new BundleBuilder().AddInvocationOrigin(InvocationOrigin).Build(), cancellationToken);
     }
 }

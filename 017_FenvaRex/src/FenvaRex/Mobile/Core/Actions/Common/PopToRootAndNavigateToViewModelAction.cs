@@ -1,4 +1,7 @@
 using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Threading.Tasks;
+using MvvmCross.Presenters;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Actions.Common.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;
@@ -23,6 +26,12 @@ namespace FenvaRex.Mobile.Core.Actions.Common
         public PopToRootAndNavigateToViewModelAction(IMvxNavigationService navigationService)
         {
             _navigationService = navigationService;
+        }
+
+        protected override async Task Execute(TParameter parameter, CancellationToken cancellationToken = default)
+        {
+            await _navigationService.ChangePresentation(new MvxPopToRootPresentationHint(), cancellationToken);
+            await _navigationService.Navigate<TNavigatingToViewModel, TParameter>(parameter, cancellationToken: cancellationToken);
         }
     }
 }

@@ -1,4 +1,6 @@
 using System;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.Core.Actions.Common.Interfaces;
@@ -31,6 +33,13 @@ namespace FenvaRex.Mobile.Core.Commands.Common
 		/// </summary>
 		protected override bool ShouldNotifyAboutLongOperation { [MethodImpl(MethodImplOptions.NoInlining)] get => true; }
 
+		protected override async Task ExecuteCommandAction(CancellationToken cancellationToken = default)
+		{
+			StartStopwatch();
+			await _navigationService.Navigate<TNavigatingToViewModel>(cancellationToken: cancellationToken);
+			StopStopwatch();
+		}
+
 		/// <summary>
 		/// With the Conditional attribute, calls to this method are removed unless
 		/// PERFORMANCE_CHECK is defined, so timing costs nothing in other builds.
@@ -39,12 +48,14 @@ namespace FenvaRex.Mobile.Core.Commands.Common
 		[Conditional("PERFORMANCE_CHECK")]
 		private void StartStopwatch()
 		{
+			_stopwatch = Stopwatch.StartNew();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Conditional("PERFORMANCE_CHECK")]
 		private void StopStopwatch()
 		{
+			_stopwatch?.Stop();
 		}
 	}
 
@@ -64,6 +75,9 @@ namespace FenvaRex.Mobile.Core.Commands.Common
 		}
 
 		protected override bool ShouldNotifyAboutLongOperation { [MethodImpl(MethodImplOptions.NoInlining)] get => true; }
+
+		protected override Task ExecuteCommandAction(TParameter parameter, CancellationToken cancellationToken = default) =>
+			_navigateToViewModelAction.ExecuteGuarded(parameter, cancellationToken);
 
 		/// <summary>
 		/// Forwards the invocation origin to the action before the base handles it, so the action
@@ -107,12 +121,14 @@ namespace FenvaRex.Mobile.Core.Commands.Common
 		[Conditional("PERFORMANCE_CHECK")]
 		private void StartStopwatch()
 		{
+			_stopwatch = Stopwatch.StartNew();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Conditional("PERFORMANCE_CHECK")]
 		private void StopStopwatch()
 		{
+			_stopwatch?.Stop();
 		}
 	}
 }
