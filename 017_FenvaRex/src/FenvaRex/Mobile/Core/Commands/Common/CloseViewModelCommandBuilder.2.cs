@@ -1,3 +1,7 @@
+using System.Threading;
+using System.Threading.Tasks;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
+using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
 using System;
 using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.Core.Commands.Common.Interfaces;
@@ -15,7 +19,23 @@ namespace FenvaRex.Mobile.Core.Commands.Common
 		where TViewModel : IViewModelBase, IMvxViewModelResult<TResult>
 		where TResult : class
 	{
-		private Func<TResult> PayloadProvider { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+		public CloseViewModelCommandBuilder(IExtendedMvxNavigationService navigationService)
+			: base(navigationService)
+		{
+		}
+
+		private Func<TResult> PayloadProvider
+		{
+			[MethodImpl(MethodImplOptions.NoInlining)]
+			get => ExecutionContext.TryRetrieve<Func<TResult>>(ExecutionContextKeys.PayloadProvider, out var payloadProvider)
+				? payloadProvider
+				: null;
+		}
+
+		protected override async Task ExecuteCommandAction(CancellationToken cancellationToken = default)
+		{
+			await NavigationService.Close(DataContext, PayloadProvider?.Invoke(), cancellationToken);
+		}
 
 		/// <summary>
 		/// Closing with a result is not reported as long-running work, unlike the navigation

@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Commands.Dialogs.FullScreenDialog.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Dialogs;
 using FenvaRex.Mobile.Core.PresentationObjects.Dialogs.Interfaces;

@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Commands.Dialogs.FullScreenDialog.Interfaces;
 using System.Threading.Tasks;
 using System.Threading;
 using FenvaRex.Mobile.Core.ViewModels.Dialogs.Interfaces;
