@@ -23,6 +23,7 @@ namespace FenvaRex.Mobile.Core.Services
 
         public IPortfolioItemViewModelBase CurrentItem
         {
+            get => _currentItem;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {

@@ -32,6 +32,7 @@ namespace FenvaRex.Mobile.Core.Models.Dev
 
         public bool IsEnabled
         {
+            get => isEnabled;
             set
             {
                 // Assigning the value already held returns early and leaves the field untouched.

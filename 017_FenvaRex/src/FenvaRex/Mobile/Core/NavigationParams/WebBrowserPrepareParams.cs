@@ -64,6 +64,7 @@ namespace FenvaRex.Mobile.Core.NavigationParams
 
         public string Url
         {
+            get => this._url;
             set { this._url = value; }
         }
 
@@ -71,26 +72,31 @@ namespace FenvaRex.Mobile.Core.NavigationParams
 
         public string Title
         {
+            get => this._title;
             set { this._title = value; }
         }
 
         public Type OpenInViewModelType
         {
+            get => this._openInViewModelType;
             set { this._openInViewModelType = value; }
         }
 
         public Func<Task<bool>> CloseConfirmationFunc
         {
+            get => this._closeConfirmationFunc;
             set { this._closeConfirmationFunc = value; }
         }
 
         public Func<Task<bool>> CustomCloseFunc
         {
+            get => this._customCloseFunc;
             set { this._customCloseFunc = value; }
         }
 
         public IDictionary<string, Action<string>> JavaScriptEventHandlers
         {
+            get => this._javaScriptEventHandlers;
             set { this._javaScriptEventHandlers = value; }
         }
 

@@ -33,36 +33,43 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Dialogs
         /// </summary>
         public string Title
         {
+            get => this._title;
             set { this._title = value; }
         }
 
         public string Subheading
         {
+            get => this._subheading;
             set { this._subheading = value; }
         }
 
         public string Text
         {
+            get => this._text;
             set { this._text = value; }
         }
 
         public string ConfirmButtonText
         {
+            get => this._confirmButtonText;
             set { this._confirmButtonText = value; }
         }
 
         public string CancelButtonText
         {
+            get => this._cancelButtonText;
             set { this._cancelButtonText = value; }
         }
 
         public IGuardedAction ConfirmAction
         {
+            get => this._confirmAction;
             set { this._confirmAction = value; }
         }
 
         public IGuardedAction CancelAction
         {
+            get => this._cancelAction;
             set { this._cancelAction = value; }
         }
 

@@ -33,30 +33,27 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 
         public string Url
         {
+            get => url;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set
-            {
-            }
+            set => SetProperty(ref url, value);
         }
 
         private bool pageLoaded;
 
         public bool PageLoaded
         {
+            get => pageLoaded;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set
-            {
-            }
+            set => SetProperty(ref pageLoaded, value);
         }
 
         private bool showProgressBarBeforeNavigation;
 
         public bool ShowProgressBarBeforeNavigation
         {
+            get => showProgressBarBeforeNavigation;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set
-            {
-            }
+            set => SetProperty(ref showProgressBarBeforeNavigation, value);
         }
 
         /// <summary>

@@ -25,7 +25,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Dialogs
         /// </summary>
         public string Prompt
         {
-            // Write-only; the prompt text is shown through Title.
+            // The prompt text is shown through Title.
+            get => Title;
             set
             {
                 Title = value;
