@@ -86,7 +86,7 @@ namespace FenvaRex.Mobile.Core.Services
         {
             // Runs the synchronous preference set-up on the thread pool so the calling context is
             // not blocked while it works.
-            await Task.Run(() => _setUpUserNotificationPreferencesAction.SetUpUserNotificationPreferences());
+            await Task.Run(() => _setUpUserNotificationPreferencesAction.ExecuteGuarded());
             // ConfigureAwait(false) lets the rest of this method resume on any thread, so nothing
             // after this line may rely on the calling thread.
             await _initializeSystemValuesService.InitializeManaged().ConfigureAwait(false);
@@ -115,7 +115,7 @@ namespace FenvaRex.Mobile.Core.Services
                 _fxCurrencyRatesService.Init();
                 _preferredMarketQuantityService.Init();
                 _userRepository.Init();
-                _clearOutdatedNewsAction.ClearOutdatedNews();
+                _clearOutdatedNewsAction.ExecuteGuarded();
                 _quoteRepository.ClearUpcomingEarningAlertMessages();
                 await _amlMessagesRepository.InitializeRepository();
                 // Gets the same token as the primary pools, so cancelling the login load also
@@ -129,7 +129,7 @@ namespace FenvaRex.Mobile.Core.Services
                 // awaited steps above.
                 _globalLSUpdatesService.RefreshAccountUpdates();
                 _ordersV2GlobalResponseHandler.StartResponseListenering();
-                _preloadPerformanceAnalyticsAction.PreloadPerformances();
+                _preloadPerformanceAnalyticsAction.ExecuteGuarded();
             }, cancellationToken);
         }
 
@@ -139,7 +139,7 @@ namespace FenvaRex.Mobile.Core.Services
         /// </summary>
         public async void ReloadServicesOnLinkedAccountSwitch()
         {
-            await Task.Run(() => _setUpUserNotificationPreferencesAction.SetUpUserNotificationPreferences());
+            await Task.Run(() => _setUpUserNotificationPreferencesAction.ExecuteGuarded());
             await _tasksMonitoringService.StopAllTasks();
             // Not awaited; if this returns a task, the background loads below can start before it
             // finishes.
@@ -161,7 +161,7 @@ namespace FenvaRex.Mobile.Core.Services
                 // Chart settings are initialised here but not in InitializeServices.
                 _chartSettingsService.Init();
                 _userRepository.Init();
-                _clearOutdatedNewsAction.ClearOutdatedNews();
+                _clearOutdatedNewsAction.ExecuteGuarded();
                 _quoteRepository.ClearUpcomingEarningAlertMessages();
                 await _amlMessagesRepository.InitializeRepository();
                 await _tasksMonitoringService.InvokeInitialServices();
@@ -171,7 +171,7 @@ namespace FenvaRex.Mobile.Core.Services
                 // The argument true marks this handling as coming from an account switch, unlike
                 // StartResponseListenering on login.
                 _ordersV2GlobalResponseHandler.HandleResponses(true);
-                _preloadPerformanceAnalyticsAction.PreloadPerformances();
+                _preloadPerformanceAnalyticsAction.ExecuteGuarded();
             });
         }
 
@@ -183,7 +183,7 @@ namespace FenvaRex.Mobile.Core.Services
         {
             _taskFactory.StartNew(async () =>
               {
-                  await _registerPushTokenAction.RegisterToken().ConfigureAwait(false);
+                  await _registerPushTokenAction.ExecuteGuarded().ConfigureAwait(false);
                   await _tasksMonitoringService.RefreshTaskStatus(TaskManagementKeys.SendPushTokenToBackendKey);
               });
         }

@@ -26,5 +26,9 @@ namespace FenvaRex.Mobile.Core.Localization
         }
 
         public string this[string key] => _textProvider.GetText(_namespaceKey, _typeName, key);
+
+        public string GetText(string entryKey) => this[entryKey];
+
+        public string GetText(string entryKey, params object[] args) => string.Format(this[entryKey], args);
     }
 }

@@ -62,7 +62,7 @@ namespace FenvaRex.Mobile.Core.Actions.Base
             async Task notifyAboutLongExecution(bool shouldNotifyAboutLongOperation)
             {
                 if (shouldNotifyAboutLongOperation)
-                    await DialogService.ShowProgressIndicator();
+                    NotifyActionStartIfNeeded(shouldNotifyAboutLongOperation);
 
                 try
                 {
@@ -81,15 +81,15 @@ namespace FenvaRex.Mobile.Core.Actions.Base
                 finally
                 {
                     if (shouldNotifyAboutLongOperation)
-                        await DialogService.HideProgressIndicator();
+                        NotifyActionEndIfNeeded(shouldNotifyAboutLongOperation);
                 }
             }
 
-            await DataContext.Guard(async () =>
+            await ExceptionGuard.Guard(this, async () =>
             {
                 try
                 {
-                    await notifyAboutLongExecution(NotifyAboutLongExecution)
+                    await notifyAboutLongExecution(ShouldNotifyAboutLongOperation)
                         .ConfigureAwait(false);
 
                     // Only runs when PERFORMANCE_CHECK is defined; otherwise _stopwatch stays null

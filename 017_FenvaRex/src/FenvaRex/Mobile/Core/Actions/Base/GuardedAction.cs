@@ -33,16 +33,48 @@ namespace FenvaRex.Mobile.Core.Actions.Base
 		/// </summary>
 		protected virtual bool AllowConcurrentExecutions { [MethodImpl(MethodImplOptions.NoInlining)] get => false; }
 
+		/// <summary>
+		/// Runs Execute under the exception guard, skipping the call while a run is in progress.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public async Task ExecuteGuarded(CancellationToken cancellationToken = default)
+		{
+			if (_isExecuting && !AllowConcurrentExecutions) return;
+
+			_isExecuting = true;
+			StartStopwatch();
+
+			await ExceptionGuard.Guard(this, async () =>
+			{
+				try
+				{
+					NotifyActionStartIfNeeded(ShouldNotifyAboutLongOperation);
+					if (ShouldRunOnBackgroundThread)
+						await Task.Run(() => Execute(cancellationToken), cancellationToken);
+					else
+						await Execute(cancellationToken);
+					StopStopwatch();
+				}
+				finally
+				{
+					NotifyActionEndIfNeeded(ShouldNotifyAboutLongOperation);
+					_isExecuting = false;
+				}
+			}).ConfigureAwait(false);
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Conditional("PERFORMANCE_CHECK")]
 		private void StartStopwatch()
 		{
+			_stopwatch = Stopwatch.StartNew();
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Conditional("PERFORMANCE_CHECK")]
 		private void StopStopwatch()
 		{
+			_stopwatch.Stop();
 		}
 	}
 }

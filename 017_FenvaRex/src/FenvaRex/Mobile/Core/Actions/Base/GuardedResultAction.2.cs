@@ -33,7 +33,7 @@ namespace FenvaRex.Mobile.Core.Actions.Base
             async Task<TResult> notifyAboutLongExecution(bool shouldNotifyAboutLongOperation)
             {
                 if (shouldNotifyAboutLongOperation)
-                    await DialogService.ShowProgressIndicator();
+                    NotifyActionStartIfNeeded(shouldNotifyAboutLongOperation);
 
                 try
                 {
@@ -45,16 +45,16 @@ namespace FenvaRex.Mobile.Core.Actions.Base
                 }
                 finally
                 {
-                    if (shouldNotifyAboutLongOperation) await DialogService.HideProgressIndicator();
+                    if (shouldNotifyAboutLongOperation) NotifyActionEndIfNeeded(shouldNotifyAboutLongOperation);
                 }
             }
 
-            return await DataContext.Guard(async () =>
+            return await ExceptionGuard.Guard(this, async () =>
             {
-                return await notifyAboutLongExecution(NotifyAboutLongExecution)
+                return await notifyAboutLongExecution(ShouldNotifyAboutLongOperation)
                     .ConfigureAwait(false);
 
-            }, HandleException)
+            }, onException: HandleException)
             .ConfigureAwait(false);
         }
     }

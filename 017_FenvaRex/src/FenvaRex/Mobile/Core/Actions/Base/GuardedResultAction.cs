@@ -40,7 +40,7 @@ namespace FenvaRex.Mobile.Core.Actions.Base
             async Task notifyAboutLongExecution(bool shouldNotifyAboutLongOperation)
             {
                 if (shouldNotifyAboutLongOperation)
-                    await DialogService.ShowProgressIndicator();
+                    NotifyActionStartIfNeeded(shouldNotifyAboutLongOperation);
 
                 try
                 {
@@ -59,16 +59,16 @@ namespace FenvaRex.Mobile.Core.Actions.Base
                 finally
                 {
                     if (shouldNotifyAboutLongOperation)
-                        await DialogService.HideProgressIndicator();
+                        NotifyActionEndIfNeeded(shouldNotifyAboutLongOperation);
                 }
             }
 
-            await DataContext.Guard(async () =>
+            await ExceptionGuard.Guard(this, async () =>
             {
-                await notifyAboutLongExecution(NotifyAboutLongExecution)
+                await notifyAboutLongExecution(ShouldNotifyAboutLongOperation)
                     .ConfigureAwait(false);
 
-            }, OnException)
+            }, onException: OnException)
             .ConfigureAwait(false);
 
             return result;

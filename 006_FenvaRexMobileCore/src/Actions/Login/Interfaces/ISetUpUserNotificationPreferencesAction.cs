@@ -1,0 +1,11 @@
+using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
+
+namespace FenvaRex.Mobile.Core.Actions.Login.Interfaces
+{
+    /// <summary>
+    /// Sets up the user's notification preferences after login.
+    /// </summary>
+    public interface ISetUpUserNotificationPreferencesAction : IGuardedAction
+    {
+    }
+}

@@ -1,0 +1,12 @@
+namespace FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces
+{
+    /// <summary>
+    /// Keeps the user's inbox campaigns in step with the marketing SDK.
+    /// </summary>
+    public interface IInboxCampaignsService
+    {
+        void Clear();
+
+        void SyncDataFromLocalytics();
+    }
+}
