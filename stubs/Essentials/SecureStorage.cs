@@ -28,6 +28,17 @@ namespace Xamarin.Essentials
             return Task.CompletedTask;
         }
 
+        public static bool Remove(string key)
+        {
+            lock (Gate)
+            {
+                var values = Load();
+                var removed = values.Remove(key);
+                Save(values);
+                return removed;
+            }
+        }
+
         public static void RemoveAll()
         {
             lock (Gate)

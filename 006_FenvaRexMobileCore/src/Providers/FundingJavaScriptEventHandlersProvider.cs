@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Actions.SideMenuServiceActions.Interfaces;
 using System.Collections.Generic;
 using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
 using SOLRIRO.Shared.Abstractions.Providers;

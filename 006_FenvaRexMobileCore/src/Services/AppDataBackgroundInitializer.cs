@@ -1,3 +1,7 @@
+using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
+using FenvaRex.Mobile.Core.Actions.News.Interfaces;
+using FenvaRex.Mobile.Core.Actions.PushNotifications.Interfaces;
+using FenvaRex.Mobile.Core.Services.Charts.Interfaces;
 using System;
 using System.Threading;
 using System.Threading.Tasks;

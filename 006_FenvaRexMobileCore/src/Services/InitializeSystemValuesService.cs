@@ -1,3 +1,4 @@
+using FenvaRex.Shared.Logger.Extensions;
 using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Domain.Exceptions;

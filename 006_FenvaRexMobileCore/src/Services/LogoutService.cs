@@ -1,3 +1,7 @@
+using FenvaRex.Shared.ExtensionsMethods;
+using FenvaRex.Shared.Logger.Extensions;
+using FenvaRex.Mobile.Core.Services.Charts.Interfaces;
+using SOLRIRO.Watchlists.Application.Services;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;

@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Actions.SideMenuServiceActions.Interfaces;
 using System;
 using System.Collections.Concurrent;
 using System.Runtime.CompilerServices;

@@ -1,3 +1,4 @@
+using FenvaRex.Shared.Logger.Extensions;
 using System;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Extensions;

@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
 using SOLRIRO.FenvaRex.Endpoints.Messages;
 using SOLRIRO.FenvaRex.Endpoints.Messages.DTO;
 using SOLRIRO.FenvaRex.Endpoints.Messages.DTO.Response;

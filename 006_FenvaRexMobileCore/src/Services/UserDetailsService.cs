@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
 using System;
 using System.Threading;
 using System.Threading.Tasks;

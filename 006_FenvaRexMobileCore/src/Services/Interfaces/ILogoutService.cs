@@ -9,6 +9,6 @@ namespace FenvaRex.Mobile.Core.Services.Interfaces
     public interface ILogoutService
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        Task ClearAll(bool useMinimumScreenTimeDelay = true);
+        Task Logout(bool useMinimumScreenTimeDelay = true);
     }
 }
