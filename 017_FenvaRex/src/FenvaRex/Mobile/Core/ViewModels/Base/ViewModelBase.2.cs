@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Actions.App.Interfaces;
 using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.Core.Dev;
 using FenvaRex.Mobile.Core.Localization.Interfaces;

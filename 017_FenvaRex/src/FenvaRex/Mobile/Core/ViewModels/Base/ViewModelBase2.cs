@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Actions.App.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

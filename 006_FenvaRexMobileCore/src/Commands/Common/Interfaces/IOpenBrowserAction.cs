@@ -1,6 +1,6 @@
 using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
 
-namespace FenvaRex.Mobile.Core.Actions.Common.Interfaces
+namespace FenvaRex.Mobile.Core.Commands.Common.Interfaces
 {
     /// <summary>
     /// Opens a URL in the browser.
