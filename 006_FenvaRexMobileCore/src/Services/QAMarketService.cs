@@ -1,3 +1,4 @@
+using FenvaRex.Domain.Adapter.Service.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using System.Threading.Tasks;
 using MvvmCross.Plugin.Messenger;
