@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Enums.Biometric;
 using System;
 using System.Threading;
 using System.Threading.Tasks;

@@ -1,3 +1,4 @@
+using FenvaRex.Shared.NetStandardLibs.Miscellaneous.Extensions;
 using FenvaRex.Shared.Logger.Extensions;
 using System;
 using FenvaRex.Mobile.Core.Enums;

@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Enums.PushNotifications;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;

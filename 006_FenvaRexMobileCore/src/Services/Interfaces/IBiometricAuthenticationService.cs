@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Enums.Biometric;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 

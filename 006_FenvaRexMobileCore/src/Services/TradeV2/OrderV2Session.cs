@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Enums.TradeV2;
 using System;
 
 namespace FenvaRex.Mobile.Core.Services.TradeV2

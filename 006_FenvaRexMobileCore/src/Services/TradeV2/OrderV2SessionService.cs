@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Enums.TradeV2;
 using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
 using System;
 using System.Collections.Concurrent;

@@ -1,3 +1,5 @@
+using FenvaRex.Mobile.Core.Enums.Navigation;
+using FenvaRex.Mobile.Core.Enums.TradeV2;
 using Anotar.NLog;
 using FenvaRex.Domain.ChangesNotifications;
 using FenvaRex.Domain.Services.Interfaces;

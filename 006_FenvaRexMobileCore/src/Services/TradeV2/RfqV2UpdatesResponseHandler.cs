@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Enums.TradeV2;
 using Anotar.NLog;
 using FenvaRex.Domain.ChangesNotifications;
 using FenvaRex.Domain.Models.Enums;

@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Enums.TradeV2;
 using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Domain.Models.Interfaces.OrderRequestsV2;

@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Enums.TradeV2;
 using System;
 using System.Threading;
 using System.Threading.Tasks;

@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Enums.TradeV2;
 using FenvaRex.Domain.ChangesNotifications;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;

@@ -1,0 +1,10 @@
+namespace FenvaRex.Mobile.Core.Enums.Navigation
+{
+    /// <summary>
+    /// The tab of the orders screen.
+    /// </summary>
+    public enum OrderTabType
+    {
+        ActiveOrders
+    }
+}
