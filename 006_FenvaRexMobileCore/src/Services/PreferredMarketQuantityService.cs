@@ -6,10 +6,7 @@ using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 
 using SOLRIRO.FenvaRex.Common;
-using LogLevel = FenvaRex.Mobile.Core.Common.LogLevel;
 using NLog;
-using ILogger = FenvaRex.Domain.Loggers.Interfaces.ILogger;
-using LoggingHelper = FenvaRex.Mobile.Core.Utility.LoggingHelper;
 
 namespace FenvaRex.Mobile.Core.Services
 {

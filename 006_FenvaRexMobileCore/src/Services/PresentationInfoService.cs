@@ -9,10 +9,7 @@ using FenvaRex.Mobile.Core.Services.Interfaces;
 using MvvmCross.Presenters;
 
 using SOLRIRO.FenvaRex.Common;
-using LogLevel = FenvaRex.Mobile.Core.Common.LogLevel;
 using NLog;
-using ILogger = FenvaRex.Domain.Loggers.Interfaces.ILogger;
-using LoggingHelper = FenvaRex.Mobile.Core.Utility.LoggingHelper;
 
 namespace FenvaRex.Mobile.Core.Services
 {

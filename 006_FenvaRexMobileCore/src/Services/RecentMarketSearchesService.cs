@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using SOLRIRO.FenvaRex.Common;
-using LogLevel = FenvaRex.Mobile.Core.Common.LogLevel;
 
 namespace FenvaRex.Mobile.Core.Services
 {

@@ -2,12 +2,9 @@ using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Mobile.Core.Helpers;
 using SOLRIRO.FenvaRex.Common;
-using LogLevel = FenvaRex.Mobile.Core.Common.LogLevel;
 using Humanizer;
 
 using Xamarin.Essentials;
-using ILogger = FenvaRex.Domain.Loggers.Interfaces.ILogger;
-using LoggingHelper = FenvaRex.Mobile.Core.Utility.LoggingHelper;
 using NLog;
 
 namespace FenvaRex.Mobile.Core.Services

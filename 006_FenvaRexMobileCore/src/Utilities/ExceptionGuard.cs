@@ -19,9 +19,6 @@ using FenvaRex.Mobile.Libs.Miscellaneous.Extensions;
 using Microsoft.AppCenter.Crashes;
 using MvvmCross;
 using Xamarin.Essentials;
-using ExceptionHandlingHardcodedValues = FenvaRex.Mobile.Domain.Exceptions.HardcodedValues.ExceptionHandling;
-using LockHardcodedValues = FenvaRex.Mobile.Core.HardcodedValues.Lockouts;
-using LoggingFrameworkHardcodedValues = FenvaRex.Mobile.LogginFramework.HardcodedValues.LoggingFramework;
 
 namespace FenvaRex.Mobile.Core.Utilities
 {
