@@ -1,4 +1,6 @@
+using FenvaRex.Mobile.Core.Actions.Logout.Interfaces;
 using System;
+using FenvaRex.Mobile.Core.Enums;
 using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using SOLRIRO.FenvaRex.Common;
@@ -20,6 +22,8 @@ namespace FenvaRex.Mobile.Core.Services
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ActivityWatcherLogoutService(IActivityWatcher activityWatcher, ILogOutAction logOut)
         {
+            _logOut = logOut;
+            activityWatcher.InactiveTimeElapsed += ActivityWatcherOnInactiveTimeElapsed;
         }
 
         /// <summary>
@@ -30,6 +34,18 @@ namespace FenvaRex.Mobile.Core.Services
         private async void ActivityWatcherOnInactiveTimeElapsed(object sender,
                                                                 TimeSpan e)
         {
+            if (_alreadyLoggingOut)
+                return;
+
+            _alreadyLoggingOut = true;
+            try
+            {
+                await _logOut.ExecuteGuarded(LogOutMode.Inactivity);
+            }
+            finally
+            {
+                _alreadyLoggingOut = false;
+            }
         }
     }
 }
