@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Pools.Interfaces;

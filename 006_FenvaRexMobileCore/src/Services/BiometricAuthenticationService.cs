@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
 using FenvaRex.Mobile.Core.Enums.Biometric;
 using System;
 using System.Threading;

@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Services.Translations.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Services.Translations
 {

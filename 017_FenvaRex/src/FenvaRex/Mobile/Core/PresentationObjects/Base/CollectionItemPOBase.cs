@@ -36,6 +36,8 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Base
             set { this._selected = value; }
         }
 
+        public bool IsOpenedWithIntention { get; set; }
+
         #endregion
     }
 }

@@ -1,0 +1,9 @@
+namespace FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces
+{
+    /// <summary>
+    /// Measures how long the app's key operations take.
+    /// </summary>
+    public interface IPerformanceKPIService
+    {
+    }
+}
