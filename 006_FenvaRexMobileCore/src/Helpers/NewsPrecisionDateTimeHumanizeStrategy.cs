@@ -1,4 +1,4 @@
-using Humanizer.DateTimeHumanizeStrategy;
+using Humanizer;
 
 namespace FenvaRex.Mobile.Core.Helpers;
 
