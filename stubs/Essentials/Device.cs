@@ -23,6 +23,15 @@ namespace Xamarin.Essentials
     }
 
     /// <summary>This machine is taken to have internet access; a host may change it and raise the event.</summary>
+    public enum ConnectionProfile
+    {
+        Unknown,
+        Bluetooth,
+        Cellular,
+        Ethernet,
+        WiFi
+    }
+
     public static class Connectivity
     {
         private static NetworkAccess _current = NetworkAccess.Internet;

@@ -16,7 +16,7 @@ namespace FenvaRex.Mobile.Core.Config.NLog
     public class DebugLogsRule : LoggingRule
     {
         private const string DraleliaLoggerPartialName = @"Dralelia";
-        private const string DiagnosticsClientHandlerLoggerPartialName = nameof(DiagnosticsClientHandler);
+        private const string DiagnosticsClientHandlerLoggerPartialName = "DiagnosticsClientHandler";
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetRules()

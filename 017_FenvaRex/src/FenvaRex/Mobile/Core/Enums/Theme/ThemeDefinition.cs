@@ -3,7 +3,7 @@ namespace FenvaRex.Mobile.Core.Enums.Theme
     /// <summary>
     /// Theme definition keyed by the Core.Theme type.
     /// </summary>
-    public class ThemeDefinition : ThemeDefinitionBase<Core.Theme>
+    public class ThemeDefinition : ThemeDefinitionBase<Theme>
     {
     }
 }

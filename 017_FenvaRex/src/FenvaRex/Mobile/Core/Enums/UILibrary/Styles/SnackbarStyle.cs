@@ -7,5 +7,7 @@ public enum SnackbarStyle
 {
     Normal,
     LongText,
-    MessagesV2Text
+    MessagesV2Text,
+    Error,
+    Informational
 }
