@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System;
 using System.Net.Http;
 using System.Net.Http.Headers;
@@ -17,6 +18,17 @@ namespace FenvaRex.Mobile.Core.Services
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public abstract Task<TimeSpan> Ping(Uri uri, int timeout = 10000);
+
+        /// <summary>
+        /// The time an HTTP GET of the address takes to answer.
+        /// </summary>
+        public async Task<TimeSpan> PingUsingHttpClient(Uri uri, int timeout = 10000)
+        {
+            using var httpClient = new HttpClient { Timeout = TimeSpan.FromMilliseconds(timeout) };
+            var stopwatch = Stopwatch.StartNew();
+            using var response = await httpClient.GetAsync(uri);
+            return stopwatch.Elapsed;
+        }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected PingService()

@@ -21,5 +21,17 @@ namespace FenvaRex.Mobile.Core.Models.Common
         }
 
         public TaskCompletionSource<T> TaskCompletionSource { get; }
+
+        public async Task PerformAndSetResult()
+        {
+            try
+            {
+                TaskCompletionSource.SetResult(await _action());
+            }
+            catch (Exception exception)
+            {
+                TaskCompletionSource.SetException(exception);
+            }
+        }
     }
 }

@@ -20,6 +20,21 @@ namespace SOLRIRO.Shared.Infrastructure.Storage
         }
 
         /// <summary>
+        /// The GUID kept for this install; the first call creates and stores it.
+        /// </summary>
+        public async Task<string> GetUserGuid()
+        {
+            var userGuid = await _secureStorage.GetPlainValueAsync(Keys.UserGuid);
+            if (string.IsNullOrEmpty(userGuid))
+            {
+                userGuid = System.Guid.NewGuid().ToString();
+                await _secureStorage.AddOrUpdateValueAsync(Keys.UserGuid, userGuid);
+            }
+
+            return userGuid;
+        }
+
+        /// <summary>
         /// Changing this constant orphans any GUID already stored under the old name.
         /// </summary>
         private static class Keys

@@ -60,5 +60,10 @@ namespace FenvaRex.Mobile.Core.Services.Device
         public string VersionString => DeviceInfo.VersionString;
 
         public Version OSVersion => DeviceInfo.Version;
+
+        /// <summary>
+        /// The device is known by the GUID stored for this install.
+        /// </summary>
+        public Task<string> GetDeviceId() => _userGuidStorage.GetUserGuid();
     }
 }

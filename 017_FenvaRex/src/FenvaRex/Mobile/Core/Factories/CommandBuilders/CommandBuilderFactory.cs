@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Factories.CommandBuilders.Interfaces;
@@ -24,5 +25,7 @@ namespace FenvaRex.Mobile.Core.Factories.CommandBuilders
 		{
 			_resolver = resolver;
 		}
+
+		public T Get<T>() where T : ICommandBuilder => _resolver.Resolve<T>();
 	}
 }
