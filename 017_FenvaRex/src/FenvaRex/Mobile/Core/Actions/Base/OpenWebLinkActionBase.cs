@@ -56,5 +56,10 @@ namespace FenvaRex.Mobile.Core.Actions.Base
         }
         
         public virtual bool OpenInSecureBrowser => false;
+
+        /// <summary>
+        /// A link can be opened only when there is one to open.
+        /// </summary>
+        public virtual bool CanExecute() => GetWebLink()?.URL != null;
     }
 }

@@ -8,5 +8,9 @@ namespace FenvaRex.Mobile.Core.StateManagers.Base
         /// Derived managers map a state and an extra parameter to a value.
         /// </summary>
         public abstract TValue GetValue(TState state, object parameter);
+
+        TValue IStateManager<TValue>.GetValue(object obj, object parameter) => GetValue((TState) obj, parameter);
+
+        object IStateManager.GetValue(object obj, object parameter) => GetValue((TState) obj, parameter);
     }
 }
