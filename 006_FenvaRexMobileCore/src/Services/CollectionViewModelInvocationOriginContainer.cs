@@ -67,5 +67,11 @@ namespace FenvaRex.Mobile.Core.Services
                 _container.Remove(requestViewModelType);
             }
         }
+
+        public InvocationOrigin TryGet(Type type, InvocationOrigin defaultValue = InvocationOrigin.Unknown) =>
+            _container.TryGetValue(type, out var invocationOrigin) ? invocationOrigin : defaultValue;
+
+        private void AddOrUpdate(Type viewModelType, InvocationOrigin invocationOrigin) =>
+            _container[viewModelType] = invocationOrigin;
     }
 }

@@ -1,3 +1,7 @@
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using MvvmCross.Presenters;
+using MvvmCross.ViewModels;
 using System;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using MvvmCross.Base;
@@ -38,6 +42,48 @@ namespace FenvaRex.Mobile.Core.Decorators.ViewDispatcherDecorators
         /// </summary>
         private Type[] CollectionViewModelsThatAreNotCollectionViewModels =>
             new[] {typeof(ICollectionFloatingTradeNavigateBackDecoratorableViewModel)};
+
+        /// <summary>
+        /// Shows the screen and records it in the navigation history with the origin its
+        /// presentation bundle carries.
+        /// </summary>
+        public async Task<bool> ShowViewModel(MvxViewModelRequest request)
+        {
+            var shown = await _decorated.ShowViewModel(request);
+            if (shown)
+            {
+                var invocationOrigin = InvocationOrigin.Unknown;
+                if (request.PresentationValues != null
+                    && request.PresentationValues.TryGetValue(ExecutionContextKeys.InvocationOrigin, out var value))
+                {
+                    Enum.TryParse(value, out invocationOrigin);
+                }
+
+                _historyService.OnNavigated(request.ViewModelType, invocationOrigin);
+            }
+
+            return shown;
+        }
+
+        public async Task<bool> ChangePresentation(MvxPresentationHint hint)
+        {
+            var changed = await _decorated.ChangePresentation(hint);
+            if (changed && hint is MvxPopToRootPresentationHint)
+            {
+                _historyService.OnPopToRoot();
+            }
+
+            return changed;
+        }
+
+        public bool RequestMainThreadAction(Action action, bool maskExceptions = true) =>
+            _decorated.RequestMainThreadAction(action, maskExceptions);
+
+        public Task ExecuteOnMainThreadAsync(Action action, bool maskExceptions = true) =>
+            _decorated.ExecuteOnMainThreadAsync(action, maskExceptions);
+
+        public Task ExecuteOnMainThreadAsync(Func<Task> action, bool maskExceptions = true) =>
+            _decorated.ExecuteOnMainThreadAsync(action, maskExceptions);
 
 #region IMvxMainThreadDispatcher
 

@@ -1,3 +1,4 @@
+using MvvmCross.Navigation.EventArguments;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using MvvmCross.ViewModels;
 
@@ -32,5 +33,20 @@ namespace FenvaRex.Mobile.Core.Decorators.ViewModelLoaderDecorators
         /// </summary>
         private readonly IMvxViewModelLoader _decorated;
         private readonly ICollectionViewModelInvocationOriginContainer _invocationOriginContainer;
+
+        /// <summary>
+        /// Remembers where a collection screen was opened from before the view model is loaded.
+        /// </summary>
+        public IMvxViewModel LoadViewModel(MvxViewModelRequest request, IMvxBundle savedState, IMvxNavigateEventArgs navigationArgs = null)
+        {
+            _invocationOriginContainer.SaveIfNeeded(request);
+            return _decorated.LoadViewModel(request, savedState, navigationArgs);
+        }
+
+        public IMvxViewModel LoadViewModel<TParameter>(MvxViewModelRequest request, TParameter param, IMvxBundle savedState, IMvxNavigateEventArgs navigationArgs = null)
+        {
+            _invocationOriginContainer.SaveIfNeeded(request);
+            return _decorated.LoadViewModel(request, param, savedState, navigationArgs);
+        }
     }
 }
