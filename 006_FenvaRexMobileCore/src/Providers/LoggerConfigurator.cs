@@ -1,3 +1,4 @@
+using SOLRIRO.Shared.Abstractions.Services;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,3 +1,4 @@
+using SOLRIRO.Shared.Abstractions.Services;
 using System;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;

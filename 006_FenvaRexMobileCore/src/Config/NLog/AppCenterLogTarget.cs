@@ -1,3 +1,4 @@
+using SOLRIRO.Shared.Abstractions.Services;
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;

@@ -1,3 +1,4 @@
+using SOLRIRO.Shared.Abstractions.Services;
 using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.BackdoorsLog;
 using FenvaRex.Mobile.Core.Config.NLog.Abstractions;

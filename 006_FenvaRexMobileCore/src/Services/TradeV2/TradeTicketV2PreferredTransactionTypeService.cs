@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Utilities.Extensions;
 using FenvaRex.Mobile.Core.Enums.TradeV2;
 using FenvaRex.Domain.Models.Enums;
 using FenvaRex.Domain.Repositories.Interfaces;
