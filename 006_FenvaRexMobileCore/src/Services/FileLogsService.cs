@@ -141,6 +141,7 @@ namespace FenvaRex.Mobile.Core.Services
                     // Pruning happens only when a new file has just been created, keeping at most
                     // MaxNumberOfLogFiles files.
                     RemoveOldestFileIfNeeded();
+                    _numberOfFiles++;
                 }
 
                 // Cannot add logs if they came from previous session
