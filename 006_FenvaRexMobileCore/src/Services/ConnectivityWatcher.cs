@@ -74,6 +74,15 @@ namespace FenvaRex.Mobile.Core.Services
             Connectivity.ConnectivityChanged -= OnConnectivityChanged;
         }
 
+        /// <summary>
+        /// Tells the listeners the current network access again.
+        /// </summary>
+        public virtual Task RefreshNetworkState()
+        {
+            NotifyAboutConnectionChanged(CurrentNetworkAccess);
+            return Task.CompletedTask;
+        }
+
         protected void NotifyAboutConnectionChanged(NetworkAccess networkAccess)
         {
             // Copies the delegate to a local first, so a handler removed on another thread between

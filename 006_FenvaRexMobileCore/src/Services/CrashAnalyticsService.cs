@@ -57,6 +57,12 @@ namespace FenvaRex.Mobile.Core.Services
         /// The handlers must be attached before AppCenter.Start so that reports sent during startup
         /// still trigger the log cleanup and failure logging.
         /// </summary>
+        public Task Start()
+        {
+            Register();
+            return Task.CompletedTask;
+        }
+
         private void Register()
         {
             // App Center expects a synchronous answer, so the async check is run on the thread
