@@ -28,6 +28,9 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2
            _activeSessions[sessionId] = sessionType;
         }
 
+        public OrderV2SessionType? GetActiveSessionType(Guid? sessionId) =>
+            _activeSessions.TryGetValue(sessionId, out var sessionType) ? sessionType : null;
+
         public void EndSession(Guid? sessionId)
         {
             // Ending an unknown session does nothing.
