@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Config.Interfaces;
 using System.Collections.Generic;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Factories.Interfaces;

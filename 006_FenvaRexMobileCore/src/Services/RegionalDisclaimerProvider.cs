@@ -1,3 +1,5 @@
+using FenvaRex.Mobile.Core.Config.WelcomeScreenConfig;
+using FenvaRex.Mobile.Core.Constants;
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Mobile.Core.Helpers;
@@ -22,6 +24,20 @@ namespace FenvaRex.Mobile.Core.Services
         public RegionalDisclaimerProvider(IFileHelper fileHelper)
         {
             _fileHelper = fileHelper;
+        }
+
+        /// <summary>
+        /// The region's disclaimer in the language, else in the default language; null when the
+        /// region has none.
+        /// </summary>
+        public string GetRegionalDisclaimer(string innerRegion, string innerLanguage)
+        {
+            var disclaimers = _fileHelper.DeserializeJsonFile<List<RegionalDisclaimers>>(
+                ConfigResourcesNames.RegionalDisclaimers, ConfigResourcesNames.CorePrefix);
+
+            return (disclaimers.FirstOrDefault(x => x.Region == innerRegion && x.Language == innerLanguage)
+                    ?? disclaimers.FirstOrDefault(x => x.Region == innerRegion && x.Language == DefaultLanguage))
+                ?.Disclaimer;
         }
     }
 }

@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Constants;
 using Anotar.NLog;
 using FenvaRex.Mobile.Core.Config.BrandRegionalSlides;
 using FenvaRex.Mobile.Core.Helpers;
@@ -45,6 +46,22 @@ namespace FenvaRex.Mobile.Core.Services
         public RegionalSlidesProvider(IFileHelper fileHelper)
         {
             _fileHelper = fileHelper;
+        }
+
+        /// <summary>
+        /// The slides for the region in the language; the region's default-language slides, then
+        /// the default region's, when there are none.
+        /// </summary>
+        public List<RegionalSlide> GetRegionalSlides(string innerRegion, string innerLanguage = "en")
+        {
+            var regionalSlides = _fileHelper.DeserializeJsonFile<List<BrandRegionalSlide>>(
+                ConfigResourcesNames.BrandRegionalSlides, ConfigResourcesNames.CorePrefix);
+
+            return (regionalSlides.FirstOrDefault(x => x.Region == innerRegion && x.Language == innerLanguage)
+                    ?? regionalSlides.FirstOrDefault(x => x.Region == innerRegion && x.Language == DefaultLanguage)
+                    ?? regionalSlides.FirstOrDefault(x => x.Region == DefaultRegion && x.Language == innerLanguage)
+                    ?? regionalSlides.FirstOrDefault(x => x.Region == DefaultRegion && x.Language == DefaultLanguage))
+                ?.Slides ?? new List<RegionalSlide>();
         }
     }
 

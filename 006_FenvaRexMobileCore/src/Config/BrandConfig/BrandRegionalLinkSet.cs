@@ -1,10 +1,11 @@
+using FenvaRex.Mobile.Core.Config.Interfaces;
 using System.Runtime.CompilerServices;
 
 namespace FenvaRex.Mobile.Core.Config.BrandConfig
 {
     /// <summary>
     /// Brand links for one country and region. Each string holds the link for one account type or
-    /// platform; setters are write-only for deserialization.
+    /// platform; filled by deserialization.
     /// </summary>
     public class BrandRegionalLinkSet : IBrandRegionalLinkSet
     {
@@ -24,34 +25,30 @@ namespace FenvaRex.Mobile.Core.Config.BrandConfig
 
         public string Country
         {
+            get => _country;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set
-            {
-            }
+            set => _country = value;
         }
 
         public string Region
         {
+            get => _region;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set
-            {
-            }
+            set => _region = value;
         }
 
         public string RegionISO
         {
+            get => _regionISO;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set
-            {
-            }
+            set => _regionISO = value;
         }
 
         public string LanguageISO
         {
+            get => _languageISO;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set
-            {
-            }
+            set => _languageISO = value;
         }
 
         /// <summary>
@@ -59,74 +56,65 @@ namespace FenvaRex.Mobile.Core.Config.BrandConfig
         /// </summary>
         public bool IsDefaultForCountry
         {
+            get => _isDefaultForCountry;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set
-            {
-            }
+            set => _isDefaultForCountry = value;
         }
 
         public string Demo
         {
+            get => _demo;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set
-            {
-            }
+            set => _demo = value;
         }
 
         public string Standard
         {
+            get => _standard;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set
-            {
-            }
+            set => _standard = value;
         }
 
         public string Commission
         {
+            get => _commission;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set
-            {
-            }
+            set => _commission = value;
         }
 
         public string DMA
         {
+            get => _dma;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set
-            {
-            }
+            set => _dma = value;
         }
 
         public string DemoMT4
         {
+            get => _demoMT4;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set
-            {
-            }
+            set => _demoMT4 = value;
         }
 
         public string DemoMT5
         {
+            get => _demoMT5;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set
-            {
-            }
+            set => _demoMT5 = value;
         }
 
         public string MT4
         {
+            get => _mt4;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set
-            {
-            }
+            set => _mt4 = value;
         }
 
         public string MT5
         {
+            get => _mt5;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set
-            {
-            }
+            set => _mt5 = value;
         }
     }
 }

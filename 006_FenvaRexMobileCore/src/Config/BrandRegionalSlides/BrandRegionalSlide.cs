@@ -14,18 +14,16 @@ namespace FenvaRex.Mobile.Core.Config.BrandRegionalSlides
 
         public string Region
         {
+            get => _region;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set
-            {
-            }
+            set => _region = value;
         }
 
         public string Language
         {
+            get => _language;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set
-            {
-            }
+            set => _language = value;
         }
 
         /// <summary>
@@ -33,10 +31,9 @@ namespace FenvaRex.Mobile.Core.Config.BrandRegionalSlides
         /// </summary>
         public List<RegionalSlide> Slides
         {
+            get => _slides;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set
-            {
-            }
+            set => _slides = value;
         }
     }
 }

@@ -18,18 +18,16 @@ namespace FenvaRex.Mobile.Core.Config.BrandRegionalSlides
 
         public string Title
         {
+            get => _title;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set
-            {
-            }
+            set => _title = value;
         }
 
         public string BackgroundImage
         {
+            get => _backgroundImage;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set
-            {
-            }
+            set => _backgroundImage = value;
         }
 
         /// <summary>
@@ -38,10 +36,9 @@ namespace FenvaRex.Mobile.Core.Config.BrandRegionalSlides
         [JsonConverter(typeof(StringEnumConverter))]
         public SlidingDirection SlidingDirection
         {
+            get => _slidingDirection;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set
-            {
-            }
+            set => _slidingDirection = value;
         }
 
         /// <summary>
@@ -49,10 +46,9 @@ namespace FenvaRex.Mobile.Core.Config.BrandRegionalSlides
         /// </summary>
         public List<string> SupportingTexts
         {
+            get => _supportingTexts;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set
-            {
-            }
+            set => _supportingTexts = value;
         }
     }
 }

@@ -3,8 +3,7 @@ using System.Runtime.CompilerServices;
 namespace FenvaRex.Mobile.Core.Config.WelcomeScreenConfig
 {
     /// <summary>
-    /// One disclaimer text keyed by region and language; the properties are write-only and suit
-    /// deserialization.
+    /// One disclaimer text keyed by region and language; the properties suit deserialization.
     /// </summary>
     public class RegionalDisclaimers
     {
@@ -14,26 +13,23 @@ namespace FenvaRex.Mobile.Core.Config.WelcomeScreenConfig
 
         public string Region
         {
+            get => _region;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set
-            {
-            }
+            set => _region = value;
         }
 
         public string Language
         {
+            get => _language;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set
-            {
-            }
+            set => _language = value;
         }
 
         public string Disclaimer
         {
+            get => _disclaimer;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set
-            {
-            }
+            set => _disclaimer = value;
         }
     }
 }
