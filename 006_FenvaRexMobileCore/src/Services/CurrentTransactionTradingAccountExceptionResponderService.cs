@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Property.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using SOLRIRO.FenvaRex.Common;
 
@@ -20,6 +21,8 @@ namespace FenvaRex.Mobile.Core.Services
         /// <summary>
         /// Clears whatever responder is current, whoever added it.
         /// </summary>
+        public ITransactionFailureProperties GetLastResponder() => _transactionFailureProperties;
+
         public void RemoveLastResponder()
         {
             _transactionFailureProperties = null;

@@ -24,7 +24,7 @@ namespace FenvaRex.Mobile.Core.Services
     /// One shared instance serves the whole app, so contract changes recorded here are seen by
     /// every consumer.
     /// </summary>
-    [SingleInstanceIoCRegistration(registerViewModel: false)]
+    [SingleInstanceIoCRegistration(false)]
     public class NIGOService : INIGOService
     {
         /// <summary>

@@ -10,7 +10,7 @@ using NLog;
 
 namespace FenvaRex.Mobile.Core.Services
 {
-    [SingleInstanceIoCRegistration(registerViewModel: false)]
+    [SingleInstanceIoCRegistration(false)]
     public class PreferredMarketQuantityService : IPreferredMarketQuantityService
     {
         /// <summary>

@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Property.Interfaces;
 using System.Runtime.CompilerServices;
 
 namespace FenvaRex.Mobile.Core.Services.Interfaces
