@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Messenger.Messages.Trade.Base;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Enums;

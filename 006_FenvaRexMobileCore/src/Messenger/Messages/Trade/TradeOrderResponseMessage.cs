@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Messenger.Messages.Trade.Base;
 using MvvmCross.Plugin.Messenger;
 
 namespace FenvaRex.Mobile.Core.Messenger.Messages.Trade
@@ -11,6 +12,10 @@ namespace FenvaRex.Mobile.Core.Messenger.Messages.Trade
 		/// Public setter with a private getter. Outside code can write the flag but cannot read it
 		/// back through this property.
 		/// </summary>
+		public TradeOrderResponseMessage(object sender) : base(sender)
+		{
+		}
+
 		public bool IsApproved { set; private get; }
 	}
 }
