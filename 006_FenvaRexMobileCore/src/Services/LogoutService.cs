@@ -198,7 +198,7 @@ namespace FenvaRex.Mobile.Core.Services
             {
                 _observersCleaner.ClearObservers();
                 
-                _tryAgainService.Clear();
+                _tryAgainService.CancelAll();
 
                 _preferredMarketQuantityService.Clear();
                 _locator.ClearRegisteredViewModels();
