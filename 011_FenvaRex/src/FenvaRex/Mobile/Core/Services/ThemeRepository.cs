@@ -1,3 +1,5 @@
+using FenvaRex.Mobile.Core.Config;
+using FenvaRex.Mobile.Core.Resources.Themes;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -69,7 +71,7 @@ namespace FenvaRex.Mobile.Core.Services
 
                 UpDownThemeChanged?.Invoke(null, value);
 
-                DefinitionForCurrentUpDownTheme =  UpDownThemeDefinitions.First(x => x.UpDownTheme == _currentUpDownTheme);
+                DefinitionForCurrentUpDownTheme =  UpDownThemeDefinitions.First(x => x.Type == _currentUpDownTheme);
             }
         }
 
@@ -96,7 +98,7 @@ namespace FenvaRex.Mobile.Core.Services
                 ThemeChanged?.Invoke(null, value);
 
                 DefinitionForCurrentTheme =
-                    ThemeDefinitions.First(x => x.Theme == _currentTheme);
+                    ThemeDefinitions.First(x => x.Type == _currentTheme);
             }
         }
 
@@ -119,6 +121,20 @@ namespace FenvaRex.Mobile.Core.Services
         public void SetDefaultUpDownTheme()
             => CurrentUpDownTheme = UpDownTheme.UnderlinedWithUpDownHorisontalArrows2;
 
+        public IReadOnlyList<Theme> GetEnabledThemes() =>
+            ThemeDefinitions.Where(x => x.Enabled).Select(x => x.Type).ToList();
+
+        public IReadOnlyList<UpDownTheme> GetEnabledUpDownThemes() =>
+            UpDownThemeDefinitions.Where(x => x.Enabled).Select(x => x.Type).ToList();
+
+        public Color GetUpColorForTheme(UpDownTheme theme) =>
+            UpDownThemeDefinitions.First(x => x.Type == theme).Colors[UpDownColors.UpColor];
+
+        public Color GetDownColorForTheme(UpDownTheme theme) =>
+            UpDownThemeDefinitions.First(x => x.Type == theme).Colors[UpDownColors.DownColor];
+
+        public Task ReloadThemes() => InitializeAsync();
+
         public async Task InitializeAsync()
         {
             ThemeDefinitions = await _themeResourcesProvider
@@ -129,7 +145,7 @@ namespace FenvaRex.Mobile.Core.Services
 
         private Color GetColorForKey(string key)
         {
-            return _themeStorage.Colors[key].ToDrawingColor();
+            return DefinitionForCurrentTheme.Colors[key];
         }
 
         private Theme GetDefaultTheme()
@@ -147,7 +163,7 @@ namespace FenvaRex.Mobile.Core.Services
             }
 
 #endif
-            return _themeStorage.Theme;
+            return _themeStorage.Theme ?? Enum.Parse<Theme>(_configService[ConfigKeys.Keys.DefaultTheme]);
         }
     }
 }

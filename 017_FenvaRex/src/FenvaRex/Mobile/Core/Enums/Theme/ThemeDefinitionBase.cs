@@ -17,16 +17,19 @@ namespace FenvaRex.Mobile.Core.Enums.Theme
 
         public T Type
         {
+            get => _type;
             set => _type = value;
         }
 
         public IDictionary<string, Color> Colors
         {
+            get => _colors;
             set => _colors = value;
         }
 
         public bool Enabled
         {
+            get => _enabled;
             set => _enabled = value;
         }
     }
