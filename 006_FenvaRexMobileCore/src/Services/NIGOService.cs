@@ -1,3 +1,4 @@
+using SOLRIRO.Analytics.NLogConfigurations;
 using FenvaRex.Mobile.Core.Actions.SideMenuServiceActions.Interfaces;
 using System;
 using System.Collections.Concurrent;

@@ -1,3 +1,4 @@
+using SOLRIRO.Analytics.NLogConfigurations;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Threading;

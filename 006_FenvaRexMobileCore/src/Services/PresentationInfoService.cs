@@ -1,3 +1,4 @@
+using SOLRIRO.Analytics.NLogConfigurations;
 using System;
 using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.Core.ViewModels;

@@ -1,3 +1,4 @@
+using SOLRIRO.Analytics.NLogConfigurations;
 using FenvaRex.Mobile.Core.Config.WelcomeScreenConfig;
 using FenvaRex.Mobile.Core.Constants;
 using System.Runtime.CompilerServices;
