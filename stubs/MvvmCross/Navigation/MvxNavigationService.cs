@@ -67,6 +67,25 @@ namespace MvvmCross.Navigation
         public virtual Task<TResult> Navigate<TViewModel, TParameter, TResult>(TParameter param, IMvxBundle presentationBundle = null, CancellationToken cancellationToken = default) where TViewModel : IMvxViewModel<TParameter, TResult>
             => Navigate<TParameter, TResult>(typeof(TViewModel), param, presentationBundle, cancellationToken);
 
+        /// <summary>Route patterns (matched against a whole path) and the view model each opens.</summary>
+        public static IDictionary<System.Text.RegularExpressions.Regex, Type> Routes { get; } = new Dictionary<System.Text.RegularExpressions.Regex, Type>();
+
+        /// <summary>The view model of the first route the path matches; null when none does.</summary>
+        protected static Type FindRoute(string path) =>
+            Routes.FirstOrDefault(route => route.Key.IsMatch(path)).Value;
+
+        public virtual Task<bool> Navigate(string path, IMvxBundle presentationBundle = null, CancellationToken cancellationToken = default)
+            => FindRoute(path) is { } type ? Navigate(type, presentationBundle, cancellationToken) : Task.FromResult(false);
+
+        public virtual Task<bool> Navigate<TParameter>(string path, TParameter param, IMvxBundle presentationBundle = null, CancellationToken cancellationToken = default)
+            => FindRoute(path) is { } type ? Navigate(type, param, presentationBundle, cancellationToken) : Task.FromResult(false);
+
+        public virtual Task<TResult> Navigate<TResult>(string path, IMvxBundle presentationBundle = null, CancellationToken cancellationToken = default)
+            => FindRoute(path) is { } type ? Navigate<TResult>(type, presentationBundle, cancellationToken) : Task.FromResult(default(TResult));
+
+        public virtual Task<TResult> Navigate<TParameter, TResult>(string path, TParameter param, IMvxBundle presentationBundle = null, CancellationToken cancellationToken = default)
+            => FindRoute(path) is { } type ? Navigate<TParameter, TResult>(type, param, presentationBundle, cancellationToken) : Task.FromResult(default(TResult));
+
         #endregion
 
         public virtual async Task<bool> ChangePresentation(MvxPresentationHint hint, CancellationToken cancellationToken = default)
