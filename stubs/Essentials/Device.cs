@@ -82,6 +82,20 @@ namespace Xamarin.Essentials
         }
     }
 
+    /// <summary>No other apps here: any absolute URI counts as openable and opening it is logged.</summary>
+    public static class Launcher
+    {
+        private static readonly Logger Log = LogManager.GetLogger(nameof(Launcher));
+
+        public static Task<bool> CanOpenAsync(string uri) => Task.FromResult(Uri.TryCreate(uri, UriKind.Absolute, out _));
+
+        public static Task OpenAsync(string uri)
+        {
+            Log.Info("Launcher open: {0}", uri);
+            return Task.CompletedTask;
+        }
+    }
+
     /// <summary>No dialer here: the number is logged.</summary>
     public static class PhoneDialer
     {

@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Threading.Tasks;
 using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Mobile.Core.Mementos.Interfaces;
 using SOLRIRO.FenvaRex.Common;
@@ -31,8 +33,38 @@ namespace FenvaRex.Mobile.Core.Mementos
             _credentialsHolder = credentialsHolder;
         }
 
+        /// <summary>
+        /// Remembers the currently selected trading account (id and code).
+        /// </summary>
         public void Save()
         {
+            var current = _tradingAccountsService.CurrentTradingAccount;
+            _tradingAccountId = current?.TradingAccountId ?? _tradingAccountsService.SelectedTradingAccountId;
+            _tradingAccountCode = current?.TradingAccountCode;
+        }
+
+        /// <summary>
+        /// Selects the saved trading account again when it is still among the current client
+        /// account's trading accounts (matched by code when one was saved, otherwise by id).
+        /// Nothing saved, or the account gone, leaves the selection as it is.
+        /// </summary>
+        public Task Restore()
+        {
+            if (_tradingAccountId == 0 && _tradingAccountCode == null)
+            {
+                return Task.CompletedTask;
+            }
+
+            var accounts = _tradingAccountsService.TradingAccountsForCurrentlySelectedClientAccount;
+            var match = accounts?.FirstOrDefault(a => _tradingAccountCode != null
+                ? a.TradingAccountCode == _tradingAccountCode
+                : a.TradingAccountId == _tradingAccountId);
+            if (match != null && _tradingAccountsService.SelectedTradingAccountId != match.TradingAccountId)
+            {
+                _tradingAccountsService.SelectedTradingAccountId = match.TradingAccountId;
+            }
+
+            return Task.CompletedTask;
         }
     }
 }

@@ -23,5 +23,17 @@ namespace FenvaRex.Mobile.Core.Services
         {
             public const string AdjustBodyColor = "AdjustBodyColor.css";
         }
-    }
+    
+        /// <summary>
+        /// The AdjustBodyColor stylesheet with its $background$ and $foreground$ placeholders
+        /// replaced by the given CSS colours.
+        /// </summary>
+        public string SetBodyColor(string background, string foreground)
+        {
+            var css = _cachedFileHelper.ReadFile(CssFileNames.AdjustBodyColor, ResourcePath) ?? string.Empty;
+            return css
+                .Replace("$background$", background ?? string.Empty)
+                .Replace("$foreground$", foreground ?? string.Empty);
+        }
+}
 }

@@ -43,5 +43,48 @@ namespace FenvaRex.Mobile.Core.Services
 
             #endregion
         }
-    }
+    
+        /// <summary>
+        /// Wraps the script so it runs once the document is ready: the script replaces the token of
+        /// the OnReady template.
+        /// </summary>
+        public string OnReady(string script)
+        {
+            var template = _cachedFileHelper.ReadFile(ScriptFileNames.OnReady, ResourcePath) ?? string.Empty;
+            return template.Replace(Token, script ?? string.Empty);
+        }
+
+        /// <summary>
+        /// A script adding the css as a style element to the page head, then running the callback
+        /// script (if any). The css goes in as a JavaScript string literal.
+        /// </summary>
+        public string InjectCss(string css, string callback)
+        {
+            var template = _cachedFileHelper.ReadFile(ScriptFileNames.AddCss, ResourcePath) ?? string.Empty;
+            return template
+                .Replace(Token, ToJavaScriptStringLiteral(css ?? string.Empty))
+                .Replace(CallbackToken, callback ?? string.Empty);
+        }
+
+        private const string CallbackToken = "//SOLRIRO-CALLBACK//";
+
+        private static string ToJavaScriptStringLiteral(string value)
+        {
+            var builder = new System.Text.StringBuilder("'");
+            foreach (var c in value)
+            {
+                switch (c)
+                {
+                    case '\\': builder.Append("\\\\"); break;
+                    case '\'': builder.Append("\\'"); break;
+                    case '\n': builder.Append("\\n"); break;
+                    case '\r': builder.Append("\\r"); break;
+                    case '\t': builder.Append("\\t"); break;
+                    default: builder.Append(c); break;
+                }
+            }
+
+            return builder.Append('\'').ToString();
+        }
+}
 }

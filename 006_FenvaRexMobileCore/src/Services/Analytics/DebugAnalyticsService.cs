@@ -139,7 +139,12 @@ namespace FenvaRex.Mobile.Core.Services.Analytics
                 
                 // Yields "<Event constant> <eventName> A:1B:2". Without properties, the text ends
                 // after the name and a space.
-                AnotarLogger.Info($"{DebugLogger.Constants.DebugAnalyticConstants.Event} {eventName} {stringBuilder}");
+                var line = $"{DebugLogger.Constants.DebugAnalyticConstants.Event} {eventName} {stringBuilder}";
+                lock (_log)
+                {
+                    _log.Add(line);
+                }
+                AnotarLogger.Info(line);
             }
             catch (Exception e)
             {
@@ -199,5 +204,16 @@ namespace FenvaRex.Mobile.Core.Services.Analytics
         {
             _connectivityWatcher = service ?? throw new ArgumentNullException(nameof(service));
         }
-    }
+    
+        /// <summary>
+        /// The recorded event lines, one per line, oldest first.
+        /// </summary>
+        public string GetEventsLog()
+        {
+            lock (_log)
+            {
+                return string.Join(Environment.NewLine, _log);
+            }
+        }
+}
 }

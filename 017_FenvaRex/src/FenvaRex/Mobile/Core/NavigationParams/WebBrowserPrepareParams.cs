@@ -101,5 +101,38 @@ namespace FenvaRex.Mobile.Core.NavigationParams
         }
 
         #endregion
-    }
+    
+        #region Factory Methods
+
+        /// <summary>
+        /// Params for a fixed address.
+        /// </summary>
+        public static WebBrowserPrepareParams Create(string title, string url) =>
+            new WebBrowserPrepareParams(title, url);
+
+        /// <summary>
+        /// Params whose address is computed by <paramref name="urlFunc"/> when GetUrl is called.
+        /// </summary>
+        public static WebBrowserPrepareParams Create(string title, Func<Task<string>> urlFunc) =>
+            new WebBrowserPrepareParams(title, urlFunc);
+
+        #endregion
+
+        #region Methods
+
+        /// <summary>
+        /// The URL function wins when one was given; otherwise the plain address is returned.
+        /// </summary>
+        public async Task<string> GetUrl()
+        {
+            if (_urlFunc != null)
+            {
+                return await _urlFunc().ConfigureAwait(false);
+            }
+
+            return _url;
+        }
+
+        #endregion
+}
 }
