@@ -32,6 +32,16 @@ namespace FenvaRex.Mobile.Core.Services
         #region Public Methods
 
         /// <summary>
+        /// Loads the system values once, retrying through the try-again service on network
+        /// failures.
+        /// </summary>
+        public Task Initialize(CancellationToken cancellationToken)
+        {
+            cancellationToken.ThrowIfCancellationRequested();
+            return ExecuteInLoopWithTryAgain(cancellationToken);
+        }
+
+        /// <summary>
         /// The cancellation token is accepted but not passed on.
         /// </summary>
         public async Task ExecuteInLoopWithTryAgain(CancellationToken cancellationToken)

@@ -1,3 +1,5 @@
+using System.Threading.Tasks;
+using System.Threading;
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
@@ -42,5 +44,37 @@ namespace FenvaRex.Mobile.Core.Services
             _ordersHistoryPool = ordersHistoryPool;
             _userRepository = userRepository;
         }
+
+        /// <summary>
+        /// Loads every account data pool together, once a user is signed in; a cancelled token
+        /// or no user starts nothing.
+        /// </summary>
+        public Task Initialize(CancellationToken cancellationToken)
+        {
+            if (cancellationToken.IsCancellationRequested || !_userRepository.IsCurrentUserAuthenticated)
+            {
+                return Task.CompletedTask;
+            }
+
+            return Task.WhenAll(
+                _marginPool.Initialize(),
+                _priceAlertPool.Initialize(),
+                _smartSignalsPool.Initialize(),
+                _openPositionsPool.Initialize(),
+                _activeOrdersPool.Initialize(),
+                _tradesHistoryPool.Initialize(),
+                _ordersHistoryPool.Initialize());
+        }
+
+        /// <summary>
+        /// Restarts the pools holding positions, orders and their history (e.g. after a trading
+        /// account switch), together.
+        /// </summary>
+        public Task RestartTransactionPools() =>
+            Task.WhenAll(
+                _openPositionsPool.Restart(),
+                _activeOrdersPool.Restart(),
+                _tradesHistoryPool.Restart(),
+                _ordersHistoryPool.Restart());
     }
 }

@@ -1,4 +1,6 @@
 using FenvaRex.Domain.Calculators.Interfaces;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Extensions;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Providers.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
@@ -25,6 +27,51 @@ namespace FenvaRex.Mobile.Core.Services
             _stopLossTakeProfitCalculator = stopLossTakeProfitCalculator;
             _knockoutStopLossTakeProfitCalculator = knockoutStopLossTakeProfitCalculator;
         }
+
+        /// <summary>
+        /// Knockouts measure the distance from the trade (open) price directly; other products go
+        /// through the market's point factor, bet per and trailing stop conversion factor.
+        /// </summary>
+        public decimal CalculatePointsFromPrice(Direction direction, decimal orderPrice, decimal tradePrice, IMarket market)
+        {
+            if (market.IsKnockout)
+            {
+                return _knockoutStopLossTakeProfitCalculator.CalculatePointsFromPrice(tradePrice, orderPrice);
+            }
+
+            return _stopLossTakeProfitCalculator.CalculatePointsFromPrice(direction, orderPrice, tradePrice,
+                market.PointFactorDivisor, market.BetPer, market.TrailingStopConversionFactor);
+        }
+
+        public decimal? CalculatePointsFromPnL(decimal profitAndLoss, decimal quantity, IMarket market, IPnLCalculationInput pnlCalculationInput)
+        {
+            if (quantity == 0)
+            {
+                return null;
+            }
+
+            return _stopLossTakeProfitCalculator.CalculatePointsFromPnL(profitAndLoss, quantity,
+                market.QuantityConversionFactor, market.TrailingStopConversionFactor, pnlCalculationInput);
+        }
+
+        /// <summary>
+        /// The inverse of CalculatePointsFromPrice for the same direction and market.
+        /// </summary>
+        public decimal CalculatePriceFromPoints(Direction direction, decimal currentPrice, decimal points, IMarket market)
+        {
+            if (market.IsKnockout)
+            {
+                return _knockoutStopLossTakeProfitCalculator.CalculatePriceFromPoints(currentPrice, points);
+            }
+
+            return _stopLossTakeProfitCalculator.CalculatePriceFromPoints(direction, currentPrice, points,
+                market.PointFactorDivisor, market.BetPer, market.TrailingStopConversionFactor);
+        }
+
+        public decimal CalculateUnderlyingPriceFromKnockoutPrice(decimal price, decimal points, IMarket market) =>
+            _knockoutStopLossTakeProfitCalculator.CalculateUnderlyingPriceFromKnockoutPrice(
+                market.GetKnockoutMarketType(), price, points, market.BetPer, market.PointFactorDivisor,
+                market.IsJapanKnockoutFXMarket());
 
     }
 

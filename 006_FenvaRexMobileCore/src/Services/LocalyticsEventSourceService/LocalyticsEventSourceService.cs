@@ -23,6 +23,26 @@ namespace FenvaRex.Mobile.Core.Services.LocalyticsEventSourceService
       _historyService = historyService;
     }
 
+    /// <summary>
+    /// The source found by the last RecordLocalyticsEvent call; Unknown before any.
+    /// </summary>
+    public string EventSource { get; private set; } = EventSourceEnum.Unknown;
+
+    /// <summary>
+    /// Matches the navigation history against the event's routes and returns the source found.
+    /// An event name without routes gives Unknown.
+    /// </summary>
+    public string GetEventSource(string eventName)
+    {
+      if (eventName == null || !LocalyticsEventSourceRoutes.Routes.ContainsKey(eventName))
+      {
+        return EventSourceEnum.Unknown;
+      }
+
+      RecordLocalyticsEvent(eventName);
+      return EventSource;
+    }
+
     public void RecordLocalyticsEvent(string eventName)
     {
       Route contextRoute = null;

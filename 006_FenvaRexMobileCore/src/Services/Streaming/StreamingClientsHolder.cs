@@ -5,6 +5,9 @@ using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using SOLRIRO.FenvaRex.Common;
 using SOLRIRO.FenvaRex.Services.Dralelia;
+using SOLRIRO.FenvaRex.Services.Dralelia.Interfaces;
+using SOLRIRO.FenvaRex.Services.Dralelia.Settings;
+using FenvaRex.Mobile.Core.Config;
 
 namespace FenvaRex.Mobile.Core.Services.Streaming
 {
@@ -41,11 +44,54 @@ namespace FenvaRex.Mobile.Core.Services.Streaming
 		/// </summary>
 		public void DisposeClients()
 		{
-			foreach (var clientPair in _streamingClients)
+			lock (_streamingClients)
 			{
-				var client = clientPair.Value;
-				client.Dispose();
+				foreach (var clientPair in _streamingClients)
+				{
+					var client = clientPair.Value;
+					client.Dispose();
+				}
+
+				_clientsDisposed = true;
 			}
 		}
+
+		/// <summary>
+		/// The client for the type, created on first use with the current credentials; after
+		/// DisposeClients every type gets a fresh client. G2 streams from the Dralelia URL, DMA
+		/// from the DMA API URL of the brand config.
+		/// </summary>
+		public IStreamingClient GetStreamingClient(StreamingClientType type)
+		{
+			lock (_streamingClients)
+			{
+				if (_clientsDisposed)
+				{
+					_streamingClients.Clear();
+					_clientsDisposed = false;
+				}
+
+				if (!_streamingClients.TryGetValue(type, out var client))
+				{
+					var serverUrl = type == StreamingClientType.DMA
+						? _configService[ConfigKeys.Urls.DMAApi]
+						: _configService[ConfigKeys.Urls.Dralelia];
+					var settings = new StreamingSettings(
+						serverUrl,
+						_credentialsHolder.CurrentUsername,
+						_credentialsHolder.CurrentSessionId,
+						type == StreamingClientType.DMA ? DmaAdapterSet : G2AdapterSet);
+					client = new StreamingClient(new LSClientWrapper(), settings, _connectivityWatcher);
+					_streamingClients[type] = client;
+				}
+
+				return client;
+			}
+		}
+
+		private const string G2AdapterSet = "STREAMINGALL";
+		private const string DmaAdapterSet = "DMA";
+
+		private bool _clientsDisposed;
 	}
 }
