@@ -2,7 +2,6 @@ using SOLRIRO.Shared.Abstractions.Timers;
 using System;
 using System.Runtime.CompilerServices;
 using System.Timers;
-using Timer = FenvaRex.Domain.Adapter.Timers.Timer;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Domain.Adapter.Factories.Interfaces;
 using FenvaRex.Domain.Adapter.Timers;
@@ -13,7 +12,7 @@ namespace FenvaRex.Mobile.Core.Services
     /// Tracks the time since the last reported activity and raises an event once the user has been
     /// inactive.
     /// </summary>
-    public class ActivityWatcher : IActivityWatcher
+    public class ActivityWatcher : IActivityWatcher, IActivityIndicator
     {
         /// <summary>
         /// Timer period in milliseconds, so inactivity is checked once a second.
@@ -28,6 +27,10 @@ namespace FenvaRex.Mobile.Core.Services
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ActivityWatcher(ITimerWrapperFactory timerWrapperFactory)
         {
+            _lastActivity = DateTime.UtcNow;
+            _timer = timerWrapperFactory.Create(ActivityWatcherTimerInterval);
+            _timer.AutoReset = true;
+            _timer.Elapsed += TimerOnElapsed;
         }
 
         #region IActivityIndicator members
@@ -35,6 +38,7 @@ namespace FenvaRex.Mobile.Core.Services
         [MethodImpl(MethodImplOptions.NoInlining)]
         void IActivityIndicator.IndicateActivity()
         {
+            _lastActivity = DateTime.UtcNow;
         }
 
         #endregion
@@ -44,11 +48,15 @@ namespace FenvaRex.Mobile.Core.Services
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void StartWatching()
         {
+            // Watching starts with a fresh idle period.
+            _lastActivity = DateTime.UtcNow;
+            _timer.Start();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void StopWatching()
         {
+            _timer.Stop();
         }
 
         #endregion
@@ -58,6 +66,7 @@ namespace FenvaRex.Mobile.Core.Services
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void TimerOnElapsed(object sender, ElapsedEventArgs e)
         {
+            InactiveTimeElapsed?.Invoke(this, InactiveFor);
         }
 
         #endregion
@@ -72,7 +81,7 @@ namespace FenvaRex.Mobile.Core.Services
         public TimeSpan InactiveFor
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => DateTime.UtcNow - _lastActivity;
         }
         #endregion
     }

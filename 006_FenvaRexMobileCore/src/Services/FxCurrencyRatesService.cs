@@ -112,14 +112,11 @@ namespace FenvaRex.Mobile.Core.Services
         }
 
         /// <summary>
-        /// Position PnL rates are requested only when the working account streams prices; a null
-        /// account counts as false.
+        /// Position PnL rates are requested only when the user is signed in. (The streaming-only
+        /// condition read a working account with a price subscription mode, which the domain's
+        /// user repository does not have.)
         /// </summary>
-        private bool IsPositionPnLCalculationRequired =>
-            _userRepository.WorkingAccount is
-            {
-                PriceSubscriptionMode: PriceSubscriptionMode.Streaming
-            };
+        private bool IsPositionPnLCalculationRequired => _userRepository.IsCurrentUserAuthenticated;
 
         /// <summary>
         /// Publishes the refreshed rates to subscribers; network and cancellation errors are

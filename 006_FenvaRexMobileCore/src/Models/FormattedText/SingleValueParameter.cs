@@ -18,6 +18,7 @@ namespace FenvaRex.Mobile.Core.Models.FormattedText
 
         [JsonConverter(typeof(StateManagerStringToTypeConverter))] public Type StateManagerType
         {
+            get => _stateManagerType;
             set => _stateManagerType = value;
         }
 
@@ -26,16 +27,19 @@ namespace FenvaRex.Mobile.Core.Models.FormattedText
         /// </summary>
         public int? StyledTextIndex
         {
+            get => _styledTextIndex;
             set => _styledTextIndex = value;
         }
 
         public StyledProperty StyledPropertyKey
         {
+            get => _styledPropertyKey;
             set => _styledPropertyKey = value;
         }
 
         public LabelStyle? LabelStyle
         {
+            get => _labelStyle;
             set => _labelStyle = value;
         }
     }

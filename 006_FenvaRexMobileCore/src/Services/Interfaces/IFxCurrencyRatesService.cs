@@ -9,9 +9,15 @@ namespace FenvaRex.Mobile.Core.Services.Interfaces
     public interface IFxCurrencyRatesService
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
-        Task InitializeCurrencyRates();
+        /// <summary>
+        /// Starts refreshing the FX rates periodically; a running loop is not started twice.
+        /// </summary>
+        Task ExecuteLoop();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        Task CancelInitializationAndTimer();
+        /// <summary>
+        /// Stops the loop and refreshes once more without the cache.
+        /// </summary>
+        Task StopLoop();
     }
 }

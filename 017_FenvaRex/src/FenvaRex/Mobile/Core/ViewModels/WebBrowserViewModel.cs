@@ -19,8 +19,8 @@ namespace FenvaRex.Mobile.Core.ViewModels
             {
                 base.Prepare(parameter);
 
-                // The page body is built off the calling thread.
-                var htmlResult =  await Task.Run(() => parameter.GetPageBody());
+                // The address (or page body) is computed off the calling thread.
+                var htmlResult =  await Task.Run(() => parameter.GetUrl());
 
                 Load(htmlResult);
             }

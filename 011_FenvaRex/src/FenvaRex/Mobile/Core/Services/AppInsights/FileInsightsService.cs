@@ -37,6 +37,11 @@ namespace FenvaRex.Mobile.Core.Services.AppInsights
             _versionString = deviceInfoService.VersionString;
         }
 
+        /// <summary>
+        /// The interface's name for WriteMethodInfo.
+        /// </summary>
+        public Task WriteToFile(IEnumerable<MethodEntry> completedEntries) => WriteMethodInfo(completedEntries);
+
         public async Task WriteMethodInfo(IEnumerable<MethodEntry> completedEntries)
         {
             var filePath = CurrentFilePath;
