@@ -20,21 +20,21 @@ namespace FenvaRex.Mobile.Core.Models.Html
         private int _closingLength;
         private List<InnerHtmlTag> _inner = new List<InnerHtmlTag>();
 
-        public HtmlTagType TagType { set => _tagType = value; }
+        public HtmlTagType TagType { get => _tagType; set => _tagType = value; }
 
-        public string Token { set => _token = value; }
+        public string Token { get => _token; set => _token = value; }
 
-        public string Color { set => _color = value; }
+        public string Color { get => _color; set => _color = value; }
 
-        public string Raw { set => _raw = value; }
+        public string Raw { get => _raw; set => _raw = value; }
 
-        public int StartIndex { set => _startIndex = value; }
+        public int StartIndex { get => _startIndex; set => _startIndex = value; }
 
-        public int Length { set => _length = value; }
+        public int Length { get => _length; set => _length = value; }
 
-        public int ClosingIndex { set => _closingIndex = value; }
+        public int ClosingIndex { get => _closingIndex; set => _closingIndex = value; }
 
-        public int ClosingLength { set => _closingLength = value; }
+        public int ClosingLength { get => _closingLength; set => _closingLength = value; }
 
         public List<InnerHtmlTag> Inner { get => _inner; private set => _inner = value; }
 

@@ -14,6 +14,7 @@ using Microsoft.AppCenter.Analytics;
 using SOLRIRO.FenvaRex.Common;
 using SOLRIRO.FenvaRex.Common.Enums;
 using NLog;
+using DebugLogger;
 using Xamarin.Essentials;
 using NetworkAccess = SOLRIRO.FenvaRex.Common.Enums.NetworkAccess;
 
@@ -57,10 +58,10 @@ namespace FenvaRex.Mobile.Core.Services.Analytics
                 var stringBuilder = new StringBuilder();
                 foreach (var item in connectionProfiles)
                 {
-                    // Each profile is written as its own text and its native type, followed by
-                    // four spaces as a separator.
+                    // Each profile is written as its own text, followed by four spaces as a
+                    // separator.
                     stringBuilder.Append(
-                        $"{item.ToString()} {item.ToNativeConnectionType().ToString()}    ");
+                        $"{item.ToString()}    ");
                 }
 
                 connProfiles = $"ConnectionProfiles: {stringBuilder}";
@@ -134,7 +135,10 @@ namespace FenvaRex.Mobile.Core.Services.Analytics
                 {
                     // Pairs are joined with no separator: {A:1, B:2} becomes "A:1B:2".
                     var propertiesConvertedToString = properties.Select(x => $"{x.Key}:{x.Value}");
-                    propertiesConvertedToString.ForEach(item => stringBuilder.Append(item));
+                    foreach (var item in propertiesConvertedToString)
+                    {
+                        stringBuilder.Append(item);
+                    }
                 }
                 
                 // Yields "<Event constant> <eventName> A:1B:2". Without properties, the text ends
@@ -168,9 +172,9 @@ namespace FenvaRex.Mobile.Core.Services.Analytics
                     properties = new Dictionary<string, string>();
                 }
                 // This adds to the caller's dictionary. A dictionary that already holds the
-                // app-version key makes Add throw, which ends in the catch below. An uninjected
-                // device info service also fails here.
-                properties.Add(DebugLogger.Constants.AppCenterEventConstants.AppVersion, _deviceInfoService.GetAppVersion());
+                // app-version key makes Add throw, which ends in the catch below. The version is
+                // this assembly's (the device info service has no app version).
+                properties.Add(DebugLogger.Constants.AppCenterEventConstants.AppVersion, GetAppVersion());
                 TrackingAnalyticService.LogTrackEvent(eventName, properties);            
             }
             catch (Exception e)
@@ -205,6 +209,9 @@ namespace FenvaRex.Mobile.Core.Services.Analytics
             _connectivityWatcher = service ?? throw new ArgumentNullException(nameof(service));
         }
     
+        private static string GetAppVersion() =>
+            typeof(DebugAnalyticsService).Assembly.GetName().Version?.ToString() ?? string.Empty;
+
         /// <summary>
         /// The recorded event lines, one per line, oldest first.
         /// </summary>

@@ -19,26 +19,31 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2
         /// </summary>
         public long? ExistingOrderId
         {
+            get => _existingOrderId;
             set => _existingOrderId = value;
         }
 
         public string MarketName
         {
+            get => _marketName;
             set => _marketName = value;
         }
 
         public Direction Direction
         {
+            get => _direction;
             set => _direction = value;
         }
 
         public decimal? Quantity
         {
+            get => _quantity;
             set => _quantity = value;
         }
 
         public decimal? TriggerPrice
         {
+            get => _triggerPrice;
             set => _triggerPrice = value;
         }
     }
