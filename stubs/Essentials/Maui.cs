@@ -20,6 +20,7 @@ namespace Microsoft.Maui.Authentication
     {
         public Uri Url { get; set; }
         public Uri CallbackUrl { get; set; }
+        public bool PrefersEphemeralWebBrowserSession { get; set; }
     }
 
     public class WebAuthenticatorResult

@@ -11,15 +11,15 @@ namespace FenvaRex.Mobile.Core.Constants
         /// </summary>
         public static readonly string FileTargetName = typeof(FileTarget).Name;
 
-        public static readonly string LogConsoleTargetName = typeof(LogConsoleTarget).Name;
+        public static readonly string LogConsoleTargetName = typeof(ConsoleTarget).Name;
 
-        public static readonly string LogDebuggerTargetName = typeof(LogDebuggerTarget).Name;
+        public static readonly string LogDebuggerTargetName = typeof(DebuggerTarget).Name;
 
         /// <summary>
-        /// Physical file name comes from the platform log implementation, so it varies per
-        /// platform.
+        /// One physical file name for every platform (the per-platform name came from a backdoors
+        /// log platform implementation the tree does not have).
         /// </summary>
-        public static readonly string LogFileName = BackdoorsLogPlatformImplementation.LogFileNamePhysical;
+        public static readonly string LogFileName = "FenvaRexLog.txt";
 
         /// <summary>
         /// Wildcard that matches every logger name when building rules.

@@ -46,5 +46,20 @@ namespace FenvaRex.Mobile.Core.Helpers
 
 		public Stream GetEmbeddedResourceStream(string resourceName) =>
 			ExecutingAssembly.GetManifestResourceStream(resourceName);
-    }
+    
+		/// <summary>
+		/// Appends the text as one line to the file, creating its directory and the file when
+		/// missing (so successive calls for one path keep every entry).
+		/// </summary>
+		public static async System.Threading.Tasks.Task WriteAllTextAsync(string filePath, string text)
+		{
+			var directory = System.IO.Path.GetDirectoryName(filePath);
+			if (!string.IsNullOrEmpty(directory))
+			{
+				System.IO.Directory.CreateDirectory(directory);
+			}
+
+			await System.IO.File.AppendAllTextAsync(filePath, (text ?? string.Empty) + System.Environment.NewLine).ConfigureAwait(false);
+		}
+}
 }

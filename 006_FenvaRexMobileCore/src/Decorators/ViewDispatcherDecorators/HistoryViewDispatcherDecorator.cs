@@ -1,3 +1,5 @@
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using MvvmCross.Presenters.Hints;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using MvvmCross.Presenters;

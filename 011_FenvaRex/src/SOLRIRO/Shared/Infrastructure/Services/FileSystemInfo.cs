@@ -23,5 +23,16 @@ namespace SOLRIRO.Shared.Infrastructure.Services
     System.AppContext.BaseDirectory;
 #endif
         }
+
+        /// <summary>
+        /// The OS temp area off the device; a "Cache" folder under the app data directory would
+        /// survive clean-ups the OS is allowed to make.
+        /// </summary>
+        public string CacheDirectory => System.IO.Path.Combine(System.IO.Path.GetTempPath(), "FenvaRexCache");
+
+        /// <summary>
+        /// The app data directory: the app's own files (logs, insights) live there.
+        /// </summary>
+        public string DefaultDirectory => AppDataDirectory;
     }
 }

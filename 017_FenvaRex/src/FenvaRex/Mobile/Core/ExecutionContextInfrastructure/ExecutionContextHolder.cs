@@ -35,15 +35,15 @@ namespace FenvaRex.Mobile.Core.ExecutionContextInfrastructure
             // throws InvalidCastException, and unknown keys are ignored.
             switch (e.Key)
             {
-                case nameof(ExecutionContextAttachableObject.ActionSource):
+                case ExecutionContextKeys.ActionSource:
                     var actionSource = (ActionSource) e.Value;
                     OnActionSourceAttached(actionSource);
                     break;
-                case nameof(ExecutionContextAttachableObject.BusyHandlerType):
+                case ExecutionContextKeys.BusyHandlerType:
                     var busyHandlerType = (Type) e.Value;
                     OnBusyHandlerAttached(busyHandlerType);
                     break;
-                case nameof(ExecutionContextAttachableObject.InvocationOrigin):
+                case ExecutionContextKeys.InvocationOrigin:
                     var invocationOrigin = (InvocationOrigin) e.Value;
                     OnInvocationOriginAttached(invocationOrigin);
                     break;

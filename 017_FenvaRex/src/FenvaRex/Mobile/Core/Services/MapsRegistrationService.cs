@@ -34,9 +34,9 @@ namespace FenvaRex.Mobile.Core.Services
         {
             // These flags are written on the global default settings each time, before the caches
             // are emptied.
-            TypeAdapterConfig.GlobalSettings.Default.AllowImplicitDestinationInheritance = true;
-            TypeAdapterConfig.GlobalSettings.Default.AllowImplicitSourceInheritance = true;
-            TypeAdapterConfig.GlobalSettings.Default.AllowImplicitDestinationInheritance = true;
+            TypeAdapterConfig.GlobalSettings.AllowImplicitDestinationInheritance = true;
+            TypeAdapterConfig.GlobalSettings.AllowImplicitSourceInheritance = true;
+            TypeAdapterConfig.GlobalSettings.AllowImplicitDestinationInheritance = true;
             var typeAdapterConfig = TypeAdapterConfig.GlobalSettings;
 
             // Each name must match a non-public instance field of TypeAdapterConfig; GetField

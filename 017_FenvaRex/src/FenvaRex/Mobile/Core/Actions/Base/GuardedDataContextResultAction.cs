@@ -13,7 +13,7 @@ namespace FenvaRex.Mobile.Core.Actions.Base
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnAttachedOnExecutionContext(IExecutionContext sender, Core.ExecutionContextInfrastructure.AttachedOnExecutionContextEventArgs e)
         {
-            if (e.ExecutionContext is TDataContext dataContext)
+            if (e.Key == Core.ExecutionContextInfrastructure.ExecutionContextKeys.DataContext && e.Value is TDataContext dataContext)
             {
                 DataContext = dataContext;
                 // Overrides run before the base attach handler and can read DataContext.
@@ -40,7 +40,7 @@ namespace FenvaRex.Mobile.Core.Actions.Base
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnAttachedOnExecutionContext(IExecutionContext sender, Core.ExecutionContextInfrastructure.AttachedOnExecutionContextEventArgs e)
         {
-            if (e.ExecutionContext is TDataContext dataContext)
+            if (e.Key == Core.ExecutionContextInfrastructure.ExecutionContextKeys.DataContext && e.Value is TDataContext dataContext)
             {
                 DataContext = dataContext;
                 OnDataContextAttached(DataContext);

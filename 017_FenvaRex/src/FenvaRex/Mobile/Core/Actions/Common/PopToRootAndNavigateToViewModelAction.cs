@@ -1,3 +1,4 @@
+using MvvmCross.Presenters.Hints;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;

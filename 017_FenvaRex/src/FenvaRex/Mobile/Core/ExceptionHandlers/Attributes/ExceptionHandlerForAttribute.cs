@@ -1,3 +1,5 @@
+using System;
+using SOLRIRO.FenvaRex.Common.Exceptions;
 namespace FenvaRex.Mobile.Core.ExceptionHandlers.Attributes;
 
 /// <summary>

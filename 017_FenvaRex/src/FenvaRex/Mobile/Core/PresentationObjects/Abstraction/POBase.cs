@@ -48,7 +48,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Abstraction
                 if (!string.Equals(this._automationId, value, StringComparison.OrdinalIgnoreCase))
                 {
                     this._automationId = value;
-                    this.RaisePropertyChangedEvent();
+                    this.RaisePropertyChanged();
                 }
             }
         }

@@ -22,32 +22,59 @@ namespace FenvaRex.Mobile.Core.Services.AppInsights
 
         public string EntryId
         {
+            get => _entryId;
             set => _entryId = value;
         }
 
         public bool IsStartedOnMainThread
         {
+            get => _isStartedOnMainThread;
             set => _isStartedOnMainThread = value;
         }
 
         public bool IsFinishedOnMainThread
         {
+            get => _isFinishedOnMainThread;
             set => _isFinishedOnMainThread = value;
         }
 
         public string MethodName
         {
+            get => _methodName;
             set => _methodName = value;
         }
 
         public DateTime StartedTime
         {
+            get => _startedTime;
             set => _startedTime = value;
         }
 
         public double Duration
         {
+            get => _duration;
             set => _duration = value;
         }
+    
+        /// <summary>
+        /// Who ran the method (the tracked object's unique name).
+        /// </summary>
+        public string SenderUniqueName { get; set; }
+
+        /// <summary>
+        /// Wall-clock time the run took.
+        /// </summary>
+        public TimeSpan Elapsed { get; set; }
+
+        public string DeviceModel { get; set; }
+
+        public string DevicePlatform { get; set; }
+
+        /// <summary>
+        /// App version the entry was recorded with.
+        /// </summary>
+        public string Version { get; set; }
+
+        public string OsVersion { get; set; }
     }
 }

@@ -1,3 +1,5 @@
+using System;
+using SOLRIRO.FenvaRex.Common.Exceptions;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Factories.Validators.Abstractions;
