@@ -43,8 +43,8 @@ public class KvpUrlBuilder : IKvpUrlBuilder
             var user = _userRepository.GetUser();
             // The username is escaped with EscapeDataString so characters such as & or spaces
             // cannot break the query.
-            return string.Format(kvpLink, _credentialsHolder.CurrentSessionId, user.CurrentTradingAccountCode,
-                Uri.EscapeDataString(user.LogonUsername));
+            return string.Format(kvpLink, _credentialsHolder.CurrentSessionId, _userRepository.CurrentTradingAccountCode,
+                Uri.EscapeDataString(user.CurrentLogonUserName ?? user.Username ?? string.Empty));
         }
         catch (Exception ex)
         {

@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Helpers;
 namespace FenvaRex.Mobile.Core.Extensions;
 
 public static class StringExtensions

@@ -1,3 +1,4 @@
+using System;
 using FenvaRex.Shared.Logger.Extensions;
 using System.Threading;
 using System.Threading.Tasks;
@@ -42,16 +43,16 @@ namespace FenvaRex.Mobile.Core.Services
         }
 
         /// <summary>
-        /// The cancellation token is accepted but not passed on.
+        /// The cancellation token ends the waiting between attempts.
         /// </summary>
         public async Task ExecuteInLoopWithTryAgain(CancellationToken cancellationToken)
         {
-            await _tryAgainService.ExecuteOperationWithTryAgain( async () => 
+            await ExecuteUntilSucceeded(async () => 
                 {
                     try
                     {
                         // Returning true reports success; a network failure returns false so the
-                        // try-again service can retry, and other exceptions propagate.
+                        // loop retries, and other exceptions propagate.
                         await _systemValuesRepository.Initialize();
                         return true;
                     }
@@ -59,8 +60,22 @@ namespace FenvaRex.Mobile.Core.Services
                     {
                         return false;    
                     }
-                }
+                }, cancellationToken
             );
+        }
+
+        private static readonly TimeSpan DelayBetweenAttempts = TimeSpan.FromSeconds(5);
+
+        /// <summary>
+        /// Runs the operation until it reports success, waiting between attempts; the token ends
+        /// the loop (the try-again service has no operation-reports-success form).
+        /// </summary>
+        private static async Task ExecuteUntilSucceeded(Func<Task<bool>> operation, CancellationToken cancellationToken)
+        {
+            while (!await operation().ConfigureAwait(false))
+            {
+                await Task.Delay(DelayBetweenAttempts, cancellationToken).ConfigureAwait(false);
+            }
         }
         #endregion
 

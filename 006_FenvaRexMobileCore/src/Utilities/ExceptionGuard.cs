@@ -149,7 +149,10 @@ namespace FenvaRex.Mobile.Core.Utilities
     {
       // Every handler is offered the same context; each keeps its previous context if it rejects
       // this one.
-      ExceptionHandlers.Value.ForEach(handler => AssignContextIfValid(handler, context));
+      foreach (var handler in ExceptionHandlers.Value)
+      {
+        AssignContextIfValid(handler, context);
+      }
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -12,5 +12,16 @@ namespace FenvaRex.Mobile.Core.Messenger.Messages.Transactions
 		/// is private.
 		/// </summary>
 		public bool Visible { set; private get; }
+
+		public ChartVisibilityChangeRequestedMessage(object sender, bool visible)
+			: base(sender)
+		{
+			Visible = visible;
+		}
+
+		/// <summary>
+		/// Whether the chart is asked to be visible.
+		/// </summary>
+		public bool IsVisibleRequested => Visible;
 	}
 }

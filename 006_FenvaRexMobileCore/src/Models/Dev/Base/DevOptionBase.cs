@@ -9,6 +9,12 @@ namespace FenvaRex.Mobile.Core.Models.Dev.Base
     /// </summary>
     public abstract class DevOptionBase : IDevOption
     {
+        protected DevOptionBase(string key, bool isNested = false)
+        {
+            Key = key;
+            IsNested = isNested;
+        }
+
         public string Key { get; protected set; }
 
         public bool IsNested { get; protected set; }

@@ -21,7 +21,7 @@ namespace FenvaRex.Mobile.Core.Models.PushNotifications.Localytics
 
         public string Sound { set; private get; }
 
-        public string Category { set; private get; }
+        public string Category { get; set; }
 
         /// <summary>
         /// Maps the hyphenated "content-available" JSON key, which is not a valid C# identifier.

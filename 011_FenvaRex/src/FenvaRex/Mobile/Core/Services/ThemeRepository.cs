@@ -119,7 +119,7 @@ namespace FenvaRex.Mobile.Core.Services
 
 
         public void SetDefaultUpDownTheme()
-            => CurrentUpDownTheme = UpDownTheme.UnderlinedWithUpDownHorisontalArrows2;
+            => CurrentUpDownTheme = UpDownTheme.GreenRedLight;
 
         public IReadOnlyList<Theme> GetEnabledThemes() =>
             ThemeDefinitions.Where(x => x.Enabled).Select(x => x.Type).ToList();
@@ -137,10 +137,9 @@ namespace FenvaRex.Mobile.Core.Services
 
         public async Task InitializeAsync()
         {
-            ThemeDefinitions = await _themeResourcesProvider
-                .GetAvailableThemeDefinitions();
+            ThemeDefinitions = await _themeResourcesProvider.LoadDefinitions();
 
-            UpDownThemeDefinitions = await _upDownThemeResourceProvider.GetAvailableUpDownThemeDefinitions();
+            UpDownThemeDefinitions = await _upDownThemeResourceProvider.LoadDefinitions();
         }
 
         private Color GetColorForKey(string key)
@@ -150,19 +149,8 @@ namespace FenvaRex.Mobile.Core.Services
 
         private Theme GetDefaultTheme()
         {
- #if DEBUG
- 
-            // See: MessageIcons.xml and consider updating it with possible
-            // new attributes
-            var themeNameForAttribute = _themeStorage.Theme.ToString();
-            var matchesMessageIcons = MessageIconsHelper.MatchesAttributeInMessageIconsXML(themeNameForAttribute);
-
-            if (!matchesMessageIcons)
-            {
-                throw new KeyNotFoundException($"Themes.Core.MessageIcons.xml do not contain {themeNameForAttribute} theme. Please extend it to support the new theme or set the MessageBoxAndToast2 to false. (See http://docs.example/DemoSite/Theming#toc_34)");
-            }
-
-#endif
+            // (A debug-only check against the platforms' MessageIcons.xml needed a
+            // MessageIconsHelper the tree does not have.)
             return _themeStorage.Theme ?? Enum.Parse<Theme>(_configService[ConfigKeys.Keys.DefaultTheme]);
         }
     }

@@ -13,6 +13,17 @@ namespace FenvaRex.Mobile.Core.Attributes
         readonly string _tabBarTitleKey;
 
         /// <summary>
+        /// One key serves as both the screen title key and the tab title key.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public TabBarTitleAttribute(string tabBarTitleKey)
+            : base(tabBarTitleKey)
+        {
+            _tabBarTitleKey = tabBarTitleKey;
+            TabBarTitleKey = tabBarTitleKey;
+        }
+
+        /// <summary>
         /// Tab-bar key sits beside the inherited TitleKey, so one class carries both a screen title
         /// key and a tab title key.
         /// </summary>

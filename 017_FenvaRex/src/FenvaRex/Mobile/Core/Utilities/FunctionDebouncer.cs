@@ -1,3 +1,4 @@
+using SOLRIRO.FenvaRex.Common.Extensions;
 using System;
 using System.Threading;
 using System.Threading.Tasks;

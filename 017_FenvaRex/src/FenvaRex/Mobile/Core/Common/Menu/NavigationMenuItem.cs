@@ -1,3 +1,6 @@
+using FenvaRex.Mobile.Core.Attributes;
+using FenvaRex.Mobile.Core.Extensions;
+using MvvmCross.Commands;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu;
 using FenvaRex.Mobile.Core.PresentationObjects.UILibrary.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;

@@ -1,3 +1,4 @@
+using MvvmCross.Commands;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu;
 using SOLRIRO.Shared.Abstractions.Services;
 namespace FenvaRex.Mobile.Core.Common.Menu;

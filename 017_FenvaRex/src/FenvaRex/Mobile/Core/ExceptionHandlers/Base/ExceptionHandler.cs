@@ -16,6 +16,13 @@ namespace FenvaRex.Mobile.Core.ExceptionHandlers.Base
 
         public virtual Task<bool> CanHandle(Exception exception) => Task.FromResult(exception is TException);
 
+        public object Context { get; set; }
+
+        /// <summary>
+        /// Any non-null context by default; handlers that need a particular kind narrow this.
+        /// </summary>
+        public virtual bool IsValidContext(object context) => context != null;
+
         public Task Handle(IExceptionHandlingAction exceptionHandlingAction) =>
             exceptionHandlingAction is IExceptionHandlingAction<TException> typedAction ? Handle(typedAction) : Task.CompletedTask;
     }

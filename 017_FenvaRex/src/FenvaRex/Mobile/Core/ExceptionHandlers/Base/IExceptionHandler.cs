@@ -17,6 +17,17 @@ namespace FenvaRex.Mobile.Core.ExceptionHandlers.Base
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         Task<bool> CanHandle(Exception exception);
+
+        /// <summary>
+        /// What the handler works against (e.g. the screen that raised the exception), offered by
+        /// the exception guard; null until one is accepted.
+        /// </summary>
+        object Context { get; set; }
+
+        /// <summary>
+        /// Whether the handler accepts <paramref name="context"/> as its Context.
+        /// </summary>
+        bool IsValidContext(object context);
     }
 
     /// <summary>

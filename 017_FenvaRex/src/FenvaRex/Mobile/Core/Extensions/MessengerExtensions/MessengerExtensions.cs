@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Messenger.Messages;
 using System;
 using MvvmCross.Plugin.Messenger;
 using FenvaRex.Mobile.Core.Payloads.Snackbars.Interfaces;

@@ -24,7 +24,7 @@ public class HtmlTag
     /// Creates a copy with optional new start and closing indices. The Inner list is shared, not
     /// copied, so its entries keep their Parent pointing at the original tag.
     /// </summary>
-    public HtmlTag Copy(int? startIndex, int? closeIndex)
+    public HtmlTag Copy(int? openingIndex = null, int? closingIndex = null)
     {
         return new HtmlTag
         {
@@ -32,9 +32,9 @@ public class HtmlTag
             Token = Token,
             Color = Color,
             Raw = Raw,
-            StartIndex = startIndex ?? StartIndex,
+            StartIndex = openingIndex ?? StartIndex,
             Length = Length,
-            ClosingIndex = closeIndex ?? ClosingIndex,
+            ClosingIndex = closingIndex ?? ClosingIndex,
             ClosingLength = ClosingLength,
             Inner = Inner
         };
