@@ -19,7 +19,7 @@ public class FenvaRexPluginManager : MvxPluginManager
     /// </summary>
     public override void EnsurePluginLoaded(Type type, bool forceLoad = false)
     {
-        if (type == typeof(Plugin))
+        if (type == typeof(MvvmCross.Plugin.Messenger.Plugin))
         {
             // Because no XAMLS are loaded we cannot subscribe to the Messenger.
             return;

@@ -90,7 +90,7 @@ namespace FenvaRex.Mobile.Core.Services
             EventHandler<ConnectivityStatusChangedEventArgs> connectivityChanged = _connectivityChanged;
             if (connectivityChanged != null)
             {
-                connectivityChanged(this, new ConnectivityStatusChangedEventArgs(this, networkAccess));
+                connectivityChanged(this, new ConnectivityStatusChangedEventArgs(networkAccess));
             }
         }
 

@@ -3,6 +3,7 @@ using FenvaRex.Shared.Logger.Extensions;
 using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Domain.Exceptions;
+using FenvaRex.Mobile.Core.Exceptions;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using NLog;
@@ -51,10 +52,9 @@ namespace FenvaRex.Mobile.Core.Services
                 {
                     try
                     {
-                        // Returning true reports success; a network failure returns false so the
-                        // loop retries, and other exceptions propagate.
-                        await _systemValuesRepository.Initialize();
-                        return true;
+                        // The repository's result reports success; a network failure also returns
+                        // false so the loop retries, and other exceptions propagate.
+                        return await _systemValuesRepository.LoadSystemValues(cancellationToken);
                     }
                     catch (NetworkConnectionException e)
                     {

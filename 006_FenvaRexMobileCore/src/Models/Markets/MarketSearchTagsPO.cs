@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
@@ -27,7 +28,7 @@ namespace FenvaRex.Mobile.Core.Models.Markets
         {
             _navigationService = navigationService;
             _tags = tags;
-            MarketTags = _tags.ToCiObservableCollection(CollectionFactory.Instance);
+            MarketTags = new CiObservableCollection<IMarketTagPO>(_tags ?? new List<IMarketTagPO>());
         }
 
         public event EventHandler OnTagsExpanded;

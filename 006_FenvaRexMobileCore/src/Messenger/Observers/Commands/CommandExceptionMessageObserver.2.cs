@@ -79,7 +79,7 @@ public sealed class CommandExceptionMessageObserver : MessageObserver<ExceptionM
         }
         else
         {
-            PrintWithCallerName(this, messageToHandle.Exception.ToString());
+            System.Diagnostics.Debug.WriteLine($"[{GetType().Name}] {messageToHandle.Exception}");
         }
     }
 

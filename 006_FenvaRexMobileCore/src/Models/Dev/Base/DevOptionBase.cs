@@ -9,7 +9,7 @@ namespace FenvaRex.Mobile.Core.Models.Dev.Base
     /// </summary>
     public abstract class DevOptionBase : IDevOption
     {
-        protected DevOptionBase(string key, bool isNested = false)
+        protected DevOptionBase(string key = "", bool isNested = false)
         {
             Key = key;
             IsNested = isNested;

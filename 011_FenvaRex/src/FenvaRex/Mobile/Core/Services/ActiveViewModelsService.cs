@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -35,7 +36,7 @@ namespace FenvaRex.Mobile.Core.Services
 
                 // Targets that were already collected are skipped, but their references are still
                 // removed.
-                viewModel?.Cleanup();
+                (viewModel as ICleanup)?.Cleanup();
 
                 _viewModels.Remove(weakViewModel);
             }

@@ -5,6 +5,7 @@ using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Libs.Miscellaneous.Loggers;
 using MvvmCross.Plugin.Messenger;
+using FenvaRex.Mobile.Core.Messenger.Messages;
 using NLog;
 using SOLRIRO.FenvaRex.Common;
 using State = FenvaRex.Mobile.Core.Enums.ApplicationState;

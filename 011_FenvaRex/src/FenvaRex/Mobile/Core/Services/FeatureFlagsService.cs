@@ -55,8 +55,10 @@ namespace FenvaRex.Mobile.Core.Services
 
         public void LoadFeatureFlags()
         {
-            var assembly = typeof(ApplicationService).GetTypeInfo().Assembly;
-            var result = _fileHelper.ReadFromResources(assembly, FeatureFlagsResourceName);
+            var assembly = typeof(FeatureFlagsService).GetTypeInfo().Assembly;
+            // Without the embedded flags file no flag is set.
+            using var stream = assembly.GetManifestResourceStream(FeatureFlagsResourceName);
+            var result = stream == null ? "{}" : _fileHelper.ReadStream(stream);
 
             var json = JObject.Parse(result);
 

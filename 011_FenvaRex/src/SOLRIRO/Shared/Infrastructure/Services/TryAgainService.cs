@@ -1,3 +1,4 @@
+using System;
 using System.Net;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Services.Interfaces;
@@ -28,7 +29,7 @@ public class TryAgainService : ITryAgainService
     {
         _commonDialogsService = commonDialogsService;
         _retryStrategyOptionsFactory = retryStrategyOptionsFactory;
-        _delayBetweenCalls = timeSpanProvider.GetTimeSpanFor(TimeSpanType.FiveSeconds);
+        _delayBetweenCalls = TimeSpan.FromSeconds(5); // the domain's TimeSpanType has no FiveSeconds entry
     }
 
     public async Task<TResult> Try<TResult>(Func<Task<TResult>> actionToExecute, string tryAgainMessage, params HttpStatusCode[] codesToTryAgain)

@@ -49,10 +49,10 @@ namespace SOLRIRO.Shared.Infrastructure.Configuration.Services
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void RegisterCommandBuilders(IContainer container, List<Assembly> assemblies)
         {
-            // Only types that directly list IMvxCommandBuilder among their implemented interfaces
+            // Only types that list ICommandBuilder among their implemented interfaces
             // qualify. No name suffix is required.
             var commandBuilders = assemblies.SelectMany(f => f.DefinedTypes)
-                .Where(f => f.ImplementedInterfaces.Contains(typeof(IMvxCommandBuilder)));
+                .Where(f => f.ImplementedInterfaces.Contains(typeof(global::FenvaRex.Mobile.Core.Commands.Base.Interfaces.ICommandBuilder)));
 
             foreach (var commandBuilder in commandBuilders)
             {

@@ -299,5 +299,7 @@ public enum LabelStyle
     VersionMenu,
     WelcomeSlideBullets,
     WelcomeSlideHeader,
-    ZeroHashTag
+    ZeroHashTag,
+    NavigationBar,
+    NavigationBarHyperlink
 }

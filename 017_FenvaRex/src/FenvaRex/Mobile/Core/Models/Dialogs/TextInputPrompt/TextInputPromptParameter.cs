@@ -4,8 +4,8 @@ using FenvaRex.Mobile.Core.Models.Dialogs.Interfaces;
 namespace FenvaRex.Mobile.Core.Models.Dialogs.TextInputPrompt
 {
     /// <summary>
-    /// These fields are never assigned here, so the properties return default values: null, 0 and
-    /// false.
+    /// What a text input prompt shows and accepts: placeholder, initial text, maximum length,
+    /// whether an empty entry is allowed and the pattern an entry must match (none when null).
     /// </summary>
     public class TextInputPromptParameter : InputPromptParameter, ITextInputPromptParameter
     {
@@ -14,6 +14,23 @@ namespace FenvaRex.Mobile.Core.Models.Dialogs.TextInputPrompt
         private readonly string _prompt;
         private readonly bool _allowsEmptyField;
         private readonly Regex _pattern;
+
+        public TextInputPromptParameter(
+            string title,
+            string buttonTitle,
+            string placeholder = null,
+            string prompt = null,
+            int promptMaxLength = 0,
+            bool allowsEmptyField = false,
+            Regex pattern = null)
+            : base(title, buttonTitle)
+        {
+            _placeholder = placeholder;
+            _prompt = prompt;
+            _promptMaxLength = promptMaxLength;
+            _allowsEmptyField = allowsEmptyField;
+            _pattern = pattern;
+        }
 
         public string Placeholder => _placeholder;
 

@@ -21,9 +21,9 @@ namespace FenvaRex.Mobile.Core.Models.Dialogs.TextInputPrompt
         public TextInputCloseOrigin CloseOrigin => _closeOrigin;
 
         /// <summary>
-        /// Only an Accept close counts as success, so the text from any other close should not be
+        /// Only a Submit close counts as success, so the text from any other close should not be
         /// used.
         /// </summary>
-        public bool IsSuccessful => _closeOrigin == TextInputCloseOrigin.Accept;
+        public bool IsSuccessful => _closeOrigin == TextInputCloseOrigin.Submit;
     }
 }

@@ -1,3 +1,4 @@
+using System.Threading.Tasks;
 namespace FenvaRex.Mobile.Core.ViewModels.Dialogs.Interfaces
 {
     using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
@@ -18,5 +19,15 @@ namespace FenvaRex.Mobile.Core.ViewModels.Dialogs.Interfaces
         IFullScreenDialogPO FullScreenDialogPO { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
         #endregion
+
+        /// <summary>
+        /// Closes the dialog as confirmed (the confirm button's command).
+        /// </summary>
+        Task ConfirmAsync();
+
+        /// <summary>
+        /// Closes the dialog as cancelled (the cancel button's command).
+        /// </summary>
+        Task CancelAsync();
     }
 }
