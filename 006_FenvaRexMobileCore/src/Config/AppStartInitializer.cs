@@ -13,6 +13,7 @@ namespace FenvaRex.Mobile.Core.Config
         [MethodImpl(MethodImplOptions.NoInlining)]
         public AppStartInitializer(IResolver resolver)
         {
+            _resolver = resolver;
         }
 
         /// <summary>

@@ -26,6 +26,18 @@ namespace FenvaRex.Mobile.Core.Config
             IConfigService configService,
             IDeviceInfoService deviceInfoService)
         {
+            _configService = configService;
+            _deviceInfoService = deviceInfoService;
+
+            AppKey = configService[ConfigKeyForGettingAppKey];
+            VersionString = GetType().Assembly.GetName().Version?.ToString() ?? string.Empty;
+            DeviceModel = deviceInfoService.Model;
+            OperatingSystem = deviceInfoService.Platform.ToString();
+            OperatingSystemVersion = deviceInfoService.OSVersionNumber;
+            AppComments = string.Join(Separator,
+                $"{DeviceModelHeader} {DeviceModel}",
+                $"{OperatingSystemHeader} {OperatingSystem}",
+                $"{OperatingSystemVersionHeader} {OperatingSystemVersion}");
         }
 
         /// <summary>

@@ -23,6 +23,7 @@ namespace FenvaRex.Mobile.Core.Config
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ClearCache()
         {
+            _cachedViewModels.Clear();
         }
 
         /// <summary>

@@ -40,6 +40,12 @@ namespace FenvaRex.Mobile.Core.Config.NLog
             IDebugAnalyticsService debugAnalyticsService,
             ITradingAccountsService tradingAccountsService)
         {
+            _fileLogsService = fileLogsService;
+            _streamingClient = streamingClient;
+            _userRepository = userRepository;
+            _connectivityWatcher = connectivityWatcher;
+            _debugAnalyticsService = debugAnalyticsService;
+            _tradingAccountsService = tradingAccountsService;
         }
 
         /// <summary>
@@ -48,6 +54,17 @@ namespace FenvaRex.Mobile.Core.Config.NLog
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Write(LogEventInfo logEvent)
         {
+            // The event goes to App Center (through the debug analytics service) named by its
+            // level and logger, with the rendered line and who/where it happened.
+            var properties = new System.Collections.Generic.Dictionary<string, string>
+            {
+                { "Message", RenderLogEvent(Layout, logEvent) },
+                { "Username", _userRepository.TryGetUser(out var user) ? user?.Username : string.Empty },
+                { "TradingAccountId", _tradingAccountsService.SelectedTradingAccountId.ToString() },
+                { "NetworkAccess", _connectivityWatcher.CurrentNetworkAccess.ToString() },
+            };
+
+            _debugAnalyticsService.TrackEvent($"{logEvent.Level} {logEvent.LoggerName}", properties);
         }
     }
 }

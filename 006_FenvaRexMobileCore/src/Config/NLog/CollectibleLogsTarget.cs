@@ -19,11 +19,13 @@ namespace FenvaRex.Mobile.Core.Config.NLog
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CollectibleLogsTarget(IFileLogsService fileLogsService)
         {
+            _fileLogsService = fileLogsService;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Write(LogEventInfo logEvent)
         {
+            _fileLogsService.AppendLogEntry(RenderLogEvent(Layout, logEvent));
         }
     }
 }

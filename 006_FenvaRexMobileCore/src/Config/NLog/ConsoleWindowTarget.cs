@@ -26,11 +26,19 @@ namespace FenvaRex.Mobile.Core.Config.NLog
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ConsoleWindowTarget(IConsoleWindowService consoleWindowService)
         {
+            _consoleWindowService = consoleWindowService;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void Write(LogEventInfo logEvent)
         {
+            // The caller prefix up to "Line: ~<n>." is cut off, so the window shows the message
+            // itself.
+            var message = System.Text.RegularExpressions.Regex.Replace(RenderLogEvent(Layout, logEvent), Pattern, string.Empty).Trim();
+            lock (_lock)
+            {
+                _consoleWindowService.Log(message);
+            }
         }
     }
 }

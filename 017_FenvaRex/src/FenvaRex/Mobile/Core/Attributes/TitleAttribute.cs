@@ -19,7 +19,8 @@ namespace FenvaRex.Mobile.Core.Attributes
         [MethodImpl(MethodImplOptions.NoInlining)]
         public TitleAttribute(string titleKey)
         {
-
+            _titleKey = titleKey;
+            TitleKey = titleKey;
         }
 
         public string TitleKey
