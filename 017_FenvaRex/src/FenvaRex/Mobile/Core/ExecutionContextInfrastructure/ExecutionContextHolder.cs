@@ -19,6 +19,11 @@ namespace FenvaRex.Mobile.Core.ExecutionContextInfrastructure
         public InvocationOrigin InvocationOrigin { get; private set; }
 
         /// <summary>
+        /// The busy handler that shows this holder's long operations; null until one is attached.
+        /// </summary>
+        protected Type BusyHandlerType { get; private set; }
+
+        /// <summary>
         /// Each call replaces the context and the stored subscription, which is held weakly so the
         /// holder does not keep the context alive.
         /// </summary>
@@ -58,10 +63,12 @@ namespace FenvaRex.Mobile.Core.ExecutionContextInfrastructure
 
         protected virtual void OnBusyHandlerAttached(Type busyHandlerType)
         {
+            BusyHandlerType = busyHandlerType;
         }
 
         protected virtual void OnInvocationOriginAttached(InvocationOrigin invocationOrigin)
         {
+            InvocationOrigin = invocationOrigin;
         }
 
         #endregion

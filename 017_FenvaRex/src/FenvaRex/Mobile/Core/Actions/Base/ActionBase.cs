@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Extensions.MessengerExtensions;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
@@ -46,6 +47,10 @@ namespace FenvaRex.Mobile.Core.Actions.Base
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected void NotifyActionStartIfNeeded(bool shouldNotifyAboutLongOperation)
 		{
+			if (shouldNotifyAboutLongOperation)
+			{
+				Messenger?.StartLongRunningAction(this, BusyHandlerType);
+			}
 		}
 
 		/// <summary>
@@ -55,6 +60,10 @@ namespace FenvaRex.Mobile.Core.Actions.Base
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected void NotifyActionEndIfNeeded(bool shouldNotifyAboutLongOperation)
 		{
+			if (shouldNotifyAboutLongOperation)
+			{
+				Messenger?.StopLongRunningAction(this, BusyHandlerType);
+			}
 		}
 
 		/// <summary>

@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Extensions.MessengerExtensions;
 using System.Threading.Tasks;
 using System.Runtime.CompilerServices;
 using System.Diagnostics;
@@ -76,7 +77,13 @@ namespace FenvaRex.Mobile.Core.Commands.Base
 
         public ILocalizationProvider LocalizationProvider { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
-        public ExecutionContextInfrastructure.Enums.ActionSource ActionSource { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public ExecutionContextInfrastructure.Enums.ActionSource ActionSource { [MethodImpl(MethodImplOptions.NoInlining)] get; private set; }
+
+        protected override void OnActionSourceAttached(ExecutionContextInfrastructure.Enums.ActionSource actionSource)
+        {
+            ActionSource = actionSource;
+            base.OnActionSourceAttached(actionSource);
+        }
 
         protected Services.AppInsights.Interfaces.IMethodsInfoService MethodsInfoService { get { return _methodsInfoService; } [MethodImpl(MethodImplOptions.NoInlining)] private set { _methodsInfoService = value; } }
 
@@ -106,11 +113,19 @@ namespace FenvaRex.Mobile.Core.Commands.Base
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected void NotifyActionStartIfNeeded(bool shouldNotifyAboutLongOperation)
         {
+            if (shouldNotifyAboutLongOperation)
+            {
+                Messenger?.StartLongRunningAction(this, BusyHandlerType);
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected void NotifyActionEndIfNeeded(bool shouldNotifyAboutLongOperation)
         {
+            if (shouldNotifyAboutLongOperation)
+            {
+                Messenger?.StopLongRunningAction(this, BusyHandlerType);
+            }
         }
 
         /// <summary>
