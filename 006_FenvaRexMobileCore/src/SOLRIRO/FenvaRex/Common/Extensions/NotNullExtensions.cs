@@ -13,12 +13,4 @@ namespace SOLRIRO.FenvaRex.Common.Extensions
             where T : class =>
             value ?? throw new ArgumentNullException(expression);
     }
-
-    /// <summary>
-    /// Companion of StringExtensions.IsNullOrWhiteSpace (SOLRIRO.FenvaRex.Common).
-    /// </summary>
-    public static class StringEmptinessExtensions
-    {
-        public static bool IsNullOrEmpty(this string value) => string.IsNullOrEmpty(value);
-    }
 }
