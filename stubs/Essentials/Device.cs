@@ -23,6 +23,15 @@ namespace Xamarin.Essentials
     }
 
     /// <summary>This machine is taken to have internet access; a host may change it and raise the event.</summary>
+    public enum ConnectionProfile
+    {
+        Unknown,
+        Bluetooth,
+        Cellular,
+        Ethernet,
+        WiFi
+    }
+
     public static class Connectivity
     {
         private static NetworkAccess _current = NetworkAccess.Internet;
@@ -69,6 +78,20 @@ namespace Xamarin.Essentials
         public static Task OpenAsync(Uri uri, BrowserLaunchMode launchMode)
         {
             Log.Info("Browser open ({0}): {1}", launchMode, uri);
+            return Task.CompletedTask;
+        }
+    }
+
+    /// <summary>No other apps here: any absolute URI counts as openable and opening it is logged.</summary>
+    public static class Launcher
+    {
+        private static readonly Logger Log = LogManager.GetLogger(nameof(Launcher));
+
+        public static Task<bool> CanOpenAsync(string uri) => Task.FromResult(Uri.TryCreate(uri, UriKind.Absolute, out _));
+
+        public static Task OpenAsync(string uri)
+        {
+            Log.Info("Launcher open: {0}", uri);
             return Task.CompletedTask;
         }
     }

@@ -1,10 +1,10 @@
+using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
 namespace FenvaRex.Mobile.Core.Extensions
 {
-    using PresentationObjects.Menu.Interfaces;
     using System.Collections.Generic;
     using System.Runtime.CompilerServices;
 
-    public static class ListExtensions
+    public static partial class ListExtensions
     {
         /// <summary>
         /// Takes IList rather than List, so any mutable menu section list can call it.

@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Pools.Interfaces;
@@ -6,10 +7,8 @@ using FenvaRex.Domain.Services.Interfaces;
 using SOLRIRO.FenvaRex.Common;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Extensions;
-using FenvaRex.Mobile.Core.Logs.Interfaces;
 using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Services
 {

@@ -1,13 +1,12 @@
-using System;
-using System.Threading;
-using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
 using FenvaRex.Mobile.Core.Actions.News.Interfaces;
 using FenvaRex.Mobile.Core.Actions.PushNotifications.Interfaces;
 using FenvaRex.Mobile.Core.Services.Charts.Interfaces;
+using System;
+using System.Threading;
+using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces;
-using FenvaRex.Mobile.Core.Services.Logging;
 using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
 using FenvaRex.Domain.Adapter.Repositories.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
@@ -91,7 +90,7 @@ namespace FenvaRex.Mobile.Core.Services
         {
             // Runs the synchronous preference set-up on the thread pool so the calling context is
             // not blocked while it works.
-            await Task.Run(() => _setUpUserNotificationPreferencesAction.SetUpUserNotificationPreferences());
+            await Task.Run(() => _setUpUserNotificationPreferencesAction.ExecuteGuarded());
             // ConfigureAwait(false) lets the rest of this method resume on any thread, so nothing
             // after this line may rely on the calling thread.
             await _initializeSystemValuesService.InitializeManaged().ConfigureAwait(false);
@@ -120,7 +119,7 @@ namespace FenvaRex.Mobile.Core.Services
                 _fxCurrencyRatesService.Init();
                 _preferredMarketQuantityService.Init();
                 _userRepository.Init();
-                _clearOutdatedNewsAction.ClearOutdatedNews();
+                _clearOutdatedNewsAction.ExecuteGuarded();
                 _quoteRepository.ClearUpcomingEarningAlertMessages();
                 await _amlMessagesRepository.InitializeRepository();
                 // Gets the same token as the primary pools, so cancelling the login load also
@@ -134,7 +133,7 @@ namespace FenvaRex.Mobile.Core.Services
                 // awaited steps above.
                 _globalLSUpdatesService.RefreshAccountUpdates();
                 _ordersV2GlobalResponseHandler.StartResponseListenering();
-                _preloadPerformanceAnalyticsAction.PreloadPerformances();
+                _preloadPerformanceAnalyticsAction.ExecuteGuarded();
             }, cancellationToken);
         }
 
@@ -144,7 +143,7 @@ namespace FenvaRex.Mobile.Core.Services
         /// </summary>
         public async void ReloadServicesOnLinkedAccountSwitch()
         {
-            await Task.Run(() => _setUpUserNotificationPreferencesAction.SetUpUserNotificationPreferences());
+            await Task.Run(() => _setUpUserNotificationPreferencesAction.ExecuteGuarded());
             await _tasksMonitoringService.StopAllTasks();
             // Not awaited; if this returns a task, the background loads below can start before it
             // finishes.
@@ -166,7 +165,7 @@ namespace FenvaRex.Mobile.Core.Services
                 // Chart settings are initialised here but not in InitializeServices.
                 _chartSettingsService.Init();
                 _userRepository.Init();
-                _clearOutdatedNewsAction.ClearOutdatedNews();
+                _clearOutdatedNewsAction.ExecuteGuarded();
                 _quoteRepository.ClearUpcomingEarningAlertMessages();
                 await _amlMessagesRepository.InitializeRepository();
                 await _tasksMonitoringService.InvokeInitialServices();
@@ -176,7 +175,7 @@ namespace FenvaRex.Mobile.Core.Services
                 // The argument true marks this handling as coming from an account switch, unlike
                 // StartResponseListenering on login.
                 _ordersV2GlobalResponseHandler.HandleResponses(true);
-                _preloadPerformanceAnalyticsAction.PreloadPerformances();
+                _preloadPerformanceAnalyticsAction.ExecuteGuarded();
             });
         }
 
@@ -188,7 +187,7 @@ namespace FenvaRex.Mobile.Core.Services
         {
             _taskFactory.StartNew(async () =>
               {
-                  await _registerPushTokenAction.RegisterToken().ConfigureAwait(false);
+                  await _registerPushTokenAction.ExecuteGuarded().ConfigureAwait(false);
                   await _tasksMonitoringService.RefreshTaskStatus(TaskManagementKeys.SendPushTokenToBackendKey);
               });
         }

@@ -1,4 +1,3 @@
-using FenvaRex.Mobile.Core.Contracts.Analytics.Messages;
 using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
 using MapsterMapper;
 using MvvmCross.Plugin.Messenger;
@@ -75,6 +74,15 @@ namespace FenvaRex.Mobile.Core.Services
             Connectivity.ConnectivityChanged -= OnConnectivityChanged;
         }
 
+        /// <summary>
+        /// Tells the listeners the current network access again.
+        /// </summary>
+        public virtual Task RefreshNetworkState()
+        {
+            NotifyAboutConnectionChanged(CurrentNetworkAccess);
+            return Task.CompletedTask;
+        }
+
         protected void NotifyAboutConnectionChanged(NetworkAccess networkAccess)
         {
             // Copies the delegate to a local first, so a handler removed on another thread between
@@ -82,7 +90,7 @@ namespace FenvaRex.Mobile.Core.Services
             EventHandler<ConnectivityStatusChangedEventArgs> connectivityChanged = _connectivityChanged;
             if (connectivityChanged != null)
             {
-                connectivityChanged(this, new ConnectivityStatusChangedEventArgs(this, networkAccess));
+                connectivityChanged(this, new ConnectivityStatusChangedEventArgs(networkAccess));
             }
         }
 

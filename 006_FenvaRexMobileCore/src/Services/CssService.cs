@@ -1,7 +1,5 @@
 using FenvaRex.Mobile.Core.Helpers;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using FenvaRex.Mobile.Core.Xaml.Css;
-using MvvmCross.Logging;
 using SOLRIRO.FenvaRex.Common;
 
 namespace FenvaRex.Mobile.Core.Services
@@ -25,5 +23,17 @@ namespace FenvaRex.Mobile.Core.Services
         {
             public const string AdjustBodyColor = "AdjustBodyColor.css";
         }
-    }
+    
+        /// <summary>
+        /// The AdjustBodyColor stylesheet with its $background$ and $foreground$ placeholders
+        /// replaced by the given CSS colours.
+        /// </summary>
+        public string SetBodyColor(string background, string foreground)
+        {
+            var css = _cachedFileHelper.ReadFile(CssFileNames.AdjustBodyColor, ResourcePath) ?? string.Empty;
+            return css
+                .Replace("$background$", background ?? string.Empty)
+                .Replace("$foreground$", foreground ?? string.Empty);
+        }
+}
 }

@@ -21,6 +21,8 @@ namespace FenvaRex.Mobile.Core.Services
         /// <summary>
         /// Clears whatever responder is current, whoever added it.
         /// </summary>
+        public ITransactionFailureProperties GetLastResponder() => _transactionFailureProperties;
+
         public void RemoveLastResponder()
         {
             _transactionFailureProperties = null;

@@ -1,9 +1,11 @@
+using System;
+using FenvaRex.Shared.Logger.Extensions;
 using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Domain.Exceptions;
+using FenvaRex.Mobile.Core.Exceptions;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using FenvaRex.Shared.Logger.Extensions;
 using NLog;
 namespace FenvaRex.Mobile.Core.Services
 {
@@ -32,25 +34,48 @@ namespace FenvaRex.Mobile.Core.Services
         #region Public Methods
 
         /// <summary>
-        /// The cancellation token is accepted but not passed on.
+        /// Loads the system values once, retrying through the try-again service on network
+        /// failures.
+        /// </summary>
+        public Task Initialize(CancellationToken cancellationToken)
+        {
+            cancellationToken.ThrowIfCancellationRequested();
+            return ExecuteInLoopWithTryAgain(cancellationToken);
+        }
+
+        /// <summary>
+        /// The cancellation token ends the waiting between attempts.
         /// </summary>
         public async Task ExecuteInLoopWithTryAgain(CancellationToken cancellationToken)
         {
-            await _tryAgainService.ExecuteOperationWithTryAgain( async () => 
+            await ExecuteUntilSucceeded(async () => 
                 {
                     try
                     {
-                        // Returning true reports success; a network failure returns false so the
-                        // try-again service can retry, and other exceptions propagate.
-                        await _systemValuesRepository.Initialize();
-                        return true;
+                        // The repository's result reports success; a network failure also returns
+                        // false so the loop retries, and other exceptions propagate.
+                        return await _systemValuesRepository.LoadSystemValues(cancellationToken);
                     }
                     catch (NetworkConnectionException e)
                     {
                         return false;    
                     }
-                }
+                }, cancellationToken
             );
+        }
+
+        private static readonly TimeSpan DelayBetweenAttempts = TimeSpan.FromSeconds(5);
+
+        /// <summary>
+        /// Runs the operation until it reports success, waiting between attempts; the token ends
+        /// the loop (the try-again service has no operation-reports-success form).
+        /// </summary>
+        private static async Task ExecuteUntilSucceeded(Func<Task<bool>> operation, CancellationToken cancellationToken)
+        {
+            while (!await operation().ConfigureAwait(false))
+            {
+                await Task.Delay(DelayBetweenAttempts, cancellationToken).ConfigureAwait(false);
+            }
         }
         #endregion
 

@@ -1,8 +1,11 @@
+using FenvaRex.Shared.ExtensionsMethods;
+using FenvaRex.Shared.Logger.Extensions;
+using FenvaRex.Mobile.Core.Services.Charts.Interfaces;
+using SOLRIRO.Watchlists.Application.Services;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using Anotar.NLog;
-using FenvaRex.Domain.Entities;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Interfaces.Observers;
 using FenvaRex.Domain.Pools.Interfaces;
@@ -13,16 +16,11 @@ using FenvaRex.Mobile.Core.Enums.Localytics;
 using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.Helpers;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
-using FenvaRex.Mobile.Core.Services.Charts.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces;
 using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
-using FenvaRex.Shared.ExtensionsMethods;
-using FenvaRex.Shared.Logger.Extensions;
 using NLog;
 using SOLRIRO.FenvaRex.Services.Dralelia.Interfaces;
-using SOLRIRO.Watchlists.Application.Services;
-using SOLRIRO.Watchlists.Domain.Entities.Watchlists;
 using IClearCachesService = FenvaRex.Domain.Adapter.Service.Interfaces.IClearCachesService;
 using IQuoteRepository = FenvaRex.Domain.Adapter.Repositories.Interfaces.IQuoteRepository;
 using ICiViewModelLocator = FenvaRex.Mobile.Core.Config.ICiViewModelLocator;
@@ -200,7 +198,7 @@ namespace FenvaRex.Mobile.Core.Services
             {
                 _observersCleaner.ClearObservers();
                 
-                _tryAgainService.Clear();
+                _tryAgainService.CancelAll();
 
                 _preferredMarketQuantityService.Clear();
                 _locator.ClearRegisteredViewModels();

@@ -1,3 +1,5 @@
+using SOLRIRO.Analytics.NLogConfigurations;
+using FenvaRex.Mobile.Core.Actions.SideMenuServiceActions.Interfaces;
 using System;
 using System.Collections.Concurrent;
 using System.Runtime.CompilerServices;
@@ -7,17 +9,12 @@ using FenvaRex.Mobile.Core.Commands.Common.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using MvvmCross.Commands;
 using SOLRIRO.FenvaRex.Common;
-using LogLevel = FenvaRex.Mobile.Core.Common.LogLevel;
-using SOLRIRO.Analytics.NLogConfigurations;
-using ILogger = FenvaRex.Domain.Loggers.Interfaces.ILogger;
-using LoggingHelper = FenvaRex.Mobile.Core.Utility.LoggingHelper;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels;
 using MvvmCross.Plugin.Messenger;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
-using FenvaRex.Mobile.Core.Actions.SideMenuServiceActions.Interfaces;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Common;
 
@@ -28,7 +25,7 @@ namespace FenvaRex.Mobile.Core.Services
     /// One shared instance serves the whole app, so contract changes recorded here are seen by
     /// every consumer.
     /// </summary>
-    [SingleInstanceIoCRegistration(registerViewModel: false)]
+    [SingleInstanceIoCRegistration(false)]
     public class NIGOService : INIGOService
     {
         /// <summary>

@@ -1,10 +1,10 @@
+using FenvaRex.Shared.NetStandardLibs.Miscellaneous.Extensions;
+using FenvaRex.Shared.Logger.Extensions;
 using System;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels;
-using FenvaRex.Shared.Logger.Extensions;
-using FenvaRex.Shared.NetStandardLibs.Miscellaneous.Extensions;
 using MvvmCross.Navigation;
 using MvvmCross.Navigation.EventArguments;
 using MvvmCross.ViewModels;

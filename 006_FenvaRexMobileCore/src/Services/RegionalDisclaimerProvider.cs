@@ -1,14 +1,13 @@
+using SOLRIRO.Analytics.NLogConfigurations;
+using FenvaRex.Mobile.Core.Config.WelcomeScreenConfig;
+using FenvaRex.Mobile.Core.Constants;
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Mobile.Core.Helpers;
 using SOLRIRO.FenvaRex.Common;
-using LogLevel = FenvaRex.Mobile.Core.Common.LogLevel;
 using Humanizer;
 
 using Xamarin.Essentials;
-using SOLRIRO.Analytics.NLogConfigurations;
-using ILogger = FenvaRex.Domain.Loggers.Interfaces.ILogger;
-using LoggingHelper = FenvaRex.Mobile.Core.Utility.LoggingHelper;
 using NLog;
 
 namespace FenvaRex.Mobile.Core.Services
@@ -26,6 +25,20 @@ namespace FenvaRex.Mobile.Core.Services
         public RegionalDisclaimerProvider(IFileHelper fileHelper)
         {
             _fileHelper = fileHelper;
+        }
+
+        /// <summary>
+        /// The region's disclaimer in the language, else in the default language; null when the
+        /// region has none.
+        /// </summary>
+        public string GetRegionalDisclaimer(string innerRegion, string innerLanguage)
+        {
+            var disclaimers = _fileHelper.DeserializeJsonFile<List<RegionalDisclaimers>>(
+                ConfigResourcesNames.RegionalDisclaimers, ConfigResourcesNames.CorePrefix);
+
+            return (disclaimers.FirstOrDefault(x => x.Region == innerRegion && x.Language == innerLanguage)
+                    ?? disclaimers.FirstOrDefault(x => x.Region == innerRegion && x.Language == DefaultLanguage))
+                ?.Disclaimer;
         }
     }
 }

@@ -1,19 +1,14 @@
+using FenvaRex.Mobile.Core.Constants;
 using Anotar.NLog;
 using FenvaRex.Mobile.Core.Config.BrandRegionalSlides;
 using FenvaRex.Mobile.Core.Helpers;
 using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
-using FenvaRex.Mobile.Core.Navigation;
 using FenvaRex.Mobile.Core.Providers.Interfaces;
-using FenvaRex.Mobile.Core.Services.Abstrations;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using FenvaRex.Mobile.Core.Utils;
 using FenvaRex.Mobile.Core.ViewModels;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
-using FenvaRex.Mobile.Libs.Miscellaneous;
-using FenvaRex.Mobile.Shared.Abstractions.Interfaces;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
-using SOLRIRO.ModularisationBucket.Interfaces;
 using MvvmCross;
 using MvvmCross.Base;
 using MvvmCross.Commands;
@@ -25,7 +20,6 @@ using FenvaRex.Domain.Repositories.Interfaces;
 using SOLRIRO.FenvaRex.Common;
 using SOLRIRO.FenvaRex.Endpoints.SynevelRegistration;
 using SOLRIRO.FenvaRex.Endpoints.SynevelRegistration.DTO;
-using SOLRIRO.FenvaRex.Endpoints.SynevelRegistration.DTO.Response;
 
 namespace FenvaRex.Mobile.Core.Services
 {
@@ -52,6 +46,22 @@ namespace FenvaRex.Mobile.Core.Services
         public RegionalSlidesProvider(IFileHelper fileHelper)
         {
             _fileHelper = fileHelper;
+        }
+
+        /// <summary>
+        /// The slides for the region in the language; the region's default-language slides, then
+        /// the default region's, when there are none.
+        /// </summary>
+        public List<RegionalSlide> GetRegionalSlides(string innerRegion, string innerLanguage = "en")
+        {
+            var regionalSlides = _fileHelper.DeserializeJsonFile<List<BrandRegionalSlide>>(
+                ConfigResourcesNames.BrandRegionalSlides, ConfigResourcesNames.CorePrefix);
+
+            return (regionalSlides.FirstOrDefault(x => x.Region == innerRegion && x.Language == innerLanguage)
+                    ?? regionalSlides.FirstOrDefault(x => x.Region == innerRegion && x.Language == DefaultLanguage)
+                    ?? regionalSlides.FirstOrDefault(x => x.Region == DefaultRegion && x.Language == innerLanguage)
+                    ?? regionalSlides.FirstOrDefault(x => x.Region == DefaultRegion && x.Language == DefaultLanguage))
+                ?.Slides ?? new List<RegionalSlide>();
         }
     }
 

@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
 using System;
 using System.Threading;
 using System.Threading.Tasks;
@@ -5,7 +6,6 @@ using FenvaRex.Domain.Adapter.Service.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
-using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using Mapster;
 using MapsterMapper;

@@ -5,8 +5,6 @@ using FenvaRex.Mobile.BackdoorsLog;
 using FenvaRex.Mobile.Core.Config.NLog.Abstractions;
 using FenvaRex.Mobile.Core.Constants;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using SOLRIRO.ModularisationBucket.Common.Diagnostic;
-using SOLRIRO.Watchlists.Infrastructure.Diagnostics;
 using LogLevel = NLog.LogLevel;
 
 namespace FenvaRex.Mobile.Core.Config.NLog
@@ -18,7 +16,7 @@ namespace FenvaRex.Mobile.Core.Config.NLog
     public class DebugLogsRule : LoggingRule
     {
         private const string DraleliaLoggerPartialName = @"Dralelia";
-        private const string DiagnosticsClientHandlerLoggerPartialName = nameof(DiagnosticsClientHandler);
+        private const string DiagnosticsClientHandlerLoggerPartialName = "DiagnosticsClientHandler";
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetRules()

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.BrowseMarkets;
-using FenvaRex.Mobile.Core.Utilities.Factories.Abstraction;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
 
@@ -28,7 +28,7 @@ namespace FenvaRex.Mobile.Core.Models.Markets
         {
             _navigationService = navigationService;
             _tags = tags;
-            MarketTags = _tags.ToCiObservableCollection(CollectionFactory.Instance);
+            MarketTags = new CiObservableCollection<IMarketTagPO>(_tags ?? new List<IMarketTagPO>());
         }
 
         public event EventHandler OnTagsExpanded;

@@ -2,23 +2,19 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using FenvaRex.Domain.Abstractions;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
-using FenvaRex.Mobile.Core.Common.Utilites;
 using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
 using FenvaRex.Mobile.Core.Services.Device.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using Microsoft.AppCenter.Analytics;
-using DebugLogger.Model;
-using DebugLogger;
 using SOLRIRO.FenvaRex.Common;
 using SOLRIRO.FenvaRex.Common.Enums;
 using NLog;
-using SOLRIRO.DebugTools;
+using DebugLogger;
 using Xamarin.Essentials;
 using NetworkAccess = SOLRIRO.FenvaRex.Common.Enums.NetworkAccess;
 
@@ -62,10 +58,10 @@ namespace FenvaRex.Mobile.Core.Services.Analytics
                 var stringBuilder = new StringBuilder();
                 foreach (var item in connectionProfiles)
                 {
-                    // Each profile is written as its own text and its native type, followed by
-                    // four spaces as a separator.
+                    // Each profile is written as its own text, followed by four spaces as a
+                    // separator.
                     stringBuilder.Append(
-                        $"{item.ToString()} {item.ToNativeConnectionType().ToString()}    ");
+                        $"{item.ToString()}    ");
                 }
 
                 connProfiles = $"ConnectionProfiles: {stringBuilder}";
@@ -139,12 +135,20 @@ namespace FenvaRex.Mobile.Core.Services.Analytics
                 {
                     // Pairs are joined with no separator: {A:1, B:2} becomes "A:1B:2".
                     var propertiesConvertedToString = properties.Select(x => $"{x.Key}:{x.Value}");
-                    propertiesConvertedToString.ForEach(item => stringBuilder.Append(item));
+                    foreach (var item in propertiesConvertedToString)
+                    {
+                        stringBuilder.Append(item);
+                    }
                 }
                 
                 // Yields "<Event constant> <eventName> A:1B:2". Without properties, the text ends
                 // after the name and a space.
-                AnotarLogger.Info($"{DebugLogger.Constants.DebugAnalyticConstants.Event} {eventName} {stringBuilder}");
+                var line = $"{DebugLogger.Constants.DebugAnalyticConstants.Event} {eventName} {stringBuilder}";
+                lock (_log)
+                {
+                    _log.Add(line);
+                }
+                AnotarLogger.Info(line);
             }
             catch (Exception e)
             {
@@ -168,9 +172,9 @@ namespace FenvaRex.Mobile.Core.Services.Analytics
                     properties = new Dictionary<string, string>();
                 }
                 // This adds to the caller's dictionary. A dictionary that already holds the
-                // app-version key makes Add throw, which ends in the catch below. An uninjected
-                // device info service also fails here.
-                properties.Add(DebugLogger.Constants.AppCenterEventConstants.AppVersion, _deviceInfoService.GetAppVersion());
+                // app-version key makes Add throw, which ends in the catch below. The version is
+                // this assembly's (the device info service has no app version).
+                properties.Add(DebugLogger.Constants.AppCenterEventConstants.AppVersion, GetAppVersion());
                 TrackingAnalyticService.LogTrackEvent(eventName, properties);            
             }
             catch (Exception e)
@@ -204,5 +208,19 @@ namespace FenvaRex.Mobile.Core.Services.Analytics
         {
             _connectivityWatcher = service ?? throw new ArgumentNullException(nameof(service));
         }
-    }
+    
+        private static string GetAppVersion() =>
+            typeof(DebugAnalyticsService).Assembly.GetName().Version?.ToString() ?? string.Empty;
+
+        /// <summary>
+        /// The recorded event lines, one per line, oldest first.
+        /// </summary>
+        public string GetEventsLog()
+        {
+            lock (_log)
+            {
+                return string.Join(Environment.NewLine, _log);
+            }
+        }
+}
 }

@@ -1,5 +1,5 @@
-using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.Core.Property.Interfaces;
+using System.Runtime.CompilerServices;
 
 namespace FenvaRex.Mobile.Core.Services.Interfaces
 {

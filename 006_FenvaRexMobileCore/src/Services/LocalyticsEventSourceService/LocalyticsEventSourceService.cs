@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using FenvaRex.Mobile.Core.Enums;
-using FenvaRex.Mobile.Core.Enums.Interfaces;
-using FenvaRex.Mobile.Core.Logging;
 using FenvaRex.Mobile.Core.Models;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces;
@@ -23,6 +21,26 @@ namespace FenvaRex.Mobile.Core.Services.LocalyticsEventSourceService
     public LocalyticsEventSourceService(IHistoryService historyService)
     {
       _historyService = historyService;
+    }
+
+    /// <summary>
+    /// The source found by the last RecordLocalyticsEvent call; Unknown before any.
+    /// </summary>
+    public string EventSource { get; private set; } = EventSourceEnum.Unknown;
+
+    /// <summary>
+    /// Matches the navigation history against the event's routes and returns the source found.
+    /// An event name without routes gives Unknown.
+    /// </summary>
+    public string GetEventSource(string eventName)
+    {
+      if (eventName == null || !LocalyticsEventSourceRoutes.Routes.ContainsKey(eventName))
+      {
+        return EventSourceEnum.Unknown;
+      }
+
+      RecordLocalyticsEvent(eventName);
+      return EventSource;
     }
 
     public void RecordLocalyticsEvent(string eventName)

@@ -1,14 +1,10 @@
+using FenvaRex.Mobile.Core.Enums.TradeV2;
 using Anotar.NLog;
 using FenvaRex.Domain.ChangesNotifications;
 using FenvaRex.Domain.Models.Enums;
 using FenvaRex.Mobile.Core.Enums;
-using FenvaRex.Mobile.Core.Enums.TradeV2;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
-using FenvaRex.Mobile.Core.Services.TradeV2.RequestResponseTracking;
-using FenvaRex.Mobile.Core.Services.TradeV2.Tools;
-using FenvaRex.Mobile.Core.ViewModels.TradeV2.ConfirmationV2;
-using FenvaRex.Mobile.Core.ViewModels.TradeV2.TradeTicketV2;
 using MvvmCross.Plugin.Messenger;
 using System;
 using System.Collections.Concurrent;

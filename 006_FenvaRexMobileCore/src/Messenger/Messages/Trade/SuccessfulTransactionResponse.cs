@@ -1,7 +1,7 @@
+using FenvaRex.Mobile.Core.Messenger.Messages.Trade.Base;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
-using FenvaRex.Mobile.Core.Messenger.Messages.Trade.Base;
 
 namespace FenvaRex.Mobile.Core.Messenger.Messages.Trade
 {

@@ -1,9 +1,9 @@
+using FenvaRex.Mobile.Core.Messenger.Messages.Commands;
 using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Config;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
-using FenvaRex.Mobile.Core.Messenger.Messages.Commands;
 using FenvaRex.Mobile.Core.Messenger.Observers.Base;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
@@ -50,7 +50,7 @@ public sealed class CommandExceptionMessageObserver : MessageObserver<ExceptionM
     /// <summary>
     /// Checked again on each use, so changing the developer options affects the next message.
     /// </summary>
-    private bool InDebugMode => _devOptionsService.DevOptionsVisible || _configService.FenvaRexEnvironment == EnvironmentConfig.EnvironmentType.Development;
+    private bool InDebugMode => _devOptionsService.DevOptionsVisible || _configService.FenvaRexEnvironment == Config.EnvironmentConfig.EnvironmentType.Development;
 
     #region Overrides of MessageObserver<ExceptionMessage>
 
@@ -79,7 +79,7 @@ public sealed class CommandExceptionMessageObserver : MessageObserver<ExceptionM
         }
         else
         {
-            PrintWithCallerName(this, messageToHandle.Exception.ToString());
+            System.Diagnostics.Debug.WriteLine($"[{GetType().Name}] {messageToHandle.Exception}");
         }
     }
 
@@ -89,7 +89,7 @@ public sealed class CommandExceptionMessageObserver : MessageObserver<ExceptionM
     {
         // Shown only when a user started the action and the page has not changed since, which
         // keeps dialogs off unrelated screens.
-        return !wasPageChangedSinceActionStart && actionSource == ActionSource.User;
+        return !wasPageChangedSinceActionStart && actionSource == ActionSource.UserInteraction;
     }
     
     private async Task ShowMessage(string title, string message, bool showWithDisplayStackTraceQuestion)

@@ -1,5 +1,5 @@
-using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Messenger.Messages.User;
+using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Messenger.Observers.Base;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 

@@ -1,5 +1,5 @@
-using System;
 using FenvaRex.Mobile.Core.Enums.TradeV2;
+using System;
 
 namespace FenvaRex.Mobile.Core.Services.TradeV2.Interfaces
 {

@@ -1,15 +1,13 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
-using FenvaRex.Mobile.Application.UiLibrary.Messages.Common;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using FenvaRex.Mobile.Libs.Miscellaneous.AppCenter;
 using FenvaRex.Mobile.Libs.Miscellaneous.Loggers;
 using MvvmCross.Plugin.Messenger;
+using FenvaRex.Mobile.Core.Messenger.Messages;
 using NLog;
 using SOLRIRO.FenvaRex.Common;
-using SOLRIRO.FenvaRex.Common.attributes;
 using State = FenvaRex.Mobile.Core.Enums.ApplicationState;
 
 namespace FenvaRex.Mobile.Core.Services
@@ -32,8 +30,8 @@ namespace FenvaRex.Mobile.Core.Services
                 // Setting false maps to BackGround and completes the gate with false, so every
                 // pending or later notification returns without effect.
                 _ = NotifyStateChange(value
-                    ? State.Active
-                    : State.BackGround);
+                    ? State.Foreground
+                    : State.Background);
 
                 // TrySetResult only takes effect the first time. Later assignments do not change
                 // the gate result.

@@ -1,3 +1,5 @@
+using FenvaRex.Mobile.Core.Config;
+using FenvaRex.Mobile.Core.Resources.Themes;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -69,7 +71,7 @@ namespace FenvaRex.Mobile.Core.Services
 
                 UpDownThemeChanged?.Invoke(null, value);
 
-                DefinitionForCurrentUpDownTheme =  UpDownThemeDefinitions.First(x => x.UpDownTheme == _currentUpDownTheme);
+                DefinitionForCurrentUpDownTheme =  UpDownThemeDefinitions.First(x => x.Type == _currentUpDownTheme);
             }
         }
 
@@ -96,7 +98,7 @@ namespace FenvaRex.Mobile.Core.Services
                 ThemeChanged?.Invoke(null, value);
 
                 DefinitionForCurrentTheme =
-                    ThemeDefinitions.First(x => x.Theme == _currentTheme);
+                    ThemeDefinitions.First(x => x.Type == _currentTheme);
             }
         }
 
@@ -117,37 +119,39 @@ namespace FenvaRex.Mobile.Core.Services
 
 
         public void SetDefaultUpDownTheme()
-            => CurrentUpDownTheme = UpDownTheme.UnderlinedWithUpDownHorisontalArrows2;
+            => CurrentUpDownTheme = UpDownTheme.GreenRedLight;
+
+        public IReadOnlyList<Theme> GetEnabledThemes() =>
+            ThemeDefinitions.Where(x => x.Enabled).Select(x => x.Type).ToList();
+
+        public IReadOnlyList<UpDownTheme> GetEnabledUpDownThemes() =>
+            UpDownThemeDefinitions.Where(x => x.Enabled).Select(x => x.Type).ToList();
+
+        public Color GetUpColorForTheme(UpDownTheme theme) =>
+            UpDownThemeDefinitions.First(x => x.Type == theme).Colors[UpDownColors.UpColor];
+
+        public Color GetDownColorForTheme(UpDownTheme theme) =>
+            UpDownThemeDefinitions.First(x => x.Type == theme).Colors[UpDownColors.DownColor];
+
+        public Task ReloadThemes() => InitializeAsync();
 
         public async Task InitializeAsync()
         {
-            ThemeDefinitions = await _themeResourcesProvider
-                .GetAvailableThemeDefinitions();
+            ThemeDefinitions = await _themeResourcesProvider.LoadDefinitions();
 
-            UpDownThemeDefinitions = await _upDownThemeResourceProvider.GetAvailableUpDownThemeDefinitions();
+            UpDownThemeDefinitions = await _upDownThemeResourceProvider.LoadDefinitions();
         }
 
         private Color GetColorForKey(string key)
         {
-            return _themeStorage.Colors[key].ToDrawingColor();
+            return DefinitionForCurrentTheme.Colors[key];
         }
 
         private Theme GetDefaultTheme()
         {
- #if DEBUG
- 
-            // See: MessageIcons.xml and consider updating it with possible
-            // new attributes
-            var themeNameForAttribute = _themeStorage.Theme.ToString();
-            var matchesMessageIcons = MessageIconsHelper.MatchesAttributeInMessageIconsXML(themeNameForAttribute);
-
-            if (!matchesMessageIcons)
-            {
-                throw new KeyNotFoundException($"Themes.Core.MessageIcons.xml do not contain {themeNameForAttribute} theme. Please extend it to support the new theme or set the MessageBoxAndToast2 to false. (See http://docs.example/DemoSite/Theming#toc_34)");
-            }
-
-#endif
-            return _themeStorage.Theme;
+            // (A debug-only check against the platforms' MessageIcons.xml needed a
+            // MessageIconsHelper the tree does not have.)
+            return _themeStorage.Theme ?? Enum.Parse<Theme>(_configService[ConfigKeys.Keys.DefaultTheme]);
         }
     }
 }

@@ -1,8 +1,8 @@
+using SOLRIRO.Common;
 using System;
 using FenvaRex.Mobile.Core.Enums.Theme;
 using FenvaRex.Mobile.Core.Helpers;
 using Newtonsoft.Json;
-using SOLRIRO.Common;
 
 namespace FenvaRex.Mobile.Core.Services
 {

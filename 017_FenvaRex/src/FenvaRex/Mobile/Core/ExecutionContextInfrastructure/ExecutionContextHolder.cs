@@ -19,6 +19,11 @@ namespace FenvaRex.Mobile.Core.ExecutionContextInfrastructure
         public InvocationOrigin InvocationOrigin { get; private set; }
 
         /// <summary>
+        /// The busy handler that shows this holder's long operations; null until one is attached.
+        /// </summary>
+        protected Type BusyHandlerType { get; private set; }
+
+        /// <summary>
         /// Each call replaces the context and the stored subscription, which is held weakly so the
         /// holder does not keep the context alive.
         /// </summary>
@@ -35,15 +40,15 @@ namespace FenvaRex.Mobile.Core.ExecutionContextInfrastructure
             // throws InvalidCastException, and unknown keys are ignored.
             switch (e.Key)
             {
-                case nameof(ExecutionContextAttachableObject.ActionSource):
+                case ExecutionContextKeys.ActionSource:
                     var actionSource = (ActionSource) e.Value;
                     OnActionSourceAttached(actionSource);
                     break;
-                case nameof(ExecutionContextAttachableObject.BusyHandlerType):
+                case ExecutionContextKeys.BusyHandlerType:
                     var busyHandlerType = (Type) e.Value;
                     OnBusyHandlerAttached(busyHandlerType);
                     break;
-                case nameof(ExecutionContextAttachableObject.InvocationOrigin):
+                case ExecutionContextKeys.InvocationOrigin:
                     var invocationOrigin = (InvocationOrigin) e.Value;
                     OnInvocationOriginAttached(invocationOrigin);
                     break;
@@ -58,10 +63,12 @@ namespace FenvaRex.Mobile.Core.ExecutionContextInfrastructure
 
         protected virtual void OnBusyHandlerAttached(Type busyHandlerType)
         {
+            BusyHandlerType = busyHandlerType;
         }
 
         protected virtual void OnInvocationOriginAttached(InvocationOrigin invocationOrigin)
         {
+            InvocationOrigin = invocationOrigin;
         }
 
         #endregion

@@ -64,6 +64,7 @@ namespace FenvaRex.Mobile.Core.NavigationParams
 
         public string Url
         {
+            get => this._url;
             set { this._url = value; }
         }
 
@@ -71,29 +72,67 @@ namespace FenvaRex.Mobile.Core.NavigationParams
 
         public string Title
         {
+            get => this._title;
             set { this._title = value; }
         }
 
         public Type OpenInViewModelType
         {
+            get => this._openInViewModelType;
             set { this._openInViewModelType = value; }
         }
 
         public Func<Task<bool>> CloseConfirmationFunc
         {
+            get => this._closeConfirmationFunc;
             set { this._closeConfirmationFunc = value; }
         }
 
         public Func<Task<bool>> CustomCloseFunc
         {
+            get => this._customCloseFunc;
             set { this._customCloseFunc = value; }
         }
 
         public IDictionary<string, Action<string>> JavaScriptEventHandlers
         {
+            get => this._javaScriptEventHandlers;
             set { this._javaScriptEventHandlers = value; }
         }
 
         #endregion
-    }
+    
+        #region Factory Methods
+
+        /// <summary>
+        /// Params for a fixed address.
+        /// </summary>
+        public static WebBrowserPrepareParams Create(string title, string url) =>
+            new WebBrowserPrepareParams(title, url);
+
+        /// <summary>
+        /// Params whose address is computed by <paramref name="urlFunc"/> when GetUrl is called.
+        /// </summary>
+        public static WebBrowserPrepareParams Create(string title, Func<Task<string>> urlFunc) =>
+            new WebBrowserPrepareParams(title, urlFunc);
+
+        #endregion
+
+        #region Methods
+
+        /// <summary>
+        /// The URL function wins when one was given; otherwise the plain address is returned.
+        /// </summary>
+        public async Task<string> GetUrl()
+        {
+            if (_urlFunc != null)
+            {
+                return await _urlFunc().ConfigureAwait(false);
+            }
+
+            return _url;
+        }
+
+        #endregion
+}
 }

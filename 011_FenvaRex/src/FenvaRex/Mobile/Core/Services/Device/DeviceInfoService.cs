@@ -4,7 +4,6 @@ using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Mobile.Core.Enums.Platforms;
 using FenvaRex.Mobile.Core.Services.Device.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using FenvaRex.Mobile.Core.Services.Platform.Interfaces;
 using Xamarin.Essentials;
 using SOLRIRO.FenvaRex.Common;
 using SOLRIRO.Shared.Abstractions.Storage;
@@ -61,5 +60,10 @@ namespace FenvaRex.Mobile.Core.Services.Device
         public string VersionString => DeviceInfo.VersionString;
 
         public Version OSVersion => DeviceInfo.Version;
+
+        /// <summary>
+        /// The device is known by the GUID stored for this install.
+        /// </summary>
+        public Task<string> GetDeviceId() => _userGuidStorage.GetUserGuid();
     }
 }

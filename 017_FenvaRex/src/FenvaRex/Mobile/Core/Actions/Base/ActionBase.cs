@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Extensions.MessengerExtensions;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
@@ -46,6 +47,10 @@ namespace FenvaRex.Mobile.Core.Actions.Base
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected void NotifyActionStartIfNeeded(bool shouldNotifyAboutLongOperation)
 		{
+			if (shouldNotifyAboutLongOperation)
+			{
+				Messenger?.StartLongRunningAction(this, BusyHandlerType);
+			}
 		}
 
 		/// <summary>
@@ -55,6 +60,10 @@ namespace FenvaRex.Mobile.Core.Actions.Base
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected void NotifyActionEndIfNeeded(bool shouldNotifyAboutLongOperation)
 		{
+			if (shouldNotifyAboutLongOperation)
+			{
+				Messenger?.StopLongRunningAction(this, BusyHandlerType);
+			}
 		}
 
 		/// <summary>
@@ -64,16 +73,19 @@ namespace FenvaRex.Mobile.Core.Actions.Base
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		void IInjector<IExceptionGuard>.Inject(IExceptionGuard service)
 		{
+			ExceptionGuard = service;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		void IInjector<IMvxMessenger>.Inject(IMvxMessenger service)
 		{
+			Messenger = service;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		void IInjector<IMethodsInfoService>.Inject(IMethodsInfoService service)
 		{
+			MethodsInfoService = service;
 		}
 	}
 }

@@ -3,11 +3,8 @@ using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
-using FenvaRex.Mobile.Application.UiLibrary.Exceptions;
 using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
-using FenvaRex.Mobile.Core.ExceptionGuardInfrastructure.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
-using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Abstractions;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Actions.Base
@@ -65,7 +62,7 @@ namespace FenvaRex.Mobile.Core.Actions.Base
             async Task notifyAboutLongExecution(bool shouldNotifyAboutLongOperation)
             {
                 if (shouldNotifyAboutLongOperation)
-                    await DialogService.ShowProgressIndicator();
+                    NotifyActionStartIfNeeded(shouldNotifyAboutLongOperation);
 
                 try
                 {
@@ -84,15 +81,15 @@ namespace FenvaRex.Mobile.Core.Actions.Base
                 finally
                 {
                     if (shouldNotifyAboutLongOperation)
-                        await DialogService.HideProgressIndicator();
+                        NotifyActionEndIfNeeded(shouldNotifyAboutLongOperation);
                 }
             }
 
-            await DataContext.Guard(async () =>
+            await ExceptionGuard.Guard(this, async () =>
             {
                 try
                 {
-                    await notifyAboutLongExecution(NotifyAboutLongExecution)
+                    await notifyAboutLongExecution(ShouldNotifyAboutLongOperation)
                         .ConfigureAwait(false);
 
                     // Only runs when PERFORMANCE_CHECK is defined; otherwise _stopwatch stays null

@@ -2,9 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
-using FenvaRex.Mobile.Application.UiLibrary.Exceptions;
 using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
-using FenvaRex.Mobile.Core.ExceptionGuardInfrastructure.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Actions.Base
 {
@@ -35,7 +33,7 @@ namespace FenvaRex.Mobile.Core.Actions.Base
             async Task<TResult> notifyAboutLongExecution(bool shouldNotifyAboutLongOperation)
             {
                 if (shouldNotifyAboutLongOperation)
-                    await DialogService.ShowProgressIndicator();
+                    NotifyActionStartIfNeeded(shouldNotifyAboutLongOperation);
 
                 try
                 {
@@ -47,16 +45,16 @@ namespace FenvaRex.Mobile.Core.Actions.Base
                 }
                 finally
                 {
-                    if (shouldNotifyAboutLongOperation) await DialogService.HideProgressIndicator();
+                    if (shouldNotifyAboutLongOperation) NotifyActionEndIfNeeded(shouldNotifyAboutLongOperation);
                 }
             }
 
-            return await DataContext.Guard(async () =>
+            return await ExceptionGuard.Guard(this, async () =>
             {
-                return await notifyAboutLongExecution(NotifyAboutLongExecution)
+                return await notifyAboutLongExecution(ShouldNotifyAboutLongOperation)
                     .ConfigureAwait(false);
 
-            }, HandleException)
+            }, onException: HandleException)
             .ConfigureAwait(false);
         }
     }

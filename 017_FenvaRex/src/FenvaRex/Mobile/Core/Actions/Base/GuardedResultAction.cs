@@ -2,9 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
-using FenvaRex.Mobile.Application.UiLibrary.Exceptions;
 using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
-using FenvaRex.Mobile.Core.ExceptionGuardInfrastructure.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Actions.Base
 {
@@ -42,7 +40,7 @@ namespace FenvaRex.Mobile.Core.Actions.Base
             async Task notifyAboutLongExecution(bool shouldNotifyAboutLongOperation)
             {
                 if (shouldNotifyAboutLongOperation)
-                    await DialogService.ShowProgressIndicator();
+                    NotifyActionStartIfNeeded(shouldNotifyAboutLongOperation);
 
                 try
                 {
@@ -61,16 +59,16 @@ namespace FenvaRex.Mobile.Core.Actions.Base
                 finally
                 {
                     if (shouldNotifyAboutLongOperation)
-                        await DialogService.HideProgressIndicator();
+                        NotifyActionEndIfNeeded(shouldNotifyAboutLongOperation);
                 }
             }
 
-            await DataContext.Guard(async () =>
+            await ExceptionGuard.Guard(this, async () =>
             {
-                await notifyAboutLongExecution(NotifyAboutLongExecution)
+                await notifyAboutLongExecution(ShouldNotifyAboutLongOperation)
                     .ConfigureAwait(false);
 
-            }, OnException)
+            }, onException: OnException)
             .ConfigureAwait(false);
 
             return result;

@@ -1,3 +1,7 @@
+using FenvaRex.Mobile.Core.Commands.Common.Interfaces;
+using FenvaRex.Mobile.Core.Services.Navigation;
+using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Base;
 namespace FenvaRex.Mobile.Core.Commands.Common;
 
 /// <summary>

@@ -1,6 +1,6 @@
+using FenvaRex.Mobile.Core.Messenger.Messages;
 using System;
 using MvvmCross.Plugin.Messenger;
-using FenvaRex.Mobile.Core.Messages.BrandSpecific;
 using FenvaRex.Mobile.Core.Payloads.Snackbars.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Extensions.MessengerExtensions

@@ -33,30 +33,27 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 
         public string Url
         {
+            get => url;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set
-            {
-            }
+            set => SetProperty(ref url, value);
         }
 
         private bool pageLoaded;
 
         public bool PageLoaded
         {
+            get => pageLoaded;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set
-            {
-            }
+            set => SetProperty(ref pageLoaded, value);
         }
 
         private bool showProgressBarBeforeNavigation;
 
         public bool ShowProgressBarBeforeNavigation
         {
+            get => showProgressBarBeforeNavigation;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set
-            {
-            }
+            set => SetProperty(ref showProgressBarBeforeNavigation, value);
         }
 
         /// <summary>
@@ -139,14 +136,14 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
         public void OpenDialer(string phoneNumber)
         {
             // Does nothing if the dialer action has not been injected yet.
-            _openDialerAction?.OnNumber(phoneNumber);
+            _openDialerAction?.ExecuteGuarded(phoneNumber);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void OpenInNativeLauncher(Uri uri)
         {
             // Does nothing if the launcher action has not been injected yet.
-            _nativeLauncherAction?.OpenInNativeLauncher(uri);
+            _nativeLauncherAction?.ExecuteGuarded(uri);
         }
 
         #endregion

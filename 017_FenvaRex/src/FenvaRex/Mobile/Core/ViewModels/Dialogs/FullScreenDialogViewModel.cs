@@ -5,7 +5,6 @@ using FenvaRex.Mobile.Core.PresentationObjects.Dialogs.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 using FenvaRex.Mobile.Core.ViewModels.Dialogs.Interfaces;
 using MvvmCross.Commands;
-using FenvaRex.Mobile.Core.Commands;
 
 namespace FenvaRex.Mobile.Core.ViewModels.Dialogs
 {

@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.ViewModels.Base;
 using FenvaRex.Mobile.Core.Models.Dialogs.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using MvvmCross.Commands;
@@ -24,7 +25,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Dialogs
         /// </summary>
         public string Prompt
         {
-            // Write-only; the prompt text is shown through Title.
+            // The prompt text is shown through Title.
+            get => Title;
             set
             {
                 Title = value;
