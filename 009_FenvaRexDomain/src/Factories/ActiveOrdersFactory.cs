@@ -3,6 +3,7 @@ namespace FenvaRex.Domain.Factories
     #region
 
     using System;
+    using System.Collections.Generic;
     using System.Runtime.CompilerServices;
 
     using FenvaRex.Domain.Enums;
@@ -10,6 +11,7 @@ namespace FenvaRex.Domain.Factories
     using FenvaRex.Domain.Factories.Interfaces;
     using FenvaRex.Domain.Interfaces.SubscriptionsManagers;
     using FenvaRex.Domain.Models.Aggregates;
+    using FenvaRex.Domain.Models.Interfaces;
     using FenvaRex.Domain.Models.Interfaces.Aggregates;
     using FenvaRex.Domain.Repositories.Interfaces;
     using FenvaRex.Domain.Services.Interfaces;
@@ -88,5 +90,15 @@ namespace FenvaRex.Domain.Factories
         }
 
         #endregion
+
+        public IActiveOrdersAggregate Create(IList<IOrder> orders, IList<IPosition> positions)
+        {
+            var activeOrdersAggregate = new ActiveOrdersAggregate(_tradeMarginChangesSubscriptionManager,
+                _positionsAggregateFactory, _userRepository, _timeSpanProvider, _taskFactory);
+            foreach (IOrder order in orders)
+                activeOrdersAggregate.AddOrder(order);
+            activeOrdersAggregate.AddPositions(positions);
+            return activeOrdersAggregate;
+        }
     }
 }

@@ -9,6 +9,7 @@ using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Interfaces.SubscriptionsManagers;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Models.Interfaces.Aggregates;
+using FenvaRex.Domain.Models.Subscriptions.Base;
 using FenvaRex.Domain.Models.Subscriptions.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
@@ -23,8 +24,8 @@ namespace FenvaRex.Domain.Models.Aggregates
     internal class ActiveOrdersAggregate : IActiveOrdersAggregate
     {
         /// <summary>
-        /// Passed to the time span provider together with the subscriber count to work out how long
-        /// to wait before a margin change is applied.
+        /// Times the subscription delay, to work out how long to wait before a margin change is
+        /// applied.
         /// </summary>
         private const int SubscriptionDelayMultiplier = 2;
 
@@ -79,10 +80,10 @@ namespace FenvaRex.Domain.Models.Aggregates
                 {
                     foreach (IPosition position in value.Positions)
                     {
-                        long id = position.MarketId;
+                        long id = position.Market.Id;
                         TradeMarginChange changeNotification;
                         if (_tradeMarginChangeCache.TryGetValue(id, out changeNotification))
-                            position.Margin = changeNotification.Margin;
+                            position.UpdateProfitAndLoss(changeNotification);
                     }
                 }
 
@@ -108,6 +109,38 @@ namespace FenvaRex.Domain.Models.Aggregates
             }
         }
 
+        /// <summary>
+        /// Orders with the newest first.
+        /// </summary>
+        public IList<IOrder> GetSortedOrders()
+        {
+            return _orders.OrderByDescending(order => order.CreatedAt).ToList();
+        }
+
+        /// <summary>
+        /// One positions aggregate per market.
+        /// </summary>
+        public IList<IPositionsAggregate> GetPositions()
+        {
+            return _positions.GroupBy(position => position.Market.Id)
+                .Select(group => _positionsAggregateFactory.Create(group.ToList()))
+                .ToList();
+        }
+
+        public Task GetLatestValuesForPositions()
+        {
+            return _taskFactory.CreateAndRun(() =>
+            {
+                foreach (IPosition position in _positions.ToList())
+                    position.UpdateProfitAndLoss();
+            });
+        }
+
+        public bool IsSubscriptionEquivalent(IActiveOrdersAggregate entity)
+        {
+            return entity != null;
+        }
+
         public void InvokeValueChange(TradeMarginChange change)
         {
             _tradeMarginSubscription.InvokeSynchronousValueChanged(change);
@@ -127,7 +160,7 @@ namespace FenvaRex.Domain.Models.Aggregates
         public void SubscribeForPositionsChanges()
         {
             foreach (IPosition position in _positions)
-                position.Market.QuotesDelayed += position.SubscribeForQuotes();
+                ((ISubscription<IMarket, PriceChange>)position).ValueChanged += PositionOnQuoteChanged;
 
             _isSubscribedForPositionsChanges = true;
         }
@@ -135,7 +168,7 @@ namespace FenvaRex.Domain.Models.Aggregates
         public void UnsubscribeForPositionsChanges()
         {
             foreach (IPosition position in _positions)
-                position.Market.QuotesDelayed -= position.UnsubscribeForQuotes();
+                ((ISubscription<IMarket, PriceChange>)position).ValueChanged -= PositionOnQuoteChanged;
 
             _isSubscribedForPositionsChanges = false;
         }
@@ -152,7 +185,7 @@ namespace FenvaRex.Domain.Models.Aggregates
             // Positions added after subscribing must be hooked up too, otherwise they would miss
             // quote updates.
             if (_isSubscribedForPositionsChanges)
-                position.Market.QuotesDelayed += position.SubscribeForQuotes();
+                ((ISubscription<IMarket, PriceChange>)position).ValueChanged += PositionOnQuoteChanged;
 
             ClearCache();
             SetSourceOfTruth();
@@ -164,7 +197,7 @@ namespace FenvaRex.Domain.Models.Aggregates
             {
                 _positions.Add(position);
                 if (_isSubscribedForPositionsChanges)
-                    position.Market.QuotesDelayed += position.SubscribeForQuotes();
+                    ((ISubscription<IMarket, PriceChange>)position).ValueChanged += PositionOnQuoteChanged;
 
                 // The cache is cleared and the aggregate rebuilt once for every position, so
                 // adding N positions builds N aggregates.
@@ -177,12 +210,10 @@ namespace FenvaRex.Domain.Models.Aggregates
         {
             foreach (IPosition position in _positions)
             {
-                // Each position is detached before it is disposed, so the market event keeps no
-                // handler pointing at a disposed position.
+                // Each position is detached before it is dropped, so no quote subscription stays
+                // open for a position no longer held.
                 if (_isSubscribedForPositionsChanges)
-                    position.Market.QuotesDelayed -= position.UnsubscribeForQuotes();
-
-                position.Dispose();
+                    ((ISubscription<IMarket, PriceChange>)position).ValueChanged -= PositionOnQuoteChanged;
             }
 
             _positions.Clear();
@@ -200,7 +231,7 @@ namespace FenvaRex.Domain.Models.Aggregates
 
             List<IGrouping<long, IPosition>> query =
                 (from position in _positions
-                    group position by position.MarketId
+                    group position by (long)position.Market.Id
                     into g
                     select g).ToList();
 
@@ -219,11 +250,10 @@ namespace FenvaRex.Domain.Models.Aggregates
                 List<IPosition> positionsAttachedToMarkets =
                     attachedMarkets.SelectMany(position => position.Select(x => x)).ToList();
 
-                _positionsAggregateFactory.CacheAggregate(positionsAttachedToMarkets);
+                newCache.Add(_positionsAggregateFactory.Create(positionsAttachedToMarkets));
                 index = index + attachedMarkets.Count();
             }
 
-            // newCache is never filled, so the stored list is empty.
             _cachedPositionsAggregate = newCache;
         }
 
@@ -236,21 +266,9 @@ namespace FenvaRex.Domain.Models.Aggregates
             }
 
             IPositionsAggregate positionsAggregate =
-                _positionsAggregateFactory.CreateAggregate(_positions);
+                _positionsAggregateFactory.Create(_positions);
 
             SourceOfTruthPositionAggregate = positionsAggregate;
-
-            // Margin is recalculated only when the markets changed. The task is not awaited, so
-            // any exception it throws is not seen here.
-            if (positionsAggregate.MarketsHaveChanged)
-                _ = CalculateMarginAsync(positionsAggregate);
-
-            async Task CalculateMarginAsync(IPositionsAggregate positionsAggregate)
-            {
-                await positionsAggregate.GenerateConstraintsAsync();
-                await _userRepository.RetrievePricesForMarginCalculations(null, null);
-                positionsAggregate.CalculateMargin();
-            }
         }
 
         private void ClearCache()
@@ -259,91 +277,68 @@ namespace FenvaRex.Domain.Models.Aggregates
         }
 
         /// <summary>
-        /// This is async void, so exceptions thrown here, including the missing-market check, are
-        /// not passed back to whoever raised the event.
+        /// This is async void, so exceptions thrown here are not passed back to whoever raised the
+        /// event. A change for a market that no held position is on is ignored.
         /// </summary>
         private async void TradeMarginSubscriptionOnValueChanged(object sender,
                                                                  TradeMarginChange tradeMarginChange)
         {
-            if (tradeMarginChange.Market == null)
-                throw new InvalidOperationException("TradeMarginChange must have a market");
-
-            var updateObsoleteCurrencyConstraints = new EventHandler<EventArgs>((innerSender, args) =>
-            {
-                if (innerSender is IMarketSizeBand)
-                {
-                    InvokeValueChange(tradeMarginChange);
-                }
-            });
-
-            IMarket market = tradeMarginChange.Market;
-            // When constraints can still be updated, the change is put off until the market
-            // receives its latest constraints. It is then re-raised only if the sender is a size
-            // band. The handler is never removed.
-            if (market.CanConstaintsBeUpdated)
-            {
-                market.ReceivedLatestMarketConstraints += updateObsoleteCurrencyConstraints;
+            IMarket market = _positions.FirstOrDefault(position => position.Market.Id == tradeMarginChange.MarketId)?.Market;
+            if (market == null)
                 return;
-            }
 
-            // For currency markets, or markets that must calculate constraints, the margin is
-            // applied straight to the first matching position without any delay. Option markets
-            // are skipped.
+            // For currency markets the margin is applied straight to the first matching position
+            // without any delay. Option markets are skipped.
             if (CurrencyConstraintsAreApplicable(market))
             {
                 foreach (IPosition position in _positions)
                 {
-                    if (tradeMarginChange.Market.MarketInfo.OptionMarket.HasValue)
+                    if (market.MarketType == MarketType.Option)
                         continue;
 
-                    if (position.MarketId != tradeMarginChange.MarketId)
+                    if (position.Market.Id != tradeMarginChange.MarketId)
                         continue;
 
-                    position.Market.UpdateConstraintWithNotionalValues();
-                    position.Margin = tradeMarginChange.Margin;
+                    position.UpdateProfitAndLoss(tradeMarginChange);
                     return;
                 }
             }
 
-            if (tradeMarginChange.TradeMarginComparisonResult == TradeMarginComparisonResult.SameMargin)
-                return;
-
             foreach (IPosition position in _positions)
             {
-                if (position.MarketId != tradeMarginChange.MarketId)
+                if (position.Market.Id != tradeMarginChange.MarketId)
                     continue;
-
-                await position.Market.MarketSizeBandsChangesResolver.WaitUntilCurrenciesHaveBeenUpdated();
 
                 // An unchanged margin ends the whole handler, including the source of truth
                 // refresh.
-                if (position.Margin.HasValue
-                    && position.Margin.Value == tradeMarginChange.Margin)
+                if (position.LastValue != null
+                    && position.LastValue.Margin.Value == tradeMarginChange.MarginRequirementConverted)
                     return;
 
                 //Always wait for a bit in case its a one off change.
-                int scalar = _userRepository.GetSubscriberCountForCurrencies();
-                int delay = _timeSpanProvider.GetMultiplier(scalar,
-                                                            SubscriptionDelayMultiplier);
-
-                // A zero delay is used when prices were already checked in this request cycle, so
-                // the change is applied at once.
-                if (_userRepository.WasUpdatePricesForMarginCalculationsCheckedInRequestCycle())
-                    delay = 0;
+                int delay = (int)_timeSpanProvider.GetTimeSpanFor(TimeSpanType.SubscriptionDelay).TotalMilliseconds
+                            * SubscriptionDelayMultiplier;
 
                 await _taskFactory.Delay(delay);
 
                 // The change is cached before it is re-raised, so a rebuilt source of truth picks
                 // up this margin.
-                _tradeMarginChangeCache[position.MarketId] = tradeMarginChange;
+                _tradeMarginChangeCache[position.Market.Id] = tradeMarginChange;
                 InvokeValueChange(tradeMarginChange);
             }
             
             SetSourceOfTruth();
 
             bool CurrencyConstraintsAreApplicable(IMarket year)
-                => tradeMarginChange.Market.MarketInfo.IsCurrency 
-                   || year.ConstraintsMustBeCalculated;
+                => year.IsSpotFX;
+        }
+
+        /// <summary>
+        /// Recalculates the position's profit and loss from its market's new quote.
+        /// </summary>
+        private static void PositionOnQuoteChanged(object sender, PriceChange priceChange)
+        {
+            ((IPosition)sender).UpdateProfitAndLoss();
         }
     }
 }
