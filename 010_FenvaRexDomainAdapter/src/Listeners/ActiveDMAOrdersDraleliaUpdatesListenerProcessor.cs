@@ -5,6 +5,7 @@ using FenvaRex.Domain.Interfaces.SubscriptionsManagers;
 using FenvaRex.Domain.Models.Subscriptions.Interfaces;
 using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Domain.Processors.Interfaces;
+using FenvaRex.Domain.Services.Interfaces;
 
 namespace FenvaRex.Domain.Adapter.Listeners
 {
@@ -20,5 +21,28 @@ namespace FenvaRex.Domain.Adapter.Listeners
         /// </summary>
         readonly ISubscriptionFactory _subscriptionFactory;
         readonly IDMAOrdersSubscriptionManager _dmaOrdersSubscriptionManager;
-    }
+    
+        public ActiveDMAOrdersDraleliaUpdatesListenerProcessor(ITimeSpanProvider timeSpanProvider, IDraleliaUndeliveredUpdatesHandler draleliaUndeliveredUpdatesHandler, ITaskFactory taskFactory,
+            ISubscriptionFactory subscriptionFactory, IDMAOrdersSubscriptionManager dmaOrdersSubscriptionManager)
+            : base(timeSpanProvider, draleliaUndeliveredUpdatesHandler, taskFactory)
+        {
+            _subscriptionFactory = subscriptionFactory;
+            _dmaOrdersSubscriptionManager = dmaOrdersSubscriptionManager;
+        }
+
+        protected override IActiveDMAOrdersSubscription CreateSubscription()
+        {
+            return _subscriptionFactory.Create(_dmaOrdersSubscriptionManager);
+        }
+
+        protected override string GetId(DMAOrdersChange change)
+        {
+            return change.ClientOrderId;
+        }
+
+        protected override int GetTradingAccountId(DMAOrdersChange change)
+        {
+            return change.TradingAccountId;
+        }
+}
 }

@@ -6,11 +6,6 @@ using FenvaRex.Domain.Services.Interfaces;
 using MapsterMapper;
 using SOLRIRO.Common;
 using ITaskFactory = FenvaRex.Domain.Factories.Interfaces.ITaskFactory;
-using ICorePriceBar = SOLRIRO.FenvaRex.Services.Price.Response.Interfaces.ICorePriceBar;
-using PriceBarDTO = SOLRIRO.FenvaRex.Services.Dralelia.DTO.PriceBarDTO;
-using PriceDTO = SOLRIRO.FenvaRex.Services.Dralelia.DTO.PriceDTO;
-using PriceSourceDTO = SOLRIRO.FenvaRex.Services.Dralelia.DTO.PriceSourceDTO;
-using QuoteAlertDTO = SOLRIRO.FenvaRex.Services.Dralelia.DTO.QuoteAlertDTO;
 
 namespace FenvaRex.Domain.Adapter.Maps
 {

@@ -8,7 +8,7 @@ namespace FenvaRex.Domain.Models.Interfaces
     /// <summary>
     /// Contract that can be subscribed to, with updates arriving as ContractChange values.
     /// </summary>
-    public interface IContract : ISubscription<IContract, ContractChange>
+    public interface IContract : ISubscription<IContract, ContractChange>, ISubscriptionEquivalentComparer<IContract>
     {
         /// <summary>
         /// Contract identifier; it is typed int here, while IClientAccount.ContractId is long.

@@ -1,0 +1,9 @@
+using FenvaRex.Domain.Interfaces.SubscriptionsManagers.Base;
+using FenvaRex.Domain.Models.Interfaces;
+
+namespace FenvaRex.Domain.Interfaces.SubscriptionsManagers
+{
+    public interface IContractSubscriptionManager : ISubscriptionManager<IContract>
+    {
+    }
+}
