@@ -9,7 +9,7 @@ namespace FenvaRex.Domain.Models
     /// <summary>
     /// Immutable sign-in result; all values are fixed at construction and exposed read-only.
     /// </summary>
-    internal class AuthenticationDetails : IAuthenticationDetails
+    public class AuthenticationDetails : IAuthenticationDetails
     {
         /// <summary>
         /// Shared instance returned in place of null; one object serves every caller, so it must

@@ -7,7 +7,7 @@ using FenvaRex.Domain.Services.Interfaces;
 namespace FenvaRex.Domain.Models
 {
     [DebuggerDisplay("{ISO}")]
-    internal class Currency : ICurrency, IEquatable<ICurrency>
+    public class Currency : ICurrency, IEquatable<ICurrency>
     {
         /// <summary>
         /// Null object for a missing currency; ISO and both symbols are null and DecimalDigits is

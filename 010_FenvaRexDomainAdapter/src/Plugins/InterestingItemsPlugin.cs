@@ -1,3 +1,4 @@
+using FenvaRex.Domain.Constants;
 using FenvaRex.Domain.Exceptions;
 using FenvaRex.Domain.Interfaces;
 using FenvaRex.Domain.Interfaces.Plugins;
@@ -32,6 +33,8 @@ namespace FenvaRex.Domain.Adapter.Plugins
 			// Stored as given, with no null check, for the plugin's lifetime.
 			_interestingItemsRepository = interestingItemsRepository;
 		}
+
+		public bool IsHedgeAllowed => GetItemAsBool(InterestingItems.AllowHedge);
 
 		public Dictionary<string, string> GetItemFromCiDictionaryFormat(string key) => _interestingItemsRepository.GetItemFromCiDictionaryFormat(key);
 

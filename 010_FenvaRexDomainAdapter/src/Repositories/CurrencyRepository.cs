@@ -1,4 +1,7 @@
+using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Adapter.Deserializers.Interfaces;
 using FenvaRex.Domain.Adapter.Storages.Interfaces;
 using FenvaRex.Domain.Enums;
@@ -18,10 +21,13 @@ namespace FenvaRex.Domain.Adapter.Repositories
         private readonly IInterestingItemsRepository _interestingItemsRepository;
         private readonly ICurrenciesLocalStorage _currenciesLocalStorage;
         private readonly IMapper _mapper;
+        private readonly ICurrencySymbolService _currencySymbolService;
+        private IList<ICurrency> _currencies = new List<ICurrency>();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public CurrencyRepository(IUserRepository userRepository, IInterestingItemsRepository interestingItemsRepository, ICurrenciesLocalStorage currenciesLocalStorage, IMapper mapper)
+        public CurrencyRepository(IUserRepository userRepository, IInterestingItemsRepository interestingItemsRepository, ICurrenciesLocalStorage currenciesLocalStorage, IMapper mapper, ICurrencySymbolService currencySymbolService)
         {
+            _currencySymbolService = currencySymbolService;
             _userRepository = userRepository;
             _interestingItemsRepository = interestingItemsRepository;
             _currenciesLocalStorage = currenciesLocalStorage;
@@ -30,6 +36,29 @@ namespace FenvaRex.Domain.Adapter.Repositories
             // The storage is loaded in the constructor, so currencies saved earlier are in memory
             // before any caller first uses this singleton.
             LoadCurrenciesFromLocalStorage();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ICurrency Find(int currencyId) => _currencies.FirstOrDefault(currency => currency.Id == currencyId) ?? Currency.Empty;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ICurrency Find(string iso) => _currencies.FirstOrDefault(currency => currency.ISO == iso) ?? Currency.Empty;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ICurrency FindAccountCurrency() => Find(_userRepository.GetUser().AccountInformation.ClientAccountCurrency);
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ICurrency FindProfitAndLossCurrency(IMarket market) => Find(market.MarketCurrencyId);
+
+        /// <summary>
+        /// The currency lookups name a currency by its ISO code.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void LoadCurrenciesFromLocalStorage()
+        {
+            _currencies = (_currenciesLocalStorage.GetAll() ?? new List<SOLRIRO.FenvaRex.Endpoints.Messages.DTO.ApiLookupDTO>())
+                .Select(lookup => (ICurrency)new Currency(lookup.Id, lookup.Description, lookup.Description, 2, _currencySymbolService))
+                .ToList();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

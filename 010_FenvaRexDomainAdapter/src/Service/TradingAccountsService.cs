@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Concurrent;
 using System.Linq;
+using System.Threading.Tasks;
+using SOLRIRO.FenvaRex.Endpoints.AccountInformation;
 using JetBrains.Annotations;
 using MapsterMapper;
 using NLog;
@@ -25,6 +28,12 @@ namespace FenvaRex.Domain.Adapter.Service
 
         private readonly IMapper _mapper;
         private readonly Lazy<IUserRepository> _userRepository;
+        private readonly IAccountInformationEndpoint _accountInformationEndpoint;
+
+        /// <summary>
+        /// Account information stored per session.
+        /// </summary>
+        private readonly ConcurrentDictionary<string, IUserAccountInformation> _userAccountInformations = new ConcurrentDictionary<string, IUserAccountInformation>();
 
         private IAccountInformation _currentTradingAccount;
         /// <summary>
@@ -36,8 +45,10 @@ namespace FenvaRex.Domain.Adapter.Service
 
         public TradingAccountsService(
             IMapper mapper,
-            Lazy<IUserRepository> userRepository)
+            Lazy<IUserRepository> userRepository,
+            IAccountInformationEndpoint accountInformationEndpoint)
         {
+            _accountInformationEndpoint = accountInformationEndpoint;
             _mapper = mapper;
             _userRepository = userRepository;
         }
@@ -117,6 +128,22 @@ namespace FenvaRex.Domain.Adapter.Service
 
             return tradingAccounts.FirstOrDefault(account => account.TradingAccountType == accountType)?.TradingAccountId
                    ?? throw new CriticalException(string.Format(NoOpenTradingAccountOfRequestedTypeExceptionMessageFormat, accountType));
+        }
+
+        public Task<IUserAccountInformation> GetUserAccountInformation(string username, string sessionId, int? clientAccountId = null)
+        {
+            return Task.FromResult(sessionId != null && _userAccountInformations.TryGetValue(sessionId, out var accountInformation) ? accountInformation : null);
+        }
+
+        public async Task SetUserAccountInformation(string username, string sessionId, int? clientAccountId)
+        {
+            var response = await _accountInformationEndpoint.GetClientAndTradingAccount();
+            var accountInformation = _mapper.Map<IUserAccountInformation>(response);
+
+            // A linked client account asked for by id is the one the session trades on.
+            _userAccountInformations[sessionId] = clientAccountId == null || accountInformation.ClientAccountId == clientAccountId
+                ? accountInformation
+                : accountInformation.LinkedClientAccounts?.FirstOrDefault(account => account.ClientAccountId == clientAccountId) ?? accountInformation;
         }
 
         public void ClearTradingAccount()

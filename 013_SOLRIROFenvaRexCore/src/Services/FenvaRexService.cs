@@ -111,6 +111,14 @@ namespace SOLRIRO.FenvaRex.Core.Services
             return response;
         }
 
+        /// <summary>
+        /// Connected while a session is held.
+        /// </summary>
+        public Task<bool> GetConnectionStatus()
+        {
+            return Task.FromResult(!string.IsNullOrEmpty(_credentialsHolder.CurrentSessionId));
+        }
+
         private void InitializeAuthService()
         {
             _authenticationService =

@@ -10,7 +10,7 @@ namespace FenvaRex.Mobile.Core.Storage.Local
     /// </summary>
     public class CurrenciesLocalStorage : ICurrenciesLocalStorage
     {
-        private readonly List<ApiLookupDTO> _currencies;
+        private readonly List<ApiLookupDTO> _currencies = new List<ApiLookupDTO>();
 
         /// <summary>
         /// Replaces the whole set rather than merging into it.
@@ -18,11 +18,17 @@ namespace FenvaRex.Mobile.Core.Storage.Local
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Replace(IList<ApiLookupDTO> currencies)
         {
+            _currencies.Clear();
+            _currencies.AddRange(currencies);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Clear()
         {
+            _currencies.Clear();
         }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public IList<ApiLookupDTO> GetAll() => _currencies;
     }
 }

@@ -9,5 +9,7 @@ namespace FenvaRex.Domain.Adapter.Storages.Interfaces
     {
         void Replace(IList<ApiLookupDTO> currencies);
         void Clear();
+
+        IList<ApiLookupDTO> GetAll();
     }
 }

@@ -10,6 +10,21 @@ namespace SOLRIRO.FenvaRex.Core.DTO.Response
 
         [DataMember]
         public bool TwoFactorAuthenticationRequired { get; set; }
+
+        [DataMember]
+        public string TwoFactorAuthenticationToken { get; set; }
+
+        [DataMember]
+        public string Username { get; set; }
+
+        [DataMember]
+        public int ClientAccountId { get; set; }
+
+        [DataMember]
+        public bool WeakPassword { get; set; }
+
+        [DataMember]
+        public bool HasAccountOperatorFullPermission { get; set; }
     }
 
     [DataContract]

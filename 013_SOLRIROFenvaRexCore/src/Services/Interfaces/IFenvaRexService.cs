@@ -8,5 +8,7 @@ namespace SOLRIRO.FenvaRex.Core.Services.Interfaces
     {
         Task<ApiLogOnResponseDTO> LogInAsync(string deviceId, string username, string password,
             CancellationToken cancellationToken);
+
+        Task<bool> GetConnectionStatus();
     }
 }
