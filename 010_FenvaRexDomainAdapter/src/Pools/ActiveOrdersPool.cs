@@ -8,6 +8,12 @@ using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Models.Interfaces.Base;
+using FenvaRex.Domain.Models.Interfaces.Aggregates;
+using FenvaRex.Domain.Models;
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Services.Interfaces;
+using FenvaRex.Domain.Adapter.Pools.DraleliaListeners.Interfaces.Listeners;
+using FenvaRex.Domain.Adapter.Strategies.Interfaces;
 using FenvaRex.Domain.Pools.Interfaces;
 using JetBrains.Annotations;
 using Microsoft.Extensions.Caching.Memory;
@@ -26,6 +32,48 @@ namespace FenvaRex.Domain.Adapter.Pools
     [SingleInstanceIoCRegistration(false)]
     public class ActiveOrdersPool : ActiveTransactionsPool<IOrder>, IActiveOrdersPool
     {
+        private readonly IFetchingOrdersStrategyContext _fetchingOrdersStrategyContext;
+        private readonly IUserAccountIdsProvider _userAccountIdsProvider;
+        private readonly IActiveOrdersFactory _activeOrdersFactory;
+
+        public ActiveOrdersPool(IActiveOrdersPoolLSUpdatesListener draleliaUpdatesListener,
+            IFetchingOrdersStrategyContext fetchingOrdersStrategyContext,
+            IUserAccountIdsProvider userAccountIdsProvider,
+            IActiveOrdersFactory activeOrdersFactory) : base(draleliaUpdatesListener)
+        {
+            _fetchingOrdersStrategyContext = fetchingOrdersStrategyContext;
+            _userAccountIdsProvider = userAccountIdsProvider;
+            _activeOrdersFactory = activeOrdersFactory;
+        }
+
+        public Task<IList<IOrder>> GetActiveOrders(int? maxResults = null) =>
+            ExecuteSafe(() => (IList<IOrder>)Items.Values.SelectMany(orders => orders).Take(maxResults ?? int.MaxValue).ToList());
+
+        public async Task<IActiveOrdersAggregate> GetActiveOrdersAggregate(int? maxResults = null) =>
+            _activeOrdersFactory.Create(await GetActiveOrders(maxResults), new List<IPosition>());
+
+        public Task<IOrder> GetOrder(int orderId) =>
+            ExecuteSafe(() => Items.Values.SelectMany(orders => orders).FirstOrDefault(order => order.OrderId == orderId));
+
+        public async Task<IOrder> GetDMAOrder(string clientOrderId, bool updateIfNotFound)
+        {
+            var order = await ExecuteSafe(() => Items.Values.SelectMany(orders => orders).OfType<IDMAOrder>().FirstOrDefault(o => o.ClientOrderId == clientOrderId));
+            if (order != null || !updateIfNotFound)
+                return order;
+
+            await Refresh();
+            return await GetDMAOrder(clientOrderId, false);
+        }
+
+        public Task<IList<IOrder>> GetActiveOrdersForMarket(int marketId) =>
+            ExecuteSafe(() => (IList<IOrder>)Items.Values.SelectMany(orders => orders).Where(order => order.Market?.Id == marketId).ToList());
+
+        protected override async Task InitializeItems() => ReplaceItems(await GetItems(null));
+
+        protected override Task<IDictionary<int, IList<IOrder>>> GetItems(IList<int> tradingAccountId) =>
+            ExecuteAction(() => _fetchingOrdersStrategyContext.GetActiveOrders(tradingAccountId ?? _userAccountIdsProvider.GetTradingAccountIds(), null, CancellationToken));
+
+        protected override bool ReplaceItems(IDictionary<int, IList<IOrder>> newItems) => ReplaceAccountsItems(newItems);
     }
 
     /// <summary>
@@ -33,8 +81,32 @@ namespace FenvaRex.Domain.Adapter.Pools
     /// sources that waiters await, keyed by transaction id.
     /// </summary>
     public abstract class ActiveTransactionsPool<T> : TransactionsPool<T>, IActiveTransactionsPool
-        where T : ITransactionResultBase
+        where T : class, ITransactionResultBase
     {
+        private readonly ConcurrentDictionary<string, ITransactionResultBase> transactionsNeedsUpdateById = new ConcurrentDictionary<string, ITransactionResultBase>();
+        private readonly ConcurrentDictionary<string, TaskCompletionSource<ITransactionResultBase>> tasksWaitingForDraleliaUpdate = new ConcurrentDictionary<string, TaskCompletionSource<ITransactionResultBase>>();
+        private readonly int maxWaitingTimeMs = 5000;
+        protected Microsoft.Extensions.Logging.ILogger SafeTasksOperationsBlockUntilUpdateCompletedLogger;
+
+        protected ActiveTransactionsPool(DraleliaListeners.Interfaces.Listeners.ITransactionPoolLSUpdatesListener<T> draleliaUpdatesListener) : base(draleliaUpdatesListener)
+        {
+        }
+
+        public bool IsOrderWaitingForUpdate(ITransactionResultBase transactionResultBase) =>
+            this.transactionsNeedsUpdateById.ContainsKey(transactionResultBase.Id);
+
+        /// <summary>
+        /// Waits for the streamed update of the transaction; after maxWaitingTimeMs without one,
+        /// the expired wait fails.
+        /// </summary>
+        public async Task WaitForOrderUpdate(ITransactionResultBase transactionResultBase)
+        {
+            var waiter = this.tasksWaitingForDraleliaUpdate.GetOrAdd(transactionResultBase.Id, _ => new TaskCompletionSource<ITransactionResultBase>(TaskCreationOptions.RunContinuationsAsynchronously));
+            await Task.WhenAny(waiter.Task, Task.Delay(this.maxWaitingTimeMs));
+            ClearListOfOrdersThatNeedUpdate();
+            await waiter.Task;
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetOrderNeedsUpdate([NotNull] ITransactionResultBase transactionResultBase)
         {

@@ -9,6 +9,7 @@ using Anotar.NLog;
 using SOLRIRO.Shared.Abstractions.Pools.Abstractions;
 using FenvaRex.Domain.Adapter.Pools.DraleliaListeners.Interfaces;
 using FenvaRex.Domain.Adapter.Pools.DraleliaListeners.Interfaces.Listeners;
+using FenvaRex.Domain.Adapter.Pools.Transactions;
 using FenvaRex.Domain.Adapter.Pools.Transactions.Interfaces;
 using FenvaRex.Domain.Pools.Interfaces;
 using Polly;
@@ -53,6 +54,8 @@ namespace FenvaRex.Domain.Adapter.Pools
 		/// from descendants there is a risk for Race Condition creation.
 		/// </summary>
 		private readonly IDictionary<int, IList<T>> _items;
+
+		private readonly TasksQueue TasksQueue = new TasksQueue();
 
 		#region C-tor
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -183,6 +186,54 @@ namespace FenvaRex.Domain.Adapter.Pools
 				// only in the fatal log entry.
 				throw result.FinalException;
 			}).ConfigureAwait(false);
+		}
+
+		public Task Restart() => Refresh();
+
+		public Task WaitForPoolInitialization() => WaitForInitialization();
+
+		public Task ForceUpdateItems(IList<int> tradingAccountIds) =>
+			ExecuteSafe(async () => NotifyAboutUpdateIfNeeded(ReplaceItems(await GetItems(tradingAccountIds))));
+
+		protected override async Task InitializeSafe()
+		{
+			_draleliaUpdatesListener.AddChangesListener(this);
+			await _draleliaUpdatesListener.Initialize();
+			await InitializeItems();
+		}
+
+		protected override async Task ClearSafe()
+		{
+			_draleliaUpdatesListener.RemoveChangesListener(this);
+			await _draleliaUpdatesListener.Clear();
+			_items.Clear();
+			NotifyAboutUpdate();
+		}
+
+		protected override async Task RefreshSafe() =>
+			NotifyAboutUpdateIfNeeded(ReplaceItems(await GetItems(AllTradingAccountIds)));
+
+		protected override async Task<IPendingItemsTransaction<T>> StartRefreshTransactionSafe() =>
+			new PendingItemsTransaction<T>(await GetItems(AllTradingAccountIds));
+
+		protected override Task CommitRefreshTransactionSafe(IPendingItemsTransaction<T> pendingTransaction)
+		{
+			NotifyAboutUpdateIfNeeded(ReplaceItems(pendingTransaction.Items));
+			return Task.CompletedTask;
+		}
+
+		/// <summary>
+		/// Puts each account's new list in place of the old one; true when any list differs.
+		/// </summary>
+		protected bool ReplaceAccountsItems(IDictionary<int, IList<T>> newItems)
+		{
+			var replaced = false;
+			foreach (var accountItems in newItems)
+			{
+				replaced |= !_items.TryGetValue(accountItems.Key, out var oldItems) || !oldItems.SequenceEqual(accountItems.Value);
+				_items[accountItems.Key] = accountItems.Value;
+			}
+			return replaced;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

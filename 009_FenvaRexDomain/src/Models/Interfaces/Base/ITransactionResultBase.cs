@@ -87,6 +87,9 @@ namespace FenvaRex.Domain.Models.Interfaces.Base
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         decimal? GetTrailingPoints();
+
+        string Id => OrderId.ToString();
+        DateTimeOffset Created => CreatedAt;
     }
 
     /// <summary>
