@@ -1,3 +1,10 @@
+using MapsterMapper;
+using FenvaRex.Domain.Services.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Domain.Models;
+using System.Threading.Tasks;
+using System.Linq;
+using System.Collections.Generic;
 using System.Diagnostics.Contracts;
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Adapter.Pools.DraleliaListeners.Interfaces;
@@ -21,6 +28,28 @@ namespace FenvaRex.Domain.Adapter.Pools.DraleliaListeners
 		IActiveOrdersPoolLSUpdatesListener
 	{
 		private readonly IOrdersV2DraleliaUpdatesListenerProcessor _ordersV2DraleliaUpdatesListenerProcessor;
+
+		public ActiveOrdersPoolLSUpdatesListener(IUserRepository userRepository, IMarketsRepository marketsRepository,
+		    IMapper mapper,
+		    IOrderV2ChangeHandlingValidator orderV2ChangeHandlingValidator,
+		    IActiveOrdersDraleliaUpdatesListenerProcessor activeOrdersDraleliaUpdatesListenerProcessor,
+		    IActiveDMAOrdersDraleliaUpdatesListenerProcessor activeDMAOrdersDraleliaUpdatesListenerProcessor,
+		    IOrdersV2DraleliaUpdatesListenerProcessor ordersV2DraleliaUpdatesListenerProcessor)
+		    : base(userRepository, marketsRepository, mapper, orderV2ChangeHandlingValidator, activeOrdersDraleliaUpdatesListenerProcessor, activeDMAOrdersDraleliaUpdatesListenerProcessor)
+		{
+		    _ordersV2DraleliaUpdatesListenerProcessor = ordersV2DraleliaUpdatesListenerProcessor;
+		}
+
+		protected override IOrder GetExistingPoolItemForLsChange(List<IOrder> allItems, OrderV2Change change) =>
+		    allItems.FirstOrDefault(item => item.OrderId == change.OrderId);
+
+		protected override Task OnCollectionsUpdate(DraleliaUpdatesDeliveredParamsV1 updatesDeliveredParams) =>
+		    PoolInteractor.ForceUpdateItems(updatesDeliveredParams.TradingAccountIds);
+
+		protected override string GetChangeId(OrderV2Change change) => change.OrderId.ToString();
+
+		protected override Task<bool> ChangeShouldBeProcessedByV2(OrderV2Change changeType) =>
+		    OrderV2ChangeHandlingValidator.ShouldBeHandledByV2Flow(changeType);
 
 		protected override IDraleliaUpdatesListenerProcessor[] CashEquityUserProcessors
 		{

@@ -1,3 +1,10 @@
+using MapsterMapper;
+using FenvaRex.Domain.Services.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Domain.Models;
+using System.Threading.Tasks;
+using System.Linq;
+using System.Collections.Generic;
 using System.Diagnostics.Contracts;
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Adapter.Pools.DraleliaListeners.Interfaces;
@@ -21,6 +28,28 @@ namespace FenvaRex.Domain.Adapter.Pools.DraleliaListeners
 		IOpenPositionsPoolLSUpdatesListener
 	{
 		private readonly IPositionsV2DraleliaUpdatesListenerProcessor _positionsV2DraleliaUpdatesListenerProcessor;
+
+		public OpenPositionsPoolLSUpdatesListener(IUserRepository userRepository, IMarketsRepository marketsRepository,
+		    IMapper mapper,
+		    IOrderV2ChangeHandlingValidator orderV2ChangeHandlingValidator,
+		    IActiveOrdersDraleliaUpdatesListenerProcessor activeOrdersDraleliaUpdatesListenerProcessor,
+		    IActiveDMAOrdersDraleliaUpdatesListenerProcessor activeDMAOrdersDraleliaUpdatesListenerProcessor,
+		    IPositionsV2DraleliaUpdatesListenerProcessor positionsV2DraleliaUpdatesListenerProcessor)
+		    : base(userRepository, marketsRepository, mapper, orderV2ChangeHandlingValidator, activeOrdersDraleliaUpdatesListenerProcessor, activeDMAOrdersDraleliaUpdatesListenerProcessor)
+		{
+		    _positionsV2DraleliaUpdatesListenerProcessor = positionsV2DraleliaUpdatesListenerProcessor;
+		}
+
+		protected override IPosition GetExistingPoolItemForLsChange(List<IPosition> allItems, PositionV2Change change) =>
+		    allItems.FirstOrDefault(item => item.OrderId == change.PositionId);
+
+		protected override Task OnCollectionsUpdate(DraleliaUpdatesDeliveredParamsV1 updatesDeliveredParams) =>
+		    PoolInteractor.ForceUpdateItems(updatesDeliveredParams.TradingAccountIds);
+
+		protected override string GetChangeId(PositionV2Change change) => change.PositionId.ToString();
+
+		protected override Task<bool> ChangeShouldBeProcessedByV2(PositionV2Change changeType) =>
+		    OrderV2ChangeHandlingValidator.ShouldBeHandledByV2Flow(changeType);
 
 		protected override IDraleliaUpdatesListenerProcessor[] CashEquityUserProcessors
 		{

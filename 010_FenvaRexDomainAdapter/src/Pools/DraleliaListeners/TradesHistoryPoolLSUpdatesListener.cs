@@ -1,3 +1,6 @@
+using System.Threading.Tasks;
+using System.Linq;
+using System.Collections.Generic;
 using SOLRIRO.Shared.Abstractions.Pools.Abstractions;
 using FenvaRex.Domain.Adapter.Pools.DraleliaListeners.Interfaces;
 using FenvaRex.Domain.Adapter.Pools.DraleliaListeners.Interfaces.Listeners;
@@ -23,14 +26,36 @@ namespace FenvaRex.Domain.Adapter.Pools.DraleliaListeners
     {
         private readonly IPositionsV2DraleliaUpdatesListenerProcessor _positionsV2DraleliaUpdatesListenerProcessor;
 
+        public TradesHistoryPoolLSUpdatesListener(IUserRepository userRepository, IMarketsRepository marketsRepository,
+            IMapper mapper,
+            IOrderV2ChangeHandlingValidator orderV2ChangeHandlingValidator,
+            IActiveOrdersDraleliaUpdatesListenerProcessor activeOrdersDraleliaUpdatesListenerProcessor,
+            IActiveDMAOrdersDraleliaUpdatesListenerProcessor activeDMAOrdersDraleliaUpdatesListenerProcessor,
+            IPositionsV2DraleliaUpdatesListenerProcessor positionsV2DraleliaUpdatesListenerProcessor)
+            : base(userRepository, marketsRepository, mapper, orderV2ChangeHandlingValidator, activeOrdersDraleliaUpdatesListenerProcessor, activeDMAOrdersDraleliaUpdatesListenerProcessor)
+        {
+            _positionsV2DraleliaUpdatesListenerProcessor = positionsV2DraleliaUpdatesListenerProcessor;
+        }
+
+        protected override ITradeHistory GetExistingPoolItemForLsChange(List<ITradeHistory> allItems, PositionV2Change change) =>
+            allItems.FirstOrDefault(item => item.OrderId == change.PositionId);
+
+        protected override Task OnCollectionsUpdate(DraleliaUpdatesDeliveredParamsV1 updatesDeliveredParams) =>
+            PoolInteractor.ForceUpdateItems(updatesDeliveredParams.TradingAccountIds);
+
+        protected override string GetChangeId(PositionV2Change change) => change.PositionId.ToString();
+
+        protected override Task<bool> ChangeShouldBeProcessedByV2(PositionV2Change changeType) =>
+            OrderV2ChangeHandlingValidator.ShouldBeHandledByV2Flow(changeType);
+
         protected override IDraleliaUpdatesListenerProcessor[] CashEquityUserProcessors
         {
-            get;
+            get { return new[] { _positionsV2DraleliaUpdatesListenerProcessor }; }
         }
 
         protected override IDraleliaUpdatesListenerProcessor[] CryptoUserProcessors
         {
-            get;
+            get { return new[] { _positionsV2DraleliaUpdatesListenerProcessor }; }
         }
 
         /// <summary>

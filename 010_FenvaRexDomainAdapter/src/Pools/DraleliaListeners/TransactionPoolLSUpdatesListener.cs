@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Reactive.Linq;
 using System.Threading.Tasks;
 using FenvaRex.Domain.Adapter.Models;
@@ -56,39 +57,46 @@ namespace FenvaRex.Domain.Adapter.Pools.DraleliaListeners
             IActiveOrdersDraleliaUpdatesListenerProcessor activeOrdersDraleliaUpdatesListenerProcessor,
             IActiveDMAOrdersDraleliaUpdatesListenerProcessor activeDMAOrdersDraleliaUpdatesListenerProcessor)
         {
+            _userRepository = userRepository;
+            _marketsRepository = marketsRepository;
+            _mapper = mapper;
+            _orderV2ChangeHandlingValidator = orderV2ChangeHandlingValidator;
+            _activeOrdersDraleliaUpdatesListenerProcessor = activeOrdersDraleliaUpdatesListenerProcessor;
+            _activeDMAOrdersDraleliaUpdatesListenerProcessor = activeDMAOrdersDraleliaUpdatesListenerProcessor;
+            _defaultProcessors = new IDraleliaUpdatesListenerProcessor[] { activeOrdersDraleliaUpdatesListenerProcessor };
         }
 
         protected IOrderV2ChangeHandlingValidator OrderV2ChangeHandlingValidator
         {
-            get;
+            get { return _orderV2ChangeHandlingValidator; }
         }
 
         protected IActiveOrdersDraleliaUpdatesListenerProcessor ActiveOrdersDraleliaUpdatesListenerProcessor
         {
-            get;
+            get { return _activeOrdersDraleliaUpdatesListenerProcessor; }
         }
 
         protected IMarketsRepository MarketsRepository
         {
-            get;
+            get { return _marketsRepository; }
         }
 
         protected IMapper Mapper
         {
-            get;
+            get { return _mapper; }
         }
 
         protected IUserRepository UserRepository
         {
-            get;
+            get { return _userRepository; }
         }
 
         protected ITransactionsPoolInteractor<TPoolItem> PoolInteractor
         {
-            get;
+            get { return _poolInteractor; }
             // The setter is private, so subclasses can read the interactor but only this class can
             // replace it.
-            private set;
+            private set { _poolInteractor = value; }
         }
 
         /// <summary>
@@ -97,12 +105,12 @@ namespace FenvaRex.Domain.Adapter.Pools.DraleliaListeners
         /// </summary>
         protected virtual IDraleliaUpdatesListenerProcessor[] CryptoUserProcessors
         {
-            get;
+            get { return _defaultProcessors; }
         }
 
         protected virtual IDraleliaUpdatesListenerProcessor[] CashEquityUserProcessors
         {
-            get;
+            get { return _defaultProcessors; }
         }
 
         /// <summary>
@@ -110,7 +118,22 @@ namespace FenvaRex.Domain.Adapter.Pools.DraleliaListeners
         /// </summary>
         private IDraleliaUpdatesListenerProcessor[] DMAUserProcessors
         {
-            get;
+            get { return new IDraleliaUpdatesListenerProcessor[] { _activeDMAOrdersDraleliaUpdatesListenerProcessor }; }
+        }
+
+        /// <summary>
+        /// The processors for the current user's type: DMA, cash equity, crypto, or the default.
+        /// </summary>
+        private IDraleliaUpdatesListenerProcessor[] UserProcessors
+        {
+            get
+            {
+                var roles = _userRepository.GetUser().Roles;
+                return roles.IsDMAUser ? DMAUserProcessors
+                    : roles.IsCashEquityUser ? CashEquityUserProcessors
+                    : roles.IsCryptoUser ? CryptoUserProcessors
+                    : _defaultProcessors;
+            }
         }
 
         /// <summary>
@@ -134,10 +157,66 @@ namespace FenvaRex.Domain.Adapter.Pools.DraleliaListeners
 
         public void AddChangesListener(ITransactionsPoolInteractor<TPoolItem> listener)
         {
+            PoolInteractor = listener;
         }
 
         public void RemoveChangesListener(ITransactionsPoolInteractor<TPoolItem> listener)
         {
+            if (PoolInteractor == listener)
+                PoolInteractor = null;
+        }
+
+        public Task Initialize()
+        {
+            foreach (var processor in UserProcessors)
+            {
+                processor.ShouldReactOnUpdates = true;
+                processor.AddChangesListener(this);
+            }
+            return Task.CompletedTask;
+        }
+
+        public Task Clear()
+        {
+            foreach (var processor in UserProcessors)
+                processor.RemoveChangesListener(this);
+            return Task.CompletedTask;
+        }
+
+        public Task Refresh() => Task.CompletedTask;
+
+        /// <summary>
+        /// V1 deliveries name the trading accounts to reload; V2 deliveries carry the changes,
+        /// each matched against the pool's items and then marked as updated.
+        /// </summary>
+        public async Task DraleliaUpdatesDelivered(IDraleliaUpdatesDeliveredParams draleliaUpdatesDeliveredParams)
+        {
+            var poolInteractor = PoolInteractor;
+            if (poolInteractor == null)
+                return;
+            await poolInteractor.WaitForPoolInitialization();
+
+            if (draleliaUpdatesDeliveredParams is DraleliaUpdatesDeliveredParamsV1 updatesDeliveredParamsV1)
+            {
+                await OnCollectionsUpdate(updatesDeliveredParamsV1);
+                return;
+            }
+            if (draleliaUpdatesDeliveredParams is not DraleliaUpdatesDeliveredParamsV2<TLsV2ChangeType> updatesDeliveredParamsV2)
+                return;
+
+            foreach (var change in updatesDeliveredParamsV2.CollectionChanges)
+            {
+                if (!await ChangeShouldBeProcessedByV2(change))
+                    continue;
+
+                var existingItem = GetExistingPoolItemForLsChange(poolInteractor.Items.Values.SelectMany(items => items).ToList(), change);
+                if (existingItem == null)
+                    OnAddNewItem(change, _userRepository.GetUser().CurrentTradingAccount.TradingAccountId);
+                else
+                    OnUpdateItem(change, existingItem);
+                poolInteractor.SetOrderAsUpdated(GetChangeId(change));
+            }
+            poolInteractor.NotifyAboutUpdate();
         }
 
         /// <summary>
@@ -169,6 +248,7 @@ namespace FenvaRex.Domain.Adapter.Pools.DraleliaListeners
 
         protected virtual void OnEnqueueUpdates(string id)
         {
+            PoolInteractor?.DraleliaUpdateEnqueued(id);
         }
 
         /// <summary>
@@ -177,16 +257,25 @@ namespace FenvaRex.Domain.Adapter.Pools.DraleliaListeners
         /// </summary>
         void IDraleliaChangeListener.DraleliaUpdateEnqueued(string id)
         {
+            OnEnqueueUpdates(id);
         }
 
         void IDraleliaChangeListener.OnUndeliveredUpdateTimeout(
             IDraleliaUpdatesUndeliveredParameter draleliaUpdatesDeliveredParams)
         {
+            OnUndeliveredUpdateTimeout(draleliaUpdatesDeliveredParams);
         }
 
+        /// <summary>
+        /// An update that never arrived is made up for by reloading the account (V1) or all
+        /// accounts (V2) from the server.
+        /// </summary>
         private void OnUndeliveredUpdateTimeout(
             IDraleliaUpdatesUndeliveredParameter updatesUndeliveredParam)
         {
+            _ = PoolInteractor?.ForceUpdateItems(updatesUndeliveredParam is DraleliaUpdatesUndeliveredParameterV1 parameterV1
+                ? new List<int> { parameterV1.TradingAccountId }
+                : null);
         }
 
         #endregion
