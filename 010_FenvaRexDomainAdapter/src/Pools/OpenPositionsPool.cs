@@ -1,3 +1,6 @@
+using FenvaRex.Domain.Services.Interfaces;
+using FenvaRex.Domain.Adapter.Pools.DraleliaListeners.Interfaces.Listeners;
+using FenvaRex.Domain.Adapter.Strategies.Interfaces;
 using System;
 using System.Linq;
 using System.Threading.Tasks;
@@ -10,89 +13,50 @@ using System.Collections.Generic;
 namespace FenvaRex.Domain.Adapter.Pools
 {
 	[SingleInstanceIoCRegistration(false)]
-	public class OpenPositionsPool : ActiveTransactionsPool<IPosition>, IOpenPositionsPool
+	public partial class OpenPositionsPool : ActiveTransactionsPool<IPosition>, IOpenPositionsPool
 	{
-		public OpenPositionsPool()
+		private readonly IFetchingPositionsStrategyContext _fetchingPositionsStrategyContext;
+		private readonly IUserAccountIdsProvider _userAccountIdsProvider;
+
+		public OpenPositionsPool(IOpenPositionsPoolLSUpdatesListener draleliaUpdatesListener,
+			IFetchingPositionsStrategyContext fetchingPositionsStrategyContext,
+			IUserAccountIdsProvider userAccountIdsProvider) : base(draleliaUpdatesListener)
 		{
+			_fetchingPositionsStrategyContext = fetchingPositionsStrategyContext;
+			_userAccountIdsProvider = userAccountIdsProvider;
 		}
 
-		public override async Task Add(IPosition updatedElement)
-		{
-			// Updates that arrive while disconnected are dropped, not queued.
-			if (IsConnected == false)
-				return;
+		public Task<IList<IPosition>> GetOpenPositions(int? maxResults = null) =>
+			ExecuteSafe(() => (IList<IPosition>)Items.Values.SelectMany(positions => positions).Take(maxResults ?? int.MaxValue).ToList());
 
-			await AddAndPerformTasks(updatedElement, LoadRelatedData);
-		}
-
-		public override async Task Add(IList<IPosition> newItems)
-		{
-			if (IsConnected == false)
-				return;
-
-			await AddAndPerformTasks(newItems, LoadRelatedData);
-		}
-
+		public Task<IPosition> GetPosition(long positionId) =>
+			ExecuteSafe(() => Items.Values.SelectMany(positions => positions).FirstOrDefault(position => position.OrderId == positionId));
 
 		/// <summary>
-		/// A null position is ignored. Removal runs even while disconnected, unlike Add.
+		/// A DMA position carries the client order id of the order that opened it as its order
+		/// reference.
 		/// </summary>
-		public override async Task Remove(IPosition itemToRemove, IPosition updatedVersionOfElement)
+		public async Task<IPosition> GetDMAPosition(string clientOrderId, bool updateIfNotFound = false)
 		{
-			if (itemToRemove == null)
-				return;
+			var position = await ExecuteSafe(() => Items.Values.SelectMany(positions => positions).FirstOrDefault(p => p.OrderReference == clientOrderId));
+			if (position != null || !updateIfNotFound)
+				return position;
 
-			// Duplicates are removed before the position itself; ToList takes a snapshot, since
-			// base.Remove may change the Duplicates collection while it is being walked.
-			if (itemToRemove.Duplicates != null)
-				foreach (var duplicatedElement in itemToRemove.Duplicates.ToList())
-					await base.Remove(duplicatedElement);
-
-			await base.Remove(itemToRemove, updatedVersionOfElement);
+			await Refresh();
+			return await GetDMAPosition(clientOrderId);
 		}
 
-		/// <summary>
-		/// Same as the overload above, but the position is looked up by guid first; an unknown guid
-		/// does nothing.
-		/// </summary>
-		public override async Task Remove(int itemGuid, IPosition updatedVersionOfElement)
-		{
-			var itemToRemove = base[itemGuid]; ;
+		public Task UpdateProfitAndLossForOpenedPositions() =>
+			ExecuteSafe(() => Task.Run(() => Items.Values.SelectMany(positions => positions).ToList().ForEach(position => position.UpdateProfitAndLoss())));
 
-			if (itemToRemove == null)
-				return;
+		public Task<IList<IPosition>> GetOpenPositionsForMarket(int marketId) =>
+			ExecuteSafe(() => (IList<IPosition>)Items.Values.SelectMany(positions => positions).Where(position => position.Market?.Id == marketId).ToList());
 
-			if (itemToRemove.Duplicates != null)
-				foreach (var duplicatedElement in itemToRemove.Duplicates.ToList())
-					await base.Remove(duplicatedElement);
+		protected override async Task InitializeItems() => ReplaceItems(await GetItems(null));
 
-			await base.Remove(itemToRemove, updatedVersionOfElement);
-		}
+		protected override Task<IDictionary<int, IList<IPosition>>> GetItems(IList<int> tradingAccountId) =>
+			ExecuteAction(() => _fetchingPositionsStrategyContext.GetPositions(tradingAccountId ?? _userAccountIdsProvider.GetTradingAccountIds(), null, CancellationToken));
 
-		public void UpdateWithNewValue(IPosition position)
-		{
-			if (IsConnected == false)
-				return;
-
-			// Not awaited, so this returns before the update finishes and any exception stays on
-			// the discarded task.
-			_ = AddAndPerformTasksForExistingItems(position, LoadRelatedData);
-		}
-
-		/// <summary>
-		/// Related stop/limit orders are held in the stop/limit order pool, so unloading is passed
-		/// on to it.
-		/// </summary>
-		public override void UnLoadRelatedData(IPosition elementToAdd)
-		{
-			_ServiceProvider.Pools.StopLimitOrderPool.UnLoadRelatedData(elementToAdd);
-		}
-
-		/// <summary>
-		/// Passed to the base add methods as the follow-up task; it does nothing here.
-		/// </summary>
-		void LoadRelatedData(ICollection<IPosition> openPositions)
-		{
-		}
+		protected override bool ReplaceItems(IDictionary<int, IList<IPosition>> newItems) => ReplaceAccountsItems(newItems);
 	}
 }

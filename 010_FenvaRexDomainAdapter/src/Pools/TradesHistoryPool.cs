@@ -1,3 +1,10 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using FenvaRex.Domain.Services.Interfaces;
+using FenvaRex.Domain.Adapter.Pools.DraleliaListeners.Interfaces.Listeners;
+using FenvaRex.Domain.Adapter.Strategies.Interfaces;
 using SOLRIRO.FenvaRex.Common;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Pools.Interfaces;
@@ -16,6 +23,28 @@ namespace FenvaRex.Domain.Adapter.Pools
 		/// Write-only switch for whether streamed updates change this pool; it sets the base
 		/// ReactOnDraleliaUpdates flag, as in the orders history pool.
 		/// </summary>
-		public bool ReactOnDraleliaUpdatesV2 { set => ReactOnDraleliaUpdates = value; }
+		public bool ReactOnDraleliaUpdatesV2 { get => ReactOnDraleliaUpdates; set => ReactOnDraleliaUpdates = value; }
+
+		private readonly IFetchingTradeHistoryStrategyContext _fetchingStrategyContext;
+		private readonly IUserAccountIdsProvider _userAccountIdsProvider;
+
+		public TradesHistoryPool(ITradesHistoryPoolLSUpdatesListener draleliaUpdatesListener, IFetchingTradeHistoryStrategyContext fetchingStrategyContext,
+			IUserAccountIdsProvider userAccountIdsProvider) : base(draleliaUpdatesListener)
+		{
+			_fetchingStrategyContext = fetchingStrategyContext;
+			_userAccountIdsProvider = userAccountIdsProvider;
+		}
+
+		public Task ForceItemsUpdate() => ForceUpdateItems(null);
+
+		public Task<IList<ITradeHistory>> GetTradeHistory(int maxResults = 100, CancellationToken ct = default) =>
+			ExecuteSafe(() => (IList<ITradeHistory>)Items.Values.SelectMany(items => items).Take(maxResults).ToList());
+
+		protected override async Task InitializeItems() => ReplaceItems(await GetItems(null));
+
+		protected override Task<IDictionary<int, IList<ITradeHistory>>> GetItems(IList<int> tradingAccountId) =>
+			ExecuteAction(() => _fetchingStrategyContext.GetTradeHistory(tradingAccountId ?? _userAccountIdsProvider.GetTradingAccountIds(), ct: CancellationToken));
+
+		protected override bool ReplaceItems(IDictionary<int, IList<ITradeHistory>> newItems) => ReplaceAccountsItems(newItems);
 	}
 }

@@ -86,6 +86,11 @@ namespace FenvaRex.Domain.Adapter.Pools
 			}
 		}
 
+		/// <summary>
+		/// Whether streamed updates are applied to this pool.
+		/// </summary>
+		protected bool ReactOnDraleliaUpdates { get; set; }
+
 		protected IDictionary<int, IList<T>> Items
 		{
 			get
