@@ -12,6 +12,7 @@ using System.Runtime.CompilerServices;
 using SOLRIRO.FenvaRex.Common;
 using SOLRIRO.FenvaRex.Endpoints.DMA;
 using SOLRIRO.FenvaRex.Endpoints.DMA.DTO.Request;
+using SOLRIRO.FenvaRex.Endpoints.DMA.DTO.Response;
 
 namespace FenvaRex.Domain.Adapter.Repositories
 {
@@ -38,37 +39,32 @@ namespace FenvaRex.Domain.Adapter.Repositories
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public async Task<ITradeOrder> PlaceOrderAsync(IOrderRequest orderRequest, CancellationToken ct)
+        public async Task<ITradeOrder> PlaceOrder(IOrderRequest orderRequest, CancellationToken ct = default)
         {
             ct.ThrowIfCancellationRequested();
-            // The request is mapped to the DMA DTO and serialized with the shared API settings, so
-            // the endpoint receives a ready JSON string.
-            var dmaNewOrderRequest = JsonConvert.SerializeObject(_mapper.Map<DMANewOrderRequestDTO>(orderRequest),
-                FenvaRexApiSettingsRepository.SerializerSettings);
+            var dmaOrderRequest = _mapper.Map<DMAOrderRequestDTO>(orderRequest);
+            dmaOrderRequest.Order.ClientOrderId = _dmaOrdersIdService.GetNewOrderID();
 
-
-            var response = await _dmaEndpoint.AddNewOrderAsync(dmaNewOrderRequest, ct);
-            // A filled Response wins over ConstraintError; a rejection with no Response becomes an
-            // OrderPlacementException carrying the service message.
-            if (response.Response != null)
+            var response = await _dmaEndpoint.NewOrder(dmaOrderRequest, ct);
+            // A rejection becomes an OrderPlacementException carrying the service message.
+            if (response.Success)
             {
-                return _mapper.Map<ITradeOrder>(response.Response);
-            }
-            else if (response.ConstraintError != null)
-            {
-                throw new OrderPlacementException(response.ConstraintError.ErrorMessage);
+                return _mapper.Map<ITradeOrder>(response.ExecutionReport);
             }
 
-            // Null is returned when the reply has neither a response nor a constraint error, so
-            // callers must handle a missing order.
-            return null;
+            throw new OrderPlacementException(response.StatusReasonDescription);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public async Task<ITradeOrder> CancelOrderAsync(string orderId, int tradingAccountId, int? marketId, CancellationToken ct)
+        public async Task<ITradeOrder> CancelOrder(string orderId, int tradingAccountId, int? marketId = null, CancellationToken ct = default)
         {
             ct.ThrowIfCancellationRequested();
-            // The market ID is not sent; cancellation goes by order ID and trading account alone.
-            var response = await _dmaEndpoint.CancelOrderAsync(orderId, tradingAccountId, ct);
+            var response = await _dmaEndpoint.CancelOrder(new DMACancelOrderRequestDTO
+            {
+                TradingAccountId = tradingAccountId,
+                CancelClientOrderId = _dmaOrdersIdService.GetNewCancelOrderId(),
+                ClientOrderId = orderId,
+                MarketId = marketId
+            }, ct);
 
             if (response != null)
             {

@@ -35,14 +35,14 @@ namespace FenvaRex.Domain.Adapter.Repositories
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public async Task<IActiveOrdersAggregate> GetActiveOrdersAsync(int tradingAccountId, CancellationToken ct)
+        public async Task<IActiveOrdersAggregate> GetActiveOrders(int tradingAccountId, CancellationToken ct = default)
         {
             ct.ThrowIfCancellationRequested();
-            DMAOrdersResponseDTO dmaOrders = await _dmaEndpoint.GetActiveOrdersAsync(tradingAccountId, ct);
+            DMAOrdersResponseDTO dmaOrders = await _dmaEndpoint.GetActiveOrders(tradingAccountId, ct);
 
             // Markets are fetched only when orders came back, so an empty reply costs no second
             // call and returns null.
-            if (dmaOrders?.Orders != null)
+            if (dmaOrders?.ExecutionReports != null)
             {
                 IMarketsAggregate info = await _marketsRepository.GetMarketsIgnoreIndexesWithCacheAsync(ct);
 
@@ -60,7 +60,7 @@ namespace FenvaRex.Domain.Adapter.Repositories
         public DateTime MaximumPastDateForHistoricalOrders => DateTime.UtcNow.AddYears(-1).AddHours(1);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public async Task<IList<IStopLimitOrderHistory>> GetOrderHistoryOfPastDayAsync(int tradingAccountId, DateTime from, CancellationToken ct)
+        public async Task<IList<IStopLimitOrderHistory>> GetHistoricalOrders(int tradingAccountId, DateTime from, CancellationToken ct = default)
         {
             // With a DMA, we can go back up to a year
             if (from < MaximumPastDateForHistoricalOrders)
@@ -68,16 +68,16 @@ namespace FenvaRex.Domain.Adapter.Repositories
 
             // The date check above runs first, so a request older than the limit throws before any
             // network call.
-            DMAOrdersResponseDTO dmaOrders = await _dmaEndpoint.GetOrdersForDateAsync(tradingAccountId, from, ct);
+            DMAOrdersResponseDTO dmaOrders = await _dmaEndpoint.GetHistoricalOrders(tradingAccountId, new DateTimeOffset(from.ToUniversalTime()).ToUnixTimeMilliseconds(), ct);
 
-            if (dmaOrders?.Orders != null)
+            if (dmaOrders?.ExecutionReports != null)
             {
                 IMarketsAggregate info = await _marketsRepository.GetMarketsIgnoreIndexesWithCacheAsync(ct);
                 var markets = info.Markets;
 
                 // Orders are mapped first and then filled with the precision of their markets, so
                 // prices display with the market's decimal places.
-                var orders = _mapper.Map<IList<IStopLimitOrderHistory>>(dmaOrders.Orders);
+                var orders = _mapper.Map<IList<IStopLimitOrderHistory>>(dmaOrders.ExecutionReports);
                 return FillHistoricalOrdersWithMarketPrecision(orders, markets);
             }
 

@@ -10,7 +10,7 @@ using FenvaRex.Domain.Enums;
 using SOLRIRO.FenvaRex.Common;
 using SOLRIRO.FenvaRex.Endpoints.DMA;
 using SOLRIRO.FenvaRex.Endpoints.DMA.DTO.Request;
-using DMATrailingStopSuppressedException = FenvaRex.Domain.Exceptions.DMATrailingStopSuppressedException;
+using FenvaRex.Domain.Exceptions;
 using FenvaRex.Domain.Adapter.Service;
 using NLog;
 
@@ -30,38 +30,50 @@ namespace FenvaRex.Domain.Adapter.Repositories
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public async Task<ITradeOrder> PlaceTradeAsync(ITradeRequest tradeRequest)
+        public async Task<ITradeOrder> PlaceTrade(ITradeRequest tradeRequest)
         {
-            var dmaTradeRequest = JsonConvert.SerializeObject(_mapper.Map<DMANewTradeRequestDTO>(tradeRequest),
-                FenvaRexApiSettingsRepository.SerializerSettings);
+            return await AddTrade(_mapper.Map<DMACloseTradeRequestDTO>(tradeRequest));
+        }
 
+        /// <summary>
+        /// Closing is a trade in the other direction that names the positions it closes.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public async Task<ITradeOrder> CloseTrade(IClosePositionRequest closePositionRequest)
+        {
+            return await AddTrade(new DMACloseTradeRequestDTO
+            {
+                MarketId = closePositionRequest.Market.Id,
+                Direction = closePositionRequest.Direction.ToString().ToLowerInvariant(),
+                Close = closePositionRequest.OrderIds,
+                Quantity = closePositionRequest.Quantity,
+                BidPrice = closePositionRequest.BidPrice,
+                OfferPrice = closePositionRequest.OfferPrice,
+                AuditId = closePositionRequest.AuditId.ToString(),
+                TradingAccountId = closePositionRequest.TradingAccountId
+            });
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private async Task<ITradeOrder> AddTrade(DMACloseTradeRequestDTO dmaTradeRequest)
+        {
             // Unlike order placement, this call takes no cancellation token and cannot be
             // cancelled by the caller.
-            var response = await _dmaEndpoint.AddTradeAsync(dmaTradeRequest);
+            var response = await _dmaEndpoint.CloseTrade(dmaTradeRequest);
 
-            if (response.Response != null)
+            if (string.IsNullOrEmpty(response.ErrorMessage))
             {
-                return _mapper.Map<ITradeOrder>(response.Response);
-            }
-            else if (response.ConstraintError != null)
-            {
-                // Error code 381001 is turned into a DMATrailingStopSuppressedException that
-                // carries the nearest trailing stop the market allows, so the caller can offer
-                // that value; any other rejection is a plain OrderPlacementException.
-                if (response.ConstraintError.ErrorCode == 381001)
-                {
-                    throw new DMATrailingStopSuppressedException(
-                        response.ConstraintError.ErrorMessage,
-                        tradeRequest.NearestTrailingStopAllowedForMarket);
-                }
-                else
-                {
-                    throw new OrderPlacementException(response.ConstraintError.ErrorMessage);
-                }
+                return _mapper.Map<ITradeOrder>(response);
             }
 
-            // Null is returned when the reply holds neither a trade nor a constraint error.
-            return null;
+            // Status reason 381001 is turned into a DMATrailingStopSuppressedException; any other
+            // rejection is a plain OrderPlacementException.
+            if (response.StatusReason == 381001)
+            {
+                throw new DMATrailingStopSuppressedException(response.ErrorMessage);
+            }
+
+            throw new OrderPlacementException(response.ErrorMessage);
         }
     }
 }

@@ -8,7 +8,9 @@ using MapsterMapper;
 using SOLRIRO.FenvaRex.Common;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.Request;
+using System.Linq;
 using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Enums;
 using SOLRIRO.FenvaRex.Endpoints.AccountInformation;
 using SOLRIRO.FenvaRex.Endpoints.AccountInformation.DTO.Response;
 using FenvaRex.Domain.Factories.Interfaces;
@@ -29,6 +31,26 @@ namespace FenvaRex.Domain.Adapter.Repositories
         {
             // The refresher is kept as given; this repository does not create or own it.
             _fxCurrencyRatesRefresher = fxCurrencyRatesRefresher;
+        }
+
+        /// <summary>
+        /// A buy converts at the offer and a sell at the bid; a pair quoted the other way round is
+        /// inverted; null when no rate is held for the pair.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public decimal? Find(int fromCurrencyId, int toCurrencyId, Direction direction)
+        {
+            if (fromCurrencyId == toCurrencyId)
+                return 1m;
+
+            var rates = _fxCurrencyRatesRefresher.Rates;
+            var rate = rates?.FirstOrDefault(r => r.FromCurrencyId == fromCurrencyId && r.ToCurrencyId == toCurrencyId);
+            if (rate != null)
+                return direction == Direction.Buy ? rate.Offer : rate.Bid;
+
+            var inverse = rates?.FirstOrDefault(r => r.FromCurrencyId == toCurrencyId && r.ToCurrencyId == fromCurrencyId);
+            var inverseValue = inverse == null ? null : direction == Direction.Buy ? inverse.Bid : inverse.Offer;
+            return inverseValue > 0 ? 1m / inverseValue : null;
         }
     }
 }

@@ -1,4 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using FenvaRex.Domain.Models.Interfaces;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.Request;
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Adapter.Factories.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
@@ -45,5 +51,37 @@ namespace FenvaRex.Domain.Adapter.Repositories
         }
 
         #endregion ctor
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public async Task<IPosition> GetPosition(int orderId, CancellationToken ct = default)
+        {
+            var clientAccountId = _userRepository.GetUser().CurrentTradingAccount.ClientAccountId;
+            var response = await _tradesAndOrdersEndpoint.Value.GetOrder(orderId, clientAccountId, ct).ConfigureAwait(false);
+            return response.TradeOrder == null ? null : _mapper.Map<IPosition>(response.TradeOrder);
+        }
+
+        /// <summary>
+        /// The open positions are listed per client account; those of the asked trading account
+        /// are kept, at most maxResults of them.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public async Task<IList<IPosition>> GetOpenPositions(int tradingAccountId, int? maxResults = null, CancellationToken ct = default)
+        {
+            var clientAccountId = _userRepository.GetUser().CurrentTradingAccount.ClientAccountId;
+            var response = await _tradesAndOrdersEndpoint.Value.ListOpenPositions(clientAccountId, ct).ConfigureAwait(false);
+            var openPositions = (response.OpenPositions ?? new List<SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.ApiOpenPositionDTO>())
+                .Where(position => position.TradingAccountId == tradingAccountId);
+            if (maxResults.HasValue)
+                openPositions = openPositions.Take(maxResults.Value);
+            return _mapper.Map<IList<IPosition>>(openPositions.ToList());
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public async Task<IList<IPosition>> GetPositionsV2(int clientAccountId, int? maxResults = null, CancellationToken ct = default)
+        {
+            var positions = await _tradesAndOrdersEndpoint.Value.GetPositionsV2(
+                new GetPositionsV2RequestDTO { ClientAccountId = clientAccountId, Limit = maxResults }, ct).ConfigureAwait(false);
+            return _mapper.Map<IList<IPosition>>(positions);
+        }
     }
 }

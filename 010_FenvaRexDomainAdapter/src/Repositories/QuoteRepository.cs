@@ -42,46 +42,51 @@ namespace FenvaRex.Domain.Adapter.Repositories {
         /// again. Registered listeners are kept.
         /// </summary>
         public void ResetSubscription() {
-            using (_quoteSubscription)
-            {
-                _subscribed = false;
-            }
+            Unsubscribe();
         }
 
-        public async Task AddQuoteChangeListener(int quoteId, IQuoteChangeListener quoteChangeListener) {
+        public Task Subscribe() {
+            // The handler is attached once for all quote ids. Attaching it again would deliver
+            // each change twice to every listener.
+            if (!_subscribed) {
+                _quoteSubscription.ValueChanged += QuoteSubscriptionOnValueChanged;
+                _subscribed = true;
+            }
+            return Task.CompletedTask;
+        }
+
+        public Task Unsubscribe() {
+            if (_subscribed) {
+                _quoteSubscription.ValueChanged -= QuoteSubscriptionOnValueChanged;
+                _subscribed = false;
+            }
+            return Task.CompletedTask;
+        }
+
+        public async Task AddListener(int quoteId, IQuoteChangeListener quoteChangeListener) {
             try {
                 _semaphore.Wait();
                 if (!_listeners.ContainsKey(quoteId)) {
                     _listeners.Add(quoteId, new HashSet<IQuoteChangeListener>());
                 }
                 _listeners[quoteId].Add(quoteChangeListener);
-                // The handler is attached once for all quote ids. Attaching it again would deliver
-                // each change twice to every listener.
-                if (!_subscribed) {
-                    _quoteSubscription.ValueChanged += QuoteSubscriptionOnValueChanged;
-                    _subscribed = true;
-                }
-                // Subscribe is called on every add, including ids that already have listeners.
-                await _quoteSubscription.Subscribe(quoteId);
+                await Subscribe();
             }
             finally {
                 _semaphore.Release();
             }
         }
 
-        public async Task RemoveQuoteChangeListener(int quoteId, IQuoteChangeListener quoteChangeListener) {
+        public async Task RemoveListener(int quoteId, IQuoteChangeListener quoteChangeListener) {
             try {
                 _semaphore.Wait();
                 if (_listeners.ContainsKey(quoteId)) {
                     _listeners[quoteId].Remove(quoteChangeListener);
-                    // The server subscription for an id is dropped only when its last listener
-                    // goes. The handler is detached once no ids remain.
+                    // The handler is detached once no ids remain.
                     if (_listeners[quoteId].Count == 0) {
                         _listeners.Remove(quoteId);
-                        await _quoteSubscription.Unsubscribe(quoteId);
                         if (_listeners.Keys.Count == 0) {
-                            _quoteSubscription.ValueChanged -= QuoteSubscriptionOnValueChanged;
-                            _subscribed = false;
+                            await Unsubscribe();
                         }
                     }
                 }
@@ -99,9 +104,8 @@ namespace FenvaRex.Domain.Adapter.Repositories {
             // configured time to live. For example, quote 42 is stored under "42".
             var quoteChangeTask = Task.Factory.StartNew(() => _memoryCache.Set(quoteChange.QuoteId.ToString(), quoteChange, _quoteChangeTTL));
             var listenerTask = Task.Factory.StartNew(() => {
-                IEnumerable<Task> quoteChangeListenerTasks = _listeners[quoteChange.QuoteId].Where(x => x != null).Select(x => x.OnQuoteChange(quoteChange));
-
-                return Task.WhenAll(quoteChangeListenerTasks);
+                foreach (var quoteChangeListener in _listeners[quoteChange.QuoteId].Where(x => x != null).ToList())
+                    quoteChangeListener.OnQuoteChanged(quoteChange);
             });
 
             await Task.WhenAll(quoteChangeTask, listenerTask);

@@ -17,7 +17,8 @@ using SOLRIRO.FenvaRex.Endpoints.Signals;
 using SOLRIRO.FenvaRex.Endpoints.Signals.DTO;
 using SOLRIRO.FenvaRex.Endpoints.Signals.DTO.Response;
 using SOLRIRO.FenvaRex.Endpoints.Signals.Enums;
-using AggregateHelper = FenvaRex.Domain.Models.Interfaces.Aggregates.AggregateHelper;
+using FenvaRex.Domain.Factories;
+using SOLRIRO.FenvaRex.Endpoints.Signals.DTO.Request;
 using IMarketsAggregate = FenvaRex.Domain.Models.Interfaces.Aggregates.IMarketsAggregate;
 using ISmartSignalsAggregate = FenvaRex.Domain.Models.Interfaces.Aggregates.ISmartSignalsAggregate;
 using SignalStatus = SOLRIRO.FenvaRex.Endpoints.Signals.Enums.SignalStatus;
@@ -40,6 +41,7 @@ namespace FenvaRex.Domain.Adapter.Repositories
         private readonly IMarketsRepository _marketsRepository;
         private readonly IUserRepository _userRepository;
         private readonly IMapper _mapper;
+        private readonly ISmartSignalsAggregateFactory _smartSignalsAggregateFactory;
 
         #endregion
 
@@ -57,8 +59,10 @@ namespace FenvaRex.Domain.Adapter.Repositories
             ISignalsEndpoint signalsEndpoint,
             IMarketsRepository marketsRepository,
             IUserRepository userRepository,
-            IMapper mapper)
+            IMapper mapper,
+            ISmartSignalsAggregateFactory smartSignalsAggregateFactory)
         {
+            _smartSignalsAggregateFactory = smartSignalsAggregateFactory;
             _signalsEndpoint = signalsEndpoint;
             _marketsRepository = marketsRepository;
             _userRepository = userRepository;
@@ -74,91 +78,28 @@ namespace FenvaRex.Domain.Adapter.Repositories
         /// differently named endpoint values, and any value not listed throws rather than being
         /// sent unmapped.
         /// </summary>
-        private static SignalStatus MapSignalStatus(Domain.Enums.SignalStatus state) =>
-            state switch
-            {
-                Domain.Enums.SignalStatus.AVAILABLE => SignalStatus.Available,
-                Domain.Enums.SignalStatus.UNAVAILABLE => SignalStatus.UnAvailable,
-                Domain.Enums.SignalStatus.OPEN => SignalStatus.Open,
-                Domain.Enums.SignalStatus.COMPLETE => SignalStatus.Complete,
-                Domain.Enums.SignalStatus.INCOMPLETE => SignalStatus.ClosedByNoSignalOrDegradation,
-                Domain.Enums.SignalStatus.CLOSED => SignalStatus.ClosedByStopOrTarget,
-                _ => throw new ArgumentOutOfRangeException(nameof(state), state, null)
-            };
+        private static SignalStatus MapSignalStatus(Domain.Enums.SignalStatus state) => (SignalStatus)(int)state;
 
-        /// <summary>
-        /// The requested states are mapped one by one, so a single unmapped state throws before any
-        /// request is made.
-        /// </summary>
-        public async Task<ISmartSignalsAggregate> GetSmartSignals(
-            Domain.Enums.SignalStatus[] states,
-            long? from,
+        public async Task<ISmartSignalsAggregate> GetSignalsAggregate(
             int? maxResults,
-            CancellationToken ct)
+            long? from = null,
+            Domain.Enums.SignalStatus[] states = null,
+            CancellationToken ct = default)
         {
+            var clientAccountId = _userRepository.GetUser().CurrentTradingAccount.ClientAccountId;
             var signalsResponseDTO = await _signalsEndpoint
-                .GetSignals(states.ToList().Select(MapSignalStatus), from, maxResults, ct);
+                .GetSignals(clientAccountId, states?.Select(MapSignalStatus).ToArray(), from, maxResults, ct);
 
-            var list = await HandleOldSignalsDTOResponse(signalsResponseDTO);
-
-            return new SmartSignalsAggregate(list);
+            return _smartSignalsAggregateFactory.Create(_mapper.Map<IList<ISmartSignal>>(signalsResponseDTO.Signals ?? new List<SignalDTO>()));
         }
-        
-        public async Task SaveFavouriteSignal(
+
+        public async Task AddToFavourite(
             IFavouriteSignalRequest favouriteSignalRequest,
-            CancellationToken ct)
+            CancellationToken ct = default)
         {
-            var requestFavouriteSignalsDTO = favouriteSignalRequest.GetApiRequest();
+            var requestFavouriteSignalsDTO = _mapper.Map<FavouriteSignalsDTO>(favouriteSignalRequest);
 
-            await _signalsEndpoint.SaveFavorites(requestFavouriteSignalsDTO, ct);
-        }
-
-        private async Task<IList<EntityWithMarket<SignalDTO>>> HandleOldSignalsDTOResponse(
-            SignalsResponseDTO signalsResponseDTO)
-        {
-            // Cached market data is loaded before the response is checked, so this call still runs
-            // even when the response turns out unusable.
-            var cachedMarkets = await _marketsRepository.GetMarketsLiveData(MarketSettingsFlags.NONE);
-
-            // A missing response, signal list or market list fails the whole call; a problem with
-            // a single signal only drops that signal.
-            if (signalsResponseDTO?.Signals is null || signalsResponseDTO.Markets is null)
-                throw new SignalsFenvaRexResponseException("Signals or failed to load, check logs for detail or try again.");
-
-            var availableMarketsIds = _userRepository.GetUserPriceMarketIds();
-
-            var items = new List<EntityWithMarket<SignalDTO>>();
-
-            foreach (var s in signalsResponseDTO.Signals)
-            {
-                try
-                {
-                    // Chooses the market for this signal from the markets the user may price. The
-                    // signal's current market ranks highest (2), then a market whose name matches
-                    // case-insensitively (1), then the rest (0); ties go to the lowest MarketId.
-                    // For example, with allowed markets 7 and 3 and neither matching, 3 is chosen.
-                    // First() throws when no allowed market is left, and that signal is logged and
-                    // skipped.
-                    var market = signalsResponseDTO.Markets
-                        .Where(mi => availableMarketsIds.Contains(mi.MarketId))
-                        .OrderByDescending(mi => s.CurrentMarketId == mi.MarketId ? 2 :
-                            string.Equals(s.Name, mi.Name, StringComparison.OrdinalIgnoreCase) ? 1 : 0)
-                        .ThenBy(mi => mi.MarketId).First();
-                    var marketId = market.MarketId;
-                    
-                    items.Add(new EntityWithMarket<SignalDTO>(
-                        s, cachedMarkets.GetMarketFromMarketId(marketId)));
-                }
-                catch (Exception ex)
-                {
-                    // Swallowing here keeps one bad signal from discarding the rest, so the
-                    // returned list may be shorter than the response or empty.
-                    AggregateHelper.LogAllOfTheException(
-                        $"Signal thrown out because of market exception {s.Id}.", ex);
-                }
-            }
-
-            return items;
+            await _signalsEndpoint.AddFavouriteSignals(requestFavouriteSignalsDTO, ct);
         }
 
         #endregion

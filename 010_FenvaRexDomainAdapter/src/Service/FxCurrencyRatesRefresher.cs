@@ -41,6 +41,8 @@ namespace FenvaRex.Domain.Adapter.Service
         /// Must only run after StartRefreshTimer has set _refreshTimer. Otherwise the Dispose call
         /// throws.
         /// </summary>
+        public IList<IFxConversionRate> Rates => _rates;
+
         public void CancelRefreshTimer()
         {
             _refreshTimer.Dispose();
@@ -52,6 +54,7 @@ namespace FenvaRex.Domain.Adapter.Service
         {
             // Each call makes a new timer and does not dispose one made earlier, so calling this
             // twice leaves two handlers raising refreshes.
+            _cancellationTokenSource = new CancellationTokenSource();
             _refreshTimer = _timerWrapperFactory.CreateTimer();
             _refreshTimer.Elapsed += RefreshTimerElapsed;
             _refreshTimer.Start(DefaultRefreshMinutes);
@@ -64,6 +67,11 @@ namespace FenvaRex.Domain.Adapter.Service
         private async void RefreshTimerElapsed(object sender, ElapsedEventArgs e)
         {
             await RefreshRates(_cancellationTokenSource.Token);
+        }
+
+        private async System.Threading.Tasks.Task RefreshRates(CancellationToken cancellationToken)
+        {
+            _rates = await _marketsDetailsRepository.GetFxConversionRates(cancellationToken);
         }
     }
 }

@@ -35,24 +35,11 @@ namespace FenvaRex.Domain.Adapter.Service
         /// The margin values travel in a separate MarginCvr object, set after mapping so the
         /// mapper's output for that property is overwritten.
         /// </summary>
-        public async Task<ISimulateTradeOrderResponse> SimulatePlaceTradeOrder(ITradeRequest tradeRequest, CancellationToken ct)
+        public async Task<ISimulateTradeOrderResponse> SimulateTrade(ITradeRequest tradeRequest, CancellationToken ct = default)
         {
-            MarginCvr marginCvr =
-                new MarginCvr(
-                    tradeRequest.AvailableFunds,
-                    tradeRequest.CurrentCfd,
-                    tradeRequest.CurrencyId,
-                    tradeRequest.MarketId,
-                    tradeRequest.MaintenanceRequirement,
-                    tradeRequest.PriceTimeUtcTicks,
-                    tradeRequest.PricesExpireTimeUtcTicks,
-                    tradeRequest.RollingMarginCost);
+            var model = _mapper.Map<NewTradeOrderRequestDTO>(tradeRequest);
 
-            var model = _mapper.Map<ApiSimulateTradeOrderRequestDTO>(tradeRequest);
-            // Must come after Map, since the mapped DTO is a new object.
-            model.MarginCvr = marginCvr;
-
-            var response = await _simulateTradesAndOrdersEndpoint.SimulateTradeOrder(model, ct);
+            var response = await _simulateTradesAndOrdersEndpoint.SimulateTrade(model, ct);
 
             // A null simulation result becomes a MappingException so the mapper is never handed
             // null.
@@ -71,9 +58,11 @@ namespace FenvaRex.Domain.Adapter.Service
         /// Unlike the simulation, there is no null check here, so a null API response goes straight
         /// to the mapper.
         /// </summary>
-        public async Task<IPlaceOrderResponse> PlaceOrder(ITradeRequestV2 tradeRequest, CancellationToken cancellationToken)
+        public async Task<IPlaceOrderResponse> SimulateTradeV2(ITradeRequestV2 tradeRequest, CancellationToken cancellationToken = default)
         {
-            var model = _mapper.Map<ApiTradeRequestV2DTO>(tradeRequest);
+            var model = _mapper.Map<OrderV2RequestDTO>(tradeRequest);
+            // The order endpoint only simulates when asked to.
+            model.Simulation = true;
 
             var apiResponse =
                     await _tradesAndOrdersEndpoint.PlaceOrder(model, cancellationToken);
@@ -86,12 +75,13 @@ namespace FenvaRex.Domain.Adapter.Service
         /// <summary>
         /// Same flow as PlaceOrder, for stop or limit orders with their own DTO and endpoint call.
         /// </summary>
-        public async Task<IPlaceOrderResponse> PlaceStopLimitOrder(IStopLimitOrderCreateRequestV2 stopLimitOrderRequest, CancellationToken cancellationToken)
+        public async Task<IPlaceOrderResponse> SimulateOrderV2(IStopLimitOrderCreateRequestV2 stopLimitOrderRequest, CancellationToken cancellationToken = default)
         {
-            var model = _mapper.Map<ApiStopLimitOrderCreateRequestV2DTO>(stopLimitOrderRequest);
+            var model = _mapper.Map<OrderV2RequestDTO>(stopLimitOrderRequest);
+            model.Simulation = true;
 
             var apiResponse =
-                    await _tradesAndOrdersEndpoint.PlaceStopLimitOrder(model, cancellationToken);
+                    await _tradesAndOrdersEndpoint.PlaceOrder(model, cancellationToken);
 
             var response = _mapper.Map<IPlaceOrderResponse>(apiResponse);
 

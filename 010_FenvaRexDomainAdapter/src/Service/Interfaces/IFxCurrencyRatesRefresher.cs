@@ -18,5 +18,6 @@ namespace FenvaRex.Domain.Adapter.Service.Interfaces
     {
         void CancelRefreshTimer();
         void StartRefreshTimer();
+        IList<IFxConversionRate> Rates { get; }
     }
 }
