@@ -1,4 +1,5 @@
 using FenvaRex.Domain.Adapter.Models;
+using FenvaRex.Domain.Adapter.Models.Interfaces;
 using FenvaRex.Domain.Adapter.Service.Interfaces;
 using FenvaRex.Domain.Constants;
 using Newtonsoft.Json;

@@ -31,10 +31,6 @@ namespace FenvaRex.Domain.Adapter.Service
             _mapper = mapper;
         }
 
-        /// <summary>
-        /// The margin values travel in a separate MarginCvr object, set after mapping so the
-        /// mapper's output for that property is overwritten.
-        /// </summary>
         public async Task<ISimulateTradeOrderResponse> SimulateTrade(ITradeRequest tradeRequest, CancellationToken ct = default)
         {
             var model = _mapper.Map<NewTradeOrderRequestDTO>(tradeRequest);
