@@ -57,9 +57,8 @@ namespace FenvaRex.Domain.Adapter.Listeners
       _draleliaUndeliveredUpdatesHandler = draleliaUndeliveredUpdatesHandler;
       _updatesQueue = new ConcurrentQueue<TChange>();
       // The throttler calls ProcessUpdatesAsync, so bursts of changes are handled together rather
-      // than one call per change. The two timing arguments are passed to FunctionThrottler as they
-      // stand.
-      _updateThrottler = new FunctionThrottler(ProcessUpdatesAsync, 5000, 2000, FunctionThrottler.Modes.Default, taskFactory);
+      // than one call per change.
+      _updateThrottler = new FunctionThrottler(taskFactory, ProcessUpdatesAsync, TimeSpan.FromMilliseconds(2000));
 
       // Undelivered timeouts get reported for as long as this instance lives, even before any
       // listener is added.
@@ -108,17 +107,15 @@ namespace FenvaRex.Domain.Adapter.Listeners
     private void Subscribe()
     {
       Subscription = CreateSubscription();
-      // The handler is attached before Subscribe so that changes raised during subscribing are not
-      // lost.
+      // Attaching the first handler subscribes the subscription with its manager.
       Subscription.ValueChanged += SubscriptionOnValueChanged;
-      Subscription.Subscribe();
     }
 
     [MethodImpl( MethodImplOptions.NoInlining )]
     private void SubscriptionOnValueChanged( object sender, TChange e )
     {
       _updatesQueue.Enqueue( e );
-      _updateThrottler.Invoke();
+      _ = _updateThrottler.Throttle();
     }
 
     [MethodImpl( MethodImplOptions.NoInlining )]
@@ -138,13 +135,14 @@ namespace FenvaRex.Domain.Adapter.Listeners
       }
 
       var draleliaUpdatesDeliveredParams = GetDraleliaUpdatesDeliveredParameter( allItems );
-      await TManageableTask.StartAndForgetSharedMultiThreaded( AnotarLogger, "SendDraleliaUpdatesDelivered", () => _draleliaUndeliveredUpdatesHandler.SendDraleliaUpdatesDelivered( draleliaUpdatesDeliveredParams ) );
+      // Every delivered change stops its undelivered timeout.
+      foreach( var change in allItems )
+        _draleliaUndeliveredUpdatesHandler.DraleliaUpdateDelivered( GetId( change ) );
 
       // Last() throws on an empty batch, which happens if an earlier run already drained the
-      // queue. Only the newest change reaches ChangesArrived; listeners get a signal without data.
+      // queue. Only the newest change reaches ChangesArrived; listeners get the delivered batch.
       ChangesArrived?.Invoke(this, allItems.Last());
-      // List.ForEach is used, so this assumes the listener collection is a List.
-      _changesListeners.ForEach( l => l?.OnDraleliaUpdateReceived() );
+      await Task.WhenAll( _changesListeners.Where( l => l != null ).ToList().Select( l => l.DraleliaUpdatesDelivered( draleliaUpdatesDeliveredParams ) ) );
     }
 
     [MethodImpl( MethodImplOptions.NoInlining )]
@@ -152,9 +150,8 @@ namespace FenvaRex.Domain.Adapter.Listeners
     {
       var draleliaUpdatesUndeliveredParameter = GetDraleliaUpdatesUndeliveredParameter( e );
 
-      // Fire-and-forget: the timeout handler does not wait for the undelivered report to be sent.
-      TManageableTask.StartAndForgetSharedMultiThreaded( AnotarLogger, "SendDraleliaUpdatesUndelivered", () =>
-       _draleliaUndeliveredUpdatesHandler.SendDraleliaUpdatesUndelivered( draleliaUpdatesUndeliveredParameter ) );
+      foreach( var listener in _changesListeners.Where( l => l != null ).ToList() )
+        listener.OnUndeliveredUpdateTimeout( draleliaUpdatesUndeliveredParameter );
     }
     #endregion
   }

@@ -31,6 +31,8 @@ namespace FenvaRex.Domain.Adapter.Plugins
 
 		private readonly ITradingAccountsService _tradingAccountsService;
 
+		private readonly SOLRIRO.FenvaRex.Common.ICredentialsHolder _credentialsHolder;
+
 		/// <summary>
 		/// Client account that each log-on session was opened for.
 		/// </summary>
@@ -40,8 +42,9 @@ namespace FenvaRex.Domain.Adapter.Plugins
         /// All dependencies are stored as given; none is checked for null here.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-		public DomainAuthenticationPlugin(IFenvaRexService fenvaRexService, IStreamingClientsHolder streamingClientsHolder, IPriceChangesSubscriptionManager priceChangesSubscriptionManager, IDeviceIdService deviceIdService, IMapper mapper, ITradingAccountsService tradingAccountsService)
+		public DomainAuthenticationPlugin(IFenvaRexService fenvaRexService, IStreamingClientsHolder streamingClientsHolder, IPriceChangesSubscriptionManager priceChangesSubscriptionManager, IDeviceIdService deviceIdService, IMapper mapper, ITradingAccountsService tradingAccountsService, SOLRIRO.FenvaRex.Common.ICredentialsHolder credentialsHolder)
 		{
+			_credentialsHolder = credentialsHolder;
 			_tradingAccountsService = tradingAccountsService;
 			_fenvaRexService = fenvaRexService;
 			_streamingClientsHolder = streamingClientsHolder;
@@ -103,7 +106,11 @@ namespace FenvaRex.Domain.Adapter.Plugins
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private async Task SetupSessionData(string username, string sessionId)
 		{
-			await _priceChangesSubscriptionManager.Initialize();
+			// Every later REST call and stream carries the session.
+			_credentialsHolder.SetCurrentUsername(username);
+			_credentialsHolder.SetCurrentSessionId(sessionId);
+			_credentialsHolder.RaiseCredentialsChanged();
+			await Task.CompletedTask;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
