@@ -30,6 +30,8 @@ namespace FenvaRex.Domain.Adapter.Strategies
       _ordersRepository = ordersRepository;
       _dmaOrdersRepository = dmaOrdersRepository;
       _userAccountIdsProvider = userAccountIdsProvider;
+      // The DMA history reaches back up to a year.
+      _maxDMAHistoryDate = DateTime.UtcNow.Date.AddYears(-1).AddDays(1);
     }
 
     /// <summary>
@@ -52,16 +54,14 @@ namespace FenvaRex.Domain.Adapter.Strategies
         (tradingAccountId) => new TaskExecutionWrapper<int, IList<IStopLimitOrderHistory>>
         (
           tradingAccountId,
-          _dmaOrdersRepository.GetOrderHistoryAsync(tradingAccountId, 999, _maxDMAHistoryDate, ct))
+          _dmaOrdersRepository.GetHistoricalOrders(tradingAccountId, _maxDMAHistoryDate, ct))
         ).ToList();
 
-      await Task.WhenAll(taskWrappers);
+      await Task.WhenAll(taskWrappers.Select(tw => tw.ExecuteAsync()));
 
-      // The `is` pattern also rules out a null Task, so reading Result below never blocks or
-      // throws.
-      foreach (var taskWrapper in taskWrappers.Where(tw => tw.Task is { Status: TaskStatus.RanToCompletion }))
+      foreach (var taskWrapper in taskWrappers.Where(tw => tw.IsSuccessful))
       {
-        dictResult.Add(taskWrapper.Key, taskWrapper.Task.Result);
+        dictResult.Add(taskWrapper.Key, taskWrapper.Result);
       }
 
       return dictResult;

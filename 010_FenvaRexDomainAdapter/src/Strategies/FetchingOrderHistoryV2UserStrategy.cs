@@ -1,3 +1,4 @@
+using System.Linq;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
@@ -39,8 +40,8 @@ namespace FenvaRex.Domain.Adapter.Strategies
 
       ct.ThrowIfCancellationRequested();
 
-      tradingAccountId = _userAccountIdsProvider.TradingAccountId;
-      var orderHistory = await _ordersRepository.GetOrderHistoryAsync(tradingAccountId, ct);
+      tradingAccountId = _userAccountIdsProvider.GetTradingAccountIds().First();
+      var orderHistory = await _ordersRepository.GetStopLimitOrderHistoryV2(_userAccountIdsProvider.GetCurrentClientAccountId(), ct: ct);
 
       dictResult = new() { { tradingAccountId, orderHistory } };
 

@@ -1,3 +1,4 @@
+using FenvaRex.Domain.Models.Enums;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Models.Interfaces.Aggregates;
 using FenvaRex.Domain.Repositories.Interfaces;
@@ -23,11 +24,10 @@ namespace FenvaRex.Domain.Adapter.Strategies
 
     async Task<IDictionary<int, IList<IOrder>>> IFetchingOrdersStrategy.FetchOrders(int? maxResults, CancellationToken ct, IList<int> tradingAccountIds)
     {
-      var activeOrdersAggregate = await OrdersRepository.GetActiveOrdersAsync(UserAccountIdsProvider.TradingAccountId, ct);
+      var tradingAccountId = UserAccountIdsProvider.GetTradingAccountId(AccountType.CashEquity);
+      var activeOrdersAggregate = await OrdersRepository.GetActiveOrders(tradingAccountId, ct: ct);
 
-      // The key comes from the aggregate's own TradingAccountId, not the provider's. The `as` cast
-      // gives a null list if Result is not an IList<IOrder>.
-      return new Dictionary<int, IList<IOrder>> { { activeOrdersAggregate.TradingAccountId, activeOrdersAggregate.Result as IList<IOrder> } };
+      return new Dictionary<int, IList<IOrder>> { { tradingAccountId, activeOrdersAggregate.GetSortedOrders() } };
     }
   }
 }

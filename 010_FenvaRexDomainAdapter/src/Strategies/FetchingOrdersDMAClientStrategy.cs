@@ -37,14 +37,14 @@ namespace FenvaRex.Domain.Adapter.Strategies
         (tradingAccountId) => new TaskExecutionWrapper<int, IActiveOrdersAggregate>
         (
           tradingAccountId,
-          OrdersRepository.GetActiveOrdersAsync(tradingAccountId, ct))
+          OrdersRepository.GetActiveOrders(tradingAccountId, ct: ct))
       ).ToList();
 
-      await Task.WhenAll(taskWrappers);
+      await Task.WhenAll(taskWrappers.Select(tw => tw.ExecuteAsync()));
 
       // Only successfully completed fetches are kept, so one failing account does not hide the
       // rest. Duplicate ids throw in ToDictionary.
-      return taskWrappers.Where(tw => tw.Task.IsSuccessfullyCompleted).ToDictionary(tw => tw.Key, tw => tw.Task.Result.Result);
+      return taskWrappers.Where(tw => tw.IsSuccessful).ToDictionary(tw => tw.Key, tw => tw.Result.GetSortedOrders());
     }
   }
 }

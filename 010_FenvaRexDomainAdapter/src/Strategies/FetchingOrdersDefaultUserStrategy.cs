@@ -33,15 +33,15 @@ namespace FenvaRex.Domain.Adapter.Strategies
         (tradingAccountId) => new TaskExecutionWrapper<int, IActiveOrdersAggregate>
         (
           tradingAccountId,
-          OrdersRepository.GetActiveOrdersAsync(tradingAccountId, ct))
+          OrdersRepository.GetActiveOrders(tradingAccountId, ct: ct))
       ).ToList();
 
-      await Task.WhenAll(taskWrappers);
+      await Task.WhenAll(taskWrappers.Select(tw => tw.ExecuteAsync()));
 
       // Accounts whose fetch did not complete successfully are dropped from the result. A
       // duplicate id in the input would make ToDictionary throw.
-      return taskWrappers.Where(tw => tw.Task.IsSuccessfullyCompleted)
-        .ToDictionary(tw => tw.Key, tw => tw.Task.Result.Result);
+      return taskWrappers.Where(tw => tw.IsSuccessful)
+        .ToDictionary(tw => tw.Key, tw => tw.Result.GetSortedOrders());
     }
   }
 }

@@ -1,3 +1,4 @@
+using FenvaRex.Domain.Models.Enums;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
@@ -27,8 +28,8 @@ namespace FenvaRex.Domain.Adapter.Strategies
       return new Dictionary<int, IList<IPosition>>
       {
         {
-          UserAccountIdsProvider.TradingAccountId,
-          await PositionsRepository.GetOpenPositionsAsync(UserAccountIdsProvider.TradingAccountId, maxResults.GetValueOrDefault(), ct)
+          UserAccountIdsProvider.GetTradingAccountId(AccountType.CashEquity),
+          await PositionsRepository.GetOpenPositions(UserAccountIdsProvider.GetTradingAccountId(AccountType.CashEquity), maxResults, ct)
         },
       };
     }

@@ -30,14 +30,14 @@ namespace FenvaRex.Domain.Adapter.Strategies
         (tradingAccountId) => new TaskExecutionWrapper<int, IList<IPosition>>
         (
           tradingAccountId,
-          PositionsRepository.GetOpenPositionsAsync(tradingAccountId, maxResults.GetValueOrDefault(), ct))
+          PositionsRepository.GetOpenPositions(tradingAccountId, maxResults, ct))
       ).ToList();
 
-      await Task.WhenAll(taskWrappers);
+      await Task.WhenAll(taskWrappers.Select(tw => tw.ExecuteAsync()));
 
       // Every account gets an entry; nothing is filtered by task status here. Duplicate ids make
       // ToDictionary throw.
-      return taskWrappers.ToDictionary(tw => tw.Key, tw => tw.Task.Result);
+      return taskWrappers.ToDictionary(tw => tw.Key, tw => tw.Result);
     }
   }
 }

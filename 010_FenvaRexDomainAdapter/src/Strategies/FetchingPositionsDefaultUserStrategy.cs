@@ -32,14 +32,14 @@ namespace FenvaRex.Domain.Adapter.Strategies
         (tradingAccountId) => new TaskExecutionWrapper<int, IList<IPosition>>
         (
           tradingAccountId,
-          PositionsRepository.GetOpenPositionsAsync(tradingAccountId, maxResults.GetValueOrDefault(), ct))
+          PositionsRepository.GetOpenPositions(tradingAccountId, maxResults, ct))
       ).ToList();
 
-      await Task.WhenAll(taskWrappers);
+      await Task.WhenAll(taskWrappers.Select(tw => tw.ExecuteAsync()));
 
       // Reads Result for every wrapper without a status filter, so each requested account appears
       // once in the result.
-      return taskWrappers.ToDictionary(tw => tw.Key, tw => tw.Task.Result);
+      return taskWrappers.ToDictionary(tw => tw.Key, tw => tw.Result);
     }
   }
 }

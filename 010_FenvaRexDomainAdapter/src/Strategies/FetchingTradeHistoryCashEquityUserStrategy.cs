@@ -1,3 +1,7 @@
+using FenvaRex.Domain.Adapter.Factories.Interfaces;
+using FenvaRex.Domain.Models.Enums;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Domain.Services.Interfaces;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Threading;
@@ -15,6 +19,24 @@ namespace FenvaRex.Domain.Adapter.Strategies
   public class FetchingTradeHistoryCashEquityUserStrategy : FetchingTradeHistoryStrategyBase<List<ApiTradeHistoryV2DTO>>,
     IFetchingTradeHistoryCashEquityUserStrategy
   {
+    public FetchingTradeHistoryCashEquityUserStrategy(ITradeHistoryRepository tradeHistoryRepository, ITradeHistoryFactory tradeHistoryFactory, IUserAccountIdsProvider userAccountIdsProvider)
+      : base(tradeHistoryRepository, tradeHistoryFactory, userAccountIdsProvider) { }
+
+    /// <summary>
+    /// The v2 history is listed per client account.
+    /// </summary>
+    private Task<List<ApiTradeHistoryV2DTO>> FetchApiTradeHistoryDTO(int maxResults, CancellationToken ct) =>
+      TradeHistoryRepository.GetTradeHistoryV2FromApi(UserAccountIdsProvider.GetCurrentClientAccountId(), maxResults, ct);
+
+    /// <summary>
+    /// All of it belongs to the cash equity trading account.
+    /// </summary>
+    private async Task<IDictionary<int, IList<ITradeHistory>>> BuildTradeHistoryModelDictionary(List<ApiTradeHistoryV2DTO> apiTradeHistoryListDTO, CancellationToken ct) =>
+      new Dictionary<int, IList<ITradeHistory>>
+      {
+        { UserAccountIdsProvider.GetTradingAccountId(AccountType.CashEquity), await TradeHistoryFactory.CreateTradeHistory(apiTradeHistoryListDTO, ct) }
+      };
+
     /// <summary>
     /// The DTO fetch must finish before the dictionary is built from it, so the two awaits run in
     /// sequence.

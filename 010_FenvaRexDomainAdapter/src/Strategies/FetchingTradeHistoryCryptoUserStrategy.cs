@@ -5,6 +5,7 @@ using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
 using System;
+using FenvaRex.Domain.Models.Enums;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
@@ -24,7 +25,7 @@ namespace FenvaRex.Domain.Adapter.Strategies
         /// </summary>
         public async Task<IDictionary<int, IList<ITradeHistory>>> FetchTradeHistory(int maxResults, CancellationToken ct)
         {
-            var tradingAccountIds = await UserAccountIdsProvider.GetCryptoTradingAccountIds();
+            var tradingAccountIds = new[] { UserAccountIdsProvider.GetTradingAccountId(AccountType.Crypto) };
             var taskWrappers = new List<TaskExecutionWrapper<int, IList<ITradeHistory>>>();
             foreach (var tradingAccountId in tradingAccountIds)
             {
@@ -36,7 +37,7 @@ namespace FenvaRex.Domain.Adapter.Strategies
 
             // Waits for every account fetch to finish. If one fails, the exception comes out here
             // and no partial dictionary is returned.
-            await Task.WhenAll(taskWrappers.Wait());
+            await Task.WhenAll(taskWrappers.Select(tw => tw.ExecuteAsync()));
             // ToDictionary throws on a duplicate key, so this relies on the provider returning
             // each account id only once.
             return taskWrappers
@@ -46,8 +47,8 @@ namespace FenvaRex.Domain.Adapter.Strategies
 
         private async Task<IList<ITradeHistory>> Fetch(int tradingAccountId, int maxResults, CancellationToken ct)
         {
-            var accountResponse = await TradeHistoryRepository.Fetch(tradingAccountId, maxResults, ct);
-            return await CreateTradeHistoryList(accountResponse.History);
+            var accountResponse = await TradeHistoryRepository.GetTradeHistoryFromApi(tradingAccountId, maxResults, ct);
+            return await TradeHistoryFactory.CreateTradeHistory(accountResponse, ct);
         }
 
         /// <summary>
@@ -56,8 +57,8 @@ namespace FenvaRex.Domain.Adapter.Strategies
         /// </summary>
         private async Task<IList<ITradeHistory>> Fetch(int clientAccountId, int cryptoTradingAccountId, int maxResults, CancellationToken ct)
         {
-            var cryptoTradeHistoryList = await TradeHistoryRepository.Fetch(clientAccountId, cryptoTradingAccountId, maxResults, string.Empty, ct);
-            return await CreateTradeHistoryList(cryptoTradeHistoryList);
+            var cryptoTradeHistoryList = await TradeHistoryRepository.GetTradeHistoryV2FromApi(clientAccountId, maxResults, ct);
+            return await TradeHistoryFactory.CreateTradeHistory(cryptoTradeHistoryList, ct);
         }
     }
 }

@@ -24,7 +24,7 @@ namespace FenvaRex.Domain.Adapter.Strategies
         /// </summary>
         public async Task<IDictionary<int, IList<ITradeHistory>>> FetchTradeHistory(int maxResults, CancellationToken ct)
         {
-            var tradingAccountIds = await UserAccountIdsProvider.GetTradingAccountIds();
+            var tradingAccountIds = UserAccountIdsProvider.GetTradingAccountIds();
 
             var taskWrappers = new List<TaskExecutionWrapper<int, IList<ITradeHistory>>>();
             foreach (var tradingAccountId in tradingAccountIds)
@@ -37,7 +37,7 @@ namespace FenvaRex.Domain.Adapter.Strategies
 
             // If any account fetch fails, its exception comes out of this await and nothing is
             // returned.
-            await Task.WhenAll(taskWrappers.Wait());
+            await Task.WhenAll(taskWrappers.Select(tw => tw.ExecuteAsync()));
 
             // ToDictionary throws if the provider returns the same account id twice.
             return taskWrappers
@@ -47,8 +47,8 @@ namespace FenvaRex.Domain.Adapter.Strategies
 
         private async Task<IList<ITradeHistory>> Fetch(int tradingAccountId, int maxResults, CancellationToken ct)
         {
-            var accountResponse = await TradeHistoryRepository.Fetch(tradingAccountId, maxResults, ct);
-            return await CreateTradeHistoryList(accountResponse.History);
+            var accountResponse = await TradeHistoryRepository.GetTradeHistoryFromApi(tradingAccountId, maxResults, ct);
+            return await TradeHistoryFactory.CreateTradeHistory(accountResponse, ct);
         }
     }
 }
