@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using FenvaRex.Domain.Enums;
 using System.Reactive.Concurrency;
 using System.Reactive.Disposables;
 using System.Reactive.Subjects;
@@ -27,7 +29,7 @@ namespace FenvaRex.Domain.Adapter.Pools
     {
         private readonly IPriceAlertFactory _priceAlertFactory;
         private readonly IPriceAlertsRepository _priceAlertsRepository;
-        private readonly CiMvxObservableCollection<IPriceAlert> _priceAlerts;
+        private readonly System.Collections.ObjectModel.ObservableCollection<IPriceAlert> _priceAlerts;
         private readonly IReadOnlyObservableCollection<IPriceAlert> _readonlyPriceAlerts;
 
         private IPriceAlertsAggregate _priceAlertsAggregate;
@@ -47,7 +49,7 @@ namespace FenvaRex.Domain.Adapter.Pools
             _priceAlertFactory = priceAlertFactory;
             _priceAlertsRepository = priceAlertsRepository;
 
-            _priceAlerts = new CiMvxObservableCollection<IPriceAlert>();
+            _priceAlerts = new System.Collections.ObjectModel.ObservableCollection<IPriceAlert>();
             // Callers get a read-only view over the same list, so they see every change the pool
             // makes but cannot edit it themselves.
             _readonlyPriceAlerts = new ReadOnlyObservableCollection<IPriceAlert>(_priceAlerts);
@@ -59,8 +61,52 @@ namespace FenvaRex.Domain.Adapter.Pools
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void Subscribe()
         {
+            var priceAlertSubscription = _priceAlertsAggregate?.PriceAlertSubscription;
+            if (priceAlertSubscription == null)
+                return;
 
+            priceAlertSubscription.ValueChanged -= OnAlertStateChange;
+            priceAlertSubscription.ValueChanged += OnAlertStateChange;
+            priceAlertSubscription.SubscriptionManager?.Subscribe(_priceAlertsAggregate);
         }
+
+        private void Unsubscribe()
+        {
+            var priceAlertSubscription = _priceAlertsAggregate?.PriceAlertSubscription;
+            if (priceAlertSubscription == null)
+                return;
+
+            priceAlertSubscription.ValueChanged -= OnAlertStateChange;
+            priceAlertSubscription.SubscriptionManager?.Unsubscribe(_priceAlertsAggregate);
+        }
+
+        protected override async Task InitializeSafe() =>
+            ReplaceAndSubscribePriceAlerts(await _priceAlertsRepository.GetPriceAlertsAggregate(CancellationToken));
+
+        protected override Task ClearSafe()
+        {
+            Unsubscribe();
+            _priceAlertsAggregate = null;
+            _priceAlerts.Clear();
+            return Task.CompletedTask;
+        }
+
+        protected override Task RefreshSafe() => InitializeSafe();
+
+        protected override async Task<IPendingPriceAlertsTransaction> StartRefreshTransactionSafe() =>
+            new Transactions.PendingPriceAlertsTransaction(await _priceAlertsRepository.GetPriceAlertsAggregate(CancellationToken));
+
+        protected override Task CommitRefreshTransactionSafe(IPendingPriceAlertsTransaction pendingTransaction)
+        {
+            ReplaceAndSubscribePriceAlerts(pendingTransaction.PriceAlertsAggregate);
+            return Task.CompletedTask;
+        }
+
+        protected override Task<IReadOnlyObservableCollection<IPriceAlert>> GetAllSafe() => Task.FromResult(_readonlyPriceAlerts);
+
+        protected override Task<int> GetCountSafe() => Task.FromResult(_priceAlerts.Count);
+
+        protected override Task<IPriceAlert> GetSafe(int id) => Task.FromResult(_priceAlerts.FirstOrDefault(priceAlert => priceAlert.AlertId == id));
 
         /// <summary>
         /// Is called when a state changes for a given price alert
@@ -74,17 +120,17 @@ namespace FenvaRex.Domain.Adapter.Pools
             // Add and Update take the same path because the Id lookup in the update step decides
             // between adding and replacing; Delete leaves the list unchanged, and any other action
             // value throws.
-            switch (alertStateChange.Action)
+            switch (alertStateChange.AlertState)
             {
-                case AlertStateChange.AlertAction.Add:
+                case AlertState.Added:
                     // Price alerts can be created by SignalR notifications or by calling the API
                     UpdatePriceAlert(alertStateChange);
                     break;
-                case AlertStateChange.AlertAction.Update:
+                case AlertState.Updated:
                     // Price alerts can be updated by SignalR notifications or by calling the API
                     UpdatePriceAlert(alertStateChange);
                     break;
-                case AlertStateChange.AlertAction.Delete:
+                case AlertState.Deleted:
                     // Price alerts can be deleted by SignalR notifications or by calling the API
                     // SignalR notifications not yet supported
                     break;
@@ -102,57 +148,54 @@ namespace FenvaRex.Domain.Adapter.Pools
         {
             // The handler does not wait for this method, so two changes for the same Id can
             // interleave here and both find no entry, each adding its own copy.
-            var updatedPriceAlert = await _priceAlertFactory.CreatePriceAlert(alertStateChange.Change);
+            var updatedPriceAlert = await _priceAlertFactory.Create(alertStateChange);
 
             //Object exists in collection?
-            var existingPriceAlert = await _priceAlerts.FirstOrDefaultAsync(position => position.Id == updatedPriceAlert.Id).ConfigureAwait(false);
+            var existingPriceAlert = _priceAlerts.FirstOrDefault(position => position.AlertId == updatedPriceAlert.AlertId);
 
             // The match is by Id only, so an alert already in the list is swapped in place and an
             // unseen Id is appended, which keeps one entry per Id whether the change was an add or
             // an update.
             if (existingPriceAlert != null)
             {
-                await _priceAlerts.ReplaceAsync(existingPriceAlert, updatedPriceAlert).ConfigureAwait(false);
+                _priceAlerts[_priceAlerts.IndexOf(existingPriceAlert)] = updatedPriceAlert;
             }
             else
             {
-                await _priceAlerts.AddAsync(updatedPriceAlert).ConfigureAwait(false);
+                _priceAlerts.Add(updatedPriceAlert);
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private async void DeletePriceAlert(int alertId)
+        private void DeletePriceAlert(int alertId)
         {
             // When no alert has this Id the method does nothing, so a repeated delete for the same
             // Id is harmless.
-            var existingSmartSignal = await _priceAlerts.FirstOrDefaultAsync(priceAlert => priceAlert.Id == alertId).ConfigureAwait(false);
+            var existingSmartSignal = _priceAlerts.FirstOrDefault(priceAlert => priceAlert.AlertId == alertId);
 
             if (existingSmartSignal != null)
             {
-                await _priceAlerts.RemoveAsync(existingSmartSignal).ConfigureAwait(false);
+                _priceAlerts.Remove(existingSmartSignal);
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private async void ReplaceAndSubscribePriceAlerts(IPriceAlertsAggregate priceAlertsAggregate)
+        private void ReplaceAndSubscribePriceAlerts(IPriceAlertsAggregate priceAlertsAggregate)
         {
-            // The whole list is rebuilt from the aggregate's objects, so entries that the
-            // aggregate no longer holds are dropped by the replace below.
-            var createdPriceAlerts = await _priceAlertFactory.ConvertPriceAlerts(priceAlertsAggregate.Objects);
+            // The whole list is rebuilt from the aggregate's alerts, so entries that the
+            // aggregate no longer holds are dropped.
+            _priceAlerts.Clear();
+            foreach (var priceAlert in priceAlertsAggregate.GetPriceAlerts())
+                _priceAlerts.Add(priceAlert);
 
-            // The converted alerts are only needed for the replace call and are disposed as soon
-            // as it returns.
-            using (var priceAlerts = createdPriceAlerts.ToDisposableCollection())
-            {
-                await _priceAlerts.ReplaceAsync(priceAlerts, Compare).ConfigureAwait(false);
-            }
-
-            // The aggregate is stored only after the list replace has been awaited, under the
+            // The aggregate is stored only after the list has been replaced, under the
             // shared pool lock, so readers taking the same lock never see the new aggregate before
             // its alerts are in the list.
             lock (Lock)
             {
+                Unsubscribe();
                 _priceAlertsAggregate = priceAlertsAggregate;
+                Subscribe();
             }
         }
     }

@@ -11,6 +11,7 @@ namespace FenvaRex.Domain.Models.Interfaces
     public interface IPriceAlert : INotifyPropertyChanged
     {
         event PropertyChangedEventHandler PropertyChanged;
+        int AlertId { get; }
         Direction Direction { get; }
         AlertCriterion Criterion { get; }
         IFormattedDecimal FillRate { get; }

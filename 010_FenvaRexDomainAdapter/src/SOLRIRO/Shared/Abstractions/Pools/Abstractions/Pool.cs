@@ -45,6 +45,8 @@ namespace SOLRIRO.Shared.Abstractions.Pools.Abstractions
         IGet<T>, IGetAll<T>, IGetById<T>, IGetAllBy<T>
         where TPendingTransaction : class, IPendingTransaction
     {
+        protected readonly object Lock = new object();
+
         protected virtual Task<IReadOnlyObservableCollection<T>> GetAllSafe() => null;
         protected virtual Task<IReadOnlyObservableCollection<T>> GetAllBySafe(Predicate<T> filter) => null;
         protected virtual Task<int> GetCountSafe() => null;
