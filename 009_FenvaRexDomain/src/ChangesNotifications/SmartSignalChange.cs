@@ -97,6 +97,12 @@ namespace FenvaRex.Domain.ChangesNotifications
     /// </summary>
     public string PropertyName { get; set; }
 
+    public SmartSignalAction Action { get; set; }
+
+    public long? From { get; set; }
+
+    public enum SmartSignalAction { Updated, Deleted }
+
     public IFormattedDecimal Distance { get; set; }
 
     public IFormattedDecimal CurrentPrice { get; set; }

@@ -2,6 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
+using FenvaRex.Domain.Collections.Interfaces;
+using FenvaRex.Domain.Adapter.Pools.Transactions;
 using SOLRIRO.Shared.Abstractions.Pools.Abstractions;
 using FenvaRex.Domain.Adapter.Pools.Transactions.Interfaces;
 using FenvaRex.Domain.Adapter.Service.Interfaces;
@@ -27,6 +30,8 @@ namespace FenvaRex.Domain.Adapter.Pools
         private readonly IMapper _mapper;
 
         private readonly Dictionary<int, ISmartSignal> _smartSignalsDictionary;
+        private readonly System.Collections.ObjectModel.ObservableCollection<ISmartSignal> Objects = new System.Collections.ObjectModel.ObservableCollection<ISmartSignal>();
+        private readonly IReadOnlyObservableCollection<ISmartSignal> _readonlySmartSignals;
 
         private ISmartSignalsAggregate _smartSignalsAggregate;
         private bool _subscribed;
@@ -41,6 +46,7 @@ namespace FenvaRex.Domain.Adapter.Pools
             _notifyAboutSignalsUpdateService = notifyAboutSignalsUpdateService;
             _mapper = mapper;
             _smartSignalsDictionary = new Dictionary<int, ISmartSignal>();
+            _readonlySmartSignals = new Collections.ReadOnlyObservableCollection<ISmartSignal>(Objects);
 
             Subscribe();
         }
@@ -48,10 +54,67 @@ namespace FenvaRex.Domain.Adapter.Pools
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void Subscribe()
         {
+            if (_smartSignalsAggregate == null)
+                return;
             // Removing the handler before adding it keeps exactly one registration even if this
             // method runs more than once.
-            _notifyAboutSignalsUpdateService.SmartSignalStateChanged -= OnSmartSignalChange;
-            _notifyAboutSignalsUpdateService.SmartSignalStateChanged += OnSmartSignalChange;
+            _smartSignalsAggregate.ValueChanged -= OnSmartSignalChange;
+            _smartSignalsAggregate.ValueChanged += OnSmartSignalChange;
+        }
+
+        public Task<IList<ISmartSignal>> GetSmartSignals(long? from = null) =>
+            ExecuteSafe(async () => (await _smartSignalsRepository.GetSignalsAggregate(null, from, ct: CancellationToken)).GetSmartSignals());
+
+        public Task EmptyPool() => ExecuteSafe(ClearSafe);
+
+        protected override async Task InitializeSafe() =>
+            ReplaceAndSubscribeSmartSignals(await _smartSignalsRepository.GetSignalsAggregate(null, ct: CancellationToken));
+
+        protected override Task ClearSafe()
+        {
+            if (_smartSignalsAggregate != null)
+                _smartSignalsAggregate.ValueChanged -= OnSmartSignalChange;
+            _smartSignalsAggregate = null;
+            _smartSignalsDictionary.Clear();
+            Objects.Clear();
+            lock (Lock)
+            {
+                _subscribed = false;
+            }
+            return Task.CompletedTask;
+        }
+
+        protected override async Task RefreshSafe()
+        {
+            await ClearSafe();
+            await InitializeSafe();
+        }
+
+        protected override async Task<IPendingSmartSignalsTransaction> StartRefreshTransactionSafe() =>
+            new PendingSmartSignalsTransaction(await _smartSignalsRepository.GetSignalsAggregate(null, ct: CancellationToken));
+
+        protected override async Task CommitRefreshTransactionSafe(IPendingSmartSignalsTransaction pendingTransaction)
+        {
+            await ClearSafe();
+            ReplaceAndSubscribeSmartSignals(pendingTransaction.SmartSignalsAggregate);
+        }
+
+        protected override Task<IReadOnlyObservableCollection<ISmartSignal>> GetAllSafe() => Task.FromResult(_readonlySmartSignals);
+
+        protected override Task<IReadOnlyObservableCollection<ISmartSignal>> GetAllBySafe(Predicate<ISmartSignal> filter) =>
+            Task.FromResult<IReadOnlyObservableCollection<ISmartSignal>>(new Collections.ReadOnlyObservableCollection<ISmartSignal>(Objects, filter));
+
+        protected override Task<int> GetCountSafe() => Task.FromResult(Objects.Count);
+
+        protected override Task<int> GetCountBySafe(Predicate<ISmartSignal> filter) => Task.FromResult(Objects.Count(smartSignal => filter(smartSignal)));
+
+        protected override Task<ISmartSignal> GetSafe(int id) => Task.FromResult(_smartSignalsDictionary.GetValueOrDefault(id));
+
+        private void Replace(IEnumerable<ISmartSignal> smartSignals)
+        {
+            var items = smartSignals.ToList();
+            Objects.Clear();
+            items.ForEach(Objects.Add);
         }
 
         /// <summary>
@@ -76,18 +139,18 @@ namespace FenvaRex.Domain.Adapter.Pools
                 case SmartSignalChange.SmartSignalAction.Updated:
                     // Only signals changed since the stored progression are fetched, so the result
                     // can be a partial set rather than the full list.
-                    var aggregate = await _smartSignalsRepository.GetSmartSignals(smartSignalChange.From);
+                    var aggregate = await _smartSignalsRepository.GetSignalsAggregate(null, smartSignalChange.From);
 
-                    foreach (var smartSignal in aggregate.Objects)
+                    foreach (var smartSignal in aggregate.GetSmartSignals())
                     {
                         // Writing by Id merges the partial result into what is already known: a
                         // new Id adds a signal and an existing Id overwrites the older copy, so no
                         // Id appears twice.
-                        _smartSignalsDictionary[smartSignal.Id] = smartSignal;
+                        _smartSignalsDictionary[smartSignal.SignalId] = smartSignal;
                     }
                     
                     // After the aggregate is updated we should also update the list - let others know about the new list of smart signals
-                    await Objects.ReplaceAsync(_smartSignalsDictionary.Values, Compare);
+                    Replace(_smartSignalsDictionary.Values);
                     
                     // Progression is passed to the repository - from that time we need to retrieve updates
                     _smartSignalsAggregate.Progression = aggregate.Progression;
@@ -107,12 +170,13 @@ namespace FenvaRex.Domain.Adapter.Pools
             // The aggregate must be stored before any update notification arrives, because the
             // update handler writes its progression.
             _smartSignalsAggregate = smartSignalsAggregate;
+            Subscribe();
 
-            AddSmartSignals(_smartSignalsAggregate.Objects);
+            AddSmartSignals(_smartSignalsAggregate.GetSmartSignals());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private async void AddSmartSignals(IEnumerable<ISmartSignal> smartSignals)
+        private void AddSmartSignals(IEnumerable<ISmartSignal> smartSignals)
         {
             // Starts from a snapshot of the current list and adds the aggregate's signals to it,
             // so signals already in the list are kept.
@@ -124,7 +188,7 @@ namespace FenvaRex.Domain.Adapter.Pools
                 collection.Add(signal);
                 // The dictionary is filled here as well, so later partial updates merge into the
                 // initial set rather than replacing it.
-                _smartSignalsDictionary[signal.Id] = signal;
+                _smartSignalsDictionary[signal.SignalId] = signal;
             }
             
             lock (Lock)
@@ -132,7 +196,7 @@ namespace FenvaRex.Domain.Adapter.Pools
                 _subscribed = true;
             }
 
-            await Objects.ReplaceAsync(collection, Compare);
+            Replace(collection);
         }
     }
 }

@@ -27,6 +27,8 @@ namespace FenvaRex.Domain.Models.Aggregates
 
         protected override ISmartSignalsAggregate Entity => this;
 
+        public long? Progression { get; set; }
+
         public IList<ISmartSignal> GetSmartSignals()
         {
             return _smartSignals;

@@ -19,5 +19,7 @@ namespace FenvaRex.Domain.Models.Interfaces.Aggregates
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         IList<ISmartSignal> GetSmartSignals();
+
+        long? Progression { get; set; }
     }
 }
