@@ -207,6 +207,8 @@ namespace FenvaRex.Domain.Models
             }
         }
 
+        public int TradingAccountId { get; set; }
+
         public string Currency
         {
             get => this._currency;

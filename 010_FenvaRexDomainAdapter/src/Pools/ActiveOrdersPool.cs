@@ -17,6 +17,7 @@ using FenvaRex.Domain.Adapter.Strategies.Interfaces;
 using FenvaRex.Domain.Pools.Interfaces;
 using JetBrains.Annotations;
 using Microsoft.Extensions.Caching.Memory;
+using Microsoft.Extensions.Logging;
 using SOLRIRO.FenvaRex.Common;
 using SOLRIRO.FenvaRex.Services.Dralelia;
 using Polly;

@@ -16,7 +16,7 @@ using FenvaRex.Domain.Adapter.Pools.Transactions;
 namespace FenvaRex.Domain.Adapter.Pools
 {
     [SingleInstanceIoCRegistration(false)]
-    public class MarginPool : Pool<IMargin, IPendingMarginTransaction>, IMarginPool
+    public partial class MarginPool : Pool<IMargin, IPendingMarginTransaction>, IMarginPool
     {
         private readonly IMarginRepository _marginRepository;
         private readonly IMarginFactory _marginFactory;
@@ -53,25 +53,6 @@ namespace FenvaRex.Domain.Adapter.Pools
         {
             _margin = pendingTransaction.Margin;
             return Task.CompletedTask;
-        }
-
-        private void Subscribe()
-        {
-            // Removing before adding keeps repeated Subscribe calls from attaching the handler
-            // twice, which would apply each change twice.
-            _marginRepository.MarginOnValueChanged -= MarginOnValueChanged;
-            _marginRepository.MarginOnValueChanged += MarginOnValueChanged;
-        }
-
-        /// <summary>
-        /// Assumes _margin has already been created; a notification arriving earlier would throw.
-        /// </summary>
-        private void MarginOnValueChanged(object sender, ClientAccountMarginChange e)
-        {
-            // Cash balance and indicators are replaced as a pair from the same notification, so
-            // they always reflect one change.
-            _margin.Balance = e.CashBalance;
-            _margin.MarginIndicators = e.MarginIndicators;
         }
     }
 }

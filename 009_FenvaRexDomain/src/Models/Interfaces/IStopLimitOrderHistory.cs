@@ -23,6 +23,7 @@ namespace FenvaRex.Domain.Models.Interfaces
         DateTime? LastChangedDateTimeUtc { get; }
         OrderApplicability Applicability { get; }
         string OrderId { get; }
+        int TradingAccountId { get; set; }
         string Currency { get; }
         AccountType UnderlyingAccountType { get; }
         bool IsDMAOrder { get; }

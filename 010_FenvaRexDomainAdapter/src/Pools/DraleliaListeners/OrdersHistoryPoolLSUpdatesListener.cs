@@ -15,6 +15,7 @@ using FenvaRex.Domain.Pools;
 using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Domain.Processors.Interfaces;
 using NLog;
+using OrderStatus = FenvaRex.Domain.Enums.OrderStatus;
 
 namespace FenvaRex.Domain.Adapter.Pools.DraleliaListeners
 {
@@ -64,17 +65,17 @@ namespace FenvaRex.Domain.Adapter.Pools.DraleliaListeners
 		/// Null if the pool is not an IOrdersHistoryPoolInteractor, and OnAddNewItem would then
 		/// throw.
 		/// </summary>
-		private IOrdersHistoryPoolInteractor OrdersHistoryPoolInteractor { get { return Pool as IOrdersHistoryPoolInteractor; } }
+		private IOrdersHistoryPoolInteractor OrdersHistoryPoolInteractor { get { return PoolInteractor as IOrdersHistoryPoolInteractor; } }
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void OnAddNewItem(OrderV2Change change, int tradingAccountId)
 		{
-			// Only a change that has both a close date and an order id becomes a history entry;
-			// anything else is skipped without notice.
-			if (!change.CloseDate.HasValue || !change.OrderId.HasValue)
+			// Only a change of an order that has been closed, cancelled or rejected becomes a
+			// history entry; anything else is skipped without notice.
+			if (change.StatusId is not (OrderStatus.Closed or OrderStatus.Cancelled or OrderStatus.Rejected))
 				return;
 
-			var newItem = change.CreateNewStopLimitOrderHistory();
+			var newItem = Mapper.Map<IStopLimitOrderHistory>(change);
 			// The new entry is stamped with the account it is filed under, so the item and the
 			// dictionary key agree.
 			newItem.TradingAccountId = tradingAccountId;
