@@ -71,7 +71,11 @@ namespace FenvaRex.Domain.Adapter.Repositories
 
         private void ValidateIfNeeded(IOrderRequestV2Base orderRequestV2Base)
         {
-            orderRequestV2Base.Validate();
+            if (orderRequestV2Base.Market == null)
+                throw new CiMarketException(NoMarketSetExceptionMessage);
+
+            if (!orderRequestV2Base.Market.HasPrice)
+                throw new CiMarketException(string.Format(NoCurrentPriceExceptionMessageFormat, orderRequestV2Base.Market.Name));
         }
 
         #endregion
@@ -96,19 +100,7 @@ namespace FenvaRex.Domain.Adapter.Repositories
 
         public async Task<ITradeOrder> UpdateTrade(IUpdateTradeRequest updateTradeRequest)
         {
-            var updateTradeOrderRequestDTO = new UpdateTradeOrderRequestDTO
-            {
-                TradingAccountId = updateTradeRequest.TradingAccountId,
-                TradeOrderID = updateTradeRequest.OrderId,
-                Price = updateTradeRequest.Price,
-                TriggerPrice = updateTradeRequest.TriggerPrice,
-                IsTrade = updateTradeRequest.IsTrade,
-                ReferencePrice1 = updateTradeRequest.ReferencePrice,
-                OcoOrder = updateTradeRequest.OcoOrder == null || updateTradeRequest.OcoOrder.Count == 0
-                    ? null
-                    : updateTradeRequest.OcoOrder,
-                Direction = updateTradeRequest.Direction
-            };
+            var updateTradeOrderRequestDTO = _mapper.Map<UpdateTradeOrderRequestDTO>(updateTradeRequest);
 
             var apiTradeOrderResponseDTO = await _tradesAndOrdersEndpoint.UpdateTrade(updateTradeOrderRequestDTO);
 
@@ -121,18 +113,18 @@ namespace FenvaRex.Domain.Adapter.Repositories
         /// </summary>
         public async Task<ITradeOrder> ClosePosition(IClosePositionRequest closePositionRequest)
         {
+            // Closing trades the other way for the positions' orders.
             var newTradeOrderRequestDTO = new NewTradeOrderRequestDTO()
             {
+                MarketId = closePositionRequest.Market.Id,
+                Direction = closePositionRequest.Direction.ToString().ToLowerInvariant(),
+                Close = closePositionRequest.OrderIds,
+                Quantity = closePositionRequest.Quantity,
+                BidPrice = closePositionRequest.BidPrice,
+                OfferPrice = closePositionRequest.OfferPrice,
+                AuditId = closePositionRequest.AuditId.ToString(),
                 TradingAccountId = closePositionRequest.TradingAccountId,
-                PositionId = closePositionRequest.PositionId,
-                IsBuy = closePositionRequest.IsBuy,
-                ReferencePrice1 = closePositionRequest.ReferencePrice,
-                Quantity = closePositionRequest.Size,
-                BypassMarketId = closePositionRequest.BypassMarketId,
-                AuditId = closePositionRequest.AuditId,
-                Origin = closePositionRequest.Origin,
-                OrderType = OrderTypes.Market,
-                TriggerPrice = closePositionRequest.TriggerPrice,
+                PriceTolerance = closePositionRequest.PriceTolerance,
             };
 
             var apiTradeOrderResponseDTO = await _tradesAndOrdersEndpoint.PlaceTrade(newTradeOrderRequestDTO);
@@ -156,7 +148,7 @@ namespace FenvaRex.Domain.Adapter.Repositories
             ValidateIfNeeded(tradeRequest);
 
             var apiResponse = await _tradesAndOrdersEndpoint.PlaceOrder(
-                _mapper.Map<ApiPlaceOrderRequestDTO>(tradeRequest), cancellationToken);
+                _mapper.Map<OrderV2RequestDTO>(tradeRequest), cancellationToken);
 
             return _mapper.Map<PlaceOrderResponse>(apiResponse);
         }
@@ -168,7 +160,7 @@ namespace FenvaRex.Domain.Adapter.Repositories
             ValidateIfNeeded(tradeAgainstQuoteRequestV2);
 
             var apiResponse = await _tradesAndOrdersEndpoint
-                .PlaceOrder(_mapper.Map<ApiPlaceOrderRequestDTO>(tradeAgainstQuoteRequestV2), cancellationToken);
+                .PlaceOrder(_mapper.Map<OrderV2RequestDTO>(tradeAgainstQuoteRequestV2), cancellationToken);
 
             return _mapper.Map<PlaceOrderResponse>(apiResponse);
         }
@@ -180,7 +172,7 @@ namespace FenvaRex.Domain.Adapter.Repositories
             ValidateIfNeeded(rfqOrderRequestV2);
             
             var apiResponse = await _tradesAndOrdersEndpoint
-                .PlaceOrder(_mapper.Map<ApiPlaceOrderRequestDTO>(rfqOrderRequestV2), cancellationToken);
+                .PlaceOrder(_mapper.Map<OrderV2RequestDTO>(rfqOrderRequestV2), cancellationToken);
 
             return _mapper.Map<PlaceOrderResponse>(apiResponse);
         }
