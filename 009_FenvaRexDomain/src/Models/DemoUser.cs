@@ -1,3 +1,4 @@
+using FenvaRex.Domain.Models.Enums;
 using FenvaRex.Domain.Models.Interfaces;
 
 namespace FenvaRex.Domain.Models
@@ -37,6 +38,7 @@ namespace FenvaRex.Domain.Models
         public string UserName => _userName;
         public string LeadID => _leadID;
         public string CookieID => _cookieID;
+        public DemoAccountCreationStatus RegistrationStatus { get; set; }
     }
 
 }

@@ -4,6 +4,8 @@ using MapsterMapper;
 using SOLRIRO.FenvaRex.Endpoints.PriceAlert.Enums;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
 using SOLRIRO.Common;
+using Direction = FenvaRex.Domain.Enums.Direction;
+using DirectionDTO = SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums.OrderDirectionType;
 
 namespace FenvaRex.Domain.Adapter.Maps
 {

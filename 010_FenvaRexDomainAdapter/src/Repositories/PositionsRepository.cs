@@ -69,7 +69,7 @@ namespace FenvaRex.Domain.Adapter.Repositories
         {
             var clientAccountId = _userRepository.GetUser().CurrentTradingAccount.ClientAccountId;
             var response = await _tradesAndOrdersEndpoint.Value.ListOpenPositions(clientAccountId, ct).ConfigureAwait(false);
-            var openPositions = (response.OpenPositions ?? new List<SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.ApiOpenPositionDTO>())
+            var openPositions = (response.OpenPositions ?? (IList<SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.Response.ApiOpenPositionDTO>)new List<SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.Response.ApiOpenPositionDTO>())
                 .Where(position => position.TradingAccountId == tradingAccountId);
             if (maxResults.HasValue)
                 openPositions = openPositions.Take(maxResults.Value);

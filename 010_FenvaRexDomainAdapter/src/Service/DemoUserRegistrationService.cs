@@ -1,3 +1,5 @@
+using FenvaRex.Domain.Exceptions;
+using FenvaRex.Domain.Models.Enums;
 using System;
 using System.Net;
 using System.Threading.Tasks;
@@ -55,7 +57,7 @@ namespace FenvaRex.Domain.Adapter.Service
 
         public async Task<Response<IDemoUser>> RegisterUser(DemoUserRegistrationForm demoUserRequest)
         {
-            var mappedModel = _mapper.Map<ApiCreateDemoAccountRequestDTO>(demoUserRequest);
+            var mappedModel = _mapper.Map<ApiDemoAccountRequestDTO>(demoUserRequest);
 
             try
             {

@@ -1,3 +1,4 @@
+using FenvaRex.Domain.Models.Enums;
 namespace FenvaRex.Domain.Models.Interfaces
 {
     /// <summary>
@@ -25,5 +26,7 @@ namespace FenvaRex.Domain.Models.Interfaces
         /// The cookie id
         /// </summary>
         string CookieID { get; }
+
+        DemoAccountCreationStatus RegistrationStatus { get; set; }
     }
 }
