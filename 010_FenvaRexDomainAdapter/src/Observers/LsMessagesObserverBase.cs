@@ -1,3 +1,4 @@
+using SOLRIRO.FenvaRex.Services.Dralelia.LsTableSubscriptionData.Extensions;
 using FenvaRex.Domain.Interfaces.Observers;
 using MapsterMapper;
 using System;

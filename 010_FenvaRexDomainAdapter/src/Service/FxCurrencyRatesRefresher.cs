@@ -1,3 +1,4 @@
+using System;
 using FenvaRex.Domain.Adapter.Common;
 using FenvaRex.Domain.Adapter.Common.Interfaces;
 using FenvaRex.Domain.Adapter.Factories.Interfaces;
@@ -55,9 +56,9 @@ namespace FenvaRex.Domain.Adapter.Service
             // Each call makes a new timer and does not dispose one made earlier, so calling this
             // twice leaves two handlers raising refreshes.
             _cancellationTokenSource = new CancellationTokenSource();
-            _refreshTimer = _timerWrapperFactory.CreateTimer();
+            _refreshTimer = _timerWrapperFactory.Create(TimeSpan.FromMinutes(DefaultRefreshMinutes).TotalMilliseconds);
             _refreshTimer.Elapsed += RefreshTimerElapsed;
-            _refreshTimer.Start(DefaultRefreshMinutes);
+            _refreshTimer.Start();
         }
 
         /// <summary>
