@@ -10,6 +10,7 @@ using SOLRIRO.FenvaRex.Common;
 using SOLRIRO.FenvaRex.Endpoints.Market;
 using SOLRIRO.FenvaRex.Endpoints.Market.DTO.Response;
 using SOLRIRO.FenvaRex.Endpoints.Market.DTO;
+using SOLRIRO.FenvaRex.Endpoints.Market.DTO.Request;
 using static FenvaRex.Domain.Adapter.Common.Localization;
 using FenvaRex.Domain.Adapter.Common.Exceptions;
 
@@ -47,7 +48,13 @@ namespace FenvaRex.Domain.Adapter.Service
 
             try
             {
-                var response = await _marketEndpoint.Value.QueryListMarkets(_tradingAccountsService.AccountType, new ApiMarketIdListDTO(marketsIds), token);
+                var tradingAccount = _tradingAccountsService.CurrentTradingAccount;
+                var response = await _marketEndpoint.Value.ListMarketInformation(new ListMarketInformationRequestDTO
+                {
+                    MarketIds = marketsIds,
+                    TradingAccountId = tradingAccount.TradingAccountId,
+                    ClientAccountId = tradingAccount.ClientAccountId
+                }, token);
 
                 // A null response is turned into a MappingException so callers never get a null
                 // list object from here.
@@ -57,7 +64,7 @@ namespace FenvaRex.Domain.Adapter.Service
                         "A mapped response was expected but the mapper was unable to determine a suitable return object."));
                 }
 
-                return response.MarketInformation;
+                return response.MarketInformations;
             }
             finally
             {
@@ -69,17 +76,18 @@ namespace FenvaRex.Domain.Adapter.Service
 
         public async Task<IList<ApiMarketInformationDTO>> SearchMarkets(IMarketSearchForm form, CancellationToken token = default)
         {
-            // The domain form is first turned into the endpoint's query fields. Account type
+            // The domain form is turned into the endpoint's query fields. The trading account
             // always comes from the current trading account service.
-            var queryForm = _filterSettingsBuilder.BuildSearchMarketsForm(form);
-
             var response =
-                await _marketEndpoint.Value.SearchMarkets(
-                    _tradingAccountsService.AccountType,
-                    queryForm.SearchByMarketName,
-                    queryForm.WebTradeable,
-                    queryForm.MaxResults,
-                    token);
+                await _marketEndpoint.Value.ListMarketInformationSearch(new ListMarketSearchRequestDTO
+                {
+                    Query = form.Query,
+                    SearchByMarketName = true,
+                    SpreadProductType = form.FilterBySpreads,
+                    CfdProductType = form.FilterByCFDS,
+                    IncludeOptions = form.FilterByOptionsMarket,
+                    TradingAccountId = _tradingAccountsService.CurrentTradingAccount.TradingAccountId
+                }, token);
 
             if (response == null)
             {
@@ -87,12 +95,19 @@ namespace FenvaRex.Domain.Adapter.Service
                     "A mapped response was expected but the mapper was unable to determine a suitable return object."));
             }
 
-            return response.Markets;
+            return response.MarketInformations;
         }
 
         public async Task<IList<ApiMarketInformationDTO>> GetMarketsByTagId(int tagId, int maxResult, CancellationToken token = default)
         {
-            var response = await _marketEndpoint.Value.SearchMarketsWithTags(_tradingAccountsService.AccountType, tagId, maxResult, token);
+            var tradingAccount = _tradingAccountsService.CurrentTradingAccount;
+            var response = await _marketEndpoint.Value.FullSearchWithTags(new FullSearchWithTagsRequestDTO
+            {
+                TagId = tagId,
+                MaxResults = maxResult,
+                SpreadProductType = tradingAccount.TradingAccountType == FenvaRex.Domain.Models.Enums.AccountType.SpreadBetting,
+                CfdProductType = tradingAccount.TradingAccountType != FenvaRex.Domain.Models.Enums.AccountType.SpreadBetting
+            }, token);
 
             if (response == null)
             {
@@ -102,7 +117,7 @@ namespace FenvaRex.Domain.Adapter.Service
             }
 
             // Unlike the other queries, a missing Markets list becomes an empty list here.
-            return response.Markets ?? new List<ApiMarketInformationDTO>();
+            return response.MarketInformations ?? new List<ApiMarketInformationDTO>();
         }
     }
 }
