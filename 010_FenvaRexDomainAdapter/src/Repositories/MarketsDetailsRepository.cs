@@ -36,20 +36,12 @@ namespace FenvaRex.Domain.Adapter.Repositories
         }
 
         /// <summary>
-        /// Looks up the minimum knockout distance for a market. The value is scoped to the user's
-        /// first trading account.
+        /// Looks up the minimum knockout distance for a market.
         /// </summary>
         public async Task<IMarketKnockoutMinDistance> GetKnockoutMinDistance(string marketId,
             CancellationToken token = default)
         {
-            // The account information is fetched on every call rather than cached here, so each
-            // lookup costs an extra request before the market request.
-            var accsRes = await _tradingAccountsService.GetAccountInformationResponse(token);
-            // Assumes the response holds at least one trading account. An empty list fails here
-            // before any market request is made.
-            var tradingAccountId = accsRes.TradingAccounts[0].TradingAccountId;
-
-            var response = await _marketEndpoint.GetMarketKnockoutMinDistance(marketId, tradingAccountId, token);
+            var response = await _marketEndpoint.GetKnockoutMinDistance(marketId, token);
 
             var knockoutMinDistance = _mapper.Map<IMarketKnockoutMinDistance>(response);
 
@@ -62,8 +54,8 @@ namespace FenvaRex.Domain.Adapter.Repositories
         /// </summary>
         public async Task<IList<IFxConversionRate>> GetFxConversionRates(CancellationToken token = default)
         {
-            var response = await _marketEndpoint.GetFxConversionRates(token);
-            var rates = _mapper.Map<IList<IFxConversionRate>>(response.Markets);
+            var response = await _marketEndpoint.GetConversionRateFxMarkets(_tradingAccountsService.CurrentTradingAccount.ClientAccountId, token);
+            var rates = _mapper.Map<IList<IFxConversionRate>>(response.ConversionRateFxMarkets);
             return rates;
         }
     }

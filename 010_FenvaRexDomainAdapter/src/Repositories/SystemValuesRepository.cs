@@ -79,7 +79,7 @@ namespace FenvaRex.Domain.Adapter.Repositories
             {
                 // The presence of one known key stands for the whole cache being initialised, so
                 // keys are added only once and Add never meets a duplicate.
-                if(_systemValues.ContainsKey(SystemLookupType.DeleteTradeOrderReason) == false)
+                if(_systemValues.ContainsKey(SystemLookupType.OrderStatus) == false)
                 {
                     // Initialise cache
                     foreach (var item in Enum.GetValues(typeof(SystemLookupType))

@@ -46,14 +46,13 @@ namespace FenvaRex.Domain.Adapter.Repositories
         }
 
         /// <summary>
-        /// Tags are requested for the default trading account; if there is no signed-in account,
-        /// the code passed is null.
+        /// Tags are requested for the current client account.
         /// </summary>
         public async Task<IList<IMarketTag>> GetTags()
         {
-            var apiInformationTagLookupResponseDTO = await _marketService.GetFenvaRexMarketTags(
-                _userRepository.CurrentTradingAccountCode);
-            return _mapper.Map<IList<IMarketTag>>(apiInformationTagLookupResponseDTO.MarketTags);
+            var apiInformationTagLookupResponseDTO = await _marketService.TagLookup(
+                _userRepository.GetUser().CurrentTradingAccount.ClientAccountId);
+            return _mapper.Map<IList<IMarketTag>>(apiInformationTagLookupResponseDTO.Tags);
         }
 
         #endregion
