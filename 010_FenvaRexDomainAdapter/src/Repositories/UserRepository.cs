@@ -1,3 +1,4 @@
+using FenvaRex.Domain.Models.Enums;
 #region usings
 
 using FenvaRex.Domain.Exceptions;
@@ -113,6 +114,23 @@ namespace FenvaRex.Domain.Adapter.Repositories
         #endregion
 
         #region Private
+
+        public string GetLogonUserName() => GetUser().AccountInformation.LogonUserName;
+
+        /// <summary>
+        /// A client account trading on an FX account is segregated at FX level.
+        /// </summary>
+        public AccountSegregationLevel GetClientAccountSegregationLevel() =>
+            GetUser().CurrentTradingAccount?.TradingAccountType == AccountType.FX ? AccountSegregationLevel.Fx : AccountSegregationLevel.Undefined;
+
+        /// <summary>
+        /// The account information the app loads carries no NFTs.
+        /// </summary>
+        public string GetNftIds() => string.Empty;
+
+        public int GetClientAccountId() => GetUser().CurrentClientAccountId;
+
+        public string GetAuthenticationCookieId() => GetUser().SessionId;
 
         private IUser GetCurrentUser() => _currentUser;
 
