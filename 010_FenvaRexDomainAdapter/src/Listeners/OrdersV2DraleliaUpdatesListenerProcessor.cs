@@ -1,0 +1,49 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using FenvaRex.Domain.ChangesNotifications;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Interfaces.SubscriptionsManagers;
+using FenvaRex.Domain.Models;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Models.Subscriptions.Interfaces;
+using FenvaRex.Domain.Processors.Interfaces;
+using FenvaRex.Domain.Services.Interfaces;
+
+namespace FenvaRex.Domain.Adapter.Listeners
+{
+    /// <summary>
+    /// Handles streamed V2 order updates as OrderV2Change items, in the form of the positions V2
+    /// processor.
+    /// </summary>
+    public class OrdersV2DraleliaUpdatesListenerProcessor :
+        DraleliaUpdatesListenerProcessor<IOrdersV2Subscription, OrderV2Change>, IOrdersV2DraleliaUpdatesListenerProcessor
+    {
+        private readonly ISubscriptionFactory _subscriptionFactory;
+        private readonly IOrdersV2SubscriptionManager _ordersV2SubscriptionManager;
+
+        public OrdersV2DraleliaUpdatesListenerProcessor(ITimeSpanProvider timeSpanProvider, IDraleliaUndeliveredUpdatesHandler draleliaUndeliveredUpdatesHandler, ITaskFactory taskFactory,
+            ISubscriptionFactory subscriptionFactory, IOrdersV2SubscriptionManager ordersV2SubscriptionManager)
+            : base(timeSpanProvider, draleliaUndeliveredUpdatesHandler, taskFactory)
+        {
+            _subscriptionFactory = subscriptionFactory;
+            _ordersV2SubscriptionManager = ordersV2SubscriptionManager;
+        }
+
+        protected override IOrdersV2Subscription CreateSubscription() => _subscriptionFactory.Create(_ordersV2SubscriptionManager);
+
+        protected override string GetId(OrderV2Change change) => change.OrderId.ToString();
+
+        protected override IDraleliaUpdatesDeliveredParams GetDraleliaUpdatesDeliveredParameter(List<OrderV2Change> changes) =>
+            new DraleliaUpdatesDeliveredParamsV2<OrderV2Change>(changes);
+
+        protected override IDraleliaUpdatesUndeliveredParameter GetDraleliaUpdatesUndeliveredParameter(IDraleliaUndeliveredOrderData parameter) =>
+            new DraleliaUpdatesUndeliveredParameterV2(DraleliaUpdateAffectedPages.Orders);
+
+        protected override Task InitializeSafe() => Task.CompletedTask;
+
+        protected override Task ClearSafe() => Task.CompletedTask;
+
+        protected override Task RefreshSafe() => Task.CompletedTask;
+    }
+}
