@@ -187,7 +187,8 @@ namespace FenvaRex.Domain.Adapter.Pools.DraleliaListeners
 
         /// <summary>
         /// V1 deliveries name the trading accounts to reload; V2 deliveries carry the changes,
-        /// each matched against the pool's items and then marked as updated.
+        /// each matched against the pool's items; the pool then reloads its items and the
+        /// changes are marked as updated.
         /// </summary>
         public async Task DraleliaUpdatesDelivered(IDraleliaUpdatesDeliveredParams draleliaUpdatesDeliveredParams)
         {
@@ -204,6 +205,7 @@ namespace FenvaRex.Domain.Adapter.Pools.DraleliaListeners
             if (draleliaUpdatesDeliveredParams is not DraleliaUpdatesDeliveredParamsV2<TLsV2ChangeType> updatesDeliveredParamsV2)
                 return;
 
+            var changeIds = new List<string>();
             foreach (var change in updatesDeliveredParamsV2.CollectionChanges)
             {
                 if (!await ChangeShouldBeProcessedByV2(change))
@@ -214,8 +216,13 @@ namespace FenvaRex.Domain.Adapter.Pools.DraleliaListeners
                     OnAddNewItem(change, _userRepository.GetUser().CurrentTradingAccount.TradingAccountId);
                 else
                     OnUpdateItem(change, existingItem);
-                poolInteractor.SetOrderAsUpdated(GetChangeId(change));
+                changeIds.Add(GetChangeId(change));
             }
+            if (changeIds.Count == 0)
+                return;
+
+            await poolInteractor.ForceUpdateItems(null);
+            changeIds.ForEach(poolInteractor.SetOrderAsUpdated);
             poolInteractor.NotifyAboutUpdate();
         }
 
