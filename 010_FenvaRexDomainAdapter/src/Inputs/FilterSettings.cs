@@ -16,9 +16,9 @@ namespace FenvaRex.Domain.Adapter.Inputs
     [MethodImpl(MethodImplOptions.NoInlining)]
     public FilterSettings()
     {
-      this[SearchFilters.SpreadBetting] = new FilterProperty();
-      this[SearchFilters.ContractsForDifferences] = new FilterProperty();
-      this[SearchFilters.OptionsMarket] = new FilterProperty();
+      this[SearchFilters.BySpreads] = new FilterProperty();
+      this[SearchFilters.ByCFDS] = new FilterProperty();
+      this[SearchFilters.ByOptionsMarket] = new FilterProperty();
     }
 
     #endregion

@@ -60,22 +60,22 @@ namespace FenvaRex.Domain.Adapter.Inputs
         default:
           // When spread betting is enabled, options are switched off by default. For example,
           // spreads and options both enabled gives options IsUsed false.
-          _filterSettingsConfig.TryGetValue(SearchFilters.SpreadBetting, out var spreadsBettingCfd);
+          _filterSettingsConfig.TryGetValue(SearchFilters.BySpreads, out var spreadsBettingCfd);
 
-          if (filterSettings[SearchFilters.OptionsMarket] != null)
+          if (filterSettings[SearchFilters.ByOptionsMarket] != null)
           {
             // The null checks cannot fail for a FilterSettings built by its constructor.
-            filterSettings[SearchFilters.OptionsMarket].IsUsed = filterSettings[SearchFilters.OptionsMarket].Visible && spreadsBettingCfd == false;
+            filterSettings[SearchFilters.ByOptionsMarket].IsUsed = filterSettings[SearchFilters.ByOptionsMarket].Visible && spreadsBettingCfd == false;
           }
 
-          if(filterSettings[SearchFilters.ContractsForDifferences] != null)
+          if(filterSettings[SearchFilters.ByCFDS] != null)
           {
-            filterSettings[SearchFilters.ContractsForDifferences].IsUsed = filterSettings[SearchFilters.ContractsForDifferences].Visible;
+            filterSettings[SearchFilters.ByCFDS].IsUsed = filterSettings[SearchFilters.ByCFDS].Visible;
           }
 
-          if (filterSettings[SearchFilters.SpreadBetting] != null)
+          if (filterSettings[SearchFilters.BySpreads] != null)
           {
-            filterSettings[SearchFilters.SpreadBetting].IsUsed = filterSettings[SearchFilters.SpreadBetting].Visible;
+            filterSettings[SearchFilters.BySpreads].IsUsed = filterSettings[SearchFilters.BySpreads].Visible;
           }
           
           break;
@@ -86,23 +86,23 @@ namespace FenvaRex.Domain.Adapter.Inputs
     private void SetSettingsForOptions(FilterSettings filterSettings)
     {
       // A missing key leaves hasOptions false, so the filter is hidden and unused.
-      _filterSettingsConfig.TryGetValue(SearchFilters.OptionsMarket, out bool hasOptions);
-      filterSettings[SearchFilters.OptionsMarket].Visible = hasOptions;
-      filterSettings[SearchFilters.OptionsMarket].IsUsed = hasOptions;
+      _filterSettingsConfig.TryGetValue(SearchFilters.ByOptionsMarket, out bool hasOptions);
+      filterSettings[SearchFilters.ByOptionsMarket].Visible = hasOptions;
+      filterSettings[SearchFilters.ByOptionsMarket].IsUsed = hasOptions;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void SetSettingsForSpreadsAndCFDS(FilterSettings filterSettings)
     {
-      _filterSettingsConfig.TryGetValue(SearchFilters.SpreadBetting, out bool hasSpreads);
-      _filterSettingsConfig.TryGetValue(SearchFilters.ContractsForDifferences, out bool hasCfds);
+      _filterSettingsConfig.TryGetValue(SearchFilters.BySpreads, out bool hasSpreads);
+      _filterSettingsConfig.TryGetValue(SearchFilters.ByCFDS, out bool hasCfds);
       
       // Visible and IsUsed both follow the config, so an enabled kind starts out selected.
-      filterSettings[SearchFilters.SpreadBetting].Visible = hasSpreads;
-      filterSettings[SearchFilters.ContractsForDifferences].Visible = hasCfds;
+      filterSettings[SearchFilters.BySpreads].Visible = hasSpreads;
+      filterSettings[SearchFilters.ByCFDS].Visible = hasCfds;
       
-      filterSettings[SearchFilters.SpreadBetting].IsUsed = hasSpreads;
-      filterSettings[SearchFilters.ContractsForDifferences].IsUsed = hasCfds;
+      filterSettings[SearchFilters.BySpreads].IsUsed = hasSpreads;
+      filterSettings[SearchFilters.ByCFDS].IsUsed = hasCfds;
     }
     #endregion
   }

@@ -14,9 +14,9 @@ namespace FenvaRex.Domain.Adapter.Inputs
     [MethodImpl(MethodImplOptions.NoInlining)]
     public FilterSettingsConfig()
     {
-      this[SearchFilters.SpreadBetting] = false;
-      this[SearchFilters.ContractsForDifferences] = false;
-      this[SearchFilters.OptionsMarket] = false;
+      this[SearchFilters.BySpreads] = false;
+      this[SearchFilters.ByCFDS] = false;
+      this[SearchFilters.ByOptionsMarket] = false;
     }
   }
 }

@@ -43,9 +43,9 @@ namespace FenvaRex.Domain.Adapter.Inputs
     {
       Query = query;
       // The settings must contain all three keys, or the indexer throws.
-      FilterBySpreads = settings[SearchFilters.SpreadBetting].IsUsed;
-      FilterByCFDS = settings[SearchFilters.ContractsForDifferences].IsUsed;
-      FilterByOptionsMarket = settings[SearchFilters.OptionsMarket].IsUsed;
+      FilterBySpreads = settings[SearchFilters.BySpreads].IsUsed;
+      FilterByCFDS = settings[SearchFilters.ByCFDS].IsUsed;
+      FilterByOptionsMarket = settings[SearchFilters.ByOptionsMarket].IsUsed;
     }
     #endregion
   }

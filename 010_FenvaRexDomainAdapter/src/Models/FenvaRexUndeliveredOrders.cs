@@ -32,6 +32,14 @@ namespace FenvaRex.Domain.Adapter.Models
     /// </summary>
     public class DraleliaUndeliveredOrderV1Data : DraleliaUndeliveredOrderData
     {
+        [SourceTrace]
+        public DraleliaUndeliveredOrderV1Data(string uniqueId, DateTime apiResponseTime, int tradingAccountId, OrderStatus status)
+            : base(uniqueId, apiResponseTime)
+        {
+            TradingAccountId = tradingAccountId;
+            Status = status;
+        }
+
         /// <summary>
         /// Gets the trading account id
         /// </summary>
@@ -47,6 +55,14 @@ namespace FenvaRex.Domain.Adapter.Models
     /// </summary>
     public class DraleliaUndeliveredOrderV2Data : DraleliaUndeliveredOrderData
     {
+        [SourceTrace]
+        public DraleliaUndeliveredOrderV2Data(string uniqueId, DateTime apiResponseTime, PlaceOrderStatus status, OrderOperationType orderOperationType)
+            : base(uniqueId, apiResponseTime)
+        {
+            Status = status;
+            OrderOperationType = orderOperationType;
+        }
+
         /// <summary>
         /// Gets the status of order
         /// </summary>

@@ -32,7 +32,7 @@ namespace FenvaRex.Domain.Adapter.Repositories
         /// </summary>
         private const int ClientApplicationId = 1;
 
-        private static Logger AnotarLogger = FenvaRexLoggerUtil.Instance.GetLogger(typeof(InterestingItemsRepository));
+        private static Logger AnotarLogger = LogManager.GetCurrentClassLogger();
 
         /// <summary>
         /// The endpoint is Lazy, so it is built only on the first API fetch, not when the
@@ -64,6 +64,12 @@ namespace FenvaRex.Domain.Adapter.Repositories
             // true before any API call.
             LoadInterestingItemsFromLocalStorage();
         }
+
+        /// <summary>
+        /// The local storage is the cache: reading it once loads what an earlier session stored.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void LoadInterestingItemsFromLocalStorage() => _interestingItemsLocalStorage.GetInterestingItems();
 
         public bool AreInterestingItemsLoaded => _interestingItemsLocalStorage.AreInterestingItemsLoaded;
         /// <summary>

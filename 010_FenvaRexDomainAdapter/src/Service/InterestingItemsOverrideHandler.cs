@@ -19,6 +19,23 @@ namespace FenvaRex.Domain.Adapter.Service
             _overrides.Add(key, overrideValue);
         }
 
+        public Dictionary<string, string> ParseKeyValuePairs(IEnumerable<string> keyValuePairs)
+        {
+            // The key ends at the first ':', so a value may itself hold ':'.
+            var items = new Dictionary<string, string>();
+            foreach (var keyValuePair in keyValuePairs)
+            {
+                var separatorIndex = keyValuePair.IndexOf(':');
+                if (separatorIndex > 0)
+                    items[keyValuePair.Substring(0, separatorIndex)] = keyValuePair.Substring(separatorIndex + 1);
+            }
+
+            foreach (var itemOverride in _overrides)
+                items[itemOverride.Key] = itemOverride.Value;
+
+            return items;
+        }
+
         public void RemoveOverride(string key)
         {
             // Removing a missing key does nothing and does not throw.

@@ -17,6 +17,12 @@ namespace FenvaRex.Domain.Services.Interfaces
         [MethodImpl(MethodImplOptions.NoInlining)]
         void SaveOverride(string key, string overrideValue);
 
+        /// <summary>
+        /// Reads "key:value" pairs, with the saved overrides taking the place of the values.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        Dictionary<string, string> ParseKeyValuePairs(IEnumerable<string> keyValuePairs);
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         void RemoveOverride(string key);
     }
