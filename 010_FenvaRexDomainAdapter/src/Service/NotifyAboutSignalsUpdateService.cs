@@ -32,9 +32,8 @@ namespace FenvaRex.Domain.Adapter.Service
 
         public void Notify(int signalId)
         {
-            // Each signal id is sent on its own as a one-element array. With no handler the call
-            // does nothing.
-            _handler?.OnAdd(new[] { signalId });
+            // With no handler the call does nothing.
+            _handler?.RespondToSignalUpdate(signalId);
         }
     }
 }
