@@ -65,9 +65,8 @@ namespace FenvaRex.Domain.Adapter.Pools
             if (priceAlertSubscription == null)
                 return;
 
-            priceAlertSubscription.ValueChanged -= OnAlertStateChange;
+            // The subscription subscribes itself through its manager on its first handler.
             priceAlertSubscription.ValueChanged += OnAlertStateChange;
-            priceAlertSubscription.SubscriptionManager?.Subscribe(_priceAlertsAggregate);
         }
 
         private void Unsubscribe()
@@ -77,7 +76,6 @@ namespace FenvaRex.Domain.Adapter.Pools
                 return;
 
             priceAlertSubscription.ValueChanged -= OnAlertStateChange;
-            priceAlertSubscription.SubscriptionManager?.Unsubscribe(_priceAlertsAggregate);
         }
 
         protected override async Task InitializeSafe() =>

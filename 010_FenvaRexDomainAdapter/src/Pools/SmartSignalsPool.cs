@@ -56,9 +56,8 @@ namespace FenvaRex.Domain.Adapter.Pools
         {
             if (_smartSignalsAggregate == null)
                 return;
-            // Removing the handler before adding it keeps exactly one registration even if this
-            // method runs more than once.
-            _smartSignalsAggregate.ValueChanged -= OnSmartSignalChange;
+            // Each aggregate is subscribed once; removing a handler from a subscription ends it, so
+            // nothing is removed before adding.
             _smartSignalsAggregate.ValueChanged += OnSmartSignalChange;
         }
 

@@ -54,6 +54,8 @@ namespace FenvaRex.Domain.Models.Aggregates
             ITaskFactory taskFactory)
         {
             _priceAlerts = priceAlerts;
+            PriceAlertSubscription = new Subscriptions.PriceAlertsAggregatePriceAlertSubscription(this, priceAlertSubscriptionManager,
+                taskFactory, timeSpanProvider.GetTimeSpanFor(Domain.Enums.TimeSpanType.SubscriptionDelay));
         }
 
         #endregion
