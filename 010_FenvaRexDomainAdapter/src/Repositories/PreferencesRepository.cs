@@ -87,7 +87,7 @@ namespace FenvaRex.Domain.Adapter.Repositories {
         public async Task PurgeAllCaches(CancellationToken ct)
         {
             // Clears the local preferences of every stored user, not only the logged-in one.
-            var allUsernames = await _userRepository.GetAllStoredUsernames().ConfigureAwait(false);
+            var allUsernames = _preferencesLocalStorage.GetStoredUsernames();
             foreach (var username in allUsernames)
                 await _preferencesLocalStorage.ClearPreferencesForUser(username).ConfigureAwait(false);
         }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Threading.Tasks;
 using FenvaRex.Domain.Models.Interfaces;
 using SOLRIRO.FenvaRex.Endpoints.Preferences.DTO.Response;
@@ -13,5 +14,7 @@ namespace FenvaRex.Domain.Adapter.Storages.Interfaces
         void AddOrUpdate(string username, PreferencesCollectionDTO preferences);
         void UpdateSelectedPreference(string key, IPreference<string> value);
         Task ClearPreferencesForUser(string username);
+
+        IList<string> GetStoredUsernames();
     }
 }
