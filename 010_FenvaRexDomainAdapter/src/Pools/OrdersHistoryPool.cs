@@ -20,7 +20,7 @@ namespace FenvaRex.Domain.Adapter.Pools
 	public class OrdersHistoryPool : TransactionsPool<IStopLimitOrderHistory>, IOrdersHistoryPool, IOrdersHistoryPoolInteractor
 	{
 		/// <summary>
-		/// Write-only switch for whether streamed updates change this pool; it sets the base
+		/// Switch for whether streamed updates change this pool; it reads and sets the base
 		/// ReactOnDraleliaUpdates flag.
 		/// </summary>
 		public bool ReactOnDraleliaUpdatesV2 { get => ReactOnDraleliaUpdates; set => ReactOnDraleliaUpdates = value; }

@@ -20,7 +20,7 @@ namespace FenvaRex.Domain.Adapter.Pools
 	public class TradesHistoryPool : TransactionsPool<ITradeHistory>, ITradesHistoryPool, ITradesHistoryPoolInteractor
 	{
 		/// <summary>
-		/// Write-only switch for whether streamed updates change this pool; it sets the base
+		/// Switch for whether streamed updates change this pool; it reads and sets the base
 		/// ReactOnDraleliaUpdates flag, as in the orders history pool.
 		/// </summary>
 		public bool ReactOnDraleliaUpdatesV2 { get => ReactOnDraleliaUpdates; set => ReactOnDraleliaUpdates = value; }
