@@ -176,9 +176,12 @@ namespace FenvaRex.Domain.Adapter.Pools.DraleliaListeners
             return Task.CompletedTask;
         }
 
+        /// <summary>
+        /// Leaves every processor set, so it needs no current user (it runs on log out too).
+        /// </summary>
         public Task Clear()
         {
-            foreach (var processor in UserProcessors)
+            foreach (var processor in _defaultProcessors.Concat(DMAUserProcessors).Concat(CashEquityUserProcessors).Concat(CryptoUserProcessors))
                 processor.RemoveChangesListener(this);
             return Task.CompletedTask;
         }
