@@ -19,5 +19,7 @@ namespace FenvaRex.Domain.Models
         public Guid? RequestId { get; }
         public PlaceOrderStatus PlaceOrderStatus { get; }
         public string Reason { get; }
+
+        public Interfaces.OrderRequestsV2.Base.IStopLimitOrderRequestV2Base OriginalNewOrder { get; set; }
     }
 }

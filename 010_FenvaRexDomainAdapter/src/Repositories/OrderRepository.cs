@@ -19,7 +19,7 @@ namespace FenvaRex.Domain.Adapter.Repositories
     /// Non-singleton. The logger is static, so all instances share it.
     /// </summary>
     [SingleInstanceIoCRegistration(false)]
-    public class OrderRepository : IOrderRepository
+    public partial class OrderRepository : IOrderRepository
     {
         private static readonly Logger AnotarLogger = LogManager.GetCurrentClassLogger();
 
@@ -90,13 +90,6 @@ namespace FenvaRex.Domain.Adapter.Repositories
             var apiTradeOrder = await _tradesAndOrdersEndpoint.CancelOrder(
                 new CancelOrderRequestDTO { OrderId = orderId, TradingAccountId = tradingAccountId, MarketId = marketId });
             return _mapper.Map<ITradeOrder>(apiTradeOrder);
-        }
-
-        public async Task<ITradeOrder> GetActiveOrderByOrderId(int orderId, int tradingAccountId, int marketId)
-        {
-            var apiTradeOrder = await _tradesAndOrdersEndpoint.GetActiveOrderByOrderId(orderId, tradingAccountId, marketId);
-            var tradeOrder = _mapper.Map<ITradeOrder>(apiTradeOrder);
-            return tradeOrder;
         }
 
         /// <summary>

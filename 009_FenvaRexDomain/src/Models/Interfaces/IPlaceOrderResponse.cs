@@ -11,5 +11,10 @@ namespace FenvaRex.Domain.Models.Interfaces
 		Guid? RequestId { get; }
 		PlaceOrderStatus PlaceOrderStatus { get; }
 		string Reason { get; }
+
+		/// <summary>
+		/// The request that produced this response.
+		/// </summary>
+		OrderRequestsV2.Base.IStopLimitOrderRequestV2Base OriginalNewOrder { get; set; }
 	}
 }
