@@ -98,14 +98,19 @@ namespace FenvaRex.Domain.Adapter.Pools
 
         /// <summary>
         /// Waits for the streamed update of the transaction; after maxWaitingTimeMs without one,
-        /// the expired wait fails.
+        /// the wait fails with a TimeoutException and expired pending transactions are dropped.
         /// </summary>
         public async Task WaitForOrderUpdate(ITransactionResultBase transactionResultBase)
         {
             var waiter = this.tasksWaitingForDraleliaUpdate.GetOrAdd(transactionResultBase.Id, _ => new TaskCompletionSource<ITransactionResultBase>(TaskCreationOptions.RunContinuationsAsynchronously));
-            await Task.WhenAny(waiter.Task, Task.Delay(this.maxWaitingTimeMs));
-            ClearListOfOrdersThatNeedUpdate();
-            await waiter.Task;
+            try
+            {
+                await waiter.Task.WaitAsync(TimeSpan.FromMilliseconds(this.maxWaitingTimeMs));
+            }
+            finally
+            {
+                ClearListOfOrdersThatNeedUpdate();
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
