@@ -87,9 +87,11 @@ namespace FenvaRex.Domain.Adapter.Pools
 		}
 
 		/// <summary>
-		/// Whether streamed updates are applied to this pool.
+		/// Whether streamed updates are applied to this pool; on until a pool turns it off.
 		/// </summary>
-		protected bool ReactOnDraleliaUpdates { get; set; }
+		protected bool ReactOnDraleliaUpdates { get; set; } = true;
+
+		bool ITransactionsPoolInteractor<T>.ReactOnDraleliaUpdates => ReactOnDraleliaUpdates;
 
 		protected IDictionary<int, IList<T>> Items
 		{

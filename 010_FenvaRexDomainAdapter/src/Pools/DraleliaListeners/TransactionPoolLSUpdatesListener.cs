@@ -205,7 +205,8 @@ namespace FenvaRex.Domain.Adapter.Pools.DraleliaListeners
                 await OnCollectionsUpdate(updatesDeliveredParamsV1);
                 return;
             }
-            if (draleliaUpdatesDeliveredParams is not DraleliaUpdatesDeliveredParamsV2<TLsV2ChangeType> updatesDeliveredParamsV2)
+            if (draleliaUpdatesDeliveredParams is not DraleliaUpdatesDeliveredParamsV2<TLsV2ChangeType> updatesDeliveredParamsV2
+                || !poolInteractor.ReactOnDraleliaUpdates)
                 return;
 
             var changeIds = new List<string>();

@@ -18,6 +18,11 @@ namespace FenvaRex.Domain.Adapter.Pools.DraleliaListeners.Interfaces
         [MethodImpl(MethodImplOptions.NoInlining)]
         Task WaitForPoolInitialization();
 
+        /// <summary>
+        /// Whether streamed V2 changes are applied to the pool.
+        /// </summary>
+        bool ReactOnDraleliaUpdates { get; }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         void AddItem(int tradingAccountId, TPoolItemType itemToAdd);
 
