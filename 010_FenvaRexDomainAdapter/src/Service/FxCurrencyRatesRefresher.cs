@@ -1,3 +1,4 @@
+using System;
 using FenvaRex.Domain.Adapter.Common;
 using FenvaRex.Domain.Adapter.Common.Interfaces;
 using FenvaRex.Domain.Adapter.Factories.Interfaces;
@@ -41,6 +42,8 @@ namespace FenvaRex.Domain.Adapter.Service
         /// Must only run after StartRefreshTimer has set _refreshTimer. Otherwise the Dispose call
         /// throws.
         /// </summary>
+        public IList<IFxConversionRate> Rates => _rates;
+
         public void CancelRefreshTimer()
         {
             _refreshTimer.Dispose();
@@ -52,9 +55,10 @@ namespace FenvaRex.Domain.Adapter.Service
         {
             // Each call makes a new timer and does not dispose one made earlier, so calling this
             // twice leaves two handlers raising refreshes.
-            _refreshTimer = _timerWrapperFactory.CreateTimer();
+            _cancellationTokenSource = new CancellationTokenSource();
+            _refreshTimer = _timerWrapperFactory.Create(TimeSpan.FromMinutes(DefaultRefreshMinutes).TotalMilliseconds);
             _refreshTimer.Elapsed += RefreshTimerElapsed;
-            _refreshTimer.Start(DefaultRefreshMinutes);
+            _refreshTimer.Start();
         }
 
         /// <summary>
@@ -64,6 +68,11 @@ namespace FenvaRex.Domain.Adapter.Service
         private async void RefreshTimerElapsed(object sender, ElapsedEventArgs e)
         {
             await RefreshRates(_cancellationTokenSource.Token);
+        }
+
+        private async System.Threading.Tasks.Task RefreshRates(CancellationToken cancellationToken)
+        {
+            _rates = await _marketsDetailsRepository.GetFxConversionRates(cancellationToken);
         }
     }
 }

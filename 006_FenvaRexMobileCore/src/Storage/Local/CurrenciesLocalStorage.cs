@@ -27,5 +27,8 @@ namespace FenvaRex.Mobile.Core.Storage.Local
         {
             _currencies.Clear();
         }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public IList<ApiLookupDTO> GetAll() => _currencies;
     }
 }

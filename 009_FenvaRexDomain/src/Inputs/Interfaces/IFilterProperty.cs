@@ -2,8 +2,8 @@ namespace FenvaRex.Domain.Inputs.Interfaces
 {
     public interface IFilterProperty
     {
-        bool Visible { get; }
-        bool IsUsed { get; }
+        bool Visible { get; set; }
+        bool IsUsed { get; set; }
         bool Available { get; }
     }
 }
