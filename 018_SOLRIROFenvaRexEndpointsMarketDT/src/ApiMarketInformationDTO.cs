@@ -12,5 +12,7 @@ namespace SOLRIRO.FenvaRex.Endpoints.Market.DTO
         public int MarketId { get; set; }
         [DataMember]
         public string Name { get; set; }
+        [DataMember]
+        public decimal? LimitOrderRange { get; set; }
     }
 }

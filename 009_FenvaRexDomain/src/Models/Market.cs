@@ -56,6 +56,7 @@ namespace FenvaRex.Domain.Models
             internal set; }
         public FenvaRex.Domain.Enums.OrderPremiumUnits GuaranteedOrderPremiumUnits { get; [MethodImpl(MethodImplOptions.NoInlining)]
             internal set; }
+        public decimal? LimitOrderRange { get; internal set; }
 
         /// <summary>
         /// Marked obsolete: new code should set the adjustment through

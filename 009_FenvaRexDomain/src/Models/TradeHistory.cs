@@ -10,7 +10,7 @@ namespace FenvaRex.Domain.Models
     /// Executed trade record. It also serves as a knockout transaction holder and a market holder,
     /// so one instance may be passed through all three contracts.
     /// </summary>
-    internal class TradeHistory : ITradeHistory, IKnockoutTransactionHolder, IMarketHolder
+    public class TradeHistory : ITradeHistory, IKnockoutTransactionHolder, IMarketHolder
     {
         private long _orderId;
         /// <summary>

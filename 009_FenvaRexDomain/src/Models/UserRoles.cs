@@ -11,14 +11,18 @@ namespace FenvaRex.Domain.Models {
         private readonly bool _isDMAClient;
         private readonly bool _isCashEquityClient;
         private readonly bool _isCryptoClient;
+        private readonly bool _isObsatoTradingClient;
+        private readonly bool _isDigitalGoldClient;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public UserRoles(bool isNfaUser, bool isMetaTraderUser, bool isDMAUser, bool isCashEquityUser, bool isCryptoUser) {
+        public UserRoles(bool isNfaUser, bool isMetaTraderUser, bool isDMAUser, bool isCashEquityUser, bool isCryptoUser, bool isObsatoTradingUser = false, bool isDigitalGoldUser = false) {
             _isNfaUser = isNfaUser;
             _isMetaTraderClient = isMetaTraderUser;
             _isDMAClient = isDMAUser;
             _isCashEquityClient = isCashEquityUser;
             _isCryptoClient = isCryptoUser;
+            _isObsatoTradingClient = isObsatoTradingUser;
+            _isDigitalGoldClient = isDigitalGoldUser;
         }
 
         public bool IsNfaUser {
@@ -45,5 +49,9 @@ namespace FenvaRex.Domain.Models {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => _isCryptoClient;
         }
+
+        public bool IsObsatoTradingUser => _isObsatoTradingClient;
+
+        public bool IsDigitalGoldUser => _isDigitalGoldClient;
     }
 }

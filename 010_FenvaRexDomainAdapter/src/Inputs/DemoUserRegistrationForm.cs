@@ -30,5 +30,9 @@ namespace FenvaRex.Domain.Adapter.Inputs
         public string Phone { get; }
 
         public int CountryId { get; }
+
+        public int Income { get; set; }
+
+        public int Wealth { get; set; }
     }
 }

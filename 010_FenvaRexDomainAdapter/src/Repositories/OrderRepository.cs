@@ -4,6 +4,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Models.Interfaces.OrderRequestsV2.Base;
+using FenvaRex.Domain.Models.Interfaces.OrderRequestsV2;
 using FenvaRex.Domain.Processors.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using MapsterMapper;
@@ -99,7 +100,7 @@ namespace FenvaRex.Domain.Adapter.Repositories
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ValidateIfNeeded(IStopLimitOrderRequestV2Base stopLimitOrderRequestV2Base)
         {
-            if (!(stopLimitOrderRequestV2Base is IStopLimitOrderRequestV2Update order)) return;
+            if (!(stopLimitOrderRequestV2Base is IStopLimitOrderUpdateRequestV2 order)) return;
             if (order.RequestData != null) return;
             AnotarLogger.Error("No RequestData");
             // With no pre-amend detail there are no levels to report, so only the missing-data

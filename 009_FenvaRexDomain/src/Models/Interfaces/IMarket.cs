@@ -55,6 +55,10 @@ namespace FenvaRex.Domain.Models.Interfaces
 
 		decimal? GuaranteedOrderPremium { get; }
 		decimal? GuaranteedOrderMinDistance { get; }
+		/// <summary>
+		/// Range allowed for limit orders, from the market information; null when the market gives none.
+		/// </summary>
+		decimal? LimitOrderRange { get; }
 		Domain.Enums.OrderPremiumUnits GuaranteedOrderPremiumUnits { get; }
 		Domain.Enums.DistanceUnits GuaranteedMinDistanceUnits { get; }
 

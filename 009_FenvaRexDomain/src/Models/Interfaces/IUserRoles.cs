@@ -10,5 +10,7 @@ namespace FenvaRex.Domain.Models.Interfaces
         bool IsDMAUser { get; }
         bool IsCashEquityUser { get; }
         bool IsCryptoUser { get; }
+        bool IsObsatoTradingUser { get; }
+        bool IsDigitalGoldUser { get; }
     }
 }

@@ -16,6 +16,10 @@ namespace FenvaRex.Domain.Models.OrderRequestsV2
         {
             get { return _orderId; }
         }
+
+        public object RequestData { get; set; }
+
+        public IStopLimitOrderPreAmendDetail PreAmendDetail { get; set; }
     
 
         public StopLimitOrderUpdateRequestV2(long orderId, Domain.Enums.RequestType requestType, Models.Interfaces.IMarket market, decimal triggerPrice, decimal quantity,

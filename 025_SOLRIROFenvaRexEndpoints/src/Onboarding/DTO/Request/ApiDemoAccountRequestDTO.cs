@@ -113,6 +113,10 @@ namespace SOLRIRO.FenvaRex.Endpoints.Onboarding.DTO.Request
         public bool IsContactableViaSMS { get; set; }
         [DataMember]
         public bool IsContactableViaPost { get; set; }
+        [DataMember]
+        public int Income { get; set; }
+        [DataMember]
+        public int Wealth { get; set; }
     }
 }
 
