@@ -43,5 +43,30 @@ namespace FenvaRex.Domain.Adapter.Models
         /// Gets a value indicating whether this cache object has expired
         /// </summary>
         public bool IsExpired { [SourceTrace] get => DateTime.UtcNow > _expiryTime; }
+
+        public CachedApiMarketInformationDto()
+        {
+        }
+
+        public CachedApiMarketInformationDto(ApiMarketInformationDTO apiMarketInformation)
+        {
+            _marketInformationDTO = apiMarketInformation;
+        }
+
+        public ApiMarketInformationDTO ApiMarketInformation => _marketInformationDTO;
+
+        /// <summary>
+        /// The stored cache: every market under one creation time.
+        /// </summary>
+        public DateTimeOffset CreatedAt { get; set; }
+
+        public ApiMarketInformationDTO[] MarketsInformation { get; set; }
+
+        public bool HasExpired() => IsExpired;
+
+        /// <summary>
+        /// An entry without market information has nothing to serve.
+        /// </summary>
+        public bool ShouldBeRequestedFromServer() => _marketInformationDTO == null;
     }
 }

@@ -61,5 +61,37 @@ namespace FenvaRex.Domain.Adapter.Models
             [SourceTrace] get => _accountType;
             [SourceTrace] set => _accountType = value;
         }
+
+        /// <summary>
+        /// The stored cache: every tag entry under one creation time.
+        /// </summary>
+        public DateTimeOffset CreatedAt { get; set; }
+
+        public List<TagMarketsPair> TagsWithMarkets { get; set; }
+
+        public int MarketCount => _requestedNumber;
+
+        /// <summary>
+        /// The cached markets of the tag's ids, read from the market cache.
+        /// </summary>
+        public IList<SOLRIRO.FenvaRex.Endpoints.Market.DTO.ApiMarketInformationDTO> MarketsList { get; set; }
+
+        public bool HasExpired() => IsExpired;
+
+        /// <summary>
+        /// Some of the tag's markets are no longer in the market cache.
+        /// </summary>
+        public bool ShouldBeRequestedFromServer() => MarketsList.Count != _marketsIds.Count;
+    }
+
+    /// <summary>
+    /// Market ids stored for tags, for a requested count and account type.
+    /// </summary>
+    public class TagMarketsPair
+    {
+        public int[] TagsIds { get; set; }
+        public int[] MarketsIds { get; set; }
+        public int MaxResults { get; set; }
+        public AccountType AccountType { get; set; }
     }
 }

@@ -77,7 +77,7 @@ namespace FenvaRex.Domain.Adapter.Repositories
             {
                 cachedMarkets.Count == 0, cachedMarkets.Count != marketsIds.Count,
                 cachedMarkets.Any(cm => cm.HasExpired()), cachedMarkets.Any(cm => cm.ShouldBeRequestedFromServer())
-            }.SwitchOne(
+            }.SwitchOne<Task<IList<ApiMarketInformationDTO>>>(
                     () =>
                     {
                         // Return markets from cache
@@ -141,18 +141,8 @@ namespace FenvaRex.Domain.Adapter.Repositories
                     })
                 .ConfigureAwait(false);
 
-            // The interesting items are requested unpaged so every one of them is available to
-            // mark markets in the aggregate.
-            var interestingMarkets =
-                await _interestingItemsRepository.GetInterestingMarkets(new[] {new UnPagedResultRequestDto()}, token);
-            // Only the accounts are used; the user output is discarded.
-            _userRepository.GetUserFastId(out var user, out var ftsAccounts);
-
             IMarketsAggregate marketsAggregate = _marketsFactory.CreateNew(
-                markets: loadedMarkets,
-                interestingItems: interestingMarkets,
-                accounts: ftsAccounts,
-                showTagIds: false);
+                markets: loadedMarkets);
             return marketsAggregate;
         }
 
@@ -163,7 +153,7 @@ namespace FenvaRex.Domain.Adapter.Repositories
         public async Task<IMarket> GetMarketById(int marketId, CancellationToken token = default)
         {
             var markets = await GetMarketsByIds(new[] {marketId}, token);
-            return markets.MarketGroups[0].MarketsList[0];
+            return markets.GetMarkets()[0];
         }
 
         /// <summary>
@@ -247,19 +237,8 @@ namespace FenvaRex.Domain.Adapter.Repositories
                     })
                 .ConfigureAwait(false);
 
-            var interestingMarkets =
-                await _interestingItemsRepository.GetInterestingMarkets(new[] {new UnPagedResultRequestDto()}, token);
-            _userRepository.GetUserFastId(out var user, out var ftsAccounts);
-
             var marketsAggregate = _marketsFactory.CreateNew(
-                markets: loadedMarkets,
-                interestingItems: interestingMarkets,
-                accounts: ftsAccounts,
-                showTagIds: false);
-
-            // Only the first group gets the cache flags, so the factory is expected to put all tag
-            // markets into one group. With no groups, this indexing throws.
-            marketsAggregate.MarketGroups[0].UpdateMarketsCacheFlags(tagId, maxResult);
+                markets: loadedMarkets);
 
             return marketsAggregate;
         }
@@ -292,15 +271,8 @@ namespace FenvaRex.Domain.Adapter.Repositories
         {
             var apiMarkets = await _marketsApiService.SearchMarkets(form, token);
 
-            var interestingMarkets =
-                await _interestingItemsRepository.GetInterestingMarkets(new[] {new UnPagedResultRequestDto()}, token);
-            _userRepository.GetUserFastId(out var user, out var ftsAccounts);
-
             var marketsAggregate = _marketsFactory.CreateNew(
-                markets: apiMarkets,
-                interestingItems: interestingMarkets,
-                accounts: ftsAccounts,
-                showTagIds: false);
+                markets: apiMarkets);
 
             return marketsAggregate;
         }

@@ -95,14 +95,27 @@ namespace FenvaRex.Domain.Adapter.Service
                     }
                     else
                     {
-                        result.MarketsInformation = result.MarketsInformation.AddToArray(apiMarketInformationDto);
+                        result.MarketsInformation = result.MarketsInformation.Append(apiMarketInformationDto).ToArray();
                     }
 
-                    var jsonString = Stringy.AsString(JsonConvert.SerializeObject(result));
+                    var jsonString = JsonConvert.SerializeObject(result);
                     return jsonString;
                 });
             }
         }
+
+        /// <summary>
+        /// The stored market, expiring MaxAge after the stored cache was created; null when it is not stored.
+        /// </summary>
+        public CachedApiMarketInformationDto GetCachedMarket(int marketId, string group)
+        {
+            var stored = _storage.GetValueOrDefault<string>(LocalStorageKey);
+            var cache = string.IsNullOrEmpty(stored) ? null : JsonConvert.DeserializeObject<CachedApiMarketInformationDto>(stored);
+            var market = cache?.MarketsInformation?.FirstOrDefault(m => m.MarketId == marketId);
+            return market == null ? null : new CachedApiMarketInformationDto(market) { ExpiryTime = cache.CreatedAt.UtcDateTime + MaxAge };
+        }
+
+        public void SaveCacheMarkets(CachedApiMarketInformationDto cachedMarket) => SaveIntoCache(new[] { cachedMarket.ApiMarketInformation });
 
         private void LogErrorForMissingKVPForMarketCacheMaxAgeIfRequired()
         {

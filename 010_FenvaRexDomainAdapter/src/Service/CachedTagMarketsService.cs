@@ -31,6 +31,29 @@ namespace FenvaRex.Domain.Adapter.Service
         /// Adds one entry for tagId, maxResults and the current account type, unless a matching
         /// entry already exists.
         /// </summary>
+        /// <summary>
+        /// The stored entry of the tag for the current account type, with its markets from the
+        /// market cache; null when the tag is not stored.
+        /// </summary>
+        public CachedTagMarketsInfo GetCachedMarkets(int tagId)
+        {
+            var stored = _storage.GetValueOrDefault<string>(LocalStorageKey);
+            var cache = string.IsNullOrEmpty(stored) ? null : JsonConvert.DeserializeObject<CachedTagMarketsInfo>(stored);
+            var accountType = _userRepository.GetUser().CurrentTradingAccount.TradingAccountType;
+            var entry = cache?.TagsWithMarkets?.FirstOrDefault(pair => pair.TagsIds.Contains(tagId) && pair.AccountType == accountType);
+            if (entry == null)
+                return null;
+            return new CachedTagMarketsInfo
+            {
+                RequestedNumber = entry.MaxResults, MarketsIds = entry.MarketsIds, ExpiryTime = cache.CreatedAt.UtcDateTime + MaxAge,
+                MarketsList = entry.MarketsIds.Select(id => _cachedMarketsService.GetCachedMarket(id, "basic")?.ApiMarketInformation)
+                    .Where(market => market != null).ToList()
+            };
+        }
+
+        public void SaveCacheMarkets(int tagId, int maxResults, IList<CachedApiMarketInformationDto> cachedMarkets) =>
+            SaveIntoCache(tagId, maxResults, cachedMarkets.Select(market => market.ApiMarketInformation.MarketId).ToArray());
+
         public void SaveIntoCache(int tagId, int maxResults, int[] fetchedMarketsIds)
         {
             _storage.TryUpdateStore(LocalStorageKey, key =>
@@ -38,7 +61,7 @@ namespace FenvaRex.Domain.Adapter.Service
                 CachedTagMarketsInfo result;
                 // The account type is read inside the update, so entries are recorded separately
                 // per account type.
-                var accountType = _userRepository.UserInfo.AccountType;
+                var accountType = _userRepository.GetUser().CurrentTradingAccount.TradingAccountType;
                 if (string.IsNullOrEmpty(key))
                 {
                     result = new CachedTagMarketsInfo()
@@ -98,7 +121,7 @@ namespace FenvaRex.Domain.Adapter.Service
                     }
                 }
 
-                var jsonString = Stringy.AsString(JsonConvert.SerializeObject(result));
+                var jsonString = JsonConvert.SerializeObject(result);
                 return jsonString;
             });
         }

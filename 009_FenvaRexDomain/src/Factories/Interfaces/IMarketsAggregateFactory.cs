@@ -12,5 +12,7 @@ namespace FenvaRex.Domain.Factories.Interfaces
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         IMarketsAggregate Create(IList<IMarket> markets);
+
+        IMarketsAggregate CreateNew(IList<SOLRIRO.FenvaRex.Endpoints.Market.DTO.ApiMarketInformationDTO> markets);
     }
 }

@@ -17,5 +17,7 @@ namespace FenvaRex.Domain.Adapter.Service.Interfaces
         string LocalStorageKey { get; }
         TimeSpan MaxAge { get; }
         void SaveIntoCache(IList<ApiMarketInformationDTO> fetchedMarkets);
+        CachedApiMarketInformationDto GetCachedMarket(int marketId, string group);
+        void SaveCacheMarkets(CachedApiMarketInformationDto cachedMarket);
     }
 }

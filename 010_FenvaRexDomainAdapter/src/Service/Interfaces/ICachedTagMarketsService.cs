@@ -16,5 +16,7 @@ namespace FenvaRex.Domain.Adapter.Service.Interfaces
         TimeSpan MaxAge { get; }
         string LocalStorageKey { get; }
         void SaveIntoCache(int tagId, int maxResults, int[] fetchedMarketsIds);
+        CachedTagMarketsInfo GetCachedMarkets(int tagId);
+        void SaveCacheMarkets(int tagId, int maxResults, IList<CachedApiMarketInformationDto> cachedMarkets);
     }
 }
