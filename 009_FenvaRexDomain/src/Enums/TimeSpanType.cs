@@ -3,8 +3,9 @@ namespace FenvaRex.Domain.Enums
     public enum TimeSpanType
     {
         /// <summary>
-        /// Each member names a time span, not a length. Values run from 0 to 14, so append new
-        /// members after 14.
+        /// Members 0 to 14 name a time span, not a length; 15 to 25 name chart-interval lengths.
+        /// Values run from 0 to 25, so append new
+        /// members after 25.
         /// </summary>
         KnockoutMinDistanceCacheValidity = 0,
         PerformanceAnalyticsTokenValidity = 1,
@@ -20,6 +21,17 @@ namespace FenvaRex.Domain.Enums
         ExpiryMaxTimerInterval = 11,
         RfqAcceptanceCriticalTime = 12,
         TypingDebounceDelay = 13,
-        TryAgainInverval = 14
+        TryAgainInverval = 14,
+        OneMinute = 15,
+        TwoMinutes = 16,
+        FiveMinutes = 17,
+        TenMinutes = 18,
+        FifteenMinutes = 19,
+        HalfHour = 20,
+        OneHour = 21,
+        FourHours = 22,
+        EightHours = 23,
+        Day = 24,
+        Week = 25
     }
 }

@@ -10,11 +10,23 @@ namespace FenvaRex.Domain.Adapter.Service
     public class TimeSpanProvider : ITimeSpanProvider
     {
         /// <summary>
-        /// Length of each configurable duration the Domain names (TimeSpanType). A TimeSpanType
-        /// member left out of this map has no entry, so any new member needs a line here.
+        /// Fixed length for each chart interval, from one minute up to one week, and for each
+        /// configurable duration the Domain names. A TimeSpanType member left out of this map has
+        /// no entry, so any new interval choice needs a line here.
         /// </summary>
         static readonly IDictionary<TimeSpanType, TimeSpan> Map = new Dictionary<TimeSpanType, TimeSpan>
         {
+            {TimeSpanType.OneMinute, TimeSpan.FromMinutes(1)},
+            {TimeSpanType.TwoMinutes, TimeSpan.FromMinutes(2)},
+            {TimeSpanType.FiveMinutes, TimeSpan.FromMinutes(5)},
+            {TimeSpanType.TenMinutes, TimeSpan.FromMinutes(10)},
+            {TimeSpanType.FifteenMinutes, TimeSpan.FromMinutes(15)},
+            {TimeSpanType.HalfHour, TimeSpan.FromMinutes(30)},
+            {TimeSpanType.OneHour, TimeSpan.FromHours(1)},
+            {TimeSpanType.FourHours, TimeSpan.FromHours(4)},
+            {TimeSpanType.EightHours, TimeSpan.FromHours(8)},
+            {TimeSpanType.Day, TimeSpan.FromDays(1)},
+            {TimeSpanType.Week, TimeSpan.FromDays(7)},
             {TimeSpanType.KnockoutMinDistanceCacheValidity, TimeSpan.FromMinutes(5)},
             {TimeSpanType.PerformanceAnalyticsTokenValidity, TimeSpan.FromHours(1)},
             {TimeSpanType.DraleliaUpdateProcessingThrottling, TimeSpan.FromMilliseconds(500)},
