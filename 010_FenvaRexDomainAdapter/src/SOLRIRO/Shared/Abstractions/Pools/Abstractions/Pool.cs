@@ -1,3 +1,4 @@
+using FenvaRex.Domain.Collections.Interfaces;
 using System;
 using System.Threading.Tasks;
 using FenvaRex.Domain.Pools.Interfaces;

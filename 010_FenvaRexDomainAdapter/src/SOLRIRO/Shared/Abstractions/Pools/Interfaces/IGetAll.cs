@@ -1,3 +1,4 @@
+using FenvaRex.Domain.Collections.Interfaces;
 using System.Threading.Tasks;
 
 namespace SOLRIRO.Shared.Abstractions.Pools.Interfaces
