@@ -20,7 +20,7 @@ namespace FenvaRex.Tests.Streaming;
 
 public class StreamingTests
 {
-    private static async Task<(WebApplication App, string Url, TradingState State)> StartServerAsync()
+    internal static async Task<(WebApplication App, string Url, TradingState State)> StartServerAsync()
     {
         var app = ServerApp.Build(["--urls", "http://127.0.0.1:0"], tickMilliseconds: 100);
         await app.StartAsync();
@@ -152,7 +152,7 @@ public class StreamingTests
         void IConnectionListener.OnFailure(PushServerException e) => Failure = e;
     }
 
-    private class OnlineWatcher : IConnectivityWatcher
+    internal class OnlineWatcher : IConnectivityWatcher
     {
         public NetworkAccess CurrentNetworkAccess => NetworkAccess.Internet;
         public bool IsInternetRestricted => false;
