@@ -6,6 +6,8 @@ using System.Threading.Tasks;
 using FenvaRex.Domain.Adapter.Factories.Interfaces;
 using FenvaRex.Domain.Adapter.Outputs;
 using FenvaRex.Domain.ChangesNotifications;
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Models.Interfaces.Aggregates;
 using FenvaRex.Domain.Repositories.Interfaces;
 using MapsterMapper;
@@ -21,21 +23,20 @@ namespace FenvaRex.Domain.Adapter.Factories
     #region fields
     private readonly IMarketsRepository _marketsRepository;
     private readonly IMapper _mapper;
+    private readonly IActiveOrdersFactory _activeOrdersFactory;
 
-    public OrderWithMarketFactory(IMarketsRepository marketsRepository, IMapper mapper)
+    public OrderWithMarketFactory(IMarketsRepository marketsRepository, IMapper mapper, IActiveOrdersFactory activeOrdersFactory)
     {
       _marketsRepository = marketsRepository;
       _mapper = mapper;
+      _activeOrdersFactory = activeOrdersFactory;
     }
 
     #endregion
 
-    /// <summary>
-    /// The third argument's meaning lies inside the repository and is passed here as true.
-    /// </summary>
     public async Task<IMarketsAggregate> GetMarkets(int[] marketsIds, CancellationToken cancellationToken)
     {
-      return await _marketsRepository.GetByIdsAsync(marketsIds, cancellationToken, true);
+      return await _marketsRepository.GetMarketsByIds(marketsIds, cancellationToken);
     }
 
     public async Task<IActiveOrdersAggregate> ConvertToOrdersWithMarketAsync(IList<PositionV2Change> items, CancellationToken cancellationToken)
@@ -59,16 +60,16 @@ namespace FenvaRex.Domain.Adapter.Factories
         {
           // Orders whose market is missing from the result are dropped silently, so the output can
           // be shorter than the input.
-          var marketInfo = marketsInfo.GetMarketFromCurrentMarket(orderMarketId);
+          var marketInfo = marketsInfo.GetMarketById(orderMarketId);
 
-          if (marketInfo != null && marketInfo.MarketId == activeOrderDto.MarketId)
+          if (marketInfo != null && marketInfo.Id == activeOrderDto.MarketId)
           {
-            ordersWithMarkets.Add(new OrderWithMarket<PositionV2Change>(marketInfo, activeOrderDto));
+            ordersWithMarkets.Add(new OrderWithMarket<PositionV2Change>(activeOrderDto, marketInfo));
           }
         }
       }
 
-      return new Models.ActiveOrdersAggregate(ordersWithMarkets);
+      return CreateActiveOrdersAggregate(ordersWithMarkets);
     }
 
     /// <summary>
@@ -86,7 +87,7 @@ namespace FenvaRex.Domain.Adapter.Factories
 
     public async Task<IActiveOrdersAggregate> ConvertToOrdersWithMarketAsync(IList<ApiActiveOrderDTO> activeOrderDtos, CancellationToken cancellationToken)
     {
-      return await ConvertToOrdersWithMarket(activeOrderDtos, dto => dto.MarketId, cancellationToken);
+      return await ConvertToOrdersWithMarket(activeOrderDtos, dto => dto.TradeOrder?.MarketId ?? dto.StopLimitOrder.MarketId, cancellationToken);
     }
 
     /// <summary>
@@ -109,17 +110,27 @@ namespace FenvaRex.Domain.Adapter.Factories
 
         foreach (var activeOrderDto in orders)
         {
-          var marketInfo = info.GetMarketFromCurrentMarket(orderMarketId);
+          var marketInfo = info.GetMarketById(orderMarketId);
 
-          if (marketInfo != null && marketInfo.MarketId == getMarketIdFunc(activeOrderDto))
+          if (marketInfo != null && marketInfo.Id == getMarketIdFunc(activeOrderDto))
           {
-            ordersWithMarkets.Add(new OrderWithMarket<T>(marketInfo, activeOrderDto));
+            ordersWithMarkets.Add(new OrderWithMarket<T>(activeOrderDto, marketInfo));
           }
         }
       }
 
       // Task.FromResult just wraps a value the method already has.
-      return await Task.FromResult(new Models.ActiveOrdersAggregate(ordersWithMarkets));
+      return await Task.FromResult(CreateActiveOrdersAggregate(ordersWithMarkets));
+    }
+
+    /// <summary>
+    /// Positions (PositionV2Change, ApiPositionV2DTO) make the aggregate's positions; the other DTOs its orders.
+    /// </summary>
+    private IActiveOrdersAggregate CreateActiveOrdersAggregate<T>(List<OrderWithMarket<T>> ordersWithMarkets) where T : class
+    {
+      return typeof(T) == typeof(PositionV2Change) || typeof(T) == typeof(ApiPositionV2DTO)
+        ? _activeOrdersFactory.Create(new List<IOrder>(), _mapper.Map<IList<IPosition>>(ordersWithMarkets))
+        : _activeOrdersFactory.Create(_mapper.Map<IList<IOrder>>(ordersWithMarkets), new List<IPosition>());
     }
 
   }
