@@ -40,7 +40,9 @@ namespace Dralelia.DotNetStandard.Client
         /// <summary>Starts a session with the stored connection info; failures go to the listener.</summary>
         public void connect()
         {
-            CloseConnection(false);
+            // A new session replaces the current one; the subscribed tables carry over to it.
+            Interlocked.Exchange(ref _session, null)?.Cancel();
+            _sessionId = null;
             var info = ConnectionInfo;
             try
             {
@@ -56,6 +58,10 @@ namespace Dralelia.DotNetStandard.Client
                 _sessionId = json.RootElement.GetProperty("session").GetString();
                 info.ServerHostName = json.RootElement.GetProperty("host").GetString();
                 _session = new CancellationTokenSource();
+                foreach (var key in _tables.Keys)
+                {
+                    Subscribe(key);
+                }
             }
             catch (Exception e) when (e is HttpRequestException or JsonException or TaskCanceledException)
             {
@@ -80,12 +86,20 @@ namespace Dralelia.DotNetStandard.Client
         /// <summary>Opens the table's stream; its updates go to the key's listener until unsubscribed.</summary>
         public void Subscribe(SubscribedTableKey key)
         {
-            if (_session == null)
+            var session = _session;
+            if (session == null)
             {
-                throw new PushConnException("Not connected");
+                // Kept, and opened when the next session starts.
+                _tables[key] = new CancellationTokenSource();
+                return;
             }
 
-            var tokenSource = CancellationTokenSource.CreateLinkedTokenSource(_session.Token);
+            var tokenSource = CancellationTokenSource.CreateLinkedTokenSource(session.Token);
+            if (_tables.TryGetValue(key, out var previous))
+            {
+                previous.Cancel();
+            }
+
             _tables[key] = tokenSource;
             _ = Task.Run(() => ReadTableAsync(key, _sessionId, tokenSource.Token));
         }

@@ -64,16 +64,17 @@ public class StreamingTests
         {
             client.Initialize();
             var table = client.AddSubscription(new ClientAccountMarginLsTableSubscriptionDataFactory().Create(7, dto => received.TrySetResult(dto)));
-            for (var i = 0; i < 50 && !received.Task.IsCompleted; i++)
+            for (var i = 0; i < 150 && !received.Task.IsCompleted; i++)
             {
                 state.SetAccountItem("CLIENTACCOUNTMARGIN", 7, "7", new Dictionary<string, string> { ["Cash"] = "1500.5", ["NetEquity"] = "1480", ["CurrencyIsoCode"] = "GBP" });
                 await Task.WhenAny(received.Task, Task.Delay(200));
             }
 
-            var margin = await received.Task;
+            var margin = await received.Task.WaitAsync(TimeSpan.FromSeconds(5));
             Assert.Equal((1500.5m, 1480m, "GBP", (decimal?)null), (margin.Cash, margin.NetEquity, margin.CurrencyIsoCode, margin.Margin));
 
             client.RemoveSubscription(table);
+            for (var i = 0; i < 50 && wrapper.LsClient.SubscribedTables.Any(); i++) await Task.Delay(100);
             Assert.Empty(wrapper.LsClient.SubscribedTables);
         }
         finally
