@@ -102,6 +102,9 @@ namespace FenvaRex.Mobile.Core.Storage.Local
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
+        public IList<string> GetStoredUsernames() => _preferencesByUser.Keys.ToList();
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public Task ClearPreferencesForUser(string username)
         {
             if (username != null)
