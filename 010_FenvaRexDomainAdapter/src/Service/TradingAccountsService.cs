@@ -56,7 +56,7 @@ namespace FenvaRex.Domain.Adapter.Service
         public int SelectedTradingAccountId { get => _selectedTradingAccountId; set => _selectedTradingAccountId = value; }
 
         /// <summary>
-        /// Has no setter and is never assigned here, so it always returns the enum's default value.
+        /// The type of the current trading account.
         /// </summary>
         public AccountType AccountType => CurrentTradingAccount.TradingAccountType;
 
