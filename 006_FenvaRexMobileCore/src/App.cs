@@ -1,12 +1,10 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Threading.Tasks;
-using FenvaRex.Domain.Enums.ApplicationEvents;
 using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Config;
 using FenvaRex.Mobile.Core.Events.ApplicationEvents;
-using FenvaRex.Mobile.Core.Events.ApplicationEvents.Base;
 using FenvaRex.Mobile.Core.Events.NavigationEvents.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using DryIoc;

@@ -13,7 +13,7 @@ namespace FenvaRex.Mobile.Core.Config
         /// Assemblies scanned for view models; the static constructor copies this field into
         /// Assemblies, which has only a getter.
         /// </summary>
-        private static readonly Assembly[] assemblies;
+        private static readonly Assembly[] assemblies = { typeof(ViewModelAssembliesProvider).Assembly };
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         static ViewModelAssembliesProvider()

@@ -5,7 +5,6 @@ using FenvaRex.Mobile.Core.Helpers;
 using MvvmCross;
 using MvvmCross.Base;
 using MvvmCross.IoC;
-using MvvmCross.Logging;
 using MvvmCross.ViewModels;
 
 namespace FenvaRex.Mobile.Core.IoC
@@ -15,10 +14,11 @@ namespace FenvaRex.Mobile.Core.IoC
 
 
         /// <summary>
-        /// This constructor does not store the container it receives.
+        /// Works over the container it receives.
         /// </summary>
         public DryMvxIocProvider(DryIoc.IContainer container)
         {
+            Container = container;
         }
 
 
@@ -34,13 +34,13 @@ namespace FenvaRex.Mobile.Core.IoC
 
 
         /// <summary>
-        /// Both results depend on whether TFrom is already registered in the container, and neither
-        /// value is used afterwards.
+        /// A first registration of TFrom is added; a later one replaces the earlier.
         /// </summary>
         public void RegisterType<TFrom, TTo>() where TTo : class, TFrom where TFrom : class
         {
             var tryRegister = RegistrationsFirst.IfBoolFalse(Container.IsRegistered<TFrom>);
             var tryRegisterTransient = RegistrationsDelayed.IfBool(Container.IsRegistered<TFrom>);
+            Container.Register<TFrom, TTo>(ifAlreadyRegistered: tryRegister ?? tryRegisterTransient.Value);
         }
 
         /// <summary>
@@ -52,6 +52,7 @@ namespace FenvaRex.Mobile.Core.IoC
         {
             var tryRegister = RegistrationsFirst.IfBoolFalse(Container.IsRegistered<TInterface>);
             var tryRegisterTransient = RegistrationsDelayed.IfBool(Container.IsRegistered<TInterface>);
+            Container.RegisterDelegate(_ => constructor(), ifAlreadyRegistered: tryRegister ?? tryRegisterTransient.Value);
         }
 
         /// <summary>
@@ -63,6 +64,7 @@ namespace FenvaRex.Mobile.Core.IoC
         {
             var tryRegisterConstructor = RegistrationsFirst.IfBool(t.IsRegistered(Container));
             var tryRegisterConstructorTransient = RegistrationsDelayed.IfBool(t.IsRegistered(Container));
+            Container.RegisterDelegate(t, _ => constructor(), ifAlreadyRegistered: tryRegisterConstructor ?? tryRegisterConstructorTransient.Value);
         }
 
         /// <summary>
@@ -74,6 +76,7 @@ namespace FenvaRex.Mobile.Core.IoC
         {
             var tryRegister = RegistrationsFirst.IfBoolFalse(tFrom.IsRegistered(Container));
             var tryRegisterTransient = RegistrationsDelayed.IfBool(tFrom.IsRegistered(Container));
+            Container.Register(tFrom, tTo, ifAlreadyRegistered: tryRegister ?? tryRegisterTransient.Value);
         }
 
         /// <summary>
@@ -84,13 +87,12 @@ namespace FenvaRex.Mobile.Core.IoC
         /// <typeparam name="TInterface">The 1st type parameter.</typeparam>
         public void RegisterSingleton<TInterface>(TInterface theObject) where TInterface : class
         {
-            // Both flags come from the same IsRegistered call, so first and delayed are always
-            // equal.
             var first = Container.IsRegistered<TInterface>();
             var delayed = Container.IsRegistered<TInterface>();
 
             RegistrationsFirst.IfBoolFalse(first);
             RegistrationsDelayed.IfBool(delayed);
+            Container.RegisterDelegate(_ => theObject, Reuse.Singleton, RegistrationsFirst.IfBoolFalse(first) ?? RegistrationsDelayed.IfBool(delayed).Value);
         }
 
         /// <summary>
@@ -105,6 +107,7 @@ namespace FenvaRex.Mobile.Core.IoC
 
             RegistrationsFirst.IfBoolFalse(first);
             RegistrationsDelayed.IfBool(delayed);
+            Container.RegisterDelegate(tInterface, _ => theObject, Reuse.Singleton, RegistrationsFirst.IfBoolFalse(first) ?? RegistrationsDelayed.IfBool(delayed).Value);
         }
 
         /// <summary>
@@ -120,6 +123,7 @@ namespace FenvaRex.Mobile.Core.IoC
 
             RegistrationsFirst.IfBoolFalse(first);
             RegistrationsDelayed.IfBool(delayed);
+            Container.RegisterDelegate(_ => theConstructor(), Reuse.Singleton, RegistrationsFirst.IfBoolFalse(first) ?? RegistrationsDelayed.IfBool(delayed).Value);
         }
         /// <summary>
         /// Registers the singleton.
@@ -134,6 +138,7 @@ namespace FenvaRex.Mobile.Core.IoC
 
             RegistrationsFirst.IfBoolFalse(first);
             RegistrationsDelayed.IfBool(delayed);
+            Container.RegisterDelegate(tInterface, _ => theConstructor(), Reuse.Singleton, RegistrationsFirst.IfBoolFalse(first) ?? RegistrationsDelayed.IfBool(delayed).Value);
         }
 
 
@@ -144,6 +149,7 @@ namespace FenvaRex.Mobile.Core.IoC
         /// <param name="action">The action to execute.</param>
         public void CallbackWhenRegistered<T>(Action action)
         {
+            CallbackWhenRegistered(typeof(T), action);
         }
 
 
@@ -154,6 +160,8 @@ namespace FenvaRex.Mobile.Core.IoC
         /// <param name="action">The action to execute.</param>
         public void CallbackWhenRegistered(Type type, Action action)
         {
+            if (type.IsRegistered(Container))
+                action();
         }
 
         /// <summary>

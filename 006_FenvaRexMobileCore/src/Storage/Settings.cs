@@ -54,6 +54,17 @@ namespace FenvaRex.Mobile.Core.Storage
             set => _storage.AddOrUpdateValue(nameof(ShouldCleanSecureStorage), value);
         }
 
+        /// <summary>
+        /// Set for UI-test runs that mute analytics.
+        /// </summary>
+        public static bool IsUiTestsMutedAnalyticsMode
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get => _storage.GetValueOrDefault<bool>(nameof(IsUiTestsMutedAnalyticsMode));
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set => _storage.AddOrUpdateValue(nameof(IsUiTestsMutedAnalyticsMode), value);
+        }
+
         public static bool ShouldShowWelcomeScreen
         {
             [MethodImpl(MethodImplOptions.NoInlining)]

@@ -165,5 +165,15 @@ namespace FenvaRex.Mobile.Core.Utilities
         exceptionHandler.Context = context;
       }
     }
+  
+    public void Report(Exception exception)
+    {
+      Logger.Error(exception);
+    }
+
+    public void Analyze(Exception exception)
+    {
+      Logger.Warn(exception);
+    }
   }
 }

@@ -1,7 +1,5 @@
 using System.Runtime.CompilerServices;
-using FenvaRex.Domain.Adapter.Helpers.Interfaces;
 using FenvaRex.Domain.Adapter.Repositories.Interfaces;
-using FenvaRex.Domain.Adapter.Services.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.IoC.Modules.Base;

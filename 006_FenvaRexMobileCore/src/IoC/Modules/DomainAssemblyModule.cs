@@ -1,5 +1,6 @@
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Extensions;
+using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.IoC.Modules.Base;
 using DryIoc;
 

@@ -14,6 +14,12 @@ namespace FenvaRex.Mobile.Core.IoC.Modules
 		private readonly string[] _assemblyNames;
 		private readonly Dictionary<string, IEnumerable<Type>> _assembliesClasses;
 
+		public MapsModule(string[] assemblyNames, Dictionary<string, IEnumerable<Type>> assembliesClasses)
+		{
+			_assemblyNames = assemblyNames;
+			_assembliesClasses = assembliesClasses;
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Load(IContainer container)
 		{

@@ -1,4 +1,5 @@
 using System.Runtime.CompilerServices;
+using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.IoC.Modules.Base;
 using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
 using DryIoc;

@@ -222,5 +222,20 @@ namespace FenvaRex.Mobile.Core.Services.Analytics
                 return string.Join(Environment.NewLine, _log);
             }
         }
+
+        public bool IsSuppressingOfflineReports { get; set; }
+
+        /// <summary>
+        /// Ends the session of the events log.
+        /// </summary>
+        public System.Threading.Tasks.Task EndSessionAsync()
+        {
+            lock (_log)
+            {
+                _log.Add("Session ended");
+            }
+
+            return System.Threading.Tasks.Task.CompletedTask;
+        }
 }
 }

@@ -15,7 +15,7 @@ namespace FenvaRex.Mobile.Core.IoC.Modules.Base
 	/// Base for modules that register types found by scanning assemblies; subclasses do their work
 	/// in RegisterAssemblies.
 	/// </summary>
-	public abstract class AssemblyModule : IModule
+	public abstract partial class AssemblyModule : IModule
 	{
 		public const string Service = "Service";
 		public const string StateManager = "StateManager";

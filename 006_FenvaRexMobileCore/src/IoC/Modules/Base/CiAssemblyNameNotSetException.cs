@@ -1,3 +1,5 @@
+using SOLRIRO.FenvaRex.Common.Exceptions;
+
 namespace FenvaRex.Mobile.Core.IoC.Modules.Base;
 
 /// <summary>

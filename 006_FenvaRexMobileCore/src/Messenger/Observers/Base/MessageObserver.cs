@@ -29,6 +29,15 @@ namespace FenvaRex.Mobile.Core.Messenger.Observers.Base
         public virtual bool ShouldStopOnDestroy => true;
 
         /// <summary>
+        /// Stopped on disappearing and on destroying as the two flags above say; not kept after
+        /// stopping unless persistent.
+        /// </summary>
+        public bool HasOption(MessageObserverOptions options) =>
+            (!options.HasFlag(MessageObserverOptions.UnsubscribeOnDisappearing) || ShouldStopOnDisappearing)
+            && (!options.HasFlag(MessageObserverOptions.UnsubscribeOnDestroying) || ShouldStopOnDestroy)
+            && (!options.HasFlag(MessageObserverOptions.DoNotKeepAfterStoppping) || this is not IPersistentMessageObserver);
+
+        /// <summary>
         /// The messenger given to Start, for observers that publish in turn.
         /// </summary>
         protected IMvxMessenger Messenger { get; private set; }

@@ -49,5 +49,15 @@ namespace FenvaRex.Mobile.Core.Utilities
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         void AssignContextToValidExceptionHandlers(object context);
+    
+        /// <summary>
+        /// Reports an exception caught outside a guarded job.
+        /// </summary>
+        void Report(Exception exception);
+
+        /// <summary>
+        /// Records an exception that needs no handling, for later analysis.
+        /// </summary>
+        void Analyze(Exception exception);
     }
 }

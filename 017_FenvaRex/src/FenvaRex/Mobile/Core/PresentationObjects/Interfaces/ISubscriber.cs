@@ -28,5 +28,11 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Interfaces
         [UiMethod(UiThreadUsage.RequiredIfInvokedInWorkerThread)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         void Unsubscribe();
+    
+        /// <summary>
+        /// The message observer that comes with the subscriber, whose observers a view model stops
+        /// when it unsubscribes the subscriber; none unless the subscriber brings one.
+        /// </summary>
+        object MessageOberserver => null;
     }
 }

@@ -31,5 +31,10 @@ namespace FenvaRex.Mobile.Core.Services.Interfaces
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         Task SendEmailWithLogs();
+    
+        /// <summary>
+        /// Hides the console window when a view appears.
+        /// </summary>
+        void HideConsoleWindow();
     }
 }

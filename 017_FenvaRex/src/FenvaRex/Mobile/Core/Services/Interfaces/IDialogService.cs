@@ -14,5 +14,10 @@ namespace FenvaRex.Mobile.Core.Services.Interfaces
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         Task<IActionSheetOption> ShowActionSheet(IActionSheet actionSheet);
+    
+        /// <summary>
+        /// Shows a short message that goes away by itself.
+        /// </summary>
+        void ShowToast(string message);
     }
 }

@@ -44,5 +44,15 @@ namespace FenvaRex.Mobile.Core.Services.Interfaces
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         void OnDestroyed(Type viewModelType);
+    
+        /// <summary>
+        /// The view model on top of the history.
+        /// </summary>
+        object TopContext { get; }
+
+        /// <summary>
+        /// Records that the view of the view-model type has appeared.
+        /// </summary>
+        void EnterRoute(Type viewModelType);
     }
 }

@@ -18,6 +18,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
+                _closeCompletionSource = value;
             }
         }
 
@@ -28,6 +29,12 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void ViewDestroy(bool viewFinishing = true)
         {
+            if (viewFinishing && _closeCompletionSource is { Task.IsCompleted: false })
+            {
+                _closeCompletionSource.TrySetCanceled();
+            }
+
+            base.ViewDestroy(viewFinishing);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

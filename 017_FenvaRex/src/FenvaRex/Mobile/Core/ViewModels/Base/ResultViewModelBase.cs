@@ -9,20 +9,29 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
     {
         private TaskCompletionSource<object> _closeCompletionSource;
         /// <summary>
-        /// The setter ignores the value, so the backing field is never assigned.
+        /// Set by the navigation service; callers awaiting the result wait on it.
         /// </summary>
         public TaskCompletionSource<object> CloseCompletionSource
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
-            {  }
+            {
+                _closeCompletionSource = value;
+            }
         }
 
         /// <summary>
-        /// Replaces the base teardown with an empty body.
+        /// A view going away before a result cancels the source callers await.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void ViewDestroy(bool viewFinishing = true)
-        {  }
+        {
+            if (viewFinishing && _closeCompletionSource is { Task.IsCompleted: false })
+            {
+                _closeCompletionSource.TrySetCanceled();
+            }
+
+            base.ViewDestroy(viewFinishing);
+        }
     }
 }

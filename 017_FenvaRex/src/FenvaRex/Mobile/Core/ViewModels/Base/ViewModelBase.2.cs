@@ -38,6 +38,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
             [MethodImpl(MethodImplOptions.NoInlining)]
             protected set
             {
+                _navigationParameter = value;
             }
         }
 
@@ -47,6 +48,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void Prepare(TParameter parameter)
         {
+            NavigationParameter = parameter;
         }
     }
 }

@@ -21,6 +21,9 @@ using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using FenvaRex.Domain.Factories.Interfaces;
 using MapsterMapper;
 using MvvmCross.Commands;
+using MvvmCross.Presenters.Hints;
+using FenvaRex.Mobile.Core.Extensions.TaskExtensions;
+using FenvaRex.Mobile.Core.Storage;
 using MvvmCross.Plugin.Messenger;
 using MvvmCross.ViewModels;
 using NLog;
@@ -109,7 +112,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 
         public IExceptionGuard ExceptionGuard { get; private set; }
 
-        public NetworkAccess CurrentNetworkState => _connectivityWatcher.CurrentNetworkState;
+        public NetworkAccess CurrentNetworkState => _connectivityWatcher.CurrentNetworkAccess;
 
         #endregion
 
@@ -120,7 +123,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
             {
                 StartMeasureCloseCommand();
 
-                await NavigationService.CloseAsync(this).ConfigureAwait(continueOnCapturedContext: true);
+                await NavigationService.Close(this).ConfigureAwait(continueOnCapturedContext: true);
 
                 EndMeasureCloseCommand();
             }));
@@ -130,7 +133,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
             {
                 StartMeasureCloseToRootCommand();
 
-                await NavigationService.CloseToRootAsync(this).ConfigureAwait(continueOnCapturedContext: true);
+                await NavigationService.ChangePresentation(new MvxPopToRootPresentationHint()).ConfigureAwait(continueOnCapturedContext: true);
 
                 EndMeasureCloseToRootCommand();
             }));
@@ -166,6 +169,17 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
         {
             base.Prepare();
         }
+
+        /// <summary>
+        /// Runs the view model's own initialization when MvvmCross initializes it.
+        /// </summary>
+        public override async Task Initialize()
+        {
+            await base.Initialize();
+            await InitializeViewModel();
+        }
+
+        protected virtual Task InitializeViewModel() => Task.CompletedTask;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void ViewStart()
@@ -222,7 +236,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
                     {
                         
                         _debugAnalyticsService.IsSuppressingOfflineReports = true;
-                        _debugAnalyticsService.EndSessionAsync().SafeFireAndForget();
+                        _debugAnalyticsService.EndSessionAsync().FireAndForget();
                         
                     }
                     catch (Exception ex)
@@ -305,7 +319,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
             _observers
                 .Where(o => subscribers.Any(s => s.MessageOberserver.GetType().BaseType.GenericTypeArguments.First() == o.GetType()))
                 .ToList()
-                .ForEach(o => Messenger.Unsubscribe(o));
+                .ForEach(o => o.Stop());
 
             _observers.Clear();
         }
@@ -313,13 +327,13 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
         [MethodImpl(MethodImplOptions.NoInlining)]
         void IViewModelBase.StartObservers()
         {
-            _observers.ForEach(o => o.Start());
+            _observers.ForEach(o => o.Start(Messenger));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         void IViewModelBase.StopObserversOnDisappearing()
         {
-            _observers.Where(o => o.HasOption(MessageObserverOptions.UnsubscribeOnDisappearing)).ForEach(o => o.Stop());
+            _observers.Where(o => o.HasOption(MessageObserverOptions.UnsubscribeOnDisappearing)).ToList().ForEach(o => o.Stop());
 
             _observers.RemoveAll(o => o.HasOption(MessageObserverOptions.DoNotKeepAfterStoppping | MessageObserverOptions.UnsubscribeOnDisappearing));
         }
@@ -327,7 +341,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
         [MethodImpl(MethodImplOptions.NoInlining)]
         void IViewModelBase.StopObservers()
         {
-            _observers.Where(o => o.HasOption(MessageObserverOptions.UnsubscribeOnDestroying)).ForEach(o => o.Stop());
+            _observers.Where(o => o.HasOption(MessageObserverOptions.UnsubscribeOnDestroying)).ToList().ForEach(o => o.Stop());
 
             _observers.RemoveAll(o => o.HasOption(MessageObserverOptions.DoNotKeepAfterStoppping | MessageObserverOptions.UnsubscribeOnDestroying));
         }

@@ -39,5 +39,10 @@ namespace FenvaRex.Mobile.Core.Messenger.Observers.Base
         [UiMethod(UiThreadUsage.RequiredIfInvokedInWorkerThread)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         void Stop();
+    
+        /// <summary>
+        /// True when the observer is set for every option given.
+        /// </summary>
+        bool HasOption(MessageObserverOptions options);
     }
 }

@@ -2,6 +2,7 @@ using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Attributes;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Libs.Miscellaneous.Attributes;
 using System.Collections.Generic;
+using System.Threading.Tasks;
 using System.Runtime.CompilerServices;
 using SOLRIRO.FenvaRex.Common.Enums;
 
@@ -71,5 +72,15 @@ namespace FenvaRex.Mobile.Core.Services.Analytics.Interfaces
         [UiMethod(UiThreadUsage.NotApplicable)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         string GetEventsLog();
+    
+        /// <summary>
+        /// While set, reports are not kept to be sent later (UI-test runs mute analytics).
+        /// </summary>
+        bool IsSuppressingOfflineReports { get; set; }
+
+        /// <summary>
+        /// Ends the analytics session.
+        /// </summary>
+        Task EndSessionAsync();
     }
 }

@@ -1,0 +1,10 @@
+namespace FenvaRex.Mobile.Core.Events.ApplicationEvents
+{
+    /// <summary>
+    /// Resolved once at start (App.InitializeLastChance / StartGlobalObservers) so that it is built
+    /// and starts observing; the tree calls none of its members.
+    /// </summary>
+    public interface IApplicationEventsStateManager
+    {
+    }
+}
