@@ -23,28 +23,27 @@ namespace FenvaRex.Mobile.Core.Payloads.Dialogs
         private string checkboxSubtitle = string.Empty;
 
         /// <summary>
-        /// Every setter has an empty body, so the backing fields keep their initial values:
-        /// DialogStyle.Default, null commands and empty strings.
+        /// Until set, the properties read DialogStyle.Default, null commands and empty strings.
         /// </summary>
-        public DialogStyle DialogStyle { [MethodImpl(MethodImplOptions.NoInlining)] set {} }
+        public DialogStyle DialogStyle { get => dialogStyle; set => dialogStyle = value; }
 
-        public IMvxCommand PrimaryActionButtonTappedCommand { [MethodImpl(MethodImplOptions.NoInlining)] set {} }
+        public IMvxCommand PrimaryActionButtonTappedCommand { get => primaryActionButtonTappedCommand; set => primaryActionButtonTappedCommand = value; }
 
-        public IMvxCommand SecondaryActionButtonTappedCommand { [MethodImpl(MethodImplOptions.NoInlining)] set {} }
+        public IMvxCommand SecondaryActionButtonTappedCommand { get => secondaryActionButtonTappedCommand; set => secondaryActionButtonTappedCommand = value; }
 
-        public string PrimaryActionButtonTitle { [MethodImpl(MethodImplOptions.NoInlining)] set {} }
+        public string PrimaryActionButtonTitle { get => primaryActionButtonTitle; set => primaryActionButtonTitle = value; }
 
-        public string SecondaryActionButtonTitle { [MethodImpl(MethodImplOptions.NoInlining)] set {} }
+        public string SecondaryActionButtonTitle { get => secondaryActionButtonTitle; set => secondaryActionButtonTitle = value; }
 
-        public string Title { [MethodImpl(MethodImplOptions.NoInlining)] set {} }
+        public string Title { get => title; set => title = value; }
 
-        public string Subtitle { [MethodImpl(MethodImplOptions.NoInlining)] set {} }
+        public string Subtitle { get => subtitle; set => subtitle = value; }
 
-        public string Message { [MethodImpl(MethodImplOptions.NoInlining)] set {} }
+        public string Message { get => message; set => message = value; }
 
-        public string CheckboxTitle { [MethodImpl(MethodImplOptions.NoInlining)] set {} }
+        public string CheckboxTitle { get => checkboxTitle; set => checkboxTitle = value; }
 
-        public string CheckboxSubtitle { [MethodImpl(MethodImplOptions.NoInlining)] set {} }
+        public string CheckboxSubtitle { get => checkboxSubtitle; set => checkboxSubtitle = value; }
         
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DialogPayload() {}
