@@ -26,6 +26,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Abstraction
         /// </summary>
         protected SubscriptionPOBase(bool withDebounceDispatcher = true)
         {
+            _withDebounceDispatcher = withDebounceDispatcher;
         }
 
         public bool Subscribed

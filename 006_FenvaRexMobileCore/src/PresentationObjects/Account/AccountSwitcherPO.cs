@@ -23,6 +23,9 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Account
 
         public AccountSwitcherPO(IUserRepository userRepository, IPrepareLinkedAccountsAction prepareLinkedAccountsAction, IInterestingRetrieveActions interestingRetrieveActions)
         {
+            _userRepository = userRepository;
+            _prepareLinkedAccountsAction = prepareLinkedAccountsAction;
+            _interestingRetrieveActions = interestingRetrieveActions;
         }
 
         public string Text

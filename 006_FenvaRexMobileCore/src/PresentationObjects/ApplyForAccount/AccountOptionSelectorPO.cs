@@ -25,6 +25,10 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.ApplyForAccount
             string buttonTitleTranslationKey,
             IMvxCommand buttonClickCommand)
         {
+            _titleTranslationKey = titleTranslationKey;
+            _descriptionTranslationKey = descriptionTranslationKey;
+            _buttonTitleTranslationKey = buttonTitleTranslationKey;
+            _buttonClickCommand = buttonClickCommand;
         }
 
         public string TitleTranslationKey => _titleTranslationKey;

@@ -20,6 +20,9 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.ApplyForAccount
         /// </summary>
         public AccountTypeSelectorPO(string titleTranslationKey, string descriptionTranslationKey, IWebLink webLink)
         {
+            _titleTranslationKey = titleTranslationKey;
+            _descriptionTranslationKey = descriptionTranslationKey;
+            _webLink = webLink;
         }
 
         public string TitleTranslationKey => _titleTranslationKey;

@@ -50,6 +50,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Base
             IOrderDetailsFormattedTextFactory orderDetailsFormattedTextFactory,
             IUserRoles userRoles)
         {
+            _userRoles = userRoles;
         }
 
         public string Id

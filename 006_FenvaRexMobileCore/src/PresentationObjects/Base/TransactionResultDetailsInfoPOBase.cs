@@ -24,6 +24,9 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Base
                                                      T transactionResultPO,
                                                      string adjustedQuantity = "")
         {
+            _title = title;
+            _transactionResultPO = transactionResultPO;
+            _adjustedQuantity = adjustedQuantity;
         }
 
         public T TransactionResultPO => _transactionResultPO;

@@ -35,19 +35,19 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.BrowseMarkets
         public int MarketTagId
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => marketTagId;
         }
 
         public string Name
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => name;
         }
 
         public int? Weighting
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => weighting;
         }
 
         /// <summary>
@@ -56,7 +56,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.BrowseMarkets
         public IList<IMarketTagPO> Children
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => children;
         }
     }
 }

@@ -23,6 +23,8 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Dashboard
         public IMvxCommand AddFundsCommand
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
+            get => addFundsCommand;
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 this.addFundsCommand = value;

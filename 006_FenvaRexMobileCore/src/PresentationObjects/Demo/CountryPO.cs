@@ -24,13 +24,13 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Demo
         public string Code
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => code;
         }
 
         public string Description
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => description;
         }
 
         /// <summary>
@@ -39,7 +39,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Demo
         public int Id
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => id;
         }
     }
 }

@@ -22,16 +22,21 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Dev
         [MethodImpl(MethodImplOptions.NoInlining)]
         public AppStatisticsPO(string text, bool isOn, IMvxCommand<bool> switchOnChangedCommand)
         {
+            this.text = text;
+            this.isOn = isOn;
+            this.switchOnChangedCommand = switchOnChangedCommand;
         }
 
         public string Text
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => text;
         }
 
         public bool IsOn
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get => isOn;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { }
         }
@@ -43,7 +48,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Dev
         public IMvxCommand<bool> SwitchOnChangedCommand
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => switchOnChangedCommand;
         }
     }
 }

@@ -18,6 +18,9 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Dev
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ClickableDevOptionPO(string key, bool isNested, IMvxAsyncCommand clickCommand)
         {
+            this.key = key;
+            this.isNested = isNested;
+            this.clickCommand = clickCommand;
         }
 
         /// <summary>
@@ -35,13 +38,13 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Dev
         public bool IsNested
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => isNested;
         }
 
         public IMvxAsyncCommand ClickCommand
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => clickCommand;
         }
     }
 }

@@ -30,6 +30,9 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Dev
             IEditKVPValueAction editKVPAction,
             IRemoveKVPValueAction removeKVPValueAction)
         {
+            this.key = key;
+            this.overwrittenValue = overwrittenValue;
+            this.hasOverwrite = hasOverwrite;
         }
 
         /// <summary>

@@ -23,6 +23,8 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Dev
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PerformanceDiagnosticResultPO(string title, string value)
         {
+            this.title = title;
+            this.value = value;
         }
 
         /// <summary>
@@ -34,6 +36,8 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Dev
             string title,
             string value)
         {
+            this.title = title;
+            this.value = value;
         }
 
         /// <summary>
@@ -42,11 +46,15 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Dev
         public string Title
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
+            get => title;
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set => this.title = value;
         }
 
         public string Value
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get => value;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => this.value = value;
         }
@@ -54,7 +62,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Dev
         public DateTime Date
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => date;
         }
     }
 }

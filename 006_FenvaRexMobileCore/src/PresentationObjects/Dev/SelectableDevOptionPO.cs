@@ -24,6 +24,10 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Dev
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SelectableDevOptionPO(string key, bool isEnabled, bool isNested, Action<bool> changeAction)
         {
+            this.key = key;
+            _isEnabled = isEnabled;
+            this.isNested = isNested;
+            _changeAction = changeAction;
         }
 
         public bool IsEnabled
@@ -38,7 +42,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Dev
         public bool IsNested
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => isNested;
         }
 
         /// <summary>

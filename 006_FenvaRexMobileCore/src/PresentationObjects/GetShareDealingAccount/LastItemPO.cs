@@ -14,12 +14,13 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.GetShareDealingAccount
         [MethodImpl(MethodImplOptions.NoInlining)]
         public LastItemPO(string lastItemText)
         {
+            this.lastItemText = lastItemText;
         }
 
         public string LastItemText
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => lastItemText;
         }
     }
 }

@@ -25,7 +25,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.GetShareDealingAccount
         public IMvxAsyncCommand NavigateToReadMore
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => navigateToReadMore;
         }
 
     }

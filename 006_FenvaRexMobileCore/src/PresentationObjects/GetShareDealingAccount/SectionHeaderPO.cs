@@ -18,24 +18,28 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.GetShareDealingAccount
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SectionHeaderPO(string title, string subtitle, string description, PromoScreenSection sectionType)
         {
+            this.title = title;
+            this.subtitle = subtitle;
+            this.description = description;
+            this.sectionType = sectionType;
         }
 
         public string Title
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => title;
         }
 
         public string Subtitle
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => subtitle;
         }
 
         public string Description
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => description;
         }
 
         /// <summary>
@@ -44,7 +48,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.GetShareDealingAccount
         public PromoScreenSection SectionType
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => sectionType;
         }
     }
 }

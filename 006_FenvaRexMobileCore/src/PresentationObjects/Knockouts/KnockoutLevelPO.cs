@@ -21,11 +21,13 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Knockouts
 
         public IFormattedDecimal FormattedValue
         {
+            get => _formattedValue;
             set => SetProperty(ref _formattedValue, value);
         }
 
         public bool IsSelected
         {
+            get => _isSelected;
             set => SetProperty(ref _isSelected, value);
         }
 

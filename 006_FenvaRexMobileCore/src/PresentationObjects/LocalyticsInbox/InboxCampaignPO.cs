@@ -27,6 +27,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.LocalyticsInbox
         /// </summary>
         public InboxCampaignState State
         {
+            get => _state;
             set => SetProperty(ref _state, value);
         }
 

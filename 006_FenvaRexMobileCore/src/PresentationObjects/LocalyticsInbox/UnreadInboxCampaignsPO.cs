@@ -56,6 +56,8 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.LocalyticsInbox
             INavigateToViewModelCommandBuilder<InboxCampaignsViewModel> navigateToViewModelCommandBuilder
             )
         {
+            _inboxCampaigns = inboxCampaigns;
+            _deletePendingInboxCampaignsAction = deletePendingInboxCampaignsAction;
         }
         #endregion
 

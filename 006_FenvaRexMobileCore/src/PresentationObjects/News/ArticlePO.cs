@@ -26,21 +26,25 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.News
 
         public IHeadlinePO HeadlinePO
         {
+            get => _headlinePO;
             set => SetProperty(ref _headlinePO, value);
         }
 
         public IStoryPO StoryPO
         {
+            get => _storyPO;
             set => SetProperty(ref _storyPO, value);
         }
 
         public bool IsVisible
         {
+            get => _isVisible;
             set => SetProperty(ref _isVisible, value);
         }
 
         public bool IsLoading
         {
+            get => _isLoading;
             set => SetProperty(ref _isLoading, value);
         }
     }

@@ -49,6 +49,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.News
 
         public bool IsReadByUser
         {
+            get => _isReadByUser;
             set => SetProperty(ref _isReadByUser, value);
         }
 

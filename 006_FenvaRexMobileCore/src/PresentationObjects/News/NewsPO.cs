@@ -85,6 +85,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.News
 
         public bool Selected
         {
+            get => _selected;
             set => SetProperty(ref _selected, value);
         }
 
@@ -95,16 +96,19 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.News
 
         public bool IsCallToActionVisible
         {
+            get => _isCallToActionVisible;
             set => SetProperty(ref _isCallToActionVisible, value);
         }
 
         public bool IsAtTheTop
         {
+            get => _isAtTheTop;
             set => SetProperty(ref _isAtTheTop, value);
         }
 
         public bool ShouldNotCloseArticle
         {
+            get => _shouldNotCloseArticle;
             set => SetProperty(ref _shouldNotCloseArticle, value);
         }
 
@@ -122,11 +126,13 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.News
 
         public ICiInteraction<bool> ScrollToTopInteraction
         {
+            get => _scrollToTopInteraction;
             set => SetProperty(ref _scrollToTopInteraction, value);
         }
 
         public IArticlePO ArticlePO
         {
+            get => _articlePO;
             set => SetProperty(ref _articlePO, value);
         }
 
@@ -138,26 +144,31 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.News
 
         public IMarket Market
         {
+            get => _market;
             set => SetProperty(ref _market, value);
         }
 
         public CancellationTokenSource FetchArticleCancellationTokenSource
         {
+            get => _fetchArticleCancellationTokenSource;
             set => SetProperty(ref _fetchArticleCancellationTokenSource, value);
         }
 
         public CancellationTokenSource FetchHeadlinesCancellationTokenSource
         {
+            get => _fetchHeadlinesCancellationTokenSource;
             set => SetProperty(ref _fetchHeadlinesCancellationTokenSource, value);
         }
 
         public bool IsBusy
         {
+            get => _isBusy;
             set => SetProperty(ref _isBusy, value);
         }
 
         public string BusyLabel
         {
+            get => _busyLabel;
             set => SetProperty(ref _busyLabel, value);
         }
 

@@ -17,6 +17,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.News
 
         public string ContentInHtml
         {
+            get => _contentInHtml;
             set => SetProperty(ref _contentInHtml, value);
         }
 

@@ -57,7 +57,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Portfolio
         public override IPositionPOBase BasePositionPO { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
         [PublicAPI]
-        public override string TradeCreatedLocalDate { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public override string TradeCreatedLocalDate { [MethodImpl(MethodImplOptions.NoInlining)] get => _tradeCreatedLocalDate; }
 
         /// <summary>
         /// Whether this summary sits on an embedded page. It is set once, in the constructor.

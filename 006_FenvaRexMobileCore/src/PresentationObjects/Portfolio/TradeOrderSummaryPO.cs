@@ -84,7 +84,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Portfolio
         public override IFormattedDecimal Quantity { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
         [PublicAPI]
-        public override string TradeCreatedLocalDate { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public override string TradeCreatedLocalDate { [MethodImpl(MethodImplOptions.NoInlining)] get => _tradeCreatedLocalDate; }
 
         /// <summary>
         /// The quantity the order was placed with, separate from the overridden Quantity shown in

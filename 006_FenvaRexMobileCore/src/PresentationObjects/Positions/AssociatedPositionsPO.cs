@@ -22,21 +22,21 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Positions
         private bool _hasMoreThanOnePosition;
         private ITransactionResultBase _associatedStopLimitHolder;
 
-        public IFormattedDecimal AssociatedQuantity { [MethodImpl(MethodImplOptions.NoInlining)] set => _associatedQuantity = value; }
+        public IFormattedDecimal AssociatedQuantity { [MethodImpl(MethodImplOptions.NoInlining)] get => _associatedQuantity; [MethodImpl(MethodImplOptions.NoInlining)] set => _associatedQuantity = value; }
 
-        public IFormattedDecimal AssociatedWeightedOpeningPrice { [MethodImpl(MethodImplOptions.NoInlining)] set => _associatedWeightedOpeningPrice = value; }
+        public IFormattedDecimal AssociatedWeightedOpeningPrice { [MethodImpl(MethodImplOptions.NoInlining)] get => _associatedWeightedOpeningPrice; [MethodImpl(MethodImplOptions.NoInlining)] set => _associatedWeightedOpeningPrice = value; }
 
         public FormattedText AssociatedQuantityFormatted { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
         /// <summary>
         /// The direction is set separately for NFA users, and it is kept apart from the quantity.
         /// </summary>
-        public Direction DirectionForNfaUser { [MethodImpl(MethodImplOptions.NoInlining)] set => _directionForNfaUser = value; }
+        public Direction DirectionForNfaUser { [MethodImpl(MethodImplOptions.NoInlining)] get => _directionForNfaUser; [MethodImpl(MethodImplOptions.NoInlining)] set => _directionForNfaUser = value; }
 
-        public bool HasOpenedPositionsForMarket { [MethodImpl(MethodImplOptions.NoInlining)] set => _hasOpenedPositionsForMarket = value; }
+        public bool HasOpenedPositionsForMarket { [MethodImpl(MethodImplOptions.NoInlining)] get => _hasOpenedPositionsForMarket; [MethodImpl(MethodImplOptions.NoInlining)] set => _hasOpenedPositionsForMarket = value; }
 
-        public bool HasMoreThanOnePosition { [MethodImpl(MethodImplOptions.NoInlining)] set => _hasMoreThanOnePosition = value; }
+        public bool HasMoreThanOnePosition { [MethodImpl(MethodImplOptions.NoInlining)] get => _hasMoreThanOnePosition; [MethodImpl(MethodImplOptions.NoInlining)] set => _hasMoreThanOnePosition = value; }
 
-        public ITransactionResultBase AssociatedStopLimitHolder { [MethodImpl(MethodImplOptions.NoInlining)] set => _associatedStopLimitHolder = value; }
+        public ITransactionResultBase AssociatedStopLimitHolder { [MethodImpl(MethodImplOptions.NoInlining)] get => _associatedStopLimitHolder; [MethodImpl(MethodImplOptions.NoInlining)] set => _associatedStopLimitHolder = value; }
     }
 }

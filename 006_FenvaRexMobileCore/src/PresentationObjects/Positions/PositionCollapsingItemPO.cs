@@ -15,6 +15,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Positions
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PositionCollapsingItemPO(IPositionsAggregatePO positionsAggregate)
         {
+            _positionsAggregate = positionsAggregate;
         }
 
         public IPositionsAggregatePO Aggregate { [MethodImpl(MethodImplOptions.NoInlining)] get; }

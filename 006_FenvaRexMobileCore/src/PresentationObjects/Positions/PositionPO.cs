@@ -97,25 +97,25 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Positions
 
         public IMarket Market { get => _market; [MethodImpl(MethodImplOptions.NoInlining)] private set { } }
 
-        public IFormattedDecimal OpenPrice { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public IFormattedDecimal OpenPrice { [MethodImpl(MethodImplOptions.NoInlining)] get => _openPrice; [MethodImpl(MethodImplOptions.NoInlining)] set { } }
 
-        public decimal ProfitAndLossValue { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public decimal ProfitAndLossValue { [MethodImpl(MethodImplOptions.NoInlining)] get => _profitAndLossValue; [MethodImpl(MethodImplOptions.NoInlining)] set { } }
 
-        public string FormattedProfitAndLoss { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public string FormattedProfitAndLoss { [MethodImpl(MethodImplOptions.NoInlining)] get => _formattedProfitAndLoss; [MethodImpl(MethodImplOptions.NoInlining)] set { } }
 
         public string FormattedProfitAndLossWithSign { get => _formattedProfitAndLossWithSign; [MethodImpl(MethodImplOptions.NoInlining)] private set { } }
 
-        public ProfitAndLossFormattedText ProfitAndLoss { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public ProfitAndLossFormattedText ProfitAndLoss { [MethodImpl(MethodImplOptions.NoInlining)] get => _profitAndLoss; [MethodImpl(MethodImplOptions.NoInlining)] set { } }
 
-        public string FormattedQuoteProfitAndLoss { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public string FormattedQuoteProfitAndLoss { [MethodImpl(MethodImplOptions.NoInlining)] get => _formattedQuoteProfitAndLoss; [MethodImpl(MethodImplOptions.NoInlining)] set { } }
 
-        public string FormattedPositionDetailsLabel { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public string FormattedPositionDetailsLabel { [MethodImpl(MethodImplOptions.NoInlining)] get => _formattedPositionDetailsLabel; [MethodImpl(MethodImplOptions.NoInlining)] set { } }
 
         public bool IsTakeProfitAndStopLossVisible { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
-        public string FormattedPnLLabel { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public string FormattedPnLLabel { [MethodImpl(MethodImplOptions.NoInlining)] get => _formattedPnLLabel; [MethodImpl(MethodImplOptions.NoInlining)] set { } }
 
-        public bool Subscribed { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public bool Subscribed { [MethodImpl(MethodImplOptions.NoInlining)] get => _subscribed; [MethodImpl(MethodImplOptions.NoInlining)] set { } }
 
         /// <summary>
         /// Overrides of the transaction base members, supplying this position's price, result and
@@ -127,33 +127,33 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Positions
 
         public override ITransactionDetails TransactionDetails { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
-        public string FormattedMarginValue { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public string FormattedMarginValue { [MethodImpl(MethodImplOptions.NoInlining)] get => _formattedMarginValue; [MethodImpl(MethodImplOptions.NoInlining)] set { } }
 
-        public Origin CurrentPriceOrigin { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public Origin CurrentPriceOrigin { [MethodImpl(MethodImplOptions.NoInlining)] get => _currentPriceOrigin; [MethodImpl(MethodImplOptions.NoInlining)] set { } }
 
-        public Origin ProfitAndLossOrigin { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public Origin ProfitAndLossOrigin { [MethodImpl(MethodImplOptions.NoInlining)] get => _profitAndLossOrigin; [MethodImpl(MethodImplOptions.NoInlining)] set { } }
         
-        public IMvxCommand<IPosition> OpenClosePositionConfirmationCommand { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public IMvxCommand<IPosition> OpenClosePositionConfirmationCommand { [MethodImpl(MethodImplOptions.NoInlining)] get => _openClosePositionConfirmationCommand; [MethodImpl(MethodImplOptions.NoInlining)] set { } }
 
         public IPosition Position { get => _position; [MethodImpl(MethodImplOptions.NoInlining)] private set { } }
 
-        public bool IsLastPosition { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public bool IsLastPosition { [MethodImpl(MethodImplOptions.NoInlining)] get => _isLastPosition; [MethodImpl(MethodImplOptions.NoInlining)] set { } }
 
-        public bool IsSinglePosition { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public bool IsSinglePosition { [MethodImpl(MethodImplOptions.NoInlining)] get => _isSinglePosition; [MethodImpl(MethodImplOptions.NoInlining)] set { } }
         
         public bool IsCloseable { get => _isCloseable; [MethodImpl(MethodImplOptions.NoInlining)] private set { } }
         
         public bool IsPartiallyCloseable { get => _isPartiallyCloseable; [MethodImpl(MethodImplOptions.NoInlining)] private set { } }
 
-        public IMvxCommand<IPOBase> OpenClosePositionCommand { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public IMvxCommand<IPOBase> OpenClosePositionCommand { [MethodImpl(MethodImplOptions.NoInlining)] get => _openClosePositionCommand; [MethodImpl(MethodImplOptions.NoInlining)] set { } }
 
-        public IMvxAsyncCommand<IPOBase> QuickClosePositionCommand { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public IMvxAsyncCommand<IPOBase> QuickClosePositionCommand { [MethodImpl(MethodImplOptions.NoInlining)] get => _quickClosePositionCommand; [MethodImpl(MethodImplOptions.NoInlining)] set { } }
 
-        public IMvxCommand<IPositionPO> EditPositionCommand { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public IMvxCommand<IPositionPO> EditPositionCommand { [MethodImpl(MethodImplOptions.NoInlining)] get => _editPositionCommand; [MethodImpl(MethodImplOptions.NoInlining)] set { } }
 
-        public IMvxCommand<IMarketHolder> OpenMoreMenuCommand { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public IMvxCommand<IMarketHolder> OpenMoreMenuCommand { [MethodImpl(MethodImplOptions.NoInlining)] get => _openMoreMenuCommand; [MethodImpl(MethodImplOptions.NoInlining)] set { } }
 
-        public IMvxCommand SwipeStartedCommand { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public IMvxCommand SwipeStartedCommand { [MethodImpl(MethodImplOptions.NoInlining)] get => _swipeStartedCommand; [MethodImpl(MethodImplOptions.NoInlining)] set { } }
 
         public override string LimitShortText { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
@@ -164,7 +164,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Positions
         /// </summary>
         public int MarketId { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
-        public bool IsExpanded { [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public bool IsExpanded { [MethodImpl(MethodImplOptions.NoInlining)] get => _isExpanded; [MethodImpl(MethodImplOptions.NoInlining)] set { } }
 
         /// <summary>
         /// Starts change notifications for this row. Pair every call with Unsubscribe, so a row

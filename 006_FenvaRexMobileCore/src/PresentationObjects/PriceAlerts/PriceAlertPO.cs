@@ -32,16 +32,20 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts
         public IMvxCommand<IPriceAlertPO> DeletePriceAlertSwipeMenuCommand
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
+            get => _deletePriceAlertSwipeMenuCommand;
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set => _deletePriceAlertSwipeMenuCommand = value;
         }
 
         public IMvxCommand<IPriceAlertPO> DeletePriceAlertFullSwipeCommand
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
+            get => _deletePriceAlertFullSwipeCommand;
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set => _deletePriceAlertFullSwipeCommand = value;
         }
 
-        public IPriceAlert PriceAlert { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public IPriceAlert PriceAlert { [MethodImpl(MethodImplOptions.NoInlining)] get => _priceAlert; }
 
         public int AlertId { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
@@ -59,7 +63,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts
 
         public string Distance { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
-        public bool ShouldShowMarketName { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public bool ShouldShowMarketName { [MethodImpl(MethodImplOptions.NoInlining)] get => _shouldShowMarketName; }
 
         private string WaitingForDistance { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 

@@ -60,15 +60,15 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts
             [MethodImpl(MethodImplOptions.NoInlining)]
             get;
         }
-        public AlertForDeletionInfo AlertForDeletionInfo { [MethodImpl(MethodImplOptions.NoInlining)] set => _alertForDeletionInfo = value; }
+        public AlertForDeletionInfo AlertForDeletionInfo { [MethodImpl(MethodImplOptions.NoInlining)] get => _alertForDeletionInfo; [MethodImpl(MethodImplOptions.NoInlining)] set => _alertForDeletionInfo = value; }
 
         public bool IsNoAlertsInfoVisible { [MethodImpl(MethodImplOptions.NoInlining)] get; }
         public bool IsMultipleMarketsView { [MethodImpl(MethodImplOptions.NoInlining)] get; }
-        public bool IsBusy { [MethodImpl(MethodImplOptions.NoInlining)] set => _isBusy = value; }
-        public string BusyLabel { [MethodImpl(MethodImplOptions.NoInlining)] set => _busyLabel = value; }
+        public bool IsBusy { [MethodImpl(MethodImplOptions.NoInlining)] get => _isBusy; [MethodImpl(MethodImplOptions.NoInlining)] set => _isBusy = value; }
+        public string BusyLabel { [MethodImpl(MethodImplOptions.NoInlining)] get => _busyLabel; [MethodImpl(MethodImplOptions.NoInlining)] set => _busyLabel = value; }
 
         public string Title { [MethodImpl(MethodImplOptions.NoInlining)] get; }
-        public bool Selected { [MethodImpl(MethodImplOptions.NoInlining)] set => _selected = value; }
+        public bool Selected { [MethodImpl(MethodImplOptions.NoInlining)] get => _selected; [MethodImpl(MethodImplOptions.NoInlining)] set => _selected = value; }
         public IMarket Market { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

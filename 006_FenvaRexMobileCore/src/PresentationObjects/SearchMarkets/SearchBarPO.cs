@@ -29,17 +29,23 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.SearchMarkets
         public Func<string, bool> SearchValidationAction
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
+            get => _searchValidationAction;
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set => _searchValidationAction = value;
         }
 
         public IMvxCommand<string> Search
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
+            get => _search;
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set => _search = value;
         }
 
         public string SearchedText
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get => _searchedText;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _searchedText = value;
         }

@@ -25,17 +25,23 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.SearchMarkets
         public bool Use
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
+            get => _use;
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set => _use = value;
         }
 
         public string Title
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
+            get => _title;
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set => _title = value;
         }
 
         public SearchFilters Key
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get => _key;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _key = value;
         }

@@ -74,29 +74,29 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.SmartSignals
 
         public IFormattedDecimal CurrentPrice { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
-        public FormattedText FormattedSignalTitle { get => _formattedSignalTitle; [MethodImpl(MethodImplOptions.NoInlining)] private set => Set(ref _formattedSignalTitle, value); }
+        public FormattedText FormattedSignalTitle { get => _formattedSignalTitle; [MethodImpl(MethodImplOptions.NoInlining)] private set => SetProperty(ref _formattedSignalTitle, value); }
 
-        public FormattedText FormattedEntryPriceAndDistance { get => _formattedEntryPriceAndDistance; [MethodImpl(MethodImplOptions.NoInlining)] private set => Set(ref _formattedEntryPriceAndDistance, value); }
+        public FormattedText FormattedEntryPriceAndDistance { get => _formattedEntryPriceAndDistance; [MethodImpl(MethodImplOptions.NoInlining)] private set => SetProperty(ref _formattedEntryPriceAndDistance, value); }
 
-        public FormattedText FormattedWinRate { get => _formattedWinRate; [MethodImpl(MethodImplOptions.NoInlining)] private set => Set(ref _formattedWinRate, value); }
+        public FormattedText FormattedWinRate { get => _formattedWinRate; [MethodImpl(MethodImplOptions.NoInlining)] private set => SetProperty(ref _formattedWinRate, value); }
 
-        public FormattedText FormattedRemainingTime { get => _formattedRemainingTime; [MethodImpl(MethodImplOptions.NoInlining)] private set => Set(ref _formattedRemainingTime, value); }
+        public FormattedText FormattedRemainingTime { get => _formattedRemainingTime; [MethodImpl(MethodImplOptions.NoInlining)] private set => SetProperty(ref _formattedRemainingTime, value); }
 
-        public FormattedText FormattedPipReturn { get => _formattedPipReturn; [MethodImpl(MethodImplOptions.NoInlining)] private set => Set(ref _formattedPipReturn, value); }
+        public FormattedText FormattedPipReturn { get => _formattedPipReturn; [MethodImpl(MethodImplOptions.NoInlining)] private set => SetProperty(ref _formattedPipReturn, value); }
 
         public SmartSignalCellMode SmartSignalCellMode { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
         public SmartSignalState SmartSignalState { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
-        public int WinRatePercentage { get => _winRatePercentage; [MethodImpl(MethodImplOptions.NoInlining)] private set => Set(ref _winRatePercentage, value); }
+        public int WinRatePercentage { get => _winRatePercentage; [MethodImpl(MethodImplOptions.NoInlining)] private set => SetProperty(ref _winRatePercentage, value); }
 
-        public int TimeframeBarFillPercentage { get => _timeframeBarFillPercentage; [MethodImpl(MethodImplOptions.NoInlining)] private set => Set(ref _timeframeBarFillPercentage, value); }
+        public int TimeframeBarFillPercentage { get => _timeframeBarFillPercentage; [MethodImpl(MethodImplOptions.NoInlining)] private set => SetProperty(ref _timeframeBarFillPercentage, value); }
 
-        public SmartSignalDirectionState SmartSignalDirectionState { get => _smartSignalDirectionState; [MethodImpl(MethodImplOptions.NoInlining)] private set => Set(ref _smartSignalDirectionState, value); }
+        public SmartSignalDirectionState SmartSignalDirectionState { get => _smartSignalDirectionState; [MethodImpl(MethodImplOptions.NoInlining)] private set => SetProperty(ref _smartSignalDirectionState, value); }
 
-        public SmartSignalTimeframeBarState SmartSignalTimeframeBarState { get => _smartSignalTimeframeBarState; [MethodImpl(MethodImplOptions.NoInlining)] private set => Set(ref _smartSignalTimeframeBarState, value); }
+        public SmartSignalTimeframeBarState SmartSignalTimeframeBarState { get => _smartSignalTimeframeBarState; [MethodImpl(MethodImplOptions.NoInlining)] private set => SetProperty(ref _smartSignalTimeframeBarState, value); }
 
-        public bool IsExpanded { get => _isExpanded; [MethodImpl(MethodImplOptions.NoInlining)] private set => Set(ref _isExpanded, value); }
+        public bool IsExpanded { get => _isExpanded; [MethodImpl(MethodImplOptions.NoInlining)] private set => SetProperty(ref _isExpanded, value); }
 
         /// <summary>
         /// Write-only flag read by Unsubscribe. While it is true, the cell stays attached to the
@@ -104,22 +104,23 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.SmartSignals
         /// </summary>
         public bool ShouldPreventUnsubscribe
         {
+            [MethodImpl(MethodImplOptions.NoInlining)] get => _shouldPreventUnsubscribe;
             [MethodImpl(MethodImplOptions.NoInlining)] set
             {
                 _shouldPreventUnsubscribe = value;
             }
         }
 
-        public ISmartSignal SmartSignal { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public ISmartSignal SmartSignal { [MethodImpl(MethodImplOptions.NoInlining)] get => _smartSignal; }
 
-        public IMvxAsyncCommand NavigateToTradeFromSignalCommand { get => _navigateToTradeFromSignalCommand; [MethodImpl(MethodImplOptions.NoInlining)] private set => Set(ref _navigateToTradeFromSignalCommand, value); }
-        public TransactionGeneralType TransactionGeneralType { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public IMvxAsyncCommand NavigateToTradeFromSignalCommand { get => _navigateToTradeFromSignalCommand; [MethodImpl(MethodImplOptions.NoInlining)] private set => SetProperty(ref _navigateToTradeFromSignalCommand, value); }
+        public TransactionGeneralType TransactionGeneralType { [MethodImpl(MethodImplOptions.NoInlining)] get => _transactionGeneralType; }
 
-        public ICiInteraction ExpandCellInteraction { [MethodImpl(MethodImplOptions.NoInlining)] get; }
-        public ICiInteraction HideOptionsInteraction { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public ICiInteraction ExpandCellInteraction { [MethodImpl(MethodImplOptions.NoInlining)] get => _expandCellInteraction; }
+        public ICiInteraction HideOptionsInteraction { [MethodImpl(MethodImplOptions.NoInlining)] get => _hideOptionsInteraction; }
         public ICiInteraction ReSetupSwipeMenuInteraction { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
-        public IMvxCommand<ISmartSignalPO> OpenMoreMenuCommand { get => _openMoreMenuCommand; [MethodImpl(MethodImplOptions.NoInlining)] private set => Set(ref _openMoreMenuCommand, value); }
+        public IMvxCommand<ISmartSignalPO> OpenMoreMenuCommand { get => _openMoreMenuCommand; [MethodImpl(MethodImplOptions.NoInlining)] private set => SetProperty(ref _openMoreMenuCommand, value); }
 
         public bool IsLive { [MethodImpl(MethodImplOptions.NoInlining)] get; private set; }
         private SmartSignalDistanceState SmartSignalDistanceState { [MethodImpl(MethodImplOptions.NoInlining)] get; set; }

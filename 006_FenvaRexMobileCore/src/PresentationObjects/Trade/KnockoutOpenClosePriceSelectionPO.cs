@@ -33,7 +33,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Trade
         /// <summary>
         /// Sets the knockout level to display.
         /// </summary>
-        public decimal? SelectedKnockoutLevel { set => _selectedKnockoutLevel = value; }
+        public decimal? SelectedKnockoutLevel { get => _selectedKnockoutLevel; set => _selectedKnockoutLevel = value; }
 
         public override string BuyLabelText => Resources.Strings.Instrument_KnockoutType_Open;
 

@@ -27,6 +27,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Trade
 
         public KnockoutMarketType KnockoutMarketType
         {
+            get => _knockoutMarketType;
             set => _knockoutMarketType = value;
         }
 

@@ -66,6 +66,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Trade
 
         public MarketDirectionSegmentedControlType SegmentedControlType
         {
+            get => _segmentedControlType;
             set
             {
                 _segmentedControlType = value;
@@ -75,6 +76,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Trade
 
         public MarketStatusSummary MarketStatus
         {
+            get => _marketStatus;
             set
             {
                 _marketStatus = value;
@@ -87,6 +89,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Trade
 
         public DirectionSelectorState DirectionSelectorState
         {
+            get => _directionSelectorState;
             set
             {
                 _directionSelectorState = value;
@@ -159,6 +162,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Trade
 
         public bool ForceEnableButtons
         {
+            get => _forceEnableButtons;
             set
             {
                 _forceEnableButtons = value;
@@ -237,6 +241,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Trade
 
         public SelectionMode SelectionMode
         {
+            get => _selectionMode;
             set
             {
                 _selectionMode = value;
@@ -248,6 +253,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Trade
 
         public TransactionOutput TransactionOutput
         {
+            get => _transactionOutput;
             set => _transactionOutput = value;
         }
 
@@ -271,6 +277,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Trade
 
         public FormattedText SellLabelFormattedText
         {
+            get => _sellLabelFormattedText;
             set
             {
                 _sellLabelFormattedText = value;
@@ -279,6 +286,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Trade
 
         public FormattedText BuyLabelFormattedText
         {
+            get => _buyLabelFormattedText;
             set
             {
                 _buyLabelFormattedText = value;
@@ -291,6 +299,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Trade
 
         public bool ForceHideSpreadValue
         {
+            get => _forceHideSpreadValue;
             set
             {
                 _forceHideSpreadValue = value;

@@ -94,6 +94,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
 
         public string TotalTitleText
         {
+            get => _totalTitleText;
             set => _totalTitleText = value;
         }
 

@@ -75,6 +75,8 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
         public MarketOrderQuantityType CurrentSegment
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
+            get => _currentSegment;
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set => SetProperty(ref _currentSegment, value);
         }
 
@@ -101,6 +103,8 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
 
         public IMarketStatusPO MarketStatusPO
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get => _marketStatusPO;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => SetProperty(ref _marketStatusPO, value);
         }

@@ -43,6 +43,8 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
         public IMarketStatusPO MarketStatusPO
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
+            get => _marketStatusPO;
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set => SetBindableBackingFieldProperty(ref this._marketStatusPO, value);
         }
     }

@@ -138,6 +138,8 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
         public MarketOrderQuantityType CurrentSegment
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
+            get => _currentSegment;
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 if (_currentSegment == value)

@@ -54,6 +54,8 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
         public ITradeTicketOrderTypePOBase SelectedCollectionItem
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
+            get => _selectedCollectionItem;
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
                 var isNull = value == null;

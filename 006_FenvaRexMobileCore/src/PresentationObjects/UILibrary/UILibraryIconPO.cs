@@ -21,11 +21,13 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.UILibrary
         /// </summary>
         public string ImagePath
         {
+            get => _imagePath;
             set { _imagePath = value; }
         }
 
         public string ImageName
         {
+            get => _imageName;
             set { _imageName = value; }
         }
 

@@ -51,6 +51,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market.CommandHolders
             Func<INavigateToAddToWatchlistViewModelCommandBuilder> navigateToAddToWatchlistViewModelCommandBuilderFactory
         )
         {
+            _marketTradeActionFactory = marketTradeActionFactory;
         }
         #endregion
 

@@ -43,6 +43,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market.Overview
         /// </summary>
         public bool Selected
         {
+            get => _selected;
             set => SetProperty(ref _selected, value);
         }
 

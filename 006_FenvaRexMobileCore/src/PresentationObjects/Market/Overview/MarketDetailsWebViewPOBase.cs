@@ -49,6 +49,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market.Overview
 
         public bool Selected
         {
+            get => _selected;
             set => SetProperty(ref _selected, value);
         }
 

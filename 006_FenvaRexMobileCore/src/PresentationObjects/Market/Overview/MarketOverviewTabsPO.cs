@@ -33,6 +33,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market.Overview
         /// </summary>
         public IPOBase SelectedCollectionItem
         {
+            get => _selectedCollectionItem;
             set => SetProperty(ref _selectedCollectionItem, value);
         }
 

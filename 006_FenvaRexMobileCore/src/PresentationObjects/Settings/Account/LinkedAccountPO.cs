@@ -63,27 +63,27 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Settings.Account
 
         #region Public Properties
 
-        public int TradingAccountId { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public int TradingAccountId { [MethodImpl(MethodImplOptions.NoInlining)] get => _tradingAccountId; }
 
-        public List<string> TradingAccountCodes { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public List<string> TradingAccountCodes { [MethodImpl(MethodImplOptions.NoInlining)] get => _tradingAccountCodes; }
 
-        public string LogonUserName { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public string LogonUserName { [MethodImpl(MethodImplOptions.NoInlining)] get => _logonUserName; }
 
-        public AccountType TradingAccountType { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public AccountType TradingAccountType { [MethodImpl(MethodImplOptions.NoInlining)] get => _tradingAccountType; }
 
-        public TradingAccountStatus TradingAccountStatus { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public TradingAccountStatus TradingAccountStatus { [MethodImpl(MethodImplOptions.NoInlining)] get => _tradingAccountStatus; }
 
-        public string TradingAccountName { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public string TradingAccountName { [MethodImpl(MethodImplOptions.NoInlining)] get => _tradingAccountName; }
 
         public string AccountGroupName { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
-        public bool IsSelected { [MethodImpl(MethodImplOptions.NoInlining)] set => Set(ref _isSelected, value); }
+        public bool IsSelected { [MethodImpl(MethodImplOptions.NoInlining)] get => _isSelected; [MethodImpl(MethodImplOptions.NoInlining)] set => SetProperty(ref _isSelected, value); }
 
-        public string FormattedTradingAccountCodes { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public string FormattedTradingAccountCodes { [MethodImpl(MethodImplOptions.NoInlining)] get => _formattedTradingAccountCodes; }
 
-        public string ConcatenatedTradingAccountCodes { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public string ConcatenatedTradingAccountCodes { [MethodImpl(MethodImplOptions.NoInlining)] get => _concatenatedTradingAccountCodes; }
 
-        public int ClientAccountId { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public int ClientAccountId { [MethodImpl(MethodImplOptions.NoInlining)] get => _clientAccountId; }
 
         #endregion Public Properties
     }

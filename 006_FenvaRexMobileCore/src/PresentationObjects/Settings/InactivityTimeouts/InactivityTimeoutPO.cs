@@ -29,16 +29,17 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Settings.InactivityTimeouts
 
         #region Public Properties
 
-        public InactivityTimeout InactivityTimeout { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public InactivityTimeout InactivityTimeout { [MethodImpl(MethodImplOptions.NoInlining)] get => _inactivityTimeout; }
 
         /// <summary>
         /// Write-only selection flag. Set notifies bound views only when the value changes.
         /// </summary>
         public bool IsSelected
         {
+            [MethodImpl(MethodImplOptions.NoInlining)] get => _isSelected;
             [MethodImpl(MethodImplOptions.NoInlining)] set
             {
-                Set(ref _isSelected, value);
+                SetProperty(ref _isSelected, value);
             }
         }
 

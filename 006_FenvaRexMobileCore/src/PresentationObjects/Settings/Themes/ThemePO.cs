@@ -31,7 +31,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Settings.Themes
 
         #region Public Properties
 
-        public Theme Theme { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public Theme Theme { [MethodImpl(MethodImplOptions.NoInlining)] get => _theme; }
 
         public string ImagePath { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
@@ -41,9 +41,10 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Settings.Themes
         /// </summary>
         public bool IsSelected
         {
+            [MethodImpl(MethodImplOptions.NoInlining)] get => _isSelected;
             [MethodImpl(MethodImplOptions.NoInlining)] set
             {
-                Set(ref _isSelected, value);
+                SetProperty(ref _isSelected, value);
             }
         }
 

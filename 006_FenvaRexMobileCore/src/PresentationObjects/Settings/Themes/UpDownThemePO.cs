@@ -35,7 +35,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Settings.Themes
 
         public Theme ParentTheme { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
-        public UpDownTheme UpDownTheme { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public UpDownTheme UpDownTheme { [MethodImpl(MethodImplOptions.NoInlining)] get => _upDownTheme; }
 
         public Color UpColor { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
@@ -46,9 +46,10 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Settings.Themes
         /// </summary>
         public bool IsSelected
         {
+            [MethodImpl(MethodImplOptions.NoInlining)] get => _isSelected;
             [MethodImpl(MethodImplOptions.NoInlining)] set
             {
-                Set(ref _isSelected, value);
+                SetProperty(ref _isSelected, value);
             }
         }
 

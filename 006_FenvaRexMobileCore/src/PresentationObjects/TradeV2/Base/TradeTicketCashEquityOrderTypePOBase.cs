@@ -43,6 +43,8 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Base
         public override decimal? Quantity
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
+            get => quantity;
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set => SetBindableBackingFieldProperty(ref this.quantity, value, null, value.ToString());
         }
 
@@ -61,6 +63,8 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Base
 
         public Guid? SimulationTransactionId
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get => simulationTransactionId;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => SetAutoNotifyingBackingFieldProperty(ref this.simulationTransactionId, value);
         }

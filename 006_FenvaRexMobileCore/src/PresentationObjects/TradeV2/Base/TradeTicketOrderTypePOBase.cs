@@ -41,6 +41,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Base
 
         public bool EditEnabled
         {
+            get => _editEnabled;
             set => _editEnabled = value;
         }
 
@@ -54,6 +55,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Base
 
         public IList<ValidationFailure> ValidationErrors
         {
+            get => _validationErrors;
             set => _validationErrors = value;
         }
 
@@ -64,6 +66,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Base
 
         public virtual decimal? Quantity
         {
+            get => _quantity;
             set => _quantity = value;
         }
 

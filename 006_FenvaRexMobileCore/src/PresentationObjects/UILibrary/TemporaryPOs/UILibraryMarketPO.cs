@@ -100,6 +100,10 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.UILibrary.TemporaryPOs
             INavigateToViewModelCommandBuilder<TradeTicketViewModel, ITransactionPrepareParams> navigateToTradeCommandBuilder,
             IFormattedDecimalFactory formattedDecimalFactory)
         {
+            _market = market;
+            _messenger = messenger;
+            _marketPOCommandsHolder = marketPOCommandsHolder;
+            _formattedDecimalFactory = formattedDecimalFactory;
         }
 
         public event EventHandler MarketValuesChanged
@@ -123,17 +127,21 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.UILibrary.TemporaryPOs
         public IFormattedDecimal AdjustedBuyPrice
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => _adjustedBuyPrice;
         }
 
         public decimal ChangeFromLastUpdateBuy
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get => _changeFromLastUpdateBuy;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { }
         }
 
         public decimal ChangeFromLastUpdateSell
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get => _changeFromLastUpdateSell;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { }
         }
@@ -147,23 +155,27 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.UILibrary.TemporaryPOs
         public ISpread MarketSpread
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
+            get => _marketSpread;
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { }
         }
 
         public int Id
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => _id;
         }
 
         public string Name
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => _name;
         }
 
         public decimal BuyPrice
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get => _buyPrice;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { }
         }
@@ -171,13 +183,15 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.UILibrary.TemporaryPOs
         public decimal SellPrice
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
+            get => _sellPrice;
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { }
         }
 
         public MarketPrice MarketPrice
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => _marketPrice;
         }
 
         public decimal BuyPriceAdjustmentValue
@@ -201,13 +215,15 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.UILibrary.TemporaryPOs
         public bool ShowSpread
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
+            get => _showSpread;
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { }
         }
 
         public Models.FormattedText.FormattedText FormattedDailyChange
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => _formattedDailyChange;
         }
 
         public MarketPriceFormattedText SellLabelFormattedText
@@ -236,6 +252,8 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.UILibrary.TemporaryPOs
         public MarketStatusSummary MarketStatusSummary
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
+            get => _marketStatusSummary;
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
             }
@@ -244,23 +262,27 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.UILibrary.TemporaryPOs
         public Origin Origin
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
+            get => _origin;
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { }
         }
 
         public Models.FormattedText.FormattedText HighLabelFormattedText
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => _highLabelFormattedText;
         }
 
         public Models.FormattedText.FormattedText LowLabelFormattedText
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => _lowLabelFormattedText;
         }
 
         public decimal DailyPriceChange
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get => _dailyPriceChange;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -288,11 +310,15 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.UILibrary.TemporaryPOs
         public IMvxCommand SwipeStartedCommand
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
+            get => _swipeStartedCommand;
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { }
         }
 
         public bool OnWatchlist
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get => _onWatchlist;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { }
         }
@@ -300,7 +326,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.UILibrary.TemporaryPOs
         public IMvxCommand AddToWatchlistCommand
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => _addToWatchlistCommand;
         }
 
         public IMvxCommand AddToWatchlistSwipeMenuCommand
@@ -312,17 +338,21 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.UILibrary.TemporaryPOs
         public IMvxCommand<IMarketHolder> OpenMoreMenuCommand
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => _openMoreMenuCommand;
         }
 
         public PriceState BuyPriceState
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get => _buyPriceState;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { }
         }
 
         public PriceState SellPriceState
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get => _sellPriceState;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { }
         }
@@ -336,6 +366,8 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.UILibrary.TemporaryPOs
         public bool AnyWatchlistAvailable
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
+            get => _anyWatchlistAvailable;
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
             }
@@ -344,11 +376,15 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.UILibrary.TemporaryPOs
         public IMvxAsyncCommand BuyButtonCommand
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
+            get => _buyButtonCommand;
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { }
         }
 
         public IMvxAsyncCommand BuySwipeMenuCommand
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get => _buySwipeMenuCommand;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { }
         }
@@ -356,11 +392,15 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.UILibrary.TemporaryPOs
         public IMvxAsyncCommand BuyFullSwipeCommand
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
+            get => _buyFullSwipeCommand;
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { }
         }
 
         public IMvxAsyncCommand SellButtonCommand
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get => _sellButtonCommand;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { }
         }
@@ -368,11 +408,15 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.UILibrary.TemporaryPOs
         public IMvxAsyncCommand SellSwipeMenuCommand
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
+            get => _sellSwipeMenuCommand;
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set { }
         }
 
         public IMvxAsyncCommand SellFullSwipeCommand
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get => _sellFullSwipeCommand;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set { }
         }
@@ -380,7 +424,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.UILibrary.TemporaryPOs
         public IMarket Market
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => _market;
         }
 
         public string AdditionalInfoText
