@@ -18,8 +18,8 @@ namespace FenvaRex.Mobile.Core.NavigationParams
         {
             _order  = order.ThrowIfNull(nameof(order));
             // The market is captured once at construction, so later changes on the order's
-            // aggregate are not seen here.
-            _market = order.MarketAggregate.Market;
+            // market are not seen here.
+            _market = order.Market;
         }
 
         public IOrder Order { [MethodImpl(MethodImplOptions.NoInlining)] get => _order; }

@@ -44,6 +44,6 @@ namespace FenvaRex.Mobile.Core.NavigationParams
         /// <summary>
         /// A missing id means a new alert; any id, including 0, means editing that alert.
         /// </summary>
-        public State PriceAlertState { [MethodImpl(MethodImplOptions.NoInlining)] get => _alertId == null ? State.Create : State.Edit; }
+        public State PriceAlertState { [MethodImpl(MethodImplOptions.NoInlining)] get => _alertId == null ? State.Create : State.Update; }
     }
 }

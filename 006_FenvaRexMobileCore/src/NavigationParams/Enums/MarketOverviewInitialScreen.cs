@@ -1,0 +1,7 @@
+namespace FenvaRex.Mobile.Core.NavigationParams.Enums
+{
+    public enum MarketOverviewInitialScreen
+    {
+        Prices
+    }
+}
