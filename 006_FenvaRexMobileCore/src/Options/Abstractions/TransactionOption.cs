@@ -34,9 +34,9 @@ namespace FenvaRex.Mobile.Core.Options.Abstractions
             [MethodImpl(MethodImplOptions.NoInlining)] remove => _optionChanged -= value;
         }
 
-        public string Title { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public string Title { [MethodImpl(MethodImplOptions.NoInlining)] get => LocalizationProvider[_titleKey]; }
 
-        public string SubTitle { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public string SubTitle { [MethodImpl(MethodImplOptions.NoInlining)] get => _subtitleKey == null ? null : LocalizationProvider[_subtitleKey]; }
         /// <summary>
         /// Only the value at the moment TriggerOptionChanged runs is sent with the notice; changing
         /// it later does not affect notices already raised.
