@@ -27,21 +27,45 @@ namespace FenvaRex.Mobile.Core.Orchestrators
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public QuoteOrchestrator(IQuoteRepository quoteRepository)
-        {}
+        {
+            _quoteRepository = quoteRepository;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public async Task<QuoteChange> HandleQuote(IQuote quote)
+        {
+            _quoteId = quote.QuoteId;
+            _quoteReceivedTaskSource = new TaskCompletionSource<QuoteChange>();
+            await _quoteRepository.AddListener(_quoteId, this);
+            return await _quoteReceivedTaskSource.Task;
+        }
 
         /// <summary>
-        /// Called to stop waiting for a quote; its body is empty as shown.
+        /// Called to stop waiting for a quote: the awaited quote is cancelled.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void RejectAwaitingQuote()
-        {}
+        {
+            RemoveListener();
+            _quoteReceivedTaskSource?.TrySetCanceled();
+        }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         void IQuoteChangeListener.OnQuoteChanged(QuoteChange quoteChange)
-        {}
+        {
+            if (quoteChange.QuoteId != _quoteId)
+            {
+                return;
+            }
+
+            RemoveListener();
+            _quoteReceivedTaskSource?.TrySetResult(quoteChange);
+        }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void RemoveListener()
-        {}
+        {
+            _quoteRepository.RemoveListener(_quoteId, this);
+        }
     }
 }

@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.Core.Providers;
-using FenvaRex.Mobile.Core.Providers.ThemeBased;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.StateManagers.Base;
 
@@ -21,6 +20,16 @@ namespace FenvaRex.Mobile.Core.StateManagers
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ProfitAndLossImageRotationStateManager()
         {
+        }
+
+        public override int GetValue(decimal state, object parameter)
+        {
+            if (state > decimal.Zero)
+            {
+                return RotationProfit;
+            }
+
+            return state == decimal.Zero ? RotationNoChange : RotationLoss;
         }
     }
 }

@@ -1,13 +1,9 @@
-using FenvaRex.Mobile.Core.Analytics.Interfaces;
+using FenvaRex.Mobile.Core.Messenger.Messages.Commands;
 using FenvaRex.Mobile.Core.Common;
-using FenvaRex.Mobile.Core.Constants.Resources;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Attributes;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Base;
-using FenvaRex.Mobile.Core.ExceptionHandlers.Base.Interfaces;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams;
-using FenvaRex.Mobile.Core.ViewModels.Common;
-using FenvaRex.Domain.Contracts.Responses.FetchLatestPrices.API.Enums.ServerResponses;
 using SOLRIRO.FenvaRex.Common.Extensions;
 using MvvmCross.Navigation;
 using MvvmCross.Plugin.Messenger;
@@ -39,6 +35,16 @@ namespace FenvaRex.Mobile.Core.ExceptionHandlers.Default
         {
             _messenger = messenger;
             _localizationProvider = localizationProvider;
+        }
+
+        public override Task Handle(IExceptionHandlingAction<Refit.ApiException> exceptionHandlingAction)
+        {
+            var exception = exceptionHandlingAction.Exception;
+            AnotarLogger.Debug(exception, exception.Message);
+            _messenger.Publish(new ExceptionMessage(this, exception, _localizationProvider["ApiErrorMessage"],
+                exceptionHandlingAction.FailedActionSource, exceptionHandlingAction.WasPageChangedSinceActionStart));
+            exceptionHandlingAction.HandlingShouldFinish = true;
+            return Task.CompletedTask;
         }
     }
 }

@@ -1,11 +1,11 @@
-using FenvaRex.Mobile.Core.Analytics.Interfaces;
+using FenvaRex.Mobile.Core.Messenger.Messages.Commands;
+using FenvaRex.Mobile.Core.Messenger.Messages.Connectivity;
+using SOLRIRO.FenvaRex.Common.Enums;
 using FenvaRex.Mobile.Core.Common;
-using FenvaRex.Mobile.Core.Constants.Resources;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Attributes;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Base;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams;
-using FenvaRex.Mobile.Core.ViewModels.Common;
 using MvvmCross.Plugin.Messenger;
 using NLog;
 
@@ -39,6 +39,28 @@ namespace FenvaRex.Mobile.Core.ExceptionHandlers.Default
             _localizationProvider = localizationProvider;
             _messenger = messenger;
             _connectivityWatcher = connectivityWatcher;
+        }
+
+        /// <summary>
+        /// Without internet the no-connection message is published; otherwise the unknown-error
+        /// message.
+        /// </summary>
+        public override Task Handle(IExceptionHandlingAction<System.Exception> exceptionHandlingAction)
+        {
+            var exception = exceptionHandlingAction.Exception;
+            AnotarLogger.Debug(exception, exception.Message);
+            if (_connectivityWatcher.CurrentNetworkAccess != NetworkAccess.Internet)
+            {
+                _messenger.Publish(new NoInternetConnectionMessage(this, exception));
+            }
+            else
+            {
+                _messenger.Publish(new ExceptionMessage(this, exception, _localizationProvider["UnknownErrorMessage"],
+                    exceptionHandlingAction.FailedActionSource, exceptionHandlingAction.WasPageChangedSinceActionStart));
+            }
+
+            exceptionHandlingAction.HandlingShouldFinish = true;
+            return Task.CompletedTask;
         }
     }
 }

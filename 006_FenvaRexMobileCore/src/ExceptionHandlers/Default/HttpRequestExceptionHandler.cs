@@ -1,17 +1,14 @@
+using FenvaRex.Mobile.Core.Messenger.Messages.Commands;
+using FenvaRex.Mobile.Core.Messenger.Messages.Connectivity;
+using SOLRIRO.FenvaRex.Common.Enums;
 using System.Net.Http;
-using FenvaRex.Mobile.Core.Analytics.Interfaces;
 using FenvaRex.Mobile.Core.Common;
-using FenvaRex.Mobile.Core.Constants.Resources;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Attributes;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Base;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams;
-using FenvaRex.Mobile.Core.Operation.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;
-using FenvaRex.Mobile.Core.ViewModels.Common;
 using DryIoc.Messages;
-using SOLRIRO.ClientFinancialOverview.Infrastructure.Factories.Interfaces;
-using MvvmCross.Exceptions;
 using MvvmCross.Navigation;
 using MvvmCross.Plugin.Messenger;
 using NLog;
@@ -49,6 +46,24 @@ namespace FenvaRex.Mobile.Core.ExceptionHandlers.Default
             _messenger = messenger;
             _localizationProvider = localizationProvider;
             _connectivityWatcher = connectivityWatcher;
+        }
+
+        public override Task Handle(IExceptionHandlingAction<HttpRequestException> exceptionHandlingAction)
+        {
+            var exception = exceptionHandlingAction.Exception;
+            AnotarLogger.Debug(exception, exception.Message);
+            if (_connectivityWatcher.CurrentNetworkAccess != NetworkAccess.Internet)
+            {
+                _messenger.Publish(new NoInternetConnectionMessage(this, exception));
+            }
+            else
+            {
+                _messenger.Publish(new ExceptionMessage(this, exception, _localizationProvider["HttpErrorMessage"],
+                    exceptionHandlingAction.FailedActionSource, exceptionHandlingAction.WasPageChangedSinceActionStart));
+            }
+
+            exceptionHandlingAction.HandlingShouldFinish = true;
+            return Task.CompletedTask;
         }
     }
 }

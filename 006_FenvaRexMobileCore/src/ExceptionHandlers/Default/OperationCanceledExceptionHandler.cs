@@ -1,12 +1,8 @@
 using System;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Attributes;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Base;
-using FenvaRex.Mobile.Core.ExceptionHandlers.Base.Builders.Interfaces;
-using FenvaRex.Mobile.Core.ExceptionHandlers.Base.Interfaces;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams;
-using FenvaRex.Mobile.Core.ViewModels.Common;
-using FenvaRex.Mobile.Core.Watchlist.Validators.Interfaces;
 using MvvmCross.Navigation;
 using NLog;
 
@@ -21,6 +17,15 @@ namespace FenvaRex.Mobile.Core.ExceptionHandlers.Default
     {        
         public OperationCanceledExceptionHandler()
         {
+        }
+
+        /// <summary>
+        /// A cancelled job is not an error for the user: handling finishes here.
+        /// </summary>
+        public override Task Handle(IExceptionHandlingAction<OperationCanceledException> exceptionHandlingAction)
+        {
+            exceptionHandlingAction.HandlingShouldFinish = true;
+            return Task.CompletedTask;
         }
     }
 }

@@ -1,15 +1,11 @@
 using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Attributes;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Base;
-using FenvaRex.Mobile.Core.ExceptionHandlers.Base.Builders.Interfaces;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams;
-using FenvaRex.Mobile.Core.ViewModels.Common;
-using FenvaRex.Mobile.Core.Watchlist.Validators.Interfaces;
 using MvvmCross.Navigation;
 using NLog;
 using SOLRIRO.FenvaRex.Common.Extensions;
-using SOLRIRO.Watchlists.Application.Analytics.Interfaces;
 
 namespace FenvaRex.Mobile.Core.ExceptionHandlers.Default
 {
@@ -22,6 +18,15 @@ namespace FenvaRex.Mobile.Core.ExceptionHandlers.Default
     {        
         public TaskCanceledExceptionHandler()
         {
+        }
+
+        /// <summary>
+        /// A cancelled job is not an error for the user: handling finishes here.
+        /// </summary>
+        public override Task Handle(IExceptionHandlingAction<TaskCanceledException> exceptionHandlingAction)
+        {
+            exceptionHandlingAction.HandlingShouldFinish = true;
+            return Task.CompletedTask;
         }
     }
 }

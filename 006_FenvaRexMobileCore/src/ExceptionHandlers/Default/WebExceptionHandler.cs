@@ -1,10 +1,11 @@
+using FenvaRex.Mobile.Core.Messenger.Messages.Commands;
+using FenvaRex.Mobile.Core.Messenger.Messages.Connectivity;
+using SOLRIRO.FenvaRex.Common.Enums;
 using System.Net;
 using System.Net.Http;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Attributes;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Base;
-using FenvaRex.Mobile.Core.ExceptionHandlers.Base.Interfaces;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
-using FenvaRex.Mobile.Core.ViewModels.Common;
 using MvvmCross.Plugin.Messenger;
 using NLog;
 using SOLRIRO.FenvaRex.Common;
@@ -27,6 +28,23 @@ namespace FenvaRex.Mobile.Core.ExceptionHandlers.Default
         {
             _messenger = messenger;
             _connectivityWatcher = connectivityWatcher;
+        }
+
+        public override Task Handle(IExceptionHandlingAction<WebException> exceptionHandlingAction)
+        {
+            var exception = exceptionHandlingAction.Exception;
+            if (_connectivityWatcher.CurrentNetworkAccess != NetworkAccess.Internet)
+            {
+                _messenger.Publish(new NoInternetConnectionMessage(this, exception));
+            }
+            else
+            {
+                _messenger.Publish(new ExceptionMessage(this, exception, exception.Message,
+                    exceptionHandlingAction.FailedActionSource, exceptionHandlingAction.WasPageChangedSinceActionStart));
+            }
+
+            exceptionHandlingAction.HandlingShouldFinish = true;
+            return Task.CompletedTask;
         }
     }
 }

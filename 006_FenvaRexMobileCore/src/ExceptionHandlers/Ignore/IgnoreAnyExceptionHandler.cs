@@ -1,8 +1,6 @@
 using System;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Attributes;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Base;
-using FenvaRex.Mobile.Core.ExceptionHandlers.Base.Builders.Interfaces;
-using FenvaRex.Mobile.Core.ExceptionHandlers.Base.Interfaces;
 using MvvmCross.ViewModels;
 using NLog;
 
@@ -24,5 +22,12 @@ namespace FenvaRex.Mobile.Core.ExceptionHandlers.Ignore
         private static Logger AnotarLogger = LogManager.GetLogger(
             typeof(IgnoreAnyExceptionHandler).Namespace + nameof(IgnoreAnyExceptionHandler)
         );
+
+        public override Task Handle(IExceptionHandlingAction<Exception> exceptionHandlingAction)
+        {
+            AnotarLogger.Debug(exceptionHandlingAction.Exception, exceptionHandlingAction.Exception.Message);
+            exceptionHandlingAction.HandlingShouldFinish = true;
+            return Task.CompletedTask;
+        }
     }
 }

@@ -1,3 +1,7 @@
+using FenvaRex.Mobile.Core.Builders.Interfaces;
+using FenvaRex.Mobile.Core.Factories.BuilderFactories.Abstractions;
+using FenvaRex.Mobile.Core.Factories.BuilderFactories.Interfaces;
+
 namespace FenvaRex.Mobile.Core.Factories.BuilderFactories;
 
 /// <summary>

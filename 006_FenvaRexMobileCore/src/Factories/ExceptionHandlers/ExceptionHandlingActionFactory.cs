@@ -1,8 +1,7 @@
 namespace FenvaRex.Mobile.Core.Factories.ExceptionHandlers
 {
     using Core.ExceptionHandlers.Base;
-    using Core.ExceptionHandlers.Decorators;
-    using MvvmCross.AppIntegration.Diagnostics.WellKnownProperties;
+    using Core.ExecutionContextInfrastructure.Enums;
     using System.Runtime.CompilerServices;
 
     /// <summary>
@@ -13,5 +12,15 @@ namespace FenvaRex.Mobile.Core.Factories.ExceptionHandlers
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ExceptionHandlingActionFactory()
             { }
+
+        /// <summary>
+        /// The action is typed on the exception's runtime type, so handlers of that type or of its
+        /// bases accept it.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public IExceptionHandlingAction Create(Exception exception, ActionSource actionSource, bool wasPageChangedSinceActionStart) =>
+            (IExceptionHandlingAction)Activator.CreateInstance(
+                typeof(ExceptionHandlingAction<>).MakeGenericType(exception.GetType()),
+                exception, actionSource, wasPageChangedSinceActionStart);
     }
 }

@@ -15,5 +15,8 @@ namespace FenvaRex.Mobile.Core.Factories.BuilderFactories.Abstractions
         {
             _factory = factory;
         }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public T Create() => _factory();
     }
 }

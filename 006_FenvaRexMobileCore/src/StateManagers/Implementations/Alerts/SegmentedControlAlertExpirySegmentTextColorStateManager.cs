@@ -1,4 +1,4 @@
-using SOLRIRO.PriceAlerts.Application.Enums;
+using FenvaRex.Domain.Enums;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.StateManagers.Implementations.Transactions;
 
