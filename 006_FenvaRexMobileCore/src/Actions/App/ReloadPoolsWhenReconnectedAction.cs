@@ -7,6 +7,7 @@ using FenvaRex.Mobile.Core.Actions.App.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Services;
+using SOLRIRO.Shared.Abstractions.Pools.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Actions.App
 {
@@ -29,6 +30,8 @@ namespace FenvaRex.Mobile.Core.Actions.App
         /// </summary>
         protected override bool ShouldNotifyAboutLongOperation => false;
 
+        protected override Task Execute(System.Threading.CancellationToken cancellationToken = default) => ReloadPoolsAsync();
+
         protected override void OnActionSourceAttached(ActionSource actionSource)
         {
             // The task is discarded, so a failing reload is not reported back through this method.
@@ -38,7 +41,7 @@ namespace FenvaRex.Mobile.Core.Actions.App
         private async Task ReloadPoolsAsync()
         {
             // All reloads start together; the combined task faults if any single reload fails.
-            await Task.WhenAll(_cachedPools.Select(p => p.ReloadAsync()));
+            await Task.WhenAll(_cachedPools.OfType<IRestartablePool>().Select(p => p.Restart()));
         }
     }
 }

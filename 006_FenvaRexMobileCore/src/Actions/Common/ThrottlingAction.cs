@@ -5,7 +5,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Timers;
 using FenvaRex.Domain.Adapter.Factories.Interfaces;
-using FenvaRex.Domain.Adapter.Timers;
+using SOLRIRO.Shared.Abstractions.Timers;
 using FenvaRex.Mobile.Core.Actions.Common.Interfaces;
 using NLog;
 using LogLevel = NLog.LogLevel;
@@ -46,6 +46,10 @@ namespace FenvaRex.Mobile.Core.Actions.Common
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
+        public string GenerateStandardKey(object sender, object parameter) =>
+            $"{sender?.GetType().FullName}:{sender?.GetHashCode()}:{parameter}";
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Dispose()
         {
             Dispose(true);
@@ -64,8 +68,9 @@ namespace FenvaRex.Mobile.Core.Actions.Common
         private void CreateNewTimer()
         {
             AnotarLogger.Log(NLog.LogLevel.Fatal, "ThrottlingAction.CreateNewTimer");
-            // The false flag is passed through to the factory, whose meaning is not shown here.
-            _timer = _timerWrapperFactory.Create(DefaultAwaitDelayMs, false);
+            // The timer fires once; the next Throttle after it starts a new one.
+            _timer = _timerWrapperFactory.Create(DefaultAwaitDelayMs);
+            _timer.AutoReset = false;
             _timer.Elapsed += TimerOnElapsed;
         }
 
@@ -111,7 +116,7 @@ namespace FenvaRex.Mobile.Core.Actions.Common
             if (_timer != null)
             {
                 AnotarLogger.Log(NLog.LogLevel.Fatal, "ThrottlingAction: _timer != null");
-                _timer.Reset();
+                _timer.Restart();
             }
             else
             {

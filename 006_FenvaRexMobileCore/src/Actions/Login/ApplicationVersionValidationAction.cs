@@ -1,12 +1,13 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
+using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Actions.Interfaces.Login;
 using FenvaRex.Mobile.Core.Common.Interfaces;
-using FenvaRex.Mobile.Core.Common.Logger;
-using FenvaRex.Mobile.Core.Common.Models;
+using FenvaRex.Mobile.Core.Common;
+using FenvaRex.Mobile.Core.Models.Application;
 using FenvaRex.Mobile.Core.Constants;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Helpers;
@@ -45,6 +46,29 @@ namespace FenvaRex.Mobile.Core.Actions.Login
             _dialogService = dialogService ?? throw new ArgumentNullException(nameof(dialogService));
             _localizationProvider = localizationProvider ?? throw new ArgumentNullException(nameof(localizationProvider));
             _deviceUtilitiesService = deviceUtilitiesService ?? throw new ArgumentNullException(nameof(deviceUtilitiesService));
+        }
+
+        /// <summary>
+        /// A soft upgrade may be put off; a hard one offers only the way to the upgrade page.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override async Task Execute(IVersionValidationResult parameter, CancellationToken cancellationToken = default)
+        {
+            if (parameter?.State is not (VersionState.SoftUpgradeAvailable or VersionState.HardUpgradeRequired)) return;
+
+            var isSoftUpgrade = parameter.State == VersionState.SoftUpgradeAvailable;
+            var dialog = DialogBuilder.Builder
+                .AddMessage(_localizationProvider["NewApplicationVersionAvailable"])
+                .AddFirstButton(_localizationProvider["Ok"])
+                .SetCancellable(isSoftUpgrade);
+            if (isSoftUpgrade) dialog.AddSecondButton(_localizationProvider["NotNow"]);
+
+            _dialogTask ??= _dialogService.ShowDialog(dialog.Create());
+            var result = await _dialogTask;
+            _dialogTask = null;
+
+            if (result?.Option == DialogOption.First && await _deviceUtilitiesService.CanOpenUrl(parameter.AppUpgradeUrl))
+                await _deviceUtilitiesService.OpenUrl(parameter.AppUpgradeUrl);
         }
     }
 }

@@ -2,26 +2,20 @@ using System;
 using System.Buffers;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
+using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Base;
-using FenvaRex.Mobile.Core.Actions.Interfaces.Login;
 using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Login.Parameters;
-using FenvaRex.Mobile.Core.Analytics.FirebaseEvents;
-using FenvaRex.Mobile.Core.Business.Credentials;
 using FenvaRex.Mobile.Core.Common.Interfaces;
-using FenvaRex.Mobile.Core.Common.Logger;
-using FenvaRex.Mobile.Core.Common.Models;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
-using FenvaRex.Mobile.Core.JsonConverters;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
 using FenvaRex.Mobile.Core.Services.Application.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
-using Constants = FenvaRex.Mobile.Core.Constants.Constants;
 
 namespace FenvaRex.Mobile.Core.Actions.Login
 {
@@ -44,6 +38,26 @@ namespace FenvaRex.Mobile.Core.Actions.Login
             _userRepository = userRepository ?? throw new ArgumentNullException(nameof(userRepository));
             _performTwoFactorAuthenticationIfNeeded = performTwoFactorAuthenticationIfNeeded ?? throw new ArgumentNullException(nameof(performTwoFactorAuthenticationIfNeeded));
             _analyticsService = analyticsService ?? throw new ArgumentNullException(nameof(analyticsService));
+        }
+
+        /// <summary>
+        /// A session log-in takes the stored session; a password log-in goes to the server, and a
+        /// second factor it asks for completes it. A cancelled second factor fails the log-in.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override async Task<bool> Execute(LogInActionParameters parameter, CancellationToken cancellationToken = default)
+        {
+            var (username, password, source, sessionId) = parameter;
+
+            if (source == LogInActionParametersSource.LoginWithSession)
+                return _userRepository.SetCurrentUserFromSessionId(username, sessionId).IsAuthenticated;
+
+            var authenticationDetails = await _userRepository.SetCurrentUser(username, password).Authenticate(cancellationToken);
+
+            if (await _performTwoFactorAuthenticationIfNeeded.ExecuteGuarded(authenticationDetails, cancellationToken))
+                return false;
+
+            return authenticationDetails.IsLoggedIn;
         }
 
         /// <summary>

@@ -1,10 +1,11 @@
 using System;
+using System.Threading;
+using System.Threading.Tasks;
 using FenvaRex.Domain.Models;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Login.Parameters;
-using FenvaRex.Mobile.Core.Analytics.FirebaseEvents;
-using FenvaRex.Mobile.Core.Business;
+using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Constants;
 using FenvaRex.Mobile.Core.Exceptions;
@@ -53,6 +54,20 @@ namespace FenvaRex.Mobile.Core.Actions.Login
             _fullScreenActionsService = fullScreenActionsService ?? throw new ArgumentNullException(nameof(fullScreenActionsService));
         }
 
+        /// <summary>
+        /// Version validation starts alongside the log-in; the steps after a successful log-in
+        /// read its answer. A failed or cancelled authentication ends the log-in here.
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        protected override async Task Execute(LogInActionParameters parameter, CancellationToken cancellationToken = default)
+        {
+            _applicationVersionValidatorService.StartVersionValidation(cancellationToken);
+
+            if (!await _authenticate.ExecuteGuarded(parameter, cancellationToken)) return;
+
+            await _onSuccessfulLogIn.ExecuteGuarded(parameter, cancellationToken);
+        }
+
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected override void OnActionSourceAttached(ActionSource actionSource)
         {
@@ -77,11 +92,10 @@ namespace FenvaRex.Mobile.Core.Actions.Login
         {
             // GetValueNullSafety is used for both texts so a missing localization key does not
             // leave the dialog without a message or button label.
-            _dialogService.CreateDialog()
-                          .WithMessage(_localizationProvider.GetValueNullSafety(LocalizationKeys.BiometricLoginErrorGeneric))
-                          .WithPositiveButton(_localizationProvider.GetValueNullSafety(LocalizationKeys.Ok))
-                          .Build()
-                          .Show();
+            _dialogService.ShowDialog(DialogBuilder.Builder
+                          .AddMessage(_localizationProvider["BiometricLoginErrorGeneric"])
+                          .AddFirstButton(_localizationProvider["Ok"])
+                          .Create());
         }
     }
 }

@@ -1,4 +1,6 @@
 using System.Net.Http;
+using System.Threading;
+using System.Threading.Tasks;
 using FenvaRex.Domain.Adapter.Service.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
@@ -40,6 +42,20 @@ namespace FenvaRex.Mobile.Core.Actions.Login
         #endregion Constructor
 
         #region Methods
+
+        /// <summary>
+        /// Requests the chasing-returns page once with the preload flag, so its data is ready
+        /// when the user opens it; nothing is loaded while the user's chasing-returns token is
+        /// not valid.
+        /// </summary>
+        protected override async Task Execute(CancellationToken cancellationToken = default)
+        {
+            if (_chasingReturnsService.GetChasingReturnsInfoIfValid() is null) return;
+
+            var url = _chasingReturnsService.CreateUrl(_deviceInfoService.DeviceTimeZone, _configService["Keys:ChasingReturnsStyle"]);
+
+            using var _ = await _httpClient.GetAsync(url + PreloadParameter, cancellationToken);
+        }
 
         #endregion Methods
     }

@@ -44,7 +44,7 @@ namespace FenvaRex.Mobile.Core.Actions.Login
             _preferencesRepository = preferencesRepository;
         }
 
-        protected override async Task<bool> DoWithData(CancellationToken cancellationToken)
+        protected override async Task<bool> Execute(CancellationToken cancellationToken)
         {
             var user = await _userRepository.Get();
 

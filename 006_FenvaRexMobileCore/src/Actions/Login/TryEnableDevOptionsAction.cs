@@ -3,7 +3,7 @@ using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Login.Parameters;
-using FenvaRex.Mobile.Core.Services.Interfaces;
+using SOLRIRO.Shared.Abstractions.Dev;
 
 namespace FenvaRex.Mobile.Core.Actions.Login
 {
@@ -23,18 +23,18 @@ namespace FenvaRex.Mobile.Core.Actions.Login
             _devOptionsService = devOptionsService;
         }
 
-        protected override Task<bool> DoWithData(LogInActionParameters parameter, CancellationToken cancellationToken)
+        protected override Task<bool> Execute(LogInActionParameters parameter, CancellationToken cancellationToken)
         {
             var (username, password, source) = parameter;
 
             // The source check keeps the pair from taking effect when the parameters come from any
             // source other than login page input.
             var dataIsValid = username == RequiredUsername && password == RequiredKeyword &&
-                              source == LogInActionParametersSource.LoginPageUserInput;
+                              source == LogInActionParametersSource.User;
 
             if (dataIsValid)
             {
-                _devOptionsService.EnableDevOptions();
+                _devOptionsService.DevOptionsVisible = true;
                 return Task.FromResult(true);
             }
 

@@ -26,7 +26,7 @@ namespace FenvaRex.Mobile.Core.Actions.Login
             _navigateToPerformanceDiagnosticViewModel = navigateToPerformanceDiagnosticViewModel.Build().NavigateToViewModel;
         }
 
-        protected override async Task<bool> DoWithData(LogInActionParameters parameter, CancellationToken cancellationToken)
+        protected override async Task<bool> Execute(LogInActionParameters parameter, CancellationToken cancellationToken)
         {
             // Uses the two-value deconstruction, so unlike the dev options check this pair is
             // accepted from any login source.

@@ -27,5 +27,11 @@ namespace FenvaRex.Mobile.Core.Actions.Logout
             _logoutService = logoutService ?? throw new ArgumentNullException(nameof(logoutService));
             _analyticsService = analyticsService ?? throw new ArgumentNullException(nameof(analyticsService));
         }
+
+        /// <summary>
+        /// The log-out service clears the session's pools, caches and streams.
+        /// </summary>
+        protected override System.Threading.Tasks.Task Execute(System.Threading.CancellationToken cancellationToken = default) =>
+            _logoutService.Logout();
     }
 }

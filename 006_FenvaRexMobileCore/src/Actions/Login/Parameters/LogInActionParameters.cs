@@ -13,9 +13,15 @@ namespace FenvaRex.Mobile.Core.Actions.Login.Parameters
         public string Username { private get; set; }
         public string Password { private get; set; }
         public string SessionId { private get; set; }
-        public LogInActionParametersSource Source { private get; set; } = LogInActionParametersSource.LoginPageUserInput;
+        public LogInActionParametersSource Source { private get; set; } = LogInActionParametersSource.User;
         public AppPage? RequestedPage { private get; set; } = default;
-        public LoginType LoginType { private get; set; } = LoginType.UsernamePasswordLogin;
+        public LoginType LoginType { private get; set; } = LoginType.Simple;
+
+        public static LogInActionParameters User(string username, string password) =>
+            new() { Username = username, Password = password };
+
+        public static LogInActionParameters LoginWithSession(string username, string sessionId) =>
+            new() { Username = username, SessionId = sessionId, Source = LogInActionParametersSource.LoginWithSession };
 
         public void Deconstruct(out string username, out string password) =>
             (username, password) = (Username, Password);

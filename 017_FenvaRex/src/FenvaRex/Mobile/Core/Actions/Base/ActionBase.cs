@@ -35,6 +35,11 @@ namespace FenvaRex.Mobile.Core.Actions.Base
 
 		protected IExceptionGuard ExceptionGuard { get; [MethodImpl(MethodImplOptions.NoInlining)] private set; }
 
+		/// <summary>
+		/// Set while a run started from the login screen keeps that screen's input locked.
+		/// </summary>
+		protected bool UiDisabled { get; set; }
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected ActionBase()
 		{

@@ -8,6 +8,7 @@ namespace FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums
     {
         Unknown,
         UserInteraction,
-        InvokedFromCode
+        InvokedFromCode,
+        UILogin
     }
 }
