@@ -29,7 +29,7 @@ namespace FenvaRex.Mobile.Core.Commands.ApplyForAccount
         /// Forwards straight to the base logic; the override only keeps a place for demo-specific
         /// steps.
         /// </summary>
-        protected override async Task ExecuteLogicAsync(CancellationToken cancellationToken)
+        protected override async Task ExecuteCommandAction(CancellationToken cancellationToken = default)
         {
             await base.ExecuteLogicAsync(cancellationToken);
         }

@@ -14,7 +14,7 @@ namespace FenvaRex.Mobile.Core.Commands.ApplyForAccount
         /// <summary>
         /// Pure pass-through to the base, like the demo variant.
         /// </summary>
-        protected override async Task ExecuteLogicAsync(CancellationToken cancellationToken)
+        protected override async Task ExecuteCommandAction(CancellationToken cancellationToken = default)
         {
             await base.ExecuteLogicAsync(cancellationToken);
         }

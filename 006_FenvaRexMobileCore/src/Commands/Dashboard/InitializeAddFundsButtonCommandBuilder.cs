@@ -87,7 +87,7 @@ namespace FenvaRex.Mobile.Core.Commands.Dashboard
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override async Task ExecuteCommand()
+        protected override async Task ExecuteCommandAction(CancellationToken cancellationToken = default)
         {
             try
             {

@@ -86,7 +86,7 @@ namespace FenvaRex.Mobile.Core.Commands.Dev
         /// Steps run one after another in this order, each awaited before the next. An exception
         /// from any step ends the run before SendResult, so nothing is sent for a partial run.
         /// </summary>
-        protected override async Task ExecuteLogicAsync(CancellationToken cancellationToken)
+        protected override async Task ExecuteCommandAction(CancellationToken cancellationToken = default)
         {
             await _collectDeviceInfoPerformanceDiagnosticAction.RunCollectDeviceInfoActionAsync(cancellationToken);
 

@@ -30,7 +30,7 @@ namespace FenvaRex.Mobile.Core.Commands.Feedback
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override async Task ExecuteCommand()
+        protected override async Task ExecuteCommandAction(CancellationToken cancellationToken = default)
         {
             // The dismissal is awaited so the guard stays held until the page is gone, which keeps
             // a second tap from dismissing twice.

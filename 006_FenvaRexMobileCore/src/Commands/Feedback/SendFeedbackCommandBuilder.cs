@@ -64,7 +64,7 @@ namespace FenvaRex.Mobile.Core.Commands.Feedback
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override async Task ExecuteCommand()
+        protected override async Task ExecuteCommandAction(CancellationToken cancellationToken = default)
         {
             var success = await _sendFeedbackAction.DoSendFeedbackAction(new SendFeedbackParameter(ExecutionContext, DataContext.Feedback));
 

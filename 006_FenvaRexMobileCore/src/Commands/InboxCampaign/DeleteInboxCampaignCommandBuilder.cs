@@ -41,7 +41,7 @@ namespace FenvaRex.Mobile.Core.Commands.InboxCampaign
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override async Task ExecuteCommand(IInboxCampaignPO parameter)
+        protected override async Task ExecuteCommandAction(IInboxCampaignPO parameter, CancellationToken cancellationToken = default)
         {
             try
             {

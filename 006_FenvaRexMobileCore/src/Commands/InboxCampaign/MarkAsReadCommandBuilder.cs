@@ -34,7 +34,7 @@ namespace FenvaRex.Mobile.Core.Commands.InboxCampaign
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override async Task ExecuteCommand(IInboxCampaignPO parameter)
+        protected override async Task ExecuteCommandAction(IInboxCampaignPO parameter, CancellationToken cancellationToken = default)
         {
             // A campaign without a record id cannot be addressed by the service, so the command
             // silently does nothing.

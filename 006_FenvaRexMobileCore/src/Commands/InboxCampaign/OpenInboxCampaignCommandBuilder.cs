@@ -35,7 +35,7 @@ namespace FenvaRex.Mobile.Core.Commands.InboxCampaign
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override async Task ExecuteCommand(IInboxCampaignPO parameter)
+        protected override async Task ExecuteCommandAction(IInboxCampaignPO parameter, CancellationToken cancellationToken = default)
         {
             // A soft deleted campaign is still in the list, possibly awaiting restore or flush,
             // but must not be opened. Tapping it does nothing.

@@ -121,7 +121,7 @@ namespace FenvaRex.Mobile.Core.Commands.Positions
         /// Only the market id of the selected item is used; the aggregate is rebuilt from the open
         /// positions pool so details show the current positions for that market.
         /// </summary>
-        protected override async Task FireAsync(IPositionPO item, CancellationToken cancellationToken)
+        protected override async Task ExecuteCommandAction(IPositionPO item, CancellationToken cancellationToken = default)
         {
             var positionAggregatePO = _positionsAggregateFactory.CreatePositionsAggregate(item.MarketInfo.MarketId);
             var positionsAggregate = await _openPositionsPool.GetPositionsAggregateAsync(positionAggregatePO.MarketID, cancellationToken);

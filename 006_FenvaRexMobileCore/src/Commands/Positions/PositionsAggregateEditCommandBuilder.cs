@@ -45,7 +45,7 @@ namespace FenvaRex.Mobile.Core.Commands.Positions
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override async Task ExecuteAsync(IPositionsAggregatePO? item, CancellationToken cancellationToken)
+        protected override async Task ExecuteCommandAction(IPositionsAggregatePO? item, CancellationToken cancellationToken = default)
         {
             // A null item ends the command silently.
             if (item == null) return;

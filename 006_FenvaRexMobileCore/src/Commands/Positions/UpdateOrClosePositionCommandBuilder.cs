@@ -139,7 +139,7 @@ namespace FenvaRex.Mobile.Core.Commands.Positions
             });
         }
 
-        protected override async Task FireAsync(CancellationToken cancellationToken)
+        protected override async Task ExecuteCommandAction(CancellationToken cancellationToken = default)
         {
             _tradeAndOrderNotificationConfirmationTriggerAction.RunOrderConfirmationActions(DataContext.AreNotificationsEnabled);
 

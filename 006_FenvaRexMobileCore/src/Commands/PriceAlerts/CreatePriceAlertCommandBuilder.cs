@@ -73,7 +73,7 @@ namespace FenvaRex.Mobile.Core.Commands.PriceAlerts
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override async Task ExecuteAsync(CancellationToken cancellationToken)
+        protected override async Task ExecuteCommandAction(CancellationToken cancellationToken = default)
         {
             // Only the minimum and maximum rule sets run; a failure throws before anything is
             // stored, so no alert is added and the screen stays open.

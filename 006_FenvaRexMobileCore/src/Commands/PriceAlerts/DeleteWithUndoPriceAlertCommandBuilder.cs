@@ -39,7 +39,7 @@ namespace FenvaRex.Mobile.Core.Commands.PriceAlerts
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override async Task ExecuteAsync(IPriceAlertItemPO? parameter, CancellationToken cancellationToken)
+        protected override async Task ExecuteCommandAction(IPriceAlertItemPO? parameter, CancellationToken cancellationToken = default)
         {
             // A null item is logged and ignored, so nothing is hidden or deleted.
             if (parameter == null)

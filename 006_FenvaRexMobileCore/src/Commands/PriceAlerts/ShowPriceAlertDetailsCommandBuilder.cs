@@ -35,7 +35,7 @@ namespace FenvaRex.Mobile.Core.Commands.PriceAlerts
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override async Task ExecuteAsync(IPriceAlertItemPO item, CancellationToken cancellationToken)
+        protected override async Task ExecuteCommandAction(IPriceAlertItemPO item, CancellationToken cancellationToken = default)
         {
             // Copies the list item into the presentation object the details screen takes as its
             // navigation parameter.

@@ -61,7 +61,7 @@ namespace FenvaRex.Mobile.Core.Commands.Trade
         /// The URL is built on each run rather than cached, so every invocation asks the action for
         /// a fresh one.
         /// </summary>
-        protected override async Task Proceed(CancellationToken cancellationToken=new CancellationToken())
+        protected override async Task ExecuteCommandAction(CancellationToken cancellationToken = default)
         {
             // If building the URL throws or is cancelled, the browser is never opened and the
             // exception goes to the guarded base command.

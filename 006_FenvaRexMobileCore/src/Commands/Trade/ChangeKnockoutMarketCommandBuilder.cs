@@ -53,7 +53,7 @@ namespace FenvaRex.Mobile.Core.Commands.Trade
         /// Order matters: stale state is cleared first, spread and price selection are refreshed
         /// for the new market, and only then are levels validated and loaded.
         /// </summary>
-        protected override async Task Proceed(CancellationToken cancellationToken=new CancellationToken())
+        protected override async Task ExecuteCommandAction(CancellationToken cancellationToken = default)
         {
             ReinitializeTradeTicket();
             

@@ -58,7 +58,7 @@ namespace FenvaRex.Mobile.Core.Commands.Trade
         /// Levels are appended, never replaced, so running the command twice adds two pages and
         /// existing entries stay in place.
         /// </summary>
-        protected override async Task Proceed(CancellationToken cancellationToken)
+        protected override async Task ExecuteCommandAction(CancellationToken cancellationToken = default)
         {
             // The action decides which page comes next; this builder only forwards the
             // cancellation token to it.

@@ -152,7 +152,7 @@ namespace FenvaRex.Mobile.Core.Commands.Trade
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override async Task Proceed(CancellationToken cancellationToken=new CancellationToken())
+        protected override async Task ExecuteCommandAction(CancellationToken cancellationToken = default)
         {
             _performanceKpiService.StartTracking(PerformanceKPIType.TradePlaced, PerformanceKPIContextType.NewOrder);
 

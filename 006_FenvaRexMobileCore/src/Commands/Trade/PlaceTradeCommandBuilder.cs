@@ -103,7 +103,7 @@ namespace FenvaRex.Mobile.Core.Commands.Trade
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override async Task Proceed(CancellationToken cancellationToken=new CancellationToken())
+        protected override async Task ExecuteCommandAction(CancellationToken cancellationToken = default)
         {
             // Disabled stop and limit orders are checked and cancelled before the trade is sent.
             await _checkAndCancelDisabledAssociatedStopLimitsAction.ExecuteAsync(cancellationToken);

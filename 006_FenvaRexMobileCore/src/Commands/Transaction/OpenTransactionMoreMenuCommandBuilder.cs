@@ -25,7 +25,7 @@ namespace FenvaRex.Mobile.Core.Commands.Transaction
         protected override bool ShouldNotifyAboutLongOperation => false;
 
 
-        protected override async Task PerformActionAsyncProtected()
+        protected override async Task ExecuteCommandAction(CancellationToken cancellationToken = default)
         {
             // The sheet's contents come from the bound ticket view model, so DataContext must be
             // set before execution.

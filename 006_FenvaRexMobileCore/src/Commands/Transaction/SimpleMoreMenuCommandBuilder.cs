@@ -37,7 +37,7 @@ namespace FenvaRex.Mobile.Core.Commands.Transaction
         protected override bool ShouldNotifyAboutLongOperation => false;
 
 
-        protected override async Task PerformActionAsyncProtected()
+        protected override async Task ExecuteCommandAction(CancellationToken cancellationToken = default)
         {
             // Waits for the user to choose; the sheet's items come from the bound state holder.
             var option = await _dialogService.ShowActionSheetAsync(DataContext.AwesomeMoreMenu);

@@ -29,7 +29,7 @@ namespace FenvaRex.Mobile.Core.Commands.User
         protected override bool ShouldNotifyAboutLongOperation => false;
 
 
-        protected override async Task PerformActionAsyncProtected()
+        protected override async Task ExecuteCommandAction(CancellationToken cancellationToken = default)
         {
             await _nigoService.ShowNIGOMessageIfNeededAsync();
         }

@@ -53,7 +53,7 @@ namespace FenvaRex.Mobile.Core.Commands.Positions.Close
             }
         }
 
-        protected override async Task FireAsync(CancellationToken cancellationToken)
+        protected override async Task ExecuteCommandAction(CancellationToken cancellationToken = default)
         {
             // The close-trade KPI starts before validation, so a failed validation leaves a
             // started KPI behind.

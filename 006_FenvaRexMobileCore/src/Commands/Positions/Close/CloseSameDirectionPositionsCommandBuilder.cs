@@ -54,7 +54,7 @@ namespace FenvaRex.Mobile.Core.Commands.Positions.Close
         /// <summary>
         /// The KPI is started and the view marked busy before parameters are checked.
         /// </summary>
-        protected override async Task FireAsync(CancellationToken cancellationToken)
+        protected override async Task ExecuteCommandAction(CancellationToken cancellationToken = default)
         {
             _performanceKpiService.StartKpi((HashCode)PerformanceKPIHashCodeGenerator.GetPerformanceKpiHashCode((SolriroKpiTypes.Timings.CloseTrade), DataContext.Position.MarketInfo.MarketIdentifier, SolriroKpiOperations.ApiRequestMatchUp));
             DataContext.IsBusy = true;

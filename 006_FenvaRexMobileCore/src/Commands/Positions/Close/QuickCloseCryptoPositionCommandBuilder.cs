@@ -68,7 +68,7 @@ namespace FenvaRex.Mobile.Core.Commands.Positions.Close
             }
         }
 
-        protected override async Task FireAsync(IPOBase parameter, CancellationToken cancellationToken)
+        protected override async Task ExecuteCommandAction(IPOBase parameter, CancellationToken cancellationToken = default)
         {
             await base.FireAsync(parameter, cancellationToken);
 

@@ -85,7 +85,7 @@ namespace FenvaRex.Mobile.Core.Commands.Positions.Close
             }
         }
 
-        protected override async Task FireAsync(IPOBase item, CancellationToken cancellationToken)
+        protected override async Task ExecuteCommandAction(IPOBase item, CancellationToken cancellationToken = default)
         {
             await base.FireAsync(item, cancellationToken);
 

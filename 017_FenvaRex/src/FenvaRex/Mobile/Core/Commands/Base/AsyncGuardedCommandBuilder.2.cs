@@ -30,7 +30,9 @@ namespace FenvaRex.Mobile.Core.Commands.Base
         protected override IMvxAsyncCommand<TCommandParameter> CreateCommand() =>
             new MvxAsyncCommand<TCommandParameter>(
                 (parameter, cancellationToken) => ExecuteGuarded(() => ExecuteCommandAction(parameter, cancellationToken)),
-                parameter => CanExecuteFunction?.Invoke(parameter) ?? true);
+                parameter => CanExecute(parameter));
+
+        protected virtual bool CanExecute(TCommandParameter parameter) => CanExecuteFunction?.Invoke(parameter) ?? true;
         
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -27,7 +27,9 @@ namespace FenvaRex.Mobile.Core.Commands.Base
         protected override IMvxAsyncCommand CreateCommand() =>
             new MvxAsyncCommand(
                 cancellationToken => ExecuteGuarded(() => ExecuteCommandAction(cancellationToken)),
-                () => CanExecuteFunction?.Invoke() ?? true);
+                () => CanExecute());
+
+        protected virtual bool CanExecute() => CanExecuteFunction?.Invoke() ?? true;
         
         
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,0 +1,14 @@
+using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
+using FenvaRex.Mobile.Core.Utils;
+using System.Threading.Tasks;
+using System.Threading;
+
+namespace FenvaRex.Mobile.Core.Commands.ApplyForAccount.Interfaces
+{
+    /// <summary>
+    /// Builds the command of WelcomeNavigateToApplyForLiveAccountCommandBuilder.
+    /// </summary>
+    public interface IWelcomeNavigateToApplyForLiveAccountCommandBuilder : IAsyncGuardedCommandBuilder
+    {
+    }
+}

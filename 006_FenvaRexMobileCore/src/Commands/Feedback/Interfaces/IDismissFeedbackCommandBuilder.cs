@@ -1,0 +1,17 @@
+using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Menu.Interfaces;
+using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
+
+namespace FenvaRex.Mobile.Core.Commands.Feedback.Interfaces
+{
+    /// <summary>
+    /// Builds the command of DismissFeedbackCommandBuilder.
+    /// </summary>
+    public interface IDismissFeedbackCommandBuilder : IAsyncGuardedDataContextCommandBuilder<IFeedbackViewModel>
+    {
+    }
+}

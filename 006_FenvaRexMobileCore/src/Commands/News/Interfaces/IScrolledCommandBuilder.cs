@@ -1,0 +1,17 @@
+using FenvaRex.Mobile.Core.Analytics.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.News.Interfaces;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using System.Runtime.CompilerServices;
+
+namespace FenvaRex.Mobile.Core.Commands.News.Interfaces
+{
+    /// <summary>
+    /// Builds the command of ScrolledCommandBuilder.
+    /// </summary>
+    public interface IScrolledCommandBuilder : IAsyncGuardedDataContextCommandBuilder<INewsPO, bool>
+    {
+    }
+}

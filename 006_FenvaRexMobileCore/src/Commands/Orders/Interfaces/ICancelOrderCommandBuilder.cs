@@ -1,0 +1,24 @@
+using FenvaRex.Domain.DataProviders.Interfaces;
+using FenvaRex.Domain.Events.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Orders.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Orders.Models;
+using FenvaRex.Mobile.Core.Analytics.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using FenvaRex.Mobile.Core.Localization.Interfaces;
+using FenvaRex.Mobile.Core.Models.Orders;
+using FenvaRex.Mobile.Core.PresentationObjects;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Base;
+using System.Runtime.CompilerServices;
+
+namespace FenvaRex.Mobile.Core.Commands.Orders.Interfaces
+{
+    /// <summary>
+    /// Builds the command of CancelOrderCommandBuilder.
+    /// </summary>
+    public interface ICancelOrderCommandBuilder : IAsyncGuardedDataContextCommandBuilder<IViewModelBase, IOrderPO>
+    {
+    }
+}

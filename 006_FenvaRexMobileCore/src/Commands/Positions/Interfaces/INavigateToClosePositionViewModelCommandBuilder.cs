@@ -1,0 +1,33 @@
+using FenvaRex.Domain.Adapter.Extensions;
+using FenvaRex.Domain.Extensions;
+using FenvaRex.Domain.Models.Interfaces.Aggregates;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using FenvaRex.Mobile.Core.Extensions.ExecutionContextExtensions;
+using FenvaRex.Mobile.Core.Extensions.Models;
+using FenvaRex.Mobile.Core.Extensions.NavigationServiceExtensions;
+using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
+using FenvaRex.Mobile.Core.NavigationParams;
+using FenvaRex.Mobile.Core.Utilities;
+using FenvaRex.Mobile.Core.ViewModels.Positions;
+using MvvmCross.Navigation;
+using MvvmCross.Plugin.Messenger;
+using SOLRIRO.Portfolio.Contracts.Models.Interfaces;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Threading;
+
+namespace FenvaRex.Mobile.Core.Commands.Positions.Interfaces
+{
+    /// <summary>
+    /// Builds the command of NavigateToClosePositionViewModelCommandBuilder.
+    /// </summary>
+    public interface INavigateToClosePositionViewModelCommandBuilder : IAsyncGuardedCommandBuilder<IPositionBase>
+    {
+    }
+}

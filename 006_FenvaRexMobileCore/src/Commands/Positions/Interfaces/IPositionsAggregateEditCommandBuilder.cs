@@ -1,0 +1,26 @@
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Models;
+using FenvaRex.Domain.Pools.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
+using FenvaRex.Mobile.Core.Logging;
+using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
+using System.Threading;
+
+namespace FenvaRex.Mobile.Core.Commands.Positions.Interfaces
+{
+    /// <summary>
+    /// Builds the command of PositionsAggregateEditCommandBuilder.
+    /// </summary>
+    public interface IPositionsAggregateEditCommandBuilder : IAsyncGuardedCommandBuilder<IPositionsAggregatePO>
+    {
+    }
+}

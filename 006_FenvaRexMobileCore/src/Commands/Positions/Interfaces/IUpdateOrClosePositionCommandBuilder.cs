@@ -1,0 +1,31 @@
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.Actions.PushNotifications;
+using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
+using FenvaRex.Mobile.Core.BusyHandlers;
+using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.Commands.Common.Interfaces;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using FenvaRex.Mobile.Core.Factories.Validators.Interfaces;
+using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Positions;
+using FenvaRex.Mobile.Modularisation.Bootstrap;
+using FluentValidation;
+using MvvmCross.Commands;
+using SOLRIRO.Common.Exceptions;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
+using System.Threading;
+using System;
+
+namespace FenvaRex.Mobile.Core.Commands.Positions.Interfaces
+{
+    /// <summary>
+    /// Builds the command of UpdateOrClosePositionCommandBuilder.
+    /// </summary>
+    public interface IUpdateOrClosePositionCommandBuilder : IAsyncGuardedDataContextCommandBuilder<IPositionDetailsViewModel>
+    {
+    }
+}

@@ -1,0 +1,25 @@
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Pools.Enums;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Actions.PushNotifications;
+using FenvaRex.Mobile.Core.Chains.Actions.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
+using FenvaRex.Mobile.Core.Factories.Validators.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using FluentValidation;
+using MvvmCross.Navigation;
+using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
+using System.Threading;
+
+namespace FenvaRex.Mobile.Core.Commands.PriceAlerts.Interfaces
+{
+    /// <summary>
+    /// Builds the command of UpdatePriceAlertCommandBuilder.
+    /// </summary>
+    public interface IUpdatePriceAlertCommandBuilder : IAsyncGuardedDataContextCommandBuilder<IPriceAlertDetailsViewModel>
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
+using System.Diagnostics.CodeAnalysis;
+
+namespace FenvaRex.Mobile.Core.Commands.SetUp.Interfaces
+{
+    /// <summary>
+    /// Builds the command of SkipForNowCommandBuilder.
+    /// </summary>
+    public interface ISkipForNowCommandBuilder : IAsyncGuardedCommandBuilder
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
+using FenvaRex.Mobile.Core.Enums.Theme;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using MapsterMapper;
+
+namespace FenvaRex.Mobile.Core.Commands.Settings.Themes
+{
+    /// <summary>
+    /// Builds the command of PrepareThemesCommandBuilder.
+    /// </summary>
+    public interface IPrepareThemesCommandBuilder : IAsyncGuardedDataContextCommandBuilder<ISelectThemeViewModel>
+    {
+    }
+}

@@ -1,0 +1,16 @@
+using FenvaRex.Mobile.Core.App_Resources;
+using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.Common;
+using FenvaRex.Mobile.Core.PresentationObjects.Settings.UpdatesIntervals;
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+
+namespace FenvaRex.Mobile.Core.Commands.Settings.UpdatesIntervals
+{
+    /// <summary>
+    /// Builds the command of PrepareUpdatesIntervalsCommandBuilder.
+    /// </summary>
+    public interface IPrepareUpdatesIntervalsCommandBuilder : IAsyncGuardedDataContextCommandBuilder<IUpdatesIntervalsViewModel>
+    {
+    }
+}

@@ -1,0 +1,42 @@
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Interfaces.Validators;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Domain;
+using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.Controllers.ProgressBar.Interfaces;
+using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.ExceptionHandlers.Attributes;
+using FenvaRex.Mobile.Core.ExceptionHandlers.TradeAndOrder;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
+using FenvaRex.Mobile.Core.Factories.Tracking.Interfaces;
+using FenvaRex.Mobile.Core.Factories.Validators.Interfaces;
+using FenvaRex.Mobile.Core.Literals.TradeAndOrder;
+using FenvaRex.Mobile.Core.Models.Api.Orders;
+using FenvaRex.Mobile.Core.Models.Api;
+using FenvaRex.Mobile.Core.PresentationObjects;
+using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using FenvaRex.Mobile.Shared.Abstractions.Loggers;
+using FluentValidation.Results;
+using FluentValidation;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
+using System.Threading;
+using System;
+
+namespace FenvaRex.Mobile.Core.Commands.Trade.Interfaces
+{
+    /// <summary>
+    /// Builds the command of PlaceOrderCommandBuilder.
+    /// </summary>
+    public interface IPlaceOrderCommandBuilder : IAsyncGuardedDataContextCommandBuilder<IOrderViewModel>
+    {
+    }
+}

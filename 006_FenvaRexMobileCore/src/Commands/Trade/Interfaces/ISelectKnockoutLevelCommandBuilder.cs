@@ -1,0 +1,19 @@
+using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.Dialog;
+using FenvaRex.Mobile.Core.PresentationObjects.Knockouts.Interfaces;
+using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
+using FenvaRex.Mobile.Core.Services.Navigation;
+using FenvaRex.Mobile.Core.Services.PublicTrade.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using System.Threading.Tasks;
+
+namespace FenvaRex.Mobile.Core.Commands.Trade.Interfaces
+{
+    /// <summary>
+    /// Builds the command of SelectKnockoutLevelCommandBuilder.
+    /// </summary>
+    public interface ISelectKnockoutLevelCommandBuilder : IAsyncGuardedDataContextCommandBuilder<IKnockoutTradeTicketViewModel>
+    {
+    }
+}
