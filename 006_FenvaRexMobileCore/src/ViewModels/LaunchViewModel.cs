@@ -1,7 +1,6 @@
 using System;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Config;
-using FenvaRex.Mobile.Core.PresentationObjects.ApplicationEvents;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 using Microsoft.Extensions.Options;
