@@ -1,0 +1,68 @@
+using DryIoc;
+using FenvaRex.Domain.Services.Interfaces;
+using FenvaRex.Mobile.Core.Config;
+using FenvaRex.Mobile.Core.Localization;
+using FenvaRex.Mobile.Core.Localization.Interfaces;
+using FenvaRex.Mobile.Core.Services;
+using FenvaRex.Mobile.Core.Services.Device.Interfaces;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using MvvmCross.Base;
+using MvvmCross.Localization;
+using MvvmCross.Navigation;
+using MvvmCross.Plugin.Messenger;
+using MvvmCross.Presenters;
+using MvvmCross.ViewModels;
+using MvvmCross.Views;
+using Plugin.Fingerprint;
+using Plugin.Fingerprint.Abstractions;
+using SOLRIRO.FenvaRex.Common;
+using SOLRIRO.Shared.Infrastructure.IoC;
+
+namespace FenvaRex.Host
+{
+    /// <summary>
+    /// The console head's services in place of the Android/iOS ones: the console view presents the
+    /// view models and answers the dialogs, the calling thread is the main thread, the device is
+    /// this machine (no fingerprint reader, no UI-test backdoors), and the strings come from the
+    /// Core's AppResources. Registered after the sweeps, so they replace what those made.
+    /// </summary>
+    public class HostPlatformModule : IModule
+    {
+        private readonly ConsoleView _view;
+        private readonly IContainer _resolver;
+
+        public HostPlatformModule(ConsoleView view, IContainer resolver)
+        {
+            _view = view;
+            _resolver = resolver;
+        }
+
+        public void Load(IContainer container)
+        {
+            const IfAlreadyRegistered replace = IfAlreadyRegistered.Replace;
+            container.RegisterDelegate<IResolver>(_ => _resolver, Reuse.Singleton, replace);
+            container.RegisterDelegate<IMvxMessenger>(_ => new MvxMessengerHub(), Reuse.Singleton, replace);
+            container.RegisterDelegate<IMvxViewPresenter>(_ => _view, Reuse.Singleton, replace);
+            container.RegisterDelegate<IMvxViewDispatcher>(c => new MvxViewDispatcher(c.Resolve<IMvxViewPresenter>()), Reuse.Singleton, replace);
+            container.RegisterDelegate<IMvxMainThreadAsyncDispatcher>(c => c.Resolve<IMvxViewDispatcher>(), Reuse.Singleton, replace);
+            container.RegisterDelegate<IMvxMainThreadDispatcher>(c => c.Resolve<IMvxViewDispatcher>(), Reuse.Singleton, replace);
+            container.Register<ICiViewModelLocator, CiViewModelLocator>(Reuse.Singleton, replace);
+            container.RegisterDelegate<IMvxViewModelLocator>(c => c.Resolve<ICiViewModelLocator>(), Reuse.Singleton, replace);
+            container.Register<IMvxViewModelLoader, MvxViewModelLoader>(Reuse.Singleton, replace);
+            container.Register<IMvxNavigationService, MvxNavigationService>(Reuse.Singleton, replace);
+            container.Register<IMvxTextProvider, AppResourcesTextProvider>(Reuse.Singleton, replace);
+            container.Register<ILocalizationProvider, LocalizationProvider>(Reuse.Singleton, replace);
+            container.RegisterDelegate<IDialogService>(_ => _view, Reuse.Singleton, replace);
+            container.Register<HostDeviceInfoService>(Reuse.Singleton, replace);
+            container.RegisterDelegate<IDeviceInfoService>(c => c.Resolve<HostDeviceInfoService>(), Reuse.Singleton, replace);
+            container.RegisterDelegate<IDeviceIdService>(c => c.Resolve<HostDeviceInfoService>(), Reuse.Singleton, replace);
+            container.Register<IConnectivityWatcher, ConnectivityWatcher>(Reuse.Singleton, replace);
+            container.RegisterDelegate<IConsoleWindowService>(_ => _view, Reuse.Singleton, replace);
+            container.RegisterDelegate<IUiTestBackdoorService>(_ => _view, Reuse.Singleton, replace);
+            container.Register<ApplicationStateWatcher>(Reuse.Singleton, replace);
+            container.RegisterDelegate<IApplicationStateWatcher>(c => c.Resolve<ApplicationStateWatcher>(), Reuse.Singleton, replace);
+            container.RegisterDelegate<IApplicationStateInformer>(c => c.Resolve<ApplicationStateWatcher>(), Reuse.Singleton, replace);
+            container.Register<IFingerprint, NoFingerprintReader>(Reuse.Singleton, replace);
+        }
+    }
+}

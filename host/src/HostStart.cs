@@ -1,0 +1,74 @@
+extern alias adapter;
+using System;
+using DryIoc;
+using FenvaRex.Mobile.Core;
+using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.Config.EnvironmentConfig;
+using FenvaRex.Mobile.Core.Helpers;
+using FenvaRex.Mobile.Core.IoC;
+using FenvaRex.Mobile.Core.Services;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using FenvaRex.Mobile.Core.Storage;
+using MvvmCross;
+using MvvmCross.ViewModels;
+using SOLRIRO.Shared.Abstractions.Services;
+using IStorage = adapter::SOLRIRO.Shared.Abstractions.Storage.IStorage;
+
+namespace FenvaRex.Host
+{
+    /// <summary>
+    /// What a platform head does at start, with the app's own classes: the container and the IoC
+    /// provider over it, the settings read, the Core's loader with this head's platform module, the
+    /// app created with the resolver and initialized, the app start registered, the last-chance
+    /// initialization and global observers, the app marked initialized, and the app start run.
+    /// </summary>
+    public static class HostStart
+    {
+        public const EnvironmentType Environment = EnvironmentType.Development;
+
+        public static App Start(ConsoleView view)
+        {
+            var container = new Container();
+            _ = new DryMvxIocProvider(container);
+
+            // The settings are registered by hand (they are not swept) and read before anything
+            // resolves them.
+            container.Register<IFileHelper, FileHelper>(Reuse.Singleton);
+            container.Register<IConfigService, ConfigService>(Reuse.Singleton);
+            container.Register<IFeatureFlagsService, FeatureFlagsService>(Reuse.Singleton);
+            new HostContainerDependencyLoader(view, container).Load(container);
+
+            var configService = container.Resolve<IConfigService>();
+            configService.FenvaRexEnvironment = Environment;
+            configService.BrandConfigEnvironment = Environment;
+            configService.ReadConfiguration();
+            ConfigService.Instance = configService;
+            ((FeatureFlagsService)container.Resolve<IFeatureFlagsService>()).LoadFeatureFlags();
+            _ = new Settings(container.Resolve<IStorage>());
+
+            var app = new App();
+            ((IInjector<IResolver>)app).Inject(container);
+            Mvx.IoCProvider.RegisterSingleton<IMvxApplication>(app);
+            app.Initialize();
+
+            // FenvaRexAppStart is the app start; it comes from the Core when its build has it.
+            var appStartType = typeof(App).Assembly.GetType("FenvaRex.Mobile.Core.FenvaRexAppStart");
+            if (appStartType != null)
+            {
+                container.Register(typeof(IMvxAppStart), appStartType, Reuse.Singleton);
+            }
+
+            app.InitializeLastChance();
+            app.StartGlobalObservers();
+            container.Resolve<IApplicationStateWatcher>().IsAppInitialized = true;
+
+            if (appStartType == null)
+            {
+                throw new InvalidOperationException("FenvaRex.Mobile.Core has no FenvaRexAppStart in this build.");
+            }
+
+            container.Resolve<IMvxAppStart>().Start();
+            return app;
+        }
+    }
+}
