@@ -42,7 +42,9 @@ namespace FenvaRex.Mobile.Core.Services.Interfaces
 
         bool UseMocksForSimulations { set; }
 
-        bool UseOnlyMockedDataEnabled { set; }
+        bool UseOnlyMockedDataEnabled { get; set; }
+
+        bool LogHttpCommunication { get; }
 
         string this[string configKey] { get; }
 

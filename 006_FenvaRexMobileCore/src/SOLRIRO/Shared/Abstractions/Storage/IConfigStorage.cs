@@ -7,6 +7,6 @@ namespace SOLRIRO.Shared.Abstractions.Storage
     {
         bool? PpeApiIsEnabled { set; }
 
-        bool? OnlyMockedDataEnabled { set; }
+        bool? OnlyMockedDataEnabled { get; set; }
     }
 }

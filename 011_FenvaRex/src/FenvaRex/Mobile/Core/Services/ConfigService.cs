@@ -107,6 +107,7 @@ namespace FenvaRex.Mobile.Core.Services
 
         public bool UseOnlyMockedDataEnabled
         {
+            get => _configStorage.OnlyMockedDataEnabled == true;
             set => _configStorage.OnlyMockedDataEnabled = value;
         }
 
@@ -188,6 +189,11 @@ namespace FenvaRex.Mobile.Core.Services
 
             _configurationHasBeenRead = true;
         }
+
+        /// <summary>
+        /// The HTTP traffic is logged while the dev option of that name is on.
+        /// </summary>
+        public bool LogHttpCommunication => _devOptions.TryGetValue(nameof(LogHttpCommunication), out var enabled) && enabled;
 
         public void SetDevOption(string key, bool value) => _devOptions[key] = value;
 

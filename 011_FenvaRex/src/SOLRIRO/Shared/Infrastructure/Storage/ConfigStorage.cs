@@ -21,6 +21,6 @@ namespace SOLRIRO.Shared.Infrastructure.Storage
         /// </summary>
         public bool? PpeApiIsEnabled { [MethodImpl(MethodImplOptions.NoInlining)] set => _storage.AddOrUpdateValue("__ppe_api_is_enabled", value); }
 
-        public bool? OnlyMockedDataEnabled { [MethodImpl(MethodImplOptions.NoInlining)] set => _storage.AddOrUpdateValue("__only_mocked_data_enabled", value); }
+        public bool? OnlyMockedDataEnabled { get => _storage.GetValueOrDefault<bool?>("__only_mocked_data_enabled"); [MethodImpl(MethodImplOptions.NoInlining)] set => _storage.AddOrUpdateValue("__only_mocked_data_enabled", value); }
     }
 }

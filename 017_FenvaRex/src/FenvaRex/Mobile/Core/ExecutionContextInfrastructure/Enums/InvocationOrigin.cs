@@ -23,6 +23,7 @@ namespace FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums
         FullSwipe,
         MarketMenu,
         ContextMenu,
-        OrientationChange
+        OrientationChange,
+        App
     }
 }
