@@ -16,18 +16,21 @@ namespace FenvaRex.Mobile.Core.Models.GetShareDealingAccount
         [JsonProperty("Title")]
         public string Title
         {
+            get => _title;
             set => _title = value;
         }
 
         [JsonProperty("Subtitle")]
         public string Subtitle
         {
+            get => _subtitle;
             set => _subtitle = value;
         }
 
         [JsonProperty("HeaderDescription")]
         public string HeaderDescription
         {
+            get => _headerDescription;
             set => _headerDescription = value;
         }
     }
@@ -47,18 +50,21 @@ namespace FenvaRex.Mobile.Core.Models.GetShareDealingAccount
         [JsonProperty("Header", Required = Required.Always)]
         public Header Header
         {
+            get => _header;
             set => _header = value;
         }
 
         [JsonProperty("BulletItems", Required = Required.Always)]
         public System.Collections.Generic.List<string> BulletItems
         {
+            get => _bulletItems;
             set => _bulletItems = value;
         }
 
         [JsonProperty("Footer", Required = Required.Always)]
         public string Footer
         {
+            get => _footer;
             set => _footer = value;
         }
     }

@@ -12,6 +12,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Feedback
     public class FeedbackPO : POBase, IFeedbackPO
     {
         private readonly IFeedbackModel _feedbackModel;
+        private string _content;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public FeedbackPO(IFeedbackModel feedbackModel)
@@ -19,18 +20,19 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Feedback
             // The model is the only state the constructor stores, so it must be supplied before
             // any property is read.
             _feedbackModel = feedbackModel;
+            _content = feedbackModel.Content;
         }
 
         public bool IsValid
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => Length >= _feedbackModel.ContentMinimumLength && Length <= ContentMaximumLength;
         }
 
         public bool IsEmpty
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => string.IsNullOrWhiteSpace(_content);
         }
 
         /// <summary>
@@ -40,7 +42,13 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Feedback
         public string Content
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            get => _content;
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set
+            {
+                SetProperty(ref _content, value);
+                RaiseAllPropertiesChanged();
+            }
         }
 
         /// <summary>
@@ -49,19 +57,19 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Feedback
         public string NumberOfCharacters
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => Length.ToString();
         }
 
         public int ContentMaximumLength
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => _feedbackModel.ContentMaximumLength;
         }
 
         public int Length
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => _content?.Length ?? 0;
         }
     }
 }

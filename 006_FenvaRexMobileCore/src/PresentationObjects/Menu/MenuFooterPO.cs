@@ -13,7 +13,7 @@ public class MenuFooterPO : POBase, IMenuFooterPO
     public MenuFooterPO(IMvxAsyncCommand logOutCommand)
     {
         LogOutCommand = logOutCommand;
-        Text = LocalizationProvider[nameof(Localization.Resources.Logout)];
+        Text = LocalizationProvider[nameof(Localization.AppResources.Logout)];
     }
 
     public IMvxAsyncCommand LogOutCommand { get; }

@@ -29,7 +29,7 @@ public class ShareDealingPromoScreenPO : IPromoScreenPO
         // The read-more button is tagged with the ISA section and is appended last, after both
         // sections.
         var readMoreButton = new ReadMorePO(PromoScreenSection.SharesIsa,
-            LocalizationProviderLocator.LocalizationProvider[nameof(Localization.Resources.ReadMore)],
+            LocalizationProviderLocator.LocalizationProvider[nameof(Localization.AppResources.ReadMore)],
             readMoreNavigateCommand, "");
 
         var allItems = shareDealingPoItems.Concat(isaPoItems)
@@ -41,10 +41,10 @@ public class ShareDealingPromoScreenPO : IPromoScreenPO
         BottomCommand = bottomActionCommand;
     }
 
-    public string PageTitle => LocalizationProviderLocator.LocalizationProvider[nameof(Localization.Resources.GetShareDealingAccount)];
+    public string PageTitle => LocalizationProviderLocator.LocalizationProvider[nameof(Localization.AppResources.GetShareDealingAccount)];
     public IList<IPOBase> Items { get; }
     public IMvxAsyncCommand BottomCommand { get; }
-    public string BottomName => LocalizationProviderLocator.LocalizationProvider[nameof(Localization.Resources.StartInvesting)];
+    public string BottomName => LocalizationProviderLocator.LocalizationProvider[nameof(Localization.AppResources.StartInvesting)];
     public ButtonStyle ActionButtonStyle => ButtonStyle.FilledRoundedCornerDisabledWhileSelected;
 
     private IEnumerable<IPOBase> BuildPoPromoItems(PromoSection promoSection,

@@ -54,6 +54,6 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.SearchMarkets
         /// Translated on every read, so the placeholder follows the current language without
         /// rebuilding this object.
         /// </summary>
-        public string SearchPlaceholder => Translate(_placeholderTranslationId);
+        public string SearchPlaceholder => LocalizationProvider[_placeholderTranslationId];
     }
 }

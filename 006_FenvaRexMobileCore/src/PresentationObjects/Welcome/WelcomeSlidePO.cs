@@ -19,13 +19,12 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Welcome
         public WelcomeSlidePO(RegionalSlide regionalSlide)
         {
             Title = regionalSlide.Title;
-            // The support text is split on the separator into separate lines, each shown as its
-            // own supporting text.
-            SupportingTexts = regionalSlide.SupportText.SplitBy(SeparatorString);
-            BackgroundImage = regionalSlide.ImagePath;
+            // The slide configuration already holds the support text as separate lines.
+            SupportingTexts = regionalSlide.SupportingTexts;
+            BackgroundImage = regionalSlide.BackgroundImage;
             // The direction comes from the regional configuration, so the swipe follows the
             // region's reading direction.
-            SlidingDirection = regionalSlide.GetRegionalSlidingDirection();
+            SlidingDirection = regionalSlide.SlidingDirection;
         }
 
         public string Title { [MethodImpl(MethodImplOptions.NoInlining)] get; }

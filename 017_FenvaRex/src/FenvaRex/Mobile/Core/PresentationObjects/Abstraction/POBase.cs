@@ -2,6 +2,7 @@
 
 using System;
 using MvvmCross.ViewModels;
+using FenvaRex.Mobile.Core.Localization;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 
 #endregion
@@ -30,13 +31,14 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Abstraction
         protected POBase(string automationId)
         {
             this._automationId = automationId;
+            this._localizationProvider = LocalizationProviderLocator.LocalizationProvider;
         }
         
         #endregion
 
         #region Properties
 
-        public ILocalizationProvider LocalizationProvider { get; }
+        public ILocalizationProvider LocalizationProvider => this._localizationProvider;
 
         public string AutomationId
         {

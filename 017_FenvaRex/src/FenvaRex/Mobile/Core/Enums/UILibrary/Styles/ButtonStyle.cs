@@ -53,5 +53,7 @@ public enum ButtonStyle
     TertiaryCallToAction,
     TextButton,
     UnreadSecureMessages,
-    WelcomeScreenDisclaimer
+    WelcomeScreenDisclaimer,
+    OutlinedRoundedCornersWithBorder,
+    FilledRoundedCornerDisabledWhileSelected
 }

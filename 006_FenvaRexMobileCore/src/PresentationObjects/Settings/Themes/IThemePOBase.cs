@@ -1,0 +1,14 @@
+using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
+
+namespace FenvaRex.Mobile.Core.PresentationObjects.Settings.Themes
+{
+    /// <summary>
+    /// A selectable theme entry; IsSelected marks the current one.
+    /// </summary>
+    public interface IThemePOBase : IPOBase
+    {
+        string Text { get; }
+
+        bool IsSelected { get; set; }
+    }
+}
