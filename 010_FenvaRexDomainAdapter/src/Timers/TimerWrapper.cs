@@ -49,6 +49,12 @@ namespace FenvaRex.Domain.Adapter.Timers
             set => _timer.Enabled = value;
         }
 
+        public double Interval
+        {
+            get => _timer.Interval;
+            set => _timer.Interval = value;
+        }
+
         public void Start()
         {
             _timer.Start();

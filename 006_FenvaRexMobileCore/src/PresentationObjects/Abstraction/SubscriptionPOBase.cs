@@ -27,6 +27,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Abstraction
         protected SubscriptionPOBase(bool withDebounceDispatcher = true)
         {
             _withDebounceDispatcher = withDebounceDispatcher;
+            _debounceDispatcher = withDebounceDispatcher ? new DebounceDispatcher(DefaultDebounceTimeForUnsubscribe) : null;
         }
 
         public bool Subscribed
@@ -41,13 +42,28 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Abstraction
 
         void ISubscriber.Subscribe()
         {
+            // A subscribe that follows an unsubscribe within the debounce time keeps the
+            // subscription instead of dropping and renewing it.
+            _debounceDispatcher?.Cancel();
+            if (Subscribed)
+                return;
+            Subscribe();
+            Subscribed = true;
         }
         void ISubscriber.Unsubscribe()
         {
+            if (_withDebounceDispatcher)
+                _debounceDispatcher.Debounce(FinishUnsubscribing);
+            else
+                FinishUnsubscribing();
         }
 
         private void FinishUnsubscribing()
         {
+            if (!Subscribed)
+                return;
+            Unsubscribe();
+            Subscribed = false;
         }
     }
 }

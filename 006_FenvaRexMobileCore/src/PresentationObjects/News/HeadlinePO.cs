@@ -2,7 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Timers;
 using FenvaRex.Domain.Adapter.Factories.Interfaces;
-using FenvaRex.Domain.Adapter.Timers;
+using SOLRIRO.Shared.Abstractions.Timers;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.News.Interfaces;
@@ -39,7 +39,8 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.News
             _taskFactory = taskFactory;
 
             // The timer is created stopped; it only runs after StartRefreshTimer.
-            _refreshTimer = timerWrapperFactory.Create(_refreshInterval, false);
+            _refreshTimer = timerWrapperFactory.Create(_refreshInterval);
+            _refreshTimer.AutoReset = false;
             _refreshTimer.Elapsed += OnRefresh;
         }
 
@@ -55,11 +56,13 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.News
 
         public int StoryId => _storyId;
 
+        public bool Equals(IHeadlinePO other) => other != null && other.StoryId == StoryId;
+
         public void StartRefreshTimer()
         {
             // Set before the refresh so that the first Refresh call does not return early.
             _canStartTimer = true;
-            _taskFactory.StartNewAsync(Refresh);
+            _taskFactory.CreateAndRun(Refresh);
         }
 
         public void StopRefreshTimer()
@@ -77,7 +80,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.News
             if (!_canStartTimer)
                 return;
 
-            OnPropertyChanged(nameof(PublishDate));
+            RaisePropertyChanged(nameof(PublishDate));
 
             // Once the date no longer reads as "... ago" (for example a future date), the interval
             // becomes int.MaxValue, so the timer effectively stops ticking for this headline.

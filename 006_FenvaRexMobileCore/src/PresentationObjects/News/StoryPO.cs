@@ -23,7 +23,8 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.News
 
         public string Content
         {
-            // Content writes the plain-text field; the name does not say which form it holds.
+            // Content holds the plain-text form; ContentInHtml holds the HTML one.
+            get => _contentInText;
             set => SetProperty(ref _contentInText, value);
         }
     }

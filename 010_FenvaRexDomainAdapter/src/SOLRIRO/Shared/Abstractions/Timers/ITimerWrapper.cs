@@ -11,6 +11,8 @@ namespace SOLRIRO.Shared.Abstractions.Timers
     {
         bool AutoReset { get; set; }
         bool Enabled { get; set; }
+
+        double Interval { get; set; }
         
         event ElapsedEventHandler Elapsed;
         
