@@ -1,5 +1,6 @@
 using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Knockouts.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
 
 namespace FenvaRex.Mobile.Core.Interfaces

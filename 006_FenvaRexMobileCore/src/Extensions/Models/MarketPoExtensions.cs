@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.PresentationObjects.Market;
 using FenvaRex.Domain.Repositories.Interfaces;
 namespace FenvaRex.Mobile.Core.Extensions.Models
 {

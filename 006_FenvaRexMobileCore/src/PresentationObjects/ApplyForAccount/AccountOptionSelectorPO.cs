@@ -1,6 +1,5 @@
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.ApplyForAccount.Interfaces;
-using FenvaRex.Mobile.Core.Services.TranslationService.Interfaces;
 using MvvmCross.Commands;
 
 namespace FenvaRex.Mobile.Core.PresentationObjects.ApplyForAccount
@@ -39,8 +38,8 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.ApplyForAccount
         /// Translated on every read, so a change of language shows up without rebuilding this
         /// object.
         /// </summary>
-        public string TranslatedTitle => _translationService.Translate(TitleTranslationKey);
-        public string TranslatedDescription => _translationService.Translate(DescriptionTranslationKey);
-        public string TranslatedButtonTitle => _translationService.Translate(ButtonTitleTranslationKey);
+        public string TranslatedTitle => LocalizationProvider[TitleTranslationKey];
+        public string TranslatedDescription => LocalizationProvider[DescriptionTranslationKey];
+        public string TranslatedButtonTitle => LocalizationProvider[ButtonTitleTranslationKey];
     }
 }

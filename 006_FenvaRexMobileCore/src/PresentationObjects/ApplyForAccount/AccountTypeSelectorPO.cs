@@ -1,7 +1,6 @@
 using FenvaRex.Domain.Models.WebLinks.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.ApplyForAccount.Interfaces;
-using FenvaRex.Mobile.Core.Services.TranslationService.Interfaces;
 
 namespace FenvaRex.Mobile.Core.PresentationObjects.ApplyForAccount
 {
@@ -38,7 +37,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.ApplyForAccount
         /// <summary>
         /// Resolved on every read, so the current language is always used.
         /// </summary>
-        public string TranslatedTitle => _translationService.Translate(TitleTranslationKey);
-        public string TranslatedDescription => _translationService.Translate(DescriptionTranslationKey);
+        public string TranslatedTitle => LocalizationProvider[TitleTranslationKey];
+        public string TranslatedDescription => LocalizationProvider[DescriptionTranslationKey];
     }
 }

@@ -34,6 +34,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Knockouts
         public bool IsValid
         {
             // Validity is set from outside; this class does not check the value.
+            get => _isValid;
             set => SetProperty(ref _isValid, value);
         }
         #endregion

@@ -1,0 +1,18 @@
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
+using FenvaRex.Mobile.Core.PresentationObjects.Interfaces;
+
+namespace FenvaRex.Mobile.Core.PresentationObjects.Market
+{
+    /// <summary>
+    /// A market row that follows the market's prices while subscribed.
+    /// </summary>
+    public interface IMarketPO : IPOBase, IMarketHolder, ISubscriber
+    {
+        int Id { get; }
+
+        string Name { get; }
+
+        void SetAdjustmentsToPricing(decimal offerAdjustment, decimal bidAdjustment);
+    }
+}
