@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.PresentationObjects.Trade.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Services.Interfaces
 {
