@@ -18,6 +18,6 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Positions
             _positionsAggregate = positionsAggregate;
         }
 
-        public IPositionsAggregatePO Aggregate { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public IPositionsAggregatePO Aggregate { [MethodImpl(MethodImplOptions.NoInlining)] get => _positionsAggregate; }
     }
 }

@@ -1,0 +1,13 @@
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
+
+namespace FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces
+{
+    /// <summary>
+    /// The open positions already held on a market, summed up.
+    /// </summary>
+    public interface IAssociatedPositionsPO : IPOBase
+    {
+        IFormattedDecimal AssociatedQuantity { get; set; }
+    }
+}
