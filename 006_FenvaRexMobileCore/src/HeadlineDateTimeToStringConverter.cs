@@ -1,1 +1,1 @@
-using System;using FenvaRex.Mobile.Core.Converters.News.Abstractions;using FenvaRex.Mobile.Core.Enums;using FenvaRex.Mobile.Core.Localization.Constants;namespace FenvaRex.Mobile.Core.Converters.News{    public class HeadlineDateTimeToStringConverter : DateTimeToTimeAgoStringConvert    {    }}
+using System;using FenvaRex.Mobile.Core.Converters.News.Abstractions;using FenvaRex.Mobile.Core.Enums;namespace FenvaRex.Mobile.Core.Converters.News{    public class HeadlineDateTimeToStringConverter : DateTimeToTimeAgoStringConvert    {    }}

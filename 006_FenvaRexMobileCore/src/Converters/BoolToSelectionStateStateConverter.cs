@@ -6,5 +6,9 @@ namespace FenvaRex.Mobile.Core.Converters
     /// <summary>
     /// Mapping comes wholly from the base converter.
     /// </summary>
-    public class BoolToSelectionStateStateConverter : EnumToIntConverterBase<bool, SelectionState> { }
+    public class BoolToSelectionStateStateConverter : EnumToIntConverterBase<bool, SelectionState>
+    {
+        protected override SelectionState ConvertToEnum(bool value, System.Type targetType, object parameter, System.Globalization.CultureInfo culture) =>
+            value ? SelectionState.Selected : SelectionState.NotSelected;
+    }
 }

@@ -9,6 +9,15 @@ namespace MvvmCross.Converters
         object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture);
     }
 
+    public abstract class MvxValueConverter : IMvxValueConverter
+    {
+        public virtual object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+            => throw new NotImplementedException();
+
+        public virtual object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+            => throw new NotImplementedException();
+    }
+
     public abstract class MvxValueConverter<TFrom, TTo> : IMvxValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
@@ -18,6 +27,10 @@ namespace MvvmCross.Converters
             => value is TTo to || value == null ? ConvertBack(value == null ? default : (TTo)value, targetType, parameter, culture) : null;
 
         protected virtual TTo Convert(TFrom value, Type targetType, object parameter, CultureInfo culture)
+            => Convert(value);
+
+        // The shorter form the shared converters override when they need only the value.
+        protected virtual TTo Convert(TFrom value)
             => throw new NotImplementedException();
 
         protected virtual TFrom ConvertBack(TTo value, Type targetType, object parameter, CultureInfo culture)

@@ -1,7 +1,4 @@
 using System.Runtime.CompilerServices;
-using FenvaRex.Mobile.Core.Converters.Base.MvxValueConverters;
-using FenvaRex.Mobile.Core.ViewModels.Alerts;
-using SOLRIRO.Analytics.Legacy;
 
 namespace FenvaRex.Mobile.Core.Converters.Alerts
 {

@@ -10,5 +10,11 @@ namespace FenvaRex.Mobile.Core.Converters.Base
     {
         protected abstract string ImageNameFormat { get; }
         protected abstract string CurrentTheme { get; }
+
+        public object Convert(object value, System.Type targetType, object parameter, System.Globalization.CultureInfo culture) =>
+            string.Format(ImageNameFormat, value, CurrentTheme);
+
+        public object ConvertBack(object value, System.Type targetType, object parameter, System.Globalization.CultureInfo culture) =>
+            throw new System.NotImplementedException();
     }
 }

@@ -1,4 +1,3 @@
-using FenvaRex.Mobile.Core.Models.Selections;
 using MvvmCross.Converters;
 
 using System;
@@ -15,5 +14,8 @@ namespace FenvaRex.Mobile.Core.Converters.Base
         /// Subclasses map the input to TResult, and that enum then supplies the int.
         /// </summary>
         protected abstract TResult ConvertToEnum(T value, Type targetType, object parameter, CultureInfo culture);
+
+        protected override int Convert(T value, Type targetType, object parameter, CultureInfo culture) =>
+            System.Convert.ToInt32(ConvertToEnum(value, targetType, parameter, culture));
     }
 }

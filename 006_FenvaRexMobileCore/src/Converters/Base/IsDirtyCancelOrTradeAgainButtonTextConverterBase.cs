@@ -1,7 +1,6 @@
 using MvvmCross.Converters;
 
 using FenvaRex.Mobile.Core.Common.Interfaces;
-using FenvaRex.Mobile.Core.Localization.Constants;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Converters.Base

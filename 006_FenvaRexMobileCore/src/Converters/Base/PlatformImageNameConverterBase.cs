@@ -1,4 +1,3 @@
-using FenvaRex.Mobile.Core.Common.Constants;
 using MvvmCross.Converters;
 using FenvaRex.Mobile.Core.StateManagers.Interfaces;
 

@@ -1,5 +1,4 @@
 using System;
-using String = FenvaRex.Mobile.Core.Localization.Constants.String;
 
 using FenvaRex.Mobile.Core.Converters.TradeHistory;
 

@@ -1,6 +1,5 @@
 using MvvmCross.Converters;
 
-using FenvaRex.Mobile.Core.Localization.Constants;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Converters.Common

@@ -2,7 +2,6 @@ using MvvmCross.Converters;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.Helpers;
 using FenvaRex.Mobile.Core.Common.Interfaces;
-using FenvaRex.Mobile.Core.Models.FormattedText.Abstractions;
 
 namespace FenvaRex.Mobile.Core.Converters.Common
 {

@@ -1,5 +1,4 @@
 using FenvaRex.Mobile.Core.Enums;
-using FenvaRex.Mobile.Core.Localization.Constants;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Services.Device.Interfaces;
 

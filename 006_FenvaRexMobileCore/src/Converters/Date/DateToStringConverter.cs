@@ -1,3 +1,4 @@
+using System.Globalization;
 using MvvmCross.Converters;
 
 namespace FenvaRex.Mobile.Core.Converters.Date;

@@ -1,6 +1,5 @@
 using MvvmCross.Converters;
 using FenvaRex.Domain.Enums;
-using FenvaRex.Mobile.Core.Localization.Constants;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 

@@ -1,7 +1,5 @@
-using FenvaRex.Mobile.Core.Common.Constants;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
-using FenvaRex.Mobile.Core.Localization.Constants;
 using FenvaRex.Mobile.Core.Helpers;
 using FenvaRex.Domain.Enums;
 using MvvmCross.Converters;

@@ -1,6 +1,5 @@
 using MvvmCross.Converters;
 using FenvaRex.Domain.Enums;
-using FenvaRex.Mobile.Core.Localization.Constants;
 
 namespace FenvaRex.Mobile.Core.Converters.Market
 {

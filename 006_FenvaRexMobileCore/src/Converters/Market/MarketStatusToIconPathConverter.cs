@@ -1,6 +1,5 @@
 using MvvmCross.Converters;
 
-using FenvaRex.Mobile.Core.Common.Constants;
 using FenvaRex.Domain.Enums;
 
 namespace FenvaRex.Mobile.Core.Converters.Market

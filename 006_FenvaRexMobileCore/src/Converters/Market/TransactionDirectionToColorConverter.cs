@@ -4,7 +4,6 @@ using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
 using MvvmCross.Converters;
 
-using FenvaRex.Mobile.Core.Helpers.FormattedText;
 
 namespace FenvaRex.Mobile.Core.Converters.Market
 {

@@ -3,9 +3,6 @@ using System;
 
 using FenvaRex.Mobile.Core.Services.Device.Interfaces;
 using FenvaRex.Mobile.Core.Common.Interfaces;
-using FenvaRex.Mobile.Core.Common.Constants;
-using FenvaRex.Mobile.Core.Common.Enums;
-using FenvaRex.Mobile.Core.Localization.Constants;
 using Humanizer;
 using FenvaRex.Mobile.Core.Enums;
 

@@ -1,7 +1,5 @@
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
-using FenvaRex.Mobile.Core.Services.Localization;
-using FenvaRex.Mobile.Core.Services.Localization.Dynamic;
 using MvvmCross.Converters;
 using System;
 using System.Runtime.CompilerServices;

@@ -2,8 +2,6 @@ using System;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
-using FenvaRex.Mobile.Core.Services.Localization;
-using FenvaRex.Mobile.Core.Services.Localization.Dynamic;
 using MvvmCross.Converters;
 using System.Runtime.CompilerServices;
 

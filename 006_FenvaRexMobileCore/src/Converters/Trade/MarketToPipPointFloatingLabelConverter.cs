@@ -1,9 +1,6 @@
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Common.Interfaces;
-using FenvaRex.Mobile.Core.Localization.Entities.Common;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
-using FenvaRex.Mobile.Core.Localization.Resources;
-using FenvaRex.Mobile.Core.Localization.Str;
 using MvvmCross.Converters;
 
 namespace FenvaRex.Mobile.Core.Converters.Trade

@@ -1,8 +1,4 @@
-using FenvaRex.Mobile.Core.Localization.Entities;
-using FenvaRex.Mobile.Core.Localization.Entities.Common;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
-using FenvaRex.Mobile.Core.Localization.Resources;
-using FenvaRex.Mobile.Core.Localization.Str;
 using MvvmCross.Converters;
 
 namespace FenvaRex.Mobile.Core.Converters.Trade

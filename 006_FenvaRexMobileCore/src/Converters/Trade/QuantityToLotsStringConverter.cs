@@ -1,9 +1,5 @@
-using FenvaRex.Mobile.Core.Constants.Resources;
 using FenvaRex.Mobile.Core.Converters.Interfaces;
-using FenvaRex.Mobile.Core.Localization.Entities.Common;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
-using FenvaRex.Mobile.Core.Localization.Resources;
-using FenvaRex.Mobile.Core.Localization.Str;
 
 namespace FenvaRex.Mobile.Core.Converters.Trade
 {

@@ -1,5 +1,4 @@
 using FenvaRex.Mobile.Core.Common.Interfaces;
-using FenvaRex.Mobile.Core.Constants.Resources;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using MvvmCross.Converters;
 

@@ -1,9 +1,7 @@
 using Humanizer;
-using Humanizer.DateTimeHumanizeStrategy;
 using MvvmCross.Converters;
 using System;
 
-using FenvaRex.Mobile.Core.Localization.Constants;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 
