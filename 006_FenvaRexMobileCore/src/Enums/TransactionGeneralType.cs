@@ -1,7 +1,7 @@
 namespace FenvaRex.Mobile.Core.Enums
 {
     /// <summary>
-    /// The kind of transaction a ticket or segment stands for.
+    /// Segment of the trade ticket: a trade, an order, a DMA order or a price notification.
     /// </summary>
     public enum TransactionGeneralType
     {
@@ -9,8 +9,11 @@ namespace FenvaRex.Mobile.Core.Enums
         Order,
         Dma,
         Notification,
-        Edit,
         Market,
-        Limit
+        Limit,
+        Edit
     }
 }
+    /// The kind of transaction a ticket or segment stands for.
+        Edit,
+        Limit
