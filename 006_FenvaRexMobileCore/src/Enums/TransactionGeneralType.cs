@@ -14,6 +14,3 @@ namespace FenvaRex.Mobile.Core.Enums
         Edit
     }
 }
-    /// The kind of transaction a ticket or segment stands for.
-        Edit,
-        Limit
