@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Constants;
-using FenvaRex.Mobile.Core.Domain.Constants;
 using FenvaRex.Mobile.Core.Orchestrators.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using FenvaRex.Mobile.Core.UseCases.Factories;
 using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Repositories.Interfaces;
 using MvvmCross.Navigation;
@@ -33,19 +31,68 @@ namespace FenvaRex.Mobile.Core.Orchestrators
         private TaskCompletionSource<bool> _taskCompletionSource;
 
         /// <summary>
-        /// The constructor body is empty, so _steps and the services stay null and _step stays at
-        /// zero.
+        /// The steps come from the steps provider, in display order; _step starts at zero.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public FirstTimeSetUpOrchestrator(
             IConfigService configService,
             IMvxNavigationService navigationService,
             IUserRepository userRepository,
-            IFullScreenActionsService fullScreenActionsService)
-        {}
+            IFullScreenActionsService fullScreenActionsService,
+            IFirstTimeSetUpStepsProvider firstTimeSetUpStepsProvider)
+        {
+            _configService = configService;
+            _navigationService = navigationService;
+            _userRepository = userRepository;
+            _fullScreenActionsService = fullScreenActionsService;
+            _steps = firstTimeSetUpStepsProvider.GetSteps();
+        }
 
-        private bool ShouldShowFirstTimeSetUp { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        private bool ShouldShowFirstTimeSetUp { [MethodImpl(MethodImplOptions.NoInlining)] get => _configService.FirstTimeSetUpEnabled && _steps.Count > 0; }
 
-        private bool InProgress { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        private bool InProgress { [MethodImpl(MethodImplOptions.NoInlining)] get => _taskCompletionSource?.Task.IsCompleted == false; }
+
+        /// <summary>
+        /// Shows the first step and completes when the last step has moved on.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public async Task Start()
+        {
+            if (!ShouldShowFirstTimeSetUp)
+            {
+                return;
+            }
+
+            if (!InProgress)
+            {
+                _step = 0;
+                _taskCompletionSource = new TaskCompletionSource<bool>();
+                await _fullScreenActionsService.Hide();
+                await _navigationService.Navigate(_steps[_step]);
+            }
+
+            await _taskCompletionSource.Task;
+        }
+
+        /// <summary>
+        /// Shows the next step, or finishes the set-up after the last one.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public async Task Next()
+        {
+            if (!InProgress)
+            {
+                return;
+            }
+
+            _step++;
+            if (_step < _steps.Count)
+            {
+                await _navigationService.Navigate(_steps[_step]);
+                return;
+            }
+
+            _taskCompletionSource.TrySetResult(true);
+        }
     }
 }

@@ -1,4 +1,6 @@
 using System.Net.Http;
+using System.Reflection;
+using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Adapter.Listeners.Interfaces;
 using FenvaRex.Domain.Adapter.Repositories.Interfaces;
 using FenvaRex.Domain.ChangesNotifications;
@@ -11,6 +13,9 @@ using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.Messenger.Messages.Commands;
 using FenvaRex.Mobile.Core.Messenger.Messages.Connectivity;
 using FenvaRex.Mobile.Core.Orchestrators;
+using FenvaRex.Mobile.Core.Orchestrators.Interfaces;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using MvvmCross.Navigation;
 using MvvmCross.Plugin.Messenger;
 using SOLRIRO.FenvaRex.Common;
 using SOLRIRO.FenvaRex.Common.Enums;
@@ -52,6 +57,25 @@ public class ExceptionHandlersAndOrchestratorsTests
         public int QuoteId => id;
         public int Status => 0;
         public int StatusReason => 0;
+    }
+
+    public class Fake : DispatchProxy
+    {
+        private Func<MethodInfo, object[], object> _on;
+        public static object Of(Type type, Func<MethodInfo, object[], object> on = null)
+        {
+            var proxy = Create(type, typeof(Fake));
+            ((Fake)proxy)._on = on;
+            return proxy;
+        }
+        public static T Of<T>(Func<MethodInfo, object[], object> on = null) => (T)Of(typeof(T), on);
+        protected override object Invoke(MethodInfo m, object[] args) => _on?.Invoke(m, args)
+            ?? (m.ReturnType == typeof(Task) ? Task.CompletedTask : m.ReturnType.IsValueType && m.ReturnType != typeof(void) ? Activator.CreateInstance(m.ReturnType) : null);
+    }
+
+    private class Steps : IFirstTimeSetUpStepsProvider
+    {
+        public List<Type> GetSteps() => new() { typeof(int), typeof(string) };
     }
 
     [Theory]
@@ -100,5 +124,35 @@ public class ExceptionHandlersAndOrchestratorsTests
         var rejected = orchestrator.HandleQuote(new Quote(9));
         orchestrator.RejectAwaitingQuote();
         await Assert.ThrowsAnyAsync<OperationCanceledException>(() => rejected);
+    }
+
+    [Fact]
+    public async Task FirstTimeSetUpShowsItsStepsInOrderAndEndsAfterTheLast()
+    {
+        var shown = new List<Type>();
+        var navigation = Fake.Of<IMvxNavigationService>((m, a) => m.Name == "Navigate" && a[0] is Type t ? AddAndTrue(shown, t) : null);
+        // The core's IConfigService shares its full name with the adapter's, so it is taken from the constructor.
+        var configType = typeof(FirstTimeSetUpOrchestrator).GetConstructors()[0].GetParameters()[0].ParameterType;
+        FirstTimeSetUpOrchestrator Create(bool enabled) => (FirstTimeSetUpOrchestrator)Activator.CreateInstance(typeof(FirstTimeSetUpOrchestrator),
+            Fake.Of(configType, (m, a) => m.Name == "get_FirstTimeSetUpEnabled" ? enabled : null), navigation,
+            Fake.Of<IUserRepository>(), Fake.Of<IFullScreenActionsService>(), new Steps());
+        var orchestrator = Create(true);
+
+        var started = orchestrator.Start();
+        Assert.Equal(new[] { typeof(int) }, shown);
+        await orchestrator.Next();
+        Assert.Equal(new[] { typeof(int), typeof(string) }, shown);
+        Assert.False(started.IsCompleted);
+        await orchestrator.Next();
+        await started;
+
+        await Create(false).Start();
+        Assert.Equal(2, shown.Count);
+    }
+
+    private static Task<bool> AddAndTrue(List<Type> shown, Type type)
+    {
+        shown.Add(type);
+        return Task.FromResult(true);
     }
 }
