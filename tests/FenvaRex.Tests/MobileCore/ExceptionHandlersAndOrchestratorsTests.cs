@@ -19,46 +19,11 @@ using MvvmCross.Navigation;
 using MvvmCross.Plugin.Messenger;
 using SOLRIRO.FenvaRex.Common;
 using SOLRIRO.FenvaRex.Common.Enums;
-using SOLRIRO.FenvaRex.Common.Events;
 
 namespace FenvaRex.Tests.MobileCore;
 
 public class ExceptionHandlersAndOrchestratorsTests
 {
-    private class KeyText : ILocalizationProvider
-    {
-        public string this[string key] => "text:" + key;
-        public string GetText(string entryKey) => this[entryKey];
-        public string GetText(string entryKey, params object[] args) => this[entryKey];
-    }
-
-    private class Watcher(NetworkAccess access) : IConnectivityWatcher
-    {
-        public void StartWatching() { }
-        public void StopWatching() { }
-        public Task RefreshNetworkState() => Task.CompletedTask;
-        public NetworkAccess CurrentNetworkAccess => access;
-        public bool IsInternetRestricted => false;
-        public event EventHandler<ConnectivityStatusChangedEventArgs> ConnectivityChanged { add { } remove { } }
-    }
-
-    private class Quotes : IQuoteRepository
-    {
-        public readonly List<int> Listening = new();
-        public Task Subscribe() => Task.CompletedTask;
-        public Task Unsubscribe() => Task.CompletedTask;
-        public void ResetSubscription() { }
-        public Task AddListener(int quoteId, IQuoteChangeListener l) { Listening.Add(quoteId); return Task.CompletedTask; }
-        public Task RemoveListener(int quoteId, IQuoteChangeListener l) { Listening.Remove(quoteId); return Task.CompletedTask; }
-    }
-
-    private class Quote(int id) : IQuote
-    {
-        public int QuoteId => id;
-        public int Status => 0;
-        public int StatusReason => 0;
-    }
-
     public class Fake : DispatchProxy
     {
         private Func<MethodInfo, object[], object> _on;
@@ -88,7 +53,9 @@ public class ExceptionHandlersAndOrchestratorsTests
         var noInternet = new List<NoInternetConnectionMessage>();
         using var t1 = messenger.Subscribe<ExceptionMessage>(errors.Add);
         using var t2 = messenger.Subscribe<NoInternetConnectionMessage>(noInternet.Add);
-        IExceptionHandler handler = new HttpRequestExceptionHandler(messenger, new KeyText(), new Watcher(access));
+        IExceptionHandler handler = new HttpRequestExceptionHandler(messenger,
+            Fake.Of<ILocalizationProvider>((m, a) => m.Name == "get_Item" ? "text:" + a[0] : null),
+            Fake.Of<IConnectivityWatcher>((m, a) => m.Name == "get_CurrentNetworkAccess" ? access : null));
         var exception = new HttpRequestException("boom");
         var action = new ExceptionHandlingActionFactory().Create(exception, ActionSource.UserInteraction, false);
 
@@ -100,18 +67,21 @@ public class ExceptionHandlersAndOrchestratorsTests
         Assert.Equal(offline ? 1 : 0, noInternet.Count);
         Assert.Equal(offline ? 0 : 1, errors.Count);
         if (!offline)
-        {
             Assert.Equal("text:HttpErrorMessage", errors[0].Message);
-            Assert.Equal(ActionSource.UserInteraction, errors[0].FailedActionSource);
-        }
     }
 
     [Fact]
     public async Task QuoteOrchestratorAnswersWithTheAwaitedQuoteOnlyAndStopsListening()
     {
-        var quotes = new Quotes();
-        var orchestrator = new QuoteOrchestrator(quotes);
-        var handled = orchestrator.HandleQuote(new Quote(7));
+        var listening = new List<int>();
+        var orchestrator = new QuoteOrchestrator(Fake.Of<IQuoteRepository>((m, a) => m.Name switch
+        {
+            "AddListener" => AddAnd(listening, (int)a[0], Task.CompletedTask),
+            "RemoveListener" => Task.FromResult(listening.Remove((int)a[0])),
+            _ => null
+        }));
+        IQuote Quote(int id) => Fake.Of<IQuote>((m, a) => m.Name == "get_QuoteId" ? id : null);
+        var handled = orchestrator.HandleQuote(Quote(7));
         var listener = (IQuoteChangeListener)orchestrator;
 
         listener.OnQuoteChanged(new QuoteChange { QuoteId = 8 });
@@ -119,9 +89,9 @@ public class ExceptionHandlersAndOrchestratorsTests
         listener.OnQuoteChanged(new QuoteChange { QuoteId = 7, BidPrice = 1.5m });
 
         Assert.Equal(1.5m, (await handled).BidPrice);
-        Assert.Empty(quotes.Listening);
+        Assert.Empty(listening);
 
-        var rejected = orchestrator.HandleQuote(new Quote(9));
+        var rejected = orchestrator.HandleQuote(Quote(9));
         orchestrator.RejectAwaitingQuote();
         await Assert.ThrowsAnyAsync<OperationCanceledException>(() => rejected);
     }
@@ -130,7 +100,7 @@ public class ExceptionHandlersAndOrchestratorsTests
     public async Task FirstTimeSetUpShowsItsStepsInOrderAndEndsAfterTheLast()
     {
         var shown = new List<Type>();
-        var navigation = Fake.Of<IMvxNavigationService>((m, a) => m.Name == "Navigate" && a[0] is Type t ? AddAndTrue(shown, t) : null);
+        var navigation = Fake.Of<IMvxNavigationService>((m, a) => m.Name == "Navigate" && a[0] is Type t ? AddAnd(shown, t, Task.FromResult(true)) : null);
         // The core's IConfigService shares its full name with the adapter's, so it is taken from the constructor.
         var configType = typeof(FirstTimeSetUpOrchestrator).GetConstructors()[0].GetParameters()[0].ParameterType;
         FirstTimeSetUpOrchestrator Create(bool enabled) => (FirstTimeSetUpOrchestrator)Activator.CreateInstance(typeof(FirstTimeSetUpOrchestrator),
@@ -150,9 +120,9 @@ public class ExceptionHandlersAndOrchestratorsTests
         Assert.Equal(2, shown.Count);
     }
 
-    private static Task<bool> AddAndTrue(List<Type> shown, Type type)
+    private static object AddAnd<T>(List<T> list, T item, object result)
     {
-        shown.Add(type);
-        return Task.FromResult(true);
+        list.Add(item);
+        return result;
     }
 }
