@@ -1,0 +1,11 @@
+using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
+
+namespace FenvaRex.Mobile.Core.Actions.Account.Interfaces
+{
+    /// <summary>
+    /// What callers of HandleAccountRestrictionsAction use of it.
+    /// </summary>
+    public interface IHandleAccountRestrictionsAction : IGuardedAction
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
+
+namespace FenvaRex.Mobile.Core.Actions.Charts.Prepare.Interfaces
+{
+    /// <summary>
+    /// What callers of PrepareChartDataOnTradeTicketAction use of it.
+    /// </summary>
+    public interface IPrepareChartDataOnTradeTicketAction : IGuardedDataContextAction<ITradeTicketViewModelBase>
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
+
+namespace FenvaRex.Mobile.Core.Actions.InboxCampaign.Interfaces
+{
+    /// <summary>
+    /// What callers of DeletePendingInboxCampaignsAction use of it.
+    /// </summary>
+    public interface IDeletePendingInboxCampaignsAction : IGuardedDataContextAction<IInboxCampaignsHolder>
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
+
+namespace FenvaRex.Mobile.Core.Actions.MarketDetails.Interfaces
+{
+    /// <summary>
+    /// What callers of NavigateToMarketOverviewAction use of it.
+    /// </summary>
+    public interface INavigateToMarketOverviewAction : IGuardedAction<MarketOverviewPrepareParamsV2>
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
+
+namespace FenvaRex.Mobile.Core.Actions.Markets.Interfaces
+{
+    /// <summary>
+    /// What callers of InitializeLastSearchedMarketsAction use of it.
+    /// </summary>
+    public interface IInitializeLastSearchedMarketsAction : IGuardedDataContextAction<ISearchMarketsViewModel>
+    {
+    }
+}

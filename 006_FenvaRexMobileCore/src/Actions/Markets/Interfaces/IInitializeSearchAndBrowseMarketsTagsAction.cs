@@ -1,0 +1,12 @@
+using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+
+namespace FenvaRex.Mobile.Core.Actions.Markets.Interfaces
+{
+    /// <summary>
+    /// What callers of InitializeSearchAndBrowseMarketsTagsAction use of it.
+    /// </summary>
+    public interface IInitializeSearchAndBrowseMarketsTagsAction : IGuardedDataContextAction<IMarketsSearchTagsViewModel, int>
+    {
+    }
+}

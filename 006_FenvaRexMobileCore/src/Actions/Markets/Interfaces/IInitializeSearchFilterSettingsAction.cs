@@ -1,0 +1,12 @@
+using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Base;
+
+namespace FenvaRex.Mobile.Core.Actions.Markets.Interfaces
+{
+    /// <summary>
+    /// What callers of InitializeSearchFilterSettingsAction use of it.
+    /// </summary>
+    public interface IInitializeSearchFilterSettingsAction : IGuardedDataContextAction<IViewModelBase>
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+
+namespace FenvaRex.Mobile.Core.Actions.Markets.Interfaces
+{
+    /// <summary>
+    /// What callers of InitializeTagsPopularityMarketsAction use of it.
+    /// </summary>
+    public interface IInitializeTagsPopularityMarketsAction : IGuardedDataContextAction<IMarketsSearchInnerTagViewModel>
+    {
+    }
+}

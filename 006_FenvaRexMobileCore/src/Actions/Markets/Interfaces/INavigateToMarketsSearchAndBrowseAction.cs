@@ -1,0 +1,11 @@
+using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
+
+namespace FenvaRex.Mobile.Core.Actions.Markets.Interfaces
+{
+    /// <summary>
+    /// What callers of NavigateToMarketsSearchAndBrowseAction use of it.
+    /// </summary>
+    public interface INavigateToMarketsSearchAndBrowseAction : IGuardedAction
+    {
+    }
+}

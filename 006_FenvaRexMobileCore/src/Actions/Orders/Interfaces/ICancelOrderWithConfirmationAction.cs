@@ -1,0 +1,12 @@
+using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
+using FenvaRex.Mobile.Core.Models.Orders;
+
+namespace FenvaRex.Mobile.Core.Actions.Orders.Interfaces
+{
+    /// <summary>
+    /// What callers of CancelOrderWithConfirmationAction use of it.
+    /// </summary>
+    public interface ICancelOrderWithConfirmationAction : IGuardedResultAction<IOrderPO, CancelOrderActionResult>
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
+
+namespace FenvaRex.Mobile.Core.Actions.Positions.Interfaces
+{
+    /// <summary>
+    /// What callers of InitializeClosePositionsViewModelAction use of it.
+    /// </summary>
+    public interface IInitializeClosePositionsViewModelAction : IGuardedDataContextAction<IClosePositionViewModel>
+    {
+    }
+}

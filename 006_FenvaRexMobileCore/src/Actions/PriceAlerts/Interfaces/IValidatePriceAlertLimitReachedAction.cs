@@ -1,0 +1,11 @@
+using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
+
+namespace FenvaRex.Mobile.Core.Actions.PriceAlerts.Interfaces
+{
+    /// <summary>
+    /// What callers of ValidatePriceAlertLimitReachedAction use of it.
+    /// </summary>
+    public interface IValidatePriceAlertLimitReachedAction : IGuardedDataContextAction<IPriceAlertDetailsViewModel, int>
+    {
+    }
+}

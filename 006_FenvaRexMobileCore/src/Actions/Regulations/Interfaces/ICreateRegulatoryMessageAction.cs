@@ -1,0 +1,11 @@
+using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
+
+namespace FenvaRex.Mobile.Core.Actions.Regulations.Interfaces
+{
+    /// <summary>
+    /// What callers of CreateRegulatoryMessageAction use of it.
+    /// </summary>
+    public interface ICreateRegulatoryMessageAction : IGuardedResultAction<string>
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+
+namespace FenvaRex.Mobile.Core.Actions.SmartSignals.Interfaces
+{
+    /// <summary>
+    /// What callers of RequestMoreSignalsIfRequiredAction use of it.
+    /// </summary>
+    public interface IRequestMoreSignalsIfRequiredAction : IGuardedDataContextAction<ISmartSignalsViewModel, int>
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
+
+namespace FenvaRex.Mobile.Core.Actions.Trade.Interfaces
+{
+    /// <summary>
+    /// What callers of SimulateTradeFromApiAction use of it.
+    /// </summary>
+    public interface ISimulateTradeFromApiAction : IGuardedResultAction<ITradeSimulationParams, ITradeSimulation>
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
+
+namespace FenvaRex.Mobile.Core.Actions.TradeV2.Interfaces
+{
+    /// <summary>
+    /// What callers of CancelStopLimitOrderV2Action use of it.
+    /// </summary>
+    public interface ICancelStopLimitOrderV2Action : IGuardedResultAction<ICancelStopLimitOrderV2ActionParams, IPlaceOrderV2Response>
+    {
+    }
+}

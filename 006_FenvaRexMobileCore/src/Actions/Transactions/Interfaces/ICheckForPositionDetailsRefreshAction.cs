@@ -1,0 +1,12 @@
+using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+
+namespace FenvaRex.Mobile.Core.Actions.Transactions.Interfaces
+{
+    /// <summary>
+    /// What callers of CheckForPositionDetailsRefreshAction use of it.
+    /// </summary>
+    public interface ICheckForPositionDetailsRefreshAction : IGuardedDataContextAction<IPositionDetailsViewModel, long>
+    {
+    }
+}

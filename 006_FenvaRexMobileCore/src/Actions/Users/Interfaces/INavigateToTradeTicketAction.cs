@@ -1,0 +1,11 @@
+using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
+
+namespace FenvaRex.Mobile.Core.Actions.Users.Interfaces
+{
+    /// <summary>
+    /// What callers of NavigateToTradeTicketAction use of it.
+    /// </summary>
+    public interface INavigateToTradeTicketAction : IGuardedAction<INavigateToTradeTicketParams>
+    {
+    }
+}
