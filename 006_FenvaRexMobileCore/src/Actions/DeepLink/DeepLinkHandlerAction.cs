@@ -6,7 +6,6 @@ using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Actions.DeepLink.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Login.Parameters;
-using FenvaRex.Mobile.Libs.Miscellaneous.Logging;
 using SOLRIRO.FenvaRex.Common.Extensions;
 
 namespace FenvaRex.Mobile.Core.Actions.DeepLink;
@@ -17,6 +16,8 @@ public class DeepLinkHandlerAction : GuardedAction<string>, IDeepLinkHandlerActi
     private const string SessionIdParameter = "sessionId";
 
     private readonly ILogInAction _logInAction;
+
+    private static readonly NLog.Logger AnotarLogger = NLog.LogManager.GetLogger(nameof(DeepLinkHandlerAction));
 
     public DeepLinkHandlerAction(ILogInAction logInAction)
     {

@@ -17,5 +17,12 @@ namespace FenvaRex.Mobile.Core.Actions.Safe
         public SafeAction()
         {
         }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override System.Threading.Tasks.Task Execute(Action parameter, System.Threading.CancellationToken cancellationToken = default)
+        {
+            parameter();
+            return System.Threading.Tasks.Task.CompletedTask;
+        }
     }
 }

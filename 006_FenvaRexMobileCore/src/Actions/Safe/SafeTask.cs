@@ -18,5 +18,9 @@ namespace FenvaRex.Mobile.Core.Actions.Safe
         public SafeTask()
         {
         }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override Task Execute(Func<Task> parameter, System.Threading.CancellationToken cancellationToken = default) =>
+            parameter();
     }
 }

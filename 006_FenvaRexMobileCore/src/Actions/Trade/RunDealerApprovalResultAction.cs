@@ -41,7 +41,7 @@ namespace FenvaRex.Mobile.Core.Actions.Trade
             }
         }
 
-        protected override async Task<OrdersChange> GuardedActionCoreAsync(int parameter)
+        protected override async Task<OrdersChange> Execute(int parameter, CancellationToken cancellationToken = default)
         {
             _orderId = parameter;
 

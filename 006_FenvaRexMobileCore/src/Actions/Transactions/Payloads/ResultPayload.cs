@@ -14,11 +14,13 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions.Payloads
 
         public bool Successful
         {
+            get => _successful;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _successful = value;
         }
         public string Message
         {
+            get => _message;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _message = value;
         }

@@ -1,6 +1,6 @@
 using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
 
-namespace FenvaRex.Mobile.Core.Actions.PriceAlerts.Interfaces
+namespace FenvaRex.Mobile.Core.Actions.PriceAlerts
 {
     /// <summary>
     /// What callers of ValidatePriceAlertLimitReachedAction use of it.

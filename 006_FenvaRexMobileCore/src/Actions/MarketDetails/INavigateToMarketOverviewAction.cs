@@ -1,6 +1,6 @@
 using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
 
-namespace FenvaRex.Mobile.Core.Actions.MarketDetails.Interfaces
+namespace FenvaRex.Mobile.Core.Actions.MarketDetails
 {
     /// <summary>
     /// What callers of NavigateToMarketOverviewAction use of it.

@@ -1,6 +1,6 @@
 using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
 
-namespace FenvaRex.Mobile.Core.Actions.Regulations.Interfaces
+namespace FenvaRex.Mobile.Core.Actions.Regulations
 {
     /// <summary>
     /// What callers of CreateRegulatoryMessageAction use of it.

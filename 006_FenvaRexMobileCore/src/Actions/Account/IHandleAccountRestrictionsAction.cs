@@ -1,6 +1,6 @@
 using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
 
-namespace FenvaRex.Mobile.Core.Actions.Account.Interfaces
+namespace FenvaRex.Mobile.Core.Actions.Account
 {
     /// <summary>
     /// What callers of HandleAccountRestrictionsAction use of it.

@@ -2,7 +2,7 @@ using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 
-namespace FenvaRex.Mobile.Core.Actions.Markets.Interfaces
+namespace FenvaRex.Mobile.Core.Actions.Markets
 {
     /// <summary>
     /// What callers of InitializeSearchAndBrowseMarketsAction use of it.

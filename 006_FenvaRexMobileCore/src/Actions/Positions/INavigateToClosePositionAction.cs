@@ -1,6 +1,6 @@
 using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
 
-namespace FenvaRex.Mobile.Core.Actions.Positions.Interfaces
+namespace FenvaRex.Mobile.Core.Actions.Positions
 {
     /// <summary>
     /// What callers of NavigateToClosePositionAction use of it.

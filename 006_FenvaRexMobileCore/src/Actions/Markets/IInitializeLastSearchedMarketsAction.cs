@@ -1,6 +1,6 @@
 using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
 
-namespace FenvaRex.Mobile.Core.Actions.Markets.Interfaces
+namespace FenvaRex.Mobile.Core.Actions.Markets
 {
     /// <summary>
     /// What callers of InitializeLastSearchedMarketsAction use of it.

@@ -1,7 +1,7 @@
 using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 
-namespace FenvaRex.Mobile.Core.Actions.Markets.Interfaces
+namespace FenvaRex.Mobile.Core.Actions.Markets
 {
     /// <summary>
     /// What callers of InitializeTagsPopularityMarketsAction use of it.
