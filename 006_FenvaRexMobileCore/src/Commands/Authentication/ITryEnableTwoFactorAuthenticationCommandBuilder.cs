@@ -2,12 +2,10 @@ using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Common;
-using FenvaRex.Mobile.Core.Dialogs;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.PresentationObjects;
 using FenvaRex.Mobile.Core.ViewModels;
-using FenvaRex.Mobile.Resources.Localization;
 using MvvmCross.Navigation;
 using System.Runtime.CompilerServices;
 

@@ -1,4 +1,8 @@
 using System.Collections.Generic;
+using FenvaRex.Mobile.Core.Config;
+using FenvaRex.Mobile.Core.NavigationParams;
+using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Login.Interfaces;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
@@ -52,6 +56,21 @@ namespace FenvaRex.Mobile.Core.Commands.Login
                 { JapaneseIso, JapaneseLanguageParam },
                 { ChineseIso, ChineseLanguageParam }
             };
+        }
+        /// <summary>
+        /// Opens the brand's forgotten-password page, in the device language's culture parameter,
+        /// in the in-app web browser.
+        /// </summary>
+        protected override Task ExecuteCommandAction(CancellationToken cancellationToken = default)
+        {
+            var languageParameter = _languageIsoToCultureParameterDict.TryGetValue(_deviceInfoService.TwoLetterISODeviceLanguage ?? string.Empty, out var cultureParameter)
+                ? cultureParameter
+                : DefaultLanguageParameter;
+            var link = string.Format(_configService[ConfigKeys.Urls.ForgottenPasswordLinkFormat],
+                _configService[ConfigKeys.Keys.ForgottenPasswordBrandParameter], languageParameter);
+            return _mvxNavigationService.Navigate<WebBrowserViewModel, IWebBrowserPrepareParams>(
+                new WebBrowserPrepareParams { Title = _localizationProvider["ResetYourPassword"], Url = link },
+                cancellationToken: cancellationToken);
         }
     }
 }

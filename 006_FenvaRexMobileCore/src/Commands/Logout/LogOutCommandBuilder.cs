@@ -2,6 +2,7 @@ using FenvaRex.Mobile.Core.Actions.Logout.Interfaces;
 using FenvaRex.Mobile.Core.Attributes;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Logout.Interfaces;
+using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 
 namespace FenvaRex.Mobile.Core.Commands.Logout
@@ -26,6 +27,13 @@ namespace FenvaRex.Mobile.Core.Commands.Logout
 
         protected override void OnActionSourceAttached(ActionSource actionSource)
         {
+            base.OnActionSourceAttached(actionSource);
         }
+
+        /// <summary>
+        /// The user asked to log out, so the action asks for confirmation first.
+        /// </summary>
+        protected override Task ExecuteCommandAction(CancellationToken cancellationToken = default) =>
+            _logOut.ExecuteGuarded(LogOutMode.WithConfirmation, cancellationToken);
     }
 }

@@ -1,5 +1,4 @@
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
-using FenvaRex.Mobile.Core.Utils;
 using System.Threading.Tasks;
 using System.Threading;
 

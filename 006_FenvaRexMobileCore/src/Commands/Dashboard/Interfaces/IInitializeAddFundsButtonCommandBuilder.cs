@@ -1,11 +1,8 @@
 using FenvaRex.Mobile.Core.Actions.SideMenuServiceActions.Interfaces;
-using FenvaRex.Mobile.Core.ApplicationSettings.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
-using FenvaRex.Mobile.Core.PresentationObjects.Dashboard;
-using FenvaRex.Mobile.Core.PresentationObjects.LocalyticsInbox.Interfaces;
 using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using MvvmCross.Navigation;

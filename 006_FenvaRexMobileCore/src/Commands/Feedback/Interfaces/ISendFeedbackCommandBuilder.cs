@@ -1,11 +1,9 @@
 using FenvaRex.Domain.Repositories.Interfaces;
-using FenvaRex.Mobile.Core.Actions.Feedback.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
 using FenvaRex.Mobile.Core.Utilities;
-using FenvaRex.Mobile.Core.ViewModels.Menu.Interfaces;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System;

@@ -1,12 +1,7 @@
-using FenvaRex.Mobile.Core.Actions.InboxCampaign.Interfaces;
-using FenvaRex.Mobile.Core.Actions.InboxCampaign.Parameters;
-using FenvaRex.Mobile.Core.Analytics.Enums;
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
-using FenvaRex.Mobile.Core.PresentationObjects.LocalyticsInbox.Interfaces;
-using FenvaRex.Mobile.Core.ViewModels.Menu.Interfaces;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System;

@@ -1,13 +1,9 @@
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
-using FenvaRex.Mobile.Core.PresentationObjects.LocalyticsInbox.Interfaces;
-using FenvaRex.Mobile.Core.Requests.ReadAll;
 using FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces;
 using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
 using FenvaRex.Mobile.Core.Utilities;
-using FenvaRex.Mobile.Core.ViewModels.Menu.Interfaces;
-using FenvaRex.Mobile.Core.ViewModels.Menu;
 using MvvmCross;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;

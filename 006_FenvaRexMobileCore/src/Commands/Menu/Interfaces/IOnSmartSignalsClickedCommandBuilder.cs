@@ -1,5 +1,4 @@
 using FenvaRex.Domain.Repositories.Interfaces;
-using FenvaRex.Mobile.Core.Actions.Menu.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using MvvmCross.Navigation;

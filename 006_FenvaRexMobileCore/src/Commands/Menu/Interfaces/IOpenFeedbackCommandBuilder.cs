@@ -3,11 +3,7 @@ using FenvaRex.Domain;
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
-using FenvaRex.Mobile.Core.Messages.Base;
-using FenvaRex.Mobile.Core.Messages.Menu;
 using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
-using FenvaRex.Mobile.Core.ViewModels.FeedbackForm;
-using FenvaRex.Mobile.Core.ViewModels.Menu.Interfaces;
 using MvvmCross.Plugin.Messenger;
 using System.Reactive.Linq;
 

@@ -1,15 +1,10 @@
-using FenvaRex.Domain.DataProviders.Interfaces;
-using FenvaRex.Domain.Events.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Common.Interfaces;
 using FenvaRex.Mobile.Core.Actions.News.Interfaces;
-using FenvaRex.Mobile.Core.Actions.News.Models;
-using FenvaRex.Mobile.Core.Analytics.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
-using FenvaRex.Mobile.Core.PresentationObjects.News.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using MapsterMapper;
 using System.Runtime.CompilerServices;

@@ -1,9 +1,3 @@
-using FenvaRex.Domain.ApiGateway;
-using FenvaRex.Domain.Common.ApiGateway.Exceptions;
-using FenvaRex.Domain.DataProviders.Interfaces;
-using FenvaRex.Domain.HandleableExceptions;
-using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
-using FenvaRex.Mobile.Core.Analytics.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;

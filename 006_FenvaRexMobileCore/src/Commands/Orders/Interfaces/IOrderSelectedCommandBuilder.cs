@@ -1,15 +1,8 @@
-using FenvaRex.Domain.ApiGateway;
-using FenvaRex.Domain.Common.ApiGateway.Exceptions;
-using FenvaRex.Domain.DataProviders.Interfaces;
-using FenvaRex.Domain.HandleableExceptions;
-using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
-using FenvaRex.Mobile.Core.Analytics.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
-using FenvaRex.Mobile.Core.PresentationObjects.Abstraction.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects;
 using FenvaRex.Mobile.Core.Services.Interfaces;

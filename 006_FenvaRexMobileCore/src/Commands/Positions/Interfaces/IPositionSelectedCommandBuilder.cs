@@ -1,17 +1,10 @@
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Pools.Interfaces;
-using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
-using FenvaRex.Mobile.Core.Navigation.Routers.Behaviours;
-using FenvaRex.Mobile.Core.Navigation.Routers.Interfaces;
-using FenvaRex.Mobile.Core.Navigation.Services.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
-using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
-using SOLRIRO.Common.Exceptions.Exceptions.NotSupportedExceptions;
-using SOLRIRO.Common.Exceptions;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using System.Threading;

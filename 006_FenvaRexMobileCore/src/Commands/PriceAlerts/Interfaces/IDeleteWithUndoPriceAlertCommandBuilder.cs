@@ -1,10 +1,7 @@
-using FenvaRex.Mobile.Core.Actions.PriceAlerts.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
 using FenvaRex.Mobile.Core.Models;
-using FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts.Interfaces;
-using FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts;
 using Microsoft.Extensions.Logging;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;

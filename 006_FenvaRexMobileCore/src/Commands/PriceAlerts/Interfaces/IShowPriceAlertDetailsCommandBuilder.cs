@@ -1,12 +1,7 @@
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
-using FenvaRex.Mobile.Core.NavigationResult.Interfaces;
-using FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts.Interfaces;
-using FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts;
 using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
-using FenvaRex.Mobile.Core.ViewModels.ResourceConfirmationDialog;
-using FenvaRex.Mobile.Core.ViewModels.Screens;
 using Microsoft.Extensions.Logging;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;

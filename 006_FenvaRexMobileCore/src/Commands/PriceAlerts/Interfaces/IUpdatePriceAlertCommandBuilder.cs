@@ -1,8 +1,6 @@
 using FenvaRex.Domain.Factories.Interfaces;
-using FenvaRex.Domain.Pools.Enums;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.PushNotifications;
-using FenvaRex.Mobile.Core.Chains.Actions.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;

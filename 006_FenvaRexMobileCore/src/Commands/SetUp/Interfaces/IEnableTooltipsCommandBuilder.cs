@@ -1,6 +1,4 @@
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
-using FenvaRex.Mobile.Core.Commands.SetUp.Abstractions;
-using SOLRIRO.Spotlight.Services;
 
 namespace FenvaRex.Mobile.Core.Commands.SetUp.Interfaces
 {

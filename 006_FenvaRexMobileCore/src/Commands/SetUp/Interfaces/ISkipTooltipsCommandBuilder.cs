@@ -1,10 +1,5 @@
-using FenvaRex.Core.Services.Settings.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
-using FenvaRex.Mobile.Core.Commands.SetUp.Abstractions;
-using FenvaRex.Mobile.Core.Commands.SetUp.Tasks;
 using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
-using SOLRIRO.Spotlight.Services.Enums;
-using SOLRIRO.Spotlight.Services;
 
 namespace FenvaRex.Mobile.Core.Commands.SetUp.Interfaces
 {

@@ -1,4 +1,3 @@
-using FenvaRex.Core.Context.Services.Interfaces;
 using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
@@ -6,10 +5,6 @@ using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Exceptions;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
-using FenvaRex.Mobile.Core.Services.Account.Interfaces;
-using FenvaRex.Mobile.Core.Services.PublicTrade.Interfaces;
-using FenvaRex.Mobile.Core.Services.Validation.Interfaces;
-using FenvaRex.Mobile.Core.ViewModels.Common.Roots;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using MvvmCross.Commands;
 

@@ -1,8 +1,6 @@
-using FenvaRex.Mobile.Core.App_Resources;
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Enums.Theme;
-using FenvaRex.Mobile.Core.PresentationObjects.Settings.Themes;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using MapsterMapper;

@@ -1,11 +1,7 @@
-using FenvaRex.Mobile.Application.UiLibrary.Localization.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
-using FenvaRex.Mobile.Core.PresentationObjects.Settings.UpdatesIntervals;
-using FenvaRex.Mobile.Core.Presenters.Base;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
-using FenvaRex.Mobile.Shared.Abstractions.Localization.Interfaces;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 

@@ -1,6 +1,5 @@
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
-using FenvaRex.Mobile.Core.Commands.Trade.Abstractions;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;

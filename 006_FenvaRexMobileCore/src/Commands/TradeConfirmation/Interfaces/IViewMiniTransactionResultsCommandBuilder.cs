@@ -1,8 +1,5 @@
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
-using FenvaRex.Mobile.Core.Services.PaperTrail;
-using FenvaRex.Mobile.Core.ViewModels.Options;
-using FenvaRex.Mobile.Core.ViewModels.Trade.Interfaces;
 using MvvmCross.Navigation;
 
 namespace FenvaRex.Mobile.Core.Commands.TradeConfirmation.Interfaces

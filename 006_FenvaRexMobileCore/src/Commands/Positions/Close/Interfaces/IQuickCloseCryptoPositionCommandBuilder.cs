@@ -1,17 +1,10 @@
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
-using FenvaRex.Mobile.Core.Actions.Transactions.Responses;
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
-using FenvaRex.Mobile.Core.Commands.Positions.Close.Base;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
-using FenvaRex.Mobile.Core.Models.Trade;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
-using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
 using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
-using FenvaRex.Solriro.CrossCutting.DataFlow;
 using MvvmCross.Plugin.Messenger;
-using SOLRIRO.Common.LimitedResource.Common.Extensions;
 using SOLRIRO.Common;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;

@@ -29,7 +29,7 @@ namespace FenvaRex.Mobile.Core.ExecutionContextInfrastructure
         /// </summary>
         public void Inject(IExecutionContext service)
         {
-            _executionContext = service;
+            ExecutionContext = _executionContext = service;
             _attachedSubscription = _executionContext.WeakSubscribe<IExecutionContext, AttachedOnExecutionContextEventArgs>(
                 nameof(IExecutionContext.Attached), OnAttachedOnExecutionContext);
         }

@@ -85,6 +85,18 @@ namespace FenvaRex.Mobile.Core.Commands.Base
             base.OnActionSourceAttached(actionSource);
         }
 
+        /// <summary>
+        /// A can-execute delegate attached to the execution context becomes the command's check.
+        /// </summary>
+        protected override void OnAttachedOnExecutionContext(ExecutionContextInfrastructure.Interfaces.IExecutionContext sender, ExecutionContextInfrastructure.AttachedOnExecutionContextEventArgs e)
+        {
+            base.OnAttachedOnExecutionContext(sender, e);
+            if (e.Key == ExecutionContextInfrastructure.ExecutionContextKeys.CanExecute)
+            {
+                CanExecuteFunction = (TCanExecute) e.Value;
+            }
+        }
+
         protected Services.AppInsights.Interfaces.IMethodsInfoService MethodsInfoService { get { return _methodsInfoService; } [MethodImpl(MethodImplOptions.NoInlining)] private set { _methodsInfoService = value; } }
 
         /// <summary>
