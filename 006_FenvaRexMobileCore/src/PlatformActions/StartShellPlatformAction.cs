@@ -1,18 +1,10 @@
 using System.Runtime.CompilerServices;
-using FenvaRex.Mobile.Core.Actions.PushNotifications.Handlers.BackgroundHandlers.Interfaces;
-using FenvaRex.Mobile.Core.Actions.Settings.Interfaces;
-using FenvaRex.Mobile.Core.Properties;
-using FenvaRex.Mobile.Core.Providers.Environments;
-using FenvaRex.Mobile.Core.Providers.Internal;
-using FenvaRex.Mobile.Core.PwsExtractors;
 using FenvaRex.Mobile.Core.Services.Device.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
 using FenvaRex.Mobile.Core.Utilities;
-using FenvaRex.Mobile.Shared.Infrastructure.MessageBus.Account.Messages;
 using FenvaRex.Domain.Repositories.Interfaces;
 using MvvmCross.Navigation;
-using SOLRIRO.Shared.Abstractions.Actions.Account;
 using IFullScreenActionsService = FenvaRex.Mobile.Core.Services.Interfaces.IFullScreenActionsService;
 
 namespace FenvaRex.Mobile.Core.PlatformActions

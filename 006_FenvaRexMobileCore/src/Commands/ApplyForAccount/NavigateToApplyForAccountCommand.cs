@@ -5,13 +5,11 @@ using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Mobile.Core.Commands.ApplyForAccount.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Common.Interfaces;
-using FenvaRex.Mobile.Core.Dialogs;
 using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
 using FenvaRex.Mobile.Core.Services.ApplyForAccount.Interfaces;
 using FenvaRex.Mobile.Core.Services.Device.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using FenvaRex.Mobile.Resources.Localization;
 using MvvmCross.Navigation;
 
 namespace FenvaRex.Mobile.Core.Commands.ApplyForAccount

@@ -1,7 +1,6 @@
 using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Commands.ApplyForAccount.Interfaces;
-using FenvaRex.Mobile.Core.Utils;
 
 namespace FenvaRex.Mobile.Core.Commands.ApplyForAccount
 {

@@ -4,7 +4,6 @@ using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.PresentationObjects;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
-using FenvaRex.Mobile.Shared.Extensions;
 
 using SOLRIRO.FenvaRex.Core.Services.Interfaces;
 

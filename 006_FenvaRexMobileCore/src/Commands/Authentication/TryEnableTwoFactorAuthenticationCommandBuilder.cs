@@ -3,12 +3,10 @@ using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Common;
-using FenvaRex.Mobile.Core.Dialogs;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.PresentationObjects;
 using FenvaRex.Mobile.Core.ViewModels;
-using FenvaRex.Mobile.Resources.Localization;
 
 namespace FenvaRex.Mobile.Core.Commands.Authentication
 {

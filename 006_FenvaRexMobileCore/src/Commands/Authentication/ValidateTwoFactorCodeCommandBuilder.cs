@@ -2,11 +2,8 @@ using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
-using FenvaRex.Mobile.Core.Dialogs;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
-using FenvaRex.Mobile.Resources.Localization;
-using FenvaRex.Mobile.Shared.Extensions;
 
 using SOLRIRO.FenvaRex.Core;
 using SOLRIRO.FenvaRex.Core.DTO.Response;

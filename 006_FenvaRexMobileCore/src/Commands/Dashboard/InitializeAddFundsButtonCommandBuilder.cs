@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Actions.SideMenuServiceActions.Interfaces;
-using FenvaRex.Mobile.Core.ApplicationSettings.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Dashboard.Interfaces;
@@ -12,7 +11,6 @@ using FenvaRex.Mobile.Core.PresentationObjects.Dashboard;
 using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using MvvmCross.Navigation;
-using FenvaRex.Mobile.Core.PresentationObjects.LocalyticsInbox.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Commands.Dashboard
 {

@@ -1,12 +1,10 @@
 using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.Core.Actions.SideMenuServiceActions.Interfaces;
-using FenvaRex.Mobile.Core.ApplicationSettings.Interfaces;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Dashboard;
 using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using MvvmCross.Navigation;
-using FenvaRex.Mobile.Core.PresentationObjects.LocalyticsInbox.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Commands.Dashboard
 {

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using FenvaRex.Domain.Repositories.Interfaces;
-using FenvaRex.Mobile.Core.Actions.Feedback.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Feedback.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;

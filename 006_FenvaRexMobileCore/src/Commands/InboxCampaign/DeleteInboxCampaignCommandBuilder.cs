@@ -1,15 +1,12 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
-using FenvaRex.Mobile.Core.Actions.InboxCampaign.Interfaces;
 using FenvaRex.Mobile.Core.Actions.InboxCampaign.Parameters;
-using FenvaRex.Mobile.Core.Analytics.Enums;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.InboxCampaign.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Menu.Interfaces;
-using FenvaRex.Mobile.Core.PresentationObjects.LocalyticsInbox.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Commands.InboxCampaign
 {

@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.InboxCampaign.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
-using FenvaRex.Mobile.Core.PresentationObjects.LocalyticsInbox.Interfaces;
 using FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Commands.InboxCampaign

@@ -5,7 +5,6 @@ using FenvaRex.Mobile.Core.Commands.Login.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.ViewModels.LogIn.Interfaces;
 using SOLRIRO.Analytics;
-using SOLRIRO.Analytics.Enums;
 
 namespace FenvaRex.Mobile.Core.Commands.Login
 {

@@ -7,7 +7,6 @@ using FenvaRex.Mobile.Core.PresentationObjects.Market.Interfaces;
 using FenvaRex.Mobile.Core.Services.Charts.Interfaces;
 using MvvmCross.Navigation;
 using SOLRIRO.Analytics;
-using SOLRIRO.Analytics.Enums;
 using FenvaRex.Domain;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Charts;

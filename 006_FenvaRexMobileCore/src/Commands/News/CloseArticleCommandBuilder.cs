@@ -1,12 +1,8 @@
 using FenvaRex.Mobile.Core.Actions.Common.Interfaces;
 using FenvaRex.Mobile.Core.Actions.News.Interfaces;
-using FenvaRex.Mobile.Core.Actions.News.Models;
-using FenvaRex.Mobile.Core.Analytics.Interfaces;
-using FenvaRex.Domain.DataProviders.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.News.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
-using FenvaRex.Mobile.Core.Navigation.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.News.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using System.Runtime.CompilerServices;

@@ -1,5 +1,4 @@
 using FenvaRex.Mobile.Core.Actions.News.Interfaces;
-using FenvaRex.Mobile.Core.Actions.News.Models;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.News.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;

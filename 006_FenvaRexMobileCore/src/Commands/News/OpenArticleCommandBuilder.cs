@@ -1,10 +1,6 @@
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Common.Interfaces;
 using FenvaRex.Mobile.Core.Actions.News.Interfaces;
-using FenvaRex.Mobile.Core.Actions.News.Models;
-using FenvaRex.Mobile.Core.Analytics.Interfaces;
-using FenvaRex.Domain.DataProviders.Interfaces;
-using FenvaRex.Domain.Events.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.News.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;

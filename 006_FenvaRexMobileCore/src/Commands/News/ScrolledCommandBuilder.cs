@@ -1,4 +1,3 @@
-using FenvaRex.Mobile.Core.Analytics.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.News.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;

@@ -1,8 +1,3 @@
-using FenvaRex.Mobile.Core.Actions.Orders.Interfaces;
-using FenvaRex.Mobile.Core.Actions.Orders.Models;
-using FenvaRex.Mobile.Core.Analytics.Interfaces;
-using FenvaRex.Domain.DataProviders.Interfaces;
-using FenvaRex.Domain.Events.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Orders.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;

@@ -1,10 +1,4 @@
-using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
-using FenvaRex.Domain.ApiGateway;
-using FenvaRex.Mobile.Core.Analytics.Interfaces;
-using FenvaRex.Domain.Common.ApiGateway.Exceptions;
 
-using FenvaRex.Domain.DataProviders.Interfaces;
-using FenvaRex.Domain.HandleableExceptions;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Orders.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;

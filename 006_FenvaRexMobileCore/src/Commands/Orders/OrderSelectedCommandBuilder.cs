@@ -1,10 +1,4 @@
-using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
-using FenvaRex.Domain.ApiGateway;
-using FenvaRex.Mobile.Core.Analytics.Interfaces;
-using FenvaRex.Domain.Common.ApiGateway.Exceptions;
 
-using FenvaRex.Domain.DataProviders.Interfaces;
-using FenvaRex.Domain.HandleableExceptions;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Orders.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
@@ -12,7 +6,6 @@ using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
-using FenvaRex.Mobile.Core.PresentationObjects.Abstraction.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using System.Runtime.CompilerServices;
 

@@ -7,10 +7,8 @@ using FenvaRex.Domain.Extensions;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Models.Interfaces.Aggregates;
 using FenvaRex.Domain.Repositories.Interfaces;
-using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Positions.Interfaces;
-using FenvaRex.Mobile.Core.Extensions.ExecutionContextExtensions;
 using FenvaRex.Mobile.Core.Extensions.Models;
 using FenvaRex.Mobile.Core.Extensions.NavigationServiceExtensions;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
@@ -20,7 +18,6 @@ using FenvaRex.Mobile.Core.Utilities;
 using FenvaRex.Mobile.Core.ViewModels.Positions;
 using MvvmCross.Navigation;
 using MvvmCross.Plugin.Messenger;
-using SOLRIRO.Portfolio.Contracts.Models.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Commands.Positions;
 

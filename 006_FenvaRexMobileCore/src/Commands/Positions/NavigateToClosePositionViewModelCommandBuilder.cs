@@ -3,19 +3,13 @@ using DryIoc;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Repositories.Interfaces;
-using FenvaRex.Mobile.Core.Actions.Mini.Statement.Interfaces;
-using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
-using FenvaRex.Mobile.Core.Metrics.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.Positions;
 using FenvaRex.Mobile.Core.Utilities;
-using FenvaRex.Mobile.Presentation.Common.Services.ConfigProvider.Interfaces;
 using MvvmCross.Navigation;
-using FenvaRex.Mobile.Core.Services.Localytics.Enums;
 using MvvmCross.Plugin.Messenger;
-using FenvaRex.Mobile.Core.Registrators;
 
 namespace FenvaRex.Mobile.Core.Commands.Positions
 {

@@ -1,20 +1,13 @@
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Pools.Interfaces;
-using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Positions.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
-using FenvaRex.Mobile.Core.Navigation.Routers.Behaviours;
-using FenvaRex.Mobile.Core.Navigation.Routers.Interfaces;
-using FenvaRex.Mobile.Core.Navigation.Services.Interfaces;
-using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
-using SOLRIRO.Common.Exceptions;
-using SOLRIRO.Common.Exceptions.Exceptions.NotSupportedExceptions;
 using static FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums.ActionSource;
 using static FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums.InvocationOrigin;
 

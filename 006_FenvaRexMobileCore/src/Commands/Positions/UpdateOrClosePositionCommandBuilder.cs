@@ -1,7 +1,5 @@
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Actions.PushNotifications;
-using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
-using FenvaRex.Mobile.Core.BusyHandlers;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Common.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Positions.Interfaces;
@@ -10,7 +8,6 @@ using FenvaRex.Mobile.Core.Factories.Validators.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Positions;
-using FenvaRex.Mobile.Modularisation.Bootstrap;
 using FluentValidation;
 using MvvmCross.Commands;
 using System;
@@ -18,7 +15,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
-using SOLRIRO.Common.Exceptions;
 
 namespace FenvaRex.Mobile.Core.Commands.Positions
 {

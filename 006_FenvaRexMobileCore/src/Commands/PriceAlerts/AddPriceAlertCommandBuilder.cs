@@ -1,8 +1,5 @@
-using FenvaRex.Common.Util;
 using FenvaRex.Domain;
 using FenvaRex.Domain.Pools.Interfaces;
-using FenvaRex.Mobile.Core.Actions.PriceAlerts.Interfaces;
-using FenvaRex.Mobile.Core.App_Resources;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.PriceAlerts.Interfaces;
 using FenvaRex.Mobile.Core.Common;
@@ -10,7 +7,6 @@ using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using FenvaRex.Mobile.Core.Services.Watchlists.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using MvvmCross.Navigation;
 

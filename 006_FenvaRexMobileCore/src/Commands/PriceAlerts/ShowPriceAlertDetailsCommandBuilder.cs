@@ -8,8 +8,6 @@ using FenvaRex.Mobile.Core.NavigationResult.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts;
 using FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts.Interfaces;
 using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
-using FenvaRex.Mobile.Core.ViewModels.ResourceConfirmationDialog;
-using FenvaRex.Mobile.Core.ViewModels.Screens;
 using Microsoft.Extensions.Logging;
 
 namespace FenvaRex.Mobile.Core.Commands.PriceAlerts

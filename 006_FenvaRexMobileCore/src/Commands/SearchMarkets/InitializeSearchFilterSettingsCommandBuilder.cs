@@ -1,7 +1,5 @@
-using FenvaRex.Common.Util;
 using FenvaRex.Domain.Adapter.Inputs;
 using FenvaRex.Domain.Enums;
-using FenvaRex.Mobile.Core.App_Resources;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;

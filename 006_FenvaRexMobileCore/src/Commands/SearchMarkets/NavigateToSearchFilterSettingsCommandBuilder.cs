@@ -1,12 +1,9 @@
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Common;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
-using FenvaRex.Mobile.Core.Messenger.Messages.MainTabs;
 using FenvaRex.Mobile.Core.Utilities;
-using FenvaRex.Mobile.Presentation.Common.Services.ConfigProvider.Interfaces;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
-using FenvaRex.Mobile.Core.Services.Localytics.Enums;
 using MvvmCross.Plugin.Messenger;
 using FenvaRex.Mobile.Core.Providers.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;

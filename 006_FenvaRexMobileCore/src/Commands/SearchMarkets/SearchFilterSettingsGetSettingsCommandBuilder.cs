@@ -1,6 +1,4 @@
-using FenvaRex.Common.Util.Threading;
 using FenvaRex.Domain.Services.Interfaces;
-using FenvaRex.Mobile.Core.App_Resources;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.ViewModels;

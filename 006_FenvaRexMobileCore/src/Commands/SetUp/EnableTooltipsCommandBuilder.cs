@@ -1,6 +1,5 @@
 using FenvaRex.Mobile.Core.Commands.SetUp.Abstractions;
 using FenvaRex.Mobile.Core.Commands.SetUp.Interfaces;
-using SOLRIRO.Spotlight.Services;
 
 namespace FenvaRex.Mobile.Core.Commands.SetUp
 {

@@ -1,10 +1,6 @@
 using FenvaRex.Mobile.Core.Commands.SetUp.Abstractions;
 using FenvaRex.Mobile.Core.Commands.SetUp.Interfaces;
-using FenvaRex.Mobile.Core.Commands.SetUp.Tasks;
 using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
-using FenvaRex.Core.Services.Settings.Interfaces;
-using SOLRIRO.Spotlight.Services;
-using SOLRIRO.Spotlight.Services.Enums;
 
 namespace FenvaRex.Mobile.Core.Commands.SetUp
 {

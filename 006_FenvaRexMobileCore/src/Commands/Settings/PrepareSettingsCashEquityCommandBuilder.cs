@@ -1,21 +1,13 @@
-using FenvaRex.Mobile.Core.Common.Constants;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Settings.Interfaces;
-using FenvaRex.Mobile.Core.Dialog;
 using FenvaRex.Mobile.Core.Exceptions;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
-using FenvaRex.Mobile.Core.PresentationObjects.Client.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
 using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
-using FenvaRex.Mobile.Core.Services.Notification.Interfaces;
-using FenvaRex.Mobile.Core.Services.SubscriptionManagement.Tags;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
-using FenvaRex.Mobile.Core.ViewModels.Popup;
 using Xamarin.Essentials.Interfaces;
-using FenvaRex.Core.Context.Services.Interfaces;
 using System.Threading.Tasks;
-using FenvaRex.Core.Services.Settings.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Commands.Settings
 {

@@ -6,37 +6,21 @@ using System.Threading.Tasks;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Domain.Preferences;
 using FenvaRex.Domain.Repositories.Interfaces;
-using FenvaRex.Mobile.Application.UiLibrary.Localization.Interfaces;
-using FenvaRex.Mobile.Core.Actions.Settings.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Authentication;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Settings.Biometric;
 using FenvaRex.Mobile.Core.Common;
-using FenvaRex.Mobile.Core.ExecutionContext;
-using FenvaRex.Mobile.Core.Busy;
-using FenvaRex.Mobile.Core.Common.PresentationObjects.Entities;
-using FenvaRex.Mobile.Core.Common.ViewModels;
-using FenvaRex.Mobile.Core.Core.PresentationObjects.Menu.Interfaces;
-using FenvaRex.Mobile.Core.Pages.Base.ChildPages.Interfaces;
-using FenvaRex.Mobile.Core.Pages.Base.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces.Base;
-using FenvaRex.Mobile.Core.Presenters.Pages.Base.Interfaces;
 using FenvaRex.Mobile.Core.Services;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
-using FenvaRex.Mobile.Shared.Abstractions.Localization.Interfaces;
-using FenvaRex.Mobile.Shared.Abstractions.Themes.Interfaces;
 using MvvmCross.Commands;
 using MvvmCross.Localization;
 using MvvmCross.Navigation;
-using SOLRIRO.Charts.Contracts.Actions;
-using SOLRIRO.Common.Types.Extensions;
-using SOLRIRO.Spotlight.Services;
 
 namespace FenvaRex.Mobile.Core.Commands.Settings
 {

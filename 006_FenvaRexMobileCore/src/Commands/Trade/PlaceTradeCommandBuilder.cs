@@ -6,27 +6,20 @@ using System.Threading.Tasks;
 using FenvaRex.Domain;
 using FenvaRex.Domain.Interfaces.Validators;
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Mobile.Core.Actions.Trade.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Trade.Interfaces;
-using FenvaRex.Mobile.Core.Controllers.ProgressBar.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Attributes;
 using FenvaRex.Mobile.Core.ExceptionHandlers.TradeAndOrder;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
-using FenvaRex.Mobile.Core.Factories.Tracking.Interfaces;
 using FenvaRex.Mobile.Core.Factories.Validators.Interfaces;
-using FenvaRex.Mobile.Core.Literals.TradeAndOrder;
-using FenvaRex.Mobile.Core.Models.Api;
-using FenvaRex.Mobile.Core.Models.Api.Orders;
 using FenvaRex.Mobile.Core.PresentationObjects;
 using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using FluentValidation;
 using FluentValidation.Results;
-using SOLRIRO.Charts.Contracts.States;
 
 namespace FenvaRex.Mobile.Core.Commands.Trade
 {

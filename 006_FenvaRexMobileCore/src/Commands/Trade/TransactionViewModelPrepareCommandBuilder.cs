@@ -1,11 +1,7 @@
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Trade.Interfaces;
-using FenvaRex.Mobile.Core.Common.PresentationObjects.Client.Interfaces;
 using FenvaRex.Mobile.Core.Exceptions;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
-using FenvaRex.Mobile.Core.Services.Client.Interfaces;
-using FenvaRex.Mobile.Core.Services.PublicTrade;
-using FenvaRex.Mobile.Core.Services.PublicTrade.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models.Interfaces;

@@ -1,5 +1,4 @@
 using System.Threading.Tasks;
-using FenvaRex.Mobile.Core.Actions.Trade.Interfaces;
 using FenvaRex.Mobile.Core.Actions.PushNotifications;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Enums.PushNotifications;
@@ -8,7 +7,6 @@ using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.Helpers;
 using FenvaRex.Mobile.Core.Interfaces;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
-using FenvaRex.Mobile.Core.Localization.Keys;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;

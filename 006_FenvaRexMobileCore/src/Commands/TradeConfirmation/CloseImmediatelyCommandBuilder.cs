@@ -1,4 +1,3 @@
-using FenvaRex.Mobile.Core.Actions.Analytics;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.TradeConfirmation.Interfaces;
 using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;

@@ -1,6 +1,4 @@
-using FenvaRex.Mobile.Core.Actions.Analytics;
 using FenvaRex.Mobile.Core.Actions.PushNotifications;
-using FenvaRex.Mobile.Core.Actions.Trade.Interfaces;
 using FenvaRex.Mobile.Core.Commands.TradeConfirmation.Interfaces;
 using FenvaRex.Mobile.Core.Enums.PushNotifications;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
@@ -9,9 +7,6 @@ using FenvaRex.Mobile.Core.Helpers;
 using FenvaRex.Mobile.Core.Interfaces;
 using FenvaRex.Mobile.Core.Localization;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
-using FenvaRex.Mobile.Core.Localization.Keys;
-using FenvaRex.Mobile.Core.Services.Analytics.AnalyticsEvents.TradeConfirmation;
-using FenvaRex.Mobile.Core.Services.Analytics.AnalyticsIdentifiers;
 using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
@@ -19,11 +14,9 @@ using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Trade.Interfaces;
 using FenvaRex.Mobile.Core.Options.Interfaces;
-using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Domain.Models.Enums;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
-using FenvaRex.Mobile.Core.ViewModels.Options.ItemViewModels.OrderTemplates.Interfaces;
 using FluentValidation;
 using FenvaRex.Domain.Models;
 

@@ -1,7 +1,5 @@
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.TradeConfirmation.Interfaces;
-using FenvaRex.Mobile.Core.Services.PaperTrail;
-using FenvaRex.Mobile.Core.ViewModels.Options;
 using FenvaRex.Mobile.Core.ViewModels.Trade.Interfaces;
 using MvvmCross.Navigation;
 

@@ -1,4 +1,3 @@
-using FenvaRex.Mobile.Core.Actions.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;

@@ -1,11 +1,9 @@
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Transactions.Responses;
 using FenvaRex.Mobile.Core.Commands.Positions.Close.Base;
 using FenvaRex.Mobile.Core.Commands.Positions.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Factories.Validators.Interfaces;
-using FenvaRex.Mobile.Core.Models.Trade;
 using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Positions;
 using System.Linq;
@@ -13,9 +11,7 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
 using static FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums.ActionSource;
-using FenvaRex.Solriro.CrossCutting.DataFlow;
 using SOLRIRO.Common;
-using SOLRIRO.Common.LimitedResource.Common.Extensions;
 
 namespace FenvaRex.Mobile.Core.Commands.Positions.Close
 {

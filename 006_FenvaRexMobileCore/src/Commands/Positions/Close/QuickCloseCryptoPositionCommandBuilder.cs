@@ -1,13 +1,10 @@
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Transactions.Responses;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Positions.Close.Base;
 using FenvaRex.Mobile.Core.Commands.Positions.Close.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
-using FenvaRex.Mobile.Core.Models.Trade;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
-using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
 using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
 using MvvmCross.Plugin.Messenger;
 using System;
@@ -15,9 +12,7 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
 using static FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums.ActionSource;
-using FenvaRex.Solriro.CrossCutting.DataFlow;
 using SOLRIRO.Common;
-using SOLRIRO.Common.LimitedResource.Common.Extensions;
 
 namespace FenvaRex.Mobile.Core.Commands.Positions.Close
 {

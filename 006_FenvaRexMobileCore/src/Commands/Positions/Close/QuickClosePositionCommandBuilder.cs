@@ -1,9 +1,6 @@
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Domain.Models.Preferences.Common;
 using FenvaRex.Domain.Repositories.Interfaces;
-using FenvaRex.Mobile.CoreBootstrap.Constants;
-using FenvaRex.Mobile.Core.Requests;
 using MapsterMapper;
 using MvvmCross.Plugin.Messenger;
 using System;
@@ -11,28 +8,17 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
-using FenvaRex.Mobile.Core.Actions.PushNotifications.Constants;
-using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Transactions.Responses;
-using FenvaRex.Mobile.Core.Commands.Common.Constants;
 using FenvaRex.Mobile.Core.Commands.Positions.Close.Base;
-using FenvaRex.Mobile.Core.Commands.Positions.Close.Constants;
 using FenvaRex.Mobile.Core.Commands.Positions.Close.Interfaces;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Exceptions;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
-using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
 using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
 using static FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums.ActionSource;
-using FenvaRex.Solriro.CrossCutting.DataFlow;
 using SOLRIRO.Common;
-using SOLRIRO.Common.LimitedResource.Common.Extensions;
 using Solriro.Configuration.Namespaces;
-using SOLRIRO.Analytics.Interfaces;
-using SOLRIRO.Trading;
-using SOLRIRO.Trading.Contract.TradingContext;
-using SOLRIRO.Trading.Infrastructure.Trading.OrderPlacement;
 
 namespace FenvaRex.Mobile.Core.Commands.Positions.Close
 {

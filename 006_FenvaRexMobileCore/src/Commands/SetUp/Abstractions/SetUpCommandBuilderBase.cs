@@ -3,7 +3,6 @@ using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
 using FenvaRex.Mobile.Core.Orchestrators.Interfaces;
-using FenvaRex.Core.Dialog.Interfaces;
 using System.Diagnostics.CodeAnalysis;
 using System.Threading.Tasks;
 

@@ -1,4 +1,3 @@
-using FenvaRex.Mobile.Core.App_Resources;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Enums.Theme;
 using FenvaRex.Mobile.Core.PresentationObjects.Settings.Themes;

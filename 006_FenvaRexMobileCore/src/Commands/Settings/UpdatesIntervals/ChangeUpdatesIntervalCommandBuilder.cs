@@ -1,12 +1,9 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
-using FenvaRex.Mobile.Application.UiLibrary.Localization.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.PresentationObjects.Settings.UpdatesIntervals;
-using FenvaRex.Mobile.Core.Presenters.Base;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
-using FenvaRex.Mobile.Shared.Abstractions.Localization.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Commands.Settings.UpdatesIntervals
 {

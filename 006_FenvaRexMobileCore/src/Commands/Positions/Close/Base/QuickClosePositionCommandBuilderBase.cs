@@ -1,7 +1,5 @@
 using System;
-using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
-using FenvaRex.Domain.ApiGateway.Exceptions;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Localization;
@@ -9,7 +7,6 @@ using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.Interfaces;
 using FenvaRex.Mobile.Core.Models;
-using FenvaRex.Mobile.Core.Models.Transactions;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
