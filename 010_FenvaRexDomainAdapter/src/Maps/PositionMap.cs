@@ -2,15 +2,19 @@ using FenvaRex.Domain.Adapter.Maps.Interfaces;
 using FenvaRex.Domain.Adapter.Service.Interfaces;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Repositories;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Models.Interfaces;
+using Mapster;
 using MapsterMapper;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
 using SOLRIRO.FenvaRex.Endpoints.AccountInformation.DTO.Response;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.Response;
 
 namespace FenvaRex.Domain.Adapter.Maps
 {
 	/// <summary>
-	/// Register adds no rule, so no position mapping config is set up here despite the injected
-	/// services.
+	/// An open position of the trades and orders endpoint becomes a position of the market handed
+	/// in as the map's IMarket parameter, with its prices formatted for that market.
 	/// </summary>
 	public class PositionMap : IMap
 	{
@@ -34,6 +38,16 @@ namespace FenvaRex.Domain.Adapter.Maps
 
 		public void Register()
 		{
+			_mapper.Config.NewConfig<ApiOpenPositionDTO, IPosition>()
+				.MapWith(src => Create(src, (IMarket)MapContext.Current.Parameters[nameof(IMarket)]));
+		}
+
+		private IPosition Create(ApiOpenPositionDTO src, IMarket market)
+		{
+			var direction = src.Direction == SOLRIRO.FenvaRex.Endpoints.AccountInformation.Enums.Direction.Sell ? Direction.Sell : Direction.Buy;
+			var price = _transactionService.GetFormattedPrice(src.Price, market);
+			return _positionFactory.Create(market, OrderV2Type.Market, src.OrderId, _formattedDecimalFactory.Create(src.Quantity, null, true), price, price,
+				_transactionService.GetDirection(direction, market), direction, src.CreatedDateTimeUTC, null, null, src.AutoRollover, (FenvaRex.Domain.Enums.PositionMethod)src.PositionMethodId);
 		}
 	}
 }

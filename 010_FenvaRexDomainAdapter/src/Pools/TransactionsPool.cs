@@ -61,7 +61,7 @@ namespace FenvaRex.Domain.Adapter.Pools
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected TransactionsPool(ITransactionPoolLSUpdatesListener<T> draleliaUpdatesListener)
 		{
-			Contract.Requires<ArgumentNullException>(draleliaUpdatesListener != null);
+			if (draleliaUpdatesListener == null) throw new ArgumentNullException(nameof(draleliaUpdatesListener));
 
 			_draleliaUpdatesListener = draleliaUpdatesListener;
 			_items = new Dictionary<int, IList<T>>();

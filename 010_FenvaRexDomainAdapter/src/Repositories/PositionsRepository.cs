@@ -62,7 +62,7 @@ namespace FenvaRex.Domain.Adapter.Repositories
 
         /// <summary>
         /// The open positions are listed per client account; those of the asked trading account
-        /// are kept, at most maxResults of them.
+        /// are kept, at most maxResults of them, each with its market.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public async Task<IList<IPosition>> GetOpenPositions(int tradingAccountId, int? maxResults = null, CancellationToken ct = default)
@@ -73,7 +73,9 @@ namespace FenvaRex.Domain.Adapter.Repositories
                 .Where(position => position.TradingAccountId == tradingAccountId);
             if (maxResults.HasValue)
                 openPositions = openPositions.Take(maxResults.Value);
-            return _mapper.Map<IList<IPosition>>(openPositions.ToList());
+            var list = openPositions.ToList();
+            var markets = (await _marketsRepository.GetMarketsByIds(list.Select(position => position.MarketId).Distinct().ToList(), ct).ConfigureAwait(false)).GetMarkets();
+            return list.Select(position => _mapper.From(position).AddParameters(nameof(IMarket), markets.First(market => market.Id == position.MarketId)).AdaptToType<IPosition>()).ToList();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

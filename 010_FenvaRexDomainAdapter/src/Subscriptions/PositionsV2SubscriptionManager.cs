@@ -72,6 +72,7 @@ namespace FenvaRex.Domain.Adapter.Subscriptions
         /// </summary>
         protected override void AssignValue(IPositionsV2Subscription entity, PositionV2Change valueChange)
         {
+            entity.InvokeValueChange(valueChange);
         }
     }
 }

@@ -4,8 +4,7 @@ using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
 namespace SOLRIRO.FenvaRex.Services.Dralelia.DTO
 {
     /// <summary>
-    /// Open position pushed by the stream; values are held in private fields and no getter exposes
-    /// them.
+    /// Open position pushed by the stream; each property reads and writes its private field.
     /// </summary>
     public class PositionV2DTO
     {
@@ -36,15 +35,15 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.DTO
 
         private int _clientAccountId;
 
-        public int MarketId { set { _marketId = value; } }
-        public string MarketName { set { _marketName = value; } }
-        public OrderDirectionType DirectionId { set { _directionId = value; } }
-        public decimal? Quantity { set { _quantity = value; } }
-        public int CurrencyId { set { _currencyId = value; } }
-        public decimal? OriginalPrice { set { _originalPrice = value; } }
-        public long PositionId { set { _positionId = value; } }
-        public DateTime? DateOpenedUtc { set { _dateOpenedUtc = value; } }
-        public bool CorporateAction { set { _corporateAction = value; } }
-        public int ClientAccountId { set { _clientAccountId = value; } }
+        public int MarketId { get { return _marketId; } set { _marketId = value; } }
+        public string MarketName { get { return _marketName; } set { _marketName = value; } }
+        public OrderDirectionType DirectionId { get { return _directionId; } set { _directionId = value; } }
+        public decimal? Quantity { get { return _quantity; } set { _quantity = value; } }
+        public int CurrencyId { get { return _currencyId; } set { _currencyId = value; } }
+        public decimal? OriginalPrice { get { return _originalPrice; } set { _originalPrice = value; } }
+        public long PositionId { get { return _positionId; } set { _positionId = value; } }
+        public DateTime? DateOpenedUtc { get { return _dateOpenedUtc; } set { _dateOpenedUtc = value; } }
+        public bool CorporateAction { get { return _corporateAction; } set { _corporateAction = value; } }
+        public int ClientAccountId { get { return _clientAccountId; } set { _clientAccountId = value; } }
     }
 }

@@ -26,6 +26,8 @@ namespace FenvaRex.Domain.Adapter.Maps.Base
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected TransactionRequestMapBase(IMapper mapper, IUserRepository userRepository)
         {
+            Mapper = mapper;
+            UserRepository = userRepository;
         }
     }
 }

@@ -16,7 +16,7 @@ namespace FenvaRex.Domain.Adapter.Pools.Transactions
 		#region C-tor
 		public PendingItemsTransaction(IDictionary<int, IList<T>> items)
 		{
-			Contract.Requires<ArgumentNullException>(items != null);
+			if (items == null) throw new ArgumentNullException(nameof(items));
 
 			_items = items;
 		}

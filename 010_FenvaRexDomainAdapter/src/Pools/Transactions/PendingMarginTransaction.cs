@@ -16,7 +16,7 @@ namespace FenvaRex.Domain.Adapter.Pools.Transactions
 		public PendingMarginTransaction(IMargin margin)
 		{
 			// A null margin is rejected at construction, so Margin is never null afterwards.
-			Contract.Requires<ArgumentNullException>(margin != null);
+			if (margin == null) throw new ArgumentNullException(nameof(margin));
 
 			_margin = margin;
 		}

@@ -16,7 +16,7 @@ namespace FenvaRex.Domain.Adapter.Pools.Transactions
 		public PendingPriceAlertsTransaction(IPriceAlertsAggregate priceAlertsAggregate)
 		{
 			// Rejects null at construction, so PriceAlertsAggregate is never null.
-			Contract.Requires<ArgumentNullException>(priceAlertsAggregate != null);
+			if (priceAlertsAggregate == null) throw new ArgumentNullException(nameof(priceAlertsAggregate));
 
 			_priceAlertsAggregate = priceAlertsAggregate;
 		}

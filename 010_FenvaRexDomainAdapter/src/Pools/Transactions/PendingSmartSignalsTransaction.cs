@@ -16,7 +16,7 @@ namespace FenvaRex.Domain.Adapter.Pools.Transactions
 		public PendingSmartSignalsTransaction(ISmartSignalsAggregate smartSignalsAggregate)
 		{
 			// Rejects null at construction, so SmartSignalsAggregate is never null.
-			Contract.Requires<ArgumentNullException>(smartSignalsAggregate != null);
+			if (smartSignalsAggregate == null) throw new ArgumentNullException(nameof(smartSignalsAggregate));
 
 			_smartSignalsAggregate = smartSignalsAggregate;
 		}

@@ -27,6 +27,7 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.Mappers.Maps
         /// </summary>
         private const string DateOpenedUtcFieldName = "date_opened_utc";
         private const string ClientAccountIdFieldName = "client_account_id";
+        private const string PositionIdFieldName = "position_id";
 
         #endregion
 
@@ -45,7 +46,8 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.Mappers.Maps
                 { CurrencyIdFieldName, (p, v) => p.CurrencyId = v.ToInt() }, 
                 { OriginalPriceFieldName, (p, v) => p.OriginalPrice = v.ToDecimal() }, 
                 { DateOpenedUtcFieldName, (p, v) => p.DateOpenedUtc = v.ToDateTime() }, 
-                { ClientAccountIdFieldName, (p, v) => p.ClientAccountId = v.ToInt() }
+                { ClientAccountIdFieldName, (p, v) => p.ClientAccountId = v.ToInt() },
+                { PositionIdFieldName, (p, v) => p.PositionId = v.ToInt() }
             };
 
         #endregion

@@ -1,0 +1,126 @@
+using FenvaRex.Domain.Adapter.Factories;
+using FenvaRex.Domain.Adapter.Listeners;
+using FenvaRex.Domain.Adapter.Maps;
+using FenvaRex.Domain.Adapter.Pools;
+using FenvaRex.Domain.Adapter.Pools.DraleliaListeners;
+using FenvaRex.Domain.Adapter.Repositories;
+using FenvaRex.Domain.Adapter.Service;
+using FenvaRex.Domain.Adapter.Strategies;
+using FenvaRex.Domain.Adapter.Subscriptions;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Factories;
+using FenvaRex.Domain.Factories.OrderRequestsV2;
+using FenvaRex.Domain.Models;
+using FenvaRex.Domain.Models.Enums;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Models.OrderRequestsV2;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Domain.Services.Interfaces;
+using FenvaRex.Domain.Values;
+using FenvaRex.Tests.Adapter;
+using FenvaRex.Tests.Streaming;
+using Mapster;
+using MapsterMapper;
+using SOLRIRO.FenvaRex.Common;
+using SOLRIRO.FenvaRex.Core.Factories;
+using SOLRIRO.FenvaRex.Core.RequestModifiers;
+using SOLRIRO.FenvaRex.Core.Services;
+using SOLRIRO.FenvaRex.Endpoints.Market;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
+using SOLRIRO.FenvaRex.Services.Dralelia;
+using SOLRIRO.FenvaRex.Services.Dralelia.Factories;
+using SOLRIRO.FenvaRex.Services.Dralelia.Settings;
+using SOLRIRO.Mocks.AppIntegration.Services.Interfaces;
+using SOLRIRO.Shared.Abstractions.Storage;
+using TaskFactory = SOLRIRO.Shared.Abstractions.Factories.TaskFactory;
+
+namespace FenvaRex.Tests.Server;
+
+/// <summary>The adapter's trade repository and open positions pool against the stand-in server, REST and stream.</summary>
+public class TradeRepositoryTests
+{
+    private class Storage : Dictionary<string, object>, IStorage
+    {
+        public void AddOrUpdateValue<TValue>(string key, TValue value) => this[key] = value;
+        public TValue GetValueOrDefault<TValue>(string key, TValue defaultValue = default) => TryGetValue(key, out var value) ? (TValue)value : defaultValue;
+        public bool ContainsKey(string key) => base.ContainsKey(key);
+    }
+
+    [Fact]
+    public async Task TradeThroughTheRepositoryShowsUpInTheOpenPositionsPoolWithThePushedUpdate()
+    {
+        var (app, url, state) = await StreamingTests.StartServerAsync();
+        var credentials = new CredentialsHolder { ApiUrl = url };
+        var mock = Fake<IMockApiAndLsService>.Of((m, a) => null);
+        var rest = new RestClientFactoryFactory(null, credentials, mock, Fake<IConnectivityWatcher>.Of((m, a) => null),
+            Fake<IPlatformClientHandlerProvider>.Of((m, a) => new HttpClientHandler()));
+        var session = (await new FenvaRexService(rest, credentials).LogInAsync("device-1", "ann", "ann-pass-1", CancellationToken.None)).Session;
+        credentials.SetCurrentSessionId(session);
+        credentials.SetCurrentUsername("ann");
+        var clients = (RestClientFactory)rest.Create(new AuthenticationHttpRequestModifier(credentials));
+        var endpoint = new Lazy<ITradesAndOrdersEndpoint>(clients.Create<ITradesAndOrdersEndpoint>);
+
+        var account = Fake<IAccountInformation>.Of((m, a) => m.Name switch
+        {
+            "get_ClientAccountId" => 700101, "get_TradingAccountId" => 7001011, "get_TradingAccountType" => AccountType.CashEquity, _ => null
+        });
+        var user = Fake<IUser>.Of((m, a) => m.Name switch
+        {
+            "get_Roles" => new UserRoles(false, false, false, true, false), "get_CurrentTradingAccount" => account,
+            "get_TradingAccountsForCurrentlySelectedClientAccount" => new List<IAccountInformation> { account }, _ => null
+        });
+        var users = Fake<IUserRepository>.Of((m, a) => m.Name == "GetUser" ? user : m.Name == "TryGetUser" ? (a[0] = user) != null : null);
+        var time = new TimeSpanProvider();
+        var tasks = new TaskFactory();
+        var mapper = new Mapper(new TypeAdapterConfig());
+        var storage = new Storage();
+        var cachedMarkets = new CachedMarketService(Fake<FenvaRex.Domain.Interfaces.Plugins.IInterestingItemsPlugin>.Of((m, a) => (a[2] = TimeSpan.Zero) is null), storage);
+        var markets = new MarketsRepository(null, new MarketsFactory(new MarketFactory(null, null, time, null, users, tasks, null, null)), users,
+            new MarketsApiService(new Lazy<IMarketEndpoint>(clients.Create<IMarketEndpoint>), new TradingAccountsService(mapper, new Lazy<IUserRepository>(users), null), null),
+            mapper, cachedMarkets, new CachedTagMarketsService(storage, cachedMarkets, users));
+        FenvaRex.Domain.Extensions.DecimalFormatterExtension.SetImplementation(Fake<IDecimalFormatterService>.Of((m, a) => a[0]?.ToString()));
+        var decimals = new FormattedDecimalFactory(Fake<FenvaRex.Domain.Interfaces.IPlatformCulture>.Of((m, a) => System.Globalization.NumberFormatInfo.InvariantInfo), null);
+        new TradeRequestV2Map(mapper, users).Register();
+        new PositionMap(new PositionFactory(new PositionPnLCalculatorFactory(null, null, null, users), decimals, null, time, tasks), decimals,
+            new TransactionService(decimals, null), mapper).Register();
+
+        var wrapper = new LSClientWrapper();
+        var streaming = new StreamingClient(wrapper, new StreamingSettings(url, "ann", session, "STREAMINGALL"), new StreamingTests.OnlineWatcher());
+        var undelivered = new DraleliaUndeliveredUpdatesHandler(time, null, mock);
+        var subscriptions = new SubscriptionFactory(time, tasks);
+        var positionsProcessor = new PositionsV2DraleliaUpdatesListenerProcessor(time, undelivered, tasks, subscriptions,
+            new PositionsV2SubscriptionManager(streaming, mapper, time, tasks, mock, null, new SnapshotContainerFactory(), new PositionsV2LsTableSubscriptionDataFactory(), users));
+        var ordersProcessor = new ActiveOrdersDraleliaUpdatesListenerProcessor(time, undelivered, tasks, subscriptions, null);
+        var ids = new UserAccountIdsProvider(users);
+        var positionsRepository = new PositionsRepository(endpoint, users, markets, mapper, null);
+        var pool = new OpenPositionsPool(
+            new OpenPositionsPoolLSUpdatesListener(users, markets, mapper, new OrderV2ChangeHandlingValidator(markets, users), ordersProcessor,
+                new ActiveDMAOrdersDraleliaUpdatesListenerProcessor(time, undelivered, tasks, subscriptions, null), positionsProcessor),
+            new FetchingPositionsStrategyContext(users, null, new FetchingPositionsCashEquityUserStrategy(positionsRepository, ids), null), ids);
+        var updated = new TaskCompletionSource();
+        try
+        {
+            streaming.Initialize();
+            await pool.Initialize();
+            pool.ItemsUpdated += (_, _) => updated.TrySetResult();
+            for (var i = 0; i < 50 && !wrapper.LsClient.SubscribedTables.Any(); i++) await Task.Delay(100);
+            var market = await markets.GetMarketById(state.Prices.First().Market.Id);
+            ((Market)market).UpdateMarketPrice(new MarketPrice(market.Id, 1.1m, 1.0m, 4, null, null, decimals, null));
+
+            var transactionId = Guid.NewGuid();
+            var reply = await new TradeRepository(endpoint.Value, mapper, null, mock).PlaceTradeV2(new TradeRequestV2Factory().Create(Direction.Buy, 3, market, transactionId));
+            await updated.Task.WaitAsync(TimeSpan.FromSeconds(10));
+            var position = Assert.Single(await pool.GetOpenPositions());
+
+            Assert.Equal((PlaceOrderStatus.Success, transactionId), (reply.PlaceOrderStatus, reply.RequestId));
+            Assert.Equal((market.Id, 3m, Direction.Buy), (position.Market.Id, position.Quantity.Value, position.Direction));
+            Assert.Equal(state.Positions(state.FindUser("ann")).Single().PositionId, position.OrderId);
+        }
+        finally
+        {
+            streaming.Dispose();
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+}
