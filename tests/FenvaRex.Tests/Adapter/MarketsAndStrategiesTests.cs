@@ -31,7 +31,7 @@ public class Fake<T> : DispatchProxy
 
 public class MarketsAndStrategiesTests
 {
-    private class Storage : IStorage
+    internal class Storage : IStorage
     {
         private readonly Dictionary<string, object> _values = new();
         public void AddOrUpdateValue<TValue>(string settingsKey, TValue value) => _values[settingsKey] = value;

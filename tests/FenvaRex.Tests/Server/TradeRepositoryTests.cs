@@ -32,7 +32,6 @@ using SOLRIRO.FenvaRex.Services.Dralelia;
 using SOLRIRO.FenvaRex.Services.Dralelia.Factories;
 using SOLRIRO.FenvaRex.Services.Dralelia.Settings;
 using SOLRIRO.Mocks.AppIntegration.Services.Interfaces;
-using SOLRIRO.Shared.Abstractions.Storage;
 using TaskFactory = SOLRIRO.Shared.Abstractions.Factories.TaskFactory;
 
 namespace FenvaRex.Tests.Server;
@@ -40,13 +39,6 @@ namespace FenvaRex.Tests.Server;
 /// <summary>The adapter's trade repository and open positions pool against the stand-in server, REST and stream.</summary>
 public class TradeRepositoryTests
 {
-    private class Storage : Dictionary<string, object>, IStorage
-    {
-        public void AddOrUpdateValue<TValue>(string key, TValue value) => this[key] = value;
-        public TValue GetValueOrDefault<TValue>(string key, TValue defaultValue = default) => TryGetValue(key, out var value) ? (TValue)value : defaultValue;
-        public bool ContainsKey(string key) => base.ContainsKey(key);
-    }
-
     [Fact]
     public async Task TradeThroughTheRepositoryShowsUpInTheOpenPositionsPoolWithThePushedUpdate()
     {
@@ -74,7 +66,7 @@ public class TradeRepositoryTests
         var time = new TimeSpanProvider();
         var tasks = new TaskFactory();
         var mapper = new Mapper(new TypeAdapterConfig());
-        var storage = new Storage();
+        var storage = new MarketsAndStrategiesTests.Storage();
         var cachedMarkets = new CachedMarketService(Fake<FenvaRex.Domain.Interfaces.Plugins.IInterestingItemsPlugin>.Of((m, a) => (a[2] = TimeSpan.Zero) is null), storage);
         var markets = new MarketsRepository(null, new MarketsFactory(new MarketFactory(null, null, time, null, users, tasks, null, null)), users,
             new MarketsApiService(new Lazy<IMarketEndpoint>(clients.Create<IMarketEndpoint>), new TradingAccountsService(mapper, new Lazy<IUserRepository>(users), null), null),
@@ -91,12 +83,10 @@ public class TradeRepositoryTests
         var subscriptions = new SubscriptionFactory(time, tasks);
         var positionsProcessor = new PositionsV2DraleliaUpdatesListenerProcessor(time, undelivered, tasks, subscriptions,
             new PositionsV2SubscriptionManager(streaming, mapper, time, tasks, mock, null, new SnapshotContainerFactory(), new PositionsV2LsTableSubscriptionDataFactory(), users));
-        var ordersProcessor = new ActiveOrdersDraleliaUpdatesListenerProcessor(time, undelivered, tasks, subscriptions, null);
         var ids = new UserAccountIdsProvider(users);
         var positionsRepository = new PositionsRepository(endpoint, users, markets, mapper, null);
         var pool = new OpenPositionsPool(
-            new OpenPositionsPoolLSUpdatesListener(users, markets, mapper, new OrderV2ChangeHandlingValidator(markets, users), ordersProcessor,
-                new ActiveDMAOrdersDraleliaUpdatesListenerProcessor(time, undelivered, tasks, subscriptions, null), positionsProcessor),
+            new OpenPositionsPoolLSUpdatesListener(users, markets, mapper, new OrderV2ChangeHandlingValidator(markets, users), null, null, positionsProcessor),
             new FetchingPositionsStrategyContext(users, null, new FetchingPositionsCashEquityUserStrategy(positionsRepository, ids), null), ids);
         var updated = new TaskCompletionSource();
         try
