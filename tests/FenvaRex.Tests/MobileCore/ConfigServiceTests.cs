@@ -22,7 +22,7 @@ public class ConfigServiceTests
     private class NoStorage : IConfigStorage
     {
         public bool? PpeApiIsEnabled { set { } }
-        public bool? OnlyMockedDataEnabled { set { } }
+        public bool? OnlyMockedDataEnabled { get; set; }
     }
 
     [Fact]
