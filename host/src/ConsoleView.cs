@@ -22,7 +22,7 @@ namespace FenvaRex.Host
     /// reads typed lines: "set Name value", "run Command", "answer 1|2|cancel", "back", "show",
     /// "quit".
     /// </summary>
-    public class ConsoleView : IMvxViewPresenter, IDialogService, IConsoleWindowService, IUiTestBackdoorService
+    public class ConsoleView : IMvxViewPresenter, INavigationInformationService, IDialogService, IConsoleWindowService, IUiTestBackdoorService
     {
         private readonly TextWriter _output;
         private readonly Stack<IMvxViewModel> _stack = new();
@@ -114,6 +114,16 @@ namespace FenvaRex.Host
             if (sender == Current)
                 _output.WriteLine($"  {e.PropertyName} = {Value(sender, e.PropertyName)}");
         }
+
+        #endregion
+
+        #region Navigation information (the page is the view model on top)
+
+        public Task<string> GetCurrentPageName() => Task.FromResult(Current?.GetType().Name);
+
+        public Task<Type> GetCurrentPageViewModelType() => Task.FromResult(Current?.GetType());
+
+        public Task<IMvxViewModel> GetCurrentPageViewModel() => Task.FromResult(Current);
 
         #endregion
 

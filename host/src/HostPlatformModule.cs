@@ -43,6 +43,7 @@ namespace FenvaRex.Host
             container.RegisterDelegate<IResolver>(_ => _resolver, Reuse.Singleton, replace);
             container.RegisterDelegate<IMvxMessenger>(_ => new MvxMessengerHub(), Reuse.Singleton, replace);
             container.RegisterDelegate<IMvxViewPresenter>(_ => _view, Reuse.Singleton, replace);
+            container.RegisterDelegate<INavigationInformationService>(_ => _view, Reuse.Singleton, replace);
             container.RegisterDelegate<IMvxViewDispatcher>(c => new MvxViewDispatcher(c.Resolve<IMvxViewPresenter>()), Reuse.Singleton, replace);
             container.RegisterDelegate<IMvxMainThreadAsyncDispatcher>(c => c.Resolve<IMvxViewDispatcher>(), Reuse.Singleton, replace);
             container.RegisterDelegate<IMvxMainThreadDispatcher>(c => c.Resolve<IMvxViewDispatcher>(), Reuse.Singleton, replace);

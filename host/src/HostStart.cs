@@ -1,5 +1,6 @@
 extern alias adapter;
 using System;
+using System.Reflection;
 using DryIoc;
 using FenvaRex.Mobile.Core;
 using FenvaRex.Mobile.Core.Common.Interfaces;
@@ -7,8 +8,11 @@ using FenvaRex.Mobile.Core.Config.EnvironmentConfig;
 using FenvaRex.Mobile.Core.Helpers;
 using FenvaRex.Mobile.Core.IoC;
 using FenvaRex.Mobile.Core.Services;
+using FenvaRex.Mobile.Core.Services.Analytics;
+using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Storage;
+using FenvaRex.Mobile.Core.Utilities;
 using MvvmCross;
 using MvvmCross.ViewModels;
 using SOLRIRO.Shared.Abstractions.Services;
@@ -28,14 +32,22 @@ namespace FenvaRex.Host
 
         public static App Start(ConsoleView view)
         {
+            // The sweeps take the loaded assemblies, so the Core's own are loaded first.
+            foreach (var assembly in typeof(App).Assembly.GetReferencedAssemblies())
+            {
+                Assembly.Load(assembly);
+            }
+
             var container = new Container();
             _ = new DryMvxIocProvider(container);
 
-            // The settings are registered by hand (they are not swept) and read before anything
-            // resolves them.
+            // The settings, the debug analytics and the exception guard are registered by hand (no
+            // sweep or module takes them); the settings are read before anything resolves them.
             container.Register<IFileHelper, FileHelper>(Reuse.Singleton);
             container.Register<IConfigService, ConfigService>(Reuse.Singleton);
             container.Register<IFeatureFlagsService, FeatureFlagsService>(Reuse.Singleton);
+            container.Register<IDebugAnalyticsService, DebugAnalyticsService>(Reuse.Singleton);
+            container.Register<IExceptionGuard, ExceptionGuard>(Reuse.Singleton);
             new HostContainerDependencyLoader(view, container).Load(container);
 
             var configService = container.Resolve<IConfigService>();

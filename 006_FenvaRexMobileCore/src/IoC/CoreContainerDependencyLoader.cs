@@ -20,6 +20,8 @@ namespace FenvaRex.Mobile.Core.IoC
 	[ExcludeFromCodeCoverage]
 	public abstract class CoreContainerDependencyLoader
     {
+		private static readonly NLog.Logger Logger = NLog.LogManager.GetCurrentClassLogger();
+
 		protected abstract SOLRIRO.Shared.Infrastructure.IoC.IModule PlatformSpecificModule { get; }
 
 		/// <summary>
@@ -46,13 +48,23 @@ namespace FenvaRex.Mobile.Core.IoC
 
 		/// <summary>
 		/// Calls Inject of every IInjector&lt;T&gt; the service implements with T from the container
-		/// (left out when T is not registered).
+		/// (left out when T is not registered, and with a warning when it cannot be built).
 		/// </summary>
 		private static void Inject(object service, IResolverContext context)
 		{
 			foreach (var injector in service.GetType().GetInterfaces().Where(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IInjector<>)))
 			{
-				var dependency = context.Resolve(injector.GetGenericArguments()[0], IfUnresolved.ReturnDefault);
+				object dependency;
+				try
+				{
+					dependency = context.Resolve(injector.GetGenericArguments()[0], IfUnresolved.ReturnDefault);
+				}
+				catch (ContainerException exception)
+				{
+					Logger.Warn($"{service.GetType().Name} goes without its {injector.GetGenericArguments()[0].Name}: {exception.Message}");
+					continue;
+				}
+
 				if (dependency != null)
 				{
 					injector.GetMethod(nameof(IInjector<object>.Inject)).Invoke(service, new[] { dependency });
