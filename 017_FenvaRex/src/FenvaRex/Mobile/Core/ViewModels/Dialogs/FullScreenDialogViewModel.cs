@@ -36,6 +36,18 @@ namespace FenvaRex.Mobile.Core.ViewModels.Dialogs
         public IMvxAsyncCommand ConfirmCommand => _confirmCommand;
         public IMvxAsyncCommand CancelCommand => _cancelCommand;
 
+        public async Task ConfirmAsync()
+        {
+            await NavigationService.Close(this);
+            await FullScreenDialogPO.ConfirmAction.ExecuteGuarded();
+        }
+
+        public async Task CancelAsync()
+        {
+            await NavigationService.Close(this);
+            await FullScreenDialogPO.CancelAction.ExecuteGuarded();
+        }
+
         /// <summary>
         /// Only the presentation object is taken from the parameters; it stays null until Prepare
         /// runs.
