@@ -1,0 +1,11 @@
+namespace FenvaRex.Mobile.Core.Enums
+{
+    /// <summary>
+    /// Which kind of order a cost summary belongs to.
+    /// </summary>
+    public enum OrderSummaryType
+    {
+        CashEquity,
+        Crypto
+    }
+}
