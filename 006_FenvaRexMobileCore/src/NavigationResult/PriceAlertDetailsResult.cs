@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.Core.NavigationResult.Interfaces;
-using FenvaRex.Mobile.Shared.Infrastructure.ServiceInterfaces;
-using FenvaRex.Mobile.Shared.Libs.ExtensionMethods;
+using System;
 
 namespace FenvaRex.Mobile.Core.NavigationResult
 {
@@ -18,8 +17,8 @@ namespace FenvaRex.Mobile.Core.NavigationResult
         public PriceAlertDetailsResult(bool deleteAlert, int? alertId)
         {
             _deleteAlert = deleteAlert;
-            // The delete flag is assigned first because it is passed to the null check on the id.
-            _alertId     = alertId.ThrowIfNull(nameof(alertId), _deleteAlert);
+            // The delete flag is assigned first because the id may be null only when not deleting.
+            _alertId     = _deleteAlert && alertId == null ? throw new ArgumentNullException(nameof(alertId)) : alertId;
         }
 
         public bool DeleteAlert { [MethodImpl(MethodImplOptions.NoInlining)] get => _deleteAlert; }

@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Orders.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
-using MvvmCross.Extensions;
 using MvvmCross.ViewModels;
 using JetBrains.Annotations;
 
@@ -38,7 +37,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Orders
         {
             // The collection is disposed before the reference is cleared. The null-conditional
             // call makes a second Dispose harmless.
-            CollectionItems?.Dispose();
+            (CollectionItems as System.IDisposable)?.Dispose();
             // Setting these to null raises change notifications, even though the properties are
             // marked NotNull, so bindings must tolerate null after disposal.
             CollectionItems = null;
