@@ -1,7 +1,6 @@
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.Market.Interfaces;
 using FenvaRex.Mobile.Core.Common.Interfaces;
-using FenvaRex.Mobile.Core.Models.Collections.Interfaces;
 using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
 using MvvmCross.ViewModels;
 
@@ -16,13 +15,13 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market.Overview
         private IPOBase _selectedCollectionItem;
 
         /// <summary>
-        /// analyticsService and selectedItemIndex are accepted but not used here, so the selection
-        /// starts as null.
+        /// The selection starts at selectedItemIndex, or null when there is no item at that index.
         /// </summary>
         public MarketOverviewTabsPO(ICiObservableCollection<IPOBase> collectionItems,
             IAnalyticsService analyticsService, int selectedItemIndex = 0)
         {
             _collectionItems = collectionItems;
+            _selectedCollectionItem = selectedItemIndex < collectionItems.Count ? collectionItems[selectedItemIndex] : null;
         }
 
         public ICiObservableCollection<IPOBase> CollectionItems => _collectionItems;
