@@ -12,5 +12,8 @@ namespace FenvaRex.Mobile.Core.Converters
         private const string NewLine = "\n";
 
         #endregion
+
+        protected override string Convert(string value) =>
+            value == null ? null : System.Net.WebUtility.HtmlDecode(value.Replace("<br>", NewLine).Replace("<br/>", NewLine).Replace("<br />", NewLine));
     }
 }

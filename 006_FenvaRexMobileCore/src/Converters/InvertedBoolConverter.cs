@@ -7,5 +7,8 @@ namespace FenvaRex.Mobile.Core.Converters
     /// </summary>
     public class InvertedBoolConverter : MvxValueConverter<bool, bool>
     {
+        protected override bool Convert(bool value) => !value;
+
+        protected override bool ConvertBack(bool value, System.Type targetType, object parameter, System.Globalization.CultureInfo culture) => !value;
     }
 }

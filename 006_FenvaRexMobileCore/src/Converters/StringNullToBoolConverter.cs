@@ -7,5 +7,6 @@ namespace FenvaRex.Mobile.Core.Converters
     /// </summary>
     public class StringNullToBoolConverter : MvxValueConverter<string, bool>
     {
+        protected override bool Convert(string value) => value != null;
     }
 }

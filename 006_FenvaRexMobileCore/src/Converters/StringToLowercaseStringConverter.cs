@@ -7,5 +7,7 @@ namespace FenvaRex.Mobile.Core.Converters
     /// </summary>
     public class StringToLowercaseStringConverter : MvxValueConverter<string, string>
     {
+        protected override string Convert(string value, System.Type targetType, object parameter, System.Globalization.CultureInfo culture) =>
+            value?.ToLower(culture ?? System.Globalization.CultureInfo.CurrentCulture);
     }
 }

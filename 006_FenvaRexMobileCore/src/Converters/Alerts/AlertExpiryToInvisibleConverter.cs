@@ -8,5 +8,9 @@ namespace FenvaRex.Mobile.Core.Converters.Alerts
     /// </summary>
     public class AlertExpiryToInvisibleConverter : MvxValueConverter<AlertExpiry, bool>
     {
+        /// <summary>
+        /// Only a good-till-date alert has a date to show.
+        /// </summary>
+        protected override bool Convert(AlertExpiry value) => value != AlertExpiry.GTD;
     }
 }

@@ -29,5 +29,7 @@ namespace FenvaRex.Mobile.Core.Converters.Base
         {
             _localizationProvider = service;
         }
+
+        protected override string Convert(bool value) => _localizationProvider[value ? _onIsDirtyBinderKey : _onIsCleanBinderKey];
     }
 }

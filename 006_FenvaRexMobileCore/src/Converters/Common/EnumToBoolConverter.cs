@@ -8,5 +8,7 @@ namespace FenvaRex.Mobile.Core.Converters.Common
     /// </summary>
     public class EnumToBoolConverter : MvxValueConverter<Enum, bool>
     {
+        protected override bool Convert(Enum value, Type targetType, object parameter, System.Globalization.CultureInfo culture) =>
+            value != null && value.Equals(parameter);
     }
 }

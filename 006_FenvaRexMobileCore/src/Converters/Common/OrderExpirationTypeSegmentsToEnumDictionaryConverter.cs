@@ -1,3 +1,4 @@
+using System.Linq;
 using FenvaRex.Domain.Enums;
 using MvvmCross.Converters;
 using System.Collections.Generic;
@@ -10,5 +11,7 @@ namespace FenvaRex.Mobile.Core.Converters.Common
     /// </summary>
     public class OrderExpirationTypeSegmentsToEnumDictionaryConverter : MvxValueConverter<Dictionary<OrderApplicability, string>, Dictionary<System.Enum, string>>
     {
+        protected override Dictionary<System.Enum, string> Convert(Dictionary<OrderApplicability, string> value) =>
+            value?.ToDictionary(segment => (System.Enum)segment.Key, segment => segment.Value);
     }
 }

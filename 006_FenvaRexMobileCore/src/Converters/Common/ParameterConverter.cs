@@ -8,5 +8,6 @@ namespace FenvaRex.Mobile.Core.Converters.Common
     /// </summary>
     public class ParameterConverter : MvxValueConverter
     {
+        public override object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture) => parameter;
     }
 }

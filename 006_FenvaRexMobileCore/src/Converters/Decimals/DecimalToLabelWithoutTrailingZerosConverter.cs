@@ -1,3 +1,4 @@
+using FenvaRex.Domain.Extensions;
 using MvvmCross.Converters;
 
 namespace FenvaRex.Mobile.Core.Converters.Decimals
@@ -7,5 +8,6 @@ namespace FenvaRex.Mobile.Core.Converters.Decimals
     /// </summary>
     public class DecimalToLabelWithoutTrailingZerosConverter : MvxValueConverter<decimal?, string>
     {
+        protected override string Convert(decimal? value) => value?.TruncateTrailingZeros().FromDecimalToString();
     }
 }

@@ -8,5 +8,6 @@ namespace FenvaRex.Mobile.Core.Converters.Order
     /// </summary>
     public class OrderApplicabilityToInvisibleConverter : MvxValueConverter<OrderApplicability, bool>
     {
+        protected override bool Convert(OrderApplicability value) => value != OrderApplicability.GoodTillDate;
     }
 }

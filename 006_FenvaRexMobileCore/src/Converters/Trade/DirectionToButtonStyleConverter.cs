@@ -10,5 +10,6 @@ namespace FenvaRex.Mobile.Core.Converters.Trade
     public class DirectionToButtonStyleConverter
         : MvxValueConverter<Direction, ButtonStyle>
     {
+        protected override ButtonStyle Convert(Direction value) => value == Direction.Sell ? ButtonStyle.Sell : ButtonStyle.Buy;
     }
 }

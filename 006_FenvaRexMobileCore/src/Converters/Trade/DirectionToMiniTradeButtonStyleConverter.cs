@@ -11,5 +11,6 @@ namespace FenvaRex.Mobile.Core.Converters.Trade
     public class DirectionToMiniTradeButtonStyleConverter
         : MvxValueConverter<Direction, ButtonStyle>
     {
+        protected override ButtonStyle Convert(Direction value) => value == Direction.Sell ? ButtonStyle.SmallSell : ButtonStyle.SmallBuy;
     }
 }

@@ -1,3 +1,5 @@
+using FenvaRex.Mobile.Core.Extensions;
+using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Models.FormattedText;
 using MvvmCross.Converters;
@@ -10,5 +12,10 @@ namespace FenvaRex.Mobile.Core.Converters.Transaction
     public class PriceFormattedDecimalToFormattedTextConverter
         : MvxValueConverter<IFormattedDecimal, FormattedText>
     {
+        /// <summary>
+        /// A price shows its leading digits and its fractional pips as a superscript run; any other
+        /// value gives null.
+        /// </summary>
+        protected override FormattedText Convert(IFormattedDecimal value) => value.GetFormattedTextWithSuperscript(LabelStyle.Default);
     }
 }
