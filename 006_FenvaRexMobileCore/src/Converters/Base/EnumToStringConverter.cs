@@ -19,5 +19,10 @@ namespace FenvaRex.Mobile.Core.Converters.Base
         {
             LocalizationProvider = service;
         }
+
+        /// <summary>
+        /// The enum member name is the localization key.
+        /// </summary>
+        protected override string Convert(TEnum value) => LocalizationProvider[value.ToString()];
     }
 }

@@ -14,7 +14,7 @@ namespace FenvaRex.Mobile.Core.Converters.Base
         /// <summary>
         /// Static readonly, so it is set once per closed generic type, not per instance.
         /// </summary>
-        private static readonly string StateManagerName;
+        private static readonly string StateManagerName = typeof(TStateManager).Name;
 
         /// <summary>
         /// Readonly, so it is fixed once the constructor has run.
@@ -23,8 +23,9 @@ namespace FenvaRex.Mobile.Core.Converters.Base
 
         protected PlatformColorConverterBase(TStateManager stateManager)
         {
+            StateManager = stateManager;
         }
 
-        public static string Name { get; }
+        public static string Name { get; } = ConverterName + StateManagerName;
     }
 }

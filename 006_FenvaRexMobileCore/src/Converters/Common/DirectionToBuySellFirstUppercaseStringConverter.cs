@@ -1,3 +1,4 @@
+using FenvaRex.Domain.Enums;
 using System;
 
 using FenvaRex.Mobile.Core.Converters.TradeHistory;
@@ -9,5 +10,11 @@ namespace FenvaRex.Mobile.Core.Converters.Common
     /// </summary>
     public class DirectionToBuySellFirstUppercaseStringConverter : DirectionToBuySellStringConverter
     {
+        protected override string Convert(Direction value)
+        {
+            var text = base.Convert(value);
+
+            return text.Length == 0 ? text : char.ToUpper(text[0]) + text.Substring(1);
+        }
     }
 }
