@@ -14,16 +14,14 @@ using FenvaRex.Mobile.Core.Actions.Interfaces.Login;
 using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Login.Parameters;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
-using FenvaRex.Mobile.Core.Listeners.Interfaces;
 using FenvaRex.Mobile.Core.Models.Application.Interfaces;
-using FenvaRex.Mobile.Core.Navigations;
 using FenvaRex.Mobile.Core.Orchestrators.Interfaces;
 using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
 using FenvaRex.Mobile.Core.Services.Application.Interfaces;
 using FenvaRex.Mobile.Core.Services.Charts.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using FenvaRex.Mobile.Core.ViewModels.Tabs;
-using FenvaRex.Mobile.Shared.Infrastructure;
+using FenvaRex.Mobile.Core.Models.Application;
+using FenvaRex.Mobile.Core.ViewModels;
 using MvvmCross.Navigation;
 using MvvmCross.Plugin.Messenger;
 using SOLRIRO.Mocks.AppIntegration.Services.Interfaces;
@@ -107,12 +105,59 @@ namespace FenvaRex.Mobile.Core.Actions.Login
         #region Methods
 
         /// <summary>
+        /// After the post-login steps the user lands on the shell; a log-in stopped by the version
+        /// check stays where it is.
+        /// </summary>
+        protected override async Task Execute(LogInActionParameters parameter, CancellationToken cancellationToken = default)
+        {
+            if (!await InitializeAfterUserIsRetrieved(cancellationToken, parameter)) return;
+
+            _activityWatcher.StartWatching();
+
+            await _navigationService.Navigate<ShellViewModel>(cancellationToken: cancellationToken);
+        }
+
+        private Task FirstTimeSetupOrchestratorStep() => _firstTimeSetUpOrchestrator.Start();
+
+        /// <summary>
+        /// Anything but a valid version: an upgrade on offer or required, or a check that could
+        /// not be made.
+        /// </summary>
+        private static bool ApplicationVersionValidationFailed(IVersionValidationResult validationResult) =>
+            validationResult?.State != VersionState.Valid;
+
+        /// <summary>
+        /// Asks again and offers the upgrade; true when the upgrade is required, which ends the
+        /// log-in here.
+        /// </summary>
+        private async Task<bool> RetryApplicationVersionValidationWasSuccessful(CancellationToken cancellationToken)
+        {
+            var validationResult = await _applicationVersionValidatorService.GetValidationAnswer(cancellationToken);
+            await _applicationVersionValidationAction.ExecuteGuarded(validationResult, cancellationToken);
+            return validationResult?.State == VersionState.HardUpgradeRequired;
+        }
+
+        private bool IsMockingActive => _mockApiAndLsService.IsWorkingInMockMode();
+
+        private bool UserIsAuthenticated => _userRepository.IsCurrentUserAuthenticated;
+
+        /// <summary>
+        /// The background data is loaded for a log-in by the user, not for a session carried over.
+        /// </summary>
+        private static bool ShouldInitializeBackgroundTasks(LogInActionParametersSource source) =>
+            source != LogInActionParametersSource.LoginWithSession;
+
+        private static void Log(params string[] parts) => AnotarLogger.Error(string.Concat(parts));
+
+        private static readonly NLog.Logger AnotarLogger = NLog.LogManager.GetLogger(nameof(OnSuccessfulLogInAction));
+
+        /// <summary>
         /// Runs when the action is given its source. Config is initialized only for biometric or
         /// login-screen logins; any other source leaves it untouched here.
         /// </summary>
         protected override void OnActionSourceAttached(ActionSource actionSource)
         {
-            if (ActionSource.IsBiometricLogin(actionSource) || ActionSource.IsLoginScreenLogin(actionSource))
+            if (actionSource == ActionSource.UILogin)
             {
                 _configService.Initialize();
             }
@@ -122,18 +167,18 @@ namespace FenvaRex.Mobile.Core.Actions.Login
         /// Post-login sequence. Order matters: first-time setup, then version check, then optional
         /// mocking, then startup initialization, and only after that the authenticated-only steps.
         /// </summary>
-        private async Task InitializeAfterUserIsRetrieved(System.Threading.CancellationToken cancellationToken, LogInActionParameters parameter)
+        private async Task<bool> InitializeAfterUserIsRetrieved(System.Threading.CancellationToken cancellationToken, LogInActionParameters parameter)
         {
             await FirstTimeSetupOrchestratorStep();
 
-            var validationResult = await _applicationVersionValidatorService.ValidateVersionAsync().ConfigureAwait(true);
+            var validationResult = await _applicationVersionValidatorService.GetValidationAnswer(cancellationToken).ConfigureAwait(true);
 
             // Returns early only when the first validation fails and the retry then succeeds. A
             // passing first check, or a failed retry, both fall through to the rest of the setup.
             if (ApplicationVersionValidationFailed(validationResult)
                 && await RetryApplicationVersionValidationWasSuccessful(cancellationToken).ConfigureAwait(true))
             {
-                return;
+                return false;
             }
 
             if (IsMockingActive)
@@ -144,7 +189,7 @@ namespace FenvaRex.Mobile.Core.Actions.Login
             try
             {
                 // Use ConfigureAwait(true) to avoid UI thread crash on Android device
-                await _startupInitializationService.InitializeAsync().ConfigureAwait(true);
+                await _startupInitializationService.Initialize().ConfigureAwait(true);
 
                 // Watchlist, streaming client, login tracking and credential saving run only for
                 // an authenticated user. The background timer below does not depend on this check.
@@ -159,17 +204,20 @@ namespace FenvaRex.Mobile.Core.Actions.Login
                     // Awaited last in this block, so an exception from saving credentials reaches
                     // the catch below after streaming has already started and the login was
                     // tracked.
-                    await _saveCredentialsAndClearSettingsIfNeededAction.ExecuteAsync(parameter,
+                    await _saveCredentialsAndClearSettingsIfNeededAction.ExecuteGuarded(parameter,
                         cancellationToken).ConfigureAwait(true);
                 }
 
-                if (ShouldInitializeBackgroundTasks(parameter.Source))
+                var (_, _, source) = parameter;
+                if (ShouldInitializeBackgroundTasks(source))
                 {
                     // Defers background data init by 3 seconds without awaiting it. Exceptions
                     // from InitAsync are not seen by this try/catch, and the subscription is never
                     // disposed here.
                     Observable.Timer(TimeSpan.FromSeconds(3)).Subscribe(async _ => await _appDataBackgroundInitializer.InitAsync());
                 }
+
+                return true;
             }
             catch (Exception ex)
             {
@@ -187,10 +235,7 @@ namespace FenvaRex.Mobile.Core.Actions.Login
 
         private void TrackSuccessfulLogin()
         {
-            // The label comes from the persisted user settings' login channel, so those settings
-            // must already be stored when this runs.
-            _analyticsService.TrackAction(SOLRIROAnalyticsActions.Logins, SOLRIROAnalyticsCategories.login_success,
-                SOLRIROAnalyticsLabelGenerator.GenerateLoginChannelLabel(_userRepository.GetPersistedUserSettings().LoginMobileChannel));
+            _analyticsService.TrackSuccessfulLogin();
         }
 
         #endregion Methods
