@@ -39,6 +39,9 @@ namespace FenvaRex.Mobile.Core.Actions.Login
 
         #region Methods
 
+        protected override Task<bool> Execute(IAuthenticationDetails parameter, System.Threading.CancellationToken cancellationToken = default) =>
+            ShowTwoFactorAuthenticationIfNeededAsync(parameter);
+
         /// <summary>
         /// Returns false (no code needed) when the details or context are null, 2FA is not
         /// required, or the PIN check status is Invalid. Otherwise it shows the full-screen

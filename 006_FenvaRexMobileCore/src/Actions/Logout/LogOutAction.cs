@@ -58,6 +58,20 @@ namespace FenvaRex.Mobile.Core.Actions.Logout
             _mapsRegistrationService = mapsRegistrationService ?? throw new ArgumentNullException(nameof(mapsRegistrationService));
         }
 
+        /// <summary>
+        /// Clears the session, then returns to the first login screen, which tells the user why
+        /// the session ended (the log-out mode).
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override async System.Threading.Tasks.Task Execute(LogOutMode parameter, System.Threading.CancellationToken cancellationToken = default)
+        {
+            ClearMappersIfNeeded(parameter);
+
+            await _onLogOut.ExecuteGuarded(cancellationToken);
+
+            await _navigationService.Navigate<FenvaRex.Mobile.Core.ViewModels.LogIn.InitialLoginViewModel, LogOutMode>(parameter, cancellationToken: cancellationToken);
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnActionSourceAttached(ActionSource actionSource)
         {

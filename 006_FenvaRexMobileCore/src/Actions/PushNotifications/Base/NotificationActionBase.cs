@@ -7,7 +7,6 @@ using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Enums.PushNotifications;
 using FenvaRex.Mobile.Core.Models.PushNotifications;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using FenvaRex.Mobile.Logging;
 using JetBrains.Annotations;
 using MvvmCross.Navigation;
 using MvvmCross.Plugin.Messenger;

@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using System.Collections.Generic;
 using System.Web;
-using FenvaRex.Domain.Models.DynamicLinking;
 using FenvaRex.Domain.Models.WebLinks;
 using FenvaRex.Domain.Models.WebLinks.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
