@@ -1,4 +1,6 @@
 using System.Runtime.CompilerServices;
+using FenvaRex.Mobile.Core.Actions.PushNotifications.Handlers.BackgroundHandlers.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Settings.Interfaces;
 using FenvaRex.Mobile.Core.Services.Device.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;

@@ -7,7 +7,6 @@ using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.PresentationObjects;
 using FenvaRex.Mobile.Core.ViewModels;
 using MvvmCross.Navigation;
-using System.Runtime.CompilerServices;
 
 namespace FenvaRex.Mobile.Core.Commands.Authentication
 {

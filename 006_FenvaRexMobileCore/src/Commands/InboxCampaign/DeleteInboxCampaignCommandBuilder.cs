@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
+using FenvaRex.Mobile.Core.Actions.InboxCampaign.Interfaces;
 using FenvaRex.Mobile.Core.Actions.InboxCampaign.Parameters;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.InboxCampaign.Interfaces;

@@ -37,10 +37,33 @@ namespace FenvaRex.Mobile.Core.Commands.Login
 
         protected override void OnActionSourceAttached(ActionSource actionSource)
         {
+            base.OnActionSourceAttached(actionSource);
         }
 
         protected override void OnInvocationOriginAttached(InvocationOrigin invocationOrigin)
         {
+            base.OnInvocationOriginAttached(invocationOrigin);
+        }
+
+        /// <summary>
+        /// The typed credentials first go to the developer-option and diagnostic checks; only
+        /// when neither takes them is the user logged in.
+        /// </summary>
+        protected override async Task ExecuteCommandAction(CancellationToken cancellationToken = default)
+        {
+            var parameters = LogInActionParameters.User(DataContext.Username, DataContext.Password);
+            if (await _tryEnableDevOptionsAction.ExecuteGuarded(parameters, cancellationToken))
+            {
+                OnDevOptionsEnabled();
+                return;
+            }
+
+            if (await _tryNavigateToPerformanceDiagnosticAction.ExecuteGuarded(parameters, cancellationToken))
+            {
+                return;
+            }
+
+            await _logInAction.ExecuteGuarded(parameters, cancellationToken);
         }
 
         /// <summary>

@@ -2,6 +2,7 @@ using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Markets.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
 
+using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 namespace FenvaRex.Mobile.Core.Commands.Markets
 {
     /// <summary>

@@ -1,4 +1,5 @@
 using System.Threading.Tasks;
+using FenvaRex.Mobile.Core.Actions.Menu.Interfaces;
 using MvvmCross.Navigation;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;

@@ -1,3 +1,6 @@
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
+using FenvaRex.Mobile.Core.Actions.Orders.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Orders.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
@@ -40,10 +43,19 @@ namespace FenvaRex.Mobile.Core.Commands.Orders
             // to the cancel action.
             base.OnActionSourceAttached(actionSource);
 
-            _cancelOrderWithConfirmationAction.AddActionSource(actionSource);
+            (_cancelOrderWithConfirmationAction as IExecutionContextHolder)?.ExecutionContext?.Attach(ExecutionContextKeys.ActionSource, actionSource);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
+        /// <summary>
+        /// Cancels the order after the user confirms, and reports a failure in a snack bar.
+        /// </summary>
+        protected override async Task ExecuteCommandAction(IOrderPO parameter, CancellationToken cancellationToken = default)
+        {
+            var result = await _cancelOrderWithConfirmationAction.ExecuteGuarded(parameter, cancellationToken);
+            ShowFailedSnackBar(result);
+        }
+
         private void ShowFailedSnackBar(CancelOrderActionResult result)
         {
             // Only a Fail result shows a snack bar; any other result type produces no message.

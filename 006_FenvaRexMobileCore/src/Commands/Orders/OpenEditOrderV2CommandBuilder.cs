@@ -1,4 +1,6 @@
 
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
+using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Orders.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
@@ -40,7 +42,7 @@ namespace FenvaRex.Mobile.Core.Commands.Orders
             base.OnActionSourceAttached(actionSource);
 
             // Forwarding the source lets the navigation action report where the edit was started.
-            _navigateToOrderDetailsAction.AddActionSource(actionSource);
+            _navigateToOrderDetailsAction.ExecutionContext?.Attach(ExecutionContextKeys.ActionSource, actionSource);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -50,7 +52,16 @@ namespace FenvaRex.Mobile.Core.Commands.Orders
             // source and origin.
             base.OnInvocationOriginAttached(invocationOrigin);
 
-            _navigateToOrderDetailsAction.AddInvocationOrigin(invocationOrigin);
+            _navigateToOrderDetailsAction.ExecutionContext?.Attach(ExecutionContextKeys.InvocationOrigin, invocationOrigin);
         }
+
+        /// <summary>
+        /// Editing is offered only for an order the validator passes.
+        /// </summary>
+        protected override bool CanExecute(IPOBase parameter) =>
+            base.CanExecute(parameter) && parameter is IOrderPO orderPO && _validator.Validate(orderPO).IsValid;
+
+        protected override Task ExecuteCommandAction(IPOBase parameter, CancellationToken cancellationToken = default) =>
+            _navigateToOrderDetailsAction.ExecuteGuarded(((IOrderPO) parameter).Order, cancellationToken);
     }
 }

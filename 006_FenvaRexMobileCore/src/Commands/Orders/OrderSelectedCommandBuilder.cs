@@ -1,4 +1,6 @@
 
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
+using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Orders.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
@@ -32,7 +34,7 @@ namespace FenvaRex.Mobile.Core.Commands.Orders
             // hold the same source.
             base.OnActionSourceAttached(actionSource);
 
-            _navigateToOrderDetailsAction.AddActionSource(actionSource);
+            _navigateToOrderDetailsAction.ExecutionContext?.Attach(ExecutionContextKeys.ActionSource, actionSource);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -42,7 +44,14 @@ namespace FenvaRex.Mobile.Core.Commands.Orders
             // with this command.
             base.OnInvocationOriginAttached(invocationOrigin);
 
-            _navigateToOrderDetailsAction.AddInvocationOrigin(invocationOrigin);
+            _navigateToOrderDetailsAction.ExecutionContext?.Attach(ExecutionContextKeys.InvocationOrigin, invocationOrigin);
         }
+
+        /// <summary>
+        /// The selected item is an order presentation object; its order is opened in the details
+        /// screen.
+        /// </summary>
+        protected override Task ExecuteCommandAction(IPOBase parameter, CancellationToken cancellationToken = default) =>
+            _navigateToOrderDetailsAction.ExecuteGuarded(((IOrderPO) parameter).Order, cancellationToken);
     }
 }

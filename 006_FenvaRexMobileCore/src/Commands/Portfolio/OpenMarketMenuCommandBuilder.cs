@@ -5,6 +5,8 @@ using FenvaRex.Mobile.Core.Actions.Common.Interfaces;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Mobile.Core.Resources;
 using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
+using FenvaRex.Mobile.Core.Actions.PriceAlerts.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;

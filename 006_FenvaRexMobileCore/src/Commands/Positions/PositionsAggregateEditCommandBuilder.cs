@@ -7,11 +7,13 @@ using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Pools.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Positions.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
 
+using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
 namespace FenvaRex.Mobile.Core.Commands.Positions
 {
     /// <summary>

@@ -1,5 +1,6 @@
 using FenvaRex.Domain;
 using FenvaRex.Domain.Pools.Interfaces;
+using FenvaRex.Mobile.Core.Actions.PriceAlerts.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.PriceAlerts.Interfaces;
 using FenvaRex.Mobile.Core.Common;

@@ -10,6 +10,7 @@ using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Interfaces.Validators;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Trade.Interfaces;

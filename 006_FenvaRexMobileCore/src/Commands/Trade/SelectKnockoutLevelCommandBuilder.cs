@@ -1,5 +1,6 @@
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Trade.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Knockouts.Interfaces;
 using FenvaRex.Mobile.Core.Services.Navigation;
 using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;

@@ -1,4 +1,5 @@
 using FenvaRex.Mobile.Core.Actions.PushNotifications;
+using FenvaRex.Mobile.Core.Actions.Trade.Interfaces;
 using FenvaRex.Mobile.Core.Commands.TradeConfirmation.Interfaces;
 using FenvaRex.Mobile.Core.Enums.PushNotifications;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
@@ -14,6 +15,7 @@ using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Trade.Interfaces;
 using FenvaRex.Mobile.Core.Options.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Domain.Models.Enums;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;

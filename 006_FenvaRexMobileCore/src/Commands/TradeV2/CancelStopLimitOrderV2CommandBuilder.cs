@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Actions.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;

@@ -3,7 +3,6 @@ using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
-using System.Threading.Tasks;
 
 namespace FenvaRex.Mobile.Core.Commands.Transaction
 {

@@ -4,8 +4,6 @@ using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Interfaces;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using System.Threading.Tasks;
-using System;
 
 namespace FenvaRex.Mobile.Core.Commands.Transaction
 {

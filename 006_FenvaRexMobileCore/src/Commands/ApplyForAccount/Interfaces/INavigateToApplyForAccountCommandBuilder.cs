@@ -10,7 +10,6 @@ using FenvaRex.Mobile.Core.Services.ApplyForAccount.Interfaces;
 using FenvaRex.Mobile.Core.Services.Device.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using MvvmCross.Navigation;
-using System.Collections.Generic;
 
 namespace FenvaRex.Mobile.Core.Commands.ApplyForAccount.Interfaces
 {

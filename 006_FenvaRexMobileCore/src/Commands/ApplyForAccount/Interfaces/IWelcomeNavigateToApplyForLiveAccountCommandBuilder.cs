@@ -1,6 +1,4 @@
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
-using System.Threading.Tasks;
-using System.Threading;
 
 namespace FenvaRex.Mobile.Core.Commands.ApplyForAccount.Interfaces
 {

@@ -3,12 +3,10 @@ using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Dashboard;
 using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using MvvmCross.Navigation;
-using System.Runtime.CompilerServices;
-using System.Threading.Tasks;
-using System;
 
 namespace FenvaRex.Mobile.Core.Commands.Dashboard.Interfaces
 {

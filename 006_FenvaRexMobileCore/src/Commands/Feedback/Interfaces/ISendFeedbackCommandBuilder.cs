@@ -4,9 +4,7 @@ using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
 using FenvaRex.Mobile.Core.Utilities;
-using System.Runtime.CompilerServices;
-using System.Threading.Tasks;
-using System;
+using FenvaRex.Mobile.Core.ViewModels.Menu.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Commands.Feedback.Interfaces
 {

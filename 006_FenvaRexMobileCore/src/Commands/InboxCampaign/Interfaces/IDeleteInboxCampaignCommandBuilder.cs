@@ -1,10 +1,10 @@
+using FenvaRex.Mobile.Core.Actions.InboxCampaign.Interfaces;
+using FenvaRex.Mobile.Core.Actions.InboxCampaign.Parameters;
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
-using System.Runtime.CompilerServices;
-using System.Threading.Tasks;
-using System;
+using FenvaRex.Mobile.Core.ViewModels.Menu.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Commands.InboxCampaign.Interfaces
 {

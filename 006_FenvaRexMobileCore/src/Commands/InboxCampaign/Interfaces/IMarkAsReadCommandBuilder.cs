@@ -2,8 +2,6 @@ using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces;
-using System.Runtime.CompilerServices;
-using System.Threading.Tasks;
 
 namespace FenvaRex.Mobile.Core.Commands.InboxCampaign.Interfaces
 {

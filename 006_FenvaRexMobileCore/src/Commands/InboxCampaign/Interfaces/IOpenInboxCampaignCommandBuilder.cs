@@ -4,9 +4,9 @@ using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces;
 using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
 using FenvaRex.Mobile.Core.Utilities;
+using FenvaRex.Mobile.Core.ViewModels.Menu.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Menu;
 using MvvmCross;
-using System.Runtime.CompilerServices;
-using System.Threading.Tasks;
 
 namespace FenvaRex.Mobile.Core.Commands.InboxCampaign.Interfaces
 {

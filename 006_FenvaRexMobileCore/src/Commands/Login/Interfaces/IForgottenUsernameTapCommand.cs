@@ -10,8 +10,6 @@ using FenvaRex.Mobile.Core.ViewModels;
 using MvvmCross.Navigation;
 using SOLRIRO.Shared.Abstractions.Constants;
 using SOLRIRO.Shared.Abstractions.Extensions;
-using System.Threading.Tasks;
-using System.Threading;
 
 namespace FenvaRex.Mobile.Core.Commands.Login.Interfaces
 {

@@ -2,8 +2,7 @@ using FenvaRex.Mobile.Core.Actions.Common.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
-using System.Threading.Tasks;
-using System.Threading;
+using FenvaRex.Mobile.Core.ViewModels.LogIn;
 
 namespace FenvaRex.Mobile.Core.Commands.Login.Interfaces
 {

@@ -6,9 +6,6 @@ using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using SOLRIRO.Analytics;
-using System.Runtime.CompilerServices;
-using System.Threading.Tasks;
-using System.Threading;
 
 namespace FenvaRex.Mobile.Core.Commands.MarketDetails.Interfaces
 {

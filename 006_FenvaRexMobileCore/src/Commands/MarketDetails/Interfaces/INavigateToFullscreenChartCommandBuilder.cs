@@ -2,11 +2,12 @@ using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain;
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.PresentationObjects.Market.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Market;
 using FenvaRex.Mobile.Core.Services.Charts.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Charts;
 using MvvmCross.Navigation;
 using SOLRIRO.Analytics;
-using System.Threading.Tasks;
-using System.Threading;
 
 namespace FenvaRex.Mobile.Core.Commands.MarketDetails.Interfaces
 {

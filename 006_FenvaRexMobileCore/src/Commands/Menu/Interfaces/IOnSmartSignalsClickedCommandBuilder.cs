@@ -1,8 +1,8 @@
 using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Menu.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using MvvmCross.Navigation;
-using System.Threading.Tasks;
 
 namespace FenvaRex.Mobile.Core.Commands.Menu.Interfaces
 {

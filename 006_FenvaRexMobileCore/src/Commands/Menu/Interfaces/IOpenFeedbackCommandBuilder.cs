@@ -4,8 +4,8 @@ using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Menu.Interfaces;
 using MvvmCross.Plugin.Messenger;
-using System.Reactive.Linq;
 
 namespace FenvaRex.Mobile.Core.Commands.Menu.Interfaces
 {

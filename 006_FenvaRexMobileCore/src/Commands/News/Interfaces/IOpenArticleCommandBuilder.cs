@@ -5,9 +5,8 @@ using FenvaRex.Mobile.Core.Actions.News.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.News.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using MapsterMapper;
-using System.Runtime.CompilerServices;
 
 namespace FenvaRex.Mobile.Core.Commands.News.Interfaces
 {

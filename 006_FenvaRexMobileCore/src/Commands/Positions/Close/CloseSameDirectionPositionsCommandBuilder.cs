@@ -1,4 +1,5 @@
 using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Transactions.Responses;
 using FenvaRex.Mobile.Core.Commands.Positions.Close.Base;
 using FenvaRex.Mobile.Core.Commands.Positions.Interfaces;

@@ -3,10 +3,9 @@ using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
+using FenvaRex.Mobile.Core.NavigationResult.Interfaces;
 using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
-using System.Reactive.Disposables;
-using System.Runtime.CompilerServices;
 
 namespace FenvaRex.Mobile.Core.Commands.Positions.Interfaces
 {

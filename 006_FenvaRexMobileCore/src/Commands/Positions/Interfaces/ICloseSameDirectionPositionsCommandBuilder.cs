@@ -1,13 +1,13 @@
 using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Transactions.Responses;
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Positions.Close.Base;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Factories.Validators.Interfaces;
 using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Positions;
 using SOLRIRO.Common;
-using System.Linq;
-using System.Runtime.CompilerServices;
-using System.Threading.Tasks;
-using System.Threading;
 
 namespace FenvaRex.Mobile.Core.Commands.Positions.Interfaces
 {

@@ -3,6 +3,7 @@ using FenvaRex.Domain.Extensions;
 using FenvaRex.Domain.Models.Interfaces.Aggregates;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
@@ -11,12 +12,9 @@ using FenvaRex.Mobile.Core.Extensions.NavigationServiceExtensions;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.Utilities;
+using FenvaRex.Mobile.Core.ViewModels.Positions;
 using MvvmCross.Navigation;
 using MvvmCross.Plugin.Messenger;
-using System.Collections.Generic;
-using System.Linq;
-using System.Threading.Tasks;
-using System.Threading;
 
 namespace FenvaRex.Mobile.Core.Commands.Positions.Interfaces
 {

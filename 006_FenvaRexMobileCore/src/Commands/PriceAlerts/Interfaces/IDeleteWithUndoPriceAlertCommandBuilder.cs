@@ -1,11 +1,10 @@
+using FenvaRex.Mobile.Core.Actions.PriceAlerts.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
 using FenvaRex.Mobile.Core.Models;
-using Microsoft.Extensions.Logging;
-using System.Runtime.CompilerServices;
-using System.Threading.Tasks;
-using System.Threading;
+using FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts;
 
 namespace FenvaRex.Mobile.Core.Commands.PriceAlerts.Interfaces
 {

@@ -8,14 +8,10 @@ using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
 using FenvaRex.Mobile.Core.Services.Analytics;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
-using Microsoft.Extensions.Logging;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
 using MvvmCross.Views;
 using MvvmCross;
-using System.Runtime.CompilerServices;
-using System.Threading.Tasks;
-using System.Threading;
 
 namespace FenvaRex.Mobile.Core.Commands.PriceAlerts.Interfaces
 {

@@ -1,4 +1,5 @@
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
+using FenvaRex.Mobile.Core.Commands.SetUp.Abstractions;
 
 namespace FenvaRex.Mobile.Core.Commands.SetUp.Interfaces
 {

@@ -1,7 +1,6 @@
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
-using System.Diagnostics.CodeAnalysis;
 
 namespace FenvaRex.Mobile.Core.Commands.SetUp.Interfaces
 {

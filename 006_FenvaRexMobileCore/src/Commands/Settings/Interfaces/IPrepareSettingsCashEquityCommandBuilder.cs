@@ -6,7 +6,6 @@ using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu;
 using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
-using System.Threading.Tasks;
 using Xamarin.Essentials.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Commands.Settings.Interfaces

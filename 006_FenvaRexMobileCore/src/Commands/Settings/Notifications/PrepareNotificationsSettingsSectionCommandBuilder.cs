@@ -4,6 +4,7 @@ using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Preferences.Interfaces;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Settings.Notifications.Interfaces;

@@ -1,7 +1,6 @@
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Enums.Theme;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using MapsterMapper;
 
 namespace FenvaRex.Mobile.Core.Commands.Settings.Themes
 {

@@ -1,6 +1,7 @@
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Common;
+using FenvaRex.Mobile.Core.PresentationObjects.Settings.UpdatesIntervals;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Commands.Settings.UpdatesIntervals

@@ -7,12 +7,7 @@ using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Utilities;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
-using FluentValidation;
 using SOLRIRO.Shared.Abstractions.Services;
-using System.Runtime.CompilerServices;
-using System.Threading.Tasks;
-using System.Threading;
-using System;
 
 namespace FenvaRex.Mobile.Core.Commands.Trade.Interfaces
 {

@@ -5,8 +5,6 @@ using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
-using FluentValidation;
-using System.Runtime.CompilerServices;
 
 namespace FenvaRex.Mobile.Core.Commands.Trade.Interfaces
 {

@@ -1,16 +1,13 @@
 using FenvaRex.Domain.Services;
+using FenvaRex.Mobile.Core.Actions.Trade.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Base;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
+using FenvaRex.Mobile.Core.PresentationObjects.Knockouts.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
-using FluentValidation;
-using System.Collections.Generic;
-using System.Runtime.CompilerServices;
-using System.Threading.Tasks;
-using System.Threading;
 
 namespace FenvaRex.Mobile.Core.Commands.Trade.Interfaces
 {

@@ -3,10 +3,12 @@ using FenvaRex.Domain.Interfaces.Validators;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain;
+using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Attributes;
+using FenvaRex.Mobile.Core.ExceptionHandlers.TradeAndOrder;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
 using FenvaRex.Mobile.Core.Factories.Validators.Interfaces;
@@ -15,13 +17,6 @@ using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
-using FluentValidation.Results;
-using FluentValidation;
-using System.Collections.Generic;
-using System.Runtime.CompilerServices;
-using System.Threading.Tasks;
-using System.Threading;
-using System;
 
 namespace FenvaRex.Mobile.Core.Commands.Trade.Interfaces
 {

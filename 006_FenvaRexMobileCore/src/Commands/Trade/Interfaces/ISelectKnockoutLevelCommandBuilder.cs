@@ -1,9 +1,9 @@
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.PresentationObjects.Knockouts.Interfaces;
 using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
 using FenvaRex.Mobile.Core.Services.Navigation;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
-using System.Threading.Tasks;
 
 namespace FenvaRex.Mobile.Core.Commands.Trade.Interfaces
 {

@@ -3,10 +3,9 @@ using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Exceptions;
+using FenvaRex.Mobile.Core.PresentationObjects.Market;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
-using Mapster;
 using MvvmCross.ViewModels;
-using System.Diagnostics.CodeAnalysis;
 
 namespace FenvaRex.Mobile.Core.Commands.Trade.Interfaces
 {

@@ -3,6 +3,8 @@ using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.PushNotifications;
+using FenvaRex.Mobile.Core.Actions.Trade.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Enums.PushNotifications;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
@@ -17,7 +19,7 @@ using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
 using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
-using FluentValidation;
+using FenvaRex.Mobile.Core.ViewModels.Trade.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Commands.TradeConfirmation.Interfaces
 {

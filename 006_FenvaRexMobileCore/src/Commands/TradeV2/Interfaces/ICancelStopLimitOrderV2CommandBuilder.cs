@@ -1,9 +1,9 @@
+using FenvaRex.Mobile.Core.Actions.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Factories.Validators.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects;
-using FluentValidation;
 
 namespace FenvaRex.Mobile.Core.Commands.TradeV2.Interfaces
 {

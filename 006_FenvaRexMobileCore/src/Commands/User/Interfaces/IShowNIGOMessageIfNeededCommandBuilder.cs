@@ -2,8 +2,6 @@ using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using System.Threading.Tasks;
-using System;
 
 namespace FenvaRex.Mobile.Core.Commands.User.Interfaces
 {

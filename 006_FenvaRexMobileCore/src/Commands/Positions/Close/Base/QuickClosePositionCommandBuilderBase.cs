@@ -1,4 +1,5 @@
 using System;
+using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Repositories.Interfaces;
