@@ -180,6 +180,11 @@ public static class RestApi
             var q = Query<ListMarketSearchRequestDTO>(r);
             return Json(new ListMarketSearchResponseDTO { Markets = Search(q.Query, null).Take(q.MaxResults > 0 ? q.MaxResults : 50).Select(p => new ApiMarketDTO { MarketId = p.Market.Id, Name = p.Market.Name }).ToList() });
         });
+        api.MapGet("/tradingapi/market/informationsearch", (HttpRequest r) =>
+        {
+            var q = Query<ListMarketSearchRequestDTO>(r);
+            return Json(new ListMarketInformationSearchResponseDTO { MarketInformations = Search(q.Query, null).Take(q.MaxResults > 0 ? q.MaxResults : 50).Select(Info).ToList() });
+        });
         api.MapGet("/tradingapi/market/searchwithtags", (HttpRequest r) =>
         {
             var q = Query<SearchWithTagsRequestDTO>(r);
