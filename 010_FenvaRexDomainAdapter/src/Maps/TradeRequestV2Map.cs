@@ -14,7 +14,8 @@ namespace FenvaRex.Domain.Adapter.Maps
 {
     /// <summary>
     /// A V2 trade goes out as one market order item for the user's current trading account, tagged
-    /// with the request's transaction id; the reply becomes the place-order response.
+    /// with the request's transaction id; the reply becomes the place-order response. The V2 order
+    /// direction (1 buy, 2 sell) of the streamed order and position changes is the domain's by name.
     /// </summary>
     public class TradeRequestV2Map : TransactionRequestMapBase
     {
@@ -26,6 +27,7 @@ namespace FenvaRex.Domain.Adapter.Maps
         {
             Mapper.Config.NewConfig<ITradeRequestV2, OrderV2RequestDTO>().MapWith(src => Create(src));
             Mapper.Config.NewConfig<ApiPlaceOrderResponseDTO, PlaceOrderResponse>().MapWith(src => new PlaceOrderResponse(src.RequestId, src.Status, src.Reason));
+            Mapper.Config.NewConfig<OrderDirectionType, Direction>().MapWith(src => src == OrderDirectionType.Sell ? Direction.Sell : Direction.Buy);
         }
 
         private OrderV2RequestDTO Create(ITradeRequestV2 request)

@@ -71,6 +71,7 @@ namespace FenvaRex.Domain.Adapter.Subscriptions
         /// </summary>
         protected override void AssignValue(IOrdersV2Subscription entity, OrderV2Change valueChange)
         {
+            entity.InvokeValueChange(valueChange);
         }
     }
 }

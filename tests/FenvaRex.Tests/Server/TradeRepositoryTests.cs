@@ -88,22 +88,27 @@ public class TradeRepositoryTests
         var pool = new OpenPositionsPool(
             new OpenPositionsPoolLSUpdatesListener(users, markets, mapper, new OrderV2ChangeHandlingValidator(markets, users), null, null, positionsProcessor),
             new FetchingPositionsStrategyContext(users, null, new FetchingPositionsCashEquityUserStrategy(positionsRepository, ids), null), ids);
+        var orders = subscriptions.Create(new OrdersV2SubscriptionManager(streaming, mapper, time, tasks, mock, null, new SnapshotContainerFactory(), new OrdersV2LsTableSubscriptionDataFactory(), users));
         var updated = new TaskCompletionSource();
+        var pushed = new TaskCompletionSource<FenvaRex.Domain.ChangesNotifications.OrderV2Change>();
         try
         {
             streaming.Initialize();
             await pool.Initialize();
             pool.ItemsUpdated += (_, _) => updated.TrySetResult();
-            for (var i = 0; i < 50 && !wrapper.LsClient.SubscribedTables.Any(); i++) await Task.Delay(100);
+            orders.ValueChanged += (_, change) => pushed.TrySetResult(change);
+            for (var i = 0; i < 50 && wrapper.LsClient.SubscribedTables.Count() < 2; i++) await Task.Delay(100);
             var market = await markets.GetMarketById(state.Prices.First().Market.Id);
             ((Market)market).UpdateMarketPrice(new MarketPrice(market.Id, 1.1m, 1.0m, 4, null, null, decimals, null));
 
             var transactionId = Guid.NewGuid();
             var reply = await new TradeRepository(endpoint.Value, mapper, null, mock).PlaceTradeV2(new TradeRequestV2Factory().Create(Direction.Buy, 3, market, transactionId));
+            var order = await pushed.Task.WaitAsync(TimeSpan.FromSeconds(10));
             await updated.Task.WaitAsync(TimeSpan.FromSeconds(10));
             var position = Assert.Single(await pool.GetOpenPositions());
 
             Assert.Equal((PlaceOrderStatus.Success, transactionId), (reply.PlaceOrderStatus, reply.RequestId));
+            Assert.Equal((transactionId, market.Id, 3m, Direction.Buy), (order.TransactionId, order.MarketId, order.Quantity, order.OrderDirectionId));
             Assert.Equal((market.Id, 3m, Direction.Buy), (position.Market.Id, position.Quantity.Value, position.Direction));
             Assert.Equal(state.Positions(state.FindUser("ann")).Single().PositionId, position.OrderId);
         }

@@ -16,6 +16,7 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.Mappers.Maps
         #region constants
 
         private const string MarketIdFieldName = "market_id";
+        private const string OrderIdFieldName = "order_id";
         private const string MarketNameFieldName = "market_name";
         private const string OrderDirectionIdFieldName = "order_direction_id";
         private const string OrderTypeIdFieldName = "order_type_id";
@@ -66,6 +67,7 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.Mappers.Maps
         public override Dictionary<string, Action<OrderV2DTO, object>> Map { get; } = new Dictionary<string, Action<OrderV2DTO, object>>
             {
                 { MarketIdFieldName, (p, v) => p.MarketId = v.ToInt() }, 
+                { OrderIdFieldName, (p, v) => p.OrderId = v.ToInt() },
                 { MarketNameFieldName, (p, v) => p.MarketName = (string)v }, 
                 { OrderDirectionIdFieldName, (p, v) => p.OrderDirectionId = (OrderDirectionType)v.ToInt() }, 
                 { OrderTypeIdFieldName, (p, v) => p.OrderTypeId = (OrderV2Type)v.ToInt() }, 
