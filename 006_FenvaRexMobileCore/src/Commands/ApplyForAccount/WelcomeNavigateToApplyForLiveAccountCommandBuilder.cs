@@ -1,7 +1,6 @@
 using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Commands.ApplyForAccount.Interfaces;
-using FenvaRex.Mobile.Core.Utils;
 
 namespace FenvaRex.Mobile.Core.Commands.ApplyForAccount
 {
@@ -14,7 +13,7 @@ namespace FenvaRex.Mobile.Core.Commands.ApplyForAccount
         /// <summary>
         /// Pure pass-through to the base, like the demo variant.
         /// </summary>
-        protected override async Task ExecuteLogicAsync(CancellationToken cancellationToken)
+        protected override async Task ExecuteCommandAction(CancellationToken cancellationToken = default)
         {
             await base.ExecuteLogicAsync(cancellationToken);
         }

@@ -7,9 +7,6 @@ using FenvaRex.Mobile.Core.Actions.Login.Parameters;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Dev.Interfaces;
 using FenvaRex.Mobile.Core.Exceptions;
-using FenvaRex.Mobile.Core.HelpfulInformation.HelpfulInformationEntries;
-using FenvaRex.Mobile.Core.Localisation.Providers.Interfaces;
-using FenvaRex.Mobile.Core.Messages.DebugMenu;
 using FenvaRex.Mobile.Core.Models.Dev;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using SOLRIRO.FenvaRex.Services.Dralelia.Interfaces;
@@ -86,7 +83,7 @@ namespace FenvaRex.Mobile.Core.Commands.Dev
         /// Steps run one after another in this order, each awaited before the next. An exception
         /// from any step ends the run before SendResult, so nothing is sent for a partial run.
         /// </summary>
-        protected override async Task ExecuteLogicAsync(CancellationToken cancellationToken)
+        protected override async Task ExecuteCommandAction(CancellationToken cancellationToken = default)
         {
             await _collectDeviceInfoPerformanceDiagnosticAction.RunCollectDeviceInfoActionAsync(cancellationToken);
 

@@ -2,7 +2,6 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using FenvaRex.Domain.Repositories.Interfaces;
-using FenvaRex.Mobile.Core.Actions.Feedback.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Feedback.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
@@ -64,7 +63,7 @@ namespace FenvaRex.Mobile.Core.Commands.Feedback
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override async Task ExecuteCommand()
+        protected override async Task ExecuteCommandAction(CancellationToken cancellationToken = default)
         {
             var success = await _sendFeedbackAction.DoSendFeedbackAction(new SendFeedbackParameter(ExecutionContext, DataContext.Feedback));
 

@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.InboxCampaign.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
-using FenvaRex.Mobile.Core.PresentationObjects.LocalyticsInbox.Interfaces;
 using FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Commands.InboxCampaign
@@ -34,7 +33,7 @@ namespace FenvaRex.Mobile.Core.Commands.InboxCampaign
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override async Task ExecuteCommand(IInboxCampaignPO parameter)
+        protected override async Task ExecuteCommandAction(IInboxCampaignPO parameter, CancellationToken cancellationToken = default)
         {
             // A campaign without a record id cannot be addressed by the service, so the command
             // silently does nothing.

@@ -1,20 +1,13 @@
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Pools.Interfaces;
-using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Positions.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
-using FenvaRex.Mobile.Core.Navigation.Routers.Behaviours;
-using FenvaRex.Mobile.Core.Navigation.Routers.Interfaces;
-using FenvaRex.Mobile.Core.Navigation.Services.Interfaces;
-using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
-using SOLRIRO.Common.Exceptions;
-using SOLRIRO.Common.Exceptions.Exceptions.NotSupportedExceptions;
 using static FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums.ActionSource;
 using static FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums.InvocationOrigin;
 
@@ -121,7 +114,7 @@ namespace FenvaRex.Mobile.Core.Commands.Positions
         /// Only the market id of the selected item is used; the aggregate is rebuilt from the open
         /// positions pool so details show the current positions for that market.
         /// </summary>
-        protected override async Task FireAsync(IPositionPO item, CancellationToken cancellationToken)
+        protected override async Task ExecuteCommandAction(IPositionPO item, CancellationToken cancellationToken = default)
         {
             var positionAggregatePO = _positionsAggregateFactory.CreatePositionsAggregate(item.MarketInfo.MarketId);
             var positionsAggregate = await _openPositionsPool.GetPositionsAggregateAsync(positionAggregatePO.MarketID, cancellationToken);

@@ -6,10 +6,8 @@ using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Domain.Pools.Enums;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.PushNotifications;
-using FenvaRex.Mobile.Core.Chains.Actions.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.PriceAlerts.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
@@ -73,7 +71,7 @@ namespace FenvaRex.Mobile.Core.Commands.PriceAlerts
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override async Task ExecuteAsync(CancellationToken cancellationToken)
+        protected override async Task ExecuteCommandAction(CancellationToken cancellationToken = default)
         {
             // Only the minimum and maximum rule sets run; a failure throws before anything is
             // stored, so no alert is added and the screen stays open.

@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
-using FenvaRex.Mobile.Core.Actions.PriceAlerts.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.PriceAlerts.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
@@ -39,7 +38,7 @@ namespace FenvaRex.Mobile.Core.Commands.PriceAlerts
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override async Task ExecuteAsync(IPriceAlertItemPO? parameter, CancellationToken cancellationToken)
+        protected override async Task ExecuteCommandAction(IPriceAlertItemPO? parameter, CancellationToken cancellationToken = default)
         {
             // A null item is logged and ignored, so nothing is hidden or deleted.
             if (parameter == null)

@@ -8,8 +8,6 @@ using FenvaRex.Mobile.Core.NavigationResult.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts;
 using FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts.Interfaces;
 using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
-using FenvaRex.Mobile.Core.ViewModels.ResourceConfirmationDialog;
-using FenvaRex.Mobile.Core.ViewModels.Screens;
 using Microsoft.Extensions.Logging;
 
 namespace FenvaRex.Mobile.Core.Commands.PriceAlerts
@@ -35,7 +33,7 @@ namespace FenvaRex.Mobile.Core.Commands.PriceAlerts
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override async Task ExecuteAsync(IPriceAlertItemPO item, CancellationToken cancellationToken)
+        protected override async Task ExecuteCommandAction(IPriceAlertItemPO item, CancellationToken cancellationToken = default)
         {
             // Copies the list item into the presentation object the details screen takes as its
             // navigation parameter.

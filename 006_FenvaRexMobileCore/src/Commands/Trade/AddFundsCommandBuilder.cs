@@ -5,24 +5,12 @@ using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Actions.SideMenuServiceActions.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Trade.Interfaces;
-using FenvaRex.Mobile.Core.Controllers.ProgressBar;
-using FenvaRex.Mobile.Core.Controllers.ProgressBar.Interfaces;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Base;
-using FenvaRex.Mobile.Core.ExceptionHandlers.Base.Interfaces;
-using FenvaRex.Mobile.Core.ExceptionHandlers.RequestRunnerMapped;
-using FenvaRex.Mobile.Core.ExceptionHandlers.RequestRunnerMapped.Base;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
-using FenvaRex.Mobile.Core.Factories.Exception.Interfaces;
-using FenvaRex.Mobile.Core.Loaders.Interfaces;
-using FenvaRex.Mobile.Core.Models.Api;
-using FenvaRex.Mobile.Core.Navigators.Base.Interfaces;
-using FenvaRex.Mobile.Core.Repositories.Interfaces;
-using FenvaRex.Mobile.Core.Services.Analytics.Branch.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Utilities;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
-using FenvaRex.Mobile.Shared.Abstractions.Repositories;
 using FluentValidation;
 using SOLRIRO.Shared.Abstractions.Services;
 
@@ -61,7 +49,7 @@ namespace FenvaRex.Mobile.Core.Commands.Trade
         /// The URL is built on each run rather than cached, so every invocation asks the action for
         /// a fresh one.
         /// </summary>
-        protected override async Task Proceed(CancellationToken cancellationToken=new CancellationToken())
+        protected override async Task ExecuteCommandAction(CancellationToken cancellationToken = default)
         {
             // If building the URL throws or is cancelled, the browser is never opened and the
             // exception goes to the guarded base command.

@@ -3,28 +3,12 @@ using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Domain;
 using FenvaRex.Mobile.Core.Commands.Base;
-using FenvaRex.Mobile.Core.Commands.Trade.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Trade.Interfaces;
-using FenvaRex.Mobile.Core.Controllers.ProgressBar;
-using FenvaRex.Mobile.Core.Controllers.ProgressBar.Interfaces;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Base;
-using FenvaRex.Mobile.Core.ExceptionHandlers.Base.Interfaces;
-using FenvaRex.Mobile.Core.ExceptionHandlers.RequestRunnerMapped;
-using FenvaRex.Mobile.Core.ExceptionHandlers.RequestRunnerMapped.Base;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
-using FenvaRex.Mobile.Core.Factories.Exception.Interfaces;
-using FenvaRex.Mobile.Core.Loaders.Interfaces;
-using FenvaRex.Mobile.Core.Models.Api;
-using FenvaRex.Mobile.Core.Navigators.Base.Interfaces;
-using FenvaRex.Mobile.Core.PresentationObjects.Utils.Interfaces;
-using FenvaRex.Mobile.Core.Repositories.Interfaces;
-using FenvaRex.Mobile.Core.Services.Analytics.Branch.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using FenvaRex.Mobile.Core.Services.Interfaces.Factories;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
-using FenvaRex.Mobile.Shared.Abstractions.Factories;
-using FenvaRex.Mobile.Shared.Abstractions.Repositories;
 using FluentValidation;
 using MvvmCross.Commands;
 
@@ -53,7 +37,7 @@ namespace FenvaRex.Mobile.Core.Commands.Trade
         /// Order matters: stale state is cleared first, spread and price selection are refreshed
         /// for the new market, and only then are levels validated and loaded.
         /// </summary>
-        protected override async Task Proceed(CancellationToken cancellationToken=new CancellationToken())
+        protected override async Task ExecuteCommandAction(CancellationToken cancellationToken = default)
         {
             ReinitializeTradeTicket();
             

@@ -21,17 +21,20 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Knockouts
 
         public IFormattedDecimal FormattedValue
         {
+            get => _formattedValue;
             set => SetProperty(ref _formattedValue, value);
         }
 
         public bool IsSelected
         {
+            get => _isSelected;
             set => SetProperty(ref _isSelected, value);
         }
 
         public bool IsValid
         {
             // Validity is set from outside; this class does not check the value.
+            get => _isValid;
             set => SetProperty(ref _isValid, value);
         }
         #endregion

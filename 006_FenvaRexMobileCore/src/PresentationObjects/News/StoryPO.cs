@@ -17,12 +17,14 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.News
 
         public string ContentInHtml
         {
+            get => _contentInHtml;
             set => SetProperty(ref _contentInHtml, value);
         }
 
         public string Content
         {
-            // Content writes the plain-text field; the name does not say which form it holds.
+            // Content holds the plain-text form; ContentInHtml holds the HTML one.
+            get => _contentInText;
             set => SetProperty(ref _contentInText, value);
         }
     }

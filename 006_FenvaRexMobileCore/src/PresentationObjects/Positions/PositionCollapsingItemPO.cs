@@ -15,8 +15,9 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Positions
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PositionCollapsingItemPO(IPositionsAggregatePO positionsAggregate)
         {
+            _positionsAggregate = positionsAggregate;
         }
 
-        public IPositionsAggregatePO Aggregate { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public IPositionsAggregatePO Aggregate { [MethodImpl(MethodImplOptions.NoInlining)] get => _positionsAggregate; }
     }
 }

@@ -29,17 +29,23 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.SearchMarkets
         public Func<string, bool> SearchValidationAction
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
+            get => _searchValidationAction;
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set => _searchValidationAction = value;
         }
 
         public IMvxCommand<string> Search
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
+            get => _search;
+            [MethodImpl(MethodImplOptions.NoInlining)]
             set => _search = value;
         }
 
         public string SearchedText
         {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get => _searchedText;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _searchedText = value;
         }
@@ -48,6 +54,6 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.SearchMarkets
         /// Translated on every read, so the placeholder follows the current language without
         /// rebuilding this object.
         /// </summary>
-        public string SearchPlaceholder => Translate(_placeholderTranslationId);
+        public string SearchPlaceholder => LocalizationProvider[_placeholderTranslationId];
     }
 }

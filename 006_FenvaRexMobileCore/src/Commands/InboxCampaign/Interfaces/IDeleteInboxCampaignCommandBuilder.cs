@@ -1,0 +1,17 @@
+using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
+using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
+using System;
+
+namespace FenvaRex.Mobile.Core.Commands.InboxCampaign.Interfaces
+{
+    /// <summary>
+    /// Builds the command of DeleteInboxCampaignCommandBuilder.
+    /// </summary>
+    public interface IDeleteInboxCampaignCommandBuilder : IAsyncGuardedDataContextCommandBuilder<IInboxCampaignsHolder, IInboxCampaignPO>
+    {
+    }
+}

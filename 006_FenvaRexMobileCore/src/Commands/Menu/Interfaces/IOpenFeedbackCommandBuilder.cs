@@ -1,0 +1,18 @@
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Domain;
+using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.Localization.Interfaces;
+using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
+using MvvmCross.Plugin.Messenger;
+using System.Reactive.Linq;
+
+namespace FenvaRex.Mobile.Core.Commands.Menu.Interfaces
+{
+    /// <summary>
+    /// Builds the command of OpenFeedbackCommandBuilder.
+    /// </summary>
+    public interface IOpenFeedbackCommandBuilder : IAsyncGuardedCommandBuilder
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
+
+namespace FenvaRex.Mobile.Core.Commands.SetUp.Interfaces
+{
+    /// <summary>
+    /// Builds the command of EnableTooltipsCommandBuilder.
+    /// </summary>
+    public interface IEnableTooltipsCommandBuilder : IAsyncGuardedCommandBuilder
+    {
+    }
+}

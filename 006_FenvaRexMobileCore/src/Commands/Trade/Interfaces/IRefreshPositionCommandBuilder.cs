@@ -1,0 +1,30 @@
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Models.Aggregates;
+using FenvaRex.Domain.Models.Interfaces.Aggregates;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Pools.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.ExceptionHandlers.Base;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using FluentValidation;
+using MapsterMapper;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
+using System.Threading;
+using System;
+
+namespace FenvaRex.Mobile.Core.Commands.Trade.Interfaces
+{
+    /// <summary>
+    /// Builds the command of RefreshPositionCommandBuilder.
+    /// </summary>
+    public interface IRefreshPositionCommandBuilder : IAsyncGuardedDataContextCommandBuilder<IPositionDetailsViewModel>
+    {
+    }
+}

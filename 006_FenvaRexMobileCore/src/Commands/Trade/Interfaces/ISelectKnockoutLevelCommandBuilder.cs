@@ -1,0 +1,16 @@
+using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
+using FenvaRex.Mobile.Core.Services.Navigation;
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using System.Threading.Tasks;
+
+namespace FenvaRex.Mobile.Core.Commands.Trade.Interfaces
+{
+    /// <summary>
+    /// Builds the command of SelectKnockoutLevelCommandBuilder.
+    /// </summary>
+    public interface ISelectKnockoutLevelCommandBuilder : IAsyncGuardedDataContextCommandBuilder<IKnockoutTradeTicketViewModel>
+    {
+    }
+}

@@ -1,0 +1,17 @@
+using FenvaRex.Domain.Models.Enums;
+using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.Services.Device.Interfaces;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using MvvmCross.Navigation;
+using MvvmCross.ViewModels;
+
+namespace FenvaRex.Mobile.Core.Commands.TradeConfirmation.Interfaces
+{
+    /// <summary>
+    /// Builds the command of ViewTransactionResultsCommandBuilder.
+    /// </summary>
+    public interface IViewTransactionResultsCommandBuilder : IAsyncGuardedDataContextCommandBuilder<IResultsScreenViewModel>
+    {
+    }
+}
