@@ -7,7 +7,7 @@ namespace FenvaRex.Tests.MobileCore;
 
 public class FormattedDecimalFactoryTests
 {
-    private class InvariantFormatter : IDecimalFormatterService
+    internal class InvariantFormatter : IDecimalFormatterService
     {
         public string FromDecimalToString(decimal? dec, int? precision = null, string currencySymbol = "") =>
             currencySymbol + dec?.ToString(CultureInfo.InvariantCulture);

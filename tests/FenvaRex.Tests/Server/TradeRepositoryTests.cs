@@ -71,7 +71,7 @@ public class TradeRepositoryTests
         var markets = new MarketsRepository(null, new MarketsFactory(new MarketFactory(null, null, time, null, users, tasks, null, null)), users,
             new MarketsApiService(new Lazy<IMarketEndpoint>(clients.Create<IMarketEndpoint>), new TradingAccountsService(mapper, new Lazy<IUserRepository>(users), null), null),
             mapper, cachedMarkets, new CachedTagMarketsService(storage, cachedMarkets, users));
-        FenvaRex.Domain.Extensions.DecimalFormatterExtension.SetImplementation(Fake<IDecimalFormatterService>.Of((m, a) => a[0]?.ToString()));
+        FenvaRex.Domain.Extensions.DecimalFormatterExtension.SetImplementation(new MobileCore.FormattedDecimalFactoryTests.InvariantFormatter());
         var decimals = new FormattedDecimalFactory(Fake<FenvaRex.Domain.Interfaces.IPlatformCulture>.Of((m, a) => System.Globalization.NumberFormatInfo.InvariantInfo), null);
         new TradeRequestV2Map(mapper, users).Register();
         new PositionMap(new PositionFactory(new PositionPnLCalculatorFactory(null, null, null, users), decimals, null, time, tasks), decimals,
