@@ -78,6 +78,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
             [MethodImpl(MethodImplOptions.NoInlining)]
             protected set
             {
+                _requestCloseConfirmation = value;
             }
         }
 
@@ -92,6 +93,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
             [MethodImpl(MethodImplOptions.NoInlining)]
             protected set
             {
+                _customCloseAction = value;
             }
         }
 
@@ -103,7 +105,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
         public ICiInteraction<string> EvaluateJavaScriptInteraction
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => _evaluateJavaScriptInteraction;
         }
 
         private IMvxAsyncCommand _closeBrowserCommand;
@@ -114,6 +116,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
             [MethodImpl(MethodImplOptions.NoInlining)]
             protected set
             {
+                _closeBrowserCommand = value;
             }
         }
 
@@ -129,6 +132,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
             [MethodImpl(MethodImplOptions.NoInlining)]
             protected set
             {
+                _javaScriptEventHandlers = value;
             }
         }
 
@@ -165,7 +169,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected WebBrowserViewModelBase() : base()
 		{
-            
+            _evaluateJavaScriptInteraction = new CiInteraction<string>();
         }
     }
 }
