@@ -1,28 +1,15 @@
-using FenvaRex.Domain.Enums.ApplicationEvents;
 using FenvaRex.Mobile.Core.Actions.Markets.Interfaces;
 using FenvaRex.Mobile.Core.Attributes;
-using FenvaRex.Mobile.Core.BusinessObjects.Navigation.Interfaces;
 using FenvaRex.Mobile.Core.Common.Interfaces;
-using FenvaRex.Mobile.Core.Events.ApplicationEvents.Base;
-using FenvaRex.Mobile.Core.Events.ApplicationEvents.EventArgs;
 using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
-using FenvaRex.Mobile.Core.Navigation.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams;
-using FenvaRex.Mobile.Core.Presenters.Contexts.Interfaces;
-using FenvaRex.Mobile.Core.PresentationObjects.ApplicationEvents.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
-using FenvaRex.Mobile.Core.PresentationObjects.Watchlist.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
-using FenvaRex.Mobile.Shared.Navigation.Interfaces;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
-using SOLRIRO.Shared.Abstractions.PlatformHandlers.Interfaces;
-using SOLRIRO.Spotlight;
-using SOLRIRO.Spotlight.Extensions;
-using SOLRIRO.Watchlists.Contracts.Responses;
 
 namespace FenvaRex.Mobile.Core.ViewModels
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Threading.Tasks;
-using FenvaRex.Domain.Entities;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Mobile.Core.Commands.Markets.Interfaces;
 using FenvaRex.Mobile.Core.Common.Interfaces;

@@ -2,7 +2,6 @@ namespace FenvaRex.Mobile.Core.ViewModels
 {
 	using FenvaRex.Mobile.Core.Actions.Markets.Interfaces;
 	using FenvaRex.Mobile.Core.Attributes;
-	using FenvaRex.Mobile.Core.Authentication.Abstractions;
 	using FenvaRex.Mobile.Core.Common.Interfaces;
 	using FenvaRex.Mobile.Core.Commands.Markets.Interfaces;
 	using FenvaRex.Mobile.Core.Extensions;

@@ -1,28 +1,20 @@
 using System;
 using System.Threading.Tasks;
-using FenvaRex.Domain.Adapter.Models.Transactions.Placement.Order.ExistingPosition;
 using FenvaRex.Domain.Models.Interfaces.Base;
-using FenvaRex.Mobile.Core.Controls.MiniPanel.Interfaces;
-using FenvaRex.Mobile.Core.Controls.MiniPanel.PresentationObjects;
 using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
-using FenvaRex.Mobile.Core.ViewModels.Settings.Subwindow.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Trade;
 using FenvaRex.Mobile.Core.ViewModels.Trade.Base;
 using FenvaRex.Mobile.Core.ViewModels.Trade.Interfaces;
-using FenvaRex.Mobile.Services.Interfaces;
-using FenvaRex.Mobile.Shared.Abstractions.Interfaces.Language;
 using MvvmCross.Commands;
 using MvvmCross.Logging;
 using MvvmCross.Navigation;
 using MvvmCross.Presenters;
-using SOLRIRO.Analytics.Services.Interfaces;
 using SOLRIRO.Shared.Abstractions.PresentationObjects.Interfaces;
-using SOLRIRO.Shared.Forms.Services.Interfaces;
 
 namespace FenvaRex.Mobile.Core.ViewModels
 {

@@ -2,9 +2,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
 {
 	using FenvaRex.Domain.Models.Interfaces;
 	using FenvaRex.Mobile.Core.Attributes;
-	using FenvaRex.Mobile.Core.Authentication.Abstractions;
 	using FenvaRex.Mobile.Core.Extensions;
-	using FenvaRex.Mobile.Core.Factories.PresentationObjects.News.Interfaces;
 	using FenvaRex.Mobile.Core.Messenger.Observers.Base;
 	using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 	using FenvaRex.Mobile.Core.PresentationObjects.News.Interfaces;

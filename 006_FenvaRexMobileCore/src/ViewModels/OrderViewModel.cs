@@ -7,14 +7,9 @@ namespace FenvaRex.Mobile.Core.ViewModels
 	using FenvaRex.Domain.Models.Interfaces.Base;
 	using FenvaRex.Domain.Validators;
 	using FenvaRex.Mobile.Core.Attributes;
-	using FenvaRex.Mobile.Core.Authentication.Abstractions;
 	using FenvaRex.Mobile.Core.Commands.Trade.Interfaces;
 	using FenvaRex.Mobile.Core.EventArguments;
 	using FenvaRex.Mobile.Core.Extensions;
-	using FenvaRex.Mobile.Core.Factories.Options.Interfaces;
-	using FenvaRex.Mobile.Core.Factories.Options.TradeExpirationTypes.Interfaces;
-	using FenvaRex.Mobile.Core.Factories.Options.UpDown;
-	using FenvaRex.Mobile.Core.Factories.Options.UpDown.Interfaces;
 	using FenvaRex.Mobile.Core.NavigationParams.Enums;
 	using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 	using FenvaRex.Mobile.Core.Options;
@@ -22,8 +17,6 @@ namespace FenvaRex.Mobile.Core.ViewModels
 	using FenvaRex.Mobile.Core.PresentationObjects.Orders;
 	using FenvaRex.Mobile.Core.Property;
 	using FenvaRex.Mobile.Core.Services;
-	using FenvaRex.Mobile.Core.Services.Interfaces.Base;
-	using FenvaRex.Mobile.Core.Services.UpDown.Interfaces;
 	using FenvaRex.Mobile.Core.ViewModels.Base;
 	using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 	using FluentValidation.Results;

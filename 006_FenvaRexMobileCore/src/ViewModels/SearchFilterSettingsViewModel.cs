@@ -3,10 +3,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
     using System;
     using System.Linq;
     using System.Threading.Tasks;
-    using FenvaRex.Domain.Inputs.Enums;
-    using FenvaRex.Domain.Inputs.Factories.Interfaces;
     using FenvaRex.Domain.Inputs.Interfaces;
-    using FenvaRex.Domain.Inputs.ValueObjects;
     using FenvaRex.Domain.Repositories.Interfaces;
     using FenvaRex.Mobile.Core.Attributes;
     using FenvaRex.Mobile.Core.Commands.SearchMarkets;
@@ -14,12 +11,10 @@ namespace FenvaRex.Mobile.Core.ViewModels
     using FenvaRex.Mobile.Core.Factories.CommandBuilders.Interfaces;
     using FenvaRex.Mobile.Core.Messenger;
     using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
-    using FenvaRex.Mobile.Core.PresentationObjects.Markets;
     using FenvaRex.Mobile.Core.Services.Application.Interfaces;
     using FenvaRex.Mobile.Core.Services.Interfaces;
     using FenvaRex.Mobile.Core.ViewModels.Base;
     using FenvaRex.Mobile.Core.ViewModels.Interfaces;
-    using FenvaRex.Mobile.Resources;
     using MvvmCross.Commands;
 
     /// <summary>

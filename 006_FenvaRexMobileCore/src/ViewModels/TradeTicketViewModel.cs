@@ -1,28 +1,15 @@
-using FenvaRex.Mobile.Core.Controls.MiniPanel.Interfaces;
-using FenvaRex.Mobile.Core.Controls.PresentationObjects.Interfaces;
-using FenvaRex.Mobile.Core.CustomPreferences.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.Interfaces;
-using FenvaRex.Mobile.Core.Property.Driver;
 using FenvaRex.Mobile.Core.Services;
-using FenvaRex.Mobile.Core.Services.Trade.Ticket.Store.Interfaces;
-using FenvaRex.Mobile.Core.ViewModelPayloads;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
-using FenvaRex.Mobile.Core.ViewModels.Settings.Subwindow.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Trade;
 using FenvaRex.Mobile.Core.ViewModels.Trade.Base;
 using FenvaRex.Mobile.Core.ViewModels.Trade.Interfaces;
-using FenvaRex.Mobile.Services.Interfaces;
-using FenvaRex.Mobile.Shared.Abstractions.Interfaces.Language;
 using MvvmCross.Logging;
 using MvvmCross.Navigation;
-using SOLRIRO.Analytics.Services.Interfaces;
-using SOLRIRO.Shared.Abstractions.Support.Interfaces;
-using SOLRIRO.Trading.Core.Service.Order.PositionPlacement.ViewModels.Interfaces;
-using SOLRIRO.Trading.Infrastructure.CustomTicketRules.Interfaces;
 
 namespace FenvaRex.Mobile.Core.ViewModels
 {

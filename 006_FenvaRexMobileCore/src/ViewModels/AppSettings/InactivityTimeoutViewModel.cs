@@ -1,5 +1,4 @@
 using FenvaRex.Mobile.Core.Attributes;
-using FenvaRex.Mobile.Core.ViewModels.AppSettings.Abstractions;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 
 namespace FenvaRex.Mobile.Core.ViewModels.AppSettings

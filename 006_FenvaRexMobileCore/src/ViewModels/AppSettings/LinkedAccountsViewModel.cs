@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using FenvaRex.Domain.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
-using FenvaRex.Domain.ValueEnums;
-using FenvaRex.Domain.ValueEnums.Setting;
 using FenvaRex.Mobile.Core.Actions.Settings.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Settings.Account.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;

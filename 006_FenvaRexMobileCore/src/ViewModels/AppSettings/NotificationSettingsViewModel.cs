@@ -2,7 +2,6 @@ using System;
 using FenvaRex.Mobile.Core.Actions.Settings;
 using FenvaRex.Mobile.Core.Attributes;
 using FenvaRex.Mobile.Core.Commands.Settings.Notifications.Interfaces;
-using FenvaRex.Mobile.Core.Enums.Analytics;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
 using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;

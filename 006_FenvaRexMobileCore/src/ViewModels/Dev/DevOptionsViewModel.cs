@@ -1,7 +1,6 @@
 using System.Linq;
 using FenvaRex.Domain.Constants;
 using FenvaRex.Mobile.Core.Common.Interfaces;
-using FenvaRex.Mobile.Core.Framework;
 using FenvaRex.Mobile.Core.Helpers;
 using FenvaRex.Mobile.Core.PresentationObjects.Dev.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;

@@ -9,7 +9,6 @@ using FenvaRex.Mobile.Core.ViewModels.Base;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
-using FenvaRex.Mobile.Core.Security.Extensions;
 using MvvmCross.Commands;
 
 namespace FenvaRex.Mobile.Core.ViewModels.Dev

@@ -1,7 +1,5 @@
-using FenvaRex.Mobile.Core.Actions.GetShareDealingAccount.Interfaces;
 using FenvaRex.Mobile.Core.Attributes;
 using FenvaRex.Mobile.Core.Constants;
-using FenvaRex.Mobile.Core.Consts.Localisation;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.GetShareDealingAccount;

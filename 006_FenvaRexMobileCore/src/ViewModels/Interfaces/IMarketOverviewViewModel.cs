@@ -1,4 +1,3 @@
-using FenvaRex.Domain.Models.Sprint;
 using FenvaRex.Mobile.Core.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;

@@ -1,5 +1,4 @@
 using FenvaRex.Mobile.Core.Common;
-using FenvaRex.Mobile.Core.PresentationObjects.Light;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
 using SOLRIRO.Shared.Abstractions.Interfaces;
 

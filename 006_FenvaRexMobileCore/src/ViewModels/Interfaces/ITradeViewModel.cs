@@ -12,7 +12,6 @@ using FenvaRex.Mobile.Core.PresentationObjects.Knockouts.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
 using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.SmartSignals.Interfaces;
-using SOLRIRO.Shared.Infrastructure.ObservableValueHolder.Interfaces;
 using ITransactionProperties = FenvaRex.Mobile.Core.Property.Interfaces.ITransactionProperties;
 
 namespace FenvaRex.Mobile.Core.ViewModels.Interfaces

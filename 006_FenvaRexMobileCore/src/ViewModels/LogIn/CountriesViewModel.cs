@@ -1,11 +1,6 @@
 namespace FenvaRex.Mobile.Core.ViewModels.LogIn;
 
 using System.Collections.Generic;
-using Base;
-using Interfaces;
-using PresentationObjects.Abstraction;
-using PresentationObjects.Abstraction.Interfaces;
-using Actions.Login.Interfaces;
 using MvvmCross.Commands;
 using System.Threading.Tasks;
 

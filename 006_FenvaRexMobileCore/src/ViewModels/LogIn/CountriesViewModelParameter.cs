@@ -2,9 +2,6 @@ namespace FenvaRex.Mobile.Core.ViewModels.LogIn;
 
 using System;
 using System.Threading.Tasks;
-using Interfaces;
-using PresentationObjects.Login.Interfaces;
-using Services.Navigation;
 
 /// <summary>
 /// Carries the country currently chosen into the picker; OnResult receives the picker's result.

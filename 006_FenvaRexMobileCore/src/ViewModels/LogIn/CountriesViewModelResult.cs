@@ -1,7 +1,5 @@
 namespace FenvaRex.Mobile.Core.ViewModels.LogIn;
 
-using Interfaces;
-using PresentationObjects.Login.Interfaces;
 
 /// <summary>
 /// Holds the country selected when the picker closed; it may be the one originally passed in.

@@ -1,7 +1,6 @@
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Commands.SetUp.Interfaces;
 using FenvaRex.Mobile.Core.Constants;
-using FenvaRex.Mobile.Core.Consts.Localisation;
 using FenvaRex.Mobile.Core.ViewModels.LogIn.Abstractions;
 using FenvaRex.Mobile.Core.ViewModels.LogIn.Interfaces;
 using FenvaRex.Mobile.Libs.Miscellaneous.Attributes;

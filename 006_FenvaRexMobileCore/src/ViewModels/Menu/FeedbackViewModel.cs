@@ -9,10 +9,7 @@ using FenvaRex.Mobile.Core.Messenger.Messages;
 using FenvaRex.Mobile.Core.PresentationObjects.Feedback.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 using FenvaRex.Mobile.Core.ViewModels.Menu.Interfaces;
-using FenvaRex.Mobile.Core.Services.Utility.Analytics;
-using SOLRIRO.Shared.Abstractions.Abstractions.Enums;
 using EnumDTO = FenvaRex.Mobile.Shared.Abstractions.Enums;
-using FenvaRex.Mobile.Shared.Abstractions.Enums;
 using Microsoft.AppCenter.Analytics;
 using MvvmCross.Commands;
 

@@ -1,6 +1,5 @@
 namespace FenvaRex.Mobile.Core.ViewModels.Menu;
 
-using Interfaces;
 
 /// <summary>
 /// Carries the feedback screen's outcome back to the caller through OnResult.

@@ -7,7 +7,6 @@ using FenvaRex.Mobile.Core.Attributes;
 using FenvaRex.Mobile.Core.Commands.Logout.Interfaces;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Messenger.Messages;
-using FenvaRex.Mobile.Core.Messenger.Messages.WithData;
 using FenvaRex.Mobile.Core.Messenger.Observers.Base;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces.Base;
@@ -18,7 +17,6 @@ using FenvaRex.Domain.EventArguments;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using MvvmCross.Commands;
-using SOLRIRO.Shared.Abstractions.Actions.Account;
 using SOLRIRO.Shared.Abstractions.Extensions;
 using SOLRIRO.Shared.Abstractions.PresentationObjects.Account;
 

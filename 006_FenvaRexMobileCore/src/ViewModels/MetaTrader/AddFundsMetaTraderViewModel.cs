@@ -2,7 +2,6 @@ using System.Linq;
 using FenvaRex.Mobile.Core.Actions.MetaTrader.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
-using FenvaRex.Mobile.Core.ViewModels.MetaTrader.Interfaces;
 using FenvaRex.Mobile.Core.Extensions;
 using SOLRIRO.Shared.Abstractions.Providers;
 

@@ -1,19 +1,12 @@
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Common.Interfaces;
-using FenvaRex.Mobile.Core.Actions.Common.Interfaces.Markets;
 using FenvaRex.Mobile.Core.Actions.Markets.Interfaces;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
-using FenvaRex.Mobile.Core.Models.POModels.NewsPOModels;
-using FenvaRex.Mobile.Core.PresentationObjects.Markets.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
-using FenvaRex.Mobile.Core.ViewModels.MetaTrader.Interfaces;
-using FenvaRex.Mobile.Shared.Abstractions.Abstractions.Factories;
-using FenvaRex.Mobile.Shared.Abstractions.Enums;
-using FenvaRex.Mobile.Core.PresentationObjects.LocalyticsInbox.Interfaces;
 
 namespace FenvaRex.Mobile.Core.ViewModels.MetaTrader
 {

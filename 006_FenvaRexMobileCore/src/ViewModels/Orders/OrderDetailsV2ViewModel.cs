@@ -1,59 +1,23 @@
 using MvvmCross.Commands;
 using System.ComponentModel;
-using FenvaRex.Mobile.Core.Navigation;
 using FenvaRex.Mobile.Core.PresentationObjects;
 using FenvaRex.Mobile.Core.Utilities;
-using FenvaRex.Mobile.Core.Utils.Extensions;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 using FenvaRex.Mobile.Core.ViewModels.Charts;
-using FenvaRex.Mobile.Core.ViewModels.Market;
-using FenvaRex.Mobile.Core.ViewModels.Market.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Orders.Interfaces;
 
 namespace FenvaRex.Mobile.Core.ViewModels.Orders
 {
     using System.Runtime.CompilerServices;
     using FenvaRex.Domain.ChangesNotifications;
-    using FenvaRex.Mobile.Backdoors.Interfaces.TestIds;
-    using FenvaRex.Mobile.CommonDataProvider.Interfaces.Client;
-    using FenvaRex.Mobile.CommonDataProvider.Interfaces.Contracts.ServiceResponse;
-    using FenvaRex.Mobile.CommonDataProvider.Interfaces.Contracts.ServiceSend;
     using FenvaRex.Mobile.Core.Interfaces;
     using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
     using FenvaRex.Mobile.Core.PresentationObjects.Market;
     using FenvaRex.Mobile.Core.PresentationObjects.Market.Interfaces;
     using FenvaRex.Mobile.Core.PresentationObjects.Orders;
-    using FenvaRex.Mobile.Core.PresentationObjects.Orders.Implemetation;
-    using FenvaRex.Mobile.Core.PresentationObjects.Orders.Interfaces;
     using FenvaRex.Mobile.Core.PresentationObjects.Trade.Interfaces;
-    using FenvaRex.Mobile.Core.Services.Abstraction.Analytics;
-    using FenvaRex.Mobile.Core.Services.Abstraction.Trade;
-    using FenvaRex.Mobile.Core.Services.Concretion.DraleliaService.Trade;
-    using FenvaRex.Mobile.Core.ViewModels.Market;
     using FenvaRex.Mobile.Core.ViewModels.Trade.Interfaces;
-    using FenvaRex.Mobile.Core.ViewModels.Trade.Notifications;
-    using FenvaRex.Mobile.MessageConsts.MessageConsts.Local;
-    using FenvaRex.Mobile.MessageConsts.Utils.Trade;
-    using FenvaRex.Mobile.Shared.Abstractions.Services.Client;
-    using FenvaRex.Mobile.Shared.Abstractions.Services.Settings;
-    using FenvaRex.Mobile.Shared.Abstractions.Services.Theme;
-    using FenvaRex.Mobile.Shared.Abstractions.Services.Trade;
-    using FenvaRex.Mobile.Shared.Abstractions.Services.WatchList;
-    using Extensions;
-    using Interfaces;
-    using MCU;
     using MvvmCross.ViewModels;
-    using MessageConsts.Trade;
-    using PresentationObjects.Trade.Interfaces;
-    using Responses.Trade;
-    using Responses.Trade.Quotes;
-    using Trade;
-    using Trade.EventArgs;
-    using Utils;
-    using Utils.Mvx;
-    using ViewModels.Charts.Interfaces;
-    using ViewModels.Trade.QueryEventArgs;
-    using SOLRIRO.Shared.Abstractions.MessageConsts;
     
     public partial class OrderDetailsV2ViewModel :
         ChartContainerViewModelBase<IOrderDetailsParam>,

@@ -23,11 +23,8 @@ using FenvaRex.Mobile.Core.Enums.Trade;
 using FenvaRex.Mobile.Core.EventArguments;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Extensions;
-using FenvaRex.Mobile.Core.Extensions.ExecutionContextExtensions;
 using FenvaRex.Mobile.Core.Extensions.TaskExtensions;
 using FenvaRex.Mobile.Core.Factories.NavigationBarMenus.Interfaces;
-using FenvaRex.Mobile.Core.Factories.Options.Interfaces;
-using FenvaRex.Mobile.Core.Factories.PresentationObjects.Interfaces;
 using FenvaRex.Mobile.Core.Factories.Validators.Interfaces;
 using FenvaRex.Mobile.Core.Interfaces;
 using FenvaRex.Mobile.Core.Models.Common;
@@ -45,17 +42,8 @@ using FluentValidation;
 using FluentValidation.Results;
 using MapsterMapper;
 using MvvmCross.Commands;
-using SOLRIRO.Charts.Contracts.Models;
-using SOLRIRO.Charts.Contracts.Models.Interfaces;
-using SOLRIRO.Charts.DataAdapter.Adapters.Interfaces;
-using SOLRIRO.Charts.DataAdapter.Extensions;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
-using SOLRIRO.Markets.Contracts.Extensions;
-using SOLRIRO.Markets.Contracts.Factories;
-using SOLRIRO.Markets.Contracts.PresentationObjects;
-using SOLRIRO.Markets.Contracts.Services;
 using SOLRIRO.Shared.Abstractions.Values;
-using SOLRIRO.TradeTicket.Shared.Factories;
 
 namespace FenvaRex.Mobile.Core.ViewModels.Orders
 {

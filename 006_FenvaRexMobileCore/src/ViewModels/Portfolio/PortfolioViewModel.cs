@@ -11,16 +11,12 @@ using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.Messenger.Messages;
 using FenvaRex.Mobile.Core.Messenger.Observers.Base;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
-using FenvaRex.Mobile.Core.PresentationObjects.LocalyticsInbox.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 using FenvaRex.Mobile.Core.ViewModels.Portfolio.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Models.Interfaces.Aggregates;
-using FenvaRex.Domain.Models.Types;
-using FenvaRex.Domain.PresentationObjects;
-using FenvaRex.Domain.PresentationObjects.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using SOLRIRO.Shared.Abstractions.Interfaces;
 

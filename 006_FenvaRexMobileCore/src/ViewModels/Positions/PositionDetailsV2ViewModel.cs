@@ -4,15 +4,10 @@ using FenvaRex.Mobile.Core.Constants;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
 using FenvaRex.Mobile.Core.Exceptions;
-using FenvaRex.Mobile.Core.Factories.Interfaces;
 using FenvaRex.Mobile.Core.Messenger;
-using FenvaRex.Mobile.Core.Mock;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using FenvaRex.Mobile.Libs.Miscellaneous;
-using FenvaRex.Mobile.Shared.Abstractions.Services.Logging;
-using FenvaRex.Mobile.Shared.Abstractions.Services.Platform;
-using FenvaRex.Services.Dralelia.Subscriptions.Exceptions;
 
 namespace FenvaRex.Mobile.Core.ViewModels.Positions
 {

@@ -2,21 +2,16 @@ using System;
 using System.Linq;
 using System.Reactive.Joins;
 using FenvaRex.Domain;
-using FenvaRex.Domain.Common.Extensions;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Constants;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.EventArguments;
 using FenvaRex.Mobile.Core.Exceptions;
-using FenvaRex.Mobile.Core.Factories.Interfaces;
 using FenvaRex.Mobile.Core.Listeners;
 using FenvaRex.Mobile.Core.Messenger;
 using FenvaRex.Mobile.Core.Messenger.Messages;
 using FenvaRex.Mobile.Core.Messenger.Observers.Base;
-using FenvaRex.Mobile.Core.Mock;
-using FenvaRex.Mobile.Core.Models.Base;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
-using FenvaRex.Mobile.Core.Options.Base;
 using FenvaRex.Mobile.Core.Options.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Positions;
 using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
@@ -24,9 +19,6 @@ using FenvaRex.Mobile.Core.PresentationObjects.Trade.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using FenvaRex.Mobile.Libs.Miscellaneous;
-using FenvaRex.Mobile.Shared.Abstractions.Services.Logging;
-using FenvaRex.Mobile.Shared.Abstractions.Services.Platform;
-using FenvaRex.Services.Dralelia.Subscriptions.Exceptions;
 
 namespace FenvaRex.Mobile.Core.ViewModels.Positions
 {

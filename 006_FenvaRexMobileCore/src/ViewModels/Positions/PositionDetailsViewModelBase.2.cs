@@ -20,9 +20,7 @@ using FenvaRex.Mobile.Core.Commands.Positions.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Trade.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Extensions;
-using FenvaRex.Mobile.Core.Extensions.ExecutionContextExtensions;
 using FenvaRex.Mobile.Core.Extensions.TaskExtensions;
-using FenvaRex.Mobile.Core.Factories.PresentationObjects.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Portfolio.Interfaces;
 using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
@@ -34,12 +32,6 @@ using MvvmCross.WeakSubscription;
 using MvvmCross.ViewModels;
 using SOLRIRO.FenvaRex.Common;
 using SOLRIRO.FenvaRex.Common.Enums;
-using SOLRIRO.Markets.Contracts.Factories;
-using SOLRIRO.Markets.Contracts.PresentationObjects;
-using SOLRIRO.Markets.Contracts.Services;
-using SOLRIRO.Portfolio.Application.Factories.PresentationObjects.Interfaces;
-using SOLRIRO.Portfolio.Application.Observers.Interfaces;
-using SOLRIRO.Portfolio.Contracts.Observers;
 using SOLRIRO.Shared.Abstractions.Pools.Interfaces;
 
 namespace FenvaRex.Mobile.Core.ViewModels.Positions

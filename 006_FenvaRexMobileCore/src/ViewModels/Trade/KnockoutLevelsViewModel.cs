@@ -3,7 +3,6 @@ using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Actions.Trade.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Trade.Interfaces;
 using FenvaRex.Mobile.Core.Common;
-using FenvaRex.Mobile.Core.Common.Enums;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Knockouts.Interfaces;

@@ -1,36 +1,13 @@
-using Akavache;
-using FenvaRex.Mobile.Client.Services;
-using FenvaRex.Mobile.ClientDataProviders.Services;
 using FenvaRex.Mobile.Core.PresentationObjects;
 using FenvaRex.Mobile.Core.PresentationObjects.Portfolio.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Positions;
-using FenvaRex.Mobile.Core.Services.Factories.PresentationObjects;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using FenvaRex.Mobile.Core.Services.Interfaces.Preferences;
-using FenvaRex.Mobile.Core.Services.PresentationObject;
-using FenvaRex.Mobile.Core.SpotlightOver.Plugins.AdvancedTicket.Interfaces;
-using FenvaRex.Mobile.Core.SpotlightOver.Plugins.AdvancedTicket.UiElements.ConfirmationScreen.Base.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Trade.Base;
-using FenvaRex.Mobile.Shared.Infrastructure.Models.ServiceResponse;
-using FenvaRex.Mobile.ThemeManagement.Presentation.Services.Interface;
-using SOLRIRO.FenvaRex.Mobile.Application.Analytics;
-using FenvaRex.Domain.Clients;
 using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Domain.Models.Providers.Interfaces;
-using FenvaRex.Mobile.Application.Infrastructure.Constants;
-using FenvaRex.Mobile.Application.Infrastructure.Dtos;
-using FenvaRex.Mobile.Application.Infrastructure.Dtos.Base.Interfaces;
-using FenvaRex.Mobile.Application.Infrastructure.Dtos.Position;
-using FenvaRex.Mobile.Application.Infrastructure.Models.Trade;
-using FenvaRex.Mobile.Client.Application.Navigation;
-using FenvaRex.Mobile.Core.Services.Factories.Trade.ExecutionObjects;
-using FenvaRex.Mobile.Core.Services.Factories.Trade.ExecutionObjects.Interfaces;
 using MvvmCross.Localization;
-using SOLRIRO.Mvvm.Platform.PresentationObjects;
-using SOLRIRO.ModularisationBucket.Inject;
 
 namespace FenvaRex.Mobile.Core.ViewModels.Trade
 {

@@ -3,7 +3,6 @@ using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
-using FenvaRex.Mobile.Core.Managers.MessageBox.Interfaces;
 using FenvaRex.Mobile.Core.Models.FormattedText;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.NavigationResult;

@@ -1,27 +1,17 @@
-using FenvaRex.Domain.Adapters;
 using FenvaRex.Domain.Interfaces;
 using FenvaRex.Domain.Models;
 using FenvaRex.Mobile.Core.Constants;
 using FenvaRex.Mobile.Core.Extensions;
-using FenvaRex.Mobile.Core.Factories.TradeServices;
 using FenvaRex.Mobile.Core.Interfaces;
-using FenvaRex.Mobile.Core.Interfaces.Services;
 using FenvaRex.Mobile.Core.Models;
-using FenvaRex.Mobile.Core.Navigation.Strategies.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
-using FenvaRex.Mobile.Core.PresentationObjects.Options.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Charts;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.TradeV2.Interfaces;
-using FenvaRex.Mobile.Library.TradeV2.Services.Interfaces;
-using FenvaRex.Mobile.Libs.Miscellaneous.CExtensions;
-using FenvaRex.Mobile.Shared.Abstractions.Services.Interfaces;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
-using Ninject;
 using SOLRIRO.Common;
-using SOLRIRO.Shared.Abstractions.PresentationObjects.Extensions;
 
 namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
 {

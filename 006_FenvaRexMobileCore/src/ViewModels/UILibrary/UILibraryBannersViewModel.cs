@@ -1,21 +1,11 @@
 using FenvaRex.Mobile.Core.Attributes;
-using FenvaRex.Mobile.Core.Collections;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Constants;
 using FenvaRex.Mobile.Core.Options.Interfaces;
-using FenvaRex.Mobile.Core.Options.Transaction.Hedging;
-using FenvaRex.Mobile.Core.Options.Transaction.Rollover;
-using FenvaRex.Mobile.Core.Options.Transaction.RollOverDaySelector;
-using FenvaRex.Mobile.Core.Options.Transaction.RollOverDaySelector.Interfaces;
-using FenvaRex.Mobile.Core.Options.Transaction.RollOverTime;
-using FenvaRex.Mobile.Core.Options.Transaction.RollOverTime.Interfaces;
-using FenvaRex.Mobile.Core.Options.Transaction.Stoploss;
-using FenvaRex.Mobile.Core.Options.Transaction.TakeProfit;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.UILibrary;
 using FenvaRex.Mobile.Core.PresentationObjects.UILibrary.Interfaces;
-using FenvaRex.Mobile.Core.Resx;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 using Humanizer;
 

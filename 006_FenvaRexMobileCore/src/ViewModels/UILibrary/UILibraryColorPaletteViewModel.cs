@@ -3,7 +3,6 @@ using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Constants;
 using FenvaRex.Mobile.Core.PresentationObjects.UILibrary;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
-using FenvaRex.Mobile.Core.Collections;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 
 namespace FenvaRex.Mobile.Core.ViewModels.UILibrary

@@ -3,7 +3,6 @@ using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 using MvvmCross.Commands;
-using FenvaRex.Mobile.Core.Collections;
 using FenvaRex.Mobile.Core.Common;
 using System.Threading.Tasks;
 

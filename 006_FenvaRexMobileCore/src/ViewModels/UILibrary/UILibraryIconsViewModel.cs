@@ -1,5 +1,4 @@
 using FenvaRex.Mobile.Core.Attributes;
-using FenvaRex.Mobile.Core.Common.Collections;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.UILibrary;
 using FenvaRex.Mobile.Core.ViewModels.Base;

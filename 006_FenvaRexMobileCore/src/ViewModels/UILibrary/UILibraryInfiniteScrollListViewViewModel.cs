@@ -1,8 +1,6 @@
 using FenvaRex.Mobile.Core.Attributes;
-using FenvaRex.Mobile.Core.Common.Collections;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;
-using FenvaRex.Mobile.Shared.Abstractions;
 using MvvmCross.Commands;
 using System.Collections.Generic;
 

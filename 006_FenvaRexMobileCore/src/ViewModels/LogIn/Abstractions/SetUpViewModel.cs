@@ -1,5 +1,4 @@
 using FenvaRex.Mobile.Core.Commands.SetUp.Interfaces;
-using FenvaRex.Mobile.Core.Consts.Localisation;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 using FenvaRex.Mobile.Core.ViewModels.LogIn.Interfaces;
 using MvvmCross.Commands;

@@ -1,4 +1,3 @@
-using FenvaRex.Mobile.Core.Consts.Localisation;
 using MvvmCross.Commands;
 
 namespace FenvaRex.Mobile.Core.ViewModels.LogIn.Interfaces

@@ -2,7 +2,6 @@ using FenvaRex.Mobile.Core.Attributes;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.UILibrary;
 using FenvaRex.Mobile.Core.ViewModels.Base;
-using FenvaRex.Mobile.Core.ViewModels.UILibrary.Extensions;
 
 namespace FenvaRex.Mobile.Core.ViewModels.UILibrary.Root
 {
