@@ -8,6 +8,8 @@ using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Models.FormattedText;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
+using OrderApplicability = FenvaRex.Domain.Enums.OrderApplicability;
+using OrderStatus = FenvaRex.Domain.Enums.OrderStatus;
 
 #endregion
 
