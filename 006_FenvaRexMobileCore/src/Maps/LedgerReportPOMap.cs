@@ -1,3 +1,7 @@
+using FenvaRex.Domain.Adapter.Maps.Interfaces;
+using FenvaRex.Mobile.Core.Localization;
+using FenvaRex.Mobile.Core.PresentationObjects.LedgerReport;
+using Mapster;
 using FenvaRex.Domain.Models.LedgerReport;
 namespace FenvaRex.Mobile.Core.Maps;
 

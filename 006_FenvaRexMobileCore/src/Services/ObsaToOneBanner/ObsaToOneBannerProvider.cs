@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Enums.GetShareDealingAccount;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Extensions;
@@ -163,7 +164,7 @@ namespace FenvaRex.Mobile.Core.Services.ObsaToOneBanner
 
         private IMvxAsyncCommand GetOpenInSecureBrowserCommand(string url)
         {
-            return new MvxAsyncCommand(() => _secureBrowserService.OpenUrl(url));
+            return new MvxAsyncCommand(() => { _secureBrowserService.OpenUrl(url); return Task.CompletedTask; });
         }
     }
 }
