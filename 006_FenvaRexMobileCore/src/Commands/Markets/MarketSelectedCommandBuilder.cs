@@ -1,8 +1,8 @@
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Markets.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
-using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 
+using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 namespace FenvaRex.Mobile.Core.Commands.Markets
 {
     /// <summary>

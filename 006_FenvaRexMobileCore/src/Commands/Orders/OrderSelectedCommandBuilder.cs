@@ -1,10 +1,6 @@
-using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
-using FenvaRex.Domain.ApiGateway;
-using FenvaRex.Mobile.Core.Analytics.Interfaces;
-using FenvaRex.Domain.Common.ApiGateway.Exceptions;
 
-using FenvaRex.Domain.DataProviders.Interfaces;
-using FenvaRex.Domain.HandleableExceptions;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
+using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Orders.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
@@ -12,7 +8,6 @@ using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
-using FenvaRex.Mobile.Core.PresentationObjects.Abstraction.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using System.Runtime.CompilerServices;
 
@@ -39,7 +34,7 @@ namespace FenvaRex.Mobile.Core.Commands.Orders
             // hold the same source.
             base.OnActionSourceAttached(actionSource);
 
-            _navigateToOrderDetailsAction.AddActionSource(actionSource);
+            _navigateToOrderDetailsAction.ExecutionContext?.Attach(ExecutionContextKeys.ActionSource, actionSource);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -49,7 +44,14 @@ namespace FenvaRex.Mobile.Core.Commands.Orders
             // with this command.
             base.OnInvocationOriginAttached(invocationOrigin);
 
-            _navigateToOrderDetailsAction.AddInvocationOrigin(invocationOrigin);
+            _navigateToOrderDetailsAction.ExecutionContext?.Attach(ExecutionContextKeys.InvocationOrigin, invocationOrigin);
         }
+
+        /// <summary>
+        /// The selected item is an order presentation object; its order is opened in the details
+        /// screen.
+        /// </summary>
+        protected override Task ExecuteCommandAction(IPOBase parameter, CancellationToken cancellationToken = default) =>
+            _navigateToOrderDetailsAction.ExecuteGuarded(((IOrderPO) parameter).Order, cancellationToken);
     }
 }

@@ -12,9 +12,8 @@ using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Positions.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
-using FenvaRex.Mobile.Core.Logging;
-using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
 
+using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
 namespace FenvaRex.Mobile.Core.Commands.Positions
 {
     /// <summary>

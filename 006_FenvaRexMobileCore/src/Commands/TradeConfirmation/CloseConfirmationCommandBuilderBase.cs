@@ -8,7 +8,6 @@ using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.Helpers;
 using FenvaRex.Mobile.Core.Interfaces;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
-using FenvaRex.Mobile.Core.Localization.Keys;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;

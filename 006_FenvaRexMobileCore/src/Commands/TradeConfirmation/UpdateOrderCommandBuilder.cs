@@ -1,4 +1,3 @@
-using FenvaRex.Mobile.Core.Actions.Analytics;
 using FenvaRex.Mobile.Core.Actions.PushNotifications;
 using FenvaRex.Mobile.Core.Actions.Trade.Interfaces;
 using FenvaRex.Mobile.Core.Commands.TradeConfirmation.Interfaces;
@@ -9,9 +8,6 @@ using FenvaRex.Mobile.Core.Helpers;
 using FenvaRex.Mobile.Core.Interfaces;
 using FenvaRex.Mobile.Core.Localization;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
-using FenvaRex.Mobile.Core.Localization.Keys;
-using FenvaRex.Mobile.Core.Services.Analytics.AnalyticsEvents.TradeConfirmation;
-using FenvaRex.Mobile.Core.Services.Analytics.AnalyticsIdentifiers;
 using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
@@ -23,7 +19,6 @@ using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Domain.Models.Enums;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
-using FenvaRex.Mobile.Core.ViewModels.Options.ItemViewModels.OrderTemplates.Interfaces;
 using FluentValidation;
 using FenvaRex.Domain.Models;
 

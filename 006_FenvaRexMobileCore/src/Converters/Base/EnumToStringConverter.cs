@@ -1,6 +1,5 @@
 using MvvmCross.Converters;
 
-using FenvaRex.Mobile.Core.Localization.Constants;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 
@@ -20,5 +19,10 @@ namespace FenvaRex.Mobile.Core.Converters.Base
         {
             LocalizationProvider = service;
         }
+
+        /// <summary>
+        /// The enum member name is the localization key.
+        /// </summary>
+        protected override string Convert(TEnum value) => LocalizationProvider[value.ToString()];
     }
 }

@@ -1,7 +1,6 @@
 using MvvmCross.Converters;
 
 using FenvaRex.Mobile.Core.Common.Interfaces;
-using FenvaRex.Mobile.Core.Localization.Constants;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Converters.Base
@@ -30,5 +29,7 @@ namespace FenvaRex.Mobile.Core.Converters.Base
         {
             _localizationProvider = service;
         }
+
+        protected override string Convert(bool value) => _localizationProvider[value ? _onIsDirtyBinderKey : _onIsCleanBinderKey];
     }
 }

@@ -1,4 +1,3 @@
-using FenvaRex.Mobile.Core.Common.Constants;
 using MvvmCross.Converters;
 using FenvaRex.Mobile.Core.StateManagers.Interfaces;
 
@@ -15,7 +14,7 @@ namespace FenvaRex.Mobile.Core.Converters.Base
         /// <summary>
         /// Static readonly, so it is set once per closed generic type, not per instance.
         /// </summary>
-        private static readonly string StateManagerName;
+        private static readonly string StateManagerName = typeof(TStateManager).Name;
 
         /// <summary>
         /// Readonly, so it is fixed once the constructor has run.
@@ -24,8 +23,9 @@ namespace FenvaRex.Mobile.Core.Converters.Base
 
         protected PlatformImageNameConverterBase(TStateManager stateManager)
         {
+            StateManager = stateManager;
         }
 
-        public static string Name { get; }
+        public static string Name { get; } = ConverterName + StateManagerName;
     }
 }

@@ -3,8 +3,6 @@ using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Menu.Interfaces;
-using System.Runtime.CompilerServices;
-using System.Threading.Tasks;
 
 namespace FenvaRex.Mobile.Core.Commands.Feedback.Interfaces
 {

@@ -7,10 +7,7 @@ using FenvaRex.Mobile.Core.PresentationObjects.Market;
 using FenvaRex.Mobile.Core.Services.Charts.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Charts;
 using MvvmCross.Navigation;
-using SOLRIRO.Analytics.Enums;
 using SOLRIRO.Analytics;
-using System.Threading.Tasks;
-using System.Threading;
 
 namespace FenvaRex.Mobile.Core.Commands.MarketDetails.Interfaces
 {

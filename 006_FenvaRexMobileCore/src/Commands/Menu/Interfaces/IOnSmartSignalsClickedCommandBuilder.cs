@@ -3,7 +3,6 @@ using FenvaRex.Mobile.Core.Actions.Menu.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using MvvmCross.Navigation;
-using System.Threading.Tasks;
 
 namespace FenvaRex.Mobile.Core.Commands.Menu.Interfaces
 {

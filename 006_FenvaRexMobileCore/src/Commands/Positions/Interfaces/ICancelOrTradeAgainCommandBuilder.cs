@@ -6,9 +6,6 @@ using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
 using FenvaRex.Mobile.Core.NavigationResult.Interfaces;
 using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
-using FenvaRex.Mobile.Core.ViewModels.Screens;
-using System.Reactive.Disposables;
-using System.Runtime.CompilerServices;
 
 namespace FenvaRex.Mobile.Core.Commands.Positions.Interfaces
 {

@@ -5,16 +5,9 @@ using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Positions.Close.Base;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Factories.Validators.Interfaces;
-using FenvaRex.Mobile.Core.Models.Trade;
 using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Positions;
-using FenvaRex.Solriro.CrossCutting.DataFlow;
-using SOLRIRO.Common.LimitedResource.Common.Extensions;
 using SOLRIRO.Common;
-using System.Linq;
-using System.Runtime.CompilerServices;
-using System.Threading.Tasks;
-using System.Threading;
 
 namespace FenvaRex.Mobile.Core.Commands.Positions.Interfaces
 {

@@ -7,7 +7,6 @@ using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
-using FenvaRex.Mobile.Core.Extensions.ExecutionContextExtensions;
 using FenvaRex.Mobile.Core.Extensions.Models;
 using FenvaRex.Mobile.Core.Extensions.NavigationServiceExtensions;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
@@ -16,11 +15,6 @@ using FenvaRex.Mobile.Core.Utilities;
 using FenvaRex.Mobile.Core.ViewModels.Positions;
 using MvvmCross.Navigation;
 using MvvmCross.Plugin.Messenger;
-using SOLRIRO.Portfolio.Contracts.Models.Interfaces;
-using System.Collections.Generic;
-using System.Linq;
-using System.Threading.Tasks;
-using System.Threading;
 
 namespace FenvaRex.Mobile.Core.Commands.Positions.Interfaces
 {

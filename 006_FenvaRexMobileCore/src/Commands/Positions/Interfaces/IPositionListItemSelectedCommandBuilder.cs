@@ -9,9 +9,6 @@ using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Portfolio.Interfaces;
-using System.Reactive.Disposables;
-using System.Runtime.CompilerServices;
-using System;
 
 namespace FenvaRex.Mobile.Core.Commands.Positions.Interfaces
 {

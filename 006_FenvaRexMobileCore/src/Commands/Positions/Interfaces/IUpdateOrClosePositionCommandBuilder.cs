@@ -1,7 +1,6 @@
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Actions.PushNotifications;
 using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
-using FenvaRex.Mobile.Core.BusyHandlers;
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Common.Interfaces;
@@ -10,15 +9,7 @@ using FenvaRex.Mobile.Core.Factories.Validators.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Positions;
-using FenvaRex.Mobile.Modularisation.Bootstrap;
-using FluentValidation;
 using MvvmCross.Commands;
-using SOLRIRO.Common.Exceptions;
-using System.Linq;
-using System.Runtime.CompilerServices;
-using System.Threading.Tasks;
-using System.Threading;
-using System;
 
 namespace FenvaRex.Mobile.Core.Commands.Positions.Interfaces
 {

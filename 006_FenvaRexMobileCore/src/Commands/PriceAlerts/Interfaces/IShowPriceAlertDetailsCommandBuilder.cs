@@ -5,12 +5,6 @@ using FenvaRex.Mobile.Core.NavigationResult.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts;
 using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
-using FenvaRex.Mobile.Core.ViewModels.ResourceConfirmationDialog;
-using FenvaRex.Mobile.Core.ViewModels.Screens;
-using Microsoft.Extensions.Logging;
-using System.Runtime.CompilerServices;
-using System.Threading.Tasks;
-using System.Threading;
 
 namespace FenvaRex.Mobile.Core.Commands.PriceAlerts.Interfaces
 {

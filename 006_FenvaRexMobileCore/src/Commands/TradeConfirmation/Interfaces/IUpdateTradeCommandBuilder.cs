@@ -11,14 +11,11 @@ using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.Factories.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Interfaces;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
-using FenvaRex.Mobile.Core.Localization.Keys;
 using FenvaRex.Mobile.Core.Localization;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
-using FenvaRex.Mobile.Core.ViewModels.Options.ItemViewModels.OrderTemplates.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Trade.Interfaces;
-using FluentValidation;
 
 namespace FenvaRex.Mobile.Core.Commands.TradeConfirmation.Interfaces
 {
