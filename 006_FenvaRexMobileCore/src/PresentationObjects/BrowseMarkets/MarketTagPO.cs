@@ -1,6 +1,7 @@
 namespace FenvaRex.Mobile.Core.PresentationObjects.BrowseMarkets
 {
     using System.Collections.Generic;
+    using System.Linq;
     using System.Runtime.CompilerServices;
     using FenvaRex.Domain.Models.Interfaces;
     using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
@@ -30,6 +31,10 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.BrowseMarkets
         [MethodImpl(MethodImplOptions.NoInlining)]
         public MarketTagPO(IMarketTag marketTag, IMapper mapper)
         {
+            marketTagId = marketTag.MarketTagId;
+            name = marketTag.Name;
+            weighting = marketTag.Weighting;
+            children = marketTag.Children?.Select(child => (IMarketTagPO)new MarketTagPO(child, mapper)).ToList();
         }
 
         public int MarketTagId

@@ -19,6 +19,9 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Demo
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CountryPO(ICountry country)
         {
+            code = country.Code;
+            id = country.Id;
+            description = country.Description;
         }
 
         public string Code

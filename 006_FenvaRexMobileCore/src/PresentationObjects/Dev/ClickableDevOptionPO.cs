@@ -29,7 +29,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Dev
         public string Title
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => key;
         }
 
         /// <summary>

@@ -51,7 +51,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Dev
         public string Title
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => key;
         }
     }
 }

@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Extensions.EnumExtensions;
 using FenvaRex.Mobile.Core.Models;
 using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
@@ -43,7 +44,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Settings.InactivityTimeouts
             }
         }
 
-        public string Name { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public string Name { [MethodImpl(MethodImplOptions.NoInlining)] get => _inactivityTimeout.GetTranslation(); }
 
         #endregion Public Properties
     }

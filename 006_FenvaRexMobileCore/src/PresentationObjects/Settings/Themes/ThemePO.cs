@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Extensions.EnumExtensions;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.Enums.Theme;
 using MvvmCross.Plugin.Visibility;
@@ -49,7 +50,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Settings.Themes
         }
 
         public Color ImageBackgroundColor { [MethodImpl(MethodImplOptions.NoInlining)] get; }
-        public string Text { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public string Text { [MethodImpl(MethodImplOptions.NoInlining)] get => _theme.GetTranslation(); }
 
         #endregion Public Properties
     }

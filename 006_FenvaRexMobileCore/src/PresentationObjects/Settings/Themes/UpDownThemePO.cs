@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Extensions.EnumExtensions;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.Enums.Theme;
 using System.Drawing;
@@ -31,7 +32,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Settings.Themes
 
         #region Public Properties
 
-        public string Text { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public string Text { [MethodImpl(MethodImplOptions.NoInlining)] get => _upDownTheme.GetTranslation(); }
 
         public Theme ParentTheme { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 

@@ -11,6 +11,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Settings.UpdatesIntervals
 
         public UpdatesIntervalPO(int updatesInterval)
         {
+            UpdatesInterval = updatesInterval;
 
         }
         public int UpdatesInterval { get; }
