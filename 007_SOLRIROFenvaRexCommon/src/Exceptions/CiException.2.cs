@@ -44,6 +44,9 @@ namespace SOLRIRO.FenvaRex.Common.Exceptions
 
         public static CiException<TExceptionType> Create() => new CiException<TExceptionType>();
 
+        public static CiException<TExceptionType> Create(string parameterName, string message) =>
+            new CiException<TExceptionType>(parameterName, message);
+
         public static CiException<TExceptionType> WithMessage(string message) => new CiException<TExceptionType>(message);
 
         public static CiException<TExceptionType> WithParameterName(string parameterName) =>

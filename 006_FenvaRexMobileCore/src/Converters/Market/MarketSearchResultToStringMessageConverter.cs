@@ -1,6 +1,5 @@
 using FenvaRex.Mobile.Core.Enums.Markets;
 using FenvaRex.Mobile.Core.Enums;
-using FenvaRex.Mobile.Core.Localization.Constants;
 using MvvmCross.Converters;
 
 using FenvaRex.Mobile.Core.Localization.Interfaces;

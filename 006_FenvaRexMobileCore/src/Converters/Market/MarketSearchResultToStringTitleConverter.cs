@@ -1,5 +1,4 @@
 using FenvaRex.Mobile.Core.Enums.Markets;
-using FenvaRex.Mobile.Core.Localization.Constants;
 using MvvmCross.Converters;
 
 using FenvaRex.Mobile.Core.Localization.Interfaces;

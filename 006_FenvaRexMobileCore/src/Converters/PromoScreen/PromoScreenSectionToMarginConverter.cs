@@ -1,3 +1,6 @@
+using System.Globalization;
+using MvvmCross.Converters;
+using SOLRIRO.FenvaRex.Common.Exceptions;
 using FenvaRex.Mobile.Core.Enums.GetShareDealingAccount;
 
 namespace FenvaRex.Mobile.Core.Converters.PromoScreen;
