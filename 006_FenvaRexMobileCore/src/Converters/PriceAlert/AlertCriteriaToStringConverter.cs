@@ -19,9 +19,9 @@ namespace FenvaRex.Mobile.Core.Converters.PriceAlert
 		{
 			switch (value)
 			{
-				case FenvaRex.Domain.Enums.AlertCriterion.GreaterThan:
+				case FenvaRex.Domain.Enums.AlertCriterion.AtOrAbove:
 					return FenvaRex.Mobile.Core.Services.Localization.Dynamic.StaticLocalizedStrings.PriceAlertAlertCriteriaToStringConverterIsAbove;
-				case FenvaRex.Domain.Enums.AlertCriterion.LessThan:
+				case FenvaRex.Domain.Enums.AlertCriterion.AtOrBelow:
 					return FenvaRex.Mobile.Core.Services.Localization.Dynamic.StaticLocalizedStrings.PriceAlertAlertCriteriaToStringConverterIsBelow;
 				// A criterion other than GreaterThan or LessThan gives an empty label.
 				default:

@@ -33,9 +33,9 @@ namespace FenvaRex.Mobile.Core.Converters.Trade
          {
              switch (value)
              {
-                 case StopLossType.Stop:
+                 case StopLossType.Regular:
                      return StaticLocalizedStrings.StopLossTypeSingleSelectorLabelStop;
-                 case StopLossType.GuaranteedStop:
+                 case StopLossType.Guaranteed:
                      return StaticLocalizedStrings.StopLossTypeSingleSelectorLabelGStop;
                  // Any other stop-loss type gets an empty label instead of an exception.
                  default:

@@ -1,10 +1,8 @@
-using FenvaRex.Mobile.Common.Abstractions.Attributes;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Converters.Portfolio;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.Services.Localization.Dynamic;
-using FenvaRex.Mobile.Localization.Common.Attributes;
 using MvvmCross.Converters;
 using System;
 using System.Runtime.CompilerServices;
