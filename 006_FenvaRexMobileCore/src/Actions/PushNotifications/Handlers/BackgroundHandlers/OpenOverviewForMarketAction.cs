@@ -5,7 +5,10 @@ using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Actions.PushNotifications.Handlers.BackgroundHandlers.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using FenvaRex.Mobile.Core.NavigationParams;
 using JetBrains.Annotations;
+using System.Threading;
+using System.Threading.Tasks;
 
 namespace FenvaRex.Mobile.Core.Actions.PushNotifications.Handlers.BackgroundHandlers
 {
@@ -26,6 +29,13 @@ namespace FenvaRex.Mobile.Core.Actions.PushNotifications.Handlers.BackgroundHand
       {
          _marketsRepository = marketsRepository;
          _navigateToMarketDetailsAction = navigateToMarketDetailsAction;
+      }
+
+      [MethodImpl(MethodImplOptions.NoInlining)]
+      protected override async Task Execute(int parameter, CancellationToken cancellationToken = default)
+      {
+         var market = await _marketsRepository.GetMarketById(parameter, cancellationToken);
+         await _navigateToMarketDetailsAction.ExecuteGuarded(new NavigateToMarketDetailsParam(market), cancellationToken);
       }
    }
 }
