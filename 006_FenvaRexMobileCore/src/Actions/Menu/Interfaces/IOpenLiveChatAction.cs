@@ -1,0 +1,11 @@
+using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
+
+namespace FenvaRex.Mobile.Core.Actions.Menu.Interfaces
+{
+    /// <summary>
+    /// What callers of OpenLiveChatAction use of it.
+    /// </summary>
+    public interface IOpenLiveChatAction : IOpenWebLinkActionBase
+    {
+    }
+}

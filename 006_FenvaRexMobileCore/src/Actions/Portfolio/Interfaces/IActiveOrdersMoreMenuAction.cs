@@ -1,0 +1,13 @@
+using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
+using FenvaRex.Mobile.Core.Actions.ActionsParameters.Portfolio;
+using FenvaRex.Mobile.Core.Common.Interfaces;
+
+namespace FenvaRex.Mobile.Core.Actions.Portfolio.Interfaces
+{
+    /// <summary>
+    /// What callers of ActiveOrdersMoreMenuAction use of it.
+    /// </summary>
+    public interface IActiveOrdersMoreMenuAction : IGuardedResultAction<PortfolioItemMoreMenuParams, IActionSheetOption>
+    {
+    }
+}
