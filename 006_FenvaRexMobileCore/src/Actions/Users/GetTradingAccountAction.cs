@@ -1,8 +1,10 @@
 using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Models.Enums;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Actions.Users.Interfaces;
-using FenvaRex.Mobile.Core.ApplicationStartedActionsManager.Service.Interfaces;
+using System.Threading;
+using System.Threading.Tasks;
 using MapsterMapper;
 
 namespace FenvaRex.Mobile.Core.Actions.Users
@@ -22,5 +24,12 @@ namespace FenvaRex.Mobile.Core.Actions.Users
             _userRepository = userRepository;
             _mapper = mapper;
         }
+
+        /// <summary>
+        /// The market's settings type names the account type, which picks the user's trading
+        /// account a trade in that market is booked against.
+        /// </summary>
+        protected override Task<int> Execute(MarketSettingsType parameter, CancellationToken cancellationToken = default) =>
+            Task.FromResult(_userRepository.GetUser().GetTradingAccountId(_mapper.Map<AccountType>(parameter)));
     }
 }
