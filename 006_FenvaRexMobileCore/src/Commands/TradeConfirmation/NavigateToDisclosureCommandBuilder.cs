@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.ViewModels.TradeV2;
 using FenvaRex.Mobile.Core.Actions.PushNotifications;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.TradeConfirmation.Interfaces;
@@ -19,6 +20,13 @@ namespace FenvaRex.Mobile.Core.Commands.TradeConfirmation
 
         public NavigateToDisclosureCommandBuilder(IExtendedMvxNavigationService navigationService)
         {
+            _navigationService = navigationService;
         }
+
+        /// <summary>
+        /// Shows the confirmation's disclosure text in the disclosures screen.
+        /// </summary>
+        protected override Task ExecuteCommandAction(CancellationToken cancellationToken = default) =>
+            _navigationService.Navigate<ZeroHashDisclosureViewModel, string>(DataContext.ZeroHashDisclosureHtml, cancellationToken: cancellationToken);
     }
 }

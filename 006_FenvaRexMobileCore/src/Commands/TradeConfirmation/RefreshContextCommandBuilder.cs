@@ -10,5 +10,6 @@ namespace FenvaRex.Mobile.Core.Commands.TradeConfirmation
     public class RefreshContextCommandBuilder
         : AsyncGuardedDataContextCommandBuilder<IRefreshable>, IRefreshContextCommandBuilder
     {
+        protected override Task ExecuteCommandAction(CancellationToken cancellationToken = default) => DataContext.Refresh();
     }
 }

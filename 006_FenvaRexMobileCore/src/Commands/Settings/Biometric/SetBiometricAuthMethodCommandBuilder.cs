@@ -16,5 +16,20 @@ namespace FenvaRex.Mobile.Core.Commands.Settings.Biometric
         {
             _biometricAuthenticationService = biometricAuthenticationService;
         }
-    }
+    
+
+        /// <summary>
+        /// Turns biometric sign-in on or off as the switch now stands.
+        /// </summary>
+        protected override Task ExecuteCommandAction(CancellationToken cancellationToken = default)
+        {
+            if (DataContext.IsOn)
+            {
+                return _biometricAuthenticationService.TryEnableBiometricAuthentication();
+            }
+
+            _biometricAuthenticationService.DisableBiometricAuthentication();
+            return Task.CompletedTask;
+        }
+}
 }

@@ -16,5 +16,21 @@ namespace FenvaRex.Mobile.Core.Commands.Settings.Biometric
         {
             _biometricAuthenticationService = biometricAuthenticationService;
         }
-    }
+    
+
+        /// <summary>
+        /// Password sign-in switched on turns biometric sign-in off; switched off, biometric sign-in
+        /// is tried again.
+        /// </summary>
+        protected override Task ExecuteCommandAction(CancellationToken cancellationToken = default)
+        {
+            if (DataContext.IsOn)
+            {
+                _biometricAuthenticationService.DisableBiometricAuthentication();
+                return Task.CompletedTask;
+            }
+
+            return _biometricAuthenticationService.TryEnableBiometricAuthentication();
+        }
+}
 }
