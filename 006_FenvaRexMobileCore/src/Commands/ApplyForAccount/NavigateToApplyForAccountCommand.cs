@@ -10,6 +10,7 @@ using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
 using FenvaRex.Mobile.Core.Services.ApplyForAccount.Interfaces;
 using FenvaRex.Mobile.Core.Services.Device.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.ApplyForAccount;
 using MvvmCross.Navigation;
 
 namespace FenvaRex.Mobile.Core.Commands.ApplyForAccount
@@ -116,5 +117,11 @@ namespace FenvaRex.Mobile.Core.Commands.ApplyForAccount
         /// Returning false means this builder reports no long-operation notice to its base class.
         /// </summary>
         protected override bool ShouldNotifyAboutLongOperation => false;
+
+        /// <summary>
+        /// Opens the screen where the user picks a live or a demo account.
+        /// </summary>
+        protected override Task ExecuteCommandAction(CancellationToken cancellationToken = default) =>
+            _navigationService.Navigate<AccountOptionsViewModel>(cancellationToken: cancellationToken);
     }
 }

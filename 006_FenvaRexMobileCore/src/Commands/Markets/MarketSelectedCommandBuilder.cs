@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Markets.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
@@ -21,5 +22,11 @@ namespace FenvaRex.Mobile.Core.Commands.Markets
         /// Selecting a market asks for the long-operation notice.
         /// </summary>
         protected override bool ShouldNotifyAboutLongOperation => true;
+
+        /// <summary>
+        /// Opens the details of the selected market.
+        /// </summary>
+        protected override Task ExecuteCommandAction(IMarketPO parameter, CancellationToken cancellationToken = default) =>
+            _navigateToMarketDetailsAction.ExecuteGuarded(new NavigateToMarketDetailsParam(parameter.Market), cancellationToken);
     }
 }

@@ -1,3 +1,4 @@
+using FenvaRex.Domain.Constants;
 using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Actions.Menu.Interfaces;
 using MvvmCross.Navigation;
@@ -36,18 +37,23 @@ namespace FenvaRex.Mobile.Core.Commands.Menu
         protected override void OnActionSourceAttached(
             ExecutionContextInfrastructure.Enums.ActionSource actionSource)
         {
+            base.OnActionSourceAttached(actionSource);
         }
 
         protected override void OnInvocationOriginAttached(
             ExecutionContextInfrastructure.Enums.InvocationOrigin invocationOrigin)
         {
+            base.OnInvocationOriginAttached(invocationOrigin);
         }
+
+        protected override Task ExecuteCommandAction(CancellationToken cancellationToken = default) =>
+            PerformSmartSignalsClickedCommandBuilderAction();
 
         private async Task PerformSmartSignalsClickedCommandBuilderAction()
         {
             // The stored answer comes back wrapped, and its Value decides the route, so both
             // branches depend on this one read.
-            var hasAgreed = (await _clientPreferencesRepository.HasViewedSignalsTermsAndConditions()
+            var hasAgreed = (await _clientPreferencesRepository.Get<bool>(ClientPreferencesKeys.SignalsTermsAndConditions)
                                                                 .ConfigureAwait(false)).Value;
 
             // Exactly one navigation happens per click: the signals screen when the terms were
@@ -59,7 +65,7 @@ namespace FenvaRex.Mobile.Core.Commands.Menu
             }
             else
             {
-                await _navigateToSignalsTermsAndConditionsAction.Navigate()
+                await _navigateToSignalsTermsAndConditionsAction.ExecuteGuarded()
                                                                 .ConfigureAwait(false);
             }
         }
