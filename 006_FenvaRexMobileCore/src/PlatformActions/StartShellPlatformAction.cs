@@ -1,6 +1,8 @@
 using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.Core.Actions.PushNotifications.Handlers.BackgroundHandlers.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Account;
 using FenvaRex.Mobile.Core.Actions.Settings.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Settings.Parameters;
 using FenvaRex.Mobile.Core.Services.Device.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
@@ -22,10 +24,6 @@ namespace FenvaRex.Mobile.Core.PlatformActions
         private readonly INotificationFromBackgroundAction _notificationFromBackgroundAction;
         private readonly IUserRepository _userRepository;
         private readonly IFullScreenActionsService _fullScreenActionsService;
-        /// <summary>
-        /// Declared as a field but never assigned here, so any step routed through it would see
-        /// null.
-        /// </summary>
         private readonly IExceptionGuard _exceptionGuard;
         private readonly IDeviceInfoService _deviceInfoService;
         private readonly IPerformanceKPIService _performanceKpiService;
@@ -33,10 +31,6 @@ namespace FenvaRex.Mobile.Core.PlatformActions
         private readonly IHandleRegulatoryMessagesAction _handleRegulatoryMessagesAction;
         private readonly IHandleAccountRestrictionsAction _handleAccountRestrictionsAction;
 
-        /// <summary>
-        /// The constructor body is empty, so none of the readonly fields is assigned and each keeps
-        /// its default of null.
-        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StartShellPlatformAction(
             IMvxNavigationService navigationService,
@@ -49,6 +43,29 @@ namespace FenvaRex.Mobile.Core.PlatformActions
             INIGOService nigoService,
             IHandleRegulatoryMessagesAction handleRegulatoryMessagesAction,
             IHandleAccountRestrictionsAction handleAccountRestrictionsAction)
-        {}
+        {
+            _navigationService = navigationService;
+            _notificationFromBackgroundAction = notificationFromBackgroundAction;
+            _userRepository = userRepository;
+            _fullScreenActionsService = fullScreenActionsService;
+            _exceptionGuard = exceptionGuard;
+            _deviceInfoService = deviceInfoService;
+            _performanceKpiService = performanceKpiService;
+            _nigoService = nigoService;
+            _handleRegulatoryMessagesAction = handleRegulatoryMessagesAction;
+            _handleAccountRestrictionsAction = handleAccountRestrictionsAction;
+        }
+
+        /// <summary>
+        /// Starts the shell for the logged-in user: NIGO contract changes are followed, then the
+        /// regulatory messages of the log-in and the account's restrictions are handled.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public async Task Run()
+        {
+            _nigoService.Subscribe();
+            await _handleRegulatoryMessagesAction.ExecuteGuarded(RegulatoryMessageTrigger.Login);
+            await _handleAccountRestrictionsAction.ExecuteGuarded();
+        }
     }
 }

@@ -22,6 +22,15 @@ namespace FenvaRex.Mobile.Core.Commands.SetUp.Abstractions
         /// </summary>
         protected override bool ShouldNotifyAboutLongOperation => false;
 
+        /// <summary>
+        /// Runs the step's own work, then moves the first-time set-up on to its next step.
+        /// </summary>
+        protected override async Task ExecuteCommandAction(CancellationToken cancellationToken = default)
+        {
+            await Execute();
+            await _firstTimeSetUpOrchestrator.Next();
+        }
+
 
         /// <summary>
         /// The orchestrator comes in through Inject, not the constructor, so it stays null until
