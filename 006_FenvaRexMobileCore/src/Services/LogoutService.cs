@@ -149,7 +149,7 @@ namespace FenvaRex.Mobile.Core.Services
         /// </summary>
         public async Task Logout(bool useMinimumScreenTimeDelay = true)
         {
-            _regulatoryMessagesService.Suspend();
+            _regulatoryMessagesService.Reset();
             // Started first so it overlaps the rest of logout; it is cancelled through the logout
             // token.
             var minScreenTimeDelayTask = useMinimumScreenTimeDelay 
@@ -158,19 +158,19 @@ namespace FenvaRex.Mobile.Core.Services
             // The working account seed is removed before any cache clearing.
             SodiumCryptoHelper.DeleteWorkingAccountSeed();
             // just to clear the track record
-            _currencySymbolService.ClearLibrary();
+            _currencySymbolService.Clear();
             // Reset before the repository cache itself is cleared further down.
-            _interestingItemsRepository.Ids = null;
+            _interestingItemsRepository.InvalidateCache();
 
-            Shared.Logger.Logger.NavigationLogger.TraceInsightWithParams($"Logout home page set to {SharedConstants.HomeViewModel}", true);
+            global::FenvaRex.Shared.Logger.Logger.NavigationLogger.TraceInsightWithParams($"Logout home page set to {SharedConstants.HomeViewModel}", true);
 
-            _activeViewModelsService.Logout();
+            _activeViewModelsService.ClearAll();
 
             // Failures in stopping the watcher or the disconnect are logged and do not stop the
             // remaining cleanup.
             try
             {
-                _activityWatcher.StopObserving();
+                _activityWatcher.StopWatching();
             }
             catch(Exception ex)
             {
@@ -179,58 +179,55 @@ namespace FenvaRex.Mobile.Core.Services
 
             try
             {
-                _streamingClient.Disconnect();
+                await _streamingClient.SuspendConnection();
             }
             catch (Exception ex)
             {
                 LogTo.Error(ex, "Error happened during Disconnect");
             }
 
-            _updateCashEquityOrderSessionManager?.ClearAllSessions();
-            _globalLSUpdatesService.StopAll();
+            _updateCashEquityOrderSessionManager?.EndAllSessions();
+            _globalLSUpdatesService.StopListening();
             // Not awaited: the stop and its final rate refresh may still be running while later
             // steps execute.
             _fxCurrencyRatesService.StopLoop();
             _chartsLifecycleManager.Clear();
 
             // These clears run on the task factory and are awaited before the caches are cleared.
-            await _taskFactory.StartNew(() =>
+            await _taskFactory.CreateAndRun(() =>
             {
-                _observersCleaner.ClearObservers();
+                _observersCleaner.Clean();
                 
                 _tryAgainService.CancelAll();
 
                 _preferredMarketQuantityService.Clear();
-                _locator.ClearRegisteredViewModels();
-                // The registered view models are cleared before the locator is reset.
-                _locator.ResetLocator();
+                _locator.ClearCache();
                 _inboxCampaignsService.Clear();
             });
 
-            await _clearCachesService.ClearCaches();
+            _clearCachesService.Clear();
             
             // These run one at a time in this order, each on the thread pool; an exception stops
             // the rest.
             var tasksToExecute = new List<Func<Task>>
             {
-                _smartSignalsPool.ClearPool,
-                _marginPool.ClearPool,
+                _smartSignalsPool.EmptyPool,
+                _marginPool.Clear,
                 _watchlistsService.ClearCache,
-                _priceAlertPool.ClearPool,
-                _clientPreferencesRepository.ClearClientPreferencesCache,
-                _preferencesRepository.ClearUserPreferencesCache,
-                _interestingItemsRepository.ClearCache,
-                _openPositionsPool.ClearPool,
-                _activeOrdersPool.ClearPool,
-                _tradesHistoryPool.ClearPool,
-                _ordersHistoryPool.ClearPool,
-                _culturesRepository.ClearCache,
-                _currencyRepository.Clear,
-                _quoteRepository.ClearQuotesPool,
-                _quoteRepository.ClearSnapshotQuotesPool,
+                _priceAlertPool.Clear,
+                _clientPreferencesRepository.ClearData,
+                async () => _preferencesRepository.InvalidateCache(),
+                async () => _interestingItemsRepository.InvalidateCache(),
+                _openPositionsPool.Clear,
+                _activeOrdersPool.Clear,
+                _tradesHistoryPool.Clear,
+                _ordersHistoryPool.Clear,
+                async () => _culturesRepository.Clear(),
+                async () => _currencyRepository.Clear(),
+                _quoteRepository.Unsubscribe,
                 _activeOrdersDraleliaUpdatesListenerProcessor.Clear,
                 _activeDMAOrdersDraleliaUpdatesListenerProcessor.Clear,
-                _ordersV2GlobalResponseHandler.ClearCache
+                async () => _ordersV2GlobalResponseHandler.StopListening()
             };
 
             foreach (var task in tasksToExecute)
