@@ -1,4 +1,4 @@
-using FenvaRex.Mobile.Core.AppResources;
+using FenvaRex.Mobile.Core.Localization;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.Market.Interfaces;
 
@@ -17,8 +17,8 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market.MarketStatus
 
         public string IconKey => IndicativeMarketStatusIconKey;
 
-        public string Title => Resource.PriceIndicativeMarketStateTitle;
+        public string Title => AppResources.IndicativeMarketStatusTitle;
 
-        public string Description => Resource.PriceIndicativeMarketStateDescription;
+        public string Description => AppResources.IndicativeMarketStatusDescription;
     }
 }
