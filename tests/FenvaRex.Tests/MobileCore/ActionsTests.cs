@@ -1,8 +1,14 @@
 using System.Reflection;
+using FenvaRex.Domain.ChangesNotifications;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Factories;
 using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Models.Interfaces.Aggregates;
 using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Login;
+using FenvaRex.Mobile.Core.Actions.Positions;
 using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Login.Parameters;
 using FenvaRex.Mobile.Core.Common.Interfaces;
@@ -66,5 +72,31 @@ public class ActionsTests
 
         Assert.False(await authenticate.ExecuteGuarded(LogInActionParameters.User("ann", "ann-pass-1")));
         Assert.IsType<HttpRequestException>(handled);
+    }
+
+    [Fact]
+    public async Task ClosingPositionsTakesOneOrderForOneDirectionAndOneOrderPerSideForAHedge()
+    {
+        var requests = new List<IClosePositionRequest>();
+        EventHandler<PriceChange> priceChanged = null;
+        var market = F<IMarket>(("add_ValueChanged", a => priceChanged = (EventHandler<PriceChange>)a[0]));
+        IFormattedDecimal Amount(decimal value) => F<IFormattedDecimal>(("get_Value", _ => value));
+        IPosition Position(long id, decimal quantity) => F<IPosition>(("get_OrderId", _ => id), ("get_Quantity", _ => Amount(quantity)));
+        IPositionsAggregate Aggregate(bool oneDirection, List<IPosition> buy, List<IPosition> sell) => F<IPositionsAggregate>(
+            ("get_Market", _ => market), ("get_IsOneDirection", _ => oneDirection), ("get_Positions", _ => buy.Concat(sell).ToList()),
+            ("get_Quantity", _ => Amount(buy.Concat(sell).Sum(p => p.Quantity.Value))), ("get_CloseOrderDirection", _ => Direction.Sell),
+            ("GetBuyPositions", _ => buy), ("GetSellPositions", _ => sell));
+        var close = Guarded(new ClosePositionAction(F<IPositionRepository>(("ClosePosition", a => { requests.Add((IClosePositionRequest)a[0]); return Task.FromResult<ITradeOrder>(null); })),
+            new ClosePositionRequestFactory(), F<ITradingAccountsService>()));
+
+        foreach (var aggregate in new[] { Aggregate(true, [Position(1, 2), Position(2, 3)], []), Aggregate(false, [Position(3, 2)], [Position(4, 1)]) })
+        {
+            var closing = close.ExecuteGuarded(aggregate);
+            priceChanged(market, new PriceChange { Bid = 99, Offer = 101, AuditId = 5 });
+            await closing;
+        }
+
+        Assert.Equal([(Direction.Sell, "1,2", 5m), (Direction.Sell, "3", 2m), (Direction.Buy, "4", 1m)],
+            requests.Select(r => (r.Direction, string.Join(",", r.OrderIds), r.Quantity)));
     }
 }

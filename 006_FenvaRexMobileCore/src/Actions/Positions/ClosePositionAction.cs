@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Domain.ChangesNotifications;
 using FenvaRex.Domain.Enums;
@@ -33,11 +34,55 @@ namespace FenvaRex.Mobile.Core.Actions.Positions
             _tradingAccountsService = tradingAccountsService;
         }
 
+        /// <summary>
+        /// Waits for the market's next price, closes the aggregate's positions at it and returns
+        /// the orders that closed them.
+        /// </summary>
+        protected override async Task<IEnumerable<ITradeOrder>> Execute(IPositionsAggregate parameter, CancellationToken cancellationToken = default)
+        {
+            _positionsAggregate = parameter;
+            _marketHasLastValue = false;
+            _tcs = new TaskCompletionSource<IEnumerable<ITradeOrder>>();
+
+            parameter.Market.ValueChanged += MarketOnValueChanged;
+            try
+            {
+                return await _tcs.Task;
+            }
+            finally
+            {
+                parameter.Market.ValueChanged -= MarketOnValueChanged;
+            }
+        }
+
+        /// <summary>
+        /// Positions held in one direction close with one order in the opposite direction; a
+        /// hedged aggregate closes each side with its own order.
+        /// </summary>
+        private async Task ClosePositionTaskAsync(IPositionsAggregate positionsAggregate, long[] positionsIds, decimal quantity,
+            Direction direction, int tradingAccountId, List<ITradeOrder> tradeOrders, PriceChange price)
+        {
+            if (positionsAggregate.IsOneDirection)
+            {
+                tradeOrders.Add(await ClosePositions(positionsAggregate.Market, positionsIds, quantity, direction, tradingAccountId, price));
+                return;
+            }
+
+            foreach (var (positions, closeDirection) in new[] { (positionsAggregate.GetBuyPositions(), Direction.Sell), (positionsAggregate.GetSellPositions(), Direction.Buy) })
+            {
+                tradeOrders.Add(await ClosePositions(positionsAggregate.Market, positions.Select(p => p.OrderId).ToArray(),
+                    positions.Sum(p => p.Quantity.Value), closeDirection, tradingAccountId, price));
+            }
+        }
+
+        private Task<ITradeOrder> ClosePositions(IMarket market, long[] positionsIds, decimal quantity, Direction direction, int tradingAccountId, PriceChange price) =>
+            _positionRepository.ClosePosition(_closePositionRequestFactory.Create(market, direction, positionsIds.Select(id => (int)id).ToArray(),
+                quantity, price.Bid, price.Offer, tradingAccountId, null, price.AuditId));
+
         private async void MarketOnValueChanged(object sender, PriceChange e)
         {
-            // Only a price change whose IsPartial is not true counts as the final value; a null
-            // IsPartial is treated as final.
-            bool hasLastValue = e.IsPartial != true;
+            // The first price change that arrives is the value the positions are closed at.
+            bool hasLastValue = e != null;
             // The check and set of _marketHasLastValue happen under one lock, so when final prices
             // arrive concurrently only the first handler goes on to close the positions.
             lock (_lockToAvoidingDoubleClosingTheSamePosition)
@@ -54,22 +99,22 @@ namespace FenvaRex.Mobile.Core.Actions.Positions
 
             // The ids, quantity, opposite direction and account are read from the aggregate once,
             // after the lock, and passed on together.
-            var positionsIds = _positionsAggregate.ClosablePositions.Select(p => (long)p.PositionId).ToArray();
-            var quantity = _positionsAggregate.ClosableQuantity;
+            var positionsIds = _positionsAggregate.Positions.Select(p => (long)p.OrderId).ToArray();
+            var quantity = _positionsAggregate.Quantity.Value;
             // Closing takes the direction opposite to the held positions.
-            var direction = _positionsAggregate.Direction.GetOpposite();
-            var tradingAccountId = _positionsAggregate.TradingAccountId;
+            var direction = _positionsAggregate.CloseOrderDirection;
+            var tradingAccountId = _tradingAccountsService.GetTradingAccountIdFor(_positionsAggregate.Market.MarketSettingsType);
             var tradeOrders = new List<ITradeOrder>();
 
-            // Only HttpRestException is passed to the awaiting task; any other exception escapes
-            // this async void handler and leaves _tcs unset.
+            // A failed close is passed to the awaiting task, so it does not escape this async void
+            // handler.
             try
             {
-                await ClosePositionTaskAsync(_positionsAggregate, positionsIds, quantity, direction, tradingAccountId, tradeOrders);
+                await ClosePositionTaskAsync(_positionsAggregate, positionsIds, quantity, direction, tradingAccountId, tradeOrders, e);
 
                 _tcs.SetResult(tradeOrders);
             }
-            catch (HttpRestException exception)
+            catch (Exception exception)
             {
                 _tcs.SetException(exception);
             }
