@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Base;
@@ -23,6 +24,17 @@ namespace FenvaRex.Mobile.Core.Actions.Settings
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PrepareLinkedAccountsAction(IUserRepository userRepository, IMapper mapper) => (_userRepository, _mapper) = (userRepository, mapper);
+
+        /// <summary>
+        /// The user's own client account first, then the client accounts linked to it.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override Task<IEnumerable<ILinkedAccountPO>> Execute(CancellationToken cancellationToken = default)
+        {
+            var accountInformation = _userRepository.GetUser().AccountInformation;
+            var accounts = new[] { accountInformation }.Concat(accountInformation.LinkedClientAccounts ?? Enumerable.Empty<FenvaRex.Domain.Models.Interfaces.IUserAccountInformation>());
+            return Task.FromResult<IEnumerable<ILinkedAccountPO>>(accounts.Select(account => _mapper.Map<LinkedAccountPO>(account)).ToList());
+        }
 
         /// <summary>
         /// On failure the action yields an empty sequence instead of an error, so the settings
