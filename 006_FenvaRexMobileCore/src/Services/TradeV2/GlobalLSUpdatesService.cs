@@ -3,6 +3,7 @@ using FenvaRex.Domain.Adapter.Service.Interfaces;
 using FenvaRex.Domain.ChangesNotifications;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Listeners.Interfaces;
+using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Processors.Interfaces;
 using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
@@ -30,12 +31,22 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2
         {
             // Passes itself as the change listener, so the processor calls back into the listener
             // methods below.
-            _ordersV2DraleliaUpdatesListenerProcessor.StartListening(this);
+            _ordersV2DraleliaUpdatesListenerProcessor.AddChangesListener(this);
         }
 
         public void StopListening()
         {
-            _ordersV2DraleliaUpdatesListenerProcessor.StopListening();
+            _ordersV2DraleliaUpdatesListenerProcessor.RemoveChangesListener(this);
+        }
+
+        /// <summary>
+        /// Raises Delivered with the order changes of a V2 delivery; other deliveries are ignored.
+        /// </summary>
+        public Task DraleliaUpdatesDelivered(IDraleliaUpdatesDeliveredParams draleliaUpdatesDeliveredParams)
+        {
+            if (draleliaUpdatesDeliveredParams is DraleliaUpdatesDeliveredParamsV2<OrderV2Change> updates)
+                Delivered?.Invoke(this, updates.CollectionChanges);
+            return Task.CompletedTask;
         }
 
         /// <summary>
