@@ -1,4 +1,3 @@
-extern alias adapter;
 using System;
 using System.Reflection;
 using DryIoc;
@@ -16,7 +15,7 @@ using FenvaRex.Mobile.Core.Utilities;
 using MvvmCross;
 using MvvmCross.ViewModels;
 using SOLRIRO.Shared.Abstractions.Services;
-using IStorage = adapter::SOLRIRO.Shared.Abstractions.Storage.IStorage;
+using SOLRIRO.Shared.Abstractions.Storage;
 
 namespace FenvaRex.Host
 {
