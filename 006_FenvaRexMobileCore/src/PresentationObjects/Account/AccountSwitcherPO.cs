@@ -1,10 +1,11 @@
 using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
 using FenvaRex.Domain.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Settings.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.Settings.Account.Interfaces;
-using FenvaRex.Mobile.Core.Services.TranslationService.Interfaces;
 using FenvaRex.Mobile.Core.Utilities.Extensions;
 using SOLRIRO.Shared.Abstractions.PresentationObjects.Account;
 
@@ -41,11 +42,26 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Account
             private set => this.SetProperty(ref _expandEnabled, value);
         }
 
+        public async Task UpdateText()
+        {
+            var linkedAccountsPos = (await _prepareLinkedAccountsAction.ExecuteGuarded()).ToList();
+            UpdateText(linkedAccountsPos.FirstOrDefault(account => account.IsSelected));
+        }
+
+        public async Task UpdateAllProperties()
+        {
+            var linkedAccountsPos = (await _prepareLinkedAccountsAction.ExecuteGuarded()).ToList();
+            var selectedAccount = linkedAccountsPos.FirstOrDefault(account => account.IsSelected);
+            UpdateText(selectedAccount);
+            UpdateExpandEnabled(linkedAccountsPos, selectedAccount);
+        }
+
         /// <summary>
         /// Builds the label from the selected linked account.
         /// </summary>
         private void UpdateText(ILinkedAccountPO selectedAccount)
         {
+            Text = selectedAccount == null ? string.Empty : selectedAccount.TradingAccountName + selectedAccount.FormattedTradingAccountCodes;
         }
 
         /// <summary>
@@ -55,6 +71,8 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Account
             IList<ILinkedAccountPO> linkedAccountsPos,
             ILinkedAccountPO selectedAccount)
         {
+            // There is something to switch to only when another account than the selected one is linked.
+            ExpandEnabled = linkedAccountsPos.Any(account => account != selectedAccount);
         }
     }
 }
