@@ -1,5 +1,7 @@
 using FenvaRex.Mobile.Core.ViewModels.Base;
 using FenvaRex.Mobile.Core.Models.Dialogs.Interfaces;
+using FenvaRex.Mobile.Core.Models.Dialogs.TextInputPrompt;
+using FenvaRex.Mobile.Core.Factories.CommandBuilders.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using MvvmCross.Commands;
 using System.Text.RegularExpressions;
@@ -19,6 +21,23 @@ namespace FenvaRex.Mobile.Core.ViewModels.Dialogs
         
         private IMvxCommand _submitCommand;
         private IMvxCommand _cancelCommand;
+
+        public TextInputPromptViewModel(ICommandBuilderFactory commandBuilderFactory) : base(commandBuilderFactory)
+        {
+        }
+
+        /// <summary>
+        ///     The text the user entered (bound to the entry field)
+        /// </summary>
+        public string SubmittedText
+        {
+            get => _submittedText;
+            set
+            {
+                _submittedText = value;
+                RaisePropertyChanged(nameof(CanSubmit));
+            }
+        }
            
         /// <summary>
         ///     Prompts user for input
@@ -48,7 +67,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Dialogs
             // Created on first access and reused, so bindings always see the same command
             // instance.
             get { return _submitCommand ??
-                    (_submitCommand = new MvxCommand(() => InternalCloseAsync(Result.Value<string>("SubmittedText"))));
+                    (_submitCommand = new MvxCommand(() => InternalCloseAsync(SubmittedText)));
             }
         }
         
@@ -63,7 +82,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Dialogs
         {
             // With AllowsEmptyField true, empty text passes both checks, so an empty submit is
             // allowed even when a Pattern is set.
-            get { return (AllowsEmptyField || !string.IsNullOrEmpty(Result.Value<string>("SubmittedText")))
+            get { return (AllowsEmptyField || !string.IsNullOrEmpty(SubmittedText))
                                               && IsPatternMatch;
             }
         }
@@ -85,12 +104,16 @@ namespace FenvaRex.Mobile.Core.ViewModels.Dialogs
                     _fieldValidationRegex = Pattern;
 
                 // Don't validate empty field strings
-                if (string.IsNullOrEmpty(Result.Value<string>("SubmittedText")) && AllowsEmptyField)
+                if (string.IsNullOrEmpty(SubmittedText) && AllowsEmptyField)
                     return true;
                 
-                return _fieldValidationRegex.IsMatch(Result.Value<string>("SubmittedText"));
+                return _fieldValidationRegex.IsMatch(SubmittedText);
             }
         }
+
+        private Task InternalCloseAsync(string submittedText) =>
+            NavigationService.Close(this, (ITextInputPromptResult)new TextInputPromptResult(submittedText,
+                submittedText == null ? TextInputCloseOrigin.CancelOrDismiss : TextInputCloseOrigin.Submit));
 
         ITextInputPromptParameter IResultViewModelBase<ITextInputPromptParameter, ITextInputPromptResult>.NavigationParameter => InputPromptParameters;
         /// <summary>
