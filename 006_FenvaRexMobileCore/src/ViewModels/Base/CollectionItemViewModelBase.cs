@@ -22,6 +22,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
         {
             get { return true; }
         }
+
+        public bool IsOpenedWithIntention { get; set; }
     }
 
     /// <summary>
@@ -45,5 +47,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
         {
             get { return true; }
         }
+
+        public bool IsOpenedWithIntention { get; set; }
     }
 }

@@ -32,7 +32,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
         private void Load(string html)
         {
             // The fetched body is stored in Url.
-            WebBrowserPO.Url = html;
+            Url = html;
         }
     }
 }
