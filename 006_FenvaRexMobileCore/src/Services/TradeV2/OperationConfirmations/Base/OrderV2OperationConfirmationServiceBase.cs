@@ -25,5 +25,11 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2.OperationConfirmations.Base
         {
             _clientPreferencesRepository = clientPreferencesRepository;
         }
+
+        /// <summary>
+        /// The client's stored preference under the subclass's key.
+        /// </summary>
+        public async Task<bool> ShouldAskConfirmation() =>
+            (await _clientPreferencesRepository.Get<bool>(ConfirmationClientPreferencesKey).ConfigureAwait(false)).Value;
     }
 }
