@@ -9,5 +9,6 @@ namespace FenvaRex.Mobile.Core.Converters.Transaction
     public class TradeOrderConfirmationParameterToStopLossVisibilityConverter
         : MvxValueConverter<ITradeOrderConfirmationMessagePrepareParams, bool>
     {
+        protected override bool Convert(ITradeOrderConfirmationMessagePrepareParams value) => value?.StopLossValue != null;
     }
 }
