@@ -2,6 +2,7 @@ using System;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Helpers;
 using FenvaRex.Mobile.Core.Actions.Common.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Transactions.Payloads.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Attributes;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;

@@ -1,7 +1,7 @@
 using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Transactions.Payloads.Interfaces;
 
-namespace FenvaRex.Mobile.Core.Actions.Transactions
+namespace FenvaRex.Mobile.Core.Actions.Transactions.Interfaces
 {
     /// <summary>
     /// What callers of NavigateToPositionDetailsAction use of it.

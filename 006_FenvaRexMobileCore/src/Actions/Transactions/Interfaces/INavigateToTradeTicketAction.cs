@@ -1,6 +1,6 @@
 using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
 
-namespace FenvaRex.Mobile.Core.Actions.Users.Interfaces
+namespace FenvaRex.Mobile.Core.Actions.Transactions.Interfaces
 {
     /// <summary>
     /// What callers of NavigateToTradeTicketAction use of it.

@@ -1,7 +1,7 @@
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
 
-namespace FenvaRex.Mobile.Core.Actions.Transactions
+namespace FenvaRex.Mobile.Core.Actions.Transactions.Interfaces
 {
     /// <summary>
     /// What callers of NavigateToOrderDetailsAction use of it.
