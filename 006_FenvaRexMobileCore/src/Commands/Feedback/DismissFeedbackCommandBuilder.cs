@@ -34,7 +34,7 @@ namespace FenvaRex.Mobile.Core.Commands.Feedback
         {
             // The dismissal is awaited so the guard stays held until the page is gone, which keeps
             // a second tap from dismissing twice.
-            await _navigationService.DismissViewModel(DataContext, ExecutionContext);
+            await _navigationService.Close(DataContext);
         }
     }
 }

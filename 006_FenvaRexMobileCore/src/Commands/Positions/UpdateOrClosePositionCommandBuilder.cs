@@ -41,7 +41,7 @@ namespace FenvaRex.Mobile.Core.Commands.Positions
         {
             _updateTradeAction = updateTradeAction;
             _tradeAndOrderNotificationConfirmationTriggerAction = tradeAndOrderNotificationConfirmationTriggerAction;
-            _navigateToClosePositionCommand = navigateToClosePositionCommandBuilder.Build();
+            _navigateToClosePositionCommand = navigateToClosePositionCommandBuilder.BuildCommand();
             _validator = validatorFactory.Create();
         }
 

@@ -58,7 +58,7 @@ namespace FenvaRex.Mobile.Core.Commands.PriceAlerts
             _priceAlertsRepository = priceAlertsRepository;
             _priceAlertFactory = priceAlertFactory;
             _backNavigationService = backNavigationService;
-            _validator = priceAlertValidatorFactory.Build();
+            _validator = priceAlertValidatorFactory.Create();
             _userRepository = userRepository;
             _navigationService = navigationService;
             _analyticsService = analyticsService;

@@ -39,7 +39,7 @@ namespace FenvaRex.Mobile.Core.Commands.PriceAlerts
             _navigationService = navigationService;
             _priceAlertNotificationConfirmationTriggerAction = priceAlertNotificationConfirmationTriggerAction;
 
-            _validator = priceAlertValidatorFactory.Build();
+            _validator = priceAlertValidatorFactory.Create();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
