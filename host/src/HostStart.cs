@@ -63,21 +63,11 @@ namespace FenvaRex.Host
             Mvx.IoCProvider.RegisterSingleton<IMvxApplication>(app);
             app.Initialize();
 
-            // FenvaRexAppStart is the app start; it comes from the Core when its build has it.
-            var appStartType = typeof(App).Assembly.GetType("FenvaRex.Mobile.Core.FenvaRexAppStart");
-            if (appStartType != null)
-            {
-                container.Register(typeof(IMvxAppStart), appStartType, Reuse.Singleton);
-            }
+            container.Register<IMvxAppStart, FenvaRexAppStart>(Reuse.Singleton);
 
             app.InitializeLastChance();
             app.StartGlobalObservers();
             container.Resolve<IApplicationStateWatcher>().IsAppInitialized = true;
-
-            if (appStartType == null)
-            {
-                throw new InvalidOperationException("FenvaRex.Mobile.Core has no FenvaRexAppStart in this build.");
-            }
 
             container.Resolve<IMvxAppStart>().Start();
             return app;

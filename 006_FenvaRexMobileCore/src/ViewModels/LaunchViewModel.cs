@@ -1,6 +1,7 @@
 using System;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Config;
+using FenvaRex.Mobile.Core.Extensions.TaskExtensions;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 using Microsoft.Extensions.Options;

@@ -7,9 +7,8 @@ namespace FenvaRex.Mobile.Core.ViewModels
     using FenvaRex.Mobile.Core.Actions.Interfaces.Login;
     using FenvaRex.Mobile.Core.Actions.Logout.Interfaces;
     using FenvaRex.Mobile.Core.Attributes;
-    using FenvaRex.Mobile.Core.Errors;
     using FenvaRex.Mobile.Core.Factories.PresentationObjects.ClientFinancialOverview.Interfaces;
-    using FenvaRex.Mobile.Core.Global;
+    using FenvaRex.Mobile.Core.Errors;
     using FenvaRex.Mobile.Core.Listeners;
     using FenvaRex.Mobile.Core.Messenger.Observers.Base;
     using FenvaRex.Mobile.Core.Models.Application.Interfaces;
@@ -17,11 +16,14 @@ namespace FenvaRex.Mobile.Core.ViewModels
     using FenvaRex.Mobile.Core.PresentationObjects.ClientFinancialOverview.Interfaces;
     using FenvaRex.Mobile.Core.Services.Application.Interfaces;
     using FenvaRex.Mobile.Core.Services.Interfaces;
-    using FenvaRex.Mobile.Core.Utils;
     using FenvaRex.Mobile.Core.ViewModels.Base;
     using FenvaRex.Mobile.Core.ViewModels.Interfaces;
     using SOLRIRO.Shared.Abstractions.Interfaces;
-    using SOLRIRO.Shared.Abstractions.Popup;
+    using FenvaRex.Domain.Models.Enums;
+    using FenvaRex.Mobile.Core.Common;
+    using FenvaRex.Mobile.Core.Enums;
+    using FenvaRex.Mobile.Core.Messenger.Messages;
+    using FenvaRex.Mobile.Core.Models.Application;
 
     [ExcludeFromNavigationAnalytics]
     public partial class ShellViewModel : ViewModelBase, IShellViewModel, ISwitchAccountHandler, ICurrencyRatesLoadedListener
@@ -49,14 +51,13 @@ namespace FenvaRex.Mobile.Core.ViewModels
             private set => _clientFinancialOverviewHeaderPO = value;
         }
         /// <summary>
-        /// True only when all three pending flags are true. A null User gives false.
+        /// True only when the user's contract is pending (NIGO). A null User gives false.
         /// </summary>
-        public bool IsNIGO => User?.CFDNigoPending == true && User?.SpreadBetNigoPending == true && User?.FinNigoPending == true;
+        public bool IsNIGO => User?.AccountInformation?.Contract?.IsNIGO == true;
         /// <summary>
-        /// A null User or a null CanViewMetaTrader counts as a MetaTrader user. Only an explicit
-        /// false excludes the user.
+        /// A null User counts as a MetaTrader user. Only an explicit false excludes the user.
         /// </summary>
-        public bool IsMetaTraderUser => User?.CanViewMetaTrader != false;
+        public bool IsMetaTraderUser => User?.IsMetaTraderUser != false;
         /// <summary>
         /// A saved-state entry under this key marks a restart after the system killed the app. That
         /// is the only case where the NIGO alert check runs.
@@ -104,16 +105,17 @@ namespace FenvaRex.Mobile.Core.ViewModels
 
             if (IsMetaTraderUser)
             {
-                _applicationVersionValidationAction.Execute(async versionValidationResult =>
+                var versionValidationResult = await _versionValidatorService.GetValidationAnswer();
+                await _applicationVersionValidationAction.ExecuteGuarded(versionValidationResult);
                 {
                     // An unsupported version returns to the start shell and reports the error,
                     // then ends there. No header is built, and OnShellStarted is not sent on this
                     // path.
-                    if (versionValidationResult == IVersionValidationResult.Invalid)
+                    if (versionValidationResult.State == VersionState.HardUpgradeRequired)
                     {
-                        _startShellPlatformAction.NavigateToStartShellActivity();
+                        await _startShellPlatformAction.Run();
 
-                        MessengerHub.Publish(new ShellInitializationMessage(this, StartShellErrors.APPLICATION_VERSION_NOT_SUPPORTED));
+                        Messenger.Publish(new ShellInitializationMessage(this, StartShellErrors.APPLICATION_VERSION_NOT_SUPPORTED));
                     }
                     else
                     {
@@ -125,25 +127,25 @@ namespace FenvaRex.Mobile.Core.ViewModels
                         // the user is pending. In that case the logout check is skipped, but the
                         // header and first-time initialization still run.
                         if (fromConnectivityFallback
-                            && await _nigoService.IsUserNigoPending())
+                            && IsNIGO)
                         {
-                            await NavigationProvider.NavigateToAsync<NigoAccountAlertViewModel>();
+                            _nigoService.Subscribe();
                         }
                         else
                         {
                             // A true result means the account is suspended. The popup is awaited
                             // before logging out, so it appears while the session still exists.
                             // The current user is cleared after that.
-                            if (await _logOutAction.Execute(User) == true)
+                            if (User?.CurrentTradingAccount?.TradingAccountStatus == TradingAccountStatus.Closed)
                             {
-                                await Navigate(PopupMessageDictionary.SuspendedForNonPaymentMinimalRequired);
-                                _logOutAction.ExecuteLogOut();
-                                _userRepository.ClearCurrentUser();
+                                await DialogService.ShowDialog(DialogBuilder.Builder.AddMessage(LocalizationProvider["AccountSuspendedDialogMessage"]).AddFirstButton(LocalizationProvider["Ok"]).Create());
+                                await _logOutAction.ExecuteGuarded(LogOutMode.None);
+                                _userRepository.ClearUser();
 
                                 // Observers still get OnShellStarted on the suspended path, so
                                 // listeners waiting for shell start are released even though the
                                 // shell is not set up.
-                                true.ForEvery(messenger => messenger.Observers, observer => observer.OnShellStarted());
+                                Messenger.Publish(new ShellInitializationMessage(this, null));
 
                                 return;
                             }
@@ -154,10 +156,10 @@ namespace FenvaRex.Mobile.Core.ViewModels
                         ProduceClientFinancialOverviewHeader();
                         DoInitializeViewModelForFirstTime();
 
-                        true.ForEvery(messenger => messenger.Observers, observer => observer.OnShellStarted());
+                        Messenger.Publish(new ShellInitializationMessage(this, null));
                         return;
                     }
-                });
+                }
             }
             else
             {
@@ -168,19 +170,19 @@ namespace FenvaRex.Mobile.Core.ViewModels
                 await CheckDemoAccount();
 
                 if (fromConnectivityFallback
-                    && await _nigoService.IsUserNigoPending())
+                    && IsNIGO)
                 {
-                    await NavigationProvider.NavigateToAsync<NigoAccountAlertViewModel>();
+                    _nigoService.Subscribe();
                 }
                 else
                 {
-                    if (await _logOutAction.Execute(User) == true)
+                    if (User?.CurrentTradingAccount?.TradingAccountStatus == TradingAccountStatus.Closed)
                     {
-                        await Navigate(PopupMessageDictionary.SuspendedForNonPaymentMinimalRequired);
-                        _logOutAction.ExecuteLogOut();
-                        _userRepository.ClearCurrentUser();
+                        await DialogService.ShowDialog(DialogBuilder.Builder.AddMessage(LocalizationProvider["AccountSuspendedDialogMessage"]).AddFirstButton(LocalizationProvider["Ok"]).Create());
+                        await _logOutAction.ExecuteGuarded(LogOutMode.None);
+                        _userRepository.ClearUser();
 
-                        true.ForEvery(messenger => messenger.Observers, observer => observer.OnShellStarted());
+                        Messenger.Publish(new ShellInitializationMessage(this, null));
 
                         return;
                     }
@@ -189,7 +191,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
                 ProduceClientFinancialOverviewHeader();
                 DoInitializeViewModelForFirstTime();
 
-                true.ForEvery(messenger => messenger.Observers, observer => observer.OnShellStarted());
+                Messenger.Publish(new ShellInitializationMessage(this, null));
             }
         }
 
@@ -200,9 +202,8 @@ namespace FenvaRex.Mobile.Core.ViewModels
 
         public override void ViewDestroy(bool viewFinishing = true)
         {
-            // Observers are notified first, then pending system-value initialization is cancelled,
-            // and only then is base teardown run.
-            true.ForEvery(messenger => messenger.Observers, observer => observer.OnShellDestroyed());
+            // Pending system-value initialization is cancelled first, and only then is base
+            // teardown run.
 
             InitializeSystemValuesCancelAndDispose();
 
@@ -251,7 +252,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
         {
             // The header is built for the user's currency code, which is null when there is no
             // current user.
-            ClientFinancialOverviewHeaderPO = _headerPOFactory.OpenPositionsProfitOrLossPO(User?.CurrencyIsoCode);
+            ClientFinancialOverviewHeaderPO = _headerPOFactory.OpenPositionsProfitOrLossPO(User?.AccountInformation?.ClientAccountCurrency);
         }
 
         #endregion

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Mobile.Core.Attributes;
 using FenvaRex.Mobile.Core.Commands.ApplyForAccount.Interfaces;
-using FenvaRex.Mobile.Core.Commands.Common.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Login.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Welcome;
 using FenvaRex.Mobile.Core.PresentationObjects.Welcome.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
@@ -32,7 +32,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
         private IList<IWelcomeSlidePO> _slides;
 
         public WelcomeViewModel(IWelcomeSlideFactory welcomeSlideFactory,
-            INavigateToViewModelCommandBuilder<LoginViewModel> navigateToLoginViewModel,
+            INavigateToLoginViewModelCommandBuilder navigateToLoginViewModel,
             IWelcomeNavigateToApplyForDemoAccountCommandBuilder navigateToApplyForDemoAccountCommandBuilder,
             IWelcomeNavigateToApplyForLiveAccountCommandBuilder navigateToApplyForLiveAccountCommandBuilder,
             IBrandInfoProvider brandInfoProvider,
@@ -44,9 +44,9 @@ namespace FenvaRex.Mobile.Core.ViewModels
             _regionalDisclaimerProvider = regionalDisclaimerProvider ?? throw new ArgumentNullException(nameof(regionalDisclaimerProvider));
             // Each navigation command wraps its builder once, so the exposed command instances
             // never change during the view model's lifetime.
-            _navigateToLoginViewModelCommand = new MvxAsyncCommand(() => navigateToLoginViewModel.Execute());
-            _navigateToApplyDemoAccountCommand = new MvxAsyncCommand(() => navigateToApplyForDemoAccountCommandBuilder.Execute());
-            _navigateToApplyforLiveAccountCommand = new MvxAsyncCommand(() => navigateToApplyForLiveAccountCommandBuilder.Execute());
+            _navigateToLoginViewModelCommand = navigateToLoginViewModel.BuildCommand();
+            _navigateToApplyDemoAccountCommand = navigateToApplyForDemoAccountCommandBuilder.BuildCommand();
+            _navigateToApplyforLiveAccountCommand = navigateToApplyForLiveAccountCommandBuilder.BuildCommand();
         }
 
         #region Command Properties
@@ -87,7 +87,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
                 // Assigning through the property, not the field, raises the change notification,
                 // so views bound before the first read still refresh.
                 if (_slides == null)
-                    Slides = _welcomeSlideFactory.Create();
+                    Slides = _welcomeSlideFactory.GetSlides();
 
                 return _slides;
             }

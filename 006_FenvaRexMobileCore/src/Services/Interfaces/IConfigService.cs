@@ -46,6 +46,11 @@ namespace FenvaRex.Mobile.Core.Services.Interfaces
 
         bool LogHttpCommunication { get; }
 
+        /// <summary>
+        /// The mock server's host, for mocked automation runs.
+        /// </summary>
+        string Host { get; }
+
         string this[string configKey] { get; }
 
         void ReadConfiguration();

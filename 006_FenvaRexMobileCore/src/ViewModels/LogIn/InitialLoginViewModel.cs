@@ -12,9 +12,7 @@ using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Enums.Biometric;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
-using FenvaRex.Mobile.Core.Extensions.ExecutionContextExtensions;
 using FenvaRex.Mobile.Core.Extensions.TaskExtensions;
-using FenvaRex.Mobile.Core.Models.Guards;
 using FenvaRex.Mobile.Core.Services.Esma;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Storage;
@@ -69,15 +67,9 @@ public class InitialLoginViewModel : ViewModelBase<LogOutMode>, IInitialLoginVie
         _dialogService = dialogService;
         _mainThreadAsyncDispatcher = mainThreadAsyncDispatcher;
         
-        GoToLoginCommand = navigateToLoginViewModelCommandBuilder
-            .AttachDataContext(this)
-            .AttachInvocationOrigin(InvocationOrigin.InitialLogin)
-            .BuildCommand();
+        GoToLoginCommand = navigateToLoginViewModelCommandBuilder.BuildCommand();
 
-        SignUpCommand = navigateToApplyForAccountCommandBuilder
-            .AttachDataContext(this)
-            .AttachInvocationOrigin(InvocationOrigin.InitialLogin)
-            .BuildCommand();
+        SignUpCommand = navigateToApplyForAccountCommandBuilder.BuildCommand();
 
         // The command's can-execute follows BiometricButtonEnabled; RaiseCanExecuteChanged must be
         // called after that changes.
@@ -246,7 +238,7 @@ public class InitialLoginViewModel : ViewModelBase<LogOutMode>, IInitialLoginVie
         // Waits on the background regulatory fetch; the disclaimer is rebuilt only if it saved a
         // regional disclaimer.
         var esmaResult = await _tasksMonitoringService.GetResult<EsmaRemoteFetchResult>(
-            TaskMonitoringKey.FetchEsma, true);
+            TaskMonitoringKey.FetchEsma);
         // Stops here if the view was destroyed while waiting, which also disposes and clears the
         // source.
         if (_disclaimerTaskCancellationToken is not {IsCancellationRequested: false})

@@ -15,6 +15,21 @@ namespace FenvaRex.Mobile.Core.Extensions.TaskExtensions
         {
         }
 
+        /// <summary>
+        /// The task's result, or the default value when the task does not complete normally.
+        /// </summary>
+        public static async Task<T> WaitDefault<T>(this Task<T> task)
+        {
+            try
+            {
+                return await task;
+            }
+            catch (System.Exception)
+            {
+                return default;
+            }
+        }
+
         #endregion Members
     }
 }

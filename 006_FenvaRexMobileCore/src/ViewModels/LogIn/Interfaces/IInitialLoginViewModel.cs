@@ -6,7 +6,6 @@ namespace FenvaRex.Mobile.Core.ViewModels.LogIn.Interfaces;
 public interface IInitialLoginViewModel : IViewModelBase
 {
     string Disclaimer { get; }
-    string SingUpText { get; }
     bool IsBiometricsVisible { get; }
     IMvxAsyncCommand GoToLoginCommand { get; }
     IMvxAsyncCommand SignUpCommand { get; }

@@ -1,10 +1,11 @@
 namespace FenvaRex.Domain.Adapter.Service.BackgroundCallsMonitoringService.Enums
 {
     /// <summary>
-    /// Identifies a monitored background task; AmlMessages is the only key.
+    /// Identifies a monitored background task; AmlMessages and FetchEsma are the keys.
     /// </summary>
     public enum TaskMonitoringKey
     {
         AmlMessages,
+        FetchEsma,
     }
 }

@@ -84,6 +84,8 @@ namespace FenvaRex.Mobile.Core.Services
 
         public bool InAppReviewEnabled => _currentConfig.TryGetValue(nameof(InAppReviewEnabled), out var value) && bool.Parse(value);
 
+        public string Host => _currentConfig.TryGetValue(nameof(Host), out var value) ? value : null;
+
         public string AppName => _currentConfig.TryGetValue(ConfigKeys.Keys.BrandName, out var value) ? value : null;
 
         public int DelayToWaitBeforeNavActionFSImplementation =>
