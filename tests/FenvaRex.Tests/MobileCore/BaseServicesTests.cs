@@ -1,4 +1,9 @@
+using FenvaRex.Domain.ChangesNotifications;
+using FenvaRex.Domain.Listeners.Interfaces;
+using FenvaRex.Domain.Models;
+using FenvaRex.Domain.Processors.Interfaces;
 using FenvaRex.Mobile.Core.Services;
+using FenvaRex.Mobile.Core.Services.TradeV2;
 using Fake = FenvaRex.Tests.MobileCore.ExceptionHandlersAndOrchestratorsTests.Fake;
 
 namespace FenvaRex.Tests.MobileCore;
@@ -21,5 +26,21 @@ public class BaseServicesTests
         Assert.Subset(calls.ToHashSet(), new HashSet<string> { "IStreamingClient.SuspendConnection", "IClearCachesService.Clear",
             "IOpenPositionsPool.Clear", "IActiveOrdersPool.Clear", "IPreferencesRepository.InvalidateCache", "ICurrencyRepository.Clear",
             "ICiViewModelLocator.ClearCache", "IObserversCleaner.Clean", "IGlobalLSUpdatesService.StopListening" });
+    }
+
+    [Fact]
+    public async Task StreamedOrderChangesReachDeliveredSubscribersOnceListening()
+    {
+        IDraleliaChangeListener registered = null;
+        var service = new GlobalLSUpdatesService(Fake.Of<IOrdersV2DraleliaUpdatesListenerProcessor>((m, a) =>
+            m.Name == "AddChangesListener" ? registered = (IDraleliaChangeListener)a[0] : null));
+        IList<OrderV2Change> delivered = null;
+        service.Delivered += (_, changes) => delivered = changes;
+        var sent = new List<OrderV2Change> { new() };
+
+        service.StartListening();
+        await registered.DraleliaUpdatesDelivered(new DraleliaUpdatesDeliveredParamsV2<OrderV2Change>(sent));
+
+        Assert.Same(sent, delivered);
     }
 }
