@@ -1,9 +1,12 @@
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Domain.PresentationObjects.Interfaces;
 using FenvaRex.Mobile.Core.Factories.Other.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Interfaces;
 using SOLRIRO.FenvaRex.Common;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
+using FenvaRex.Mobile.Core.Extensions;
+using FenvaRex.Mobile.Core.Models.FormattedText;
 
 namespace FenvaRex.Mobile.Core.Factories.Other
 {
@@ -16,5 +19,9 @@ namespace FenvaRex.Mobile.Core.Factories.Other
         public FormattedTextFactory()
         {
         }
+
+        public FormattedText GetFormattedText(IFormattedDecimal value, ValueMoved valueMoved) =>
+            value.GetFormattedTextWithSuperscript(LabelStyle.Default, state: valueMoved)
+            ?? new FormattedText(StyledTextFactory.Create(value?.FormattedValue, LabelStyle.Default, valueMoved));
     }
 }

@@ -2,7 +2,6 @@ using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Domain.PresentationObjects.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Converters.Interfaces;
 using FenvaRex.Mobile.Core.Factories.Other.Interfaces;
@@ -11,6 +10,9 @@ using FenvaRex.Mobile.Core.Localization;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using System.Runtime.CompilerServices;
 using SOLRIRO.FenvaRex.Common;
+using FenvaRex.Mobile.Core.Constants;
+using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
+using FenvaRex.Mobile.Core.Models.FormattedText;
 
 namespace FenvaRex.Mobile.Core.Factories.Other
 {
@@ -32,5 +34,8 @@ namespace FenvaRex.Mobile.Core.Factories.Other
             _userRepository = userRepository;
             _localizationProvider = localizationProvider;
         }
+
+        public FormattedText GetFormattedText(IFormattedDecimal orderLevel) =>
+            new FormattedText(orderLevel?.FormattedValue ?? TextConstants.Minus, LabelStyle.Default);
     }
 }

@@ -50,7 +50,17 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Base
             IOrderDetailsFormattedTextFactory orderDetailsFormattedTextFactory,
             IUserRoles userRoles)
         {
+            FormattedTextFactory = formattedTextFactory;
+            OrderDetailsFormattedTextFactory = orderDetailsFormattedTextFactory;
             _userRoles = userRoles;
+            _marketId = basePO.Market.Id;
+            OrderId = basePO.OrderId;
+            Id = basePO.Id;
+            OrderDirection = basePO.Direction;
+            OrderType = basePO.Type;
+            MarketName = basePO.Market.Name;
+            Quantity = basePO.Quantity;
+            CreatedAt = basePO.CreatedAt;
         }
 
         public string Id
@@ -232,12 +242,14 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Base
         /// throwing.
         /// </summary>
         public FormattedText FormattedLimit => OrderDetailsFormattedTextFactory.GetFormattedText(
-            Limit?.OrderLevel);
+            Limit?.Order?.TriggerPrice);
 
         public FormattedText FormattedStop => OrderDetailsFormattedTextFactory.GetFormattedText(
-            Stop?.OrderLevel);
+            Stop?.Order?.TriggerPrice);
 
         protected IUserRoles UserRoles => _userRoles;
+
+        private static string ShortTextOrDash(IOrderPO order) => order?.Order?.TriggerPrice?.FormattedValue ?? Constants.TextConstants.Minus;
 
         /// <summary>
         /// Virtual so subclasses can merge an incoming item; tryResubscribe defaults to true.
