@@ -3,6 +3,7 @@ using FenvaRex.Domain.ChangesNotifications;
 using FenvaRex.Domain.ChangesNotifications.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Models.Interfaces.Base;
+using FenvaRex.Mobile.Core.Factories.Other.Interfaces;
 using FenvaRex.Mobile.Core.Models.FormattedText;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.Base;
@@ -90,70 +91,85 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Positions
         private IMvxCommand<IMarketHolder> _openMoreMenuCommand;
         private IMvxCommand _swipeStartedCommand;
         private bool _isExpanded;
+
+        public PositionPO(
+            IPosition position,
+            IFormattedTextFactory formattedTextFactory,
+            IOrderDetailsFormattedTextFactory orderDetailsFormattedTextFactory,
+            IUserRoles userRoles)
+            : base(position, formattedTextFactory, orderDetailsFormattedTextFactory, userRoles)
+        {
+            Position = position;
+            Market = position.Market;
+            OpenPrice = position.OpenPrice;
+            IsCloseable = position.IsCloseable;
+            IsPartiallyCloseable = position.IsPartiallyCloseable;
+            SetPriceFromInitialData();
+        }
         /// <summary>
         /// Market name prepared as formatted text for display.
         /// </summary>
         public FormattedText FormattedTextMarketName { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
-        public IMarket Market { get => _market; [MethodImpl(MethodImplOptions.NoInlining)] private set { } }
+        public IMarket Market { get => _market; private set => SetProperty(ref _market, value); }
 
-        public IFormattedDecimal OpenPrice { [MethodImpl(MethodImplOptions.NoInlining)] get => _openPrice; [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public IFormattedDecimal OpenPrice { [MethodImpl(MethodImplOptions.NoInlining)] get => _openPrice; set => SetProperty(ref _openPrice, value); }
 
-        public decimal ProfitAndLossValue { [MethodImpl(MethodImplOptions.NoInlining)] get => _profitAndLossValue; [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public decimal ProfitAndLossValue { [MethodImpl(MethodImplOptions.NoInlining)] get => _profitAndLossValue; set => SetProperty(ref _profitAndLossValue, value); }
 
-        public string FormattedProfitAndLoss { [MethodImpl(MethodImplOptions.NoInlining)] get => _formattedProfitAndLoss; [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public string FormattedProfitAndLoss { [MethodImpl(MethodImplOptions.NoInlining)] get => _formattedProfitAndLoss; set => SetProperty(ref _formattedProfitAndLoss, value); }
 
-        public string FormattedProfitAndLossWithSign { get => _formattedProfitAndLossWithSign; [MethodImpl(MethodImplOptions.NoInlining)] private set { } }
+        public string FormattedProfitAndLossWithSign { get => _formattedProfitAndLossWithSign; private set => SetProperty(ref _formattedProfitAndLossWithSign, value); }
 
-        public ProfitAndLossFormattedText ProfitAndLoss { [MethodImpl(MethodImplOptions.NoInlining)] get => _profitAndLoss; [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public ProfitAndLossFormattedText ProfitAndLoss { [MethodImpl(MethodImplOptions.NoInlining)] get => _profitAndLoss; set => SetProperty(ref _profitAndLoss, value); }
 
-        public string FormattedQuoteProfitAndLoss { [MethodImpl(MethodImplOptions.NoInlining)] get => _formattedQuoteProfitAndLoss; [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public string FormattedQuoteProfitAndLoss { [MethodImpl(MethodImplOptions.NoInlining)] get => _formattedQuoteProfitAndLoss; set => SetProperty(ref _formattedQuoteProfitAndLoss, value); }
 
-        public string FormattedPositionDetailsLabel { [MethodImpl(MethodImplOptions.NoInlining)] get => _formattedPositionDetailsLabel; [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public string FormattedPositionDetailsLabel { [MethodImpl(MethodImplOptions.NoInlining)] get => _formattedPositionDetailsLabel; set => SetProperty(ref _formattedPositionDetailsLabel, value); }
 
         public bool IsTakeProfitAndStopLossVisible { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
-        public string FormattedPnLLabel { [MethodImpl(MethodImplOptions.NoInlining)] get => _formattedPnLLabel; [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public string FormattedPnLLabel { [MethodImpl(MethodImplOptions.NoInlining)] get => _formattedPnLLabel; set => SetProperty(ref _formattedPnLLabel, value); }
 
-        public bool Subscribed { [MethodImpl(MethodImplOptions.NoInlining)] get => _subscribed; [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public bool Subscribed { [MethodImpl(MethodImplOptions.NoInlining)] get => _subscribed; set => SetProperty(ref _subscribed, value); }
 
         /// <summary>
         /// Overrides of the transaction base members, supplying this position's price, result and
         /// details.
         /// </summary>
-        public override IFormattedDecimal Price { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public override IFormattedDecimal Price { [MethodImpl(MethodImplOptions.NoInlining)] get => OpenPrice; }
 
-        public override ITransactionResultBase Result { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public override ITransactionResultBase Result { [MethodImpl(MethodImplOptions.NoInlining)] get => Position; }
 
         public override ITransactionDetails TransactionDetails { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
-        public string FormattedMarginValue { [MethodImpl(MethodImplOptions.NoInlining)] get => _formattedMarginValue; [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public string FormattedMarginValue { [MethodImpl(MethodImplOptions.NoInlining)] get => _formattedMarginValue; set => SetProperty(ref _formattedMarginValue, value); }
 
-        public Origin CurrentPriceOrigin { [MethodImpl(MethodImplOptions.NoInlining)] get => _currentPriceOrigin; [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public Origin CurrentPriceOrigin { [MethodImpl(MethodImplOptions.NoInlining)] get => _currentPriceOrigin; set => SetProperty(ref _currentPriceOrigin, value); }
 
-        public Origin ProfitAndLossOrigin { [MethodImpl(MethodImplOptions.NoInlining)] get => _profitAndLossOrigin; [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public Origin ProfitAndLossOrigin { [MethodImpl(MethodImplOptions.NoInlining)] get => _profitAndLossOrigin; set => SetProperty(ref _profitAndLossOrigin, value); }
         
-        public IMvxCommand<IPosition> OpenClosePositionConfirmationCommand { [MethodImpl(MethodImplOptions.NoInlining)] get => _openClosePositionConfirmationCommand; [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public IMvxCommand<IPosition> OpenClosePositionConfirmationCommand { [MethodImpl(MethodImplOptions.NoInlining)] get => _openClosePositionConfirmationCommand; set => SetProperty(ref _openClosePositionConfirmationCommand, value); }
 
-        public IPosition Position { get => _position; [MethodImpl(MethodImplOptions.NoInlining)] private set { } }
+        public IPosition Position { get => _position; private set => SetProperty(ref _position, value); }
 
-        public bool IsLastPosition { [MethodImpl(MethodImplOptions.NoInlining)] get => _isLastPosition; [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public bool IsLastPosition { [MethodImpl(MethodImplOptions.NoInlining)] get => _isLastPosition; set => SetProperty(ref _isLastPosition, value); }
 
-        public bool IsSinglePosition { [MethodImpl(MethodImplOptions.NoInlining)] get => _isSinglePosition; [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public bool IsSinglePosition { [MethodImpl(MethodImplOptions.NoInlining)] get => _isSinglePosition; set => SetProperty(ref _isSinglePosition, value); }
         
-        public bool IsCloseable { get => _isCloseable; [MethodImpl(MethodImplOptions.NoInlining)] private set { } }
+        public bool IsCloseable { get => _isCloseable; private set => SetProperty(ref _isCloseable, value); }
         
-        public bool IsPartiallyCloseable { get => _isPartiallyCloseable; [MethodImpl(MethodImplOptions.NoInlining)] private set { } }
+        public bool IsPartiallyCloseable { get => _isPartiallyCloseable; private set => SetProperty(ref _isPartiallyCloseable, value); }
 
-        public IMvxCommand<IPOBase> OpenClosePositionCommand { [MethodImpl(MethodImplOptions.NoInlining)] get => _openClosePositionCommand; [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public IMvxCommand<IPOBase> OpenClosePositionCommand { [MethodImpl(MethodImplOptions.NoInlining)] get => _openClosePositionCommand; set => SetProperty(ref _openClosePositionCommand, value); }
 
-        public IMvxAsyncCommand<IPOBase> QuickClosePositionCommand { [MethodImpl(MethodImplOptions.NoInlining)] get => _quickClosePositionCommand; [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public IMvxAsyncCommand<IPOBase> QuickClosePositionCommand { [MethodImpl(MethodImplOptions.NoInlining)] get => _quickClosePositionCommand; set => SetProperty(ref _quickClosePositionCommand, value); }
 
-        public IMvxCommand<IPositionPO> EditPositionCommand { [MethodImpl(MethodImplOptions.NoInlining)] get => _editPositionCommand; [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public IMvxCommand<IPositionPO> EditPositionCommand { [MethodImpl(MethodImplOptions.NoInlining)] get => _editPositionCommand; set => SetProperty(ref _editPositionCommand, value); }
 
-        public IMvxCommand<IMarketHolder> OpenMoreMenuCommand { [MethodImpl(MethodImplOptions.NoInlining)] get => _openMoreMenuCommand; [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public IMvxCommand<IMarketHolder> OpenMoreMenuCommand { [MethodImpl(MethodImplOptions.NoInlining)] get => _openMoreMenuCommand; set => SetProperty(ref _openMoreMenuCommand, value); }
 
-        public IMvxCommand SwipeStartedCommand { [MethodImpl(MethodImplOptions.NoInlining)] get => _swipeStartedCommand; [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public IMvxCommand SwipeStartedCommand { [MethodImpl(MethodImplOptions.NoInlining)] get => _swipeStartedCommand; set => SetProperty(ref _swipeStartedCommand, value); }
 
         public override string LimitShortText { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
@@ -162,9 +178,9 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Positions
         /// <summary>
         /// Numeric id of the position's market, exposed separately from the Market object.
         /// </summary>
-        public int MarketId { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public int MarketId { [MethodImpl(MethodImplOptions.NoInlining)] get => Market.Id; }
 
-        public bool IsExpanded { [MethodImpl(MethodImplOptions.NoInlining)] get => _isExpanded; [MethodImpl(MethodImplOptions.NoInlining)] set { } }
+        public bool IsExpanded { [MethodImpl(MethodImplOptions.NoInlining)] get => _isExpanded; set => SetProperty(ref _isExpanded, value); }
 
         /// <summary>
         /// Starts change notifications for this row. Pair every call with Unsubscribe, so a row
@@ -173,6 +189,8 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Positions
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Subscribe()
         {
+            Position.ValueChanged += OrderOnValueChanged;
+            Subscribed = true;
         }
 
         /// <summary>
@@ -181,21 +199,26 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Positions
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetAdjustmentsFromQuote(decimal bidAdjustment, decimal offerAdjustment)
         {
+            Position.SetAdjustmentsFromQuote(bidAdjustment, offerAdjustment);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Unsubscribe()
         {
+            Position.ValueChanged -= OrderOnValueChanged;
+            Subscribed = false;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetLimitShortTextKey(string key)
         {
+            _limitShortTextKey = key;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetStopShortTextKey(string key)
         {
+            _stopShortTextKey = key;
         }
 
         /// <summary>
@@ -221,6 +244,16 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Positions
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OrderOnValueChanged(object sender, IPositionChange positionChange)
         {
+            var profitAndLoss = positionChange.ProfitAndLoss;
+            ProfitAndLossValue = profitAndLoss.Value;
+            FormattedProfitAndLoss = profitAndLoss.FormattedWithoutCurrency;
+            FormattedProfitAndLossWithSign = $"{profitAndLoss.Value:+#,##0.0#;-#,##0.0#;0.0}";
+            ProfitAndLoss = new Pnl(FormattedProfitAndLoss);
+            FormattedQuoteProfitAndLoss = positionChange.QuoteProfitAndLoss.FormattedWithoutCurrency;
+            FormattedMarginValue = positionChange.Margin.FormattedWithoutCurrency;
+            ProfitAndLossOrigin = positionChange.Origin;
+            MarketStatusSummary = positionChange.MarketStatusSummary;
+            ReceivedAnyUpdate = true;
         }
 
         /// <summary>
@@ -230,6 +263,10 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Positions
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetPriceFromInitialData()
         {
+            if (Position.LastValue != null)
+            {
+                OrderOnValueChanged(this, Position.LastValue);
+            }
         }
     }
 }
