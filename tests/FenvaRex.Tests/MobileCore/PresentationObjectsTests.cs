@@ -1,4 +1,11 @@
+using FenvaRex.Domain.ChangesNotifications.Interfaces;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Models.Enums;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.Factories.Other;
+using FenvaRex.Mobile.Core.PresentationObjects.Positions;
+using FenvaRex.Tests.Adapter;
 using FenvaRex.Mobile.Core.Actions.Settings.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.Account;
@@ -54,5 +61,27 @@ public class PresentationObjectsTests
         var two = new AccountSwitcherPO(null, new Accounts(Account("Spread", "S1", false), Account("CFD", "C1", true)), null);
         await two.UpdateAllProperties();
         Assert.Equal(("CFD /   C1", true), (two.Text, two.ExpandEnabled));
+    }
+
+    [Fact]
+    public void OpenPositionRowShowsTheDomainPositionsQuantityDirectionAndLiveProfitAndLoss()
+    {
+        static IPositionChange Pnl(decimal value) => Fake<IPositionChange>.Of((m, a) =>
+            m.Name == "get_ProfitAndLoss" ? new Money(value, Fake<ICurrency>.Of((_, _) => null)) : null);
+        EventHandler<IPositionChange> changed = null;
+        var market = Fake<IMarket>.Of((m, a) => m.Name == "get_Id" ? 7 : null);
+        var quantity = Fake<IFormattedDecimal>.Of((m, a) => m.Name == "get_FormattedValue" ? "1.5" : null);
+        var position = Fake<IPosition>.Of((m, a) => m.Name switch
+        {
+            "get_Market" => market, "get_Direction" => Direction.Sell, "get_Quantity" => quantity,
+            "get_LastValue" => Pnl(-12.5m), "add_ValueChanged" => changed = (EventHandler<IPositionChange>)a[0], _ => null
+        });
+
+        var po = new PositionPO(position, new FormattedTextFactory(), null, null);
+        Assert.Equal((7, "1.5", Direction.Sell, -12.5m, "-12.5"), (po.MarketId, po.Quantity.FormattedValue, po.OrderDirection, po.ProfitAndLossValue, po.FormattedProfitAndLossWithSign));
+
+        po.Subscribe();
+        changed(position, Pnl(3m));
+        Assert.Equal((3m, "+3.0"), (po.ProfitAndLossValue, po.FormattedProfitAndLossWithSign));
     }
 }
