@@ -101,11 +101,8 @@ public class ExceptionHandlersAndOrchestratorsTests
     {
         var shown = new List<Type>();
         var navigation = Fake.Of<IMvxNavigationService>((m, a) => m.Name == "Navigate" && a[0] is Type t ? AddAnd(shown, t, Task.FromResult(true)) : null);
-        // The core's IConfigService shares its full name with the adapter's, so it is taken from the constructor.
-        var configType = typeof(FirstTimeSetUpOrchestrator).GetConstructors()[0].GetParameters()[0].ParameterType;
-        FirstTimeSetUpOrchestrator Create(bool enabled) => (FirstTimeSetUpOrchestrator)Activator.CreateInstance(typeof(FirstTimeSetUpOrchestrator),
-            Fake.Of(configType, (m, a) => m.Name == "get_FirstTimeSetUpEnabled" ? enabled : null), navigation,
-            Fake.Of<IUserRepository>(), Fake.Of<IFullScreenActionsService>(), new Steps());
+        FirstTimeSetUpOrchestrator Create(bool enabled) => new(Fake.Of<IConfigService>((m, a) => m.Name == "get_FirstTimeSetUpEnabled" ? enabled : null),
+            navigation, Fake.Of<IUserRepository>(), Fake.Of<IFullScreenActionsService>(), new Steps());
         var orchestrator = Create(true);
 
         var started = orchestrator.Start();
