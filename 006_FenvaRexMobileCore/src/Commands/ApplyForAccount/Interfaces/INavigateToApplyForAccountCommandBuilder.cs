@@ -9,6 +9,7 @@ using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
 using FenvaRex.Mobile.Core.Services.ApplyForAccount.Interfaces;
 using FenvaRex.Mobile.Core.Services.Device.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.ApplyForAccount;
 using MvvmCross.Navigation;
 
 namespace FenvaRex.Mobile.Core.Commands.ApplyForAccount.Interfaces

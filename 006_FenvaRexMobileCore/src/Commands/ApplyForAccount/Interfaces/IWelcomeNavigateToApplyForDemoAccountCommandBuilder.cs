@@ -1,6 +1,12 @@
+using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Extensions;
+using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
+using FenvaRex.Mobile.Core.Services.ApplyForAccount.Interfaces;
+using FenvaRex.Mobile.Core.Services.Device.Interfaces;
+using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using MvvmCross.Navigation;
 
 namespace FenvaRex.Mobile.Core.Commands.ApplyForAccount.Interfaces
 {

@@ -1,4 +1,5 @@
 using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Dev.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Login.Parameters;
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;

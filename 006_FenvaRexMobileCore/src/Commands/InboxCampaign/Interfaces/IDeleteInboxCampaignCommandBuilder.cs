@@ -1,5 +1,3 @@
-using FenvaRex.Mobile.Core.Actions.InboxCampaign.Interfaces;
-using FenvaRex.Mobile.Core.Actions.InboxCampaign.Parameters;
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;

@@ -5,7 +5,6 @@ using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.PresentationObjects.Market.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
 using FenvaRex.Mobile.Core.Services.Charts.Interfaces;
-using FenvaRex.Mobile.Core.ViewModels.Charts;
 using MvvmCross.Navigation;
 using SOLRIRO.Analytics;
 

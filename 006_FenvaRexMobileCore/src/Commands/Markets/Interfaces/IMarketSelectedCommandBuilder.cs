@@ -1,6 +1,7 @@
 using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
 
 namespace FenvaRex.Mobile.Core.Commands.Markets.Interfaces

@@ -1,3 +1,4 @@
+using FenvaRex.Domain.Constants;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Menu.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;

@@ -12,7 +12,6 @@ using FenvaRex.Mobile.Core.Extensions.NavigationServiceExtensions;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.Utilities;
-using FenvaRex.Mobile.Core.ViewModels.Positions;
 using MvvmCross.Navigation;
 using MvvmCross.Plugin.Messenger;
 

@@ -8,7 +8,6 @@ using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Factories.Validators.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
-using FenvaRex.Mobile.Core.ViewModels.Positions;
 using MvvmCross.Commands;
 
 namespace FenvaRex.Mobile.Core.Commands.Positions.Interfaces

@@ -8,7 +8,6 @@ using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Attributes;
-using FenvaRex.Mobile.Core.ExceptionHandlers.TradeAndOrder;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
 using FenvaRex.Mobile.Core.Factories.Validators.Interfaces;
