@@ -159,7 +159,7 @@ namespace FenvaRex.Mobile.Core.Services
             SodiumCryptoHelper.DeleteWorkingAccountSeed();
             // just to clear the track record
             _currencySymbolService.Clear();
-            // Reset before the repository cache itself is cleared further down.
+            // Invalidated before the rest of the log-out, and again with the other caches further down.
             _interestingItemsRepository.InvalidateCache();
 
             global::FenvaRex.Shared.Logger.Logger.NavigationLogger.TraceInsightWithParams($"Logout home page set to {SharedConstants.HomeViewModel}", true);
