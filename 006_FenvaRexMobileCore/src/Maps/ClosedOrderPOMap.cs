@@ -2,6 +2,7 @@ using FenvaRex.Domain.Adapter.Maps.Interfaces;
 using FenvaRex.Domain.Adapter.Service.Interfaces;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.Factories.Other.Interfaces;
 using FenvaRex.Mobile.Core.Extensions;
 
 namespace FenvaRex.Mobile.Core.Maps

@@ -3,6 +3,7 @@ using FenvaRex.Domain.Adapter.Service.Interfaces;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.Factories.Other.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Extensions;
