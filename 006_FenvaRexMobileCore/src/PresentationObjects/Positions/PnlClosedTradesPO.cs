@@ -1,7 +1,6 @@
 using FenvaRex.Mobile.Core.Models;
 using FenvaRex.Mobile.Core.Models.FormattedText;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
-using FenvaRex.Mobile.Core.PresentationObjects.Misc.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Collections.Interfaces;
