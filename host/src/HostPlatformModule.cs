@@ -64,6 +64,7 @@ namespace FenvaRex.Host
             container.RegisterDelegate<IApplicationStateWatcher>(c => c.Resolve<ApplicationStateWatcher>(), Reuse.Singleton, replace);
             container.RegisterDelegate<IApplicationStateInformer>(c => c.Resolve<ApplicationStateWatcher>(), Reuse.Singleton, replace);
             container.Register<IFingerprint, NoFingerprintReader>(Reuse.Singleton, replace);
+            container.Register<SOLRIRO.FenvaRex.Core.Factories.IPlatformClientHandlerProvider, HostClientHandlerProvider>(Reuse.Singleton, replace);
         }
     }
 }

@@ -14,6 +14,14 @@ using FenvaRex.Mobile.Core.Storage;
 using FenvaRex.Mobile.Core.Utilities;
 using MvvmCross;
 using MvvmCross.ViewModels;
+using FenvaRex.Domain.Adapter.Factories;
+using SOLRIRO.FenvaRex.Common;
+using SOLRIRO.FenvaRex.Core.Factories.Interfaces;
+using SOLRIRO.FenvaRex.Core.RequestModifiers;
+using SOLRIRO.FenvaRex.Endpoints.Market;
+using SOLRIRO.FenvaRex.Endpoints.AccountInformation;
+using FenvaRex.Domain.Adapter.Service;
+using FenvaRex.Domain.Services.Interfaces;
 using SOLRIRO.Shared.Abstractions.Services;
 using SOLRIRO.Shared.Abstractions.Storage;
 
@@ -47,6 +55,15 @@ namespace FenvaRex.Host
             container.Register<IFeatureFlagsService, FeatureFlagsService>(Reuse.Singleton);
             container.Register<IDebugAnalyticsService, DebugAnalyticsService>(Reuse.Singleton);
             container.Register<IExceptionGuard, ExceptionGuard>(Reuse.Singleton);
+
+            // The REST endpoints are Refit clients of the factory over the signed-in credentials.
+            container.Register<ICredentialsHolder, CredentialsHolder>(Reuse.Singleton);
+            container.Register<IHttpClientHandlerFactoryFactory, SOLRIRO.FenvaRex.Core.Factories.HttpClientHandlerFactoryFactory>(Reuse.Singleton);
+            container.RegisterDelegate<IRestClientFactory>(c => c.Resolve<IRestClientFactoryFactory>().Create(new AuthenticationHttpRequestModifier(c.Resolve<ICredentialsHolder>())), Reuse.Singleton);
+            container.RegisterDelegate(c => ((RestClientFactory)c.Resolve<IRestClientFactory>()).Create<IMarketEndpoint>(), Reuse.Singleton);
+            container.RegisterDelegate(c => ((RestClientFactory)c.Resolve<IRestClientFactory>()).Create<IAccountInformationEndpoint>(), Reuse.Singleton);
+            container.RegisterDelegate(c => ((RestClientFactory)c.Resolve<IRestClientFactory>()).Create<SOLRIRO.FenvaRex.Endpoints.Mocks.IMockServerEndpoint>(), Reuse.Singleton);
+            container.Register<ITradingAccountsService, TradingAccountsService>(Reuse.Singleton);
             new HostContainerDependencyLoader(view, container).Load(container);
 
             var configService = container.Resolve<IConfigService>();

@@ -235,7 +235,7 @@ namespace DryIoc
                 var constructor = implementationType.GetConstructors()
                     .OrderByDescending(c => c.GetParameters().Length)
                     .FirstOrDefault(c => c.GetParameters().All(p => p.HasDefaultValue || IsResolvable(p.ParameterType)))
-                    ?? throw new ContainerException($"Unable to resolve {implementationType}: no constructor whose arguments are all registered.");
+                    ?? throw new ContainerException($"Unable to resolve {implementationType}: no constructor whose arguments are all registered (unregistered: {string.Join(", ", implementationType.GetConstructors().SelectMany(c => c.GetParameters()).Where(p => !p.HasDefaultValue && !IsResolvable(p.ParameterType)).Select(p => p.ParameterType.Name).Distinct())}).");
                 var arguments = constructor.GetParameters()
                     .Select(p => IsResolvable(p.ParameterType) ? Resolve(p.ParameterType) : p.DefaultValue)
                     .ToArray();
