@@ -64,6 +64,10 @@ namespace FenvaRex.Host
             container.RegisterDelegate(c => ((RestClientFactory)c.Resolve<IRestClientFactory>()).Create<IAccountInformationEndpoint>(), Reuse.Singleton);
             container.RegisterDelegate(c => ((RestClientFactory)c.Resolve<IRestClientFactory>()).Create<SOLRIRO.FenvaRex.Endpoints.Mocks.IMockServerEndpoint>(), Reuse.Singleton);
             container.Register<ITradingAccountsService, TradingAccountsService>(Reuse.Singleton);
+            container.Register<SOLRIRO.FenvaRex.Core.Services.Interfaces.IFenvaRexService, SOLRIRO.FenvaRex.Core.Services.FenvaRexService>(Reuse.Singleton);
+            container.Register<IStreamingClientsHolder, FenvaRex.Mobile.Core.Services.Streaming.StreamingClientsHolder>(Reuse.Singleton);
+            container.RegisterDelegate(c => c.Resolve<IStreamingClientsHolder>().GetStreamingClient(FenvaRex.Domain.Enums.StreamingClientType.G2), Reuse.Singleton);
+            container.Register<SOLRIRO.FenvaRex.Services.Dralelia.Factories.Interfaces.IPriceLsTableSubscriptionDataFactory, SOLRIRO.FenvaRex.Services.Dralelia.Factories.PriceLsTableSubscriptionDataFactory>(Reuse.Singleton);
             new HostContainerDependencyLoader(view, container).Load(container);
 
             var configService = container.Resolve<IConfigService>();
