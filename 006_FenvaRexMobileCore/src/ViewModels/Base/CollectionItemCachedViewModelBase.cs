@@ -22,5 +22,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
         {
             get { return true; }
         }
+
+        public bool IsOpenedWithIntention { get; set; }
     }
 }
