@@ -19,5 +19,14 @@ namespace FenvaRex.Mobile.Core.Commands.News
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => false;
         }
+
+        /// <summary>
+        /// Hides the article the news list is showing.
+        /// </summary>
+        protected override Task ExecuteCommandAction(CancellationToken cancellationToken = default)
+        {
+            DataContext.ArticlePO.IsVisible = false;
+            return Task.CompletedTask;
+        }
     }
 }

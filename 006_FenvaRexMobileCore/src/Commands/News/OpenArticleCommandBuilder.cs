@@ -42,6 +42,28 @@ namespace FenvaRex.Mobile.Core.Commands.News
             get => false;
         }
 
+        /// <summary>
+        /// Shows the headline's article at once and fills in its story when the repository returns
+        /// it.
+        /// </summary>
+        protected override async Task ExecuteCommandAction(IHeadlinePO parameter, CancellationToken cancellationToken = default)
+        {
+            PrepareArticle(parameter);
+            var article = DataContext.ArticlePO;
+            article.HeadlinePO = parameter;
+            article.IsVisible = true;
+            article.IsLoading = true;
+            try
+            {
+                var story = await _newsRepository.GetStory(parameter.StoryId, cancellationToken);
+                article.StoryPO = _mapper.Map<IStoryPO>(story);
+            }
+            finally
+            {
+                article.IsLoading = false;
+            }
+        }
+
         private void PrepareArticle(IHeadlinePO headline)
         {
             // Marking the story read happens as part of preparing the article, so a headline
@@ -51,8 +73,8 @@ namespace FenvaRex.Mobile.Core.Commands.News
 
         private void MarkStoryAsRead(IHeadlinePO headline)
         {
-            // Sets the flag on the headline's data context, the object the news list reads from.
-            headline.DataContext.IsReadStory = true;
+            // Sets the flag on the headline, the object the news list reads from.
+            headline.IsReadByUser = true;
         }
     }
 }

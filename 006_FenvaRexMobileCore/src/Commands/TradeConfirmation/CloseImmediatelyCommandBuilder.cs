@@ -16,8 +16,14 @@ namespace FenvaRex.Mobile.Core.Commands.TradeConfirmation
 
         public CloseImmediatelyCommandBuilder(IPerformanceKPIService performanceKPIService)
         {
-            
+            _performanceKPIService = performanceKPIService;
         }
+
+        /// <summary>
+        /// Runs the screen's own close command.
+        /// </summary>
+        protected override Task ExecuteCommandAction(CancellationToken cancellationToken = default) =>
+            DataContext.CloseCommand.ExecuteAsync();
 
         /// <summary>
         /// Closing is quick, so no long-operation notice is raised.
