@@ -37,6 +37,10 @@ namespace FenvaRex.Mobile.Core.Commands.TradeConfirmation
             IMvxViewModelLoader viewModelLoader,
             IDeviceInfoService deviceInfoService)
         {
+            _navigationService = navigationService;
+            _navigationInformationService = navigationInformationService;
+            _viewModelLoader = viewModelLoader;
+            _deviceInfoService = deviceInfoService;
         }
     }
 }
