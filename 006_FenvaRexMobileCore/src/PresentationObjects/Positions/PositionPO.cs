@@ -171,9 +171,9 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Positions
 
         public IMvxCommand SwipeStartedCommand { [MethodImpl(MethodImplOptions.NoInlining)] get => _swipeStartedCommand; set => SetProperty(ref _swipeStartedCommand, value); }
 
-        public override string LimitShortText { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public override string LimitShortText { [MethodImpl(MethodImplOptions.NoInlining)] get => _limitShortTextKey; }
 
-        public override string StopShortText { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public override string StopShortText { [MethodImpl(MethodImplOptions.NoInlining)] get => _stopShortTextKey; }
 
         /// <summary>
         /// Numeric id of the position's market, exposed separately from the Market object.
@@ -228,6 +228,25 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Positions
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void UpdateItem(ITransactionPO newItem, bool tryResubscribe = true)
         {
+            if (newItem is not IPositionPO positionPO)
+            {
+                return;
+            }
+
+            var wasSubscribed = Subscribed;
+            if (wasSubscribed)
+            {
+                Unsubscribe();
+            }
+
+            Position = positionPO.Position;
+            Quantity = Position.Quantity;
+            OpenPrice = Position.OpenPrice;
+            SetPriceFromInitialData();
+            if (wasSubscribed && tryResubscribe)
+            {
+                Subscribe();
+            }
         }
 
         /// <summary>
