@@ -13,5 +13,9 @@ namespace FenvaRex.Mobile.Core.NavigationResult
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private RefBool(bool value) => _value = value;
+
+        public static implicit operator bool(RefBool refBool) => refBool._value;
+
+        public static implicit operator RefBool(bool value) => new RefBool(value);
     }
 }

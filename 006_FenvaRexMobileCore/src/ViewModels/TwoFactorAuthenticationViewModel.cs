@@ -3,7 +3,6 @@ using FenvaRex.Mobile.Core.Attributes;
 using FenvaRex.Mobile.Core.Commands.Authentication;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
-using FenvaRex.Mobile.Core.ErrorsBadData;
 using FenvaRex.Mobile.Core.Messenger.Observers.Base;
 using FenvaRex.Mobile.Core.NavigationResult;
 using FenvaRex.Mobile.Core.PresentationObjects;
@@ -55,6 +54,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
             _mapper = mapper ?? throw new System.ArgumentNullException(nameof(mapper));
             _requestTwoFactorCodeCommandBuilder = requestTwoFactorCodeCommandBuilder ?? throw new System.ArgumentNullException(nameof(requestTwoFactorCodeCommandBuilder));
             _validateTwoFactorCodeCommandBuilder = validateTwoFactorCodeCommandBuilder ?? throw new System.ArgumentNullException(nameof(validateTwoFactorCodeCommandBuilder));
+            mSendOptions = new CiObservableCollection<Additional2FaMethodPO>();
         }
 
         #region Command Properties
@@ -64,10 +64,10 @@ namespace FenvaRex.Mobile.Core.ViewModels
         /// share one command instance.
         /// </summary>
         public IMvxCommand<Additional2FaMethodPO> RequestTwoFactorCodeCommand => _requestTwoFactorCodeCommand
-            ?? (_requestTwoFactorCodeCommand = new MvxCommand<Additional2FaMethodPO>(x => _requestTwoFactorCodeCommandBuilder.Execute(x)));
+            ?? (_requestTwoFactorCodeCommand = new MvxCommand<Additional2FaMethodPO>(x => _requestTwoFactorCodeCommandBuilder.BuildCommand().Execute(x)));
 
         public IMvxCommand ValidateTwoFactorCodeCommand => _validateTwoFactorCodeCommand
-            ?? (_validateTwoFactorCodeCommand = new MvxCommand(() => _validateTwoFactorCodeCommandBuilder.Execute()));
+            ?? (_validateTwoFactorCodeCommand = new MvxCommand(() => _validateTwoFactorCodeCommandBuilder.BuildCommand().Execute()));
 
         /// <summary>
         /// Closes this screen and passes the chosen flag back to the caller. If the navigator
@@ -77,10 +77,10 @@ namespace FenvaRex.Mobile.Core.ViewModels
         public IMvxAsyncCommand<bool> CloseWithResultCommand => _closeWithResultCommand
             ?? (_closeWithResultCommand = new MvxAsyncCommand<bool>(async (parameter) =>
             {
-                var result = await _navigator.Close(this, new RefBool(parameter));
+                var result = await NavigationService.Close(this, (RefBool)parameter);
 
                 if (result == false)
-                    await _navigator.NavigateTo<WelcomeViewModel>();
+                    await NavigationService.Navigate<WelcomeViewModel>();
             }));
 
         #endregion
@@ -107,11 +107,12 @@ namespace FenvaRex.Mobile.Core.ViewModels
         }
 
         /// <summary>
-        /// Write-only. Every assignment starts validation at once, so a binding that updates per
-        /// keystroke validates each partial code.
+        /// Every assignment starts validation at once, so a binding that updates per keystroke
+        /// validates each partial code.
         /// </summary>
         public string TwoFaCode
         {
+            get => _twoFaCode;
             set
             {
                 _twoFaCode = value;
@@ -128,17 +129,15 @@ namespace FenvaRex.Mobile.Core.ViewModels
         {
             this.AuthDetails = parameter;
 
-            var contactDetail = parameter.OnlineValidationResult.ContactDetails;
-            // An entry without "categoryId" reads as the default int, so it matches only a
-            // category whose value is that default.
+            var contactDetail = parameter.TwoFactorAuthenticationMethods;
             var phone = contactDetail
                 .Where(x =>
-                    x.GetValueOrDefault<int>("categoryId")
-                        .Equals((int)ContactCategory.MobilePhone))
+                    ((int)x.ContactCategoryId)
+                        .Equals((int)ContactCategory.Phone))
                 .FirstOrDefault();
             var email = contactDetail
                 .Where(x =>
-                    x.GetValueOrDefault<int>("categoryId")
+                    ((int)x.ContactCategoryId)
                         .Equals((int)ContactCategory.Email))
                 .FirstOrDefault();
 
@@ -151,8 +150,6 @@ namespace FenvaRex.Mobile.Core.ViewModels
             {
                 mSendOptions.Add(_mapper.Map<Additional2FaMethodPO>(email));
             }
-            // Tells the toolbar this screen is active, with "SelectOne" as the selected object.
-            _messenger.Publish<ToolbarMessage>(new ToolbarMessage(this, true,  SelectedObject:"SelectOne"));
         }
     }
 }

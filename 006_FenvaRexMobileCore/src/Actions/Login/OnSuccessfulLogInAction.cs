@@ -159,13 +159,13 @@ namespace FenvaRex.Mobile.Core.Actions.Login
         {
             if (actionSource == ActionSource.UILogin)
             {
-                _configService.Initialize();
+                _configService.ReadConfiguration();
             }
         }
 
         /// <summary>
-        /// Post-login sequence. Order matters: first-time setup, then version check, then optional
-        /// mocking, then startup initialization, and only after that the authenticated-only steps.
+        /// Post-login sequence. Order matters: first-time setup, then version check, then startup
+        /// initialization, and only after that the authenticated-only steps.
         /// </summary>
         private async Task<bool> InitializeAfterUserIsRetrieved(System.Threading.CancellationToken cancellationToken, LogInActionParameters parameter)
         {
@@ -181,22 +181,15 @@ namespace FenvaRex.Mobile.Core.Actions.Login
                 return false;
             }
 
-            if (IsMockingActive)
-            {
-                await _startupInitializationService.InitializeMockingAsync();
-            }
-
             try
             {
                 // Use ConfigureAwait(true) to avoid UI thread crash on Android device
                 await _startupInitializationService.Initialize().ConfigureAwait(true);
 
-                // Watchlist, streaming client, login tracking and credential saving run only for
-                // an authenticated user. The background timer below does not depend on this check.
+                // Streaming client, login tracking and credential saving run only for an
+                // authenticated user. The background timer below does not depend on this check.
                 if (UserIsAuthenticated)
                 {
-                    InitializeCryptoWatchlist();
-
                     InitializeDralelia();
 
                     TrackSuccessfulLogin();
@@ -212,9 +205,9 @@ namespace FenvaRex.Mobile.Core.Actions.Login
                 if (ShouldInitializeBackgroundTasks(source))
                 {
                     // Defers background data init by 3 seconds without awaiting it. Exceptions
-                    // from InitAsync are not seen by this try/catch, and the subscription is never
+                    // from InitializeServices are not seen by this try/catch, and the subscription is never
                     // disposed here.
-                    Observable.Timer(TimeSpan.FromSeconds(3)).Subscribe(async _ => await _appDataBackgroundInitializer.InitAsync());
+                    Observable.Timer(TimeSpan.FromSeconds(3)).Subscribe(_ => _appDataBackgroundInitializer.InitializeServices());
                 }
 
                 return true;
@@ -230,7 +223,7 @@ namespace FenvaRex.Mobile.Core.Actions.Login
         
         private void InitializeDralelia()
         {
-            _streamingClientsHolder.InitializeStreamClient();
+            _streamingClientsHolder.GetStreamingClient(StreamingClientType.G2).Initialize();
         }
 
         private void TrackSuccessfulLogin()

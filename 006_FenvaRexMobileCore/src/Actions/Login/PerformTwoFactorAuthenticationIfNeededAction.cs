@@ -3,12 +3,10 @@ using System.Threading.Tasks;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
-using FenvaRex.Mobile.Core.NavigationParameters;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
 using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
-using FenvaRex.Mobile.Core.Services.PerformanceKPI.KPIMeasures;
-using FenvaRex.Mobile.Core.ViewModels.OnBoarding;
+using FenvaRex.Mobile.Core.ViewModels;
 
 namespace FenvaRex.Mobile.Core.Actions.Login
 {
@@ -43,34 +41,28 @@ namespace FenvaRex.Mobile.Core.Actions.Login
             ShowTwoFactorAuthenticationIfNeededAsync(parameter);
 
         /// <summary>
-        /// Returns false (no code needed) when the details or context are null, 2FA is not
-        /// required, or the PIN check status is Invalid. Otherwise it shows the full-screen
-        /// second-factor flow.
+        /// Returns false (no code needed) when the details are null or 2FA is not enabled.
+        /// Otherwise it opens the second-factor screen.
         /// </summary>
         private async Task<bool> ShowTwoFactorAuthenticationIfNeededAsync(IAuthenticationDetails authenticationDetails)
         {
-            var noCodeNeededResult = new NavigationResult.RefBool(false);
+            NavigationResult.RefBool noCodeNeededResult = false;
 
-            if (authenticationDetails?.Context is null)
+            if (authenticationDetails is null)
                 return noCodeNeededResult;
 
-            var authenticationContext = authenticationDetails.Context;
+            var authenticationContext = authenticationDetails;
 
-            if (!authenticationContext.IsTwoFactorAuthenticationRequired || authenticationContext.CheckPinService.Status == CheckPinStatus.Invalid)
+            if (!authenticationContext.IsTwoFactorAuthenticationEnabled)
                 return noCodeNeededResult;
 
-            var twoFactorAuthenticationNavigationResult = await _fullScreenActionsService
-                .ShowTwoFactorAuthenticationAsync(new TwoFactorAuthenticationNavigationParameters
-                {
-                    UserGuid = authenticationDetails.UserGuid,
-                    ClientAccountId = authenticationDetails.ClientAccountId,
-                    InvalidAuthenticationContext = false
-                });
+            var twoFactorAuthenticationNavigationResult = await _navigationService
+                .Navigate<TwoFactorAuthenticationViewModel, IAuthenticationDetails, NavigationResult.RefBool>(authenticationDetails);
             // A cancelled second-factor screen maps to true, so callers can tell a user cancel
             // apart from a skipped check.
-            if (twoFactorAuthenticationNavigationResult.IsCanceled)
+            if (twoFactorAuthenticationNavigationResult is null)
             {
-                return new NavigationResult.RefBool(true);
+                return true;
             }
 
             // Returned as-is when not cancelled; the navigation result's own value becomes the

@@ -88,10 +88,9 @@ namespace FenvaRex.Mobile.Core.Actions.Logout
             // market mappers stay intact here; every other mode clears them.
             if (parameter != LogOutMode.WithConfirmation)
             {
-                // Both mappers are cleared together so neither keeps data from the signed-out
-                // session while the other is emptied.
-                _mapsRegistrationService.ClearWatchlistMapper();
-                _mapsRegistrationService.ClearMarketMapper();
+                // The watchlist and market maps are cleared together with all the others, so none
+                // keeps data from the signed-out session.
+                _mapsRegistrationService.ClearAllMaps();
             }
         }
 
