@@ -63,6 +63,23 @@ public class ActionsTests
     }
 
     [Fact]
+    public async Task LogOutClearsTheSessionAndMapsThenReturnsToTheLogInScreenTellingWhy()
+    {
+        var steps = new List<string>();
+        var navigation = Fake<MvvmCross.Navigation.IMvxNavigationService>.Of((m, a) =>
+        { steps.Add($"{m.Name} {string.Join(",", m.GetGenericArguments().Select(t => t.Name))} {a[0]}"); return Completed(m.ReturnType); });
+        var logOut = Guarded(new FenvaRex.Mobile.Core.Actions.Logout.LogOutAction(F<MvvmCross.Plugin.Messenger.IMvxMessenger>(),
+            F<FenvaRex.Mobile.Core.Actions.Logout.Interfaces.IOnLogOutAction>(("ExecuteGuarded", _ => { steps.Add("session cleared"); return Task.CompletedTask; })),
+            navigation, F<IApplicationStateWatcher>(), F<FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces.IPerformanceKPIService>(),
+            F<FenvaRex.Mobile.Core.Services.Analytics.Interfaces.IDebugAnalyticsService>(), F<IFullScreenActionsService>(),
+            F<FenvaRex.Domain.Adapter.Maps.Interfaces.IMapsRegistrationService>(("ClearAllMaps", _ => { steps.Add("maps cleared"); return null; }))));
+
+        await logOut.ExecuteGuarded(FenvaRex.Mobile.Core.Enums.LogOutMode.DueToInactivity);
+
+        Assert.Equal(["maps cleared", "session cleared", "Navigate InitialLoginViewModel,LogOutMode DueToInactivity"], steps);
+    }
+
+    [Fact]
     public async Task AGuardedActionsFailureGoesToTheHandlerAndYieldsTheActionsFallback()
     {
         Exception handled = null;
