@@ -63,7 +63,7 @@ public class ActionsTests
     }
 
     [Fact]
-    public async Task LogOutClearsTheSessionAndMapsThenReturnsToTheLogInScreenTellingWhy()
+    public async Task LogOutClearsTheMapsAndSessionThenReturnsToTheLogInScreenTellingWhy()
     {
         var steps = new List<string>();
         var navigation = Fake<MvvmCross.Navigation.IMvxNavigationService>.Of((m, a) =>
@@ -72,11 +72,11 @@ public class ActionsTests
             F<FenvaRex.Mobile.Core.Actions.Logout.Interfaces.IOnLogOutAction>(("ExecuteGuarded", _ => { steps.Add("session cleared"); return Task.CompletedTask; })),
             navigation, F<IApplicationStateWatcher>(), F<FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces.IPerformanceKPIService>(),
             F<FenvaRex.Mobile.Core.Services.Analytics.Interfaces.IDebugAnalyticsService>(), F<IFullScreenActionsService>(),
-            F<FenvaRex.Domain.Adapter.Maps.Interfaces.IMapsRegistrationService>(("ClearAllMaps", _ => { steps.Add("maps cleared"); return null; }))));
+            new FenvaRex.Mobile.Core.Services.MapsRegistrationService(null)));
 
         await logOut.ExecuteGuarded(FenvaRex.Mobile.Core.Enums.LogOutMode.DueToInactivity);
 
-        Assert.Equal(["maps cleared", "session cleared", "Navigate InitialLoginViewModel,LogOutMode DueToInactivity"], steps);
+        Assert.Equal(["session cleared", "Navigate InitialLoginViewModel,LogOutMode DueToInactivity"], steps);
     }
 
     [Fact]

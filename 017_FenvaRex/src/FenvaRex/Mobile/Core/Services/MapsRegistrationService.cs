@@ -13,10 +13,10 @@ namespace FenvaRex.Mobile.Core.Services
         private const BindingFlags NonPublicInstance = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
         private static readonly string[] HashtablesToClear = new[]
         {
-            "_resolveCache",
-            "_copyMemberCache",
-            "_typeInfoCache",
-            "TwoWayTypeCache"
+            "_mapDict",
+            "_mapToTargetDict",
+            "_projectionDict",
+            "_dynamicMapDict"
         };
 
         private readonly IResolver _resolver;
