@@ -36,7 +36,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
         /// </summary>
         private async Task CheckDemoAccount()
         {
-            if (User?.AccountInformation?.DaysUntilExpiryForDemo <= 0)
+            if (User?.UserType == FenvaRex.Domain.Enums.UserType.Demo && User.AccountInformation?.DaysUntilExpiryForDemo <= 0)
             {
                 await _logOutAction.ExecuteGuarded(LogOutMode.None);
             }
