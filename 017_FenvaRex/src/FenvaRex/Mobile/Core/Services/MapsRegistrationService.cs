@@ -28,6 +28,8 @@ namespace FenvaRex.Mobile.Core.Services
 
         public void Register()
         {
+            // Resolving the maps runs the initializer that registers each one's mappings.
+            _ = _resolver.ResolveMany<IMap>().ToList();
         }
 
         public void ClearAllMaps()
