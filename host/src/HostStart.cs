@@ -48,13 +48,14 @@ namespace FenvaRex.Host
             var container = new Container();
             _ = new DryMvxIocProvider(container);
 
-            // The settings, the debug analytics and the exception guard are registered by hand (no
+            // The settings, the debug analytics, the exception guard and the welcome slides are registered by hand (no
             // sweep or module takes them); the settings are read before anything resolves them.
             container.Register<IFileHelper, FileHelper>(Reuse.Singleton);
             container.Register<IConfigService, ConfigService>(Reuse.Singleton);
             container.Register<IFeatureFlagsService, FeatureFlagsService>(Reuse.Singleton);
             container.Register<IDebugAnalyticsService, DebugAnalyticsService>(Reuse.Singleton);
             container.Register<IExceptionGuard, ExceptionGuard>(Reuse.Singleton);
+            container.Register<IRegionalSlidesProvider, RegionalSlidesProvider>(Reuse.Singleton);
 
             // The REST endpoints are Refit clients of the factory over the signed-in credentials.
             container.Register<ICredentialsHolder, CredentialsHolder>(Reuse.Singleton);

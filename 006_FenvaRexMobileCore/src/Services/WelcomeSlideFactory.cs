@@ -1,10 +1,9 @@
 using System.Collections.Generic;
 using System.Linq;
-using FenvaRex.Domain.Services.Interfaces;
+using FenvaRex.Mobile.Core.Services.Device.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Welcome;
 using FenvaRex.Mobile.Core.PresentationObjects.Welcome.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using SOLRIRO.FenvaRex.Common;
 
 namespace FenvaRex.Mobile.Core.Services
 {
@@ -13,34 +12,23 @@ namespace FenvaRex.Mobile.Core.Services
     /// </summary>
     public class WelcomeSlideFactory : IWelcomeSlideFactory
     {
-        private readonly IBrandInfoProvider _brandInfoProvider;
+        private readonly IDeviceInfoService _deviceInfoService;
         private readonly IRegionalSlidesProvider _regionalSlidesProvider;
         private IList<IWelcomeSlidePO> _slides;
 
         public WelcomeSlideFactory(IRegionalSlidesProvider regionalSlidesProvider,
-                                   IBrandInfoProvider brandInfoProvider)
+                                   IDeviceInfoService deviceInfoService)
         {
-            _brandInfoProvider = brandInfoProvider;
+            _deviceInfoService = deviceInfoService;
             _regionalSlidesProvider = regionalSlidesProvider;
 
-            var region = _brandInfoProvider.BrandInfo.DeviceRegion;
-            // Region ids in the slide configuration are compared against this translated text, not
-            // against the raw region value.
-            var regionPath = LI.Text("Regions.Id." + region);
-
-            // First throws InvalidOperationException if no configured region matches, so a missing
-            // region fails construction. The slide title and message are resource keys resolved
-            // through LI.Text.
-            _slides = _regionalSlidesProvider.RegionalSlides.Regions
-                                             .Where(r => r.Id == regionPath)
-                                             .First().Slides
-                                             .Select(x => new WelcomeSlidePO()
-                                              {
-                                                  Title = LI.Text(x.Title),
-                                                  Message = LI.Text(x.Message),
-                                                  Image = ImageHelper.GetImage(x.Image)
-                                              }).Cast<IWelcomeSlidePO>()
+            // The provider falls back to the default region's slides when the device region has none.
+            _slides = _regionalSlidesProvider.GetRegionalSlides(_deviceInfoService.TwoLetterISODeviceRegion,
+                                                                _deviceInfoService.TwoLetterISODeviceLanguage)
+                                             .Select(x => new WelcomeSlidePO(x)).Cast<IWelcomeSlidePO>()
                                              .ToList();
         }
+
+        public IList<IWelcomeSlidePO> GetSlides() => _slides;
     }
 }

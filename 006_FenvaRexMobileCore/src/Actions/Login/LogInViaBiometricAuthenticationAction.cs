@@ -1,4 +1,6 @@
 using System;
+using System.Threading;
+using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
 using FenvaRex.Mobile.Core.Enums.Biometric;
@@ -11,7 +13,7 @@ namespace FenvaRex.Mobile.Core.Actions.Login
     /// Starts login through biometric authentication and hands the rest to the regular login
     /// action.
     /// </summary>
-    public class LogInViaBiometricAuthenticationAction : GuardedAction, ILogInViaBiometricAuthenticationAction
+    public class LogInViaBiometricAuthenticationAction : GuardedResultAction<BiometricAuthenticationState>, ILogInViaBiometricAuthenticationAction
     {
         private readonly IBiometricAuthenticationService _biometricAuthenticationService;
         private readonly ILogInAction _logInAction;
@@ -41,5 +43,8 @@ namespace FenvaRex.Mobile.Core.Actions.Login
         {
             base.OnInvocationOriginAttached(invocationOrigin);
         }
+
+        protected override Task<BiometricAuthenticationState> Execute(CancellationToken cancellationToken = default) =>
+            _biometricAuthenticationService.AuthenticateIfEnabled();
     }
 }
