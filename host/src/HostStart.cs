@@ -3,6 +3,8 @@ using System.Reflection;
 using DryIoc;
 using FenvaRex.Mobile.Core;
 using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.Extensions.NavigationServiceExtensions.Implementations;
+using FenvaRex.Mobile.Core.Extensions.NavigationServiceExtensions.Implementations.Interfaces;
 using FenvaRex.Mobile.Core.Config.EnvironmentConfig;
 using FenvaRex.Mobile.Core.Helpers;
 using FenvaRex.Mobile.Core.IoC;
@@ -48,14 +50,14 @@ namespace FenvaRex.Host
             var container = new Container();
             _ = new DryMvxIocProvider(container);
 
-            // The settings, the debug analytics, the exception guard and the welcome slides are registered by hand (no
+            // The settings, the debug analytics, the exception guard and the navigation extensions are registered by hand (no
             // sweep or module takes them); the settings are read before anything resolves them.
             container.Register<IFileHelper, FileHelper>(Reuse.Singleton);
             container.Register<IConfigService, ConfigService>(Reuse.Singleton);
             container.Register<IFeatureFlagsService, FeatureFlagsService>(Reuse.Singleton);
             container.Register<IDebugAnalyticsService, DebugAnalyticsService>(Reuse.Singleton);
             container.Register<IExceptionGuard, ExceptionGuard>(Reuse.Singleton);
-            container.Register<IRegionalSlidesProvider, RegionalSlidesProvider>(Reuse.Singleton);
+            container.Register<INavigationServiceExtensionsService, NavigationServiceExtensionsService>(Reuse.Singleton);
 
             // The REST endpoints are Refit clients of the factory over the signed-in credentials.
             container.Register<ICredentialsHolder, CredentialsHolder>(Reuse.Singleton);
@@ -76,6 +78,7 @@ namespace FenvaRex.Host
             configService.BrandConfigEnvironment = Environment;
             configService.ReadConfiguration();
             ConfigService.Instance = configService;
+            FenvaRex.Mobile.Core.Extensions.NavigationServiceExtensions.NavigationServiceExtensions.SetImplementation(container.Resolve<INavigationServiceExtensionsService>());
             ((FeatureFlagsService)container.Resolve<IFeatureFlagsService>()).LoadFeatureFlags();
             _ = new Settings(container.Resolve<IStorage>());
 

@@ -17,6 +17,7 @@ namespace FenvaRex.Mobile.Core.IoC.Modules
 				.UsingRegex(
 					assembly => {
 						Container.RegisterInstanceAssemblySweep(assembly, reuse: Reuse.Singleton);
+						Container.RegisterCastorAssemblySweep(assembly);
 					}
 					, kind: AssemblyKind.FenvaRexSmall
 				);
