@@ -64,6 +64,8 @@ namespace FenvaRex.Host
             container.RegisterDelegate<IApplicationStateWatcher>(c => c.Resolve<ApplicationStateWatcher>(), Reuse.Singleton, replace);
             container.RegisterDelegate<IApplicationStateInformer>(c => c.Resolve<ApplicationStateWatcher>(), Reuse.Singleton, replace);
             container.Register<IFingerprint, NoFingerprintReader>(Reuse.Singleton, replace);
+            container.Register<FenvaRex.Domain.Interfaces.IPlatformCulture, HostPlatformCulture>(Reuse.Singleton, replace);
+            container.Register<FenvaRex.Domain.Services.Interfaces.ICurrencySymbolService, HostCurrencySymbolService>(Reuse.Singleton, replace);
             container.Register<SOLRIRO.FenvaRex.Core.Factories.IPlatformClientHandlerProvider, HostClientHandlerProvider>(Reuse.Singleton, replace);
         }
     }

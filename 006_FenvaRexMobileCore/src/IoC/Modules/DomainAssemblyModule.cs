@@ -28,6 +28,7 @@ namespace FenvaRex.Mobile.Core.IoC.Modules
 				Container.RegisterAssemblySweep(assembly, type => type.Name.EndsWith("Factory"),
 					reuse: Reuse.Singleton
 				);
+				Container.RegisterCastorAssemblySweep(assembly);
 			});
 		}
 	}
