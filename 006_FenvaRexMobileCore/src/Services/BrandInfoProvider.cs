@@ -1,10 +1,13 @@
 using FenvaRex.Mobile.Core.Config.Interfaces;
 using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Domain.Models.WebLinks.Interfaces;
 using FenvaRex.Mobile.Core.Config.BrandConfig;
+using FenvaRex.Mobile.Core.Constants;
 using FenvaRex.Mobile.Core.Helpers;
 using FenvaRex.Mobile.Core.Services.Device.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
@@ -65,32 +68,57 @@ namespace FenvaRex.Mobile.Core.Services
             // the provider is built again.
             _defaultUriParams = new Dictionary<string, string>
             {
-                {"language", _deviceInfoService.DeviceCurrentCulture.TwoLetterISOLanguageName},
-                {"region", _deviceInfoService.DeviceCurrentCulture.Name}
+                {"language", CultureInfo.CurrentCulture.TwoLetterISOLanguageName},
+                {"region", CultureInfo.CurrentCulture.Name}
             };
 
             _webLinksFactory = webLinksFactory;
         }
 
-        /// <summary>
-        /// Adds one link per OpenAccountLinkType. The URL indexer throws if the set has no entry
-        /// for a type's display name, and Add throws if the type is already in the dictionary.
-        /// </summary>
-        private void AddLinksToDictionary(IBrandRegionalLinkSet brandRegionalLinkSet, IDictionary<OpenAccountLinkType, IWebLink> dictionary)
+        public IReadOnlyDictionary<OpenAccountLinkType, IWebLink> GetOpenAccountLinks()
         {
-            // Calling ToString on these collections logs their type names, not their contents.
-            Logger.Log.Debug($"Brand Info Provider Add links to dictionary - Initialize dictionary for openAccountType: {dictionary.Keys.ToString()}, web link : {brandRegionalLinkSet.URLs.ToString()} and web link params: {brandRegionalLinkSet.Parameters.ToString()}");
+            var dictionary = new Dictionary<OpenAccountLinkType, IWebLink>();
+            var linkSet = GetRegionalLinkSet();
+            if (linkSet != null) AddLinksToDictionary(linkSet, dictionary);
+            return dictionary;
+        }
 
-            var openAccountTypes = Enumeration.GetAll<OpenAccountLinkType>();
+        /// <summary>
+        /// The region of the device country's default link set, else Global.
+        /// </summary>
+        public string GetInternalRegion(bool shouldIncludeArtificialPPERegion = false) =>
+            _internalRegion ??= GetRegionalLinkSet()?.Region ?? GlobalRegionNameAndIso;
+
+        public string GetBrandRegionCode() =>
+            _brandRegionCodes.TryGetValue(GetInternalRegion(), out var code) ? code : _brandRegionCodes[GlobalRegionNameAndIso];
+
+        private BrandRegionalLinkSet GetRegionalLinkSet()
+        {
+            _brandRegionalLinkSets ??= _fileHelper.DeserializeJsonFile<List<BrandRegionalLinkSet>>(ConfigResourcesNames.BrandRegionalLinks, ConfigResourcesNames.CorePrefix);
+            var country = CultureInfo.CurrentCulture.Name.Split('-').Last();
+            return _brandRegionalLinkSets.FirstOrDefault(x => x.Country == country && x.IsDefaultForCountry)
+                   ?? _brandRegionalLinkSets.FirstOrDefault(x => x.Region == GlobalRegionNameAndIso);
+        }
+
+        /// <summary>
+        /// Adds one link per OpenAccountLinkType the set has a URL for (the property of the type's
+        /// name); Add throws if the type is already in the dictionary.
+        /// </summary>
+        private void AddLinksToDictionary(BrandRegionalLinkSet brandRegionalLinkSet, IDictionary<OpenAccountLinkType, IWebLink> dictionary)
+        {
+            // Calling ToString on the keys logs their type name, not their contents.
+            NLog.LogManager.GetCurrentClassLogger().Debug($"Brand Info Provider Add links to dictionary - Initialize dictionary for openAccountType: {dictionary.Keys.ToString()} and region: {brandRegionalLinkSet.Region}");
+
+            var openAccountTypes = Enum.GetValues<OpenAccountLinkType>();
             foreach (var openAccountType in openAccountTypes)
             {
-                var uriString = brandRegionalLinkSet.URLs[openAccountType.DisplayName];
+                var uriString = typeof(BrandRegionalLinkSet).GetProperty(openAccountType.ToString())?.GetValue(brandRegionalLinkSet) as string;
+                if (string.IsNullOrEmpty(uriString)) continue;
 
-                var openAccountTitle = string.Format(OpenAccountTitleFormat, openAccountType.DisplayName);
+                var openAccountTitle = string.Format(OpenAccountTitleFormat, openAccountType);
 
                 var webLink =
-                    _webLinksFactory.CreateExternalLinkWithParams(uriString,
-                        brandRegionalLinkSet.Parameters, openAccountTitle);
+                    _webLinksFactory.CreateSimpleLink(openAccountTitle, uriString);
 
                 dictionary.Add(openAccountType, webLink);
             }

@@ -18,6 +18,9 @@ namespace FenvaRex.Domain.Enums
 		DemoMT4,
 		DemoMT5,
 		MT4,
-		MT5
+		MT5,
+		FxDemo,
+		CfdDemo,
+		SpreadDemo
 	}
 }

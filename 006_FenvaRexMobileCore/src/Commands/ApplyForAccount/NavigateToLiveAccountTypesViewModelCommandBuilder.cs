@@ -1,8 +1,9 @@
 using FenvaRex.Mobile.Core.Actions.Common.Interfaces;
 using FenvaRex.Mobile.Core.Commands.ApplyForAccount.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
-using FenvaRex.Mobile.Core.ViewModels.ApplyForAccount;
+using FenvaRex.Mobile.Core.ViewModels.ApplyForAccount.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Commands.ApplyForAccount
 {
@@ -13,9 +14,9 @@ namespace FenvaRex.Mobile.Core.Commands.ApplyForAccount
     public class NavigateToLiveAccountTypesViewModelCommandBuilder :
         AsyncGuardedCommandBuilder, INavigateToLiveAccountTypesViewModelCommandBuilder
     {
-        private readonly INavigateToViewModelAction<AccountTypesViewModel, IOpenAccountTypePrepareParam> _navigateToViewModelAction;
+        private readonly INavigateToViewModelAction<IAccountTypesViewModel, IOpenAccountTypePrepareParam> _navigateToViewModelAction;
 
-        public NavigateToLiveAccountTypesViewModelCommandBuilder(INavigateToViewModelAction<AccountTypesViewModel, IOpenAccountTypePrepareParam> navigateToViewModelAction)
+        public NavigateToLiveAccountTypesViewModelCommandBuilder(INavigateToViewModelAction<IAccountTypesViewModel, IOpenAccountTypePrepareParam> navigateToViewModelAction)
         {
             _navigateToViewModelAction = navigateToViewModelAction;
         }
@@ -24,5 +25,8 @@ namespace FenvaRex.Mobile.Core.Commands.ApplyForAccount
         /// Set to false, so the base class does not signal a long operation for this command.
         /// </summary>
         protected override bool ShouldNotifyAboutLongOperation => false;
+
+        protected override Task ExecuteCommandAction(CancellationToken cancellationToken = default) =>
+            _navigateToViewModelAction.ExecuteGuarded(new OpenAccountTypePrepareParam { IsLiveAccount = true }, cancellationToken);
     }
 }

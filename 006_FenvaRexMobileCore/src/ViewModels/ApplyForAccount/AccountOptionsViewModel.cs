@@ -1,5 +1,6 @@
 using FenvaRex.Mobile.Core.Actions.ApplyForAccount.Interfaces;
 using FenvaRex.Mobile.Core.Attributes;
+using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.ApplyForAccount.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.ApplyForAccount.Interfaces;
@@ -18,7 +19,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.ApplyForAccount
             _prepareAccountOptionsAction = prepareAccountOptionsAction;
             // No prepare command is attached here, so the options stay empty until
             // _prepareAccountOptionsAction fills them.
-            _accountOptions = NewToDispose(CiObservableCollection<IAccountOptionSelectorPO>.New(SupportsTextSourcesSatisfiableByIds.New()));
+            _accountOptions = new CiObservableCollection<IAccountOptionSelectorPO>();
         }
 
         public ICiObservableCollection<IAccountOptionSelectorPO> AccountOptions => _accountOptions;
