@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Actions.Common.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Login.Interfaces;
+using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
 using FenvaRex.Mobile.Core.ViewModels.LogIn;
 
@@ -23,6 +24,6 @@ namespace FenvaRex.Mobile.Core.Commands.Login
         /// passes true.
         /// </summary>
         protected override Task ExecuteCommandAction(CancellationToken cancellationToken = default) => 
-            _navigateToViewModelAction.ExecuteGuarded(new LoginViewModelParameter(false), cancellationToken);
+            _navigateToViewModelAction.ExecuteGuarded(new LoginViewModelParameter(LogOutMode.None, false), cancellationToken);
     }
 }

@@ -1,22 +1,15 @@
-using FenvaRex.Domain.Responses;
 using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
 using FenvaRex.Mobile.Core.Attributes;
 using FenvaRex.Mobile.Core.Commands.ApplyForAccount.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Common.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Login.Interfaces;
+using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Constants;
-using FenvaRex.Mobile.Core.Consts.Localisation;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Messenger;
-using FenvaRex.Mobile.Core.Messenger.Events;
-using FenvaRex.Mobile.Core.Localisation;
-using FenvaRex.Mobile.Core.Models.Validation.Abstraction;
 using FenvaRex.Mobile.Core.ViewModels.Base;
-using FenvaRex.Mobile.Core.ViewModels.Dev;
 using FenvaRex.Mobile.Core.ViewModels.LogIn.Interfaces;
-using FenvaRex.Mobile.Core.ViewModels.UILibrary.Root;
-using FenvaRex.Mobile.Shared.Infrastructure;
 using FenvaRex.Mobile.Core.Services.Application.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using MvvmCross.Base;
@@ -25,7 +18,9 @@ using System;
 using System.Threading;
 using System.Reactive.Linq;
 using SOLRIRO.FenvaRex.Common;
+using SOLRIRO.FenvaRex.Common.Enums;
 using SOLRIRO.ModularisationBucket;
+using SOLRIRO.Shared.Abstractions.Dev;
 using FenvaRex.Domain.Repositories.Interfaces;
 using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
@@ -48,6 +43,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.LogIn
         private readonly IDialogService _dialogService;
         private readonly IMvxMainThreadAsyncDispatcher _mainThreadAsyncDispatcher;
         private readonly IUserRepository _userRepository;
+        private readonly IConfigService _configService;
 
         /// <summary>
         /// Flags below start false except _canTryBiometric, which the constructor sets to true.
@@ -72,13 +68,12 @@ namespace FenvaRex.Mobile.Core.ViewModels.LogIn
             IConnectivityWatcher connectivityWatcher,
             IDevOptionsService devOptionsService,
             INavigateToApplyForAccountCommandBuilder navigateToApplyForAccountCommandBuilder,
-            INavigateToViewModelCommandBuilder<DevOptionsViewModel> devOptionsTapCommandBuilder,
-            INavigateToViewModelCommandBuilder<UILibraryViewModel> uiLibraryTapCommandBuilder,
             IForgottenPasswordTapCommand forgottenPasswordTapCommand,
             IDialogService dialogService,
             IMvxMainThreadAsyncDispatcher mainThreadAsyncDispatcher,
             IApplicationInfoProvider applicationInfoProvider,
-            IUserRepository userRepository)
+            IUserRepository userRepository,
+            IConfigService configService)
         {
             _logInViaBiometricAuthenticationAction = logInViaBiometricAuthenticationAction;
             _connectivityWatcher = connectivityWatcher;
@@ -86,14 +81,11 @@ namespace FenvaRex.Mobile.Core.ViewModels.LogIn
             _dialogService = dialogService;
             _mainThreadAsyncDispatcher = mainThreadAsyncDispatcher;
             _userRepository = userRepository;
+            _configService = configService;
 
-            // OnLogInCompleted is passed as the completion callback, so the builder decides when
-            // it runs.
-            LogInCommand = logInCommandBuilder.BuildCommand(OnLogInCompleted);
+            LogInCommand = logInCommandBuilder.BuildCommand();
             NavigateToApplyForAccountCommand = navigateToApplyForAccountCommandBuilder.BuildCommand();
-            DevOptionsTapCommand = devOptionsTapCommandBuilder.BuildCommand();
-            UILibraryTapCommand = uiLibraryTapCommandBuilder.BuildCommand();
-            ForgottenPasswordTapCommand = forgottenPasswordTapCommand;
+            ForgottenPasswordTapCommand = forgottenPasswordTapCommand.BuildCommand();
 
             _inactivityAlertIsVisible = false;
             _inactivityAlertHasBeenDisplayed = false;
@@ -101,7 +93,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.LogIn
             _canTryBiometric = true;
             // A count of one makes this semaphore usable as a mutual-exclusion lock.
             _semaphoreSlim = new SemaphoreSlim(1);
-            Version = applicationInfoProvider.GetAndroidFormattedVersionNumber();
+            Version = applicationInfoProvider.VersionString;
         }
 
         /// <summary>
@@ -110,15 +102,15 @@ namespace FenvaRex.Mobile.Core.ViewModels.LogIn
         /// </summary>
         public bool DevOptionsEnabled { 
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => _devOptionsService.IsDevOptionsEnabled; 
+            get => _devOptionsService.DevOptionsVisible; 
         }
 
         public string Version { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
         /// <summary>
-        /// Write-only for the view; SetField stores the value and handles change notification.
+        /// SetProperty stores the value and handles change notification.
         /// </summary>
-        public bool RememberCredentials { [MethodImpl(MethodImplOptions.NoInlining)] set => SetField(ref _rememberCredentials, value); }
+        public bool RememberCredentials { [MethodImpl(MethodImplOptions.NoInlining)] get => _rememberCredentials; [MethodImpl(MethodImplOptions.NoInlining)] set => SetProperty(ref _rememberCredentials, value); }
 
         public IMvxAsyncCommand LogInCommand { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
@@ -130,17 +122,16 @@ namespace FenvaRex.Mobile.Core.ViewModels.LogIn
 
         public IMvxAsyncCommand NavigateToApplyForAccountCommand { [MethodImpl(MethodImplOptions.NoInlining)]  get; }
 
-        public string Username { [MethodImpl(MethodImplOptions.NoInlining)] set => SetField(ref _username, value); }
+        public string Username { [MethodImpl(MethodImplOptions.NoInlining)] get => _username; [MethodImpl(MethodImplOptions.NoInlining)] set => SetProperty(ref _username, value); }
 
-        public string Password { [MethodImpl(MethodImplOptions.NoInlining)] set => SetField(ref _password, value); }
+        public string Password { [MethodImpl(MethodImplOptions.NoInlining)] get => _password; [MethodImpl(MethodImplOptions.NoInlining)] set => SetProperty(ref _password, value); }
 
-        public bool ConnectionAvailable { [MethodImpl(MethodImplOptions.NoInlining)] set => SetField(ref _connectionAvailable, value); }
+        public bool ConnectionAvailable { [MethodImpl(MethodImplOptions.NoInlining)] get => _connectionAvailable; [MethodImpl(MethodImplOptions.NoInlining)] set => SetProperty(ref _connectionAvailable, value); }
 
         /// <summary>
-        /// Read from _configService on each get, a member of the partial class not declared in this
-        /// file.
+        /// Read from _configService on each get.
         /// </summary>
-        public bool IsForgotPasswordVisible { [MethodImpl(MethodImplOptions.NoInlining)] get => _configService.EnableForgotPassword; }
+        public bool IsForgotPasswordVisible { [MethodImpl(MethodImplOptions.NoInlining)] get => _configService.Current.TryGetValue("EnableForgotPassword", out var value) && bool.Parse(value); }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Prepare(LoginViewModelParameter parameter)
@@ -153,7 +144,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.LogIn
             _shouldRelogin = parameter.ForceRelogin || _logOutMode == LogOutMode.Inactivity || _logOutMode == LogOutMode.NotLoggedIn || _logOutMode == LogOutMode.ServerSideLogout;
             // Seeds the connection state once; later changes come only through OnConnectionLost
             // and OnConnectionRestored.
-            _connectionAvailable = _connectivityWatcher.IsCurrentlyConnected;
+            _connectionAvailable = _connectivityWatcher.CurrentNetworkAccess == NetworkAccess.Internet;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -180,15 +171,14 @@ namespace FenvaRex.Mobile.Core.ViewModels.LogIn
             if (_logOutMode == LogOutMode.Inactivity && !_inactivityAlertHasBeenDisplayed)
             {
                 _inactivityAlertIsVisible = true;
-                var dialogResult = await _dialogService.ShowAlertAsync(
-                     Strings.LoginScreenTimeoutAlertTitleText,
-                     Strings.LoginScreenTimeoutAlertMessageText,
-                     Strings.LoginScreenTimeoutAlertOkButtonText,
-                     null);
+                var dialogResult = await _dialogService.ShowDialog(DialogBuilder.Builder
+                     .AddTitle(LocalizationProvider["LoginScreenTimeoutAlertTitleText"])
+                     .AddMessage(LocalizationProvider["LoginScreenTimeoutAlertMessageText"])
+                     .AddFirstButton(LocalizationProvider["LoginScreenTimeoutAlertOkButtonText"]).Create());
 
                 // A null result counts as dismissal as well as Ok; any other result type leaves
                 // the visible flag set.
-                if (dialogResult == null || dialogResult.Type == DialogResultType.Ok)
+                if (dialogResult == null || dialogResult.Option == DialogOption.First)
                 {
                     _inactivityAlertIsVisible = false;
                 }
@@ -199,13 +189,12 @@ namespace FenvaRex.Mobile.Core.ViewModels.LogIn
             else if (_logOutMode == LogOutMode.ServerSideLogout && !_inactivityAlertHasBeenDisplayed)
             {
                 _inactivityAlertIsVisible = true;
-                var dialogResult = await _dialogService.ShowAlertAsync(
-                     Strings.LoginScreenLogoutAlertTitleText,
-                     Strings.LoginScreenLogoutAlertMessageText,
-                     Strings.LoginScreenLogoutAlertOkButtonText,
-                     null);
+                var dialogResult = await _dialogService.ShowDialog(DialogBuilder.Builder
+                     .AddTitle(LocalizationProvider["LoginScreenLogoutAlertTitleText"])
+                     .AddMessage(LocalizationProvider["LoginScreenLogoutAlertMessageText"])
+                     .AddFirstButton(LocalizationProvider["LoginScreenLogoutAlertOkButtonText"]).Create());
 
-                if (dialogResult == null || dialogResult.Type == DialogResultType.Ok)
+                if (dialogResult == null || dialogResult.Option == DialogOption.First)
                 {
                     _inactivityAlertIsVisible = false;
                 }
@@ -220,14 +209,14 @@ namespace FenvaRex.Mobile.Core.ViewModels.LogIn
 
             // Paired with the unsubscribe in OnDetachEvents so the service holds no handler after
             // detach.
-            _devOptionsService.VisibilityChanged += OnDevOptionsVisibilityChanged;
+            _devOptionsService.DevOptionsVisibilityChanged += OnDevOptionsVisibilityChanged;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void OnDetachEvents()
         {
             // Unsubscribes before base.OnDetachEvents, the reverse of the attach order.
-            _devOptionsService.VisibilityChanged -= OnDevOptionsVisibilityChanged;
+            _devOptionsService.DevOptionsVisibilityChanged -= OnDevOptionsVisibilityChanged;
 
             base.OnDetachEvents();
         }
