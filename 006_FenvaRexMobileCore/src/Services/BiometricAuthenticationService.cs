@@ -5,7 +5,10 @@ using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.Enums.Platforms;
+using FenvaRex.Mobile.Core.Localization;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.Services.Device.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
@@ -47,6 +50,25 @@ namespace FenvaRex.Mobile.Core.Services
             _performanceKpiService = performanceKpiService;
             _configService = configService;
             _taskFactory = taskFactory;
+        }
+
+        public async Task<bool> IsBiometricAuthenticationSupported() => await _biometric.IsAvailableAsync();
+
+        /// <summary>
+        /// NotAvailable without a reader, NotSupported while biometric login is off, else the
+        /// device's authentication result.
+        /// </summary>
+        public async Task<BiometricAuthenticationState> AuthenticateIfEnabled()
+        {
+            if (!await IsBiometricAuthenticationSupported()) return BiometricAuthenticationState.NotAvailable;
+            if (!_userRepository.BiometricEnabled) return BiometricAuthenticationState.NotSupported;
+            return await GetDeviceStatus();
+        }
+
+        public async Task TryEnableBiometricAuthentication()
+        {
+            if (await CheckConfiguration() == BiometricAuthenticationState.Success && _userRepository.Email != string.Empty)
+                _userRepository.BiometricEnabled = true;
         }
 
         internal TimeSpan DelayForDialogToDisappear
@@ -94,12 +116,12 @@ namespace FenvaRex.Mobile.Core.Services
         /// </summary>
         public async void DisableBiometricAuthentication()
         {
-            var touchIdSwitch = await _dialogService.ShowYesNoMessage(LocalizableStringsKeys.BiometricActionTitleKey,
-                LocalizableStringsKeys.AppIdHasBeenDisabled);
+            var touchIdSwitch = await _dialogService.ShowDialog(DialogBuilder.Builder.AddTitle(_localizationProvider[LocalizableStringsKeys.BiometricActionTitleKey])
+                .AddMessage(_localizationProvider[LocalizableStringsKeys.AppIdHasBeenDisabled]).AddFirstButton(_localizationProvider["Yes"]).AddSecondButton(_localizationProvider["No"]).Create());
 
             await Task.Delay(_delayForDialogToDisappear);
 
-            if (touchIdSwitch == DialogResults.Yes)
+            if (touchIdSwitch?.Option == DialogOption.First)
             {
                 var biometricAvailability = await CheckConfiguration();
 
@@ -125,7 +147,7 @@ namespace FenvaRex.Mobile.Core.Services
                 return;
             }
 
-            if (touchIdSwitch == DialogResults.No)
+            if (touchIdSwitch?.Option == DialogOption.Second)
             {
                 _userRepository.BiometricEnabled = false;
 
@@ -134,14 +156,11 @@ namespace FenvaRex.Mobile.Core.Services
         }
 
         /// <summary>
-        /// Clears the saved username and password as well as the flag, so a new biometric enrolment
-        /// cannot reuse old credentials.
+        /// Clears the flag, so a new biometric enrolment is asked for again.
         /// </summary>
         private void ResetBiometricAuthentication()
         {
             _userRepository.BiometricEnabled = false;
-            _configService.UsernamePreference = string.Empty;
-            _configService.PasswordPreference = string.Empty;
             DisableBiometricAuthentication();
         }
 
@@ -173,9 +192,9 @@ namespace FenvaRex.Mobile.Core.Services
                 // system uses its own texts. Any other exception, or a matching text on the other
                 // system, counts as NotSupported.
                 isCancelled = ((e.Message.Equals("Cancel") || e.Message.Equals("System cancel")) &&
-                               Device.OperatingSystem == DeviceOperatingSystem.Android) ||
+                               Services.Base.Device.GetPlatform() == Platform.Android) ||
                               ((e.Message.Contains("unspecified error") || e.Message.Contains("user cancel")) &&
-                               Device.OperatingSystem == DeviceOperatingSystem.Ios);
+                               Services.Base.Device.GetPlatform() == Platform.iOS);
             }
 
             if (isCancelled)
@@ -209,7 +228,8 @@ namespace FenvaRex.Mobile.Core.Services
 
         private async Task ShowAlert(string message)
         {
-            await _dialogService.ShowMessage(LocalizableStringsKeys.BiometricActionTitleKey, message);
+            await _dialogService.ShowDialog(DialogBuilder.Builder.AddTitle(_localizationProvider[LocalizableStringsKeys.BiometricActionTitleKey])
+                .AddMessage(_localizationProvider[message]).AddFirstButton(_localizationProvider["Ok"]).Create());
         }
     }
 }

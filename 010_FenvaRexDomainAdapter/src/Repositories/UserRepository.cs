@@ -77,6 +77,10 @@ namespace FenvaRex.Domain.Adapter.Repositories
             }
         }
 
+        public string Email => _currentUser?.AccountInformation?.PersonalEmailAddress ?? string.Empty;
+
+        public bool BiometricEnabled { get; set; }
+
         public bool IsCurrentUserAuthenticated
         {
             get

@@ -42,6 +42,13 @@ namespace FenvaRex.Domain.Repositories.Interfaces
             get;
         }
 
+        /// <summary>
+        /// The signed-in user's personal email; empty when there is none.
+        /// </summary>
+        string Email { get; }
+
+        bool BiometricEnabled { get; set; }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         IUser SetCurrentUser(string username, string password);
 

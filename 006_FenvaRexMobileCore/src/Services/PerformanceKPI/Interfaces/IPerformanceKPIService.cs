@@ -5,5 +5,8 @@ namespace FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces
     /// </summary>
     public interface IPerformanceKPIService
     {
+        void TraceStartTouchIdAvailabilityCheck();
+
+        void TraceStopTouchIdAvailabilityCheck();
     }
 }
