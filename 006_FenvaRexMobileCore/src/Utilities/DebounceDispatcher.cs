@@ -1,34 +1,27 @@
 using System;
-using System.Threading;
 using System.Threading.Tasks;
 
 namespace FenvaRex.Mobile.Core.Utilities
 {
     /// <summary>
     /// Runs an action once the given delay has passed without a newer Debounce call; Cancel drops
-    /// the pending one.
+    /// the pending one. The waiting is FunctionDebouncer's.
     /// </summary>
     public sealed class DebounceDispatcher
     {
-        private readonly int _delayMilliseconds;
-        private CancellationTokenSource _pending;
+        private readonly FunctionDebouncer _debouncer;
 
         public DebounceDispatcher(int delayMilliseconds)
         {
-            _delayMilliseconds = delayMilliseconds;
+            _debouncer = new FunctionDebouncer(TimeSpan.FromMilliseconds(delayMilliseconds), new SOLRIRO.Shared.Abstractions.Factories.TaskFactory());
         }
 
-        public void Debounce(Action action)
+        public void Debounce(Action action) => _ = _debouncer.Debounce(() =>
         {
-            var pending = new CancellationTokenSource();
-            Interlocked.Exchange(ref _pending, pending)?.Cancel();
-            Task.Delay(_delayMilliseconds, pending.Token).ContinueWith(
-                _ => action(),
-                pending.Token,
-                TaskContinuationOptions.OnlyOnRanToCompletion,
-                TaskScheduler.Default);
-        }
+            action();
+            return Task.CompletedTask;
+        });
 
-        public void Cancel() => Interlocked.Exchange(ref _pending, null)?.Cancel();
+        public void Cancel() => _debouncer.Cancel();
     }
 }
