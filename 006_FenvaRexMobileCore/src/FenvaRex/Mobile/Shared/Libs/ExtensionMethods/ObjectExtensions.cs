@@ -1,4 +1,4 @@
-using System;
+using SOLRIRO.FenvaRex.Common.Extensions;
 
 namespace FenvaRex.Mobile.Shared.Libs.ExtensionMethods
 {
@@ -8,6 +8,6 @@ namespace FenvaRex.Mobile.Shared.Libs.ExtensionMethods
         /// Returns the value, or throws <see cref="ArgumentNullException"/> naming the parameter when it is null.
         /// </summary>
         public static T ThrowIfNull<T>(this T value, string name) where T : class =>
-            value ?? throw new ArgumentNullException(name);
+            value.NotNull(name);
     }
 }
