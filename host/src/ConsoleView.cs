@@ -22,7 +22,7 @@ namespace FenvaRex.Host
     /// reads typed lines: "set Name value", "run Command", "answer 1|2|cancel", "back", "show",
     /// "quit".
     /// </summary>
-    public class ConsoleView : IMvxViewPresenter, INavigationInformationService, IDialogService, IConsoleWindowService, IUiTestBackdoorService
+    public class ConsoleView : IMvxViewPresenter, INavigationInformationService, IDialogService, IConsoleWindowService, IUiTestBackdoorService, IFullScreenActionsPlatformService
     {
         private readonly TextWriter _output;
         private readonly Stack<IMvxViewModel> _stack = new();
@@ -264,6 +264,18 @@ namespace FenvaRex.Host
             PrintDialog(dialog);
             return answer.Task;
         }
+
+        #endregion
+
+        #region Full-screen actions (a line over the screen)
+
+        Task IFullScreenActionsPlatformService.Show(FenvaRex.Mobile.Core.Models.Common.Interfaces.IFullscreenActionDataPO data)
+        {
+            _output.WriteLine($"  (full screen {data.Type}) {data.Title}: {data.Message}");
+            return Task.CompletedTask;
+        }
+
+        Task IFullScreenActionsPlatformService.Hide() => Task.CompletedTask;
 
         #endregion
 

@@ -22,7 +22,7 @@ namespace FenvaRex.Host
 {
     /// <summary>
     /// The console head's services in place of the Android/iOS ones: the console view presents the
-    /// view models and answers the dialogs, the calling thread is the main thread, the device is
+    /// view models, answers the dialogs and shows the full-screen actions, the calling thread is the main thread, the device is
     /// this machine (no fingerprint reader, no UI-test backdoors), and the strings come from the
     /// Core's AppResources. Registered after the sweeps, so they replace what those made.
     /// </summary>
@@ -50,7 +50,8 @@ namespace FenvaRex.Host
             container.Register<ICiViewModelLocator, CiViewModelLocator>(Reuse.Singleton, replace);
             container.RegisterDelegate<IMvxViewModelLocator>(c => c.Resolve<ICiViewModelLocator>(), Reuse.Singleton, replace);
             container.Register<IMvxViewModelLoader, MvxViewModelLoader>(Reuse.Singleton, replace);
-            container.Register<IMvxNavigationService, MvxNavigationService>(Reuse.Singleton, replace);
+            container.Register<FenvaRex.Mobile.Core.Services.Navigation.Interfaces.IExtendedMvxNavigationService, FenvaRex.Mobile.Core.Services.Navigation.ExtendedMvxNavigationService>(Reuse.Singleton, replace);
+            container.RegisterDelegate<IMvxNavigationService>(c => c.Resolve<FenvaRex.Mobile.Core.Services.Navigation.Interfaces.IExtendedMvxNavigationService>(), Reuse.Singleton, replace);
             container.Register<IMvxTextProvider, AppResourcesTextProvider>(Reuse.Singleton, replace);
             container.Register<ILocalizationProvider, LocalizationProvider>(Reuse.Singleton, replace);
             container.RegisterDelegate<IDialogService>(_ => _view, Reuse.Singleton, replace);
@@ -67,6 +68,8 @@ namespace FenvaRex.Host
             container.Register<FenvaRex.Domain.Interfaces.IPlatformCulture, HostPlatformCulture>(Reuse.Singleton, replace);
             container.Register<FenvaRex.Domain.Services.Interfaces.ICurrencySymbolService, HostCurrencySymbolService>(Reuse.Singleton, replace);
             container.Register<SOLRIRO.FenvaRex.Core.Factories.IPlatformClientHandlerProvider, HostClientHandlerProvider>(Reuse.Singleton, replace);
+            container.RegisterDelegate<IFullScreenActionsPlatformService>(_ => _view, Reuse.Singleton, replace);
+            container.Register<FenvaRex.Mobile.Core.Services.Application.Interfaces.IApplicationInfoProvider, HostApplicationInfoProvider>(Reuse.Singleton, replace);
         }
     }
 }

@@ -16,12 +16,8 @@ using FenvaRex.Mobile.Core.Storage;
 using FenvaRex.Mobile.Core.Utilities;
 using MvvmCross;
 using MvvmCross.ViewModels;
-using FenvaRex.Domain.Adapter.Factories;
 using SOLRIRO.FenvaRex.Common;
 using SOLRIRO.FenvaRex.Core.Factories.Interfaces;
-using SOLRIRO.FenvaRex.Core.RequestModifiers;
-using SOLRIRO.FenvaRex.Endpoints.Market;
-using SOLRIRO.FenvaRex.Endpoints.AccountInformation;
 using FenvaRex.Domain.Adapter.Service;
 using FenvaRex.Domain.Services.Interfaces;
 using SOLRIRO.Shared.Abstractions.Services;
@@ -41,10 +37,11 @@ namespace FenvaRex.Host
 
         public static App Start(ConsoleView view)
         {
-            // The sweeps take the loaded assemblies, so the Core's own are loaded first.
+            // The sweeps take the loaded assemblies, so the Core's own and theirs are loaded first.
             foreach (var assembly in typeof(App).Assembly.GetReferencedAssemblies())
             {
-                Assembly.Load(assembly);
+                foreach (var reference in Assembly.Load(assembly).GetReferencedAssemblies())
+                    Assembly.Load(reference);
             }
 
             var container = new Container();
@@ -59,13 +56,9 @@ namespace FenvaRex.Host
             container.Register<IExceptionGuard, ExceptionGuard>(Reuse.Singleton);
             container.Register<INavigationServiceExtensionsService, NavigationServiceExtensionsService>(Reuse.Singleton);
 
-            // The REST endpoints are Refit clients of the factory over the signed-in credentials.
+            // The credentials the REST endpoints' clients (registered by the Core's endpoints module) send.
             container.Register<ICredentialsHolder, CredentialsHolder>(Reuse.Singleton);
             container.Register<IHttpClientHandlerFactoryFactory, SOLRIRO.FenvaRex.Core.Factories.HttpClientHandlerFactoryFactory>(Reuse.Singleton);
-            container.RegisterDelegate<IRestClientFactory>(c => c.Resolve<IRestClientFactoryFactory>().Create(new AuthenticationHttpRequestModifier(c.Resolve<ICredentialsHolder>())), Reuse.Singleton);
-            container.RegisterDelegate(c => ((RestClientFactory)c.Resolve<IRestClientFactory>()).Create<IMarketEndpoint>(), Reuse.Singleton);
-            container.RegisterDelegate(c => ((RestClientFactory)c.Resolve<IRestClientFactory>()).Create<IAccountInformationEndpoint>(), Reuse.Singleton);
-            container.RegisterDelegate(c => ((RestClientFactory)c.Resolve<IRestClientFactory>()).Create<SOLRIRO.FenvaRex.Endpoints.Mocks.IMockServerEndpoint>(), Reuse.Singleton);
             container.Register<ITradingAccountsService, TradingAccountsService>(Reuse.Singleton);
             container.Register<SOLRIRO.FenvaRex.Core.Services.Interfaces.IFenvaRexService, SOLRIRO.FenvaRex.Core.Services.FenvaRexService>(Reuse.Singleton);
             container.Register<IStreamingClientsHolder, FenvaRex.Mobile.Core.Services.Streaming.StreamingClientsHolder>(Reuse.Singleton);

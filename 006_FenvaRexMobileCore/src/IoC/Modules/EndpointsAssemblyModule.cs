@@ -4,6 +4,11 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.Core.IoC.Modules.Base;
 using DryIoc;
+using FenvaRex.Domain.Adapter.Factories;
+using Refit;
+using SOLRIRO.FenvaRex.Common;
+using SOLRIRO.FenvaRex.Core.Factories.Interfaces;
+using SOLRIRO.FenvaRex.Core.RequestModifiers;
 
 namespace FenvaRex.Mobile.Core.IoC.Modules
 {
@@ -22,9 +27,25 @@ namespace FenvaRex.Mobile.Core.IoC.Modules
 				.GetAssemblies()
 				.Where(assembly => assembly.GetName().Name.StartsWith("SOLRIRO.FenvaRex.Endpoints."))
 				.SelectMany(assembly => assembly.GetTypes())
-				.Where(type => type.IsClass && !type.IsAbstract && type.Name.EndsWith(Service));
+				.ToList();
 
-			RegisterTypes(types);
+			RegisterTypes(types.Where(type => type.IsClass && !type.IsAbstract && type.Name.EndsWith(Service)));
+			RegisterEndpoints(types.Where(type => type.IsInterface && type.GetMethods().Any(method => method.IsDefined(typeof(HttpMethodAttribute), true))));
+		}
+
+		/// <summary>
+		/// Each Refit endpoint is one client of the REST client factory over the signed-in
+		/// credentials; an endpoint already registered keeps its registration.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		void RegisterEndpoints(IEnumerable<Type> endpoints)
+		{
+			var create = typeof(RestClientFactory).GetMethod(nameof(RestClientFactory.Create));
+			foreach (var endpoint in endpoints.Where(endpoint => !Container.IsRegistered(endpoint)))
+			{
+				Container.RegisterDelegate(endpoint, context => create.MakeGenericMethod(endpoint).Invoke(
+					context.Resolve<IRestClientFactoryFactory>().Create(new AuthenticationHttpRequestModifier(context.Resolve<ICredentialsHolder>())), null), Reuse.Singleton);
+			}
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,0 +1,24 @@
+using System.Diagnostics;
+using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
+using NLog;
+
+namespace FenvaRex.Mobile.Core.Services.PerformanceKPI
+{
+    /// <summary>
+    /// Times the touch-id availability check from its start to its stop and logs how long it took.
+    /// </summary>
+    public class PerformanceKPIService : IPerformanceKPIService
+    {
+        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+
+        private readonly Stopwatch _touchIdAvailabilityCheck = new Stopwatch();
+
+        public void TraceStartTouchIdAvailabilityCheck() => _touchIdAvailabilityCheck.Restart();
+
+        public void TraceStopTouchIdAvailabilityCheck()
+        {
+            _touchIdAvailabilityCheck.Stop();
+            Logger.Info($"Touch id availability check took {_touchIdAvailabilityCheck.ElapsedMilliseconds} ms");
+        }
+    }
+}
