@@ -63,12 +63,17 @@ namespace FenvaRex.Mobile.Core.Extensions
 
 		/// <summary>
 		/// Registers the rest of the assembly's classes that implement their own interface (I + class
-		/// name), each resolve making a new one.
+		/// name), each resolve making a new one; an open generic class goes under its open generic interface.
 		/// </summary>
 		public static void RegisterCastorAssemblySweep(this IContainer container, Assembly assembly)
 		{
 			Register(container, assembly.GetTypes().Where(type => type.IsPrimary()
 				&& type.GetInterfaces().Any(i => i.Name == "I" + type.Name)), Reuse.Transient, null);
+			foreach (var type in assembly.GetTypes().Where(type => type.IsGenericTypeDefinition && type.IsClass && !type.IsAbstract && type.IsPublic))
+			{
+				foreach (var own in type.GetInterfaces().Where(i => i.Name == "I" + type.Name))
+					container.Register(own.GetGenericTypeDefinition(), type, Reuse.Transient, IfAlreadyRegistered.Keep);
+			}
 		}
 
 		static void Register(IContainer container, IEnumerable<Type> types, IReuse reuse, IfAlreadyRegistered? ifAlreadyRegistered)

@@ -6,7 +6,7 @@ namespace FenvaRex.Tests.Host;
 /// <summary>The console head's cold start through the real App and FenvaRexAppStart, against the stand-in server its settings name.</summary>
 public class StartTests
 {
-    [Fact(Skip = "The cold start stops building InitialLoginViewModel: its LogInAction needs IApplicationVersionValidatorService and IPerformanceKPIService (no implementation in the tree) and IFullScreenActionsService (its only implementation is another version held out of FenvaRex.Mobile.Core)")]
+    [Fact(Skip = "InitialLoginViewModel cannot be built yet: its log-in action's OnSuccessfulLogInAction needs SaveCredentialsAndClearSettingsIfNeededAction, AppDataBackgroundInitializer and StartupInitializationService (held out of FenvaRex.Mobile.Core), FirstTimeSetUpOrchestrator needs FirstTimeSetUpStepsProvider (held out) and NavigateToApplyForAccountCommandBuilder an IApplyForAccountWebBrowserHandlerService (no implementation in the tree)")]
     public async Task ColdStartShowsInitialLogin()
     {
         var server = ServerApp.Build(["--urls", "http://127.0.0.1:5050"], tickMilliseconds: 100);
