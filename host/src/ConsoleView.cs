@@ -22,7 +22,7 @@ namespace FenvaRex.Host
     /// reads typed lines: "set Name value", "run Command", "answer 1|2|cancel", "back", "show",
     /// "quit".
     /// </summary>
-    public class ConsoleView : IMvxViewPresenter, INavigationInformationService, IDialogService, IConsoleWindowService, IUiTestBackdoorService, IFullScreenActionsPlatformService
+    public class ConsoleView : IMvxViewPresenter, INavigationInformationService, IDialogService, IConsoleWindowService, IUiTestBackdoorService, IFullScreenActionsPlatformService, SOLRIRO.Shared.Abstractions.Services.ISecureBrowserService
     {
         private readonly TextWriter _output;
         private readonly Stack<IMvxViewModel> _stack = new();
@@ -276,6 +276,12 @@ namespace FenvaRex.Host
         }
 
         Task IFullScreenActionsPlatformService.Hide() => Task.CompletedTask;
+
+        #endregion
+
+        #region Secure browser (the address it would open)
+
+        void SOLRIRO.Shared.Abstractions.Services.ISecureBrowserService.OpenUrl(string url) => _output.WriteLine($"  (browser) {url}");
 
         #endregion
 

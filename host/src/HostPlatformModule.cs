@@ -22,7 +22,7 @@ namespace FenvaRex.Host
 {
     /// <summary>
     /// The console head's services in place of the Android/iOS ones: the console view presents the
-    /// view models, answers the dialogs and shows the full-screen actions, the calling thread is the main thread, the device is
+    /// view models, answers the dialogs, shows the full-screen actions and the secure browser's addresses, the calling thread is the main thread, the device is
     /// this machine (no fingerprint reader, no charts, no UI-test backdoors), and the strings come from the
     /// Core's AppResources. Registered after the sweeps, so they replace what those made.
     /// </summary>
@@ -69,6 +69,7 @@ namespace FenvaRex.Host
             container.Register<FenvaRex.Domain.Services.Interfaces.ICurrencySymbolService, HostCurrencySymbolService>(Reuse.Singleton, replace);
             container.Register<SOLRIRO.FenvaRex.Core.Factories.IPlatformClientHandlerProvider, HostClientHandlerProvider>(Reuse.Singleton, replace);
             container.RegisterDelegate<IFullScreenActionsPlatformService>(_ => _view, Reuse.Singleton, replace);
+            container.RegisterDelegate<SOLRIRO.Shared.Abstractions.Services.ISecureBrowserService>(_ => _view, Reuse.Singleton, replace);
             container.Register<FenvaRex.Mobile.Core.Services.Charts.Interfaces.IChartsLifecycleManager, HostChartsLifecycleManager>(Reuse.Singleton, replace);
             container.Register<FenvaRex.Mobile.Core.Services.Application.Interfaces.IApplicationInfoProvider, HostApplicationInfoProvider>(Reuse.Singleton, replace);
         }

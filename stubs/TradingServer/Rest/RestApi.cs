@@ -1,7 +1,7 @@
 // Stand-in for the trading platform's servers: the REST part. Serves the endpoint methods the app
 // calls, at their Refit interfaces' verbs and routes, with the endpoint parts' own DTOs written by
-// Newtonsoft.Json as the app's Refit clients read them. Every call but log-on, two-factor and demo
-// registration needs the Session and UserName headers of an issued session.
+// Newtonsoft.Json as the app's Refit clients read them. Every call but log-on, two-factor, demo
+// registration and the version check needs the Session and UserName headers of an issued session.
 using System.Reflection;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -59,7 +59,9 @@ public static class RestApi
         var tags = TradingState.Load<List<MarketTags>>("markets.json").GroupBy(m => m.Tag).Select((g, i) => (Id: 100 + i, Name: g.Key, Markets: g.Select(m => m.Id).ToList())).ToList();
         state.PriceTicked += state.CheckTriggers;
 
-        // Log-on, two-factor authentication and demo registration: no session yet.
+        // Log-on, two-factor authentication, demo registration and the app's version check: no session yet.
+        app.MapGet("/TradingApi/ClientApplication/VersionInformation", () =>
+            Json(new SOLRIRO.FenvaRex.Endpoints.ClientApplication.DTO.VersionInformationResponseDTO { MinimumRequiredVersion = "1.0", LatestVersion = "1.0", UpgradeUrl = "http://127.0.0.1/upgrade" }));
         app.MapPost("/tradingapi/v2/session", async (HttpRequest request) =>
         {
             var logOn = await Body<ApiAdvancedLogOnRequestDTO>(request);

@@ -1,4 +1,10 @@
 using FenvaRex.Host;
+using FenvaRex.Mobile.Core.Models.Application;
+using FenvaRex.Mobile.Core.Services.Application;
+using FenvaRex.Mobile.Core.Services.Application.Interfaces;
+using FenvaRex.Tests.Adapter;
+using SOLRIRO.FenvaRex.Endpoints.ClientApplication;
+using SOLRIRO.FenvaRex.Endpoints.ClientApplication.DTO;
 using TradingServer;
 
 namespace FenvaRex.Tests.Host;
@@ -21,5 +27,16 @@ public class StartTests
         {
             await server.StopAsync();
         }
+    }
+
+    [Fact]
+    public async Task VersionCheckThatFailedIsAskedAgainAndBelowTheMinimumRequiresTheUpgrade()
+    {
+        var answers = new Queue<VersionInformationResponseDTO>([null, new() { MinimumRequiredVersion = "9.0", LatestVersion = "9.1", UpgradeUrl = "u" }]);
+        var api = Fake<IClientApplicationService>.Of((_, _) => answers.Dequeue() is { } dto ? Task.FromResult(dto) : Task.FromException<VersionInformationResponseDTO>(new HttpRequestException()));
+        var validator = new ApplicationVersionValidatorService(api, Fake<IApplicationInfoProvider>.Of((m, _) => m.Name == "get_VersionString" ? "1.0.0.0" : "key"));
+        validator.StartVersionValidation();
+        var answer = await validator.GetValidationAnswer();
+        Assert.Equal((VersionState.HardUpgradeRequired, "u"), (answer.State, answer.AppUpgradeUrl));
     }
 }
