@@ -3,6 +3,8 @@ using System.Reflection;
 using DryIoc;
 using FenvaRex.Mobile.Core;
 using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.Config;
+using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.Extensions.NavigationServiceExtensions.Implementations;
 using FenvaRex.Mobile.Core.Extensions.NavigationServiceExtensions.Implementations.Interfaces;
 using FenvaRex.Mobile.Core.Config.EnvironmentConfig;
@@ -63,7 +65,8 @@ namespace FenvaRex.Host
             container.Register<SOLRIRO.FenvaRex.Core.Services.Interfaces.IFenvaRexService, SOLRIRO.FenvaRex.Core.Services.FenvaRexService>(Reuse.Singleton);
             container.Register<IStreamingClientsHolder, FenvaRex.Mobile.Core.Services.Streaming.StreamingClientsHolder>(Reuse.Singleton);
             container.RegisterDelegate(c => c.Resolve<IStreamingClientsHolder>().GetStreamingClient(FenvaRex.Domain.Enums.StreamingClientType.G2), Reuse.Singleton);
-            container.Register<SOLRIRO.FenvaRex.Services.Dralelia.Factories.Interfaces.IPriceLsTableSubscriptionDataFactory, SOLRIRO.FenvaRex.Services.Dralelia.Factories.PriceLsTableSubscriptionDataFactory>(Reuse.Singleton);
+            // The streaming tables' subscription data factories, by the Core's sweep (its DraleliaAssemblyModule is held out).
+            container.RegisterInstanceAssemblySweep(typeof(SOLRIRO.FenvaRex.Services.Dralelia.Factories.PriceLsTableSubscriptionDataFactory).Assembly, Reuse.Singleton);
             new HostContainerDependencyLoader(view, container).Load(container);
 
             var configService = container.Resolve<IConfigService>();
@@ -71,6 +74,9 @@ namespace FenvaRex.Host
             configService.BrandConfigEnvironment = Environment;
             configService.ReadConfiguration();
             ConfigService.Instance = configService;
+            // The REST clients and the streaming client talk to the servers the settings name.
+            container.Resolve<IRestClientFactoryFactory>().CreateManagedClientFactory().UpdateConfiguration(
+                configService[ConfigKeys.Urls.CiApi], configService[ConfigKeys.Urls.CiApi], configService[ConfigKeys.Urls.Dralelia]);
             FenvaRex.Mobile.Core.Extensions.NavigationServiceExtensions.NavigationServiceExtensions.SetImplementation(container.Resolve<INavigationServiceExtensionsService>());
             ((FeatureFlagsService)container.Resolve<IFeatureFlagsService>()).LoadFeatureFlags();
             _ = new Settings(container.Resolve<IStorage>());

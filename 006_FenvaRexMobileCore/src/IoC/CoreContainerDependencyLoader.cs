@@ -26,7 +26,7 @@ namespace FenvaRex.Mobile.Core.IoC
 
 		/// <summary>
 		/// Fills the container: shared storages, the assembly sweeps, the convention registrations and
-		/// mappers, then the platform's module (which wins over the
+		/// mappers (the Core's and the adapter's), then the platform's module (which wins over the
 		/// sweeps), and last the services that start on their own. Every service the container builds
 		/// gets what its IInjector interfaces ask for.
 		/// </summary>
@@ -41,7 +41,7 @@ namespace FenvaRex.Mobile.Core.IoC
 			container.RegisterModule<StrategiesAssemblyModule>();
 			var assemblies = ViewModelAssembliesProvider.Assemblies.ToList();
 			IoCConfigurationService.RegisterActions(container, assemblies);
-			container.RegisterMappers(assemblies);
+			container.RegisterMappers(assemblies.Append(typeof(FenvaRex.Domain.Adapter.Maps.Interfaces.IMap).Assembly));
 			container.RegisterModule(PlatformSpecificModule);
 			RunAutoActivateServices(container);
 		}
