@@ -1,5 +1,6 @@
 using FenvaRex.Mobile.Core.Actions.Markets.Interfaces;
 using FenvaRex.Mobile.Core.Attributes;
+using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.Localization.Interfaces;

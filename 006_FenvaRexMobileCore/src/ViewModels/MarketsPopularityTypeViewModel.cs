@@ -2,6 +2,7 @@ using System;
 using System.Threading.Tasks;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Mobile.Core.Commands.Markets.Interfaces;
+using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
@@ -34,7 +35,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
         /// <summary>
         /// A new command is built on every read, each wired to the same items collection.
         /// </summary>
-        public IMvxCommand<IMarketPO> MarketSelectedCommand => this._marketSelectedCommandBuilder.Build(this._items);
+        public IMvxCommand<IMarketPO> MarketSelectedCommand => this._marketSelectedCommandBuilder.BuildCommand();
 
         public bool Selected
         {
@@ -45,14 +46,14 @@ namespace FenvaRex.Mobile.Core.ViewModels
                 // can resync without re-running the update.
                 if (this._selected == value)
                 {
-                    this.ReportExpression(() => this.Selected);
+                    this.RaisePropertyChanged(() => this.Selected);
                     return;
                 }
 
                 this._selected = value;
                 // The backing field changes at once; the update runs later in the background and
                 // its failure does not undo the new value.
-                TaskExtensions.SafeFireAndForget(() => this.UpdateSelectedState(value));
+                _ = this.UpdateSelectedState(value);
             }
         }
 
@@ -69,16 +70,22 @@ namespace FenvaRex.Mobile.Core.ViewModels
             {
                 if (this._title == value)
                 {
-                    this.ReportExpression(() => this.Title);
+                    this.RaisePropertyChanged(() => this.Title);
                     return;
                 }
 
                 this._title = value;                
-                TaskExtensions.SafeFireAndForget(this.UpdateTitlePropety);
+                _ = this.UpdateTitlePropety();
             }
         }
 
         public ICiObservableCollection<IMarketPO> Items => this._items;
+
+        public bool IsOpenedWithIntention { get; set; }
+
+        private Task UpdateSelectedState(bool selected) => this.RaisePropertyChanged(() => this.Selected);
+
+        private Task UpdateTitlePropety() => this.RaisePropertyChanged(() => this.Title);
 
         public override void ViewResume()
         {

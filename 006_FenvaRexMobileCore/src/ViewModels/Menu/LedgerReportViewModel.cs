@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Attributes;
+using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.PresentationObjects.LedgerReport;
 using FenvaRex.Mobile.Core.Services.LedgerReport;
 using FenvaRex.Mobile.Core.ViewModels.Base;

@@ -24,6 +24,16 @@ namespace FenvaRex.Mobile.Core.Attributes
         }
 
         /// <summary>
+        /// A screen title key and its own tab title key.
+        /// </summary>
+        public TabBarTitleAttribute(string titleKey, string tabBarTitleKey)
+            : base(titleKey)
+        {
+            _tabBarTitleKey = tabBarTitleKey;
+            TabBarTitleKey = tabBarTitleKey;
+        }
+
+        /// <summary>
         /// Tab-bar key sits beside the inherited TitleKey, so one class carries both a screen title
         /// key and a tab title key.
         /// </summary>
