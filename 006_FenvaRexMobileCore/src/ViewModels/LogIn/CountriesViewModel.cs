@@ -1,5 +1,9 @@
 namespace FenvaRex.Mobile.Core.ViewModels.LogIn;
 
+using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Base;
+using FenvaRex.Mobile.Core.ViewModels.LogIn.Interfaces;
+
 using System.Collections.Generic;
 using MvvmCross.Commands;
 using System.Threading.Tasks;

@@ -1,5 +1,8 @@
 namespace FenvaRex.Mobile.Core.ViewModels.LogIn;
 
+using FenvaRex.Mobile.Core.PresentationObjects.Login.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.LogIn.Interfaces;
+
 using System;
 using System.Threading.Tasks;
 
