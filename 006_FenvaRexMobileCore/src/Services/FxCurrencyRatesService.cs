@@ -2,10 +2,12 @@ using System;
 using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Domain.Adapter.Service.Interfaces;
-using FenvaRex.Domain.Exceptions;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Mobile.Core.Exceptions;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
+using FenvaRex.Mobile.Core.Messenger.Messages;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using MvvmCross.Plugin.Messenger;
 using SOLRIRO.FenvaRex.Common;
@@ -65,6 +67,7 @@ namespace FenvaRex.Mobile.Core.Services
 
                 _cancellationTokenSource = new CancellationTokenSource();
                 cancellationToken = _cancellationTokenSource.Token;
+                _fxCurrencyRatesRefresher.StartRefreshTimer();
             }
             finally
             {
@@ -72,14 +75,14 @@ namespace FenvaRex.Mobile.Core.Services
             }
             
             // The loop runs fire-and-forget; its task is not awaited or observed.
-            _ = _taskFactory.StartNew(async () =>
+            _ = _taskFactory.CreateAndRun(async () =>
             {
                 while (!cancellationToken.IsCancellationRequested)
                 {
                     await CalculateFxCurrencyRates();
                     // Cancelling during this delay throws TaskCanceledException, which ends the
                     // loop.
-                    await Task.Delay(_timeSpanProvider.FxCurrencyRatesDelay, cancellationToken);
+                    await Task.Delay(_timeSpanProvider.GetTimeSpanFor(TimeSpanType.CurrencyRatesLoadDelay), cancellationToken);
                 }
             }, cancellationToken);
         }
@@ -98,6 +101,7 @@ namespace FenvaRex.Mobile.Core.Services
                 _cancellationTokenSource?.Cancel();
                 _cancellationTokenSource?.Dispose();
                 _cancellationTokenSource = null;
+                _fxCurrencyRatesRefresher.CancelRefreshTimer();
             }
             catch (Exception e)
             {
@@ -126,8 +130,9 @@ namespace FenvaRex.Mobile.Core.Services
         {
             try
             {
-                var rates = await _fxCurrencyRatesRefresher.RefreshRates(useCache, IsPositionPnLCalculationRequired)
-                    .ConfigureAwait(false);
+                if ((!useCache || _fxCurrencyRatesRefresher.Rates == null) && IsPositionPnLCalculationRequired)
+                    await _fxCurrencyRatesRefresher.RefreshRates(CancellationToken.None).ConfigureAwait(false);
+                var rates = _fxCurrencyRatesRefresher.Rates;
             
                 _messenger.Publish(new FxCurrencyRatesCalculatedMessage(this, rates));
             }

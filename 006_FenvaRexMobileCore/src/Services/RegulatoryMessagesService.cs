@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using Anotar.NLog;
 using FenvaRex.Domain.Models.Interfaces;
@@ -12,6 +15,9 @@ using MvvmCross.Commands;
 using FenvaRex.Mobile.Core.Actions.Common.Interfaces;
 using FenvaRex.Domain.Adapter.Service.BackgroundCallsMonitoringService.Interfaces;
 using SOLRIRO.FenvaRex.Common;
+using FenvaRex.Domain.Constants;
+using FenvaRex.Mobile.Core.Common;
+using FenvaRex.Domain.Adapter.Service.BackgroundCallsMonitoringService.Enums;
 
 namespace FenvaRex.Mobile.Core.Services
 {
@@ -70,6 +76,73 @@ namespace FenvaRex.Mobile.Core.Services
         /// null, reading this property throws a NullReferenceException.
         /// </summary>
         public Task PresentedPopup => Task.WhenAll(_piiTcs.Task, _amlTcs.Task);
+
+        /// <summary>
+        /// Asks a MiFID client who has not provided the personal-details profile to verify it
+        /// (the first text in the first week after the account was opened); true when shown.
+        /// </summary>
+        public async Task<bool> ShowPIIMessageIfNeeded()
+        {
+            _piiTcs = new TaskCompletionSource<bool>();
+            var shown = ShouldShowPIIPopup();
+            if (shown)
+            {
+                var days = (DateTime.Now - _userRepository.GetUser().AccountInformation.Regulatory.ClientAccountCreationDate).Days;
+                var variant = days >= ConfirmYourDetailsMin && days <= ConfirmYourDetailsMax ? 1 : 2;
+                await ShowMessage(_localizationProvider[$"RegulatoryPIITitle{variant}"], _localizationProvider[$"RegulatoryPIIMessage{variant}"],
+                    _localizationProvider["RegulatoryPIIVerify"], _localizationProvider["RegulatoryPIIWebViewTitle"],
+                    _interestingItemsRepository.GetItem(InterestingItems.MobileMyAccountPIIKey));
+            }
+            _piiTcs.TrySetResult(shown);
+            return shown;
+        }
+
+        /// <summary>
+        /// Shows the fetched anti-money-laundering messages one after another, in their order;
+        /// true when any was shown.
+        /// </summary>
+        public async Task<bool> ShowAmlMessagesIfNeeded()
+        {
+            _amlTcs = new TaskCompletionSource<bool>();
+            var messages = await _tasksMonitoringService.GetResult<IList<IAmlMessage>>(TaskMonitoringKey.AmlMessages) ?? new List<IAmlMessage>();
+            foreach (var message in messages.OrderBy(m => m.Order))
+            {
+                await ShowMessage(message.Name, message.Text, _localizationProvider["ViewMyAccount"], message.Name, message.MobileLink ?? message.Link);
+            }
+            _amlTcs.TrySetResult(messages.Any());
+            return messages.Any();
+        }
+
+        public bool ShouldShowAnyPopups() => ShouldShowPIIPopup() || ShouldShowAmlPopup();
+
+        /// <summary>
+        /// True once the monitored fetch of the AML messages has brought any.
+        /// </summary>
+        public bool ShouldShowAmlPopup()
+        {
+            var messages = _tasksMonitoringService.GetResult<IList<IAmlMessage>>(TaskMonitoringKey.AmlMessages);
+            return messages.IsCompletedSuccessfully && messages.Result?.Count > 0;
+        }
+
+        private bool ShouldShowPIIPopup()
+        {
+            var regulatory = _userRepository.TryGetUser(out var user) ? user.AccountInformation?.Regulatory : null;
+            return regulatory != null && regulatory.IsMiFIDRegulator && !regulatory.IsPiisProvided
+                && _interestingItemsRepository.GetItemAsBool(InterestingItems.PlatformPIIMessageKey);
+        }
+
+        /// <summary>
+        /// The first button opens the page of the notice in the in-app browser; "not now" closes it.
+        /// </summary>
+        private async Task ShowMessage(string title, string message, string openButton, string pageTitle, string url)
+        {
+            var result = await _dialogService.ShowDialog(DialogBuilder.Builder.AddTitle(title).AddMessage(message)
+                .AddFirstButton(openButton).AddSecondButton(_localizationProvider["RegulatoryPIINotNow"]).Create());
+            if (result?.Option == DialogOption.First && !string.IsNullOrEmpty(url))
+            {
+                await _navigateToViewModelAction.ExecuteGuarded(WebBrowserPrepareParams.Create(pageTitle, url));
+            }
+        }
 
         /// <summary>
         /// Clears both completion sources so the next login starts over; PresentedPopup must not be

@@ -70,7 +70,7 @@ namespace FenvaRex.Domain.Adapter.Service
             await RefreshRates(_cancellationTokenSource.Token);
         }
 
-        private async System.Threading.Tasks.Task RefreshRates(CancellationToken cancellationToken)
+        public async System.Threading.Tasks.Task RefreshRates(CancellationToken cancellationToken)
         {
             _rates = await _marketsDetailsRepository.GetFxConversionRates(cancellationToken);
         }

@@ -18,6 +18,7 @@ namespace FenvaRex.Domain.Adapter.Service.Interfaces
     {
         void CancelRefreshTimer();
         void StartRefreshTimer();
+        System.Threading.Tasks.Task RefreshRates(CancellationToken cancellationToken);
         IList<IFxConversionRate> Rates { get; }
     }
 }
