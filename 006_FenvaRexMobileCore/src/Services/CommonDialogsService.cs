@@ -1,4 +1,6 @@
+using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.Models.Dialogs.Interfaces;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using MvvmCross.Base;
@@ -23,56 +25,37 @@ namespace FenvaRex.Mobile.Core.Services
         }
 
         /// <summary>
-        /// Blocks the calling thread until the dialog closes. Calling it from the main thread can
-        /// deadlock, because the dispatched alert needs that same thread to run.
+        /// Shown on the main thread; true when Yes was tapped, false for No or a dismissal.
         /// </summary>
-        public bool ShowYesNoDialogBox(string title, string message)
-        {
-            IDialogResult userResult = null;
-            async Task AlertSwitch() => userResult = await _dialogService.Alert(message, title, _localizationProvider.YesButtonTemplate, _localizationProvider.CancelButtonTemplate, ClickableAreaType.Screen);
+        public Task<bool> SimpleYesNoDialog(string title, string message) =>
+            Ask(DialogBuilder.Builder.AddTitle(title).AddMessage(message).AddFirstButton(_localizationProvider["Yes"]).AddSecondButton(_localizationProvider["No"]).Create());
 
-            _threadAsyncDispatcher.ExecuteOnMainThreadAsync(AlertSwitch).GetAwaiter().GetResult();
-
-            // Any result other than OkClicked, such as a tap on the screen area outside the
-            // dialog, counts as No.
-            return userResult.Type == DialogResultType.OkClicked;
-        }
+        public Task<bool> SimpleYesNoDialog(IConfirmationDialogPayload confirmationDialogPayload) =>
+            SimpleYesNoDialog(confirmationDialogPayload.Title, confirmationDialogPayload.Message);
 
         /// <summary>
-        /// Same blocking behaviour as ShowYesNoDialogBox. Here the second button is Retry, so false
-        /// means Retry was tapped or the dialog was dismissed.
+        /// Same as SimpleYesNoDialog with Try again / Cancel; an empty message shows the default
+        /// try-again text. True means Try again was tapped.
         /// </summary>
-        public bool ShowYesRetryDialogBox(string title, string message)
+        public Task<bool> AskIfShouldTryAgain(string message = "") =>
+            Ask(DialogBuilder.Builder.AddMessage(string.IsNullOrEmpty(message) ? _localizationProvider["DefaultTryAgainMessage"] : message)
+                .AddFirstButton(_localizationProvider["TryAgain"]).AddSecondButton(_localizationProvider["Cancel"]).Create());
+
+        public async Task ShowInfoDialog(string title, string message)
+        {
+            await Ask(DialogBuilder.Builder.AddTitle(title).AddMessage(message).AddFirstButton(_localizationProvider["Ok"]).Create());
+        }
+
+        public Task ShowInfoDialog(string message) => ShowInfoDialog(null, message);
+
+        private async Task<bool> Ask(IDialog dialog)
         {
             IDialogResult userResult = null;
-            async Task AlertSwitch() => userResult = await _dialogService.Alert(message, title, _localizationProvider.YesButtonTemplate, _localizationProvider.RetryButtonTemplate, ClickableAreaType.Screen);
+            async Task AlertSwitch() => userResult = await _dialogService.ShowDialog(dialog);
 
-            _threadAsyncDispatcher.ExecuteOnMainThreadAsync(AlertSwitch).GetAwaiter().GetResult();
+            await _threadAsyncDispatcher.ExecuteOnMainThreadAsync(AlertSwitch);
 
-            return userResult.Type == DialogResultType.OkClicked;
-        }
-
-        public async Task ShowOkDialogBoxAsync(string title, string message)
-        {
-            await _threadAsyncDispatcher.ExecuteOnMainThreadAsync(() => _dialogService.Alert(message, title, okButtonText: _localizationProvider.OkButtonTemplate, isCancelable: ClickableAreaType.Screen));
-        }
-
-        /// <summary>
-        /// The async variant does not block the caller. True means OK was tapped; Retry or
-        /// dismissal gives false.
-        /// </summary>
-        public async Task<bool> ShowOkRetryDialogBoxAsync(string title, string message)
-        {
-            return await _threadAsyncDispatcher.ExecuteOnMainThreadAsync(async () =>
-            {
-                var result = await _dialogService.Alert(message,
-                    title,
-                    _localizationProvider.OkButtonTemplate,
-                    _localizationProvider.RetryButtonTemplate,
-                    ClickableAreaType.Screen);
-
-                return result.Type == DialogResultType.OkClicked;
-            });
+            return userResult?.Option == DialogOption.First;
         }
     }
 }
