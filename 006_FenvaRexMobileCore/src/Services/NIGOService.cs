@@ -68,7 +68,7 @@ namespace FenvaRex.Mobile.Core.Services
             _userRepository = userRepository;
             // The browser navigation command is built once here and reused, rather than rebuilt on
             // each use.
-            _navigateToWebViewCommand = navigateToWebViewCommandBuilder.Build();
+            _navigateToWebViewCommand = navigateToWebViewCommandBuilder.BuildCommand();
             _mvxMessenger = mvxMessenger;
 
             // Starts empty, so every lookup misses until a change has been stored.
