@@ -1,6 +1,7 @@
 using SOLRIRO.Common;
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
-using FenvaRex.Domain.Models.Enums;
+using FenvaRex.Mobile.Core.Factories.Other.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Orders;
 using Mapster;
@@ -8,7 +9,7 @@ using Mapster;
 namespace FenvaRex.Mobile.Core.Maps
 {
     /// <summary>
-    /// Maps orders to OrderPO, with display text coming from the formatted text factories.
+    /// Maps domain orders to OrderPO rows.
     /// </summary>
     public class OrderPOMap : IMap
     {
@@ -25,30 +26,14 @@ namespace FenvaRex.Mobile.Core.Maps
 
         public void Register()
         {
-            // The Category mapping casts the source to ITradingOrder, so an IOrder that is not an
-            // ITradingOrder throws an InvalidCastException.
+            // OrderPO takes the order and its factories in its constructor, which also sets the
+            // direction, quantity and trigger price from the order.
             TypeAdapterConfig<Domain.Models.Interfaces.IOrder, OrderPO>
                 .NewConfig()
-                .Map(destination => destination.Type,
-                    source => _formattedTextFactory.ToOrderTypePO(source.Type))
-                .Map(destination => destination.Category,
-                    source => _formattedTextFactory.ToOrderCategoryPO(((Domain.Models.Interfaces.ITradingOrder)source).Category))
-                .Map(destination => destination.Quantity,
-                    source => _formattedTextFactory.ToQuantity(source.Quantity, source.Direction))
-                .Map(destination => destination.Direction,
-                    source => _formattedTextFactory.ToTradeDirectionPO(source.Direction, TradeDirectionAppearanceType.Short))
-                .AfterMapping((source, destination) =>
-                {
-                    // The detail rows follow the current user's selected preferences, read each
-                    // time an order is mapped.
-                    destination.DetailsByOrderType = _orderDetailsFormattedTextFactory.ToPoList(source, _userRepository.DefaultUserAccountUserPreferences.Selected);
-
-                    // Orders from TradeAndEntry, FromPositions or EntryPointDeal are marked
-                    // read-only.
-                    destination.IsReadOnly = source.Category.Equals(TradingOrderCategories.TradeAndEntry) ||
-                                             source.Category.Equals(TradingOrderCategories.FromPositions)
-                                             || source.Type.Equals(OrderTypes.EntryPointDeal);
-                });
+                .MapWith(source => new OrderPO(source, _formattedTextFactory, _orderDetailsFormattedTextFactory, _userRepository.GetUser().Roles));
+            TypeAdapterConfig<Domain.Models.Interfaces.IOrder, IOrderPO>
+                .NewConfig()
+                .MapWith(source => new OrderPO(source, _formattedTextFactory, _orderDetailsFormattedTextFactory, _userRepository.GetUser().Roles));
         }
     }
 }

@@ -1,18 +1,18 @@
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
-using FenvaRex.Domain.Models.Enums;
+using FenvaRex.Mobile.Core.Factories.Other.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.Positions;
+using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using System;
 using Mapster;
-using TradingPosition = FenvaRex.Domain.Models.Interfaces.ITradingPosition;
+using TradingPosition = FenvaRex.Domain.Models.Interfaces.IPosition;
 
 namespace FenvaRex.Mobile.Core.Maps
 {
     /// <summary>
-    /// Maps trading positions to PositionPO and picks the profit and loss source once, when the
-    /// mapping is registered.
+    /// Maps domain positions to PositionPO rows.
     /// </summary>
     public class PositionPOMap : IMap
     {
@@ -29,33 +29,14 @@ namespace FenvaRex.Mobile.Core.Maps
 
         public void Register()
         {
-            // The preference is read once, in Register, so later changes to IsIgNews do not apply
-            // until the mapping is registered again.
-            Func<TradingPosition, decimal> unrealisedProfitLossCalculationDelegate;
-
-            if (_userRepository.DefaultUserAccountUserPreferences.Selected.IsIgNews)
-            {
-                // The cast requires every position to be an IDmaStandardTradingPosition while
-                // IsIgNews is set; any other position throws.
-                unrealisedProfitLossCalculationDelegate = tradingPosition => ((IDmaStandardTradingPosition)tradingPosition).GetUnrealisedProfitLoss();
-            }
-            else
-            {
-                unrealisedProfitLossCalculationDelegate = tradingPosition => tradingPosition.UnrealisedProfitLoss;
-            }
-
+            // PositionPO takes the position and its factories in its constructor, which also sets
+            // the direction, prices and profit and loss from the position's last change.
             TypeAdapterConfig<TradingPosition, PositionPO>
                 .NewConfig()
-                .Map(destination => destination.PositionDirection, source => _formattedTextFactory.ToTradeDirectionPO(source.Direction ?? TradeDirection.Undefined, TradeDirectionAppearanceType.Short))
-                .Map(destination => destination.UnrealisedProfitLoss, source => unrealisedProfitLossCalculationDelegate(source))
-                .Map(destination => destination.UnrealisedProfitLossCurrency, source => source.UnrealisedProfitLoss)
-                .Map(destination => destination.IsGoodAfterExpiryDate, source => source.ExpiryDateTime == Domain.Constants.Expiries.GoodAfterExpiryDate)
-                .AfterMapping((source, destination) =>
-                {
-                    // Runs after the member mapping, so TimeOffset is already set. For example
-                    // 09:00 with an offset of +02:00 is shown as 11:00.
-                    destination.OpenDateTime = destination.OpenDateTime + destination.TimeOffset;
-                });
+                .MapWith(source => new PositionPO(source, _formattedTextFactory, _orderDetailsFormattedTextFactory, _userRepository.GetUser().Roles));
+            TypeAdapterConfig<TradingPosition, IPositionPO>
+                .NewConfig()
+                .MapWith(source => new PositionPO(source, _formattedTextFactory, _orderDetailsFormattedTextFactory, _userRepository.GetUser().Roles));
         }
     }
 }

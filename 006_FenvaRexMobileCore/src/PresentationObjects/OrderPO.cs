@@ -4,14 +4,16 @@ using System.Runtime.CompilerServices;
 using FenvaRex.Domain.ChangesNotifications;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Models.Interfaces.Base;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Models.FormattedText;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.Base;
 using FenvaRex.Mobile.Core.PresentationObjects.Interfaces;
-using FenvaRex.Mobile.Core.PresentationObjects.Positions.Base;
-using FenvaRex.Mobile.Core.Resources;
+using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
+using FenvaRex.Mobile.Core.Factories.Other.Interfaces;
+using FenvaRex.Mobile.Core.Localization;
 using FenvaRex.Mobile.Core.ViewModels;
 using MvvmCross.Commands;
 using Xamarin.Essentials;
@@ -30,10 +32,10 @@ namespace FenvaRex.Mobile.Core.PresentationObjects
         private readonly string _distanceLabel;
         private FormattedText _formattedTextMarketName;
         private string _formattedDistance;
-        private DistanceFormattedText _distance;
+        private IFormattedDecimal _distance;
         /// <summary>
         /// Fixed for the instance; when true, no distance prefix is shown and DistanceMoved stays
-        /// None.
+        /// NoChange.
         /// </summary>
         private readonly bool _emptyDistanceLabel;
         private IFormattedDecimal _triggerPrice;
@@ -47,6 +49,18 @@ namespace FenvaRex.Mobile.Core.PresentationObjects
         private IMvxCommand _swipeStartedCommand;
         private IOrder _order;
         #endregion
+
+        public OrderPO(
+            IOrder order,
+            IFormattedTextFactory formattedTextFactory,
+            IOrderDetailsFormattedTextFactory orderDetailsFormattedTextFactory,
+            IUserRoles userRoles)
+            : base(order, formattedTextFactory, orderDetailsFormattedTextFactory, userRoles)
+        {
+            Order = order;
+            Market = order.Market;
+            SetPriceFromInitialData();
+        }
 
         #region properties
 
@@ -74,7 +88,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects
             set => SetProperty(ref _formattedDistance, value);
         }
 
-        public DistanceFormattedText Distance
+        public IFormattedDecimal Distance
         {
             get => _distance;
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -122,7 +136,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects
         public override ITransactionDetails TransactionDetails
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => Order;
+            get => new TransactionDetails(OrderTypeLabel, OrderDirection, Quantity, Price, OrderStopLimitTypeLabel);
         }
 
         public Origin Origin
@@ -187,13 +201,13 @@ namespace FenvaRex.Mobile.Core.PresentationObjects
         public override string StopShortText
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => ShortText(Strings.Order_Stop_short);
+            get => AppResources.AssociatedStopShortLabel;
         }
 
         public override string LimitShortText
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => ShortText(Strings.Order_Limit_short);
+            get => AppResources.AssociatedLimitShortLabel;
         }
 
         public IMarket Market { [MethodImpl(MethodImplOptions.NoInlining)] get; }
@@ -208,7 +222,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects
         /// <summary>
         /// Placeholder shown after unsubscribing until a fresh distance arrives.
         /// </summary>
-        private string WaitingForDistance => Strings.Subscribing;
+        private string WaitingForDistance => AppResources.Waiting;
         #endregion
 
         #region methods
@@ -239,7 +253,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects
         {
             // Each call adds one more handler, so calling twice without Unsubscribe runs every
             // update twice. Throws if Order is null.
-            _order.Value.ValueChanged += OrderOnValueChanged;
+            _order.ValueChanged += OrderOnValueChanged;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -247,7 +261,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects
         {
             // Detaches the handler and resets the distance text to the placeholder, so a reused
             // row never shows a stale distance.
-            _order.Value.ValueChanged -= OrderOnValueChanged;
+            _order.ValueChanged -= OrderOnValueChanged;
             ResetValues();
         }
         #endregion
@@ -261,33 +275,26 @@ namespace FenvaRex.Mobile.Core.PresentationObjects
             // main thread.
             MainThread.BeginInvokeOnMainThread(() =>
             {
-                // The movement is computed against the previous distance held by the order value,
-                // before Distance below is replaced.
+                // The change carries how the distance moved against the previous one.
                 DistanceMoved =
                     _emptyDistanceLabel
-                    ? ValueMoved.None
-                    : _order.Value.Distance.CalculateStatus(distanceChange.Distance);
+                    ? ValueMoved.NoChange
+                    : distanceChange.DistanceMoved;
 
-                TriggerPrice = _order.Value.TriggerPrice;
+                TriggerPrice = _order.TriggerPrice;
 
                 Distance = distanceChange.Distance;
                 // Reads the backing field just assigned above, so the order of these two lines
                 // matters. Example: prefix "Dist: " plus distance 12.5 gives "Dist: 12.5".
-                FormattedDistance = string.Concat(_emptyDistanceLabel ? "" : _distanceLabel, _distance);
+                FormattedDistance = string.Concat(_emptyDistanceLabel ? "" : _distanceLabel, _distance?.FormattedValue);
 
-                // Toggles between two values so every update raises a change, even when nothing
-                // else differs, letting the view restart its animation.
-                Origin = Origin == Origin.Initial ? Origin.Updated : Origin.Initial;
+                // Where the update came from (stream, snapshot or API).
+                Origin = distanceChange.Origin;
 
-                // A closed market gets the closed tag; otherwise the name is tagged with the
-                // current market settings type.
-                _formattedTextMarketName = distanceChange.Status.IsClosed()
-                    ? HashTags.Closed(distanceChange.Name, ViewName.OrdersListView.ToString())
-                    : HashTags.MarketName(distanceChange.Name,
-                                          _marketSettingsType,
-                                          distanceChange.Name,
-                                          ViewName.OrdersListView.ToString());
-                RemainingQuantity = _order.Value.FormattedRemainingQuantity;
+                // The market's status (closed or open) comes with the change.
+                MarketStatusSummary = distanceChange.MarketStatusSummary;
+                _formattedTextMarketName = new FormattedText(MarketName, LabelStyle.Default);
+                RemainingQuantity = new FormattedText(_order.Quantity?.FormattedValue, LabelStyle.Default);
             });
         }
 
@@ -300,7 +307,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetPriceFromInitialData()
         {
-            TriggerPrice = _order.Value.TriggerPrice;
+            TriggerPrice = _order.TriggerPrice;
         }
         #endregion
 
