@@ -6,7 +6,7 @@ using FenvaRex.Mobile.Core.Services.Interfaces;
 namespace FenvaRex.Mobile.Core.StateManagers
 {
     /// <summary>
-    /// Offline, closed, normal-closed and frozen markets dim the price. Every other status,
+    /// Closed markets dim the price. Every other status,
     /// including future ones, uses high emphasis.
     /// </summary>
     public class MarketStatusSummaryToPriceColorStateManager : ColorStateManagerBase<MarketStatusSummary>
@@ -20,10 +20,7 @@ namespace FenvaRex.Mobile.Core.StateManagers
         {
             switch (state)
             {
-                case MarketStatusSummary.Offline:
                 case MarketStatusSummary.Closed:
-                case MarketStatusSummary.NormalMarketClosed:
-                case MarketStatusSummary.Frozen:
                     return ThemeRepository["lowEmphasisTextColor"];
 
                 default:
