@@ -1,7 +1,10 @@
+using System.Collections.Generic;
 using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
 
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Models.Interfaces.Aggregates;
 using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
@@ -41,6 +44,21 @@ namespace FenvaRex.Mobile.Core.Actions.Positions
 			_positionsAggregateFactory = positionsAggregateFactory;
 			_mapper = mapper;
 			_messenger = messenger;
+		}
+
+		/// <summary>
+		/// Waits until the pool has taken the position's pending update, then gives it as a one-position
+		/// aggregate; null when the pool no longer holds it.
+		/// </summary>
+		protected override async Task<IPositionsAggregatePO> Execute(long parameter, CancellationToken cancellationToken = default)
+		{
+			var position = await _openPositionsPool.GetPosition(parameter);
+			if (position == null) return null;
+
+			if (_openPositionsPool.IsOrderWaitingForUpdate(position))
+				await _openPositionsPool.WaitForOrderUpdate(position);
+
+			return _mapper.Map<IPositionsAggregate, IPositionsAggregatePO>(_positionsAggregateFactory.Create(new List<IPosition> { position }));
 		}
 	}
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using FenvaRex.Domain.Models.Adapter.SmallInts;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Base;
@@ -31,25 +30,20 @@ namespace FenvaRex.Mobile.Core.Actions.Trade
             _dmaTradeRepository = dmaTradeRepository ?? throw new ArgumentNullException(nameof(dmaTradeRepository));
         }
 
-        protected override async Task<ITradeOrder> GuardedActionCoreAsync(ITradeRequest parameter)
+        protected override async Task<ITradeOrder> Execute(ITradeRequest parameter, CancellationToken cancellationToken = default)
         {
-            // GetFunction is called twice, giving one delegate for the first attempt and one for
-            // the retry parameter. Both target the same repository and request. Retries cannot be
-            // cancelled here because CancellationToken.None is passed.
-            return await _tryAgainService.ExecuteRepeatableActionAsync(GetFunction(parameter),
-                new RepeatableActionFailedParam<ITradeOrder>(GetFunction(parameter), CancellationToken.None,
-                    title: _localizationProvider["CannotPerformOperation"],
-                    message: _localizationProvider["CheckYourConnectionMessage"]),
-                ignoreErrorCodes: new object[] { IntOrderStatus.Error_MarketClosed });
+            // The user is asked whether to try again when the call fails; retries cannot be
+            // cancelled here.
+            return await _tryAgainService.Try(GetFunction(parameter), _localizationProvider["CheckYourConnectionMessage"]);
         }
 
         private Func<Task<ITradeOrder>> GetFunction(ITradeRequest parameter)
         {
             // The cast gives the conditional expression a delegate type, since the two lambdas
             // alone have none.
-            return parameter.IsDirectMarketAccessQuote()
-                ? (Func<Task<ITradeOrder>>)(() => _dmaTradeRepository.PlaceTradeAsync(parameter))
-                : () => _tradeRepository.PlaceTradeAsync(parameter);
+            return parameter.Market.IsDMA
+                ? (Func<Task<ITradeOrder>>)(() => _dmaTradeRepository.PlaceTrade(parameter))
+                : () => _tradeRepository.PlaceTrade(parameter);
         }
     }
 }
