@@ -2,21 +2,21 @@
 
 using System;
 using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Threading.Tasks;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Base;
-using FenvaRex.Mobile.Core.Actions.Extensions;
 using FenvaRex.Mobile.Core.Actions.Orders.Interfaces;
+using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
-using FenvaRex.Mobile.Core.Common.Messages;
-using FenvaRex.Mobile.Core.Common.Options;
+using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
+using FenvaRex.Mobile.Core.Messenger.Messages;
+using FenvaRex.Mobile.Core.Payloads.Snackbars;
 using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.Models.Orders;
 using FenvaRex.Mobile.Core.PresentationObjects;
-using FenvaRex.Mobile.Core.PresentationObjects.MetricModels;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using FenvaRex.Mobile.Core.Services.PerformanceKPI;
 using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
-using FenvaRex.Mobile.Core.Services.PerformanceKPI.KPIModels;
 using FenvaRex.Mobile.Core.Resources;
 using MvvmCross.Plugin.Messenger;
 
@@ -66,6 +66,29 @@ namespace FenvaRex.Mobile.Core.Actions.Orders
         /// listening shows it as a snackbar.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ShowOrderDeletedSnackbarMessage() => _messenger.PublishSimpleSnackbarShowMessage(RefreshableLocalized.Global_Orders_Order_deleted);
+        private void ShowOrderDeletedSnackbarMessage() => _messenger.Publish(SnackbarMessage.ShowSnackbar(this, new SnackbarPayload
+        {
+            Key = Guid.NewGuid().ToString(), Message = LocalizationProvider["Global_Orders_Order_deleted"], ExpiresIn = TimeSpan.FromSeconds(3), SnackbarStyle = SnackbarStyle.Informational
+        }));
+
+        /// <summary>
+        /// Asks the user to confirm, then cancels the order; a declined dialog sends nothing.
+        /// </summary>
+        protected override async Task<CancelOrderActionResult> Execute(IOrderPO parameter, CancellationToken cancellationToken = default)
+        {
+            var dialogResult = await _dialogService.ShowDialog(DialogBuilder.Builder
+                .AddTitle(LocalizationProvider["CancelOrderCommandBuilderDeleteOrderTitle"])
+                .AddMessage(LocalizationProvider["CancelOrderCommandBuilderDeleteOrderMessage"])
+                .AddFirstButton(LocalizationProvider["Delete"])
+                .AddSecondButton(LocalizationProvider["Cancel"])
+                .Create());
+            if (dialogResult?.Option != DialogOption.First)
+                return new CancelOrderActionResult(false, true);
+
+            var tradeOrder = await _cancelOrderAction.ExecuteGuarded(parameter.Order, cancellationToken);
+            if (tradeOrder?.IsSuccessfullyCancelled == true)
+                ShowOrderDeletedSnackbarMessage();
+            return new CancelOrderActionResult(tradeOrder);
+        }
     }
 }

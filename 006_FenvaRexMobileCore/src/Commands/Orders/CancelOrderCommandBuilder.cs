@@ -10,6 +10,9 @@ using FenvaRex.Mobile.Core.PresentationObjects;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 using System.Runtime.CompilerServices;
+using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
+using FenvaRex.Mobile.Core.Messenger.Messages;
+using FenvaRex.Mobile.Core.Payloads.Snackbars;
 
 namespace FenvaRex.Mobile.Core.Commands.Orders
 {
@@ -58,17 +61,15 @@ namespace FenvaRex.Mobile.Core.Commands.Orders
 
         private void ShowFailedSnackBar(CancelOrderActionResult result)
         {
-            // Only a Fail result shows a snack bar; any other result type produces no message.
-            switch (result.Type)
+            // Only a failed cancel shows a snack bar; a declined dialog or a cancelled order shows
+            // nothing. The server's message is shown with the localized text.
+            if (result == null || result.IsDialogCancelled || result.TradeOrder?.IsSuccessfullyCancelled == true) return;
+
+            Messenger?.Publish(SnackbarMessage.ShowSnackbar(this, new SnackbarPayload
             {
-                case ActionResultType.Fail:
-                    // The alert message returned with the result is inserted into the localized
-                    // snack bar text.
-                    ExecutionContext.FailedActionSnackBarContentAction(
-                        _localizationProvider.GetValue(OrderActionSnackBars.Message090, OrderActionSnackBars.Message090, result.AlertMessage)
-                    );
-                    break;
-            }
+                Key = Guid.NewGuid().ToString(), ExpiresIn = TimeSpan.FromSeconds(3), SnackbarStyle = SnackbarStyle.Error,
+                Message = $"{_localizationProvider["Message090"]} {result.TradeOrder?.ErrorMessage}".Trim()
+            }));
         }
     }
 }

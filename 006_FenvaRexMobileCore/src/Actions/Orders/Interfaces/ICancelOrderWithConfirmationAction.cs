@@ -1,5 +1,6 @@
 using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
 using FenvaRex.Mobile.Core.Models.Orders;
+using FenvaRex.Mobile.Core.PresentationObjects;
 
 namespace FenvaRex.Mobile.Core.Actions.Orders.Interfaces
 {

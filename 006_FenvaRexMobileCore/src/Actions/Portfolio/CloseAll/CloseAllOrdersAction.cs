@@ -1,6 +1,10 @@
 #region using
 
+using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Threading.Tasks;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Models.Interfaces.Aggregates;
 using FenvaRex.Domain.Pools.Interfaces;
@@ -10,6 +14,7 @@ using FenvaRex.Mobile.Core.Actions.Portfolio.CloseAll.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.Resources;
+using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Libs.Miscellaneous.Extensions;
 using MvvmCross.Base;
@@ -29,6 +34,37 @@ namespace FenvaRex.Mobile.Core.Actions.Portfolio.CloseAll
         private readonly IActiveDMAOrdersDraleliaUpdatesListenerProcessor _activeDMAOrdersProcessor;
         private readonly IActiveOrdersPool _activeOrdersPool;
         private readonly IOrdersHistoryPool _ordersHistoryPool;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public CloseAllOrdersAction(
+            IDialogService dialogService,
+            IMvxMainThreadAsyncDispatcher mainThreadAsyncDispatcher,
+            ICancelOrderAction cancelOrderAction,
+            IActiveOrdersDraleliaUpdatesListenerProcessor activeOrdersProcessor,
+            IActiveDMAOrdersDraleliaUpdatesListenerProcessor activeDMAOrdersProcessor,
+            IActiveOrdersPool activeOrdersPool,
+            IOrdersHistoryPool ordersHistoryPool)
+            : base(dialogService, mainThreadAsyncDispatcher)
+        {
+            _cancelOrderAction = cancelOrderAction;
+            _activeOrdersProcessor = activeOrdersProcessor;
+            _activeDMAOrdersProcessor = activeDMAOrdersProcessor;
+            _activeOrdersPool = activeOrdersPool;
+            _ordersHistoryPool = ordersHistoryPool;
+        }
+
+        /// <summary>
+        /// Cancels the given orders one after another through the single-order cancel action.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override async Task Execute(IEnumerable<IPOBase> parameter, CancellationToken cancellationToken = default)
+        {
+            StartLongRunningAsyncOperation();
+            foreach (var order in parameter.OfType<IOrderPO>().ToList())
+            {
+                await _cancelOrderAction.ExecuteGuarded(order.Order, cancellationToken);
+            }
+        }
 
         /// <summary>
         /// Override with an empty body, so the source the action was attached from adds no

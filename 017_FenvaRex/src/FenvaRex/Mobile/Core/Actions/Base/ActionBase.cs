@@ -19,7 +19,7 @@ namespace FenvaRex.Mobile.Core.Actions.Base
 	/// </summary>
 	[SuppressMessage("Design", "CA1063:Implement IDisposable Correctly")]
 	public abstract class ActionBase : ExecutionContextHolder, IAction,
-		IInjector<IExceptionGuard>, IInjector<IMvxMessenger>, IInjector<IMethodsInfoService>
+		IInjector<IExceptionGuard>, IInjector<IMvxMessenger>, IInjector<IMethodsInfoService>, IInjector<ILocalizationProvider>
 	{
 		protected IMvxMessenger Messenger;
 
@@ -31,7 +31,7 @@ namespace FenvaRex.Mobile.Core.Actions.Base
 		/// </summary>
 		protected virtual bool ShouldNotifyAboutLongOperation { [MethodImpl(MethodImplOptions.NoInlining)] get => false; }
 
-		protected ILocalizationProvider LocalizationProvider { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+		protected ILocalizationProvider LocalizationProvider { [MethodImpl(MethodImplOptions.NoInlining)] get; private set; }
 
 		protected IExceptionGuard ExceptionGuard { get; [MethodImpl(MethodImplOptions.NoInlining)] private set; }
 
@@ -91,6 +91,12 @@ namespace FenvaRex.Mobile.Core.Actions.Base
 		void IInjector<IMethodsInfoService>.Inject(IMethodsInfoService service)
 		{
 			MethodsInfoService = service;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		void IInjector<ILocalizationProvider>.Inject(ILocalizationProvider service)
+		{
+			LocalizationProvider = service;
 		}
 	}
 }

@@ -1,0 +1,36 @@
+using System.Threading;
+using System.Threading.Tasks;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Domain.Services.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Base;
+using FenvaRex.Mobile.Core.Actions.Orders.Interfaces;
+
+namespace FenvaRex.Mobile.Core.Actions.Orders
+{
+    /// <summary>
+    /// Cancels one order, through the direct-market-access repository for a DMA market and the
+    /// regular one otherwise, on the account that trades the order's market.
+    /// </summary>
+    public class CancelOrderAction : GuardedResultAction<IOrder, ITradeOrder>, ICancelOrderAction
+    {
+        private readonly IOrderRepository _orderRepository;
+        private readonly IDMAOrderRepository _dmaOrderRepository;
+        private readonly ITradingAccountsService _tradingAccountsService;
+
+        public CancelOrderAction(IOrderRepository orderRepository, IDMAOrderRepository dmaOrderRepository, ITradingAccountsService tradingAccountsService)
+        {
+            _orderRepository = orderRepository;
+            _dmaOrderRepository = dmaOrderRepository;
+            _tradingAccountsService = tradingAccountsService;
+        }
+
+        protected override Task<ITradeOrder> Execute(IOrder parameter, CancellationToken cancellationToken = default)
+        {
+            var tradingAccountId = _tradingAccountsService.GetTradingAccountIdFor(parameter.Market.MarketSettingsType);
+            return parameter.Market.IsDMA
+                ? _dmaOrderRepository.CancelOrder(parameter.Id, tradingAccountId, parameter.Market.Id, cancellationToken)
+                : _orderRepository.CancelOrder((int)parameter.OrderId, tradingAccountId, parameter.Market.Id);
+        }
+    }
+}
