@@ -1,6 +1,11 @@
 using System;
 using System.Reactive.Disposables;
 using System.Runtime.CompilerServices;
+using System.Linq;
+using System.Threading;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
+using System.Threading.Tasks;
+using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
 using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Models.Enums;
 using FenvaRex.Domain.Models.Interfaces;
@@ -38,28 +43,41 @@ namespace FenvaRex.Mobile.Core.Commands.Positions
         protected override void OnDataContextAttached(IPositionsViewModel dataContext)
         {
             // Forwarded on attach, so the inner builder has the context before this command runs.
-            _positionSelectedCommandBuilder.WithDataContext(dataContext);
+            (_positionSelectedCommandBuilder as IExecutionContextHolder)?.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, dataContext);
+            (_positionNetSelectedAction as IExecutionContextHolder)?.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, dataContext);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnActionSourceAttached(ActionSource actionSource)
         {
             // Forwarded so the inner builder reports the same action source.
-            _positionSelectedCommandBuilder.WithActionSource(actionSource);
+            (_positionSelectedCommandBuilder as IExecutionContextHolder)?.ExecutionContext?.Attach(ExecutionContextKeys.ActionSource, actionSource);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnInvocationOriginAttached(InvocationOrigin invocationOrigin)
         {
             // Forwarded so the inner builder records the same invocation origin.
-            _positionSelectedCommandBuilder.WithInvocationOrigin(invocationOrigin);
+            (_positionSelectedCommandBuilder as IExecutionContextHolder)?.ExecutionContext?.Attach(ExecutionContextKeys.InvocationOrigin, invocationOrigin);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnBusyHandlerAttached(Type busyHandlerType)
         {
             // The same busy handler type is applied to the inner builder.
-            _positionSelectedCommandBuilder.WithBusyHandler(busyHandlerType);
+            (_positionSelectedCommandBuilder as IExecutionContextHolder)?.ExecutionContext?.Attach(ExecutionContextKeys.BusyHandlerType, busyHandlerType);
         }
+
+        /// <summary>
+        /// A netted row of several positions opens or closes in the list; a single position opens
+        /// its details.
+        /// </summary>
+        protected override Task ExecuteCommandAction(IPOBase parameter, CancellationToken cancellationToken = default) => parameter switch
+        {
+            IPositionsAggregatePO aggregate when aggregate.Positions.Count > 1 => _positionNetSelectedAction.ExecuteGuarded(aggregate, cancellationToken),
+            IPositionsAggregatePO aggregate => _positionSelectedCommandBuilder.BuildCommand().ExecuteAsync(aggregate.Positions.FirstOrDefault()),
+            IPositionPO position => _positionSelectedCommandBuilder.BuildCommand().ExecuteAsync(position),
+            _ => Task.CompletedTask
+        };
     }
 }

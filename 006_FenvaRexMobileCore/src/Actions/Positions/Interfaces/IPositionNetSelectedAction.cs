@@ -1,4 +1,6 @@
 using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Portfolio.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Actions.Positions.Interfaces
 {
