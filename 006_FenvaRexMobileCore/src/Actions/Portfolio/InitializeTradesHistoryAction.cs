@@ -1,7 +1,13 @@
 #region using
 
 using System;
+using System.Linq;
 using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Threading.Tasks;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
+using FenvaRex.Mobile.Core.PresentationObjects.Portfolio.Interfaces;
 using FenvaRex.Domain.Models.Interfaces.Aggregates;
 using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
@@ -61,6 +67,18 @@ namespace FenvaRex.Mobile.Core.Actions.Portfolio
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => false;
+        }
+
+        /// <summary>
+        /// Shows the pool's closed trades as the view model's closed items.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override async Task Execute(CancellationToken cancellationToken = default)
+        {
+            var tradeHistory = await _tradesHistoryPool.GetTradeHistory(ct: cancellationToken);
+            DataContext.ClosedItems.ReplaceWith(tradeHistory
+                .Select(trade => (IPOBase)_mapper.Map<ITradeHistory, IClosedPositionPO>(trade))
+                .ToList());
         }
     }
 }

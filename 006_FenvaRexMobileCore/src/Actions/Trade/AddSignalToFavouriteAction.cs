@@ -1,3 +1,4 @@
+using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
@@ -27,13 +28,11 @@ namespace FenvaRex.Mobile.Core.Actions.Trade
         /// The request is built once, outside the retry, so a session retry resends the same
         /// favourite request.
         /// </summary>
-        protected override async Task ExecuteAction(ISmartSignalPO parameter)
+        protected override async Task Execute(ISmartSignalPO parameter, CancellationToken cancellationToken = default)
         {
-            var favouriteSignalRequest = await _favouriteSignalRequestFactory.CreateAsync(parameter);
-            // Only the repository call is retried when the session has elapsed; a failure in the
-            // factory is not retried.
-            await _tryAgainService.TryCallingAsyncAndRetryIfSessionsElapsed(
-                () => _smartSignalsRepository.AddSignalToFavourite(favouriteSignalRequest));
+            var favouriteSignalRequest = _favouriteSignalRequestFactory.Create(parameter.SmartSignal.SignalId, parameter.Market.Id);
+            // Only the repository call is retried; a failure in the factory is not retried.
+            await _tryAgainService.Try(() => _smartSignalsRepository.AddToFavourite(favouriteSignalRequest, cancellationToken), retryCount: 1);
         }
     }
 }
