@@ -7,6 +7,7 @@ using FenvaRex.Mobile.Core.Actions.ActionsParameters.TradeV2;
 using FenvaRex.Mobile.Core.Actions.ActionsParameters.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Actions.TradeV2.Interfaces;
+using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Attributes;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Extensions;
@@ -48,7 +49,7 @@ namespace FenvaRex.Mobile.Core.Actions.TradeV2
             get => true;
         }
 
-        protected override async Task<IPlaceOrderV2Response> PerformAction(ICancelStopLimitOrderV2ActionParams parameter, CancellationToken cancellationToken)
+        protected override async Task<IPlaceOrderV2Response> Execute(ICancelStopLimitOrderV2ActionParams parameter, CancellationToken cancellationToken = default)
         {
             var confirmed = await AskForConfirmation().ConfigureAwait(false);
             // A null return means the user declined, not that the cancel failed. Callers must tell
@@ -56,22 +57,23 @@ namespace FenvaRex.Mobile.Core.Actions.TradeV2
             if (confirmed is false)
                 return null;
 
-            // The cancel request needs only the market id and order id from the parameters.
-            var cancelOrderRequest = _stopLimitOrderCancelRequestV2Factory.Create(parameter.MarketId, parameter.OrderId);
+            // The cancel request needs only the order, its market and the transaction id.
+            var cancelOrderRequest = _stopLimitOrderCancelRequestV2Factory.Create(parameter.OrderId, parameter.Market, parameter.TransactionId);
             // The cancellation token applies only to the network call, not to the confirmation
             // dialog before it.
-            return await _orderDataService.CancelStopLimitOrder(cancelOrderRequest, cancellationToken);
+            return await _orderDataService.CancelStopLimitOrderV2(cancelOrderRequest, cancellationToken);
         }
 
         private async Task<bool> AskForConfirmation()
         {
-            var cancelButton = new OutlinedButton(L10NKeys.Common.Cancel);
-            var confirmButton = new DangerousGradientButton(L10NKeys.TradeV2.DangerousDialog_CloseOrderButton);
-            var dialogResult = await _dialogService.ShowModalDialog(title: L10NKeys.Orders.StopLimit_CancelOrder, cancelButton, confirmButton);
+            var dialogResult = await _dialogService.ShowDialog(DialogBuilder.Builder
+                .AddTitle(LocalizationProvider["StopLimit_CancelOrder"])
+                .AddFirstButton(LocalizationProvider["Cancel"])
+                .AddSecondButton(LocalizationProvider["DangerousDialog_CloseOrderButton"])
+                .Create());
 
-            // Only an explicit true result confirms. A false or null result, such as a dismissed
-            // dialog, counts as declined.
-            return dialogResult.Result is true;
+            // Only the confirm button confirms. Cancel or a dismissed dialog counts as declined.
+            return dialogResult?.Option == DialogOption.Second;
         }
     }
 }

@@ -1,3 +1,7 @@
+using System;
+using System.Threading;
+using System.Threading.Tasks;
+using FenvaRex.Mobile.Core.Actions.ActionsParameters.TradeV2;
 using FenvaRex.Mobile.Core.Actions.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.TradeV2.Interfaces;
@@ -26,12 +30,18 @@ namespace FenvaRex.Mobile.Core.Commands.TradeV2
             _cancelStopLimitOrderV2Action = cancelStopLimitOrderV2Action;
         }
 
-
         /// <summary>
         /// Nothing happens when an action source is attached.
         /// </summary>
         protected override void OnActionSourceAttached(ActionSource actionSource)
         {
         }
+
+        /// <summary>
+        /// Cancels the row's order as a new transaction; the action asks the user first.
+        /// </summary>
+        protected override Task ExecuteCommandAction(IOrderPO parameter, CancellationToken cancellationToken = default) =>
+            _cancelStopLimitOrderV2Action.ExecuteGuarded(
+                new CancelStopLimitOrderV2ActionParams(parameter.Order.OrderId, parameter.Order.Market, Guid.NewGuid()), cancellationToken);
     }
 }

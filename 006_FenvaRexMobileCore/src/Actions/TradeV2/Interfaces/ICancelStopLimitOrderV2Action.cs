@@ -1,4 +1,6 @@
+using FenvaRex.Mobile.Core.Actions.ActionsParameters.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
+using FenvaRex.Mobile.Core.Services.TradeV2.DataServices;
 
 namespace FenvaRex.Mobile.Core.Actions.TradeV2.Interfaces
 {
