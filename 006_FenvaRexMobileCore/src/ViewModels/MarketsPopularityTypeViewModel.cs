@@ -33,7 +33,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
         }
 
         /// <summary>
-        /// A new command is built on every read, each wired to the same items collection.
+        /// A new command is built on every read; it opens the details of the market it is given.
         /// </summary>
         public IMvxCommand<IMarketPO> MarketSelectedCommand => this._marketSelectedCommandBuilder.BuildCommand();
 
