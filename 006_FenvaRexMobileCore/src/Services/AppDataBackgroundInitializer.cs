@@ -3,6 +3,7 @@ using FenvaRex.Mobile.Core.Actions.News.Interfaces;
 using FenvaRex.Mobile.Core.Actions.PushNotifications.Interfaces;
 using FenvaRex.Mobile.Core.Services.Charts.Interfaces;
 using System;
+using Anotar.NLog;
 using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Services.Interfaces;
@@ -84,7 +85,7 @@ namespace FenvaRex.Mobile.Core.Services
 
         /// <summary>
         /// async void, so the caller cannot await this and an exception thrown here is not returned
-        /// to it. The four awaited steps finish in order before the background task starts.
+        /// to it. The three awaited steps finish in order before the background task starts.
         /// </summary>
         public async void InitializeServices(CancellationToken cancellationToken = default)
         {
@@ -93,15 +94,12 @@ namespace FenvaRex.Mobile.Core.Services
             await Task.Run(() => _setUpUserNotificationPreferencesAction.ExecuteGuarded());
             // ConfigureAwait(false) lets the rest of this method resume on any thread, so nothing
             // after this line may rely on the calling thread.
-            await _initializeSystemValuesService.InitializeManaged().ConfigureAwait(false);
-            await _primaryPoolsInitializer.InitializePrimaryPools(cancellationToken);
-            // Stops the monitored tasks before they are started again by InvokeInitialServices
-            // inside the background task.
-            await _tasksMonitoringService.StopAllTasks();
+            await _initializeSystemValuesService.Initialize(cancellationToken).ConfigureAwait(false);
+            await _primaryPoolsInitializer.Initialize(cancellationToken);
 
             // Runs after the awaited steps, so the session flag is reset before the background
             // work can load orders.
-            _updateCashEquityOrderSessionManager.ResetSessionNeedsReload();
+            _updateCashEquityOrderSessionManager.EndAllSessions();
 
             /// Shouldn't be used non managed methods inside managed methods without
             /// awaiting for the corresponded action completion
@@ -109,30 +107,24 @@ namespace FenvaRex.Mobile.Core.Services
             /// the status of awaiting and ending of the action, which should be managed
             /// `non-managed` methods should be only called once the system is completely
             /// initialized with all the action managed
-            _taskFactory.StartNew(async () =>
+            _taskFactory.CreateAndRun(async () =>
             {
-                Logger.Log.Debug($"===|AppDataBackgroundInitializer.InitializeServices|=== " +
+                LogTo.Debug($"===|AppDataBackgroundInitializer.InitializeServices|=== " +
                 $"Creation of initializer thread on Task => Thread id : {Thread.CurrentThread.ManagedThreadId}");
 
                 // The Init calls and clears here run in sequence without being awaited; only the
-                // AML repository and the initial services are awaited.
-                _fxCurrencyRatesService.Init();
+                // AML messages are awaited.
+                _fxCurrencyRatesService.ExecuteLoop();
                 _preferredMarketQuantityService.Init();
-                _userRepository.Init();
                 _clearOutdatedNewsAction.ExecuteGuarded();
-                _quoteRepository.ClearUpcomingEarningAlertMessages();
-                await _amlMessagesRepository.InitializeRepository();
-                // Gets the same token as the primary pools, so cancelling the login load also
-                // reaches the monitored services.
-                await _tasksMonitoringService.InvokeInitialServices(cancellationToken);
+                await _amlMessagesRepository.GetAmlMessages(cancellationToken);
 
-                // Runs after the monitored initial services have been awaited.
                 _inboxCampaignsService.SyncDataFromLocalytics();
 
                 // Account updates, order responses and performance preloads start only after the
                 // awaited steps above.
-                _globalLSUpdatesService.RefreshAccountUpdates();
-                _ordersV2GlobalResponseHandler.StartResponseListenering();
+                _globalLSUpdatesService.StartListening();
+                _ordersV2GlobalResponseHandler.StartListening();
                 _preloadPerformanceAnalyticsAction.ExecuteGuarded();
             }, cancellationToken);
         }
@@ -144,11 +136,10 @@ namespace FenvaRex.Mobile.Core.Services
         public async void ReloadServicesOnLinkedAccountSwitch()
         {
             await Task.Run(() => _setUpUserNotificationPreferencesAction.ExecuteGuarded());
-            await _tasksMonitoringService.StopAllTasks();
             // Not awaited; if this returns a task, the background loads below can start before it
             // finishes.
-            _primaryPoolsInitializer.ReInitializePrimaryPoolsAfterLiveLinkedAccountSwitch();
-            _updateCashEquityOrderSessionManager.ResetSessionNeedsReload();
+            _primaryPoolsInitializer.RestartTransactionPools();
+            _updateCashEquityOrderSessionManager.EndAllSessions();
 
             /// Shouldn't be used non managed methods inside managed methods without
             /// awaiting for the corresponded action completion
@@ -156,39 +147,32 @@ namespace FenvaRex.Mobile.Core.Services
             /// the status of awaiting and ending of the action, which should be managed
             /// `non-managed` methods should be only called once the system is completely
             /// initialized with all the action managed
-            _taskFactory.StartNew(async () =>
+            _taskFactory.CreateAndRun(async () =>
             {
-                _fxCurrencyRatesService.Init();
+                _fxCurrencyRatesService.ExecuteLoop();
                 // A switch only refreshes the preferred quantity for the new account instead of
                 // running a full Init.
                 _preferredMarketQuantityService.UpdateInvestingClientServicePreferred();
                 // Chart settings are initialised here but not in InitializeServices.
                 _chartSettingsService.Init();
-                _userRepository.Init();
                 _clearOutdatedNewsAction.ExecuteGuarded();
-                _quoteRepository.ClearUpcomingEarningAlertMessages();
-                await _amlMessagesRepository.InitializeRepository();
-                await _tasksMonitoringService.InvokeInitialServices();
-                // Switches the live account stream instead of refreshing it as the login path
-                // does.
-                _globalLSUpdatesService.SwitchAccount();
-                // The argument true marks this handling as coming from an account switch, unlike
-                // StartResponseListenering on login.
-                _ordersV2GlobalResponseHandler.HandleResponses(true);
+                await _amlMessagesRepository.GetAmlMessages();
+                // Listens again, for the new account.
+                _globalLSUpdatesService.StopListening();
+                _globalLSUpdatesService.StartListening();
+                _ordersV2GlobalResponseHandler.StartListening();
                 _preloadPerformanceAnalyticsAction.ExecuteGuarded();
             });
         }
 
         /// <summary>
-        /// Registers the push token in the background, then refreshes the monitored status under
-        /// the push-token key so the monitor sees the send.
+        /// Registers the push token in the background.
         /// </summary>
         private void RegisterPushToken()
         {
-            _taskFactory.StartNew(async () =>
+            _taskFactory.CreateAndRun(async () =>
               {
                   await _registerPushTokenAction.ExecuteGuarded().ConfigureAwait(false);
-                  await _tasksMonitoringService.RefreshTaskStatus(TaskManagementKeys.SendPushTokenToBackendKey);
               });
         }
     }

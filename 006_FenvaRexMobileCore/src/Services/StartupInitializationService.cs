@@ -31,7 +31,6 @@ namespace FenvaRex.Mobile.Core.Services
         private readonly ICurrenciesLocalStorage _currenciesLocalStorage;       
         private readonly IPreferencesLocalStorage _preferencesLocalStorage;
         private readonly IClientPreferencesLocalStorage _clientPreferencesLocalStorage;
-        private readonly IWatchlistsRepository _watchlistsRepository;
 
         // no OK warning as injections doesn't directly rely on this property.
 #pragma warning disable CA1823
@@ -42,12 +41,6 @@ namespace FenvaRex.Mobile.Core.Services
         /// Maps endpoint response DTOs onto domain models before they are stored.
         /// </summary>
         private readonly IMapper _mapper;
-
-        /// <summary>
-        /// Runs after login to switch to another account when one is required; it must run after
-        /// the account data has been loaded.
-        /// </summary>
-        private readonly ISwitchAccountAfterLoginIfNeededAction _switchAccountAfterLoginIfNeededAction;
 
         private readonly IInterestingItemsRepository _interestingItemsRepository;
         private readonly IClientPreferencesRepository _clientPreferencesRepository;
@@ -70,10 +63,8 @@ namespace FenvaRex.Mobile.Core.Services
             ICurrenciesLocalStorage currenciesLocalStorage,           
             IPreferencesLocalStorage preferencesLocalStorage,
             IClientPreferencesLocalStorage clientPreferencesLocalStorage,
-            IWatchlistsRepository watchlistsRepository,
             IClientPreferencesKeysProvider clientPreferencesKeysProvider,
             IMapper mapper,
-            ISwitchAccountAfterLoginIfNeededAction switchAccountAfterLoginIfNeededAction,                                   
             IInterestingItemsRepository interestingItemsRepository,
             IClientPreferencesRepository clientPreferencesRepository,
             ICulturesRepository culturesRepository)
@@ -87,17 +78,28 @@ namespace FenvaRex.Mobile.Core.Services
             _currenciesLocalStorage = currenciesLocalStorage;            
             _preferencesLocalStorage = preferencesLocalStorage;
             _clientPreferencesLocalStorage = clientPreferencesLocalStorage;
-            _watchlistsRepository = watchlistsRepository;
 
             _mapper = mapper;
-
-            _switchAccountAfterLoginIfNeededAction = switchAccountAfterLoginIfNeededAction;
 
             _interestingItemsRepository = interestingItemsRepository;
             _clientPreferencesRepository = clientPreferencesRepository;
             // Assigned only so the injected instance stays referenced; nothing reads it.
             _clientPreferencesKeysProvider = clientPreferencesKeysProvider;
             _culturesRepository = culturesRepository;
+        }
+
+        /// <summary>
+        /// The startup lookups go to the local storages (the cultures chosen again from them),
+        /// then the interesting items and the client's preferences are loaded.
+        /// </summary>
+        public async Task Initialize()
+        {
+            var startup = await _startupEndpoint.GetClientStartup().ConfigureAwait(false);
+            _culturesLocalStorage.Replace(startup.Cultures);
+            _culturesRepository.Clear();
+            _currenciesLocalStorage.Replace(startup.Currencies);
+            await _interestingItemsRepository.LoadInterestingItems().ConfigureAwait(false);
+            await _clientPreferencesRepository.FetchData(true).ConfigureAwait(false);
         }
     }
 }

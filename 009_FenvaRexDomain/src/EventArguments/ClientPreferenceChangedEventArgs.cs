@@ -24,6 +24,7 @@ namespace FenvaRex.Domain.EventArguments
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ClientPreferenceChangedEventArgs(string key)
         {
+            _key = key;
         }
 
         #endregion
@@ -33,7 +34,7 @@ namespace FenvaRex.Domain.EventArguments
         public string Key
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get; 
+            get => _key; 
         }
 
         #endregion

@@ -156,6 +156,12 @@ public static class RestApi
                 Lookups = names.Select((n, i) => new ApiLookupDTO { Id = lookupEntityId == 0 ? (int)Enum.Parse<OrderStatus>(n) : i + 1, Description = n, TranslationText = n, DisplayOrder = i, IsActive = true, IsAllowed = true }).ToList()
             });
         });
+        // The lookups a client loads after log-on: the cultures (their code as their name) and the currencies.
+        api.MapGet("/tradingapi/clientstartup", () => Json(new ClientStartupResponseDTO
+        {
+            Cultures = new[] { "en-GB", "de-DE", "fr-FR" }.Select((n, i) => new ApiCultureLookupDTO { Id = i + 1, Code = n, Description = n, TranslationText = n, DisplayOrder = i, IsActive = true, IsAllowed = true }).ToList(),
+            Currencies = TradingState.Currencies.Select((n, i) => new ApiLookupDTO { Id = i + 1, Description = n, TranslationText = n, DisplayOrder = i, IsActive = true, IsAllowed = true }).ToList()
+        }));
         api.MapGet("/tradingapi/message/clientapplicationmessagetranslation", (HttpContext c) => Json(new ApiClientApplicationMessageTranslationResponseDTO
         {
             Translations = new Dictionary<string, string>

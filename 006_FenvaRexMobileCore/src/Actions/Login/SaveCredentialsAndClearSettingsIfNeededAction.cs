@@ -1,4 +1,6 @@
 using System;
+using System.Threading;
+using System.Threading.Tasks;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Base;
@@ -7,7 +9,6 @@ using FenvaRex.Mobile.Core.Actions.Login.Parameters;
 using FenvaRex.Mobile.Core.Enums.ClientFinancialOverview;
 using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Libs.Miscellaneous.Attributes;
-using FenvaRex.Mobile.Shared.Infrastructure.Extensions;
 using SOLRIRO.ClientFinancialOverview.Application.Storage;
 
 namespace FenvaRex.Mobile.Core.Actions.Login
@@ -28,6 +29,16 @@ namespace FenvaRex.Mobile.Core.Actions.Login
         }
 
         #region Methods
+
+        /// <summary>
+        /// The log-in's credentials stay with the user repository's current user; the stored
+        /// overview orders are migrated.
+        /// </summary>
+        protected override Task Execute(LogInActionParameters parameter, CancellationToken cancellationToken = default)
+        {
+            MigrateClientFinancialOverviewOrderIfNeeded();
+            return Task.CompletedTask;
+        }
 
         /// <summary>
         /// Applies the crypto-label migration to both the Available and Margin overview orders.
