@@ -83,11 +83,11 @@ namespace FenvaRex.Mobile.Core.Services
         /// </summary>
         public async Task<bool> ShowPIIMessageIfNeeded()
         {
-            _piiTcs = new TaskCompletionSource<bool>();
+            _piiTcs ??= new TaskCompletionSource<bool>();
             var shown = ShouldShowPIIPopup();
             if (shown)
             {
-                var days = (DateTime.Now - _userRepository.GetUser().AccountInformation.Regulatory.ClientAccountCreationDate).Days;
+                var days = (DateTime.Now - Regulatory.ClientAccountCreationDate).Days;
                 var variant = days >= ConfirmYourDetailsMin && days <= ConfirmYourDetailsMax ? 1 : 2;
                 await ShowMessage(_localizationProvider[$"RegulatoryPIITitle{variant}"], _localizationProvider[$"RegulatoryPIIMessage{variant}"],
                     _localizationProvider["RegulatoryPIIVerify"], _localizationProvider["RegulatoryPIIWebViewTitle"],
@@ -103,7 +103,7 @@ namespace FenvaRex.Mobile.Core.Services
         /// </summary>
         public async Task<bool> ShowAmlMessagesIfNeeded()
         {
-            _amlTcs = new TaskCompletionSource<bool>();
+            _amlTcs ??= new TaskCompletionSource<bool>();
             var messages = await _tasksMonitoringService.GetResult<IList<IAmlMessage>>(TaskMonitoringKey.AmlMessages) ?? new List<IAmlMessage>();
             foreach (var message in messages.OrderBy(m => m.Order))
             {
@@ -124,12 +124,11 @@ namespace FenvaRex.Mobile.Core.Services
             return messages.IsCompletedSuccessfully && messages.Result?.Count > 0;
         }
 
-        private bool ShouldShowPIIPopup()
-        {
-            var regulatory = _userRepository.TryGetUser(out var user) ? user.AccountInformation?.Regulatory : null;
-            return regulatory != null && regulatory.IsMiFIDRegulator && !regulatory.IsPiisProvided
-                && _interestingItemsRepository.GetItemAsBool(InterestingItems.PlatformPIIMessageKey);
-        }
+        private IRegulatory Regulatory => _userRepository.TryGetUser(out var user) ? user.AccountInformation?.Regulatory : null;
+
+        private bool ShouldShowPIIPopup() =>
+            Regulatory is { IsMiFIDRegulator: true, IsPiisProvided: false }
+            && _interestingItemsRepository.GetItemAsBool(InterestingItems.PlatformPIIMessageKey);
 
         /// <summary>
         /// The first button opens the page of the notice in the in-app browser; "not now" closes it.
