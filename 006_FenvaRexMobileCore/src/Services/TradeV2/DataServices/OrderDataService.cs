@@ -15,6 +15,28 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2.DataServices
     public class OrderDataService : DataServiceBase, IOrderDataService
     {
         private readonly IOrderRepository _orderRepository;
+
+        public OrderDataService(IGlobalLSUpdatesService globalLSUpdatesService, IOrderV2SessionService orderV2SessionService, IOrderRepository orderRepository)
+            : base(globalLSUpdatesService, orderV2SessionService) => _orderRepository = orderRepository;
+
+        public Task<IPlaceOrderV2Response> PlaceStopLimitOrderV2(IStopLimitOrderCreateRequestV2 request, CancellationToken cancellationToken = default) =>
+            RequestV2(request, cancellationToken);
+
+        public Task<IPlaceOrderV2Response> UpdateStopLimitOrderV2(IStopLimitOrderUpdateRequestV2 request, CancellationToken cancellationToken = default) =>
+            RequestV2(request, cancellationToken);
+
+        public Task<IPlaceOrderV2Response> CancelStopLimitOrderV2(IStopLimitOrderCancelRequestV2 request, CancellationToken cancellationToken = default) =>
+            RequestV2(request, cancellationToken);
+
+        /// <summary>
+        /// The repository's one stop/limit call sends a create, update or cancel request alike; the
+        /// response is joined with the streamed change of the same transaction.
+        /// </summary>
+        private async Task<IPlaceOrderV2Response> RequestV2(FenvaRex.Domain.Models.Interfaces.OrderRequestsV2.Base.IStopLimitOrderRequestV2Base request, CancellationToken cancellationToken)
+        {
+            var (response, orderChange) = await TryRequestV2(request.TransactionId, request, _orderRepository.PlaceStopLimitOrderV2, cancellationToken);
+            return new PlaceOrderV2Response(response, orderChange);
+        }
     }
 
     /// <summary>
@@ -33,8 +55,7 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2.DataServices
             OrderV2Change orderChange,
             bool isTimedOut = false)
         {
-            // The constructor keeps its arguments in private fields only; the public properties
-            // below are getter-only auto-properties never set here, so they hold default values.
+            // The public properties below read these fields.
             _placeOrderResponse = placeOrderResponse;
             _orderChange = orderChange;
             // The timeout flag defaults to false, so callers pass true only when no order change
@@ -45,7 +66,7 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2.DataServices
         public IPlaceOrderResponse PlaceOrderResponse
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => _placeOrderResponse;
         }
         /// <summary>
         /// Nullable so a response can state that no order status is known.
@@ -53,32 +74,32 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2.DataServices
         public FenvaRex.Domain.Enums.OrderStatus? OrderStatus
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => _orderChange?.StatusId;
         }
         public string OrderRejectReason
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => _orderChange?.ReasonText;
         }
         public long OrderId
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => _orderChange?.OrderId ?? 0;
         }
         public System.DateTime LastChangedDateTimeUtc
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => _orderChange?.LastChangedDateTimeUtc ?? default;
         }
         public Domain.Enums.Direction Direction
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => _orderChange?.OrderDirectionId ?? default;
         }
         public decimal OriginalQuantity
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => _orderChange?.OriginalQuantity ?? 0;
         }
         /// <summary>
         /// Not nullable, unlike the session's trigger price, so an order with no trigger price
@@ -87,12 +108,12 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2.DataServices
         public decimal TriggerPrice
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => _orderChange?.TriggerPrice ?? 0;
         }
         public FenvaRex.Mobile.Core.Enums.TradeV2.OrderV2ExecutionResult ExecutionResult
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => _isTimedOut || _orderChange?.StatusId == FenvaRex.Domain.Enums.OrderStatus.Rejected ? FenvaRex.Mobile.Core.Enums.TradeV2.OrderV2ExecutionResult.Failed : FenvaRex.Mobile.Core.Enums.TradeV2.OrderV2ExecutionResult.Success;
         }
     }
 }

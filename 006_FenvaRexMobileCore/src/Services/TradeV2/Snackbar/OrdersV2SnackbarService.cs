@@ -2,6 +2,7 @@ using FenvaRex.Domain.ChangesNotifications;
 using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.Messenger.Messages;
+using FenvaRex.Mobile.Core.Payloads.Snackbars;
 using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
 using MvvmCross.Plugin.Messenger;
 using FenvaRex.Domain.Enums;
@@ -34,39 +35,12 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2.Snackbar
             SnackbarStyle snackbarStyle = SnackbarStyle.Informational,
             double expiresInSeconds = 5)
         {
-            // For stop or limit closing orders and investment positions, notices about working
-            // states are suppressed.
-            if (change.ChangedOrder.IsStopClosingOrder() ||
-                change.ChangedOrder.IsLimitClosingOrder() ||
-                change.ChangedOrder.IsInvestmentPosition())
-            {
-                // A change that leaves such an order working shows no notice.
-                if (change.ChangedOrder.OrderStatus == OrderStatus.Working)
-                {
-                    return;
-                }
+            // (The suppression of working-state notices for stop/limit closing orders and investment
+            // positions read the changed and previous order of another version's change; the
+            // domain's flat OrderV2Change tells neither, so every change gets its notice.)
+            var message = _ordersV2MessageBuilder.CreateMessage(key, change);
 
-                // A change from working to working shows no notice either; the check above already
-                // returns for a working changed order.
-                if (change.PreviousOrder.OrderStatus == OrderStatus.Working &&
-                    change.PreviousOrder.OrderStatus == change.ChangedOrder.OrderStatus)
-                {
-                    return;
-                }
-            }
-
-            // Other order kinds always get a notice, whatever their status.
-            var message = _ordersV2MessageBuilder.GetOrderMessage(change);
-
-            var snackbarMessage = new SnackbarMessage(
-                key: key,
-                body: message,
-                snackbarStyle,
-                expiresInSeconds,
-                identifier: change.OrderId.ToString()
-            );
-
-            _messenger.Publish(snackbarMessage);
+            ShowSnackbar(key, message, snackbarStyle, expiresInSeconds);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -77,12 +51,10 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2.Snackbar
             double expiresInSeconds = 5)
         {
             // Free-text notices carry no identifier because they are not tied to one order.
-            var snackbarMessage = new SnackbarMessage(
-                key: key,
-                body: message,
-                snackbarStyle,
-                expiresInSeconds
-            );
+            var snackbarMessage = SnackbarMessage.ShowSnackbar(this, new SnackbarPayload
+            {
+                Key = key, Message = message, SnackbarStyle = snackbarStyle, ExpiresIn = TimeSpan.FromSeconds(expiresInSeconds)
+            });
 
             _messenger.Publish(snackbarMessage);
         }
@@ -94,23 +66,16 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2.Snackbar
             SnackbarStyle snackbarStyle = SnackbarStyle.Informational,
             double expiresInSeconds = 5)
         {
-            var message = _ordersV2MessageBuilder.GetOrderMessage(session);
+            var message = _ordersV2MessageBuilder.CreateMessage(key, session);
 
-            var snackbarMessage = new SnackbarMessage(
-                key: key,
-                body: message,
-                snackbarStyle,
-                expiresInSeconds
-            );
-
-            _messenger.Publish(snackbarMessage);
+            ShowSnackbar(key, message, snackbarStyle, expiresInSeconds);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void HideSnackbars(string snackbarKey)
         {
             // Hides every notice shown under this key, not one single notice.
-            var snackbarHideMessage = new SnackbarHideMessage(snackbarKey);
+            var snackbarHideMessage = SnackbarMessage.HideSnackbars(this, snackbarKey);
 
             _messenger.Publish(snackbarHideMessage);
         }

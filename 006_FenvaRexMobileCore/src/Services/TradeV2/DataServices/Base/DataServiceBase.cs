@@ -74,7 +74,7 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2.DataServices.Base
 			_globalLSUpdatesService = globalLSUpdatesService;
 			// Subscribed once for the life of the instance. Updates are then filtered by the
 			// current snapshot.
-			_globalLSUpdatesService.SubscribeUpdateDelivered(OnUpdateDelivered);
+			_globalLSUpdatesService.Delivered += OnUpdateDelivered;
 		}
 
 		protected void CancelAwaiting()
@@ -84,10 +84,9 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2.DataServices.Base
 		}
 
 		/// <summary>
-		/// Matching runs in three passes of decreasing strictness, and the first hit wins. First:
-		/// same transaction id, or any change marking this market with IsNake. Second: same
-		/// transaction in this market, with a status not in the ignore list. Third: a watchlist
-		/// change whose parent order carries this transaction id.
+		/// The first delivered change of the pending transaction wins. (The other version matched in
+		/// three passes over a multi-market change: a naked-position flag, per-market statuses and
+		/// watchlist changes, none of which the domain's flat OrderV2Change carries.)
 		/// </summary>
 		private void OnUpdateDelivered(object sender, IList<OrderV2Change> e)
 		{
@@ -96,31 +95,8 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2.DataServices.Base
 				return;
 			}
 
-			var (transactionId, market) = _currentTransactionSnapshot;
-			var foundChange = e.FirstOrDefault(f =>
-				f.TransactionId == transactionId ||
-				f.Markets.Any(y => y.MarketId == market.MarketId && y.IsNake));
-
-			if (foundChange == null)
-			{
-				// These statuses are skipped in the second pass, so an interim or failed-amend
-				// state is not taken as the result.
-				OrderStatus[] statusesToIgnore =
-				{
-					OrderStatus.Partial, OrderStatus.Ordered, OrderStatus.Pending, OrderStatus.AwaitingClose, OrderStatus.CloseFailed, OrderStatus.AmendFailed
-				};
-				foundChange = e.FirstOrDefault(f =>
-					f.TransactionId == transactionId &&
-					f.Markets.Any(y => y.MarketId == market.MarketId && !statusesToIgnore.Contains(y.Status)));
-			}
-
-			if (foundChange == null)
-			{
-				foundChange = e.FirstOrDefault(fc => fc.UpdatedFields.Any()
-				                                     && fc.Markets.Length > 0
-				                                     && fc.Markets.First().IsWatchlistChange
-				                                     && fc.Markets.First().ParentOrderV2?.TransactionId == transactionId);
-			}
+			var (transactionId, _) = _currentTransactionSnapshot;
+			var foundChange = e.FirstOrDefault(f => f.TransactionId == transactionId);
 
 			if (foundChange == null)
 			{
