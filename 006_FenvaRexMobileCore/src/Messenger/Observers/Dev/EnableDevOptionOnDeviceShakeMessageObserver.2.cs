@@ -113,10 +113,8 @@ public class EnableDevOptionOnDeviceShakeMessageObserver : MessageObserver<Devic
         _shackAfterProvidingPass = false;
         
         // The dialog is not awaited, so this method returns before the user dismisses it.
-        _ = _dialogService.ShowDialog(new Common.Dialog
-        {
-            Message = _loginViewModel.LocalizationProvider["LoginViewModelDevEnabled"],
-            FirstButtonText = _loginViewModel.LocalizationProvider["Ok"]
-        });
+        _ = _dialogService.ShowDialog(Common.DialogBuilder.Builder
+            .AddMessage(_loginViewModel.LocalizationProvider["LoginViewModelDevEnabled"])
+            .AddFirstButton(_loginViewModel.LocalizationProvider["Ok"]).Create());
     }
 }
