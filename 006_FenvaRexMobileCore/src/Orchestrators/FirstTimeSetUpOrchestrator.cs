@@ -16,7 +16,8 @@ namespace FenvaRex.Mobile.Core.Orchestrators
     /// </summary>
     public class FirstTimeSetUpOrchestrator : IFirstTimeSetUpOrchestrator
     {
-        private readonly List<Type> _steps;
+        private readonly IFirstTimeSetUpStepsProvider _firstTimeSetUpStepsProvider;
+        private List<Type> _steps;
         private readonly IConfigService _configService;
         private readonly IMvxNavigationService _navigationService;
         private readonly IUserRepository _userRepository;
@@ -31,7 +32,8 @@ namespace FenvaRex.Mobile.Core.Orchestrators
         private TaskCompletionSource<bool> _taskCompletionSource;
 
         /// <summary>
-        /// The steps come from the steps provider, in display order; _step starts at zero.
+        /// The steps come from the steps provider, in display order, when the set-up starts (they
+        /// depend on the signed-in user); _step starts at zero.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public FirstTimeSetUpOrchestrator(
@@ -45,7 +47,7 @@ namespace FenvaRex.Mobile.Core.Orchestrators
             _navigationService = navigationService;
             _userRepository = userRepository;
             _fullScreenActionsService = fullScreenActionsService;
-            _steps = firstTimeSetUpStepsProvider.GetSteps();
+            _firstTimeSetUpStepsProvider = firstTimeSetUpStepsProvider;
         }
 
         private bool ShouldShowFirstTimeSetUp { [MethodImpl(MethodImplOptions.NoInlining)] get => _configService.FirstTimeSetUpEnabled && _steps.Count > 0; }
@@ -58,6 +60,7 @@ namespace FenvaRex.Mobile.Core.Orchestrators
         [MethodImpl(MethodImplOptions.NoInlining)]
         public async Task Start()
         {
+            _steps = _firstTimeSetUpStepsProvider.GetSteps();
             if (!ShouldShowFirstTimeSetUp)
             {
                 return;

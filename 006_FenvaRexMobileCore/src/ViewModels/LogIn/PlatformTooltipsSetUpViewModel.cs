@@ -1,6 +1,7 @@
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Commands.SetUp.Interfaces;
 using FenvaRex.Mobile.Core.Constants;
+using FenvaRex.Mobile.Core.Localization;
 using FenvaRex.Mobile.Core.ViewModels.LogIn.Abstractions;
 using FenvaRex.Mobile.Core.ViewModels.LogIn.Interfaces;
 using FenvaRex.Mobile.Libs.Miscellaneous.Attributes;
@@ -27,7 +28,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.LogIn
             get
             {
                 // Read from config on each get rather than cached.
-                return _configService.AppImageWhale;
+                return _configService["AppImageWhale"];
             }
         }
 
@@ -35,7 +36,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.LogIn
         {
             get
             {
-                return Strings.PlatformTooltipsViewModelHeadline;
+                return AppResources.PlatformTooltipsSetUpViewModelHeadline;
             }
         }
 
@@ -43,7 +44,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.LogIn
         {
             get
             {
-                return Strings.PlatformTooltipsViewModelSubheadline;
+                return AppResources.PlatformTooltipsSetUpViewModelSubheadlineFormat;
             }
         }
 
@@ -52,7 +53,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.LogIn
             get
             {
                 // The enable button shows the "got it" text; skip uses the base default.
-                return Strings.PlatformTooltipsViewModelGotItButton;
+                return AppResources.PlatformTooltipsSetUpViewModelEnable;
             }
         }
     }

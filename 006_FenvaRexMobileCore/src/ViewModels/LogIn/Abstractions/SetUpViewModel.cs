@@ -1,4 +1,5 @@
 using FenvaRex.Mobile.Core.Commands.SetUp.Interfaces;
+using FenvaRex.Mobile.Core.Localization;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 using FenvaRex.Mobile.Core.ViewModels.LogIn.Interfaces;
 using MvvmCross.Commands;
@@ -22,8 +23,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.LogIn.Abstractions
             // Both commands call SetResult on the source given in Prepare, so they need Prepare to
             // have run first. SetResult throws if the source already holds a result, so only the
             // first of enable, skip or a second resume can complete it.
-            EnableCommand = enableCommandBuilder.BuildCommand(() => { _viewModelAppearedTaskSource.SetResult(true); return Task.CompletedTask; });
-            SkipForNowCommand = skipForNowCommandBuilder.BuildCommand(() => { _viewModelAppearedTaskSource.SetResult(false); return Task.CompletedTask; });
+            EnableCommand = enableCommandBuilder.EnqueueAfterCommandExecuted(() => _viewModelAppearedTaskSource.SetResult(true)).BuildCommand();
+            SkipForNowCommand = skipForNowCommandBuilder.EnqueueAfterCommandExecuted(() => _viewModelAppearedTaskSource.SetResult(false)).BuildCommand();
         }
 
         public abstract string IconPath { [MethodImpl(MethodImplOptions.NoInlining)] get; }
@@ -35,7 +36,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.LogIn.Abstractions
         /// <summary>
         /// Virtual with a shared default text; subclasses override it only to change the wording.
         /// </summary>
-        public virtual string SkipForNowButtonText { [MethodImpl(MethodImplOptions.NoInlining)] get => Strings.SkipForNowTooltipText; }
+        public virtual string SkipForNowButtonText { [MethodImpl(MethodImplOptions.NoInlining)] get => AppResources.SetUpViewModelSkipForNow; }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Prepare(TaskCompletionSource<bool> parameter)
