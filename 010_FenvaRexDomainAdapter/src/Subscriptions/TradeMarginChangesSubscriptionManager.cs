@@ -7,6 +7,7 @@ using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Interfaces.SubscriptionsManagers;
 using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Models.Interfaces.Aggregates;
+using FenvaRex.Domain.Models.Subscriptions.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
 using SOLRIRO.FenvaRex.Endpoints.Mocks;
@@ -53,6 +54,30 @@ namespace FenvaRex.Domain.Adapter.Subscriptions
             _userRepository = userRepository;
         }
 
+        public IActiveOrdersAggregateTradeMarginSubscription CreateNewActiveOrdersAggregateTradeMarginSubscription() => new ActiveOrdersAggregateTradeMarginSubscription();
+
+        /// <summary>
+        /// An aggregate's margin changes: passed on to its handler while it is subscribed.
+        /// </summary>
+        private sealed class ActiveOrdersAggregateTradeMarginSubscription : IActiveOrdersAggregateTradeMarginSubscription
+        {
+            private bool _subscribed;
+
+            public event EventHandler<TradeMarginChange> OnValueChanged;
+
+            public void InvokeSynchronousValueChanged(TradeMarginChange change)
+            {
+                if (_subscribed)
+                    OnValueChanged?.Invoke(this, change);
+            }
+
+            public void SubscribeForTradeMarginContainers() => _subscribed = true;
+
+            public void UnsubscribeForTradeMarginContainers() => _subscribed = false;
+
+            public void Dispose() => OnValueChanged = null;
+        }
+
         protected override ILsTableSubscriptionData CreateLsTableSubscriptionData(IActiveOrdersAggregate subscription) =>
             _tradeMarginChangesLsTableSubscriptionDataFactory.Create(_userRepository.GetUser().CurrentTradingAccount.ClientAccountId,
                 dto => ValueUpdated(subscription, dto));
@@ -64,32 +89,18 @@ namespace FenvaRex.Domain.Adapter.Subscriptions
 
 
         /// <summary>
-        /// Credit used comes from the stream, while credit available is always re-read from the
-        /// user repository for the same account, so both move together.
+        /// The aggregate takes each streamed margin change itself (it keeps them per market).
         /// </summary>
-        protected override void AssignValue(IActiveOrdersAggregate entity, TradeMarginChange valueChange)
-        {
-            entity.TotalCreditUsed = valueChange.TotalCreditUsed;
-            // This needs a repository lookup on every streamed update, and it fails if the manager
-            // was built without a user repository.
-            entity.TotalCreditAvailable = _userRepository.Query().GetEquityUserMarginCredit(entity.AccountId);
-        }
+        protected override void AssignValue(IActiveOrdersAggregate entity, TradeMarginChange valueChange) =>
+            entity.InvokeValueChange(valueChange);
 
+        /// <summary>
+        /// An aggregate that joins late gets the kept margin changes at once.
+        /// </summary>
         protected override void SetInitialValueFromSnapshot(IActiveOrdersAggregate entity)
         {
-            // Only a snapshot for the same account that is not older than the entity's own update
-            // time is applied. For example, an entity stamped 10:00:05 ignores a snapshot stamped
-            // 10:00:03.
-            var snapshotValue = LastValues.FindFreshValueOrDefault(x => x.AccountId == entity.AccountId && x.UpdatedDate >= entity.UpdatedDate);
-
-            if (snapshotValue != null)
-            {
-                entity.TotalCreditUsed = snapshotValue.TotalCreditUsed;
-                entity.TotalCreditAvailable = _userRepository.Query().GetEquityUserMarginCredit(entity.AccountId);
-                // The entity takes the snapshot's time, so a later snapshot comparison starts from
-                // that point.
-                entity.UpdatedDate = snapshotValue.UpdatedDate;
-            }
+            foreach (var snapshot in LastValues)
+                entity.InvokeValueChange(snapshot.Value);
         }
     }
 }

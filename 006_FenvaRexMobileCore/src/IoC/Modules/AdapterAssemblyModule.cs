@@ -31,6 +31,9 @@ namespace FenvaRex.Mobile.Core.IoC.Modules
 				// callback, after the instance and castor sweeps.
 				RegisterPoolsLSUpdatesListeners();
 				RegisterStrategies();
+				// The streamed updates' processors are marked for manual registration: one of each, shared by
+				// the pools' listeners, the maps and the actions.
+				Container.RegisterMany(assembly.GetTypes().Where(type => type.Name.EndsWith("DraleliaUpdatesListenerProcessor")), Reuse.Singleton);
 			});
 
 			// Each resolved formatter service is also handed to MvvmCross, so both containers
