@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Linq;
 using System.Runtime.CompilerServices;
@@ -9,6 +10,9 @@ using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Portfolio.Interfaces;
 using FenvaRex.Mobile.Core.Attributes;
 using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
+using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
+using FenvaRex.Mobile.Core.PresentationObjects.Portfolio.Interfaces;
 using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.Factories.NavigationBarMenus.Interfaces;
 using FenvaRex.Mobile.Core.Messenger.Observers.Base;
@@ -20,6 +24,7 @@ using FenvaRex.Mobile.Core.ViewModels.Base;
 using FenvaRex.Mobile.Core.ViewModels.Portfolio.Base;
 using FenvaRex.Mobile.Core.ViewModels.Portfolio.Interfaces;
 using Humanizer;
+using MvvmCross.Base;
 using MvvmCross.Commands;
 using MvvmCross.Plugin.Messenger;
 
@@ -40,16 +45,35 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio
         private readonly IOrdersHistoryPool _ordersHistoryPool;
         private readonly IUserRepository _userRepository;
         private readonly ITimerWrapperFactory _timerWrapperFactory;
-
-        private readonly INavigationActionItemsPortfolioActiveOrdersFactory _navigationActionItemsPortfolioActiveOrdersFactory;
         private readonly IActiveOrdersMoreMenuAction _activeOrdersMoreMenuAction;
 
+        public OrdersViewModel(IMvxMainThreadAsyncDispatcher mainThreadAsyncDispatcher,
+            IUserRepository userRepository,
+            IInitializeActiveOrdersAction initializeActiveOrdersAction,
+            IInitializeOrdersHistoryAction initializeOrdersHistoryAction,
+            IActiveOrdersPool activeOrdersPool,
+            IOrdersHistoryPool ordersHistoryPool,
+            ITimerWrapperFactory timerWrapperFactory,
+            IActiveOrdersMoreMenuAction activeOrdersMoreMenuAction)
+            : base(mainThreadAsyncDispatcher, userRepository)
+        {
+            _userRepository = userRepository;
+            _initializeActiveOrdersAction = initializeActiveOrdersAction;
+            _initializeOrdersHistoryAction = initializeOrdersHistoryAction;
+            _activeOrdersPool = activeOrdersPool;
+            _ordersHistoryPool = ordersHistoryPool;
+            _timerWrapperFactory = timerWrapperFactory;
+            _activeOrdersMoreMenuAction = activeOrdersMoreMenuAction;
+
+            // The actions fill this view model's lists, so it is their data context.
+            _initializeActiveOrdersAction.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, this);
+            _initializeOrdersHistoryAction.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, this);
+        }
+
         private bool _ordersChangingFromDralelia;
-        /// <summary>
-        /// Write-only: nothing in this class reads the stored value.
-        /// </summary>
         public bool OrdersChangingFromDralelia
         {
+            get => _ordersChangingFromDralelia;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set
             {
@@ -58,15 +82,15 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio
         }
 
         /// <summary>
-        /// False when PresentationObjects is null or empty.
+        /// False when there are no open orders.
         /// </summary>
-        public bool AllowsSelection => PresentationObjects?.Any() == true;
+        public bool AllowsSelection => OpenItems.Any();
 
         protected override string[] SnackbarsToDismiss { get; } =
         {
-            OrdersSnackbarCodes.SuccessfulDeleteFavouriteToken,
-            OrdersSnackbarCodes.PriceAlertDeletedToken,
-            OrdersSnackbarCodes.FavouriteMarketAddedToken
+            "SuccessfulDeleteFavouriteToken",
+            "PriceAlertDeletedToken",
+            "FavouriteMarketAddedToken"
         };
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -81,8 +105,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void ViewPause()
         {
-            _activeOrdersPool.ActiveOrdersUpdated -= ActiveOrdersPoolOnActiveOrdersUpdated;
-            _ordersHistoryPool.OrdersHistoryUpdated -= OrdersHistoryPoolOnOrdersHistoryUpdated;
+            _activeOrdersPool.ItemsUpdated -= ActiveOrdersPoolOnActiveOrdersUpdated;
+            _ordersHistoryPool.ItemsUpdated -= OrdersHistoryPoolOnOrdersHistoryUpdated;
 
             base.ViewPause();
         }
@@ -93,7 +117,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio
             base.ItemsCollectionChanged(sender, e);
             // The list is reloaded and AllowsSelection re-raised after every collection change, so
             // an empty list turns selection off.
-            ReloadCrossPlatform();
+            RefreshListInteraction.Raise(false);
             RaisePropertyChanged(nameof(AllowsSelection));
         }
 
@@ -104,24 +128,17 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio
             // refresh takes them as input.
             Task.Run(async () =>
                 {
-                    var openOrders = await _initializeActiveOrdersAction.Run(OptionalParameter<CurrentAccountAndUserCredentials>.CreateMissingParameter());
-                    RefreshOrdersHistoryAndFinishActiveRefresh(openOrders);
+                    await _initializeActiveOrdersAction.ExecuteGuarded();
+                    await _initializeOrdersHistoryAction.ExecuteGuarded();
                 })
-                .ContinueWith(t => Finish(t.Exception));
-        }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        private void InitializeMenuActions()
-        {
-            var navigationItems = _navigationActionItemsPortfolioActiveOrdersFactory.Create();
-            MenuActions = new CiObservableCollection<INavigationActionItem>(navigationItems);
+                .ContinueWith(t => IsBusy = false);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SubscribeToOrders()
         {
-            _activeOrdersPool.ActiveOrdersUpdated += ActiveOrdersPoolOnActiveOrdersUpdated;
-            _ordersHistoryPool.OrdersHistoryUpdated += OrdersHistoryPoolOnOrdersHistoryUpdated;
+            _activeOrdersPool.ItemsUpdated += ActiveOrdersPoolOnActiveOrdersUpdated;
+            _ordersHistoryPool.ItemsUpdated += OrdersHistoryPoolOnOrdersHistoryUpdated;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -129,11 +146,11 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio
         {
             try
             {
-                await RefreshActiveOrders();
+                await _initializeActiveOrdersAction.ExecuteGuarded();
             }
             catch (Exception exception)
             {
-                await _navigationService.LogExceptionAndDisplayAppCrashDialog(exception);
+                ExceptionGuard.Report(exception);
                 throw;
             }
         }
@@ -143,13 +160,27 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio
         {
             try
             {
-                await RefreshOrdersHistory();
+                await _initializeOrdersHistoryAction.ExecuteGuarded();
             }
             catch (Exception exception)
             {
-                await _navigationService.LogExceptionAndDisplayAppCrashDialog(exception);
+                ExceptionGuard.Report(exception);
                 throw;
             }
+        }
+
+        /// <inheritdoc />
+        public Task ReplaceOpenOrders(IList<IOrderPO> openOrders)
+        {
+            OpenItems.ReplaceWith(openOrders);
+            return Task.CompletedTask;
+        }
+
+        /// <inheritdoc />
+        public Task ReplaceClosedOrders(IList<IClosedOrderPO> closedOrders)
+        {
+            ClosedItems.ReplaceWith(closedOrders);
+            return Task.CompletedTask;
         }
     }
 }

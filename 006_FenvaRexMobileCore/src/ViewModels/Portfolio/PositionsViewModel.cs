@@ -9,6 +9,9 @@ using FenvaRex.Mobile.Core.Actions.Portfolio.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Positions.Interfaces;
 using FenvaRex.Mobile.Core.Attributes;
 using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
+using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Mobile.Core.Factories.NavigationBarMenus.Interfaces;
 using FenvaRex.Mobile.Core.Listeners;
 using FenvaRex.Mobile.Core.Messenger.Messages;
@@ -21,6 +24,7 @@ using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Portfolio.Base;
 using FenvaRex.Mobile.Core.ViewModels.Portfolio.Interfaces;
 using MvvmCross;
+using MvvmCross.Base;
 using MvvmCross.Commands;
 using MvvmCross.Plugin.Messenger;
 using Polly;
@@ -53,8 +57,6 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio
         private readonly IOpenPositionsPool _openPositionsPool;
         private readonly ITradesHistoryPool _tradesHistoryPool;
         private readonly IUserRepository _userRepository;
-        private readonly INavigationActionItemsPortfolioOpenPositionsFactory _navigationActionItemsPortfolioOpenPositionsFactory;
-        private readonly IOpenPositionsMoreMenuAction _openPositionsMoreMenuAction;
 
         private bool _showCommissions;
         private bool _showSpreadCost;
@@ -67,7 +69,45 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio
         private IActiveOrdersAggregate _activeOrdersAggregate;
         private IList<IPositionsAggregatePO> _openPositions;
 
+        public PositionsViewModel(IMvxMainThreadAsyncDispatcher mainThreadAsyncDispatcher,
+            IUserRepository userRepository,
+            IReplacePositionsWithNewSourceAction replacePositionsWithNewSourceAction,
+            IAnalyticsService analyticsService,
+            IInitializeOpenPositionsAction initializeOpenPositionsAction,
+            IInitializeTradesHistoryAction initializeTradesHistoryAction,
+            ISwitchNettedViewAction switchNettedViewAction,
+            IOpenPositionsPool openPositionsPool,
+            ITradesHistoryPool tradesHistoryPool,
+            ITaskFactory taskFactory)
+            : base(mainThreadAsyncDispatcher, userRepository)
+        {
+            _userRepository = userRepository;
+            _replacePositionsWithNewSourceAction = replacePositionsWithNewSourceAction;
+            _analyticsService = analyticsService;
+            _initializeOpenPositionsAction = initializeOpenPositionsAction;
+            _initializeTradesHistoryAction = initializeTradesHistoryAction;
+            _switchNettedViewAction = switchNettedViewAction;
+            _openPositionsPool = openPositionsPool;
+            _tradesHistoryPool = tradesHistoryPool;
+
+            // The actions fill this view model's lists, so it is their data context.
+            _initializeOpenPositionsAction.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, this);
+            _initializeTradesHistoryAction.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, this);
+            _switchNettedViewAction.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, this);
+            _replacePositionsWithNewSourceAction.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, this);
+
+            var throttleWindow = TimeSpan.FromMilliseconds(TradesRefreshThrottleMs);
+            _refreshOpenPositionsThrottler = new FunctionThrottler(taskFactory, () => _initializeOpenPositionsAction.ExecuteGuarded(), throttleWindow);
+            _refreshTradesHistoryThrottler = new FunctionThrottler(taskFactory, () => _initializeTradesHistoryAction.ExecuteGuarded(), throttleWindow);
+
+            SwitchNettedViewCommand = new MvxAsyncCommand(() => _switchNettedViewAction.ExecuteGuarded(OpenPositions));
+        }
+
         public MvxAsyncCommand SwitchNettedViewCommand { get; }
+
+        public bool WaitingAndLoadingInProgress { get; set; }
+
+        public bool SelectionSwitchedOff { get; set; }
 
         public bool ItemsInNet
         {
@@ -154,7 +194,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio
         /// These snackbars report the result of an open-positions refresh. They are dismissed
         /// together so an old result is not left showing.
         /// </summary>
-        protected override string[] SnackbarsToDismiss => (new string[] { nameof(OpenPositionsRefreshFailedMessage), nameof(OpenPositionsRefreshSuccededMessage) });
+        protected override string[] SnackbarsToDismiss => (new string[] { "OpenPositionsRefreshFailedMessage", "OpenPositionsRefreshSuccededMessage" });
 
         public override void SetToDefaultViewModel()
         {
@@ -166,11 +206,15 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio
             // The backing field is set directly, so no change notification is raised for this
             // reset.
             _ordersChangingFromDralelia = false;
+        }
 
-            // Taxes are shown only when user information is loaded and the tax status is gross. A
-            // null UserInformation hides taxes.
-            _showTaxes = (_userRepository.UserInformation != null) && 
-                _userRepository.UserInformation.TaxStatusIsGross;
+        /// <summary>
+        /// Fills the open positions from the pool when the view model is initialised.
+        /// </summary>
+        protected override async Task InitializeViewModel()
+        {
+            await base.InitializeViewModel();
+            await _initializeOpenPositionsAction.ExecuteGuarded();
         }
         public override void ViewDestroy(bool viewFinishing = true)
         {
@@ -179,8 +223,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio
             // Pool events are detached in both ViewPause and ViewDestroy. Removing a handler that
             // is not attached does nothing, so destroying a paused view is harmless. This keeps
             // the pools from calling into a view model whose view is gone.
-            _openPositionsPool.PositionsUpdated -= OpenPositionsPoolOnPositionsUpdated;
-            _tradesHistoryPool.TradeHistoryUpdated -= TradesHistoryPoolOnTradeHistoryUpdated;
+            _openPositionsPool.ItemsUpdated -= OpenPositionsPoolOnPositionsUpdated;
+            _tradesHistoryPool.ItemsUpdated -= TradesHistoryPoolOnTradeHistoryUpdated;
         }
         public override void ViewResume()
         {
@@ -190,37 +234,31 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio
             // adds exactly one subscription. If the detach in ViewPause were removed, every later
             // resume would add another handler and each pool update would trigger several
             // refreshes.
-            _openPositionsPool.PositionsUpdated += OpenPositionsPoolOnPositionsUpdated;
-            _tradesHistoryPool.TradeHistoryUpdated += TradesHistoryPoolOnTradeHistoryUpdated;
+            _openPositionsPool.ItemsUpdated += OpenPositionsPoolOnPositionsUpdated;
+            _tradesHistoryPool.ItemsUpdated += TradesHistoryPoolOnTradeHistoryUpdated;
 
             // Updates raised while the view was paused were never received, so the data is
             // refreshed once here to catch up.
-            TryRefreshData();
+            _ = _refreshOpenPositionsThrottler.Throttle();
+            _ = _refreshTradesHistoryThrottler.Throttle();
         }
 
         public override void ViewPause()
         {
             base.ViewPause();
-            _openPositionsPool.PositionsUpdated -= OpenPositionsPoolOnPositionsUpdated;
-            _tradesHistoryPool.TradeHistoryUpdated -= TradesHistoryPoolOnTradeHistoryUpdated;
+            _openPositionsPool.ItemsUpdated -= OpenPositionsPoolOnPositionsUpdated;
+            _tradesHistoryPool.ItemsUpdated -= TradesHistoryPoolOnTradeHistoryUpdated;
         }
 
         protected override void ItemsCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
-            // The open-positions handling runs before the base handling, so the base class sees
-            // the collection after this class has reacted to the change.
-            CurrentOpenPositionsChanged(sender, e);
             base.ItemsCollectionChanged(sender, e);
         }
         protected override void ForceHistoryUpdate()
         {
             // This goes through the same throttler as pool and message updates, so a forced update
             // joins any pending burst instead of running a separate refresh.
-            _refreshTradesHistoryThrottler.ProcessTask();
-        }
-        private void InitializeMenuActions()
-        {
-            _navigationActionItemsPortfolioOpenPositionsFactory.SetSwitchNetView();
+            _ = _refreshTradesHistoryThrottler.Throttle();
         }
         /// <summary>
         /// Pool events only allow a void handler, so async void is needed here. An exception after
@@ -228,50 +266,26 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio
         /// </summary>
         private async void TradesHistoryPoolOnTradeHistoryUpdated(object sender, EventArgs e)
         {
-            await _refreshTradesHistoryThrottler.ProcessTask();
+            await _refreshTradesHistoryThrottler.Throttle();
         }
         private async void OpenPositionsPoolOnPositionsUpdated(object sender, EventArgs e)
         {
-            await _refreshOpenPositionsThrottler.ProcessTask();
-        }
-        private void SubscribeToTrades()
-        {
-            // Refresh requests from the messenger share the throttlers with the pool events. A
-            // burst of trades or refresh triggers within the throttle window ends up as a single
-            // refresh.
-            MessengerObservers.Add(new DelegatedMessageObserver<OpenedPositionsRefreshTriggeredMessage>(
-                message => _refreshOpenPositionsThrottler.ProcessTask()));
-            MessengerObservers.Add(new DelegatedMessageObserver<TradeReceivedMessage>(
-                message => _refreshTradesHistoryThrottler.ProcessTask()));
+            await _refreshOpenPositionsThrottler.Throttle();
         }
         private void UpdateCachedAggregates(IList<IPositionsAggregatePO> openPositions)
         {
             // The cache replacement runs on a thread-pool task and is not awaited, so the screen
             // does not wait for it. The caller must not change the list it passes in while this
             // task may still be reading it.
-            Task.Run(() => _replacePositionsWithNewSourceAction.Execute(openPositions));
-        }
-        private void AddOnlyNewPositionsToCache(IList<IPositionsAggregatePO> openPositions)
-        {
-            // Unlike UpdateCachedAggregates, this only adds or replaces entries by position.
-            // Cached positions missing from the list stay in the cache.
-            Task.Run(() =>
-            {
-                foreach (var newPosition in openPositions)
-                {
-                    // The task returned by AddOrReplaceAsync is not awaited, so the adds may
-                    // overlap and finish in any order.
-                    _openPositionsPool.AddOrReplaceAsync(newPosition);
-                }
-            });
+            Task.Run(() => _replacePositionsWithNewSourceAction.ExecuteGuarded(openPositions));
         }
         void ICurrencyRatesLoadedListener.OnCurrencyRatesLoaded()
         {
             // Rates only change the values shown for trades history, so other states ignore this
             // call. They pick up the new rates on their next refresh.
-            if (State == PortfolioState.Trades)
+            if (ItemsStatus == PortfolioItemStatus.Completed)
             {
-                TradesHistoryUpdated();
+                _ = _refreshTradesHistoryThrottler.Throttle();
             }
         }
     }

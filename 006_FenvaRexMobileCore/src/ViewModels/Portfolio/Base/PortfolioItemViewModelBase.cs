@@ -7,14 +7,13 @@ using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.Messenger.Messages;
+using FenvaRex.Mobile.Core.Messenger.Messages.Logout;
 using FenvaRex.Mobile.Core.Models.Common;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Portfolio.Interfaces;
-using LivePriceQuote = FenvaRex.Domain.Models.LivePriceQuote;
-using Logger = FenvaRex.Mobile.BackdoorsLog.Logger;
-using MinimalOpenPositionDto = FenvaRex.Domain.DataTransferObjects.WebDtos.OpenPositions.MinimalOpenPositionDto;
+using FenvaRex.Mobile.Core.Models.BusyHandlers;
 using FenvaRex.Mobile.Core.Messenger.Observers.Base;
 using MvvmCross.Base;
 using MvvmCross.Commands;
@@ -56,6 +55,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio.Base
             _secondaryTabTitleChangedInteraction;
 
         private readonly string[] _snackbarsToDismiss;
+        private MvxSubscriptionToken _logoutSubscriptionToken;
         #endregion
 
         #region Public properties
@@ -135,11 +135,16 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio.Base
         /// <inheritdoc />
         public bool AdvancedView { get; set; }
 
+        /// <summary>
+        /// Whether the view was destroyed while finishing; a graceful logout marks it live again.
+        /// </summary>
+        protected bool IsDestructed { get; set; }
+
         /// <inheritdoc />
         public ICiConcurrentObservableCollection<IPOBase> Items => _openItems;
 
         /// <inheritdoc />
-        public bool IsNoItemsInfoVisible => OpenItemsBusyHandler.IsNotBusy;
+        public bool IsNoItemsInfoVisible => !OpenItemsBusyHandler.IsBusy;
 
         /// <inheritdoc />
         public ICiInteraction RefreshCollectionSubscriptionsInteraction => _refreshCollectionSubscriptionsInteraction;
@@ -156,16 +161,15 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio.Base
         /// <inheritdoc />
         protected PortfolioItemViewModelBase(IMvxMainThreadAsyncDispatcher mainThreadAsyncDispatcher,
             IUserRepository userRepository)
-        : base(CollectionType.Positions)
         {
             _mainThreadAsyncDispatcher = mainThreadAsyncDispatcher;
             _userRepository = userRepository;
 
             ItemsStatus = PortfolioItemStatus.Open;
-            _refreshListInteraction = CreateInteraction<bool>();
-            _refreshCollectionSubscriptionsInteraction = CreateInteraction();
+            _refreshListInteraction = new CiInteraction<bool>();
+            _refreshCollectionSubscriptionsInteraction = new CiInteraction();
             _secondaryTabTitleChangedInteraction =
-                CreateInteraction<(Enum SourceTab, string Title)>();
+                new CiInteraction<(Enum SourceTab, string Title)>();
 
             _openItems = new CiConcurrentObservableCollection<IPOBase>();
             // Only open items drive IsNoItemsInfoVisible; changes to the closed collection raise
@@ -173,21 +177,19 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio.Base
             _openItems.CollectionChanged += ItemsCollectionChanged;
             _closedItems = new CiConcurrentObservableCollection<IPOBase>();
 
-            _openItemsBusyHandler = new BusyHandler();
+            _openItemsBusyHandler = new OpenItemsBusyHandler();
             // Both busy handlers share this handler, so a change on either one re-raises
             // IsNoItemsInfoVisible, even though the value reads only the open-items handler.
             _openItemsBusyHandler.PropertyChanged += ItemsBusyHandlerPropertyChanged;
 
-            _closedItemsBusyHandler = new BusyHandler();
+            _closedItemsBusyHandler = new ClosedItemsBusyHandler();
             _closedItemsBusyHandler.PropertyChanged += ItemsBusyHandlerPropertyChanged;
-
-            _itemSwipeStartedCommand = new MvxCommand(ResetItemSwipe);
 
             // Default snackbar keys; subclasses can widen the set by overriding
             // SnackbarsToDismiss.
             _snackbarsToDismiss = new[]
             {
-                nameof(IPortfolioItemViewModelBase.Details)
+                "Details"
             };
         }
 
@@ -217,8 +219,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio.Base
 
             // The menu must be assigned before its title is set, because the title goes onto the
             // new instance.
-            TopMenu = NavigationBarActions.GenerateOpenPositionsForPlatform();
-            TopMenu.SwitchToOpenPositionTitle = GetOpenOrderTitle();
+            TopMenu = new NavigationBarActions();
 
             // Busy is raised before the history update and subscription so the view shows loading
             // until data arrives.
@@ -236,13 +237,12 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio.Base
             // flag is then reset, so each change survives only one resume.
             if (_topMenuChanged == false)
             {
-                TopMenu = NavigationBarActions.GenerateOpenPositionsForPlatform();
-                TopMenu.SwitchToOpenPositionTitle = GetOpenOrderTitle();
+                TopMenu = new NavigationBarActions();
             }
 
             _topMenuChanged = false;
 
-            TrySubscribeIfUnsubscribed();
+            Subscribe();
         }
 
         /// <inheritdoc />
@@ -252,13 +252,12 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio.Base
 
             // After a graceful logout the view model returns to defaults and is marked live and
             // unsubscribed, so the next start or resume subscribes again.
-            Messenger.BuildSubscription().WhenMessageIs<LogoutIssuedTerminatedGracefullyMessage>().SetWeakHandler(
-                new Action<LogoutIssuedTerminatedGracefullyMessage>(_ =>
+            _logoutSubscriptionToken = Messenger.Subscribe<UserLoggedOutMessage>(_ =>
                 {
                     SetToDefaultViewModel();
                     IsDestructed = false;
                     Subscribed = false;
-                })).BuildDisposable().DisposeWith(this);
+                });
 
         }
 
@@ -266,7 +265,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio.Base
         public override void ViewPause()
         {
             base.ViewPause();
-            // Pausing drops live quotes and clears all items; TrySubscribeIfUnsubscribed on resume
+            // Pausing clears all items; Subscribe on resume
             // restores them.
             Unsubscribe();
         }
@@ -302,10 +301,10 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio.Base
         {
             if (Subscribed == true)
             {
-                // Live quotes are dropped before the items are cleared, and the flag is reset
-                // last, so Subscribe can run again afterwards.
-                UnsubscribeFromLiveQuote();
-                _clearAllItems();
+                // The items are cleared and the flag is reset last, so Subscribe can run again
+                // afterwards.
+                _openItems.Clear();
+                _closedItems.Clear();
 
                 Subscribed = false;
             }
@@ -315,7 +314,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio.Base
         public virtual void SetToDefaultViewModel()
         {
             ItemsStatus = PortfolioItemStatus.Open;
-            ClearCachedData();
+            _openItems.Clear();
+            _closedItems.Clear();
         }
 
         #region Assosiated TopMenu changes
@@ -323,8 +323,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio.Base
         /// <inheritdoc/>
         public void UpdateButtonTitles()
         {
-            TopMenu = NavigationBarActions.GenerateOpenPositionsForPlatform();
-            TopMenu.SwitchToOpenPositionTitle = GetOpenOrderTitle();
+            TopMenu = new NavigationBarActions();
         }
 
         #endregion
@@ -332,11 +331,6 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio.Base
         #endregion
 
         #region Protected methods
-
-        /// <summary>
-        /// Returns the title of the open orders tab.
-        /// </summary>
-        protected abstract string GetOpenOrderTitle();
 
         /// <summary>
         /// Will be executed on collection change event. Invokes IsNoItemsInfoVisible RaisePropertyChanged.
@@ -353,7 +347,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio.Base
         protected virtual void ForceHistoryUpdate()
         {
             //This will force VM collection to update
-            SendMessage<PortfolioHistoryUpdatedMessage>();
+            Messenger.Publish(new PortfolioHistoryUpdatedMessage(this));
         }
 
         #endregion
@@ -365,7 +359,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio.Base
         {
             // Snackbar keys come from the virtual SnackbarsToDismiss, so subclass overrides are
             // used here.
-            SendMessage(new DismissSnackbarsOfTypesMessage(SnackbarsToDismiss));
+            Messenger.Publish(new SnackbarRemovalRequestedByKeysMessage<PortfolioItemViewModelBase>(this, SnackbarsToDismiss));
         }
     }
 }

@@ -72,7 +72,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio.Interfaces
 		///     Gets the secondary tab title changed interaction.
 		/// </summary>
 		/// <value>The secondary tab title changed interaction.</value>
-		ICiInteraction<(System.Enum TitleKey, string Value)> SecondaryTabTitleChangedInteraction
+		ICiInteraction<(System.Enum SourceTab, string Title)> SecondaryTabTitleChangedInteraction
 		{
 			// Passes an enum key with its new text, so the view can tell which tab title to change
 			// without comparing strings.
