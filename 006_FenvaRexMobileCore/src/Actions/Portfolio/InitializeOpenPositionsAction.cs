@@ -1,28 +1,29 @@
 using System;
+using System.Linq;
 using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Threading.Tasks;
 
 using FenvaRex.Domain.Calculators.Interfaces;
+using FenvaRex.Domain.Extensions;
+using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Portfolio.Interfaces;
-using FenvaRex.Mobile.Core.Commands.Portfolio;
 using FenvaRex.Mobile.Core.Commands.Portfolio.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Positions.Close.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Positions.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Attributes;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
+using FenvaRex.Mobile.Core.PresentationObjects.Positions;
 using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
 using FenvaRex.Mobile.Core.Services;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using FenvaRex.Mobile.Core.UiBusyInfrastructure;
-using FenvaRex.Mobile.Core.UiBusyInfrastructure.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Portfolio.Interfaces;
-using FenvaRex.Mobile.Shared.Abstractions.DispatcherProvider;
-using FenvaRex.Mobile.Shared.Abstractions.Exceptions;
-using FenvaRex.Mobile.Shared.Abstractions.Logger;
 
 using MapsterMapper;
 
@@ -51,14 +52,10 @@ namespace FenvaRex.Mobile.Core.Actions.Portfolio
 		private readonly IActiveOrdersFactory _activeOrdersFactory;
 		private readonly IUserRepository _userRepository;
 
-		/// <summary>
-		/// The close-position navigation builder is taken in but not stored in a field.
-		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public InitializeOpenPositionsAction(IOpenPositionsPool openPositionsPool,
 		                                     IMapper mapper,
 		                                     IPositionPnLCalculator positionPnLCalculator,
-		                                     INavigateToClosePositionViewModelCommandBuilder navigateToClosePositionViewModelCommandBuilder,
 		                                     IPositionSelectedCommandBuilder positionSelectedCommandBuilder,
 		                                     IOpenMarketMenuCommandBuilder openMarketMenuCommandBuilder,
 		                                     IQuickClosePositionCommandBuilder quickClosePositionCommandBuilder,
@@ -112,6 +109,26 @@ namespace FenvaRex.Mobile.Core.Actions.Portfolio
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void OnBusyHandlerAttached(Type busyHandlerType)
 		{
+		}
+
+		/// <summary>
+		/// Shows the pool's open positions as the view model's open items, each with its market
+		/// menu and quick-close commands (the crypto one for crypto markets).
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected override async Task Execute(CancellationToken cancellationToken = default)
+		{
+			var positions = await _openPositionsPool.GetOpenPositions();
+			var openMarketMenuCommand = _openMarketMenuCommandBuilder.BuildCommand();
+			DataContext.OpenItems.ReplaceWith(positions.Select(position =>
+			{
+				var positionPO = _mapper.Map<IPosition, PositionPO>(position);
+				positionPO.OpenMoreMenuCommand = openMarketMenuCommand;
+				positionPO.QuickClosePositionCommand = position.Market.IsCryptoMarket()
+					? _quickCloseCryptoPositionCommandBuilder.BuildCommand()
+					: _quickClosePositionCommandBuilder.BuildCommand();
+				return (IPOBase)positionPO;
+			}).ToList());
 		}
 	}
 }
