@@ -19,7 +19,6 @@ using FenvaRex.Mobile.Core.Commands.Portfolio.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Positions.Close.Interfaces;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Base;
-using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
 using FenvaRex.Mobile.Core.Factories.Other;
 using FenvaRex.Mobile.Core.Maps;
@@ -29,12 +28,10 @@ using FenvaRex.Mobile.Core.Utilities;
 using FenvaRex.Mobile.Core.ViewModels.Portfolio;
 using FenvaRex.Tests.Adapter;
 using FenvaRex.Tests.Streaming;
-using Mapster;
 using MapsterMapper;
 using SOLRIRO.FenvaRex.Common;
 using SOLRIRO.FenvaRex.Core.Factories;
 using SOLRIRO.FenvaRex.Core.RequestModifiers;
-using SOLRIRO.FenvaRex.Core.Services;
 using SOLRIRO.FenvaRex.Endpoints.Market;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
@@ -61,7 +58,7 @@ public class PositionsViewModelTests
             var credentials = new CredentialsHolder { ApiUrl = url };
             var rest = new RestClientFactoryFactory(null, credentials, F<IMockApiAndLsService>(), F<IConnectivityWatcher>(),
                 Fake<IPlatformClientHandlerProvider>.Of((m, a) => new HttpClientHandler()));
-            credentials.SetCurrentSessionId((await new FenvaRexService(rest, credentials).LogInAsync("device-1", "ann", "ann-pass-1", CancellationToken.None)).Session);
+            credentials.SetCurrentSessionId(state.IssueSession("ann", ann.ClientAccountId));
             credentials.SetCurrentUsername("ann");
             var clients = (RestClientFactory)rest.Create(new AuthenticationHttpRequestModifier(credentials));
             var account = Fake<IAccountInformation>.Of((m, a) => m.Name switch
