@@ -98,7 +98,12 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio
 
             var throttleWindow = TimeSpan.FromMilliseconds(TradesRefreshThrottleMs);
             _refreshOpenPositionsThrottler = new FunctionThrottler(taskFactory, () => _initializeOpenPositionsAction.ExecuteGuarded(), throttleWindow);
-            _refreshTradesHistoryThrottler = new FunctionThrottler(taskFactory, () => _initializeTradesHistoryAction.ExecuteGuarded(), throttleWindow);
+            // The history refresh ends the busy state ViewStart raised before forcing it.
+            _refreshTradesHistoryThrottler = new FunctionThrottler(taskFactory, async () =>
+            {
+                await _initializeTradesHistoryAction.ExecuteGuarded();
+                IsBusy = false;
+            }, throttleWindow);
 
             SwitchNettedViewCommand = new MvxAsyncCommand(() => _switchNettedViewAction.ExecuteGuarded(OpenPositions));
         }

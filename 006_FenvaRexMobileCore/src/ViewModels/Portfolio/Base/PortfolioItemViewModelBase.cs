@@ -217,8 +217,6 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio.Base
         {
             base.ViewStart();
 
-            // The menu must be assigned before its title is set, because the title goes onto the
-            // new instance.
             TopMenu = new NavigationBarActions();
 
             // Busy is raised before the history update and subscription so the view shows loading
