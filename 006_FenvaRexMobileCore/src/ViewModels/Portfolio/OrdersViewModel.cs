@@ -53,8 +53,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio
             IInitializeOrdersHistoryAction initializeOrdersHistoryAction,
             IActiveOrdersPool activeOrdersPool,
             IOrdersHistoryPool ordersHistoryPool,
-            ITimerWrapperFactory timerWrapperFactory,
-            IActiveOrdersMoreMenuAction activeOrdersMoreMenuAction)
+            ITimerWrapperFactory timerWrapperFactory)
             : base(mainThreadAsyncDispatcher, userRepository)
         {
             _userRepository = userRepository;
@@ -63,7 +62,6 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio
             _activeOrdersPool = activeOrdersPool;
             _ordersHistoryPool = ordersHistoryPool;
             _timerWrapperFactory = timerWrapperFactory;
-            _activeOrdersMoreMenuAction = activeOrdersMoreMenuAction;
 
             // The actions fill this view model's lists, so it is their data context.
             _initializeActiveOrdersAction.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, this);
