@@ -6,7 +6,7 @@ using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
 using FenvaRex.Mobile.Core.PresentationObjects.Positions;
-using FenvaRex.Mobile.Core.ViewModels.Charts;
+using FenvaRex.Mobile.Core.Factories.Other.Interfaces;
 using Mapster;
 using MvvmCross.Plugin.Messenger;
 using SOLRIRO.Shared.Abstractions.Services;
@@ -14,103 +14,39 @@ using SOLRIRO.Shared.Abstractions.Services;
 namespace FenvaRex.Mobile.Core.Maps
 {
 	/// <summary>
-	/// Registers the MarketPO mappings from three sources (the domain market, the streamed
-	/// level-one quote and the watchlist market), plus a reverse mapping to the watchlist market.
+	/// Registers the MarketPO mapping from the domain market. (The streamed level-one quote and the
+	/// watchlist market it also mapped from, and the market commands holder and watchlist market
+	/// factory it took, are no types of this tree: no stream here sends level-one quotes and there
+	/// is no watchlists API.)
 	/// </summary>
 	public class MarketPOMap : IMap
 	{
 		private readonly IMvxMessenger _messenger;
-		private readonly IMarketCommandsHolder _marketCommands;
 		private readonly IFormattedTextFactory _formattedTextFactory;
-		private readonly IWatchlistMarketFactory _watchlistMarketFactory;
 		private readonly IFeatureFlagsService _featureFlagsService;
 
 		public MarketPOMap(IMvxMessenger messenger,
-		                   IMarketCommandsHolder marketCommands,
 		                   IFormattedTextFactory formattedTextFactory,
-		                   IWatchlistMarketFactory watchlistMarketFactory,
 		                   IFeatureFlagsService featureFlagsService)
 		{
 			_messenger = messenger;
-			_marketCommands = marketCommands;
 			_formattedTextFactory = formattedTextFactory;
-			_watchlistMarketFactory = watchlistMarketFactory;
 			_featureFlagsService = featureFlagsService;
 		}
 
 		/// <summary>
-		/// Each Ignore leaves view state such as selection, expansion and subscription untouched,
-		/// so remapping a price update onto an existing object keeps what the screen has set. Add
-		/// any new view-only property to all three Ignore lists.
+		/// The row takes the domain market in its constructor, reads the name and prices from it
+		/// and follows its price changes while subscribed.
 		/// </summary>
 		public void Register()
 		{
 			// From Domain model
-			TypeAdapterConfig<Domain.Models.Markets.Market, MarketPO>
+			TypeAdapterConfig<IMarket, MarketPO>
 				.NewConfig()
-				.Map(destination => destination.Headline, source => source.MarketName)
-				.Map(destination => destination.HasLimits, source => source.TradingStatus.HasLimits())
-			    .Map(destination => destination.HasBuyCommand, source => source.TradingStatus.HasBuyCommand())
-				.Map(destination => destination.HasSellCommand, source => source.TradingStatus.HasSellCommand())
-                .Map(destination => destination.CanDisplayWatchlistActions, source => _featureFlagsService.CanDisplayWatchlistActions())
-                .Map(destination => destination.ConnectionStatus, source => source.IsOnline ? DraleliaConnectionState.Connected : DraleliaConnectionState.Disconnected)
-                .Ignore(destination => destination.ShouldBeSelected)
-                .Ignore(destination => destination.IsSelected)
-				.Ignore(destination => destination.IsExpanded)
-				.Ignore(destination => destination.MarketCommands)
-				.Ignore(destination => destination.IsCommentaryLinkVisible)
-				.Ignore(destination => destination.IsPositionWarningViewVisible)
-				.Ignore(destination => destination.IsOptionPositionVisible)
-				.Ignore(destination => destination.ContainsMarketsWithNextMarket)
-				.Ignore(destination => destination.HasValidLocalExpiryDateTimeFormat)
-				.Ignore(destination => destination.IsSubscribed)
-				.Ignore(destination => destination.HasWatchlistListMembership);
-
-			// From Dralelia object
-			TypeAdapterConfig<Domain.Models.Dralelia.QuoteLevel1, MarketPO>
+				.MapWith(source => new MarketPO(source));
+			TypeAdapterConfig<IMarket, IMarketPO>
 				.NewConfig()
-				.Ignore(destination => destination.ShouldBeSelected)
-				.Ignore(destination => destination.IsSelected)
-				.Ignore(destination => destination.IsExpanded)
-				.Ignore(destination => destination.MarketCommands)
-				.Ignore(destination => destination.IsCommentaryLinkVisible)
-				.Ignore(destination => destination.IsPositionWarningViewVisible)
-				.Ignore(destination => destination.IsOptionPositionVisible)
-				.Ignore(destination => destination.ContainsMarketsWithNextMarket)
-				.Ignore(destination => destination.HasValidLocalExpiryDateTimeFormat)
-				.Ignore(destination => destination.IsSubscribed)
-				.Ignore(destination => destination.HasWatchlistListMembership)
-				.Map(destination => destination.QuoteAvailability, source => _formattedTextFactory.ToMarketQuoteAvailability(source.IsQuoteAvailable))
-				.Map(destination => destination.TradingStatus,
-				     source => !source.Id
-				                      .Equals(SOLRIRO.Common.Constants.Prices.TotalGiveUpMarketTwitterId) ?
-					               SOLRIRO.Common.Constants.Market.TradingStatus.TradingOpen :
-					               SOLRIRO.Common.Constants.Market.TradingStatus.NotTradable);
-
-			// From watchlists API
-			TypeAdapterConfig<Domain.Models.Interfaces.IWatchlistMarket, MarketPO>
-				.NewConfig()
-				.Ignore(destination => destination.ShouldBeSelected)
-				.Ignore(destination => destination.IsSelected)
-				.Ignore(destination => destination.IsExpanded)
-				.Ignore(destination => destination.MarketCommands)
-				.Ignore(destination => destination.IsCommentaryLinkVisible)
-				.Ignore(destination => destination.IsPositionWarningViewVisible)
-				.Ignore(destination => destination.IsOptionPositionVisible)
-				.Ignore(destination => destination.ContainsMarketsWithNextMarket)
-				.Ignore(destination => destination.HasValidLocalExpiryDateTimeFormat)
-				.Ignore(destination => destination.IsSubscribed)
-				.Ignore(destination => destination.HasWatchlistListMembership)
-	            .Ignore(destination => destination.ConnectionStatus)
-				.Map(destination => destination.BasicInformation, source => source.MarketId)
-				.Map(destination => destination.HasLimits, source => source.TradingStatus.HasLimits())
-				.Map(destination => destination.HasBuyCommand, source => source.TradingStatus.HasBuyCommand())
-				.Map(destination => destination.HasSellCommand, source => source.TradingStatus.HasSellCommand());
-
-			// Destination to Source mapping
-			TypeAdapterConfig<MarketPO, Domain.Models.Interfaces.IWatchlistMarket>
-				.NewConfig()
-				.Map(destination => destination.MarketId, source => source.BasicInformation);
+				.MapWith(source => new MarketPO(source));
 		}
 	}
 }

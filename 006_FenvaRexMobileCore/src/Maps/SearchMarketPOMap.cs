@@ -6,7 +6,8 @@ using FenvaRex.Domain.Models.Enums;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
-using FenvaRex.Mobile.Core.ViewModels.Charts;
+using FenvaRex.Mobile.Core.PresentationObjects.Market.Interfaces;
+using FenvaRex.Mobile.Core.Factories.Other.Interfaces;
 using Mapster;
 using MvvmCross.Plugin.Messenger;
 using SOLRIRO.Shared.Abstractions.Extensions;
@@ -20,41 +21,31 @@ namespace FenvaRex.Mobile.Core.Maps
     public class SearchMarketPOMap : IMap
     {
         private readonly IMvxMessenger _messenger;
-        private readonly ISearchMarketCommandsHolder _searchMarketCommands;
         private readonly IFormattedTextFactory _formattedTextFactory;
         private readonly IFeatureFlagsService _featureFlagsService;
 
         public SearchMarketPOMap(IMvxMessenger messenger,
                                  IFormattedTextFactory formattedTextFactory,
-                                 ISearchMarketCommandsHolder searchMarketCommands,
                                  IFeatureFlagsService featureFlagsService)
         {
             _messenger = messenger;
-            _searchMarketCommands = searchMarketCommands;
             _formattedTextFactory = formattedTextFactory;
             _featureFlagsService = featureFlagsService;
         }
 
         /// <summary>
-        /// Selection state is ignored so that remapping keeps what the user selected, and the
-        /// feature flag is read on every mapping.
+        /// The search row takes the found domain market in its constructor. (The search market
+        /// commands holder it also took is no type of this tree.)
         /// </summary>
         public void Register()
         {
 			// From Domain model
-			TypeAdapterConfig<Domain.Models.Markets.Market, SearchMarketPO>
+			TypeAdapterConfig<IMarket, SearchMarketPO>
 				.NewConfig()
-                .Map(destination => destination.Headline, source => source.MarketName)
-                .Map(destination => destination.HasLimits,
-                     source => source.TradingStatus.HasLimits())
-                .Map(destination => destination.HasBuyCommand,
-                     source => source.TradingStatus.HasBuyCommand())
-                .Map(destination => destination.HasSellCommand,
-                     source => source.TradingStatus.HasSellCommand())
-                .Map(destination => destination.CanDisplayWatchlistActions,
-                     source => _featureFlagsService.CanDisplayWatchlistActions())
-                .Ignore(destination => destination.IsSelected)
-                .Ignore(destination => destination.ShouldBeSelected);
+				.MapWith(source => new SearchMarketPO(source));
+			TypeAdapterConfig<IMarket, ISearchMarketPO>
+				.NewConfig()
+				.MapWith(source => new SearchMarketPO(source));
 		}
     }
 }

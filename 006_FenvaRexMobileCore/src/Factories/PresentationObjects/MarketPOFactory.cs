@@ -1,28 +1,22 @@
 using SOLRIRO.FenvaRex.Common;
-using FenvaRex.Domain.Interfaces.CapiMessages.Response;
-using FenvaRex.Domain.ValueObjects.Account;
 using FenvaRex.Mobile.Core.Factories.Other.Interfaces;
 using FenvaRex.Mobile.Core.Factories.PresentationObjects.Interfaces;
-using FenvaRex.Mobile.Core.FunctionBlocks.Market.Chart.DependantBlocks.Interfaces;
-using FenvaRex.Mobile.Core.Models.Messages;
-using FenvaRex.Mobile.Core.Models.Other.Interfaces;
-using FenvaRex.Mobile.Core.PresentationObjects.Common.MarketTypes;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
-using FenvaRex.Mobile.Core.PresentationObjects.Market.CommandHolders.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
 using MvvmCross.Plugin.Messenger;
 using System.Runtime.CompilerServices;
 using SOLRIRO.Shared.Abstractions.Services;
-using SolriroKeys = SOLRIRO.Shared.Abstractions.ConnectionManagement.FeatureFlagsKeys;
 namespace FenvaRex.Mobile.Core.Factories.PresentationObjects
 {
     /// <summary>
-    /// Market presentation objects draw on a messenger, a holder for market commands, a text
-    /// formatter and the feature-flags service.
+    /// Market presentation objects draw on a messenger, a text formatter, the feature-flags
+    /// service and the markets repository, which gives the market by its id. (The holder for
+    /// market commands it also took has no class in the tree, so the rows carry no commands.)
     /// </summary>
     public class MarketPOFactory : IMarketPOFactory
     {
         private readonly IMvxMessenger _messenger;
-        private readonly IMarketCommandsHolder _marketCommands;
+        private readonly IMarketsRepository _marketsRepository;
         private readonly IFormattedTextFactory _formattedTextFactory;
         private readonly IFeatureFlagsService _featureFlagsService;
 
@@ -34,16 +28,21 @@ namespace FenvaRex.Mobile.Core.Factories.PresentationObjects
         public MarketPOFactory(
             IMvxMessenger messenger, 
             IFormattedTextFactory formattedTextFactory,
-            IMarketCommandsHolder marketCommands,
+            IMarketsRepository marketsRepository,
             IFeatureFlagsService featureFlagsService)
         {
             // All four dependencies are kept for the lifetime of this factory. The feature-flags
             // service is stored here rather than read, so flag values are not fixed at
             // construction.
             _messenger = messenger;
-            _marketCommands = marketCommands;
+            _marketsRepository = marketsRepository;
             _formattedTextFactory = formattedTextFactory;
             _featureFlagsService = featureFlagsService;
+        }
+
+        public async Task<IMarketPO> Create(int marketId)
+        {
+            return new MarketPO(await _marketsRepository.GetMarketById(marketId));
         }
     }
 }

@@ -1,0 +1,86 @@
+using FenvaRex.Domain.ChangesNotifications;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.Enums.UILibrary.States.Common;
+using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
+
+namespace FenvaRex.Mobile.Core.PresentationObjects.Market
+{
+    /// <summary>
+    /// A row of the markets list: the market's name and its buy and sell prices, which follow the
+    /// market's price changes while the row is subscribed.
+    /// </summary>
+    public class MarketPO : POBase, IMarketPO
+    {
+        private readonly IMarket _market;
+        private decimal _buyPrice;
+        private decimal _sellPrice;
+        private PriceState _buyPriceState;
+        private PriceState _sellPriceState;
+        private bool _subscribed;
+
+        public MarketPO(IMarket market)
+        {
+            _market = market;
+            ResetValues();
+        }
+
+        public IMarket Market => _market;
+
+        public int Id => _market.Id;
+
+        public string Name => _market.Name;
+
+        public decimal BuyPrice { get => _buyPrice; set => SetProperty(ref _buyPrice, value); }
+
+        public decimal SellPrice { get => _sellPrice; set => SetProperty(ref _sellPrice, value); }
+
+        public PriceState BuyPriceState { get => _buyPriceState; set => SetProperty(ref _buyPriceState, value); }
+
+        public PriceState SellPriceState { get => _sellPriceState; set => SetProperty(ref _sellPriceState, value); }
+
+        public bool Subscribed { get => _subscribed; private set => SetProperty(ref _subscribed, value); }
+
+        /// <summary>
+        /// Offer (buy) adjustment first, bid (sell) second, as the market price takes them.
+        /// </summary>
+        public void SetAdjustmentsToPricing(decimal offerAdjustment, decimal bidAdjustment)
+        {
+            _market.MarketPrice?.SetAdjustmentsToPricing(offerAdjustment, bidAdjustment);
+            ResetValues();
+        }
+
+        public void Subscribe()
+        {
+            if (Subscribed)
+                return;
+            _market.ValueChanged += Market_PriceChanged;
+            Subscribed = true;
+        }
+
+        public void Unsubscribe()
+        {
+            if (!Subscribed)
+                return;
+            _market.ValueChanged -= Market_PriceChanged;
+            Subscribed = false;
+        }
+
+        private void Market_PriceChanged(object sender, PriceChange change)
+        {
+            _market.MarketPrice?.Update(change);
+            ResetValues();
+        }
+
+        private void ResetValues()
+        {
+            var price = _market.MarketPrice;
+            if (price == null)
+                return;
+            BuyPrice = price.GetPriceForDirection(Direction.Buy);
+            SellPrice = price.GetPriceForDirection(Direction.Sell);
+            BuyPriceState = price.BuyPriceState;
+            SellPriceState = price.SellPriceState;
+        }
+    }
+}
