@@ -16,14 +16,14 @@ namespace FenvaRex.Domain.Factories
     {
         private readonly ISpreadCalculatorFactory _spreadCalculatorFactory;
         private readonly IFormattedDecimalFactory _formattedDecimalFactory;
-        private readonly IMarketsRepository _marketsRepository;
+        private readonly Lazy<IMarketsRepository> _marketsRepository;
         private readonly IDistanceAwayCalculatorFactory _distanceAwayCalculatorFactory;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public MarketPriceFactory(
             ISpreadCalculatorFactory spreadCalculatorFactory,
             IFormattedDecimalFactory formattedDecimalFactory,
-            IMarketsRepository marketsRepository,
+            Lazy<IMarketsRepository> marketsRepository,
             IDistanceAwayCalculatorFactory distanceAwayCalculatorFactory)
         {
             _spreadCalculatorFactory = spreadCalculatorFactory;
@@ -38,7 +38,7 @@ namespace FenvaRex.Domain.Factories
         /// </summary>
         public async Task<MarketPrice> Create(int marketId)
         {
-            var market = await _marketsRepository.GetMarketById(marketId);
+            var market = await _marketsRepository.Value.GetMarketById(marketId);
 #pragma warning disable 618
             return new MarketPrice(marketId, market.OfferPrice, market.BidPrice, market.PriceDecimalPlaces, market.FractionalPipSuperscriptIndex,
                 _spreadCalculatorFactory.Create(market.BetPer, market.PointFactorDivisor, market.PriceDecimalPlaces, market.MarketUnderlyingType),
