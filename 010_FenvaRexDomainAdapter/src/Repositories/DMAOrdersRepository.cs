@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Models.Interfaces.Aggregates;
 using FenvaRex.Domain.Repositories.Interfaces;
@@ -25,13 +27,20 @@ namespace FenvaRex.Domain.Adapter.Repositories
         private readonly IDMAEndpoint _dmaEndpoint;
         private readonly IMarketsRepository _marketsRepository;
         private readonly IMapper _mapper;
+        private readonly IDMAOrderFactory _dmaOrderFactory;
+        private readonly IActiveOrdersFactory _activeOrdersFactory;
+        private readonly IFormattedDecimalFactory _formattedDecimalFactory;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public DMAOrdersRepository(IDMAEndpoint dmaEndpoint, IMarketsRepository marketsRepository, IMapper mapper)
+        public DMAOrdersRepository(IDMAEndpoint dmaEndpoint, IMarketsRepository marketsRepository, IMapper mapper,
+            IDMAOrderFactory dmaOrderFactory, IActiveOrdersFactory activeOrdersFactory, IFormattedDecimalFactory formattedDecimalFactory)
         {
             _dmaEndpoint = dmaEndpoint;
             _marketsRepository = marketsRepository;
             _mapper = mapper;
+            _dmaOrderFactory = dmaOrderFactory;
+            _activeOrdersFactory = activeOrdersFactory;
+            _formattedDecimalFactory = formattedDecimalFactory;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -44,10 +53,11 @@ namespace FenvaRex.Domain.Adapter.Repositories
             // call and returns null.
             if (dmaOrders?.ExecutionReports != null)
             {
-                IMarketsAggregate info = await _marketsRepository.GetMarketsIgnoreIndexesWithCacheAsync(ct);
-
-                // Market info is passed in so each order can carry its instrument summary name.
-                return dmaOrders.MapWithInstrumentSummaryNames(info, _mapper);
+                // Each order carries its market.
+                var orders = new List<IOrder>();
+                foreach (var report in dmaOrders.ExecutionReports)
+                    orders.Add(CreateOrder(await _marketsRepository.GetMarketById(report.MarketId, ct), report));
+                return _activeOrdersFactory.Create(orders, new List<IPosition>());
             }
 
             return null;
@@ -64,7 +74,7 @@ namespace FenvaRex.Domain.Adapter.Repositories
         {
             // With a DMA, we can go back up to a year
             if (from < MaximumPastDateForHistoricalOrders)
-                ThrowExceptionForNotSupportedHistoricalDate();
+                throw new ArgumentOutOfRangeException(nameof(from), from, "DMA order history goes back one year.");
 
             // The date check above runs first, so a request older than the limit throws before any
             // network call.
@@ -72,17 +82,24 @@ namespace FenvaRex.Domain.Adapter.Repositories
 
             if (dmaOrders?.ExecutionReports != null)
             {
-                IMarketsAggregate info = await _marketsRepository.GetMarketsIgnoreIndexesWithCacheAsync(ct);
-                var markets = info.Markets;
-
-                // Orders are mapped first and then filled with the precision of their markets, so
-                // prices display with the market's decimal places.
-                var orders = _mapper.Map<IList<IStopLimitOrderHistory>>(dmaOrders.ExecutionReports);
-                return FillHistoricalOrdersWithMarketPrecision(orders, markets);
+                return _mapper.Map<IList<IStopLimitOrderHistory>>(dmaOrders.ExecutionReports);
             }
 
             // A missing reply or order list gives null, not an empty list.
             return null;
         }
+
+        /// <summary>
+        /// A DMA order from its execution report; the enums match by name.
+        /// </summary>
+        private IOrder CreateOrder(IMarket market, ExecutionReport report) =>
+            _dmaOrderFactory.Create(market, Enum.Parse<OrderV2Type>(report.OrderType.ToString()), report.ClientOrderId, report.TradingAccountId,
+                _formattedDecimalFactory.Create(report.OrderQuantity, market.QuantityDecimalPlaces),
+                _formattedDecimalFactory.CreatePrice(report.StopPrice ?? report.Price, market.PriceDecimalPlaces, market.FractionalPipSuperscriptIndex),
+                null, Enum.Parse<Enums.Direction>(report.Direction.ToString()), report.TransactionDateTime,
+                Enum.TryParse<Enums.OrderApplicability>(report.TimeInForce.ToString(), out var applicability) ? applicability : Enums.OrderApplicability.Unknown,
+                report.ExpireDateTime, report.ExpireTimeMs, (Enums.PositionMethod?)report.PositionMethodId,
+                Enum.TryParse<DMAOrderStatus>(report.OrderStatus.ToString(), out var status) ? status : DMAOrderStatus.Unknown,
+                Enum.TryParse<DMAExecType>(report.ExecType.ToString(), out var execType) ? execType : DMAExecType.Unknown, report.OrderId);
     }
 }
