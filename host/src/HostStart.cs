@@ -31,7 +31,7 @@ namespace FenvaRex.Host
     /// What a platform head does at start, with the app's own classes: the container and the IoC
     /// provider over it, the settings read, the Core's loader with this head's platform module, the
     /// app created with the resolver and initialized, the app start registered, the last-chance
-    /// initialization and global observers, the app marked initialized, and the app start run.
+    /// initialization and global observers, the app marked initialized, the maps registered, and the app start run.
     /// </summary>
     public static class HostStart
     {
@@ -91,6 +91,8 @@ namespace FenvaRex.Host
             app.InitializeLastChance();
             app.StartGlobalObservers();
             container.Resolve<IApplicationStateWatcher>().IsAppInitialized = true;
+            // The maps register their conversions when they are built, as a head's start does.
+            container.Resolve<FenvaRex.Domain.Adapter.Maps.Interfaces.IMapsRegistrationService>().Register();
 
             container.Resolve<IMvxAppStart>().Start();
             return app;
