@@ -20,7 +20,7 @@ using FenvaRex.Tests.Adapter;
 namespace FenvaRex.Tests.MobileCore;
 
 /// <summary>The app's actions run through the real exception guard; the services they are given are fakes.</summary>
-public class ActionsTests
+public partial class ActionsTests
 {
     /// <summary>A fake answering the named methods; any other call gets a completed task or a default.</summary>
     private static T F<T>(params (string Name, Func<object[], object> Answer)[] answers) => Fake<T>.Of((m, a) =>
