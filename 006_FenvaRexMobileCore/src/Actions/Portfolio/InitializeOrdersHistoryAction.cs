@@ -1,4 +1,8 @@
+using System.Linq;
 using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Threading.Tasks;
+using FenvaRex.Mobile.Core.PresentationObjects.Portfolio.Interfaces;
 
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Pools.Interfaces;
@@ -11,9 +15,6 @@ using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.Services;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Portfolio.Interfaces;
-using FenvaRex.Mobile.Shared.Abstractions.DispatcherProvider;
-using FenvaRex.Mobile.Shared.Abstractions.Exceptions;
-using FenvaRex.Mobile.Shared.Abstractions.Logger;
 
 using MapsterMapper;
 
@@ -63,6 +64,16 @@ namespace FenvaRex.Mobile.Core.Actions.Portfolio
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
 			get { return false; }
+		}
+
+		/// <summary>
+		/// Shows the pool's stop and limit order history as the view model's closed orders.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected override async Task Execute(CancellationToken cancellationToken = default)
+		{
+			var history = await _ordersHistoryPool.GetStopLimitOrderHistory();
+			await DataContext.ReplaceClosedOrders(history.Select(order => _mapper.Map<IStopLimitOrderHistory, IClosedOrderPO>(order)).ToList());
 		}
 	}
 }

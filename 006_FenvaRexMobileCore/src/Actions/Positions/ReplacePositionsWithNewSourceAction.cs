@@ -1,4 +1,7 @@
 using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Runtime.CompilerServices;
 
 using FenvaRex.Mobile.Core.Actions.Base;
@@ -9,7 +12,6 @@ using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Portfolio.Interfaces;
-using FenvaRex.Mobile.Shared.Abstractions.DispatcherProvider;
 
 namespace FenvaRex.Mobile.Core.Actions.Positions
 {
@@ -25,6 +27,17 @@ namespace FenvaRex.Mobile.Core.Actions.Positions
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ReplacePositionsWithNewSourceAction()
         {
+        }
+
+        /// <summary>
+        /// Shows each netted row followed by those of its positions that are expanded.
+        /// </summary>
+        protected override Task Execute(IList<IPositionsAggregatePO> parameter, CancellationToken cancellationToken = default)
+        {
+            DataContext.OpenItems.ReplaceWith(parameter
+                .SelectMany(aggregate => new IPOBase[] { aggregate }.Concat(aggregate.Positions.Where(p => p.IsExpanded)))
+                .ToList());
+            return Task.CompletedTask;
         }
     }
 }

@@ -1,4 +1,7 @@
 using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Runtime.CompilerServices;
 
 using FenvaRex.Mobile.Core.Actions.Base;
@@ -8,7 +11,8 @@ using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Attributes;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Portfolio.Interfaces;
-using FenvaRex.Mobile.Shared.Abstractions.DispatcherProvider;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Actions.Positions
 {
@@ -58,6 +62,20 @@ namespace FenvaRex.Mobile.Core.Actions.Positions
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void OnDataContextAttached(IPositionsViewModel dataContext)
 		{
+			(_replacePositionsWithNewSourceAction as IExecutionContextHolder)?.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, dataContext);
+		}
+
+		/// <summary>
+		/// Expands every netted row when any of them is collapsed, otherwise collapses them all,
+		/// and shows the rows again.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected override Task Execute(IList<IPositionsAggregatePO> parameter, CancellationToken cancellationToken = default)
+		{
+			var positions = parameter.SelectMany(aggregate => aggregate.Positions).ToList();
+			var isExpanded = positions.Any(p => !p.IsExpanded);
+			positions.ForEach(p => p.IsExpanded = isExpanded);
+			return _replacePositionsWithNewSourceAction.ExecuteGuarded(parameter, cancellationToken);
 		}
 	}
 }
