@@ -1,3 +1,5 @@
+using System.Threading;
+using System.Threading.Tasks;
 using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Actions.Settings.Interfaces;
@@ -16,5 +18,16 @@ namespace FenvaRex.Mobile.Core.Actions.Settings
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public HandleRegulatoryMessagesAction(IRegulatoryMessagesService regulatoryMessagesService) => _regulatoryMessagesService = regulatoryMessagesService;
+
+        /// <summary>
+        /// Shows the personal-details notice, then the anti-money-laundering messages, each only
+        /// when it is due.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override async Task Execute(RegulatoryMessageTrigger parameter, CancellationToken cancellationToken = default)
+        {
+            await _regulatoryMessagesService.ShowPIIMessageIfNeeded();
+            await _regulatoryMessagesService.ShowAmlMessagesIfNeeded();
+        }
     }
 }
