@@ -1,21 +1,17 @@
+using System.Threading;
+using System.Threading.Tasks;
+using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Services;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using FenvaRex.Mobile.Presentation.Resources;
-using FenvaRex.Mobile.Shared.Abstractions.Factories.ApplicationContext;
-using FenvaRex.Mobile.Shared.Abstractions.Settings;
-using FenvaRex.Domain.Logging;
-using SOLRIRO.FenvaRex.Core.Logging;
 using FenvaRex.Domain.Repositories.Interfaces;
 using MvvmCross.Base;
-using O2G.Message.Events;
-using SOLRIRO.Shared.Abstractions.Actions.Account;
 
 namespace FenvaRex.Mobile.Core.Actions.Account
 {
     /// <summary>
-    /// Guarded action for account restrictions; the shown code only stores its dependencies, which
-    /// are injected and kept unchanged for the action's lifetime.
+    /// Guarded action for account restrictions; its dependencies are injected and kept unchanged
+    /// for the action's lifetime.
     /// </summary>
     public class HandleAccountRestrictionsAction : GuardedAction, IHandleAccountRestrictionsAction
     {
@@ -41,6 +37,20 @@ namespace FenvaRex.Mobile.Core.Actions.Account
             _dialogService = dialogService;
             _mainThreadAsyncDispatcher = mainThreadAsyncDispatcher;
             _interestingItemsPlugin = interestingItemsPlugin;
+        }
+
+        /// <summary>
+        /// A client account that accepts no new business is told so, on the main thread.
+        /// </summary>
+        protected override async Task Execute(CancellationToken cancellationToken = default)
+        {
+            if (_userRepository.GetUser()?.CurrentRestrictions?.AcceptNewBusiness != false) return;
+
+            await _mainThreadAsyncDispatcher.ExecuteOnMainThreadAsync(() => _dialogService.ShowDialog(DialogBuilder.Builder
+                .AddTitle(LocalizationProvider["AccountRestrictionsTitle"])
+                .AddMessage(LocalizationProvider["AccountRestrictionsMessage"])
+                .AddFirstButton(LocalizationProvider["Ok"])
+                .Create()));
         }
     }
 }
