@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.PresentationObjects.News.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
 

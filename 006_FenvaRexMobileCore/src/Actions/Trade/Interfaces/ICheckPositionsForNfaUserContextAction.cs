@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
 using FenvaRex.Domain.Interfaces.Validators;
 using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
 

@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Services.TradeV2.DataServices;
 using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
 using SOLRIRO.DebugTools.Helpers;
 

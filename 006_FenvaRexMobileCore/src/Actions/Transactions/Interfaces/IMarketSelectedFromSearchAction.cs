@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.PresentationObjects.Market;
 using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Actions.Transactions.Interfaces

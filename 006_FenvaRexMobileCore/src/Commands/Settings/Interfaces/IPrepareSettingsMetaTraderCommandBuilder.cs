@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Settings.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Authentication;

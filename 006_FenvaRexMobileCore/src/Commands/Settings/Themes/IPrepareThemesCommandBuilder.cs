@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Enums.Theme;
 using FenvaRex.Mobile.Core.Services.Interfaces;
