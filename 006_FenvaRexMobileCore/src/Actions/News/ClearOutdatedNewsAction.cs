@@ -1,3 +1,5 @@
+using System.Threading;
+using System.Threading.Tasks;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -20,6 +22,17 @@ namespace FenvaRex.Mobile.Core.Actions.News
         }
 
         /// <summary>
+        /// Forgets the logged-in user's read news older than a month.
+        /// </summary>
+        protected override Task Execute(CancellationToken cancellationToken = default)
+        {
+            var username = _userRepository.GetUser()?.Username;
+            if (username != null && Storage.Settings.ReadNews.TryGetValue(username, out var readNews))
+                ClearOutdatedNews(readNews, username);
+            return Task.CompletedTask;
+        }
+
+        /// <summary>
         /// Evaluated on every read, so the cutoff moves with the clock; each comparison in the
         /// filter takes a fresh UtcNow a calendar month back, e.g. from 31 March it lands on 28 or
         /// 29 February.
@@ -39,7 +52,9 @@ namespace FenvaRex.Mobile.Core.Actions.News
 
             // The set is saved even when nothing was removed, so a call always writes the user's
             // read news back.
-            _userRepository.SaveReadNews(username, readNews);
+            var allReadNews = Storage.Settings.ReadNews;
+            allReadNews[username] = readNews;
+            Storage.Settings.ReadNews = allReadNews;
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
@@ -39,15 +40,22 @@ namespace FenvaRex.Mobile.Core.Actions.News
             IMarket market)
         {
             var retrievedHeadlines =
-                await _newsRepository.GetHeadlines(market);
+                await _newsRepository.GetHeadlines(market, CancellationToken.None);
 
             // Sorted by publication time descending, so Take(1) keeps only the newest headline;
             // when the flag is false the whole sorted list is returned, and an empty result stays
             // empty.
-            return retrievedHeadlines
-                .OrderByDescending(x => x.PublicationDateTime)
-                .If(_ => _isFetchingArticlesForTheFirstTime,
-                    x => x.Take(1));
+            var sortedHeadlines = retrievedHeadlines.OrderByDescending(x => x.PublishDate);
+            return _isFetchingArticlesForTheFirstTime ? sortedHeadlines.Take(1) : sortedHeadlines;
+        }
+
+        /// <summary>
+        /// Shows the market's headlines, newest first, in the news presentation object.
+        /// </summary>
+        protected override async Task Execute(IMarket parameter, CancellationToken cancellationToken = default)
+        {
+            var headlines = await GetHeadlines(parameter);
+            DataContext.Items.ReplaceWith(headlines.Select(headline => _mapper.Map<IHeadline, IHeadlinePO>(headline)).ToList());
         }
     }
 }
