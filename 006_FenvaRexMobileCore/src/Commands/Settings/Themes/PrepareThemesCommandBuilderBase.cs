@@ -1,4 +1,7 @@
 using System.Diagnostics.CodeAnalysis;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Enums.Theme;
@@ -22,14 +25,34 @@ namespace FenvaRex.Mobile.Core.Commands.Settings.Themes
         /// </summary>
         protected abstract UpDownTheme CurrentUpDownTheme { get; }
 
+        protected IThemeRepository ThemeRepository { get; }
+
         /// <summary>
         /// themeRepository is accepted but not kept, so every subclass still has to pass one.
         /// </summary>
         protected PrepareThemesCommandBuilderBase(IMapper mapper, IThemeRepository themeRepository)
         {
             _mapper = mapper;
+            ThemeRepository = themeRepository;
         }
 
         protected override bool ShouldNotifyAboutLongOperation => false;
+
+        /// <summary>
+        /// Lists the enabled themes and up/down colour themes, the current ones selected.
+        /// </summary>
+        protected override Task ExecuteCommandAction(CancellationToken cancellationToken = default)
+        {
+            var themes = ThemeRepository.GetEnabledThemes()
+                .Select(theme => (IThemePO)new ThemePO(theme) { IsSelected = theme == ThemeRepository.CurrentTheme }).ToList();
+            var upDownThemes = ThemeRepository.GetEnabledUpDownThemes()
+                .Select(theme => (IUpDownThemePO)new UpDownThemePO(theme) { IsSelected = theme == CurrentUpDownTheme }).ToList();
+
+            DataContext.Themes.ReplaceWith(themes);
+            DataContext.UpDownThemes.ReplaceWith(upDownThemes);
+            DataContext.SelectedTheme = themes.FirstOrDefault(theme => theme.IsSelected);
+            DataContext.SelectedUpDownTheme = upDownThemes.FirstOrDefault(theme => theme.IsSelected);
+            return Task.CompletedTask;
+        }
     }
 }
