@@ -1,3 +1,5 @@
+using System.Threading;
+using System.Threading.Tasks;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.Core.Commands.Base;
@@ -28,6 +30,16 @@ namespace FenvaRex.Mobile.Core.Commands.Settings.UpdatesIntervals
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ChangeUpdatesIntervalCommandBuilder()
         {
+        }
+
+        /// <summary>
+        /// Keeps the picked interval in the settings and shows it as the selected one.
+        /// </summary>
+        protected override Task ExecuteCommandAction(UpdatesIntervalPO parameter, CancellationToken cancellationToken = default)
+        {
+            Storage.Settings.UpdatesInterval = parameter.UpdatesInterval;
+            DataContext.SelectedUpdatesInterval = parameter;
+            return Task.CompletedTask;
         }
     }
 }
