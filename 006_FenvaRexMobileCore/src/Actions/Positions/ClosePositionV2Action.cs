@@ -20,10 +20,10 @@ namespace FenvaRex.Mobile.Core.Actions.Positions
         /// The response of the inner action is not inspected; true is returned whenever it
         /// completes without throwing.
         /// </summary>
-        protected override async Task<bool> ExecuteOperationAsync(IPosition cryptoPosition, CancellationToken cancellationToken)
+        protected override async Task<bool> Execute(IPosition cryptoPosition, CancellationToken cancellationToken = default)
         {
             var closePositionResponse = await _closePositionV2WithoutAdditionalInteraction
-                .ExecuteAsync(cryptoPosition, cancellationToken);
+                .ExecuteGuarded(cryptoPosition, cancellationToken);
 
             return true;
         }

@@ -1,6 +1,12 @@
 #region using
 
 using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Mobile.Core.Actions.TradeV2.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Models.Interfaces.Aggregates;
 using FenvaRex.Domain.Factories.Interfaces;
@@ -11,8 +17,6 @@ using FenvaRex.Mobile.Core.Actions.Portfolio.CloseAll.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Positions.Interfaces;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
-using FenvaRex.Mobile.Core.Presenters.Portfolio.PortfolioList;
-using FenvaRex.Mobile.Core.Presenters.Portfolio.PortfolioList.Builders.Positions.OpenPositions;
 using FenvaRex.Mobile.Core.Resources;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
@@ -43,6 +47,50 @@ namespace FenvaRex.Mobile.Core.Actions.Portfolio.CloseAll
         /// </summary>
         private List<IPositionsAggregate> _positionsAggregates;
 
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public CloseAllPositionsAction(
+            IDialogService dialogService,
+            IMvxMainThreadAsyncDispatcher mainThreadAsyncDispatcher,
+            IClosePositionAction closePositionAction,
+            IClosePositionV2Action closePositionV2Action,
+            IPositionsAggregateFactory positionsAggregateFactory,
+            IActiveOrdersDraleliaUpdatesListenerProcessor activeOrdersDraleliaUpdatesListenerProcessor,
+            IOpenPositionsPool openPositionsPool,
+            ITradesHistoryPool tradesHistoryPool)
+            : base(dialogService, mainThreadAsyncDispatcher)
+        {
+            _closePositionAction = closePositionAction;
+            _closePositionV2Action = closePositionV2Action;
+            _positionsAggregateFactory = positionsAggregateFactory;
+            _activeOrdersDraleliaUpdatesListenerProcessor = activeOrdersDraleliaUpdatesListenerProcessor;
+            _openPositionsPool = openPositionsPool;
+            _tradesHistoryPool = tradesHistoryPool;
+        }
+
+        /// <summary>
+        /// Closes every given aggregate: a crypto market's positions one by one through the V2
+        /// close, any other market's aggregate at its next price.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override async Task Execute(IEnumerable<IPOBase> parameter, CancellationToken cancellationToken = default)
+        {
+            StartLongRunningAsyncOperation();
+            GetAndSubscribePositionsAggregates(parameter);
+
+            foreach (var positionsAggregate in _positionsAggregates)
+            {
+                if (positionsAggregate.Market.MarketSettingsType == MarketSettingsType.Crypto)
+                {
+                    foreach (var position in positionsAggregate.Positions)
+                        await _closePositionV2Action.ExecuteGuarded(position, cancellationToken);
+                }
+                else
+                {
+                    await _closePositionAction.ExecuteGuarded(positionsAggregate, cancellationToken);
+                }
+            }
+        }
+
         /// <summary>
         /// Empty override; the source the action was attached from adds no behaviour here.
         /// </summary>
@@ -52,12 +100,12 @@ namespace FenvaRex.Mobile.Core.Actions.Portfolio.CloseAll
         }
 
         /// <summary>
-        /// Takes the open position items that are to be closed; the body is empty, so nothing is
-        /// built or subscribed here.
+        /// Takes the aggregates of the open position items that are to be closed.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void GetAndSubscribePositionsAggregates(IEnumerable<IPOBase> openPositions)
         {
+            _positionsAggregates = openPositions.OfType<IPositionsAggregatePO>().Select(po => po.PositionsAggregate).ToList();
         }
     }
 }
