@@ -1,9 +1,16 @@
 using FenvaRex.Domain.Adapter.Factories;
 using FenvaRex.Domain.Adapter.Repositories;
+using MarketSettingsType = FenvaRex.Domain.Enums.MarketSettingsType;
 using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Models.Interfaces.Aggregates;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Orders;
+using FenvaRex.Mobile.Core.Actions.Portfolio.CloseAll;
+using FenvaRex.Mobile.Core.Actions.Positions.Interfaces;
+using FenvaRex.Mobile.Core.Actions.TradeV2.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
+using MvvmCross.Base;
 using FenvaRex.Tests.Adapter;
 using FenvaRex.Tests.Streaming;
 using MapsterMapper;
@@ -46,5 +53,22 @@ public partial class ActionsTests
         {
             await app.StopAsync(new CancellationTokenSource(1000).Token);
         }
+    }
+
+    [Fact]
+    public async Task ClosingAllPositionsClosesCryptoPositionsOneByOneAndAnyOtherMarketsAggregateAtOnce()
+    {
+        var closed = new List<object>();
+        IPosition Position() => F<IPosition>();
+        IPositionsAggregate Aggregate(MarketSettingsType type, params IPosition[] positions) => F<IPositionsAggregate>(
+            ("get_Market", _ => F<IMarket>(("get_MarketSettingsType", _ => type))), ("get_Positions", _ => positions.ToList()));
+        var (crypto, cfd) = (Aggregate(MarketSettingsType.Crypto, Position(), Position()), Aggregate(MarketSettingsType.CFD, Position(), Position()));
+        var closeAll = Guarded(new CloseAllPositionsAction(F<FenvaRex.Mobile.Core.Services.Interfaces.IDialogService>(), F<IMvxMainThreadAsyncDispatcher>(),
+            F<IClosePositionAction>(("ExecuteGuarded", a => { closed.Add(a[0]); return Task.FromResult<IEnumerable<ITradeOrder>>([]); })),
+            F<IClosePositionV2Action>(("ExecuteGuarded", a => { closed.Add(a[0]); return Task.FromResult(true); })), null, null, null, null));
+
+        await closeAll.ExecuteGuarded(new[] { crypto, cfd }.Select(a => F<IPositionsAggregatePO>(("get_PositionsAggregate", _ => a))));
+
+        Assert.Equal([crypto.Positions[0], crypto.Positions[1], cfd], closed);
     }
 }
