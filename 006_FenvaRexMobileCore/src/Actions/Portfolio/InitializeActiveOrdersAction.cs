@@ -1,5 +1,9 @@
 using System;
+using System.Linq;
 using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Threading.Tasks;
+using FenvaRex.Domain.Enums;
 
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Pools.Interfaces;
@@ -19,12 +23,7 @@ using FenvaRex.Mobile.Core.PresentationObjects;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.Services;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using FenvaRex.Mobile.Core.UiBusyInfrastructure;
-using FenvaRex.Mobile.Core.UiBusyInfrastructure.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Portfolio.Interfaces;
-using FenvaRex.Mobile.Shared.Abstractions.DispatcherProvider;
-using FenvaRex.Mobile.Shared.Abstractions.Exceptions;
-using FenvaRex.Mobile.Shared.Abstractions.Logger;
 
 using MapsterMapper;
 
@@ -105,6 +104,27 @@ namespace FenvaRex.Mobile.Core.Actions.Portfolio
 		/// <summary>
 		/// Empty hook: this action needs nothing from the busy handler type.
 		/// </summary>
+		/// <summary>
+		/// Shows the pool's working orders, each with its cancel (the V2 stop/limit cancel for a
+		/// cash market), edit and market menu commands.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected override async Task Execute(CancellationToken cancellationToken = default)
+		{
+			var (cancelOrder, cancelStopLimitOrderV2) = (_cancelOrderCommandBuilder.BuildCommand(), _cancelStopLimitOrderV2CommandBuilder.BuildCommand());
+			var (editOrder, openMarketMenu) = (_openEditOrderV2CommandBuilder.BuildCommand(), _openMarketMenuCommandBuilder.BuildCommand());
+			var orders = await _activeOrdersPool.GetActiveOrders();
+
+			await DataContext.ReplaceOpenOrders(orders.Select(order =>
+			{
+				var orderPO = (OrderPO)_mapper.Map<IOrder, IOrderPO>(order);
+				orderPO.CancelOrderCommand = order.Market.MarketSettingsType == MarketSettingsType.Cash ? cancelStopLimitOrderV2 : cancelOrder;
+				orderPO.EditOrderCommand = editOrder;
+				orderPO.OpenMoreMenuCommand = openMarketMenu;
+				return (IOrderPO)orderPO;
+			}).ToList());
+		}
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void OnBusyHandlerAttached(Type busyHandlerType)
 		{
