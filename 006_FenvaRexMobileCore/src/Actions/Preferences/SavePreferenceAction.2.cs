@@ -6,7 +6,6 @@ using FenvaRex.Mobile.Core.Actions.Preferences.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Preferences.Parameters;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
 using FenvaRex.Mobile.Core.Extensions;
-using FenvaRex.Mobile.Core.Extensions.ExecutionContextExtensions;
 using FenvaRex.Mobile.Core.Extensions.MessengerExtensions;
 using MvvmCross.Plugin.Messenger;
 
@@ -34,27 +33,24 @@ namespace FenvaRex.Mobile.Core.Actions.Preferences
         protected override async Task Execute(SetPreferenceParameter<bool, TPreferenceValue> parameter,
             CancellationToken cancellationToken = default)
         {
-            // The busy indicator started here is stopped in Finally, which keeps the start and
-            // stop calls paired.
-            _messenger.StartLongRunningAction(this, this.RetrieveBusyHandlerType());
-
-            var saveClientPreferenceResult =
-                await _clientPreferencesRepository.Save(parameter.PreferenceKey, parameter.PreferenceSettingValue);
-
-            // A failed save leaves the local setting unchanged.
-            if (saveClientPreferenceResult)
+            // The busy indicator started here is stopped in the finally block, which keeps the
+            // start and stop calls paired.
+            _messenger.StartLongRunningAction(this, BusyHandlerType);
+            try
             {
-                await _setSetting.ExecuteGuarded(parameter);
-            }
-        }
+                var saveClientPreferenceResult =
+                    await _clientPreferencesRepository.Save(parameter.PreferenceKey, parameter.PreferenceSettingValue);
 
-        /// <summary>
-        /// The busy indicator is stopped after the base cleanup has run.
-        /// </summary>
-        protected override async Task Finally(SetPreferenceParameter<bool, TPreferenceValue> parameter)
-        {
-            await base.Finally(parameter);
-            _messenger.StopLongRunningAction(this, this.RetrieveBusyHandlerType());
+                // A failed save leaves the local setting unchanged.
+                if (saveClientPreferenceResult)
+                {
+                    await _setSetting.ExecuteGuarded(parameter);
+                }
+            }
+            finally
+            {
+                _messenger.StopLongRunningAction(this, BusyHandlerType);
+            }
         }
     }
 }

@@ -1,3 +1,7 @@
+using System.Linq.Expressions;
+using System.Reflection;
+using System.Threading;
+using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Actions.Preferences.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Preferences.Parameters;
@@ -13,6 +17,17 @@ namespace FenvaRex.Mobile.Core.Actions.Preferences
     {
         public SetSettingAction()
         {
+        }
+
+        /// <summary>
+        /// Sets the property the expression names to the parameter's value.
+        /// </summary>
+        protected override Task Execute(SetSettingParameter<T> parameter, CancellationToken cancellationToken = default)
+        {
+            var member = (MemberExpression)parameter.Expression.Body;
+            var owner = member.Expression == null ? null : Expression.Lambda(member.Expression).Compile().DynamicInvoke();
+            ((PropertyInfo)member.Member).SetValue(owner, parameter.SettingValue);
+            return Task.CompletedTask;
         }
     }
 }

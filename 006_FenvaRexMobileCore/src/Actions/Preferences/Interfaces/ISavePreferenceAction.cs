@@ -6,7 +6,7 @@ namespace FenvaRex.Mobile.Core.Actions.Preferences.Interfaces
     /// <summary>
     /// What callers of SavePreferenceAction use of it.
     /// </summary>
-    public interface ISavePreferenceAction : IGuardedAction<SetPreferenceParameter<bool, TPreferenceValue>>
+    public interface ISavePreferenceAction<TPreferenceValue> : IGuardedAction<SetPreferenceParameter<bool, TPreferenceValue>>
     {
     }
 }

@@ -6,7 +6,7 @@ namespace FenvaRex.Mobile.Core.Actions.Preferences.Interfaces
     /// <summary>
     /// What callers of SetSettingAction use of it.
     /// </summary>
-    public interface ISetSettingAction : IGuardedAction<SetSettingParameter<T>>
+    public interface ISetSettingAction<T> : IGuardedAction<SetSettingParameter<T>>
     {
     }
 }
