@@ -1,5 +1,6 @@
 using System.Threading;
 using System.Threading.Tasks;
+using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
@@ -9,8 +10,8 @@ using FenvaRex.Mobile.Core.Actions.Orders.Interfaces;
 namespace FenvaRex.Mobile.Core.Actions.Orders
 {
     /// <summary>
-    /// Cancels one order, through the direct-market-access repository for a DMA market and the
-    /// regular one otherwise, on the account that trades the order's market.
+    /// Cancels one order: a DMA order through the direct-market-access repository, any other
+    /// through the regular one on the account that trades the order's market.
     /// </summary>
     public class CancelOrderAction : GuardedResultAction<IOrder, ITradeOrder>, ICancelOrderAction
     {
@@ -27,10 +28,12 @@ namespace FenvaRex.Mobile.Core.Actions.Orders
 
         protected override Task<ITradeOrder> Execute(IOrder parameter, CancellationToken cancellationToken = default)
         {
+            // A DMA order is cancelled by its client order id on the account it carries.
+            if (parameter is IDMAOrder dmaOrder)
+                return _dmaOrderRepository.CancelOrder(dmaOrder.ClientOrderId, dmaOrder.TradingAccountId, parameter.Market.Id, cancellationToken);
+
             var tradingAccountId = _tradingAccountsService.GetTradingAccountIdFor(parameter.Market.MarketSettingsType);
-            return parameter.Market.IsDMA
-                ? _dmaOrderRepository.CancelOrder(parameter.Id, tradingAccountId, parameter.Market.Id, cancellationToken)
-                : _orderRepository.CancelOrder((int)parameter.OrderId, tradingAccountId, parameter.Market.Id);
+            return _orderRepository.CancelOrder((int)parameter.OrderId, tradingAccountId, parameter.Market.Id);
         }
     }
 }

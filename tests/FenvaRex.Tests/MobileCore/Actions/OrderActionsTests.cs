@@ -27,7 +27,7 @@ namespace FenvaRex.Tests.MobileCore;
 public partial class ActionsTests
 {
     [Fact]
-    public async Task CancellingAnOrderOnARegularMarketCancelsItOnTheServerUnderTheMarketsAccount()
+    public async Task CancellingARegularOrderCancelsItOnTheServerUnderTheMarketsAccount()
     {
         var (app, url, state) = await StreamingTests.StartServerAsync();
         try
@@ -42,7 +42,7 @@ public partial class ActionsTests
             var (accountId, marketId) = (user.TradingAccounts[0].TradingAccountId, state.Prices.First().Market.Id);
             var order = state.PlaceOrder(user, accountId, marketId, true, OrderV2Type.Limit, 2, 1m, null, Guid.NewGuid());
             var cancel = Guarded(new CancelOrderAction(new OrderRepository(endpoint, new Mapper(), null, F<IMockApiAndLsService>()),
-                F<IDMAOrderRepository>(("CancelOrder", _ => throw new InvalidOperationException("not a DMA market"))),
+                F<IDMAOrderRepository>(("CancelOrder", _ => throw new InvalidOperationException("not a DMA order"))),
                 F<ITradingAccountsService>(("GetTradingAccountIdFor", _ => accountId))));
 
             await cancel.ExecuteGuarded(F<IOrder>(("get_OrderId", _ => (long)order.OrderId), ("get_Market", _ => F<IMarket>(("get_Id", _ => marketId)))));
