@@ -7,6 +7,9 @@ using SOLRIRO.FenvaRex.Endpoints.ClientApplication;
 using SOLRIRO.FenvaRex.Endpoints.ClientApplication.DTO;
 using TradingServer;
 
+// The start registers the maps into Mapster's global settings, which other tests register too: one test at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace FenvaRex.Tests.Host;
 
 /// <summary>The console head's cold start through the real App and FenvaRexAppStart, against the stand-in server its settings name.</summary>
