@@ -70,6 +70,7 @@ namespace FenvaRex.Host
             container.Register<SOLRIRO.FenvaRex.Core.Factories.IPlatformClientHandlerProvider, HostClientHandlerProvider>(Reuse.Singleton, replace);
             container.RegisterDelegate<IFullScreenActionsPlatformService>(_ => _view, Reuse.Singleton, replace);
             container.RegisterDelegate<SOLRIRO.Shared.Abstractions.Services.ISecureBrowserService>(_ => _view, Reuse.Singleton, replace);
+            container.RegisterDelegate<IBackNavigationService>(_ => new HostBackNavigationService(_view), Reuse.Singleton, replace);
             container.Register<FenvaRex.Mobile.Core.Services.Charts.Interfaces.IChartsLifecycleManager, HostChartsLifecycleManager>(Reuse.Singleton, replace);
             container.Register<FenvaRex.Mobile.Core.Services.Application.Interfaces.IApplicationInfoProvider, HostApplicationInfoProvider>(Reuse.Singleton, replace);
             // The platform's HTTP client for plain web requests (the performance-analytics preload), over its client handler.

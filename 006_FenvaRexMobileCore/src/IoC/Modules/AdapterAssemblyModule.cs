@@ -1,5 +1,12 @@
 using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Adapter.Repositories;
 using FenvaRex.Domain.Adapter.Repositories.Interfaces;
+using FenvaRex.Domain.Interfaces.SubscriptionsManagers;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Models.Subscriptions;
+using FenvaRex.Mobile.Core.Constants;
+using Microsoft.Extensions.Caching.Memory;
 using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.IoC.Modules.Base;
@@ -34,6 +41,10 @@ namespace FenvaRex.Mobile.Core.IoC.Modules
 				// The streamed updates' processors are marked for manual registration: one of each, shared by
 				// the pools' listeners, the maps and the actions.
 				Container.RegisterMany(assembly.GetTypes().Where(type => type.Name.EndsWith("DraleliaUpdatesListenerProcessor")), Reuse.Singleton);
+				// The quote repository (marked for manual registration) over a quote subscription of the quote manager, each
+				// resolve with its own cache, as the portable module registers it.
+				Container.RegisterDelegate<IQuoteRepository>(c => new QuoteRepository(new QuoteSubscription(c.Resolve<IQuoteSubscriptionManager>(), c.Resolve<ITaskFactory>(),
+					c.Resolve<ITimeSpanProvider>().GetTimeSpanFor(TimeSpanType.SubscriptionDelay)), new MemoryCache(new MemoryCacheOptions()), AppConfigConstants.QuoteChangeTTL));
 			});
 
 			// Each resolved formatter service is also handed to MvvmCross, so both containers
