@@ -64,7 +64,7 @@ namespace FenvaRex.Domain.Adapter.Pools
         public Task<IList<ISmartSignal>> GetSmartSignals(long? from = null) =>
             ExecuteSafe(async () => (await _smartSignalsRepository.GetSignalsAggregate(null, from, ct: CancellationToken)).GetSmartSignals());
 
-        public Task EmptyPool() => ExecuteSafe(ClearSafe);
+        public Task EmptyPool() => Clear();
 
         protected override async Task InitializeSafe() =>
             ReplaceAndSubscribeSmartSignals(await _smartSignalsRepository.GetSignalsAggregate(null, ct: CancellationToken));
