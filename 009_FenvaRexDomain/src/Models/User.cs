@@ -301,6 +301,8 @@ namespace FenvaRex.Domain.Models {
             SessionId = tokenResponse.Session;
 
             await RefreshCurrentTradingAccount(cancellationToken);
+            // The roles are read from the account information just established.
+            RefreshRoles();
 
             return tokenResponse;
         }

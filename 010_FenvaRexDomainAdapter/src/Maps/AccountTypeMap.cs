@@ -1,5 +1,6 @@
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
 using FenvaRex.Domain.Models.Enums;
+using Mapster;
 using MapsterMapper;
 using FenvaRex.Domain.Repositories.Interfaces;
 using SOLRIRO.Common;
@@ -34,6 +35,20 @@ namespace FenvaRex.Domain.Adapter.Maps
         [SourceTrace]
         public void Register()
         {
+            // The server names a trading account's type by its display name.
+            TypeAdapterConfig<string, AccountType>.NewConfig().MapWith(src => ToAccountType(src));
         }
+
+        private static AccountType ToAccountType(string name) => name switch
+        {
+            CFD => AccountType.ContractForDifference,
+            SpreadBetting => AccountType.SpreadBetting,
+            Binary => AccountType.Binary,
+            Cash => AccountType.Cash,
+            FX => AccountType.FX,
+            CashEquity => AccountType.CashEquity,
+            Crypto => AccountType.Crypto,
+            _ => AccountType.Unknown
+        };
     }
 }

@@ -138,7 +138,7 @@ namespace FenvaRex.Domain.Adapter.Service
         public async Task SetUserAccountInformation(string username, string sessionId, int? clientAccountId)
         {
             var response = await _accountInformationEndpoint.GetClientAndTradingAccount();
-            var accountInformation = _mapper.Map<IUserAccountInformation>(response);
+            var accountInformation = _mapper.From(response).AddParameters("username", username).AdaptToType<IUserAccountInformation>();
 
             // A linked client account asked for by id is the one the session trades on.
             _userAccountInformations[sessionId] = clientAccountId == null || accountInformation.ClientAccountId == clientAccountId
