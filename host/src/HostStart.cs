@@ -60,6 +60,7 @@ namespace FenvaRex.Host
 
             // The credentials the REST endpoints' clients (registered by the Core's endpoints module) send.
             container.Register<ICredentialsHolder, CredentialsHolder>(Reuse.Singleton);
+            container.RegisterDelegate<ICredentialsHolderReadOnly>(c => c.Resolve<ICredentialsHolder>(), Reuse.Singleton);
             container.Register<IHttpClientHandlerFactoryFactory, SOLRIRO.FenvaRex.Core.Factories.HttpClientHandlerFactoryFactory>(Reuse.Singleton);
             container.Register<ITradingAccountsService, TradingAccountsService>(Reuse.Singleton);
             container.Register<SOLRIRO.FenvaRex.Core.Services.Interfaces.IFenvaRexService, SOLRIRO.FenvaRex.Core.Services.FenvaRexService>(Reuse.Singleton);

@@ -1,10 +1,14 @@
+using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Host;
+using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Login.Parameters;
 using FenvaRex.Mobile.Core.Models.Application;
 using FenvaRex.Mobile.Core.Services.Application;
 using FenvaRex.Mobile.Core.Services.Application.Interfaces;
 using FenvaRex.Tests.Adapter;
 using SOLRIRO.FenvaRex.Endpoints.ClientApplication;
 using SOLRIRO.FenvaRex.Endpoints.ClientApplication.DTO;
+using MvvmCross;
 using TradingServer;
 
 // The start registers the maps into Mapster's global settings, which other tests register too: one test at a time.
@@ -25,6 +29,26 @@ public class StartTests
             var view = new ConsoleView(TextWriter.Null);
             HostStart.Start(view);
             Assert.Equal("InitialLoginViewModel", view.Current?.GetType().Name);
+        }
+        finally
+        {
+            await server.StopAsync();
+        }
+    }
+
+    [Fact]
+    public async Task LogInAsAnnLoadsTheAccountAndItsRoles()
+    {
+        var server = ServerApp.Build(["--urls", "http://127.0.0.1:5050"], tickMilliseconds: 100);
+        await server.StartAsync();
+        try
+        {
+            HostStart.Start(new ConsoleView(TextWriter.Null));
+            // The log-in screen's command runs this action; what follows the shell's navigation is not asserted.
+            await Record.ExceptionAsync(() => Mvx.IoCProvider.Resolve<ILogInAction>().ExecuteGuarded(LogInActionParameters.User("ann", "ann-pass-1"), default));
+            var users = Mvx.IoCProvider.Resolve<IUserRepository>();
+            Assert.True(users.IsCurrentUserAuthenticated);
+            Assert.Equal(("ann", 700101, false), (users.GetLogonUserName(), users.GetClientAccountId(), users.GetUser().Roles.IsCryptoUser));
         }
         finally
         {
