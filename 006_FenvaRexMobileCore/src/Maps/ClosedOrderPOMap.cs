@@ -4,6 +4,11 @@ using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Factories.Other.Interfaces;
 using FenvaRex.Mobile.Core.Extensions;
+using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
+using FenvaRex.Mobile.Core.Models.FormattedText;
+using FenvaRex.Mobile.Core.PresentationObjects.Portfolio;
+using FenvaRex.Mobile.Core.PresentationObjects.Portfolio.Interfaces;
+using Mapster;
 
 namespace FenvaRex.Mobile.Core.Maps
 {
@@ -29,6 +34,16 @@ namespace FenvaRex.Mobile.Core.Maps
 
         public void Register()
         {
+            // ClosedOrderPO takes the history record's fields in its constructor; the quantity is a
+            // plain formatted decimal and the price and fill level are formatted to the market's
+            // precision (a knockout order's at its knockout level).
+            TypeAdapterConfig<IStopLimitOrderHistory, IClosedOrderPO>
+                .NewConfig()
+                .MapWith(source => new ClosedOrderPO(source.OrderId, source.Market.Name, source.UnderlyingAccountType, source.Applicability,
+                    source.OrderStatus, source.OrderType, source.OrderDirection, source.CreatedDateTimeUtc,
+                    _formattedDecimalFactory.Create(source.OriginalQuantity, null, true), _transactionService.GetFormattedPrice(source.Price, source.Market, source.KnockoutLevel),
+                    source.KnockoutLevel, source.Quantity, _transactionService.GetFormattedPrice(source.FillLevel, source.Market, source.KnockoutLevel),
+                    new FormattedText(source.Market.Name, LabelStyle.Default), source.IsDMAOrder, source.DMAOrderStatus));
         }
     }
 }

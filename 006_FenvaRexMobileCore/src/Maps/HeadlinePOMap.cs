@@ -1,7 +1,11 @@
 using FenvaRex.Domain.Adapter.Factories.Interfaces;
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
 using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.News;
+using FenvaRex.Mobile.Core.PresentationObjects.News.Interfaces;
+using Mapster;
 
 namespace FenvaRex.Mobile.Core.Maps
 {
@@ -24,6 +28,10 @@ namespace FenvaRex.Mobile.Core.Maps
 
         public void Register()
         {
+            // A headline comes in unread; opening its article marks it read.
+            TypeAdapterConfig<IHeadline, IHeadlinePO>
+                .NewConfig()
+                .MapWith(source => new HeadlinePO(source.Title, source.PublishDate, false, source.StoryId, _taskFactory, _timerWrapperFactory));
         }
     }
 }

@@ -6,6 +6,9 @@ using FenvaRex.Mobile.Core.Models.FormattedText;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.Portfolio.Interfaces;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
+using FenvaRex.Mobile.Core.Extensions.EnumExtensions;
+using OrderApplicability = FenvaRex.Domain.Enums.OrderApplicability;
+using OrderStatus = FenvaRex.Domain.Enums.OrderStatus;
 
 namespace FenvaRex.Mobile.Core.PresentationObjects.Portfolio
 {
@@ -17,7 +20,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Portfolio
 	{
 		private readonly string _orderId;
 		private string _marketName;
-		private readonly FormattedText _formattedTextMarketName;
+		private FormattedText _formattedTextMarketName;
 		private AccountType _underlyingAccountType;
 		private OrderApplicability _applicability;
 		private OrderStatus _status;
@@ -37,7 +40,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Portfolio
 		public ClosedOrderPO(string orderId, string marketName, AccountType underlyingAccountType, OrderApplicability applicability,
 			OrderStatus status, OrderV2Type orderType, Direction direction, DateTime? createdDateTimeUtc,
 			IFormattedDecimal originalQuantity, IFormattedDecimal price, decimal? knockoutLevel, decimal? quantity,
-			IFormattedDecimal fillLevel, FormattedText formattedTextMarketName, bool isDMAOrder = false, DMAOrderStatus dmaOrderStatus = DMAOrderStatus.Complete)
+			IFormattedDecimal fillLevel, FormattedText formattedTextMarketName, bool isDMAOrder = false, DMAOrderStatus dmaOrderStatus = DMAOrderStatus.Filled)
 		{
 			_status = status;
 			_orderId = orderId;
@@ -58,8 +61,6 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Portfolio
 			_isDMAOrder = isDMAOrder;
 			_dmaOrderStatus = dmaOrderStatus;
 
-			// The same FormattedText instance is kept for life. Updates change its Text instead of
-			// replacing it, so bindings to it stay attached.
 			_formattedTextMarketName = formattedTextMarketName;
 		}
 
@@ -184,8 +185,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Portfolio
 			OrderTypeLabel = OrderType.GetOrderTypeLabel(Direction);
 			OriginalQuantity = newItem.OriginalQuantity;
 			Price = newItem.Price;
-			// Throws if newItem has no FormattedTextMarketName.
-			_formattedTextMarketName.Text = newItem.FormattedTextMarketName.Text;
+			_formattedTextMarketName = newItem.FormattedTextMarketName;
 			KnockoutLevel = newItem.KnockoutLevel;
 			OrderV2StatusName = newItem.OrderV2StatusName;
 			// FillLevel, IsDMAOrder and DMAOrderStatus are not refreshed here and keep their
