@@ -2,6 +2,8 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Actions.Common.Interfaces;
+using FenvaRex.Mobile.Core.Common;
+using SOLRIRO.FenvaRex.Endpoints.Market.Enums;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Mobile.Core.Resources;
 using FenvaRex.Domain.Repositories.Interfaces;
@@ -15,8 +17,11 @@ using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
+// The trade ticket, chart, market overview and price-alert views these branches open are not built yet.
+#if NAVIGATION_TARGETS_BUILT
 using FenvaRex.Mobile.Core.ViewModels.Charts;
 using FenvaRex.Mobile.Core.ViewModels.MarketDetails;
+#endif
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Portfolio.Interfaces;
 using System.Runtime.CompilerServices;
@@ -39,8 +44,10 @@ namespace FenvaRex.Mobile.Core.Commands.Portfolio
         private readonly IDialogService _dialogService;
         private readonly ICommonDialogsService _commonDialogsService;
         private readonly ILocalizationProvider _localizationProvider;
+#if NAVIGATION_TARGETS_BUILT
         private readonly INavigateToTradeTicketAction _navigateToTradeTicketAction;
         private readonly INavigateToViewModelAction<MarketOverviewViewModel, IMarketOverviewPrepareParams> _navigateToMarketDetailsAction;
+#endif
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public OpenMarketMenuCommandBuilder(
@@ -48,19 +55,24 @@ namespace FenvaRex.Mobile.Core.Commands.Portfolio
             IPriceAlertPool priceAlertPool,
             IDialogService dialogService,
             ICommonDialogsService commonDialogsService,
-            ILocalizationProvider localizationProvider,
-            INavigateToTradeTicketAction navigateToTradeTicketAction,
+            ILocalizationProvider localizationProvider
+#if NAVIGATION_TARGETS_BUILT
+            , INavigateToTradeTicketAction navigateToTradeTicketAction,
             INavigateToPriceAlertDetailsViewModelAction navigateToPriceAlertDetailsViewModelAction,
             INavigateToViewModelAction<MarketOverviewViewModel, IMarketOverviewPrepareParams> navigateToMarketDetailsAction,
-            INavigateToViewModelAction<FullscreenChartViewModel, IFullscreenChartPrepareParams> navigateToFullscreenChartAction)
+            INavigateToViewModelAction<FullscreenChartViewModel, IFullscreenChartPrepareParams> navigateToFullscreenChartAction
+#endif
+            )
         {
             _userRepository = userRepository;
             _priceAlertPool = priceAlertPool;
             _dialogService = dialogService;
             _commonDialogsService = commonDialogsService;
             _localizationProvider = localizationProvider;
+#if NAVIGATION_TARGETS_BUILT
             _navigateToTradeTicketAction = navigateToTradeTicketAction;
             _navigateToMarketDetailsAction = navigateToMarketDetailsAction;
+#endif
         }
 
         /// <summary>
@@ -74,25 +86,36 @@ namespace FenvaRex.Mobile.Core.Commands.Portfolio
         }
 
         /// <summary>
+        /// Shows the market's menu and runs the picked option.
+        /// </summary>
+        protected override Task ExecuteCommandAction(IMarketHolder parameter, CancellationToken cancellationToken = default) =>
+            PresentActionsMenu(parameter, cancellationToken);
+
+        /// <summary>
+        /// A trade can be placed only on a market that has a price.
+        /// </summary>
+        private static bool IsEnabled(IMarketHolder marketHolder) => marketHolder.Market.HasPrice;
+
+        /// <summary>
         /// The checks run in order and the first match wins: a non-tradable market alerts even when
         /// its status would also match a later branch. A trade ticket opens only when every check
         /// fails.
         /// </summary>
         private async Task SelectAction(IMarketHolder marketHolder)
         {
-            var marketStatus = marketHolder.MarketInfoClient.MarketStatus;
+            var marketStatus = marketHolder.Market.MarketState;
 
-            if (!marketHolder.IsTradable)
+            if (marketStatus == MarketState.PhoneOnly)
             {
-                await _dialogService.AlertAsync(null, _localizationProvider.GetValue(AlertMessages.Message301, AlertContents.Message301));
+                await _dialogService.ShowDialog(DialogBuilder.Builder.AddMessage(_localizationProvider["MarketPhoneOnlyOnQuickTrade"]).AddFirstButton(_localizationProvider["Ok"]).Create());
             }
-            else if (marketStatus.IsWithinTradingHours())
+            else if (marketStatus == MarketState.Close)
             {
-                await _dialogService.AlertAsync(null, _localizationProvider.GetValue(AlertMessages.Message040, AlertContents.Message040));
+                await _dialogService.ShowDialog(DialogBuilder.Builder.AddMessage(_localizationProvider["MarketClosedOnQuickTrade"]).AddFirstButton(_localizationProvider["Ok"]).Create());
             }
-            else if (marketStatus == MarketState.Halted)
+            else if (marketStatus == MarketState.Suspended)
             {
-                await _dialogService.AlertAsync(null, _localizationProvider.GetValue(AlertMessages.Message285, AlertContents.Message285));
+                await _dialogService.ShowDialog(DialogBuilder.Builder.AddMessage(_localizationProvider["MarketSuspendedOnQuickTrade"]).AddFirstButton(_localizationProvider["Ok"]).Create());
             }
             else
             {
@@ -100,24 +123,21 @@ namespace FenvaRex.Mobile.Core.Commands.Portfolio
             }
         }
 
-        private async Task PresentActionsMenu(IMarketHolder marketHolder)
+        private async Task PresentActionsMenu(IMarketHolder marketHolder, CancellationToken cancellationToken)
         {
             // The place-trade option carries its own enabled state, and the Where filter drops it
             // from the sheet when disabled, so the menu can show three or four options.
-            var menuPresentTask = _dialogService.ActionSheetAsync(
-                null,
-                _localizationProvider.GetMarketSettingsActionSheetCancelButtonText,
-                null,
+            var menuPresentTask = _dialogService.ShowActionSheet(ActionSheetBuilder.Builder.ShowCancelButton(true).AddOption(
                 new[]
                 {
-                        new ActionSheetOptionBase(_localizationProvider.GetMarketSettingsActionSheetPlaceTradeOption, 1, IsEnabled(marketHolder)),
-                        new ActionSheetOptionBase(_localizationProvider.GetMarketSettingsActionSheetOpenChartOption, 2),
-                        new ActionSheetOptionBase(_localizationProvider.GetMarketSettingsActionSheetMarketInformationOption, 3),
-                        new ActionSheetOptionBase(_localizationProvider.GetMarketSettingsActionSheetCreateAlertOption, 4),
-                }.Where(option => option.IsEnabled));
+                        new ActionSheetOptionBase(_localizationProvider["MarketMoreOptionPlaceTrade"], 1, IsEnabled(marketHolder)),
+                        new ActionSheetOptionBase(_localizationProvider["MarketMoreOptionOpenChart"], 2),
+                        new ActionSheetOptionBase(_localizationProvider["MarketMoreOptionMarketInformation"], 3),
+                        new ActionSheetOptionBase(_localizationProvider["MarketMoreOptionCreateAlert"], 4),
+                }.Where(option => option.IsEnabled).ToArray()).Create());
             // Ties the wait for a menu choice to the execution context's token so a cancelled
             // context stops waiting instead of hanging on an open sheet.
-            var menuTask = TaskExtensions.WithCancellation(menuPresentTask, ExecutionContext.CancellationTokenOrNone);
+            var menuTask = menuPresentTask.WaitAsync(cancellationToken);
 
             // ConfigureAwait(false) means the option handling below may resume off the UI thread.
             var availableAction = await menuTask.ConfigureAwait(false);
@@ -137,6 +157,7 @@ namespace FenvaRex.Mobile.Core.Commands.Portfolio
                     case 1:
                         await SelectAction(marketHolder);
                         break;
+#if NAVIGATION_TARGETS_BUILT
                     case 2:
                         // OpenChart is not awaited, so the chart navigation runs to its own end
                         // while this method returns.
@@ -148,14 +169,19 @@ namespace FenvaRex.Mobile.Core.Commands.Portfolio
                     case 4:
                         await OpenCreateAlert(marketHolder);
                         break;
+#endif
                 }
             }
         }
 
         private async Task PlaceTrade(IMarketHolder marketHolder)
         {
+#if NAVIGATION_TARGETS_BUILT
             await _navigateToTradeTicketAction.NavigateAsync(marketHolder.MarketId);
+#endif
         }
+
+#if NAVIGATION_TARGETS_BUILT
 
         private async Task ShowMarketDetails(IMarketHolder marketHolder)
         {
@@ -174,5 +200,6 @@ namespace FenvaRex.Mobile.Core.Commands.Portfolio
         {
             await _commonDialogsService.PresentPriceAlertOverlay(marketHolder.MarketId);
         }
+#endif
     }
 }
