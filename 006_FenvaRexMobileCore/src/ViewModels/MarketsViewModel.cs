@@ -2,8 +2,10 @@ namespace FenvaRex.Mobile.Core.ViewModels
 {
 	using FenvaRex.Mobile.Core.Actions.Markets.Interfaces;
 	using FenvaRex.Mobile.Core.Attributes;
+	using FenvaRex.Mobile.Core.Common;
 	using FenvaRex.Mobile.Core.Common.Interfaces;
 	using FenvaRex.Mobile.Core.Commands.Markets.Interfaces;
+	using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
 	using FenvaRex.Mobile.Core.Extensions;
 	using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 	using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
@@ -31,6 +33,8 @@ namespace FenvaRex.Mobile.Core.ViewModels
 			_marketSelectedCommandBuilder = marketSelectedCommandBuilder;
 
 			Items = new CiObservableCollection<IPOBase>();
+			// The action fills this view model's list, so it is its data context.
+			_fillPopularMarketsAction.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, this);
 		}
 
 		public IMarketPrepareParam MarketPrepareParam { get => _marketPrepareParam; private set => _marketPrepareParam = value; }
@@ -39,17 +43,16 @@ namespace FenvaRex.Mobile.Core.ViewModels
 		/// <summary>
 		/// The command is built once, on first read, and the same instance is returned after that.
 		/// </summary>
-		public IMvxCommand<IMarketPO> MarketSelectedCommand => _marketSelectedCommand ?? (_marketSelectedCommand = _marketSelectedCommandBuilder.Build());
+		public IMvxCommand<IMarketPO> MarketSelectedCommand => _marketSelectedCommand ?? (_marketSelectedCommand = _marketSelectedCommandBuilder.BuildCommand());
 
 		/// <summary>
 		/// Cleanup runs only when the view is finishing; a destroy that leaves the view alive keeps
-		/// highlights and market subscriptions.
+		/// market subscriptions.
 		/// </summary>
 		public override void ViewDestroy(bool viewFinishing = true)
 		{
 			if (viewFinishing)
 			{
-				Items.ClearHighlightedIndexes();
 				UnsubscribeMarkets();
 			}
 			base.ViewDestroy(viewFinishing);
@@ -62,10 +65,10 @@ namespace FenvaRex.Mobile.Core.ViewModels
 		{
 			// Stored before the await so the parameter is available even while the market list is
 			// still loading.
-			MarketPrepareParam = parameter.Data;
-			await _fillPopularMarketsAction.Execute(Items);
+			MarketPrepareParam = parameter.NavigationInfo;
+			await _fillPopularMarketsAction.ExecuteGuarded();
 		}
 
-		private void UnsubscribeMarkets() {}
+		private void UnsubscribeMarkets() { foreach (var market in Items.OfType<IMarketPO>()) market.Unsubscribe(); }
 	}
 }
