@@ -29,6 +29,19 @@ namespace FenvaRex.Domain.Adapter.Inputs
     }
     #endregion
 
+    #region public methods
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public IFilterSettings Build(IFilterSettingsConfig filterSettingsConfig)
+    {
+      _filterSettingsConfig = filterSettingsConfig;
+      var filterSettings = new FilterSettings();
+      SetSettingsForSpreadsAndCFDS(filterSettings);
+      SetSettingsForOptions(filterSettings);
+      OverrideSettingsWithUserPreferences(filterSettings);
+      return filterSettings;
+    }
+    #endregion
+
     #region private methods
 
 

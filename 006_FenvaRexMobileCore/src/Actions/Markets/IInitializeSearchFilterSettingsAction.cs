@@ -1,4 +1,5 @@
 using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
+using FenvaRex.Domain.Inputs.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 
 namespace FenvaRex.Mobile.Core.Actions.Markets
@@ -8,5 +9,6 @@ namespace FenvaRex.Mobile.Core.Actions.Markets
     /// </summary>
     public interface IInitializeSearchFilterSettingsAction : IGuardedDataContextAction<IViewModelBase>
     {
+        IFilterSettings Run();
     }
 }

@@ -5,6 +5,8 @@ using FenvaRex.Mobile.Core.PresentationObjects.Market;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.Common;
 using MapsterMapper;
 
 namespace FenvaRex.Mobile.Core.Actions.Markets
@@ -39,6 +41,18 @@ namespace FenvaRex.Mobile.Core.Actions.Markets
             _marketOnWatchlistAvailableCheckAction = marketOnWatchlistAvailableCheckAction;
             _mapper = mapper;
             _userRepository = userRepository;
+        }
+
+        /// <summary>
+        /// Shows the markets last picked from the search, while nothing is searched.
+        /// </summary>
+        protected override async Task Execute(CancellationToken cancellationToken = default)
+        {
+            var marketIds = _recentMarketSearchesService.GetRecentMarketSearches();
+            if (marketIds.Length == 0 || !string.IsNullOrEmpty(DataContext.SearchText))
+                return;
+            var markets = await _marketsRepository.GetMarketsByIds(marketIds, cancellationToken);
+            DataContext.Items = new CiObservableCollection<IMarketPO>(markets.GetMarkets().Select(_mapper.Map<IMarket, IMarketPO>));
         }
 
         /// <summary>

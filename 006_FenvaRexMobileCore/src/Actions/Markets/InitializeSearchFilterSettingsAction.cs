@@ -3,6 +3,10 @@ using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.PresentationObjects.BrowseMarkets;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 using FenvaRex.Domain.Adapter.Inputs;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Inputs.Interfaces;
+using FenvaRex.Domain.Models.Enums;
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 
@@ -33,6 +37,26 @@ namespace FenvaRex.Mobile.Core.Actions.Markets
             _clientPreferencesRepository = clientPreferencesRepository;
             _userRepository = userRepository;
             _filterSettingsBuilder = filterSettingsBuilder;
+        }
+
+        protected override Task Execute(CancellationToken cancellationToken = default)
+        {
+            if (DataContext is IFilterSettingsMarketsViewModel viewModel)
+                viewModel.Settings = Run();
+            return Task.CompletedTask;
+        }
+
+        /// <summary>
+        /// The product kinds of the user's trading accounts decide which filters there are.
+        /// </summary>
+        public IFilterSettings Run()
+        {
+            var accountTypes = _userRepository.GetUser().TradingAccountsForCurrentlySelectedClientAccount.Select(a => a.TradingAccountType).ToList();
+            return _filterSettingsBuilder.Build(new FilterSettingsConfig
+            {
+                [SearchFilters.BySpreads] = accountTypes.Contains(AccountType.SpreadBetting),
+                [SearchFilters.ByCFDS] = accountTypes.Contains(AccountType.ContractForDifference)
+            });
         }
     }
 }

@@ -1,17 +1,17 @@
 using MapsterMapper;
 using FenvaRex.Domain.Repositories.Interfaces;
-using FenvaRex.Domain.Request.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Actions.Markets.Interfaces;
-using FenvaRex.Mobile.Core.Analytics.Constants;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Factories.Other.Interfaces;
-using FenvaRex.Mobile.Core.Helpers.Extensions;
-using FenvaRex.Mobile.Core.Models.Analytics.Enums;
-using FenvaRex.Mobile.Core.PerformanceKPI;
 using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
 using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using FenvaRex.Domain.Adapter.Inputs;
+using FenvaRex.Domain.Inputs.Interfaces;
+using FenvaRex.Mobile.Core.Common;
+using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Market;
 using MvvmCross;
 using MvvmCross.Base;
 using System.Collections.Generic;
@@ -20,7 +20,6 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Timers;
 using SOLRIRO.ModularisationBucket.ActionParams;
-using static FenvaRex.Mobile.Core.Analytics.Constants.Markets;
 using ISearchMarketPO = FenvaRex.Mobile.Core.PresentationObjects.Market.Interfaces.ISearchMarketPO;
 
 namespace FenvaRex.Mobile.Core.Actions.Markets
@@ -97,6 +96,29 @@ namespace FenvaRex.Mobile.Core.Actions.Markets
             // Does nothing when no search has created a token source yet; otherwise it cancels the
             // search in flight.
             _cancellationTokenSource?.Cancel();
+        }
+
+        /// <summary>
+        /// An empty query cannot be searched.
+        /// </summary>
+        public bool CanExecute(string searchQuery) => !string.IsNullOrEmpty(searchQuery);
+
+        protected override async Task Execute(string searchQuery, CancellationToken cancellationToken = default) =>
+            FillDataContextWithResults(await Search(searchQuery, DataContext.Settings, cancellationToken));
+
+        public async Task<ICiObservableCollection<IMarketPO>> Run(string searchQuery, IFilterSettings settings) =>
+            new CiObservableCollection<IMarketPO>(_mapper.Map<List<Domain.Models.Interfaces.IMarket>, List<ISearchMarketPO>>((await Search(searchQuery, settings)).ToList()));
+
+        /// <summary>
+        /// Asks the server for the query's markets; Cancel stops this search.
+        /// </summary>
+        private async Task<IList<Domain.Models.Interfaces.IMarket>> Search(string searchQuery, IFilterSettings settings, CancellationToken cancellationToken = default)
+        {
+            if (!CanExecute(searchQuery))
+                throw new ArgumentException("An empty query cannot be searched.", nameof(searchQuery));
+            _cancellationTokenSource = CancellationTokenSource.CreateLinkedTokenSource(cancellationToken);
+            var markets = await _marketsRepository.SearchMarkets(new MarketSearchForm(searchQuery, settings), _cancellationTokenSource.Token);
+            return markets.GetMarkets();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -9,5 +9,10 @@ namespace FenvaRex.Mobile.Core.NavigationParams.Interfaces
     public interface ISearchMarketPrepareParam
     {
         SearchMarketState StateParam { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        /// <summary>
+        /// The term to search for when the screen opens, if any.
+        /// </summary>
+        string SearchText { [MethodImpl(MethodImplOptions.NoInlining)] get; }
     }
 }

@@ -1,4 +1,5 @@
 using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Market.Enums;
 using FenvaRex.Mobile.Core.PresentationObjects.Market.Interfaces;
 
 namespace FenvaRex.Mobile.Core.PresentationObjects.Market
@@ -11,5 +12,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market
         public SearchMarketPO(IMarket market) : base(market)
         {
         }
+
+        public MarketIndexCompositionStatusPO IndexCompositionStatus { get; }
     }
 }

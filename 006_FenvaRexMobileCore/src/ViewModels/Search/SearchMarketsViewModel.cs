@@ -8,6 +8,16 @@ using FenvaRex.Domain.Adapter.Factories.Interfaces;
 using FenvaRex.Domain.Inputs.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Markets;
 using FenvaRex.Mobile.Core.Actions.Markets.Interfaces;
+using FenvaRex.Mobile.Core.Actions.PriceAlerts.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
+using FenvaRex.Mobile.Core.Common;
+using FenvaRex.Mobile.Core.Enums.Markets;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
+using FenvaRex.Mobile.Core.Messenger.Messages;
+using FenvaRex.Mobile.Core.PresentationObjects.Market.Interfaces;
+using System.Reactive.Disposables;
+using Anotar.NLog;
+using SOLRIRO.ModularisationBucket.ActionParams;
 using FenvaRex.Mobile.Core.Attributes;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Commands.SearchMarkets;
@@ -46,6 +56,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Search
         private SearchMarketState _state;
         private IFilterSettings _settings;
         private ICiObservableCollection<IMarketPO> _items;
+        private readonly CompositeDisposable _subscriptions = new CompositeDisposable();
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SearchMarketsViewModel(IMarketOnWatchlistAvailableCheckAction marketOnWatchlistAvailableCheckAction,
@@ -54,7 +65,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Search
                                       IInitializeLastSearchedMarketsAction initializeLastSearchedMarketsAction,
                                       IMarketSelectedFromSearchAction marketSelectedFromSearchAction,
                                       INavigateToPriceAlertCreationOnMarketSelectedAction navigateToPriceAlertCreationOnMarketSelectedAction,
-                                      INavigateToSearchFilterSettingsCommandBuilder<SearchFilterSettingsViewModel, IFilterSettingsConfig, IFilterSettings> navigateToSearchFilterSettingsCommandBuilder,
+                                      INavigateToSearchFilterSettingsCommandBuilder<ISearchFilterSettingsViewModel, IFilterSettingsConfig, IFilterSettings> navigateToSearchFilterSettingsCommandBuilder,
                                       IRecentMarketSearchesService recentMarketSearchesService,
                                       ITimerWrapperFactory timerWrapperFactory)
         {
@@ -66,6 +77,10 @@ namespace FenvaRex.Mobile.Core.ViewModels.Search
             _timerWrapperFactory = timerWrapperFactory;
             _recentMarketSearchesService = recentMarketSearchesService;
             _searchAction = searchAction;
+            // The actions read and fill this view model, so it is their data context.
+            _searchAction.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, this);
+            _initializeLastSearchedMarketsAction.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, this);
+            _initializeSearchFilterSettingsAction.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, this);
 
             State = SearchMarketState.NoSearch;
 
@@ -124,6 +139,13 @@ namespace FenvaRex.Mobile.Core.ViewModels.Search
             }
         }
 
+        public ReactiveProperty<List<ISearchMarketPO>> SearchMarkets { get; set; }
+
+        /// <summary>
+        /// A check that retries has lost the connection.
+        /// </summary>
+        public void UpdateConnectivityStatus(bool isRetrying) { if (isRetrying) OnConnectionLost(); else OnConnectionRestored(); }
+
         public IMvxCommand<IMarketPO> MarketSelectedCommand { get; }
         public IMvxCommand NavigateToFilterCommand { get; }
         public IMvxCommand ClearRecentSearchesCommand
@@ -132,7 +154,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Search
             {
                 return _clearRecentSearchesCommand ?? (_clearRecentSearchesCommand = new MvxCommand(() =>
                 {
-                    _recentMarketSearchesService.ClearTerms();
+                    _recentMarketSearchesService.Clear();
                     ClearResults();
                 }));
             }
@@ -205,7 +227,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Search
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void RequestDismissingSnackbars()
         {
-            MessageBroker.Publish(new DismissSnackbar(SnackbarsToDismiss));
+            Messenger.Publish(new SnackbarRemovalRequestedByKeysMessage<SearchMarketsViewModel>(this, SnackbarsToDismiss));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -226,7 +248,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Search
         public override void ViewStart()
         {
             OnAttachEvents();
-            _initializeLastSearchedMarketsAction.Run();
+            _initializeLastSearchedMarketsAction.ExecuteGuarded();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -246,7 +268,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Search
 
             // The removal is registered with the subscriptions so the handler is detached when
             // events are detached. Without it, each attach would stack another handler.
-            _subscriptions.Add(new DisposableAction(() => PropertyChanged -= handler));
+            _subscriptions.Add(Disposable.Create(() => PropertyChanged -= handler));
             PropertyChanged += handler;
         }
 
@@ -254,13 +276,12 @@ namespace FenvaRex.Mobile.Core.ViewModels.Search
         public override void OnDetachEvents()
         {
             base.OnDetachEvents();
+            _subscriptions.Clear();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void ViewPause()
         {
-            // Watchlist commands on the shown markets are released when the view pauses.
-            Items?.ForEach(m => m.DisposeWatchlistCommand());
             base.ViewPause();
         }
 
@@ -275,14 +296,10 @@ namespace FenvaRex.Mobile.Core.ViewModels.Search
         [MethodImpl(MethodImplOptions.NoInlining)]
         void OnMarketSelected(IMarketPO m)
         {
-            // The market's navigation is reset before the selection action runs it with the
-            // price-alert creation action.
-            m.Navigate = MarketNavigateAction.None;
-            // The term is recorded before the box is cleared, because clearing sets SearchText to
-            // empty.
-            _recentMarketSearchesService.AddTerm(this.SearchText);
+            // The market is recorded among the recent searches before the box is cleared.
+            _recentMarketSearchesService.AddMarketSearch(m.Id);
             SearchText = string.Empty;
-            _marketSelectedFromSearchAction.Run(m, _navigateToPriceAlertCreationOnMarketSelectedAction);
+            _marketSelectedFromSearchAction.ExecuteGuarded(m);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -292,8 +309,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Search
         }
 
         /// <summary>
-        /// This is async void because a timer invokes it. Exceptions are logged and a crash dialog
-        /// is shown, then rethrown because there is no awaiting caller.
+        /// This is async void because a timer invokes it. Exceptions are logged, then
+        /// rethrown because there is no awaiting caller.
         /// </summary>
         async void PerformSearchAfterTimerCallback()
         {
@@ -309,9 +326,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Search
                         Settings = _initializeSearchFilterSettingsAction.Run();
                     }
 
-                    IFilterSettingsConfig settingsConfig = Settings.CommonSettings.ToConfig(isSortingRequired: true, nStartRecords: 1, timestamp: DateTime.Now, isCachingEnabled: true);
-                    ICiObservableCollection<IMarketPO> result = await _searchAction.Run(Settings, settingsConfig, OptionalParameter<MarketOrder>.CreateMissingParameter(), OptionalParameter<TimeSpan>.CreateMissingParameter());
-                    PerformPending();
+                    ICiObservableCollection<IMarketPO> result = await _searchAction.Run(_searchText, Settings);
 
                     State = result.Count == 0 ? SearchMarketState.NoResults : SearchMarketState.WithResults;
 
@@ -321,9 +336,6 @@ namespace FenvaRex.Mobile.Core.ViewModels.Search
                     }
                     else
                     {
-                        // Commands on the previous markets are released before they are replaced
-                        // by an empty collection, so they do not linger.
-                        Items?.ForEach(m => m.DisposeWatchlistCommand());
                         Items = new CiObservableCollection<IMarketPO>(new List<IMarketPO>());
                     }
 
@@ -333,7 +345,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Search
             }
             catch (Exception exception)
             {
-                await _navigationService.LogExceptionAndDisplayAppCrashDialog(exception);
+                LogTo.Error(exception, "Markets search failed");
                 throw;
             }
         }

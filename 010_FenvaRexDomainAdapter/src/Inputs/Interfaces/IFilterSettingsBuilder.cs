@@ -10,6 +10,7 @@ namespace FenvaRex.Domain.Inputs.Interfaces
 {
     public interface IFilterSettingsBuilder
     {
+        IFilterSettings Build(IFilterSettingsConfig filterSettingsConfig);
 
     }
 }

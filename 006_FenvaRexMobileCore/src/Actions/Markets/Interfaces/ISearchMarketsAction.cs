@@ -1,4 +1,7 @@
 using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
+using FenvaRex.Domain.Inputs.Interfaces;
+using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Market;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Actions.Markets.Interfaces
@@ -14,5 +17,10 @@ namespace FenvaRex.Mobile.Core.Actions.Markets.Interfaces
         bool CanExecute(string searchQuery);
 
         void Cancel();
+
+        /// <summary>
+        /// Searches markets for the query under the filter settings and returns them as rows.
+        /// </summary>
+        Task<ICiObservableCollection<IMarketPO>> Run(string searchQuery, IFilterSettings settings);
     }
 }

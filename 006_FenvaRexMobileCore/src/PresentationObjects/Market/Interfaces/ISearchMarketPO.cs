@@ -1,3 +1,5 @@
+using FenvaRex.Mobile.Core.PresentationObjects.Market.Enums;
+
 namespace FenvaRex.Mobile.Core.PresentationObjects.Market.Interfaces
 {
     /// <summary>
@@ -5,5 +7,6 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market.Interfaces
     /// </summary>
     public interface ISearchMarketPO : IMarketPO
     {
+        MarketIndexCompositionStatusPO IndexCompositionStatus { get; }
     }
 }

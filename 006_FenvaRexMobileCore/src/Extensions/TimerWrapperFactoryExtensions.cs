@@ -1,0 +1,21 @@
+using System;
+using System.Reactive.Disposables;
+using FenvaRex.Domain.Adapter.Factories.Interfaces;
+
+namespace FenvaRex.Mobile.Core.Extensions
+{
+    public static class TimerWrapperFactoryExtensions
+    {
+        /// <summary>
+        /// Runs the callback once after the delay; disposing the result cancels a pending run.
+        /// </summary>
+        public static IDisposable CreateAsNewAndStart(this ITimerWrapperFactory factory, Action callback, TimeSpan delay)
+        {
+            var timer = factory.Create(delay.TotalMilliseconds);
+            timer.AutoReset = false;
+            timer.Elapsed += (s, e) => callback();
+            timer.Start();
+            return Disposable.Create(timer.Dispose);
+        }
+    }
+}
