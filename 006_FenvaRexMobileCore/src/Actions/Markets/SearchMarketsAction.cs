@@ -19,6 +19,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Timers;
+using Reactive.Bindings;
 using SOLRIRO.ModularisationBucket.ActionParams;
 using ISearchMarketPO = FenvaRex.Mobile.Core.PresentationObjects.Market.Interfaces.ISearchMarketPO;
 

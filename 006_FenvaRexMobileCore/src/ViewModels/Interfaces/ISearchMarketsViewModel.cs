@@ -4,6 +4,7 @@ using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
 using FenvaRex.Mobile.Core.PresentationObjects.Market.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;
+using Reactive.Bindings;
 using SOLRIRO.ModularisationBucket.ActionParams;
 
 namespace FenvaRex.Mobile.Core.ViewModels.Interfaces

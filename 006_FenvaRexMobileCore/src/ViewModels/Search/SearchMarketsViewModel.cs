@@ -17,6 +17,7 @@ using FenvaRex.Mobile.Core.Messenger.Messages;
 using FenvaRex.Mobile.Core.PresentationObjects.Market.Interfaces;
 using System.Reactive.Disposables;
 using Anotar.NLog;
+using Reactive.Bindings;
 using SOLRIRO.ModularisationBucket.ActionParams;
 using FenvaRex.Mobile.Core.Attributes;
 using FenvaRex.Mobile.Core.Common.Interfaces;
