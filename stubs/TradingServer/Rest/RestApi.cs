@@ -57,6 +57,8 @@ public static class RestApi
         var news = TradingState.Load<List<NewsItem>>("news.json");
         var signals = TradingState.Load<List<SignalDTO>>("signals.json");
         var tags = TradingState.Load<List<MarketTags>>("markets.json").GroupBy(m => m.Tag).Select((g, i) => (Id: 100 + i, Name: g.Key, Markets: g.Select(m => m.Id).ToList())).ToList();
+        // The app asks its popular markets under one fixed tag id: every market here.
+        tags.Add((1000374, "Popular", tags.SelectMany(t => t.Markets).ToList()));
         state.PriceTicked += state.CheckTriggers;
 
         // Log-on, two-factor authentication, demo registration and the app's version check: no session yet.
@@ -166,7 +168,7 @@ public static class RestApi
         {
             Translations = new Dictionary<string, string>
             {
-                ["popular_markettag"] = tags[0].Id.ToString(), ["NewsRegion"] = "ENG", ["Allow_Hedge"] = "true", ["Allow_Trailing_Stop"] = "false",
+                ["popular_markettag"] = tags[^1].Id.ToString(), ["NewsRegion"] = "ENG", ["Allow_Hedge"] = "true", ["Allow_Trailing_Stop"] = "false",
                 ["mobile_Account2FA"] = U(c).TwoFactor.ToString().ToLowerInvariant(), ["PerformanceAnalytics"] = "false", ["EnableFXRateConversion"] = "true"
             }.Select(kv => new ApiClientApplicationMessageTranslationDTO { Key = kv.Key, Value = kv.Value }).ToArray()
         }));
