@@ -135,8 +135,8 @@ namespace FenvaRex.Mobile.Core.Commands.Portfolio
                         new ActionSheetOptionBase(_localizationProvider["MarketMoreOptionMarketInformation"], 3),
                         new ActionSheetOptionBase(_localizationProvider["MarketMoreOptionCreateAlert"], 4),
                 }.Where(option => option.IsEnabled).ToArray()).Create());
-            // Ties the wait for a menu choice to the execution context's token so a cancelled
-            // context stops waiting instead of hanging on an open sheet.
+            // Ties the wait for a menu choice to the command's token so a cancelled command stops
+            // waiting instead of hanging on an open sheet.
             var menuTask = menuPresentTask.WaitAsync(cancellationToken);
 
             // ConfigureAwait(false) means the option handling below may resume off the UI thread.
