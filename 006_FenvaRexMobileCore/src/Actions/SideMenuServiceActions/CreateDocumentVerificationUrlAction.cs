@@ -1,14 +1,12 @@
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Adapter.Service.Interfaces;
-using FenvaRex.Domain.Models.ChasingReturns.Interfaces;
-using FenvaRex.Domain.Models.Users.Interfaces;
+using FenvaRex.Domain.Constants;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Actions.SideMenuServiceActions.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
 using FenvaRex.Mobile.Core.Services.Device.Interfaces;
-using FenvaRex.Mobile.Core.Services.Enums;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using MvvmCross.Navigation;
 using SOLRIRO.FenvaRex.Common;
@@ -28,5 +26,13 @@ namespace FenvaRex.Mobile.Core.Actions.SideMenuServiceActions
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CreateDocumentVerificationUrlAction(IInterestingItemsRepository interestingItemsRepository, IUserRepository userRepository, ICredentialsHolderReadOnly credentialsHolder) =>
             (_interestingItemsRepository, _userRepository, _credentialsHolder) = (interestingItemsRepository, userRepository, credentialsHolder);
+
+        /// <summary>
+        /// The interesting item's link is a format string: {0} the session id, {1} the current
+        /// trading account code, {2} the username.
+        /// </summary>
+        protected override Task<string> Execute(CancellationToken cancellationToken = default) =>
+            Task.FromResult(string.Format(_interestingItemsRepository.GetItem(InterestingItems.MobileMyAccountDocumentVerification) ?? string.Empty,
+                _credentialsHolder.CurrentSessionId, _userRepository.CurrentTradingAccountCode, _userRepository.GetUser().Username));
     }
 }
