@@ -46,6 +46,8 @@ namespace FenvaRex.Domain.Adapter.Repositories {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void InvalidateCache()
         {
+            // The signed-in user's stored set is dropped, so the next read fetches it from the endpoint.
+            _preferencesLocalStorage.ClearPreferencesForUser(_credentialsHolder.CurrentUsername);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
