@@ -4,8 +4,8 @@ using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
 using FenvaRex.Mobile.Core.Actions.PushNotifications.Handlers.BackgroundHandlers.Interfaces;
 using FenvaRex.Mobile.Core.Actions.PushNotifications.Handlers.Interfaces;
 using FenvaRex.Mobile.Core.Constants;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Models.PushNotifications;
-using FenvaRex.Mobile.Logging;
 using JetBrains.Annotations;
 using MvvmCross.Navigation;
 
@@ -48,12 +48,23 @@ namespace FenvaRex.Mobile.Core.Actions.PushNotifications.Handlers.BackgroundHand
          _navigationService = navigationService;
          _userRepository = userRepository;
       }
+      /// <summary>
+      /// Hands the notification to the action for its kind: a price alert opens the trade ticket,
+      /// an executed order the position details, any other the market overview.
+      /// </summary>
+      protected override Task Execute(PushPayload parameter, CancellationToken cancellationToken = default) =>
+         parameter.Payload.Category switch
+         {
+            "PA" => _openTransactionForMarketAction.ExecuteGuarded(parameter.MarketId, cancellationToken),
+            "OE" => _openOrderDetailsFromAlertNotificationHandleAction.ExecuteGuarded(parameter, cancellationToken),
+            _ => _openOverviewForMarketAction.ExecuteGuarded(parameter.MarketId, cancellationToken)
+         };
+
       /// <inheritdoc />
       protected override void OnInvocationOriginAttached(InvocationOrigin invocationOrigin)
       {
-         // Forwards this action's origin to navigation, so that pages opened from a tapped
-         // background notification report it.
-         _navigationService.Inject(invocationOrigin);
+         // Keeps this action's origin; this tree's navigation service takes none to forward.
+         base.OnInvocationOriginAttached(invocationOrigin);
       }
    }
 }
