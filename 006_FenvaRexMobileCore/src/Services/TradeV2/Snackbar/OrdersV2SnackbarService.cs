@@ -35,9 +35,7 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2.Snackbar
             SnackbarStyle snackbarStyle = SnackbarStyle.Informational,
             double expiresInSeconds = 5)
         {
-            // (The suppression of working-state notices for stop/limit closing orders and investment
-            // positions read the changed and previous order of another version's change; the
-            // domain's flat OrderV2Change tells neither, so every change gets its notice.)
+            // Every change gets its notice.
             var message = _ordersV2MessageBuilder.CreateMessage(key, change);
 
             ShowSnackbar(key, message, snackbarStyle, expiresInSeconds);

@@ -84,9 +84,7 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2.DataServices.Base
 		}
 
 		/// <summary>
-		/// The first delivered change of the pending transaction wins. (The other version matched in
-		/// three passes over a multi-market change: a naked-position flag, per-market statuses and
-		/// watchlist changes, none of which the domain's flat OrderV2Change carries.)
+		/// The first delivered change of the pending transaction wins.
 		/// </summary>
 		private void OnUpdateDelivered(object sender, IList<OrderV2Change> e)
 		{
