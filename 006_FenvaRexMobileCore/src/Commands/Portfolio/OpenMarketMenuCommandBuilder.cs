@@ -107,15 +107,15 @@ namespace FenvaRex.Mobile.Core.Commands.Portfolio
 
             if (marketStatus == MarketState.PhoneOnly)
             {
-                await _dialogService.ShowDialog(DialogBuilder.Builder.AddMessage(_localizationProvider["MarketPhoneOnlyOnQuickTrade"]).AddFirstButton(_localizationProvider["Ok"]).Create());
+                await _commonDialogsService.ShowInfoDialog(_localizationProvider["MarketPhoneOnlyOnQuickTrade"]);
             }
             else if (marketStatus == MarketState.Close)
             {
-                await _dialogService.ShowDialog(DialogBuilder.Builder.AddMessage(_localizationProvider["MarketClosedOnQuickTrade"]).AddFirstButton(_localizationProvider["Ok"]).Create());
+                await _commonDialogsService.ShowInfoDialog(_localizationProvider["MarketClosedOnQuickTrade"]);
             }
             else if (marketStatus == MarketState.Suspended)
             {
-                await _dialogService.ShowDialog(DialogBuilder.Builder.AddMessage(_localizationProvider["MarketSuspendedOnQuickTrade"]).AddFirstButton(_localizationProvider["Ok"]).Create());
+                await _commonDialogsService.ShowInfoDialog(_localizationProvider["MarketSuspendedOnQuickTrade"]);
             }
             else
             {

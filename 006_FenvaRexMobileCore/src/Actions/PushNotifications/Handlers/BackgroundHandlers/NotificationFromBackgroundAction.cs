@@ -63,7 +63,7 @@ namespace FenvaRex.Mobile.Core.Actions.PushNotifications.Handlers.BackgroundHand
       /// <inheritdoc />
       protected override void OnInvocationOriginAttached(InvocationOrigin invocationOrigin)
       {
-         // Keeps this action's origin; this tree's navigation service takes none to forward.
+         // Keeps this action's origin on the action itself.
          base.OnInvocationOriginAttached(invocationOrigin);
       }
    }
