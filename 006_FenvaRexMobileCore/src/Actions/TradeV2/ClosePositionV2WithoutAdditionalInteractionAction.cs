@@ -1,7 +1,7 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Extensions;
 using FenvaRex.Domain.Factories.OrderRequestsV2.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
@@ -26,7 +26,7 @@ namespace FenvaRex.Mobile.Core.Actions.TradeV2
         }
 
         protected override Task<IPlaceOrderResponse> Execute(IPosition parameter, CancellationToken cancellationToken = default) =>
-            _tradeRepository.PlaceTradeV2(_tradeRequestV2Factory.Create(parameter.Direction == Direction.Buy ? Direction.Sell : Direction.Buy,
+            _tradeRepository.PlaceTradeV2(_tradeRequestV2Factory.Create(parameter.Direction.ToOppositeDirection(),
                 parameter.Quantity.Value, parameter.Market, Guid.NewGuid()), cancellationToken);
     }
 }
