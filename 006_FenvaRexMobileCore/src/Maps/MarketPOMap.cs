@@ -14,10 +14,7 @@ using SOLRIRO.Shared.Abstractions.Services;
 namespace FenvaRex.Mobile.Core.Maps
 {
 	/// <summary>
-	/// Registers the MarketPO mapping from the domain market. (The streamed level-one quote and the
-	/// watchlist market it also mapped from, and the market commands holder and watchlist market
-	/// factory it took, are no types of this tree: no stream here sends level-one quotes and there
-	/// is no watchlists API.)
+	/// Registers the MarketPO mapping from the domain market.
 	/// </summary>
 	public class MarketPOMap : IMap
 	{

@@ -34,8 +34,7 @@ namespace FenvaRex.Mobile.Core.Maps
         }
 
         /// <summary>
-        /// The search row takes the found domain market in its constructor. (The search market
-        /// commands holder it also took is no type of this tree.)
+        /// The search row takes the found domain market in its constructor.
         /// </summary>
         public void Register()
         {

@@ -10,8 +10,7 @@ namespace FenvaRex.Mobile.Core.Factories.PresentationObjects
 {
     /// <summary>
     /// Market presentation objects draw on a messenger, a text formatter, the feature-flags
-    /// service and the markets repository, which gives the market by its id. (The holder for
-    /// market commands it also took has no class in the tree, so the rows carry no commands.)
+    /// service and the markets repository, which gives the market by its id.
     /// </summary>
     public class MarketPOFactory : IMarketPOFactory
     {
