@@ -1,4 +1,3 @@
-using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 
@@ -9,12 +8,8 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.News.Interfaces
     /// </summary>
     public interface INewsPO : IPOBase
     {
-        string Title { get; }
-
-        IMarket Market { get; set; }
-
         ICiConcurrentObservableCollection<IHeadlinePO> Items { get; }
 
-        IArticlePO ArticlePO { get; set; }
+        IArticlePO ArticlePO { get; }
     }
 }

@@ -7,8 +7,5 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces
     /// </summary>
     public interface IEmptyTradeTicketOrderPO : ITextSourceHolder
     {
-        string Title { get; }
-
-        bool Selected { get; set; }
     }
 }

@@ -7,8 +7,6 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces
     /// </summary>
     public interface IOrderSummaryItemPO : IPOBase
     {
-        string Text { get; set; }
-
         string Value { get; set; }
     }
 }

@@ -1,5 +1,4 @@
 using FenvaRex.Mobile.Core.Common.Interfaces;
-using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 
 namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces
@@ -12,8 +11,6 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces
         ICiObservableCollection<IOrderSummaryItemPO> SummaryItems { get; }
 
         bool IsEstimatedValueTitleVisible { get; }
-
-        OrderSummaryType OrderSummaryType { get; }
 
         void Reset();
     }
