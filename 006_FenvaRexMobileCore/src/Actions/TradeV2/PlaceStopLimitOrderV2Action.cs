@@ -1,18 +1,16 @@
 using FenvaRex.Domain.Factories.OrderRequestsV2.Interfaces;
-using FenvaRex.Domain.Repositories.Models;
 using FenvaRex.Mobile.Core.Actions.ActionsParameters.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Actions.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Factories.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
-using FenvaRex.Mobile.Core.Services.TradeV2.Configurators;
 using FenvaRex.Mobile.Core.Services.TradeV2.DataServices;
 using FenvaRex.Mobile.Core.Services.TradeV2.OperationConfirmations.Interfaces;
-using FenvaRex.Mobile.Core.NavigationParams.Interfaces.Enums;
 using FenvaRex.Mobile.Core.Attributes.Dependency;
 using DryIoc;
 using FenvaRex.Mobile.Core.Actions.Base;
-using FenvaRex.Mobile.Core.Services.TradeV2.Settings;
 using MapsterMapper;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Models.Interfaces.OrderRequestsV2;
  
 namespace FenvaRex.Mobile.Core.Actions.TradeV2
 {
@@ -59,5 +57,31 @@ namespace FenvaRex.Mobile.Core.Actions.TradeV2
             _cashEquityOperationConfirmationService = cashEquityOperationConfirmationService;
         }
 
+        /// <summary>
+        /// Places the order at once, or, when the client asks to confirm cash equity orders, hands the
+        /// placement to the confirmation screen and returns what it placed (null if cancelled there).
+        /// </summary>
+        protected override async Task<IPlaceOrderV2Response> Execute(IPlaceStopLimitOrderV2ActionParams parameter, CancellationToken cancellationToken = default)
+        {
+            Func<Task<IPlaceOrderV2Response>> placeOrder = () => _orderDataService.PlaceStopLimitOrderV2(CreateRequest(parameter), cancellationToken);
+
+            if (await _cashEquityOperationConfirmationService.ShouldAskConfirmation() == false)
+                return await placeOrder();
+
+            var result = await _cashEquityOperationConfirmationService.NavigateToConfirmation(
+                _tradeOrderConfirmationParamsFactory.Create(parameter, placeOrder));
+            return result?.PlaceOrderV2Response;
+        }
+
+        /// <summary>
+        /// A good-till-date order carries its expiry time; the other applicabilities map onto the
+        /// expiry type of the same value.
+        /// </summary>
+        private IStopLimitOrderCreateRequestV2 CreateRequest(IPlaceStopLimitOrderV2ActionParams parameter) =>
+            parameter.OrderApplicability == OrderApplicability.GoodTillDate && parameter.OrderExpiryDateTimeUtc.HasValue
+                ? _stopLimitOrderCreateRequestV2Factory.CreateForGtt(parameter.Market, parameter.TriggerPrice, parameter.Direction,
+                    parameter.OrderType, parameter.Quantity, parameter.OrderExpiryDateTimeUtc.Value, parameter.TransactionId)
+                : _stopLimitOrderCreateRequestV2Factory.Create(parameter.Market, parameter.TriggerPrice, parameter.Direction,
+                    parameter.OrderType, parameter.Quantity, (OrderExpiryType)parameter.OrderApplicability, parameter.TransactionId);
     }
 }

@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Services.TradeV2.DataServices;
 using FenvaRex.Mobile.Core.Actions.ActionsParameters.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
 

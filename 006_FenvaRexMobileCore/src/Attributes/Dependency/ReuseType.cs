@@ -1,0 +1,7 @@
+namespace FenvaRex.Mobile.Core.Attributes.Dependency
+{
+    public enum ReuseType
+    {
+        Transient
+    }
+}
