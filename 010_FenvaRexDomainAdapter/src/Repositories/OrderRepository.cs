@@ -2,6 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
+using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Models.Interfaces.OrderRequestsV2.Base;
 using FenvaRex.Domain.Models.Interfaces.OrderRequestsV2;
@@ -50,15 +51,13 @@ namespace FenvaRex.Domain.Adapter.Repositories
             // Only logs. It never throws, so placement continues even when the checks report a
             // problem.
             ValidateIfNeeded(stopLimitOrderRequestV2Base);
-            var request = _mapper.Map<NewStopLimitOrderRequestDTO>(stopLimitOrderRequestV2Base);
+            // The V2 order call, tagged with the request's transaction id, which the streamed
+            // order change carries back.
+            var request = _mapper.Map<OrderV2RequestDTO>(stopLimitOrderRequestV2Base);
             var apiPlaceOrderResponseDto = await _tradesAndOrdersEndpoint.PlaceOrder(request, cancellationToken);
-            var placeOrder = _mapper.Map<IPlaceOrderResponse>(apiPlaceOrderResponseDto);
+            var placeOrder = _mapper.Map<PlaceOrderResponse>(apiPlaceOrderResponseDto);
             // The response keeps a reference to the request that produced it.
             placeOrder.OriginalNewOrder = stopLimitOrderRequestV2Base;
-            var orderResult = _mapper.Map<ITradeOrder>(apiPlaceOrderResponseDto);
-            // The accepted-order broadcast is sent only after the endpoint call succeeds. An
-            // exception from the endpoint skips it.
-            _mockApiAndLsService.DraleliaService.GetLSPublicService().BroadcastOrderAccepted(orderResult.OrderId);
             return placeOrder;
         }
 
