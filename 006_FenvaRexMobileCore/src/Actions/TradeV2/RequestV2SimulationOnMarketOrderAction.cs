@@ -29,5 +29,8 @@ namespace FenvaRex.Mobile.Core.Actions.TradeV2
             _tradeRequestV2Factory = tradeRequestV2Factory;
         }
 
+        protected override Task<IPlaceOrderResponse> Execute(RequestV2SimulationMarketOrderParams parameter, CancellationToken cancellationToken = default) =>
+            _orderSimulationService.SimulateTradeV2(_tradeRequestV2Factory.Create(parameter.Direction, parameter.Quantity.GetValueOrDefault(), parameter.Market,
+                parameter.TransactionId), cancellationToken);
     }
 }

@@ -9,6 +9,9 @@ using MapsterMapper;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Attributes.Dependency;
 using DryIoc;
+using FenvaRex.Domain.Enums;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
+using OrderExpiryType = FenvaRex.Domain.Enums.OrderExpiryType;
 
 namespace FenvaRex.Mobile.Core.Actions.TradeV2
 {
@@ -38,5 +41,12 @@ namespace FenvaRex.Mobile.Core.Actions.TradeV2
             _mapper = mapper;
         }
 
+        /// <summary>
+        /// Simulates the stop or limit order at the entered price; the transaction type names the
+        /// order type.
+        /// </summary>
+        protected override Task<IPlaceOrderResponse> Execute(IRequestV2SimulationStopLimitOrderParam parameter, CancellationToken cancellationToken = default) =>
+            _orderSimulationService.SimulateOrderV2(_orderRequestV2Factory.Create(parameter.Market, parameter.Price.GetValueOrDefault(), parameter.Direction,
+                _mapper.Map<OrderV2Type>(parameter.TransactionType), parameter.Quantity.GetValueOrDefault(), OrderExpiryType.GTC, parameter.TransactionId), cancellationToken);
     }
 }

@@ -4,15 +4,13 @@ using FenvaRex.Mobile.Core.Actions.TradeV2;
 using FenvaRex.Mobile.Core.Actions.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Services.TradeV2.DataServices;
 using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
-using FenvaRex.Mobile.Core.Services.TradeV2.Settings;
-using FenvaRex.Mobile.Core.NavigationParams.Interfaces.Enums;
 using FenvaRex.Mobile.Core.Attributes.Dependency;
 using DryIoc;
 using FenvaRex.Mobile.Core.Actions.Base;
-using FenvaRex.Mobile.Core.Services.TradeV2.Configurators;
 using FenvaRex.Mobile.Core.Services.TradeV2.OperationConfirmations.Interfaces;
 using FenvaRex.Mobile.Core.Factories.Transactions.Interfaces;
 using MapsterMapper;
+using FenvaRex.Domain.Enums;
 
 namespace FenvaRex.Mobile.Core.Actions.TradeV2
 {
@@ -46,6 +44,22 @@ namespace FenvaRex.Mobile.Core.Actions.TradeV2
             _orderDataService = orderDataService;
             _mapper = mapper;
         }
- 
+
+        /// <summary>
+        /// Opens an update session for the order under the transaction id, then sends the amend; a
+        /// good-till-date order carries its expiry time.
+        /// </summary>
+        protected override Task<IPlaceOrderV2Response> Execute(IUpdateStopLimitOrderV2ActionParams parameter, CancellationToken cancellationToken = default)
+        {
+            _updateCashEquityOrderSessionManager.StartSession(parameter.TransactionId, parameter.OrderId, parameter.Market.Name, parameter.DirectionId,
+                parameter.Quantity, parameter.TriggerPrice);
+
+            var request = parameter.OrderApplicability == OrderApplicability.GoodTillDate && parameter.OrderExpiryDateTimeUtc.HasValue
+                ? _stopLimitOrderUpdateRequestV2Factory.CreateForGtt(parameter.OrderId, parameter.Market, parameter.TriggerPrice, parameter.Quantity,
+                    parameter.OrderExpiryDateTimeUtc.Value, parameter.TransactionId)
+                : _stopLimitOrderUpdateRequestV2Factory.Create(parameter.OrderId, parameter.Market, parameter.TriggerPrice, parameter.Quantity,
+                    (OrderExpiryType)parameter.OrderApplicability, parameter.TransactionId);
+            return _orderDataService.UpdateStopLimitOrderV2(request, cancellationToken);
+        }
     }
 }

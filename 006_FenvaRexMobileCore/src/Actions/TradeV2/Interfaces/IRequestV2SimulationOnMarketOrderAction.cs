@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Actions.ActionsParameters.TradeV2;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
 
