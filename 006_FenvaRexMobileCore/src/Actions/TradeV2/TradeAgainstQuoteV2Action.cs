@@ -1,7 +1,6 @@
 using FenvaRex.Domain.Factories.OrderRequestsV2.Interfaces;
 using FenvaRex.Mobile.Core.Actions.ActionsParameters.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Actions.TradeV2.Interfaces;
-using FenvaRex.Mobile.Core.Services.TradeV2.Configurators;
 using FenvaRex.Mobile.Core.Services.TradeV2.DataServices;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Attributes.Dependency;
@@ -30,5 +29,8 @@ namespace FenvaRex.Mobile.Core.Actions.TradeV2
             _tradeDataService = tradeDataService;
         }
 
+        protected override Task<IPlaceOrderV2Response> Execute(ITradeAgainstQuoteV2ActionParams parameter, CancellationToken cancellationToken = default) =>
+            _tradeDataService.TradeAgainstQuote(_tradeAgainstQuoteRequestV2Factory.Create(parameter.TransactionId, parameter.TriggerPrice, parameter.QuoteId,
+                parameter.Market), cancellationToken);
     }
 }
