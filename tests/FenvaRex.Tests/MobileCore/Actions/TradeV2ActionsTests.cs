@@ -9,6 +9,7 @@ using FenvaRex.Domain.Factories;
 using FenvaRex.Domain.Factories.OrderRequestsV2;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Actions.ActionsParameters.TradeV2;
 using FenvaRex.Mobile.Core.Actions.ActionsParameters.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Actions.TradeV2;
 using FenvaRex.Mobile.Core.Factories.Transactions.Interfaces;
@@ -37,7 +38,7 @@ namespace FenvaRex.Tests.MobileCore;
 public partial class ActionsTests
 {
     [Fact]
-    public async Task AV2LimitOrderPlacedThroughItsActionIsOnTheServerAndAnsweredWithItsStreamedChange()
+    public async Task AV2LimitOrderPlacedAndAmendedThroughItsActionsIsOnTheServerAndAnsweredWithItsStreamedChanges()
     {
         var (app, url, state) = await StreamingTests.StartServerAsync();
         var credentials = new CredentialsHolder { ApiUrl = url };
@@ -58,8 +59,8 @@ public partial class ActionsTests
         var processor = new OrdersV2DraleliaUpdatesListenerProcessor(time, new DraleliaUndeliveredUpdatesHandler(time, null, mock), tasks, new SubscriptionFactory(time, tasks),
             new OrdersV2SubscriptionManager(streaming, mapper, time, tasks, mock, null, new SnapshotContainerFactory(), new OrdersV2LsTableSubscriptionDataFactory(), users)) { ShouldReactOnUpdates = true };
         var updates = new GlobalLSUpdatesService(processor);
-        var place = Guarded(new PlaceStopLimitOrderV2Action(new StopLimitOrderCreateRequestV2Factory(),
-            new OrderDataService(updates, F<IOrderV2SessionService>(), new OrderRepository(endpoint, mapper, null, mock)), mapper,
+        var data = new OrderDataService(updates, F<IOrderV2SessionService>(), new OrderRepository(endpoint, mapper, null, mock));
+        var place = Guarded(new PlaceStopLimitOrderV2Action(new StopLimitOrderCreateRequestV2Factory(), data, mapper,
             F<ITradeOrderConfirmationV2ParamsFactory>(), F<ICashEquityOperationConfirmationService>(("ShouldAskConfirmation", _ => Task.FromResult(false)))));
         var (marketId, transactionId) = (state.Prices.First().Market.Id, Guid.NewGuid());
         try
@@ -75,6 +76,13 @@ public partial class ActionsTests
             var order = Assert.Single(state.Orders(user), o => o.TransactionId == transactionId);
             Assert.Equal((marketId, OrderV2Type.Limit, 2m, 0.5m), (order.MarketId, order.Type, order.Quantity, order.Level));
             Assert.Equal((order.OrderId, PlaceOrderStatus.Success), ((int)response.OrderId, response.PlaceOrderResponse.PlaceOrderStatus));
+
+            var amendId = Guid.NewGuid();
+            var amended = await Guarded(new UpdateStopLimitOrderV2Action(F<IUpdateCashEquityOrderSessionManager>(), new StopLimitOrderUpdateRequestV2Factory(), data, mapper))
+                .ExecuteGuarded(new UpdateStopLimitOrderV2ActionParams(order.OrderId, F<IMarket>(("get_Id", _ => marketId)), 3m, 0.4m,
+                    FenvaRex.Domain.Enums.OrderApplicability.GoodTillCancelled, null, amendId, Direction.Buy)).WaitAsync(TimeSpan.FromSeconds(15));
+
+            Assert.Equal((3m, 0.4m, amendId, order.OrderId), (order.Quantity, order.Level, order.TransactionId, (int)amended.OrderId));
         }
         finally
         {
