@@ -8,18 +8,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces
     /// Common base for share order types, which all share one cost summary and the list of market
     /// statuses in which trading is allowed.
     /// </summary>
-    public interface ITradeTicketCashEquityOrderTypePOBase : ITradeTicketOrderTypePOBase, ICollectionItem
+    public partial interface ITradeTicketCashEquityOrderTypePOBase : ITradeTicketOrderTypePOBase, ICollectionItem
     {
-        ICashEquityOrderSummaryV2PO OrderSummaryPO
-        {
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
-        }
-
-        MarketStatusSummary[] TradeableMarketStatuses
-        {
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
-        }
     }
 }

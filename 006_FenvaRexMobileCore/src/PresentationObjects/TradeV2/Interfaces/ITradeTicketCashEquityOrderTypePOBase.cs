@@ -11,7 +11,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces
     /// Contract for cash-equity order types. Quantity and simulation id can only be written through
     /// it.
     /// </summary>
-    public interface ITradeTicketCashEquityOrderTypePOBase : ITradeTicketOrderTypePOBase
+    public partial interface ITradeTicketCashEquityOrderTypePOBase : ITradeTicketOrderTypePOBase
     {
         decimal? Quantity { set; }
 

@@ -13,7 +13,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces
     /// Stop/limit share order that can be edited, simulated, amended or cancelled; it is
     /// disposable, so the owner must dispose it when the ticket closes.
     /// </summary>
-    public interface ITradeTicketCashEquityStopLimitOrderPOBase : ITradeTicketCashEquityOrderTypePOBase, IStopLimitCashEquityProperties, ISimulatableOrder, IDisposable
+    public partial interface ITradeTicketCashEquityStopLimitOrderPOBase : ITradeTicketCashEquityOrderTypePOBase, IStopLimitCashEquityProperties, ISimulatableOrder, IDisposable
     {
         IOrderExpirationTypeOption OrderExpirationTypeOption
         {

@@ -8,17 +8,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces
     /// <summary>
     /// Adds a trigger price and an expiry option to the cash-equity order contract.
     /// </summary>
-    public interface ITradeTicketCashEquityStopLimitOrderPOBase : ITradeTicketCashEquityOrderTypePOBase
+    public partial interface ITradeTicketCashEquityStopLimitOrderPOBase : ITradeTicketCashEquityOrderTypePOBase
     {
-        decimal? Price { set; }
-
-        string PriceError { [MethodImpl(MethodImplOptions.NoInlining)] get; }
-
-        /// <summary>
-        /// Validation messages for expiry are keyed by this prefix.
-        /// </summary>
-        string OrderExpirationTypeOptionError { [MethodImpl(MethodImplOptions.NoInlining)] get; }
-
-        IOrderExpirationTypeOption OrderExpirationTypeOption { [MethodImpl(MethodImplOptions.NoInlining)] get; }
     }
 }

@@ -6,18 +6,9 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces
     /// <summary>
     /// Crypto market order, with its own cost summary that is recomputed by CalculateOrderSummary.
     /// </summary>
-    public interface ITradeTicketCryptoMarketOrderPO : ITradeTicketMarketOrderPO
+    public partial interface ITradeTicketCryptoMarketOrderPO : ITradeTicketMarketOrderPO
     {
-        ICryptoOrderSummaryV2PO OrderSummaryPO
-        {
-            [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
-        }
-
         [MethodImpl(MethodImplOptions.NoInlining)]
         void CalculateOrderSummary();
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        void UpdateQuantity(decimal? quantity = null);
     }
 }

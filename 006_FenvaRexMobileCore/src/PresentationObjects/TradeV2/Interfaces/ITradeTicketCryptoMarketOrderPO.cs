@@ -11,16 +11,14 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces
     using Domain.Models.Enums;
     using Domain.Models.Interfaces;
 
-    using Interfaces.Chart;
 
-    using Messages;
 
     using NavigationParams;
 
     /// <summary>
     /// Contract for crypto market orders, which can be entered by quantity or by cash value.
     /// </summary>
-    public interface ITradeTicketCryptoMarketOrderPO : ITradeTicketMarketOrderPO
+    public partial interface ITradeTicketCryptoMarketOrderPO : ITradeTicketMarketOrderPO
     {
         bool IsTradeByValueAvailable { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 

@@ -7,7 +7,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces
     /// <summary>
     /// Disposing detaches the selected item's forwarded changes.
     /// </summary>
-    public interface ITradeTicketOrderTypesPO : ISelectableCollectionItemsHolder<ITradeTicketOrderTypePOBase>, IDisposable
+    public partial interface ITradeTicketOrderTypesPO : ISelectableCollectionItemsHolder<ITradeTicketOrderTypePOBase>, IDisposable
     {
         event PropertyChangedEventHandler SelectedItemPropertyChanged;
     }
