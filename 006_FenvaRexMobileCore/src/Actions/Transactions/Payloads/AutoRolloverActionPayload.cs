@@ -13,6 +13,7 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions.Payloads
 
         public IAutoRolloverSelectableTransactionOption AutoRolloverOption
         {
+            get => _autoRolloverOption;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _autoRolloverOption = value;
         }
