@@ -18,6 +18,18 @@ namespace FenvaRex.Domain.Models
         [MethodImpl(MethodImplOptions.NoInlining)]
         public TradeRequest(IMarket market, Direction direction, decimal quantity, PositionMethod positionMethod, ILimitRequest limitRequest, IStopRequest stopRequest, IStopRequest knockoutRequest, bool autoRollover, QuoteChange quote, string source, string orderReference)
         {
+            RequestType = RequestType.PlaceOrder;
+            Market = market;
+            Direction = direction;
+            Quantity = quantity;
+            PositionMethod = positionMethod;
+            LimitRequest = limitRequest;
+            StopRequest = stopRequest;
+            KnockoutRequest = knockoutRequest;
+            AutoRollover = autoRollover;
+            Quote = quote;
+            Source = source;
+            OrderReference = orderReference;
         }
 
         /// <summary>
@@ -26,6 +38,19 @@ namespace FenvaRex.Domain.Models
         [MethodImpl(MethodImplOptions.NoInlining)]
         public TradeRequest(ITradeRequest tradeRequest)
         {
+            RequestType = tradeRequest.RequestType;
+            Market = tradeRequest.Market;
+            Direction = tradeRequest.Direction;
+            Quantity = tradeRequest.Quantity;
+            PriceTolerance = tradeRequest.PriceTolerance;
+            PositionMethod = tradeRequest.PositionMethod;
+            LimitRequest = tradeRequest.LimitRequest;
+            StopRequest = tradeRequest.StopRequest;
+            KnockoutRequest = tradeRequest.KnockoutRequest;
+            AutoRollover = tradeRequest.AutoRollover;
+            Quote = tradeRequest.Quote;
+            Source = tradeRequest.Source;
+            OrderReference = tradeRequest.OrderReference;
         }
 
         public IMarket Market { [MethodImpl(MethodImplOptions.NoInlining)] get; }
