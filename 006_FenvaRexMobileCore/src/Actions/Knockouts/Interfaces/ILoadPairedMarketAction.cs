@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Actions.Knockouts.Interfaces

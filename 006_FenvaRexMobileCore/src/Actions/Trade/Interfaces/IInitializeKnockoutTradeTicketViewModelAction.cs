@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 
