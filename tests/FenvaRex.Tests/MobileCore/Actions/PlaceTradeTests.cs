@@ -1,0 +1,40 @@
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Factories;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Host;
+using FenvaRex.Mobile.Core.Actions.Trade.Interfaces;
+using FenvaRex.Tests.Streaming;
+using MvvmCross;
+using SOLRIRO.FenvaRex.Common;
+using SOLRIRO.FenvaRex.Core.Factories.Interfaces;
+using SOLRIRO.FenvaRex.Core.Services.Interfaces;
+
+namespace FenvaRex.Tests.MobileCore;
+
+public partial class ActionsTests
+{
+    /// <summary>The trade ticket's last step, as the host's container builds it: a trade on a non-DMA market opens the position on the server.</summary>
+    [Fact]
+    public async Task TheContainersPlaceTradeActionOpensTheTradeOnTheServer()
+    {
+        var (server, url, state) = await StreamingTests.StartServerAsync();
+        try
+        {
+            HostStart.Start(new ConsoleView(TextWriter.Null));
+            Mvx.IoCProvider.Resolve<IRestClientFactoryFactory>().CreateManagedClientFactory().UpdateConfiguration(url, url, url + "/stream");
+            var credentials = Mvx.IoCProvider.Resolve<ICredentialsHolder>();
+            credentials.SetCurrentSessionId((await Mvx.IoCProvider.Resolve<IFenvaRexService>().LogInAsync("device-1", "ann", "ann-pass-1", CancellationToken.None)).Session);
+            credentials.SetCurrentUsername("ann");
+            var marketId = state.Prices.First().Market.Id;
+
+            await Mvx.IoCProvider.Resolve<IPlaceTradeAction>().ExecuteGuarded(new TradeRequestFactory().Create(F<IMarket>(("get_Id", _ => marketId)),
+                Direction.Sell, 3, PositionMethod.LongOrShortOnly, null, null, null, false));
+
+            Assert.Single(state.Positions(state.FindUser("ann")), p => p.MarketId == marketId && !p.IsBuy && p.Quantity == 3);
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+}
