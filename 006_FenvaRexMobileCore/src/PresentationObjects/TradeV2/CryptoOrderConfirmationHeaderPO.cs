@@ -21,7 +21,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
             this.orderId = orderId;
             // The time is formatted once here, so the stored string is local-time display text
             // despite the field name, and a later format change needs a new instance.
-            this.lastChangedDateTimeUtc = lastChangedDateTimeUtc.ToLocalTimeFormatDate(use12HourFormat);
+            this.lastChangedDateTimeUtc = lastChangedDateTimeUtc.ToLocalGeneralShortDate(use12HourFormat);
             this.currentTradingAccountCode = currentTradingAccountCode;
         }
 
