@@ -2,11 +2,12 @@ using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
-using FenvaRex.Mobile.Core.Mappers.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.Services.Charts.Interfaces;
 using MvvmCross.Navigation;
 using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Threading.Tasks;
 
 namespace FenvaRex.Mobile.Core.Actions.Markets
 {
@@ -25,6 +26,17 @@ namespace FenvaRex.Mobile.Core.Actions.Markets
         {
             _navigationService = navigationService;
             _marketChartService = marketChartService;
+        }
+
+        /// <summary>
+        /// The chart panels are reset first, so the overview opens with the default chart.
+        /// </summary>
+        protected override async Task Execute(INavigateToMarketDetailsParam parameter, CancellationToken cancellationToken = default)
+        {
+            await _marketChartService.ResetPanels(cancellationToken);
+#if NAVIGATION_TARGETS_BUILT
+            await _navigationService.Navigate<MarketOverviewViewModel, IMarketOverviewPrepareParams>(new MarketOverviewPrepareParams(parameter.Market), cancellationToken: cancellationToken);
+#endif
         }
     }
 }

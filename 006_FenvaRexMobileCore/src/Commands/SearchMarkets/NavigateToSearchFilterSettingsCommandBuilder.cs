@@ -1,4 +1,9 @@
+using System;
+using FenvaRex.Domain.Inputs.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Markets;
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
+using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
+using MvvmCross.Commands;
 using FenvaRex.Mobile.Core.Commands.Common;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Utilities;
@@ -21,5 +26,34 @@ namespace FenvaRex.Mobile.Core.Commands.SearchMarkets
 		where TNavigatingToViewModel : IViewModelBase, IMvxViewModel<TParameter, TResult>
 		where TParameter : class where TResult : class
 	{
+		private IInitializeSearchFilterSettingsAction _initializeSearchFilterSettingsAction;
+
+		public NavigateToSearchFilterSettingsCommandBuilder(IExtendedMvxNavigationService navigationService) : base(navigationService)
+		{
+		}
+
+		public INavigateToSearchFilterSettingsCommandBuilder<TNavigatingToViewModel, TParameter, TResult> AttachInitializeSearchFilterSettingsAction(IInitializeSearchFilterSettingsAction initializeSearchFilterSettingsAction)
+		{
+			_initializeSearchFilterSettingsAction = initializeSearchFilterSettingsAction;
+			return this;
+		}
+
+		/// <summary>
+		/// The filter screen opens with the current settings' configuration (the saved ones when
+		/// none are loaded yet) and the settings it hands back replace them; a screen left without
+		/// a result changes nothing.
+		/// </summary>
+		public IMvxCommand CreateCommand(Func<IFilterSettings> getSettings, Action<IFilterSettings> onSettingsChosen)
+		{
+			PayloadProvider = () => (TParameter)(getSettings() ?? _initializeSearchFilterSettingsAction?.Run())?.GetCurrentConfig();
+			ReturnValueProvider = result =>
+			{
+				if (result is IFilterSettings settings)
+				{
+					onSettingsChosen(settings);
+				}
+			};
+			return BuildCommand();
+		}
 	}
 }

@@ -110,12 +110,23 @@ namespace FenvaRex.Mobile.Core.Commands.Common
 
 		protected override bool ShouldNotifyAboutLongOperation { [MethodImpl(MethodImplOptions.NoInlining)] get => true; }
 
-		private Func<TParameter> PayloadProvider { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+		protected Func<TParameter> PayloadProvider { [MethodImpl(MethodImplOptions.NoInlining)] get; set; }
 
 		/// <summary>
 		/// Receives the result the target screen returns.
 		/// </summary>
-		private Action<TResult> ReturnValueProvider { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+		protected Action<TResult> ReturnValueProvider { [MethodImpl(MethodImplOptions.NoInlining)] get; set; }
+
+		/// <summary>
+		/// Opens the screen with the payload of the moment and hands its result on.
+		/// </summary>
+		protected override async Task ExecuteCommandAction(CancellationToken cancellationToken = default)
+		{
+			StartStopwatch();
+			var result = await _navigationService.Navigate<TNavigatingToViewModel, TParameter, TResult>(PayloadProvider(), cancellationToken: cancellationToken);
+			StopStopwatch();
+			ReturnValueProvider?.Invoke(result);
+		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		[Conditional("PERFORMANCE_CHECK")]
