@@ -12,7 +12,7 @@ namespace FenvaRex.Tests.MobileCore.ViewModels;
 
 public class SearchMarketsViewModelTests
 {
-    /// <summary>The container builds the search screen (watchlist check, filter navigation, market-selected actions) and a typed term shows the server's matches.</summary>
+    /// <summary>The container builds the search screen (watchlist check, filter navigation, market-selected actions); a typed term shows the server's matches, and a picked one shows first among the recent searches.</summary>
     [Fact]
     public async Task TypedSearchShowsTheServersMatchingMarketsAsRows()
     {
@@ -30,6 +30,14 @@ public class SearchMarketsViewModelTests
             var expected = state.Prices.Where(p => p.Market.Name.Contains("USD")).Select(p => (p.Market.Id, p.Market.Name));
             Assert.Equal(expected, vm.Items.Cast<SearchMarketPO>().Select(r => (r.Id, r.Name)));
             Assert.Equal(SearchMarketState.WithResults, vm.State);
+
+            // Picking a row clears the search; back on the screen, the picked market leads the recent searches.
+            var picked = vm.Items[0];
+            vm.MarketSelectedCommand.Execute(picked);
+            Assert.Null(vm.Items);
+            vm.ViewStart();
+            for (var i = 0; i < 100 && vm.Items == null; i++) await Task.Delay(50);
+            Assert.Equal(picked.Id, vm.Items[0].Id);
         }
         finally
         {
