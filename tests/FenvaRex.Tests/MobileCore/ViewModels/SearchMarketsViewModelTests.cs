@@ -3,7 +3,12 @@ using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Login.Parameters;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
+using FenvaRex.Mobile.Core.NavigationParams;
+using FenvaRex.Mobile.Core.NavigationParams.Enums;
+using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels;
 using FenvaRex.Mobile.Core.ViewModels.Search;
+using Microsoft.AspNetCore.Builder;
 using FenvaRex.Tests.Streaming;
 using MvvmCross;
 using SOLRIRO.FenvaRex.Core.Factories.Interfaces;
@@ -16,12 +21,9 @@ public class SearchMarketsViewModelTests
     [Fact]
     public async Task TypedSearchShowsTheServersMatchingMarketsAsRows()
     {
-        var (app, url, state) = await StreamingTests.StartServerAsync();
+        var (app, state) = await StartAndLogInAsync();
         try
         {
-            HostStart.Start(new ConsoleView(TextWriter.Null));
-            Mvx.IoCProvider.Resolve<IRestClientFactoryFactory>().CreateManagedClientFactory().UpdateConfiguration(url, url, url);
-            await Record.ExceptionAsync(() => Mvx.IoCProvider.Resolve<ILogInAction>().ExecuteGuarded(LogInActionParameters.User("ann", "ann-pass-1"), default));
             var vm = (SearchMarketsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(SearchMarketsViewModel));
 
             vm.SearchText = "usd";
@@ -43,5 +45,35 @@ public class SearchMarketsViewModelTests
         {
             await app.StopAsync(new CancellationTokenSource(1000).Token);
         }
+    }
+
+    /// <summary>The container builds the markets list (its market-selected command needs the market details action); a tag's list fills with the server's markets of that tag.</summary>
+    [Fact]
+    public async Task MarketsOfATagFillTheContainerBuiltMarketsList()
+    {
+        var (app, _) = await StartAndLogInAsync();
+        try
+        {
+            var vm = (MarketsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(MarketsViewModel));
+
+            vm.Prepare(new NavigationBehavior<IMarketPrepareParam>(new MarketPrepareParam(DisplayMarkets.ById, "Indices", 101)));
+            for (var i = 0; i < 100 && vm.Items.Count < 2; i++) await Task.Delay(50);
+
+            Assert.Equal(["Germany 40", "UK 100"], vm.Items.Cast<IMarketPO>().Select(m => m.Name).Order());
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>The stand-in server, the host's start pointed at it, and ann logged in.</summary>
+    private static async Task<(WebApplication App, TradingServer.TradingState State)> StartAndLogInAsync()
+    {
+        var (app, url, state) = await StreamingTests.StartServerAsync();
+        HostStart.Start(new ConsoleView(TextWriter.Null));
+        Mvx.IoCProvider.Resolve<IRestClientFactoryFactory>().CreateManagedClientFactory().UpdateConfiguration(url, url, url);
+        await Record.ExceptionAsync(() => Mvx.IoCProvider.Resolve<ILogInAction>().ExecuteGuarded(LogInActionParameters.User("ann", "ann-pass-1"), default));
+        return (app, state);
     }
 }
