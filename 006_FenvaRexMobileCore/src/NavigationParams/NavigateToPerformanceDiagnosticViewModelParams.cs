@@ -16,6 +16,12 @@ namespace FenvaRex.Mobile.Core.NavigationParams
 
         public bool ShowDiagnosticResultsToUser { [MethodImpl(MethodImplOptions.NoInlining)] get => _showDiagnosticResultsToUser; }
 
+        public string Username { get; init; }
+
+        public string Password { get; init; }
+
+        public bool ConnectionAvailable { get; init; }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public NavigateToPerformanceDiagnosticViewModelParams(bool showDiagnosticResultsToUser) =>
             _showDiagnosticResultsToUser = showDiagnosticResultsToUser;

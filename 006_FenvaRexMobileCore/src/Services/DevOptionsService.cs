@@ -54,10 +54,10 @@ namespace FenvaRex.Mobile.Core.Services
             _consoleWindowService = consoleWindowService;
             // The navigation commands are built up front so the option lambdas below can capture
             // them.
-            _navigateToKvpSpoofingCommand = navigateToKvpSpoofingCommandBuilder.Build();
-            _navigateToAppUsageStatistics = navigateToAppUsageStatisticsCommandBuilder.Build();
+            _navigateToKvpSpoofingCommand = navigateToKvpSpoofingCommandBuilder.BuildCommand();
+            _navigateToAppUsageStatistics = navigateToAppUsageStatisticsCommandBuilder.BuildCommand();
             _logConfigurator = logConfigurator;
-            _navigateToPerformanceDiagnostic = navigateToPerformanceDiagnostic.Build();
+            _navigateToPerformanceDiagnostic = navigateToPerformanceDiagnostic.BuildCommand();
             _configStorage = configStorage;
             _dialogService = dialogService;
             _featureFlagsService = featureFlagsService;
@@ -65,35 +65,32 @@ namespace FenvaRex.Mobile.Core.Services
             _availableOptions = new List<IDevOption>
             {
                 new ExecutableDevOption(new ChangeEnvironmentDevOptionParams(_configService, _configStorage, _dialogService), "Change Environment"),
-                new ExecutableDevOption(CommandBuilder.FromAsync(() => _navigateToKvpSpoofingCommand.ExecuteAsync()), "Key Value Pair Spoofing"),
-                new ExecutableDevOption(CommandBuilder.FromAsync(() => _navigateToAppUsageStatistics.ExecuteAsync()), "App Usage Statistics"),
-                new ExecutableDevOption(CommandBuilder.FromAsync(() => _navigateToPerformanceDiagnostic.ExecuteAsync(new NavigateToPerformanceDiagnosticViewModelParams
-                {
-                    Id = DiagnosticIds.Spotlight
-                })), "Spotlight Performance Diagnostic"),
+                new ExecutableDevOption(new MvxAsyncCommand(() => _navigateToKvpSpoofingCommand.ExecuteAsync()), "Key Value Pair Spoofing"),
+                new ExecutableDevOption(new MvxAsyncCommand(() => _navigateToAppUsageStatistics.ExecuteAsync()), "App Usage Statistics"),
+                new ExecutableDevOption(new MvxAsyncCommand(() => _navigateToPerformanceDiagnostic.ExecuteAsync(new NavigationParams.NavigateToPerformanceDiagnosticViewModelParams(true))), "Spotlight Performance Diagnostic"),
                 new NestedDevOption("Backdoor Logs", new List<ISelectableDevOption>
                 {
-                    new SelectableDevOption(LogType.HelperLogs),
-                    new SelectableDevOption(LogType.AppLogs),
-                    new SelectableDevOption(LogType.ErrorLogs),
-                    new SelectableDevOption(LogType.MocksLogs),
-                    new SelectableDevOption(LogType.PerformanceMonitoring)
+                    new SelectableDevOption(enabled => SetLogType(LogType.HelperLogs, enabled), LogType.HelperLogs.GetDevOptionName()),
+                    new SelectableDevOption(enabled => SetLogType(LogType.AppLogs, enabled), LogType.AppLogs.GetDevOptionName()),
+                    new SelectableDevOption(enabled => SetLogType(LogType.ErrorLogs, enabled), LogType.ErrorLogs.GetDevOptionName()),
+                    new SelectableDevOption(enabled => SetLogType(LogType.MocksLogs, enabled), LogType.MocksLogs.GetDevOptionName()),
+                    new SelectableDevOption(enabled => SetLogType(LogType.PerformanceMonitoring, enabled), LogType.PerformanceMonitoring.GetDevOptionName())
                 }),
                 new DevOptionsGroup(
                     new NestedDevOption(nameof(DevOptions.Mocks), new List<ISelectableDevOption>
                     {
-                        new SelectableDevOption(DevOptions.MocksForV2TradesAndOrders, HandleUseMocksForV2TradesAndOrdersOptionChanged),
-                        new SelectableDevOption(DevOptions.OnlyMockedDataForSimulations, HandleUseOnlyMockedDataOptionChanged),
-                        new SelectableDevOption(DevOptions.MocksForSimulations, HandleUseMocksForSimulationsOptionChanged),
+                        new SelectableDevOption(HandleUseMocksForV2TradesAndOrdersOptionChanged, DevOptions.MocksForV2TradesAndOrders),
+                        new SelectableDevOption(HandleUseOnlyMockedDataOptionChanged, DevOptions.OnlyMockedDataForSimulations),
+                        new SelectableDevOption(HandleUseMocksForSimulationsOptionChanged, DevOptions.MocksForSimulations),
                     }),
                     new NestedDevOption(nameof(DevOptions.Api), new List<ISelectableDevOption>
                     {
-                        new SelectableDevOption(nameof(DevOptions.PPEApi), HandlePPEApiOptionChanged),
+                        new SelectableDevOption(HandlePPEApiOptionChanged, nameof(DevOptions.PPEApi)),
                     }),
                     new NestedDevOption(nameof(DevOptions.Logs), new List<ISelectableDevOption>
                     {
-                        new SelectableDevOption(nameof(DevOptions.FilterOutDebugStringLogsEnabled), HandleFilterOutDebugLogsOptionChanged),
-                        new SelectableDevOption(DevOptions.ConsoleWindowEnabled, HandleConsoleWindowOptionChanged),
+                        new SelectableDevOption(HandleFilterOutDebugLogsOptionChanged, nameof(DevOptions.FilterOutDebugStringLogsEnabled)),
+                        new SelectableDevOption(HandleConsoleWindowOptionChanged, DevOptions.ConsoleWindowEnabled),
                     })
                 ).AsDevOption(),
             };
@@ -161,17 +158,17 @@ namespace FenvaRex.Mobile.Core.Services
 
         private void HandleUseMocksForV2TradesAndOrdersOptionChanged(bool enabled)
         {
-            _configService.UseMocksForV2TradesAndOrders(enabled);
+            _configService.UseMocksForV2TradesAndOrders = enabled;
         }
 
         private void HandleUseOnlyMockedDataOptionChanged(bool enabled)
         {
-            _configService.UseOnlyMockedData(enabled);
+            _configService.UseOnlyMockedDataEnabled = enabled;
         }
 
         private void HandleUseMocksForSimulationsOptionChanged(bool enabled)
         {
-            _configService.UseMocksForSimulations(enabled);
+            _configService.UseMocksForSimulations = enabled;
         }
 
         private void HandlePPEApiOptionChanged(bool enabled)
@@ -192,21 +189,14 @@ namespace FenvaRex.Mobile.Core.Services
         }
 
         /// <summary>
-        /// The dev-option flag is stored before the partial logger is reloaded or closed, so the
-        /// reload can read the new setting.
+        /// The dev-option flag is stored before the logging rules are refreshed, so the refresh
+        /// can read the new setting.
         /// </summary>
         private void SetLogType(LogType logType, bool isEnabled)
         {
             _configService.SetDevOption(logType.GetDevOptionName(), isEnabled);
 
-            if (isEnabled)
-            {
-                _logConfigurator.ReloadPartialLogger(logType.GetPartialLoggerName());
-            }
-            else
-            {
-                _logConfigurator.ClosePartialLogger(logType.GetPartialLoggerName());
-            }
+            _logConfigurator.RefreshRules();
         }
     }
 }

@@ -23,7 +23,7 @@ namespace FenvaRex.Mobile.Core.Actions.Login
 
         public TryNavigateToPerformanceDiagnosticAction(INavigateToViewModelCommandBuilder<PerformanceDiagnosticViewModel, INavigateToPerformanceDiagnosticViewModelParams> navigateToPerformanceDiagnosticViewModel)
         {
-            _navigateToPerformanceDiagnosticViewModel = navigateToPerformanceDiagnosticViewModel.Build().NavigateToViewModel;
+            _navigateToPerformanceDiagnosticViewModel = navigateToPerformanceDiagnosticViewModel.BuildCommand();
         }
 
         protected override async Task<bool> Execute(LogInActionParameters parameter, CancellationToken cancellationToken)
@@ -34,8 +34,8 @@ namespace FenvaRex.Mobile.Core.Actions.Login
 
             if (username == RequiredUsername && password == RequiredKeyword)
             {
-                var viewModelParams = new PerformanceDiagnosticViewModelParams();
-                await _navigateToPerformanceDiagnosticViewModel.Execute(viewModelParams);
+                var viewModelParams = new NavigationParams.NavigateToPerformanceDiagnosticViewModelParams(true);
+                await _navigateToPerformanceDiagnosticViewModel.ExecuteAsync(viewModelParams);
                 return true;
             }
 

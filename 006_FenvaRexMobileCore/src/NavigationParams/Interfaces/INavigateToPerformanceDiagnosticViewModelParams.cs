@@ -12,5 +12,11 @@ namespace FenvaRex.Mobile.Core.NavigationParams.Interfaces
             [MethodImpl(MethodImplOptions.NoInlining)]
             get;
         }
+
+        string Username { get; }
+
+        string Password { get; }
+
+        bool ConnectionAvailable { get; }
     }
 }

@@ -46,27 +46,13 @@ namespace FenvaRex.Mobile.Core.ViewModels.Dev
             // Cleared first so that calling Load again rebuilds the list rather than appending to
             // it.
             KVPSpoofingPOs.Clear();
-            
-            foreach (var interestingItem in _interestingItemsRepository.GetAll())
-            {
-                GetSpoofableKVPsForInterestingItem(interestingItem);
-            }
-        }
 
-        private void GetSpoofableKVPsForInterestingItem(FenvaRex.Domain.DataModels.InterestingItem interestingItem)
-        {
-            // Iterates over a copied list, so the item's key-value data can change during the loop
-            // without breaking enumeration.
-            foreach (var kvp in interestingItem.KeyValueData.ToList())
+            var overrides = _interestingItemsOverrideHandler.GetOverrides();
+            // Iterates over a copied list, so the keys can change during the loop without
+            // breaking enumeration.
+            foreach (var key in _interestingItemsRepository.GetKeys().ToList())
             {
-                var kvpForSpoofing = new KVPSpoofingPO(kvp, _editKVPValueAction, _removeKVPValueAction);
-
-                // Only entries whose presentation object reports spoofing as allowed are listed;
-                // the rest are dropped after construction.
-                if (kvpForSpoofing.SpoofingAllowed)
-                {
-                    KVPSpoofingPOs.Add(kvpForSpoofing);
-                }
+                KVPSpoofingPOs.Add(new KVPSpoofingPO(key, overrides.TryGetValue(key, out var value) ? value : null, overrides.ContainsKey(key), _editKVPValueAction, _removeKVPValueAction));
             }
         }
    }

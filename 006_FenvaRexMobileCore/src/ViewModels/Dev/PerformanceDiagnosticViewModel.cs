@@ -26,9 +26,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Dev
 
         public PerformanceDiagnosticViewModel(IRunPerformanceDiagnosticCommandBuilder runPerformanceDiagnosticCommandBuilder)
         {
-            // Results are appended to the existing list, so each run adds its results after those
-            // of earlier runs rather than replacing them.
-            _runCommand = new MvxAsyncCommand(async () => _diagnosticResults.AddRange((await runPerformanceDiagnosticCommandBuilder.RunPerformanceDiagnosticCommand.ExecuteAsync()).DiagnosticResults));
+            _runCommand = runPerformanceDiagnosticCommandBuilder.BuildCommand();
         }
 
         public IMvxAsyncCommand RunCommand => _runCommand;
@@ -42,23 +40,26 @@ namespace FenvaRex.Mobile.Core.ViewModels.Dev
         }
 
         /// <summary>
-        /// Write-only; the value is kept in a private field and raises no change notification.
+        /// The value is kept in a private field and raises no change notification.
         /// </summary>
         public string Username
         {
+            get => _username;
             set { _username = value; }
         }
 
         public string Password
         {
+            get => _password;
             set { _password = value; }
         }
 
         /// <summary>
-        /// Write-only, yet it still raises a change notification for bindings.
+        /// Raises a change notification for bindings.
         /// </summary>
         public bool ConnectionAvailable
         {
+            get => _connectionAvailable;
             set
             {
                 _connectionAvailable = value;

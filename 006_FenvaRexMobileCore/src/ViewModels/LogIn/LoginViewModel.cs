@@ -7,6 +7,7 @@ using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Constants;
 using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
 using FenvaRex.Mobile.Core.Messenger;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 using FenvaRex.Mobile.Core.ViewModels.LogIn.Interfaces;
@@ -83,6 +84,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.LogIn
             _userRepository = userRepository;
             _configService = configService;
 
+            // The command reads the typed credentials from this view model, so it is its data context.
+            (logInCommandBuilder as ExecutionContextInfrastructure.Interfaces.IExecutionContextHolder)?.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, this);
             LogInCommand = logInCommandBuilder.BuildCommand();
             NavigateToApplyForAccountCommand = navigateToApplyForAccountCommandBuilder.BuildCommand();
             ForgottenPasswordTapCommand = forgottenPasswordTapCommand.BuildCommand();

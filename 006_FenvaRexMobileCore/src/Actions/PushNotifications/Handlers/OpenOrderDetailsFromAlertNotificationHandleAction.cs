@@ -6,11 +6,11 @@ using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Actions.PushNotifications.Handlers.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Transactions.Payloads;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Attributes;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
 using FenvaRex.Mobile.Core.Models.PushNotifications;
-using FenvaRex.Mobile.Logging;
 using JetBrains.Annotations;
 using MvvmCross.Navigation;
 
@@ -25,13 +25,12 @@ namespace FenvaRex.Mobile.Core.Actions.PushNotifications.Handlers
    {
       /// <summary>
       /// The aggregate factory and the repositories are held so that the position named in the
-      /// payload can be built before navigating. Nothing in this file reads them.
+      /// payload can be built before navigating.
       /// </summary>
       private readonly IPositionsAggregateFactory _positionsAggregateFactory;
 
       /// <summary>
-      /// Navigation carries the invocation origin this action was started from. See
-      /// OnInvocationOriginAttached.
+      /// Held for navigation; the origin stays on the action (see OnInvocationOriginAttached).
       /// </summary>
       private readonly IMvxNavigationService _navigationService;
       private readonly IPositionsRepository _positionsRepository;
@@ -52,15 +51,26 @@ namespace FenvaRex.Mobile.Core.Actions.PushNotifications.Handlers
          _positionsRepository = positionsRepository;
          _positionsAggregateFactory = positionsAggregateFactory;
       }
+
+      /// <summary>
+      /// Loads the position the executed order opened and shows its details.
+      /// </summary>
+      [MethodImpl(MethodImplOptions.NoInlining)]
+      protected override async Task Execute(PushPayload parameter, CancellationToken cancellationToken = default)
+      {
+         var position = await _positionsRepository.GetPosition(parameter.OrderId, cancellationToken);
+         var positionsAggregate = _positionsAggregateFactory.Create(new List<IPosition> { position });
+         await _navigateToPositionDetailsAction.ExecuteGuarded(new PositionDetailsPayload(positionsAggregate, false), cancellationToken);
+      }
       
       /// <inheritdoc />
       [SuppressMessage("ReSharper", "SuggestBaseTypeForParameter")]
       [MethodImpl(MethodImplOptions.NoInlining)]
       protected override void OnInvocationOriginAttached(InvocationOrigin invocationOrigin)
       {
-         // Passes this action's origin on to the navigation service when the origin is attached.
-         // Navigation started here then reports the same origin as the alert that caused it.
-         _navigationService.Inject(invocationOrigin);
+         // Keeps this action's origin on the action itself (this tree's navigation service takes
+         // no origin).
+         base.OnInvocationOriginAttached(invocationOrigin);
       }
    }
 }

@@ -19,13 +19,34 @@ namespace FenvaRex.Mobile.Core.Actions.PushNotifications.Handlers
       /// The repository resolves the market from its id before the ticket is opened.
       /// </summary>
       private readonly IMarketsRepository _marketsRepository;
+// The trade ticket screens (NavigateToTradeTicketAction, INavigateToTradeTicketParams) are not built yet.
+#if NAVIGATION_TARGETS_BUILT
       private readonly INavigateToTradeTicketAction _navigateToTradeTicketAction;
+#endif
 
       [MethodImpl(MethodImplOptions.NoInlining)]
-      public OpenTransactionForMarketAction(IMarketsRepository marketsRepository, INavigateToTradeTicketAction navigateToTradeTicketAction)
+      public OpenTransactionForMarketAction(IMarketsRepository marketsRepository
+#if NAVIGATION_TARGETS_BUILT
+         , INavigateToTradeTicketAction navigateToTradeTicketAction
+#endif
+         )
       {
          _marketsRepository = marketsRepository;
+#if NAVIGATION_TARGETS_BUILT
          _navigateToTradeTicketAction = navigateToTradeTicketAction;
+#endif
+      }
+
+      /// <summary>
+      /// Loads the market and opens its trade ticket.
+      /// </summary>
+      [MethodImpl(MethodImplOptions.NoInlining)]
+      protected override async Task Execute(int parameter, CancellationToken cancellationToken = default)
+      {
+         var market = await _marketsRepository.GetMarketById(parameter, cancellationToken);
+#if NAVIGATION_TARGETS_BUILT
+         await _navigateToTradeTicketAction.ExecuteGuarded(new NavigateToTradeTicketParams(market), cancellationToken);
+#endif
       }
    }
 }

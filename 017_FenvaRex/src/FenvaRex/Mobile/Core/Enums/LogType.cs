@@ -20,6 +20,12 @@ namespace FenvaRex.Mobile.Core.Enums
         [CallerClass("TradeMarginDTO")]
         TradeMarginLog,
         [CallerClass("PriceDTO")]
-        PriceLog
+        PriceLog,
+        HelperLogs,
+        AppLogs,
+        ErrorLogs,
+        MocksLogs,
+        PerformanceMonitoring,
+        ConsoleLogWindow
     }
 }
