@@ -1,15 +1,21 @@
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
-using FenvaRex.Helpers;
 using FenvaRex.Mobile.Core.Actions.Common.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Attributes;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
+// The order details screens (OrderDetailsViewModel, OrderDetailsV2ViewModel) are not built yet.
+#if NAVIGATION_TARGETS_BUILT
+using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.ViewModels.Orders;
+#endif
+// The KPI service the two overrides below feed (the static PerformanceKpiService, GoToPositionOrderScreenKPIData and
+// its origin keys) is another version's; no file in the tree defines them.
+#if PERFORMANCE_KPI_BUILT
 using FenvaRex.Mobile.Shared.Abstractions;
-using FenvaRex.Mobile.Shared.Infrastructure.Extensions;
 using SOLRIRO.Analytics;
+#endif
 
 namespace FenvaRex.Mobile.Core.Actions.Transactions
 {
@@ -18,10 +24,11 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
     /// </summary>
     public class NavigateToOrderDetailsAction : Base.GuardedAction<IOrder>, INavigateToOrderDetailsAction
     {
-        /// <summary>
-        /// The two navigation actions passed in are not stored; only the user repository is kept.
-        /// </summary>
         private readonly IUserRepository _userRepository;
+#if NAVIGATION_TARGETS_BUILT
+        private readonly INavigateToViewModelAction<OrderDetailsViewModel, IOrderDetailsParam> _navigateToOrderDetailsAction;
+        private readonly INavigateToViewModelAction<OrderDetailsV2ViewModel, IOrderDetailsParam> _navigateToCashEquityOrderDetailsAction;
+#endif
 
         /// <summary>
         /// DI Ctor
@@ -29,12 +36,33 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
         /// <param name="userRepository">Repo for user</param>
         /// <param name="navigateToOrderDetailsAction">Action for navigating to order details</param>
         /// <param name="navigateToCashEquityOrderDetailsAction">Action for navigating to cash equity order details</param>
-        public NavigateToOrderDetailsAction(IUserRepository userRepository, INavigateToViewModelAction<OrderDetailsViewModel, IOrderDetailsParam> navigateToOrderDetailsAction, INavigateToViewModelAction<OrderDetailsV2ViewModel, IOrderDetailsParam> navigateToCashEquityOrderDetailsAction)
+        public NavigateToOrderDetailsAction(IUserRepository userRepository
+#if NAVIGATION_TARGETS_BUILT
+            , INavigateToViewModelAction<OrderDetailsViewModel, IOrderDetailsParam> navigateToOrderDetailsAction, INavigateToViewModelAction<OrderDetailsV2ViewModel, IOrderDetailsParam> navigateToCashEquityOrderDetailsAction
+#endif
+            )
         {
-            // The navigation parameters are accepted for DI resolution but discarded.
             _userRepository = userRepository;
+#if NAVIGATION_TARGETS_BUILT
+            _navigateToOrderDetailsAction = navigateToOrderDetailsAction;
+            _navigateToCashEquityOrderDetailsAction = navigateToCashEquityOrderDetailsAction;
+#endif
         }
 
+        /// <summary>
+        /// Opens the order's details: the cash equity screen for a cash equity user, the order details screen otherwise.
+        /// </summary>
+        protected override Task Execute(IOrder parameter, CancellationToken cancellationToken = default)
+        {
+#if NAVIGATION_TARGETS_BUILT
+            return (_userRepository.GetUser().Roles.IsCashEquityUser ? _navigateToCashEquityOrderDetailsAction : _navigateToOrderDetailsAction)
+                .ExecuteGuarded(new OrderDetailsParam(parameter), cancellationToken);
+#else
+            return Task.CompletedTask;
+#endif
+        }
+
+#if PERFORMANCE_KPI_BUILT
         /// <summary>
         /// Assigns enum value to any relevant KPIs after this Action Source is attached
         /// </summary>
@@ -48,5 +76,6 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
         /// <param name="invocationOrigin">Invocation origin</param>
         protected override void OnInvocationOriginAttached(InvocationOrigin invocationOrigin) =>
             PerformanceKpiService.IfPresentSetInvocationOrigin<GoToPositionOrderScreenKPIData>(invocationOrigin);
+#endif
     }
 }

@@ -1,17 +1,22 @@
 using System;
 using FenvaRex.Domain.Repositories.Interfaces;
-using FenvaRex.Helpers;
 using FenvaRex.Mobile.Core.Actions.Common.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Transactions.Payloads.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Attributes;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
+// The position details screens (PositionDetailsViewModel, PositionDetailsV2ViewModel) are not built yet.
+#if NAVIGATION_TARGETS_BUILT
+using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.ViewModels.Positions;
+#endif
+// The KPI service the two overrides below feed (the static PerformanceKpiService, GoToPositionOrderScreenKPIData and
+// its origin keys) is another version's; no file in the tree defines them.
+#if PERFORMANCE_KPI_BUILT
 using FenvaRex.Mobile.Shared.Abstractions;
-using FenvaRex.Mobile.Shared.Infrastructure.Extensions;
-using FenvaRex.Mobile.Shared.Infrastructure.Navigation;
 using SOLRIRO.Analytics;
+#endif
 
 namespace FenvaRex.Mobile.Core.Actions.Transactions
 {
@@ -20,11 +25,11 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
     /// </summary>
     public class NavigateToPositionDetailsAction : Base.GuardedAction<IPositionDetailsPayload>, INavigateToPositionDetailsAction
     {
-        /// <summary>
-        /// Only the user repository is kept; both navigation actions passed to the constructor are
-        /// dropped.
-        /// </summary>
         private readonly IUserRepository _userRepository;
+#if NAVIGATION_TARGETS_BUILT
+        private readonly INavigateToViewModelAction<PositionDetailsViewModel, IPositionDetailsParam> _navigateToPositionDetailsAction;
+        private readonly INavigateToViewModelAction<PositionDetailsV2ViewModel, ICashEquityPositionDetailsParams> _navigateToPositionDetailsV2Action;
+#endif
 
         /// <summary>
         /// DI ctor
@@ -32,11 +37,34 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
         /// <param name="userRepository">Repo for user</param>
         /// <param name="navigateToPositionDetailsAction">Action for navigating to positions</param>
         /// <param name="navigateToPositionDetailsV2Action">Action for navigating to position v2 (started with cash equity)</param>
-        public NavigateToPositionDetailsAction(IUserRepository userRepository, INavigateToViewModelAction<PositionDetailsViewModel, IPositionDetailsParam> navigateToPositionDetailsAction, INavigateToViewModelAction<PositionDetailsV2ViewModel, ICashEquityPositionDetailsParams> navigateToPositionDetailsV2Action)
+        public NavigateToPositionDetailsAction(IUserRepository userRepository
+#if NAVIGATION_TARGETS_BUILT
+            , INavigateToViewModelAction<PositionDetailsViewModel, IPositionDetailsParam> navigateToPositionDetailsAction, INavigateToViewModelAction<PositionDetailsV2ViewModel, ICashEquityPositionDetailsParams> navigateToPositionDetailsV2Action
+#endif
+            )
         {
             _userRepository = userRepository;
+#if NAVIGATION_TARGETS_BUILT
+            _navigateToPositionDetailsAction = navigateToPositionDetailsAction;
+            _navigateToPositionDetailsV2Action = navigateToPositionDetailsV2Action;
+#endif
         }
 
+        /// <summary>
+        /// Opens the aggregate's details: the V2 screen for a cash equity user, the position details screen otherwise.
+        /// </summary>
+        protected override Task Execute(IPositionDetailsPayload parameter, CancellationToken cancellationToken = default)
+        {
+#if NAVIGATION_TARGETS_BUILT
+            return _userRepository.GetUser().Roles.IsCashEquityUser
+                ? _navigateToPositionDetailsV2Action.ExecuteGuarded(new CashEquityPositionDetailsParams(parameter.PositionsAggregate, parameter.NeedsUpdating), cancellationToken)
+                : _navigateToPositionDetailsAction.ExecuteGuarded(new PositionDetailsParam(parameter.PositionsAggregate, parameter.NeedsUpdating), cancellationToken);
+#else
+            return Task.CompletedTask;
+#endif
+        }
+
+#if PERFORMANCE_KPI_BUILT
         /// <summary>
         /// Assigns enum value to any relevant KPIs after this Action Source is attached
         /// </summary>
@@ -67,5 +95,6 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
                     break;
             }
         }
+#endif
     }
 }

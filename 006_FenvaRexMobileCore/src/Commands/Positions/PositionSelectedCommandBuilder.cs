@@ -2,6 +2,7 @@ using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Transactions.Payloads;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Positions.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
@@ -36,6 +37,10 @@ namespace FenvaRex.Mobile.Core.Commands.Positions
             _openPositionsPool = openPositionsPool;
         }
 
+// The routing of another version (allowed invocation origins per source, queued navigation transactions): the sources and
+// origins it names are not in ActionSource/InvocationOrigin, and NotSupportedEnumException, NavigateToPositionTransaction,
+// RouterResultChange and the builder base's transaction members are in no file of the tree.
+#if NAVIGATION_TRANSACTIONS_BUILT
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnActionSourceAttached(ActionSource actionSource)
         {
@@ -112,29 +117,17 @@ namespace FenvaRex.Mobile.Core.Commands.Positions
             }
         }
 
+#endif
+
         /// <summary>
         /// Only the market id of the selected item is used; the aggregate is rebuilt from the open
         /// positions pool so details show the current positions for that market.
         /// </summary>
         protected override async Task ExecuteCommandAction(IPositionPO item, CancellationToken cancellationToken = default)
         {
-            var positionAggregatePO = _positionsAggregateFactory.CreatePositionsAggregate(item.MarketInfo.MarketId);
-            var positionsAggregate = await _openPositionsPool.GetPositionsAggregateAsync(positionAggregatePO.MarketID, cancellationToken);
+            var positionsAggregate = _positionsAggregateFactory.Create(await _openPositionsPool.GetOpenPositionsForMarket(item.Position.Market.Id));
 
-            // The action is shared state, so route, source, transactions and origin must all be
-            // set before the navigation call reads them.
-            _navigateToPositionDetailsAction.Route = Route;
-            _navigateToPositionDetailsAction.ActionSource = ActionSource;
-            _navigateToPositionDetailsAction.TransactionBehaviour =
-                GetUnProcessedAdditionalTransactions<NavigateToPositionTransaction>();
-            _navigateToPositionDetailsAction.InvocationOrigin = InvocationOrigin;
-
-            // This call is not awaited, so marking transactions processed can run before the
-            // navigation finishes.
-            _navigateToPositionDetailsAction.NavigateToPositionDetailsAsync(positionsAggregate);
-
-           await MarkAdditionalTransactionsAsProcessedAsync<NavigateToPositionTransaction>(cancellationToken)
-                .ConfigureAwait(false);
+            await _navigateToPositionDetailsAction.ExecuteGuarded(new PositionDetailsPayload(positionsAggregate, false), cancellationToken);
         }
     }
 }
