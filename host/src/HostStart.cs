@@ -57,6 +57,8 @@ namespace FenvaRex.Host
             container.Register<IDebugAnalyticsService, DebugAnalyticsService>(Reuse.Singleton);
             container.Register<IExceptionGuard, ExceptionGuard>(Reuse.Singleton);
             container.Register<INavigationServiceExtensionsService, NavigationServiceExtensionsService>(Reuse.Singleton);
+            // The decimal formatter (marked for manual registration) that the domain's formatting extension goes through.
+            container.Register<IDecimalFormatterService, DecimalFormatterService>(Reuse.Singleton);
 
             // The credentials the REST endpoints' clients (registered by the Core's endpoints module) send.
             container.Register<ICredentialsHolder, CredentialsHolder>(Reuse.Singleton);
@@ -79,6 +81,7 @@ namespace FenvaRex.Host
             container.Resolve<IRestClientFactoryFactory>().CreateManagedClientFactory().UpdateConfiguration(
                 configService[ConfigKeys.Urls.CiApi], configService[ConfigKeys.Urls.CiApi], configService[ConfigKeys.Urls.Dralelia]);
             FenvaRex.Mobile.Core.Extensions.NavigationServiceExtensions.NavigationServiceExtensions.SetImplementation(container.Resolve<INavigationServiceExtensionsService>());
+            FenvaRex.Domain.Extensions.DecimalFormatterExtension.SetImplementation(container.Resolve<IDecimalFormatterService>());
             ((FeatureFlagsService)container.Resolve<IFeatureFlagsService>()).LoadFeatureFlags();
             _ = new Settings(container.Resolve<IStorage>());
 
