@@ -4,11 +4,8 @@ using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Actions.LinkedAccounts.Interfaces;
-using FenvaRex.Mobile.Core.Configuration;
-using FenvaRex.Mobile.Core.Messaging.Session;
 using FenvaRex.Mobile.Core.PresentationObjects.Settings.Account.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using FenvaRex.Mobile.Shared.Infrastructure.Configuration;
 using MvvmCross.Plugin.Messenger;
 using SOLRIRO.FenvaRex.Common;
 using SOLRIRO.FenvaRex.Core.Services.Interfaces;
@@ -17,8 +14,8 @@ using ICredentialsHolderReadOnly= SOLRIRO.FenvaRex.Common.ICredentialsHolderRead
 namespace FenvaRex.Mobile.Core.Actions.LinkedAccounts
 {
     /// <summary>
-    /// Moves the session to another linked trading account: drops the old session, stores the new
-    /// credentials, refreshes the user, then switches account.
+    /// Moves the session to another linked client account: the session's account information is set
+    /// to the chosen account and the user is made again on it.
     /// </summary>
     public class SetNewCredentialsAction : GuardedAction<ILinkedAccountPO>, ISetNewCredentialsAction
     {
@@ -38,22 +35,21 @@ namespace FenvaRex.Mobile.Core.Actions.LinkedAccounts
             _userRepository = userRepository;
         }
 
-        protected override async Task DoWithData(ILinkedAccountPO parameter, CancellationToken cancellationToken)
+        protected override async Task Execute(ILinkedAccountPO parameter, CancellationToken cancellationToken = default)
         {
-            // Captured before the credentials are reset, because both the removal and the switch
-            // need the old session id.
+            // Captured before the switch: a linked client account is reached on the same log-on and
+            // session, which the switch re-establishes on the chosen client account.
             var currentSession = _credentialsHolder.CurrentSessionId;
+            var username = _userRepository.GetUser().Username;
 
-            await _fenvaRexService.RemoveIxviVioSessionIfRequired(currentSession);
+            await _tradingAccountsService.SetUserAccountInformation(username, currentSession, parameter.ClientAccountId);
+            _tradingAccountsService.ClearTradingAccount();
 
-            // Must come before RefreshUser so the user is reloaded with the new account's
-            // credentials.
-            await UpdateCredentials(parameter);
-
-            await _userRepository.RefreshUser();
-            await _tradingAccountsService.SwitchTradingAccount(parameter.TradingAccount, currentSession);
+            // The user is made again on the session, so it reads the chosen account and its roles.
+            _userRepository.SetCurrentUserFromSessionId(username, currentSession).RefreshRoles();
         }
 
+#if LINKED_ACCOUNT_CREDENTIALS
         private async Task UpdateCredentials(ILinkedAccountPO parameter)
         {
             var username = parameter.Username;
@@ -66,5 +62,6 @@ namespace FenvaRex.Mobile.Core.Actions.LinkedAccounts
             // credentials.
             await _credentialsHolder.SetCurrentSessionId(string.Empty);
         }
+#endif
     }
 }

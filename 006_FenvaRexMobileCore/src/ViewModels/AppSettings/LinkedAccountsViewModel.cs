@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using FenvaRex.Domain.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
@@ -37,7 +38,16 @@ namespace FenvaRex.Mobile.Core.ViewModels.AppSettings
             });
             // The user is read once at construction, so later changes in the repository are not
             // seen by this view model.
-            _user = userRepository.Get();
+            _user = userRepository.GetUser();
+        }
+
+        /// <summary>
+        /// Fills the list with the user's linked accounts.
+        /// </summary>
+        public override async Task Initialize()
+        {
+            await base.Initialize();
+            LinkedAccounts = (await _prepareLinkedAccountsAction.ExecuteGuarded()).ToList();
         }
 
         public IReadOnlyCollection<ILinkedAccountPO> LinkedAccounts
@@ -59,15 +69,23 @@ namespace FenvaRex.Mobile.Core.ViewModels.AppSettings
             private set => SetProperty(ref _showAddAccountButtonForOneAccount, value);
         }
         /// <summary>
-        /// The setter has no getter, so setting it acts as a command: selecting an account both
+        /// Setting it acts as a command: selecting an account both
         /// records it and closes the screen.
         /// </summary>
-        public ILinkedAccountPO SelectedLinkedAccount { set => SetSelectedAccountAndClose(value); }
+        public ILinkedAccountPO SelectedLinkedAccount { get => _selectedLinkedAccount; set => SetSelectedAccountAndClose(value); }
 
+        private void SetSelectedAccountAndClose(ILinkedAccountPO linkedAccount)
+        {
+            _selectedLinkedAccount = linkedAccount;
+            _closeLinkedAccountsCommand.Execute();
+        }
+
+#if PROMOTIONS_URL
         private void PrepareUrl()
         {
             // The promotions URL is cached in _url rather than looked up each time it is used.
             _url = _interestingRetrieveActions.UrlFor(new UrlType(UrlType.Id.Promotions));
         }
+#endif
     }
 }

@@ -11,7 +11,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.AppSettings.Interfaces
     /// <summary>
     /// Returns the chosen linked account as the view model result.
     /// </summary>
-    public interface ILinkedAccountsViewModel : IResultViewModelBase<ILinkedAccountPO>
+    public interface ILinkedAccountsViewModel : IViewModelBase, MvvmCross.ViewModels.IMvxViewModelResult<ILinkedAccountPO>
     {
         IReadOnlyCollection<ILinkedAccountPO> LinkedAccounts { get; }
 
