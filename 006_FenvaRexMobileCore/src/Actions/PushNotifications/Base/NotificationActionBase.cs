@@ -1,10 +1,12 @@
 using System.Threading.Tasks;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Base;
+using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Constants;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Enums.PushNotifications;
+using FenvaRex.Mobile.Core.Localization;
 using FenvaRex.Mobile.Core.Models.PushNotifications;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using JetBrains.Annotations;
@@ -56,6 +58,32 @@ namespace FenvaRex.Mobile.Core.Actions.PushNotifications.Base
       /// </summary>
       public void Inject(IMvxMessenger service)
       {
+      }
+
+      /// <summary>
+      /// Asks the signed-in user, with the notification's button, whether to act on a notification of
+      /// this handler's category; the first button runs the action. An answered prompt is handled;
+      /// no user or another category leaves the notification unhandled.
+      /// </summary>
+      protected override async Task<bool> Execute(PushPayload parameter, CancellationToken cancellationToken = default)
+      {
+         if (!_userRepository.TryGetUser(out _) || parameter.Payload?.Category != InstanceCategory)
+         {
+            return false;
+         }
+
+         var result = await _dialogService.ShowDialog(DialogBuilder.Builder
+            .AddFirstButton(FirstButtonText)
+            .AddSecondButton(LocalizationProviderLocator.LocalizationProvider["Cancel"])
+            .SetCancellable(true)
+            .Create());
+
+         if (result?.Option == DialogOption.First)
+         {
+            await PerformNotificationAction(parameter);
+         }
+
+         return true;
       }
 
       /// <summary>

@@ -4,10 +4,11 @@ using FenvaRex.Mobile.Core.Actions.PushNotifications.Base;
 using FenvaRex.Mobile.Core.Actions.PushNotifications.Handlers.ForegroundHandlers.Interfaces;
 using FenvaRex.Mobile.Core.Actions.PushNotifications.Handlers.Interfaces;
 using FenvaRex.Mobile.Core.Enums.PushNotifications;
+using FenvaRex.Mobile.Core.Localization;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Attributes;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Models.PushNotifications;
-using FenvaRex.Mobile.Logging;
 using JetBrains.Annotations;
 
 namespace FenvaRex.Mobile.Core.Actions.PushNotifications.Handlers.ForegroundHandlers
@@ -70,7 +71,7 @@ namespace FenvaRex.Mobile.Core.Actions.PushNotifications.Handlers.ForegroundHand
       {
          [SuppressMessage("ReSharper", "ValueParameterNotUsed")]
          [MethodImpl(MethodImplOptions.NoInlining)]
-         get => Localization.Get("TradeAlert", "OrderExecuted");
+         get => LocalizationProviderLocator.LocalizationProvider["OrderExecuted"];
       }
 
       /// <inheritdoc />
@@ -80,7 +81,13 @@ namespace FenvaRex.Mobile.Core.Actions.PushNotifications.Handlers.ForegroundHand
       {
          // Forwards the prompt's invocation origin to the delegated handler. Navigation it
          // performs is then attributed to the same source.
-         _openOrderDetailsFromAlertNotificationHandleAction.Inject(actionSource.InvocationOrigin);
+         _openOrderDetailsFromAlertNotificationHandleAction.ExecutionContext.Attach(ExecutionContextKeys.InvocationOrigin, InvocationOrigin);
       }
+
+      /// <summary>
+      /// Opens the details of the position the executed order made.
+      /// </summary>
+      protected override Task PerformNotificationAction(PushPayload pushPayload) =>
+         _openOrderDetailsFromAlertNotificationHandleAction.ExecuteGuarded(pushPayload);
    }
 }

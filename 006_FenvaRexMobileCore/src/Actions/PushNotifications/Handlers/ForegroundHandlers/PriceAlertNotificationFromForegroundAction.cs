@@ -4,7 +4,9 @@ using FenvaRex.Mobile.Core.Actions.PushNotifications.Base;
 using FenvaRex.Mobile.Core.Actions.PushNotifications.Handlers.ForegroundHandlers.Interfaces;
 using FenvaRex.Mobile.Core.Actions.PushNotifications.Handlers.Interfaces;
 using FenvaRex.Mobile.Core.Enums.PushNotifications;
+using FenvaRex.Mobile.Core.Localization;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Attributes;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Models.PushNotifications;
 using JetBrains.Annotations;
@@ -65,7 +67,7 @@ namespace FenvaRex.Mobile.Core.Actions.PushNotifications.Handlers.ForegroundHand
       {
          [SuppressMessage("ReSharper", "ValueParameterNotUsed")]
          [MethodImpl(MethodImplOptions.NoInlining)]
-         get => Localization.Get("TradeAlert", "TradeNow");
+         get => LocalizationProviderLocator.LocalizationProvider["TradeNow"];
       }
 
       /// <inheritdoc />
@@ -74,7 +76,13 @@ namespace FenvaRex.Mobile.Core.Actions.PushNotifications.Handlers.ForegroundHand
       protected override void OnActionSourceAttached(ActionSource actionSource)
       {
          // Hands the origin on so the ticket opening is traced back to this prompt.
-         _openTransactionForMarketAction.Inject(actionSource.InvocationOrigin);
+         _openTransactionForMarketAction.ExecutionContext.Attach(ExecutionContextKeys.InvocationOrigin, InvocationOrigin);
       }
+
+      /// <summary>
+      /// Opens the trade ticket for the alerted market.
+      /// </summary>
+      protected override Task PerformNotificationAction(PushPayload pushPayload) =>
+         _openTransactionForMarketAction.ExecuteGuarded(pushPayload.MarketId);
    }
 }

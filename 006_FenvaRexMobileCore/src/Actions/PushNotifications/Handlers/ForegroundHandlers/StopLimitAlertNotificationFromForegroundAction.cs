@@ -3,8 +3,10 @@ using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.Core.Actions.PushNotifications.Base;
 using FenvaRex.Mobile.Core.Actions.PushNotifications.Handlers.ForegroundHandlers.Interfaces;
 using FenvaRex.Mobile.Core.Enums.PushNotifications;
+using FenvaRex.Mobile.Core.Localization;
 using FenvaRex.Mobile.Core.Models.PushNotifications;
 using JetBrains.Annotations;
+using FenvaRex.Mobile.Core.ViewModels.Portfolio;
 
 namespace FenvaRex.Mobile.Core.Actions.PushNotifications.Handlers.ForegroundHandlers
 {
@@ -44,7 +46,13 @@ namespace FenvaRex.Mobile.Core.Actions.PushNotifications.Handlers.ForegroundHand
       {
          [SuppressMessage("ReSharper", "ValueParameterNotUsed")]
          [MethodImpl(MethodImplOptions.NoInlining)]
-         get => Localization.Get("TradeAlert", "OpenStopLimitExpired");
+         get => LocalizationProviderLocator.LocalizationProvider["OpenStopLimitExpired"];
       }
+
+      /// <summary>
+      /// Opens the orders list, where the stop/limit orders are.
+      /// </summary>
+      protected override Task PerformNotificationAction(PushPayload pushPayload) =>
+         MvxNavigationService.Navigate<OrdersViewModel>();
    }
 }
