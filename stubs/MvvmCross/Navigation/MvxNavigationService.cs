@@ -113,11 +113,16 @@ namespace MvvmCross.Navigation
         public virtual async Task<bool> Close<TResult>(IMvxViewModelResult<TResult> viewModel, TResult result, CancellationToken cancellationToken = default)
         {
             var source = TakeResultSource(viewModel);
+            // As MvvmCross does: closing through the service must not cancel the awaited result.
+            viewModel.CloseCompletionSource = null;
             var closed = await Close(viewModel, cancellationToken).ConfigureAwait(false);
             if (closed)
                 source?.TrySetResult(result);
             else if (source != null)
+            {
+                viewModel.CloseCompletionSource = source;
                 lock (_resultSources) _resultSources[viewModel] = source;
+            }
             return closed;
         }
 

@@ -106,7 +106,7 @@ public static class RestApi
         User U(HttpContext context) => (User)context.Items[nameof(User)];
 
         // Account information, margin, ledger.
-        api.MapGet("/tradingapi/v2/UserAccount/ClientAndTradingAccount", (HttpContext c) => Json(AccountInformation(U(c))));
+        api.MapGet("/tradingapi/v2/UserAccount/ClientAndTradingAccount", (HttpContext c) => Json(AccountInformation<AccountInformationResponseDTO>(U(c), state)));
         api.MapGet("/tradingapi/margin/clientaccountmargin", (HttpContext c) =>
         {
             var user = U(c);
@@ -583,7 +583,7 @@ public static class RestApi
         return dto;
     }
 
-    private static AccountInformationResponseDTO AccountInformation(User user) => new()
+    private static T AccountInformation<T>(User user, TradingState state) where T : AccountInformationResponseDTO, new() => new()
     {
         LegalParties = [new LegalPartiesDTO { PartyId = user.ClientAccountId, PersonalEmailAddress = user.Email }],
         AccountHolders = [],
@@ -600,7 +600,12 @@ public static class RestApi
         AccountOperators = [new AccountOperatorDTO { AccountOperatorId = 1, Is2FaEnabledAo = user.TwoFactor }],
         Contracts = [],
         Restrictions = [],
-        LinkedClientAccounts = []
+        LinkedClientAccounts = user.Linked.Select(name => state.FindUser(name)).Select(linked =>
+        {
+            var account = AccountInformation<LinkedAccountInformationResponseDTO>(linked, state);
+            account.LogonUser = new LogonUserDTO { LogonUserName = linked.UserName };
+            return (LinkedAccountInformationResponseDTO)account;
+        }).ToList()
     };
 
     private static decimal? AlertTarget(PriceAlertRequestDTO alert) =>

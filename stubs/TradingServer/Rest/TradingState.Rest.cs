@@ -21,6 +21,8 @@ public class User
     public int ClientAccountId;
     public bool Demo, TwoFactor;
     public List<TradingAccount> TradingAccounts = [];
+    /// <summary>The users whose client accounts are linked to this one (reached on its log-on).</summary>
+    public List<string> Linked = [];
     public Dictionary<string, string> Preferences = new();
     public HashSet<(int MarketId, int SignalId)> FavouriteSignals = [];
 }

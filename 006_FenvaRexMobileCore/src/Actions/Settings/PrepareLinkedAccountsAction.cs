@@ -26,14 +26,27 @@ namespace FenvaRex.Mobile.Core.Actions.Settings
         public PrepareLinkedAccountsAction(IUserRepository userRepository, IMapper mapper) => (_userRepository, _mapper) = (userRepository, mapper);
 
         /// <summary>
-        /// The user's own client account first, then the client accounts linked to it.
+        /// The user's own client account first, then the client accounts linked to it; the one the
+        /// user is on is the selected one.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override Task<IEnumerable<ILinkedAccountPO>> Execute(CancellationToken cancellationToken = default)
         {
-            var accountInformation = _userRepository.GetUser().AccountInformation;
+            var user = _userRepository.GetUser();
+            var accountInformation = user.AccountInformation;
             var accounts = new[] { accountInformation }.Concat(accountInformation.LinkedClientAccounts ?? Enumerable.Empty<FenvaRex.Domain.Models.Interfaces.IUserAccountInformation>());
-            return Task.FromResult<IEnumerable<ILinkedAccountPO>>(accounts.Select(account => _mapper.Map<LinkedAccountPO>(account)).ToList());
+            return Task.FromResult<IEnumerable<ILinkedAccountPO>>(accounts.Select(account => LinkedAccount(account, user.CurrentClientAccountId)).ToList());
+        }
+
+        /// <summary>
+        /// A client account's row: its first trading account names it, all its trading accounts' codes follow.
+        /// </summary>
+        private static ILinkedAccountPO LinkedAccount(FenvaRex.Domain.Models.Interfaces.IUserAccountInformation account, int selectedClientAccountId)
+        {
+            var tradingAccount = account.AllTradingAccounts.First();
+            return new LinkedAccountPO(tradingAccount.TradingAccountId, account.AllTradingAccounts.Select(a => a.TradingAccountCode).ToList(), account.LogonUserName,
+                tradingAccount.TradingAccountType, tradingAccount.TradingAccountStatus, tradingAccount.TradingAccountName, account.ClientAccountId,
+                account.ClientAccounts?.FirstOrDefault()?.AccountGroupName) { IsSelected = account.ClientAccountId == selectedClientAccountId };
         }
 
         /// <summary>

@@ -1,5 +1,13 @@
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Host;
+using FenvaRex.Mobile.Core.Actions.LinkedAccounts.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Login.Parameters;
+using FenvaRex.Mobile.Core.PresentationObjects.Settings.Account.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.AppSettings;
+using FenvaRex.Tests.Streaming;
+using MvvmCross.Navigation;
+using SOLRIRO.FenvaRex.Common;
 using FenvaRex.Mobile.Core.Actions.PushNotifications.Handlers.ForegroundHandlers.Interfaces;
 using FenvaRex.Mobile.Core.Localization;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
@@ -31,5 +39,32 @@ public class AccountTests
         view.Handle("answer cancel");
 
         Assert.True(await handled);
+    }
+
+    /// <summary>Through the host's container, ann logged in on the stand-in server: the linked accounts screen lists hers (selected) and the linked one; picking the linked one closes it with that account, and the switch puts the user on it.</summary>
+    [Fact]
+    public async Task PickingALinkedAccountSwitchesTheUserToIt()
+    {
+        var (server, url, _) = await StreamingTests.StartServerAsync();
+        try
+        {
+            var view = new ConsoleView(TextWriter.Null);
+            HostStart.Start(view);
+            Mvx.IoCProvider.Resolve<ICredentialsHolder>().ApiUrl = url;
+            await Record.ExceptionAsync(() => Mvx.IoCProvider.Resolve<ILogInAction>().ExecuteGuarded(LogInActionParameters.User("ann", "ann-pass-1"), default));
+
+            var picked = Mvx.IoCProvider.Resolve<IMvxNavigationService>().Navigate<LinkedAccountsViewModel, ILinkedAccountPO>();
+            var screen = Assert.IsType<LinkedAccountsViewModel>(view.Current);
+            Assert.Equal([(700101, true), (700103, false)], screen.LinkedAccounts.Select(a => (a.ClientAccountId, a.IsSelected)));
+            screen.SelectedLinkedAccount = screen.LinkedAccounts.Last();
+            await Mvx.IoCProvider.Resolve<ISetNewCredentialsAction>().ExecuteGuarded(await picked);
+
+            var users = Mvx.IoCProvider.Resolve<IUserRepository>();
+            Assert.Equal((700103, "ann"), (users.GetClientAccountId(), users.GetUser().Username));
+        }
+        finally
+        {
+            await server.StopAsync();
+        }
     }
 }
