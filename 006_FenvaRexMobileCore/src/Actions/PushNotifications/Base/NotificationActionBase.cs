@@ -67,7 +67,7 @@ namespace FenvaRex.Mobile.Core.Actions.PushNotifications.Base
       /// </summary>
       protected override async Task<bool> Execute(PushPayload parameter, CancellationToken cancellationToken = default)
       {
-         if (!_userRepository.TryGetUser(out _) || parameter.Payload?.Category != InstanceCategory)
+         if (!_userRepository.TryGetUser(out _) || parameter.Payload.Category != InstanceCategory)
          {
             return false;
          }
