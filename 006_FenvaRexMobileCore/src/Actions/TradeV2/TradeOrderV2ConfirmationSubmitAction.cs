@@ -4,25 +4,14 @@ using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Services.TradeV2.DataServices;
 using FenvaRex.Mobile.Core.Attributes.Dependency;
 using FenvaRex.Domain.Calculators;
-using FenvaRex.Domain.Calculators.Factories;
-using FenvaRex.Domain.Calculators.Interfaces.Dto;
-using FenvaRex.Domain.Calculators.PriceCalulationEngines;
-using FenvaRex.Domain.Calculators.PriceCalulationEngines.Interfaces;
-using FenvaRex.Domain.Calculators.TradingPricesCalculators;
-using FenvaRex.Domain.Calculators.TradingPricesCalculators.Interfaces;
 using FenvaRex.Domain.Extensions;
 using FenvaRex.Domain.Factories.OrderRequestsV2.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Mobile.Core.DomainExtensions;
 using FenvaRex.Mobile.Core.Factories.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.Services;
 using FenvaRex.Mobile.Core.Services.Analytics;
-using FenvaRex.Mobile.Core.Services.SYNEVEL;
-using FenvaRex.Mobile.Core.Services.TradeV2.Analytics.Interfaces;
 using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
-using FenvaRex.Mobile.Core.Services.TradeV2.Settings;
-using FenvaRex.Mobile.Mapping.Trading;
 using DryIoc;
 
 namespace FenvaRex.Mobile.Core.Actions.TradeV2
@@ -35,5 +24,7 @@ namespace FenvaRex.Mobile.Core.Actions.TradeV2
     [Reuse(ReuseType.Transient)]
     public class TradeOrderV2ConfirmationSubmitAction : GuardedResultAction<Func<System.Threading.Tasks.Task<IPlaceOrderV2Response>>, IPlaceOrderV2Response>, ITradeOrderV2ConfirmationSubmitAction
     {
+        protected override System.Threading.Tasks.Task<IPlaceOrderV2Response> Execute(Func<System.Threading.Tasks.Task<IPlaceOrderV2Response>> parameter,
+            System.Threading.CancellationToken cancellationToken = default) => parameter();
     }
 }
