@@ -1,19 +1,25 @@
+using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Host;
 using FenvaRex.Mobile.Core.Actions.LinkedAccounts.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Login.Parameters;
+using FenvaRex.Mobile.Core.Actions.Preferences.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Preferences.Parameters;
+using FenvaRex.Mobile.Core.Actions.PushNotifications.Handlers.ForegroundHandlers.Interfaces;
+using FenvaRex.Mobile.Core.Localization.Interfaces;
+using FenvaRex.Mobile.Core.Localization;
+using FenvaRex.Mobile.Core.Models.PushNotifications.Localytics;
+using FenvaRex.Mobile.Core.Models.PushNotifications;
 using FenvaRex.Mobile.Core.PresentationObjects.Settings.Account.Interfaces;
+using FenvaRex.Mobile.Core.Storage;
 using FenvaRex.Mobile.Core.ViewModels.AppSettings;
 using FenvaRex.Tests.Streaming;
+using Microsoft.AspNetCore.Builder;
 using MvvmCross.Navigation;
-using SOLRIRO.FenvaRex.Common;
-using FenvaRex.Mobile.Core.Actions.PushNotifications.Handlers.ForegroundHandlers.Interfaces;
-using FenvaRex.Mobile.Core.Localization;
-using FenvaRex.Mobile.Core.Localization.Interfaces;
-using FenvaRex.Mobile.Core.Models.PushNotifications;
-using FenvaRex.Mobile.Core.Models.PushNotifications.Localytics;
 using MvvmCross;
+using SOLRIRO.FenvaRex.Common;
+using TradingServer;
 
 namespace FenvaRex.Tests.MobileCore.Account;
 
@@ -41,18 +47,24 @@ public class AccountTests
         Assert.True(await handled);
     }
 
-    /// <summary>Through the host's container, ann logged in on the stand-in server: the linked accounts screen lists hers (selected) and the linked one; picking the linked one closes it with that account, and the switch puts the user on it.</summary>
+    /// <summary>The host started on a fresh stand-in server, ann logged in.</summary>
+    private static async Task<(WebApplication Server, ConsoleView View, TradingState State)> LogInAnnAsync()
+    {
+        var (server, url, state) = await StreamingTests.StartServerAsync();
+        var view = new ConsoleView(TextWriter.Null);
+        HostStart.Start(view);
+        Mvx.IoCProvider.Resolve<ICredentialsHolder>().ApiUrl = url;
+        await Record.ExceptionAsync(() => Mvx.IoCProvider.Resolve<ILogInAction>().ExecuteGuarded(LogInActionParameters.User("ann", "ann-pass-1"), default));
+        return (server, view, state);
+    }
+
+    /// <summary>Through the host's container: the linked accounts screen lists ann's account (selected) and her linked one; picking the linked one closes it with that account, and the switch puts the user on it.</summary>
     [Fact]
     public async Task PickingALinkedAccountSwitchesTheUserToIt()
     {
-        var (server, url, _) = await StreamingTests.StartServerAsync();
+        var (server, view, _) = await LogInAnnAsync();
         try
         {
-            var view = new ConsoleView(TextWriter.Null);
-            HostStart.Start(view);
-            Mvx.IoCProvider.Resolve<ICredentialsHolder>().ApiUrl = url;
-            await Record.ExceptionAsync(() => Mvx.IoCProvider.Resolve<ILogInAction>().ExecuteGuarded(LogInActionParameters.User("ann", "ann-pass-1"), default));
-
             var picked = Mvx.IoCProvider.Resolve<IMvxNavigationService>().Navigate<LinkedAccountsViewModel, ILinkedAccountPO>();
             var screen = Assert.IsType<LinkedAccountsViewModel>(view.Current);
             Assert.Equal([(700101, true), (700103, false)], screen.LinkedAccounts.Select(a => (a.ClientAccountId, a.IsSelected)));
@@ -64,6 +76,27 @@ public class AccountTests
         }
         finally
         {
+            await server.StopAsync();
+        }
+    }
+
+    /// <summary>Through the host's container: a settings toggle is saved as the client's preference on the server, then set on the device.</summary>
+    [Fact]
+    public async Task SwitchingASettingOnSavesItsPreferenceThenTheSetting()
+    {
+        var (server, _, state) = await LogInAnnAsync();
+        var before = Settings.PushOrderNotificationsEnabled;
+        try
+        {
+            Settings.PushOrderNotificationsEnabled = false;
+            await Mvx.IoCProvider.Resolve<ISavePreferenceAction<ToggleState>>().ExecuteGuarded(
+                new SetPreferenceParameter<bool, ToggleState>(() => Settings.PushOrderNotificationsEnabled, true, ToggleState.On, "PushOrderNotifications"));
+
+            Assert.Equal(("On", true), (state.FindUser("ann").Preferences["PushOrderNotifications"], Settings.PushOrderNotificationsEnabled));
+        }
+        finally
+        {
+            Settings.PushOrderNotificationsEnabled = before;
             await server.StopAsync();
         }
     }
