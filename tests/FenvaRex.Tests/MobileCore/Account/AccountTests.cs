@@ -14,6 +14,7 @@ using FenvaRex.Mobile.Core.Models.PushNotifications;
 using FenvaRex.Mobile.Core.PresentationObjects.Settings.Account.Interfaces;
 using FenvaRex.Mobile.Core.Storage;
 using FenvaRex.Mobile.Core.ViewModels.AppSettings;
+using FenvaRex.Mobile.Core.ViewModels.Portfolio;
 using FenvaRex.Tests.Streaming;
 using Microsoft.AspNetCore.Builder;
 using MvvmCross.Navigation;
@@ -25,7 +26,7 @@ namespace FenvaRex.Tests.MobileCore.Account;
 
 public class AccountTests
 {
-    /// <summary>Through the host's container: a foreground stop/limit alert is left unhandled (kept for later) with no user, and handled once the user answers its prompt.</summary>
+    /// <summary>Through the host's container: a foreground stop/limit alert is left unhandled (kept for later) with no user, and handled once the user answers its prompt: its button opens the orders.</summary>
     [Fact]
     public async Task ForegroundAlertIsKeptWithoutAUserAndHandledOnceItsPromptIsAnswered()
     {
@@ -42,9 +43,10 @@ public class AccountTests
         var handled = action.ExecuteGuarded(alert);
         for (var i = 0; i < 100 && !output.ToString().Contains("answer 1 ="); i++) await Task.Delay(50);
         Assert.Contains("answer 1 =", output.ToString());
-        view.Handle("answer cancel");
+        view.Handle("answer 1");
 
         Assert.True(await handled);
+        Assert.IsType<OrdersViewModel>(view.Current);
     }
 
     /// <summary>The host started on a fresh stand-in server, ann logged in.</summary>
