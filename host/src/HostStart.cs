@@ -82,6 +82,7 @@ namespace FenvaRex.Host
                 configService[ConfigKeys.Urls.CiApi], configService[ConfigKeys.Urls.CiApi], configService[ConfigKeys.Urls.Dralelia]);
             FenvaRex.Mobile.Core.Extensions.NavigationServiceExtensions.NavigationServiceExtensions.SetImplementation(container.Resolve<INavigationServiceExtensionsService>());
             FenvaRex.Domain.Extensions.DecimalFormatterExtension.SetImplementation(container.Resolve<IDecimalFormatterService>());
+            FenvaRex.Mobile.Core.Localization.LocalizationProviderLocator.SetImplementation(container.Resolve<FenvaRex.Mobile.Core.Localization.Interfaces.ILocalizationProvider>());
             ((FeatureFlagsService)container.Resolve<IFeatureFlagsService>()).LoadFeatureFlags();
             _ = new Settings(container.Resolve<IStorage>());
 

@@ -7,8 +7,6 @@ using FenvaRex.Mobile.Core.Actions.Login.Parameters;
 using FenvaRex.Mobile.Core.Actions.Preferences.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Preferences.Parameters;
 using FenvaRex.Mobile.Core.Actions.PushNotifications.Handlers.ForegroundHandlers.Interfaces;
-using FenvaRex.Mobile.Core.Localization.Interfaces;
-using FenvaRex.Mobile.Core.Localization;
 using FenvaRex.Mobile.Core.Models.PushNotifications.Localytics;
 using FenvaRex.Mobile.Core.Models.PushNotifications;
 using FenvaRex.Mobile.Core.PresentationObjects.Settings.Account.Interfaces;
@@ -33,7 +31,6 @@ public class AccountTests
         var output = new StringWriter();
         var view = new ConsoleView(output);
         HostStart.Start(view);
-        LocalizationProviderLocator.SetImplementation(Mvx.IoCProvider.Resolve<ILocalizationProvider>()); // as a head's start does
         var action = Mvx.IoCProvider.Resolve<IStopLimitAlertNotificationFromForegroundAction>();
         var alert = new PushPayload { Payload = new ApsPayload { Category = "OSL" } };
 
