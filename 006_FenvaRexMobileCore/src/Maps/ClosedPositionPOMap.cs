@@ -8,6 +8,12 @@ using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Extensions;
 using MapsterMapper;
+using FenvaRex.Domain.Models;
+using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
+using FenvaRex.Mobile.Core.Models.FormattedText;
+using FenvaRex.Mobile.Core.PresentationObjects.Portfolio;
+using FenvaRex.Mobile.Core.PresentationObjects.Portfolio.Interfaces;
+using Mapster;
 
 namespace FenvaRex.Mobile.Core.Maps
 {
@@ -46,6 +52,19 @@ namespace FenvaRex.Mobile.Core.Maps
 
         public void Register()
         {
+            // ClosedPositionPO takes the trade's fields in its constructor: the quantity a plain formatted decimal, the price to
+            // the market's precision (a knockout's at its level), and the realised result and fees as amounts in the
+            // currency the result was realised in.
+            TypeAdapterConfig<ITradeHistory, IClosedPositionPO>
+                .NewConfig()
+                .MapWith(source => new ClosedPositionPO(source.OrderId, source.Market.Name, source.Direction,
+                    _formattedDecimalFactory.Create(source.OriginalQuantity, null, true), _transactionService.GetFormattedPrice(source.Price, source.Market, source.KnockoutLevel),
+                    CreateMoney(source.RealisedPnl, source), source.ExecutedDateTimeUtc, CreateMoney(source.Commissions, source),
+                    CreateMoney(source.SpreadCost, source), CreateMoney(source.Tax, source), source.KnockoutLevel,
+                    new FormattedText(source.Market.Name, LabelStyle.Default)));
         }
+
+        private Money CreateMoney(decimal? value, ITradeHistory trade) =>
+            _moneyFactory.Create(value ?? decimal.Zero, _currencyRepository.Find(trade.RealisedPnlCurrency));
     }
 }

@@ -3,14 +3,11 @@ using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Mobile.Core.Constants.Application;
-using FenvaRex.Mobile.Core.LocalizedResources.Localizers.Interfaces;
 using FenvaRex.Mobile.Core.Models.FormattedText;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.Formatters;
 using FenvaRex.Mobile.Core.PresentationObjects.Orders;
 using FenvaRex.Mobile.Core.PresentationObjects.Portfolio.Interfaces;
-using FenvaRex.Mobile.Core.Styling.Constants;
 using JetBrains.Annotations;
 
 namespace FenvaRex.Mobile.Core.PresentationObjects.Portfolio {
@@ -98,7 +95,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Portfolio {
         }
 
         [PublicAPI]
-        public Money Commissions
+        public Money? Commissions
         {
             get;
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -106,7 +103,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Portfolio {
         }
 
         [PublicAPI]
-        public Money SpreadCost
+        public Money? SpreadCost
         {
             get;
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -114,7 +111,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Portfolio {
         }
 
         [PublicAPI]
-        public Money Taxes
+        public Money? Taxes
         {
             get;
             [MethodImpl(MethodImplOptions.NoInlining)]

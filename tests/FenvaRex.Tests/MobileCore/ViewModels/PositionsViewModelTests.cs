@@ -3,6 +3,7 @@ using FenvaRex.Host;
 using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Login.Parameters;
 using FenvaRex.Mobile.Core.PresentationObjects;
+using FenvaRex.Mobile.Core.PresentationObjects.Portfolio;
 using FenvaRex.Mobile.Core.PresentationObjects.Positions;
 using FenvaRex.Mobile.Core.ViewModels.Portfolio;
 using Microsoft.Extensions.DependencyInjection;
@@ -15,7 +16,7 @@ namespace FenvaRex.Tests.MobileCore.ViewModels;
 public class PositionsViewModelTests
 {
     [Fact]
-    public async Task PositionsScreenBuiltByTheContainerAfterLogInShowsTheServersOpenPosition()
+    public async Task PortfolioScreensBuiltByTheContainerAfterLogInShowTheServersPositionTradeAndOrder()
     {
         var server = ServerApp.Build(["--urls", "http://127.0.0.1:5050"], tickMilliseconds: 100);
         await server.StartAsync();
@@ -36,12 +37,16 @@ public class PositionsViewModelTests
             var vm = (PositionsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PositionsViewModel));
             var orders = (OrdersViewModel)Mvx.IoCProvider.IoCConstruct(typeof(OrdersViewModel));
             await vm.Initialize();
-            // The orders screen loads its lists when its view starts, and is busy until they are in.
+            // The screens load their history (and the orders screen its working orders) when their views start.
+            vm.ViewStart();
             orders.ViewStart();
-            for (var i = 0; i < 100 && orders.IsBusy; i++) await Task.Delay(50);
+            for (var i = 0; i < 100 && (orders.IsBusy || !vm.ClosedItems.Any()); i++) await Task.Delay(50);
 
             var row = Assert.IsType<PositionPO>(Assert.Single(vm.OpenItems));
-            Assert.Equal((state.Positions(ann).Single().PositionId, marketId, 3m), (row.Position.OrderId, row.MarketId, row.Position.Quantity.Value));
+            var positionId = state.Positions(ann).Single().PositionId;
+            Assert.Equal((positionId, marketId, 3m), (row.Position.OrderId, row.MarketId, row.Position.Quantity.Value));
+            // The trade that opened it is in the positions screen's history.
+            Assert.Equal(positionId, Assert.IsType<ClosedPositionPO>(Assert.Single(vm.ClosedItems)).OrderId);
             Assert.Equal(order.OrderId, Assert.IsType<OrderPO>(Assert.Single(orders.OpenItems)).Order.OrderId);
         }
         finally

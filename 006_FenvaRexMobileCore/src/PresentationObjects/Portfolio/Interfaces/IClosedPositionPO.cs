@@ -1,5 +1,6 @@
 using System;
 using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Models.FormattedText;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
@@ -49,6 +50,12 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Portfolio.Interfaces
         bool ShowTaxes { get; set; }
 
         public decimal? KnockoutLevel { get; }
+
+        Money? Commissions { get; }
+
+        Money? SpreadCost { get; }
+
+        Money? Taxes { get; }
 
         /// <summary>
         /// Takes another item of the same contract so one instance can be refreshed in place.
