@@ -1,6 +1,10 @@
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
 using FenvaRex.Mobile.Core.Extensions;
 using MapsterMapper;
+using Mapster;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects;
+using SOLRIRO.FenvaRex.Core.DTO.Response;
 
 namespace FenvaRex.Mobile.Core.Maps
 {
@@ -19,7 +23,8 @@ namespace FenvaRex.Mobile.Core.Maps
 
         public void Register()
         {
-
+            TypeAdapterConfig<ITwoFactorAuthenticationMethod, Additional2FaMethodPO>.NewConfig()
+                .MapWith(src => new Additional2FaMethodPO(src.ContactId, (ContactCategory)(int)src.ContactCategoryId, src.Value));
         }
     }
 }

@@ -55,6 +55,9 @@ namespace FenvaRex.Mobile.Core.ViewModels
             _requestTwoFactorCodeCommandBuilder = requestTwoFactorCodeCommandBuilder ?? throw new System.ArgumentNullException(nameof(requestTwoFactorCodeCommandBuilder));
             _validateTwoFactorCodeCommandBuilder = validateTwoFactorCodeCommandBuilder ?? throw new System.ArgumentNullException(nameof(validateTwoFactorCodeCommandBuilder));
             mSendOptions = new CiObservableCollection<Additional2FaMethodPO>();
+            // The commands read the log-on's token and the typed code from this view model, so it is their data context.
+            (requestTwoFactorCodeCommandBuilder as ExecutionContextInfrastructure.Interfaces.IExecutionContextHolder)?.ExecutionContext?.Attach(ExecutionContextInfrastructure.ExecutionContextKeys.DataContext, this);
+            (validateTwoFactorCodeCommandBuilder as ExecutionContextInfrastructure.Interfaces.IExecutionContextHolder)?.ExecutionContext?.Attach(ExecutionContextInfrastructure.ExecutionContextKeys.DataContext, this);
         }
 
         #region Command Properties

@@ -2,6 +2,7 @@ using FenvaRex.Domain.Adapter.Maps.Interfaces;
 using MapsterMapper;
 using System;
 using System.Linq;
+using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Models.Interfaces;
 using Mapster;
@@ -22,7 +23,7 @@ namespace FenvaRex.Domain.Adapter.Maps
         public void Register()
         {
             // The login reply becomes the session details: a session means logged in, a weak
-            // password has to be changed.
+            // password has to be changed, and the contacts a second factor can be sent to come along.
             TypeAdapterConfig<ApiLogOnResponseDTO, IAuthenticationDetails>.NewConfig().MapWith(src => new AuthenticationDetails(
                 src.Username,
                 !string.IsNullOrEmpty(src.Session),
@@ -31,7 +32,12 @@ namespace FenvaRex.Domain.Adapter.Maps
                 src.HasAccountOperatorFullPermission,
                 src.TwoFactorAuthenticationRequired,
                 src.TwoFactorAuthenticationToken,
-                null));
+                src.Additional2FAMethods == null ? null : src.Additional2FAMethods.Select(method => (ITwoFactorAuthenticationMethod)new TwoFactorAuthenticationMethod
+                {
+                    ContactId = method.ContactId,
+                    ContactCategoryId = (TwoFactorAuthenticationContactType)method.ContactCategoryId,
+                    Value = method.Value
+                }).ToList()));
         }
     }
 }

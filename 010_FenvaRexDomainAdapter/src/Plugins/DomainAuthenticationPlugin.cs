@@ -98,8 +98,10 @@ namespace FenvaRex.Domain.Adapter.Plugins
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public int? ReuseSessionAndEstablishClientAccount(string username, string sessionId)
 		{
-			// A session opened by this log-on keeps its client account; any other session gets the
-			// default one.
+			// The session becomes the one later calls carry (a user made from a session has set up none);
+			// a session opened by this log-on keeps its client account, any other gets the default one.
+			if (_credentialsHolder.CurrentSessionId != sessionId)
+				SetupSessionData(username, sessionId).Wait();
 			return _sessionClientAccountIds.TryGetValue(sessionId, out var clientAccountId) && clientAccountId != 0 ? clientAccountId : (int?)null;
 		}
 

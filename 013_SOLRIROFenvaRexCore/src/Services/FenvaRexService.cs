@@ -112,6 +112,27 @@ namespace SOLRIRO.FenvaRex.Core.Services
         }
 
         /// <summary>
+        /// Sends a code for the log-on's two-factor token to the chosen contact.
+        /// </summary>
+        public Task RequestTwoFactorCodeAsync(string twoFaToken, int contactId, CancellationToken cancellationToken) =>
+            CreateAuthenticationService().RequestTwoFactorCode(new ApiTwoFactorCodeRequestDTO { ContactId = contactId }, twoFaToken, cancellationToken);
+
+        /// <summary>
+        /// A verified code completes the log-on: the reply carries the session.
+        /// </summary>
+        public Task<ApiLogOnResponseDTO> VerifyTwoFactorCodeAsync(string twoFaToken, string code, CancellationToken cancellationToken) =>
+            CreateAuthenticationService().VerifyTwoFactorCode(new ApiVerifyTwoFactorCodeRequestDTO { TwoFaToken = twoFaToken, Code = code }, cancellationToken);
+
+        private IAuthenticationService CreateAuthenticationService()
+        {
+            if (_authenticationService == null)
+            {
+                InitializeAuthService();
+            }
+            return _authenticationService;
+        }
+
+        /// <summary>
         /// Connected while a session is held.
         /// </summary>
         public Task<bool> GetConnectionStatus()

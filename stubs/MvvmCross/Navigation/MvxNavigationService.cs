@@ -113,11 +113,16 @@ namespace MvvmCross.Navigation
         public virtual async Task<bool> Close<TResult>(IMvxViewModelResult<TResult> viewModel, TResult result, CancellationToken cancellationToken = default)
         {
             var source = TakeResultSource(viewModel);
+            // The view model lets go of the source first, so its view going away does not cancel it (as MvvmCross does).
+            viewModel.CloseCompletionSource = null;
             var closed = await Close(viewModel, cancellationToken).ConfigureAwait(false);
             if (closed)
                 source?.TrySetResult(result);
             else if (source != null)
+            {
+                viewModel.CloseCompletionSource = source;
                 lock (_resultSources) _resultSources[viewModel] = source;
+            }
             return closed;
         }
 

@@ -70,7 +70,7 @@ public static class RestApi
             var user = state.FindUser(logOn?.UserName);
             if (user == null || user.Password != logOn.Password) return Error(401, 4010, "The user name or password is wrong.");
             return user.TwoFactor
-                ? Json(new ApiLogOnResponseDTO { Session = state.StartTwoFactor(user), TwoFactorAuthenticationRequired = true })
+                ? Json(new ApiLogOnResponseDTO { TwoFactorAuthenticationToken = state.StartTwoFactor(user), TwoFactorAuthenticationRequired = true, Additional2FAMethods = [new() { ContactId = user.ClientAccountId, ContactCategoryId = ContactCategory.Email, Value = user.Email }] })
                 : Json(new ApiLogOnResponseDTO { Session = state.IssueSession(logOn.UserName, user.ClientAccountId) });
         });
         app.MapPost("/tradingapi/session/2FA/Token/{twoFaToken}/Code", (string twoFaToken) =>

@@ -5,6 +5,8 @@ using FenvaRex.Mobile.Core.Actions.Login.Parameters;
 using FenvaRex.Mobile.Core.Models.Application;
 using FenvaRex.Mobile.Core.Services.Application;
 using FenvaRex.Mobile.Core.Services.Application.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels;
+using FenvaRex.Mobile.Core.ViewModels.LogIn;
 using FenvaRex.Tests.Adapter;
 using SOLRIRO.FenvaRex.Endpoints.ClientApplication;
 using SOLRIRO.FenvaRex.Endpoints.ClientApplication.DTO;
@@ -54,6 +56,45 @@ public class StartTests
         {
             await server.StopAsync();
         }
+    }
+
+    [Fact]
+    public async Task TwoFactorLogInSendsACodeAndTheVerifiedCodeOpensTheSession()
+    {
+        var server = ServerApp.Build(["--urls", "http://127.0.0.1:5050"], tickMilliseconds: 100);
+        await server.StartAsync();
+        var console = Console.Out;
+        var serverOutput = new StringWriter();
+        try
+        {
+            var view = new ConsoleView(TextWriter.Null);
+            HostStart.Start(view);
+            var login = Mvx.IoCProvider.Resolve<LoginViewModel>();
+            (login.Username, login.Password) = ("tess", "tess-pass-1");
+            var logIn = login.LogInCommand.ExecuteAsync();
+            await Until(() => view.Current is TwoFactorAuthenticationViewModel);
+            var twoFactor = (TwoFactorAuthenticationViewModel)view.Current;
+            // The stand-in server prints the code it sends.
+            Console.SetOut(serverOutput);
+            twoFactor.SelectedSendOption = Assert.Single(twoFactor.SendOptions);
+            await Until(() => serverOutput.ToString().Contains("tess: "));
+            view.Handle("answer 1");
+            twoFactor.TwoFaCode = serverOutput.ToString().Split("tess: ")[1].Trim();
+            // The shell's navigation that follows is not asserted here.
+            await Record.ExceptionAsync(() => logIn);
+            Assert.True(Mvx.IoCProvider.Resolve<IUserRepository>().IsCurrentUserAuthenticatedFromSessionId);
+        }
+        finally
+        {
+            Console.SetOut(console);
+            await server.StopAsync();
+        }
+    }
+
+    private static async Task Until(Func<bool> condition)
+    {
+        for (var i = 0; i < 100 && !condition(); i++)
+            await Task.Delay(50);
     }
 
     [Fact]

@@ -57,7 +57,8 @@ namespace FenvaRex.Mobile.Core.Actions.Login
             if (await _performTwoFactorAuthenticationIfNeeded.ExecuteGuarded(authenticationDetails, cancellationToken))
                 return false;
 
-            return authenticationDetails.IsLoggedIn;
+            // A verified second factor made the user one of the session it opened.
+            return authenticationDetails.IsLoggedIn || _userRepository.IsCurrentUserAuthenticatedFromSessionId;
         }
 
         /// <summary>

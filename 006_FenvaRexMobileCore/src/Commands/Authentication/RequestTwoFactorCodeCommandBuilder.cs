@@ -11,8 +11,7 @@ namespace FenvaRex.Mobile.Core.Commands.Authentication
 {
     /// <summary>
     /// Command builder bound to a two-factor view model, taking an Additional2FaMethodPO as its
-    /// command parameter. It only stores the service and dialog dependencies it is constructed
-    /// with.
+    /// command parameter: it asks for a code to be sent to that contact and tells whether it was.
     /// </summary>
     public class RequestTwoFactorCodeCommandBuilder
         : AsyncGuardedDataContextCommandBuilder<ITwoFactorAuthenticationViewModel, Additional2FaMethodPO>,
@@ -40,6 +39,25 @@ namespace FenvaRex.Mobile.Core.Commands.Authentication
         {
             _fenvaRexService = fenvaRexService;
             _dialogService = dialogService;
+        }
+
+        protected override async Task ExecuteCommandAction(Additional2FaMethodPO parameter, CancellationToken cancellationToken = default)
+        {
+            var sent = true;
+            try
+            {
+                await _fenvaRexService.RequestTwoFactorCodeAsync(DataContext.AuthDetails.TwoFactorAuthenticationToken, parameter.ContactId, cancellationToken);
+            }
+            catch (Refit.ApiException)
+            {
+                sent = false;
+            }
+
+            await _dialogService.ShowDialog(DialogBuilder.Builder
+                .AddTitle(LocalizationProvider[sent ? Success : Error])
+                .AddMessage(LocalizationProvider[sent ? AuthenticationCodeHasBeenSent : ProblemWithRequestingMessage])
+                .AddFirstButton(LocalizationProvider[Ok])
+                .Create());
         }
     }
 }

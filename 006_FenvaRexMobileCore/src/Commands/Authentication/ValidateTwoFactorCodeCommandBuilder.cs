@@ -12,8 +12,8 @@ using SOLRIRO.FenvaRex.Core.Services.Interfaces;
 namespace FenvaRex.Mobile.Core.Commands.Authentication
 {
     /// <summary>
-    /// Command builder bound to the two-factor view model, holding the service, dialog and user
-    /// repository it is given.
+    /// Command builder bound to the two-factor view model: it verifies the typed code, and a
+    /// verified code makes the user one of the session it opens and closes the screen.
     /// </summary>
     public class ValidateTwoFactorCodeCommandBuilder
         : AsyncGuardedDataContextCommandBuilder<ITwoFactorAuthenticationViewModel>,
@@ -52,6 +52,35 @@ namespace FenvaRex.Mobile.Core.Commands.Authentication
             _fenvaRexService = fenvaRexService;
             _dialogService = dialogService;
             _userRepository = userRepository;
+        }
+
+        protected override async Task ExecuteCommandAction(CancellationToken cancellationToken = default)
+        {
+            try
+            {
+                var response = await _fenvaRexService.VerifyTwoFactorCodeAsync(DataContext.AuthDetails.TwoFactorAuthenticationToken, DataContext.TwoFaCode, cancellationToken);
+                var user = _userRepository.SetCurrentUserFromSessionId(_userRepository.GetUser().Username, response.Session);
+                // The session's account loads on its first read, and the roles are read from it, as after a password log-on.
+                _ = user.AccountInformation;
+                user.RefreshRoles();
+                await DataContext.CloseWithResultCommand.ExecuteAsync(false);
+            }
+            catch (Refit.ApiException exception)
+            {
+                var errorCode = (await exception.GetContentAsAsync<ApiErrorResponseDTO>())?.ErrorCode;
+                if (errorCode != InvalidCode && errorCode != AccountSuspended)
+                    throw;
+
+                await _dialogService.ShowDialog(DialogBuilder.Builder
+                    .AddTitle(LocalizationProvider[WrongCodeTitle])
+                    .AddMessage(LocalizationProvider[errorCode == InvalidCode ? RetryDialogMessage : AccountSuspendedDialogMessage])
+                    .AddFirstButton(LocalizationProvider[Ok])
+                    .Create());
+
+                // A suspended account cannot go on: the screen closes as cancelled.
+                if (errorCode == AccountSuspended)
+                    await DataContext.CloseWithResultCommand.ExecuteAsync(true);
+            }
         }
     }
 }

@@ -25,6 +25,25 @@ namespace SOLRIRO.FenvaRex.Core.DTO.Response
 
         [DataMember]
         public bool HasAccountOperatorFullPermission { get; set; }
+
+        /// <summary>
+        /// Where a two-factor code can be sent, when TwoFactorAuthenticationRequired.
+        /// </summary>
+        [DataMember]
+        public List<ApiAdditional2FaMethodDTO> Additional2FAMethods { get; set; }
+    }
+
+    [DataContract]
+    public class ApiAdditional2FaMethodDTO
+    {
+        [DataMember]
+        public int ContactId { get; set; }
+
+        [DataMember]
+        public ContactCategory ContactCategoryId { get; set; }
+
+        [DataMember]
+        public string Value { get; set; }
     }
 
     [DataContract]

@@ -10,5 +10,9 @@ namespace SOLRIRO.FenvaRex.Core.Services.Interfaces
             CancellationToken cancellationToken);
 
         Task<bool> GetConnectionStatus();
+
+        Task RequestTwoFactorCodeAsync(string twoFaToken, int contactId, CancellationToken cancellationToken);
+
+        Task<ApiLogOnResponseDTO> VerifyTwoFactorCodeAsync(string twoFaToken, string code, CancellationToken cancellationToken);
     }
 }
