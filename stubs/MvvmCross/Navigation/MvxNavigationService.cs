@@ -113,7 +113,7 @@ namespace MvvmCross.Navigation
         public virtual async Task<bool> Close<TResult>(IMvxViewModelResult<TResult> viewModel, TResult result, CancellationToken cancellationToken = default)
         {
             var source = TakeResultSource(viewModel);
-            // The view model lets go of the source first, so its view going away does not cancel it (as MvvmCross does).
+            // As MvvmCross does: closing through the service must not cancel the awaited result.
             viewModel.CloseCompletionSource = null;
             var closed = await Close(viewModel, cancellationToken).ConfigureAwait(false);
             if (closed)
