@@ -1,7 +1,5 @@
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Host;
-using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
-using FenvaRex.Mobile.Core.Actions.Login.Parameters;
 using FenvaRex.Mobile.Core.Models.Application;
 using FenvaRex.Mobile.Core.Services.Application;
 using FenvaRex.Mobile.Core.Services.Application.Interfaces;
@@ -39,17 +37,19 @@ public class StartTests
     }
 
     [Fact]
-    public async Task LogInAsAnnLoadsTheAccountAndItsRoles()
+    public async Task LogInThroughTheLogInScreenShowsTheShell()
     {
         var server = ServerApp.Build(["--urls", "http://127.0.0.1:5050"], tickMilliseconds: 100);
         await server.StartAsync();
         try
         {
-            HostStart.Start(new ConsoleView(TextWriter.Null));
-            // The log-in screen's command runs this action; what follows the shell's navigation is not asserted.
-            await Record.ExceptionAsync(() => Mvx.IoCProvider.Resolve<ILogInAction>().ExecuteGuarded(LogInActionParameters.User("ann", "ann-pass-1"), default));
+            var view = new ConsoleView(TextWriter.Null);
+            HostStart.Start(view);
+            var login = Mvx.IoCProvider.Resolve<LoginViewModel>();
+            (login.Username, login.Password) = ("ann", "ann-pass-1");
+            await login.LogInCommand.ExecuteAsync();
+            Assert.Equal("ShellViewModel", view.Current?.GetType().Name);
             var users = Mvx.IoCProvider.Resolve<IUserRepository>();
-            Assert.True(users.IsCurrentUserAuthenticated);
             Assert.Equal(("ann", 700101, false), (users.GetLogonUserName(), users.GetClientAccountId(), users.GetUser().Roles.IsCryptoUser));
         }
         finally
@@ -80,8 +80,8 @@ public class StartTests
             await Until(() => serverOutput.ToString().Contains("tess: "));
             view.Handle("answer 1");
             twoFactor.TwoFaCode = serverOutput.ToString().Split("tess: ")[1].Trim();
-            // The shell's navigation that follows is not asserted here.
-            await Record.ExceptionAsync(() => logIn);
+            await logIn;
+            Assert.Equal("ShellViewModel", view.Current?.GetType().Name);
             Assert.True(Mvx.IoCProvider.Resolve<IUserRepository>().IsCurrentUserAuthenticatedFromSessionId);
         }
         finally
