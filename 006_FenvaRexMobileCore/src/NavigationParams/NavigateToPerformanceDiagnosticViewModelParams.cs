@@ -16,11 +16,11 @@ namespace FenvaRex.Mobile.Core.NavigationParams
 
         public bool ShowDiagnosticResultsToUser { [MethodImpl(MethodImplOptions.NoInlining)] get => _showDiagnosticResultsToUser; }
 
-        public string Username { get; init; }
+        public string Username { get; }
 
-        public string Password { get; init; }
+        public string Password { get; }
 
-        public bool ConnectionAvailable { get; init; }
+        public bool ConnectionAvailable { get; }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public NavigateToPerformanceDiagnosticViewModelParams(bool showDiagnosticResultsToUser) =>

@@ -11,13 +11,10 @@ namespace FenvaRex.Mobile.Core.Models.Dev
         public ChangeEnvironmentDevOptionParams(IConfigService configService, IConfigStorage configStorage, IDialogService dialogService)
         {
             ConfigService = configService;
-            ConfigStorage = configStorage;
             DialogService = dialogService;
         }
 
         public IConfigService ConfigService { get; }
-
-        public IConfigStorage ConfigStorage { get; }
 
         public IDialogService DialogService { get; }
     }
