@@ -14,6 +14,7 @@ using FenvaRex.Mobile.Core.ViewModels.Orders;
 // its origin keys) is another version's; no file in the tree defines them.
 #if PERFORMANCE_KPI_BUILT
 using FenvaRex.Mobile.Shared.Abstractions;
+using FenvaRex.Mobile.Shared.Infrastructure.Extensions;
 using SOLRIRO.Analytics;
 #endif
 

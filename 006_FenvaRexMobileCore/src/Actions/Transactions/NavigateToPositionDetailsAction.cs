@@ -15,6 +15,8 @@ using FenvaRex.Mobile.Core.ViewModels.Positions;
 // its origin keys) is another version's; no file in the tree defines them.
 #if PERFORMANCE_KPI_BUILT
 using FenvaRex.Mobile.Shared.Abstractions;
+using FenvaRex.Mobile.Shared.Infrastructure.Extensions;
+using FenvaRex.Mobile.Shared.Infrastructure.Navigation;
 using SOLRIRO.Analytics;
 #endif
 

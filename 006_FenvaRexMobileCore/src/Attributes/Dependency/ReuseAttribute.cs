@@ -10,9 +10,6 @@ namespace FenvaRex.Mobile.Core.Attributes.Dependency
     {
         public ReuseAttribute(ReuseType reuseType)
         {
-            ReuseType = reuseType;
         }
-
-        public ReuseType ReuseType { get; }
     }
 }

@@ -10,6 +10,6 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Formatters
         /// <summary>
         /// True for a zero amount, which the rows do not show.
         /// </summary>
-        public static bool IsZeroOrNotNullable(this Money money) => money.Value == decimal.Zero;
+        public static bool IsZeroOrNotNullable(this Money money) => money.IsZero;
     }
 }

@@ -10,5 +10,16 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces
     /// </summary>
     public partial interface ITradeTicketCashEquityOrderTypePOBase : ITradeTicketOrderTypePOBase, ICollectionItem
     {
+        ICashEquityOrderSummaryV2PO OrderSummaryPO
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get;
+        }
+
+        MarketStatusSummary[] TradeableMarketStatuses
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get;
+        }
     }
 }

@@ -15,15 +15,11 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces
     {
         decimal? Quantity { set; }
 
-        MarketStatusSummary[] TradeableMarketStatuses { [MethodImpl(MethodImplOptions.NoInlining)] get; }
-
         string QuantityHint { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
         /// <summary>
         /// This is write-only here. It is set when an order is simulated.
         /// </summary>
         Guid? SimulationTransactionId { set; }
-
-        ICashEquityOrderSummaryV2PO OrderSummaryPO { [MethodImpl(MethodImplOptions.NoInlining)] get; }
     }
 }

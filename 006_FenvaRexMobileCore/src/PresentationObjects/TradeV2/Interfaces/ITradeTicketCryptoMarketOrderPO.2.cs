@@ -8,6 +8,12 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces
     /// </summary>
     public partial interface ITradeTicketCryptoMarketOrderPO : ITradeTicketMarketOrderPO
     {
+        ICryptoOrderSummaryV2PO OrderSummaryPO
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get;
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         void CalculateOrderSummary();
     }

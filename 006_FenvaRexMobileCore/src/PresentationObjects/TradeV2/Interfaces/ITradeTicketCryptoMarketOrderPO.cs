@@ -24,8 +24,6 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces
 
         Dictionary<System.Enum, string> MarketOrderQuantityTypeDictionary { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
-        ICryptoOrderSummaryV2PO OrderSummaryPO { [MethodImpl(MethodImplOptions.NoInlining)] get; }
-
         /// <summary>
         /// This only sets the entry segment. It does not recalculate the summary or the quantity.
         /// </summary>

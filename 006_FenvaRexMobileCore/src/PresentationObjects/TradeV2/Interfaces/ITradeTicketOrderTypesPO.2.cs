@@ -12,6 +12,12 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces
     /// </summary>
     public partial interface ITradeTicketOrderTypesPO : INotifyPropertyChanged, ISelectableCollectionItemsHolder<ITradeTicketOrderTypePOBase>
     {
+        /// <summary>
+        /// Forwards property changes of the currently selected order type, so listeners need not
+        /// resubscribe when the selection changes.
+        /// </summary>
+        event PropertyChangedEventHandler SelectedItemPropertyChanged;
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         TransactionTypeWithDirectionV2 GetCurrentTransactionTypeWithDirection(Direction direction);
     }

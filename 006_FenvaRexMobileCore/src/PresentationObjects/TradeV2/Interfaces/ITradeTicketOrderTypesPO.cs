@@ -9,6 +9,5 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces
     /// </summary>
     public partial interface ITradeTicketOrderTypesPO : ISelectableCollectionItemsHolder<ITradeTicketOrderTypePOBase>, IDisposable
     {
-        event PropertyChangedEventHandler SelectedItemPropertyChanged;
     }
 }
