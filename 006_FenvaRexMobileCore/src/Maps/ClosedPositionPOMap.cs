@@ -65,6 +65,6 @@ namespace FenvaRex.Mobile.Core.Maps
         }
 
         private Money CreateMoney(decimal? value, ITradeHistory trade) =>
-            _moneyFactory.Create(value ?? decimal.Zero, _currencyRepository.Find(trade.RealisedPnlCurrency));
+            _moneyFactory.Create(value ?? decimal.Zero, trade.RealisedPnlCurrency);
     }
 }
