@@ -26,6 +26,9 @@ namespace FenvaRex.Domain.Adapter.Maps
         public StopLimitResponseMapBase(IMapper mapper, IStopLimitResponseFactory stopLimitResponseFactory,
             ISystemValuesRepository systemValuesRepository)
         {
+            _mapper = mapper;
+            _stopLimitResponseFactory = stopLimitResponseFactory;
+            _systemValuesRepository = systemValuesRepository;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -3,7 +3,13 @@ using FenvaRex.Domain.Adapter.Maps.Base;
 using FenvaRex.Domain.Calculators.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Models.Interfaces.Base;
+using Mapster;
 using MapsterMapper;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.Request;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.Response;
 
 namespace FenvaRex.Domain.Adapter.Maps
 {
@@ -34,11 +40,68 @@ namespace FenvaRex.Domain.Adapter.Maps
             IDMAOrdersIDService dmaOrdersIdService, IPriceWithQuoteCalculator priceWithQuoteCalculator)
             : base(mapper, userRepository)
         {
+            _dmaOrdersIdService = dmaOrdersIdService;
+            PriceWithQuoteCalculator = priceWithQuoteCalculator;
         }
 
+        /// <summary>
+        /// A trade goes out for the user's current trading account at the market's prices adjusted by
+        /// its quote, its stop and limit as the one if-done entry (none when it has neither).
+        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Register()
         {
+            Mapper.Config.NewConfig<ITradeRequest, NewTradeOrderRequestDTO>()
+                .MapWith(src => Fill(src, new NewTradeOrderRequestDTO()));
+        }
+
+        protected T Fill<T>(ITradeRequest src, T dest) where T : NewTradeOrderRequestDTO
+        {
+            // Without a signed-in user the server's default trading account (0) is asked for.
+            var tradingAccountId = UserRepository.TryGetUser(out var user) ? user.CurrentTradingAccount.TradingAccountId : 0;
+            dest.MarketId = src.Market.Id;
+            dest.Direction = src.Direction.ToString().ToLowerInvariant();
+            dest.Quantity = src.Quantity;
+            dest.AutoRollover = src.AutoRollover;
+            dest.QuoteId = src.Quote?.QuoteId;
+            dest.PositionMethodId = (int)src.PositionMethod;
+            dest.BidPrice = PriceWithQuoteCalculator.GetQuoteAdjustedBidPrice(src.Market.MarketPrice?.SellPrice ?? 0, src.Quote);
+            dest.OfferPrice = PriceWithQuoteCalculator.GetQuoteAdjustedOfferPrice(src.Market.MarketPrice?.BuyPrice ?? 0, src.Quote);
+            dest.TradingAccountId = tradingAccountId;
+            dest.IfDone = src.StopRequest == null && src.LimitRequest == null ? null : new List<ApiIfDoneDTO>
+            {
+                new ApiIfDoneDTO { Stop = Create(src.StopRequest, src, tradingAccountId), Limit = Create(src.LimitRequest, src, tradingAccountId) }
+            };
+            dest.Source = src.Source;
+            dest.OrderReference = src.OrderReference;
+            dest.PriceTolerance = src.PriceTolerance;
+            return dest;
+        }
+
+        private static ApiStopLimitOrderDTO Create(IStopLimitRequestBase request, ITradeRequest trade, int tradingAccountId)
+        {
+            return request == null ? null : new ApiStopLimitOrderDTO
+            {
+                OrderId = request.OrderId ?? 0,
+                MarketId = trade.Market.Id,
+                TradingAccountId = tradingAccountId,
+                Direction = request.Direction == Direction.Sell ? SOLRIRO.FenvaRex.Endpoints.AccountInformation.Enums.Direction.Sell : SOLRIRO.FenvaRex.Endpoints.AccountInformation.Enums.Direction.Buy,
+                Quantity = request.Quantity,
+                TriggerPrice = request.TriggerPrice,
+                Guaranteed = request.Guaranteed,
+                ExpiryDateTimeUTC = request.ExpiryDateTimeUtc,
+                Applicability = request.Applicability switch
+                {
+                    OrderApplicability.GoodTillDate => "GTD",
+                    OrderApplicability.GoodTillCancelled => "GTC",
+                    OrderApplicability.GoodForDay => "GFD",
+                    _ => null
+                },
+                TrailingDistance = (request as IStopRequest)?.TrailingDistance,
+                TriggerLevelCalculationTypeId = (int?)request.TriggerLevelCalculationType,
+                TriggerLevelCalculationValue = request.TriggerLevelCalculationValue,
+                KnockOutLevel = request.KnockOutLevel,
+            };
         }
     }
 }

@@ -14,6 +14,7 @@ namespace FenvaRex.Domain.Adapter.Maps
         [MethodImpl(MethodImplOptions.NoInlining)]
         public TradeV2ChangeMap(IMapper mapper)
         {
+            _mapper = mapper;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

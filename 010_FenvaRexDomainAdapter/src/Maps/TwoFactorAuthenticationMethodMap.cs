@@ -15,6 +15,7 @@ namespace FenvaRex.Domain.Adapter.Maps
         [MethodImpl(MethodImplOptions.NoInlining)]
         public TwoFactorAuthenticationMethodMap(IMapper mapper)
         {
+            _mapper = mapper;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

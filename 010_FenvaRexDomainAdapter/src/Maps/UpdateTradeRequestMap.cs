@@ -2,7 +2,9 @@ using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Calculators.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
+using FenvaRex.Domain.Models.Interfaces;
 using MapsterMapper;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.Request;
 
 namespace FenvaRex.Domain.Adapter.Maps
 {
@@ -24,6 +26,8 @@ namespace FenvaRex.Domain.Adapter.Maps
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Register()
         {
+            Mapper.Config.NewConfig<IUpdateTradeRequest, UpdateTradeOrderRequestDTO>()
+                .MapWith(src => Fill(src, new UpdateTradeOrderRequestDTO { OrderId = src.OrderId, CloseByOrderId = src.CloseByOrderId }));
         }
     }
 }

@@ -16,6 +16,7 @@ namespace FenvaRex.Domain.Adapter.Maps.Signals
         [MethodImpl(MethodImplOptions.NoInlining)]
         public FavouriteSignalRequestMap(IUserRepository userRepository)
         {
+            _userRepository = userRepository;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

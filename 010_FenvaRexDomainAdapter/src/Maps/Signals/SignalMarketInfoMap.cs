@@ -16,6 +16,7 @@ namespace FenvaRex.Domain.Adapter.Maps.Signals
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SignalMarketInfoMap(ISignalMarketInfoFactory signalMarketInfoFactory)
         {
+            _signalMarketInfoFactory = signalMarketInfoFactory;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -17,6 +17,8 @@ namespace FenvaRex.Domain.Adapter.Maps.Signals
         [MethodImpl(MethodImplOptions.NoInlining)]
         public SmartSignalsMap(IMapper mapper, ISmartSignalFactory smartSignalFactory)
         {
+            _mapper = mapper;
+            _smartSignalFactory = smartSignalFactory;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,0 +1,42 @@
+using FenvaRex.Domain.Adapter.Maps;
+using FenvaRex.Domain.Calculators;
+using FenvaRex.Domain.ChangesNotifications;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Factories;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Domain.Values;
+using Mapster;
+using MapsterMapper;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.Request;
+
+namespace FenvaRex.Tests.Adapter;
+
+/// <summary>The adapter's maps as the start registers them (each map's Register on one mapper).</summary>
+public class MapsTests
+{
+    [Fact]
+    public void TradeRequestGoesOutWithItsStopAndLimitAsTheIfDoneAtQuoteAdjustedPrices()
+    {
+        var account = Fake<IAccountInformation>.Of((m, a) => m.Name == "get_TradingAccountId" ? 7001011 : null);
+        var user = Fake<IUser>.Of((m, a) => m.Name == "get_CurrentTradingAccount" ? account : null);
+        var users = Fake<IUserRepository>.Of((m, a) => m.Name == "TryGetUser" ? (a[0] = user) != null : null);
+        var market = Fake<IMarket>.Of((m, a) => m.Name switch { "get_Id" => 42, "get_MarketPrice" => new MarketPrice(42, 1.2m, 1.1m, 4, null, null, null, null), _ => null });
+        var mapper = new Mapper(new TypeAdapterConfig());
+        new TradeRequestMap(mapper, users, null, new PriceWithQuoteCalculator()).Register();
+        new UpdateTradeRequestMap(mapper, users, null, new PriceWithQuoteCalculator()).Register();
+        var requests = new StopLimitRequestFactory();
+        var stop = requests.Create<IStopRequest>(Direction.Sell, OrderApplicability.GoodTillCancelled, null, false, 3, 1.0m);
+        var limit = requests.Create<ILimitRequest>(Direction.Sell, OrderApplicability.GoodTillCancelled, null, false, 3, 1.5m);
+        var quote = new QuoteChange { QuoteId = 9, BidAdjust = -0.01m, OfferAdjust = 0.01m };
+
+        var dto = mapper.Map<NewTradeOrderRequestDTO>(new TradeRequestFactory().Create(market, Direction.Buy, 3, PositionMethod.LongOrShortOnly, limit, stop, null, false, quote));
+        var plain = mapper.Map<NewTradeOrderRequestDTO>(new TradeRequestFactory().Create(market, Direction.Buy, 3, PositionMethod.LongOrShortOnly, null, null, null, false));
+
+        Assert.Equal((42, "buy", 3m, 9, 1.09m, 1.21m, 7001011), (dto.MarketId, dto.Direction, dto.Quantity, dto.QuoteId.Value, dto.BidPrice, dto.OfferPrice, dto.TradingAccountId));
+        var ifDone = Assert.Single(dto.IfDone);
+        Assert.Equal((1.0m, 1.5m, "GTC", 3m), (ifDone.Stop.TriggerPrice.Value, ifDone.Limit.TriggerPrice.Value, ifDone.Stop.Applicability, ifDone.Limit.Quantity));
+        Assert.Equal(SOLRIRO.FenvaRex.Endpoints.AccountInformation.Enums.Direction.Sell, ifDone.Stop.Direction);
+        Assert.Null(plain.IfDone);
+    }
+}
