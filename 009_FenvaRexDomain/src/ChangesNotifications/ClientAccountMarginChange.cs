@@ -46,7 +46,20 @@ namespace FenvaRex.Domain.ChangesNotifications
             decimal pendingFunds,
             Money tradingResource,
             Money totalMarginRequirement
-        ) { }
+        )
+        {
+            _marginIndicator = marginIndicator;
+            _netEquity = netEquity;
+            _openTradeEquity = openTradeEquity;
+            _tradeableFunds = tradeableFunds;
+            _marginValue = marginValue;
+            _cash = cash;
+            _cryptoValue = cryptoValue;
+            _cryptoPnl = cryptoPnl;
+            _pendingFunds = pendingFunds;
+            _tradingResource = tradingResource;
+            _totalMarginRequirement = totalMarginRequirement;
+        }
 
         public decimal MarginIndicator
         {

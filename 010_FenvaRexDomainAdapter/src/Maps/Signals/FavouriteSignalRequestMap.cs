@@ -1,6 +1,10 @@
+using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
+using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
+using Mapster;
+using SOLRIRO.FenvaRex.Endpoints.Signals.DTO.Request;
 using SOLRIRO.FenvaRex.Endpoints.Signals.DTO;
 
 namespace FenvaRex.Domain.Adapter.Maps.Signals
@@ -22,6 +26,13 @@ namespace FenvaRex.Domain.Adapter.Maps.Signals
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Register()
         {
+            // One favourite, for the user's current client account.
+            TypeAdapterConfig<IFavouriteSignalRequest, FavouriteSignalsDTO>.NewConfig()
+                .MapWith(src => new FavouriteSignalsDTO
+                {
+                    ClientAccountId = _userRepository.GetUser().CurrentTradingAccount.ClientAccountId,
+                    FavouriteSignals = new List<FavouriteDTO> { new FavouriteDTO { MarketId = src.MarketId, SignalId = src.SignalId } }
+                });
         }
     }
 }

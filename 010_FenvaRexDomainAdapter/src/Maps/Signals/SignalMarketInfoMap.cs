@@ -1,4 +1,6 @@
 using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Models.Interfaces;
+using Mapster;
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Models.Signals;
@@ -22,6 +24,8 @@ namespace FenvaRex.Domain.Adapter.Maps.Signals
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Register()
         {
+            TypeAdapterConfig<MarketInfoDTO, ISignalMarketInfo>.NewConfig()
+                .MapWith(src => _signalMarketInfoFactory.Create(src.Id, src.Name, src.MyFavourite, src.FavouriteId));
         }
     }
 }
