@@ -2,7 +2,11 @@ using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Models.Interfaces.Base;
 using MapsterMapper;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.Response;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO;
 
 namespace FenvaRex.Domain.Adapter.Maps
@@ -34,6 +38,15 @@ namespace FenvaRex.Domain.Adapter.Maps
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Register()
         {
+            _mapper.Config.NewConfig<ApiOrderResponseDTO, IStopResponse>().MapWith(src => Create<IStopResponse>(src));
+            _mapper.Config.NewConfig<ApiOrderResponseDTO, ILimitResponse>().MapWith(src => Create<ILimitResponse>(src));
+        }
+
+        private T Create<T>(ApiOrderResponseDTO src) where T : class, IStopLimitResponseBase
+        {
+            return _stopLimitResponseFactory.Create<T>(src.OrderId, src.StatusReason, src.Status, (OrderType)src.OrderTypeId, src.Price, src.Quantity,
+                src.TriggerPrice, src.CommissionCharge, src.GuaranteedPremium, _systemValuesRepository.GetTranslation(SystemLookupType.OrderStatus, src.Status),
+                _systemValuesRepository.GetTranslation(SystemLookupType.OrderStatusReason, src.StatusReason));
         }
     }
 }

@@ -1,5 +1,9 @@
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
+using FenvaRex.Domain.Models;
+using FenvaRex.Domain.Models.Interfaces;
+using Mapster;
+using SOLRIRO.FenvaRex.Endpoints.News.DTO.Response;
 using SOLRIRO.FenvaRex.Endpoints.News.DTO;
 
 namespace FenvaRex.Domain.Adapter.Maps
@@ -12,6 +16,8 @@ namespace FenvaRex.Domain.Adapter.Maps
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Register()
         {
+            TypeAdapterConfig<StoryResponseDTO, IStory>.NewConfig()
+                .MapWith(src => new Story { Content = src.Story, ContentInHtml = src.StoryInHtml });
         }
     }
 }

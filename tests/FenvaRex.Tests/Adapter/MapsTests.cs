@@ -1,8 +1,13 @@
+using FenvaRex.Domain.Adapter.Factories;
 using FenvaRex.Domain.Adapter.Maps;
+using FenvaRex.Domain.Adapter.Maps.DraleliaChanges;
+using FenvaRex.Domain.Adapter.Outputs;
+using FenvaRex.Domain.Adapter.Service;
 using FenvaRex.Domain.Calculators;
 using FenvaRex.Domain.ChangesNotifications;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Factories;
+using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Values;
@@ -38,5 +43,23 @@ public class MapsTests
         Assert.Equal((1.0m, 1.5m, "GTC", 3m), (ifDone.Stop.TriggerPrice.Value, ifDone.Limit.TriggerPrice.Value, ifDone.Stop.Applicability, ifDone.Limit.Quantity));
         Assert.Equal(SOLRIRO.FenvaRex.Endpoints.AccountInformation.Enums.Direction.Sell, ifDone.Stop.Direction);
         Assert.Null(plain.IfDone);
+    }
+
+    [Fact]
+    public void StreamedV2PositionWithItsMarketBecomesAPositionOfThatMarket()
+    {
+        var users = Fake<IUserRepository>.Of((m, a) => m.Name == "GetUser" ? Fake<IUser>.Of((n, b) => n.Name == "get_Roles" ? new UserRoles(false, false, false, true, false) : null) : null);
+        var market = Fake<IMarket>.Of((m, a) => m.Name switch { "get_Id" => 42, "get_PriceDecimalPlaces" => 4, _ => null });
+        FenvaRex.Domain.Extensions.DecimalFormatterExtension.SetImplementation(new MobileCore.FormattedDecimalFactoryTests.InvariantFormatter());
+        var decimals = new FormattedDecimalFactory(Fake<FenvaRex.Domain.Interfaces.IPlatformCulture>.Of((m, a) => System.Globalization.NumberFormatInfo.InvariantInfo), null);
+        new PositionV2ChangeToPositionMap(new PositionFactory(new PositionPnLCalculatorFactory(null, null, null, users), decimals, null, new TimeSpanProvider(),
+            new SOLRIRO.Shared.Abstractions.Factories.TaskFactory()), decimals, new TransactionService(decimals, null)).Register();
+
+        var position = new Mapper(TypeAdapterConfig.GlobalSettings).Map<IList<IPosition>>(new List<OrderWithMarket<PositionV2Change>>
+        {
+            new(new PositionV2Change { MarketId = 42, PositionId = 9001, DirectionId = Direction.Sell, Quantity = 3, OriginalPrice = 1.2345m }, market)
+        }).Single();
+
+        Assert.Equal((42, 9001L, Direction.Sell, 3m, 1.2345m), (position.Market.Id, position.OrderId, position.Direction, position.Quantity.Value, position.OpenPrice.Value));
     }
 }
