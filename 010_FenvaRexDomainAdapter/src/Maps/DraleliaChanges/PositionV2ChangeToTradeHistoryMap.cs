@@ -1,5 +1,8 @@
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
+using FenvaRex.Domain.ChangesNotifications;
+using FenvaRex.Domain.Models;
+using Mapster;
 
 namespace FenvaRex.Domain.Adapter.Maps.DraleliaChanges
 {
@@ -11,6 +14,11 @@ namespace FenvaRex.Domain.Adapter.Maps.DraleliaChanges
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Register()
         {
+            TypeAdapterConfig<PositionV2Change, TradeHistory>.NewConfig()
+                .Map(dest => dest.OrderId, src => src.PositionId)
+                .Map(dest => dest.Direction, src => src.DirectionId)
+                .Map(dest => dest.OriginalQuantity, src => src.Quantity ?? 0)
+                .Map(dest => dest.Price, src => src.OriginalPrice);
         }
     }
 }
