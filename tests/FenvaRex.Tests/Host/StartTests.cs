@@ -1,10 +1,10 @@
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Host;
-using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
-using FenvaRex.Mobile.Core.Actions.Login.Parameters;
 using FenvaRex.Mobile.Core.Models.Application;
 using FenvaRex.Mobile.Core.Services.Application;
 using FenvaRex.Mobile.Core.Services.Application.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels;
+using FenvaRex.Mobile.Core.ViewModels.LogIn;
 using FenvaRex.Tests.Adapter;
 using SOLRIRO.FenvaRex.Endpoints.ClientApplication;
 using SOLRIRO.FenvaRex.Endpoints.ClientApplication.DTO;
@@ -37,23 +37,64 @@ public class StartTests
     }
 
     [Fact]
-    public async Task LogInAsAnnLoadsTheAccountAndItsRoles()
+    public async Task LogInThroughTheLogInScreenShowsTheShell()
     {
         var server = ServerApp.Build(["--urls", "http://127.0.0.1:5050"], tickMilliseconds: 100);
         await server.StartAsync();
         try
         {
-            HostStart.Start(new ConsoleView(TextWriter.Null));
-            // The log-in screen's command runs this action; what follows the shell's navigation is not asserted.
-            await Record.ExceptionAsync(() => Mvx.IoCProvider.Resolve<ILogInAction>().ExecuteGuarded(LogInActionParameters.User("ann", "ann-pass-1"), default));
+            var view = new ConsoleView(TextWriter.Null);
+            HostStart.Start(view);
+            var login = Mvx.IoCProvider.Resolve<LoginViewModel>();
+            (login.Username, login.Password) = ("ann", "ann-pass-1");
+            await login.LogInCommand.ExecuteAsync();
+            Assert.Equal("ShellViewModel", view.Current?.GetType().Name);
             var users = Mvx.IoCProvider.Resolve<IUserRepository>();
-            Assert.True(users.IsCurrentUserAuthenticated);
             Assert.Equal(("ann", 700101, false), (users.GetLogonUserName(), users.GetClientAccountId(), users.GetUser().Roles.IsCryptoUser));
         }
         finally
         {
             await server.StopAsync();
         }
+    }
+
+    [Fact]
+    public async Task TwoFactorLogInSendsACodeAndTheVerifiedCodeOpensTheSession()
+    {
+        var server = ServerApp.Build(["--urls", "http://127.0.0.1:5050"], tickMilliseconds: 100);
+        await server.StartAsync();
+        var console = Console.Out;
+        var serverOutput = new StringWriter();
+        try
+        {
+            var view = new ConsoleView(TextWriter.Null);
+            HostStart.Start(view);
+            var login = Mvx.IoCProvider.Resolve<LoginViewModel>();
+            (login.Username, login.Password) = ("tess", "tess-pass-1");
+            var logIn = login.LogInCommand.ExecuteAsync();
+            await Until(() => view.Current is TwoFactorAuthenticationViewModel);
+            var twoFactor = (TwoFactorAuthenticationViewModel)view.Current;
+            // The stand-in server prints the code it sends.
+            Console.SetOut(serverOutput);
+            twoFactor.SelectedSendOption = Assert.Single(twoFactor.SendOptions);
+            await Until(() => serverOutput.ToString().Contains("tess: "));
+            view.Handle("answer 1");
+            twoFactor.TwoFaCode = serverOutput.ToString().Split("tess: ")[1].Trim();
+            await logIn;
+            Assert.Equal("ShellViewModel", view.Current?.GetType().Name);
+            Assert.True(Mvx.IoCProvider.Resolve<IUserRepository>().IsCurrentUserAuthenticatedFromSessionId);
+        }
+        finally
+        {
+            Console.SetOut(console);
+            await server.StopAsync();
+        }
+    }
+
+    private static async Task Until(Func<bool> condition)
+    {
+        for (var i = 0; i < 100 && !condition(); i++)
+            await Task.Delay(50);
     }
 
     [Fact]
