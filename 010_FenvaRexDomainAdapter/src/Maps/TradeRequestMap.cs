@@ -57,8 +57,7 @@ namespace FenvaRex.Domain.Adapter.Maps
 
         protected T Fill<T>(ITradeRequest src, T dest) where T : NewTradeOrderRequestDTO
         {
-            // Without a signed-in user the server's default trading account (0) is asked for.
-            var tradingAccountId = UserRepository.TryGetUser(out var user) ? user.CurrentTradingAccount.TradingAccountId : 0;
+            var tradingAccountId = UserRepository.GetUser().CurrentTradingAccount.TradingAccountId;
             dest.MarketId = src.Market.Id;
             dest.Direction = src.Direction.ToString().ToLowerInvariant();
             dest.Quantity = src.Quantity;

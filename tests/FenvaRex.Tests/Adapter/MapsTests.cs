@@ -25,7 +25,7 @@ public class MapsTests
     {
         var account = Fake<IAccountInformation>.Of((m, a) => m.Name == "get_TradingAccountId" ? 7001011 : null);
         var user = Fake<IUser>.Of((m, a) => m.Name == "get_CurrentTradingAccount" ? account : null);
-        var users = Fake<IUserRepository>.Of((m, a) => m.Name == "TryGetUser" ? (a[0] = user) != null : null);
+        var users = Fake<IUserRepository>.Of((m, a) => m.Name == "GetUser" ? user : null);
         var market = Fake<IMarket>.Of((m, a) => m.Name switch { "get_Id" => 42, "get_MarketPrice" => new MarketPrice(42, 1.2m, 1.1m, 4, null, null, null, null), _ => null });
         var mapper = new Mapper(new TypeAdapterConfig());
         new TradeRequestMap(mapper, users, null, new PriceWithQuoteCalculator()).Register();

@@ -17,14 +17,9 @@ public partial class ActionsTests
     [Fact]
     public async Task TheContainersPlaceTradeActionOpensTheTradeOnTheServer()
     {
-        var (server, url, state) = await StreamingTests.StartServerAsync();
+        var (server, state) = await ViewModels.SearchMarketsViewModelTests.StartAndLogInAsync();
         try
         {
-            HostStart.Start(new ConsoleView(TextWriter.Null));
-            Mvx.IoCProvider.Resolve<IRestClientFactoryFactory>().CreateManagedClientFactory().UpdateConfiguration(url, url, url + "/stream");
-            var credentials = Mvx.IoCProvider.Resolve<ICredentialsHolder>();
-            credentials.SetCurrentSessionId((await Mvx.IoCProvider.Resolve<IFenvaRexService>().LogInAsync("device-1", "ann", "ann-pass-1", CancellationToken.None)).Session);
-            credentials.SetCurrentUsername("ann");
             var marketId = state.Prices.First().Market.Id;
 
             await Mvx.IoCProvider.Resolve<IPlaceTradeAction>().ExecuteGuarded(new TradeRequestFactory().Create(F<IMarket>(("get_Id", _ => marketId)),

@@ -68,7 +68,7 @@ public class SearchMarketsViewModelTests
     }
 
     /// <summary>The stand-in server, the host's start pointed at it, and ann logged in.</summary>
-    private static async Task<(WebApplication App, TradingServer.TradingState State)> StartAndLogInAsync()
+    internal static async Task<(WebApplication App, TradingServer.TradingState State)> StartAndLogInAsync()
     {
         var (app, url, state) = await StreamingTests.StartServerAsync();
         HostStart.Start(new ConsoleView(TextWriter.Null));
