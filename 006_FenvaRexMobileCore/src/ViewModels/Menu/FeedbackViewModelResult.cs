@@ -1,3 +1,5 @@
+using FenvaRex.Mobile.Core.ViewModels.Menu.Interfaces;
+
 namespace FenvaRex.Mobile.Core.ViewModels.Menu;
 
 
