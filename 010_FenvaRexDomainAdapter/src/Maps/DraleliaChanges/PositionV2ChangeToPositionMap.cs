@@ -5,6 +5,7 @@ using FenvaRex.Domain.Adapter.Service.Interfaces;
 using FenvaRex.Domain.Adapter.Outputs;
 using FenvaRex.Domain.ChangesNotifications;
 using FenvaRex.Domain.Models.Interfaces;
+using MapsterMapper;
 using Mapster;
 
 namespace FenvaRex.Domain.Adapter.Maps.DraleliaChanges
