@@ -67,7 +67,7 @@ namespace FenvaRex.Host
             container.Register<ITradingAccountsService, TradingAccountsService>(Reuse.Singleton);
             container.Register<SOLRIRO.FenvaRex.Core.Services.Interfaces.IFenvaRexService, SOLRIRO.FenvaRex.Core.Services.FenvaRexService>(Reuse.Singleton);
             container.Register<IStreamingClientsHolder, FenvaRex.Mobile.Core.Services.Streaming.StreamingClientsHolder>(Reuse.Singleton);
-            container.RegisterDelegate(c => c.Resolve<IStreamingClientsHolder>().GetStreamingClient(FenvaRex.Domain.Enums.StreamingClientType.G2), Reuse.Singleton);
+            container.Register<SOLRIRO.FenvaRex.Services.Dralelia.Interfaces.IStreamingClient, HostStreamingClient>(Reuse.Singleton);
             // The streaming tables' subscription data factories, by the Core's sweep (its DraleliaAssemblyModule is held out).
             container.RegisterInstanceAssemblySweep(typeof(SOLRIRO.FenvaRex.Services.Dralelia.Factories.PriceLsTableSubscriptionDataFactory).Assembly, Reuse.Singleton);
             new HostContainerDependencyLoader(view, container).Load(container);

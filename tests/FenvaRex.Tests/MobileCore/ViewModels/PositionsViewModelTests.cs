@@ -48,6 +48,11 @@ public class PositionsViewModelTests
             // The trade that opened it is in the positions screen's history.
             Assert.Equal(positionId, Assert.IsType<ClosedPositionPO>(Assert.Single(vm.ClosedItems)).OrderId);
             Assert.Equal(order.OrderId, Assert.IsType<OrderPO>(Assert.Single(orders.OpenItems)).Order.OrderId);
+
+            // The row's market streams its price after the log-in (the quick close waits for that tick).
+            var tick = new TaskCompletionSource<object>();
+            row.Position.Market.ValueChanged += (_, change) => tick.TrySetResult(change);
+            Assert.NotNull(await tick.Task.WaitAsync(TimeSpan.FromSeconds(10)));
         }
         finally
         {
