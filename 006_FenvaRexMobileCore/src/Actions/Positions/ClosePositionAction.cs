@@ -106,8 +106,8 @@ namespace FenvaRex.Mobile.Core.Actions.Positions
             var tradingAccountId = _tradingAccountsService.GetTradingAccountIdFor(_positionsAggregate.Market.MarketSettingsType);
             var tradeOrders = new List<ITradeOrder>();
 
-            // A failed close is passed to the awaiting task, so it does not escape this async void
-            // handler.
+            // A close that fails below is passed to the awaiting task; the trading-account lookup
+            // above stands outside the try.
             try
             {
                 await ClosePositionTaskAsync(_positionsAggregate, positionsIds, quantity, direction, tradingAccountId, tradeOrders, e);
