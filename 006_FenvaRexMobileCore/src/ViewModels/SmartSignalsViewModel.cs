@@ -1,7 +1,11 @@
 using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
 using FenvaRex.Mobile.Core.Actions.SmartSignals.Interfaces;
 using FenvaRex.Mobile.Core.Attributes;
+using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
+using FenvaRex.Domain.Constants;
+using SOLRIRO.Shared.Abstractions.Timers;
 using FenvaRex.Mobile.Core.Constants;
 using FenvaRex.Mobile.Core.PresentationObjects.SmartSignals.Interfaces;
 using FenvaRex.Mobile.Core.Providers.Interfaces;
@@ -44,6 +48,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
     /// releasing it.
     /// </summary>
     private ITimerWrapper _refreshTimer;
+    private ISmartSignalPO[] _signalPOsBatch = System.Array.Empty<ISmartSignalPO>();
 
     public bool IsDisclaimerVisible { get; }
     public string ProceedsDisclaimer { get; }
@@ -71,15 +76,66 @@ namespace FenvaRex.Mobile.Core.ViewModels
 
     public IMvxCommand SignalClickedCommand { get; }
 
+    /// <summary>
+    /// Setting the batch shows it in that order.
+    /// </summary>
+    public ISmartSignalPO[] SignalPOsBatch
+    {
+      get => _signalPOsBatch;
+      set
+      {
+        _signalPOsBatch = value;
+        _signals.ReplaceWith(value);
+      }
+    }
+
+    public int CurrentSignalsCount => _signals.Count;
+
+    public bool ReachedEnd { get; private set; }
+
     public SmartSignalsViewModel(
       ILoadSmartSignalsAction loadSmartSignalsAction, 
       IClearSmartSignalsAction clearSmartSignalsAction, 
       IRequestMoreSignalsIfRequiredAction requestMoreSignalsIfRequiredAction,
-      ISortSmartSignalPOsBatchAction sortSmartSignalPOsBatchAction, 
       INotifyAboutSignalsUpdateService notifyAboutSignalsUpdateService, 
       IInterestingItemsRepository interestingItemsRepository, 
-      ITimerWrapperFactory timerWrapperFactory)
+      ITimerWrapperFactory timerWrapperFactory,
+      // The sort action is another version (it sorts on members this PO lacks) and stays out of the build.
+      ISortSmartSignalPOsBatchAction sortSmartSignalPOsBatchAction = null)
     {
+      LoadSmartSignalsAction = _loadSmartSignalsAction = loadSmartSignalsAction;
+      _clearSmartSignalsAction = clearSmartSignalsAction;
+      RequestMoreSignalsIfRequiredAction = _requestMoreSignalsIfRequiredAction = requestMoreSignalsIfRequiredAction;
+      _sortSmartSignalPOsBatchAction = sortSmartSignalPOsBatchAction;
+      _notifyAboutSignalsUpdateService = notifyAboutSignalsUpdateService;
+      _timerWrapperFactory = timerWrapperFactory;
+      Signals = _signals = new CiObservableCollection<ISmartSignalPO>();
+      SignalClickedCommand = _signalClickedCommand = new MvxCommand<ISmartSignalPO>(HandleCellExpand);
+      ProceedsDisclaimer = interestingItemsRepository.GetItem(InterestingItems.SmartSignalsDisclaimerKey);
+      IsDisclaimerVisible = !string.IsNullOrEmpty(ProceedsDisclaimer);
+      // The actions work on this view model's list, so it is their data context.
+      loadSmartSignalsAction.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, this);
+      clearSmartSignalsAction.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, this);
+      requestMoreSignalsIfRequiredAction.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, this);
+      sortSmartSignalPOsBatchAction?.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, this);
+    }
+
+    public void ClearSignals()
+    {
+      SignalPOsBatch = System.Array.Empty<ISmartSignalPO>();
+      ReachedEnd = false;
+    }
+
+    public void AddSmartSignals(IEnumerable<ISmartSignalPO> signals) => SignalPOsBatch = _signalPOsBatch.Concat(signals).ToArray();
+
+    /// <summary>
+    /// A load that adds no signal marks the end of the list.
+    /// </summary>
+    public async Task TryLoadNextBatch()
+    {
+      var count = CurrentSignalsCount;
+      await _loadSmartSignalsAction.ExecuteGuarded();
+      ReachedEnd = CurrentSignalsCount == count;
     }
 
     public void RespondToSignalUpdate(int signalId)
@@ -117,6 +173,9 @@ namespace FenvaRex.Mobile.Core.ViewModels
     
     private void HandleCellExpand(ISmartSignalPO signal)
     {
+      foreach (var other in _signals.Where(s => s != signal && s.IsExpanded))
+        other.SetCollapsed();
+      signal.ToggleExpanded();
     }
   }
 }

@@ -19,10 +19,10 @@ namespace FenvaRex.Mobile.Core.Actions.SmartSignals
             _smartSignalsPool = smartSignalsPool;
         }
 
-        protected override async Task ExecuteGuarded()
+        protected override async Task Execute(System.Threading.CancellationToken cancellationToken = default)
         {
             DataContext.ClearSignals();
-            await _smartSignalsPool.ClearSignals();
+            await _smartSignalsPool.EmptyPool();
         }
     }
 }

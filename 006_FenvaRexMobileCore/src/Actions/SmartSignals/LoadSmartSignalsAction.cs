@@ -14,6 +14,7 @@ using FenvaRex.Mobile.Core.Messenger.Messages.SmartSignalsMessages;
 using FenvaRex.Mobile.Core.PresentationObjects.SmartSignals.Interfaces;
 using FenvaRex.Domain.Pools.Interfaces;
 using Microsoft.Extensions.Logging;
+using SOLRIRO.FenvaRex.Common.Extensions;
 
 
 using Mapster;
@@ -48,11 +49,9 @@ namespace FenvaRex.Mobile.Core.Actions.SmartSignals
             _mapper = mapper;
         }
 
-        protected override async Task ExecuteGuarded()
+        protected override async Task Execute(System.Threading.CancellationToken cancellationToken = default)
         {
-            var signals = await _smartSignalsPool.GetSignals(
-                TimeFrames.SmartSignalsFirstLoadNumber,
-                _fromTime);
+            var signals = await _smartSignalsPool.GetSmartSignals(_fromTime);
 
             var signalsPO = _mapper.MapCollection<ISmartSignalPO>(signals);
 
@@ -77,7 +76,7 @@ namespace FenvaRex.Mobile.Core.Actions.SmartSignals
                 signalsPO.Reverse();
 
                 
-                var largestTimeValue = signalsPO.Max(signal => signal.Signal.StartTimeUtc);
+                var largestTimeValue = signalsPO.Max(signal => signal.SmartSignal.StartDateTime);
 
                 _fromTime = largestTimeValue.Ticks + OneMillisecond;
 

@@ -29,7 +29,7 @@ namespace FenvaRex.Mobile.Core.Actions.SmartSignals
             
         }
 
-        private async Task ExecuteInternalAsync(int parameter, CancellationToken cancellationToken)
+        protected override async Task Execute(int parameter, CancellationToken cancellationToken = default)
         {
             // Skips the call while a previous load is still running, so scroll events cannot start
             // overlapping loads.
@@ -41,10 +41,10 @@ namespace FenvaRex.Mobile.Core.Actions.SmartSignals
             _isLoading = true;
             try
             {
-                if (ActionContext.DataContext.ReachedEnd)
+                if (DataContext.ReachedEnd)
                     return;
 
-                var signalPOsSource = ActionContext.DataContext.SignalPOsBatch;
+                var signalPOsSource = DataContext.SignalPOsBatch;
                 
                 var visibleItems = parameter;
                 // A non-positive count, a missing batch, or a batch shorter than three items is
@@ -52,7 +52,7 @@ namespace FenvaRex.Mobile.Core.Actions.SmartSignals
                 if (visibleItems <= 0 || signalPOsSource == null || signalPOsSource.Length < ThreeLastItemsCount)
                     throw new InvalidOperationException($"Cannot process signals because of invalid position value received visibleItems={visibleItems}, signalPOsSource={signalPOsSource} signalPOsSource.Length={signalPOsSource?.Length}.");
 
-                var alreadyDisplayedSignalsCount = ActionContext.DataContext.CurrentSignalsCount;
+                var alreadyDisplayedSignalsCount = DataContext.CurrentSignalsCount;
                 var actualSignalsCount = signalPOsSource.Length;
 
                 var lastItemIndex = visibleItems - 1;
@@ -66,7 +66,7 @@ namespace FenvaRex.Mobile.Core.Actions.SmartSignals
                     // shown, the threshold index is 20 - 3 = 17. Since 19 >= 17, the next batch
                     // loads.
                     if (lastItemIndex >= lastThreeItemsMinIndex)
-                        await ActionContext.DataContext.TryLoadNextBatch();
+                        await DataContext.TryLoadNextBatch();
                 }
             }
             finally

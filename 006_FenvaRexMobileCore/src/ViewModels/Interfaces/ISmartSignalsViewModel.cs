@@ -19,11 +19,29 @@ namespace FenvaRex.Mobile.Core.ViewModels.Interfaces
         /// </summary>
         ILoadSmartSignalsAction LoadSmartSignalsAction { get; }
 
-        ISmartSignalPO SelectedSmartSignal { get; set; }
+        ISmartSignalPO SelectedSmartSignal { set; }
 
         /// <summary>
         /// Fired on a tap in the list; SelectedSmartSignal holds the tapped item.
         /// </summary>
         IMvxCommand SignalClickedCommand { get; }
+
+        /// <summary>
+        /// Every signal loaded so far, in the order shown; setting it shows the given order.
+        /// </summary>
+        ISmartSignalPO[] SignalPOsBatch { get; set; }
+
+        int CurrentSignalsCount { get; }
+
+        /// <summary>
+        /// True once a further load brought no new signals.
+        /// </summary>
+        bool ReachedEnd { get; }
+
+        void ClearSignals();
+
+        void AddSmartSignals(IEnumerable<ISmartSignalPO> signals);
+
+        Task TryLoadNextBatch();
     }
 }
