@@ -1,5 +1,6 @@
 using System.Runtime.CompilerServices;
 using System.Collections.Generic;
+using System.Linq;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
@@ -16,10 +17,12 @@ namespace FenvaRex.Domain.Adapter.Maps.Signals
     {
         readonly ISmartSignalFactory _smartSignalFactory;
         readonly IMapper _mapper;
+        readonly IMarketFactory _marketFactory;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public SmartSignalsMap(IMapper mapper, ISmartSignalFactory smartSignalFactory)
+        public SmartSignalsMap(IMapper mapper, ISmartSignalFactory smartSignalFactory, IMarketFactory marketFactory)
         {
+            _marketFactory = marketFactory;
             _mapper = mapper;
             _smartSignalFactory = smartSignalFactory;
         }
@@ -27,7 +30,8 @@ namespace FenvaRex.Domain.Adapter.Maps.Signals
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Register()
         {
-            // The market to display is chosen later, from the available markets.
+            // The signal is displayed on the first market it is available on (the signal is built on that market's
+            // subscription and prices).
             _mapper.Config.NewConfig<SignalDTO, ISmartSignal>().MapWith(src => Create(src));
         }
 
@@ -40,7 +44,8 @@ namespace FenvaRex.Domain.Adapter.Maps.Signals
                 _mapper.Map<SignalStatus>(src.StatusId), src.TradeCutOffTime, _mapper.Map<SignalStatusReason?>(src.StatusReasonId), src.Close,
                 src.OverHowManyBars, src.Threshold, src.ThresholdPct, src.LowerBound, src.UpperBound, src.Move, src.MovePct, src.NewLowOfMoreThan,
                 src.NewHighOfMoreThan, src.Hot, src.SessionDuration, src.Observations, src.ObservationsOldestDateTime, src.ObservationsNewestDateTime,
-                src.TransitionTime, src.TradeBeyond, src.CloseBeyond, src.TriggerDistance, null);
+                src.TransitionTime, src.TradeBeyond, src.CloseBeyond, src.TriggerDistance,
+                src.AvailableMarkets?.FirstOrDefault() is { } market ? _marketFactory.Create(market.Id, market.Name) : null);
         }
     }
 }

@@ -1,0 +1,85 @@
+using System.ComponentModel;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.Common;
+using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.Enums.SmartSignals;
+using FenvaRex.Mobile.Core.Enums.UILibrary.States.SmartSignals;
+using FenvaRex.Mobile.Core.Models.FormattedText;
+using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
+using FenvaRex.Mobile.Core.PresentationObjects.SmartSignals.Interfaces;
+using MvvmCross.Commands;
+
+namespace FenvaRex.Mobile.Core.PresentationObjects.SmartSignals
+{
+    /// <summary>
+    /// One signal card of this version's smart signal (SmartSignalPO formats another version's signal, which carries
+    /// win rates, timeframes and trimmed prices this one lacks): the signal's own values, direction and expansion.
+    /// The formatted texts, the timeframe bar and the card's commands (their trade-ticket and chart actions are out
+    /// of the build) stay unset.
+    /// </summary>
+    public class SmartSignalCardPO : SubscriptionPOBase, ISmartSignalPO
+    {
+        private bool _isExpanded;
+
+        public SmartSignalCardPO(ISmartSignal smartSignal, IMarket market)
+        {
+            SmartSignal = smartSignal;
+            Market = market;
+            SmartSignalDirectionState = smartSignal.Direction == Direction.Sell ? SmartSignalDirectionState.Sell : SmartSignalDirectionState.Buy;
+        }
+
+        public ISmartSignal SmartSignal { get; }
+        public IMarket Market { get; }
+        public Direction Direction => SmartSignal.Direction;
+        public SignalStatus Status => SmartSignal.StatusId;
+        public SignalStatusReason? SignalStatusReason => SmartSignal.StatusReasonId;
+        public IFormattedDecimal TriggerPrice => SmartSignal.FormattedTriggerPrice;
+        public IFormattedDecimal StopLoss => SmartSignal.FormattedStopPrice;
+        public IFormattedDecimal TakeProfit => SmartSignal.FormattedTakeProfitLevel;
+        public IFormattedDecimal CurrentPrice => SmartSignal.CurrentPrice;
+        public SmartSignalDirectionState SmartSignalDirectionState { get; }
+        public bool IsExpanded { get => _isExpanded; private set => SetProperty(ref _isExpanded, value); }
+        public bool ShouldPreventUnsubscribe { get; set; }
+        public ICiInteraction ExpandCellInteraction { get; } = new CiInteraction();
+        public ICiInteraction HideOptionsInteraction { get; } = new CiInteraction();
+        public ICiInteraction ReSetupSwipeMenuInteraction { get; } = new CiInteraction();
+
+        public IFormattedDecimal PipReturn { get; }
+        public SmartSignalState SmartSignalState { get; }
+        public TransactionGeneralType TransactionGeneralType { get; }
+        public IMvxCommand<ISmartSignalPO> OpenMoreMenuCommand { get; }
+        public IMvxAsyncCommand NavigateToTradeFromSignalCommand { get; }
+        public FormattedText FormattedSignalTitle { get; }
+        public FormattedText FormattedEntryPriceAndDistance { get; }
+        public FormattedText FormattedWinRate { get; }
+        public FormattedText FormattedRemainingTime { get; }
+        public FormattedText FormattedPipReturn { get; }
+        public bool IsLive { get; }
+        public int WinRatePercentage { get; }
+        public int TimeframeBarFillPercentage { get; }
+        public SmartSignalTimeframeBarState SmartSignalTimeframeBarState { get; }
+        public SmartSignalCellMode SmartSignalCellMode { get; }
+
+        public void SetCollapsed() => IsExpanded = false;
+
+        public void ToggleExpanded() => IsExpanded = !IsExpanded;
+
+        public void RefreshTime()
+        {
+        }
+
+        /// <summary>
+        /// The card follows its signal's changes while subscribed, unless ShouldPreventUnsubscribe keeps it attached.
+        /// </summary>
+        protected override void Subscribe() => SmartSignal.PropertyChanged += SmartSignalOnPropertyChanged;
+
+        protected override void Unsubscribe()
+        {
+            if (!ShouldPreventUnsubscribe)
+                SmartSignal.PropertyChanged -= SmartSignalOnPropertyChanged;
+        }
+
+        private void SmartSignalOnPropertyChanged(object sender, PropertyChangedEventArgs e) => RaisePropertyChanged(e.PropertyName);
+    }
+}
