@@ -10,5 +10,10 @@ namespace SOLRIRO.Shared.Abstractions.Storage
         Theme? Theme { get; set; }
 
         UpDownTheme UpDownTheme { set; }
+
+        /// <summary>
+        /// The stored up/down theme; NotSpecified when none was stored.
+        /// </summary>
+        UpDownTheme GetUpDownTheme();
     }
 }

@@ -16,6 +16,8 @@ namespace SOLRIRO.Shared.Infrastructure.Storage
 
         public UpDownTheme UpDownTheme { [MethodImpl(MethodImplOptions.NoInlining)] set => _storage.AddOrUpdateValue("__up_down_theme", value); }
 
+        public UpDownTheme GetUpDownTheme() => _storage.GetValueOrDefault<UpDownTheme>("__up_down_theme");
+
         /// <summary>
         /// A null theme is serialized and stored as null, not removed.
         /// </summary>
