@@ -7,6 +7,7 @@ using FenvaRex.Mobile.Core.Actions.Settings.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Authentication;
 using FenvaRex.Mobile.Core.Commands.Settings.Biometric;
 using FenvaRex.Mobile.Core.Common;
+using FenvaRex.Mobile.Core.Commands.Settings.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces.Base;
