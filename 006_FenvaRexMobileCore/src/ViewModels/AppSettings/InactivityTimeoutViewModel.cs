@@ -1,4 +1,5 @@
 using FenvaRex.Mobile.Core.Attributes;
+using FenvaRex.Mobile.Core.ViewModels.AppSettings.Abstractions;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 
 namespace FenvaRex.Mobile.Core.ViewModels.AppSettings
