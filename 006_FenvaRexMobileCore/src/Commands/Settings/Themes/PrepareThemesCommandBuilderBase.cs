@@ -39,7 +39,8 @@ namespace FenvaRex.Mobile.Core.Commands.Settings.Themes
         protected override bool ShouldNotifyAboutLongOperation => false;
 
         /// <summary>
-        /// Lists the enabled themes and up/down colour themes, the current ones selected.
+        /// Lists the enabled themes and up/down colour themes, the current ones marked selected (the
+        /// screen's SelectedTheme/SelectedUpDownTheme setters apply a pick, so they are left to the user).
         /// </summary>
         protected override Task ExecuteCommandAction(CancellationToken cancellationToken = default)
         {
@@ -50,8 +51,6 @@ namespace FenvaRex.Mobile.Core.Commands.Settings.Themes
 
             DataContext.Themes.ReplaceWith(themes);
             DataContext.UpDownThemes.ReplaceWith(upDownThemes);
-            DataContext.SelectedTheme = themes.FirstOrDefault(theme => theme.IsSelected);
-            DataContext.SelectedUpDownTheme = upDownThemes.FirstOrDefault(theme => theme.IsSelected);
             return Task.CompletedTask;
         }
     }
