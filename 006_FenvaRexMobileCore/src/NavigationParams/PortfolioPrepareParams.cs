@@ -1,4 +1,6 @@
 using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Models.Interfaces.Aggregates;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.NavigationParams.Enums;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
@@ -39,5 +41,12 @@ namespace FenvaRex.Mobile.Core.NavigationParams
         public PortfolioScreen InitialScreen { [MethodImpl(MethodImplOptions.NoInlining)] get => _screen; }
 
         public PortfolioItemStatus Status { [MethodImpl(MethodImplOptions.NoInlining)] get => _status; }
+
+        /// <summary>
+        /// Set by a caller that has the active orders or the user's roles at hand.
+        /// </summary>
+        public IActiveOrdersAggregate ActiveOrdersAggregate { get; init; }
+
+        public IUserRoles UserRoles { get; init; }
     }
 }

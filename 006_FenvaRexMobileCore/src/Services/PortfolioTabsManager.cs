@@ -2,9 +2,11 @@ using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.Core.Common;
+using FenvaRex.Mobile.Core.NavigationParams.Enums;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Portfolio.Interfaces;
+using MvvmCross.Base;
 
 namespace FenvaRex.Mobile.Core.Services
 {
@@ -31,7 +33,7 @@ namespace FenvaRex.Mobile.Core.Services
                 // listeners may hear of it later than the assignment.
                 _currentItem = value;
 
-                Services.PerformOnMainAsync(() => OnPropertyChanged());
+                MvxMainThreadAsyncDispatcher.Instance.ExecuteOnMainThreadAsync(() => OnPropertyChanged());
             }
         }
         public ICiInteraction SubscriptionsInteraction { [MethodImpl(MethodImplOptions.NoInlining)]
@@ -41,31 +43,49 @@ namespace FenvaRex.Mobile.Core.Services
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetItems(IPositionsViewModel positionsViewModel, IOrdersViewModel ordersViewModel)
         {
+            _positionsViewModel = positionsViewModel;
+            _ordersViewModel = ordersViewModel;
+            OnPropertyChanged(nameof(AnyTabsHidden));
         }
+
+        /// <summary>
+        /// A tab is hidden while its view model is not set.
+        /// </summary>
+        public bool AnyTabsHidden => Enum.GetValues<PortfolioScreen>().Any(IsTabHidden);
+
+        public bool IsTabHidden(PortfolioScreen page) =>
+            (page == PortfolioScreen.Positions ? _positionsViewModel : (object)_ordersViewModel) == null;
+
+        /// <summary>
+        /// The positions tab is the default one.
+        /// </summary>
+        public void SetDefaultTab() => CurrentItem = _positionsViewModel;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Prepare(IPortfolioPrepareParams parameter)
         {
-            // A null tab index leaves both the current tab and the stored parameter as they were.
-            if (parameter.RequestedTabIndex is null)
+            // A null parameter leaves both the current tab and the stored parameter as they were.
+            if (parameter is null)
             {
                 return;
             }
 
             _navigationParameter = parameter;
-            // Index 0 selects positions and any other value selects orders. Both view models are
+            // The positions screen selects positions and any other screen selects orders. Both view models are
             // null until set or after Reset, so the current item can end up null.
-            CurrentItem = parameter.RequestedTabIndex == 0 ? _positionsViewModel : _ordersViewModel as IPortfolioItemViewModelBase;
+            CurrentItem = parameter.InitialScreen == PortfolioScreen.Positions ? _positionsViewModel : _ordersViewModel as IPortfolioItemViewModelBase;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void PerformStart()
         {
+            _started = true;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void PerformPause()
         {
+            _started = false;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -102,6 +122,10 @@ namespace FenvaRex.Mobile.Core.Services
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected virtual void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                Reset();
+            }
         }
     }
 }

@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Runtime.CompilerServices;
 
 using FenvaRex.Domain.Pools.Interfaces;
@@ -6,22 +9,17 @@ using FenvaRex.Mobile.Core.Actions.ActionsParameters.Portfolio;
 using FenvaRex.Mobile.Core.Actions.Portfolio.CloseAll;
 using FenvaRex.Mobile.Core.Actions.Portfolio.CloseAll.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Portfolio.Interfaces;
-using FenvaRex.Mobile.Core.ApplicationInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Constants;
 using FenvaRex.Mobile.Core.Commands.Portfolio;
 using FenvaRex.Mobile.Core.Commands.Portfolio.Interfaces;
-using FenvaRex.Mobile.Core.Managers;
-using FenvaRex.Mobile.Core.Managers.Interfaces;
-using FenvaRex.Mobile.Core.PresentationObjects.Abstraction.Interfaces;
 using FenvaRex.Mobile.Core.Services;
+using FenvaRex.Mobile.Core.Localization;
+using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
+using MvvmCross.Base;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using FenvaRex.Mobile.Core.UiBusyInfrastructure.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Portfolio.Interfaces;
-using FenvaRex.Mobile.Core.WrappersCommon.Analytics.Localytics.Enums;
-using FenvaRex.Mobile.Shared.Abstractions.DispatcherProvider;
-using FenvaRex.Mobile.Shared.Abstractions.LocalizedTextProvider;
 
 using MvvmCross.Commands;
 
@@ -38,6 +36,20 @@ namespace FenvaRex.Mobile.Core.Actions.Portfolio
 		/// </summary>
 		private readonly ICloseAllOrdersAction _closeAllOrdersAction;
 
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public ActiveOrdersMoreMenuAction(
+			IDialogService dialogService,
+			IMvxMainThreadAsyncDispatcher mainThreadAsyncDispatcher,
+			ICloseAllOrdersAction closeAllOrdersAction)
+			: base(dialogService, mainThreadAsyncDispatcher)
+		{
+			_closeAllOrdersAction = closeAllOrdersAction;
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected override Task CloseAllItemsAction(IEnumerable<IPOBase> items, CancellationToken cancellationToken) =>
+			_closeAllOrdersAction.ExecuteGuarded(items, cancellationToken);
+
 		/// <summary>
 		/// On this list the close-all option is titled with the cancel-all constant, because active
 		/// orders are cancelled, not closed.
@@ -45,7 +57,7 @@ namespace FenvaRex.Mobile.Core.Actions.Portfolio
 		protected override string CloseAllItemsOptionTitle
 		{
 			[MethodImpl(MethodImplOptions.NoInlining)]
-			get { return GeneralConstants.CANCEL_ALL; }
+			get { return AppResources.CancelAllOrders; }
 		}
 
 		/// <summary>

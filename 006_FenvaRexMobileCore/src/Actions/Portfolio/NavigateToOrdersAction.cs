@@ -5,7 +5,9 @@ using FenvaRex.Mobile.Core.Actions.Common.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Portfolio.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Portfolio;
-using SOLRIRO.ModularisationBucket.Actions;
+using System.Threading;
+using System.Threading.Tasks;
+using FenvaRex.Mobile.Core.NavigationParams;
 
 namespace FenvaRex.Mobile.Core.Actions.Portfolio
 {
@@ -27,5 +29,9 @@ namespace FenvaRex.Mobile.Core.Actions.Portfolio
             _navigateOrdersListAction = navigateOrdersListAction
                                         ?? throw new ArgumentNullException(nameof(navigateOrdersListAction));
         }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override Task Execute(CancellationToken cancellationToken = default) =>
+            _navigateOrdersListAction.ExecuteGuarded(PortfolioPrepareParams.OpenOrders, cancellationToken);
     }
 }

@@ -1,6 +1,9 @@
 #region using
 
 using System;
+using System.Collections.Generic;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Mobile.Core.Actions.ActionsParameters.Portfolio;
@@ -8,9 +11,10 @@ using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Portfolio.CloseAll.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Portfolio.Interfaces;
 using FenvaRex.Mobile.Core.Common.Interfaces;
-using FenvaRex.Mobile.Core.Common.Options;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Resources;
+using FenvaRex.Mobile.Core.Localization;
+using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Libs.Miscellaneous.Extensions;
 using MvvmCross.Base;
 using MvvmCross.Plugin.Visibility;
@@ -34,6 +38,20 @@ namespace FenvaRex.Mobile.Core.Actions.Portfolio
 
         private readonly ICloseAllPositionsAction _closeAllPositionsAction;
 
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public OpenPositionsMoreMenuAction(
+            IDialogService dialogService,
+            IMvxMainThreadAsyncDispatcher mainThreadAsyncDispatcher,
+            ICloseAllPositionsAction closeAllPositionsAction)
+            : base(dialogService, mainThreadAsyncDispatcher)
+        {
+            _closeAllPositionsAction = closeAllPositionsAction;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override Task CloseAllItemsAction(IEnumerable<IPOBase> items, CancellationToken cancellationToken) =>
+            _closeAllPositionsAction.ExecuteGuarded(items, cancellationToken);
+
         protected override string CloseAllItemsOptionTitle
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
@@ -41,7 +59,7 @@ namespace FenvaRex.Mobile.Core.Actions.Portfolio
             {
                 // The title is read through the refreshable resources on every get, so a language
                 // change shows up the next time the menu opens.
-                string closeAllTitle = RefreshableLocalized.CloseAll_Positions_menu_title_close_all_positions;
+                string closeAllTitle = AppResources.CloseAllPositions;
                 return closeAllTitle;
             }
         }

@@ -7,10 +7,12 @@ using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Actions.ActionsParameters.Portfolio;
 using FenvaRex.Mobile.Core.Actions.Base;
+using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Resources;
+using FenvaRex.Mobile.Core.Localization;
 using MvvmCross.Base;
 
 #endregion
@@ -68,6 +70,30 @@ namespace FenvaRex.Mobile.Core.Actions.Portfolio
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => false;
+        }
+
+        /// <summary>
+        /// Shows the sheet (the view switch, and close-all when there are items to close); picking
+        /// close-all dismisses the list's snackbars and closes the items. The picked option is returned.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override async Task<IActionSheetOption> Execute(T parameter, CancellationToken cancellationToken = default)
+        {
+            var builder = ActionSheetBuilder.Builder.ShowCancelButton(true)
+                .AddOption(AdvancedSimpleSwitchOption, parameter.IsAdvancedView ? AppResources.SwitchToSimpleView : AppResources.SwitchToAdvancedView);
+            if (parameter.HasAnyItemsToClose)
+            {
+                builder.AddOption(CloseAllOptions, CloseAllItemsOptionTitle);
+            }
+
+            var option = await _dialogService.ShowActionSheet(builder.Create());
+            if (option?.Id == CloseAllOptions)
+            {
+                parameter.RequestDismissingSnackbars?.Invoke();
+                await CloseAllItemsAction(parameter.Items, cancellationToken);
+            }
+
+            return option;
         }
 
         /// <summary>

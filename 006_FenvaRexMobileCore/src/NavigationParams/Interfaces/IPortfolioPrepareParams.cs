@@ -1,4 +1,6 @@
 using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Models.Interfaces.Aggregates;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.NavigationParams.Enums;
 
@@ -11,5 +13,9 @@ namespace FenvaRex.Mobile.Core.NavigationParams.Interfaces
     {
         PortfolioScreen InitialScreen { [MethodImpl(MethodImplOptions.NoInlining)] get; }
         PortfolioItemStatus Status { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        IActiveOrdersAggregate ActiveOrdersAggregate { get; }
+
+        IUserRoles UserRoles { get; }
     }
 }

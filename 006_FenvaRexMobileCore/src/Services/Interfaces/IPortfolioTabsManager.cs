@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.Core.Common;
+using FenvaRex.Mobile.Core.NavigationParams.Enums;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Portfolio.Interfaces;
 
@@ -36,5 +37,11 @@ namespace FenvaRex.Mobile.Core.Services.Interfaces
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         void Reset();
+
+        bool AnyTabsHidden { get; }
+
+        bool IsTabHidden(PortfolioScreen page);
+
+        void SetDefaultTab();
     }
 }

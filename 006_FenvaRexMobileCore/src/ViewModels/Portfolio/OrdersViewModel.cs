@@ -5,6 +5,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using FenvaRex.Domain.Adapter.Factories.Interfaces;
+using FenvaRex.Domain.Models.Interfaces.Aggregates;
 using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Portfolio.Interfaces;
@@ -78,6 +79,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio
                 _ordersChangingFromDralelia = value;
             }
         }
+
+        public IActiveOrdersAggregate ActiveOrdersAggregate { get; set; }
 
         /// <summary>
         /// False when there are no open orders.

@@ -10,7 +10,12 @@ using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.Messenger.Messages;
 using FenvaRex.Mobile.Core.Messenger.Observers.Base;
+using FenvaRex.Mobile.Core.NavigationParams.Enums;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.LocalyticsInbox.Interfaces;
+using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Domain.Enums;
+using MvvmCross.Base;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;
@@ -43,6 +48,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio
         private readonly ICiInteraction<IUnreadInboxCampaignsPO> _unreadInboxCampaignsUpdated = new CiInteraction<IUnreadInboxCampaignsPO>();
         private readonly ICiObservableCollection<IPortfolioItemViewModelBase> _collectionItems;
         private bool _setToDefaultOnViewStart;
+        private bool _hasRun;
         #endregion
 
         #region Constructors
@@ -64,10 +70,9 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio
             _inboxCampaignsService = inboxCampaignsService ?? throw new ArgumentNullException(nameof(inboxCampaignsService));
             _activeViewModelsService = activeViewModelsService ?? throw new ArgumentNullException(nameof(activeViewModelsService));
 
-            // The collection adapter gets this view model and the invocation origin container, so
-            // it must be created after the null checks above.
-            _collectionItems = new CiObservableCollectionDelegateAdapter
-                <IPortfolioItemViewModelBase, IViewModelBase>(this, _invocationOriginContainer);
+            // The collection holds the two tabs, so it must be created after the null checks above.
+            _collectionItems = new CiObservableCollection<IPortfolioItemViewModelBase> { _positionsViewModel, _ordersViewModel };
+            _tabsManager.SetItems(_positionsViewModel, _ordersViewModel);
 
             RefreshPositionSettings();
         }
@@ -76,7 +81,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio
 
         #region Properties
 
-        public IPortfolioItemViewModelBase CurrentItem { set => _tabsManager.CurrentItem = value; }
+        public IPortfolioItemViewModelBase CurrentItem { get => _tabsManager.CurrentItem; set => _tabsManager.CurrentItem = value; }
         public IPositionsViewModel PositionsViewModel => _positionsViewModel;
         public IOrdersViewModel OrdersViewModel => _ordersViewModel;
         public Dictionary<Enum, string> BrowsableItemsStatuses { get => _browsableItemsStatuses; private set => _browsableItemsStatuses = value; }
@@ -87,6 +92,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio
 
         public IActiveOrdersAggregate ActiveOrdersAggregate
         {
+            get => _ordersViewModel.ActiveOrdersAggregate;
             set
             {
                 // Since the constructor rejects a null tabs manager, this check never throws for
@@ -111,6 +117,23 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio
 
         public bool SetToDefaultOnViewStart { set => _setToDefaultOnViewStart = value; }
 
+        public bool IsDemoAccount { get; private set; }
+        public bool IsRealClient { get; private set; }
+        public bool IsCfdClient { get; private set; }
+
+        public void SetToDefaultViewModel()
+        {
+            _tabsManager.SetDefaultTab();
+            _positionsViewModel.SetToDefaultViewModel();
+            _ordersViewModel.SetToDefaultViewModel();
+        }
+
+        public Task OnAccountSwitched(IUser user)
+        {
+            ProcessRequiredUserData(user);
+            return Task.CompletedTask;
+        }
+
         #endregion
 
         #region ViewModel life cycle
@@ -123,13 +146,15 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio
         {
             ActiveOrdersAggregate = parameter.ActiveOrdersAggregate;
             UserRoles = parameter.UserRoles;
+            _tabsManager.Prepare(parameter);
         }
 
         public override void WillStart()
         {
-            ProcessRequiredUserData(_userRepository.LoadUser());
+            ProcessRequiredUserData(_userRepository.GetUser());
 
-            _activeViewModelsService.SetCollectionViewModel(this);
+            _activeViewModelsService.Add(this);
+            _hasRun = true;
         }
 
         public override void ViewStart()
@@ -143,6 +168,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio
             }
 
             _setToDefaultOnViewStart = false;
+            _tabsManager.PerformStart();
         }
 
         public override void ViewPause()
@@ -151,14 +177,15 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio
             // collection view model until WillStart registers it again.
             base.ViewPause();
             Unsubscribe();
-            _activeViewModelsService.RemoveCollectionViewModel();
+            _tabsManager.PerformPause();
+            _activeViewModelsService.Remove(this);
         }
 
         public override void ViewResume()
         {
             // User data is reloaded on resume because account flags may have changed while the
             // view was paused.
-            ProcessRequiredUserData(_userRepository.LoadUser());
+            ProcessRequiredUserData(_userRepository.GetUser());
         }
 
         public override void ViewCreated()
@@ -180,9 +207,9 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio
                 Unsubscribe();
 
                 // Messenger observers are unsubscribed on the main thread.
-                RunOnMainThread(() =>
+                MvxMainThreadAsyncDispatcher.Instance.ExecuteOnMainThreadAsync(() =>
                 {
-                    ProcessMessengerObserver(observer => messenger.UnSubscribe(observer));
+                    ProcessMessengerObserver(observer => observer.Stop());
                 });
             }
 
@@ -197,10 +224,14 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio
         {
             // A missing user, or missing entitlements, sets every flag to false rather than
             // failing.
-            SetIsDemoAccount(user?.IsDemoAccount ?? false);
-            SetIsRealClient(user?.IsRealClient ?? false);
-            SetIsCfdClient(user?.UserEntitlements?.IsCloseAllPositionsActive ?? false);
+            SetIsDemoAccount(user?.UserType == UserType.Demo);
+            SetIsRealClient(user?.UserType == UserType.Live);
+            SetIsCfdClient(!(user?.AccountInformation?.IsCashEquityClient ?? true));
         }
+
+        private void SetIsDemoAccount(bool value) => IsDemoAccount = value;
+        private void SetIsRealClient(bool value) => IsRealClient = value;
+        private void SetIsCfdClient(bool value) => IsCfdClient = value;
 
         /// <summary>
         /// Called from the constructor, so it runs before Prepare and before any view lifecycle
@@ -211,7 +242,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio
             var positionSettings = PositionSettingsExtractor.GetPositionSettings();
 
             // Collapses every tab that can expand its children, so tabs start out collapsed.
-            foreach (var tabContent in Tabs)
+            foreach (var tabContent in CollectionItems)
             {
                 if (tabContent is IExpandParentWithChildren vm)
                 {
@@ -219,9 +250,9 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio
                 }
             }
 
-            // Rebuilds the browsable status names for DealStatus each time the settings are
+            // Rebuilds the browsable status names for PortfolioItemStatus each time the settings are
             // refreshed.
-            _browsableItemsStatuses = BrowsableDictionariesForEnum.GetBrowsableDictionary<DealStatus>();
+            _browsableItemsStatuses = BrowsableDictionariesForEnum.GetBrowsableDictionary<PortfolioItemStatus>();
 
             // When position editing is not active, the positions view model is taken out of its
             // waiting and loading state.
@@ -243,7 +274,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio
             // If any portfolio page is hidden, position selection is switched off; it is switched
             // back on only when no page is hidden, so the first hidden page found decides and the
             // loop stops there.
-            foreach (var portfolioPageType in Data.Common.Constants.AllPortfolioPages)
+            foreach (var portfolioPageType in Enum.GetValues<PortfolioScreen>())
             {
                 if (_tabsManager.IsTabHidden(portfolioPageType))
                 {

@@ -1,4 +1,7 @@
+using System;
+using System.Collections.Generic;
 using System.Runtime.CompilerServices;
+using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 
 namespace FenvaRex.Mobile.Core.Actions.ActionsParameters.Portfolio
 {
@@ -7,10 +10,14 @@ namespace FenvaRex.Mobile.Core.Actions.ActionsParameters.Portfolio
     /// </summary>
     public class OpenPositionsMoreMenuParams : PortfolioItemMoreMenuParams
     {
-        /// <summary>
-        /// No code shown assigns this field, so the flag keeps its default value.
-        /// </summary>
         private readonly bool _itemsInNet;
+
+        public OpenPositionsMoreMenuParams(Action requestDismissingSnackbars, bool isAdvancedView, bool hasAnyItemsToClose,
+            IEnumerable<IPOBase> items, bool itemsInNet)
+            : base(requestDismissingSnackbars, isAdvancedView, hasAnyItemsToClose, items)
+        {
+            _itemsInNet = itemsInNet;
+        }
 
         public bool ItemsInNet
         {

@@ -1,5 +1,6 @@
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
+using FenvaRex.Domain.Models.Interfaces.Aggregates;
 using FenvaRex.Mobile.Core.PresentationObjects;
 using FenvaRex.Mobile.Core.PresentationObjects.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Portfolio.Interfaces;
@@ -27,6 +28,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio.Interfaces
 		/// </summary>
 		/// <param name="openOrders">The open orders.</param>
 		/// <returns>The task.</returns>
+		IActiveOrdersAggregate ActiveOrdersAggregate { get; set; }
+
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		Task ReplaceOpenOrders(System.Collections.Generic.IList<IOrderPO> openOrders);
 

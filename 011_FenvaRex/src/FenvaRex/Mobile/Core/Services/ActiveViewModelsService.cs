@@ -26,6 +26,12 @@ namespace FenvaRex.Mobile.Core.Services
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Add(IViewModelBase viewModel) => _viewModels.Add(new WeakReference<IViewModelBase>(viewModel));
 
+        public void Remove(IViewModelBase viewModel)
+        {
+            foreach (var weakViewModel in _viewModels.Where(w => w.TryGetTarget(out var target) && target == viewModel).ToList())
+                _viewModels.Remove(weakViewModel);
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ClearAll()
         {

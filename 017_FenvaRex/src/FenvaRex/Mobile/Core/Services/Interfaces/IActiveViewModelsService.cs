@@ -11,6 +11,8 @@ namespace FenvaRex.Mobile.Core.Services.Interfaces
         [MethodImpl(MethodImplOptions.NoInlining)]
         void Add(IViewModelBase viewModel);
 
+        void Remove(IViewModelBase viewModel);
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         void ClearAll();
     }

@@ -324,6 +324,11 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
             _observers.Clear();
         }
 
+        /// <summary>
+        /// Runs the given step on each of this view model's messenger observers.
+        /// </summary>
+        protected void ProcessMessengerObserver(Action<IMessageObserver> process) => _observers.ForEach(process);
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         void IViewModelBase.StartObservers()
         {
