@@ -1,0 +1,70 @@
+using FenvaRex.Domain.Pools.Interfaces;
+using FenvaRex.Host;
+using FenvaRex.Mobile.Core.Actions.ActionsParameters.Portfolio;
+using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Login.Parameters;
+using FenvaRex.Mobile.Core.Actions.Portfolio;
+using FenvaRex.Mobile.Core.Actions.Portfolio.Interfaces;
+using FenvaRex.Mobile.Core.NavigationParams;
+using FenvaRex.Mobile.Core.PresentationObjects;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Portfolio;
+using FenvaRex.Tests.Streaming;
+using MvvmCross;
+using SOLRIRO.FenvaRex.Core.Factories.Interfaces;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
+
+namespace FenvaRex.Tests.MobileCore.ViewModels;
+
+public class PortfolioViewModelTests
+{
+    /// <summary>The container builds the portfolio with its positions and orders tabs; opening it on the orders switches the tab
+    /// through the tabs manager, and picking cancel-all in the orders tab's more menu runs the close-all action on the shown orders.</summary>
+    [Fact]
+    public async Task PortfolioOpensOnTheOrdersTabWhoseMoreMenuRunsCancelAllOnTheShownOrders()
+    {
+        var (app, url, state) = await StreamingTests.StartServerAsync();
+        try
+        {
+            var (ann, price) = (state.FindUser("ann"), state.Prices.First());
+            var order = state.PlaceOrder(ann, ann.TradingAccounts[0].TradingAccountId, price.Market.Id, true, OrderV2Type.Limit, 2, price.Bid / 2, null, Guid.NewGuid());
+            HostStart.Start(new ConsoleView(TextWriter.Null));
+            Mvx.IoCProvider.Resolve<IRestClientFactoryFactory>().CreateManagedClientFactory().UpdateConfiguration(url, url, url);
+            await Record.ExceptionAsync(() => Mvx.IoCProvider.Resolve<ILogInAction>().ExecuteGuarded(LogInActionParameters.User("ann", "ann-pass-1"), default));
+            await Mvx.IoCProvider.Resolve<IActiveOrdersPool>().GetActiveOrders().WaitAsync(TimeSpan.FromSeconds(20));
+
+            var vm = (PortfolioViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PortfolioViewModel));
+            Assert.Equal([vm.PositionsViewModel, vm.OrdersViewModel], vm.CollectionItems);
+            vm.Prepare(PortfolioPrepareParams.OpenOrders);
+            Assert.Same(vm.OrdersViewModel, vm.CurrentItem);
+
+            var orders = (OrdersViewModel)vm.OrdersViewModel;
+            orders.ViewStart();
+            for (var i = 0; i < 100 && !orders.OpenItems.Any(); i++) await Task.Delay(50);
+            Assert.Equal(order.OrderId, Assert.IsType<OrderPO>(Assert.Single(orders.OpenItems)).Order.OrderId);
+            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IDialogService>();
+            var dismissed = false;
+            var menu = Mvx.IoCProvider.Resolve<IActiveOrdersMoreMenuAction>()
+                .ExecuteGuarded(new PortfolioItemMoreMenuParams(() => dismissed = true, false, true, orders.OpenItems.ToList()));
+            for (var i = 0; i < 100 && !menu.IsCompleted; i++)
+            {
+                view.Handle($"answer {PortfolioItemMoreMenuActionBase<PortfolioItemMoreMenuParams>.CloseAllOptions}");
+                await Task.Delay(50);
+            }
+
+            // Picking cancel-all dismissed the tab's snackbars and ran the close-all action on the shown order: it is cancelled,
+            // or its cancel stops at the market's trading account (no market carries a settings type yet: README).
+            var error = await Record.ExceptionAsync(() => menu);
+            Assert.True(dismissed);
+            Assert.True(error?.Message.Contains("trading account")
+                        ?? state.Orders(ann).Single(o => o.OrderId == order.OrderId).Status == OrderStatus.Cancelled);
+
+            vm.SetToDefaultViewModel();
+            Assert.Same(vm.PositionsViewModel, vm.CurrentItem);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+}
