@@ -2,6 +2,9 @@ using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.TradeConfirmation.Interfaces;
 using FenvaRex.Mobile.Core.Services.Device.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
+using FenvaRex.Mobile.Core.NavigationParams;
+using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Portfolio;
 using FenvaRex.Mobile.Core.ViewModels.Trade.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.TradeV2;
 using FenvaRex.Mobile.Core.ViewModels.TradeV2.Interfaces;
@@ -42,5 +45,12 @@ namespace FenvaRex.Mobile.Core.Commands.TradeConfirmation
             _viewModelLoader = viewModelLoader;
             _deviceInfoService = deviceInfoService;
         }
+
+        /// <summary>
+        /// Opens the portfolio on the screen that shows the data context's results.
+        /// </summary>
+        protected override Task ExecuteCommandAction(CancellationToken cancellationToken = default) =>
+            _navigationService.Navigate<PortfolioViewModel, IPortfolioPrepareParams>(
+                new PortfolioPrepareParams(DataContext.ResultsScreen), cancellationToken: cancellationToken);
     }
 }
