@@ -10,6 +10,7 @@ using FenvaRex.Mobile.Core.Actions.ActionsParameters.Portfolio;
 using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Portfolio.CloseAll.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Portfolio.Interfaces;
+using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Resources;
@@ -47,6 +48,9 @@ namespace FenvaRex.Mobile.Core.Actions.Portfolio
         {
             _closeAllPositionsAction = closeAllPositionsAction;
         }
+
+        protected override ActionSheetOption[] AdditionalOptions(OpenPositionsMoreMenuParams parameter) =>
+            new[] { new ActionSheetOption(SwitchAggregationTypeOption, parameter.ItemsInNet ? AppResources.SwitchToIndividualView : AppResources.SwitchToNettedView) };
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override Task CloseAllItemsAction(IEnumerable<IPOBase> items, CancellationToken cancellationToken) =>

@@ -73,14 +73,15 @@ namespace FenvaRex.Mobile.Core.Actions.Portfolio
         }
 
         /// <summary>
-        /// Shows the sheet (the view switch, and close-all when there are items to close); picking
+        /// Shows the sheet (the view switch, the list's own options, and close-all when there are items to close); picking
         /// close-all dismisses the list's snackbars and closes the items. The picked option is returned.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override async Task<IActionSheetOption> Execute(T parameter, CancellationToken cancellationToken = default)
         {
             var builder = ActionSheetBuilder.Builder.ShowCancelButton(true)
-                .AddOption(AdvancedSimpleSwitchOption, parameter.IsAdvancedView ? AppResources.SwitchToSimpleView : AppResources.SwitchToAdvancedView);
+                .AddOption(AdvancedSimpleSwitchOption, parameter.IsAdvancedView ? AppResources.SwitchToSimpleView : AppResources.SwitchToAdvancedView)
+                .AddOption(AdditionalOptions(parameter));
             if (parameter.HasAnyItemsToClose)
             {
                 builder.AddOption(CloseAllOptions, CloseAllItemsOptionTitle);
@@ -95,6 +96,11 @@ namespace FenvaRex.Mobile.Core.Actions.Portfolio
 
             return option;
         }
+
+        /// <summary>
+        /// The options a list's menu adds after the view switch.
+        /// </summary>
+        protected virtual ActionSheetOption[] AdditionalOptions(T parameter) => Array.Empty<ActionSheetOption>();
 
         /// <summary>
         /// Receives the items to close together with a token that subclasses can use to stop the
