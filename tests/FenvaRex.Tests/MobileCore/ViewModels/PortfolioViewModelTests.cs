@@ -5,7 +5,6 @@ using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Login.Parameters;
 using FenvaRex.Mobile.Core.Actions.Portfolio;
 using FenvaRex.Mobile.Core.Actions.Portfolio.Interfaces;
-using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.PresentationObjects;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Portfolio;
@@ -18,8 +17,8 @@ namespace FenvaRex.Tests.MobileCore.ViewModels;
 
 public class PortfolioViewModelTests
 {
-    /// <summary>The container builds the portfolio with its positions and orders tabs; opening it on the orders switches the tab
-    /// through the tabs manager, and picking cancel-all in the orders tab's more menu runs the close-all action on the shown orders.</summary>
+    /// <summary>Navigating to the orders opens the container-built portfolio with its positions and orders tabs on the orders tab
+    /// (through the tabs manager), and picking cancel-all in the orders tab's more menu runs the close-all action on the shown orders.</summary>
     [Fact]
     public async Task PortfolioOpensOnTheOrdersTabWhoseMoreMenuRunsCancelAllOnTheShownOrders()
     {
@@ -33,16 +32,16 @@ public class PortfolioViewModelTests
             await Record.ExceptionAsync(() => Mvx.IoCProvider.Resolve<ILogInAction>().ExecuteGuarded(LogInActionParameters.User("ann", "ann-pass-1"), default));
             await Mvx.IoCProvider.Resolve<IActiveOrdersPool>().GetActiveOrders().WaitAsync(TimeSpan.FromSeconds(20));
 
-            var vm = (PortfolioViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PortfolioViewModel));
+            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IDialogService>();
+            await Mvx.IoCProvider.Resolve<INavigateToOrdersAction>().ExecuteGuarded();
+            var vm = Assert.IsType<PortfolioViewModel>(await view.GetCurrentPageViewModel());
             Assert.Equal([vm.PositionsViewModel, vm.OrdersViewModel], vm.CollectionItems);
-            vm.Prepare(PortfolioPrepareParams.OpenOrders);
             Assert.Same(vm.OrdersViewModel, vm.CurrentItem);
 
             var orders = (OrdersViewModel)vm.OrdersViewModel;
             orders.ViewStart();
             for (var i = 0; i < 100 && !orders.OpenItems.Any(); i++) await Task.Delay(50);
             Assert.Equal(order.OrderId, Assert.IsType<OrderPO>(Assert.Single(orders.OpenItems)).Order.OrderId);
-            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IDialogService>();
             var dismissed = false;
             var menu = Mvx.IoCProvider.Resolve<IActiveOrdersMoreMenuAction>()
                 .ExecuteGuarded(new PortfolioItemMoreMenuParams(() => dismissed = true, false, true, orders.OpenItems.ToList()));
