@@ -32,6 +32,11 @@ namespace FenvaRex.Mobile.Core.Maps
             TypeAdapterConfig<IHeadline, IHeadlinePO>
                 .NewConfig()
                 .MapWith(source => new HeadlinePO(source.Title, source.PublishDate, false, source.StoryId, _taskFactory, _timerWrapperFactory));
+
+            // The story of an opened headline.
+            TypeAdapterConfig<IStory, IStoryPO>
+                .NewConfig()
+                .MapWith(source => new StoryPO { Content = source.Content, ContentInHtml = source.ContentInHtml });
         }
     }
 }

@@ -3,6 +3,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
 	using FenvaRex.Domain.Models.Interfaces;
 	using FenvaRex.Mobile.Core.Attributes;
 	using FenvaRex.Mobile.Core.Extensions;
+	using FenvaRex.Mobile.Core.Factories.PresentationObjects.News.Interfaces;
 	using FenvaRex.Mobile.Core.Messenger.Observers.Base;
 	using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 	using FenvaRex.Mobile.Core.PresentationObjects.News.Interfaces;
@@ -23,10 +24,22 @@ namespace FenvaRex.Mobile.Core.ViewModels
 		public INewsPO PresentationObject => _newsPO;
 
 		/// <summary>
-		/// Left empty: the market parameter is not used by this view model.
+		/// The news list shows this market's headlines (all markets' for the News market).
 		/// </summary>
 		public override void Prepare(IMarket parameter)
-		{ }
+		{
+			base.Prepare(parameter);
+			_newsPO.Market = parameter;
+		}
+
+		/// <summary>
+		/// The headlines are fetched again each time the view starts.
+		/// </summary>
+		public override void ViewStart()
+		{
+			base.ViewStart();
+			_newsPO.FetchHeadlinesAction.ExecuteGuarded(_newsPO.Market);
+		}
 
 		/// <summary>
 		/// The flag is set before observers start, so handlers reacting to the first message
@@ -63,6 +76,17 @@ namespace FenvaRex.Mobile.Core.ViewModels
 		public override void ViewCreated()
 		{
 			base.ViewCreated();
+		}
+
+		private void StartPOMessageObservers() => _newsPO.Initialize();
+
+		/// <summary>
+		/// Only a started (visible) view has observers to stop.
+		/// </summary>
+		private void StopPOMessageObservers()
+		{
+			if (_isViewVisible)
+				_newsPO.Cleanup();
 		}
 	}
 }

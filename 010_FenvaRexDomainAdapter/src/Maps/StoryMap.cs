@@ -18,6 +18,9 @@ namespace FenvaRex.Domain.Adapter.Maps
         {
             TypeAdapterConfig<StoryResponseDTO, IStory>.NewConfig()
                 .MapWith(src => new Story { Content = src.Story, ContentInHtml = src.StoryInHtml });
+            // The headlines that lead to the stories.
+            TypeAdapterConfig<HeadlineDTO, IHeadline>.NewConfig()
+                .MapWith(src => new Headline { StoryId = src.StoryId, Title = src.Headline, PublishDate = src.PublishDate });
         }
     }
 }

@@ -39,8 +39,10 @@ namespace FenvaRex.Mobile.Core.Actions.News
         private async Task<IEnumerable<IHeadline>> GetHeadlines(
             IMarket market)
         {
-            var retrievedHeadlines =
-                await _newsRepository.GetHeadlines(market, CancellationToken.None);
+            // The News market stands for all markets' headlines.
+            var retrievedHeadlines = DataContext.IsShowingNewsForSingleMarket
+                ? await _newsRepository.GetHeadlines(market, CancellationToken.None)
+                : await _newsRepository.GetHeadlines(CancellationToken.None);
 
             // Sorted by publication time descending, so Take(1) keeps only the newest headline;
             // when the flag is false the whole sorted list is returned, and an empty result stays

@@ -22,5 +22,15 @@ namespace FenvaRex.Mobile.Core.Commands.News
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => false;
         }
+
+        /// <summary>
+        /// Takes the list up to the new headlines and hides the call to action.
+        /// </summary>
+        protected override Task ExecuteCommandAction(CancellationToken cancellationToken = default)
+        {
+            DataContext.IsCallToActionVisible = false;
+            DataContext.ScrollToTopInteraction?.Raise(true);
+            return Task.CompletedTask;
+        }
     }
 }

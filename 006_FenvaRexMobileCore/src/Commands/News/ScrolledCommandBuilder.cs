@@ -18,5 +18,14 @@ namespace FenvaRex.Mobile.Core.Commands.News
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => false;
         }
+
+        /// <summary>
+        /// The list sends true once it is scrolled away from its top, and false back at the top.
+        /// </summary>
+        protected override Task ExecuteCommandAction(bool parameter, CancellationToken cancellationToken = default)
+        {
+            DataContext.IsAtTheTop = !parameter;
+            return Task.CompletedTask;
+        }
     }
 }

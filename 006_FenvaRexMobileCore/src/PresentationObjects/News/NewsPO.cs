@@ -3,14 +3,15 @@ using System.Collections.Specialized;
 using System.Threading;
 using System.Timers;
 using FenvaRex.Domain.Adapter.Factories.Interfaces;
-using FenvaRex.Domain.Adapter.Timers;
-using FenvaRex.Domain.EventArgs;
+using SOLRIRO.Shared.Abstractions.Timers;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Actions.News.Interfaces;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Commands.News.Interfaces;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
 using FenvaRex.Mobile.Core.Factories.PresentationObjects.News.Interfaces;
 using FenvaRex.Mobile.Core.Interfaces;
 using FenvaRex.Mobile.Core.Localization.Keys;
@@ -69,16 +70,20 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.News
             _items = new CollectionRefresher<IHeadlinePO>();
             _allItems = new CollectionRefresher<IHeadlinePO>();
 
-            // The builders receive the fields by ref, so their commands are wired to this object's
-            // storage for the article, busy label and busy flag.
-            _itemSelectedCommand = openArticleCommandBuilder.Create(ref _articlePO, ref _busyLabel, ref _isBusy);
-            // The command receives the Items collection as it is when the command is built.
-            _scrolledCommand = scrolledCommandBuilder.Create(ref _isAtTheTop, Items);
-            _callToActionCommand = newHeadlinesCallToActionCommandBuilder.Create(this);
+            // The builders and the fetch action get this object as their data context, so their
+            // commands work on its article, items and flags.
+            AttachDataContext(fetchHeadlinesAction);
+            _itemSelectedCommand = AttachDataContext(openArticleCommandBuilder).BuildCommand();
+            _scrolledCommand = AttachDataContext(scrolledCommandBuilder).BuildCommand();
+            _callToActionCommand = AttachDataContext(newHeadlinesCallToActionCommandBuilder).BuildCommand();
 
-            // _articlePO is still null when it is passed by ref here; the assignment happens only
-            // after the close command has been created.
-            _articlePO = articlePOFactory.Create(closeArticleCommandBuilder.Create(ref _articlePO));
+            _articlePO = articlePOFactory.Create(AttachDataContext(closeArticleCommandBuilder).BuildCommand());
+        }
+
+        private T AttachDataContext<T>(T holder)
+        {
+            (holder as IExecutionContextHolder)?.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, this);
+            return holder;
         }
 
         public string Title => _title;
@@ -92,7 +97,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.News
         /// <summary>
         /// True when Items is empty; refreshed on every collection change and on each timer tick.
         /// </summary>
-        public bool ShowNoItemsMessage => _items.Count < 1;
+        public bool ShowNoItemsMessage => _items.Count() < 1;
 
         public bool IsCallToActionVisible
         {
@@ -183,7 +188,8 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.News
 
             _isInitialized = true;
 
-            _refreshTimer = _timerWrapperFactory.Create(_timerInterval, false);
+            _refreshTimer = _timerWrapperFactory.Create(_timerInterval);
+            _refreshTimer.AutoReset = false;
             _refreshTimer.Elapsed += Refresh;
 
             _items.CollectionChanged += ItemsOnCollectionChanged;
@@ -232,12 +238,12 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.News
             // Stopped while notifying so that slow handlers cannot overlap with the next tick.
             _refreshTimer.Stop();
 
-            OnPropertyChanged(nameof(IsShowingNewsForSingleMarket));
-            OnPropertyChanged(nameof(ShowNoItemsMessage));
+            RaisePropertyChanged(nameof(IsShowingNewsForSingleMarket));
+            RaisePropertyChanged(nameof(ShowNoItemsMessage));
 
             _refreshTimer.Start();
         }
 
-        private void ItemsOnCollectionChanged(object sender, NotifyCollectionChangedEventArgs e) => OnPropertyChanged(nameof(ShowNoItemsMessage));
+        private void ItemsOnCollectionChanged(object sender, NotifyCollectionChangedEventArgs e) => RaisePropertyChanged(nameof(ShowNoItemsMessage));
     }
 }

@@ -2,12 +2,14 @@ using SOLRIRO.FenvaRex.Endpoints.Messages.DTO;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Adapter.Storages.Interfaces;
+using SOLRIRO.FenvaRex.Common;
 
 namespace FenvaRex.Mobile.Core.Storage.Local
 {
     /// <summary>
     /// In-memory list of culture lookups, held only for the life of the process.
     /// </summary>
+    [SingleInstanceIoCRegistration]
     public class CulturesLocalStorage : ICulturesLocalStorage
     {
         private readonly List<ApiCultureLookupDTO> _cultures = new List<ApiCultureLookupDTO>();

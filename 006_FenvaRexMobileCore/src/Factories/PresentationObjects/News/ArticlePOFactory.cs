@@ -2,7 +2,9 @@ using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Commands.News.Interfaces;
 using FenvaRex.Mobile.Core.Factories.PresentationObjects.News.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.News;
 using FenvaRex.Mobile.Core.PresentationObjects.News.Interfaces;
+using MvvmCross.Commands;
 using SOLRIRO.FenvaRex.Common;
 
 namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.News
@@ -14,5 +16,7 @@ namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.News
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ArticlePOFactory() { }
+
+        public IArticlePO Create(IMvxAsyncCommand closeCommand) => new ArticlePO(closeCommand);
     }
 }

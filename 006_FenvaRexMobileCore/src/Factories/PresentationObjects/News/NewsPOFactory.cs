@@ -4,6 +4,7 @@ using FenvaRex.Domain.Adapter.Factories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.News.Interfaces;
 using FenvaRex.Mobile.Core.Commands.News.Interfaces;
 using FenvaRex.Mobile.Core.Factories.PresentationObjects.News.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.News;
 using FenvaRex.Mobile.Core.PresentationObjects.News.Interfaces;
 using SOLRIRO.FenvaRex.Common;
 
@@ -44,5 +45,8 @@ namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.News
             _articlePOFactory = articlePOFactory;
             _timerWrapperFactory = timerWrapperFactory;
         }
+
+        public INewsPO Build() => new NewsPO(_fetchHeadlinesAction, _openArticleCommandBuilder, _closeArticleCommandBuilder,
+            _newHeadlinesCallToActionCommandBuilder, _scrolledCommandBuilder, _articlePOFactory, _timerWrapperFactory);
     }
 }

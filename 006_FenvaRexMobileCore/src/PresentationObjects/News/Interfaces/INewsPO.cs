@@ -1,5 +1,9 @@
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.Actions.News.Interfaces;
+using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
+using MvvmCross.Commands;
 
 namespace FenvaRex.Mobile.Core.PresentationObjects.News.Interfaces
 {
@@ -11,5 +15,26 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.News.Interfaces
         ICiConcurrentObservableCollection<IHeadlinePO> Items { get; }
 
         IArticlePO ArticlePO { get; }
+
+        /// <summary>
+        /// The market whose headlines are shown; the News market stands for all markets.
+        /// </summary>
+        IMarket Market { get; set; }
+
+        bool IsShowingNewsForSingleMarket { get; }
+
+        IFetchHeadlinesAction FetchHeadlinesAction { get; }
+
+        IMvxAsyncCommand<IHeadlinePO> ItemSelectedCommand { get; }
+
+        bool IsAtTheTop { get; set; }
+
+        bool IsCallToActionVisible { get; set; }
+
+        ICiInteraction<bool> ScrollToTopInteraction { get; }
+
+        void Initialize();
+
+        void Cleanup();
     }
 }
