@@ -28,15 +28,22 @@ namespace FenvaRex.Mobile.Core.Maps
 
         public void Register()
         {
-            // A headline comes in unread; opening its article marks it read.
+            // A headline comes in read when the user opened its article before.
             TypeAdapterConfig<IHeadline, IHeadlinePO>
                 .NewConfig()
-                .MapWith(source => new HeadlinePO(source.Title, source.PublishDate, false, source.StoryId, _taskFactory, _timerWrapperFactory));
+                .MapWith(source => new HeadlinePO(source.Title, source.PublishDate, IsReadByUser(source.StoryId), source.StoryId, _taskFactory, _timerWrapperFactory));
 
             // The story of an opened headline.
             TypeAdapterConfig<IStory, IStoryPO>
                 .NewConfig()
                 .MapWith(source => new StoryPO { Content = source.Content, ContentInHtml = source.ContentInHtml });
         }
+
+        /// <summary>
+        /// The signed-in user's read news are kept in the settings.
+        /// </summary>
+        private bool IsReadByUser(int storyId) =>
+            Storage.Settings.ReadNews.TryGetValue(_userRepository.GetUser()?.Username ?? string.Empty, out var readNews)
+            && readNews.Any(news => news.newsId == storyId);
     }
 }

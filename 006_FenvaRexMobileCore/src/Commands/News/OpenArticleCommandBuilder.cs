@@ -73,8 +73,17 @@ namespace FenvaRex.Mobile.Core.Commands.News
 
         private void MarkStoryAsRead(IHeadlinePO headline)
         {
-            // Sets the flag on the headline, the object the news list reads from.
+            // Sets the flag on the headline, the object the news list reads from, and keeps the
+            // story among the signed-in user's read news (ClearOutdatedNewsAction forgets it after a month).
             headline.IsReadByUser = true;
+            var username = _userRepository.GetUser()?.Username;
+            if (username == null)
+                return;
+            var allReadNews = Storage.Settings.ReadNews;
+            if (!allReadNews.TryGetValue(username, out var readNews))
+                allReadNews[username] = readNews = new HashSet<(int, DateTime)>();
+            readNews.Add((headline.StoryId, headline.PublishDate));
+            Storage.Settings.ReadNews = allReadNews;
         }
     }
 }

@@ -1,5 +1,6 @@
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Mobile.Core.Constants;
+using FenvaRex.Mobile.Core.Storage;
 using FenvaRex.Mobile.Core.ViewModels;
 using MvvmCross;
 
@@ -8,11 +9,12 @@ namespace FenvaRex.Tests.MobileCore.ViewModels;
 public class NewsViewModelTests
 {
     /// <summary>The container builds the news screen; prepared with the News market it shows all the server's headlines in its region, for one market only that market's;
-    /// a selected headline opens its article with the story text and is marked read, and the article closes.</summary>
+    /// a selected headline opens its article with the story text and stays read for the user, and the article closes.</summary>
     [Fact]
     public async Task PreparedNewsShowsTheServersHeadlinesAndASelectedOneOpensItsArticle()
     {
         var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        Settings.ReadNews = new();
         try
         {
             async Task<NewsViewModel> ShowAsync(int marketId, string name)
@@ -35,6 +37,7 @@ public class NewsViewModelTests
 
             await news.ArticlePO.CloseCommand.ExecuteAsync();
             Assert.False(news.ArticlePO.IsVisible);
+            Assert.Equal([true, false, false], (await ShowAsync(0, MarketNames.News)).PresentationObject.Items.Select(h => h.IsReadByUser));
         }
         finally
         {
