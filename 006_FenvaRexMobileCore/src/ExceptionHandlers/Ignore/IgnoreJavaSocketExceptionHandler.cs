@@ -3,8 +3,6 @@ using FenvaRex.Mobile.Core.Actions.News.Interfaces;
 using FenvaRex.Mobile.Core.Commands.News.Interfaces;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Attributes;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Base;
-using FenvaRex.Mobile.Core.ExceptionHandlers.Base.Builders.Interfaces;
-using FenvaRex.Mobile.Core.ExceptionHandlers.Base.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 
 namespace FenvaRex.Mobile.Core.ExceptionHandlers.Ignore
@@ -29,5 +27,14 @@ namespace FenvaRex.Mobile.Core.ExceptionHandlers.Ignore
             "Java.Net.SocketException";
 
         #endregion
+
+        public override Task<bool> CanHandle(Exception exception) =>
+            Task.FromResult(exception?.GetType().FullName == JavaNetSocketExceptionTypeFullName);
+
+        public override Task Handle(IExceptionHandlingAction<Exception> exceptionHandlingAction)
+        {
+            exceptionHandlingAction.HandlingShouldFinish = true;
+            return Task.CompletedTask;
+        }
     }
 }
