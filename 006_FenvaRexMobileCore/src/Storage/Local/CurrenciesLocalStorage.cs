@@ -2,12 +2,14 @@ using SOLRIRO.FenvaRex.Endpoints.Messages.DTO;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Adapter.Storages.Interfaces;
+using SOLRIRO.FenvaRex.Common;
 
 namespace FenvaRex.Mobile.Core.Storage.Local
 {
     /// <summary>
     /// In-memory list of currency lookups, held only for the life of the process.
     /// </summary>
+    [SingleInstanceIoCRegistration]
     public class CurrenciesLocalStorage : ICurrenciesLocalStorage
     {
         private readonly List<ApiLookupDTO> _currencies = new List<ApiLookupDTO>();
