@@ -60,7 +60,7 @@ namespace FenvaRex.Mobile.Core.Commands.Menu
             // viewed, the terms screen when they were not.
             if(hasAgreed)
             {
-                await _navigationService.Navigate<ViewModels.SmartSignals.ISmartSignalsViewModel>()
+                await _navigationService.Navigate<ViewModels.Interfaces.ISmartSignalsViewModel>()
                                     .ConfigureAwait(false);
             }
             else
