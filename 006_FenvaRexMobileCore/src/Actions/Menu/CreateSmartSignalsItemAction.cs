@@ -1,3 +1,4 @@
+using FenvaRex.Domain.Constants;
 using FenvaRex.Domain.Interfaces.Plugins;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Actions.Menu.Interfaces;
@@ -24,7 +25,20 @@ namespace FenvaRex.Mobile.Core.Actions.Menu
         {
             _interestingItemsPlugin = interestingItemsPlugin;
             // The command is built once here in the constructor, not on each call.
-            _onSmartSignalsClickedCommand = onSmartSignalsClickedCommandBuilder.Build();
+            _onSmartSignalsClickedCommand = onSmartSignalsClickedCommandBuilder.BuildCommand();
+        }
+
+        /// <summary>
+        /// The item is offered only while the signals component is enabled; it carries the signals screen's title.
+        /// </summary>
+        protected override Task<IMenuItemPO> Execute(CancellationToken cancellationToken = default)
+        {
+            if (!_interestingItemsPlugin.GetItemAsBool(InterestingItems.EnableSignalsComponent))
+                return Task.FromResult<IMenuItemPO>(null);
+
+            var item = new MenuItemPO { ActionCommand = _onSmartSignalsClickedCommand };
+            item.Text = item.LocalizationProvider["SmartSignals"];
+            return Task.FromResult<IMenuItemPO>(item);
         }
     }
 }
