@@ -246,11 +246,12 @@ public static class RestApi
         });
 
         // Smart signals.
-        api.MapGet("/tradingapi/v2/pm/signals", (HttpContext c, int? maxResults) =>
+        // A from (ticks) answers only the signals that changed since then.
+        api.MapGet("/tradingapi/v2/pm/signals", (HttpContext c, int? maxResults, long? from) =>
         {
             var states = c.Request.Query["states"].SelectMany(v => v.Split(',')).Select(s => Enum.TryParse<SignalStatus>(s, true, out var st) ? st : 0).ToList();
             var user = U(c);
-            var found = signals.Where(s => states.Count == 0 || states.Contains(s.StatusId)).Take(maxResults ?? 20).Select(s =>
+            var found = signals.Where(s => (states.Count == 0 || states.Contains(s.StatusId)) && (from == null || s.TransitionTime.Ticks >= from)).Take(maxResults ?? 20).Select(s =>
             {
                 var copy = JsonConvert.DeserializeObject<SignalDTO>(JsonConvert.SerializeObject(s));
                 lock (user) copy.AvailableMarkets?.ForEach(m => m.MyFavourite = user.FavouriteSignals.Contains((m.Id, s.SignalId)));

@@ -10,7 +10,7 @@ namespace FenvaRex.Tests.MobileCore.ViewModels;
 
 public class SmartSignalsViewModelTests
 {
-    /// <summary>Accepting the signals T&amp;C opens the container-built signals screen; its load shows the server's signals as cards, and favouriting a card saves it on the server.</summary>
+    /// <summary>Accepting the signals T&amp;C opens the container-built signals screen; its load shows the server's signals as cards (a further batch brings no repeats), and favouriting a card saves it on the server.</summary>
     [Fact]
     public async Task AcceptedTermsOpenTheServersSignalsAndAFavouriteIsSavedOnTheServer()
     {
@@ -24,6 +24,10 @@ public class SmartSignalsViewModelTests
 
             var served = TradingServer.TradingState.Load<List<SignalDTO>>("signals.json");
             Assert.Equal(served.Select(s => s.SignalId).Order(), vm.Signals.Select(s => s.SmartSignal.SignalId).Order());
+            // The next batch asks only for what changed since the newest signal: nothing new marks the list's end.
+            await vm.TryLoadNextBatch();
+            Assert.True(vm.ReachedEnd);
+            Assert.Equal(served.Count, vm.CurrentSignalsCount);
             var card = vm.Signals.First(s => s.SmartSignal.SignalId == 802);
             Assert.Equal(served.Single(s => s.SignalId == 802).AvailableMarkets[0].Id, card.Market.Id);
 
