@@ -164,6 +164,10 @@ namespace FenvaRex.Domain.Adapter.Pools
             }
         }
 
+        public IReadOnlyObservableCollection<IPriceAlert> PriceAlerts => _priceAlertsAggregate == null ? null : _readonlyPriceAlerts;
+
+        public void RemovePriceAlert(int alertId) => DeletePriceAlert(alertId);
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void DeletePriceAlert(int alertId)
         {

@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.ViewModels.Search;
 using FenvaRex.Domain;
 using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Mobile.Core.Actions.PriceAlerts.Interfaces;
@@ -48,5 +49,11 @@ namespace FenvaRex.Mobile.Core.Commands.PriceAlerts
         /// Runs without the long-operation notice shown by the base class.
         /// </summary>
         protected override bool ShouldNotifyAboutLongOperation => false;
+
+        /// <summary>
+        /// From the alerts list the alert's market is picked first, in the market search.
+        /// </summary>
+        protected override Task ExecuteCommandAction(CancellationToken cancellationToken = default) =>
+            _navigationService.Navigate<SearchMarketsViewModel>(cancellationToken: cancellationToken);
     }
 }

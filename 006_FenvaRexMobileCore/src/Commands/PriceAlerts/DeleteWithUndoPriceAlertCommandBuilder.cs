@@ -8,7 +8,8 @@ using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
 using FenvaRex.Mobile.Core.Models;
 using FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts;
 using FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts.Interfaces;
-using Microsoft.Extensions.Logging;
+using Anotar.NLog;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
 
 namespace FenvaRex.Mobile.Core.Commands.PriceAlerts
 {
@@ -36,6 +37,7 @@ namespace FenvaRex.Mobile.Core.Commands.PriceAlerts
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnDataContextAttached(IPriceAlertsPO dataContext)
         {
+            _deleteAlertAndHideSnackbarAction.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, dataContext);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -44,39 +46,18 @@ namespace FenvaRex.Mobile.Core.Commands.PriceAlerts
             // A null item is logged and ignored, so nothing is hidden or deleted.
             if (parameter == null)
             {
-                Log.LogError($"{nameof(DeleteWithUndoPriceAlertCommandBuilder)}.{nameof(ExecuteAsync)} was called with parameter being equal to null");
+                LogTo.Error($"{nameof(DeleteWithUndoPriceAlertCommandBuilder)}.{nameof(ExecuteCommandAction)} was called with parameter being equal to null");
 
                 return;
             }
             
-            var productOption = new ProductOptionPO(
-                parameter.ProductOption.ProductId,
-                parameter.ProductOption.OptionId,
-                parameter.ProductOption.PriceDecimalPlaces,
-                parameter.ProductOption.MinQuantity,
-                parameter.ProductOption.MaxQuantity,
-                parameter.ProductOption.TickSize,
-                parameter.ProductOption.FinancingDailyLongPercentage,
-                parameter.ProductOption.FinancingDailyLongPoints,
-                parameter.ProductOption.FinancingDailyShortPercentage,
-                parameter.ProductOption.FinancingDailyShortPoints,
-                parameter.ProductOption.IsShortSell
-            );
-
             // Created before the actions below are added, so they attach to this deletion and not
             // the previous one.
             Info = new AlertForDeletionInfo(parameter);
 
-            // The trailing false is passed as-is for the presentation object handed to both
-            // channels.
-            IPriceAlertPO priceAlertPO = new PriceAlertPO(
-                parameter.ItemId,
-                parameter.MarketId,
-                parameter.Name,
-                parameter.MinimumAlertValue,
-                parameter.MaximumAlertValue,
-                productOption,
-                false);
+            // The row handed to both channels; the list shows the pending deletion through Info.
+            IPriceAlertPO priceAlertPO = (IPriceAlertPO)parameter;
+            DataContext.AlertForDeletionInfo = Info;
 
             // The hide is placed before any commit exists, so the item disappears at once while
             // the delete stays pending.
@@ -84,14 +65,14 @@ namespace FenvaRex.Mobile.Core.Commands.PriceAlerts
             // Rollback clears the pending hide so the item shows again.
             Info.AddAsyncRollbackAction(async () =>
             {
-                Log.LogDebug($"Hide on {parameter.ItemId}");
+                LogTo.Debug($"Hide on {priceAlertPO.AlertId}");
                 await _deleteAlertAndHideSnackbarAction.HideSnackbarChannel.TryClearAction();
             });
 
             // Only the commit sends the delete, together with the token of this run.
             Info.AddCommitAction(async () =>
             {
-                Log.LogDebug($"Commit on {parameter.ItemId}");
+                LogTo.Debug($"Commit on {priceAlertPO.AlertId}");
 
                 await _deleteAlertAndHideSnackbarAction.DeletePriceAlertChannel.PlaceAction((priceAlertPO, cancellationToken));
             });

@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.PriceAlerts.Interfaces;
+using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
@@ -54,22 +55,27 @@ namespace FenvaRex.Mobile.Core.Commands.PriceAlerts
         {
             // The second option is disabled and sets no Id, so it keeps the default of its Id
             // property.
-            IActionSheetOption selectedOption = await _dialogService.ShowActionSheetAsync(new[]
+            IActionSheetOption selectedOption = await _dialogService.ShowActionSheet(ActionSheetBuilder.Builder.AddOption(new[]
             {
-                new ActionSheetOption
-                {
-                    Id = AddPriceAlertOptionId,
-                    Label = PriceAlertResources.AddPriceAlertText
-                },
-                new ActionSheetOption
-                {
-                    IsEnabled = false,
-                    Label = "Manage notifications"
-                }
-            });
+                new ActionSheetOptionBase(LocalizationProvider?["AddPriceAlert"], AddPriceAlertOptionId),
+                new ActionSheetOptionBase("Manage notifications", default, false)
+            }).Create());
 
             // The selection, as returned by the dialog, is passed on unchecked.
             await OpenSelectedTabIfRequired(selectedOption, cancellationToken);
+        }
+
+        /// <summary>
+        /// The add-alert option runs the screen's add-alert command; no choice (or a disabled one) does nothing.
+        /// </summary>
+        private Task OpenSelectedTabIfRequired(IActionSheetOption selectedOption, CancellationToken cancellationToken)
+        {
+            if (selectedOption?.Id == AddPriceAlertOptionId)
+            {
+                DataContext.AddAlertContextCommand.Execute(null);
+            }
+
+            return Task.CompletedTask;
         }
     }
 }

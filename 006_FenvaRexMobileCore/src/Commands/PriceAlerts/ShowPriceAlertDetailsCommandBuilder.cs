@@ -4,7 +4,9 @@ using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.PriceAlerts.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
-using FenvaRex.Mobile.Core.NavigationResult.Interfaces;
+using FenvaRex.Mobile.Core.NavigationParams;
+using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts;
 using FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts.Interfaces;
 using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
@@ -37,16 +39,10 @@ namespace FenvaRex.Mobile.Core.Commands.PriceAlerts
         {
             // Copies the list item into the presentation object the details screen takes as its
             // navigation parameter.
-            var priceAlert = new PriceAlertPO(
-                item.ItemId,
-                item.MarketId,
-                item.Name,
-                item.MinimumAlertValue,
-                item.MaximumAlertValue,
-                item.ProductOption);
+            var priceAlertPO = (IPriceAlertPO)item;
+            var priceAlert = new PriceAlertPrepareParams(priceAlertPO.AlertId, priceAlertPO.Market);
 
-            // The navigation result is stored in a local and not read afterwards.
-            IPriceAlertDetailsResult result = await _navigationService.Navigate<PriceAlertDetailsViewModel, IPriceAlertDetailsResult, PriceAlertPO>(priceAlert);
+            await _navigationService.Navigate<IPriceAlertDetailsViewModel, IPriceAlertPrepareParams>(priceAlert);
         }
     }
 }

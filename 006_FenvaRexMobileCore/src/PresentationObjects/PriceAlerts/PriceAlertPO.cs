@@ -7,7 +7,6 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Mobile.Core.Misc.Translatables;
 using MvvmCross.Commands;
 
 namespace FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts
@@ -24,8 +23,18 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts
 
         private IMvxCommand<IPriceAlertPO> _deletePriceAlertSwipeMenuCommand;
         private IMvxCommand<IPriceAlertPO> _deletePriceAlertFullSwipeCommand;
+        private string _distance;
 
-        public IMarket Market { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public PriceAlertPO(IPriceAlert priceAlert, IFormattedTextFactory formattedTextFactory, bool shouldShowMarketName)
+        {
+            _priceAlert = priceAlert;
+            _formattedTextFactory = formattedTextFactory;
+            _shouldShowMarketName = shouldShowMarketName;
+            OnPriceAlertPropertyChanged(this, new PropertyChangedEventArgs(nameof(_priceAlert.Distance)));
+        }
+
+        public IMarket Market { [MethodImpl(MethodImplOptions.NoInlining)] get => _priceAlert.Market; }
 
         public FormattedText MarketNameFormatted { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
@@ -47,25 +56,25 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts
 
         public IPriceAlert PriceAlert { [MethodImpl(MethodImplOptions.NoInlining)] get => _priceAlert; }
 
-        public int AlertId { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public int AlertId { [MethodImpl(MethodImplOptions.NoInlining)] get => _priceAlert.AlertId; }
 
-        public Direction Direction { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public Direction Direction { [MethodImpl(MethodImplOptions.NoInlining)] get => _priceAlert.Direction; }
 
-        public AlertExpiry Expiry { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public AlertExpiry Expiry { [MethodImpl(MethodImplOptions.NoInlining)] get => _priceAlert.Expiry; }
 
-        public DateTime? ExpiryDate { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public DateTime? ExpiryDate { [MethodImpl(MethodImplOptions.NoInlining)] get => _priceAlert.ExpiryDate; }
 
-        public AlertCriterion Criteria { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public AlertCriterion Criteria { [MethodImpl(MethodImplOptions.NoInlining)] get => _priceAlert.Criterion; }
 
-        public IFormattedDecimal Price { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public IFormattedDecimal Price { [MethodImpl(MethodImplOptions.NoInlining)] get => _priceAlert.FillRate; }
 
-        public FormattedText PriceFormatted { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public FormattedText PriceFormatted { [MethodImpl(MethodImplOptions.NoInlining)] get => _formattedTextFactory.GetFormattedText(Price, ValueMoved.NoChange); }
 
-        public string Distance { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public string Distance { [MethodImpl(MethodImplOptions.NoInlining)] get => _distance; }
 
         public bool ShouldShowMarketName { [MethodImpl(MethodImplOptions.NoInlining)] get => _shouldShowMarketName; }
 
-        private string WaitingForDistance { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        private string WaitingForDistance { [MethodImpl(MethodImplOptions.NoInlining)] get => "-"; }
 
         /// <summary>
         /// Subscribe and Unsubscribe must be called in pairs. Otherwise the domain alert keeps this
@@ -87,21 +96,21 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts
         private void OnPriceAlertPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             // Only distance changes matter here, and every other property change is ignored.
-            if (e.PropertyName.Equals(nameof(_priceAlert.DistancePips)) is false)
+            if (e.PropertyName.Equals(nameof(_priceAlert.Distance)) is false)
             {
                 return;
             }
 
-            var translatedNoValueText = Translate(TranslatableMap.Get(Translatables.PriceAlertsPage.no_distance_value));
-            var translatedPipsText = Translate(TranslatableMap.Get(Translatables.PriceAlertsPage.pips));
+            var translatedNoValueText = WaitingForDistance;
+            var translatedPipsText = LocalizationProvider?["Pips"];
 
             // With a known distance the text is the pip count plus the translated unit, for
             // example 12 becomes "12 pips". Otherwise it is the translated no-value text.
-            var distanceText = _priceAlert.DistanceIsKnown
-                ? $"{_priceAlert.DistancePips.Value} {translatedPipsText}"
+            var distanceText = _priceAlert.Distance != null
+                ? $"{_priceAlert.Distance.Value} {translatedPipsText}"
                 : translatedNoValueText;
 
-            _formattedTextFactory.NewFormattedTextStringFromValue(distanceText);
+            SetProperty(ref _distance, distanceText, nameof(Distance));
         }
     }
 }

@@ -1,4 +1,7 @@
+using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.Messenger.Messages;
 using FenvaRex.Mobile.Core.Actions.PriceAlerts.Interfaces;
 using FenvaRex.Mobile.Core.Commands.PriceAlerts.Interfaces;
 using FenvaRex.Mobile.Core.ConstantsAndEnums;
@@ -59,17 +62,18 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get;
-        }
+        } = new CiConcurrentObservableCollection<IPriceAlertItemPO>();
         public AlertForDeletionInfo AlertForDeletionInfo { [MethodImpl(MethodImplOptions.NoInlining)] get => _alertForDeletionInfo; [MethodImpl(MethodImplOptions.NoInlining)] set => _alertForDeletionInfo = value; }
 
-        public bool IsNoAlertsInfoVisible { [MethodImpl(MethodImplOptions.NoInlining)] get; }
-        public bool IsMultipleMarketsView { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public bool IsNoAlertsInfoVisible { [MethodImpl(MethodImplOptions.NoInlining)] get => !PriceAlerts.OfType<IPriceAlertPO>().Any(); }
+        public bool IsMultipleMarketsView { [MethodImpl(MethodImplOptions.NoInlining)] get => MarketPO == null; }
         public bool IsBusy { [MethodImpl(MethodImplOptions.NoInlining)] get => _isBusy; [MethodImpl(MethodImplOptions.NoInlining)] set => _isBusy = value; }
         public string BusyLabel { [MethodImpl(MethodImplOptions.NoInlining)] get => _busyLabel; [MethodImpl(MethodImplOptions.NoInlining)] set => _busyLabel = value; }
 
         public string Title { [MethodImpl(MethodImplOptions.NoInlining)] get; }
         public bool Selected { [MethodImpl(MethodImplOptions.NoInlining)] get => _selected; [MethodImpl(MethodImplOptions.NoInlining)] set => _selected = value; }
-        public IMarket Market { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public IMarket Market { [MethodImpl(MethodImplOptions.NoInlining)] get => MarketPO?.Market; }
+        public bool IsOpenedWithIntention { get; set; }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PriceAlertsPO(
@@ -89,7 +93,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts
             _deleteAlertAndHideSnackbarAction = deleteAlertAndHideSnackbarAction;
             _taskFactory = taskFactory;
             _messenger = messenger;
-            _deletePriceAlertCommand = _deletePriceAlertCommand;
+            _deletePriceAlertCommand = deleteWithUndoPriceAlertCommandBuilder.Get(this);
             _snackbarsToDismiss = new[]
             {
                 SnackbarTypes.ToastSuccess,
@@ -98,8 +102,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts
             };
             
             AddAlertCommand = addPriceAlertCommandBuilder.Get(this);
-            PriceAlertSelectedCommand = showPriceAlertDetailsCommandBuilder.Get(PriceAlerts,
-                this);
+            PriceAlertSelectedCommand = showPriceAlertDetailsCommandBuilder.Get(this);
             MarketPO = marketPO;
         }
 
@@ -113,7 +116,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts
                 return;
             }
 
-            _messenger.Publish(new DismissSnackbarMessage(this, _snackbarsToDismiss));
+            _messenger.Publish(new SnackbarRemovalRequestedByKeysMessage<PriceAlertsPO>(this, _snackbarsToDismiss));
         }
 
         /// <summary>
@@ -141,12 +144,12 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts
         {
             if (_priceAlertPool.PriceAlerts is not null)
             {
-                _source = _priceAlertPool.PriceAlerts.Symbol(Market.Tag);
+                _source = _priceAlertPool.PriceAlerts;
 
-                var priceAlertsMappedToPriceAlertPOList = _source.Select(_priceAlertPOFactory.Get)
+                var priceAlertsMappedToPriceAlertPOList = _source.Select(GetPriceAlertPO)
                     .ToArray();
 
-                PriceAlerts.SetCollection(priceAlertsMappedToPriceAlertPOList);
+                PriceAlerts.ReplaceWith(priceAlertsMappedToPriceAlertPOList);
             }
 
             Subscribe();
@@ -235,7 +238,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts
                 return;
             }
 
-            await _taskFactory.TaskRun(() => RefreshPriceAlertsList(e));
+            await _taskFactory.CreateAndRun(() => RefreshPriceAlertsList(e));
         }
 
         /// <summary>
@@ -245,14 +248,14 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts
         /// </summary>
         private void AddNewlyCreatedPriceAlert(IPriceAlert newPriceAlert)
         {
-            var po = _priceAlertPOFactory.Get(newPriceAlert);
+            var po = GetPriceAlertPO(newPriceAlert);
 
             var lastPriceAlert = PriceAlerts
                 .Last();
 
             var index = !(lastPriceAlert is IPriceAlertFooterPO) 
-                ? PriceAlerts.Count 
-                : PriceAlerts.Count - 1;
+                ? PriceAlerts.Count() 
+                : PriceAlerts.Count() - 1;
 
             PriceAlerts.Insert(index, po);
         }
@@ -276,12 +279,22 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts
 
                     var lastPriceAlert = PriceAlerts.Last();
 
-                    var index = !(lastPriceAlert is IPriceAlertFooterPO) ? PriceAlerts.Count :
-                        PriceAlerts.Count - 1;
+                    var index = !(lastPriceAlert is IPriceAlertFooterPO) ? PriceAlerts.Count() :
+                        PriceAlerts.Count() - 1;
                     
                     PriceAlerts.Insert(index, po);
                 }
             });
+        }
+
+        /// <summary>
+        /// An alert row, deleted (with undo) by either swipe.
+        /// </summary>
+        private IPriceAlertItemPO GetPriceAlertPO(IPriceAlert priceAlert)
+        {
+            var po = (IPriceAlertPO)_priceAlertPOFactory.Get(priceAlert);
+            po.DeletePriceAlertSwipeMenuCommand = po.DeletePriceAlertFullSwipeCommand = _deletePriceAlertCommand;
+            return po;
         }
 
         private void Unsubscribe()

@@ -3,7 +3,9 @@ using FenvaRex.Domain.Adapter.Factories.Interfaces;
 using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Mobile.Core.Actions.PriceAlerts;
 using FenvaRex.Mobile.Core.Attributes;
+using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.PriceAlerts.Interfaces;
+using FenvaRex.Mobile.Core.Factories.PresentationObjects.Interfaces;
 using FenvaRex.Mobile.Core.Messenger.Observers;
 using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.PresentationObjects.Base;
@@ -34,8 +36,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.PriceAlerts
         {
             _presentationObject = priceAlertsPOFactory.Create();
 
-            _addAlertContextCommand = addPriceAlertCommandBuilder.CreateCommand();
-            _contextualMenuCommand = priceAlertsGridContextualMenuCommandBuilder.CreateCommand();
+            _addAlertContextCommand = addPriceAlertCommandBuilder.Get(_presentationObject);
+            _contextualMenuCommand = priceAlertsGridContextualMenuCommandBuilder.Get(this);
         }
 
         public IPriceAlertsPO PresentationObject
@@ -64,6 +66,11 @@ namespace FenvaRex.Mobile.Core.ViewModels.PriceAlerts
                 return _contextualMenuCommand;
             }
         }
+
+        /// <summary>
+        /// Whether the screen's content streams; off while it is shown.
+        /// </summary>
+        public bool IsStreamingContent { get; private set; } = true;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void ViewStart()

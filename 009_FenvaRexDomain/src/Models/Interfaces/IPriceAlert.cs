@@ -12,6 +12,7 @@ namespace FenvaRex.Domain.Models.Interfaces
     {
         event PropertyChangedEventHandler PropertyChanged;
         int AlertId { get; }
+        IMarket Market { get; }
         Direction Direction { get; }
         AlertCriterion Criterion { get; }
         IFormattedDecimal FillRate { get; }

@@ -1,3 +1,4 @@
+using FenvaRex.Domain.Collections.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 
 namespace FenvaRex.Domain.Pools.Interfaces
@@ -8,5 +9,14 @@ namespace FenvaRex.Domain.Pools.Interfaces
     /// </summary>
     public interface IPriceAlertPool : IPool, ITasksSafeOperator, IGetAll<IPriceAlert>, IGetById<IPriceAlert>, IRefreshTransactionHandler
     {
+        /// <summary>
+        /// The alerts list; null until the pool has loaded it.
+        /// </summary>
+        IReadOnlyObservableCollection<IPriceAlert> PriceAlerts { get; }
+
+        /// <summary>
+        /// Takes the alert out of the list (the server delete is the caller's).
+        /// </summary>
+        void RemovePriceAlert(int alertId);
     }
 }

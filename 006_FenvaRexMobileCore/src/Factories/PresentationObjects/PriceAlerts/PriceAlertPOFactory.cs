@@ -5,6 +5,9 @@ using FenvaRex.Mobile.Core.Factories.Other.Interfaces;
 using FenvaRex.Mobile.Core.Factories.PresentationObjects.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Interfaces;
 using SOLRIRO.FenvaRex.Common;
+using FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts;
+using FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts.Interfaces;
+using MvvmCross.Commands;
 
 namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.PriceAlerts
 {
@@ -22,5 +25,9 @@ namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.PriceAlerts
         {
             _formattedTextFactory = formattedTextFactory;
         }
+
+        public IPriceAlertItemPO Get(IPriceAlert priceAlert) => new PriceAlertPO(priceAlert, _formattedTextFactory, true);
+
+        public IPriceAlertItemPO GetCreateNewAlertFooter(IMvxCommand addAlertCommand) => new PriceAlertFooterPO(addAlertCommand);
     }
 }

@@ -7,6 +7,8 @@ using FenvaRex.Mobile.Core.PresentationObjects.Interfaces;
 using MvvmCross.Plugin.Messenger;
 using System.Runtime.CompilerServices;
 using SOLRIRO.FenvaRex.Common;
+using FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts;
+using FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.PriceAlerts
 {
@@ -52,5 +54,11 @@ namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.PriceAlerts
             _taskFactory = taskFactory;
             _messenger = messenger;
         }
+
+        /// <summary>
+        /// The alerts of every market (no market of its own).
+        /// </summary>
+        public IPriceAlertsPO Create() => new PriceAlertsPO(null, _showPriceAlertDetailsCommandBuilder, _addPriceAlertCommandBuilder,
+            _deleteWithUndoPriceAlertCommandBuilder, _priceAlertPool, _priceAlertPOFactory, _deleteAlertAndHideSnackbarAction, _taskFactory, _messenger);
     }
 }

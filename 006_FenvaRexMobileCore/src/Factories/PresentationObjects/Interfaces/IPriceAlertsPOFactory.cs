@@ -1,0 +1,9 @@
+using FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts.Interfaces;
+
+namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.Interfaces
+{
+    public interface IPriceAlertsPOFactory
+    {
+        IPriceAlertsPO Create();
+    }
+}
