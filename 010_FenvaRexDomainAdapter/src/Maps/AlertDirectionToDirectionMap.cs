@@ -15,10 +15,10 @@ namespace FenvaRex.Domain.Adapter.Maps
         public void Register()
         {
             // Rising becomes Buy; every other alert direction becomes Sell.
-            TypeAdapterConfig<AlertDirection, Direction>.ForType()
+            TypeAdapterConfig<AlertDirection, Direction>.NewConfig()
                 .MapWith(src => src == AlertDirection.Rising ? Direction.Buy : Direction.Sell);
             // Anything but Buy becomes Sell, including any value added to Direction later.
-            TypeAdapterConfig<Direction, DirectionDTO>.ForType()
+            TypeAdapterConfig<Direction, DirectionDTO>.NewConfig()
                 .MapWith(src => src == Direction.Buy ? DirectionDTO.Buy : DirectionDTO.Sell);
 
 

@@ -273,6 +273,7 @@ public static class RestApi
             Alert = state.Alerts(U(c)).Select(a => new AlertDTO
             {
                 AlertId = a.AlertId, AlertType = "GENERAL", StatusChangeTime = a.TriggeredAt ?? a.Created,
+                TargetPrice = a.Target, Direction = a.Rising ? "Rising" : "Falling",
                 Market = new AlertMarketDTO { MarketId = a.MarketId, MarketStatus = new AlertMarketStatus(a.Triggered ? "Triggered" : "Active", false) },
                 OcoOrderDetails = new OcoOrdersDetails { OcoOrders = [new OcoOrderDTO { PriceAlertId = a.AlertId, BidPrice = a.Target, OfferPrice = a.Target, Direction = a.Rising ? "Rising" : "Falling" }] }
             }).ToList()

@@ -79,6 +79,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.PriceAlerts
             // Streaming is turned off while the view is shown and back on when it ends. Each flag
             // is set after the base call so the base cannot override it.
             IsStreamingContent = false;
+            _presentationObject.Initialize();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -86,6 +87,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.PriceAlerts
         {
             base.ViewEnd();
             IsStreamingContent = true;
+            _presentationObject.Cleanup();
         }
     }
 }
