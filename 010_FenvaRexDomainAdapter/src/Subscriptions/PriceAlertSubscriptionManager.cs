@@ -72,6 +72,7 @@ namespace FenvaRex.Domain.Adapter.Subscriptions
         /// </summary>
         protected override void AssignValue(IPriceAlertsAggregate entity, AlertStateChange valueChange)
         {
+            entity.PriceAlertSubscription.InvokeValueChange(valueChange);
         }
     }
 }
