@@ -1,11 +1,22 @@
+using Dralelia.DotNetStandard.Client;
+using FenvaRex.Domain.Adapter.Maps;
+using FenvaRex.Domain.ChangesNotifications;
+using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Mobile.Core.Actions.PriceAlerts;
 using FenvaRex.Mobile.Core.Messenger.Messages;
 using FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.PriceAlerts;
 using FenvaRex.Tests.MobileCore.ViewModels;
+using FenvaRex.Tests.Streaming;
+using Mapster;
+using MapsterMapper;
 using MvvmCross;
 using MvvmCross.Plugin.Messenger;
+using SOLRIRO.FenvaRex.Services.Dralelia;
+using SOLRIRO.FenvaRex.Services.Dralelia.DTO;
+using SOLRIRO.FenvaRex.Services.Dralelia.Factories;
+using SOLRIRO.FenvaRex.Services.Dralelia.Settings;
 
 namespace FenvaRex.Tests.MobileCore.PriceAlerts;
 
@@ -64,6 +75,36 @@ public class PriceAlertsViewModelTests
         }
         finally
         {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>The alerts stream as the adapter reads it: an alert added on the server arrives as an added change of its id, market, price and direction.</summary>
+    [Fact]
+    public async Task AnAlertAddedOnTheServerStreamsAsAnAddedAlertChange()
+    {
+        var (app, url, state) = await StreamingTests.StartServerAsync();
+        var ann = state.FindUser("ann");
+        var client = new StreamingClient(new LSClientWrapper(), new StreamingSettings(url, "ann", state.IssueSession("ann", ann.ClientAccountId), "STREAMINGALL"), new StreamingTests.OnlineWatcher());
+        var mapper = new Mapper(TypeAdapterConfig.GlobalSettings);
+        new AlertDirectionToDirectionMap().Register();
+        new AlertStateChangeMap(mapper).Register();
+        var received = new TaskCompletionSource<PriceAlertDTO>();
+        try
+        {
+            client.Initialize();
+            client.AddSubscription(new PriceAlertsLsTableSubscriptionDataFactory().Create(ann.ClientAccountId, dto => received.TrySetResult(dto)));
+            var added = new List<TradingServer.PriceAlert>();
+            for (var i = 0; i < 50 && !received.Task.IsCompleted; i++, await Task.Delay(100)) added.Add(state.AddAlert(ann, state.Prices.First().Market.Id, 0.5m, false));
+
+            var change = mapper.Map<AlertStateChange>(await received.Task.WaitAsync(TimeSpan.FromSeconds(5)));
+            var alert = added.Single(a => a.AlertId == change.AlertId);
+            Assert.Equal((AlertState.Added, alert.MarketId, 0.5m, AlertCriterion.AtOrBelow, Direction.Sell),
+                (change.AlertState, change.MarketId, change.FillRate, change.Criterion, change.Direction));
+        }
+        finally
+        {
+            client.Dispose();
             await app.StopAsync(new CancellationTokenSource(1000).Token);
         }
     }
