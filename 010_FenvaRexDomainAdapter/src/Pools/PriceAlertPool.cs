@@ -164,7 +164,7 @@ namespace FenvaRex.Domain.Adapter.Pools
             }
         }
 
-        public IReadOnlyObservableCollection<IPriceAlert> PriceAlerts => _priceAlertsAggregate == null ? null : _readonlyPriceAlerts;
+        public IReadOnlyObservableCollection<IPriceAlert> PriceAlerts => _readonlyPriceAlerts;
 
         public void RemovePriceAlert(int alertId) => DeletePriceAlert(alertId);
 

@@ -10,7 +10,7 @@ namespace FenvaRex.Domain.Pools.Interfaces
     public interface IPriceAlertPool : IPool, ITasksSafeOperator, IGetAll<IPriceAlert>, IGetById<IPriceAlert>, IRefreshTransactionHandler
     {
         /// <summary>
-        /// The alerts list; null until the pool has loaded it.
+        /// The alerts list, the same list across loads (filled when the pool loads).
         /// </summary>
         IReadOnlyObservableCollection<IPriceAlert> PriceAlerts { get; }
 

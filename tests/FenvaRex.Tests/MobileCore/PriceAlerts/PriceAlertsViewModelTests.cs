@@ -113,7 +113,7 @@ public class PriceAlertsViewModelTests
     private static async Task<PriceAlertsViewModel> StartAlertsTabAsync(int alertId)
     {
         var pool = Mvx.IoCProvider.Resolve<IPriceAlertPool>();
-        for (var i = 0; i < 200 && pool.PriceAlerts?.Any(a => a.AlertId == alertId) != true; i++) await Task.Delay(50);
+        for (var i = 0; i < 200 && !pool.PriceAlerts.Any(a => a.AlertId == alertId); i++) await Task.Delay(50);
         var vm = (PriceAlertsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PriceAlertsViewModel));
         vm.ViewStart();
         return vm;
