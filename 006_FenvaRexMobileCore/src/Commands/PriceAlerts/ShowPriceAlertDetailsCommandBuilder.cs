@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.PriceAlerts.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
+using FenvaRex.Mobile.Core.NavigationResult.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;

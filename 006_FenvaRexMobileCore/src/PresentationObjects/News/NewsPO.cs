@@ -3,6 +3,7 @@ using System.Collections.Specialized;
 using System.Threading;
 using System.Timers;
 using FenvaRex.Domain.Adapter.Factories.Interfaces;
+using FenvaRex.Domain.Adapter.Timers;
 using SOLRIRO.Shared.Abstractions.Timers;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
@@ -11,7 +12,7 @@ using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Commands.News.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
-using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Factories.PresentationObjects.News.Interfaces;
 using FenvaRex.Mobile.Core.Interfaces;
 using FenvaRex.Mobile.Core.Localization.Keys;
@@ -72,18 +73,12 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.News
 
             // The builders and the fetch action get this object as their data context, so their
             // commands work on its article, items and flags.
-            AttachDataContext(fetchHeadlinesAction);
-            _itemSelectedCommand = AttachDataContext(openArticleCommandBuilder).BuildCommand();
-            _scrolledCommand = AttachDataContext(scrolledCommandBuilder).BuildCommand();
-            _callToActionCommand = AttachDataContext(newHeadlinesCallToActionCommandBuilder).BuildCommand();
+            fetchHeadlinesAction.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, this);
+            _itemSelectedCommand = openArticleCommandBuilder.Get(this);
+            _scrolledCommand = scrolledCommandBuilder.Get(this);
+            _callToActionCommand = newHeadlinesCallToActionCommandBuilder.Get(this);
 
-            _articlePO = articlePOFactory.Create(AttachDataContext(closeArticleCommandBuilder).BuildCommand());
-        }
-
-        private T AttachDataContext<T>(T holder)
-        {
-            (holder as IExecutionContextHolder)?.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, this);
-            return holder;
+            _articlePO = articlePOFactory.Create(closeArticleCommandBuilder.Get(this));
         }
 
         public string Title => _title;

@@ -137,9 +137,8 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts
         }
 
         /// <summary>
-        /// Builds rows from the pool's alerts (all markets': no market or alert carries the tag the
-        /// per-market filter read). If the pool has no list yet, the rows are left as they are, but
-        /// subscription still happens.
+        /// Builds rows from the pool's alerts, every market's. If the pool has no list yet, the rows
+        /// are left as they are, but subscription still happens.
         /// </summary>
         public void Initialize()
         {

@@ -28,7 +28,7 @@ namespace FenvaRex.Mobile.Core.Commands.Settings.Themes
         protected IThemeRepository ThemeRepository { get; }
 
         /// <summary>
-        /// themeRepository is accepted but not kept, so every subclass still has to pass one.
+        /// Every subclass passes the theme repository the theme lists are read from.
         /// </summary>
         protected PrepareThemesCommandBuilderBase(IMapper mapper, IThemeRepository themeRepository)
         {

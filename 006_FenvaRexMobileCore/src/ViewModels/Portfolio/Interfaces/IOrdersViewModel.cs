@@ -23,13 +23,13 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio.Interfaces
 			[MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set;
 		}
 
+		IActiveOrdersAggregate ActiveOrdersAggregate { get; set; }
+
 		/// <summary>
 		///     Replaces the open orders.
 		/// </summary>
 		/// <param name="openOrders">The open orders.</param>
 		/// <returns>The task.</returns>
-		IActiveOrdersAggregate ActiveOrdersAggregate { get; set; }
-
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		Task ReplaceOpenOrders(System.Collections.Generic.IList<IOrderPO> openOrders);
 
