@@ -1,3 +1,4 @@
+// Stand-in for the XM.UiLib UI library (not served here): the one value the Core names.
 namespace XM.UiLib.Navigation
 {
     /// <summary>
