@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Security;
 using System.Threading.Tasks;
@@ -106,7 +107,9 @@ namespace FenvaRex.Mobile.Core.Utilities
       var handlingAction = _exceptionHandlingActionFactory.Create(exception, actionSource, wasPageChanged);
 
       var handled = false;
-      foreach (var handler in ExceptionHandlers.Value)
+      // A handler marked [ExceptionHandlerFor] takes only the failures of the types it names.
+      foreach (var handler in ExceptionHandlers.Value.Where(h =>
+        h.GetType().GetCustomAttribute<ExceptionHandlerForAttribute>(true) is not { } handlerFor || handlerFor.TypesToHandleOn.Any(type => type.IsInstanceOfType(sender))))
       {
         if (!await handler.CanHandle(exception))
         {

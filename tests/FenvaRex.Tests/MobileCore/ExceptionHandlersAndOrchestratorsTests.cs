@@ -7,6 +7,9 @@ using FenvaRex.Domain.ChangesNotifications;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Base;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Default;
+using FenvaRex.Mobile.Core.ExceptionHandlers.Login;
+using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
+using FenvaRex.Mobile.Core.Utilities;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Factories.ExceptionHandlers;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
@@ -41,6 +44,22 @@ public class ExceptionHandlersAndOrchestratorsTests
     private class Steps : IFirstTimeSetUpStepsProvider
     {
         public List<Type> GetSteps() => new() { typeof(int), typeof(string) };
+    }
+
+    /// <summary>The log-in's catch-all handler takes only the failures of the actions its [ExceptionHandlerFor] names; another action's failure is thrown on.</summary>
+    [Fact]
+    public async Task LogInFailureHandlerTakesOnlyTheLogInStepsFailures()
+    {
+        var dialogs = 0;
+        FenvaRex.Mobile.Core.Localization.LocalizationProviderLocator.SetImplementation(Fake.Of<ILocalizationProvider>());
+        IExceptionHandler handler = new LoginFailedExceptionHandler(Fake.Of<IDialogService>((_, _) => { dialogs++; return null; }), Fake.Of<ILocalizationProvider>());
+        var guard = new ExceptionGuard(new Lazy<IEnumerable<IExceptionHandler>>([handler]), new ExceptionHandlingActionFactory(),
+            Fake.Of<INavigationInformationService>((_, _) => Task.FromResult<string>(null)));
+        Task Fail() => throw new InvalidOperationException();
+
+        await guard.Guard(Fake.Of<ILogInAction>(), Fail);
+        Assert.Equal(1, dialogs);
+        await Assert.ThrowsAsync<InvalidOperationException>(() => guard.Guard(new object(), Fail));
     }
 
     [Theory]

@@ -6,16 +6,10 @@ using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
-using FenvaRex.Mobile.Shared.Abstractions.v2.Constants;
-using FenvaRex.Mobile.Shared.Analytics.v2.Constants;
-using FenvaRex.Mobile.Shared.Analytics.v2.Models;
-using FenvaRex.Mobile.Shared.Infrastructure.v2.Constants;
-using FenvaRex.Mobile.Shared.Infrastructure.v2.Models;
 using MvvmCross.Plugin.Messenger;
 using Refit;
 using System.Runtime.CompilerServices;
 using SOLRIRO.FenvaRex.Core.DTO.Response;
-using static FenvaRex.Mobile.Shared.Infrastructure.Patterns.CrossCutting.Stateless.UiHandlingHelper;
 
 namespace FenvaRex.Mobile.Core.ExceptionHandlers.Login
 {
@@ -61,5 +55,20 @@ namespace FenvaRex.Mobile.Core.ExceptionHandlers.Login
             _analyticsService = analyticsService;
             _fullScreenActionsService = fullScreenActionsService;
         }
+
+        /// <summary>
+        /// Reads the server's error body into Response, then handles the failure.
+        /// </summary>
+        public override async Task Handle(IExceptionHandlingAction<ApiException> exceptionHandlingAction)
+        {
+            Response = await exceptionHandlingAction.Exception.GetContentAsAsync<ApiErrorResponseDTO>();
+            await OnHandle(exceptionHandlingAction);
+        }
+
+        /// <summary>
+        /// Takes down the full-screen log-in overlay and leaves the failure to the next login handler.
+        /// </summary>
+        protected virtual Task OnHandle(IExceptionHandlingAction<ApiException> exceptionHandlingAction) =>
+            _fullScreenActionsService.Hide();
     }
 }

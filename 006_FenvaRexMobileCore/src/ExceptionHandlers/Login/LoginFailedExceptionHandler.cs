@@ -4,11 +4,9 @@ using FenvaRex.Mobile.Core.ExceptionHandlers.Attributes;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Base;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using FenvaRex.Mobile.Shared.Abstractions.v2.Exceptions.Authentication;
 using FenvaRex.Mobile.Shared.Infrastructure.Helpers.v2;
 using NLog;
 using System;
-using static FenvaRex.Mobile.Shared.Infrastructure.Patterns.CrossCutting.Stateless.UiHandlingHelper;
 
 namespace FenvaRex.Mobile.Core.ExceptionHandlers.Login
 {
@@ -44,11 +42,23 @@ namespace FenvaRex.Mobile.Core.ExceptionHandlers.Login
         }
 
         /// <summary>
+        /// The log-in failed: the user is told, and no other handler takes the failure.
+        /// </summary>
+        public override Task Handle(IExceptionHandlingAction<Exception> exceptionHandlingAction)
+        {
+            AnotarLogger.Warn(exceptionHandlingAction.Exception);
+            ShowErrorDialog();
+            exceptionHandlingAction.HandlingShouldFinish = true;
+            return Task.CompletedTask;
+        }
+
+        /// <summary>
         /// NoInlining keeps the method as its own frame in stack traces.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void ShowErrorDialog()
         {
+            _ = _dialogService.ShowErrorDialog(_localizationProvider["ErrorHasOccurred"], _localizationProvider["ApiErrorMessage"]);
         }
     }
 }

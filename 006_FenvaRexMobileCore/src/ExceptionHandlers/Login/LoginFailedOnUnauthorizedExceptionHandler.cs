@@ -10,7 +10,6 @@ using FenvaRex.Mobile.Shared.Infrastructure.Helpers.v2;
 using FenvaRex.Mobile.Shared.Infrastructure.v2.Constants;
 using MvvmCross.Plugin.Messenger;
 using Refit;
-using static FenvaRex.Mobile.Shared.Infrastructure.Patterns.CrossCutting.Stateless.UiHandlingHelper;
 
 namespace FenvaRex.Mobile.Core.ExceptionHandlers.Login
 {
@@ -39,9 +38,10 @@ namespace FenvaRex.Mobile.Core.ExceptionHandlers.Login
         /// </summary>
         protected override async Task OnHandle(IExceptionHandlingAction<ApiException> exceptionHandlingAction)
         {
-            if (await ShouldHandleException(exceptionHandlingAction.ApiException))
+            if (await ShouldHandleException(exceptionHandlingAction.Exception))
             {
                 await ShowErrorDialog(LocalizationProvider[LocalizationKey.Generic.ErrorTitle], LocalizationProvider[LocalizationKey.Login.LoginActionUnauthorizedMessage]);
+                exceptionHandlingAction.HandlingShouldFinish = true;
                 return;
             }
 
@@ -55,14 +55,9 @@ namespace FenvaRex.Mobile.Core.ExceptionHandlers.Login
 
         private async Task ShowErrorDialog(string title, string message)
         {
-            // The message is published only when the dialog callback fires, and it carries the
-            // error code taken from Response together with an analytics event.
             await _dialogService.ShowErrorDialog(
                title,
-               message,
-               () => Messenger.Publish(CreateMessage(GetErrorCode(Response)).WithAnalyticsEvent()),
-               null,
-               null);
+               message);
         }
     }
 }
