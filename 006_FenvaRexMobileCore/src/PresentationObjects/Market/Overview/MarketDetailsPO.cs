@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.MarketDetails.Interfaces;
 using FenvaRex.Mobile.Core.Factories.PresentationObjects.Market.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
@@ -27,7 +28,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market.Overview
 
             // The builder receives this instance before MarketPO is assigned, so it must not read
             // MarketPO during Build.
-            _openFullscreenMarketChartCommand = navigateToFullscreenChartCommandBuilder.Build(marketPO, this);
+            _openFullscreenMarketChartCommand = navigateToFullscreenChartCommandBuilder.Get(this);
             MarketPO = marketPO;
 
             Initialize();
@@ -46,6 +47,8 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market.Overview
             get => _selected;
             set => SetProperty(ref _selected, value);
         }
+
+        public bool IsOpenedWithIntention { get; set; }
 
         public IMvxAsyncCommand<bool> OpenFullscreenMarketChartCommand => _openFullscreenMarketChartCommand;
 

@@ -1,9 +1,8 @@
-using FenvaRex.Domain.Interactions.News.UseCases.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Domain.PresentationObjects.Interfaces;
 using FenvaRex.Mobile.Core.Commands.MarketDetails.Interfaces;
-using FenvaRex.Mobile.Core.Enums.Menu;
 using FenvaRex.Mobile.Core.Factories.PresentationObjects.Market.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Market;
+using FenvaRex.Mobile.Core.PresentationObjects.Market.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Market.Overview;
 using System.Runtime.CompilerServices;
 using SOLRIRO.FenvaRex.Common;
@@ -25,6 +24,11 @@ namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.Market.Overview
         {
             _navigateToFullscreenChartCommandBuilder = navigateToFullscreenChartCommandBuilder;
             _marketDetailsChartPOFactory = marketDetailsChartPOFactory;
+        }
+
+        public IMarketDetailsPO Create(IMarketPO marketPO)
+        {
+            return new MarketDetailsPO(marketPO, _navigateToFullscreenChartCommandBuilder, _marketDetailsChartPOFactory);
         }
     }
 }
