@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Actions.PromoScreen.GetShareDealingAccount.Interfaces;
 using FenvaRex.Mobile.Core.Attributes;
 using FenvaRex.Mobile.Core.Constants;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
@@ -26,7 +27,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.GetShareDealingAccount
         public PromoScreenViewModel(IOpenStartInvestingLinkAction openStartInvestingLinkAction, IOpenReadMoreLinkAction readMoreLinkAction)
         {
             // The link opens on the command run, and the handler awaits it.
-            StartInvestingCommand = new MvxAsyncCommand(async () => await openStartInvestingLinkAction.OpenLinkAsync(CompanyLinks.SignUpToShareDealingCompanyLink));
+            StartInvestingCommand = new MvxAsyncCommand(async () => await openStartInvestingLinkAction.ExecuteGuarded());
             // Kept for a read-more command that is not built in the code shown.
             _readMoreLinkAction = readMoreLinkAction;
 

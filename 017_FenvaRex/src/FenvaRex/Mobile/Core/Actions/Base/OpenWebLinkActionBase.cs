@@ -5,13 +5,16 @@ using FenvaRex.Domain.Models.WebLinks.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
+using FenvaRex.Mobile.Core.NavigationParams;
+using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels;
 using MvvmCross.Navigation;
 using SOLRIRO.Shared.Abstractions.Services;
 
 namespace FenvaRex.Mobile.Core.Actions.Base
 {
     /// <summary>
-    /// Opens the link from GetWebLink in an in-app web view dialog, with a localized title.
+    /// Opens the link from GetWebLink in the in-app web browser, with a localized title, or in the secure browser.
     /// </summary>
     public abstract class OpenWebLinkActionBase : GuardedAction, IOpenWebLinkActionBase
     {
@@ -35,12 +38,20 @@ namespace FenvaRex.Mobile.Core.Actions.Base
         {
             var webLink = GetWebLink();
 
-            var dialogParameters = new WebViewDialogParameters(
-                webLink.URL.AbsoluteUri,
-                _localizationProvider.GetTranslation(TitleTranslationKey));
+            // A link marked for the secure browser opens there; the rest open in the in-app web browser.
+            if (OpenInSecureBrowser)
+            {
+                _secureBrowserService.OpenUrl(webLink.Url);
+                return;
+            }
 
-            // Execute does not read OpenInSecureBrowser; the link always opens in WebViewDialog.
-            await _navigationService.Navigate<WebViewDialog, WebViewDialogParameters>(dialogParameters);
+            var dialogParameters = new WebBrowserPrepareParams
+            {
+                Url = webLink.Url,
+                Title = _localizationProvider[TitleTranslationKey]
+            };
+
+            await _navigationService.Navigate<WebBrowserViewModel, IWebBrowserPrepareParams>(dialogParameters, cancellationToken: cancellationToken);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -60,6 +71,6 @@ namespace FenvaRex.Mobile.Core.Actions.Base
         /// <summary>
         /// A link can be opened only when there is one to open.
         /// </summary>
-        public virtual bool CanExecute() => GetWebLink()?.URL != null;
+        public virtual bool CanExecute() => GetWebLink()?.Url != null;
     }
 }
