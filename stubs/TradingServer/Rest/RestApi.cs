@@ -169,7 +169,9 @@ public static class RestApi
             Translations = new Dictionary<string, string>
             {
                 ["popular_markettag"] = tags[^1].Id.ToString(), ["NewsRegion"] = "ENG", ["Allow_Hedge"] = "true", ["Allow_Trailing_Stop"] = "false",
-                ["mobile_Account2FA"] = U(c).TwoFactor.ToString().ToLowerInvariant(), ["PerformanceAnalytics"] = "false", ["EnableFXRateConversion"] = "true"
+                ["mobile_Account2FA"] = U(c).TwoFactor.ToString().ToLowerInvariant(), ["PerformanceAnalytics"] = "false", ["EnableFXRateConversion"] = "true",
+                ["HelpAndSupportLink"] = "https://127.0.0.1/help", ["Mobile_Chat_URL"] = "https://127.0.0.1/chat",
+                ["Shares_ReadMoreLink"] = "https://127.0.0.1/shares/read-more", ["Shares_StartInvestingLink"] = "https://127.0.0.1/shares/start-investing"
             }.Select(kv => new ApiClientApplicationMessageTranslationDTO { Key = kv.Key, Value = kv.Value }).ToArray()
         }));
 
