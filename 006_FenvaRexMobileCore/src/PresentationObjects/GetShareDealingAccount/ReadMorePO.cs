@@ -1,7 +1,7 @@
 namespace FenvaRex.Mobile.Core.PresentationObjects.GetShareDealingAccount
 {
     using System.Runtime.CompilerServices;
-    using FenvaRex.Mobile.Core.Actions.GetShareDealingAccount.Interfaces;
+    using FenvaRex.Mobile.Core.Actions.PromoScreen.GetShareDealingAccount.Interfaces;
     using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
     using MvvmCross.Commands;
 
@@ -16,6 +16,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.GetShareDealingAccount
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ReadMorePO(IOpenReadMoreLinkAction openReadMoreLinkAction)
         {
+            navigateToReadMore = new MvxAsyncCommand(() => openReadMoreLinkAction.ExecuteGuarded());
         }
 
         /// <summary>
