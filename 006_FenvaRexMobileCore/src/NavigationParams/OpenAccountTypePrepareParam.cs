@@ -11,5 +11,7 @@ namespace FenvaRex.Mobile.Core.NavigationParams
         private bool _isLiveAccount;
 
         public bool IsLiveAccount { [MethodImpl(MethodImplOptions.NoInlining)] get => _isLiveAccount; [MethodImpl(MethodImplOptions.NoInlining)] set => _isLiveAccount = value; }
+
+        public string Title { get; set; }
     }
 }

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Threading.Tasks;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models.WebLinks.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
@@ -10,10 +12,7 @@ using FenvaRex.Mobile.Core.Actions.ApplyForAccount.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Commands.ApplyForAccount.Interfaces;
-using FenvaRex.Mobile.Core.Commands.WebBrowser;
-using FenvaRex.Mobile.Core.ComponentModel.Bindings.ApplyForAccount.Interfaces;
 using FenvaRex.Mobile.Core.Extensions;
-using FenvaRex.Mobile.Core.Providers.Busy.Constants;
 using FenvaRex.Mobile.Core.Services;
 using FenvaRex.Mobile.Core.Services.ApplyForAccount.Interfaces;
 using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
@@ -51,12 +50,28 @@ namespace FenvaRex.Mobile.Core.Actions.ApplyForAccount
             _demoAccountsType = PrepareDemoAccountsType();
         }
 
+        /// <summary>
+        /// Builds the options as when the action is attached to its source.
+        /// </summary>
+        protected override Task Execute(CancellationToken cancellationToken = default)
+        {
+            OnActionSourceAttached(ActionSource.InvokedFromCode);
+            return Task.CompletedTask;
+        }
+
+        /// <summary>
+        /// The demo account types the brand has a link for.
+        /// </summary>
+        private IEnumerable<OpenAccountLinkType> PrepareDemoAccountsType() =>
+            _brandInfoProvider.GetOpenAccountLinks().Keys
+                .Where(x => x is OpenAccountLinkType.FxDemo or OpenAccountLinkType.CfdDemo or OpenAccountLinkType.SpreadDemo).ToList();
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnActionSourceAttached(ActionSource actionSource)
         {
             // The list is cleared first so that attaching the action again rebuilds the options
             // instead of appending to the previous set.
-            DataContext.AccountSelectionOptions.Clear();
+            DataContext.AccountOptions.Clear();
 
             var openAccountLinks = _brandInfoProvider.GetOpenAccountLinks();
 
@@ -76,21 +91,16 @@ namespace FenvaRex.Mobile.Core.Actions.ApplyForAccount
         private void AddLiveAccountItem(IReadOnlyDictionary<OpenAccountLinkType, IWebLink> openAccountLinks)
         {
             // With no open-account link for the brand, no live option is offered.
-            if (openAccountLinks.TryGetValue(OpenAccountLinkType.OpenAccount, out var liveLink))
+            if (openAccountLinks.TryGetValue(OpenAccountLinkType.Standard, out var liveLink))
             {
-                var options = DataContext.AccountSelectionOptions;
+                var options = DataContext.AccountOptions;
                 // Guards against a duplicate live entry if an option of that type is already
                 // present.
                 if (options.All(x => x.AccountTypeId != RegulatorAccountType.Live))
                 {
-                    // The navigation command is built from the view model data, so the option is
-                    // only added once that data is available to this callback.
-                    ViewModelDataLogic.Execute(data =>
-                    {
-                        var command = _navigateToLiveAccountTypesViewModelCommandBuilder.WithData(data);
-                        var parameter = new AddAccountOptionsParam(RegulatorAccountType.Live, liveLink.Title, options, command);
-                        _applyForAccountWebBrowserHandlerService.AddAccountOptions(parameter);
-                    });
+                    var command = _navigateToLiveAccountTypesViewModelCommandBuilder.BuildCommand();
+                    var parameter = new AddAccountOptionsParam(RegulatorAccountType.Live, liveLink.Title, options, command);
+                    _applyForAccountWebBrowserHandlerService.AddAccountOptions(parameter);
                 }
             }
         }
@@ -102,18 +112,15 @@ namespace FenvaRex.Mobile.Core.Actions.ApplyForAccount
             // link exists; with zero or one type the count still passes, so the link alone
             // decides.
             if (_demoAccountsType.Count() <= OneElementCount &&
-                openAccountLinks.TryGetValue(OpenAccountLinkType.OpenDemoAccount, out var demoLink))
+                openAccountLinks.TryGetValue(OpenAccountLinkType.Demo, out var demoLink))
             {
-                var options = DataContext.AccountSelectionOptions;
+                var options = DataContext.AccountOptions;
                 // Guards against a duplicate demo entry in the same way as the live option.
                 if (options.All(x => x.AccountTypeId != RegulatorAccountType.Demo))
                 {
-                    ViewModelDataLogic.Execute(data =>
-                    {
-                        var command = _navigateToDemoAccountTypesViewModelCommandBuilder.WithData(data);
-                        var parameter = new AddAccountOptionsParam(RegulatorAccountType.Demo, demoLink.Title, options, command);
-                        _applyForAccountWebBrowserHandlerService.AddAccountOptions(parameter);
-                    });
+                    var command = _navigateToDemoAccountTypesViewModelCommandBuilder.BuildCommand();
+                    var parameter = new AddAccountOptionsParam(RegulatorAccountType.Demo, demoLink.Title, options, command);
+                    _applyForAccountWebBrowserHandlerService.AddAccountOptions(parameter);
                 }
             }
         }

@@ -1,4 +1,7 @@
 using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models.WebLinks.Interfaces;
@@ -9,7 +12,6 @@ using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Factories.PresentationObjects.ApplyForAccount.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.ApplyForAccount;
-using FenvaRex.Mobile.Core.Providers.Busy.Constants;
 using FenvaRex.Mobile.Core.ViewModels.ApplyForAccount.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Actions.ApplyForAccount
@@ -33,6 +35,25 @@ namespace FenvaRex.Mobile.Core.Actions.ApplyForAccount
             _demoAccountsType = PrepareDemoAccountsType();
         }
 
+        /// <summary>
+        /// Fills the screen's list with the brand's live or demo account types, as the screen asks.
+        /// </summary>
+        protected override Task Execute(CancellationToken cancellationToken = default)
+        {
+            DataContext.AccountTypes.Clear();
+            var gainRegion = _brandInfoProvider.GetInternalRegion();
+            foreach (var link in _brandInfoProvider.GetOpenAccountLinks())
+                if ((link.Key == OpenAccountLinkType.Demo) != DataContext.IsLiveAccount) AddLink(link.Key, link.Value, gainRegion);
+            return Task.CompletedTask;
+        }
+
+        /// <summary>
+        /// The demo account types the brand has a link for.
+        /// </summary>
+        private IEnumerable<OpenAccountLinkType> PrepareDemoAccountsType() =>
+            _brandInfoProvider.GetOpenAccountLinks().Keys
+                .Where(x => x is OpenAccountLinkType.FxDemo or OpenAccountLinkType.CfdDemo or OpenAccountLinkType.SpreadDemo).ToList();
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void AddLink(OpenAccountLinkType openAccountLinkType, IWebLink webLink, string gainRegion)
         {
@@ -40,11 +61,11 @@ namespace FenvaRex.Mobile.Core.Actions.ApplyForAccount
             // link type is dropped without error.
             switch (openAccountLinkType)
             {
-                case OpenAccountLinkType.OpenAccount:
-                case OpenAccountLinkType.OpenDemoAccount:
+                case OpenAccountLinkType.Standard:
+                case OpenAccountLinkType.Demo:
                     // Each item carries the region passed in, so callers must supply it for every
                     // link they add.
-                    DataContext.Items.Add(_accountTypeSelectorPOFactory.Build(openAccountLinkType, webLink, gainRegion));
+                    DataContext.AccountTypes.Add(_accountTypeSelectorPOFactory.Build(openAccountLinkType, webLink, gainRegion));
                     break;
                 default:
                     // Ignore all others

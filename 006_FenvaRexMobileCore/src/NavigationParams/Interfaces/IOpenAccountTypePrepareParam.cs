@@ -8,5 +8,7 @@ namespace FenvaRex.Mobile.Core.NavigationParams.Interfaces
     public interface IOpenAccountTypePrepareParam
     {
         bool IsLiveAccount { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        string Title { get; }
     }
 }

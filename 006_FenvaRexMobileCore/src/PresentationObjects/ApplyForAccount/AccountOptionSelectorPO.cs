@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Actions.ActionsParameters.ApplyForAccount;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.ApplyForAccount.Interfaces;
 using MvvmCross.Commands;
@@ -34,6 +35,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.ApplyForAccount
         public string DescriptionTranslationKey => _descriptionTranslationKey;
         public string ButtonTitleTranslationKey => _buttonTitleTranslationKey;
         public IMvxCommand ButtonClickCommand => _buttonClickCommand;
+        public RegulatorAccountType AccountTypeId { get; init; }
         /// <summary>
         /// Translated on every read, so a change of language shows up without rebuilding this
         /// object.

@@ -2,6 +2,7 @@ using FenvaRex.Mobile.Core.Actions.ApplyForAccount.Interfaces;
 using FenvaRex.Mobile.Core.Attributes;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
 using FenvaRex.Mobile.Core.PresentationObjects.ApplyForAccount.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.ApplyForAccount.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;
@@ -17,10 +18,12 @@ namespace FenvaRex.Mobile.Core.ViewModels.ApplyForAccount
         public AccountOptionsViewModel(IPrepareAccountOptionsAction prepareAccountOptionsAction)
         {
             _prepareAccountOptionsAction = prepareAccountOptionsAction;
-            // No prepare command is attached here, so the options stay empty until
-            // _prepareAccountOptionsAction fills them.
+            // The options stay empty until _prepareAccountOptionsAction fills them on initialize.
             _accountOptions = new CiObservableCollection<IAccountOptionSelectorPO>();
+            _prepareAccountOptionsAction.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, this);
         }
+
+        protected override Task InitializeViewModel() => _prepareAccountOptionsAction.ExecuteGuarded();
 
         public ICiObservableCollection<IAccountOptionSelectorPO> AccountOptions => _accountOptions;
     }

@@ -11,6 +11,7 @@ using FenvaRex.Mobile.Core.ViewModels.Base;
 using FenvaRex.Mobile.Core.Actions.ApplyForAccount.Interfaces;
 using FenvaRex.Mobile.Core.Services.ApplyForAccount.Interfaces;
 using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
 
 namespace FenvaRex.Mobile.Core.ViewModels.ApplyForAccount
 {
@@ -44,18 +45,19 @@ namespace FenvaRex.Mobile.Core.ViewModels.ApplyForAccount
         /// </summary>
         public IAccountTypeSelectorPO SelectedAccountType
         {
+            get => _selectedAccountType;
             set => AccountTypeSelectedCommand.Execute(value);
         }
 
-        public ICiObservableCollection<IAccountTypeSelectorPO> AccountTypes { get; }
+        public ICiObservableCollection<IAccountTypeSelectorPO> AccountTypes { get; } = new CiObservableCollection<IAccountTypeSelectorPO>();
 
         public bool IsLiveAccount { get; private set; }
 
-        public string GeneralDescriptionText { get; }
+        public string GeneralDescriptionText => LocalizationProvider["OpenAccountSpreadBetting_AboutAccountDescription"];
 
-        public string SelectAccountTypeHeaderText { get; }
+        public string SelectAccountTypeHeaderText => LocalizationProvider["OpenAccountSpreadBetting_SelectYourAccountTypeHeader"];
 
-        public string StartApplicationButtonText { get; }
+        public string StartApplicationButtonText => LocalizationProvider["OpenAccountSpreadBetting_OpenAnAccount"];
 
         #endregion
 
@@ -66,16 +68,14 @@ namespace FenvaRex.Mobile.Core.ViewModels.ApplyForAccount
             _prepareAccountTypesAction = prepareAccountTypesAction;
             _applyForAccountWebBrowserHandlerService = applyForAccountWebBrowserHandlerService;
 
-            //prepare individual texts
-            GeneralDescriptionText = LocalizationProvider.Get("OpenAccountSpreadBetting_AboutAccountDescription");
-            SelectAccountTypeHeaderText = LocalizationProvider.Get("OpenAccountSpreadBetting_SelectYourAccountTypeHeader");
-            StartApplicationButtonText = LocalizationProvider.Get("OpenAccountSpreadBetting_OpenAnAccount");
+            // The action fills this view model's list, so it is its data context.
+            _prepareAccountTypesAction.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, this);
 
-            AccountTypeSelectedCommand = Command<IAccountTypeSelectorPO>(AccountTypeSelectedExecute);
+            AccountTypeSelectedCommand = new MvxCommand<IAccountTypeSelectorPO>(AccountTypeSelectedExecute);
 
-            // The command parameter is passed on as a string; anything that is not a string
-            // reaches the service as null.
-            StartApplicationCommand = this.ToMvxCommand(async s => { await StartApplicationExecute(s as string); });
+            // The command parameter is passed on as a string; the service opens the selected
+            // account type's link whatever it is.
+            StartApplicationCommand = new MvxCommand<object>(async s => { await StartApplicationExecute(s as string); });
         }
 
         #endregion
@@ -84,11 +84,11 @@ namespace FenvaRex.Mobile.Core.ViewModels.ApplyForAccount
 
         private async Task StartApplicationExecute(string param)
         {
-            Busy.SetBusy();
-            // Needs an account type to have been selected first, since the live flag is read from
-            // the current selection.
-            await _applyForAccountWebBrowserHandlerService.StartWebBrowserApplicationProcess(param, _selectedAccountType.IsLiveAccountType);
-            Busy.SetIdle(); 
+            IsBusy = true;
+            // Needs an account type to have been selected first, since the link is read from the
+            // current selection.
+            await _applyForAccountWebBrowserHandlerService.StartWebBrowserApplicationProcess(_selectedAccountType.WebLink);
+            IsBusy = false; 
         }
 
         /// <summary>
@@ -103,7 +103,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.ApplyForAccount
             foreach (var accountType in AccountTypes)
             {
                 //slect the one which was choosen and non-select all other
-                accountType.IsSelectedAccountType = (accountType == selectAccountType);
+                accountType.IsSelected = (accountType == selectAccountType);
             }
         }
 
@@ -117,21 +117,21 @@ namespace FenvaRex.Mobile.Core.ViewModels.ApplyForAccount
         /// </summary>
         public override async void Prepare(IOpenAccountTypePrepareParam parameter)
         {
-            Busy.SetBusy();
+            IsBusy = true;
 
             //set page title
             Title = parameter.Title;
 
-            IsLiveAccount = parameter.IsLive;
+            IsLiveAccount = parameter.IsLiveAccount;
 
             //now make some service call which will return the available account types
-            await _prepareAccountTypesAction.PrepareAccountTypesAction(AccountTypes);
+            await _prepareAccountTypesAction.ExecuteGuarded();
 
             // Picks up any item that the action marked as selected, so a later start uses it;
             // stays null when none is marked.
-            _selectedAccountType = AccountTypes.FirstOrDefault(s => s.IsSelectedAccountType);
+            _selectedAccountType = AccountTypes.FirstOrDefault(s => s.IsSelected);
 
-            Busy.SetIdle();
+            IsBusy = false;
         }
 
 
@@ -141,14 +141,14 @@ namespace FenvaRex.Mobile.Core.ViewModels.ApplyForAccount
         /// </summary>
         public override async void OnConnectionRestored()
         {
-            Busy.SetBusy();
+            IsBusy = true;
 
             //now make some service call which will return the available account types
-            await _prepareAccountTypesAction.PrepareAccountTypesAction(AccountTypes);
+            await _prepareAccountTypesAction.ExecuteGuarded();
 
-            _selectedAccountType = AccountTypes.FirstOrDefault(s => s.IsSelectedAccountType);
+            _selectedAccountType = AccountTypes.FirstOrDefault(s => s.IsSelected);
 
-            Busy.SetIdle();
+            IsBusy = false;
         }
 
         #endregion

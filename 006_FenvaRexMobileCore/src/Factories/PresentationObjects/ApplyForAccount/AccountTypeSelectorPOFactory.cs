@@ -2,7 +2,8 @@ using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Extensions;
 using FenvaRex.Mobile.Core.Factories.PresentationObjects.ApplyForAccount.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.ApplyForAccount.Interfaces;
-using FenvaRex.Mobile.Core.PresentationObjects.ApplyForAccount.Wrappers;
+using FenvaRex.Domain.Models.WebLinks.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.ApplyForAccount;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using SOLRIRO.FenvaRex.Common;
@@ -14,6 +15,8 @@ namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.ApplyForAccount
     /// </summary>
     public class AccountTypeSelectorPOFactory : IAccountTypeSelectorPOFactory
     {
+        private const string UsRegion = "US";
+
         /// <summary>
         /// Each entry pairs a title translation key with a description key.
         /// </summary>
@@ -24,7 +27,14 @@ namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.ApplyForAccount
         [MethodImpl(MethodImplOptions.NoInlining)]
         public AccountTypeSelectorPOFactory()
         {
-           
+            _accountTypeToTranslationsKeyDict = Enum.GetValues<OpenAccountLinkType>().ToDictionary(x => x, x => ($"OpenA{x}Account", $"OpenA{x}AccountDescription"));
+            _usAccountTypeToTranslationsKeyDict = Enum.GetValues<OpenAccountLinkType>().ToDictionary(x => x, x => ($"OpenA{x}AccountUS", $"OpenA{x}AccountDescriptionUS"));
+        }
+
+        public IAccountTypeSelectorPO Build(OpenAccountLinkType openAccountLinkType, IWebLink webLink, string gainRegion)
+        {
+            var keys = (gainRegion == UsRegion ? _usAccountTypeToTranslationsKeyDict : _accountTypeToTranslationsKeyDict)[openAccountLinkType];
+            return new AccountTypeSelectorPO(keys.Key, keys.DescriptionKey, webLink);
         }
     }
 }

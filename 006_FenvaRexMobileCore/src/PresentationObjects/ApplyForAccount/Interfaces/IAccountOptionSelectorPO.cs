@@ -1,4 +1,5 @@
 using System.Runtime.CompilerServices;
+using FenvaRex.Mobile.Core.Actions.ActionsParameters.ApplyForAccount;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using MvvmCross.Commands;
 
@@ -23,5 +24,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.ApplyForAccount.Interfaces
         string TranslatedButtonTitle { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
         IMvxCommand ButtonClickCommand { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        RegulatorAccountType AccountTypeId { get; }
     }
 }

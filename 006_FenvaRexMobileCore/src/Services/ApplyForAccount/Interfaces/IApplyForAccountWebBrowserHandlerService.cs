@@ -1,5 +1,6 @@
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Models.WebLinks.Interfaces;
+using FenvaRex.Mobile.Core.Actions.ActionsParameters.ApplyForAccount;
 using MvvmCross.Commands;
 
 namespace FenvaRex.Mobile.Core.Services.ApplyForAccount.Interfaces
@@ -17,5 +18,9 @@ namespace FenvaRex.Mobile.Core.Services.ApplyForAccount.Interfaces
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         void NavigateToSecureWebBrowser(IWebLink webLink);
+
+        void AddAccountOptions(AddAccountOptionsParam parameter);
+
+        Task StartWebBrowserApplicationProcess(IWebLink webLink);
     }
 }

@@ -1,0 +1,50 @@
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Models.WebLinks.Interfaces;
+using FenvaRex.Domain.Services.Interfaces;
+using FenvaRex.Host;
+using FenvaRex.Mobile.Core.ViewModels.ApplyForAccount;
+using FenvaRex.Mobile.Core.ViewModels.LogIn;
+using MvvmCross;
+
+namespace FenvaRex.Tests.MobileCore.ApplyForAccount;
+
+public class ApplyForAccountTests
+{
+    /// <summary>From the log-in screen (no log-in): the options list the brand's live then demo link; live opens the live account types, and starting the application for the picked one opens its page in the browser.</summary>
+    [Fact]
+    public async Task LiveOptionLeadsToTheLiveAccountTypesAndOpensThePickedApplication()
+    {
+        var output = new StringWriter();
+        var view = new ConsoleView(TextWriter.Synchronized(output));
+        HostStart.Start(view);
+        var links = Mvx.IoCProvider.Resolve<IWebLinksFactory>();
+        Mvx.IoCProvider.RegisterSingleton<IBrandInfoProvider>(new Brand(new()
+        {
+            [OpenAccountLinkType.Standard] = links.CreateSimpleLink("OpenAStandardAccount", "http://127.0.0.1/apply/live"),
+            [OpenAccountLinkType.Demo] = links.CreateSimpleLink("OpenADemoAccount", "http://127.0.0.1/apply/demo"),
+        }));
+
+        await Mvx.IoCProvider.Resolve<LoginViewModel>().NavigateToApplyForAccountCommand.ExecuteAsync();
+        var options = Assert.IsType<AccountOptionsViewModel>(view.Current);
+        Assert.Equal(["OpenAStandardAccount", "OpenADemoAccount"], options.AccountOptions.Select(o => o.TitleTranslationKey));
+
+        options.AccountOptions[0].ButtonClickCommand.Execute(null);
+        for (var i = 0; i < 100 && view.Current is not AccountTypesViewModel; i++) await Task.Delay(50);
+        var types = Assert.IsType<AccountTypesViewModel>(view.Current);
+        Assert.True(types.IsLiveAccount);
+        var live = Assert.Single(types.AccountTypes);
+
+        types.AccountTypeSelectedCommand.Execute(live);
+        types.StartApplicationCommand.Execute(null);
+        for (var i = 0; i < 100 && !output.ToString().Contains("(browser)"); i++) await Task.Delay(50);
+        Assert.Contains("(browser) http://127.0.0.1/apply/live", output.ToString());
+    }
+
+    private sealed class Brand(Dictionary<OpenAccountLinkType, IWebLink> links) : IBrandInfoProvider
+    {
+        public IReadOnlyDictionary<OpenAccountLinkType, IWebLink> GetOpenAccountLinks() => links;
+        public string GetInternalRegion(bool shouldIncludeArtificialPPERegion = false) => "Global";
+        public string GetBrandRegionCode() => "GB";
+    }
+}
