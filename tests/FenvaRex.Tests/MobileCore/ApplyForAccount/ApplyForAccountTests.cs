@@ -41,6 +41,21 @@ public class ApplyForAccountTests
         Assert.Contains("(browser) http://127.0.0.1/apply/live", output.ToString());
     }
 
+    /// <summary>A brand with more than one demo account type offers no single demo option: only the live one.</summary>
+    [Fact]
+    public async Task SeveralDemoTypesLeaveOnlyTheLiveOption()
+    {
+        HostStart.Start(new ConsoleView(TextWriter.Null));
+        var links = Mvx.IoCProvider.Resolve<IWebLinksFactory>();
+        Mvx.IoCProvider.RegisterSingleton<IBrandInfoProvider>(new Brand(new[] { OpenAccountLinkType.Standard, OpenAccountLinkType.Demo, OpenAccountLinkType.FxDemo, OpenAccountLinkType.CfdDemo }
+            .ToDictionary(t => t, t => links.CreateSimpleLink($"OpenA{t}Account", "http://127.0.0.1/" + t))));
+
+        var options = (AccountOptionsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(AccountOptionsViewModel));
+        await options.Initialize();
+
+        Assert.Equal(["OpenAStandardAccount"], options.AccountOptions.Select(o => o.TitleTranslationKey));
+    }
+
     private sealed class Brand(Dictionary<OpenAccountLinkType, IWebLink> links) : IBrandInfoProvider
     {
         public IReadOnlyDictionary<OpenAccountLinkType, IWebLink> GetOpenAccountLinks() => links;
