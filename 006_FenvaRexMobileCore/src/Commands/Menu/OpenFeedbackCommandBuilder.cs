@@ -7,6 +7,11 @@ using FenvaRex.Domain;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Menu.Interfaces;
 using MvvmCross.Plugin.Messenger;
+using FenvaRex.Mobile.Core.Constants;
+using FenvaRex.Mobile.Core.Extensions.MessengerExtensions;
+using FenvaRex.Mobile.Core.NavigationResult;
+using FenvaRex.Mobile.Core.Payloads.Snackbars;
+using FenvaRex.Mobile.Core.ViewModels.Menu;
 
 namespace FenvaRex.Mobile.Core.Commands.Menu
 {
@@ -38,5 +43,21 @@ namespace FenvaRex.Mobile.Core.Commands.Menu
         /// commands.
         /// </summary>
         protected override bool ShouldNotifyAboutLongOperation => false;
+
+        /// <summary>
+        /// Opens the feedback screen; when it closes having sent the feedback, a snackbar says so.
+        /// </summary>
+        protected override async Task ExecuteCommandAction(CancellationToken cancellationToken = default)
+        {
+            var sent = await _navigationService.Navigate<FeedbackViewModel, RefBool>(cancellationToken: cancellationToken);
+            if (sent != null && sent)
+            {
+                _messenger.RequestDisplayingSnackbar(this, new SnackbarPayload
+                {
+                    Key = SnackbarKeys.FeedbackHasBeenSent,
+                    Message = _localizationProvider["SupportViewModelFeedbackSentSnackbar"]
+                });
+            }
+        }
     }
 }

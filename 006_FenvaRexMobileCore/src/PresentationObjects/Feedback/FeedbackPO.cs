@@ -1,5 +1,6 @@
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Models.Feedback.Interfaces;
+using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.Feedback.Interfaces;
 
@@ -13,6 +14,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Feedback
     {
         private readonly IFeedbackModel _feedbackModel;
         private string _content;
+        private ProcessFeedbackRequestState _processFeedbackRequestState;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public FeedbackPO(IFeedbackModel feedbackModel)
@@ -70,6 +72,14 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Feedback
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => _content?.Length ?? 0;
+        }
+
+        public FeedbackPackage FeedbackPackage { get; } = new FeedbackPackage();
+
+        public ProcessFeedbackRequestState ProcessFeedbackRequestState
+        {
+            get => _processFeedbackRequestState;
+            set => SetProperty(ref _processFeedbackRequestState, value);
         }
     }
 }

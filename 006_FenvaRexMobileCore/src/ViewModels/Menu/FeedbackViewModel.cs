@@ -9,14 +9,19 @@ using FenvaRex.Mobile.Core.Messenger.Messages;
 using FenvaRex.Mobile.Core.PresentationObjects.Feedback.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 using FenvaRex.Mobile.Core.ViewModels.Menu.Interfaces;
-using EnumDTO = FenvaRex.Mobile.Shared.Abstractions.Enums;
+using FenvaRex.Mobile.Core.Constants;
+using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
+using FenvaRex.Mobile.Core.NavigationResult;
+using FenvaRex.Mobile.Core.Services.Application.Interfaces;
+using MvvmCross;
 using Microsoft.AppCenter.Analytics;
 using MvvmCross.Commands;
 
 namespace FenvaRex.Mobile.Core.ViewModels.Menu
 {
     [Title("FeedbackViewModelTitle")]
-    public class FeedbackViewModel : ResultViewModelBase<bool>, IFeedbackViewModel
+    public class FeedbackViewModel : ResultViewModelBase<RefBool>, IFeedbackViewModel
     {
         #region Private members
 
@@ -44,10 +49,12 @@ namespace FenvaRex.Mobile.Core.ViewModels.Menu
 
             // Both commands are built around the same feedback object that this view model
             // exposes.
-            _sendFeedbackCommand = sendFeedbackCommandBuilder.Build(_feedbackPO);
-            _dismissFeedbackCommand = dismissFeedbackCommandBuilder.Build(_feedbackPO);
+            (sendFeedbackCommandBuilder as ExecutionContextInfrastructure.Interfaces.IExecutionContextHolder)?.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, this);
+            (dismissFeedbackCommandBuilder as ExecutionContextInfrastructure.Interfaces.IExecutionContextHolder)?.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, this);
+            _sendFeedbackCommand = sendFeedbackCommandBuilder.BuildCommand();
+            _dismissFeedbackCommand = dismissFeedbackCommandBuilder.BuildCommand();
 
-            _hideKeyboardInteraction = CreateInteraction();
+            _hideKeyboardInteraction = new CiInteraction();
         }
 
         #endregion
@@ -107,7 +114,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Menu
         {
             // The version is set again on reconnect, so the package carries the current
             // application version when it is sent.
-            FeedbackPO.FeedbackPackage.Version = StaticDependenciesResolver.GetApplicationVersionService().GetApplicationVersion();
+            FeedbackPO.FeedbackPackage.Version = Mvx.IoCProvider.Resolve<IApplicationInfoProvider>().VersionString;
         }
 
         #endregion
@@ -124,7 +131,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Menu
             Analytics.TrackEvent(AnalyticsEventConstants.FeedbackSubmitted);
             // Closes with a true result after tracking, so the caller learns the feedback was
             // sent.
-            SendMessage(new CloseMessage<bool>(this, true));
+            NavigationService.Close<RefBool>(this, true);
         }
 
         #endregion

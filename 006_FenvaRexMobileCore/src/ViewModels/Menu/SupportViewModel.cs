@@ -2,7 +2,10 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.Core.Actions.Menu.Interfaces;
 using FenvaRex.Mobile.Core.Attributes;
+using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.Constants;
+using FenvaRex.Mobile.Core.Messenger.Messages;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces.Base;
 using FenvaRex.Mobile.Core.ViewModels.Base;
@@ -56,11 +59,11 @@ namespace FenvaRex.Mobile.Core.ViewModels.Menu
             Commands.Menu.Interfaces.IOpenFeedbackCommandBuilder openFeedbackCommandBuilder)
         {
             Items = new CiObservableCollection<IMenuItemPO>();
-            _openFeedbackCommand = openFeedbackCommandBuilder.Build();
+            _openFeedbackCommand = openFeedbackCommandBuilder.BuildCommand();
             // The FAQ action backs the "support" command; the live chat action backs
             // OpenLiveChatCommand.
-            _openSupportCommand = new MvxAsyncCommand(openFaqAction.ExecuteAsync);
-            OpenLiveChatCommand = new MvxAsyncCommand(openLiveChatAction.ExecuteAsync);
+            _openSupportCommand = new MvxAsyncCommand(openFaqAction.ExecuteGuarded);
+            OpenLiveChatCommand = new MvxAsyncCommand(openLiveChatAction.ExecuteGuarded);
 
             // PrepareItems reads IsLiveChatButtonVisible, which has no setter and is never
             // assigned in this class, so it holds its default when the items are built.
@@ -75,7 +78,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Menu
         public void RequestDismissingSnackbars()
         {
             // The array is static and shared, so every dismissal request passes the same instance.
-            SnackBarRequest.Raise(SnackbarsToDismiss);
+            Messenger.Publish(new SnackbarRemovalRequestedByKeysMessage<SupportViewModel>(this, SnackbarsToDismiss));
         }
 
         #endregion
@@ -88,14 +91,14 @@ namespace FenvaRex.Mobile.Core.ViewModels.Menu
             base.OnAttachEvents();
             // Subscribed on attach and removed on detach, so snackbars are dismissed before any
             // navigation only while the view is attached.
-            _navigationService.BeforeNavigate += NavigationServiceOnBeforeNavigate;
+            NavigationService.BeforeNavigate += NavigationServiceOnBeforeNavigate;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void OnDetachEvents()
         {
             base.OnDetachEvents();
-            _navigationService.BeforeNavigate -= NavigationServiceOnBeforeNavigate;
+            NavigationService.BeforeNavigate -= NavigationServiceOnBeforeNavigate;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

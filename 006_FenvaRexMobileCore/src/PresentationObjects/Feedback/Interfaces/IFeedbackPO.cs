@@ -1,6 +1,7 @@
 #region Using Directives
 
 using System.Runtime.CompilerServices;
+using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.Interfaces;
 
@@ -62,5 +63,12 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Feedback.Interfaces
             [MethodImpl(MethodImplOptions.NoInlining)]
             get;
         }
+
+        FeedbackPackage FeedbackPackage { get; }
+
+        /// <summary>
+        /// Raises a change notification when it moves, so the screen can close on Success.
+        /// </summary>
+        ProcessFeedbackRequestState ProcessFeedbackRequestState { get; set; }
     }
 }
