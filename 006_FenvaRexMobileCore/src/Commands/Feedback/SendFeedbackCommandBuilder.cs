@@ -1,13 +1,17 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
+using FenvaRex.Domain.Constants;
 using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Actions.ActionsParameters;
+using FenvaRex.Mobile.Core.Actions.Feedback.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Feedback.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
 using FenvaRex.Mobile.Core.Utilities;
 using FenvaRex.Mobile.Core.ViewModels.Menu.Interfaces;
+using Xamarin.Essentials;
 
 namespace FenvaRex.Mobile.Core.Commands.Feedback
 {
@@ -45,7 +49,7 @@ namespace FenvaRex.Mobile.Core.Commands.Feedback
         private string FeedbackProcessUrl
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => _interestingItemsRepository.SatisfactionSurveyUrl;
+            get => _interestingItemsRepository.GetItem(InterestingItems.FeedbackProcessUrl);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -55,7 +59,7 @@ namespace FenvaRex.Mobile.Core.Commands.Feedback
             // attached.
             switch (actionSource)
             {
-                case ActionSource.PressButton:
+                case ActionSource.UserInteraction:
                     break;
                 default:
                     throw new ArgumentOutOfRangeException($"No logic is implemented for {nameof(ActionSource)} {actionSource}");
@@ -65,7 +69,7 @@ namespace FenvaRex.Mobile.Core.Commands.Feedback
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override async Task ExecuteCommandAction(CancellationToken cancellationToken = default)
         {
-            var success = await _sendFeedbackAction.DoSendFeedbackAction(new SendFeedbackParameter(ExecutionContext, DataContext.Feedback));
+            var success = await _sendFeedbackAction.DoSendFeedbackAction(new SendFeedbackParameter(ExecutionContext, DataContext.FeedbackPO));
 
             // If sending fails the page stays open with its text, so the user can try again and no
             // survey is shown.
@@ -76,9 +80,9 @@ namespace FenvaRex.Mobile.Core.Commands.Feedback
 
             // The page is dismissed before the browser opens, so that returning to the app does
             // not land back on a feedback form that was already sent.
-            await _navigationService.DismissViewModel(DataContext, ExecutionContext);
+            await _navigationService.Close(DataContext);
 
-            await Device.BrowserService.OpenAsync(FeedbackProcessUrl);
+            await Browser.OpenAsync(FeedbackProcessUrl);
         }
     }
 }
