@@ -89,6 +89,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.LogIn
             LogInCommand = logInCommandBuilder.BuildCommand();
             NavigateToApplyForAccountCommand = navigateToApplyForAccountCommandBuilder.BuildCommand();
             ForgottenPasswordTapCommand = forgottenPasswordTapCommand.BuildCommand();
+            UILibraryTapCommand = new MvxAsyncCommand(() => NavigationService.Navigate<UILibrary.Root.UILibraryViewModel>());
 
             _inactivityAlertIsVisible = false;
             _inactivityAlertHasBeenDisplayed = false;

@@ -1,4 +1,5 @@
 using FenvaRex.Mobile.Core.Attributes;
+using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Constants;
 using FenvaRex.Mobile.Core.PresentationObjects.UILibrary;
@@ -23,6 +24,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.UILibrary
 
         public UILibraryColorPaletteViewModel()
         {
+            _items = new CiObservableCollection<IPOBase>();
+            AddColourPaletteItems();
         }
 
         #endregion
@@ -55,12 +58,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.UILibrary
             foreach (var item in ColorsForUILibrary.Colors)
             {
                 var currentItem = item.Split(',');
-                Items.Add(new ColourPalettePO
-                {
-                    ColorResourceName = currentItem[0],
-                    ColorValueResourceName = currentItem[1],
-                    HexValue = currentItem[2]
-                });
+                Items.Add(new ColourPalettePO(currentItem[0], currentItem[1], currentItem[2]));
             }
         }
 

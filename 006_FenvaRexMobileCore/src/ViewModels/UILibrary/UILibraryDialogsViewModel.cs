@@ -4,6 +4,7 @@ using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 using MvvmCross.Commands;
 using FenvaRex.Mobile.Core.Common;
+using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
 using System.Threading.Tasks;
 
 namespace FenvaRex.Mobile.Core.ViewModels.UILibrary
@@ -28,6 +29,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.UILibrary
         public UILibraryDialogsViewModel()
         {
             _itemClickCommand = new MvxAsyncCommand<IDialog>(OnItemClicked);
+            // One sample entry per dialog style.
+            _items = new CiObservableCollection<IDialog>(Enum.GetValues<DialogStyle>().Select(style => DialogBuilder.Builder.AddTitle(style.ToString()).AddStyle(style).Create()));
         }
         #endregion
 
@@ -67,13 +70,12 @@ namespace FenvaRex.Mobile.Core.ViewModels.UILibrary
         /// </summary>
         private async Task OnItemClicked(IDialog arg)
         {
-            var dialog = new Dialog
-            {
-                Title = "Warning",
-                Description = "Your Password will expire within 7 days",
-            };
+            var dialog = DialogBuilder.Builder
+                .AddTitle("Warning")
+                .AddMessage("Your Password will expire within 7 days")
+                .Create();
 
-            await _dialogService.Show(dialog);
+            await _dialogService.ShowDialog(dialog);
         }
         #endregion
     }

@@ -1,6 +1,5 @@
 using FenvaRex.Mobile.Core.Attributes;
 using FenvaRex.Mobile.Core.PresentationObjects.Dialogs;
-using FenvaRex.Mobile.Core.PresentationObjects.UILibrary.TemporaryPOs;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 using System.Threading.Tasks;
 
@@ -16,9 +15,9 @@ namespace FenvaRex.Mobile.Core.ViewModels.UILibrary
         {
         }
 
-        public override async Task InitializeAsync()
+        public override async Task Initialize()
         {
-            await base.InitializeAsync();
+            await base.Initialize();
         }
     }
 }

@@ -3,6 +3,8 @@ using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.UILibrary;
 using FenvaRex.Mobile.Core.ViewModels.Base;
+using MvvmCross.Commands;
+using MvvmCross.ViewModels;
 
 namespace FenvaRex.Mobile.Core.ViewModels.UILibrary.Root
 {
@@ -10,13 +12,24 @@ namespace FenvaRex.Mobile.Core.ViewModels.UILibrary.Root
     public class UILibraryViewModel : ViewModelBase
     {
         /// <summary>
-        /// Created empty and never filled here, so the index list shows no entries unless something
-        /// else adds them.
+        /// One entry per showcase page; tapping an entry opens its page.
         /// </summary>
         public ICiObservableCollection<UILibraryNavigationItemPO> Items { get; private set; } = new CiObservableCollection<UILibraryNavigationItemPO>();
 
         public UILibraryViewModel()
         {
+            Add<UILibraryBannersViewModel>("Banners");
+            Add<UILibraryButtonsViewModel>("Buttons");
+            Add<UILibraryColorPaletteViewModel>("ColourPalette");
+            Add<UILibraryDialogsViewModel>("Dialogs");
+            Add<UILibraryInfiniteScrollListViewViewModel>("InfiniteScrollListView");
+            Add<UILibrarySearchBarViewModel>("SearchBar");
+            Add<UILibrarySelectorsViewModel>("Selectors");
+            Add<UILibrarySimulationBarViewModel>("SimulationBar");
+            Add<UILibraryTextInputViewModel>("TextInputs");
         }
+
+        private void Add<TViewModel>(string title) where TViewModel : IMvxViewModel
+            => Items.Add(new UILibraryNavigationItemPO(new MvxAsyncCommand(() => NavigationService.Navigate<TViewModel>()), title));
     }
 }
