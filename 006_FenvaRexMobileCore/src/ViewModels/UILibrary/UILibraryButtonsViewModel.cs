@@ -24,10 +24,11 @@ namespace FenvaRex.Mobile.Core.ViewModels.UILibrary
         #region Public properties
 
         /// <summary>
-        /// Write-only. Each assignment raises a change notification so the sample badge redraws.
+        /// Each assignment raises a change notification so the sample badge redraws.
         /// </summary>
         public IBadgePO BadgePO
         {
+            get => _badgePO;
             set
             {
                 _badgePO = value;

@@ -3,6 +3,9 @@ using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 using MvvmCross.Commands;
 using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using FenvaRex.Mobile.Core.Common;
 
 namespace FenvaRex.Mobile.Core.ViewModels.UILibrary
 {
@@ -19,10 +22,14 @@ namespace FenvaRex.Mobile.Core.ViewModels.UILibrary
 
         public UILibraryInfiniteScrollListViewViewModel()
         {
+            _items = new CiObservableCollection<string>();
+            _loadMoreItemsCommand = new MvxAsyncCommand(LoadMoreItems);
+            _items.AddRange(NextItems());
         }
 
         public ICiObservableCollection<string> Items
         {
+            get => _items;
             set
             {
                 _items = value;
@@ -33,13 +40,27 @@ namespace FenvaRex.Mobile.Core.ViewModels.UILibrary
         }
         public IMvxAsyncCommand LoadMoreItemsCommand
         {
+            get => _loadMoreItemsCommand;
             set => _loadMoreItemsCommand = value;
         }
-        public bool IsLoadingMoreItems { set => _isLoadingMoreItems = value; }
+        public bool IsLoadingMoreItems { get => _isLoadingMoreItems; set => SetProperty(ref _isLoadingMoreItems, value); }
         /// <summary>
         /// Thresholds offered to the list for how many items from the end it starts loading more; a
         /// new list is returned on each read.
         /// </summary>
+        /// <summary>
+        /// Appends the next page of sample rows, flagging the load while it runs.
+        /// </summary>
+        private async Task LoadMoreItems()
+        {
+            IsLoadingMoreItems = true;
+            await Task.Delay(500);
+            _items.AddRange(NextItems());
+            IsLoadingMoreItems = false;
+        }
+
+        private IEnumerable<string> NextItems() => Enumerable.Range(_items.Count + 1, 20).Select(i => $"Item {i}");
+
         public IList<int> ItemsFromEndList => new List<int>{
             2, 4, 8, 16, 32
         };

@@ -20,8 +20,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.UILibrary
         {
         }
 
-        public IMvxAsyncCommand BackCommand { set => _backCommand = value; }
-        public IMvxAsyncCommand FiltersCommand { set => _filtersCommand = value; }
+        public IMvxAsyncCommand BackCommand { get => _backCommand; set => _backCommand = value; }
+        public IMvxAsyncCommand FiltersCommand { get => _filtersCommand; set => _filtersCommand = value; }
 
         public string InactivePlaceholder => "SearchBar";
         public string ActivePlaceholder => "Search markets";
@@ -29,7 +29,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.UILibrary
         /// <summary>
         /// Two query fields so two search bars on the page can each keep their own text.
         /// </summary>
-        public string Query { set => _query = value; }
-        public string Query2 { set => _query2 = value; }
+        public string Query { get => _query; set => _query = value; }
+        public string Query2 { get => _query2; set => _query2 = value; }
     }
 }
