@@ -40,8 +40,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.ApplyForAccount
         #region Properties
 
         /// <summary>
-        /// Write-only so that a selection coming from a view binding goes through the same command
-        /// as a tap, keeping the flags on every item in step.
+        /// A selection coming from a view binding goes through the same command as a tap, keeping
+        /// the flags on every item in step.
         /// </summary>
         public IAccountTypeSelectorPO SelectedAccountType
         {

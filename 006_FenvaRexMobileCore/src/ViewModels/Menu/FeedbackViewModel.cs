@@ -11,7 +11,7 @@ using FenvaRex.Mobile.Core.ViewModels.Base;
 using FenvaRex.Mobile.Core.ViewModels.Menu.Interfaces;
 using FenvaRex.Mobile.Core.Constants;
 using FenvaRex.Mobile.Core.Enums;
-using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
+using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.NavigationResult;
 using FenvaRex.Mobile.Core.Services.Application.Interfaces;
 using MvvmCross;
@@ -49,10 +49,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Menu
 
             // Both commands are built around the same feedback object that this view model
             // exposes.
-            (sendFeedbackCommandBuilder as ExecutionContextInfrastructure.Interfaces.IExecutionContextHolder)?.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, this);
-            (dismissFeedbackCommandBuilder as ExecutionContextInfrastructure.Interfaces.IExecutionContextHolder)?.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, this);
-            _sendFeedbackCommand = sendFeedbackCommandBuilder.BuildCommand();
-            _dismissFeedbackCommand = dismissFeedbackCommandBuilder.BuildCommand();
+            _sendFeedbackCommand = sendFeedbackCommandBuilder.Get(this);
+            _dismissFeedbackCommand = dismissFeedbackCommandBuilder.Get(this);
 
             _hideKeyboardInteraction = new CiInteraction();
         }

@@ -5,7 +5,7 @@ using FenvaRex.Mobile.Core.Attributes;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Constants;
-using FenvaRex.Mobile.Core.Messenger.Messages;
+using FenvaRex.Mobile.Core.Extensions.MessengerExtensions;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces.Base;
 using FenvaRex.Mobile.Core.ViewModels.Base;
@@ -78,7 +78,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Menu
         public void RequestDismissingSnackbars()
         {
             // The array is static and shared, so every dismissal request passes the same instance.
-            Messenger.Publish(new SnackbarRemovalRequestedByKeysMessage<SupportViewModel>(this, SnackbarsToDismiss));
+            Messenger.RequestDismissingSnackbar(this, SnackbarsToDismiss);
         }
 
         #endregion
