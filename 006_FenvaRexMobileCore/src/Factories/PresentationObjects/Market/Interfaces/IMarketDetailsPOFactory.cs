@@ -1,6 +1,3 @@
-using FenvaRex.Mobile.Core.PresentationObjects.Market;
-using FenvaRex.Mobile.Core.PresentationObjects.Market.Interfaces;
-
 namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.Market.Interfaces
 {
     /// <summary>
@@ -8,6 +5,5 @@ namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.Market.Interfaces
     /// </summary>
     public interface IMarketDetailsPOFactory
     {
-        IMarketDetailsPO Create(IMarketPO marketPO);
     }
 }

@@ -1,8 +1,6 @@
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Commands.MarketDetails.Interfaces;
 using FenvaRex.Mobile.Core.Factories.PresentationObjects.Market.Interfaces;
-using FenvaRex.Mobile.Core.PresentationObjects.Market;
-using FenvaRex.Mobile.Core.PresentationObjects.Market.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Market.Overview;
 using System.Runtime.CompilerServices;
 using SOLRIRO.FenvaRex.Common;
@@ -24,11 +22,6 @@ namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.Market.Overview
         {
             _navigateToFullscreenChartCommandBuilder = navigateToFullscreenChartCommandBuilder;
             _marketDetailsChartPOFactory = marketDetailsChartPOFactory;
-        }
-
-        public IMarketDetailsPO Create(IMarketPO marketPO)
-        {
-            return new MarketDetailsPO(marketPO, _navigateToFullscreenChartCommandBuilder, _marketDetailsChartPOFactory);
         }
     }
 }
