@@ -73,8 +73,8 @@ namespace FenvaRex.Mobile.Core.Helpers
 			// With 2 places the pattern accepts "12.34" and ".5" but not "1.234"; the lookahead
 			// needs a digit or the separator first, so an empty string fails.
 			var currentRegexText = _allowNegativeValues
-				? $@"^-?(?=\d|{_numberFormatInfoRepository.CurrentNumberFormatInfo.NumberDecimalSeparator})[0-9]*\.?[0-9]{{0,{_maxDecimalPlaces}}}$"
-				: $@"^(?=\d|{_numberFormatInfoRepository.CurrentNumberFormatInfo.NumberDecimalSeparator})[0-9]*\.?[0-9]{{0,{_maxDecimalPlaces}}}$";
+				? $@"^-?(?=\d|{_numberFormatInfoRepository.NumberDecimalSeparator})[0-9]*\.?[0-9]{{0,{_maxDecimalPlaces}}}$"
+				: $@"^(?=\d|{_numberFormatInfoRepository.NumberDecimalSeparator})[0-9]*\.?[0-9]{{0,{_maxDecimalPlaces}}}$";
 			Regex = new Regex(currentRegexText);
 		}
 
@@ -102,14 +102,14 @@ namespace FenvaRex.Mobile.Core.Helpers
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		void AppendDecimalPartIfExist(string value, StringBuilder decimalPartStringBuilder)
 		{
-			int indexOfDecimalSeperator = value.IndexOf(_numberFormatInfoRepository.CurrentNumberFormatInfo.NumberDecimalSeparator);
+			int indexOfDecimalSeperator = value.IndexOf(_numberFormatInfoRepository.NumberDecimalSeparator);
 			// A separator at index 0 does not count, so ".5" gets no integer part added.
 			bool isDecimalPartExist = indexOfDecimalSeperator > 0;
 			if(isDecimalPartExist)
 			{
 				// The separator goes in first, then the integer part in front of it, so the result
 				// reads integer, separator, decimals.
-				decimalPartStringBuilder.Insert(0, _numberFormatInfoRepository.CurrentNumberFormatInfo.NumberDecimalSeparator);
+				decimalPartStringBuilder.Insert(0, _numberFormatInfoRepository.NumberDecimalSeparator);
 				decimalPartStringBuilder.Insert(0, value.Substring(0, indexOfDecimalSeperator));
 			}
 		}
