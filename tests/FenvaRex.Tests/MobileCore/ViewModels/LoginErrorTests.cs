@@ -24,7 +24,7 @@ public class LoginErrorTests
             var logIn = login.LogInCommand.ExecuteAsync();
             for (var i = 0; i < 100 && !output.ToString().Contains("** "); i++) await Task.Delay(50);
 
-            Assert.Contains("** ErrorTitle: LoginActionUnauthorizedMessage", output.ToString());
+            Assert.Contains("** Error: The username or password is incorrect.", output.ToString());
             view.Handle("answer 1");
             await logIn.WaitAsync(TimeSpan.FromSeconds(5));
             Assert.NotEqual("ShellViewModel", view.Current?.GetType().Name);
