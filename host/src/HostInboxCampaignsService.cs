@@ -3,8 +3,8 @@ using FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces;
 namespace FenvaRex.Host
 {
     /// <summary>
-    /// The console's inbox campaigns: the campaigns come from the phone's marketing SDK (Localytics), which this
-    /// head does not have, so there are none to sync or clear.
+    /// The console's inbox campaigns service: the Core's InboxCampaignsService is another version (held out), so
+    /// nothing is synced or cleared here; the inbox screen reads HostLocalyticsWrapper's campaigns itself.
     /// </summary>
     public class HostInboxCampaignsService : IInboxCampaignsService
     {

@@ -73,6 +73,8 @@ namespace FenvaRex.Host
             container.RegisterDelegate<IBackNavigationService>(_ => new HostBackNavigationService(_view), Reuse.Singleton, replace);
             container.Register<FenvaRex.Mobile.Core.Services.Charts.Interfaces.IChartsLifecycleManager, HostChartsLifecycleManager>(Reuse.Singleton, replace);
             container.Register<FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces.IInboxCampaignsService, HostInboxCampaignsService>(Reuse.Singleton, replace);
+            container.Register<HostLocalyticsWrapper>(Reuse.Singleton, replace);
+            container.RegisterDelegate<FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces.ILocalyticsWrapper>(c => c.Resolve<HostLocalyticsWrapper>(), Reuse.Singleton, replace);
             container.Register<FenvaRex.Mobile.Core.Services.Application.Interfaces.IApplicationInfoProvider, HostApplicationInfoProvider>(Reuse.Singleton, replace);
             container.Register<FenvaRex.Mobile.Core.Providers.Interfaces.ILoggerConfigurator, HostLoggerConfigurator>(Reuse.Singleton, replace);
             // The platform's HTTP client for plain web requests (the performance-analytics preload), over its client handler.

@@ -11,7 +11,7 @@ using MvvmCross.Plugin.Messenger;
 namespace FenvaRex.Mobile.Core.Actions.InboxCampaign
 {
     /// <summary>
-    /// Deletes one inbox campaign and tells an open inbox to drop it by index.
+    /// Deletes one inbox campaign and tells an open inbox to drop it.
     /// </summary>
     public class DeletePendingInboxCampaignAction : GuardedDataContextAction<IInboxCampaignsHolder, IInboxCampaignActionParameter>,
                                                      IDeletePendingInboxCampaignAction
@@ -26,18 +26,14 @@ namespace FenvaRex.Mobile.Core.Actions.InboxCampaign
             _localyticsInboxService = localyticsInboxService;
         }
 
-        protected override async Task DoWithDataAndDataContext(IInboxCampaignActionParameter parameter, CancellationToken cancellationToken)
+        protected override async Task Execute(IInboxCampaignActionParameter parameter, CancellationToken cancellationToken = default)
         {
-            await _localyticsInboxService.DeleteInboxMessageById(parameter.Id);
-
-            // Runs after the delete request so the deletion can be confirmed before the UI is
-            // told.
             await RemoveMessageFromInboxViewModelIfOpen(parameter);
         }
 
         private async Task RemoveMessageFromInboxViewModelIfOpen(IInboxCampaignActionParameter parameter)
         {
-            var deletionConfirmed = await _localyticsInboxService.PendingMessageDeletionCompleted(parameter.Id);
+            var deletionConfirmed = await _localyticsInboxService.MarkAsDeleted(parameter.InboxCampaignPO);
 
             // Without confirmation no message is sent, so the open inbox keeps showing the
             // campaign.
@@ -46,9 +42,7 @@ namespace FenvaRex.Mobile.Core.Actions.InboxCampaign
                 return;
             }
 
-            // Published on the main thread because the message carries an index for removing a row
-            // from a list on screen.
-            _messenger.PublishOnMainThread(new InboxCampaignDeletedMessage(this, parameter.MessageIndex));
+            _messenger.Publish(new InboxCampaignDeletedMessage(this, parameter.InboxCampaignPO));
         }
     }
 }

@@ -11,7 +11,7 @@ using MvvmCross.Plugin.Messenger;
 namespace FenvaRex.Mobile.Core.Actions.InboxCampaign
 {
     /// <summary>
-    /// Deletes every campaign held by the data context, one after another.
+    /// Deletes every campaign the data context holds for removal, one after another.
     /// </summary>
     public class DeletePendingInboxCampaignsAction : GuardedDataContextAction<IInboxCampaignsHolder>, IDeletePendingInboxCampaignsAction
     {
@@ -25,10 +25,10 @@ namespace FenvaRex.Mobile.Core.Actions.InboxCampaign
             _messenger = messenger;
         }
 
-        protected override async Task DoWithDataContext(CancellationToken cancellationToken)
+        protected override async Task Execute(CancellationToken cancellationToken = default)
         {
             // Awaits each deletion before starting the next. An empty list does nothing.
-            foreach (var inboxCampaign in DataContext.InboxCampaigns)
+            foreach (var inboxCampaign in DataContext.InboxCampaignsToBeRemoved)
             {
                 await DeleteInboxCampaignFromLocalytics(inboxCampaign);
             }
@@ -36,16 +36,14 @@ namespace FenvaRex.Mobile.Core.Actions.InboxCampaign
 
         private async Task DeleteInboxCampaignFromLocalytics(IInboxCampaignPO inboxCampaign)
         {
-            await _localyticsInboxService.DeleteInboxMessageById(inboxCampaign.Id);
-
             // Only a confirmed deletion is announced, so unconfirmed campaigns stay visible.
-            var deletionCompleted = await _localyticsInboxService.PendingMessageDeletionCompleted(inboxCampaign.Id);
+            var deletionCompleted = await _localyticsInboxService.MarkAsDeleted(inboxCampaign);
 
             if (deletionCompleted)
             {
                 // Sends the campaign object rather than an index, because positions may shift as
                 // earlier entries are removed.
-                _messenger.PublishOnMainThread(new InboxCampaignDeletedMessage(this, inboxCampaign));
+                _messenger.Publish(new InboxCampaignDeletedMessage(this, inboxCampaign));
             }
         }
     }

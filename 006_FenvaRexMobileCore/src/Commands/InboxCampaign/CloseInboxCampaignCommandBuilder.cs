@@ -18,5 +18,11 @@ namespace FenvaRex.Mobile.Core.Commands.InboxCampaign
         {
             _navigationService = navigationService;
         }
+
+        protected override async Task ExecuteCommandAction(CancellationToken cancellationToken = default)
+        {
+            // The campaign on show goes back as the page's result.
+            await _navigationService.Close(DataContext, DataContext.SelectedInboxCampaignPO, cancellationToken);
+        }
     }
 }

@@ -5,8 +5,10 @@ using FenvaRex.Mobile.Core.Actions.InboxCampaign.Interfaces;
 using FenvaRex.Mobile.Core.Actions.InboxCampaign.Parameters;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.InboxCampaign.Interfaces;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.LocalyticsInbox.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Menu.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Commands.InboxCampaign
@@ -46,25 +48,23 @@ namespace FenvaRex.Mobile.Core.Commands.InboxCampaign
                 // Restore runs first so this campaign is reconciled against the list, then every
                 // pending delete is flushed in one batch. Swapping the two would flush before this
                 // campaign's state is settled.
-                await _restoreDeletedInboxCampaignAction.DoRestoreDeletedCampaignAction(new RestoreDeletedInboxCampaignActionParameter(ExecutionContext, DataContext.GetDataContextSource(), parameter));
-                await _deletePendingInboxCampaignsAction.ExecuteAsync();
+                await _restoreDeletedInboxCampaignAction.DoRestoreDeletedCampaignAction(new RestoreDeletedInboxCampaignActionParameter(ExecutionContext, DataContext, parameter));
+                await _deletePendingInboxCampaignsAction.ExecuteGuarded();
             }
             catch (Exception e)
             {
-                e.HandleException();
+                ExceptionGuard?.Report(e);
             }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnActionSourceAttached(ActionSource actionSource)
         {
-            // Only button presses and swipes may trigger a delete. Any other source throws as soon
-            // as it is attached, long before the command can run.
+            // Only the user (a button press or a swipe) may trigger a delete. Any other source throws
+            // as soon as it is attached, long before the command can run.
             switch (actionSource)
             {
-                case ActionSource.PressButton:
-                    break;
-                case ActionSource.SwipeItem:
+                case ActionSource.UserInteraction:
                     break;
                 default:
                     throw new ArgumentOutOfRangeException($"No logic is implemented for {nameof(ActionSource)} {actionSource}");
@@ -74,6 +74,7 @@ namespace FenvaRex.Mobile.Core.Commands.InboxCampaign
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnDataContextAttached(IInboxCampaignsHolder dataContext)
         {
+            _deletePendingInboxCampaignsAction.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, dataContext);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

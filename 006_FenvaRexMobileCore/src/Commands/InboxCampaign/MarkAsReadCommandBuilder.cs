@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.InboxCampaign.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using FenvaRex.Mobile.Core.PresentationObjects.LocalyticsInbox.Interfaces;
 using FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Commands.InboxCampaign
@@ -35,14 +36,14 @@ namespace FenvaRex.Mobile.Core.Commands.InboxCampaign
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override async Task ExecuteCommandAction(IInboxCampaignPO parameter, CancellationToken cancellationToken = default)
         {
-            // A campaign without a record id cannot be addressed by the service, so the command
-            // silently does nothing.
-            if (parameter.RecordId.HasNoValue)
+            // Without a campaign there is nothing the service can address, so the command silently
+            // does nothing.
+            if (parameter == null)
             {
                 return;
             }
 
-            await _localyticsInboxService.MarkCampaignAsReadAsync(parameter.RecordId);
+            await _localyticsInboxService.MarkAsRead(parameter);
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.InboxCampaign.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using FenvaRex.Mobile.Core.PresentationObjects.LocalyticsInbox.Interfaces;
 using FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces;
 using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
 using FenvaRex.Mobile.Core.Utilities;
@@ -42,9 +43,8 @@ namespace FenvaRex.Mobile.Core.Commands.InboxCampaign
                 return;
             }
 
-            // The current ExecutionContext is passed to the navigation so the page opens in the
-            // context of this command.
-            await _navigationService.Navigate<InboxCampaignViewModel, InboxCampaignViewModelParameter>(new InboxCampaignViewModelParameter(parameter), ExecutionContext);
+            // The page gets the whole list with the chosen campaign, so it can page through them.
+            await _navigationService.Navigate<InboxCampaignViewModel, IInboxCampaignViewModelParameter>(new InboxCampaignViewModelParameter(parameter, DataContext.InboxCampaigns));
         }
     }
 }

@@ -31,6 +31,15 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.LocalyticsInbox
             set => SetProperty(ref _state, value);
         }
 
+        public InboxCampaignState[] ValidStates => Enum.GetValues<InboxCampaignState>();
+
+        /// <summary>
+        /// Set while a deleted campaign waits for its undo or its deletion.
+        /// </summary>
+        public bool SoftDeleted { get; set; }
+
+        public long FormatFilter => _inboxCampaign.FormatFilter;
+
         public long SortOrder => _inboxCampaign.SortOrder;
 
         public long CampaignId => _inboxCampaign.CampaignId;

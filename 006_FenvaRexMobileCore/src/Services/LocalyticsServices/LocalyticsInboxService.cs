@@ -1,10 +1,14 @@
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Enums.Platforms;
+using FenvaRex.Mobile.Core.PresentationObjects.LocalyticsInbox.Interfaces;
 using FenvaRex.Mobile.Core.Services.Device.Interfaces;
 using FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces;
+using FenvaRex.Domain.Constants;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
+using LocalyticsXamarin.Common;
 using MvvmCross.Plugin.Visibility;
+using Newtonsoft.Json;
 using NLog;
 using SOLRIRO.FenvaRex.Common;
 using System;
@@ -47,13 +51,13 @@ namespace FenvaRex.Mobile.Core.Services.LocalyticsServices
       // Only unread campaigns with a FormatFilter that is false as a Boolean are shown. Any other
       // campaign returns false without taking the semaphore.
       if (inboxCampaign != null
-          && inboxCampaign.CampaignState == InboxCampaignState.UnRead
-          && !inboxCampaign.FormatFilter.Boolean())
+          && inboxCampaign.State == InboxCampaignState.UnRead
+          && !Convert.ToBoolean(inboxCampaign.FormatFilter))
       {
         await _semaphore.WaitAsync();
 
-        await _localyticsWrapper.SetDisplayed(inboxCampaign.Id);
-        await UpdateInboxCampaignPlatformLedger(InboxCampaignState.Displayed, inboxCampaign.Id);
+        await _localyticsWrapper.SetDisplayed(inboxCampaign.CampaignId);
+        await UpdateInboxCampaignPlatformLedger(InboxCampaignState.Displayed, inboxCampaign.CampaignId);
 
         // Release is not in a finally block, so an exception in the awaited calls above leaves the
         // semaphore held.
@@ -98,7 +102,7 @@ namespace FenvaRex.Mobile.Core.Services.LocalyticsServices
       await _semaphore.WaitAsync();
 
       var platformLedger = await GetInboxCampaignPlatformLedger();
-      var inboxCampaignsAsync = await _localyticsWrapper.GetInboxCampaigns();
+      var inboxCampaignsAsync = await _localyticsWrapper.RefreshInboxCampaigns();
 
       // Only campaigns with FormatFilter 2 are kept.
       inboxCampaigns = inboxCampaignsAsync
@@ -108,17 +112,17 @@ namespace FenvaRex.Mobile.Core.Services.LocalyticsServices
         {
           // The checks run in the order Read, Displayed, Deleted, and a later match overwrites an
           // earlier one. An id found in several sets therefore ends as Deleted, or else Displayed.
-          if (platformLedger[InboxCampaignState.Read].Contains(po.Id))
+          if (platformLedger[InboxCampaignState.Read].Contains(po.CampaignId))
           {
-            po.CampaignState = InboxCampaignState.Read;
+            po.State = InboxCampaignState.Read;
           }
-          if (platformLedger[InboxCampaignState.Displayed].Contains(po.Id))
+          if (platformLedger[InboxCampaignState.Displayed].Contains(po.CampaignId))
           {
-            po.CampaignState = InboxCampaignState.Displayed;
+            po.State = InboxCampaignState.Displayed;
           }
-          if (platformLedger[InboxCampaignState.Deleted].Contains(po.Id))
+          if (platformLedger[InboxCampaignState.Deleted].Contains(po.CampaignId))
           {
-            po.CampaignState = InboxCampaignState.Deleted;
+            po.State = InboxCampaignState.Deleted;
           }
 
           return po;
@@ -130,11 +134,36 @@ namespace FenvaRex.Mobile.Core.Services.LocalyticsServices
       return inboxCampaigns;
     }
 
+    public Task<bool> TryResetCache() => Task.FromResult(_localyticsWrapper.TryResetCache());
+
+    public async Task<bool> HasUnread() => await GetUnreadCampaignCount() > 0;
+
+    public Task<long> FetchNumberOfUnreadMessages() => GetUnreadCampaignCount();
+
+    public Task<IInboxCampaignPO[]> FetchAll() => GetInboxCampaigns();
+
+    public async Task<IInboxCampaignPO[]> FetchUnread() =>
+      (await GetInboxCampaigns()).Where(p => p.State == InboxCampaignState.UnRead).ToArray();
+
+    public async Task<bool> MarkAsRead(IInboxCampaignPO inboxCampaignPO)
+    {
+      inboxCampaignPO.State = InboxCampaignState.Read;
+      return await SetRead(inboxCampaignPO.CampaignId);
+    }
+
+    public async Task<bool> MarkAsDeleted(IInboxCampaignPO inboxCampaignPO)
+    {
+      inboxCampaignPO.State = InboxCampaignState.Deleted;
+      return await DeleteInboxCampaignMessage(inboxCampaignPO.CampaignId);
+    }
+
+    public Task ClearLedger() => _clientPreferencesRepository.Delete(ClientPreferencesKeys.InboxCampaignsLedger);
+
     public async Task<long> GetUnreadCampaignCount()
     {
       // This takes the semaphore through GetInboxCampaigns, so it must not be called while the
       // lock is already held.
-      return (await GetInboxCampaigns()).Count(p => p.CampaignState == InboxCampaignState.UnRead);
+      return (await GetInboxCampaigns()).Count(p => p.State == InboxCampaignState.UnRead);
     }
 
     /// <summary>
@@ -144,43 +173,37 @@ namespace FenvaRex.Mobile.Core.Services.LocalyticsServices
     private async Task<bool> UpdateInboxCampaignPlatformLedger(InboxCampaignState state, long campaignId)
     {
       var ledgerPo = await GetInboxCampaignLedgerPo();
-      ledgerPo
-      .Value[Platform.Mobile][state]
+      ledgerPo[_deviceInfoService.Platform][state]
       .Add(campaignId);
 
-      var result = await _clientPreferencesRepository
-        .Save(ledgerPo);
-
-      return result == RepositoryResult.Success;
+      return await _clientPreferencesRepository
+        .Save(ClientPreferencesKeys.InboxCampaignsLedger, JsonConvert.SerializeObject(ledgerPo));
     }
 
-    private async Task<IPreference<Dictionary<Platform, Dictionary<InboxCampaignState, HashSet<long>>>>>
+    private async Task<Dictionary<Platform, Dictionary<InboxCampaignState, HashSet<long>>>>
       GetInboxCampaignLedgerPo()
     {
-      // The ledger is one shared preference under this fixed key and id, not a per-user record.
-      const string globalKey = "GLOBAL";
-      const long globalId = Constants.StaticClientPreferencesIds.GlobalId;
-
-      var ledgerPo = await _clientPreferencesRepository
-        .GetPreferenceAsync<Dictionary<Platform, Dictionary<InboxCampaignState, HashSet<long>>>>(
-          new GetPreferencePo(globalKey, globalId, Constants.AppKey),
-          ClientPreferenceKeys.LocalyticsInboxCampaigns
-        );
+      // The ledger is one client preference, kept as JSON under its key.
+      var ledgerPreference = await _clientPreferencesRepository
+        .Get<string>(ClientPreferencesKeys.InboxCampaignsLedger);
+      var ledgerPo = ledgerPreference?.Value == null
+        ? null
+        : JsonConvert.DeserializeObject<Dictionary<Platform, Dictionary<InboxCampaignState, HashSet<long>>>>(ledgerPreference.Value);
 
       // Fills in any missing levels so that indexing by Mobile and by each valid state never
       // throws.
-      if (ledgerPo.Value == null)
-        ledgerPo.Value = new Dictionary<Platform, Dictionary<InboxCampaignState, HashSet<long>>>();
+      if (ledgerPo == null)
+        ledgerPo = new Dictionary<Platform, Dictionary<InboxCampaignState, HashSet<long>>>();
 
-      if (!ledgerPo.Value.TryGetValue(Platform.Mobile, out _))
-        ledgerPo.Value.Add(Platform.Mobile, new Dictionary<InboxCampaignState, HashSet<long>>());
+      if (!ledgerPo.TryGetValue(_deviceInfoService.Platform, out _))
+        ledgerPo.Add(_deviceInfoService.Platform, new Dictionary<InboxCampaignState, HashSet<long>>());
 
       // The factory is called with null only to read ValidStates, so it must accept a null
       // campaign.
       foreach (var inboxCampaignState in _inboxCampaignPOFactory(null).ValidStates)
       {
-        if (!ledgerPo.Value[Platform.Mobile].TryGetValue(inboxCampaignState, out _))
-          ledgerPo.Value[Platform.Mobile].Add(inboxCampaignState, new HashSet<long>());
+        if (!ledgerPo[_deviceInfoService.Platform].TryGetValue(inboxCampaignState, out _))
+          ledgerPo[_deviceInfoService.Platform].Add(inboxCampaignState, new HashSet<long>());
       }
 
       return ledgerPo;
@@ -189,7 +212,7 @@ namespace FenvaRex.Mobile.Core.Services.LocalyticsServices
     private async Task<Dictionary<InboxCampaignState, HashSet<long>>> GetInboxCampaignPlatformLedger()
     {
       var ledgerPo = await GetInboxCampaignLedgerPo();
-      return ledgerPo.Value[Platform.Mobile];
+      return ledgerPo[_deviceInfoService.Platform];
     }
 
     private static void MarkAsRead(
@@ -220,7 +243,7 @@ namespace FenvaRex.Mobile.Core.Services.LocalyticsServices
       var otherStates = validStates.Where(p => p != state);
 
       foreach (var otherState in otherStates)
-        results.platformLedger[otherState].Remove(results.po.Id);
+        results.platformLedger[otherState].Remove(results.po.CampaignId);
     }
   }
 }

@@ -7,7 +7,10 @@ using FenvaRex.Mobile.Core.Actions.InboxCampaign.Interfaces;
 using FenvaRex.Mobile.Core.Attributes;
 using FenvaRex.Mobile.Core.Commands.InboxCampaign.Interfaces;
 using FenvaRex.Mobile.Core.Common;
+using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
+using FenvaRex.Mobile.Core.PresentationObjects.LocalyticsInbox.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.Base;
 using FenvaRex.Mobile.Core.ViewModels.Base;
@@ -66,7 +69,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Menu
         /// This is recomputed from the collection on every read. It raises no change notification
         /// of its own.
         /// </summary>
-        public bool IsInboxEmpty => InboxCampaigns.IsEmpty();
+        public bool IsInboxEmpty => InboxCampaigns.Count == 0;
 
         /// <summary>
         /// This is static and has only a getter, so the same array is shared by every instance. It
@@ -78,22 +81,46 @@ namespace FenvaRex.Mobile.Core.ViewModels.Menu
             IOpenInboxCampaignCommandBuilder openInboxCampaignCommandBuilder, IDeleteInboxCampaignCommandBuilder deleteInboxCampaignCommandBuilder,
             IDeletePendingInboxCampaignsAction deletePendingInboxCampaignsAction)
         {
+            _initializeInboxCampaignsViewModelAction = initializeInboxCampaignsViewModelAction;
+            _deletePendingInboxCampaignsAction = deletePendingInboxCampaignsAction;
+            _inboxCampaigns = new CiObservableCollection<IInboxCampaignPO>();
+            _inboxCampaignsToBeRemoved = new HashSet<IInboxCampaignPO>();
+            _willRestoreInteraction = new CiInteraction<TaskCompletionSource<bool>>();
+
+            _initializeInboxCampaignsViewModelAction.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, this);
+            _deletePendingInboxCampaignsAction.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, this);
+            _openInboxCampaignCommand = openInboxCampaignCommandBuilder.Get(this);
+            _deleteInboxCampaignCommand = deleteInboxCampaignCommandBuilder.Get(this);
         }
 
         public void RequestDismissingSnackbars()
         {
         }
 
-        public override void ViewResume()
+        public override async void ViewResume()
         {
+            base.ViewResume();
+            await _viewResumeSemaphore.WaitAsync();
+            try
+            {
+                await _initializeInboxCampaignsViewModelAction.ExecuteGuarded();
+            }
+            finally
+            {
+                _viewResumeSemaphore.Release();
+            }
         }
 
         public override void OnAttachEvents()
         {
+            base.OnAttachEvents();
+            InboxCampaigns.CollectionChanged += InboxCampaignsOnCollectionChanged;
         }
 
         public override void OnDetachEvents()
         {
+            base.OnDetachEvents();
+            InboxCampaigns.CollectionChanged -= InboxCampaignsOnCollectionChanged;
         }
 
         /// <summary>
@@ -103,10 +130,20 @@ namespace FenvaRex.Mobile.Core.ViewModels.Menu
         /// </summary>
         public override async void ViewPause()
         {
+            base.ViewPause();
+            // Campaigns still waiting for their undo are deleted when the screen goes.
+            await _deletePendingInboxCampaignsAction.ExecuteGuarded();
         }
+
+        /// <summary>
+        /// Nothing in the tree tells the screens of application state changes; the screen has no
+        /// work of its own for them.
+        /// </summary>
+        public Task ApplicationStateChanged(FenvaRex.Mobile.Core.Enums.ApplicationState state) => Task.CompletedTask;
 
         private void InboxCampaignsOnCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
+            RaisePropertyChanged(nameof(IsInboxEmpty));
         }
     }
 
@@ -127,7 +164,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Menu
         /// <summary>
         /// This is also write-only from outside, in the same way as InitialIndex.
         /// </summary>
-        public IInboxCampaignPO SelectedInboxCampaignPO { set { _selectedInboxCampaignPO = value; } }
+        public IInboxCampaignPO SelectedInboxCampaignPO { get { return _selectedInboxCampaignPO; } set { _selectedInboxCampaignPO = value; } }
 
         private readonly ICiObservableCollection<IInboxCampaignPO> _inboxCampaigns;
         public ICiObservableCollection<IInboxCampaignPO> InboxCampaigns => _inboxCampaigns;
@@ -137,10 +174,17 @@ namespace FenvaRex.Mobile.Core.ViewModels.Menu
 
         public InboxCampaignViewModel(IMarkAsReadCommandBuilder markAsReadCommandBuilder, ICloseInboxCampaignCommandBuilder closeInboxCampaignCommandBuilder)
         {
+            _inboxCampaigns = new CiObservableCollection<IInboxCampaignPO>();
+            _selectionChangedCommand = markAsReadCommandBuilder.BuildCommand();
+            _deleteCommand = closeInboxCampaignCommandBuilder.Get(this);
         }
 
         public override void Prepare(IInboxCampaignViewModelParameter parameter)
         {
+            _selectedInboxCampaignPO = parameter.SelectedInboxCampaign;
+            foreach (var inboxCampaign in parameter.InboxCampaigns)
+                _inboxCampaigns.Add(inboxCampaign);
+            _initialIndex = _inboxCampaigns.IndexOf(_selectedInboxCampaignPO);
         }
     }
 
@@ -161,6 +205,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Menu
 
         public InboxCampaignViewModelParameter(IInboxCampaignPO selectedInboxCampaign, IList<IInboxCampaignPO> inboxCampaigns)
         {
+            _selectedInboxCampaign = selectedInboxCampaign;
+            _inboxCampaigns = inboxCampaigns;
         }
     }
 }

@@ -1,4 +1,5 @@
 using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Menu.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Actions.InboxCampaign.Interfaces
 {

@@ -1,6 +1,7 @@
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using FenvaRex.Mobile.Core.PresentationObjects.LocalyticsInbox.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Menu.Interfaces;
 

@@ -1,4 +1,5 @@
 using System.Threading.Tasks;
+using FenvaRex.Mobile.Core.PresentationObjects.LocalyticsInbox.Interfaces;
 
 
 namespace FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces

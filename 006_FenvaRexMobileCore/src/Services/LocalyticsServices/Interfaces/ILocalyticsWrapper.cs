@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using LocalyticsXamarin.Common;
 
 
 namespace FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces
@@ -33,5 +34,11 @@ namespace FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces
         /// Synchronous, unlike the inbox service's version, which wraps it as a task.
         /// </summary>
         bool TryResetCache();
+
+        Task SetDisplayed(long campaignId);
+
+        Task<bool> SetRead(long campaignId);
+
+        Task<bool> DeleteInboxCampaignMessage(long campaignId);
     }
 }

@@ -1,4 +1,5 @@
 using System.Runtime.CompilerServices;
+using FenvaRex.Mobile.Core.PresentationObjects.LocalyticsInbox.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 
 namespace FenvaRex.Mobile.Core.ViewModels.Menu.Interfaces

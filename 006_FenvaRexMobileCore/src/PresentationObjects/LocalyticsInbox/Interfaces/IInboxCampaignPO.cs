@@ -1,0 +1,30 @@
+using System;
+using FenvaRex.Mobile.Core.Enums;
+using LocalyticsXamarin.Common;
+
+namespace FenvaRex.Mobile.Core.PresentationObjects.LocalyticsInbox.Interfaces
+{
+    /// <summary>
+    /// One inbox campaign as the inbox screens and the inbox service use it.
+    /// </summary>
+    public interface IInboxCampaignPO
+    {
+        IInboxCampaign InboxCampaign { get; }
+
+        InboxCampaignState State { get; set; }
+
+        InboxCampaignState[] ValidStates { get; }
+
+        bool SoftDeleted { get; set; }
+
+        long CampaignId { get; }
+
+        long FormatFilter { get; }
+
+        string TitleText { get; }
+
+        string SummaryText { get; }
+
+        DateTime ReceivedDate { get; }
+    }
+}
