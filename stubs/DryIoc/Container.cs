@@ -1,5 +1,5 @@
 // Stand-in for DryIoc's Container: registrations with reuse, constructor injection (the longest constructor
-// whose arguments it can supply), Lazy/Func/IEnumerable/array injection, initializers and scopes.
+// whose arguments it can supply), Lazy/Func/Func-with-argument/IEnumerable/array injection, initializers and scopes.
 using System.Collections;
 using System.Collections.Concurrent;
 using System.Reflection;
@@ -27,6 +27,7 @@ namespace DryIoc
         private readonly Container _parent;
         private readonly List<IDisposable> _disposables = new();
         [ThreadStatic] private static HashSet<Type> _resolving;
+        [ThreadStatic] private static (Type Type, object Value)? _argument;
 
         public Container()
         {
@@ -173,6 +174,12 @@ namespace DryIoc
                 service = MakeFactory(argument);
                 return true;
             }
+            if (definition == typeof(Func<,>) && IsResolvable(serviceType.GetGenericArguments()[1]))
+            {
+                var method = typeof(Container).GetMethod(nameof(FactoryWithArgument), BindingFlags.NonPublic | BindingFlags.Instance).MakeGenericMethod(serviceType.GetGenericArguments());
+                service = method.Invoke(this, null);
+                return true;
+            }
             return false;
         }
 
@@ -184,6 +191,15 @@ namespace DryIoc
 
         private Func<T> Factory<T>() => () => (T)Resolve(typeof(T));
 
+        /// <summary>Func&lt;TArg, T&gt;: resolves T, handing the argument to its constructor's TArg parameter.</summary>
+        private Func<TArg, T> FactoryWithArgument<TArg, T>() => value =>
+        {
+            var previous = _argument;
+            _argument = (typeof(TArg), value);
+            try { return (T)Resolve(typeof(T)); }
+            finally { _argument = previous; }
+        };
+
         private bool IsResolvable(Type serviceType)
         {
             if (IsRegistered(serviceType) || serviceType.IsGenericType && IsRegistered(serviceType.GetGenericTypeDefinition()))
@@ -194,7 +210,8 @@ namespace DryIoc
                 return false;
             var definition = serviceType.GetGenericTypeDefinition();
             return definition == typeof(IEnumerable<>)
-                || (definition == typeof(Lazy<>) || definition == typeof(Func<>)) && IsResolvable(serviceType.GetGenericArguments()[0]);
+                || (definition == typeof(Lazy<>) || definition == typeof(Func<>)) && IsResolvable(serviceType.GetGenericArguments()[0])
+                || definition == typeof(Func<,>) && IsResolvable(serviceType.GetGenericArguments()[1]);
         }
 
         private object Get(Type serviceType, Registration registration)
@@ -234,10 +251,10 @@ namespace DryIoc
             {
                 var constructor = implementationType.GetConstructors()
                     .OrderByDescending(c => c.GetParameters().Length)
-                    .FirstOrDefault(c => c.GetParameters().All(p => p.HasDefaultValue || IsResolvable(p.ParameterType)))
+                    .FirstOrDefault(c => c.GetParameters().All(p => p.HasDefaultValue || p.ParameterType == _argument?.Type || IsResolvable(p.ParameterType)))
                     ?? throw new ContainerException($"Unable to resolve {implementationType}: no constructor whose arguments are all registered (unregistered: {string.Join(", ", implementationType.GetConstructors().SelectMany(c => c.GetParameters()).Where(p => !p.HasDefaultValue && !IsResolvable(p.ParameterType)).Select(p => p.ParameterType.Name).Distinct())}).");
                 var arguments = constructor.GetParameters()
-                    .Select(p => IsResolvable(p.ParameterType) ? Resolve(p.ParameterType) : p.DefaultValue)
+                    .Select(p => p.ParameterType == _argument?.Type ? _argument.Value.Value : IsResolvable(p.ParameterType) ? Resolve(p.ParameterType) : p.DefaultValue)
                     .ToArray();
                 return constructor.Invoke(arguments);
             }

@@ -1,0 +1,45 @@
+using FenvaRex.Host;
+using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Menu;
+using MvvmCross;
+using MvvmCross.Navigation;
+using MvvmCross.Presenters;
+
+namespace FenvaRex.Tests.MobileCore.ViewModels;
+
+public class InboxCampaignsViewModelTests
+{
+    /// <summary>A campaign the marketing SDK (the host's wrapper) holds shows unread in the inbox screen; opened, its page marks it read in the ledger; deleted with no undo, it leaves the list and the SDK.</summary>
+    [Fact]
+    public async Task ACampaignShowsOpensReadAndIsDeleted()
+    {
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            Mvx.IoCProvider.Resolve<HostLocalyticsWrapper>().Add(new HostInboxCampaign { CampaignId = 7, Title = "Rates", FormatFilter = 2, ReceivedDate = DateTime.UtcNow });
+            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
+            var navigation = Mvx.IoCProvider.Resolve<IMvxNavigationService>();
+            await navigation.Navigate<InboxCampaignsViewModel>();
+            var inbox = Assert.IsType<InboxCampaignsViewModel>(view.Current);
+            for (var i = 0; i < 100 && inbox.InboxCampaigns.Count == 0; i++) await Task.Delay(50);
+            Assert.Equal(("Rates", InboxCampaignState.UnRead), (inbox.InboxCampaigns.Single().TitleText, inbox.InboxCampaigns[0].State));
+
+            await inbox.OpenInboxCampaignCommand.ExecuteAsync(inbox.InboxCampaigns[0]);
+            var page = Assert.IsType<InboxCampaignViewModel>(view.Current);
+            await page.SelectionChangedCommand.ExecuteAsync(page.SelectedInboxCampaignPO);
+            await navigation.Close(page);
+            for (var i = 0; i < 100 && inbox.InboxCampaigns.FirstOrDefault()?.State != InboxCampaignState.Read; i++) await Task.Delay(50);
+            Assert.Equal(InboxCampaignState.Read, inbox.InboxCampaigns.Single().State);
+
+            inbox.WillRestoreInteraction.Requested += (_, e) => e.Value.SetResult(false);
+            await inbox.DeleteInboxCampaignCommand.ExecuteAsync(inbox.InboxCampaigns[0]);
+            Assert.Empty(inbox.InboxCampaigns);
+            Assert.Empty(await Mvx.IoCProvider.Resolve<ILocalyticsWrapper>().RefreshInboxCampaigns());
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+}
