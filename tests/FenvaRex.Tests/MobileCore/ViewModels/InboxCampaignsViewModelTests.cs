@@ -10,7 +10,7 @@ namespace FenvaRex.Tests.MobileCore.ViewModels;
 
 public class InboxCampaignsViewModelTests
 {
-    /// <summary>A campaign the marketing SDK (the host's wrapper) holds shows unread in the inbox screen; opened, its page marks it read in the ledger; deleted with no undo, it leaves the list and the SDK.</summary>
+    /// <summary>A campaign the marketing SDK (the host's wrapper) holds shows unread in the inbox screen; opened, its page marks it read in the ledger, which the screen shows on return; deleted with no undo, it leaves the list and the SDK.</summary>
     [Fact]
     public async Task ACampaignShowsOpensReadAndIsDeleted()
     {
@@ -28,8 +28,10 @@ public class InboxCampaignsViewModelTests
             await inbox.OpenInboxCampaignCommand.ExecuteAsync(inbox.InboxCampaigns[0]);
             var page = Assert.IsType<InboxCampaignViewModel>(view.Current);
             await page.SelectionChangedCommand.ExecuteAsync(page.SelectedInboxCampaignPO);
+            var ledger = Mvx.IoCProvider.Resolve<ILocalyticsInboxService>();
+            for (var i = 0; i < 100 && (await ledger.FetchAll()).Single().State != InboxCampaignState.Read; i++) await Task.Delay(50);
             await navigation.Close(page);
-            for (var i = 0; i < 100 && inbox.InboxCampaigns.FirstOrDefault()?.State != InboxCampaignState.Read; i++) await Task.Delay(50);
+            for (var i = 0; i < 100 && inbox.InboxCampaigns.FirstOrDefault() is var c && (c == null || c == page.SelectedInboxCampaignPO); i++) await Task.Delay(50);
             Assert.Equal(InboxCampaignState.Read, inbox.InboxCampaigns.Single().State);
 
             inbox.WillRestoreInteraction.Requested += (_, e) => e.Value.SetResult(false);
