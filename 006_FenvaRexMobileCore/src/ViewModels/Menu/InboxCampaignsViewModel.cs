@@ -66,8 +66,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Menu
         public IMvxAsyncCommand<IInboxCampaignPO> DeleteInboxCampaignCommand => _deleteInboxCampaignCommand;
 
         /// <summary>
-        /// This is recomputed from the collection on every read. It raises no change notification
-        /// of its own.
+        /// This is recomputed from the collection on every read; its change notification is raised
+        /// when the collection changes.
         /// </summary>
         public bool IsInboxEmpty => InboxCampaigns.Count == 0;
 
@@ -162,7 +162,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Menu
 
         private IInboxCampaignPO _selectedInboxCampaignPO;
         /// <summary>
-        /// This is also write-only from outside, in the same way as InitialIndex.
+        /// Set from the parameter; the page's interface reads it back.
         /// </summary>
         public IInboxCampaignPO SelectedInboxCampaignPO { get { return _selectedInboxCampaignPO; } set { _selectedInboxCampaignPO = value; } }
 

@@ -1,6 +1,5 @@
 using System;
 using FenvaRex.Mobile.Core.Enums;
-using LocalyticsXamarin.Common;
 
 namespace FenvaRex.Mobile.Core.PresentationObjects.LocalyticsInbox.Interfaces
 {
@@ -9,8 +8,6 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.LocalyticsInbox.Interfaces
     /// </summary>
     public interface IInboxCampaignPO
     {
-        IInboxCampaign InboxCampaign { get; }
-
         InboxCampaignState State { get; set; }
 
         InboxCampaignState[] ValidStates { get; }
