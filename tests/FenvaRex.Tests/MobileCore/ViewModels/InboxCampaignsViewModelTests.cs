@@ -10,14 +10,16 @@ namespace FenvaRex.Tests.MobileCore.ViewModels;
 
 public class InboxCampaignsViewModelTests
 {
-    /// <summary>A campaign the marketing SDK (the host's wrapper) holds shows unread in the inbox screen; opened, its page marks it read in the ledger, which the screen shows on return; deleted with no undo, it leaves the list and the SDK.</summary>
+    /// <summary>An inbox campaign (format filter 2) the marketing SDK (the host's wrapper) holds shows unread in the inbox screen, another format does not; opened, its page marks it read in the ledger, which the screen shows on return; deleted with no undo, it leaves the list and the SDK.</summary>
     [Fact]
     public async Task ACampaignShowsOpensReadAndIsDeleted()
     {
         var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync();
         try
         {
-            Mvx.IoCProvider.Resolve<HostLocalyticsWrapper>().Add(new HostInboxCampaign { CampaignId = 7, Title = "Rates", FormatFilter = 2, ReceivedDate = DateTime.UtcNow });
+            var sdk = Mvx.IoCProvider.Resolve<HostLocalyticsWrapper>();
+            sdk.Add(new HostInboxCampaign { CampaignId = 7, Title = "Rates", FormatFilter = 2, ReceivedDate = DateTime.UtcNow });
+            sdk.Add(new HostInboxCampaign { CampaignId = 8, Title = "Pop-up" });
             var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
             var navigation = Mvx.IoCProvider.Resolve<IMvxNavigationService>();
             await navigation.Navigate<InboxCampaignsViewModel>();
@@ -37,7 +39,7 @@ public class InboxCampaignsViewModelTests
             inbox.WillRestoreInteraction.Requested += (_, e) => e.Value.SetResult(false);
             await inbox.DeleteInboxCampaignCommand.ExecuteAsync(inbox.InboxCampaigns[0]);
             Assert.Empty(inbox.InboxCampaigns);
-            Assert.Empty(await Mvx.IoCProvider.Resolve<ILocalyticsWrapper>().RefreshInboxCampaigns());
+            Assert.Equal([8L], (await sdk.RefreshInboxCampaigns()).Select(c => c.CampaignId));
         }
         finally
         {
