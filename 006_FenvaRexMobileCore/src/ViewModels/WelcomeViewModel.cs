@@ -47,6 +47,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
             _navigateToLoginViewModelCommand = navigateToLoginViewModel.BuildCommand();
             _navigateToApplyDemoAccountCommand = navigateToApplyForDemoAccountCommandBuilder.BuildCommand();
             _navigateToApplyforLiveAccountCommand = navigateToApplyForLiveAccountCommandBuilder.BuildCommand();
+            Disclaimer = _regionalDisclaimerProvider.GetRegionalDisclaimer(_brandInfoProvider.GetInternalRegion(), System.Globalization.CultureInfo.CurrentUICulture.TwoLetterISOLanguageName);
         }
 
         #region Command Properties
@@ -65,10 +66,11 @@ namespace FenvaRex.Mobile.Core.ViewModels
         #region Bindable Properties
 
         /// <summary>
-        /// Write-only. Each assignment raises a change notification even if the text is unchanged.
+        /// The region's disclaimer, null when it has none. Each assignment raises a change notification even if the text is unchanged.
         /// </summary>
         public string Disclaimer
         {
+            get => _disclaimer;
             set
             {
                 _disclaimer = value;

@@ -1,5 +1,6 @@
 using FenvaRex.Mobile.Core.Commands.SetUp.Abstractions;
 using FenvaRex.Mobile.Core.Commands.SetUp.Interfaces;
+using SOLRIRO.Spotlight.Services;
 
 namespace FenvaRex.Mobile.Core.Commands.SetUp
 {
@@ -13,6 +14,15 @@ namespace FenvaRex.Mobile.Core.Commands.SetUp
         public EnableTooltipsCommandBuilder(ISpotlightInteractor spotlightInteractor)
         {
             _spotlightInteractor = spotlightInteractor;
+        }
+
+        /// <summary>
+        /// Shows the tooltips again (they may have been skipped before).
+        /// </summary>
+        protected override Task Execute()
+        {
+            _spotlightInteractor.UnhideAll();
+            return Task.CompletedTask;
         }
     }
 }

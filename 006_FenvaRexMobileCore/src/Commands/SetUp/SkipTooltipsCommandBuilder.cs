@@ -1,5 +1,6 @@
 using FenvaRex.Mobile.Core.Commands.SetUp.Abstractions;
 using FenvaRex.Mobile.Core.Commands.SetUp.Interfaces;
+using SOLRIRO.Spotlight.Services;
 using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Commands.SetUp
@@ -15,6 +16,15 @@ namespace FenvaRex.Mobile.Core.Commands.SetUp
         public SkipTooltipsCommandBuilder(ISpotlightInteractor spotlightInteractor)
         {
             _spotlightInteractor = spotlightInteractor;
+        }
+
+        /// <summary>
+        /// Hides the tooltips.
+        /// </summary>
+        protected override Task Execute()
+        {
+            _spotlightInteractor.HideAll();
+            return Task.CompletedTask;
         }
     }
 }
