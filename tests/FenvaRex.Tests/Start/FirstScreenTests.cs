@@ -6,6 +6,7 @@ using FenvaRex.Mobile.Core.PresentationObjects.Welcome;
 using FenvaRex.Mobile.Core.PresentationObjects.Welcome.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels;
+using FenvaRex.Mobile.Core.ViewModels.ApplyForAccount;
 using FenvaRex.Mobile.Core.ViewModels.LogIn;
 using FenvaRex.Tests.Adapter;
 using FenvaRex.Tests.MobileCore.ViewModels;
@@ -19,7 +20,7 @@ namespace FenvaRex.Tests.Start;
 /// <summary>The app start's first-screen choice and the screens it leads to, through the host's start and container.</summary>
 public class FirstScreenTests
 {
-    /// <summary>With first-time set-up on and slides there, welcome comes first even for a signed-in user, and its log-in leads on; with it off, the signed-in user gets the shell.</summary>
+    /// <summary>With first-time set-up on and slides there, welcome comes first even for a signed-in user, and its account and log-in buttons lead on; with it off, the signed-in user gets the shell.</summary>
     [Fact]
     public async Task WelcomeComesFirstWhenSetUpIsOnAndThereAreSlidesElseTheShellForASignedInUser()
     {
@@ -38,6 +39,8 @@ public class FirstScreenTests
             await Start(setUpOn).StartAsync();
             var welcome = Assert.IsType<WelcomeViewModel>(view.Current);
             Assert.Same(slide, Assert.Single(welcome.Slides));
+            await welcome.NavigateToCreateAnAccount.ExecuteAsync();
+            Assert.IsType<AccountOptionsViewModel>(view.Current);
             await welcome.NavigateToLoginViewModelCommand.ExecuteAsync();
             Assert.IsType<LoginViewModel>(view.Current);
 
