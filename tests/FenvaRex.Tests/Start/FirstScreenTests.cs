@@ -1,6 +1,8 @@
 using DryIoc;
 using FenvaRex.Host;
 using FenvaRex.Mobile.Core;
+using FenvaRex.Mobile.Core.Orchestrators;
+using FenvaRex.Mobile.Core.Orchestrators.Interfaces;
 using FenvaRex.Mobile.Core.Config.BrandRegionalSlides;
 using FenvaRex.Mobile.Core.PresentationObjects.Welcome;
 using FenvaRex.Mobile.Core.PresentationObjects.Welcome.Interfaces;
@@ -53,24 +55,32 @@ public class FirstScreenTests
         }
     }
 
-    /// <summary>The container builds the tooltips set-up step; skipping hides the tooltips and answers false, enabling shows them again and answers true.</summary>
+    /// <summary>First-time set-up on: its tooltips step (container-built, with the tooltip command builders) shows; skipping hides the tooltips and ends the set-up, enabling on a second run shows them again.</summary>
     [Fact]
-    public async Task TooltipsSetUpStepSkipsOrEnablesTheTooltips()
+    public async Task TooltipsSetUpStepSkipsOrEnablesTheTooltipsAndEndsTheSetUp()
     {
-        HostStart.Start(new ConsoleView(TextWriter.Null));
-        var storage = Mvx.IoCProvider.Resolve<IStorage>();
-        async Task<bool> Answer(Func<PlatformTooltipsSetUpViewModel, MvvmCross.Commands.IMvxAsyncCommand> command)
+        var (server, _) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
         {
-            var step = (PlatformTooltipsSetUpViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PlatformTooltipsSetUpViewModel));
-            var answer = new TaskCompletionSource<bool>();
-            step.Prepare(answer);
-            await command(step).ExecuteAsync();
-            return await answer.Task;
-        }
+            var view = (ConsoleView)Mvx.IoCProvider.Resolve<INavigationInformationService>();
+            var config = Mvx.IoCProvider.Resolve<IConfigService>();
+            Mvx.IoCProvider.RegisterSingleton(Fake<IConfigService>.Of((m, a) => m.Name == "get_FirstTimeSetUpEnabled" ? true : m.Invoke(config, a)));
+            var setUp = (IFirstTimeSetUpOrchestrator)Mvx.IoCProvider.IoCConstruct(typeof(FirstTimeSetUpOrchestrator));
+            Mvx.IoCProvider.RegisterSingleton(setUp);
+            async Task<bool> TooltipsHiddenAfter(Func<PlatformTooltipsSetUpViewModel, MvvmCross.Commands.IMvxAsyncCommand> answer)
+            {
+                var started = setUp.Start();
+                await answer(Assert.IsType<PlatformTooltipsSetUpViewModel>(view.Current)).ExecuteAsync();
+                Assert.True(started.IsCompletedSuccessfully);
+                return Mvx.IoCProvider.Resolve<IStorage>().GetValueOrDefault<bool>("SpotlightsHidden");
+            }
 
-        Assert.False(await Answer(s => s.SkipForNowCommand));
-        Assert.True(storage.GetValueOrDefault<bool>("SpotlightsHidden"));
-        Assert.True(await Answer(s => s.EnableCommand));
-        Assert.False(storage.GetValueOrDefault<bool>("SpotlightsHidden"));
+            Assert.True(await TooltipsHiddenAfter(step => step.SkipForNowCommand));
+            Assert.False(await TooltipsHiddenAfter(step => step.EnableCommand));
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
     }
 }
