@@ -71,7 +71,7 @@ namespace FenvaRex.Mobile.Core.Orchestrators
                 _step = 0;
                 _taskCompletionSource = new TaskCompletionSource<bool>();
                 await _fullScreenActionsService.Hide();
-                await _navigationService.Navigate(_steps[_step]);
+                await _navigationService.Navigate(_steps[_step], new TaskCompletionSource<bool>());
             }
 
             await _taskCompletionSource.Task;
@@ -91,7 +91,7 @@ namespace FenvaRex.Mobile.Core.Orchestrators
             _step++;
             if (_step < _steps.Count)
             {
-                await _navigationService.Navigate(_steps[_step]);
+                await _navigationService.Navigate(_steps[_step], new TaskCompletionSource<bool>());
                 return;
             }
 

@@ -20,12 +20,11 @@ namespace FenvaRex.Mobile.Core.ViewModels.LogIn.Abstractions
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected SetUpViewModel(IEnableCommandBuilder enableCommandBuilder, ISkipForNowCommandBuilder skipForNowCommandBuilder)
         {
-            // Both commands call SetResult on the source given in Prepare, if any (the first-time
-            // set-up orchestrator navigates without one: its steps move on through the command
-            // builders). SetResult throws if the source already holds a result, so only the
+            // Both commands call SetResult on the source given in Prepare, so they need Prepare to
+            // have run first. SetResult throws if the source already holds a result, so only the
             // first of enable, skip or a second resume can complete it.
-            EnableCommand = enableCommandBuilder.EnqueueAfterCommandExecuted(() => _viewModelAppearedTaskSource?.SetResult(true)).BuildCommand();
-            SkipForNowCommand = skipForNowCommandBuilder.EnqueueAfterCommandExecuted(() => _viewModelAppearedTaskSource?.SetResult(false)).BuildCommand();
+            EnableCommand = enableCommandBuilder.EnqueueAfterCommandExecuted(() => _viewModelAppearedTaskSource.SetResult(true)).BuildCommand();
+            SkipForNowCommand = skipForNowCommandBuilder.EnqueueAfterCommandExecuted(() => _viewModelAppearedTaskSource.SetResult(false)).BuildCommand();
         }
 
         public abstract string IconPath { [MethodImpl(MethodImplOptions.NoInlining)] get; }
@@ -53,7 +52,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.LogIn.Abstractions
             // with true, as enable does.
             if(_appearedBefore)
             {
-                _viewModelAppearedTaskSource?.SetResult(true);
+                _viewModelAppearedTaskSource.SetResult(true);
             }
 
             _appearedBefore = true;
