@@ -5,6 +5,8 @@ using FenvaRex.Mobile.Core.Commands.Markets.Interfaces;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
+using FenvaRex.Mobile.Core.Models.BusyHandlers;
+using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
@@ -30,6 +32,22 @@ namespace FenvaRex.Mobile.Core.ViewModels
             // Starts empty rather than null so the equality check in the Title setter compares
             // strings.
             this._title = String.Empty;
+        }
+
+        /// <summary>
+        /// A tab of a tag's markets: titled by its resource key, it shows the market rows of the
+        /// list it is given as that list changes.
+        /// </summary>
+        public MarketsPopularityTypeViewModel(string resourceText, string iconText, ICiObservableCollection<IPOBase> observableCollection,
+            string parentItemType, BusyHandlerBase busyHandler)
+        {
+            this._title = resourceText;
+            this._items = new CiObservableCollection<IMarketPO>();
+            observableCollection.CollectionChanged += (_, _) =>
+            {
+                this._items.Clear();
+                this._items.AddRange(observableCollection.OfType<IMarketPO>());
+            };
         }
 
         /// <summary>
@@ -82,6 +100,8 @@ namespace FenvaRex.Mobile.Core.ViewModels
         public ICiObservableCollection<IMarketPO> Items => this._items;
 
         public bool IsOpenedWithIntention { get; set; }
+
+        public void SetSelected(bool selected) => this.Selected = selected;
 
         private Task UpdateSelectedState(bool selected) => this.RaisePropertyChanged(() => this.Selected);
 

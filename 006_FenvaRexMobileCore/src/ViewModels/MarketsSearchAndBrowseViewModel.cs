@@ -4,6 +4,7 @@ using FenvaRex.Mobile.Core.Commands.Markets.Interfaces;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Constants;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
 using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.Messenger.Messages;
 using FenvaRex.Mobile.Core.Messenger.Observers;
@@ -12,12 +13,16 @@ using FenvaRex.Mobile.Core.Models.Markets;
 using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
+using FenvaRex.Mobile.Core.PresentationObjects.LocalyticsInbox.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
+using FenvaRex.Mobile.Core.PresentationObjects.Tag.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces;
 using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Search;
+using FenvaRex.Domain.Models.Interfaces;
 using MvvmCross.Commands;
 using System;
 using System.Collections;
@@ -53,6 +58,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
         private IMvxCommand _searchMarketsCommand;
         private readonly ICiInteraction<IUnreadInboxCampaignsPO> _unreadInboxCampaignsUpdated = new CiInteraction<IUnreadInboxCampaignsPO>();
         private bool _setToDefaultOnViewStart;
+        private MvvmCross.Plugin.Messenger.MvxSubscriptionToken _unreadInboxCampaignsToken;
         private readonly ICiInteraction _showSpotlightIfNeeded = new CiInteraction();
 
         public MarketsSearchAndBrowseViewModel(IInitializeSearchAndBrowseMarketsAction initializeSearchAndBrowseMarketsAction,
@@ -66,10 +72,11 @@ namespace FenvaRex.Mobile.Core.ViewModels
             _initializeSearchAndBrowseMarketsAction = initializeSearchAndBrowseMarketsAction;
             _initializeSearchAndBrowseMarketsTagsAction = initializeSearchAndBrowseMarketsTagsAction;
             _initializeSearchFilterSettingsAction = initializeSearchFilterSettingsAction;
-            _marketSelectedCommand = marketSelectedCommandBuilder.Build(AfterMarketSelected);
+            _marketSelectedCommand = marketSelectedCommandBuilder.BuildCommand();
             _performanceKpiService = performanceKpiService;
             _inboxCampaignsService = inboxCampaignsService;
             _activeViewModelsService = activeViewModelsService;
+            _initializeSearchAndBrowseMarketsTagsAction.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, this);
         }
 
         public override bool IsBusy
@@ -89,9 +96,10 @@ namespace FenvaRex.Mobile.Core.ViewModels
 
         public MarketSearchTagsPO TagsPO
         {
+            get => _tagsPO;
             set
             {
-                SetPropertyAndFire(ref _tagsPO, value);
+                SetProperty(ref _tagsPO, value);
             }
         }
 
@@ -117,12 +125,28 @@ namespace FenvaRex.Mobile.Core.ViewModels
         /// </summary>
         private static string[] SnackbarsToDismiss => new[] {ActiveViewModelsServiceKeys.MarketSearch};
 
+        /// <summary>
+        /// The default state shows the tags collapsed.
+        /// </summary>
+        public void SetToDefaultViewModel()
+        {
+            _tagsPO?.TagsExpanded = false;
+        }
+
+        /// <summary>
+        /// Another account may see other markets: the list is built afresh on the next start.
+        /// </summary>
+        public Task OnAccountSwitched(IUser user)
+        {
+            UnsubscribeMarkets();
+            _initializeSearchAndBrowseMarketsAction.Reset();
+            _initialized = false;
+            return Task.CompletedTask;
+        }
+
         public void RequestDismissingSnackbars()
         {
-            foreach (var snackbar in SnackbarsToDismiss)
-            {
-                _activeViewModelsService.RemoveViewModel(snackbar);
-            }
+            Messenger.Publish(new SnackbarRemovalRequestedByKeysMessage<MarketsSearchAndBrowseViewModel>(this, SnackbarsToDismiss));
         }
 
 
@@ -134,19 +158,19 @@ namespace FenvaRex.Mobile.Core.ViewModels
         public override void ViewResume()
         {
             //inbox campaign
-            Messenger.Subscribe<UnreadInboxCampaignsMessage>(UnreadInboxCampaignsMessageReceived);
+            _unreadInboxCampaignsToken = Messenger.Subscribe<UnreadInboxCampaignsMessage>(UnreadInboxCampaignsMessageReceived);
         }
 
         public override void ViewPause()
         {
-            Messenger.Unsubscribe<UnreadInboxCampaignsMessage>(UnreadInboxCampaignsMessageReceived);
+            Messenger.Unsubscribe<UnreadInboxCampaignsMessage>(_unreadInboxCampaignsToken);
         }
 
         public override void ViewDestroy(bool viewFinishing = true)
         {
             // Assumes _tagsPO was set before the view is destroyed; if TagsPO was never assigned
             // this line throws.
-            _tagsPO.TagsExpanded -= TagsPOOnTagsExpanded;
+            _tagsPO.OnTagsExpanded -= TagsPOOnTagsExpanded;
             UnsubscribeMarkets();
 
             if (viewFinishing)
@@ -182,7 +206,35 @@ namespace FenvaRex.Mobile.Core.ViewModels
                 NavigateToInnerTagView(tagsPO.SelectedTag);
             }
 
-            _tagsPO.TagsExpanded -= TagsPOOnTagsExpanded;
+            _tagsPO.OnTagsExpanded -= TagsPOOnTagsExpanded;
+        }
+
+        /// <summary>
+        /// A requested default state is applied once; the first start also loads the most popular
+        /// markets into the list.
+        /// </summary>
+        private async Task HandleViewStart()
+        {
+            if (_setToDefaultOnViewStart)
+            {
+                SetToDefaultViewModel();
+            }
+
+            _setToDefaultOnViewStart = false;
+
+            var firstStart = !_initialized;
+            InitializeOnViewStart();
+
+            if (firstStart)
+            {
+                await _initializeSearchAndBrowseMarketsAction.InitializePopularAsync();
+                ReInitializeMarkets();
+            }
+        }
+
+        private void SearchMarkets()
+        {
+            NavigationService.Navigate<SearchMarketsViewModel>();
         }
 
         private void UnsubscribeMarkets()
@@ -234,13 +286,18 @@ namespace FenvaRex.Mobile.Core.ViewModels
 
             // The KPI timer is started before ShowViewModel so that navigation and the inner
             // view's load fall inside the measured span.
-            ShowViewModel<MarketsSearchInnerTagViewModel, IMarketsSearchInnerParams>(
-                new MarketsSearchInnerTagViewParams(poSelectedTag));
+            NavigationService.Navigate<MarketsSearchInnerTagViewModel, IMarketsSearchInnerParams>(
+                new MarketsSearchInnerParams(poSelectedTag));
         }
 
         private IEnumerable<IMessageObserver> GetCustomObservers()
         {
             yield return new MarketsPOPropertyChangedObserver(Messenger, _observableMarketsList, this);
+        }
+
+        private void UnreadInboxCampaignsMessageReceived(UnreadInboxCampaignsMessage message)
+        {
+            _unreadInboxCampaignsUpdated.Raise(message.UnreadInboxCampaigns);
         }
 
         private void AfterMarketSelected(IPOBase po)

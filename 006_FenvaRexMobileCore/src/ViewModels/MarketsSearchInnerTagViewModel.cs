@@ -3,6 +3,7 @@ using FenvaRex.Mobile.Core.Attributes;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Constants;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
 using FenvaRex.Mobile.Core.Messenger.Observers;
 using FenvaRex.Mobile.Core.Messenger.Observers.Base;
 using FenvaRex.Mobile.Core.Models.BusyHandlers;
@@ -15,6 +16,7 @@ using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
 using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Search;
 using Humanizer;
 using MvvmCross.Commands;
 using System;
@@ -74,8 +76,9 @@ namespace FenvaRex.Mobile.Core.ViewModels
             _analyticsService = analyticsService;
             _performanceKpiService = performanceKpiService;
 
-            _allMarketsBusyHandler = new AllMarketsBusyHandler(this);
-            _popularMarketsBusyHandler = new PopularMarketsBusyHandler(this);
+            _allMarketsBusyHandler = new AllMarketsBusyHandler();
+            _popularMarketsBusyHandler = new PopularMarketsBusyHandler();
+            _initializeTagsPopularityMarketsAction.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, this);
 
             _collectionItems = new CiObservableCollection<IMarketsPopularityTypeViewModel>
             {
@@ -107,9 +110,10 @@ namespace FenvaRex.Mobile.Core.ViewModels
 
         public MarketSearchTagsPO TagsPO
         {
+            get => _tagsPO;
             set
             {
-                SetPropertyAndFire(ref _tagsPO, value);
+                SetProperty(ref _tagsPO, value);
             }
         }
 
@@ -125,6 +129,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
         /// </summary>
         public IMarketsPopularityTypeViewModel SelectedCollectionItem
         {
+            get => _selectedCollectionItem;
             set
             {
                 if (value == null)
@@ -133,16 +138,15 @@ namespace FenvaRex.Mobile.Core.ViewModels
                 }
 
                 _selectedCollectionItem?.SetSelected(false);
-                SetPropertyAndFire(ref _selectedCollectionItem, value);
+                SetProperty(ref _selectedCollectionItem, value);
                 _selectedCollectionItem.SetSelected(true);
             }
         }
 
         /// <summary>
-        /// True only when the popular action has more than one sub-market source, for example 2 or
-        /// more.
+        /// True only when the opened tag has more than one sub-tag.
         /// </summary>
-        public bool HasMoreTags => _initializeSearchAndBrowsePopularMarketsAction.GetSubMarketsSource.Count > 1;
+        public bool HasMoreTags => _tagParameter?.MarketTag.Children?.Count > 1;
 
         public override void Prepare(IMarketsSearchInnerParams parameter)
         {
@@ -152,6 +156,11 @@ namespace FenvaRex.Mobile.Core.ViewModels
             // the popular data has loaded and usually sees the placeholder path.
             FillPopularMarkets();
             FillAllMarkets();
+        }
+
+        private void SearchMarkets()
+        {
+            NavigationService.Navigate<SearchMarketsViewModel>();
         }
 
         public override void ViewDestroy(bool viewFinishing = true)
@@ -213,7 +222,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
 
                 // Sets the placeholder colour through the interaction so the view renders it in
                 // the same way as a real market.
-                po.ColourChangedInteraction.Request("00000000");
+                po.ColourChangedInteraction.Raise("00000000");
 
                 lightsAllMarkets.Add(po);
             }

@@ -9,5 +9,16 @@ namespace FenvaRex.Mobile.Core.Actions.Markets
     /// </summary>
     public interface IInitializeSearchAndBrowseMarketsAction : IGuardedDataContextAction<CiObservableCollection<IPOBase>, ValueTuple<int,int>>
     {
+        CiObservableCollection<IPOBase> MarketsObservableList { get; }
+
+        Task InitializePopularAsync();
+
+        void InitializeAllMarkets();
+
+        void InitializeEmpty();
+
+        void DisposeMarekts();
+
+        void Reset();
     }
 }

@@ -8,5 +8,6 @@ namespace FenvaRex.Mobile.Core.Actions.Markets
     /// </summary>
     public interface IInitializeSearchAndBrowseMarketsTagsAction : IGuardedDataContextAction<IMarketsSearchTagsViewModel, int>
     {
+        Task Initialize();
     }
 }

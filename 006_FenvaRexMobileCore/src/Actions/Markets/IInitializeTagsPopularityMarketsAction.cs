@@ -1,4 +1,5 @@
 using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
+using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Actions.Markets
@@ -8,5 +9,6 @@ namespace FenvaRex.Mobile.Core.Actions.Markets
     /// </summary>
     public interface IInitializeTagsPopularityMarketsAction : IGuardedDataContextAction<IMarketsSearchInnerTagViewModel>
     {
+        Task Initialize(IMarketsSearchInnerParams parameter);
     }
 }

@@ -6,6 +6,7 @@ using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
 using FenvaRex.Mobile.Core.Services.Device.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using MapsterMapper;
 
@@ -23,6 +24,8 @@ namespace FenvaRex.Mobile.Core.Actions.Markets
         /// would make the two actions disagree on what "default" means.
         /// </summary>
         public const int DefaultTag = -1;
+
+        private const int PopularMarketsCount = 20;
 
         private readonly IMapper _mapper;
         private readonly IMarketsRepository _marketsRepository;
@@ -53,5 +56,45 @@ namespace FenvaRex.Mobile.Core.Actions.Markets
             [MethodImpl(MethodImplOptions.NoInlining)]
             get;
         }
+
+        /// <summary>
+        /// The markets of the last run; null until a run or InitializeEmpty, and again after Reset.
+        /// </summary>
+        public CiObservableCollection<IPOBase> MarketsObservableList { get; private set; }
+
+        /// <summary>
+        /// The first part is the tag whose markets are loaded (DefaultTag: the most popular
+        /// markets), the second how many at most.
+        /// </summary>
+        protected override async Task Execute((int, int) parameter, CancellationToken cancellationToken = default)
+        {
+            var (tagId, count) = parameter;
+            var markets = tagId == DefaultTag
+                ? await _marketsRepository.GetPopularMarkets(count, cancellationToken)
+                : await _marketsRepository.GetMarketsByTagId(tagId, count, cancellationToken);
+            MarketsObservableList = new CiObservableCollection<IPOBase>(markets.GetMarkets().Select(_mapper.Map<IMarket, IMarketPO>));
+            InitializeAllMarkets();
+        }
+
+        public Task InitializePopularAsync() => ExecuteGuarded((DefaultTag, PopularMarketsCount));
+
+        /// <summary>
+        /// Subscribes the loaded markets to their prices again (DisposeMarekts unsubscribes them).
+        /// </summary>
+        public void InitializeAllMarkets()
+        {
+            foreach (var market in MarketsObservableList.OfType<IMarketPO>())
+                market.Subscribe();
+        }
+
+        public void InitializeEmpty() => MarketsObservableList = new CiObservableCollection<IPOBase>();
+
+        public void DisposeMarekts()
+        {
+            foreach (var market in MarketsObservableList?.OfType<IMarketPO>() ?? [])
+                market.Unsubscribe();
+        }
+
+        public void Reset() => MarketsObservableList = null;
     }
 }

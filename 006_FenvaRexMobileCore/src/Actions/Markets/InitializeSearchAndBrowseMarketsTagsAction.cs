@@ -1,5 +1,6 @@
 using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.Core.Actions.Base;
+using FenvaRex.Mobile.Core.Models.Markets;
 using FenvaRex.Mobile.Core.PresentationObjects.BrowseMarkets;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
@@ -36,6 +37,17 @@ namespace FenvaRex.Mobile.Core.Actions.Markets
             _navigationService = navigationService;
             _tagsRepository = tagsRepository;
             _mapper = mapper;
+        }
+
+        public Task Initialize() => ExecuteGuarded(DefaultTag);
+
+        /// <summary>
+        /// Shows the server's tag tree on the view model.
+        /// </summary>
+        protected override async Task Execute(int parameter, CancellationToken cancellationToken = default)
+        {
+            var tags = await _tagsRepository.GetTags();
+            DataContext.TagsPO = new MarketSearchTagsPO(_navigationService, tags.Select(tag => (IMarketTagPO)new MarketTagPO(tag, _mapper)).ToList());
         }
     }
 }

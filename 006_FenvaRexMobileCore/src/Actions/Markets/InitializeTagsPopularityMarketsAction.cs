@@ -1,15 +1,14 @@
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
-using FenvaRex.Mobile.Core.Helpers.Extensions;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.Models.Common.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
-using FenvaRex.Mobile.Core.PresentationObjects.Message.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Market;
 using FenvaRex.Mobile.Core.PresentationObjects.Tag.Interfaces;
-using FenvaRex.Mobile.Core.Resources.Languages;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
-using FenvaRex.Mobile.Core.ViewModels.MarketDetails;
-using FenvaRex.Mobile.Shared.Abstractions.Interfaces;
+using MapsterMapper;
 using MvvmCross.IoC;
 using System.Runtime.CompilerServices;
 
@@ -30,6 +29,24 @@ namespace FenvaRex.Mobile.Core.Actions.Markets
         {
             _localizationProvider = localizationProvider;
             _provider = provider;
+        }
+
+        private IMarketsSearchInnerParams _parameter;
+
+        public Task Initialize(IMarketsSearchInnerParams parameter)
+        {
+            _parameter = parameter;
+            return ExecuteGuarded();
+        }
+
+        /// <summary>
+        /// Puts the markets of the opened tag in place of the view model's loading rows.
+        /// </summary>
+        protected override async Task Execute(CancellationToken cancellationToken = default)
+        {
+            var markets = await _provider.Resolve<IMarketsRepository>().GetMarketsByTagId(_parameter.MarketTag.MarketTagId, token: cancellationToken);
+            DataContext.PopularItems.Clear();
+            DataContext.PopularItems.AddRange(markets.GetMarkets().Select(_provider.Resolve<IMapper>().Map<IMarket, IMarketPO>));
         }
     }
 }

@@ -1,8 +1,8 @@
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Services.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels;
 using MvvmCross.Navigation;
 using System.Runtime.CompilerServices;
-using SOLRIRO.ModularisationBucket.Actions;
 
 namespace FenvaRex.Mobile.Core.Actions.Markets
 {
@@ -19,5 +19,8 @@ namespace FenvaRex.Mobile.Core.Actions.Markets
         {
             _navigationService = navigationService;
         }
+
+        protected override Task Execute(CancellationToken cancellationToken = default) =>
+            _navigationService.Navigate<MarketsSearchAndBrowseViewModel>(cancellationToken: cancellationToken);
     }
 }

@@ -4,8 +4,11 @@ using System.Linq;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Extensions;
+using FenvaRex.Mobile.Core.NavigationParams;
+using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.BrowseMarkets;
+using FenvaRex.Mobile.Core.ViewModels;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
 
@@ -65,8 +68,12 @@ namespace FenvaRex.Mobile.Core.Models.Markets
             OnTagsExpanded?.Invoke(this, EventArgs.Empty);
         }
 
+        /// <summary>
+        /// Opens the markets of the chosen tag.
+        /// </summary>
         private async void _searchRelatedMarket(IMarketTagPO tag)
         {
+            await _navigationService.Navigate<MarketsSearchInnerTagViewModel, IMarketsSearchInnerParams>(new MarketsSearchInnerParams(tag));
         }
     }
 }

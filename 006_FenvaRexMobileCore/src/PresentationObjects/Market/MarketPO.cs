@@ -2,6 +2,8 @@ using FenvaRex.Domain.ChangesNotifications;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Enums.UILibrary.States.Common;
+using FenvaRex.Mobile.Core.Common;
+using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 
 namespace FenvaRex.Mobile.Core.PresentationObjects.Market
@@ -18,6 +20,14 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market
         private PriceState _buyPriceState;
         private PriceState _sellPriceState;
         private bool _subscribed;
+        private string _name;
+
+        /// <summary>
+        /// A light row with no market, shown while the real markets load.
+        /// </summary>
+        public MarketPO()
+        {
+        }
 
         public MarketPO(IMarket market)
         {
@@ -29,7 +39,11 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market
 
         public int Id => _market.Id;
 
-        public string Name => _market.Name;
+        public string Name { get => _name ?? _market.Name; set => _name = value; }
+
+        public bool IsLightConstruct { get; set; }
+
+        public ICiInteraction<string> ColourChangedInteraction { get; } = new CiInteraction<string>();
 
         public decimal BuyPrice { get => _buyPrice; set => SetProperty(ref _buyPrice, value); }
 

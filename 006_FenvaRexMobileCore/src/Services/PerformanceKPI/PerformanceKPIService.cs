@@ -12,8 +12,14 @@ namespace FenvaRex.Mobile.Core.Services.PerformanceKPI
         private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
 
         private readonly Stopwatch _touchIdAvailabilityCheck = new Stopwatch();
+        private readonly Stopwatch _innerTag = new Stopwatch();
 
         public void TraceStartTouchIdAvailabilityCheck() => _touchIdAvailabilityCheck.Restart();
+
+        /// <summary>
+        /// Times the opening of a tag's markets from the moment it is asked.
+        /// </summary>
+        public void StartInnerTagPerformanceKPI() => _innerTag.Restart();
 
         public void TraceStopTouchIdAvailabilityCheck()
         {

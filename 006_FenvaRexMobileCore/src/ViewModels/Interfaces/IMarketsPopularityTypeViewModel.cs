@@ -13,5 +13,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Interfaces
     {
         IMvxCommand<IMarketPO> MarketSelectedCommand { get; }
         ICiObservableCollection<IMarketPO> Items { get; }
+
+        void SetSelected(bool selected);
     }
 }

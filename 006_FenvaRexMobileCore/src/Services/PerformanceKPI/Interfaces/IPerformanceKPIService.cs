@@ -8,5 +8,7 @@ namespace FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces
         void TraceStartTouchIdAvailabilityCheck();
 
         void TraceStopTouchIdAvailabilityCheck();
+
+        void StartInnerTagPerformanceKPI();
     }
 }
