@@ -48,6 +48,8 @@ namespace FenvaRex.Host
 
             var container = new Container();
             _ = new DryMvxIocProvider(container);
+            // As MvvmCross's set-up does, the IoC provider is registered for those that take it (the tag popularity action).
+            Mvx.IoCProvider.RegisterSingleton<MvvmCross.IoC.IMvxIoCProvider>(Mvx.IoCProvider);
 
             // The settings, the debug analytics, the exception guard and the navigation extensions are registered by hand (no
             // sweep or module takes them); the settings are read before anything resolves them.
