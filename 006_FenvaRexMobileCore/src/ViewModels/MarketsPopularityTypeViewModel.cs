@@ -10,6 +10,7 @@ using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using MvvmCross;
 using MvvmCross.Commands;
 
 namespace FenvaRex.Mobile.Core.ViewModels
@@ -41,6 +42,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
         public MarketsPopularityTypeViewModel(string resourceText, string iconText, ICiObservableCollection<IPOBase> observableCollection,
             string parentItemType, BusyHandlerBase busyHandler)
         {
+            this._marketSelectedCommandBuilder = Mvx.IoCProvider.Resolve<IMarketSelectedCommandBuilder>();
             this._title = resourceText;
             this._items = new CiObservableCollection<IMarketPO>();
             observableCollection.CollectionChanged += (_, _) =>
