@@ -31,5 +31,14 @@ namespace FenvaRex.Mobile.Core.Actions.MetaTrader
             get => _initialized;
             private set => _initialized = value;
         }
+
+        /// <summary>
+        /// The page opens the funding URL built for the signed-in user.
+        /// </summary>
+        protected override async Task Execute(CancellationToken cancellationToken = default)
+        {
+            DataContext.Url = await _createAddFundsUrlAction.ExecuteGuarded(cancellationToken);
+            Initialized = true;
+        }
     }
 }

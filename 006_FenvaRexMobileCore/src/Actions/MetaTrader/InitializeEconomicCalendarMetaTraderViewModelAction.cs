@@ -1,3 +1,4 @@
+using FenvaRex.Domain.Constants;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Actions.MetaTrader.Interfaces;
@@ -30,6 +31,16 @@ namespace FenvaRex.Mobile.Core.Actions.MetaTrader
         {
             get => _initialized;
             private set => _initialized = value;
+        }
+
+        /// <summary>
+        /// The page opens the economic calendar link of the interesting items.
+        /// </summary>
+        protected override Task Execute(CancellationToken cancellationToken = default)
+        {
+            DataContext.Url = _interestingItemsRepository.GetItem(InterestingItems.EconomicCalendarKey);
+            Initialized = true;
+            return Task.CompletedTask;
         }
     }
 }

@@ -1,4 +1,5 @@
 using FenvaRex.Mobile.Core.Actions.MetaTrader.Interfaces;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
 using FenvaRex.Mobile.Core.ViewModels;
 using System;
 
@@ -7,6 +8,30 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
     public class InitializationUrlViewModelBase<TDataContext> : WebBrowserViewModel
     {
         IInitializationViewModelActionBase<TDataContext> _initializationAction;
+
+        /// <summary>
+        /// This screen, as the data context its initialization action fills.
+        /// </summary>
+        readonly TDataContext _actionDataContext;
+
+        /// <summary>
+        /// Set while the page still has to be initialized: from the start, so the first resume
+        /// initializes it.
+        /// </summary>
+        protected bool VisitedCurrentUrl { get; set; } = true;
+
+        /// <summary>
+        /// Tells this screen's page apart (a subclass keys it, e.g. by the log-in).
+        /// </summary>
+        public string UniqueIdentifier { get; protected set; }
+
+        public InitializationUrlViewModelBase(IInitializationViewModelActionBase<TDataContext> initializationAction)
+        {
+            InitializationAction = initializationAction;
+            _actionDataContext = this is TDataContext dataContext ? dataContext : default;
+            initializationAction?.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, _actionDataContext);
+        }
+
         public override bool ShouldHideWebViewAndProgressForMetaTrader => true;
         protected IInitializationViewModelActionBase<TDataContext> InitializationAction
         {
@@ -22,7 +47,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
                 // observed here.
                 System.Threading.Tasks.Task.Run(async () =>
                 {
-                    await _initializationAction.ExecuteAsync(_actionDataContext);
+                    await _initializationAction.ExecuteGuarded();
                 });
                 VisitedCurrentUrl = false;
             }

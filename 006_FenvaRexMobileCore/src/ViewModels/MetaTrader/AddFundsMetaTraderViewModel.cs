@@ -1,7 +1,9 @@
-using System.Linq;
+using System;
+using System.Collections.Generic;
 using FenvaRex.Mobile.Core.Actions.MetaTrader.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.MetaTrader.Interfaces;
 using FenvaRex.Mobile.Core.Extensions;
 using SOLRIRO.Shared.Abstractions.Providers;
 
@@ -25,7 +27,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.MetaTrader
 
         public AddFundsMetaTraderViewModel(
             IInitializeAddFundsMetaTraderViewModelAction initializeAddFundsMetaTraderViewModelAction,
-            IFundingJavaScriptEventHandlersProvider fundingJavaScriptEventHandlersProvider)
+            IFundingJavaScriptEventHandlersProvider fundingJavaScriptEventHandlersProvider = null)
             : base(initializeAddFundsMetaTraderViewModelAction)
         {
             _fundingJavaScriptEventHandlersProvider = fundingJavaScriptEventHandlersProvider;
@@ -34,14 +36,13 @@ namespace FenvaRex.Mobile.Core.ViewModels.MetaTrader
             // registered and the page still loads.
             if (_fundingJavaScriptEventHandlersProvider is null)
             {
-                RegisteredJavaScriptEventHandlersName = new string[0];
+                JavaScriptEventHandlers = new Dictionary<string, Action<string>>();
             }
             else
             {
-                // Copied into an array at construction; later changes to the provider's list are
-                // not picked up.
-                RegisteredJavaScriptEventHandlersName = _fundingJavaScriptEventHandlersProvider.DefaultEventHandles
-                                                                                               .ToArray();
+                // Read once at construction; the provider builds a new dictionary on each read, so
+                // later changes are not picked up.
+                JavaScriptEventHandlers = _fundingJavaScriptEventHandlersProvider.JsEventHandlers;
             }
         }
 

@@ -1,6 +1,7 @@
 using FenvaRex.Mobile.Core.Actions.MetaTrader.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.MetaTrader.Interfaces;
 using FenvaRex.Mobile.Core.Extensions;
 
 namespace FenvaRex.Mobile.Core.ViewModels.MetaTrader

@@ -4,9 +4,12 @@ using FenvaRex.Mobile.Core.Actions.Markets.Interfaces;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.Factories.PresentationObjects.News.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.LocalyticsInbox.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.MetaTrader.Interfaces;
 
 namespace FenvaRex.Mobile.Core.ViewModels.MetaTrader
 {
@@ -24,6 +27,19 @@ namespace FenvaRex.Mobile.Core.ViewModels.MetaTrader
         private readonly IInboxCampaignsService _inboxCampaignsService;
 
         private readonly ICiInteraction<IUnreadInboxCampaignsPO> _unreadInboxCampaignsUpdated;
+
+        #endregion
+
+        #region Constructors
+
+        public NewsMetaTraderViewModel(
+            INewsPOFactory newsPOFactory,
+            IInboxCampaignsService inboxCampaignsService)
+            : base(newsPOFactory)
+        {
+            _inboxCampaignsService = inboxCampaignsService;
+            _unreadInboxCampaignsUpdated = new CiInteraction<IUnreadInboxCampaignsPO>();
+        }
 
         #endregion
 

@@ -1,11 +1,11 @@
-using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.MetaTrader.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Actions.MetaTrader.Interfaces
 {
     /// <summary>
     /// What callers of InitializeEconomicCalendarMetaTraderViewModelAction use of it.
     /// </summary>
-    public interface IInitializeEconomicCalendarMetaTraderViewModelAction : IGuardedDataContextAction<IEconomicCalendarMetaTraderViewModel>
+    public interface IInitializeEconomicCalendarMetaTraderViewModelAction : IInitializationViewModelActionBase<IEconomicCalendarMetaTraderViewModel>
     {
     }
 }

@@ -1,0 +1,34 @@
+using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Constants;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Base;
+using FenvaRex.Mobile.Core.Actions.SideMenuServiceActions.Interfaces;
+using SOLRIRO.FenvaRex.Common;
+
+namespace FenvaRex.Mobile.Core.Actions.SideMenuServiceActions
+{
+    /// <summary>
+    /// Result action that yields the add-funds (deposit) page URL, like the document-verification
+    /// one: from the interesting items, the user repository and read-only credentials.
+    /// </summary>
+    public class CreateAddFundsUrlAction : GuardedResultAction<string>, ICreateAddFundsUrlAction
+    {
+        private readonly IInterestingItemsRepository _interestingItemsRepository;
+        private readonly IUserRepository _userRepository;
+        private readonly ICredentialsHolderReadOnly _credentialsHolder;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public CreateAddFundsUrlAction(IInterestingItemsRepository interestingItemsRepository, IUserRepository userRepository, ICredentialsHolderReadOnly credentialsHolder) =>
+            (_interestingItemsRepository, _userRepository, _credentialsHolder) = (interestingItemsRepository, userRepository, credentialsHolder);
+
+        public Task<string> Create() => ExecuteGuarded();
+
+        /// <summary>
+        /// The interesting item's fund link is a format string: {0} the session id, {1} the current
+        /// trading account code, {2} the username.
+        /// </summary>
+        protected override Task<string> Execute(CancellationToken cancellationToken = default) =>
+            Task.FromResult(string.Format(_interestingItemsRepository.GetItem(InterestingItems.MobileFundAccountLink) ?? string.Empty,
+                _credentialsHolder.CurrentSessionId, _userRepository.CurrentTradingAccountCode, _userRepository.GetUser().Username));
+    }
+}
