@@ -174,6 +174,10 @@ namespace FenvaRex.Host
                     _output.WriteLine($"  ** {alert.Title}: {alert.Message}");
                     _output.WriteLine($"  ** answer 1 = {alert.FirstButtonText}{(alert.SecondButtonText != null ? $", answer 2 = {alert.SecondButtonText}" : "")}{(alert.IsCancellable ? ", answer cancel" : "")}");
                     break;
+                case IPrompt prompt:
+                    _output.WriteLine($"  ** {prompt.Title}: {prompt.Message} [{prompt.PromptText}]");
+                    _output.WriteLine("  ** answer <text> | answer cancel");
+                    break;
                 case IActionSheet sheet:
                     _output.WriteLine($"  ** {sheet.Title}: {sheet.Message}");
                     foreach (var option in sheet.Options)
@@ -253,6 +257,12 @@ namespace FenvaRex.Host
         {
             var answer = (string)await Ask(actionSheet);
             return actionSheet.Options.FirstOrDefault(option => option.Id.ToString() == answer);
+        }
+
+        public async Task<IPromptResult> ShowPrompt(IPrompt prompt)
+        {
+            var answer = (string)await Ask(prompt);
+            return new PromptResult(answer != "cancel", answer);
         }
 
         public void ShowToast(string message) => _output.WriteLine($"  (toast) {message}");

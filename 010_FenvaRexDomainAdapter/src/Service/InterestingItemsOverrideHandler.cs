@@ -1,11 +1,13 @@
 using System.Collections.Generic;
 using FenvaRex.Domain.Services.Interfaces;
+using SOLRIRO.FenvaRex.Common;
 
 namespace FenvaRex.Domain.Adapter.Service
 {
     /// <summary>
     /// Keeps overrides in memory only and per instance.
     /// </summary>
+    [SingleInstanceIoCRegistration]
     public class InterestingItemsOverrideHandler : IInterestingItemsOverrideHandler
     {
         private readonly Dictionary<string, string> _overrides = new Dictionary<string, string>();
@@ -14,9 +16,8 @@ namespace FenvaRex.Domain.Adapter.Service
 
         public void SaveOverride(string key, string overrideValue)
         {
-            // Dictionary.Add throws if the key is already there, so a second save for the same key
-            // fails and does not replace it.
-            _overrides.Add(key, overrideValue);
+            // A second save for the same key replaces its value.
+            _overrides[key] = overrideValue;
         }
 
         public Dictionary<string, string> ParseKeyValuePairs(IEnumerable<string> keyValuePairs)

@@ -33,6 +33,8 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Dev
             this.key = key;
             this.overwrittenValue = overwrittenValue;
             this.hasOverwrite = hasOverwrite;
+            this.clickedCommand = new MvxAsyncCommand(() => editKVPAction.ExecuteGuarded(key));
+            this.removeCommand = new MvxAsyncCommand(() => removeKVPValueAction.ExecuteGuarded(key));
         }
 
         /// <summary>

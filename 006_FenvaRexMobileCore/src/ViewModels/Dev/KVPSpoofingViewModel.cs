@@ -5,6 +5,7 @@ using FenvaRex.Mobile.Core.Actions.Dev.Interfaces;
 using FenvaRex.Mobile.Core.Attributes;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
 using FenvaRex.Mobile.Core.PresentationObjects.Dev;
 using FenvaRex.Mobile.Core.PresentationObjects.Dev.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;
@@ -29,6 +30,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Dev
             _interestingItemsRepository = interestingItemsRepository;
             _editKVPValueAction = editKVPValueAction;
             _removeKVPValueAction = removeKVPValueAction;
+            _editKVPValueAction.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, this);
+            _removeKVPValueAction.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, this);
         }
 
         /// <summary>

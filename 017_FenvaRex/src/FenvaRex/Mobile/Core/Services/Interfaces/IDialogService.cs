@@ -14,6 +14,11 @@ namespace FenvaRex.Mobile.Core.Services.Interfaces
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         Task<IActionSheetOption> ShowActionSheet(IActionSheet actionSheet);
+
+        /// <summary>
+        /// Asks for a line of text; resolves with the text and whether it was confirmed.
+        /// </summary>
+        Task<IPromptResult> ShowPrompt(IPrompt prompt);
     
         /// <summary>
         /// Shows a short message that goes away by itself.

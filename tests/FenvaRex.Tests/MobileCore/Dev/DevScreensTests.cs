@@ -1,0 +1,49 @@
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Host;
+using FenvaRex.Mobile.Core.Models.Dev;
+using FenvaRex.Mobile.Core.ViewModels.Dev;
+using FenvaRex.Tests.MobileCore.ViewModels;
+using MvvmCross;
+using MvvmCross.Presenters;
+using SOLRIRO.Shared.Abstractions.Dev;
+
+namespace FenvaRex.Tests.MobileCore.Dev;
+
+public class DevScreensTests
+{
+    private static async Task<T> OpenFromDevOptionsAsync<T>(string option)
+    {
+        var click = Mvx.IoCProvider.Resolve<IDevOptionsService>().AvailableOptions.OfType<ClickableDevOption>().Single(o => o.Key == option).ClickCommand;
+        await click.ExecuteAsync();
+        return Assert.IsType<T>(((ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>()).Current);
+    }
+
+    /// <summary>Dev options open the KVP spoofing screen; editing a key through its prompt makes the repository serve the override, removing it brings the server's value back.</summary>
+    [Fact]
+    public async Task EditedKeyValueIsServedUntilItsOverrideIsRemoved()
+    {
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var vm = await OpenFromDevOptionsAsync<KVPSpoofingViewModel>("Key Value Pair Spoofing");
+            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
+            var repository = Mvx.IoCProvider.Resolve<IInterestingItemsRepository>();
+            vm.Load();
+
+            var edit = vm.KVPSpoofingPOs.Single(p => p.Key == "NewsRegion").ClickedCommand.ExecuteAsync();
+            view.Handle("answer USA");
+            await edit;
+            Assert.Equal("USA", repository.GetItem("NewsRegion"));
+            var row = vm.KVPSpoofingPOs.Single(p => p.Key == "NewsRegion");
+            Assert.True(row.HasOverwrite && row.OverwrittenValue == "USA");
+
+            await row.RemoveCommand.ExecuteAsync();
+            Assert.Equal("ENG", repository.GetItem("NewsRegion"));
+            Assert.False(vm.KVPSpoofingPOs.Single(p => p.Key == "NewsRegion").HasOverwrite);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+}
