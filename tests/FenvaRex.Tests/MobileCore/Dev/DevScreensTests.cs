@@ -1,6 +1,7 @@
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Host;
 using FenvaRex.Mobile.Core.Models.Dev;
+using FenvaRex.Mobile.Core.Services.AppInsights.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Dev;
 using FenvaRex.Tests.MobileCore.ViewModels;
 using MvvmCross;
@@ -40,6 +41,34 @@ public class DevScreensTests
             await row.RemoveCommand.ExecuteAsync();
             Assert.Equal("ENG", repository.GetItem("NewsRegion"));
             Assert.False(vm.KVPSpoofingPOs.Single(p => p.Key == "NewsRegion").HasOverwrite);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>Dev options open the usage statistics screen; the first send prepares its switch, and once collecting is on, the next send writes the tracked methods into the file it e-mails.</summary>
+    [Fact]
+    public async Task SendWritesTheMethodsTrackedWhileCollectingIsOn()
+    {
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var vm = await OpenFromDevOptionsAsync<AppUsageStatisticsViewModel>("App Usage Statistics");
+            var methods = Mvx.IoCProvider.Resolve<IMethodsInfoService>();
+            var file = Mvx.IoCProvider.Resolve<IFileInsightsService>().CurrentFilePath;
+
+            methods.Track("Untracked", "Before", TimeSpan.FromMilliseconds(5));
+            await vm.SendUsageDataToEmailCommand.ExecuteAsync();
+            Assert.Equal("Collect methods execution info", Assert.Single(vm.AppStatisticsPOs).Text);
+
+            vm.AppStatisticsPOs[0].SwitchOnChangedCommand.Execute(true);
+            methods.Track("Tracked", "While", TimeSpan.FromMilliseconds(7));
+            await vm.SendUsageDataToEmailCommand.ExecuteAsync();
+            var written = await File.ReadAllTextAsync(file);
+            Assert.Contains("\"MethodName\":\"While\"", written);
+            Assert.DoesNotContain("Before", written);
         }
         finally
         {

@@ -8,5 +8,15 @@ namespace FenvaRex.Mobile.Core.Services.AppInsights.Interfaces
     public interface IMethodsInfoService
     {
         void Track(string senderUniqueName, string methodName, TimeSpan elapsed);
+
+        /// <summary>
+        /// Tracked entries are kept only while this is on.
+        /// </summary>
+        bool IsTrackingEnabled { set; }
+
+        /// <summary>
+        /// Writes the kept entries to the insights file.
+        /// </summary>
+        System.Threading.Tasks.Task WriteToFile();
     }
 }

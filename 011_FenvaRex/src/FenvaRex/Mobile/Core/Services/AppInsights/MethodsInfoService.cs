@@ -61,6 +61,8 @@ namespace FenvaRex.Mobile.Core.Services.AppInsights
             }
         }
 
+        public System.Threading.Tasks.Task WriteToFile() => _fileInsightsService.WriteToFile(_completedEntries);
+
         private void WriteEntryToDebug(MethodEntry entry)
         {
             if (!_shouldWriteToConsole)
