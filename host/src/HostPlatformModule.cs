@@ -75,6 +75,7 @@ namespace FenvaRex.Host
             container.Register<FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces.IInboxCampaignsService, HostInboxCampaignsService>(Reuse.Singleton, replace);
             container.Register<FenvaRex.Mobile.Core.Services.Application.Interfaces.IApplicationInfoProvider, HostApplicationInfoProvider>(Reuse.Singleton, replace);
             container.Register<FenvaRex.Mobile.Core.Providers.Interfaces.ILoggerConfigurator, HostLoggerConfigurator>(Reuse.Singleton, replace);
+            container.Register<IPingService, FenvaRex.Mobile.Droid.Services.AndroidPingService>(Reuse.Singleton, replace);
             // The platform's HTTP client for plain web requests (the performance-analytics preload), over its client handler.
             container.RegisterDelegate(c => new System.Net.Http.HttpClient(c.Resolve<SOLRIRO.FenvaRex.Core.Factories.IPlatformClientHandlerProvider>().Handler), Reuse.Singleton, replace);
         }

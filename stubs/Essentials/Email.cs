@@ -17,6 +17,10 @@ namespace Xamarin.Essentials
     {
         public string Subject { get; set; }
 
+        public string Body { get; set; }
+
+        public List<string> To { get; set; } = new List<string>();
+
         public List<EmailAttachment> Attachments { get; set; } = new List<EmailAttachment>();
     }
 
@@ -27,7 +31,7 @@ namespace Xamarin.Essentials
 
         public static Task ComposeAsync(EmailMessage message)
         {
-            Log.Info("E-mail compose: {0} ({1})", message.Subject, string.Join(", ", message.Attachments.Select(a => a.FullPath)));
+            Log.Info("E-mail compose to {0}: {1} ({2})\n{3}", string.Join(", ", message.To), message.Subject, string.Join(", ", message.Attachments.Select(a => a.FullPath)), message.Body);
             return Task.CompletedTask;
         }
     }

@@ -7,6 +7,9 @@ using FenvaRex.Mobile.Core.Actions.Login.Parameters;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Dev.Interfaces;
 using FenvaRex.Mobile.Core.Exceptions;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Dev;
 using FenvaRex.Mobile.Core.Models.Dev;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using SOLRIRO.FenvaRex.Services.Dralelia.Interfaces;
@@ -41,14 +44,16 @@ namespace FenvaRex.Mobile.Core.Commands.Dev
             IConnectivityPerformanceDiagnosticAction connectivityPerformanceDiagnosticAction,
             IApplicationInfoPerformanceDiagnosticAction applicationInfoPerformanceDiagnosticAction,
             IPingPerformanceDiagnosticAction pingPerformanceDiagnosticAction,
-            ILoggingInPerformanceDiagnosticAction loggingInPerformanceDiagnosticAction,
-            ILoggingOutPerformanceDiagnosticAction loggingOutPerformanceDiagnosticAction,
             IFetchingMarketsPerformanceDiagnosticAction fetchingMarketsPerformanceDiagnosticAction,
-            ILsConnectionPerformanceDiagnosticAction lsConnectionPerformanceDiagnosticAction,
-            ILsSubscriptionPerformanceDiagnosticAction lsSubscriptionPerformanceDiagnosticAction,
-            IPlaceTradePerformanceDiagnosticAction placeTradeDiagnosticAction,
-            IPlaceOrderPerformanceDiagnosticAction placeOrderPerformanceDiagnosticAction,
-            ICancelOrderPerformanceDiagnosticAction cancelOrderPerformanceDiagnosticAction)
+            // Held but not run; some of their actions are out of the build (see the project file),
+            // so these may come as null.
+            ILoggingInPerformanceDiagnosticAction loggingInPerformanceDiagnosticAction = null,
+            ILoggingOutPerformanceDiagnosticAction loggingOutPerformanceDiagnosticAction = null,
+            ILsConnectionPerformanceDiagnosticAction lsConnectionPerformanceDiagnosticAction = null,
+            ILsSubscriptionPerformanceDiagnosticAction lsSubscriptionPerformanceDiagnosticAction = null,
+            IPlaceTradePerformanceDiagnosticAction placeTradeDiagnosticAction = null,
+            IPlaceOrderPerformanceDiagnosticAction placeOrderPerformanceDiagnosticAction = null,
+            ICancelOrderPerformanceDiagnosticAction cancelOrderPerformanceDiagnosticAction = null)
         {
             _performanceDiagnosticSendAction = performanceDiagnosticSendAction;
             _collectDeviceInfoPerformanceDiagnosticAction = collectDeviceInfoPerformanceDiagnosticAction;
@@ -76,6 +81,9 @@ namespace FenvaRex.Mobile.Core.Commands.Dev
         /// </summary>
         protected override void OnDataContextAttached(IPerformanceDiagnosticViewModel dataContext)
         {
+            // The steps this command runs report on the same view model.
+            foreach (var step in new object[] { _collectDeviceInfoPerformanceDiagnosticAction, _connectivityPerformanceDiagnosticAction, _applicationInfoPerformanceDiagnosticAction, _pingPerformanceDiagnosticAction, _fetchingMarketsPerformanceDiagnosticAction })
+                (step as IExecutionContextHolder)?.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, dataContext);
             AddMessage(LocalisationProvider.LoadingLbl);
         }
 
@@ -85,18 +93,15 @@ namespace FenvaRex.Mobile.Core.Commands.Dev
         /// </summary>
         protected override async Task ExecuteCommandAction(CancellationToken cancellationToken = default)
         {
-            await _collectDeviceInfoPerformanceDiagnosticAction.RunCollectDeviceInfoActionAsync(cancellationToken);
+            await _collectDeviceInfoPerformanceDiagnosticAction.ExecuteGuarded(cancellationToken);
 
-            // The connectivity step receives an empty string here, not a user's address.
-            string email = string.Empty;
+            await _connectivityPerformanceDiagnosticAction.ExecuteGuarded(cancellationToken);
 
-            await _connectivityPerformanceDiagnosticAction.RunConnectivityActionAsync(email, cancellationToken);
+            await _applicationInfoPerformanceDiagnosticAction.ExecuteGuarded(cancellationToken);
 
-            await _applicationInfoPerformanceDiagnosticAction.RunAppInfoActionAsync(cancellationToken);
+            await _pingPerformanceDiagnosticAction.ExecuteGuarded(cancellationToken);
 
-            await _pingPerformanceDiagnosticAction.RunPingActionAsync(cancellationToken);
-
-            await _fetchingMarketsPerformanceDiagnosticAction.RunFetchingMarketsActionAsync(cancellationToken);
+            await _fetchingMarketsPerformanceDiagnosticAction.ExecuteGuarded(cancellationToken);
 
             // Runs only after every step has finished, so the logs and metrics it reads already
             // hold all of their output.
@@ -111,7 +116,12 @@ namespace FenvaRex.Mobile.Core.Commands.Dev
         {
             AddMessage(LocalisationProvider.SendingResultsLbl);
             // Not awaited, so the command can complete before the results have been sent.
-            _performanceDiagnosticSendAction.SendDiagnosticsResult(DataContext.Logs, DataContext.Metrics);
+            _performanceDiagnosticSendAction.SendDiagnosticsResult(DataContext.Logs, DataContext.DiagnosticResults);
         }
+
+        /// <summary>
+        /// Shows the message as a line among the view model's results.
+        /// </summary>
+        private void AddMessage(string message) => DataContext.DiagnosticResults.Add(new PerformanceDiagnosticResultPO(message, string.Empty));
     }
 }

@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Reactive.Concurrency;
 using FenvaRex.Mobile.Core.Attributes;
+using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Dev.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Dev;
@@ -26,12 +28,17 @@ namespace FenvaRex.Mobile.Core.ViewModels.Dev
 
         public PerformanceDiagnosticViewModel(IRunPerformanceDiagnosticCommandBuilder runPerformanceDiagnosticCommandBuilder)
         {
-            _runCommand = runPerformanceDiagnosticCommandBuilder.BuildCommand();
+            _runCommand = runPerformanceDiagnosticCommandBuilder.Get(this);
         }
 
         public IMvxAsyncCommand RunCommand => _runCommand;
 
         public ICiObservableCollection<IPerformanceDiagnosticResultPO> DiagnosticResults => _diagnosticResults;
+
+        /// <summary>
+        /// The steps' log lines, sent with the results.
+        /// </summary>
+        public IList<string> Logs { get; } = new List<string>();
 
         public bool DiagnosticResultsVisible
         {

@@ -11,6 +11,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Interfaces
     {
         ICiObservableCollection<IPerformanceDiagnosticResultPO> DiagnosticResults { get; }
 
+        System.Collections.Generic.IList<string> Logs { get; }
+
         string Username { get; }
 
         string Password { get; }

@@ -75,4 +75,26 @@ public class DevScreensTests
             await app.StopAsync(new CancellationTokenSource(1000).Token);
         }
     }
+
+    /// <summary>The container builds the performance diagnostic (its openers' Prepare un-hides the password, which this build does not decode); its run shows each step's result against the stand-in server.</summary>
+    [Fact]
+    public async Task DiagnosticRunShowsEachStepsResult()
+    {
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var vm = (PerformanceDiagnosticViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PerformanceDiagnosticViewModel));
+
+            await vm.RunCommand.ExecuteAsync();
+
+            Assert.Equal(["Running the diagnostic...", "Device info", "Connectivity:Internet", "Application info", "Ping", "Trending markets, limit 3", "Sending the results..."],
+                vm.DiagnosticResults.Select(r => r.Title));
+            Assert.DoesNotContain(vm.DiagnosticResults, r => r.Value == "Failed");
+            Assert.Contains(vm.Logs, l => l.StartsWith("Ping 127.0.0.1"));
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
 }

@@ -1,12 +1,13 @@
 using System;
+using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Actions.Dev.Interfaces;
 using FenvaRex.Mobile.Core.Models.Dev;
+using FenvaRex.Mobile.Core.PresentationObjects.Dev;
+using FenvaRex.Mobile.Core.Utilities;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using Humanizer;
-using Humanizer.Bytes;
-using Humanizer.Localisation;
 using Microsoft.Extensions.Logging;
 
 namespace FenvaRex.Mobile.Core.Actions.Dev.Base
@@ -16,6 +17,19 @@ namespace FenvaRex.Mobile.Core.Actions.Dev.Base
             IPerformanceDiagnosticAction<TParam, TResult>
     {
         public abstract string Title { get; }
+
+        /// <summary>
+        /// The step itself; Execute times it and shows its title with the time taken (or that it
+        /// failed) among the view model's results.
+        /// </summary>
+        protected abstract Task<Measurement<TResult>> InternalExecuteActionMethod(TParam parameter, CancellationToken cancellationToken);
+
+        protected override async Task<Measurement<TResult>> Execute(TParam parameter, CancellationToken cancellationToken = default)
+        {
+            var (measurement, timeElapsed) = await TaskUtils.TimeElapsed(() => InternalExecuteActionMethod(parameter, cancellationToken));
+            DataContext.DiagnosticResults.Add(new PerformanceDiagnosticResultPO(Title, measurement.IsSuccessful ? timeElapsed.Humanize() : "Failed"));
+            return measurement;
+        }
 
         private DateTime? _startTime;
 
@@ -35,7 +49,7 @@ namespace FenvaRex.Mobile.Core.Actions.Dev.Base
         protected void Log(string log)
         {
             // Trace lines accumulate on the view model in call order and are never cleared here.
-            DataContext.TraceResults.Add(log);
+            DataContext.Logs.Add(log);
         }
     }
 }

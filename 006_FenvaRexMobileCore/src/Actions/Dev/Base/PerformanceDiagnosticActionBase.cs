@@ -1,12 +1,14 @@
 using System;
+using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Actions.Dev.Interfaces;
 using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.Models.Dev;
+using FenvaRex.Mobile.Core.PresentationObjects.Dev;
+using FenvaRex.Mobile.Core.Utilities;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
-using FenvaRex.Mobile.Shared.Abstractions.Utils;
-using FenvaRex.Mobile.TradingMachine.Synevel.Shared.Infrastructure.System.Threading;
+using Humanizer;
 
 namespace FenvaRex.Mobile.Core.Actions.Dev.Base
 {
@@ -23,11 +25,24 @@ namespace FenvaRex.Mobile.Core.Actions.Dev.Base
       IPerformanceDiagnosticAction<TResult>
   {
     public abstract string Title { get; }
+
+    /// <summary>
+    /// The step itself; Execute times it and shows its title with the time taken (or that it
+    /// failed) among the view model's results.
+    /// </summary>
+    protected abstract Task<Measurement<TResult>> InternalExecuteActionMethod(CancellationToken cancellationToken);
+
+    protected override async Task<Measurement<TResult>> Execute(CancellationToken cancellationToken = default)
+    {
+      var (measurement, timeElapsed) = await TaskUtils.TimeElapsed(() => InternalExecuteActionMethod(cancellationToken));
+      DataContext.DiagnosticResults.Add(new PerformanceDiagnosticResultPO(Title, measurement.IsSuccessful ? timeElapsed.Humanize() : "Failed"));
+      return measurement;
+    }
     
     protected void Log(string log)
     {
-      // Appends to the view model's log list, so it needs ViewModel to be set.
-      ViewModel.Logs.Add(log);
+      // Appends to the view model's log list, so it needs DataContext to be set.
+      DataContext.Logs.Add(log);
     }
 
     /// <summary>
@@ -51,8 +66,8 @@ namespace FenvaRex.Mobile.Core.Actions.Dev.Base
     }
 
     /// <summary>
-    /// On exception the action yields a null task rather than a measurement.
+    /// On exception the action yields a null measurement.
     /// </summary>
-    protected override Func<Task<Measurement<TResult>>> OnException { get; } = () => default;
+    protected override Func<Task<Measurement<TResult>>> OnException { get; } = () => Task.FromResult<Measurement<TResult>>(default);
   }
 }

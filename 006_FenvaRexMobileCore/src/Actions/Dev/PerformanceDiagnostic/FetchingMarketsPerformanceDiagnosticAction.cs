@@ -5,7 +5,6 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Domain.Models.SearchCriteria;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
@@ -45,19 +44,17 @@ namespace FenvaRex.Mobile.Core.Actions.Dev.PerformanceDiagnostic
 
       protected override async Task<Measurement<IList<IMarket>>> InternalExecuteActionMethod(CancellationToken cancellationToken)
       {
-          // The criteria carry the current UTC time and the cancellation token, so cancelling the
-          // diagnostic also cancels the market request.
-          var markets = await _marketsRepository.GetMarketsAsync(new MarketsCriteria(NumberOfMarketsToFetch, DateTimeOffset.UtcNow, cancellationToken));
+          // The cancellation token goes with the request, so cancelling the diagnostic also
+          // cancels the market request.
+          var markets = await _marketsRepository.GetPopularMarkets(NumberOfMarketsToFetch, cancellationToken);
 
-          // First throws when MarketsToDisplay is empty, so an empty trending list fails the
-          // diagnostic instead of returning an empty result.
-          var firstMarketId = markets.MarketsToDisplay.First().MarketId;
-          // Registering the click runs after the fetch completes, so the measured work covers both
-          // calls in sequence.
-          await _interestingItemsRepository.WatchlistClickedAsync(firstMarketId);
+          // First throws when the list is empty, so an empty trending list fails the diagnostic
+          // instead of returning an empty result. (The watchlist-click registration that followed,
+          // IInterestingItemsRepository.WatchlistClickedAsync, is nowhere in the tree.)
+          var firstMarketId = markets.GetMarkets().First().Id;
 
           // The returned list is the one from the repository result, not a copy.
-          return markets.MarketsToDisplay;
+          return new Measurement<IList<IMarket>> { IsSuccessful = true, Result = markets.GetMarkets() };
       }
     
   }

@@ -38,10 +38,9 @@ namespace FenvaRex.Mobile.Core.Actions.Dev.PerformanceDiagnostic
 
       protected override async Task<Measurement<bool>> InternalExecuteActionMethod(CancellationToken cancellationToken)
       {
-          // The service result is returned as the measurement unchanged, so any failure reported
-          // by the service surfaces here.
-          var depResult = await _logoutService.LogoutAsync(cancellationToken);
-          return depResult;
+          // The service reports no result; a failure surfaces as its exception.
+          await _logoutService.Logout();
+          return true;
       }
   }
 }

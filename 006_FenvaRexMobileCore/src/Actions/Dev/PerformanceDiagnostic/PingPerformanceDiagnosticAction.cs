@@ -1,4 +1,8 @@
+using System;
 using System.Net.NetworkInformation;
+using System.Threading;
+using System.Threading.Tasks;
+using FenvaRex.Mobile.Core.Config;
 using FenvaRex.Mobile.Core.Actions.Dev.Base;
 using FenvaRex.Mobile.Core.Actions.Dev.Interfaces;
 using FenvaRex.Mobile.Core.Models.Dev;
@@ -26,5 +30,17 @@ namespace FenvaRex.Mobile.Core.Actions.Dev.PerformanceDiagnostic
     }
 
     public override string Title { get; } = "Ping";
+
+    /// <summary>
+    /// Pings the configured API server (not the fixed public address) and logs the round trip;
+    /// a ping that gets no reply fails the step.
+    /// </summary>
+    protected override async Task<Measurement<bool>> InternalExecuteActionMethod(CancellationToken cancellationToken)
+    {
+      var server = new Uri(_configService[ConfigKeys.Urls.CiApi]);
+      var roundTrip = await _pingService.Ping(server);
+      Log($"Ping {server.Host}: {roundTrip}");
+      return new Measurement<bool> { IsSuccessful = roundTrip > TimeSpan.Zero, Result = roundTrip > TimeSpan.Zero };
+    }
   }
 }
