@@ -29,6 +29,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Dev
         public PerformanceDiagnosticViewModel(IRunPerformanceDiagnosticCommandBuilder runPerformanceDiagnosticCommandBuilder)
         {
             _runCommand = runPerformanceDiagnosticCommandBuilder.Get(this);
+            // The results show once the run has put any in.
+            _diagnosticResults.CollectionChanged += (_, _) => DiagnosticResultsVisible = _diagnosticResults.Count > 0;
         }
 
         public IMvxAsyncCommand RunCommand => _runCommand;

@@ -87,6 +87,7 @@ public class DevScreensTests
 
             await vm.RunCommand.ExecuteAsync();
 
+            Assert.True(vm.DiagnosticResultsVisible);
             Assert.Equal(["Running the diagnostic...", "Device info", "Connectivity:Internet", "Application info", "Ping", "Trending markets, limit 3", "Sending the results..."],
                 vm.DiagnosticResults.Select(r => r.Title));
             Assert.DoesNotContain(vm.DiagnosticResults, r => r.Value == "Failed");
