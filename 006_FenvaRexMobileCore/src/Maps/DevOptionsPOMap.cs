@@ -1,5 +1,8 @@
 using FenvaRex.Mobile.Core.Models.Dev;
 using FenvaRex.Mobile.Core.Models.Dev.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Dev;
+using FenvaRex.Mobile.Core.PresentationObjects.Dev.Interfaces;
+using Mapster;
 using MapsterMapper;
 
 namespace FenvaRex.Mobile.Core.Maps
@@ -11,6 +14,18 @@ namespace FenvaRex.Mobile.Core.Maps
     {
         public void Register()
         {
+            TypeAdapterConfig<IDevOption, IDevOptionPO>.NewConfig().MapWith(option => Create(option));
         }
+
+        /// <summary>
+        /// Tappable options become tappable rows, switchable ones switch rows; the nested lists keep
+        /// no options, so they show as their title only.
+        /// </summary>
+        private static IDevOptionPO Create(IDevOption option) => option switch
+        {
+            IClickableDevOption clickable => new ClickableDevOptionPO(clickable.Key, clickable.IsNested, clickable.ClickCommand),
+            ISelectableDevOption selectable => new SelectableDevOptionPO(selectable.Key, selectable.IsEnabled, selectable.IsNested, selectable.ChangedAction),
+            _ => new ClickableDevOptionPO(option.Key, option.IsNested, null)
+        };
     }
 }

@@ -46,5 +46,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Dev
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => clickCommand;
         }
+
+        public void RefreshDetails() => RaiseAllPropertiesChanged();
     }
 }

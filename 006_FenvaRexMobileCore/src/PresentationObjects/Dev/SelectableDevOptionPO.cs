@@ -53,5 +53,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Dev
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => key;
         }
+
+        public void RefreshDetails() => RaiseAllPropertiesChanged();
     }
 }

@@ -1,5 +1,6 @@
 using System.Linq;
 using FenvaRex.Domain.Constants;
+using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Helpers;
 using FenvaRex.Mobile.Core.PresentationObjects.Dev.Interfaces;
@@ -7,6 +8,7 @@ using FenvaRex.Mobile.Core.ViewModels.Base;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using MapsterMapper;
 using MvvmCross.Commands;
+using SOLRIRO.Shared.Abstractions.Dev;
 
 namespace FenvaRex.Mobile.Core.ViewModels.Dev
 {
@@ -19,6 +21,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Dev
         {
             _devOptionsService = devOptionsService;
             _mapper = mapper;
+            PrepareDevOptions();
         }
 
         public ICiObservableCollection<IDevOptionPO> Options { get; } = new CiObservableCollection<IDevOptionPO>();
@@ -38,8 +41,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Dev
         private void DevOptionsServiceMainOptionChanged(object sender, System.EventArgs e)
         {
             // Indexes Options by the service's count, so Options must hold at least as many
-            // entries as MainOptions, in the same order.
-            for (int i = 0; i < _devOptionsService.MainOptions.Count; i++)
+            // entries as AvailableOptions, in the same order.
+            for (int i = 0; i < _devOptionsService.AvailableOptions.Count; i++)
             {
                 Options[i]?.RefreshDetails();
             }
@@ -51,7 +54,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Dev
         /// </summary>
         private void PrepareDevOptions()
         {
-            Options.AddRange(_devOptionsService.MainOptions.Select(_mapper.Map<IDevOptionPO>));
+            Options.AddRange(_devOptionsService.AvailableOptions.Select(_mapper.Map<IDevOptionPO>));
         }
     }
 }

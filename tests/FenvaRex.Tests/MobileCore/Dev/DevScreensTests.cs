@@ -1,22 +1,25 @@
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Host;
-using FenvaRex.Mobile.Core.Models.Dev;
+using FenvaRex.Mobile.Core.PresentationObjects.Dev.Interfaces;
 using FenvaRex.Mobile.Core.Services.AppInsights.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Dev;
 using FenvaRex.Tests.MobileCore.ViewModels;
 using MvvmCross;
 using MvvmCross.Presenters;
-using SOLRIRO.Shared.Abstractions.Dev;
+using MvvmCross.Navigation;
 
 namespace FenvaRex.Tests.MobileCore.Dev;
 
 public class DevScreensTests
 {
+    /// <summary>The dev options screen, opened through the navigation service, lists the options; the tapped one opens its screen.</summary>
     private static async Task<T> OpenFromDevOptionsAsync<T>(string option)
     {
-        var click = Mvx.IoCProvider.Resolve<IDevOptionsService>().AvailableOptions.OfType<ClickableDevOption>().Single(o => o.Key == option).ClickCommand;
-        await click.ExecuteAsync();
-        return Assert.IsType<T>(((ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>()).Current);
+        var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
+        await Mvx.IoCProvider.Resolve<IMvxNavigationService>().Navigate<DevOptionsViewModel>();
+        var devOptions = Assert.IsType<DevOptionsViewModel>(view.Current);
+        await devOptions.Options.OfType<IClickableDevOptionPO>().Single(o => o.Title == option).ClickCommand.ExecuteAsync();
+        return Assert.IsType<T>(view.Current);
     }
 
     /// <summary>Dev options open the KVP spoofing screen; editing a key through its prompt makes the repository serve the override, removing it brings the server's value back.</summary>

@@ -26,5 +26,10 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Dev.Interfaces
             [MethodImpl(MethodImplOptions.NoInlining)]
             get;
         }
+
+        /// <summary>
+        /// Has the view read the option's details again.
+        /// </summary>
+        void RefreshDetails();
     }
 }
