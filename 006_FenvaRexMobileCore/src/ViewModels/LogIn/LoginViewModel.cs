@@ -90,6 +90,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.LogIn
             NavigateToApplyForAccountCommand = navigateToApplyForAccountCommandBuilder.BuildCommand();
             ForgottenPasswordTapCommand = forgottenPasswordTapCommand.BuildCommand();
             UILibraryTapCommand = new MvxAsyncCommand(() => NavigationService.Navigate<UILibrary.Root.UILibraryViewModel>());
+            DevOptionsTapCommand = new MvxAsyncCommand(() => NavigationService.Navigate<Dev.DevOptionsViewModel>());
 
             _inactivityAlertIsVisible = false;
             _inactivityAlertHasBeenDisplayed = false;

@@ -3,20 +3,20 @@ using FenvaRex.Host;
 using FenvaRex.Mobile.Core.PresentationObjects.Dev.Interfaces;
 using FenvaRex.Mobile.Core.Services.AppInsights.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Dev;
+using FenvaRex.Mobile.Core.ViewModels.LogIn;
 using FenvaRex.Tests.MobileCore.ViewModels;
 using MvvmCross;
 using MvvmCross.Presenters;
-using MvvmCross.Navigation;
 
 namespace FenvaRex.Tests.MobileCore.Dev;
 
 public class DevScreensTests
 {
-    /// <summary>The dev options screen, opened through the navigation service, lists the options; the tapped one opens its screen.</summary>
+    /// <summary>The log-in screen's dev options button opens the dev options list; the tapped option opens its screen.</summary>
     private static async Task<T> OpenFromDevOptionsAsync<T>(string option)
     {
         var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
-        await Mvx.IoCProvider.Resolve<IMvxNavigationService>().Navigate<DevOptionsViewModel>();
+        await Mvx.IoCProvider.Resolve<LoginViewModel>().DevOptionsTapCommand.ExecuteAsync();
         var devOptions = Assert.IsType<DevOptionsViewModel>(view.Current);
         await devOptions.Options.OfType<IClickableDevOptionPO>().Single(o => o.Title == option).ClickCommand.ExecuteAsync();
         return Assert.IsType<T>(view.Current);
