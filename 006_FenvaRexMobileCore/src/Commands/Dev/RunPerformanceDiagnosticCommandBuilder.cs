@@ -88,8 +88,8 @@ namespace FenvaRex.Mobile.Core.Commands.Dev
         }
 
         /// <summary>
-        /// Steps run one after another in this order, each awaited before the next. An exception
-        /// from any step ends the run before SendResult, so nothing is sent for a partial run.
+        /// Steps run one after another in this order, each awaited before the next. Each runs
+        /// guarded: a step that throws is reported, shows no result, and the run goes on.
         /// </summary>
         protected override async Task ExecuteCommandAction(CancellationToken cancellationToken = default)
         {
@@ -103,14 +103,14 @@ namespace FenvaRex.Mobile.Core.Commands.Dev
 
             await _fetchingMarketsPerformanceDiagnosticAction.ExecuteGuarded(cancellationToken);
 
-            // Runs only after every step has finished, so the logs and metrics it reads already
+            // Runs only after every step has finished, so the logs and results it reads already
             // hold all of their output.
             SendResult();
         }
 
         /// <summary>
-        /// Reads Logs and Metrics from DataContext, so a view model must be attached when this
-        /// runs.
+        /// Reads Logs and DiagnosticResults from DataContext, so a view model must be attached when
+        /// this runs.
         /// </summary>
         private void SendResult()
         {

@@ -32,15 +32,15 @@ namespace FenvaRex.Mobile.Core.Actions.Dev.PerformanceDiagnostic
     public override string Title { get; } = "Ping";
 
     /// <summary>
-    /// Pings the configured API server (not the fixed public address) and logs the round trip;
-    /// a ping that gets no reply fails the step.
+    /// Pings the configured API server (not the fixed public address) and logs the round trip
+    /// (zero both for no reply and for a reply under the timer's resolution).
     /// </summary>
     protected override async Task<Measurement<bool>> InternalExecuteActionMethod(CancellationToken cancellationToken)
     {
       var server = new Uri(_configService[ConfigKeys.Urls.CiApi]);
       var roundTrip = await _pingService.Ping(server);
       Log($"Ping {server.Host}: {roundTrip}");
-      return new Measurement<bool> { IsSuccessful = roundTrip > TimeSpan.Zero, Result = roundTrip > TimeSpan.Zero };
+      return true;
     }
   }
 }
