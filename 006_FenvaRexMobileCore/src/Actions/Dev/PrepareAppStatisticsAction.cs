@@ -24,7 +24,7 @@ namespace FenvaRex.Mobile.Core.Actions.Dev
 
         public Action<Action<IEnumerable<IAppStatisticsPO>>> Action => consume => consume(new IAppStatisticsPO[]
         {
-            new AppStatisticsPO(AppResources.DevOptionCollectMethodsExecutionInfo, false, new MvxCommand<bool>(isOn => _methodsInfoService.IsTrackingEnabled = isOn))
+            new AppStatisticsPO(AppResources.DevOptionCollectMethodsExecutionInfo, _methodsInfoService.IsTrackingEnabled, new MvxCommand<bool>(isOn => _methodsInfoService.IsTrackingEnabled = isOn))
         });
     }
 }

@@ -38,7 +38,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Dev
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => isOn;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set { }
+            set => SetProperty(ref isOn, value);
         }
 
         /// <summary>

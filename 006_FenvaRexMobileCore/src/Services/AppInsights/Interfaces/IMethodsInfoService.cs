@@ -12,7 +12,7 @@ namespace FenvaRex.Mobile.Core.Services.AppInsights.Interfaces
         /// <summary>
         /// Tracked entries are kept only while this is on.
         /// </summary>
-        bool IsTrackingEnabled { set; }
+        bool IsTrackingEnabled { get; set; }
 
         /// <summary>
         /// Writes the kept entries to the insights file.

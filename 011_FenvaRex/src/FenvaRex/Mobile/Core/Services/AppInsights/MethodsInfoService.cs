@@ -39,6 +39,7 @@ namespace FenvaRex.Mobile.Core.Services.AppInsights
 
         public bool IsTrackingEnabled
         {
+            get => _shouldTrack;
             set => _shouldTrack = value;
         }
 
