@@ -1,0 +1,104 @@
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Host;
+using FenvaRex.Mobile.Core.PresentationObjects.Dev.Interfaces;
+using FenvaRex.Mobile.Core.Services.AppInsights.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Dev;
+using FenvaRex.Mobile.Core.ViewModels.LogIn;
+using FenvaRex.Tests.MobileCore.ViewModels;
+using MvvmCross;
+using MvvmCross.Presenters;
+
+namespace FenvaRex.Tests.MobileCore.Dev;
+
+public class DevScreensTests
+{
+    /// <summary>The log-in screen's dev options button opens the dev options list; the tapped option opens its screen.</summary>
+    private static async Task<T> OpenFromDevOptionsAsync<T>(string option)
+    {
+        var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
+        await Mvx.IoCProvider.Resolve<LoginViewModel>().DevOptionsTapCommand.ExecuteAsync();
+        var devOptions = Assert.IsType<DevOptionsViewModel>(view.Current);
+        await devOptions.Options.OfType<IClickableDevOptionPO>().Single(o => o.Title == option).ClickCommand.ExecuteAsync();
+        return Assert.IsType<T>(view.Current);
+    }
+
+    /// <summary>Dev options open the KVP spoofing screen; editing a key through its prompt makes the repository serve the override, removing it brings the server's value back.</summary>
+    [Fact]
+    public async Task EditedKeyValueIsServedUntilItsOverrideIsRemoved()
+    {
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var vm = await OpenFromDevOptionsAsync<KVPSpoofingViewModel>("Key Value Pair Spoofing");
+            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
+            var repository = Mvx.IoCProvider.Resolve<IInterestingItemsRepository>();
+            vm.Load();
+
+            var edit = vm.KVPSpoofingPOs.Single(p => p.Key == "NewsRegion").ClickedCommand.ExecuteAsync();
+            view.Handle("answer USA");
+            await edit;
+            Assert.Equal("USA", repository.GetItem("NewsRegion"));
+            var row = vm.KVPSpoofingPOs.Single(p => p.Key == "NewsRegion");
+            Assert.True(row.HasOverwrite && row.OverwrittenValue == "USA");
+
+            await row.RemoveCommand.ExecuteAsync();
+            Assert.Equal("ENG", repository.GetItem("NewsRegion"));
+            Assert.False(vm.KVPSpoofingPOs.Single(p => p.Key == "NewsRegion").HasOverwrite);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>Dev options open the usage statistics screen; the first send prepares its switch, and once collecting is on, the next send writes the tracked methods into the file it e-mails.</summary>
+    [Fact]
+    public async Task SendWritesTheMethodsTrackedWhileCollectingIsOn()
+    {
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var vm = await OpenFromDevOptionsAsync<AppUsageStatisticsViewModel>("App Usage Statistics");
+            var methods = Mvx.IoCProvider.Resolve<IMethodsInfoService>();
+            var file = Mvx.IoCProvider.Resolve<IFileInsightsService>().CurrentFilePath;
+
+            methods.Track("Untracked", "Before", TimeSpan.FromMilliseconds(5));
+            await vm.SendUsageDataToEmailCommand.ExecuteAsync();
+            Assert.Equal("Collect methods execution info", Assert.Single(vm.AppStatisticsPOs).Text);
+
+            vm.AppStatisticsPOs[0].SwitchOnChangedCommand.Execute(true);
+            methods.Track("Tracked", "While", TimeSpan.FromMilliseconds(7));
+            await vm.SendUsageDataToEmailCommand.ExecuteAsync();
+            var written = await File.ReadAllTextAsync(file);
+            Assert.Contains("\"MethodName\":\"While\"", written);
+            Assert.DoesNotContain("Before", written);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>The container builds the performance diagnostic (its openers' Prepare un-hides the password, which this build does not decode); its run shows each step's result against the stand-in server.</summary>
+    [Fact]
+    public async Task DiagnosticRunShowsEachStepsResult()
+    {
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var vm = (PerformanceDiagnosticViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PerformanceDiagnosticViewModel));
+
+            await vm.RunCommand.ExecuteAsync();
+
+            Assert.True(vm.DiagnosticResultsVisible);
+            Assert.Equal(["Running the diagnostic...", "Device info", "Connectivity:Internet", "Application info", "Ping", "Trending markets, limit 3", "Sending the results..."],
+                vm.DiagnosticResults.Select(r => r.Title));
+            Assert.DoesNotContain(vm.DiagnosticResults, r => r.Value == "Failed");
+            Assert.Contains(vm.Logs, l => l.StartsWith("Ping 127.0.0.1"));
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+}
