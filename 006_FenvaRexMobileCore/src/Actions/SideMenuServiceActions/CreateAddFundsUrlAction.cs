@@ -24,11 +24,9 @@ namespace FenvaRex.Mobile.Core.Actions.SideMenuServiceActions
         public Task<string> Create() => ExecuteGuarded();
 
         /// <summary>
-        /// The interesting item's fund link is a format string: {0} the session id, {1} the current
-        /// trading account code, {2} the username.
+        /// The interesting item's fund link is a session link, filled as the document-verification one.
         /// </summary>
         protected override Task<string> Execute(CancellationToken cancellationToken = default) =>
-            Task.FromResult(string.Format(_interestingItemsRepository.GetItem(InterestingItems.MobileFundAccountLink) ?? string.Empty,
-                _credentialsHolder.CurrentSessionId, _userRepository.CurrentTradingAccountCode, _userRepository.GetUser().Username));
+            Task.FromResult(CreateDocumentVerificationUrlAction.SessionLink(_interestingItemsRepository.GetItem(InterestingItems.MobileFundAccountLink), _credentialsHolder, _userRepository));
     }
 }

@@ -28,11 +28,16 @@ namespace FenvaRex.Mobile.Core.Actions.SideMenuServiceActions
             (_interestingItemsRepository, _userRepository, _credentialsHolder) = (interestingItemsRepository, userRepository, credentialsHolder);
 
         /// <summary>
-        /// The interesting item's link is a format string: {0} the session id, {1} the current
-        /// trading account code, {2} the username.
+        /// The interesting item's link is a session link (see SessionLink).
         /// </summary>
         protected override Task<string> Execute(CancellationToken cancellationToken = default) =>
-            Task.FromResult(string.Format(_interestingItemsRepository.GetItem(InterestingItems.MobileMyAccountDocumentVerification) ?? string.Empty,
-                _credentialsHolder.CurrentSessionId, _userRepository.CurrentTradingAccountCode, _userRepository.GetUser().Username));
+            Task.FromResult(SessionLink(_interestingItemsRepository.GetItem(InterestingItems.MobileMyAccountDocumentVerification), _credentialsHolder, _userRepository));
+
+        /// <summary>
+        /// Fills a session link's format string: {0} the session id, {1} the current trading account
+        /// code, {2} the username.
+        /// </summary>
+        internal static string SessionLink(string format, ICredentialsHolderReadOnly credentialsHolder, IUserRepository userRepository) =>
+            string.Format(format ?? string.Empty, credentialsHolder.CurrentSessionId, userRepository.CurrentTradingAccountCode, userRepository.GetUser().Username);
     }
 }
