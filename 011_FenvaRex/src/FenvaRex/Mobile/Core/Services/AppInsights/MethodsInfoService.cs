@@ -39,6 +39,7 @@ namespace FenvaRex.Mobile.Core.Services.AppInsights
 
         public bool IsTrackingEnabled
         {
+            get => _shouldTrack;
             set => _shouldTrack = value;
         }
 
@@ -60,6 +61,8 @@ namespace FenvaRex.Mobile.Core.Services.AppInsights
                 _completedEntries.Add(methodEntry);
             }
         }
+
+        public System.Threading.Tasks.Task WriteToFile() => _fileInsightsService.WriteToFile(_completedEntries);
 
         private void WriteEntryToDebug(MethodEntry entry)
         {
