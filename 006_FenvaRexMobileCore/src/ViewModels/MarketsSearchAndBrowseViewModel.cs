@@ -284,7 +284,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
             // Prepare for navigation to inner tag
             _performanceKpiService.StartInnerTagPerformanceKPI();
 
-            // The KPI timer is started before ShowViewModel so that navigation and the inner
+            // The KPI timer is started before navigating so that navigation and the inner
             // view's load fall inside the measured span.
             NavigationService.Navigate<MarketsSearchInnerTagViewModel, IMarketsSearchInnerParams>(
                 new MarketsSearchInnerParams(poSelectedTag));

@@ -76,7 +76,14 @@ namespace FenvaRex.Mobile.Core.Actions.Markets
             InitializeAllMarkets();
         }
 
-        public Task InitializePopularAsync() => ExecuteGuarded((DefaultTag, PopularMarketsCount));
+        /// <summary>
+        /// A failed load (the guard has handled its error) leaves an empty list to show.
+        /// </summary>
+        public async Task InitializePopularAsync()
+        {
+            await ExecuteGuarded((DefaultTag, PopularMarketsCount));
+            MarketsObservableList ??= new CiObservableCollection<IPOBase>();
+        }
 
         /// <summary>
         /// Subscribes the loaded markets to their prices again (DisposeMarekts unsubscribes them).
