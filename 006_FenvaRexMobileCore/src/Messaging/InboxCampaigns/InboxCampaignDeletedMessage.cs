@@ -10,9 +10,6 @@ namespace FenvaRex.Mobile.Core.Messaging.InboxCampaigns
     {
         public InboxCampaignDeletedMessage(object sender, IInboxCampaignPO inboxCampaign) : base(sender)
         {
-            InboxCampaign = inboxCampaign;
         }
-
-        public IInboxCampaignPO InboxCampaign { get; }
     }
 }

@@ -16,7 +16,6 @@ namespace FenvaRex.Mobile.Core.Models.Dev
 
         public T Result
         {
-            get => _result;
             set => _result = value;
         }
 

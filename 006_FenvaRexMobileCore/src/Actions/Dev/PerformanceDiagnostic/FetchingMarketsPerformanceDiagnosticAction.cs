@@ -49,8 +49,7 @@ namespace FenvaRex.Mobile.Core.Actions.Dev.PerformanceDiagnostic
           var markets = await _marketsRepository.GetPopularMarkets(NumberOfMarketsToFetch, cancellationToken);
 
           // First throws when the list is empty, so an empty trending list fails the diagnostic
-          // instead of returning an empty result. (The watchlist-click registration that followed,
-          // IInterestingItemsRepository.WatchlistClickedAsync, is nowhere in the tree.)
+          // instead of returning an empty result.
           var firstMarketId = markets.GetMarkets().First().Id;
 
           // The returned list is the one from the repository result, not a copy.

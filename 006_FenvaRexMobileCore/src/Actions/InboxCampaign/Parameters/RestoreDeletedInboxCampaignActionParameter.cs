@@ -5,18 +5,16 @@ using FenvaRex.Mobile.Core.ViewModels.Menu.Interfaces;
 namespace FenvaRex.Mobile.Core.Actions.InboxCampaign.Parameters
 {
     /// <summary>
-    /// The campaign the user deleted, the holder of its list and the command's execution context.
+    /// The campaign the user deleted and the holder of its list (the restore needs nothing of the
+    /// command's execution context).
     /// </summary>
     public class RestoreDeletedInboxCampaignActionParameter
     {
         public RestoreDeletedInboxCampaignActionParameter(IExecutionContext executionContext, IInboxCampaignsHolder inboxCampaignsHolder, IInboxCampaignPO inboxCampaignPO)
         {
-            ExecutionContext = executionContext;
             InboxCampaignsHolder = inboxCampaignsHolder;
             InboxCampaignPO = inboxCampaignPO;
         }
-
-        public IExecutionContext ExecutionContext { get; }
 
         public IInboxCampaignsHolder InboxCampaignsHolder { get; }
 
