@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.MetaTrader.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Actions.MetaTrader.Interfaces
