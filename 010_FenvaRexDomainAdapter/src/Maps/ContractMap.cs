@@ -3,7 +3,10 @@ using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Interfaces.SubscriptionsManagers;
 using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Services.Interfaces;
+using Mapster;
 using MapsterMapper;
+using FenvaRex.Domain.Models.Interfaces;
+using SOLRIRO.FenvaRex.Endpoints.AccountInformation.DTO;
 using SOLRIRO.Common;
 using ITaskFactory = FenvaRex.Domain.Factories.Interfaces.ITaskFactory;
 
@@ -27,6 +30,8 @@ namespace FenvaRex.Domain.Adapter.Maps
         [SourceTrace]
         public void Register()
         {
+            TypeAdapterConfig<ContractDTO, IContract>.NewConfig().MapWith(dto => new Contract(_contractSubscriptionManager, dto.ContractId, dto.IsNIGO,
+                dto.ContractType, _taskFactory, _timeSpanProvider.GetTimeSpanFor(TimeSpanType.SubscriptionDelay)));
         }
     }
 }

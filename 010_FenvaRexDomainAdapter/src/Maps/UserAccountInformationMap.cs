@@ -67,8 +67,7 @@ namespace FenvaRex.Domain.Adapter.Maps
                     _mapper.Map<IClientAccountCreationDate>(account.ClientAccountCreationDate))).ToList(),
                 src.AccountOperators.Select(op => (IAccountOperator)new AccountOperator(op.AccountOperatorId, op.Is2FaEnabledAo, op.IsNfaEnabledClient, op.IsFifo,
                     op.DaysUntilExpiryForDemo, op.IsDmaClient)).ToList(),
-                // The contracts are live subscriptions (ContractMap), none built from this reply.
-                Array.Empty<IContract>(),
+                src.Contracts?.Select(contract => _mapper.Map<IContract>(contract)).ToList() ?? new List<IContract>(),
                 new Regulatory(clientAccount?.IsMiFidRegulator == true, legalParty?.IsPiisProvided == true,
                     DateTimeOffset.FromUnixTimeSeconds(clientAccount?.ClientAccountCreationDate?.Seconds ?? 0).UtcDateTime),
                 accountHolders.FirstOrDefault(holder => holder.LegalPartyId == legalParty?.PartyId),

@@ -594,16 +594,16 @@ public static class RestApi
         AccountHolders = [],
         ClientAccounts = [new ClientAccountDTO
         {
-            ClientAccountId = user.ClientAccountId, ClientAccountCurrency = user.TradingAccounts[0].Currency, CultureId = 1, AccountOperatorId = 1,
+            ClientAccountId = user.ClientAccountId, ContractId = user.ClientAccountId, ClientAccountCurrency = user.TradingAccounts[0].Currency, CultureId = 1, AccountOperatorId = 1,
             AccountGroupName = user.Demo ? "Demo" : "Live", ClientAccountCreationDate = new ClientAccountCreationDateDTO { Seconds = 1700000000 }
         }],
         TradingAccounts = user.TradingAccounts.Select(a => new TradingAccountDTO
         {
-            ClientAccountId = user.ClientAccountId, TradingAccountId = a.TradingAccountId, TradingAccountType = a.Type, TradingAccountStatus = TradingAccountStatus.Open,
+            ClientAccountId = user.ClientAccountId, TradingAccountId = a.TradingAccountId, TradingAccountType = a.Type, TradingAccountStatus = user.Suspended ? TradingAccountStatus.Closed : TradingAccountStatus.Open,
             TradingAccountCode = $"{(user.Demo ? "DM" : "LV")}{a.TradingAccountId}", TradingAccountName = $"{a.Type} {(user.Demo ? "demo" : "live")}"
         }).ToList(),
         AccountOperators = [new AccountOperatorDTO { AccountOperatorId = 1, Is2FaEnabledAo = user.TwoFactor }],
-        Contracts = [],
+        Contracts = [new ContractDTO { ContractId = user.ClientAccountId, IsNIGO = user.Nigo, ClientAccountId = user.ClientAccountId }],
         Restrictions = [],
         LinkedClientAccounts = user.Linked.Select(name => state.FindUser(name)).Select(linked =>
         {

@@ -20,6 +20,8 @@ public class User
     public string UserName, Password, FirstName, LastName, Email;
     public int ClientAccountId;
     public bool Demo, TwoFactor;
+    /// <summary>Suspended: its trading accounts are closed. Nigo: its contract is not in good order.</summary>
+    public bool Suspended, Nigo;
     public List<TradingAccount> TradingAccounts = [];
     /// <summary>The users whose client accounts are linked to this one (reached on its log-on).</summary>
     public List<string> Linked = [];

@@ -1,4 +1,6 @@
+using System.Globalization;
 using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Host;
 using FenvaRex.Mobile.Core.Actions.LinkedAccounts.Interfaces;
@@ -11,13 +13,19 @@ using FenvaRex.Mobile.Core.Models.PushNotifications.Localytics;
 using FenvaRex.Mobile.Core.Models.PushNotifications;
 using FenvaRex.Mobile.Core.PresentationObjects.Settings.Account.Interfaces;
 using FenvaRex.Mobile.Core.Storage;
+using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.Enums.Biometric;
+using FenvaRex.Mobile.Core.ViewModels;
 using FenvaRex.Mobile.Core.ViewModels.AppSettings;
+using FenvaRex.Mobile.Core.ViewModels.LogIn;
 using FenvaRex.Mobile.Core.ViewModels.Portfolio;
 using FenvaRex.Tests.Streaming;
 using Microsoft.AspNetCore.Builder;
 using MvvmCross.Navigation;
 using MvvmCross;
 using SOLRIRO.FenvaRex.Common;
+using SOLRIRO.FenvaRex.Core.Factories.Interfaces;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
 using TradingServer;
 
 namespace FenvaRex.Tests.MobileCore.Account;
@@ -46,15 +54,125 @@ public class AccountTests
         Assert.IsType<OrdersViewModel>(view.Current);
     }
 
-    /// <summary>The host started on a fresh stand-in server, ann logged in.</summary>
-    private static async Task<(WebApplication Server, ConsoleView View, TradingState State)> LogInAnnAsync()
+    /// <summary>The host started on a fresh stand-in server (REST and streaming), the user (ann by default) logged in.</summary>
+    private static async Task<(WebApplication Server, ConsoleView View, TradingState State)> LogInAnnAsync(string user = "ann", TextWriter output = null)
     {
         var (server, url, state) = await StreamingTests.StartServerAsync();
-        var view = new ConsoleView(TextWriter.Null);
+        var view = new ConsoleView(output ?? TextWriter.Null);
         HostStart.Start(view);
         Mvx.IoCProvider.Resolve<ICredentialsHolder>().ApiUrl = url;
-        await Record.ExceptionAsync(() => Mvx.IoCProvider.Resolve<ILogInAction>().ExecuteGuarded(LogInActionParameters.User("ann", "ann-pass-1"), default));
+        Mvx.IoCProvider.Resolve<IRestClientFactoryFactory>().CreateManagedClientFactory().UpdateConfiguration(url, url, url);
+        await Record.ExceptionAsync(() => Mvx.IoCProvider.Resolve<ILogInAction>().ExecuteGuarded(LogInActionParameters.User(user, user + "-pass-1"), default));
+        // The log-in's background start (system values, then the pools) ends before a test can stop the server.
+        await Record.ExceptionAsync(() => Mvx.IoCProvider.Resolve<IMarginPool>().Get().WaitAsync(TimeSpan.FromSeconds(20)));
         return (server, view, state);
+    }
+
+    /// <summary>Job 5 on a device without a fingerprint reader: with biometric log-in switched on, the first screen offers no biometrics,
+    /// its biometric button leaves the user there (still enabled), and the biometric log-in says the reader is not available.</summary>
+    [Fact]
+    public async Task WithoutAFingerprintReaderTheBiometricLogInIsNotOffered()
+    {
+        var view = new ConsoleView(TextWriter.Null);
+        HostStart.Start(view);
+        var before = Settings.IsBiometricAuthenticationEnabled;
+        try
+        {
+            Settings.IsBiometricAuthenticationEnabled = true;
+            await Mvx.IoCProvider.Resolve<IMvxNavigationService>().Navigate<InitialLoginViewModel, LogOutMode>(LogOutMode.None);
+            var screen = Assert.IsType<InitialLoginViewModel>(view.Current);
+
+            await screen.BiometricLoginCommand.ExecuteAsync();
+
+            Assert.Equal((false, true), (screen.IsBiometricsVisible, screen.BiometricButtonEnabled));
+            Assert.Same(screen, view.Current);
+            Assert.Equal(BiometricAuthenticationState.NotAvailable, await Mvx.IoCProvider.Resolve<ILogInViaBiometricAuthenticationAction>().ExecuteGuarded());
+        }
+        finally
+        {
+            Settings.IsBiometricAuthenticationEnabled = before;
+        }
+    }
+
+    /// <summary>Job 7: the log-in screen's forgotten-password link opens the brand's reset page, in the device language's culture, in the in-app browser.</summary>
+    [Fact]
+    public async Task ForgottenPasswordOpensTheBrandsResetPage()
+    {
+        var view = new ConsoleView(TextWriter.Null);
+        HostStart.Start(view);
+        var login = Mvx.IoCProvider.Resolve<LoginViewModel>();
+        Assert.True(login.IsForgotPasswordVisible);
+
+        await login.ForgottenPasswordTapCommand.ExecuteAsync();
+
+        for (var i = 0; i < 100 && (view.Current as WebBrowserViewModel)?.Url == null; i++) await Task.Delay(50);
+        Assert.Equal("http://fenvarex.com/en/forgotten-password?brand=FenvaRex", ((WebBrowserViewModel)view.Current).Url);
+    }
+
+    /// <summary>Job 14: nina's contract is not in good order, so her shell shows the NIGO state; ann's does not.</summary>
+    [Fact]
+    public async Task TheShellOfANigoUserShowsTheNigoState()
+    {
+        var (server, view, _) = await LogInAnnAsync("nina");
+        try
+        {
+            var shell = Assert.IsType<ShellViewModel>(view.Current);
+            Assert.True(shell.IsNIGO);
+        }
+        finally
+        {
+            await server.StopAsync();
+        }
+    }
+
+    /// <summary>Job 14's suspended branch: sam's trading account is closed, so his shell tells him so, and his answer logs him out to the log-in screen.</summary>
+    [Fact]
+    public async Task ASuspendedUserIsToldAndLoggedOut()
+    {
+        var output = new StringWriter();
+        var (server, view, _) = await LogInAnnAsync("sam", TextWriter.Synchronized(output));
+        try
+        {
+            for (var i = 0; i < 100 && !output.ToString().Contains("AccountSuspendedDialogMessage"); i++) await Task.Delay(50);
+            Assert.Contains("AccountSuspendedDialogMessage", output.ToString());
+            view.Handle("answer 1");
+
+            for (var i = 0; i < 100 && view.Current is ShellViewModel; i++) await Task.Delay(50);
+            Assert.IsType<InitialLoginViewModel>(view.Current);
+            Assert.False(Mvx.IoCProvider.Resolve<IUserRepository>().TryGetUser(out _));
+        }
+        finally
+        {
+            await server.StopAsync();
+        }
+    }
+
+    /// <summary>Job 16: the shell's header, once its view subscribes it, shows the open positions' profit or loss and follows the streamed margin when a trade opens a position.</summary>
+    [Fact]
+    public async Task TheShellsHeaderFollowsTheOpenPositionsProfitOrLoss()
+    {
+        var (server, view, state) = await LogInAnnAsync();
+        try
+        {
+            var shell = Assert.IsType<ShellViewModel>(view.Current);
+            for (var i = 0; i < 100 && shell.ClientFinancialOverviewHeaderPO == null; i++) await Task.Delay(50);
+            var header = shell.ClientFinancialOverviewHeaderPO;
+            await header.Subscribe();
+            Assert.Equal("0.0 GBP", header.FirstValue);
+
+            var streamed = new TaskCompletionSource<string>();
+            state.AccountItemChanged += (adapter, _, fields) => { if (adapter == "CLIENTACCOUNTMARGIN") streamed.TrySetResult(fields["OpenTradeEquity"]); };
+            var ann = state.FindUser("ann");
+            state.PlaceOrder(ann, ann.TradingAccounts[0].TradingAccountId, state.Prices.First().Market.Id, true, OrderV2Type.Market, 2, null, null, Guid.NewGuid());
+            var expected = $"{decimal.Parse(await streamed.Task, CultureInfo.InvariantCulture):#,##0.0#} GBP";
+
+            for (var i = 0; i < 200 && header.FirstValue != expected; i++) await Task.Delay(50);
+            Assert.Equal(expected, header.FirstValue);
+        }
+        finally
+        {
+            await server.StopAsync();
+        }
     }
 
     /// <summary>Through the host's container: the linked accounts screen lists ann's account (selected) and her linked one; picking the linked one closes it with that account, and the switch puts the user on it.</summary>

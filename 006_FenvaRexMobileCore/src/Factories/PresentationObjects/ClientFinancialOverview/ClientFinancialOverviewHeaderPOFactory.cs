@@ -1,3 +1,4 @@
+using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Mobile.Core.Factories.PresentationObjects.ClientFinancialOverview.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.ClientFinancialOverview;
 using FenvaRex.Mobile.Core.PresentationObjects.ClientFinancialOverview.Interfaces;
@@ -9,7 +10,14 @@ namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.ClientFinancialOver
     /// </summary>
     public class ClientFinancialOverviewHeaderPOFactory : IClientFinancialOverviewHeaderPOFactory
     {
+        private readonly IMarginPool _marginPool;
+
+        public ClientFinancialOverviewHeaderPOFactory(IMarginPool marginPool)
+        {
+            _marginPool = marginPool;
+        }
+
         public IClientFinancialOverviewHeaderPO OpenPositionsProfitOrLossPO(string currencyIsoCode) =>
-            new ClientFinancialOverviewHeaderPO(currencyIsoCode);
+            new ClientFinancialOverviewHeaderPO(currencyIsoCode, _marginPool);
     }
 }
