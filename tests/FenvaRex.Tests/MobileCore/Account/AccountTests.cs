@@ -12,7 +12,9 @@ using FenvaRex.Mobile.Core.Actions.PushNotifications.Handlers.ForegroundHandlers
 using FenvaRex.Mobile.Core.Models.PushNotifications.Localytics;
 using FenvaRex.Mobile.Core.Models.PushNotifications;
 using FenvaRex.Mobile.Core.PresentationObjects.Settings.Account.Interfaces;
+using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Storage;
+using FenvaRex.Mobile.Core.Config;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Enums.Biometric;
 using FenvaRex.Mobile.Core.ViewModels;
@@ -62,6 +64,8 @@ public class AccountTests
         HostStart.Start(view);
         Mvx.IoCProvider.Resolve<ICredentialsHolder>().ApiUrl = url;
         Mvx.IoCProvider.Resolve<IRestClientFactoryFactory>().CreateManagedClientFactory().UpdateConfiguration(url, url, url);
+        // The log-in's streaming client takes the streaming URL from the settings: this server's.
+        ((IDictionary<string, string>)Mvx.IoCProvider.Resolve<IConfigService>().Current)[ConfigKeys.Urls.Dralelia] = url;
         await Record.ExceptionAsync(() => Mvx.IoCProvider.Resolve<ILogInAction>().ExecuteGuarded(LogInActionParameters.User(user, user + "-pass-1"), default));
         // The log-in's background start (system values, then the pools) ends before a test can stop the server.
         await Record.ExceptionAsync(() => Mvx.IoCProvider.Resolve<IMarginPool>().Get().WaitAsync(TimeSpan.FromSeconds(20)));
@@ -121,7 +125,7 @@ public class AccountTests
         }
         finally
         {
-            await server.StopAsync();
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
         }
     }
 
@@ -143,7 +147,7 @@ public class AccountTests
         }
         finally
         {
-            await server.StopAsync();
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
         }
     }
 
@@ -160,18 +164,22 @@ public class AccountTests
             await header.Subscribe();
             Assert.Equal("0.0 GBP", header.FirstValue);
 
-            var streamed = new TaskCompletionSource<string>();
-            state.AccountItemChanged += (adapter, _, fields) => { if (adapter == "CLIENTACCOUNTMARGIN") streamed.TrySetResult(fields["OpenTradeEquity"]); };
+            string streamed = null;
+            state.AccountItemChanged += (adapter, _, fields) => { if (adapter == "CLIENTACCOUNTMARGIN") streamed = fields["OpenTradeEquity"]; };
+            string Streamed() => streamed == null ? null : $"{decimal.Parse(streamed, CultureInfo.InvariantCulture):#,##0.0#} GBP";
+            // Each trade makes the server stream the margin; the header's stream opens after a short delay, so trades go on until one is followed.
             var ann = state.FindUser("ann");
-            state.PlaceOrder(ann, ann.TradingAccounts[0].TradingAccountId, state.Prices.First().Market.Id, true, OrderV2Type.Market, 2, null, null, Guid.NewGuid());
-            var expected = $"{decimal.Parse(await streamed.Task, CultureInfo.InvariantCulture):#,##0.0#} GBP";
-
-            for (var i = 0; i < 200 && header.FirstValue != expected; i++) await Task.Delay(50);
-            Assert.Equal(expected, header.FirstValue);
+            for (var i = 0; i < 40 && header.FirstValue != Streamed(); i++)
+            {
+                state.PlaceOrder(ann, ann.TradingAccounts[0].TradingAccountId, state.Prices.First().Market.Id, true, OrderV2Type.Market, 1, null, null, Guid.NewGuid());
+                await Task.Delay(250);
+            }
+            Assert.Equal(Streamed(), header.FirstValue);
+            Assert.NotEqual("0.0 GBP", header.FirstValue);
         }
         finally
         {
-            await server.StopAsync();
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
         }
     }
 
@@ -193,7 +201,7 @@ public class AccountTests
         }
         finally
         {
-            await server.StopAsync();
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
         }
     }
 
@@ -214,7 +222,7 @@ public class AccountTests
         finally
         {
             Settings.PushOrderNotificationsEnabled = before;
-            await server.StopAsync();
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
         }
     }
 }
