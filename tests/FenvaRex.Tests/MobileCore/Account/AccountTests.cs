@@ -110,7 +110,7 @@ public class AccountTests
         await login.ForgottenPasswordTapCommand.ExecuteAsync();
 
         for (var i = 0; i < 100 && (view.Current as WebBrowserViewModel)?.Url == null; i++) await Task.Delay(50);
-        Assert.Equal("http://fenvarex.com/en/forgotten-password?brand=FenvaRex", ((WebBrowserViewModel)view.Current).Url);
+        Assert.Equal("http://127.0.0.1:5050/en/forgotten-password?brand=FenvaRex", ((WebBrowserViewModel)view.Current).Url);
     }
 
     /// <summary>Job 14: nina's contract is not in good order, so her shell shows the NIGO state; ann's does not.</summary>
@@ -141,9 +141,10 @@ public class AccountTests
             Assert.Contains("AccountSuspendedDialogMessage", output.ToString());
             view.Handle("answer 1");
 
-            for (var i = 0; i < 100 && view.Current is ShellViewModel; i++) await Task.Delay(50);
+            var users = Mvx.IoCProvider.Resolve<IUserRepository>();
+            for (var i = 0; i < 100 && (view.Current is ShellViewModel || users.TryGetUser(out _)); i++) await Task.Delay(50);
             Assert.IsType<InitialLoginViewModel>(view.Current);
-            Assert.False(Mvx.IoCProvider.Resolve<IUserRepository>().TryGetUser(out _));
+            Assert.False(users.TryGetUser(out _));
         }
         finally
         {
