@@ -1,4 +1,6 @@
+using System.Globalization;
 using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Host;
 using FenvaRex.Mobile.Core.Actions.LinkedAccounts.Interfaces;
@@ -10,14 +12,22 @@ using FenvaRex.Mobile.Core.Actions.PushNotifications.Handlers.ForegroundHandlers
 using FenvaRex.Mobile.Core.Models.PushNotifications.Localytics;
 using FenvaRex.Mobile.Core.Models.PushNotifications;
 using FenvaRex.Mobile.Core.PresentationObjects.Settings.Account.Interfaces;
+using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Storage;
+using FenvaRex.Mobile.Core.Config;
+using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.Enums.Biometric;
+using FenvaRex.Mobile.Core.ViewModels;
 using FenvaRex.Mobile.Core.ViewModels.AppSettings;
+using FenvaRex.Mobile.Core.ViewModels.LogIn;
 using FenvaRex.Mobile.Core.ViewModels.Portfolio;
 using FenvaRex.Tests.Streaming;
 using Microsoft.AspNetCore.Builder;
 using MvvmCross.Navigation;
 using MvvmCross;
 using SOLRIRO.FenvaRex.Common;
+using SOLRIRO.FenvaRex.Core.Factories.Interfaces;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
 using TradingServer;
 
 namespace FenvaRex.Tests.MobileCore.Account;
@@ -46,15 +56,132 @@ public class AccountTests
         Assert.IsType<OrdersViewModel>(view.Current);
     }
 
-    /// <summary>The host started on a fresh stand-in server, ann logged in.</summary>
-    private static async Task<(WebApplication Server, ConsoleView View, TradingState State)> LogInAnnAsync()
+    /// <summary>The host started on a fresh stand-in server (REST and streaming), the user (ann by default) logged in.</summary>
+    private static async Task<(WebApplication Server, ConsoleView View, TradingState State)> LogInAnnAsync(string user = "ann", TextWriter output = null)
     {
         var (server, url, state) = await StreamingTests.StartServerAsync();
-        var view = new ConsoleView(TextWriter.Null);
+        var view = new ConsoleView(output ?? TextWriter.Null);
         HostStart.Start(view);
         Mvx.IoCProvider.Resolve<ICredentialsHolder>().ApiUrl = url;
-        await Record.ExceptionAsync(() => Mvx.IoCProvider.Resolve<ILogInAction>().ExecuteGuarded(LogInActionParameters.User("ann", "ann-pass-1"), default));
+        Mvx.IoCProvider.Resolve<IRestClientFactoryFactory>().CreateManagedClientFactory().UpdateConfiguration(url, url, url);
+        // The log-in's streaming client takes the streaming URL from the settings: this server's.
+        ((IDictionary<string, string>)Mvx.IoCProvider.Resolve<IConfigService>().Current)[ConfigKeys.Urls.Dralelia] = url;
+        await Record.ExceptionAsync(() => Mvx.IoCProvider.Resolve<ILogInAction>().ExecuteGuarded(LogInActionParameters.User(user, user + "-pass-1"), default));
+        // The log-in's background start (system values, then the pools) ends before a test can stop the server.
+        await Record.ExceptionAsync(() => Mvx.IoCProvider.Resolve<IMarginPool>().Get().WaitAsync(TimeSpan.FromSeconds(20)));
         return (server, view, state);
+    }
+
+    /// <summary>Job 5 on a device without a fingerprint reader: with biometric log-in switched on, the first screen offers no biometrics,
+    /// its biometric button leaves the user there (still enabled), and the biometric log-in says the reader is not available.</summary>
+    [Fact]
+    public async Task WithoutAFingerprintReaderTheBiometricLogInIsNotOffered()
+    {
+        var view = new ConsoleView(TextWriter.Null);
+        HostStart.Start(view);
+        var before = Settings.IsBiometricAuthenticationEnabled;
+        try
+        {
+            Settings.IsBiometricAuthenticationEnabled = true;
+            await Mvx.IoCProvider.Resolve<IMvxNavigationService>().Navigate<InitialLoginViewModel, LogOutMode>(LogOutMode.None);
+            var screen = Assert.IsType<InitialLoginViewModel>(view.Current);
+
+            await screen.BiometricLoginCommand.ExecuteAsync();
+
+            Assert.Equal((false, true), (screen.IsBiometricsVisible, screen.BiometricButtonEnabled));
+            Assert.Same(screen, view.Current);
+            Assert.Equal(BiometricAuthenticationState.NotAvailable, await Mvx.IoCProvider.Resolve<ILogInViaBiometricAuthenticationAction>().ExecuteGuarded());
+        }
+        finally
+        {
+            Settings.IsBiometricAuthenticationEnabled = before;
+        }
+    }
+
+    /// <summary>Job 7: the log-in screen's forgotten-password link opens the brand's reset page, in the device language's culture, in the in-app browser.</summary>
+    [Fact]
+    public async Task ForgottenPasswordOpensTheBrandsResetPage()
+    {
+        var view = new ConsoleView(TextWriter.Null);
+        HostStart.Start(view);
+        var login = Mvx.IoCProvider.Resolve<LoginViewModel>();
+        Assert.True(login.IsForgotPasswordVisible);
+
+        await login.ForgottenPasswordTapCommand.ExecuteAsync();
+
+        for (var i = 0; i < 100 && (view.Current as WebBrowserViewModel)?.Url == null; i++) await Task.Delay(50);
+        Assert.Equal("http://127.0.0.1:5050/en/forgotten-password?brand=FenvaRex", ((WebBrowserViewModel)view.Current).Url);
+    }
+
+    /// <summary>Job 14: nina's contract is not in good order, so her shell shows the NIGO state; ann's does not.</summary>
+    [Fact]
+    public async Task TheShellOfANigoUserShowsTheNigoState()
+    {
+        var (server, view, _) = await LogInAnnAsync("nina");
+        try
+        {
+            var shell = Assert.IsType<ShellViewModel>(view.Current);
+            Assert.True(shell.IsNIGO);
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>Job 14's suspended branch: sam's trading account is closed, so his shell tells him so, and his answer logs him out to the log-in screen.</summary>
+    [Fact]
+    public async Task ASuspendedUserIsToldAndLoggedOut()
+    {
+        var output = new StringWriter();
+        var (server, view, _) = await LogInAnnAsync("sam", TextWriter.Synchronized(output));
+        try
+        {
+            for (var i = 0; i < 100 && !output.ToString().Contains("AccountSuspendedDialogMessage"); i++) await Task.Delay(50);
+            Assert.Contains("AccountSuspendedDialogMessage", output.ToString());
+            view.Handle("answer 1");
+
+            var users = Mvx.IoCProvider.Resolve<IUserRepository>();
+            for (var i = 0; i < 100 && (view.Current is ShellViewModel || users.TryGetUser(out _)); i++) await Task.Delay(50);
+            Assert.IsType<InitialLoginViewModel>(view.Current);
+            Assert.False(users.TryGetUser(out _));
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>Job 16: the shell's header, once its view subscribes it, shows the open positions' profit or loss and follows the streamed margin when a trade opens a position.</summary>
+    [Fact]
+    public async Task TheShellsHeaderFollowsTheOpenPositionsProfitOrLoss()
+    {
+        var (server, view, state) = await LogInAnnAsync();
+        try
+        {
+            var shell = Assert.IsType<ShellViewModel>(view.Current);
+            for (var i = 0; i < 100 && shell.ClientFinancialOverviewHeaderPO == null; i++) await Task.Delay(50);
+            var header = shell.ClientFinancialOverviewHeaderPO;
+            await header.Subscribe();
+            Assert.Equal("0.0 GBP", header.FirstValue);
+
+            string streamed = null;
+            state.AccountItemChanged += (adapter, _, fields) => { if (adapter == "CLIENTACCOUNTMARGIN") streamed = fields["OpenTradeEquity"]; };
+            string Streamed() => streamed == null ? null : $"{decimal.Parse(streamed, CultureInfo.InvariantCulture):#,##0.0#} GBP";
+            // Each trade makes the server stream the margin; the header's stream opens after a short delay, so trades go on until one is followed.
+            var ann = state.FindUser("ann");
+            for (var i = 0; i < 40 && header.FirstValue != Streamed(); i++)
+            {
+                state.PlaceOrder(ann, ann.TradingAccounts[0].TradingAccountId, state.Prices.First().Market.Id, true, OrderV2Type.Market, 1, null, null, Guid.NewGuid());
+                await Task.Delay(250);
+            }
+            Assert.Equal(Streamed(), header.FirstValue);
+            Assert.NotEqual("0.0 GBP", header.FirstValue);
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
     }
 
     /// <summary>Through the host's container: the linked accounts screen lists ann's account (selected) and her linked one; picking the linked one closes it with that account, and the switch puts the user on it.</summary>
@@ -75,7 +202,7 @@ public class AccountTests
         }
         finally
         {
-            await server.StopAsync();
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
         }
     }
 
@@ -96,7 +223,7 @@ public class AccountTests
         finally
         {
             Settings.PushOrderNotificationsEnabled = before;
-            await server.StopAsync();
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
         }
     }
 }
