@@ -68,10 +68,10 @@ public class SearchMarketsViewModelTests
     }
 
     /// <summary>The stand-in server, the host's start pointed at it, and ann logged in.</summary>
-    internal static async Task<(WebApplication App, TradingServer.TradingState State)> StartAndLogInAsync()
+    internal static async Task<(WebApplication App, TradingServer.TradingState State)> StartAndLogInAsync(TextWriter output = null)
     {
         var (app, url, state) = await StreamingTests.StartServerAsync();
-        HostStart.Start(new ConsoleView(TextWriter.Null));
+        HostStart.Start(new ConsoleView(output ?? TextWriter.Null));
         Mvx.IoCProvider.Resolve<IRestClientFactoryFactory>().CreateManagedClientFactory().UpdateConfiguration(url, url, url);
         await Record.ExceptionAsync(() => Mvx.IoCProvider.Resolve<ILogInAction>().ExecuteGuarded(LogInActionParameters.User("ann", "ann-pass-1"), default));
         return (app, state);

@@ -2,10 +2,7 @@ using FenvaRex.Host;
 using FenvaRex.Mobile.Core.ViewModels;
 using FenvaRex.Mobile.Core.ViewModels.Menu;
 using MvvmCross;
-using FenvaRex.Tests.Streaming;
-using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
-using FenvaRex.Mobile.Core.Actions.Login.Parameters;
-using SOLRIRO.FenvaRex.Core.Factories.Interfaces;
+using FenvaRex.Mobile.Core.Services.Interfaces;
 
 namespace FenvaRex.Tests.MobileCore.ViewModels;
 
@@ -15,12 +12,9 @@ public class SupportViewModelTests
     [Fact]
     public async Task SupportItemOpensHelpAndLiveChatOpensChatPage()
     {
-        var (app, url, _) = await StreamingTests.StartServerAsync();
         var output = new StringWriter();
-        var view = new ConsoleView(output);
-        HostStart.Start(view);
-        Mvx.IoCProvider.Resolve<IRestClientFactoryFactory>().CreateManagedClientFactory().UpdateConfiguration(url, url, url);
-        await Record.ExceptionAsync(() => Mvx.IoCProvider.Resolve<ILogInAction>().ExecuteGuarded(LogInActionParameters.User("ann", "ann-pass-1"), default));
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync(output);
+        var view = (ConsoleView)Mvx.IoCProvider.Resolve<INavigationInformationService>();
         try
         {
             var support = (SupportViewModel)Mvx.IoCProvider.IoCConstruct(typeof(SupportViewModel));
