@@ -1,6 +1,7 @@
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.ChangesNotifications;
 using FenvaRex.Domain.ChangesNotifications.Interfaces;
+using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Models.Interfaces.Base;
 using FenvaRex.Mobile.Core.Factories.Other.Interfaces;
@@ -141,7 +142,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Positions
 
         public override ITransactionResultBase Result { [MethodImpl(MethodImplOptions.NoInlining)] get => Position; }
 
-        public override ITransactionDetails TransactionDetails { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public override ITransactionDetails TransactionDetails { [MethodImpl(MethodImplOptions.NoInlining)] get => new TransactionDetails(OrderTypeLabel, OrderDirection, Quantity, Price, null); }
 
         public string FormattedMarginValue { [MethodImpl(MethodImplOptions.NoInlining)] get => _formattedMarginValue; set => SetProperty(ref _formattedMarginValue, value); }
 

@@ -7,6 +7,7 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
 using MvvmCross.Commands;
 
 namespace FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts
@@ -36,7 +37,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts
 
         public IMarket Market { [MethodImpl(MethodImplOptions.NoInlining)] get => _priceAlert.Market; }
 
-        public FormattedText MarketNameFormatted { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public FormattedText MarketNameFormatted { [MethodImpl(MethodImplOptions.NoInlining)] get => new FormattedText(Market.Name, LabelStyle.Default); }
 
         public IMvxCommand<IPriceAlertPO> DeletePriceAlertSwipeMenuCommand
         {
