@@ -100,12 +100,16 @@ namespace FenvaRex.Mobile.Core.Actions.Portfolio.CloseAll
         }
 
         /// <summary>
-        /// Takes the aggregates of the open position items that are to be closed.
+        /// Takes the aggregates of the open position items that are to be closed; the list's single position rows are
+        /// gathered into one aggregate per market (as the quick close makes one of its row).
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void GetAndSubscribePositionsAggregates(IEnumerable<IPOBase> openPositions)
         {
-            _positionsAggregates = openPositions.OfType<IPositionsAggregatePO>().Select(po => po.PositionsAggregate).ToList();
+            _positionsAggregates = openPositions.OfType<IPositionsAggregatePO>().Select(po => po.PositionsAggregate)
+                .Concat(openPositions.OfType<IPositionPO>().GroupBy(po => po.MarketId)
+                    .Select(rows => _positionsAggregateFactory.Create(rows.Select(po => po.Position).ToList())))
+                .ToList();
         }
     }
 }
