@@ -101,6 +101,9 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio
             // Subscriptions are added on resume and removed on pause, so each pause must match one
             // resume. Otherwise handlers would stack and refresh more than once per update.
             SubscribeToOrders();
+            // Pausing cleared both lists and updates raised meanwhile were never received, so both
+            // are loaded again here.
+            ForceHistoryUpdate();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
