@@ -8,7 +8,7 @@ namespace FenvaRex.Tests.MobileCore.ViewModels;
 
 public class WebLinksTests
 {
-    /// <summary>Links come from the server's settings: the promo screen's start-investing opens its page in the in-app browser (the FAQ's secure browser: SupportViewModelTests).</summary>
+    /// <summary>Links come from the server's settings: the promo screen's start-investing opens its page in the in-app browser, which its close command closes (the FAQ's secure browser: SupportViewModelTests).</summary>
     [Fact]
     public async Task PromoStartInvestingOpensTheServersConfiguredPage()
     {
@@ -19,7 +19,12 @@ public class WebLinksTests
             var promo = (PromoScreenViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PromoScreenViewModel));
             await promo.StartInvestingCommand.ExecuteAsync();
             for (var i = 0; i < 100 && (view.Current as WebBrowserViewModel)?.Url == null; i++) await Task.Delay(50);
-            Assert.Equal("https://127.0.0.1/shares/start-investing", ((WebBrowserViewModel)view.Current).Url);
+            var browser = (WebBrowserViewModel)view.Current;
+            Assert.Equal("https://127.0.0.1/shares/start-investing", browser.Url);
+
+            // The view's back button closes the page.
+            await browser.CloseBrowserCommand.ExecuteAsync();
+            Assert.NotSame(browser, view.Current);
         }
         finally
         {

@@ -170,6 +170,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
         protected WebBrowserViewModelBase() : base()
 		{
             _evaluateJavaScriptInteraction = new CiInteraction<string>();
+            // The view's back button closes the page; a subclass's CustomCloseAction takes the close over.
+            _closeBrowserCommand = new MvxAsyncCommand(() => CustomCloseAction?.Invoke() ?? NavigationService.Close(this));
         }
     }
 }
