@@ -2,13 +2,14 @@ using FenvaRex.Host;
 using FenvaRex.Mobile.Core.ViewModels;
 using FenvaRex.Mobile.Core.ViewModels.GetShareDealingAccount;
 using MvvmCross;
+using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 
 namespace FenvaRex.Tests.MobileCore.ViewModels;
 
 public class WebLinksTests
 {
-    /// <summary>Links come from the server's settings: the promo screen's start-investing opens its page in the in-app browser, which its close command closes (the FAQ's secure browser: SupportViewModelTests).</summary>
+    /// <summary>Links come from the server's settings: the promo screen's start-investing opens its page, under the action's title, in the in-app browser, which its close command closes (the FAQ's secure browser: SupportViewModelTests).</summary>
     [Fact]
     public async Task PromoStartInvestingOpensTheServersConfiguredPage()
     {
@@ -20,7 +21,7 @@ public class WebLinksTests
             await promo.StartInvestingCommand.ExecuteAsync();
             for (var i = 0; i < 100 && (view.Current as WebBrowserViewModel)?.Url == null; i++) await Task.Delay(50);
             var browser = (WebBrowserViewModel)view.Current;
-            Assert.Equal("https://127.0.0.1/shares/start-investing", browser.Url);
+            Assert.Equal(("https://127.0.0.1/shares/start-investing", Mvx.IoCProvider.Resolve<ILocalizationProvider>()["ViewMyAccount"]), (browser.Url, browser.Title));
 
             // The view's back button closes the page.
             await browser.CloseBrowserCommand.ExecuteAsync();

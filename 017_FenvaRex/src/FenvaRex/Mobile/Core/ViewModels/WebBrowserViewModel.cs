@@ -18,6 +18,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
             try
             {
                 base.Prepare(parameter);
+                Title = parameter.Title;
 
                 // The address (or page body) is computed off the calling thread.
                 var htmlResult =  await Task.Run(() => parameter.GetUrl());
