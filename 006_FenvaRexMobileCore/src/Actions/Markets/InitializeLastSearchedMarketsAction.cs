@@ -52,7 +52,7 @@ namespace FenvaRex.Mobile.Core.Actions.Markets
             if (marketIds.Length == 0 || !string.IsNullOrEmpty(DataContext.SearchText))
                 return;
             var markets = await _marketsRepository.GetMarketsByIds(marketIds, cancellationToken);
-            DataContext.Items = new CiObservableCollection<IMarketPO>(markets.GetMarkets().Select(_mapper.Map<IMarket, IMarketPO>));
+            DataContext.Items = new CiObservableCollection<IMarketPO>(markets.GetMarkets().OrderBy(market => Array.IndexOf(marketIds, market.Id)).Select(_mapper.Map<IMarket, IMarketPO>));
         }
 
         /// <summary>

@@ -17,7 +17,7 @@ namespace FenvaRex.Tests.MobileCore.ViewModels;
 
 public class SearchMarketsViewModelTests
 {
-    /// <summary>The container builds the search screen (watchlist check, filter navigation, market-selected actions); a typed term shows the server's matches, and a picked one shows first among the recent searches.</summary>
+    /// <summary>The container builds the search screen (watchlist check, filter navigation, market-selected actions); a typed term shows the server's matches, and the recent searches show the last picked first.</summary>
     [Fact]
     public async Task TypedSearchShowsTheServersMatchingMarketsAsRows()
     {
@@ -33,13 +33,14 @@ public class SearchMarketsViewModelTests
             Assert.Equal(expected, vm.Items.Cast<SearchMarketPO>().Select(r => (r.Id, r.Name)));
             Assert.Equal(SearchMarketState.WithResults, vm.State);
 
-            // Picking a row clears the search; back on the screen, the picked market leads the recent searches.
-            var picked = vm.Items[0];
-            vm.MarketSelectedCommand.Execute(picked);
+            // Picking a row clears the search; back on the screen, the recent searches lead with the last picked market.
+            var (first, last) = (vm.Items[0], vm.Items[1]);
+            vm.MarketSelectedCommand.Execute(first);
             Assert.Null(vm.Items);
+            vm.MarketSelectedCommand.Execute(last);
             vm.ViewStart();
             for (var i = 0; i < 100 && vm.Items == null; i++) await Task.Delay(50);
-            Assert.Equal(picked.Id, vm.Items[0].Id);
+            Assert.Equal([last.Id, first.Id], vm.Items.Take(2).Select(m => m.Id));
         }
         finally
         {
