@@ -22,7 +22,8 @@ namespace FenvaRex.Mobile.Core.Commands.Base
         ICommandBuilder,
         FenvaRex.Mobile.Core.Common.Interfaces.IInjector<MvvmCross.Plugin.Messenger.IMvxMessenger>,
         FenvaRex.Mobile.Core.Common.Interfaces.IInjector<Utilities.IExceptionGuard>,
-        FenvaRex.Mobile.Core.Common.Interfaces.IInjector<Services.AppInsights.Interfaces.IMethodsInfoService>
+        FenvaRex.Mobile.Core.Common.Interfaces.IInjector<Services.AppInsights.Interfaces.IMethodsInfoService>,
+        FenvaRex.Mobile.Core.Common.Interfaces.IInjector<ILocalizationProvider>
         where TSelf : class
         where TCommand : class, ICommand
     {
@@ -75,7 +76,7 @@ namespace FenvaRex.Mobile.Core.Commands.Base
             protected set { _exceptionGuard = value; }
         }
 
-        public ILocalizationProvider LocalizationProvider { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public ILocalizationProvider LocalizationProvider { [MethodImpl(MethodImplOptions.NoInlining)] get; private set; }
 
         public ExecutionContextInfrastructure.Enums.ActionSource ActionSource { [MethodImpl(MethodImplOptions.NoInlining)] get; private set; }
 
@@ -186,6 +187,12 @@ namespace FenvaRex.Mobile.Core.Commands.Base
         void FenvaRex.Mobile.Core.Common.Interfaces.IInjector<Services.AppInsights.Interfaces.IMethodsInfoService>.Inject(Services.AppInsights.Interfaces.IMethodsInfoService service)
         {
             MethodsInfoService = service;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void FenvaRex.Mobile.Core.Common.Interfaces.IInjector<ILocalizationProvider>.Inject(ILocalizationProvider service)
+        {
+            LocalizationProvider = service;
         }
 
         public TCommand BuildCommand() => CreateCommand();
