@@ -1,4 +1,6 @@
 using FenvaRex.Mobile.Core.Actions.App.Interfaces;
+using FenvaRex.Mobile.Core.Attributes;
+using FenvaRex.Mobile.Core.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -43,7 +45,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
         IInjector<ILocalizationProvider>, IInjector<IConsoleWindowService>, IInjector<IUiTestBackdoorService>,
         IInjector<IConnectivityWatcher>, IInjector<IMapper>, IInjector<IExceptionGuard>, IInjector<IHistoryService>,
         IInjector<IMethodsInfoService>, IInjector<IDebugAnalyticsService>, IInjector<ITaskFactory>,
-        IInjector<IApplicationStateWatcher>
+        IInjector<IApplicationStateWatcher>, IInjector<IThemeRepository>
     {
 #pragma warning disable S4487, S2933 // Unread "private" fields should be removed
         private readonly List<IMessageObserver> _observers = new List<IMessageObserver>();
@@ -98,7 +100,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
         #region Public core services
 
 
-        public IThemeRepository ThemeRepository { get; }
+        public IThemeRepository ThemeRepository { get; private set; }
 
         #endregion
 
@@ -355,6 +357,11 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
         void IInjector<ILocalizationProvider>.Inject(ILocalizationProvider service)
         {
             LocalizationProvider = service;
+            // The screen's title is its TitleAttribute's key in the current language (as NavigationMenuItem reads it);
+            // a title the screen set itself stays.
+            var titleKey = GetType().GetAttribute<TitleAttribute>()?.TitleKey;
+            if (Title == null && !string.IsNullOrEmpty(titleKey))
+                Title = service[titleKey];
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -434,6 +441,12 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
         void IInjector<IApplicationStateWatcher>.Inject(IApplicationStateWatcher service)
         {
             ApplicationStateWatcher = service;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void IInjector<IThemeRepository>.Inject(IThemeRepository service)
+        {
+            ThemeRepository = service;
         }
 
         #region Peformance [Conditional]
