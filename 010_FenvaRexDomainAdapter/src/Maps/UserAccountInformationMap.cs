@@ -59,7 +59,8 @@ namespace FenvaRex.Domain.Adapter.Maps
             return new UserAccountInformation(_tradingAccountsService, _interestingItemsPlugin, logonUserName,
                 legalParty?.PersonalEmailAddress, legalParty?.HasMultipleEmailAddresses == true, legalParty?.LegalPartyUniqueReference,
                 src.TradingAccounts.Select(account => (IAccountInformation)new AccountInformation(account.ClientAccountId, account.TradingAccountId, account.TradingAccountCode,
-                    (TradingAccountStatus)account.TradingAccountStatus, _mapper.Map<AccountType>(account.TradingAccountType), account.TradingAccountName)).ToList(),
+                    (TradingAccountStatus)account.TradingAccountStatus, _mapper.Map<AccountType>(account.TradingAccountType), account.TradingAccountName)
+                    { AccountOperatorId = (int)(src.ClientAccounts.FirstOrDefault(client => client.ClientAccountId == account.ClientAccountId)?.AccountOperatorId ?? 0) }).ToList(),
                 accountHolders,
                 src.LinkedClientAccounts?.Select(linked => Map(linked, linked.LogonUser?.LogonUserName)).ToList(),
                 src.ClientAccounts.Select(account => (IClientAccount)new ClientAccount(account.ContractId, account.ClientAccountId, account.CultureId, account.ClientAccountCurrency,
