@@ -1,6 +1,7 @@
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Adapter.Factories.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
+using Mapster;
 using MapsterMapper;
 using SOLRIRO.FenvaRex.Common;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders;
@@ -75,7 +76,9 @@ namespace FenvaRex.Domain.Adapter.Repositories
         {
             var history = await _tradesAndOrdersEndpoint.GetOrderHistoryV2(
                 new GetOrderHistoryV2RequestDTO { ClientAccountId = clientAccountId, PageSize = pageSize }, ct).ConfigureAwait(false);
-            return _mapper.Map<IList<IStopLimitOrderHistory>>(history);
+            // Each entry with its market, as the open positions.
+            var markets = (await _marketsRepository.GetMarketsByIds(history.Select(order => order.MarketId).Distinct().ToList(), ct).ConfigureAwait(false)).GetMarkets();
+            return history.Select(order => _mapper.From(order).AddParameters(nameof(IMarket), markets.First(market => market.Id == order.MarketId)).AdaptToType<IStopLimitOrderHistory>()).ToList();
         }
 
         /// <summary>

@@ -1,9 +1,14 @@
 using FenvaRex.Domain.Adapter.Maps;
+using FenvaRex.Domain.Adapter.Strategies.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Portfolio.Interfaces;
+using FenvaRex.Tests.MobileCore.ViewModels;
+using MvvmCross;
 using FenvaRex.Domain.Models.Interfaces;
 using Mapster;
 using MapsterMapper;
 using SOLRIRO.FenvaRex.Endpoints.AccountInformation.DTO;
 using SOLRIRO.FenvaRex.Endpoints.AccountInformation.DTO.Response;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
 
 namespace FenvaRex.Tests.Adapter;
 
@@ -25,5 +30,28 @@ public class AdapterAuditTests
         });
 
         Assert.Equal((true, true, 4L), (information.Is2FAEnabledAO, information.IsDMAClient, information.DaysUntilExpiryForDemo));
+    }
+
+    /// <summary>Job 53: a cancelled sell limit order comes back in the order history with its direction, type, status and market, and shows as a row.</summary>
+    [Fact]
+    public async Task OrderHistoryRowsCarryTheirMarketDirectionTypeAndStatus()
+    {
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var ann = state.FindUser("ann");
+            var market = state.Prices.First().Market;
+            var order = state.PlaceOrder(ann, ann.TradingAccounts[0].TradingAccountId, market.Id, false, OrderV2Type.Limit, 3, 1.5m, null, Guid.NewGuid());
+            state.CancelOrder(ann, order.OrderId, Guid.NewGuid());
+
+            var history = await Mvx.IoCProvider.Resolve<IFetchingOrderHistoryStrategyContext>().GetHistoricalOrders([ann.TradingAccounts[0].TradingAccountId]);
+            var row = Mvx.IoCProvider.Resolve<IMapper>().Map<IClosedOrderPO>(history.Values.Single().Single());
+
+            Assert.Equal((order.OrderId.ToString(), market.Name, FenvaRex.Domain.Enums.OrderStatus.Cancelled, "Sell Limit"), (row.OrderId, row.MarketName, row.Status, row.OrderTypeLabel));
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
     }
 }
