@@ -50,6 +50,7 @@ namespace FenvaRex.Domain.Models
             Weighting = weighting;
             _marketPrice = marketPrice;
             MarketSettingsType = marketSettingsType;
+            QuantityConversionFactor = DefaultQuantityConversionFactor;
         }
 
         public Market(ISubscriptionManager<IMarket> subscriptionManager, ITaskFactory taskFactory, TimeSpan subscriptionDelay,

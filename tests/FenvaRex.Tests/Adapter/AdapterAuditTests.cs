@@ -4,6 +4,7 @@ using FenvaRex.Mobile.Core.PresentationObjects.Portfolio.Interfaces;
 using FenvaRex.Tests.MobileCore.ViewModels;
 using MvvmCross;
 using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
 using Mapster;
 using MapsterMapper;
 using SOLRIRO.FenvaRex.Endpoints.AccountInformation.DTO;
@@ -48,6 +49,26 @@ public class AdapterAuditTests
             var row = Mvx.IoCProvider.Resolve<IMapper>().Map<IClosedOrderPO>(history.Values.Single().Single());
 
             Assert.Equal((order.OrderId.ToString(), market.Name, FenvaRex.Domain.Enums.OrderStatus.Cancelled, "Sell Limit"), (row.OrderId, row.MarketName, row.Status, row.OrderTypeLabel));
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>A market known only by id and name (as the markets lists build them) converts quantities one to one, so an open position's P&amp;L moves with the price.</summary>
+    [Fact]
+    public async Task OpenPositionProfitAndLossMovesWithThePrice()
+    {
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var ann = state.FindUser("ann");
+            state.PlaceOrder(ann, ann.TradingAccounts[0].TradingAccountId, state.Prices.First().Market.Id, true, OrderV2Type.Market, 3, null, null, Guid.NewGuid());
+
+            var position = Assert.Single(await Mvx.IoCProvider.Resolve<IPositionsRepository>().GetOpenPositions(ann.TradingAccounts[0].TradingAccountId));
+
+            Assert.Equal(3m, position.CalculateProfitAndLoss(position.OpenPrice.Value + 1).Value);
         }
         finally
         {
