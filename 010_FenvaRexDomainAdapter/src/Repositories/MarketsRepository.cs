@@ -96,6 +96,14 @@ namespace FenvaRex.Domain.Adapter.Repositories
                     },
                     async () =>
                     {
+                        // Request update and Waiting for the result
+                        var apiMarkets =
+                            await _marketsApiService.GetMarketsByIds(marketsIds.ToArray(), token);
+                        SaveIntoCache(-1, marketsIds.Count, apiMarkets);
+                        return apiMarkets;
+                    },
+                    async () =>
+                    {
                         // Return cached result, request update from the server without waiting
 #pragma warning disable 4014
                         _marketsApiService.GetMarketsByIds(marketsIds.ToArray(), token)
@@ -122,14 +130,6 @@ namespace FenvaRex.Domain.Adapter.Repositories
                         return cachedMarkets
                             .Select(market => market.ApiMarketInformation)
                             .ToList();
-                    },
-                    async () =>
-                    {
-                        // Request update and Waiting for the result
-                        var apiMarkets =
-                            await _marketsApiService.GetMarketsByIds(marketsIds.ToArray(), token);
-                        SaveIntoCache(-1, marketsIds.Count, apiMarkets);
-                        return apiMarkets;
                     },
                     async () =>
                     {
@@ -198,6 +198,14 @@ namespace FenvaRex.Domain.Adapter.Repositories
                     },
                     async () =>
                     {
+                        // Request update and Waiting for the result
+                        var apiMarkets =
+                            await _marketsApiService.GetMarketsByTagId(tagId: tagId, maxResult: maxResult, token);
+                        SaveIntoCache(tagId, maxResult, apiMarkets);
+                        return apiMarkets;
+                    },
+                    async () =>
+                    {
                         // Return cached result, request update from the server without waiting
 #pragma warning disable 4014
                         _marketsApiService.GetMarketsByTagId(tagId: tagId, maxResult: maxResult, token)
@@ -218,14 +226,6 @@ namespace FenvaRex.Domain.Adapter.Repositories
                                 }
                             }, TaskScheduler.Default);
                         return cachedMarkets.MarketsList;
-                    },
-                    async () =>
-                    {
-                        // Request update and Waiting for the result
-                        var apiMarkets =
-                            await _marketsApiService.GetMarketsByTagId(tagId: tagId, maxResult: maxResult, token);
-                        SaveIntoCache(tagId, maxResult, apiMarkets);
-                        return apiMarkets;
                     },
                     async () =>
                     {

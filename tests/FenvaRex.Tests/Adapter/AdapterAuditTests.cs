@@ -1,4 +1,9 @@
 using FenvaRex.Domain.Adapter.Maps;
+using FenvaRex.Domain.Adapter.Repositories;
+using FenvaRex.Domain.Adapter.Service;
+using FenvaRex.Domain.Services.Interfaces;
+using FenvaRex.Domain.Factories;
+using FenvaRex.Domain.Interfaces.Plugins;
 using FenvaRex.Domain.Adapter.Strategies.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Portfolio.Interfaces;
 using FenvaRex.Tests.MobileCore.ViewModels;
@@ -9,6 +14,7 @@ using Mapster;
 using MapsterMapper;
 using SOLRIRO.FenvaRex.Endpoints.AccountInformation.DTO;
 using SOLRIRO.FenvaRex.Endpoints.AccountInformation.DTO.Response;
+using SOLRIRO.FenvaRex.Endpoints.Market.DTO;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
 
 namespace FenvaRex.Tests.Adapter;
@@ -74,5 +80,22 @@ public class AdapterAuditTests
         {
             await app.StopAsync(new CancellationTokenSource(1000).Token);
         }
+    }
+
+    /// <summary>Markets asked for by id, only some of them cached, come from the server: the answer holds every asked market.</summary>
+    [Fact]
+    public async Task MarketsOnlyPartlyCachedAreAllFetched()
+    {
+        var api = Fake<IMarketsAPIService>.Of((m, a) => Task.FromResult<IList<ApiMarketInformationDTO>>(
+            ((int[])a[0]).Select(id => new ApiMarketInformationDTO { MarketId = id, Name = $"M{id}" }).ToList()));
+        var storage = new MarketsAndStrategiesTests.Storage();
+        var cachedMarkets = new CachedMarketService(Fake<IInterestingItemsPlugin>.Of((m, a) => (a[2] = TimeSpan.Zero) is null), storage);
+        var repository = new MarketsRepository(null, new MarketsFactory(new MarketFactory(null, null, new TimeSpanProvider(), null, null, null, null, null)),
+            null, api, null, cachedMarkets, new CachedTagMarketsService(storage, cachedMarkets, null));
+        await repository.GetMarketById(7);
+
+        var markets = await repository.GetMarketsByIds([7, 8]);
+
+        Assert.Equal([7, 8], markets.GetMarkets().Select(market => market.Id).Order());
     }
 }
