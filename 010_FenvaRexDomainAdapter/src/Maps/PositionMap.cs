@@ -40,6 +40,10 @@ namespace FenvaRex.Domain.Adapter.Maps
 		{
 			_mapper.Config.NewConfig<ApiOpenPositionDTO, IPosition>()
 				.MapWith(src => Create(src, (IMarket)MapContext.Current.Parameters[nameof(IMarket)]));
+			// The trade order that opened a position, read by its id, becomes that position the same way.
+			_mapper.Config.NewConfig<ApiTradeOrderDTO, IPosition>()
+				.MapWith(src => Create(new ApiOpenPositionDTO { OrderId = src.OrderId, MarketId = src.MarketId, Direction = src.Direction, Quantity = src.Quantity, Price = src.Price ?? 0,
+					CreatedDateTimeUTC = src.CreatedDateTimeUTC, AutoRollover = src.AutoRollover, PositionMethodId = src.PositionMethodId }, (IMarket)MapContext.Current.Parameters[nameof(IMarket)]));
 		}
 
 		private IPosition Create(ApiOpenPositionDTO src, IMarket market)

@@ -57,7 +57,8 @@ namespace FenvaRex.Domain.Adapter.Repositories
         {
             var clientAccountId = _userRepository.GetUser().CurrentTradingAccount.ClientAccountId;
             var response = await _tradesAndOrdersEndpoint.Value.GetOrder(orderId, clientAccountId, ct).ConfigureAwait(false);
-            return response.TradeOrder == null ? null : _mapper.Map<IPosition>(response.TradeOrder);
+            return response.TradeOrder == null ? null : _mapper.From(response.TradeOrder)
+                .AddParameters(nameof(IMarket), await _marketsRepository.GetMarketById(response.TradeOrder.MarketId, ct).ConfigureAwait(false)).AdaptToType<IPosition>();
         }
 
         /// <summary>

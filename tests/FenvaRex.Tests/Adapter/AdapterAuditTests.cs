@@ -62,19 +62,23 @@ public class AdapterAuditTests
         }
     }
 
-    /// <summary>A market known only by id and name (as the markets lists build them) converts quantities one to one, so an open position's P&amp;L moves with the price.</summary>
+    /// <summary>A market known only by id and name (as the markets lists build them) converts quantities one to one, so an open
+    /// position's P&amp;L moves with the price; the position read by its order id (an executed order's push) comes with its market.</summary>
     [Fact]
-    public async Task OpenPositionProfitAndLossMovesWithThePrice()
+    public async Task OpenPositionProfitAndLossMovesWithThePriceAndReadByIdHasItsMarket()
     {
         var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
         try
         {
             var ann = state.FindUser("ann");
-            state.PlaceOrder(ann, ann.TradingAccounts[0].TradingAccountId, state.Prices.First().Market.Id, true, OrderV2Type.Market, 3, null, null, Guid.NewGuid());
+            var order = state.PlaceOrder(ann, ann.TradingAccounts[0].TradingAccountId, state.Prices.First().Market.Id, true, OrderV2Type.Market, 3, null, null, Guid.NewGuid());
+            var positions = Mvx.IoCProvider.Resolve<IPositionsRepository>();
 
-            var position = Assert.Single(await Mvx.IoCProvider.Resolve<IPositionsRepository>().GetOpenPositions(ann.TradingAccounts[0].TradingAccountId));
+            var position = Assert.Single(await positions.GetOpenPositions(ann.TradingAccounts[0].TradingAccountId));
+            var byId = await positions.GetPosition(order.OrderId);
 
             Assert.Equal(3m, position.CalculateProfitAndLoss(position.OpenPrice.Value + 1).Value);
+            Assert.Equal((position.Market.Id, FenvaRex.Domain.Enums.Direction.Buy, 3m), (byId.Market.Id, byId.Direction, byId.Quantity.Value));
         }
         finally
         {
