@@ -470,7 +470,7 @@ public static class RestApi
         {
             var query = Query<GetOrderHistoryV2RequestDTO>(c.Request);
             var pageSize = query.PageSize ?? 50;
-            return Json(state.Orders(U(c)).Where(o => InRange(o.Created, query.StartDateTime, query.EndDateTime)).OrderByDescending(o => o.Changed)
+            return Json(state.Orders(U(c)).Where(o => o.Type != OrderV2Type.Market && o.Status != OrderStatus.Accepted && InRange(o.Created, query.StartDateTime, query.EndDateTime)).OrderByDescending(o => o.Changed)
                 .Skip(Math.Max((query.Page ?? 1) - 1, 0) * pageSize).Take(pageSize).Select(o => new ApiOrderHistoryV2DTO
                 {
                     OrderId = o.OrderId, MarketId = o.MarketId, MarketName = state.Price(o.MarketId)?.Market.Name, CreatedDateTimeUtc = o.Created,

@@ -39,7 +39,7 @@ public class AdapterAuditTests
         Assert.Equal((true, true, 4L), (information.Is2FAEnabledAO, information.IsDMAClient, information.DaysUntilExpiryForDemo));
     }
 
-    /// <summary>Job 53: a cancelled sell limit order comes back in the order history with its direction, type, status and market, and shows as a row.</summary>
+    /// <summary>Job 53: a cancelled sell limit order comes back in the order history (a trade and a working order do not) with its direction, type, status and market, and shows as a row.</summary>
     [Fact]
     public async Task OrderHistoryRowsCarryTheirMarketDirectionTypeAndStatus()
     {
@@ -50,6 +50,8 @@ public class AdapterAuditTests
             var market = state.Prices.First().Market;
             var order = state.PlaceOrder(ann, ann.TradingAccounts[0].TradingAccountId, market.Id, false, OrderV2Type.Limit, 3, 1.5m, null, Guid.NewGuid());
             state.CancelOrder(ann, order.OrderId, Guid.NewGuid());
+            state.PlaceOrder(ann, ann.TradingAccounts[0].TradingAccountId, market.Id, true, OrderV2Type.Market, 1, null, null, Guid.NewGuid());
+            state.PlaceOrder(ann, ann.TradingAccounts[0].TradingAccountId, market.Id, true, OrderV2Type.Limit, 1, 1.5m, null, Guid.NewGuid());
 
             var history = await Mvx.IoCProvider.Resolve<IFetchingOrderHistoryStrategyContext>().GetHistoricalOrders([ann.TradingAccounts[0].TradingAccountId]);
             var row = Mvx.IoCProvider.Resolve<IMapper>().Map<IClosedOrderPO>(history.Values.Single().Single());
