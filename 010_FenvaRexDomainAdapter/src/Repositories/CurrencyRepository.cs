@@ -39,16 +39,19 @@ namespace FenvaRex.Domain.Adapter.Repositories
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public ICurrency Find(int currencyId) => _currencies.FirstOrDefault(currency => currency.Id == currencyId) ?? Currency.Empty;
+        public ICurrency Find(int currencyId) => Currencies.FirstOrDefault(currency => currency.Id == currencyId) ?? Currency.Empty;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public ICurrency Find(string iso) => _currencies.FirstOrDefault(currency => currency.ISO == iso) ?? Currency.Empty;
+        public ICurrency Find(string iso) => Currencies.FirstOrDefault(currency => currency.ISO == iso) ?? Currency.Empty;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ICurrency FindAccountCurrency() => Find(_userRepository.GetUser().AccountInformation.ClientAccountCurrency);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ICurrency FindProfitAndLossCurrency(IMarket market) => Find(market.MarketCurrencyId);
+
+        // Currencies the startup stores after this singleton was built are loaded on first use.
+        private IList<ICurrency> Currencies { get { if (_currencies.Count == 0) LoadCurrenciesFromLocalStorage(); return _currencies; } }
 
         /// <summary>
         /// The currency lookups name a currency by its ISO code.

@@ -104,4 +104,21 @@ public class AdapterAuditTests
 
         Assert.Equal([7, 8], markets.GetMarkets().Select(market => market.Id).Order());
     }
+
+    /// <summary>The account's money (margin) is in its currency: the currencies the startup stores after log-in are found.</summary>
+    [Fact]
+    public async Task MarginAmountsCarryTheAccountCurrency()
+    {
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var margin = await Mvx.IoCProvider.Resolve<IMarginRepository>().GetClientAccountMargin();
+
+            Assert.Equal(state.FindUser("ann").TradingAccounts[0].Currency, margin.Cash.Currency.ISO);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
 }
