@@ -19,7 +19,7 @@ using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
 
 namespace FenvaRex.Tests.Adapter;
 
-/// <summary>Slips found in the adapter's maps and repositories, each through the project's own classes.</summary>
+/// <summary>Audit of the domain, its adapter (maps, repositories) and the stand-in server: each case through the project's own classes.</summary>
 public class AdapterAuditTests
 {
     [Fact]
