@@ -82,7 +82,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
         /// Counterpart property in ViewModels that can signal "busy" state
         /// should have name IsBusy
         /// </summary>
-        public virtual bool IsBusy { get; set; }
+        public virtual bool IsBusy { get => _isBusy; set => SetProperty(ref _isBusy, value); }
 
         /// <summary>
         /// Desctribe what is going on in <b>briefly</b> and a) adds 
