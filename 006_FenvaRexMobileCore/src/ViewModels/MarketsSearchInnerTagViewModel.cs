@@ -152,10 +152,10 @@ namespace FenvaRex.Mobile.Core.ViewModels
         {
             _tagParameter = parameter;
 
-            // FillPopularMarkets is async void and is not awaited, so FillAllMarkets runs before
-            // the popular data has loaded and usually sees the placeholder path.
-            FillPopularMarkets();
+            // FillAllMarkets runs first and sees the placeholder path, so the tag's markets, which
+            // may come from the cache at once, take the placeholders' place rather than precede them.
             FillAllMarkets();
+            FillPopularMarkets();
         }
 
         private void SearchMarkets()
