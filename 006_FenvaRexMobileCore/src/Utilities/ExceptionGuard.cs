@@ -105,6 +105,12 @@ namespace FenvaRex.Mobile.Core.Utilities
         : ActionSource.Unknown;
       var wasPageChanged = pageNameAtStart != await _navigationInformationService.GetCurrentPageName();
       var handlingAction = _exceptionHandlingActionFactory.Create(exception, actionSource, wasPageChanged);
+      // The failures of an action marked [IgnoreAnyException] are only logged.
+      if (sender?.GetType().IsDefined(typeof(IgnoreAnyExceptionAttribute), true) == true)
+      {
+        Logger.Debug(exception);
+        return;
+      }
 
       var handled = false;
       // A handler marked [ExceptionHandlerFor] takes only the failures of the types it names.
