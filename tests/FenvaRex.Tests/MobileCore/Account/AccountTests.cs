@@ -137,8 +137,8 @@ public class AccountTests
         var (server, view, _) = await LogInAnnAsync("sam", TextWriter.Synchronized(output));
         try
         {
-            for (var i = 0; i < 100 && !output.ToString().Contains("AccountSuspendedDialogMessage"); i++) await Task.Delay(50);
-            Assert.Contains("AccountSuspendedDialogMessage", output.ToString());
+            for (var i = 0; i < 100 && !output.ToString().Contains("has been suspended"); i++) await Task.Delay(50);
+            Assert.Contains("** : Your account has been suspended. Please contact us.", output.ToString());
             view.Handle("answer 1");
 
             var users = Mvx.IoCProvider.Resolve<IUserRepository>();

@@ -30,12 +30,12 @@ public class TwoFactorCodeTests
 
             twoFactor.SelectedSendOption = Assert.Single(twoFactor.SendOptions);
             for (var i = 0; i < 100 && !output.ToString().Contains("** answer 1"); i++) await Task.Delay(50);
-            Assert.Contains("** Success: AuthenticationCodeHasBeenSent", output.ToString());
+            Assert.Contains("** Success: Your authentication code has been sent.", output.ToString());
             view.Handle("answer 1");
 
             twoFactor.TwoFaCode = "wrong";
-            for (var i = 0; i < 100 && !output.ToString().Contains("RetryDialogMessage"); i++) await Task.Delay(50);
-            Assert.Contains("** WrongCodeTitle: RetryDialogMessage", output.ToString());
+            for (var i = 0; i < 100 && !output.ToString().Contains("Wrong code"); i++) await Task.Delay(50);
+            Assert.Contains("** Wrong code: The code you entered is not valid. Please try again.", output.ToString());
             view.Handle("answer 1");
             Assert.Same(twoFactor, view.Current);
         }
