@@ -169,7 +169,7 @@ public static class RestApi
             Translations = new Dictionary<string, string>
             {
                 ["popular_markettag"] = tags[^1].Id.ToString(), ["NewsRegion"] = "ENG", ["Allow_Hedge"] = "true", ["Allow_Trailing_Stop"] = "false",
-                ["mobile_Account2FA"] = U(c).TwoFactor.ToString().ToLowerInvariant(), ["PerformanceAnalytics"] = "false", ["EnableFXRateConversion"] = "true",
+                ["mobile_Account2FA"] = U(c).TwoFactor.ToString().ToLowerInvariant(), ["EnableFXRateConversion"] = "true",
                 ["HelpAndSupportLink"] = "https://127.0.0.1/help", ["Mobile_Chat_URL"] = "https://127.0.0.1/chat",
                 ["Shares_ReadMoreLink"] = "https://127.0.0.1/shares/read-more", ["Shares_StartInvestingLink"] = "https://127.0.0.1/shares/start-investing",
                 ["EconomicCalendar_Link"] = "https://127.0.0.1/economic-calendar", ["mobile_accountTab_fundAccount_fundLink"] = "https://127.0.0.1/funding?session={0}&account={1}&user={2}"
@@ -233,10 +233,11 @@ public static class RestApi
         api.MapGet("/tradingapi/news/story", (int storyId) =>
             news.FirstOrDefault(n => n.StoryId == storyId) is { } n ? Json(new StoryResponseDTO { Story = n.Story, StoryInHtml = $"<p>{n.Story}</p>" }) : Error(404, 404, "Unknown story."));
 
-        // Preferences, per user.
+        // Preferences, per user; no keys (the app sends an empty "preferences=") means all of them.
+        List<string> Keys(HttpContext c) => c.Request.Query["preferences"].SelectMany(v => v.Split(',', StringSplitOptions.RemoveEmptyEntries)).ToList();
         api.MapGet("/tradingapi/v2/preference", (HttpContext c) =>
         {
-            var keys = c.Request.Query["preferences"].SelectMany(v => v.Split(',')).ToList();
+            var keys = Keys(c);
             var user = U(c);
             lock (user) return Json(new PreferencesCollectionDTO { Preferences = user.Preferences.Where(p => keys.Count == 0 || keys.Contains(p.Key)).Select(p => new PreferenceDTO { Key = p.Key, Value = p.Value }).ToList() });
         });
@@ -245,6 +246,12 @@ public static class RestApi
             var saved = await Body<PreferencesCollectionDTO>(c.Request);
             var user = U(c);
             lock (user) foreach (var p in saved?.Preferences ?? []) user.Preferences[p.Key] = p.Value;
+            return Results.Ok();
+        });
+        api.MapDelete("/tradingapi/v2/preference", (HttpContext c) =>
+        {
+            var user = U(c);
+            lock (user) Keys(c).ForEach(k => user.Preferences.Remove(k));
             return Results.Ok();
         });
 
