@@ -234,10 +234,9 @@ public static class RestApi
             news.FirstOrDefault(n => n.StoryId == storyId) is { } n ? Json(new StoryResponseDTO { Story = n.Story, StoryInHtml = $"<p>{n.Story}</p>" }) : Error(404, 404, "Unknown story."));
 
         // Preferences, per user; no keys (the app sends an empty "preferences=") means all of them.
-        List<string> Keys(HttpContext c) => c.Request.Query["preferences"].SelectMany(v => v.Split(',', StringSplitOptions.RemoveEmptyEntries)).ToList();
         api.MapGet("/tradingapi/v2/preference", (HttpContext c) =>
         {
-            var keys = Keys(c);
+            var keys = c.Request.Query["preferences"].SelectMany(v => v.Split(',', StringSplitOptions.RemoveEmptyEntries)).ToList();
             var user = U(c);
             lock (user) return Json(new PreferencesCollectionDTO { Preferences = user.Preferences.Where(p => keys.Count == 0 || keys.Contains(p.Key)).Select(p => new PreferenceDTO { Key = p.Key, Value = p.Value }).ToList() });
         });
@@ -246,12 +245,6 @@ public static class RestApi
             var saved = await Body<PreferencesCollectionDTO>(c.Request);
             var user = U(c);
             lock (user) foreach (var p in saved?.Preferences ?? []) user.Preferences[p.Key] = p.Value;
-            return Results.Ok();
-        });
-        api.MapDelete("/tradingapi/v2/preference", (HttpContext c) =>
-        {
-            var user = U(c);
-            lock (user) Keys(c).ForEach(k => user.Preferences.Remove(k));
             return Results.Ok();
         });
 

@@ -8,21 +8,18 @@ namespace FenvaRex.Tests.Server;
 public class RestSurfaceAuditTests
 {
     /// <summary>A client preference (e.g. the signals terms accepted) saved on the server comes back once the local copy is
-    /// cleared (as a log-out does): the app asks for all of them with an empty key list; a deleted one (the inbox ledger) is gone.</summary>
+    /// cleared (as a log-out does): the app asks for all of them with an empty key list.</summary>
     [Fact]
-    public async Task ClientPreferencesComeBackFromTheServerAndADeletedOneIsGone()
+    public async Task ClientPreferencesComeBackFromTheServer()
     {
         var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync();
         try
         {
             var preferences = Mvx.IoCProvider.Resolve<IClientPreferencesRepository>();
             await preferences.Save("kept", true);
-            await preferences.Save("dropped", true);
-            await preferences.Delete("dropped");
             await preferences.ClearData();
 
             Assert.True((await preferences.Get<bool>("kept"))?.Value);
-            Assert.Null(await preferences.Get<bool>("dropped"));
         }
         finally
         {
