@@ -8,12 +8,14 @@ using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Repositories.Interfaces;
 using MvvmCross.Navigation;
+using SOLRIRO.FenvaRex.Common;
 
 namespace FenvaRex.Mobile.Core.Orchestrators
 {
     /// <summary>
     /// Steps are held as a list of types, and _step is the index of the current entry in that list.
     /// </summary>
+    [SingleInstanceIoCRegistration]
     public class FirstTimeSetUpOrchestrator : IFirstTimeSetUpOrchestrator
     {
         private readonly IFirstTimeSetUpStepsProvider _firstTimeSetUpStepsProvider;

@@ -1,0 +1,43 @@
+using FenvaRex.Host;
+using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Login.Parameters;
+using FenvaRex.Mobile.Core.Services;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels;
+using FenvaRex.Mobile.Core.ViewModels.LogIn;
+using FenvaRex.Tests.Streaming;
+using MvvmCross;
+using SOLRIRO.FenvaRex.Core.Factories.Interfaces;
+using SOLRIRO.Shared.Abstractions.Services;
+
+namespace FenvaRex.Tests.MobileCore;
+
+/// <summary>Core services on the jobs' paths, through the host's start and container against the stand-in server.</summary>
+public class CoreServicesAuditTests
+{
+    /// <summary>With first-time set-up on, the log-in waits on the container's set-up orchestrator; the tooltips step's Skip moves that same set-up on, so the log-in ends on the shell.</summary>
+    [Fact]
+    public async Task LogInWithFirstTimeSetUpEndsOnTheShellOnceTheTooltipsStepIsSkipped()
+    {
+        var (app, url, _) = await StreamingTests.StartServerAsync();
+        try
+        {
+            HostStart.Start(new ConsoleView(TextWriter.Null));
+            Mvx.IoCProvider.Resolve<IRestClientFactoryFactory>().CreateManagedClientFactory().UpdateConfiguration(url, url, url);
+            // The brand config has the set-up off; the app's config service is switched to on.
+            typeof(ConfigService).GetProperty(nameof(ConfigService.FirstTimeSetUpEnabled)).SetValue(Mvx.IoCProvider.Resolve<IConfigService>(), true);
+            var view = (ConsoleView)Mvx.IoCProvider.Resolve<INavigationInformationService>();
+
+            var logIn = Mvx.IoCProvider.Resolve<ILogInAction>().ExecuteGuarded(LogInActionParameters.User("ann", "ann-pass-1"), default);
+            for (var i = 0; i < 100 && view.Current is not PlatformTooltipsSetUpViewModel; i++) await Task.Delay(50);
+            await Assert.IsType<PlatformTooltipsSetUpViewModel>(view.Current).SkipForNowCommand.ExecuteAsync();
+
+            Assert.Same(logIn, await Task.WhenAny(logIn, Task.Delay(5000)));
+            Assert.IsType<ShellViewModel>(view.Current);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+}
