@@ -12,9 +12,11 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Timers;
 using SOLRIRO.Shared.Abstractions.Timers;
+using SOLRIRO.FenvaRex.Common;
 
 namespace FenvaRex.Domain.Adapter.Service
 {
+    [SingleInstanceIoCRegistration]
     public partial class FxCurrencyRatesRefresher : IFxCurrencyRatesRefresher
     {
         /// <summary>

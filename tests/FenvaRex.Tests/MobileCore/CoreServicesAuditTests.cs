@@ -1,12 +1,18 @@
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Host;
 using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Login.Parameters;
+using FenvaRex.Mobile.Core.Messenger.Messages;
 using FenvaRex.Mobile.Core.Services;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels;
 using FenvaRex.Mobile.Core.ViewModels.LogIn;
+using FenvaRex.Tests.MobileCore.ViewModels;
 using FenvaRex.Tests.Streaming;
 using MvvmCross;
+using MvvmCross.Plugin.Messenger;
 using SOLRIRO.FenvaRex.Core.Factories.Interfaces;
 using SOLRIRO.Shared.Abstractions.Services;
 
@@ -34,6 +40,25 @@ public class CoreServicesAuditTests
 
             Assert.Same(logIn, await Task.WhenAny(logIn, Task.Delay(5000)));
             Assert.IsType<ShellViewModel>(view.Current);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>After log-in the rates loop publishes the server's FX rates; the conversion repository the calculators take from the container converts with those same rates.</summary>
+    [Fact]
+    public async Task RatesPublishedAfterLogInAreTheOnesTheConversionRepositoryConvertsWith()
+    {
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var published = new TaskCompletionSource<IList<IFxConversionRate>>();
+            using var token = Mvx.IoCProvider.Resolve<IMvxMessenger>().Subscribe<FxCurrencyRatesCalculatedMessage>(m => { if (m.Rates?.Count > 0) published.TrySetResult(m.Rates); });
+            var rate = (await published.Task.WaitAsync(TimeSpan.FromSeconds(15)))[0];
+
+            Assert.Equal(rate.Offer, Mvx.IoCProvider.Resolve<IFxConversionRepository>().Find(rate.FromCurrencyId, rate.ToCurrencyId, Direction.Buy));
         }
         finally
         {
