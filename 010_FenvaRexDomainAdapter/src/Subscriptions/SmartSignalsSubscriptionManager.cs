@@ -52,11 +52,11 @@ namespace FenvaRex.Domain.Adapter.Subscriptions
             _smartSignalsLsTableSubscriptionDataFactory.Create(dto => ValueUpdated(subscription, dto));
 
         /// <summary>
-        /// Streamed changes are not copied onto the aggregate here, so subscribing entities keep
-        /// whatever values they already held.
+        /// A streamed change is raised on the aggregate (the signals pool reloads the changed signals).
         /// </summary>
         protected override void AssignValue(ISmartSignalsAggregate entity, SmartSignalChange valueChange)
         {
+            entity.InvokeValueChange(valueChange);
         }
     }
 }

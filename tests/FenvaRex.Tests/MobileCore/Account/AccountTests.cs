@@ -57,7 +57,7 @@ public class AccountTests
     }
 
     /// <summary>The host started on a fresh stand-in server (REST and streaming), the user (ann by default) logged in.</summary>
-    private static async Task<(WebApplication Server, ConsoleView View, TradingState State)> LogInAnnAsync(string user = "ann", TextWriter output = null)
+    internal static async Task<(WebApplication Server, ConsoleView View, TradingState State)> LogInAnnAsync(string user = "ann", TextWriter output = null)
     {
         var (server, url, state) = await StreamingTests.StartServerAsync();
         var view = new ConsoleView(output ?? TextWriter.Null);
