@@ -74,6 +74,8 @@ public class SearchMarketsViewModelTests
         var (app, url, state) = await StreamingTests.StartServerAsync();
         HostStart.Start(new ConsoleView(output ?? TextWriter.Null));
         Mvx.IoCProvider.Resolve<IRestClientFactoryFactory>().CreateManagedClientFactory().UpdateConfiguration(url, url, url);
+        // The log-in's streaming client takes the streaming URL from the settings: this server's.
+        ((IDictionary<string, string>)Mvx.IoCProvider.Resolve<FenvaRex.Mobile.Core.Services.Interfaces.IConfigService>().Current)[FenvaRex.Mobile.Core.Config.ConfigKeys.Urls.Dralelia] = url;
         await Record.ExceptionAsync(() => Mvx.IoCProvider.Resolve<ILogInAction>().ExecuteGuarded(LogInActionParameters.User("ann", "ann-pass-1"), default));
         return (app, state);
     }
