@@ -18,7 +18,7 @@ namespace FenvaRex.Tests.MobileCore.ViewModels;
 public class PortfolioViewModelTests
 {
     /// <summary>Navigating to the orders opens the container-built portfolio with its positions and orders tabs on the orders tab
-    /// (through the tabs manager), and picking cancel-all in the orders tab's more menu runs the close-all action on the shown orders.</summary>
+    /// (through the tabs manager), whose rows come back when the tab resumes after a pause, and picking cancel-all in the orders tab's more menu runs the close-all action on the shown orders.</summary>
     [Fact]
     public async Task PortfolioOpensOnTheOrdersTabWhoseMoreMenuRunsCancelAllOnTheShownOrders()
     {
@@ -40,6 +40,12 @@ public class PortfolioViewModelTests
 
             var orders = (OrdersViewModel)vm.OrdersViewModel;
             orders.ViewStart();
+            for (var i = 0; i < 100 && !orders.OpenItems.Any(); i++) await Task.Delay(50);
+            Assert.Equal(order.OrderId, Assert.IsType<OrderPO>(Assert.Single(orders.OpenItems)).Order.OrderId);
+            // Pausing the tab clears its rows; resuming it shows the working order again.
+            orders.ViewPause();
+            Assert.Empty(orders.OpenItems);
+            orders.ViewResume();
             for (var i = 0; i < 100 && !orders.OpenItems.Any(); i++) await Task.Delay(50);
             Assert.Equal(order.OrderId, Assert.IsType<OrderPO>(Assert.Single(orders.OpenItems)).Order.OrderId);
             var dismissed = false;
