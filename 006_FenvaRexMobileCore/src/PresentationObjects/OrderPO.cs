@@ -254,6 +254,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects
             // Each call adds one more handler, so calling twice without Unsubscribe runs every
             // update twice. Throws if Order is null.
             _order.ValueChanged += OrderOnValueChanged;
+            Subscribed = true;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -262,6 +263,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects
             // Detaches the handler and resets the distance text to the placeholder, so a reused
             // row never shows a stale distance.
             _order.ValueChanged -= OrderOnValueChanged;
+            Subscribed = false;
             ResetValues();
         }
         #endregion

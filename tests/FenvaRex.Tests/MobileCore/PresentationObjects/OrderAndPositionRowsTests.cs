@@ -5,6 +5,7 @@ using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Factories.Other;
 using FenvaRex.Mobile.Core.Maps;
 using FenvaRex.Mobile.Core.PresentationObjects;
+using FenvaRex.Mobile.Core.PresentationObjects.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Positions;
 using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
 using FenvaRex.Tests.Adapter;
@@ -29,6 +30,7 @@ public class OrderAndPositionRowsTests
         Assert.Equal((position, 7, Direction.Buy), (po.Position, po.MarketId, po.OrderDirection));
     }
 
+    /// <summary>The list's view holders subscribe a row as an ISubscriber while it shows, and unsubscribe it only when it says it is subscribed.</summary>
     [Fact]
     public void OrderRowMappedThroughItsMapFollowsDistanceAndMarketStatusWhileSubscribed()
     {
@@ -43,10 +45,13 @@ public class OrderAndPositionRowsTests
         var po = (OrderPO)order.Adapt<IOrder, IOrderPO>();
         Assert.Equal(("Gold", "1900.5"), (po.MarketName, po.Price.FormattedValue));
 
-        po.Subscribe();
+        var row = (ISubscriber)po;
+        row.Subscribe();
+        Assert.True(row.Subscribed);
         changed(order, new DistanceChangeWithMarketStatus { Distance = Dec("12.5"), DistanceMoved = ValueMoved.Down, MarketStatusSummary = MarketStatusSummary.Closed });
         Assert.Equal(("12.5", ValueMoved.Down, MarketStatusSummary.Closed, "2"), (po.FormattedDistance, po.DistanceMoved, po.MarketStatusSummary, po.RemainingQuantity.FullText));
-        po.Unsubscribe();
+        row.Unsubscribe();
+        Assert.False(row.Subscribed);
         Assert.Null(changed);
     }
 }
