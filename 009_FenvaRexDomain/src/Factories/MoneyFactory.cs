@@ -61,7 +61,7 @@ namespace FenvaRex.Domain.Factories
 
         public Money CreateZero(int? currencyId = null)
         {
-            return new Money(decimal.Zero, currencyId.HasValue ? _currencyRepository.Find(currencyId.Value) : null);
+            return currencyId.HasValue ? new Money(decimal.Zero, _currencyRepository.Find(currencyId.Value)) : Money.Empty;
         }
     }
 }
