@@ -152,7 +152,7 @@ namespace MvvmCross.Navigation
             return shown;
         }
 
-        /// <summary>Shows the view model and waits until it is closed with a result (null when closed without one).</summary>
+        /// <summary>Shows the view model and waits until it is closed with a result (default when closed without one or cancelled, as MvvmCross returns).</summary>
         private async Task<TResult> ShowForResult<TResult>(IMvxViewModel viewModel, IMvxBundle presentationBundle, Action<IMvxViewModel> prepare, CancellationToken cancellationToken)
         {
             var source = new TaskCompletionSource<object>(TaskCreationOptions.RunContinuationsAsynchronously);
@@ -164,8 +164,14 @@ namespace MvvmCross.Navigation
                 TakeResultSource(viewModel);
                 return default;
             }
-            var result = await source.Task.ConfigureAwait(false);
-            return result is TResult typed ? typed : default;
+            try
+            {
+                return await source.Task.ConfigureAwait(false) is TResult typed ? typed : default;
+            }
+            catch (OperationCanceledException)
+            {
+                return default;
+            }
         }
 
         private TaskCompletionSource<object> TakeResultSource(IMvxViewModel viewModel)
