@@ -5,9 +5,9 @@ using FenvaRex.Tests.Streaming;
 using MvvmCross;
 using SOLRIRO.FenvaRex.Core.Factories.Interfaces;
 
-namespace FenvaRex.Tests.Stubs;
+namespace FenvaRex.Tests.MobileCore.Login;
 
-public class StandInsAuditTests
+public class TwoFactorCancelTests
 {
     /// <summary>Job 6: leaving the second-factor screen without a code hands the log-in a null result (MvvmCross's Navigate returns default), so the log-in stops quietly instead of showing the error dialog.</summary>
     [Fact]
