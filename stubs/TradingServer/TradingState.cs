@@ -5,7 +5,8 @@ using System.Text.Json;
 
 namespace TradingServer;
 
-public record Market(int Id, string Name, int Decimals, decimal Price, decimal Spread);
+/// <summary>A market of markets.json; its settings type (CFD or Spread) names the trading account type that trades it.</summary>
+public record Market(int Id, string Name, int Decimals, decimal Price, decimal Spread, string Tag, string SettingsType);
 
 /// <summary>One market's current price, as the streaming PRICES adapter sends it.</summary>
 public record MarketPrice(Market Market, decimal Bid, decimal Offer, decimal High, decimal Low, decimal Change, int Direction, DateTime TickDate, int AuditId)

@@ -295,6 +295,8 @@ namespace FenvaRex.Mobile.Core.PresentationObjects
 
                 // The market's status (closed or open) comes with the change.
                 MarketStatusSummary = distanceChange.MarketStatusSummary;
+                CurrentPrice = distanceChange.CurrentPrice ?? CurrentPrice;
+                PriceMoved = distanceChange.PriceMoved;
                 _formattedTextMarketName = new FormattedText(MarketName, LabelStyle.Default);
                 RemainingQuantity = new FormattedText(_order.Quantity?.FormattedValue, LabelStyle.Default);
             });

@@ -142,11 +142,12 @@ namespace FenvaRex.Domain.Factories
         private TimeSpan SubscriptionDelay => _timeSpanProvider.GetTimeSpanFor(TimeSpanType.SubscriptionDelay);
 
         /// <summary>
-        /// A market has no price until the first price arrives (HasPrice is false until then).
+        /// A market gets its price object from its own prices; the price stream updates it.
         /// </summary>
         public IMarket Create(int marketId, string marketName, int? weighting = null)
         {
             var market = new Market(_priceChangesSubscriptionManager, _taskFactory, SubscriptionDelay, new MarketId(marketId), marketName, weighting, null);
+            market.SetMarketPrice(_marketPriceFactory.Create(market));
             MarketHasBeenCreated?.Invoke(this, marketId);
             return market;
         }
@@ -180,6 +181,7 @@ namespace FenvaRex.Domain.Factories
                 GuaranteedOrderPremium = guaranteedOrderPremium,
                 GuaranteedOrderPremiumUnits = guaranteedOrderPremiumUnits
             };
+            market.SetMarketPrice(_marketPriceFactory.Create(market));
             MarketHasBeenCreated?.Invoke(this, marketId);
             return market;
         }

@@ -4,6 +4,7 @@ namespace FenvaRex.Domain.Factories
     using FenvaRex.Domain.Factories.Interfaces;
     using FenvaRex.Domain.Repositories.Interfaces;
     using FenvaRex.Domain.Values;
+    using FenvaRex.Domain.Models.Interfaces;
     using FenvaRex.Domain.Models.Interfaces.Aggregates;
     using System.Runtime.CompilerServices;
 
@@ -38,9 +39,13 @@ namespace FenvaRex.Domain.Factories
         /// </summary>
         public async Task<MarketPrice> Create(int marketId)
         {
-            var market = await _marketsRepository.Value.GetMarketById(marketId);
+            return Create(await _marketsRepository.Value.GetMarketById(marketId));
+        }
+
+        public MarketPrice Create(IMarket market)
+        {
 #pragma warning disable 618
-            return new MarketPrice(marketId, market.OfferPrice, market.BidPrice, market.PriceDecimalPlaces, market.FractionalPipSuperscriptIndex,
+            return new MarketPrice(market.Id, market.OfferPrice, market.BidPrice, market.PriceDecimalPlaces, market.FractionalPipSuperscriptIndex,
                 _spreadCalculatorFactory.Create(market.BetPer, market.PointFactorDivisor, market.PriceDecimalPlaces, market.MarketUnderlyingType),
                 _formattedDecimalFactory, _distanceAwayCalculatorFactory.Create(market));
 #pragma warning restore 618

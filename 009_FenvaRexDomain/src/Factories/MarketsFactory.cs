@@ -5,6 +5,13 @@ using FenvaRex.Domain.Models.Interfaces;
 using System.Collections.Generic;
 using System.Linq;
 using SOLRIRO.FenvaRex.Endpoints.Market.DTO;
+using SOLRIRO.FenvaRex.Endpoints.Market.DTO.Response;
+using FenvaRex.Domain.Enums;
+using DistanceUnits = FenvaRex.Domain.Enums.DistanceUnits;
+using MarketSettingsType = FenvaRex.Domain.Enums.MarketSettingsType;
+using MarketUnderlyingType = FenvaRex.Domain.Enums.MarketUnderlyingType;
+using MarketType = FenvaRex.Domain.Enums.MarketType;
+using KnockoutDistanceUnits = FenvaRex.Domain.Enums.KnockoutDistanceUnits;
 namespace FenvaRex.Domain.Factories
 {
     using System.Runtime.CompilerServices;
@@ -35,12 +42,30 @@ namespace FenvaRex.Domain.Factories
         /// </summary>
         public IMarketsAggregate CreateNew(IList<ApiMarketInformationDTO> markets)
         {
-            return Create(markets.Select(marketInformation =>
+            return Create(markets.Select(info =>
             {
-                var market = (Market)_marketFactory.Create(marketInformation.MarketId, marketInformation.Name);
-                market.LimitOrderRange = marketInformation.LimitOrderRange;
+                var market = (Market)_marketFactory.Create(info.MarketId, info.Name, info.Weighting, info.BetPer, info.PointFactorDivisor,
+                    info.PriceDecimalPlaces, info.MarketUnderlyingTypeName, (MarketUnderlyingType)info.MarketUnderlyingType,
+                    (MarketSettingsType)info.MarketSettingsType, info.MarginFactor, info.MinMarginFactor, info.MaxMarginFactor,
+                    (DistanceUnits)info.MarginFactorUnits, info.WebMinSize, info.MaxSize, info.MaxLongSize, info.MaxShortSize,
+                    info.QuantityConversionFactor, info.ExpiryUtc, info.MarketCurrencyId, info.GuaranteedOrderPremium,
+                    info.GuaranteedOrderMinDistance, (OrderPremiumUnits)info.GuaranteedOrderPremiumUnits,
+                    (DistanceUnits)info.GuaranteedOrderMinDistanceUnits, info.AllowGuaranteedOrders, info.AllowRollover, info.MinDistance,
+                    (DistanceUnits)info.MinDistanceUnits, (MarketType)info.MarketType, info.TrailingStopConversionFactor, info.PriceTolerance,
+                    info.IsDMA, info.IncrementSize, info.IsKnockout, Knockout(info.Knockout), info.ExchangeId, info.ExchangeName,
+                    info.BidPrice, info.OfferPrice, info.MarketState, info.IdentifierCode, info.TradingStartTimeUtc, info.TradingEndTimeUtc,
+                    Times(info.MarketPricingTimes), Times(info.MarketBreakTimes));
+                market.LimitOrderRange = info.LimitOrderRange;
                 return (IMarket)market;
             }).ToList());
         }
+
+        private static IMarketKnockout Knockout(ApiMarketKnockoutDTO knockout) => knockout == null ? null
+            : new MarketKnockout(knockout.BullBear, knockout.KnockoutIncrement, (KnockoutDistanceUnits)knockout.KnockoutIncrementUnits,
+                knockout.KnockoutLevels, knockout.KnockoutMinDistance, (KnockoutDistanceUnits)knockout.KnockoutMinDistanceUnits, knockout.PairedMarket);
+
+        private static IList<ITradingDayTimes> Times(IList<ApiTradingDayTimesDTO> times) => times?
+            .Select(time => (ITradingDayTimes)new TradingDayTimes(time.DayOfWeek, time.StartTimeUtc?.UtcDateTime, time.EndTimeUtc?.UtcDateTime))
+            .ToList();
     }
 }

@@ -93,7 +93,6 @@ namespace FenvaRex.Domain.Models
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void FakeOnPriceChanged(object sender, PriceChange change)
         {
-            _marketPrice.Update(change);
             _onDataChanged?.Invoke(_marketPrice);
             _marketPriceChanged?.Invoke(this, new MarketPriceEventArgs(_marketPrice));
         }
@@ -105,6 +104,21 @@ namespace FenvaRex.Domain.Models
         public MarketPrice MarketPrice => _marketPrice;
 
         public bool HasPrice => _marketPrice != null;
+
+        /// <summary>
+        /// The price object the factory made from the market's own prices; unlike UpdateMarketPrice,
+        /// it does not count as a price update.
+        /// </summary>
+        internal void SetMarketPrice(MarketPrice marketPrice) => _marketPrice = marketPrice;
+
+        /// <summary>
+        /// A streamed change moves the market's price before its listeners hear of it.
+        /// </summary>
+        void IValueChangedRiser<PriceChange>.InvokeValueChange(PriceChange change)
+        {
+            _marketPrice?.Update(change);
+            InvokeValueChanged(change);
+        }
 
         protected override IMarket Entity => this;
 

@@ -149,6 +149,8 @@ namespace FenvaRex.Domain.Models
             var price = Market.GetPriceForDirection(Direction);
             LastValue = new DistanceChangeWithMarketStatus
             {
+                CurrentPrice = GetCurrentPrice(price),
+                PriceMoved = GetPriceMoved(Direction),
                 Distance = CalculateDistance(price),
                 MarketStatusSummary = Market.MarketPrice.MarketStatusSummary
             };

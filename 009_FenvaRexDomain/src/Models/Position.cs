@@ -153,6 +153,8 @@ namespace FenvaRex.Domain.Models
             var adjustment = Direction == Direction.Buy ? _bidAdjustment : _offerAdjustment;
             LastValue = new PositionChange
             {
+                CurrentPrice = _formattedDecimalFactory.CreatePrice(closingPrice, Market.PriceDecimalPlaces, Market.FractionalPipSuperscriptIndex),
+                PriceMoved = GetPriceMoved(Direction == Direction.Buy ? Direction.Sell : Direction.Buy),
                 ProfitAndLoss = CalculateProfitAndLoss(closingPrice),
                 QuoteProfitAndLoss = CalculateProfitAndLoss(closingPrice + adjustment),
                 Margin = LastValue?.Margin ?? default,

@@ -1,4 +1,5 @@
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
+using FenvaRex.Domain.Adapter.Outputs;
 using FenvaRex.Domain.Adapter.Service.Interfaces;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Repositories;
@@ -51,7 +52,12 @@ namespace FenvaRex.Domain.Adapter.Maps
 			var direction = src.Direction == SOLRIRO.FenvaRex.Endpoints.AccountInformation.Enums.Direction.Sell ? Direction.Sell : Direction.Buy;
 			var price = _transactionService.GetFormattedPrice(src.Price, market);
 			return _positionFactory.Create(market, OrderV2Type.Market, src.OrderId, _formattedDecimalFactory.Create(src.Quantity, null, true), price, price,
-				_transactionService.GetDirection(direction, market), direction, src.CreatedDateTimeUTC, null, null, src.AutoRollover, (FenvaRex.Domain.Enums.PositionMethod)src.PositionMethodId);
+				_transactionService.GetDirection(direction, market), direction, src.CreatedDateTimeUTC, Order(src.StopOrder, market), Order(src.LimitOrder, market),
+				src.AutoRollover, (FenvaRex.Domain.Enums.PositionMethod)src.PositionMethodId);
 		}
+
+		/// <summary>The position's stop or limit order becomes a working order of its market, as the active orders map makes one.</summary>
+		private IOrder Order(ApiStopLimitOrderDTO order, IMarket market) => order == null ? null
+			: _mapper.Map<IOrder>(new OrderWithMarket<ApiActiveOrderDTO>(new ApiActiveOrderDTO { StopLimitOrder = order }, market));
 	}
 }

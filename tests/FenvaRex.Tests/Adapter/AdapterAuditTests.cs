@@ -96,7 +96,7 @@ public class AdapterAuditTests
             ((int[])a[0]).Select(id => new ApiMarketInformationDTO { MarketId = id, Name = $"M{id}" }).ToList()));
         var storage = new MarketsAndStrategiesTests.Storage();
         var cachedMarkets = new CachedMarketService(Fake<IInterestingItemsPlugin>.Of((m, a) => (a[2] = TimeSpan.Zero) is null), storage);
-        var repository = new MarketsRepository(null, new MarketsFactory(new MarketFactory(null, null, new TimeSpanProvider(), null, null, null, null, null)),
+        var repository = new MarketsRepository(null, new MarketsFactory(new MarketFactory(null, null, new TimeSpanProvider(), null, null, null, Fake<FenvaRex.Domain.Factories.Interfaces.IMarketPriceFactory>.Of((_, _) => null), null)),
             null, api, null, cachedMarkets, new CachedTagMarketsService(storage, cachedMarkets, null));
         await repository.GetMarketById(7);
 

@@ -51,7 +51,7 @@ public class MarketsAndStrategiesTests
         });
         var storage = new Storage();
         var cachedMarkets = new CachedMarketService(Fake<IInterestingItemsPlugin>.Of((m, a) => (a[2] = TimeSpan.Zero) is null), storage);
-        var repository = new MarketsRepository(null, new MarketsFactory(new MarketFactory(null, null, new TimeSpanProvider(), null, null, null, null, null)),
+        var repository = new MarketsRepository(null, new MarketsFactory(new MarketFactory(null, null, new TimeSpanProvider(), null, null, null, Fake<FenvaRex.Domain.Factories.Interfaces.IMarketPriceFactory>.Of((_, _) => null), null)),
             null, api, null, cachedMarkets, new CachedTagMarketsService(storage, cachedMarkets, null));
 
         var market = await repository.GetMarketById(7);

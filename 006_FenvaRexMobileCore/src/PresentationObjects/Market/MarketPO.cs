@@ -82,7 +82,6 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market
 
         private void Market_PriceChanged(object sender, PriceChange change)
         {
-            _market.MarketPrice?.Update(change);
             ResetValues();
         }
 

@@ -273,6 +273,8 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Positions
             FormattedMarginValue = positionChange.Margin.FormattedWithoutCurrency;
             ProfitAndLossOrigin = positionChange.Origin;
             MarketStatusSummary = positionChange.MarketStatusSummary;
+            CurrentPrice = positionChange.CurrentPrice ?? CurrentPrice;
+            PriceMoved = positionChange.PriceMoved;
             ReceivedAnyUpdate = true;
         }
 

@@ -1,5 +1,6 @@
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
+using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Values;
 
 namespace FenvaRex.Domain.Factories.Interfaces
@@ -11,5 +12,11 @@ namespace FenvaRex.Domain.Factories.Interfaces
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         Task<MarketPrice> Create(int marketId);
+
+        /// <summary>
+        /// The price of a market just made, from its own settings and prices.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        MarketPrice Create(IMarket market);
     }
 }

@@ -296,7 +296,7 @@ namespace FenvaRex.Domain.Models.Aggregates
                     if (market.MarketType == MarketType.Option)
                         continue;
 
-                    if (position.Market.Id != tradeMarginChange.MarketId)
+                    if (position.OrderId != tradeMarginChange.OrderId)
                         continue;
 
                     position.UpdateProfitAndLoss(tradeMarginChange);
@@ -306,7 +306,7 @@ namespace FenvaRex.Domain.Models.Aggregates
 
             foreach (IPosition position in _positions)
             {
-                if (position.Market.Id != tradeMarginChange.MarketId)
+                if (position.OrderId != tradeMarginChange.OrderId)
                     continue;
 
                 // An unchanged margin ends the whole handler, including the source of truth

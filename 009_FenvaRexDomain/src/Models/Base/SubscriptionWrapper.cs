@@ -12,18 +12,25 @@ namespace FenvaRex.Domain.Models.Base
 
         /// <summary>
         /// Hides the base ValueChanged, so a handler attached through this type gets TChange values
-        /// from InvokeWrappedValueChange, not base change events.
+        /// from InvokeWrappedValueChange, not base change events. The first handler hooks
+        /// InvokeBaseChange to the wrapped entity's changes; the last one to leave unhooks it.
         /// </summary>
         public new event EventHandler<TChange> ValueChanged
         {
             add
             {
+                var first = _wrappedValueChanged == null;
                 _wrappedValueChanged += value;
+                if (first)
+                    Entity.ValueChanged += InvokeBaseChange;
             }
 
             remove
             {
+                var hooked = _wrappedValueChanged != null;
                 _wrappedValueChanged -= value;
+                if (hooked && _wrappedValueChanged == null)
+                    Entity.ValueChanged -= InvokeBaseChange;
             }
         }
 

@@ -28,6 +28,7 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.Mappers.Maps
 			{"MarginIndicator", (p, v) => p.MarginIndicator = (v == null || v.ToString() == string.Empty) ? (int?)null : int.Parse(v.ToString())},
 			{"MarginRequirement", (p, v) => p.MarginRequirement = (v == null || v.ToString() == string.Empty) ? (decimal?)null : decimal.Parse(v.ToString())},
 			{"MarketId", (p, v) => p.MarketId = (v == null || v.ToString() == string.Empty) ? (int?)null : int.Parse(v.ToString())},
+			{"OrderId", (p, v) => p.OrderId = (v == null || v.ToString() == string.Empty) ? 0 : int.Parse(v.ToString())},
 			{"StopOrderMaxLoss", (p, v) => p.StopOrderMaxLoss = (v == null || v.ToString() == string.Empty) ? (decimal?)null : decimal.Parse(v.ToString())},
 			{"TotalMarginRequirement", (p, v) => p.TotalMarginRequirement = (v == null || v.ToString() == string.Empty) ? (decimal?)null : decimal.Parse(v.ToString())},
 			{"PreviousMarginRequirement", (p, v) => p.PreviousMarginRequirement = (v == null || v.ToString() == string.Empty) ? (decimal?)null : decimal.Parse(v.ToString())},

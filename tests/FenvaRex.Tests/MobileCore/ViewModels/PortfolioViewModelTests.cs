@@ -8,6 +8,7 @@ using FenvaRex.Mobile.Core.Actions.Portfolio.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Portfolio;
+using FenvaRex.Tests.MobileCore;
 using FenvaRex.Tests.Streaming;
 using MvvmCross;
 using SOLRIRO.FenvaRex.Core.Factories.Interfaces;
@@ -25,10 +26,11 @@ public class PortfolioViewModelTests
         var (app, url, state) = await StreamingTests.StartServerAsync();
         try
         {
-            var (ann, price) = (state.FindUser("ann"), state.Prices.First());
+            var (ann, price) = (state.FindUser("ann"), state.Prices.First(p => p.Market.SettingsType == "CFD"));
             var order = state.PlaceOrder(ann, ann.TradingAccounts[0].TradingAccountId, price.Market.Id, true, OrderV2Type.Limit, 2, price.Bid / 2, null, Guid.NewGuid());
             HostStart.Start(new ConsoleView(TextWriter.Null));
             Mvx.IoCProvider.Resolve<IRestClientFactoryFactory>().CreateManagedClientFactory().UpdateConfiguration(url, url, url);
+            MarketPricesAndCloseTests.ClearMarketCaches();
             await Record.ExceptionAsync(() => Mvx.IoCProvider.Resolve<ILogInAction>().ExecuteGuarded(LogInActionParameters.User("ann", "ann-pass-1"), default));
             await Mvx.IoCProvider.Resolve<IActiveOrdersPool>().GetActiveOrders().WaitAsync(TimeSpan.FromSeconds(20));
 
@@ -57,12 +59,11 @@ public class PortfolioViewModelTests
                 await Task.Delay(50);
             }
 
-            // Picking cancel-all dismissed the tab's snackbars and ran the close-all action on the shown order: it is cancelled,
-            // or its cancel stops at the market's trading account (no market carries a settings type yet: README).
-            var error = await Record.ExceptionAsync(() => menu);
+            // Picking cancel-all dismissed the tab's snackbars and ran the close-all action on the shown order: it is cancelled
+            // on the trading account of its market's settings type.
+            await menu;
             Assert.True(dismissed);
-            Assert.True(error?.Message.Contains("trading account")
-                        ?? state.Orders(ann).Single(o => o.OrderId == order.OrderId).Status == OrderStatus.Cancelled);
+            Assert.Equal(OrderStatus.Cancelled, state.Orders(ann).Single(o => o.OrderId == order.OrderId).Status);
 
             vm.SetToDefaultViewModel();
             Assert.Same(vm.PositionsViewModel, vm.CurrentItem);
