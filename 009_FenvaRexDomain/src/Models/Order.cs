@@ -150,7 +150,7 @@ namespace FenvaRex.Domain.Models
             LastValue = new DistanceChangeWithMarketStatus
             {
                 CurrentPrice = GetCurrentPrice(price),
-                PriceMoved = GetPriceMoved(Direction),
+                PriceMoved = Market.MarketPrice.GetPriceMoved(Direction),
                 Distance = CalculateDistance(price),
                 MarketStatusSummary = Market.MarketPrice.MarketStatusSummary
             };

@@ -154,7 +154,7 @@ namespace FenvaRex.Domain.Models
             LastValue = new PositionChange
             {
                 CurrentPrice = _formattedDecimalFactory.CreatePrice(closingPrice, Market.PriceDecimalPlaces, Market.FractionalPipSuperscriptIndex),
-                PriceMoved = GetPriceMoved(Direction == Direction.Buy ? Direction.Sell : Direction.Buy),
+                PriceMoved = Market.MarketPrice.GetPriceMoved(Direction == Direction.Buy ? Direction.Sell : Direction.Buy),
                 ProfitAndLoss = CalculateProfitAndLoss(closingPrice),
                 QuoteProfitAndLoss = CalculateProfitAndLoss(closingPrice + adjustment),
                 Margin = LastValue?.Margin ?? default,

@@ -16,7 +16,28 @@ namespace FenvaRex.Domain.Models
     /// </summary>
     internal class PriceAlert : SubscriptionWrapper<IMarket, PriceChange, PriceAlertChange>, IPriceAlert
     {
-        public event PropertyChangedEventHandler PropertyChanged;
+        private PropertyChangedEventHandler _propertyChanged;
+
+        /// <summary>
+        /// The first listener subscribes the alert to its market's price changes; the last to leave unsubscribes it.
+        /// </summary>
+        public event PropertyChangedEventHandler PropertyChanged
+        {
+            add
+            {
+                var first = _propertyChanged == null;
+                _propertyChanged += value;
+                if (first)
+                    Subscribe();
+            }
+            remove
+            {
+                var subscribed = _propertyChanged != null;
+                _propertyChanged -= value;
+                if (subscribed && _propertyChanged == null)
+                    Unsubscribe();
+            }
+        }
 
         public PriceAlert(int alertId, IMarket market, ITaskFactory taskFactory, TimeSpan subscriptionDelay)
             : base(market.SubscriptionManager, taskFactory, subscriptionDelay)
@@ -94,32 +115,37 @@ namespace FenvaRex.Domain.Models
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected virtual void OnPropertyChanged([CallerMemberName] string propertyName = null)
         {
-            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+            _propertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateState(PriceChange priceChange)
         {
-            // Direction, criterion, fill rate, prices, distances and notification method are
-            // copied from this alert's current properties; only Origin and Time come from the
-            // incoming price change.
+            // Direction, criterion, fill rate and notification method are the alert's own; the
+            // prices, how they moved and the distance from the fill rate come from the market's
+            // price, which the change has just moved.
+            var marketPrice = Market.MarketPrice;
+            var distance = FillRate == null ? null
+                : marketPrice.CalculateDistanceAwayInPointsOrPips(FillRate.Value, marketPrice.GetPriceForDirection(Direction));
             var change = new PriceAlertChange
             {
                 Origin = priceChange.Origin,
                 Direction = Direction,
                 Criterion = Criterion,
                 FillRate = FillRate,
-                CurrentPrice = CurrentPrice,
-                MarketBuyPrice = MarketBuyPrice,
-                MarketSellPrice = MarketSellPrice,
-                PriceMoved = PriceMoved,
-                Distance = Distance,
-                DistanceMoved = DistanceMoved,
+                CurrentPrice = Direction == Direction.Buy ? marketPrice.AdjustedBuyPrice : marketPrice.AdjustedSellPrice,
+                MarketBuyPrice = marketPrice.AdjustedBuyPrice,
+                MarketSellPrice = marketPrice.AdjustedSellPrice,
+                PriceMoved = marketPrice.GetPriceMoved(Direction),
+                Distance = distance,
+                DistanceMoved = distance == null || Distance == null || distance.Value == Distance.Value ? ValueMoved.NoChange
+                    : distance.Value > Distance.Value ? ValueMoved.Up : ValueMoved.Down,
                 NotificationMethod = NotificationMethod,
                 Time = priceChange.TickDate
             };
 
             UpdateProperties(change);
+            OnPropertyChanged(nameof(Distance));
 
             // The snapshot is stored only after UpdateProperties, so LastValue never holds a
             // half-applied change; InvokeWrappedValueChange then sends this stored value.
@@ -129,13 +155,13 @@ namespace FenvaRex.Domain.Models
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void Subscribe()
         {
-
+            ValueChanged += EmptyHandler;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void Unsubscribe()
         {
-
+            ValueChanged -= EmptyHandler;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

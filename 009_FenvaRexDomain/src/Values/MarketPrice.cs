@@ -196,6 +196,21 @@ namespace FenvaRex.Domain.Values
         /// A buy deals at the adjusted buy price, a sell at the adjusted sell price; with a knockout
         /// level the price is the knockout's (for a sell only when asked to).
         /// </summary>
+        /// <summary>
+        /// How the price for the direction moved with the last change.
+        /// </summary>
+        public ValueMoved GetPriceMoved(Direction direction)
+        {
+            var state = direction == Direction.Buy ? BuyPriceState : SellPriceState;
+            return state == PriceState.Up ? ValueMoved.Up : state == PriceState.Down ? ValueMoved.Down : ValueMoved.NoChange;
+        }
+
+        /// <summary>
+        /// The distance from a level to a price, in the market's points or pips.
+        /// </summary>
+        public IFormattedDecimal CalculateDistanceAwayInPointsOrPips(decimal price, decimal tradePrice) =>
+            _distanceAwayCalculator.CalculateDistanceAwayInPointsOrPips(price, tradePrice);
+
         public decimal GetPriceForDirection(Direction direction, decimal? knockoutLevel = null, bool calculateKnockoutPriceForSellDirectionOnly = false)
         {
             var price = direction == Direction.Buy ? _buyPriceAdjustmentValue + BuyPrice : _sellPriceAdjustmentValue + SellPrice;

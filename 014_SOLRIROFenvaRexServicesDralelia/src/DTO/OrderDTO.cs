@@ -40,5 +40,9 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.DTO
         public int? Status { get; set; }
 
         public long? IfDoneParentOrderId { get; set; }
+
+        public int? OrderId { get; set; }
+
+        public int? TradingAccountId { get; set; }
     }
 }

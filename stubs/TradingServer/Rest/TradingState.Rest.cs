@@ -351,7 +351,15 @@ public partial class TradingState
 
     private static Dictionary<string, string> Fields(params (string Name, object Value)[] fields) => fields.ToDictionary(f => f.Name, f => S(f.Value));
 
-    private void PushOrder(Order o) => SetAccountItem("ORDERSV2", o.ClientAccountId, S(o.OrderId), Fields(
+    private void PushOrder(Order o)
+    {
+        // The V1 orders table (the one normal accounts' pools follow) with the fields of its map.
+        SetAccountItem("ORDERS", o.ClientAccountId, S(o.OrderId), Fields(("OrderId", o.OrderId), ("TradingAccountId", o.TradingAccountId),
+            ("MarketId", o.MarketId), ("CurrencyId", CurrencyOf(o.TradingAccountId)), ("Level", o.Level ?? o.FillPrice), ("Quantity", o.Quantity), ("Status", (int)o.Status)));
+        PushOrderV2(o);
+    }
+
+    private void PushOrderV2(Order o) => SetAccountItem("ORDERSV2", o.ClientAccountId, S(o.OrderId), Fields(
         ("order_id", o.OrderId), ("market_id", o.MarketId), ("market_name", MarketName(o.MarketId)), ("order_direction_id", o.IsBuy ? 1 : 2),
         ("order_type_id", (int)o.Type), ("quantity", o.Quantity), ("level", o.Level ?? o.FillPrice), ("order_expiry_id", (int)OrderExpiryType.GTC),
         ("status_id", (int)o.Status), ("currency_id", CurrencyOf(o.TradingAccountId)), ("original_quantity", o.OriginalQuantity), ("request_id", o.TransactionId),

@@ -6,7 +6,6 @@ using FenvaRex.Domain.Models.Enums;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Models.Interfaces.Base;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
-using FenvaRex.Mobile.Core.Enums.UILibrary.States.Common;
 
 namespace FenvaRex.Domain.Models.Base
 {
@@ -58,14 +57,5 @@ namespace FenvaRex.Domain.Models.Base
         public decimal? GetPrice() => StopOrder?.TriggerPrice?.Value;
 
         public decimal? GetTrailingPoints() => StopOrder?.TrailingDistance?.Value;
-
-        /// <summary>
-        /// How the market's price for the direction moved with its last change.
-        /// </summary>
-        protected ValueMoved GetPriceMoved(Direction direction)
-        {
-            var state = direction == Direction.Buy ? Market.MarketPrice.BuyPriceState : Market.MarketPrice.SellPriceState;
-            return state == PriceState.Up ? ValueMoved.Up : state == PriceState.Down ? ValueMoved.Down : ValueMoved.NoChange;
-        }
     }
 }

@@ -9,7 +9,7 @@ using SOLRIRO.FenvaRex.Services.Dralelia.Utilities;
 namespace SOLRIRO.FenvaRex.Services.Dralelia.Mappers.Maps
 {
     /// <summary>
-    /// Plain orders carry no Id, close or profit fields here, unlike DMAOrderMap; keep matching
+    /// Plain orders carry no close or profit fields here, unlike DMAOrderMap; keep matching
     /// entries in the two maps converting alike.
     /// </summary>
     public class OrderMap: MapBase<OrderDTO>
@@ -88,6 +88,14 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.Mappers.Maps
                 {
                     "IfDoneParentOrderId",
                     (p, v) => p.IfDoneParentOrderId = ConvertFieldToNInt64(v)
+                },
+                {
+                    "OrderId",
+                    (p, v) => p.OrderId = ConvertFieldToNInt32(v)
+                },
+                {
+                    "TradingAccountId",
+                    (p, v) => p.TradingAccountId = ConvertFieldToNInt32(v)
                 }
             };
         }

@@ -4,6 +4,8 @@ using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Host;
 using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Login.Parameters;
+using FenvaRex.Mobile.Core.Actions.Logout.Interfaces;
+using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Actions.Positions.Interfaces;
 using FenvaRex.Mobile.Core.Factories.PresentationObjects.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
@@ -58,7 +60,7 @@ public class MarketPricesAndCloseTests
             market.Subscribe();
             row.Subscribe();
 
-            for (var i = 0; i < 200 && (market.BuyPrice == buyPrice || row.ProfitAndLossValue == profitAndLoss); i++) await Task.Delay(50);
+            for (var i = 0; i < 200 && (market.BuyPrice == buyPrice || row.ProfitAndLossValue == profitAndLoss || row.CurrentPrice == null); i++) await Task.Delay(50);
             Assert.NotEqual(buyPrice, market.BuyPrice);
             Assert.NotEqual(profitAndLoss, row.ProfitAndLossValue);
             Assert.NotNull(row.CurrentPrice);
@@ -68,6 +70,36 @@ public class MarketPricesAndCloseTests
         finally
         {
             await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>A market row keeps streaming its price after a log-out and a log-in in one run: its stream, opened on the first log-in's
+    /// streaming client, is reopened on the client of the second.</summary>
+    [Fact]
+    public async Task AMarketRowsStreamGoesOnAfterALogOutAndALogIn()
+    {
+        var (app, _, position) = await StartWithAPositionAsync();
+        try
+        {
+            var market = (MarketPO)await Mvx.IoCProvider.Resolve<IMarketPOFactory>().Create(position.Market.Id);
+            market.Subscribe();
+            await PriceMovesAsync(market);
+
+            await Mvx.IoCProvider.Resolve<ILogOutAction>().ExecuteGuarded(LogOutMode.None).WaitAsync(TimeSpan.FromSeconds(20));
+            await Record.ExceptionAsync(() => Mvx.IoCProvider.Resolve<ILogInAction>().ExecuteGuarded(LogInActionParameters.User("ann", "ann-pass-1"), default));
+            await PriceMovesAsync(market);
+            market.Unsubscribe();
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+
+        static async Task PriceMovesAsync(MarketPO market)
+        {
+            var price = market.BuyPrice;
+            for (var i = 0; i < 200 && market.BuyPrice == price; i++) await Task.Delay(50);
+            Assert.NotEqual(price, market.BuyPrice);
         }
     }
 
