@@ -6,9 +6,7 @@ using FenvaRex.Mobile.Core.Services;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Trade;
-using FenvaRex.Mobile.Core.ViewModels.Trade.Base;
 using FenvaRex.Mobile.Core.ViewModels.Trade.Interfaces;
-using MvvmCross.Logging;
 using MvvmCross.Navigation;
 
 namespace FenvaRex.Mobile.Core.ViewModels
@@ -19,7 +17,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
     /// </summary>
     public class TradeTicketViewModel : TradeTicketViewModelBase, ITradeTicketViewModel
     {
-        public IKnockoutTradeTicketViewModel KnockoutTradeTicketViewModel { private get; set; }
+        public IKnockoutTradeTicketViewModel KnockoutTradeTicketViewModel { get; set; }
 
         public override void ViewStart()
         {

@@ -1,19 +1,20 @@
 using System;
+using System.Threading;
+using System.Threading.Tasks;
 using FenvaRex.Domain.Repositories.Interfaces;
-using FenvaRex.Helpers;
 using FenvaRex.Mobile.Core.Actions.Common.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
-using FenvaRex.Mobile.Core.Actions.Users.Interfaces;
-using FenvaRex.Mobile.Core.Exceptions;
-using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Attributes;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels;
-using FenvaRex.Mobile.Core.ViewModels.TradeV2;
-using FenvaRex.Mobile.Localisation.Localisation;
+// The KPI service the two overrides below feed (the static PerformanceKpiService, GoToPositionOrderScreenKPIData and
+// its origin keys) is another version's; no file in the tree defines them.
+#if PERFORMANCE_KPI_BUILT
 using FenvaRex.Mobile.Shared.Abstractions;
 using FenvaRex.Mobile.Shared.Infrastructure.Extensions;
 using SOLRIRO.Analytics;
+#endif
 
 namespace FenvaRex.Mobile.Core.Actions.Transactions
 {
@@ -22,26 +23,28 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
     /// </summary>
     public class NavigateToTradeTicketAction : Base.GuardedAction<INavigateToTradeTicketParams>, INavigateToTradeTicketAction
     {
-        /// <summary>
-        /// The crypto permission action and user repository are kept; the two navigation actions
-        /// are not stored.
-        /// </summary>
-        private readonly IRequestPermissionForTradingCryptoAction _requestPermissionForTradingCryptoAction;
+        private readonly INavigateToViewModelAction<TradeTicketViewModel, ITransactionPrepareParams> _navigateToTradeTicketAction;
         private readonly IUserRepository _userRepository;
 
         /// <summary>
         /// DI ctor
         /// </summary>
         /// <param name="navigateToTradeTicketAction">Action for navigating to trade ticket</param>
-        /// <param name="navigateToTradeTicketV2Action">Action for navigating to trade ticket (started with cash equity)</param>
-        /// <param name="requestPermissionForTradingCryptoAction">Action for asking for trading crypto permission</param>
         /// <param name="userRepository">User repository</param>
-        public NavigateToTradeTicketAction(INavigateToViewModelAction<TradeTicketViewModel, ITransactionPrepareParams> navigateToTradeTicketAction, INavigateToViewModelAction<TradeTicketV2ViewModel, ITradeTicketV2ViewModelParams> navigateToTradeTicketV2Action, IRequestPermissionForTradingCryptoAction requestPermissionForTradingCryptoAction, IUserRepository userRepository)
+        public NavigateToTradeTicketAction(INavigateToViewModelAction<TradeTicketViewModel, ITransactionPrepareParams> navigateToTradeTicketAction, IUserRepository userRepository)
         {
-            _requestPermissionForTradingCryptoAction = requestPermissionForTradingCryptoAction;
+            _navigateToTradeTicketAction = navigateToTradeTicketAction;
             _userRepository = userRepository;
         }
-        
+
+        /// <summary>
+        /// Opens the classic ticket on the market, side and segment asked for.
+        /// </summary>
+        protected override Task Execute(INavigateToTradeTicketParams parameter, CancellationToken cancellationToken = default) =>
+            _navigateToTradeTicketAction.ExecuteGuarded(new TransactionPrepareParams(parameter.Market, parameter.Direction, parameter.TransactionGeneralType), cancellationToken);
+
+#if PERFORMANCE_KPI_BUILT
+
         /// <summary>
         /// Assigns enum value to any relevant KPIs after this Action Source is attached
         /// </summary>
@@ -72,5 +75,6 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
                     break;
             }
         }
+#endif
     }
 }

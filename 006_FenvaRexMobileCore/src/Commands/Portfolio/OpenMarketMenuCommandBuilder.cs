@@ -17,11 +17,12 @@ using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
-// The trade ticket, chart, market overview and price-alert views these branches open are not built yet.
+// The chart, market overview and price-alert views these branches open are not built yet.
 #if NAVIGATION_TARGETS_BUILT
 using FenvaRex.Mobile.Core.ViewModels.Charts;
 using FenvaRex.Mobile.Core.ViewModels.MarketDetails;
 #endif
+using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Portfolio.Interfaces;
 using System.Runtime.CompilerServices;
@@ -44,8 +45,8 @@ namespace FenvaRex.Mobile.Core.Commands.Portfolio
         private readonly IDialogService _dialogService;
         private readonly ICommonDialogsService _commonDialogsService;
         private readonly ILocalizationProvider _localizationProvider;
-#if NAVIGATION_TARGETS_BUILT
         private readonly INavigateToTradeTicketAction _navigateToTradeTicketAction;
+#if NAVIGATION_TARGETS_BUILT
         private readonly INavigateToViewModelAction<MarketOverviewViewModel, IMarketOverviewPrepareParams> _navigateToMarketDetailsAction;
 #endif
 
@@ -56,9 +57,9 @@ namespace FenvaRex.Mobile.Core.Commands.Portfolio
             IDialogService dialogService,
             ICommonDialogsService commonDialogsService,
             ILocalizationProvider localizationProvider
+            , INavigateToTradeTicketAction navigateToTradeTicketAction
 #if NAVIGATION_TARGETS_BUILT
-            , INavigateToTradeTicketAction navigateToTradeTicketAction,
-            INavigateToPriceAlertDetailsViewModelAction navigateToPriceAlertDetailsViewModelAction,
+            , INavigateToPriceAlertDetailsViewModelAction navigateToPriceAlertDetailsViewModelAction,
             INavigateToViewModelAction<MarketOverviewViewModel, IMarketOverviewPrepareParams> navigateToMarketDetailsAction,
             INavigateToViewModelAction<FullscreenChartViewModel, IFullscreenChartPrepareParams> navigateToFullscreenChartAction
 #endif
@@ -69,8 +70,8 @@ namespace FenvaRex.Mobile.Core.Commands.Portfolio
             _dialogService = dialogService;
             _commonDialogsService = commonDialogsService;
             _localizationProvider = localizationProvider;
-#if NAVIGATION_TARGETS_BUILT
             _navigateToTradeTicketAction = navigateToTradeTicketAction;
+#if NAVIGATION_TARGETS_BUILT
             _navigateToMarketDetailsAction = navigateToMarketDetailsAction;
 #endif
         }
@@ -176,9 +177,7 @@ namespace FenvaRex.Mobile.Core.Commands.Portfolio
 
         private async Task PlaceTrade(IMarketHolder marketHolder)
         {
-#if NAVIGATION_TARGETS_BUILT
-            await _navigateToTradeTicketAction.NavigateAsync(marketHolder.MarketId);
-#endif
+            await _navigateToTradeTicketAction.ExecuteGuarded(new NavigateToTradeTicketParams(marketHolder.Market));
         }
 
 #if NAVIGATION_TARGETS_BUILT

@@ -5,6 +5,7 @@ using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Actions.PushNotifications.Handlers.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using FenvaRex.Mobile.Core.NavigationParams;
 using JetBrains.Annotations;
 
 namespace FenvaRex.Mobile.Core.Actions.PushNotifications.Handlers
@@ -19,22 +20,15 @@ namespace FenvaRex.Mobile.Core.Actions.PushNotifications.Handlers
       /// The repository resolves the market from its id before the ticket is opened.
       /// </summary>
       private readonly IMarketsRepository _marketsRepository;
-// The trade ticket screens (NavigateToTradeTicketAction, INavigateToTradeTicketParams) are not built yet.
-#if NAVIGATION_TARGETS_BUILT
       private readonly INavigateToTradeTicketAction _navigateToTradeTicketAction;
-#endif
 
       [MethodImpl(MethodImplOptions.NoInlining)]
       public OpenTransactionForMarketAction(IMarketsRepository marketsRepository
-#if NAVIGATION_TARGETS_BUILT
          , INavigateToTradeTicketAction navigateToTradeTicketAction
-#endif
          )
       {
          _marketsRepository = marketsRepository;
-#if NAVIGATION_TARGETS_BUILT
          _navigateToTradeTicketAction = navigateToTradeTicketAction;
-#endif
       }
 
       /// <summary>
@@ -44,9 +38,7 @@ namespace FenvaRex.Mobile.Core.Actions.PushNotifications.Handlers
       protected override async Task Execute(int parameter, CancellationToken cancellationToken = default)
       {
          var market = await _marketsRepository.GetMarketById(parameter, cancellationToken);
-#if NAVIGATION_TARGETS_BUILT
          await _navigateToTradeTicketAction.ExecuteGuarded(new NavigateToTradeTicketParams(market), cancellationToken);
-#endif
       }
    }
 }

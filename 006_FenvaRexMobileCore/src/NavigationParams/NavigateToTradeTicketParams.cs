@@ -1,0 +1,26 @@
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
+using FenvaRex.Mobile.Core.Enums;
+
+namespace FenvaRex.Mobile.Core.NavigationParams
+{
+    /// <summary>
+    /// Opens the trade ticket on a market, buying on the trade segment unless told otherwise.
+    /// </summary>
+    public class NavigateToTradeTicketParams : INavigateToTradeTicketParams
+    {
+        public NavigateToTradeTicketParams(IMarket market, Direction direction = Direction.Buy, TransactionGeneralType transactionGeneralType = TransactionGeneralType.Trade)
+        {
+            Market = market;
+            Direction = direction;
+            TransactionGeneralType = transactionGeneralType;
+        }
+
+        public IMarket Market { get; }
+
+        public Direction Direction { get; }
+
+        public TransactionGeneralType TransactionGeneralType { get; }
+    }
+}

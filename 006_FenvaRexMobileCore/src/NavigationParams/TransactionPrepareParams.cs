@@ -1,0 +1,35 @@
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.SmartSignals.Interfaces;
+
+namespace FenvaRex.Mobile.Core.NavigationParams
+{
+    /// <summary>
+    /// A new transaction on a market: no signal, quantity or existing order.
+    /// </summary>
+    public class TransactionPrepareParams : ITransactionPrepareParams
+    {
+        public TransactionPrepareParams(IMarket market, Direction direction, TransactionGeneralType transactionGeneralType)
+        {
+            Market = market;
+            Direction = direction;
+            TransactionGeneralType = transactionGeneralType;
+        }
+
+        public IMarket Market { get; }
+
+        public ISmartSignalPO Signal => null;
+
+        public Direction Direction { get; }
+
+        public IFormattedDecimal Quantity => null;
+
+        public State State => default;
+
+        public TransactionGeneralType TransactionGeneralType { get; }
+
+        public IOrder Order => null;
+    }
+}

@@ -1,0 +1,386 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Threading.Tasks;
+using FenvaRex.Domain.Calculators.Interfaces;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Interfaces.Validators;
+using FenvaRex.Domain.Models;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Models.Interfaces.Base;
+using FenvaRex.Domain.Pools.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Domain.Services.Interfaces;
+using FenvaRex.Domain.Validators.Transaction;
+using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.Interfaces;
+using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Dashboard;
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Trade;
+using FenvaRex.Mobile.Core.NavigationParams;
+using FluentValidation;
+using FluentValidation.Results;
+using MvvmCross.Commands;
+
+namespace FenvaRex.Mobile.Core.ViewModels.Base
+{
+	/// <summary>
+	/// Base of the trade tickets (TradeTicketViewModel, MiniTradeTicketViewModel): the market, side,
+	/// quantity and segment of the transaction, its simulated margin, its validation and its placement
+	/// as a trade or as a stop/limit order. What follows a placed trade (the confirmation step) is each
+	/// ticket's own choice (DecideTicketMode).
+	/// </summary>
+	public abstract class TradeTicketViewModelBase
+		: ViewModelBase<ITransactionPrepareParams>
+			, ITradeTicketViewModelBase
+			, IOrderProperties
+			, IInjector<ITradeRequestFactory>
+			, IInjector<ITradeRepository>
+			, IInjector<IOrderRequestFactory>
+			, IInjector<IOrderRepository>
+			, IInjector<IOrderSimulationService>
+			, IInjector<ITradeSimulationCalculator>
+			, IInjector<IOpenPositionsPool>
+	{
+		#region fields
+
+		private const string ValueWhenSimulationFails = "-";
+		private const int PositionWaitSteps = 100;
+		private const int PositionWaitStepMs = 100;
+
+		private ITradeRequestFactory _tradeRequestFactory;
+		private ITradeRepository _tradeRepository;
+		private IOrderRequestFactory _orderRequestFactory;
+		private IOrderRepository _orderRepository;
+		private IOrderSimulationService _orderSimulationService;
+		private ITradeSimulationCalculator _tradeSimulationCalculator;
+		private IOpenPositionsPool _openPositionsPool;
+
+		private IMarket _market;
+		private Direction _direction;
+		private decimal? _quantity;
+		private decimal? _orderPrice;
+		private bool _isHedgeSelected;
+		private TransactionGeneralType _transactionGeneralType;
+		private ITradeSimulation _simulation;
+		private string _marginRequiredFormatted;
+		private IList<ValidationFailure> _errors = new List<ValidationFailure>();
+		private bool _isUpToDate;
+		private ITradeOrder _transactionResponse;
+		private ITransactionResultBase _transactionResult;
+		private object _confirmationStep;
+		private AddFundsButtonPO _addButtonPO;
+		private IMvxAsyncCommand _placeTransactionCommand;
+		private IMvxAsyncCommand _simulateCommand;
+
+		#endregion
+
+		#region properties
+
+		public IMarket Market { get => _market; private set => SetProperty(ref _market, value); }
+
+		public Direction Direction
+		{
+			get => _direction;
+			set => SetProperty(ref _direction, value);
+		}
+
+		public decimal? Quantity
+		{
+			get => _quantity;
+			set
+			{
+				if (SetProperty(ref _quantity, value))
+					RaisePropertyChanged(nameof(TransactionUnitsDisplay));
+			}
+		}
+
+		/// <summary>
+		/// The trigger price of a stop/limit order; a trade has none.
+		/// </summary>
+		public decimal? OrderPrice { get => _orderPrice; set => SetProperty(ref _orderPrice, value); }
+
+		public bool IsHedgeSelected { get => _isHedgeSelected; set => SetProperty(ref _isHedgeSelected, value); }
+
+		/// <summary>
+		/// Trade (filled at the market price) or Order (a stop/limit order at OrderPrice).
+		/// </summary>
+		public TransactionGeneralType TransactionGeneralType
+		{
+			get => _transactionGeneralType;
+			set => SetProperty(ref _transactionGeneralType, value);
+		}
+
+		public bool IsOrder => TransactionGeneralType == TransactionGeneralType.Order;
+
+		/// <summary>
+		/// The quantity with the market it is of, as the ticket shows it.
+		/// </summary>
+		public string TransactionUnitsDisplay => Quantity.HasValue && Market != null
+			? $"{Quantity.Value.ToString($"N{Market.QuantityDecimalPlaces}")} {Market.Name}"
+			: string.Empty;
+
+		/// <summary>
+		/// The position the last trade opened or added to.
+		/// </summary>
+		public ObservableValue<IPosition> PositionToMoveTo { get; } = new ObservableValue<IPosition>();
+
+		/// <summary>
+		/// The id of the last order placed.
+		/// </summary>
+		public ObservableValue<long?> OrderId { get; } = new ObservableValue<long?>();
+
+		public ObservableValue<bool> ShowKnockoutViewModel { get; } = new ObservableValue<bool>();
+
+		/// <summary>
+		/// Set when the user goes on with a transaction the ticket warned about.
+		/// </summary>
+		public ObservableValue<bool> ForceProceedWithTransaction { get; } = new ObservableValue<bool>();
+
+		public MarginHandling MarginHandling { get; } = new MarginHandling();
+
+		public KnockoutPrices KnockoutPrices { get; } = new KnockoutPrices();
+
+		/// <summary>
+		/// The ticket warns (marks its values) when the simulation says the account cannot cover the
+		/// margin, unless the margin is handled without marks.
+		/// </summary>
+		public bool AreExclamationMarksShown => _simulation != null && !_simulation.IsSuccessful && !MarginHandling.WithoutPriceExclamationMarks;
+
+		/// <summary>
+		/// True when the simulation shown is of the current market, side and quantity.
+		/// </summary>
+		public bool IsUpToDate { get => _isUpToDate; private set => SetProperty(ref _isUpToDate, value); }
+
+		public bool ForceBackup { get; set; }
+
+		public ITradeSimulation Simulation => _simulation;
+
+		/// <summary>
+		/// The margin the transaction needs, as the last simulation gave it.
+		/// </summary>
+		public Money? RequiredMargin => _simulation?.MarginRequired;
+
+		public string MarginRequiredFormatted { get => _marginRequiredFormatted; private set => SetProperty(ref _marginRequiredFormatted, value); }
+
+		public IList<ValidationFailure> Errors { get => _errors; private set => SetProperty(ref _errors, value); }
+
+		public string QuantityError => Errors.FirstOrDefault(e => e.PropertyName == nameof(Quantity))?.ErrorMessage;
+
+		/// <summary>
+		/// The server's reply to the last transaction placed.
+		/// </summary>
+		public ITradeOrder TransactionResponse { get => _transactionResponse; private set => SetProperty(ref _transactionResponse, value); }
+
+		/// <summary>
+		/// The step that follows the last placed trade (its confirmation parameters).
+		/// </summary>
+		public object ConfirmationStep { get => _confirmationStep; private set => SetProperty(ref _confirmationStep, value); }
+
+		public AddFundsButtonPO AddButtonPO { get => _addButtonPO; set => SetProperty(ref _addButtonPO, value); }
+
+		public IMvxAsyncCommand PlaceTransactionCommand => _placeTransactionCommand ??= new MvxAsyncCommand(PlaceTransactionAsync);
+
+		public IMvxAsyncCommand SimulateCommand => _simulateCommand ??= new MvxAsyncCommand(SimulateAsync);
+
+		public IMvxAsyncCommand ChangeKnockoutMarketCommand { get; protected set; }
+
+		#endregion
+
+		#region Methods
+
+		public void Inject(ITradeRequestFactory service) => _tradeRequestFactory = service;
+
+		public void Inject(ITradeRepository service) => _tradeRepository = service;
+
+		public void Inject(IOrderRequestFactory service) => _orderRequestFactory = service;
+
+		public void Inject(IOrderRepository service) => _orderRepository = service;
+
+		public void Inject(IOrderSimulationService service) => _orderSimulationService = service;
+
+		public void Inject(ITradeSimulationCalculator service) => _tradeSimulationCalculator = service;
+
+		public void Inject(IOpenPositionsPool service) => _openPositionsPool = service;
+
+		/// <summary>
+		/// Opens on the market, side and segment asked for, with the quantity asked for or else the
+		/// market's minimum.
+		/// </summary>
+		public override void Prepare(ITransactionPrepareParams parameter)
+		{
+			base.Prepare(parameter);
+
+			Market = parameter.Market;
+			Direction = parameter.Direction;
+			TransactionGeneralType = parameter.TransactionGeneralType == TransactionGeneralType.Order ? TransactionGeneralType.Order : TransactionGeneralType.Trade;
+			Quantity = parameter.Quantity?.Value ?? Market.WebMinSize;
+			OrderPrice = parameter.Order?.GetPrice();
+		}
+
+		public override void ViewStart()
+		{
+			base.ViewStart();
+			PropertyChanging += OnPropertyChanging;
+			RefreshData();
+		}
+
+		public override void ViewEnd()
+		{
+			base.ViewEnd();
+			PropertyChanging -= OnPropertyChanging;
+		}
+
+		/// <summary>
+		/// What follows a placed trade: each ticket pushes its own confirmation step.
+		/// </summary>
+		public abstract void DecideTicketMode();
+
+		/// <summary>
+		/// Simulates the transaction again; the task is not awaited.
+		/// </summary>
+		public void RefreshData() => _ = SimulateAsync();
+
+		/// <summary>
+		/// A knockout level or price was picked: the values that depend on it (the simulation) are
+		/// computed again.
+		/// </summary>
+		public Task RefreshPropertiesDependentOnSelectedPriceAndStopLevelAsync(int? selectedLevelId)
+		{
+			KnockoutPrices.SelectedLevelId = selectedLevelId == PriceExclamationMarksSupport.UndefinedId ? null : selectedLevelId;
+			return SimulateAsync();
+		}
+
+		/// <summary>
+		/// The warning marks follow whether the knockout levels are shown.
+		/// </summary>
+		protected void LevelsShownPropertyChanged()
+		{
+			RaisePropertyChanged(nameof(AreExclamationMarksShown));
+		}
+
+		/// <summary>
+		/// A change of the market, side, quantity or segment makes the simulation shown stale.
+		/// </summary>
+		protected virtual void OnPropertyChanging(object sender, PropertyChangingEventArgs e)
+		{
+			if (e.PropertyName is nameof(Market) or nameof(Direction) or nameof(Quantity) or nameof(TransactionGeneralType))
+				IsUpToDate = false;
+		}
+
+		/// <summary>
+		/// The result of the last placed trade: a knockout result when the knockout levels are shown.
+		/// </summary>
+		protected ITransactionResultBase GetPositionPlacementResult() => _transactionResult;
+
+		/// <summary>
+		/// Pushes the confirmation step built from the placed trade.
+		/// </summary>
+		protected Task<bool> PushConfirmationStepAsync<TParams>(Func<TParams> createParams)
+		{
+			ConfirmationStep = createParams();
+			return Task.FromResult(true);
+		}
+
+		/// <summary>
+		/// Pushes the preview step (the placed trade to review) shown before the confirmation when
+		/// the ticket warned.
+		/// </summary>
+		protected Task<bool> PrepareConfirmationStepAsync<TParams>() where TParams : ConfirmationPreviewPrepareParams, new() =>
+			PushConfirmationStepAsync(() => new TParams { TransactionResult = (TradeTransactionResult)GetPositionPlacementResult() });
+
+		protected Task<bool> PrepareKnockoutConfirmationStepAsync<TParams>() where TParams : KnockoutConfirmationPreviewPrepareParams, new() =>
+			PrepareConfirmationStepAsync<TParams>();
+
+		/// <summary>
+		/// Simulates the trade on the server and shows the margin it needs; "-" when it cannot be
+		/// simulated.
+		/// </summary>
+		private async Task SimulateAsync()
+		{
+			if (Market == null || !Quantity.HasValue)
+				return;
+
+			var request = _tradeRequestFactory.Create(Market, Direction, Quantity.Value, PositionMethod, null, null, null, false);
+			var response = await _orderSimulationService.SimulateTrade(request);
+			_simulation = response == null ? null : _tradeSimulationCalculator.Calculate(Quantity, Direction, Market, response);
+
+			MarginRequiredFormatted = _simulation?.MarginRequired.FormattedWithCurrency ?? ValueWhenSimulationFails;
+			IsUpToDate = true;
+			RaisePropertyChanged(nameof(RequiredMargin));
+			RaisePropertyChanged(nameof(AreExclamationMarksShown));
+		}
+
+		/// <summary>
+		/// Refuses a quantity outside the market's bounds and an order without a price.
+		/// </summary>
+		private bool Validate()
+		{
+			var validator = new InlineValidator<TradeTicketViewModelBase>();
+			validator.RuleFor(ticket => ticket.Quantity).SetValidator(new QuantityValidator<TradeTicketViewModelBase>(this,
+				() => LocalizationProvider["QuantityErrorTooLow"], () => LocalizationProvider["QuantityErrorTooHigh"]));
+			if (IsOrder)
+				validator.RuleFor(ticket => ticket.OrderPrice).NotNull().GreaterThan(0m).WithMessage(_ => LocalizationProvider["PriceErrorTooLow"]);
+
+			Errors = validator.Validate(this).Errors;
+			RaisePropertyChanged(nameof(QuantityError));
+			return Errors.Count == 0;
+		}
+
+		/// <summary>
+		/// Places the trade or the order. A trade waits for its position to reach the pool, then the
+		/// ticket decides its next step.
+		/// </summary>
+		private async Task PlaceTransactionAsync()
+		{
+			if (!Validate())
+				return;
+
+			if (IsOrder)
+			{
+				var orderRequest = _orderRequestFactory.Create(Market, Direction, Quantity.Value, OrderPrice.Value,
+					OrderApplicability.GoodTillCancelled, null, PositionMethod, null, null);
+				TransactionResponse = await _orderRepository.PlaceOrder(orderRequest);
+				OrderId.Value = TransactionResponse.OrderId;
+				return;
+			}
+
+			var tradeRequest = _tradeRequestFactory.Create(Market, Direction, Quantity.Value, PositionMethod, null, null, null, false);
+			TransactionResponse = await _tradeRepository.PlaceTrade(tradeRequest);
+
+			var position = await WaitForPositionAsync(TransactionResponse.OrderId);
+			if (position == null)
+				return;
+
+			_transactionResult = ShowKnockoutViewModel.Value
+				? new KnockoutTransactionResult(position, TransactionResponse)
+				: new TradeTransactionResult(position, TransactionResponse);
+			PositionToMoveTo.Value = position;
+			DecideTicketMode();
+		}
+
+		/// <summary>
+		/// The position a trade opened reaches the pool on its stream.
+		/// </summary>
+		private async Task<IPosition> WaitForPositionAsync(long orderId)
+		{
+			for (var i = 0; i < PositionWaitSteps; i++)
+			{
+				var position = await _openPositionsPool.GetPosition(orderId);
+				if (position != null)
+					return position;
+				await Task.Delay(PositionWaitStepMs);
+			}
+
+			return null;
+		}
+
+		private PositionMethod PositionMethod => IsHedgeSelected ? PositionMethod.LongAndShort : PositionMethod.LongOrShortOnly;
+
+		#endregion
+	}
+}
