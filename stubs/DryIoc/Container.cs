@@ -142,7 +142,7 @@ namespace DryIoc
             return TryResolveWrapper(serviceType, out service);
         }
 
-        /// <summary>Lazy&lt;T&gt;, Func&lt;T&gt;, IEnumerable&lt;T&gt; and T[] of registered services.</summary>
+        /// <summary>Lazy&lt;T&gt;, Func&lt;T&gt;, IEnumerable&lt;T&gt;, IList&lt;T&gt;, IReadOnlyList&lt;T&gt; and T[] of registered services.</summary>
         private bool TryResolveWrapper(Type serviceType, out object service)
         {
             service = null;
@@ -158,7 +158,7 @@ namespace DryIoc
                 return false;
             var definition = serviceType.GetGenericTypeDefinition();
             var argument = serviceType.GetGenericArguments()[0];
-            if (definition == typeof(IEnumerable<>))
+            if (definition == typeof(IEnumerable<>) || definition == typeof(IList<>) || definition == typeof(IReadOnlyList<>))
             {
                 service = TryResolveWrapper(argument.MakeArrayType(), out var array) ? array : null;
                 return true;
@@ -209,7 +209,7 @@ namespace DryIoc
             if (!serviceType.IsGenericType)
                 return false;
             var definition = serviceType.GetGenericTypeDefinition();
-            return definition == typeof(IEnumerable<>)
+            return definition == typeof(IEnumerable<>) || definition == typeof(IList<>) || definition == typeof(IReadOnlyList<>)
                 || (definition == typeof(Lazy<>) || definition == typeof(Func<>)) && IsResolvable(serviceType.GetGenericArguments()[0])
                 || definition == typeof(Func<,>) && IsResolvable(serviceType.GetGenericArguments()[1]);
         }

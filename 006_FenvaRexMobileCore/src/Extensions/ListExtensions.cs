@@ -2,6 +2,7 @@ using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
 namespace FenvaRex.Mobile.Core.Extensions
 {
     using System.Collections.Generic;
+    using System.Linq;
     using System.Runtime.CompilerServices;
 
     public static partial class ListExtensions
@@ -12,6 +13,8 @@ namespace FenvaRex.Mobile.Core.Extensions
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void AddSectionIfHasItems(this IList<IMenuSectionPO> collection, IMenuSectionPO section)
         {
+            if (section.MenuItems.Any())
+                collection.Add(section);
         }
     }
 }

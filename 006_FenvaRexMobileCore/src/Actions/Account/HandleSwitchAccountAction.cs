@@ -1,45 +1,18 @@
 using System;
 using System.Collections.Generic;
+using System.Threading;
+using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Actions.Base;
-using FenvaRex.Mobile.Core.Actions.ChartSettings.Interfaces;
 using FenvaRex.Mobile.Core.Actions.LinkedAccounts.Interfaces;
-using FenvaRex.Mobile.Core.Extensions;
-using FenvaRex.Mobile.Core.Logging;
-using FenvaRex.Mobile.Core.Mementos.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Settings.Account.Interfaces;
-using FenvaRex.Mobile.Core.Services;
 using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
-using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces;
-using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
-using FenvaRex.Mobile.Core.ViewModels;
-using FenvaRex.Mobile.Mappers.Portfolio;
-using FenvaRex.Mobile.Presentation.Resources;
-using FenvaRex.Mobile.Shared.Abstractions.Factories.ApplicationContext;
-using FenvaRex.Mobile.Shared.Abstractions.ViewModels;
-using FenvaRex.Mobile.Shared.Infrastructure.Exceptions;
-using FenvaRex.Domain.Adapter.Extensions;
-using SOLRIRO.FenvaRex.Core.Exceptions;
-using FenvaRex.Domain.Extensions;
-using FenvaRex.Domain.Logging;
-using SOLRIRO.FenvaRex.Core.Logging;
-using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.AppSettings;
 using FenvaRex.Domain.Pools.Interfaces;
-using FenvaRex.Domain.Pools.Transactions.Enums;
 using FenvaRex.Domain.Services.Interfaces;
-using FenvaRex.Domain.Storages;
-using FenvaRex.Mobile.Core.Services.Interfaces.Uris;
-using FenvaRex.Mobile.Shared.Abstractions.Settings;
-using SOLRIRO.FenvaRex.Services.Dralelia.Interfaces;
-using FenvaRex.Mobile.Shared.Helpers;
-using FenvaRex.Mobile.Shared.Infrastructure.Helpers;
 using FenvaRex.Domain.Adapter.Repositories.Interfaces;
-using FenvaRex.Domain.Adapter.SearchCriterias;
 using FenvaRex.Domain.Adapter.Service.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
-using MvvmCross.ViewModels;
-using O2G.Message.Events;
-using o2g.message.events.api.Event.Error;
 using SOLRIRO.Watchlists.Application.Services;
 using SOLRIRO.Shared.Abstractions.Actions.Account;
 
@@ -80,7 +53,6 @@ namespace FenvaRex.Mobile.Core.Actions.Account
         private readonly IDebugAnalyticsService _debugAnalyticsService;
         private readonly IRefreshClientPreferencesAction _refreshClientPreferencesAction;
         private readonly SOLRIRO.Watchlists.Application.Services.IWatchlistsService _watchlistsService;
-        private readonly IUpdateChartParameterStateAction _updateChartParameterStateAction;
         private readonly IClearCachesService _clearCachesService;
         private readonly IHandleAccountRestrictionsAction _handleAccountRestrictionsAction;
         private readonly FenvaRex.Domain.Repositories.Interfaces.IPreferencesRepository _preferencesRepository;
@@ -120,9 +92,8 @@ namespace FenvaRex.Mobile.Core.Actions.Account
             IWatchlistsService watchlistsService,
             FenvaRex.Domain.Repositories.Interfaces.IPreferencesRepository preferencesRepository,
             FenvaRex.Domain.Factories.Interfaces.IPreferenceFactory<string> preferenceFactory,
-            IUpdateChartParameterStateAction updateChartParameterStateAction,
             IClearCachesService clearCachesService, 
-            SOLRIRO.Shared.Abstractions.Actions.Account.IHandleAccountRestrictionsAction handleAccountRestrictionsAction)
+            IHandleAccountRestrictionsAction handleAccountRestrictionsAction)
         {
             _mvxNavigationService = mvxNavigationService;
             _userRepository = userRepository;
@@ -145,7 +116,6 @@ namespace FenvaRex.Mobile.Core.Actions.Account
             _refreshClientPreferencesAction = refreshClientPreferencesAction;
             _watchlistsService = watchlistsService;
             _preferencesRepository = preferencesRepository;
-            _updateChartParameterStateAction = updateChartParameterStateAction;
             _clearCachesService = clearCachesService;
             _handleAccountRestrictionsAction = handleAccountRestrictionsAction;
         }
@@ -157,13 +127,28 @@ namespace FenvaRex.Mobile.Core.Actions.Account
         protected override bool ShouldNotifyAboutLongOperation => true;
 
         /// <summary>
-        /// Shows a snack with the given message and tags it with the key through TrackWith.
+        /// The switch-account dialog is the linked accounts screen; the account picked there is
+        /// switched to.
         /// </summary>
-        private void ShowSnackbar(string key, string message)
+        public Task ShowSwitchAccountDialog() => ExecuteGuarded();
+
+        /// <summary>
+        /// Switches to the linked account picked (none, or the current one, changes nothing): the
+        /// caches are cleared, the client's preferences read again and the services reloaded for
+        /// the new account.
+        /// </summary>
+        protected override async Task Execute(CancellationToken cancellationToken = default)
         {
-            _mvxNavigationService
-                .ShowSnack(message)
-                .TrackWith(key);
+            var picked = await _mvxNavigationService.Navigate<LinkedAccountsViewModel, ILinkedAccountPO>(cancellationToken: cancellationToken);
+            if (picked == null || picked.ClientAccountId == _userRepository.GetClientAccountId())
+                return;
+
+            await _setNewCredentialsAction.ExecuteGuarded(picked, cancellationToken);
+
+            _currentClientAccountId = picked.ClientAccountId;
+            _clearCachesService.Clear();
+            await _refreshClientPreferencesAction.ExecuteGuarded(cancellationToken);
+            _appDataBackgroundInitializer.ReloadServicesOnLinkedAccountSwitch();
         }
     }
 }

@@ -1,23 +1,26 @@
 using System.Reactive.Linq;
 using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.Core.Actions.Base;
-using FenvaRex.Mobile.Core.Actions.ClientFinancialOverview.Interfaces;
 using FenvaRex.Mobile.Core.Actions.InboxCampaign.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Menu.Interfaces;
 using FenvaRex.Mobile.Core.Actions.SideMenuServiceActions.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Logout.Interfaces;
 using FenvaRex.Mobile.Core.Common;
+using FenvaRex.Mobile.Core.Common.Menu;
+using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
-using FenvaRex.Mobile.Core.Factories.Other.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces.Base;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Menu;
 using FenvaRex.Domain.Repositories.Interfaces;
 using SOLRIRO.Shared.Abstractions.Providers;
 using SOLRIRO.Shared.Abstractions.Services;
+using MvvmCross.Commands;
 using MvvmCross.Navigation;
+using MvvmCross.ViewModels;
 
 namespace FenvaRex.Mobile.Core.Actions.Menu
 {
@@ -29,8 +32,7 @@ namespace FenvaRex.Mobile.Core.Actions.Menu
     public class PrepareMenuItemsAction : GuardedDataContextAction<IMenuViewModel>, IPrepareMenuItemsAction
     {
         private readonly IMvxNavigationService _navigationService;
-        private readonly IExtendedMenuItemsFactory _extendedMenuItemsFactory;
-        private readonly ICreateFundsUrlAction _createFundsUrlAction;
+        private readonly ICreateAddFundsUrlAction _createFundsUrlAction;
         private readonly ILogOutCommandBuilder _logOutCommandBuilder;
         private readonly IUserRepository _userRepository;
         private readonly IRefreshInboxMenuItemAction _refreshInboxMenuItemAction;
@@ -47,23 +49,21 @@ namespace FenvaRex.Mobile.Core.Actions.Menu
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PrepareMenuItemsAction(
             IMvxNavigationService navigationService,
-            IExtendedMenuItemsFactory extendedMenuItemsFactory,
-            ICreateFundsUrlAction createFundsUrlAction,
+            ICreateAddFundsUrlAction createFundsUrlAction,
             IAddChasingReturnsMenuItemAction addChasingReturnsMenuItemAction,
             ILogOutCommandBuilder logOutCommandBuilder,
             IUserRepository userRepository,
             IRefreshInboxMenuItemAction refreshInboxMenuItemAction,
             INIGOService nigoService,
             ICreateSmartSignalsItemAction createSmartSignalsItemAction,
-            IFundingJavaScriptEventHandlersProvider fundingJavaScriptEventHandlersProvider,
-            ISecureBrowserService secureBrowserService)
+            IFundingJavaScriptEventHandlersProvider fundingJavaScriptEventHandlersProvider = null,
+            ISecureBrowserService secureBrowserService = null)
 
         {
             // Each dependency is stored exactly as injected and is never checked for null here. A
             // missing registration only shows up later, when the member that needs it is first
             // used.
             _navigationService = navigationService;
-            _extendedMenuItemsFactory = extendedMenuItemsFactory;
             _createFundsUrlAction = createFundsUrlAction;
             _addChasingReturnsMenuItemAction = addChasingReturnsMenuItemAction;
             _logOutCommandBuilder = logOutCommandBuilder;
@@ -91,5 +91,43 @@ namespace FenvaRex.Mobile.Core.Actions.Menu
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnActionSourceAttached(ActionSource actionSource) { }
+
+        /// <summary>
+        /// Fills the menu: its header (inbox, help, settings), add funds, the research and trade ideas
+        /// the account has, the ledger report and the log-out footer; a section without items is left
+        /// out. The inbox entry then shows the unread campaigns.
+        /// </summary>
+        protected override async Task Execute(CancellationToken cancellationToken = default)
+        {
+            var header = new MenuHeaderPO(NavigationItem<InboxCampaignsViewModel>(null), NavigationItem<SupportViewModel>(null), new MenuItemPO());
+            var addFunds = new MenuItemPO { ActionCommand = new MvxAsyncCommand(async () => _secureBrowserService.OpenUrl(await _createFundsUrlAction.Create())) };
+            addFunds.Text = addFunds.LocalizationProvider["AddFunds"];
+
+            var sections = new List<IMenuSectionPO>();
+            sections.AddSectionIfHasItems(Section(MenuSectionType.Header, false, header));
+            sections.AddSectionIfHasItems(Section(MenuSectionType.FundingOptions, true, addFunds));
+            sections.AddSectionIfHasItems(Section(MenuSectionType.ResearchAndTradeIdeas, true,
+                await _createSmartSignalsItemAction.ExecuteGuarded(cancellationToken),
+                await _addChasingReturnsMenuItemAction.ExecuteGuarded(cancellationToken)));
+            sections.AddSectionIfHasItems(Section(MenuSectionType.TradingHistory, true, NavigationItem<LedgerReportViewModel>("LedgerReportTitle")));
+            sections.AddSectionIfHasItems(Section(MenuSectionType.Footer, false, new MenuFooterPO(_logOutCommandBuilder.BuildCommand())));
+
+            DataContext.Items.Clear();
+            foreach (var section in sections)
+                DataContext.Items.Add(section);
+
+            await _refreshInboxMenuItemAction.ExecuteGuarded(sections.ToArray(), cancellationToken);
+        }
+
+        private MenuItemPO NavigationItem<TViewModel>(string textKey) where TViewModel : IMvxViewModel
+        {
+            var item = new MenuItemPO { ActionCommand = new MvxAsyncCommand(() => _navigationService.Navigate<TViewModel>()) };
+            if (textKey != null)
+                item.Text = item.LocalizationProvider[textKey];
+            return item;
+        }
+
+        private static IMenuSectionPO Section(MenuSectionType sectionType, bool shouldShowHeader, params IMenuItemPOBase[] items) =>
+            new MenuSectionPO(new CiObservableCollection<IMenuItemPOBase>(items.Where(item => item != null)), sectionType, shouldShowHeader);
     }
 }

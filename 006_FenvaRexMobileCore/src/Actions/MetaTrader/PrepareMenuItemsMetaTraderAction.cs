@@ -1,5 +1,14 @@
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Actions.InboxCampaign.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Menu;
+using FenvaRex.Mobile.Core.Actions.Menu.Interfaces;
 using FenvaRex.Mobile.Core.Actions.MetaTrader.Interfaces;
+using FenvaRex.Mobile.Core.Actions.SideMenuServiceActions.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Logout.Interfaces;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using MvvmCross.Navigation;
+using SOLRIRO.Shared.Abstractions.Providers;
+using SOLRIRO.Shared.Abstractions.Services;
 
 namespace FenvaRex.Mobile.Core.Actions.MetaTrader
 {
@@ -10,5 +19,20 @@ namespace FenvaRex.Mobile.Core.Actions.MetaTrader
         : PrepareMenuItemsAction,
           IPrepareMenuItemsMetaTraderAction
     {
+        public PrepareMenuItemsMetaTraderAction(
+            IMvxNavigationService navigationService,
+            ICreateAddFundsUrlAction createFundsUrlAction,
+            IAddChasingReturnsMenuItemAction addChasingReturnsMenuItemAction,
+            ILogOutCommandBuilder logOutCommandBuilder,
+            IUserRepository userRepository,
+            IRefreshInboxMenuItemAction refreshInboxMenuItemAction,
+            INIGOService nigoService,
+            ICreateSmartSignalsItemAction createSmartSignalsItemAction,
+            IFundingJavaScriptEventHandlersProvider fundingJavaScriptEventHandlersProvider = null,
+            ISecureBrowserService secureBrowserService = null)
+            : base(navigationService, createFundsUrlAction, addChasingReturnsMenuItemAction, logOutCommandBuilder, userRepository,
+                refreshInboxMenuItemAction, nigoService, createSmartSignalsItemAction, fundingJavaScriptEventHandlersProvider, secureBrowserService)
+        {
+        }
     }
 }

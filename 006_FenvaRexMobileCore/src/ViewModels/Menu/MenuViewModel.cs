@@ -5,7 +5,10 @@ using FenvaRex.Mobile.Core.Actions.InboxCampaign.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Menu.Interfaces;
 using FenvaRex.Mobile.Core.Attributes;
 using FenvaRex.Mobile.Core.Commands.Logout.Interfaces;
+using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
+using FenvaRex.Mobile.Core.Extensions.TaskExtensions;
 using FenvaRex.Mobile.Core.Messenger.Messages;
 using FenvaRex.Mobile.Core.Messenger.Observers.Base;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
@@ -13,10 +16,14 @@ using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces.Base;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using FenvaRex.Mobile.Libs.Miscellaneous.Extensions;
+using FenvaRex.Domain.Constants;
 using FenvaRex.Domain.EventArguments;
+using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using MvvmCross.Commands;
+using MvvmCross.Plugin.Messenger;
+using SOLRIRO.Shared.Abstractions.Actions.Account;
 using SOLRIRO.Shared.Abstractions.Extensions;
 using SOLRIRO.Shared.Abstractions.PresentationObjects.Account;
 
@@ -47,6 +54,9 @@ namespace FenvaRex.Mobile.Core.ViewModels.Menu
         private readonly IRefreshInboxMenuItemAction _refreshInboxMenuItemAction;
         private readonly IClientPreferencesRepository _clientPreferencesRepository;
         private readonly IActiveViewModelsService _activeViewModelsService;
+        private MvxSubscriptionToken _unreadInboxCampaignsToken;
+
+        private const string CLIENT_PREFERENCE_NAME_CAMPAIGN_INBOX = ClientPreferencesKeys.InboxCampaignsLedger;
 
         #endregion
 
@@ -67,21 +77,21 @@ namespace FenvaRex.Mobile.Core.ViewModels.Menu
 
             AccountSwitcherPO = accountSwitcherPO;
 
-            LogOutCommand = logOutCommandBuilder.Build();
+            LogOutCommand = logOutCommandBuilder.BuildCommand();
 
             _prepareMenuItemsAction = prepareMenuItemsAction;
             _refreshInboxMenuItemAction = refreshInboxMenuItemAction;
 
             // The collection starts empty; the menu sections fill it asynchronously from the
             // constructor.
-            Items = new CiMaxBatchSizeObservableCollection<IMenuSectionPO>();
+            Items = new CiObservableCollection<IMenuSectionPO>();
             _activeViewModelsService = activeViewModelsService;
             _clientPreferencesRepository = clientPreferencesRepository;
 
             // Sections are prepared on construction rather than on attach, so Items may still be
             // empty when the view first binds. Failures go to the view's exception handler instead
             // of throwing from the constructor.
-            PrepareMenuSectionsAndItems().SubscribeExceptionHandler(View);
+            PrepareMenuSectionsAndItems().FireAndForget();
         }
 
         #endregion
@@ -95,8 +105,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Menu
 
             // Each subscription is queued so the base detach can release it; anything subscribed
             // here without the queue would outlive the view.
-            _messageSubscriptions.Enqueue(_messengerAccessor.Subscribe((Action) RaisePropertyChanged));
-            _messageSubscriptions.Enqueue(_messengerAccessor.Subscribe(RefreshInboxMenuItem));
+            _unreadInboxCampaignsToken = Messenger.Subscribe<UnreadInboxCampaignsMessage>(_ => RefreshInboxMenuItem());
             // This handler is added on every attach and removed in OnDetachEvents, so attach and
             // detach must stay paired or the inbox item refreshes more than once per change.
             _clientPreferencesRepository.ClientPreferenceChanged +=
@@ -107,6 +116,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Menu
         public override void OnDetachEvents()
         {
             base.OnDetachEvents();
+            _unreadInboxCampaignsToken?.Dispose();
 
             if (_clientPreferencesRepository != null)
             {
@@ -135,9 +145,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Menu
         private void ClientPreferencesRepositoryOnClientPreferenceChanged(object sender,
             ClientPreferenceChangedEventArgs e)
         {
-            // Only the campaign inbox preference triggers a refresh, and only when its value
-            // parses as a bool; a null or non-boolean value is ignored.
-            if (e.PreferenceName == CLIENT_PREFERENCE_NAME_CAMPAIGN_INBOX && e.PreferenceValue.TryParseBool(out var _))
+            // Only the campaign inbox preference triggers a refresh.
+            if (e.Key == CLIENT_PREFERENCE_NAME_CAMPAIGN_INBOX)
                 RefreshInboxMenuItem();
         }
 
@@ -150,7 +159,23 @@ namespace FenvaRex.Mobile.Core.ViewModels.Menu
         {
             // A snapshot of Items is passed so the action does not enumerate the live collection
             // while it changes.
-            _refreshInboxMenuItemAction.ExecuteAsync(Items.ToArray()).SubscribeExceptionHandler(View);
+            _refreshInboxMenuItemAction.ExecuteGuarded(Items.ToArray()).FireAndForget();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private Task PrepareMenuSectionsAndItems()
+        {
+            _prepareMenuItemsAction.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, this);
+            return _prepareMenuItemsAction.ExecuteGuarded();
+        }
+
+        /// <summary>
+        /// The menu is built again for the account switched to.
+        /// </summary>
+        public Task OnAccountSwitched(IUser user)
+        {
+            Items.Clear();
+            return PrepareMenuSectionsAndItems();
         }
 
         #endregion

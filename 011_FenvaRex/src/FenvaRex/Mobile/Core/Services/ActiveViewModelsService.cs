@@ -32,6 +32,8 @@ namespace FenvaRex.Mobile.Core.Services
                 _viewModels.Remove(weakViewModel);
         }
 
+        public bool IsActive(IViewModelBase viewModel) => _viewModels.Any(w => w.TryGetTarget(out var target) && target == viewModel);
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ClearAll()
         {

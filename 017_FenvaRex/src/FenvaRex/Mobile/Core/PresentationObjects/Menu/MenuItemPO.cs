@@ -126,6 +126,11 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Menu
             }
         }
 
+        /// <summary>
+        /// Tells the entry apart whatever its localized text.
+        /// </summary>
+        public string? Tag { get; set; }
+
         public IBadgePO? BadgePO
         {
             get => _badgePO;

@@ -13,6 +13,8 @@ namespace FenvaRex.Mobile.Core.Services.Interfaces
 
         void Remove(IViewModelBase viewModel);
 
+        bool IsActive(IViewModelBase viewModel);
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         void ClearAll();
     }

@@ -20,6 +20,10 @@ public interface IMenuItemPO : IMenuItemPOBase
     bool IsBold { get; set; }
 
     IBadgePO? BadgePO { get; set; }
+
+    string? Tag { get; set; }
+
+    new string? Text { get; set; }
     /// <summary>
     /// Recomputes CurrentValue from its source.
     /// </summary>

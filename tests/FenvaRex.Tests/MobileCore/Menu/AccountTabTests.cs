@@ -1,0 +1,51 @@
+using FenvaRex.Host;
+using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels;
+using FenvaRex.Mobile.Core.ViewModels.LogIn;
+using FenvaRex.Mobile.Core.ViewModels.Menu;
+using FenvaRex.Mobile.Core.ViewModels.MetaTrader;
+using FenvaRex.Tests.MobileCore.ViewModels;
+using MvvmCross;
+
+namespace FenvaRex.Tests.MobileCore.Menu;
+
+public class AccountTabTests
+{
+    /// <summary>The container builds the Account tab (and the MetaTrader user's): its header opens help, the ledger report item its
+    /// screen, add funds the server's funding page, and the footer logs out to the log-in screen.</summary>
+    [Fact]
+    public async Task AccountTabItemsOpenTheirScreensAndLogOut()
+    {
+        var output = new StringWriter();
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync(output);
+        var view = (ConsoleView)Mvx.IoCProvider.Resolve<INavigationInformationService>();
+        try
+        {
+            var menu = (MenuViewModel)Mvx.IoCProvider.IoCConstruct(typeof(MenuViewModel));
+            for (var i = 0; i < 100 && menu.Items.Count == 0; i++) await Task.Delay(50);
+            var items = menu.Items.SelectMany(s => s.MenuItems).ToList();
+            var metaTrader = (MenuMetaTraderViewModel)Mvx.IoCProvider.IoCConstruct(typeof(MenuMetaTraderViewModel));
+            for (var i = 0; i < 100 && metaTrader.Items.Count == 0; i++) await Task.Delay(50);
+            Assert.Equal(menu.Items.Count, metaTrader.Items.Count);
+
+            await items.OfType<IMenuHeaderPO>().Single().SupportMenuItem.ActionCommand.ExecuteAsync();
+            Assert.IsType<SupportViewModel>(view.Current);
+
+            var addFunds = items.OfType<IMenuItemPO>().Single(item => item.Text == "AddFunds");
+            await addFunds.ActionCommand.ExecuteAsync();
+            Assert.Contains("(browser) https://127.0.0.1/funding?session=", output.ToString());
+
+            await items.OfType<IMenuItemPO>().Single(item => item.Text == "LedgerReportTitle").ActionCommand.ExecuteAsync();
+            Assert.IsType<LedgerReportViewModel>(view.Current);
+
+            await items.OfType<IMenuFooterPO>().Single().LogOutCommand.ExecuteAsync();
+            for (var i = 0; i < 100 && view.Current is not InitialLoginViewModel; i++) await Task.Delay(50);
+            Assert.IsType<InitialLoginViewModel>(view.Current);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+}
