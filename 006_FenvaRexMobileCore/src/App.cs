@@ -6,6 +6,9 @@ using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Config;
 using FenvaRex.Mobile.Core.Events.ApplicationEvents;
 using FenvaRex.Mobile.Core.Events.NavigationEvents.Interfaces;
+using FenvaRex.Mobile.Core.Messenger.Observers.Base;
+using FenvaRex.Mobile.Core.Messenger.Observers.Commands;
+using FenvaRex.Mobile.Core.Messenger.Observers.Connection;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using DryIoc;
 using MvvmCross;
@@ -36,6 +39,14 @@ namespace FenvaRex.Mobile.Core
             // Resolving is enough to make the deep link service start observing; the instance
             // itself is not kept.
             this._resolver.Resolve<IDeepLinkService>();
+
+            // The app's own observers, on whatever screen is up: a command's failure, no internet for a
+            // request, and a change of the connection each show to the user.
+            var messenger = this._resolver.Resolve<IMvxMessenger>();
+            foreach (var observerType in new[] { typeof(CommandExceptionMessageObserver), typeof(NoInternetConnectionMessageObserver), typeof(ConnectionChangedSnackbarMessageObserver) })
+            {
+                ((IMessageObserver)Mvx.IoCProvider.IoCConstruct(observerType)).Start(messenger);
+            }
         }
 
         /// <summary>

@@ -49,6 +49,7 @@ namespace FenvaRex.Host
                 Disappear(below);
             lock (_lock) _stack.Push(viewModel);
             viewModel.ViewCreated();
+            (viewModel as IViewModelBase)?.WillStart();
             Appear(viewModel);
             return Task.FromResult(true);
         }
@@ -62,6 +63,7 @@ namespace FenvaRex.Host
                 _stack.Pop();
             }
             Disappear(viewModel);
+            (viewModel as IViewModelBase)?.StopObservers();
             viewModel.ViewDestroy();
             if (Current != null)
                 Appear(Current);
@@ -92,7 +94,9 @@ namespace FenvaRex.Host
             if (viewModel is IViewModelBase viewModelBase)
             {
                 viewModelBase.ViewStart();
+                viewModelBase.OnAttachEvents();
                 viewModelBase.ViewResume();
+                viewModelBase.StartObservers();
             }
             viewModel.PropertyChanged += OnPropertyChanged;
             Print();
@@ -102,7 +106,11 @@ namespace FenvaRex.Host
         {
             viewModel.PropertyChanged -= OnPropertyChanged;
             if (viewModel is IViewModelBase viewModelBase)
+            {
                 viewModelBase.ViewPause();
+                viewModelBase.StopObserversOnDisappearing();
+                viewModelBase.OnDetachEvents();
+            }
             viewModel.ViewDisappearing();
             viewModel.ViewDisappeared();
             if (viewModel is IViewModelBase ended)

@@ -97,6 +97,7 @@ namespace FenvaRex.Host
 
             app.InitializeLastChance();
             app.StartGlobalObservers();
+            container.Resolve<IConnectivityWatcher>().StartWatching();
             container.Resolve<IApplicationStateWatcher>().IsAppInitialized = true;
             // The maps register their conversions when they are built, as a head's start does.
             container.Resolve<FenvaRex.Domain.Adapter.Maps.Interfaces.IMapsRegistrationService>().Register();

@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Messenger.Messages.Connectivity;
 using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
 using MapsterMapper;
 using MvvmCross.Plugin.Messenger;
@@ -92,6 +93,8 @@ namespace FenvaRex.Mobile.Core.Services
             {
                 connectivityChanged(this, new ConnectivityStatusChangedEventArgs(networkAccess));
             }
+
+            _mvxMessenger.Publish(new InternetConnectionChangedMessage(this, networkAccess));
         }
 
         private void OnConnectivityChanged(object sender, Xamarin.Essentials.ConnectivityChangedEventArgs e)

@@ -3,11 +3,10 @@ using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Base;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Login;
 using SOLRIRO.Shared.Infrastructure.IoC;
-#if GLOBAL_EXCEPTION_HANDLERS_BUILT
 using System.Linq;
+using FenvaRex.Mobile.Core.ExceptionHandlers.Attributes;
 using FenvaRex.Mobile.Core.Handlers.Exceptions;
 using FenvaRex.Mobile.Core.Handlers.Exceptions.Interfaces;
-#endif
 
 namespace FenvaRex.Mobile.Core.IoC.Modules
 {
@@ -20,7 +19,9 @@ namespace FenvaRex.Mobile.Core.IoC.Modules
 			// takes them all, in this order, and each only for the actions its [ExceptionHandlerFor] names.
 			container.Register<IExceptionHandler, LoginFailedOnUnauthorizedExceptionHandler>();
 			container.Register<IExceptionHandler, LoginFailedExceptionHandler>();
-#if GLOBAL_EXCEPTION_HANDLERS_BUILT
+			// The default handlers that the default exception handler takes, each under its own type.
+			foreach (var type in typeof(DefaultExceptionHandler).Assembly.GetTypes().Where(type => type.IsDefined(typeof(DefaultExceptionHandlerAttribute), false)))
+				container.Register(type, type);
 			// Both handlers go under the same service type, so DryIoc keeps both, and resolving a
 			// single IExceptionHandler is ambiguous.
 			container.Register<IExceptionHandler, DefaultExceptionHandler>();
@@ -33,7 +34,6 @@ namespace FenvaRex.Mobile.Core.IoC.Modules
 				context => context.ResolveMany<IGlobalExceptionHandler>().ToArray(),
 				Reuse.Singleton
 			);
-#endif
 		}
 	}
 }

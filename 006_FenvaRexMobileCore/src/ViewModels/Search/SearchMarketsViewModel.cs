@@ -248,7 +248,6 @@ namespace FenvaRex.Mobile.Core.ViewModels.Search
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void ViewStart()
         {
-            OnAttachEvents();
             _initializeLastSearchedMarketsAction.ExecuteGuarded();
         }
 

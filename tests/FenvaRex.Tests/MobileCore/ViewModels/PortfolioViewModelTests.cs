@@ -49,6 +49,8 @@ public class PortfolioViewModelTests
             for (var i = 0; i < 100 && !orders.OpenItems.Any(); i++) await Task.Delay(50);
             Assert.Equal(order.OrderId, Assert.IsType<OrderPO>(Assert.Single(orders.OpenItems)).Order.OrderId);
             var dismissed = false;
+            var errors = new List<FenvaRex.Mobile.Core.Messenger.Messages.Commands.ExceptionMessage>();
+            using var token = Mvx.IoCProvider.Resolve<MvvmCross.Plugin.Messenger.IMvxMessenger>().Subscribe<FenvaRex.Mobile.Core.Messenger.Messages.Commands.ExceptionMessage>(errors.Add);
             var menu = Mvx.IoCProvider.Resolve<IActiveOrdersMoreMenuAction>()
                 .ExecuteGuarded(new PortfolioItemMoreMenuParams(() => dismissed = true, false, true, orders.OpenItems.ToList()));
             for (var i = 0; i < 100 && !menu.IsCompleted; i++)
@@ -58,10 +60,10 @@ public class PortfolioViewModelTests
             }
 
             // Picking cancel-all dismissed the tab's snackbars and ran the close-all action on the shown order: it is cancelled,
-            // or its cancel stops at the market's trading account (no market carries a settings type yet: README).
-            var error = await Record.ExceptionAsync(() => menu);
+            // or its cancel stops at the market's trading account (no market carries a settings type yet: README), which the default handlers report.
+            await menu;
             Assert.True(dismissed);
-            Assert.True(error?.Message.Contains("trading account")
+            Assert.True(errors.FirstOrDefault()?.Exception.Message.Contains("trading account")
                         ?? state.Orders(ann).Single(o => o.OrderId == order.OrderId).Status == OrderStatus.Cancelled);
 
             vm.SetToDefaultViewModel();

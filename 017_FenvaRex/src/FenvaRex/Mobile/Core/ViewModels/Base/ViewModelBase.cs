@@ -10,6 +10,7 @@ using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Constants;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
+using FenvaRex.Mobile.Core.Messenger.Observers;
 using FenvaRex.Mobile.Core.Messenger.Observers.Base;
 using FenvaRex.Mobile.Core.Models.FormattedText;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
@@ -158,10 +159,14 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
         #endregion
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected ViewModelBase() {}
+        protected ViewModelBase()
+        {
+            // The screen hears of a lost or restored connection while it is up.
+            _observers.Add(new ServicesReloadWhenReconnectedMessageObserver(this));
+        }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected ViewModelBase(IReloadPoolsWhenReconnectedAction reloadPoolsWhenReconnectedAction)
+        protected ViewModelBase(IReloadPoolsWhenReconnectedAction reloadPoolsWhenReconnectedAction) : this()
         {
             _reloadPoolsWhenReconnectedAction = reloadPoolsWhenReconnectedAction;
         }

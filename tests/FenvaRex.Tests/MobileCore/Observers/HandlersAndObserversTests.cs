@@ -1,0 +1,76 @@
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Host;
+using FenvaRex.Mobile.Core.Messenger.Messages;
+using FenvaRex.Mobile.Core.Messenger.Messages.Commands;
+using FenvaRex.Mobile.Core.PresentationObjects.News.Interfaces;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using FenvaRex.Mobile.Core.Storage;
+using FenvaRex.Mobile.Core.ViewModels;
+using FenvaRex.Mobile.Core.ViewModels.Base;
+using FenvaRex.Tests.Adapter;
+using FenvaRex.Tests.MobileCore.ViewModels;
+using MvvmCross;
+using MvvmCross.Navigation;
+using MvvmCross.Plugin.Messenger;
+using Xamarin.Essentials;
+
+namespace FenvaRex.Tests.MobileCore.Observers;
+
+/// <summary>A failed command reaches the user through the app's exception handlers and observers, and the screen on top hears of connection changes.</summary>
+public class HandlersAndObserversTests
+{
+    public class ConnectionScreen : ViewModelBase
+    {
+        public List<string> Calls { get; } = new();
+        public override void WillStart() => Calls.Add("start");
+        public override void OnAttachEvents() => Calls.Add("attach");
+        public override void OnDetachEvents() => Calls.Add("detach");
+        public override void OnConnectionLost() => Calls.Add("lost");
+        public override void OnConnectionRestored() => Calls.Add("restored");
+    }
+
+    /// <summary>The news screen's article command: a story the server does not know gives the server's own message. A screen shown by the
+    /// console view starts, attaches its events once and hears of the lost and restored connection (with the snackbar shown and hidden),
+    /// and detaches when closed. Offline, the article's failed request shows the no-internet dialog.</summary>
+    [Fact]
+    public async Task AFailedCommandShowsItsMessageAndTheScreenOnTopHearsOfTheConnection()
+    {
+        var output = new StringWriter();
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync(TextWriter.Synchronized(output));
+        Settings.ReadNews = new();
+        var messenger = Mvx.IoCProvider.Resolve<IMvxMessenger>();
+        var errors = new List<ExceptionMessage>();
+        var snackbars = new List<SnackbarMessage>();
+        using var errorToken = messenger.Subscribe<ExceptionMessage>(errors.Add);
+        using var snackbarToken = messenger.Subscribe<SnackbarMessage>(snackbars.Add);
+        try
+        {
+            var navigation = Mvx.IoCProvider.Resolve<IMvxNavigationService>();
+            var news = (NewsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(NewsViewModel));
+            await navigation.Navigate(news, Mvx.IoCProvider.Resolve<IMarketFactory>().Create(0, FenvaRex.Mobile.Core.Constants.MarketNames.News));
+            for (var i = 0; i < 100 && !news.PresentationObject.Items.Any(); i++) await Task.Delay(50);
+            var unknownStory = Fake<IHeadlinePO>.Of((m, _) => m.Name == "get_StoryId" ? 999 : null);
+            await news.PresentationObject.ItemSelectedCommand.ExecuteAsync(unknownStory);
+            Assert.Equal("Unknown story.", Assert.Single(errors).Message);
+
+            var screen = (ConnectionScreen)Mvx.IoCProvider.IoCConstruct(typeof(ConnectionScreen));
+            await navigation.Navigate(screen);
+            Connectivity.CurrentNetworkAccess = NetworkAccess.None;
+            Connectivity.CurrentNetworkAccess = NetworkAccess.Internet;
+            await screen.CloseCommand.ExecuteAsync();
+            Assert.Equal(["start", "attach", "lost", "restored", "detach"], screen.Calls);
+            Assert.Equal([true, false], snackbars.Select(s => s.ShouldShowSnackbar));
+
+            Connectivity.CurrentNetworkAccess = NetworkAccess.None;
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+            await news.PresentationObject.ItemSelectedCommand.ExecuteAsync(news.PresentationObject.Items.First());
+            Assert.Single(errors);
+            Assert.Contains("** Error: No internet connection", output.ToString());
+        }
+        finally
+        {
+            Connectivity.CurrentNetworkAccess = NetworkAccess.Internet;
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+}
