@@ -8,7 +8,9 @@ using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
 using FenvaRex.Mobile.Core.PresentationObjects.Market.Interfaces;
 using FenvaRex.Mobile.Core.Factories.Other.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Watchlists.Interfaces;
 using Mapster;
+using MvvmCross.Commands;
 using MvvmCross.Plugin.Messenger;
 using SOLRIRO.Shared.Abstractions.Extensions;
 using SOLRIRO.Shared.Abstractions.Services;
@@ -23,15 +25,24 @@ namespace FenvaRex.Mobile.Core.Maps
         private readonly IMvxMessenger _messenger;
         private readonly IFormattedTextFactory _formattedTextFactory;
         private readonly IFeatureFlagsService _featureFlagsService;
+        private readonly Func<INavigateToAddToWatchlistViewModelCommandBuilder> _navigateToAddToWatchlistViewModelCommandBuilderFactory;
+        private IMvxAsyncCommand<IMarketPO> _addToWatchlistCommand;
 
         public SearchMarketPOMap(IMvxMessenger messenger,
                                  IFormattedTextFactory formattedTextFactory,
-                                 IFeatureFlagsService featureFlagsService)
+                                 IFeatureFlagsService featureFlagsService,
+                                 Func<INavigateToAddToWatchlistViewModelCommandBuilder> navigateToAddToWatchlistViewModelCommandBuilderFactory)
         {
             _messenger = messenger;
             _formattedTextFactory = formattedTextFactory;
             _featureFlagsService = featureFlagsService;
+            _navigateToAddToWatchlistViewModelCommandBuilderFactory = navigateToAddToWatchlistViewModelCommandBuilderFactory;
         }
+
+        /// <summary>
+        /// One command for every row: it takes the row it is run for.
+        /// </summary>
+        private IMvxAsyncCommand<IMarketPO> AddToWatchlistCommand => _addToWatchlistCommand ??= _navigateToAddToWatchlistViewModelCommandBuilderFactory().BuildCommand();
 
         /// <summary>
         /// The search row takes the found domain market in its constructor.
@@ -41,10 +52,10 @@ namespace FenvaRex.Mobile.Core.Maps
 			// From Domain model
 			TypeAdapterConfig<IMarket, SearchMarketPO>
 				.NewConfig()
-				.MapWith(source => new SearchMarketPO(source));
+				.MapWith(source => new SearchMarketPO(source) { AddToWatchlistCommand = AddToWatchlistCommand });
 			TypeAdapterConfig<IMarket, ISearchMarketPO>
 				.NewConfig()
-				.MapWith(source => new SearchMarketPO(source));
+				.MapWith(source => new SearchMarketPO(source) { AddToWatchlistCommand = AddToWatchlistCommand });
 		}
     }
 }

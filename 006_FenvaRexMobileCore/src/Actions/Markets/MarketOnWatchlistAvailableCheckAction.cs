@@ -1,17 +1,27 @@
 using System.Collections.Generic;
+using System.Linq;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
+using NLog;
 using SOLRIRO.ModularisationBucket.ActionParams;
+using SOLRIRO.Watchlists.Application.Services;
 
 namespace FenvaRex.Mobile.Core.Actions.Markets
 {
     /// <summary>
-    /// Tells, per market row, whether the market can go on one of the user's watchlists. The tree
-    /// keeps no watchlists (WatchlistsService holds none and there is no watchlist endpoint), so
-    /// no market has a watchlist to go on; and the market rows have no watchlist member to write
-    /// the answer into.
+    /// Tells, per market row, whether the market is on one of the user's watchlists, and writes the
+    /// answer into the rows.
     /// </summary>
     public class MarketOnWatchlistAvailableCheckAction : IMarketOnWatchlistAvailableCheckAction
     {
+        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
+
+        private readonly IWatchlistsService _watchlistsService;
+
+        public MarketOnWatchlistAvailableCheckAction(IWatchlistsService watchlistsService)
+        {
+            _watchlistsService = watchlistsService;
+        }
+
         public void Run(IList<IMarketPO> markets) =>
             Invoke(new MarketOnWatchlistAvailableCheckParams
             {
@@ -19,19 +29,31 @@ namespace FenvaRex.Mobile.Core.Actions.Markets
                     available => ApplyResults(new MarketOnWatchlistAvailableCheckResults(available), new InlineMarketOnWatchlistAvailableCheckDataContext(markets, null)))
             });
 
-        public void Invoke(MarketOnWatchlistAvailableCheckParams parameters)
+        /// <summary>
+        /// Reads the watchlists and calls back with the answers; a failed read is logged and no
+        /// answer is given.
+        /// </summary>
+        public async void Invoke(MarketOnWatchlistAvailableCheckParams parameters)
         {
-            var available = new Dictionary<int, bool>();
-            foreach (var market in parameters.DataContext.Markets)
+            try
             {
-                available[market.Id] = false;
+                var onWatchlists = (await _watchlistsService.GetWatchlists()).SelectMany(w => w.MarketIds).ToHashSet();
+                IDictionary<int, bool> available = parameters.DataContext.Markets.Select(m => m.Id).Distinct().ToDictionary(id => id, onWatchlists.Contains);
+                parameters.DataContext.OnChecked?.Invoke(available);
             }
-
-            parameters.DataContext.OnChecked?.Invoke(available);
+            catch (Exception exception)
+            {
+                Logger.Warn(exception, "The markets' watchlists could not be read");
+            }
         }
 
         public void ApplyResults(MarketOnWatchlistAvailableCheckResults results, InlineMarketOnWatchlistAvailableCheckDataContext dataContext)
         {
+            foreach (var market in dataContext.Markets.OfType<MarketPO>())
+            {
+                if (results.MarketIsOnWatchlistAvailable.TryGetValue(market.Id, out var onWatchlist))
+                    market.OnWatchlist = onWatchlist;
+            }
         }
     }
 }

@@ -5,6 +5,7 @@ using FenvaRex.Mobile.Core.Enums.UILibrary.States.Common;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
+using MvvmCross.Commands;
 
 namespace FenvaRex.Mobile.Core.PresentationObjects.Market
 {
@@ -21,6 +22,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market
         private PriceState _sellPriceState;
         private bool _subscribed;
         private string _name;
+        private bool _onWatchlist;
 
         /// <summary>
         /// A light row with no market, shown while the real markets load.
@@ -54,6 +56,18 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market
         public PriceState SellPriceState { get => _sellPriceState; set => SetProperty(ref _sellPriceState, value); }
 
         public bool Subscribed { get => _subscribed; private set => SetProperty(ref _subscribed, value); }
+
+        /// <summary>
+        /// Whether the market is on one of the user's watchlists.
+        /// </summary>
+        public bool OnWatchlist { get => _onWatchlist; set => SetProperty(ref _onWatchlist, value); }
+
+        /// <summary>
+        /// Opens the add-to-watchlists screen for the row handed to it; the swipe menu's is the same.
+        /// </summary>
+        public IMvxAsyncCommand<IMarketPO> AddToWatchlistCommand { get; set; }
+
+        public IMvxAsyncCommand<IMarketPO> AddToWatchlistSwipeMenuCommand => AddToWatchlistCommand;
 
         /// <summary>
         /// Offer (buy) adjustment first, bid (sell) second, as the market price takes them.

@@ -7,6 +7,7 @@ using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Models.Subscriptions.Base;
 using FenvaRex.Domain.Values;
 using FenvaRex.Mobile.Core.Enums.UILibrary.States.Common;
+using FenvaRex.Mobile.Core.Commands.Watchlists.Interfaces;
 using FenvaRex.Mobile.Core.Maps;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
 using FenvaRex.Tests.Adapter;
@@ -19,7 +20,7 @@ public class MarketRowsTests
     [Fact]
     public void MarketMappedThroughItsMapShowsNameAndPricesAndFollowsPriceChangesWhileSubscribed()
     {
-        new MarketPOMap(null, null, null).Register();
+        new MarketPOMap(null, null, null, () => Fake<INavigateToAddToWatchlistViewModelCommandBuilder>.Of((_, _) => null)).Register();
         var tasks = Fake<ITaskFactory>.Of((_, a) => a[0] is Action action ? Task.CompletedTask.ContinueWith(_ => action(), TaskContinuationOptions.ExecuteSynchronously) : ((Func<Task>)a[0])());
         var price = new MarketPrice(5, 1.1m, 1.0m, 4, null, Fake<ISpreadCalculator>.Of((_, _) => null), null, Fake<IDistanceAwayCalculator>.Of((_, _) => null));
         IMarket market = new Market(Fake<ISubscriptionManager<IMarket>>.Of((_, _) => null), tasks, TimeSpan.Zero, new MarketId(5), "Gold", null, price);
