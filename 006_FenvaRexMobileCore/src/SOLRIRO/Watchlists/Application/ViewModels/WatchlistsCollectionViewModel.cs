@@ -43,6 +43,7 @@ namespace SOLRIRO.Watchlists.Application.ViewModels
         private readonly IMarketSelectedCommandBuilder _marketSelectedCommandBuilder;
         private readonly INavigateToAddToWatchlistViewModelCommandBuilder _navigateToAddToWatchlistViewModelCommandBuilder;
         private readonly MarketOnWatchlistChangedMessageObserver _marketOnWatchlistChangedMessageObserver;
+        private readonly SemaphoreSlim _reloading = new SemaphoreSlim(1, 1);
         private IWatchlistPO _selectedCollectionItem;
         private bool _isInEditState;
         private bool _isInQuickTradeState;
@@ -103,6 +104,11 @@ namespace SOLRIRO.Watchlists.Application.ViewModels
 
         public bool IsInQuickTradeState { get => _isInQuickTradeState; private set => SetProperty(ref _isInQuickTradeState, value); }
 
+        /// <summary>
+        /// Raised when the selected watchlist shows markets, for the screen's guided tour.
+        /// </summary>
+        public ICiInteraction ShowSpotlightIfNeededInteraction { get; } = new CiInteraction();
+
         public IMvxAsyncCommand ViewMarketsCommand { get; }
 
         public IMvxAsyncCommand EditWatchlistsCommand { get; }
@@ -145,6 +151,22 @@ namespace SOLRIRO.Watchlists.Application.ViewModels
         /// still there (else the first).
         /// </summary>
         public async Task Reload()
+        {
+            await _reloading.WaitAsync();
+            try
+            {
+                await ReloadWatchlists();
+            }
+            finally
+            {
+                _reloading.Release();
+            }
+
+            if (CurrentWatchlistHasMarkets)
+                ShowSpotlightIfNeededInteraction.Raise();
+        }
+
+        private async Task ReloadWatchlists()
         {
             var watchlists = await _watchlistsService.GetWatchlists();
             var marketIds = watchlists.SelectMany(w => w.MarketIds).Distinct().ToList();
