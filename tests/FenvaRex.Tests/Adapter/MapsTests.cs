@@ -14,6 +14,7 @@ using FenvaRex.Domain.Values;
 using Mapster;
 using MapsterMapper;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.Request;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.Response;
 
 namespace FenvaRex.Tests.Adapter;
 
@@ -45,15 +46,27 @@ public class MapsTests
         Assert.Null(plain.IfDone);
     }
 
+    /// <summary>An open position of the endpoint keeps its stop and limit as working orders of its market.</summary>
+    [Fact]
+    public void OpenPositionKeepsItsStopAndLimitOrders()
+    {
+        var (market, decimals, positions) = PositionsOfMarket42();
+        var (mapper, tasks, transactions) = (new Mapper(new TypeAdapterConfig()), new SOLRIRO.Shared.Abstractions.Factories.TaskFactory(), new TransactionService(decimals, null));
+        new ActiveOrdersMap(null, mapper, new OrderFactory(decimals, new DistanceAwayCalculatorFactory(null, decimals), new TimeSpanProvider(), tasks), decimals, transactions).Register();
+        new PositionMap(positions, decimals, transactions, mapper).Register();
+        ApiStopLimitOrderDTO Order(int id, decimal level) => new() { OrderId = id, MarketId = 42, TriggerPrice = level, Quantity = 3, Direction = SOLRIRO.FenvaRex.Endpoints.AccountInformation.Enums.Direction.Sell };
+
+        var position = mapper.From(new ApiOpenPositionDTO { OrderId = 9001, MarketId = 42, Quantity = 3, Price = 1.2m, StopOrder = Order(9002, 1.1m), LimitOrder = Order(9003, 1.3m) })
+            .AddParameters(nameof(IMarket), market).AdaptToType<IPosition>();
+
+        Assert.Equal((9002L, 1.1m, 9003L, 1.3m), (position.StopOrder.OrderId, position.StopOrder.TriggerPrice.Value, position.LimitOrder.OrderId, position.LimitOrder.TriggerPrice.Value));
+    }
+
     [Fact]
     public void StreamedV2PositionWithItsMarketBecomesAPositionOfThatMarket()
     {
-        var users = Fake<IUserRepository>.Of((m, a) => m.Name == "GetUser" ? Fake<IUser>.Of((n, b) => n.Name == "get_Roles" ? new UserRoles(false, false, false, true, false) : null) : null);
-        var market = Fake<IMarket>.Of((m, a) => m.Name switch { "get_Id" => 42, "get_PriceDecimalPlaces" => 4, _ => null });
-        FenvaRex.Domain.Extensions.DecimalFormatterExtension.SetImplementation(new MobileCore.FormattedDecimalFactoryTests.InvariantFormatter());
-        var decimals = new FormattedDecimalFactory(Fake<FenvaRex.Domain.Interfaces.IPlatformCulture>.Of((m, a) => System.Globalization.NumberFormatInfo.InvariantInfo), null);
-        new PositionV2ChangeToPositionMap(new PositionFactory(new PositionPnLCalculatorFactory(null, null, null, users), decimals, null, new TimeSpanProvider(),
-            new SOLRIRO.Shared.Abstractions.Factories.TaskFactory()), decimals, new TransactionService(decimals, null)).Register();
+        var (market, decimals, positions) = PositionsOfMarket42();
+        new PositionV2ChangeToPositionMap(positions, decimals, new TransactionService(decimals, null)).Register();
 
         var position = new Mapper(TypeAdapterConfig.GlobalSettings).Map<IList<IPosition>>(new List<OrderWithMarket<PositionV2Change>>
         {
@@ -61,5 +74,16 @@ public class MapsTests
         }).Single();
 
         Assert.Equal((42, 9001L, Direction.Sell, 3m, 1.2345m), (position.Market.Id, position.OrderId, position.Direction, position.Quantity.Value, position.OpenPrice.Value));
+    }
+
+    /// <summary>A market 42 with four decimals, invariant decimals and a position factory for a plain user.</summary>
+    private static (IMarket, FormattedDecimalFactory, PositionFactory) PositionsOfMarket42()
+    {
+        var users = Fake<IUserRepository>.Of((m, a) => m.Name == "GetUser" ? Fake<IUser>.Of((n, b) => n.Name == "get_Roles" ? new UserRoles(false, false, false, true, false) : null) : null);
+        var market = Fake<IMarket>.Of((m, a) => m.Name switch { "get_Id" => 42, "get_PriceDecimalPlaces" => 4, _ => null });
+        FenvaRex.Domain.Extensions.DecimalFormatterExtension.SetImplementation(new MobileCore.FormattedDecimalFactoryTests.InvariantFormatter());
+        var decimals = new FormattedDecimalFactory(Fake<FenvaRex.Domain.Interfaces.IPlatformCulture>.Of((m, a) => System.Globalization.NumberFormatInfo.InvariantInfo), null);
+        return (market, decimals, new PositionFactory(new PositionPnLCalculatorFactory(null, null, null, users), decimals, null, new TimeSpanProvider(),
+            new SOLRIRO.Shared.Abstractions.Factories.TaskFactory()));
     }
 }

@@ -13,6 +13,7 @@ using FenvaRex.Domain.Utilities;
 using FenvaRex.Domain.Validators.Transaction;
 using FenvaRex.Domain.Values;
 using FenvaRex.Mobile.Core.Enums.UILibrary.States.Common;
+using FenvaRex.Tests.Adapter;
 using FluentValidation;
 using OrderV2Type = SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums.OrderV2Type;
 
@@ -132,5 +133,27 @@ public class DomainRulesTests
         Assert.Equal(2, NewMarket(incrementSize: 0.5m, settings: MarketSettingsType.Spread).QuantityDecimalPlaces);
         Assert.Equal(3, NewMarket(betPer: 0.0010m).KnockoutLevelDecimalPlaces);
         Assert.Equal(1, NewMarket(betPer: 1m).KnockoutLevelDecimalPlaces);
+    }
+
+    /// <summary>A streamed trade margin carries the position it is for: it moves that position's profit and loss, not the others on its market.</summary>
+    [Fact]
+    public void ATradeMarginChangeMovesOnlyThePositionItNames()
+    {
+        EventHandler<TradeMarginChange> margin = null;
+        var subscription = Fake<FenvaRex.Domain.Models.Subscriptions.Interfaces.IActiveOrdersAggregateTradeMarginSubscription>.Of((m, a) =>
+            m.Name == "add_OnValueChanged" ? margin = (EventHandler<TradeMarginChange>)a[0] : null);
+        var eurUsd = Fake<IMarket>.Of((m, _) => m.Name switch { "get_Id" => 7, "get_IsSpotFX" => true, "get_MarketType" => MarketType.Ordinary, _ => null });
+        var updated = new List<long>();
+        IPosition Position(long id) => Fake<IPosition>.Of((m, a) =>
+        {
+            if (m.Name == "UpdateProfitAndLoss" && a is [TradeMarginChange]) updated.Add(id);
+            return m.Name switch { "get_Market" => eurUsd, "get_OrderId" => id, _ => null };
+        });
+        new ActiveOrdersFactory(Fake<FenvaRex.Domain.Interfaces.SubscriptionsManagers.ITradeMarginChangesSubscriptionManager>.Of((_, _) => subscription),
+            new PositionsAggregateFactory(null), null, null, null).Create([], [Position(1), Position(2)]);
+
+        margin(null, new TradeMarginChange { MarketId = 7, OrderId = 2 });
+
+        Assert.Equal([2L], updated);
     }
 }
