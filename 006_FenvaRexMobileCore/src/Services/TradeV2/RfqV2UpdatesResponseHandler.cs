@@ -3,6 +3,8 @@ using Anotar.NLog;
 using FenvaRex.Domain.ChangesNotifications;
 using FenvaRex.Domain.Models.Enums;
 using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.Messenger.Messages.TradeV2;
+using OrderStatus = FenvaRex.Domain.Enums.OrderStatus;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
 using MvvmCross.Plugin.Messenger;
@@ -23,7 +25,7 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2
         private readonly ConcurrentDictionary<Guid?, bool> _ordersDuringUpdate;
         private readonly IGlobalLSUpdatesService _globalLSUpdatesService;
         private bool _rfqStarted;
-        private IDisposable _deliveredSubscription;
+        private Guid _transactionId;
 
         public RfqV2UpdatesResponseHandler(
             IMvxMessenger messenger,
@@ -36,8 +38,9 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2
 
         public void StartListening(Guid transactionId)
         {
+            _transactionId = transactionId;
             Subscribe();
-            _globalLSUpdatesService.SubscribeAccountOrdersV2Async();
+            _globalLSUpdatesService.StartListening();
             _rfqStarted = true;
         }
 
@@ -49,24 +52,23 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2
 
         private void Subscribe()
         {
-            _deliveredSubscription = Delivered.SubscribeAsync(OnDelivered);
+            _globalLSUpdatesService.Delivered += OnDelivered;
         }
 
         private void Unsubscribe()
         {
-            _deliveredSubscription?.Dispose();
-            _deliveredSubscription = null;
+            _globalLSUpdatesService.Delivered -= OnDelivered;
         }
 
-        private async void OnDelivered(object sender, IList<OrderV2Change> changes)
+        private void OnDelivered(object sender, IList<OrderV2Change> changes)
         {
             try
             {
                 foreach (OrderV2Change change in changes)
                 {
-                    if (change.IsPendingOrder)
+                    if (change.StatusId == OrderStatus.Pending)
                     {
-                        var key = change.GetTransactionId;
+                        var key = change.TransactionId;
                         // Changes without a transaction id cannot be tracked and are skipped.
                         if (key == null)
                             continue;
@@ -103,19 +105,19 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2
             OrderV2Change change,
             bool requestIsRejected = false)
         {
-            // Only RFQ changes publish a result; other pending types are marked as seen but
-            // produce no message.
-            if (change.TransactionTypeV2 == TransactionTypeV2.Rfq)
+            // Only the quote asked for publishes a result; other pending orders are marked as seen
+            // but produce no message.
+            if (_rfqStarted && change.TransactionId == _transactionId)
             {
                 _rfqStarted = false;
 
                 if (requestIsRejected)
                 {
-                    _messenger.Publish(new ViewTradeTicketV2RfqRejectedMessage(this, change.GetTransactionId));
+                    _messenger.Publish(new ViewTradeTicketV2RfqRejectedMessage(this, change.TransactionId));
                 }
                 else
                 {
-                    _messenger.Publish(new ViewTradeTicketV2RfqConfirmedMessage(this, change.Price, change.OrderTransactionId, change.Id, change.GetTransactionId));
+                    _messenger.Publish(new ViewTradeTicketV2RfqConfirmedMessage(this, change.TriggerPrice, change.RequestId, change.OrderId, change.TransactionId));
                 }
             }
         }
