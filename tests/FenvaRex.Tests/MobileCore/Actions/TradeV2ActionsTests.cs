@@ -1,4 +1,5 @@
 using FenvaRex.Domain.Adapter.Factories;
+using FenvaRex.Domain.Calculators;
 using FenvaRex.Domain.Adapter.Listeners;
 using FenvaRex.Domain.Adapter.Maps;
 using FenvaRex.Domain.Adapter.Repositories;
@@ -7,7 +8,9 @@ using FenvaRex.Domain.Adapter.Subscriptions;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Factories;
 using FenvaRex.Domain.Factories.OrderRequestsV2;
+using FenvaRex.Domain.Models.Enums;
 using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.Actions.ActionsParameters.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.ActionsParameters.TradeV2;
 using FenvaRex.Mobile.Core.Actions.ActionsParameters.TradeV2.Interfaces;
@@ -156,5 +159,27 @@ public partial class ActionsTests
 
         var position = Assert.Single(s.State.Positions(s.User), p => p.TransactionId == acceptId);
         Assert.Equal((quote.Price.Value, 4m, true, quote.QuoteId), (position.Price, position.Quantity, position.IsBuy, filled.OrderId));
+    }
+
+    [Fact]
+    public async Task ACryptoOrderSummaryPricesTheOrderAtTheMarketsPriceForItsDirectionWithItsFees()
+    {
+        var gbp = F<ICurrency>(("get_ISO", _ => "GBP"));
+        var action = Guarded(new CalculateCryptoOrderSummaryAction(new CryptoOrderSummaryV2Calculator(new MoneyFactory(null),
+            F<ICurrencyRepository>(("FindAccountCurrency", _ => gbp)))));
+        var market = F<IMarket>(("GetPriceForDirection", a => (Direction)a[0] == Direction.Buy ? 200m : 190m),
+            ("GetFeesForDirection", a => (Direction)a[0] == Direction.Buy ? 1.5m : -1.5m));
+        Task<ICryptoOrderSummaryV2> Summary(Direction direction, decimal? quantity, MarketOrderQuantityType type) => action.ExecuteGuarded(
+            F<ICalculateCryptoOrderSummaryV2ActionParameter>(("get_Market", _ => market), ("get_Direction", _ => direction), ("get_Quantity", _ => quantity),
+                ("get_MarketOrderQuantityType", _ => type)));
+
+        var buy = await Summary(Direction.Buy, 0.5m, MarketOrderQuantityType.NumberOfShares);
+        var sell = await Summary(Direction.Sell, 380m, MarketOrderQuantityType.NotionalValue);
+        var none = await Summary(Direction.Buy, null, MarketOrderQuantityType.NotionalValue);
+
+        Assert.Equal((0.5m, 100m, 1.5m, 101.5m, "GBP"), (buy.EstimatedQuantity, buy.EstimatedValue.Value, buy.Fees.Value, buy.TotalValue.Value, buy.TotalValue.Currency.ISO));
+        Assert.Equal((2m, 380m, 5.7m, 374.3m, MarketOrderQuantityType.NotionalValue),
+            (sell.EstimatedQuantity, sell.EstimatedValue.Value, sell.Fees.Value, sell.TotalValue.Value, sell.QuantityType));
+        Assert.Equal((true, MarketOrderQuantityType.NotionalValue), (none.AreEmpty, none.QuantityType));
     }
 }
