@@ -9,6 +9,7 @@ using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Factories;
 using FenvaRex.Domain.Factories.OrderRequestsV2;
 using FenvaRex.Domain.Models.Enums;
+using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Actions.ActionsParameters.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
@@ -21,7 +22,12 @@ using FenvaRex.Mobile.Core.Services.TradeV2.DataServices;
 using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Services.TradeV2.OperationConfirmations.Interfaces;
 using FenvaRex.Mobile.Core.Actions.TradeV2.Interfaces;
+using FenvaRex.Mobile.Core.Constants;
+using FenvaRex.Mobile.Core.Enums.TradeV2;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
+using FenvaRex.Mobile.Core.Messenger.Messages;
+using FenvaRex.Mobile.Core.Services.TradeV2.Snackbar;
+using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Mobile.Core.Messenger.Messages.TradeV2;
 using FenvaRex.Tests.Streaming;
 using Microsoft.AspNetCore.Builder;
@@ -181,5 +187,36 @@ public partial class ActionsTests
         Assert.Equal((2m, 380m, 5.7m, 374.3m, MarketOrderQuantityType.NotionalValue),
             (sell.EstimatedQuantity, sell.EstimatedValue.Value, sell.Fees.Value, sell.TotalValue.Value, sell.QuantityType));
         Assert.Equal((true, MarketOrderQuantityType.NotionalValue), (none.AreEmpty, none.QuantityType));
+    }
+
+    [Fact]
+    public async Task AnOrderCancelledAwayFromAnyScreensSessionIsToldInASnackbarAndOneInASessionIsLeftToItsScreen()
+    {
+        await using var s = await StartV2Async();
+        var messenger = new MvxMessengerHub();
+        var shown = new List<string>();
+        var first = new TaskCompletionSource();
+        using var token = messenger.Subscribe<SnackbarMessage>(m => { lock (shown) shown.Add(m.SnackbarPayload.Message); first.TrySetResult(); }, MvxReference.Strong);
+        var sessions = new OrderV2SessionService();
+        var handler = new OrdersV2GlobalResponseHandler(new OrdersV2SnackbarService(messenger, new OrdersV2MessageBuilder(
+            F<IFormattedDecimalFactory>(("Create", a => F<IFormattedDecimal>(("get_FormattedValue", _ => ((decimal?)a[0])?.ToString(System.Globalization.CultureInfo.InvariantCulture))))), null,
+            F<ILocalizationProvider>(("get_Item", a => (string)a[0] == SnackbarKeys.OrderHasBeenCancelled ? "{0} {1} {2} at {3} cancelled" : (string)a[0])), null, null, null)),
+            sessions, s.Updates, F<IOrderV2ChangeHandlingValidator>(("ShouldBeHandledByV2Flow", _ => Task.FromResult(true))));
+        var account = s.User.TradingAccounts[0].TradingAccountId;
+        var marketId = s.State.Prices.First().Market.Id;
+        var (inSession, away) = (Guid.NewGuid(), Guid.NewGuid());
+        var followed = s.State.PlaceOrder(s.User, account, marketId, true, OrderV2Type.Limit, 1m, 0.5m, null, inSession);
+        var other = s.State.PlaceOrder(s.User, account, marketId, true, OrderV2Type.Limit, 1m, 0.5m, null, away);
+        sessions.StartSession(inSession, OrderV2SessionType.Normal);
+        s.Updates.StopListening();
+        handler.StartListening();
+
+        s.State.CancelOrder(s.User, followed.OrderId, inSession);
+        s.State.CancelOrder(s.User, other.OrderId, away);
+        await first.Task.WaitAsync(TimeSpan.FromSeconds(15));
+        await Task.Delay(500);
+        handler.StopListening();
+
+        Assert.Equal([$"Buy 1 {s.State.Prices.First().Market.Name} at 0.5 cancelled"], shown);
     }
 }
