@@ -208,7 +208,6 @@ public partial class ActionsTests
         var followed = s.State.PlaceOrder(s.User, account, marketId, true, OrderV2Type.Limit, 1m, 0.5m, null, inSession);
         var other = s.State.PlaceOrder(s.User, account, marketId, true, OrderV2Type.Limit, 1m, 0.5m, null, away);
         sessions.StartSession(inSession, OrderV2SessionType.Normal);
-        s.Updates.StopListening();
         handler.StartListening();
 
         s.State.CancelOrder(s.User, followed.OrderId, inSession);
