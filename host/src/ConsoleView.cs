@@ -1,5 +1,7 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
@@ -8,8 +10,12 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.Services.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels;
 using FenvaRex.Mobile.Core.ViewModels.Base;
+using MvvmCross;
+using MvvmCross.Navigation;
 using MvvmCross.Presenters;
 using MvvmCross.Presenters.Hints;
 using MvvmCross.ViewModels;
@@ -18,9 +24,10 @@ namespace FenvaRex.Host
 {
     /// <summary>
     /// The console view of the app: presents the view model on top (title, bindable properties with
-    /// their values, commands, the open dialog), runs its view lifecycle, shows the dialogs and
-    /// reads typed lines: "set Name value", "run Command", "answer 1|2|cancel", "back", "show",
-    /// "quit".
+    /// their values, commands, its presentation objects and numbered list rows, the shell's tabs, the
+    /// open dialog), runs its view lifecycle, shows the dialogs and reads typed lines: "set Name value",
+    /// "run Command", "run Command #N" (row N as the parameter), "row N run Command", "row N" (a row
+    /// that is a page opens), "tab N", "answer 1|2|cancel", "back", "show", "quit".
     /// </summary>
     public class ConsoleView : IMvxViewPresenter, INavigationInformationService, IDialogService, IConsoleWindowService, IUiTestBackdoorService, IFullScreenActionsPlatformService, SOLRIRO.Shared.Abstractions.Services.ISecureBrowserService
     {
@@ -131,7 +138,8 @@ namespace FenvaRex.Host
 
         /// <summary>
         /// Writes the view model on top: its type and title, its bindable properties with their
-        /// values, its commands and the dialog waiting for an answer.
+        /// values, its commands, its lists' numbered rows, its presentation objects (with theirs),
+        /// the shell's tabs and the dialog waiting for an answer.
         /// </summary>
         public void Print()
         {
@@ -147,12 +155,97 @@ namespace FenvaRex.Host
                 _output.WriteLine($"  {property.Name} = {Value(viewModel, property.Name)}{(property.SetMethod?.IsPublic == true ? " (settable)" : "")}");
             foreach (var command in properties.Where(p => typeof(ICommand).IsAssignableFrom(p.PropertyType)).OrderBy(p => p.Name))
                 _output.WriteLine($"  [{command.Name}]");
+            var shown = new HashSet<object>(ReferenceEqualityComparer.Instance);
+            var row = 0;
+            PrintLists(viewModel, "  ", shown, ref row);
+            foreach (var (name, part) in PresentationObjects(viewModel))
+            {
+                _output.WriteLine($"  {name}: {Line(part)}");
+                PrintLists(part, "    ", shown, ref row);
+            }
+            if (viewModel is ShellViewModel shell)
+            {
+                foreach (var (tab, number) in TabsOf(shell).Select((tab, index) => (tab, index + 1)))
+                    _output.WriteLine($"  tab {number} = {tab.Title} ({tab.ViewModel}{(ViewModelType(tab.ViewModel) == null ? ": not built yet" : "")})");
+            }
             if (_dialog is { } dialog)
                 PrintDialog(dialog.Dialog);
         }
 
         private static bool IsShown(Type type) =>
             type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(decimal) || Nullable.GetUnderlyingType(type) is { } inner && IsShown(inner);
+
+        private void PrintLists(object part, string indent, HashSet<object> shown, ref int row)
+        {
+            foreach (var (name, rows) in Lists(part, shown))
+            {
+                _output.WriteLine($"{indent}{name}: {rows.Count} rows");
+                foreach (var item in rows)
+                    _output.WriteLine($"{indent}  #{++row} {item.GetType().Name}: {Line(item)}");
+            }
+        }
+
+        /// <summary>
+        /// A presentation object's or a row's plain values and commands, on one line.
+        /// </summary>
+        private static string Line(object part) =>
+            IsShown(part.GetType()) ? part.ToString() :
+            string.Join(", ", Properties(part).Where(p => IsShown(p.PropertyType)).Select(p => $"{p.Name} = {Value(part, p.Name)}")) +
+            string.Concat(Properties(part).Where(p => typeof(ICommand).IsAssignableFrom(p.PropertyType)).Select(p => $" [{p.Name}]"));
+
+        private static IEnumerable<PropertyInfo> Properties(object part) =>
+            part.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance).Where(p => p.GetIndexParameters().Length == 0 && p.GetMethod?.IsPublic == true).OrderBy(p => p.Name);
+
+        private static object Read(object part, PropertyInfo property)
+        {
+            try
+            {
+                return property.GetValue(part);
+            }
+            catch (TargetInvocationException)
+            {
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// The presentation objects a screen binds (e.g. the shell's header, a tab's PresentationObject).
+        /// </summary>
+        private static IEnumerable<(string Name, object Part)> PresentationObjects(object viewModel) =>
+            Properties(viewModel).Where(p => p.PropertyType.Name.EndsWith("PO") || typeof(IPOBase).IsAssignableFrom(p.PropertyType))
+                .Select(p => (p.Name, Part: Read(viewModel, p))).Where(po => po.Part != null);
+
+        /// <summary>
+        /// The lists a part binds (Items, OpenItems, CollectionItems, ...), each list once though it may stand under two names.
+        /// </summary>
+        private static IEnumerable<(string Name, List<object> Rows)> Lists(object part, HashSet<object> shown) =>
+            Properties(part).Where(p => !typeof(ICommand).IsAssignableFrom(p.PropertyType)).Select(p => (p.Name, List: Read(part, p)))
+                .Where(list => list.List is IList or INotifyCollectionChanged && list.List is IEnumerable and not string && shown.Add(list.List))
+                .Select(list => (list.Name, ((IEnumerable)list.List).Cast<object>().ToList())).ToList();
+
+        /// <summary>
+        /// The screen's rows, numbered from 1 as they are shown: its lists', then its presentation objects'.
+        /// </summary>
+        private static object Row(object viewModel, string number)
+        {
+            var shown = new HashSet<object>(ReferenceEqualityComparer.Instance);
+            var rows = Lists(viewModel, shown).Concat(PresentationObjects(viewModel).SelectMany(po => Lists(po.Part, shown))).SelectMany(list => list.Rows);
+            return int.TryParse(number.TrimStart('#'), out var index) && rows.ElementAtOrDefault(index - 1) is { } row ? row : throw new ArgumentException($"No row {number}");
+        }
+
+        /// <summary>
+        /// A command of the part or of its presentation objects.
+        /// </summary>
+        private static ICommand Command(object part, string name) =>
+            new[] { part }.Concat(PresentationObjects(part).Select(po => po.Part)).Select(owner => owner.GetType().GetProperty(name)?.GetValue(owner) as ICommand)
+                .FirstOrDefault(command => command != null) ?? throw new ArgumentException($"No command {name}");
+
+        private static void Execute(ICommand command, string name, object parameter)
+        {
+            if (!command.CanExecute(parameter))
+                throw new InvalidOperationException($"{name} cannot run now");
+            command.Execute(parameter);
+        }
 
         private static object Value(object viewModel, string propertyName)
         {
@@ -221,11 +314,21 @@ namespace FenvaRex.Host
                     property.SetValue(viewModel, type.IsEnum ? Enum.Parse(type, parts[2]) : Convert.ChangeType(parts[2], type));
                     break;
                 case "run" when parts.Length >= 2 && viewModel != null:
-                    var command = (ICommand)viewModel.GetType().GetProperty(parts[1])?.GetValue(viewModel) ?? throw new ArgumentException($"No command {parts[1]}");
-                    var parameter = parts.Length == 3 ? parts[2] : null;
-                    if (!command.CanExecute(parameter))
-                        throw new InvalidOperationException($"{parts[1]} cannot run now");
-                    command.Execute(parameter);
+                    var parameter = parts.Length == 3 ? parts[2].StartsWith('#') ? Row(viewModel, parts[2]) : parts[2] : null;
+                    Execute(Command(viewModel, parts[1]), parts[1], parameter);
+                    break;
+                case "row" when parts.Length == 3 && viewModel != null && parts[2].Split(' ') is ["run", var name]:
+                    // As a tap on the row's control: the row is the command's parameter.
+                    var row = Row(viewModel, parts[1]);
+                    Execute(Command(row, name), name, row);
+                    break;
+                case "row" when parts.Length == 2 && viewModel != null:
+                    // A row that is a page (a tab's pager) opens as the pager shows it.
+                    var page = Row(viewModel, parts[1]) as IMvxViewModel ?? throw new ArgumentException($"Row {parts[1]} is no page");
+                    Show(new MvxViewModelInstanceRequest(page)).Wait();
+                    break;
+                case "tab" when parts.Length == 2 && int.TryParse(parts[1], out var tab):
+                    OpenTab(tab);
                     break;
                 case "answer" when parts.Length == 2 && _dialog is { } dialog:
                     _dialog = null;
@@ -238,9 +341,63 @@ namespace FenvaRex.Host
                     Print();
                     break;
                 default:
-                    _output.WriteLine("  ? set Name value | run Command [parameter] | answer 1|2|cancel | back | show | quit");
+                    _output.WriteLine("  ? set Name value | run Command [parameter|#N] | row N [run Command] | tab N | answer 1|2|cancel | back | show | quit");
                     break;
             }
+        }
+
+        #endregion
+
+        #region Shell tabs (the heads' tab bar; a tab's view model is found by name, so one not built yet is listed)
+
+        private static readonly (string Title, string ViewModel)[] Tabs =
+        {
+            ("Portfolio", "PortfolioViewModel"), ("Watchlists", "WatchlistsCollectionViewModel"), ("Markets", "MarketsSearchAndBrowseViewModel"),
+            ("Price alerts", "PriceAlertsViewModel"), ("Account", "MenuViewModel"),
+        };
+
+        private static readonly (string Title, string ViewModel)[] MetaTraderTabs =
+        {
+            ("News", "NewsMetaTraderViewModel"), ("Calendar", "EconomicCalendarMetaTraderViewModel"), ("Add funds", "AddFundsMetaTraderViewModel"),
+            ("Research", "MarketAnalysisMetaTraderViewModel"), ("Account", "MenuMetaTraderViewModel"),
+        };
+
+        private static (string Title, string ViewModel)[] TabsOf(ShellViewModel shell) => shell.IsMetaTraderUser ? MetaTraderTabs : Tabs;
+
+        /// <summary>
+        /// The view model of that name in the loaded assemblies; null while it is not built.
+        /// </summary>
+        private static Type ViewModelType(string name) =>
+            AppDomain.CurrentDomain.GetAssemblies().Where(assembly => !assembly.IsDynamic).SelectMany(Types)
+                .FirstOrDefault(type => type.Name == name && !type.IsAbstract && typeof(IMvxViewModel).IsAssignableFrom(type));
+
+        private static IEnumerable<Type> Types(Assembly assembly)
+        {
+            try
+            {
+                return assembly.GetTypes();
+            }
+            catch (ReflectionTypeLoadException exception)
+            {
+                return exception.Types.Where(type => type != null);
+            }
+        }
+
+        /// <summary>
+        /// Opens tab N as the head's tab bar does: the screens over the shell give way, and the
+        /// navigation service has the container build the tab's view model and shows it.
+        /// </summary>
+        private void OpenTab(int number)
+        {
+            ShellViewModel shell;
+            lock (_lock) shell = _stack.OfType<ShellViewModel>().FirstOrDefault() ?? throw new InvalidOperationException("No shell");
+            var (title, name) = TabsOf(shell).ElementAtOrDefault(number - 1);
+            if (title == null)
+                throw new ArgumentException($"No tab {number}");
+            var type = ViewModelType(name) ?? throw new InvalidOperationException($"{title}: {name} is not built yet");
+            while (Current != shell)
+                Close(Current).Wait();
+            Mvx.IoCProvider.Resolve<IMvxNavigationService>().Navigate(type).Wait();
         }
 
         #endregion

@@ -90,7 +90,8 @@ namespace FenvaRex.Mobile.Core.Services
 
         /// <summary>
         /// The startup lookups go to the local storages (the cultures chosen again from them),
-        /// then the interesting items and the client's preferences are loaded.
+        /// then the interesting items (the user's MetaTrader flag is read from them) and the client's
+        /// preferences are loaded.
         /// </summary>
         public async Task Initialize()
         {
@@ -99,6 +100,7 @@ namespace FenvaRex.Mobile.Core.Services
             _culturesRepository.Clear();
             _currenciesLocalStorage.Replace(startup.Currencies);
             await _interestingItemsRepository.LoadInterestingItems().ConfigureAwait(false);
+            _userRepository.GetUser().IsMetaTraderUser = _interestingItemsRepository.GetItemAsBool(FenvaRex.Domain.Constants.InterestingItems.IsMetaTraderUser);
             await _clientPreferencesRepository.FetchData(true).ConfigureAwait(false);
         }
     }

@@ -170,6 +170,7 @@ public static class RestApi
             {
                 ["popular_markettag"] = tags[^1].Id.ToString(), ["NewsRegion"] = "ENG", ["Allow_Hedge"] = "true", ["Allow_Trailing_Stop"] = "false",
                 ["mobile_Account2FA"] = U(c).TwoFactor.ToString().ToLowerInvariant(), ["EnableFXRateConversion"] = "true",
+                ["isMetaAccount"] = U(c).MetaTrader.ToString().ToLowerInvariant(),
                 ["HelpAndSupportLink"] = "https://127.0.0.1/help", ["Mobile_Chat_URL"] = "https://127.0.0.1/chat",
                 ["Shares_ReadMoreLink"] = "https://127.0.0.1/shares/read-more", ["Shares_StartInvestingLink"] = "https://127.0.0.1/shares/start-investing",
                 ["EconomicCalendar_Link"] = "https://127.0.0.1/economic-calendar", ["mobile_accountTab_fundAccount_fundLink"] = "https://127.0.0.1/funding?session={0}&account={1}&user={2}"

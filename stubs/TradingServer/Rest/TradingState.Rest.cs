@@ -22,6 +22,8 @@ public class User
     public bool Demo, TwoFactor;
     /// <summary>Suspended: its trading accounts are closed. Nigo: its contract is not in good order.</summary>
     public bool Suspended, Nigo;
+    /// <summary>A MetaTrader user: the interesting items say so (isMetaAccount).</summary>
+    public bool MetaTrader;
     public List<TradingAccount> TradingAccounts = [];
     /// <summary>The users whose client accounts are linked to this one (reached on its log-on).</summary>
     public List<string> Linked = [];

@@ -5,6 +5,11 @@ using FenvaRex.Mobile.Core.Services.Application;
 using FenvaRex.Mobile.Core.Services.Application.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels;
 using FenvaRex.Mobile.Core.ViewModels.LogIn;
+using FenvaRex.Mobile.Core.PresentationObjects.Positions;
+using FenvaRex.Mobile.Core.ViewModels.Portfolio;
+using FenvaRex.Tests.Streaming;
+using SOLRIRO.FenvaRex.Core.Factories.Interfaces;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
 using FenvaRex.Tests.Adapter;
 using SOLRIRO.FenvaRex.Endpoints.ClientApplication;
 using SOLRIRO.FenvaRex.Endpoints.ClientApplication.DTO;
@@ -87,6 +92,36 @@ public class StartTests
         finally
         {
             Console.SetOut(console);
+            await server.StopAsync();
+        }
+    }
+
+    /// <summary>Typed after the log-in: the shell's portfolio tab opens through the navigation service, its positions page
+    /// (a row) opens, the server's position is read back as a row, and that row's more-menu command shows the market's menu.</summary>
+    [Fact]
+    public async Task TypedLinesOpenATabAndAPageAndRunARowsCommand()
+    {
+        var (server, url, state) = await StreamingTests.StartServerAsync();
+        try
+        {
+            var (ann, market, output) = (state.FindUser("ann"), state.Prices.First().Market, new StringWriter());
+            state.PlaceOrder(ann, ann.TradingAccounts[0].TradingAccountId, market.Id, true, OrderV2Type.Market, 2, null, null, Guid.NewGuid());
+            var view = new ConsoleView(TextWriter.Synchronized(output));
+            HostStart.Start(view);
+            Mvx.IoCProvider.Resolve<IRestClientFactoryFactory>().CreateManagedClientFactory().UpdateConfiguration(url, url, url);
+            view.Run(new StringReader("run GoToLoginCommand\nset Username ann\nset Password ann-pass-1\nrun LogInCommand"));
+            await Until(() => view.Current is ShellViewModel);
+            view.Run(new StringReader("tab 1\nrow 1"));
+            var positions = Assert.IsType<PositionsViewModel>(view.Current);
+            await Until(() => positions.OpenItems.OfType<PositionPO>().Any(row => row.OpenMoreMenuCommand != null));
+            view.Run(new StringReader("show\nrow 1 run OpenMoreMenuCommand"));
+            await Until(() => output.ToString().Contains("** answer"));
+            var shown = output.ToString().Split("#1 PositionPO: ");
+            Assert.Contains($"MarketName = {market.Name}", shown[^1]);
+            Assert.Contains("** answer", shown[^1]);
+        }
+        finally
+        {
             await server.StopAsync();
         }
     }
