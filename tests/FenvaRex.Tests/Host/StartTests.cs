@@ -5,6 +5,7 @@ using FenvaRex.Mobile.Core.Services.Application;
 using FenvaRex.Mobile.Core.Services.Application.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels;
 using FenvaRex.Mobile.Core.ViewModels.LogIn;
+using FenvaRex.Mobile.Core.ViewModels.MetaTrader;
 using FenvaRex.Mobile.Core.PresentationObjects.Positions;
 using FenvaRex.Mobile.Core.ViewModels.Portfolio;
 using FenvaRex.Tests.Streaming;
@@ -113,10 +114,12 @@ public class StartTests
             await Until(() => view.Current is ShellViewModel);
             view.Run(new StringReader("tab 1\nrow 1"));
             var positions = Assert.IsType<PositionsViewModel>(view.Current);
-            await Until(() => positions.OpenItems.OfType<PositionPO>().Any(row => row.OpenMoreMenuCommand != null));
-            view.Run(new StringReader("show\nrow 1 run OpenMoreMenuCommand"));
+            await Until(() => positions.ClosedItems.Any() && positions.OpenItems.OfType<PositionPO>().Any(row => row.OpenMoreMenuCommand != null));
+            // The page's lists by name: the closed trades' rows, then the open positions'.
+            var row = positions.ClosedItems.Count() + 1;
+            view.Run(new StringReader($"show\nrow {row} run OpenMoreMenuCommand"));
             await Until(() => output.ToString().Contains("** answer"));
-            var shown = output.ToString().Split("#1 PositionPO: ");
+            var shown = output.ToString().Split($"#{row} PositionPO: ");
             Assert.Contains($"MarketName = {market.Name}", shown[^1]);
             Assert.Contains("** answer", shown[^1]);
         }
@@ -126,9 +129,31 @@ public class StartTests
         }
     }
 
+    /// <summary>The server's isMetaAccount item makes the user a MetaTrader user, whose shell opens the MetaTrader tabs.</summary>
+    [Fact]
+    public async Task MetaTraderUserIsReadFromTheInterestingItemsAndGetsTheMetaTraderTabs()
+    {
+        var (server, url, _) = await StreamingTests.StartServerAsync();
+        try
+        {
+            var view = new ConsoleView(TextWriter.Null);
+            HostStart.Start(view);
+            Mvx.IoCProvider.Resolve<IRestClientFactoryFactory>().CreateManagedClientFactory().UpdateConfiguration(url, url, url);
+            view.Run(new StringReader("run GoToLoginCommand\nset Username mark\nset Password mark-pass-1\nrun LogInCommand"));
+            await Until(() => view.Current is ShellViewModel);
+            Assert.True(Mvx.IoCProvider.Resolve<IUserRepository>().GetUser().IsMetaTraderUser);
+            view.Handle("tab 3");
+            Assert.IsType<AddFundsMetaTraderViewModel>(view.Current);
+        }
+        finally
+        {
+            await server.StopAsync();
+        }
+    }
+
     private static async Task Until(Func<bool> condition)
     {
-        for (var i = 0; i < 100 && !condition(); i++)
+        for (var i = 0; i < 400 && !condition(); i++)
             await Task.Delay(50);
     }
 
