@@ -9,7 +9,9 @@ using FenvaRex.Mobile.Core.ViewModels;
 using MvvmCross;
 using MvvmCross.Navigation;
 using Newtonsoft.Json;
+using FenvaRex.Mobile.Core.Models.Common;
 using SOLRIRO.Watchlists.Application.Models;
+using SOLRIRO.Watchlists.Application.Services;
 using SOLRIRO.Watchlists.Application.ViewModels;
 
 namespace FenvaRex.Tests.MobileCore.ViewModels;
@@ -82,6 +84,45 @@ public class WatchlistsTests
             await tab.DeleteMarketCommand.ExecuteAsync(shown);
             Assert.Equal((false, true, false), (tab.CurrentWatchlistHasMarkets, tab.IsEmptyWatchlistInfoVisible, shown.Subscribed));
             Assert.Empty(Assert.Single(JsonConvert.DeserializeObject<List<Watchlist>>(state.FindUser("ann").Preferences["WATCHLISTS"])).MarketIds);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>The manage screen lists the watchlists in their order; one moved, one renamed through the name prompt and one
+    /// deleted are so on the server, and the tab shows what is left.</summary>
+    [Fact]
+    public async Task WatchlistsReorderedRenamedAndDeletedOnTheManageScreenAreSoOnTheServer()
+    {
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IDialogService>();
+            var service = Mvx.IoCProvider.Resolve<IWatchlistsService>();
+            foreach (var name in new[] { "A", "B", "C" })
+                await service.CreateWatchlist(name);
+
+            await Mvx.IoCProvider.Resolve<IMvxNavigationService>().Navigate<ManageWatchlistsViewModel>();
+            var manage = Assert.IsType<ManageWatchlistsViewModel>(await view.GetCurrentPageViewModel());
+            Assert.Equal(["A", "B", "C"], manage.CollectionItems.Select(w => w.Name));
+
+            await manage.ReorderWatchlistsCommand.ExecuteAsync(new ListItemMoveIndices(2, 0));
+            var renaming = manage.RenameWatchlistCommand.ExecuteAsync(manage.CollectionItems[1]);
+            var prompt = await CurrentPrompt(view);
+            Assert.Equal("A", prompt.WatchlistName);
+            prompt.WatchlistName = "D";
+            await ((MvvmCross.Commands.IMvxAsyncCommand)prompt.SubmitCommand).ExecuteAsync();
+            await renaming.WaitAsync(TimeSpan.FromSeconds(10));
+            await manage.DeleteWatchlistCommand.ExecuteAsync(manage.CollectionItems[2]);
+
+            Assert.Equal(["C", "D"], manage.CollectionItems.Select(w => w.Name));
+            Assert.Equal(["C", "D"], JsonConvert.DeserializeObject<List<Watchlist>>(state.FindUser("ann").Preferences["WATCHLISTS"]).Select(w => w.Name));
+            await Mvx.IoCProvider.Resolve<IMvxNavigationService>().Navigate<WatchlistsCollectionViewModel>();
+            var tab = Assert.IsType<WatchlistsCollectionViewModel>(await view.GetCurrentPageViewModel());
+            for (var i = 0; i < 100 && tab.CollectionItems.Count < 2; i++) await Task.Delay(50);
+            Assert.Equal(("C", true), (tab.SelectedCollectionItem.Name, tab.IsEmptyWatchlistInfoVisible));
         }
         finally
         {

@@ -5,6 +5,9 @@ using SOLRIRO.Watchlists.Application.PresentationObjects.Interfaces;
 
 namespace SOLRIRO.Watchlists.Application.PresentationObjects
 {
+    /// <summary>
+    /// A watchlist shown with its market rows (on the watchlists tab) or ticked (on the add-market screen).
+    /// </summary>
     public class WatchlistPO : POBase, IWatchlistPO
     {
         private string _name;
