@@ -13,13 +13,14 @@ using FenvaRex.Mobile.Core.Models.Common;
 using SOLRIRO.Watchlists.Application.Models;
 using SOLRIRO.Watchlists.Application.Services;
 using SOLRIRO.Watchlists.Application.ViewModels;
+using SOLRIRO.Watchlists.Contracts.Actions;
 
 namespace FenvaRex.Tests.MobileCore.ViewModels;
 
 public class WatchlistsTests
 {
     /// <summary>A market row's add-to-watchlists command opens its screen, where a new watchlist is named (an empty name is
-    /// refused) and made with the market on it; the watchlists tab shows it with the market's row following its price, the
+    /// refused) and made with the market on it; the watchlists tab (opened as a notification opens it) shows it with the market's row following its price, the
     /// availability check marks the market as on a watchlist, a second watchlist of the same name is refused from the tab's
     /// edit menu, and deleting the market's row takes it off the watchlist, on the server too.</summary>
     [Fact]
@@ -54,7 +55,7 @@ public class WatchlistsTests
             Assert.Equal("Mine", Assert.Single(stored).Name);
             Assert.Equal([row.Id], stored[0].MarketIds);
 
-            await Mvx.IoCProvider.Resolve<IMvxNavigationService>().Navigate<WatchlistsCollectionViewModel>();
+            await Mvx.IoCProvider.Resolve<INavigateToWatchlistsAction>().ExecuteGuarded();
             var tab = Assert.IsType<WatchlistsCollectionViewModel>(await view.GetCurrentPageViewModel());
             for (var i = 0; i < 100 && !tab.CurrentWatchlistHasMarkets; i++) await Task.Delay(50);
             Assert.Equal("Mine", Assert.Single(tab.CollectionItems).Name);
