@@ -124,12 +124,22 @@ namespace SOLRIRO.Watchlists.Application.ViewModels
         #endregion
 
         #region Lifecycle
-        public override void ViewResume()
+        /// <summary>
+        /// async void: the view gets no task back, so a failed read goes to the exception guard.
+        /// </summary>
+        public override async void ViewResume()
         {
             base.ViewResume();
             _shown = true;
             _marketOnWatchlistChangedMessageObserver.Start(Messenger);
-            _ = Reload();
+            try
+            {
+                await Reload();
+            }
+            catch (Exception exception)
+            {
+                ExceptionGuard.Report(exception);
+            }
         }
 
         public override void ViewPause()
