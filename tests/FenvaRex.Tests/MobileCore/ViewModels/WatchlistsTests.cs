@@ -20,7 +20,8 @@ namespace FenvaRex.Tests.MobileCore.ViewModels;
 public class WatchlistsTests
 {
     /// <summary>A market row's add-to-watchlists command opens its screen, where a new watchlist is named (an empty name is
-    /// refused) and made with the market on it; the watchlists tab (opened as a notification opens it) shows it with the market's row following its price, the
+    /// refused) and made with the market on it; the watchlists tab (opened as a notification opens it) shows it with the market's row and its streamed price, the row opens
+    /// the trade ticket, the
     /// availability check marks the market as on a watchlist, a second watchlist of the same name is refused from the tab's
     /// edit menu, and deleting the market's row takes it off the watchlist, on the server too.</summary>
     [Fact]
@@ -61,6 +62,15 @@ public class WatchlistsTests
             Assert.Equal("Mine", Assert.Single(tab.CollectionItems).Name);
             var shown = Assert.Single(tab.SelectedCollectionItem.Markets);
             Assert.Equal((row.Id, row.Name, true), (shown.MarketId, shown.Name, shown.Subscribed));
+            for (var i = 0; i < 200 && shown.BuyPrice == 0; i++) await Task.Delay(50);
+            Assert.True(shown.BuyPrice > 0 && shown.SellPrice > 0);
+
+            // Tapping the row opens the trade ticket on its market; back on the tab, its rows are read again.
+            await tab.NavigateToTradeCommand.ExecuteAsync(shown);
+            Assert.Equal(row.Id, Assert.IsType<TradeTicketViewModel>(await view.GetCurrentPageViewModel()).Market.Id);
+            view.Handle("back");
+            for (var i = 0; i < 100 && !(tab.SelectedCollectionItem?.Markets.Any(m => m != shown) ?? false); i++) await Task.Delay(50);
+            shown = Assert.Single(tab.SelectedCollectionItem.Markets);
             Assert.False(tab.IsNoWatchlistInfoVisible);
 
             var searched = (MarketPO)markets.Items[1];

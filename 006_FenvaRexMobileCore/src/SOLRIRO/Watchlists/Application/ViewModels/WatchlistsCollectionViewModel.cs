@@ -4,13 +4,14 @@ using FenvaRex.Domain.Constants;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Markets;
+using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Attributes;
-using FenvaRex.Mobile.Core.Commands.Markets.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Watchlists.Interfaces;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Messenger.Observers.Watchlist;
 using FenvaRex.Mobile.Core.Models.Common;
+using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 using MvvmCross.Commands;
@@ -40,7 +41,6 @@ namespace SOLRIRO.Watchlists.Application.ViewModels
         private readonly IMarketsRepository _marketsRepository;
         private readonly IClientPreferencesRepository _clientPreferencesRepository;
         private readonly INavigateToMarketsSearchAndBrowseAction _navigateToMarketsSearchAndBrowseAction;
-        private readonly IMarketSelectedCommandBuilder _marketSelectedCommandBuilder;
         private readonly INavigateToAddToWatchlistViewModelCommandBuilder _navigateToAddToWatchlistViewModelCommandBuilder;
         private readonly MarketOnWatchlistChangedMessageObserver _marketOnWatchlistChangedMessageObserver;
         private readonly SemaphoreSlim _reloading = new SemaphoreSlim(1, 1);
@@ -49,21 +49,19 @@ namespace SOLRIRO.Watchlists.Application.ViewModels
         private bool _isInQuickTradeState;
         private bool _shown;
         private IMvxAsyncCommand<IMarketPO> _addToWatchlistCommand;
-        private IMvxCommand<IMarketPO> _navigateToTradeCommand;
 
         public WatchlistsCollectionViewModel(
             IWatchlistsService watchlistsService,
             IMarketsRepository marketsRepository,
             IClientPreferencesRepository clientPreferencesRepository,
             INavigateToMarketsSearchAndBrowseAction navigateToMarketsSearchAndBrowseAction,
-            IMarketSelectedCommandBuilder marketSelectedCommandBuilder,
+            INavigateToTradeTicketAction navigateToTradeTicketAction,
             INavigateToAddToWatchlistViewModelCommandBuilder navigateToAddToWatchlistViewModelCommandBuilder)
         {
             _watchlistsService = watchlistsService;
             _marketsRepository = marketsRepository;
             _clientPreferencesRepository = clientPreferencesRepository;
             _navigateToMarketsSearchAndBrowseAction = navigateToMarketsSearchAndBrowseAction;
-            _marketSelectedCommandBuilder = marketSelectedCommandBuilder;
             _navigateToAddToWatchlistViewModelCommandBuilder = navigateToAddToWatchlistViewModelCommandBuilder;
             _marketOnWatchlistChangedMessageObserver = new MarketOnWatchlistChangedMessageObserver(this);
 
@@ -71,6 +69,7 @@ namespace SOLRIRO.Watchlists.Application.ViewModels
             EditWatchlistsCommand = new MvxAsyncCommand(EditWatchlists);
             ReorderMarketCommand = new MvxAsyncCommand<ListItemMoveIndices>(ReorderMarket);
             DeleteMarketCommand = new MvxAsyncCommand<WatchlistMarketPO>(DeleteMarket);
+            NavigateToTradeCommand = new MvxAsyncCommand<IMarketPO>(market => navigateToTradeTicketAction.ExecuteGuarded(new NavigateToTradeTicketParams(market.Market)));
         }
 
         #region Properties
@@ -118,9 +117,9 @@ namespace SOLRIRO.Watchlists.Application.ViewModels
         public IMvxAsyncCommand<WatchlistMarketPO> DeleteMarketCommand { get; }
 
         /// <summary>
-        /// A market row opens what a market row of the markets lists opens.
+        /// A market row opens the trade ticket on its market.
         /// </summary>
-        public IMvxCommand<IMarketPO> NavigateToTradeCommand => _navigateToTradeCommand ??= _marketSelectedCommandBuilder.BuildCommand();
+        public IMvxAsyncCommand<IMarketPO> NavigateToTradeCommand { get; }
         #endregion
 
         #region Lifecycle
