@@ -103,7 +103,7 @@ public class WatchlistsTests
     }
 
     /// <summary>The manage screen lists the watchlists in their order; one moved, one renamed through the name prompt and one
-    /// deleted are so on the server, and the tab shows what is left.</summary>
+    /// deleted are so on the server, and the tab shows what is left; its edit menu turns quick trading on.</summary>
     [Fact]
     public async Task WatchlistsReorderedRenamedAndDeletedOnTheManageScreenAreSoOnTheServer()
     {
@@ -133,7 +133,17 @@ public class WatchlistsTests
             await Mvx.IoCProvider.Resolve<IMvxNavigationService>().Navigate<WatchlistsCollectionViewModel>();
             var tab = Assert.IsType<WatchlistsCollectionViewModel>(await view.GetCurrentPageViewModel());
             for (var i = 0; i < 100 && tab.CollectionItems.Count < 2; i++) await Task.Delay(50);
-            Assert.Equal(("C", true), (tab.SelectedCollectionItem.Name, tab.IsEmptyWatchlistInfoVisible));
+            Assert.Equal(("C", true, false), (tab.SelectedCollectionItem.Name, tab.IsEmptyWatchlistInfoVisible, tab.IsInQuickTradeState));
+
+            // The edit menu's quick-trading option turns the tab's quick-trade state on, kept on the server.
+            var editing = tab.EditWatchlistsCommand.ExecuteAsync();
+            for (var i = 0; i < 100 && !editing.IsCompleted; i++)
+            {
+                view.Handle("answer 4");
+                await Task.Delay(50);
+            }
+            Assert.True(tab.IsInQuickTradeState);
+            Assert.Equal("True", state.FindUser("ann").Preferences["QUICK_TRADING_ENABLED"]);
         }
         finally
         {
