@@ -5,6 +5,9 @@ using SOLRIRO.Watchlists.Contracts.Actions;
 
 namespace SOLRIRO.Watchlists.Application.Actions
 {
+    /// <summary>
+    /// Takes no parameter; it only needs the navigation service to open the watchlists tab.
+    /// </summary>
     public class NavigateToWatchlistsAction : GuardedAction, INavigateToWatchlistsAction
     {
         private readonly IMvxNavigationService _navigationService;
