@@ -10,13 +10,9 @@ using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.ViewModels.Orders;
 #endif
-// The KPI service the two overrides below feed (the static PerformanceKpiService, GoToPositionOrderScreenKPIData and
-// its origin keys) is another version's; no file in the tree defines them.
-#if PERFORMANCE_KPI_BUILT
 using FenvaRex.Mobile.Shared.Abstractions;
 using FenvaRex.Mobile.Shared.Infrastructure.Extensions;
 using SOLRIRO.Analytics;
-#endif
 
 namespace FenvaRex.Mobile.Core.Actions.Transactions
 {
@@ -63,7 +59,6 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
 #endif
         }
 
-#if PERFORMANCE_KPI_BUILT
         /// <summary>
         /// Assigns enum value to any relevant KPIs after this Action Source is attached
         /// </summary>
@@ -77,6 +72,5 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
         /// <param name="invocationOrigin">Invocation origin</param>
         protected override void OnInvocationOriginAttached(InvocationOrigin invocationOrigin) =>
             PerformanceKpiService.IfPresentSetInvocationOrigin<GoToPositionOrderScreenKPIData>(invocationOrigin);
-#endif
     }
 }

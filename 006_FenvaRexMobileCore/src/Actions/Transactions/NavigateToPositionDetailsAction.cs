@@ -11,14 +11,9 @@ using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.ViewModels.Positions;
 #endif
-// The KPI service the two overrides below feed (the static PerformanceKpiService, GoToPositionOrderScreenKPIData and
-// its origin keys) is another version's; no file in the tree defines them.
-#if PERFORMANCE_KPI_BUILT
 using FenvaRex.Mobile.Shared.Abstractions;
 using FenvaRex.Mobile.Shared.Infrastructure.Extensions;
-using FenvaRex.Mobile.Shared.Infrastructure.Navigation;
 using SOLRIRO.Analytics;
-#endif
 
 namespace FenvaRex.Mobile.Core.Actions.Transactions
 {
@@ -66,7 +61,6 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
 #endif
         }
 
-#if PERFORMANCE_KPI_BUILT
         /// <summary>
         /// Assigns enum value to any relevant KPIs after this Action Source is attached
         /// </summary>
@@ -97,6 +91,5 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
                     break;
             }
         }
-#endif
     }
 }

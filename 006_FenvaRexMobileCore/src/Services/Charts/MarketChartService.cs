@@ -5,8 +5,8 @@ using FenvaRex.Mobile.Core.Services.Charts.Interfaces;
 namespace FenvaRex.Mobile.Core.Services.Charts
 {
     /// <summary>
-    /// The market chart's panels. The tree has no chart (ChartContainerViewModelBase and the chart
-    /// presentation objects are nowhere), so no panel is kept and there is nothing to reset.
+    /// The market chart's panels. Each screen's chart panel is its own (IChartContainerPOFactory
+    /// makes one a screen), so the service keeps none and there is nothing to reset.
     /// </summary>
     public class MarketChartService : IMarketChartService
     {

@@ -1,6 +1,8 @@
+using System.Collections.Generic;
 using System.Diagnostics;
 using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
 using NLog;
+using SOLRIRO.Analytics;
 
 namespace FenvaRex.Mobile.Core.Services.PerformanceKPI
 {
@@ -13,6 +15,12 @@ namespace FenvaRex.Mobile.Core.Services.PerformanceKPI
 
         private readonly Stopwatch _touchIdAvailabilityCheck = new Stopwatch();
         private readonly Stopwatch _innerTag = new Stopwatch();
+        private readonly List<KPIData> _runningKpis = new List<KPIData>();
+
+        /// <summary>
+        /// No KPI of this kind is started in this tree, so none is ever running.
+        /// </summary>
+        public IReadOnlyCollection<KPIData> RunningKpis => _runningKpis;
 
         public void TraceStartTouchIdAvailabilityCheck() => _touchIdAvailabilityCheck.Restart();
 

@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using SOLRIRO.Analytics;
+
 namespace FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces
 {
     /// <summary>
@@ -10,5 +13,10 @@ namespace FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces
         void TraceStopTouchIdAvailabilityCheck();
 
         void StartInnerTagPerformanceKPI();
+
+        /// <summary>
+        /// The KPIs being measured now.
+        /// </summary>
+        IReadOnlyCollection<KPIData> RunningKpis { get; }
     }
 }

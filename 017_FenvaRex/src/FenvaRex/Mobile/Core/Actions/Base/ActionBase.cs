@@ -9,6 +9,7 @@ using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.Services.AppInsights.Interfaces;
+using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
 using FenvaRex.Mobile.Core.Utilities;
 
 namespace FenvaRex.Mobile.Core.Actions.Base
@@ -19,7 +20,7 @@ namespace FenvaRex.Mobile.Core.Actions.Base
 	/// </summary>
 	[SuppressMessage("Design", "CA1063:Implement IDisposable Correctly")]
 	public abstract class ActionBase : ExecutionContextHolder, IAction,
-		IInjector<IExceptionGuard>, IInjector<IMvxMessenger>, IInjector<IMethodsInfoService>, IInjector<ILocalizationProvider>
+		IInjector<IExceptionGuard>, IInjector<IMvxMessenger>, IInjector<IMethodsInfoService>, IInjector<ILocalizationProvider>, IInjector<IPerformanceKPIService>
 	{
 		protected IMvxMessenger Messenger;
 
@@ -34,6 +35,8 @@ namespace FenvaRex.Mobile.Core.Actions.Base
 		protected ILocalizationProvider LocalizationProvider { [MethodImpl(MethodImplOptions.NoInlining)] get; private set; }
 
 		protected IExceptionGuard ExceptionGuard { get; [MethodImpl(MethodImplOptions.NoInlining)] private set; }
+
+		protected IPerformanceKPIService PerformanceKpiService { get; private set; }
 
 		/// <summary>
 		/// Set while a run started from the login screen keeps that screen's input locked.
@@ -97,6 +100,11 @@ namespace FenvaRex.Mobile.Core.Actions.Base
 		void IInjector<ILocalizationProvider>.Inject(ILocalizationProvider service)
 		{
 			LocalizationProvider = service;
+		}
+
+		void IInjector<IPerformanceKPIService>.Inject(IPerformanceKPIService service)
+		{
+			PerformanceKpiService = service;
 		}
 	}
 }

@@ -24,6 +24,8 @@ namespace FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums
         MarketMenu,
         ContextMenu,
         OrientationChange,
-        App
+        App,
+        PositionsScreen,
+        PositionsWidget
     }
 }
