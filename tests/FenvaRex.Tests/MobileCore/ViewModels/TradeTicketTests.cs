@@ -1,0 +1,110 @@
+using FenvaRex.Domain.Enums;
+using FenvaRex.Host;
+using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
+using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.NavigationParams;
+using FenvaRex.Mobile.Core.NavigationParams.Enums;
+using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Market;
+using FenvaRex.Mobile.Core.ViewModels;
+using FenvaRex.Mobile.Core.ViewModels.Trade;
+using MvvmCross;
+using MvvmCross.Presenters;
+
+namespace FenvaRex.Tests.MobileCore.ViewModels;
+
+public class TradeTicketTests
+{
+    /// <summary>A market row's menu opens the classic ticket on its market, whose simulation shows the margin the server asks for the trade.</summary>
+    [Fact]
+    public async Task MarketRowOpensTheTicketWhoseSimulationShowsTheServersMargin()
+    {
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var ticket = await OpenTicketFromMarketRowAsync();
+            ticket.Quantity = 3;
+            await ticket.SimulateCommand.ExecuteAsync();
+
+            // The stand-in asks a twentieth of the trade's value at the offer as margin.
+            var price = state.Prices.Single(p => p.Market.Id == ticket.Market.Id);
+            var margin = ticket.RequiredMargin.Value.Value;
+            Assert.InRange(margin, 3 * price.Bid * 0.05m, 3 * price.Offer * 0.05m * 1.01m);
+            Assert.NotEqual("-", ticket.MarginRequiredFormatted);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>A quantity below the market's minimum is refused on the ticket and nothing reaches the server.</summary>
+    [Fact]
+    public async Task QuantityBelowTheMarketsMinimumIsRefused()
+    {
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var ticket = await OpenTicketFromMarketRowAsync();
+            ticket.Quantity = 0.5m;
+            await ticket.PlaceTransactionCommand.ExecuteAsync();
+
+            Assert.NotNull(ticket.QuantityError);
+            Assert.Null(ticket.TransactionResponse);
+            Assert.Empty(state.Positions(state.FindUser("ann")));
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>A market trade placed from the ticket is a position on the server and in the pool, and the ticket pushes its confirmation;
+    /// a stop/limit order placed on the order segment is a working order on the server.</summary>
+    [Fact(Skip = "The markets' minimum sizes come with the markets' information of issue #21; without them every quantity is below the minimum")]
+    public async Task MarketTradeAndStopLimitOrderPlacedFromTheTicketReachTheServer()
+    {
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var ann = state.FindUser("ann");
+            var ticket = await OpenTicketFromMarketRowAsync();
+            ticket.Quantity = 2;
+            await ticket.PlaceTransactionCommand.ExecuteAsync();
+
+            var position = Assert.Single(state.Positions(ann));
+            Assert.Equal((ticket.Market.Id, 2m), (position.MarketId, position.Quantity));
+            Assert.Equal(position.PositionId, ticket.PositionToMoveTo.Value.OrderId);
+            var confirmation = Assert.IsType<TradeConfirmationPrepareParams>(ticket.ConfirmationStep);
+            Assert.Equal(position.PositionId, confirmation.TransactionResult.OrderId);
+
+            ticket.TransactionGeneralType = TransactionGeneralType.Order;
+            ticket.OrderPrice = state.Prices.Single(p => p.Market.Id == ticket.Market.Id).Bid / 2;
+            await ticket.PlaceTransactionCommand.ExecuteAsync();
+
+            var order = Assert.Single(state.Orders(ann), o => o.OrderId == ticket.OrderId.Value);
+            Assert.Equal((ticket.OrderPrice, 2m), (order.Level, order.Quantity));
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>Opens the ticket on a market row's market as its menu's "place trade" does (the menu offers it once the row has a price).</summary>
+    private static async Task<TradeTicketViewModel> OpenTicketFromMarketRowAsync()
+    {
+        var markets = (MarketsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(MarketsViewModel));
+        markets.Prepare(new NavigationBehavior<IMarketPrepareParam>(new MarketPrepareParam(DisplayMarkets.ById, "Indices", 101)));
+        for (var i = 0; i < 100 && markets.Items.Count == 0; i++) await Task.Delay(50);
+        var row = markets.Items.Cast<IMarketPO>().First();
+
+        var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
+        await Mvx.IoCProvider.Resolve<INavigateToTradeTicketAction>().ExecuteGuarded(new NavigateToTradeTicketParams(row.Market));
+
+        var ticket = Assert.IsType<TradeTicketViewModel>(view.Current);
+        Assert.Equal(row.Market.Id, ticket.Market.Id);
+        Assert.Equal(Direction.Buy, ticket.Direction);
+        return ticket;
+    }
+}
