@@ -8,7 +8,7 @@ namespace FenvaRex.Mobile.Core.NavigationParams
     /// <summary>
     /// Opens the trade ticket on a market, buying on the trade segment unless told otherwise.
     /// </summary>
-    public class NavigateToTradeTicketParams : INavigateToTradeTicketParams
+    public class NavigateToTradeTicketParams : IMarketNavigateToTradeParams
     {
         public NavigateToTradeTicketParams(IMarket market, Direction direction = Direction.Buy, TransactionGeneralType transactionGeneralType = TransactionGeneralType.Trade)
         {

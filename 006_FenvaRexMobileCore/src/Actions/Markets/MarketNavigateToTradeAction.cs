@@ -7,6 +7,8 @@ using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
 using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Threading.Tasks;
 
 namespace FenvaRex.Mobile.Core.Actions.Markets
 {
@@ -22,6 +24,12 @@ namespace FenvaRex.Mobile.Core.Actions.Markets
         {
             _navigateToTradeTicketAction = navigateToTradeTicketAction;
         }
+
+        /// <summary>
+        /// Opens the trade ticket on the market asked for.
+        /// </summary>
+        protected override Task Execute(IMarketNavigateToTradeParams parameter, CancellationToken cancellationToken = default) =>
+            _navigateToTradeTicketAction.ExecuteGuarded(parameter, cancellationToken);
 
         /// <summary>
         /// Left empty, so the action source is ignored.

@@ -8,6 +8,8 @@ using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Threading.Tasks;
 
 namespace FenvaRex.Mobile.Core.Actions.Markets
 {
@@ -25,6 +27,15 @@ namespace FenvaRex.Mobile.Core.Actions.Markets
         {
             _recentMarketSearchesService = recentMarketSearchesService;
             _navigateToTradeTicketAction = navigateToTradeTicketAction;
+        }
+
+        /// <summary>
+        /// The market leads the recent searches, then its trade ticket opens.
+        /// </summary>
+        protected override Task Execute(IMarketNavigateToTradeParams parameter, CancellationToken cancellationToken = default)
+        {
+            _recentMarketSearchesService.AddMarketSearch(parameter.Market.Id);
+            return _navigateToTradeTicketAction.ExecuteGuarded(parameter, cancellationToken);
         }
 
         /// <summary>

@@ -345,12 +345,15 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 				var orderRequest = _orderRequestFactory.Create(Market, Direction, Quantity.Value, OrderPrice.Value,
 					OrderApplicability.GoodTillCancelled, null, PositionMethod, null, null);
 				TransactionResponse = await _orderRepository.PlaceOrder(orderRequest);
-				OrderId.Value = TransactionResponse.OrderId;
+				if (!IsRefused(TransactionResponse))
+					OrderId.Value = TransactionResponse.OrderId;
 				return;
 			}
 
 			var tradeRequest = _tradeRequestFactory.Create(Market, Direction, Quantity.Value, PositionMethod, null, null, null, false);
 			TransactionResponse = await _tradeRepository.PlaceTrade(tradeRequest);
+			if (IsRefused(TransactionResponse))
+				return;
 
 			var position = await WaitForPositionAsync(TransactionResponse.OrderId);
 			if (position == null)
@@ -361,6 +364,18 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 				: new TradeTransactionResult(position, TransactionResponse);
 			PositionToMoveTo.Value = position;
 			DecideTicketMode();
+		}
+
+		/// <summary>
+		/// A transaction the server refused has no order: its reason is the ticket's error.
+		/// </summary>
+		private bool IsRefused(ITradeOrder response)
+		{
+			if (response.OrderId != 0)
+				return false;
+
+			Errors = new List<ValidationFailure> { new ValidationFailure(nameof(TransactionResponse), response.ErrorMessage) };
+			return true;
 		}
 
 		/// <summary>

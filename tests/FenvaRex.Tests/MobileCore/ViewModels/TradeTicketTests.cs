@@ -1,4 +1,6 @@
 using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Host;
 using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
@@ -52,6 +54,26 @@ public class TradeTicketTests
             Assert.NotNull(ticket.QuantityError);
             Assert.Null(ticket.TransactionResponse);
             Assert.Empty(state.Positions(state.FindUser("ann")));
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>Trading a search result opens its ticket and puts the market at the head of the recent searches.</summary>
+    [Fact]
+    public async Task SearchResultTradedOpensItsTicketAndLeadsTheRecentSearches()
+    {
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.Last().Market.Id);
+            await Mvx.IoCProvider.Resolve<ISearchMarketNavigateToTradeAction>().ExecuteGuarded(new NavigateToTradeTicketParams(market, Direction.Sell));
+
+            var ticket = Assert.IsType<TradeTicketViewModel>(((ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>()).Current);
+            Assert.Equal((market.Id, Direction.Sell), (ticket.Market.Id, ticket.Direction));
+            Assert.Equal(market.Id, Mvx.IoCProvider.Resolve<IRecentMarketSearchesService>().GetRecentMarketSearches()[0]);
         }
         finally
         {
