@@ -1,4 +1,5 @@
 using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models.Interfaces;
 
 namespace FenvaRex.Domain.Models
@@ -112,13 +113,12 @@ namespace FenvaRex.Domain.Models
         }
 
         /// <summary>
-        /// As in SimulateOrderResponse, this get-only auto-property has no initializer and defaults
-        /// to false.
+        /// The simulated trade could be placed (its status is TradeSimulationStatus.Success).
         /// </summary>
         public bool Successful
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => Status == (int)TradeSimulationStatus.Success;
         }
 
         public decimal Adjust

@@ -45,6 +45,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 			, IInjector<IOrderSimulationService>
 			, IInjector<ITradeSimulationCalculator>
 			, IInjector<IOpenPositionsPool>
+			, IInjector<IMarketsRepository>
 	{
 		#region fields
 
@@ -59,6 +60,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		private IOrderSimulationService _orderSimulationService;
 		private ITradeSimulationCalculator _tradeSimulationCalculator;
 		private IOpenPositionsPool _openPositionsPool;
+		private IMarketsRepository _marketsRepository;
 
 		private IMarket _market;
 		private Direction _direction;
@@ -207,9 +209,10 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 
 		public void Inject(IOpenPositionsPool service) => _openPositionsPool = service;
 
+		public void Inject(IMarketsRepository service) => _marketsRepository = service;
+
 		/// <summary>
-		/// Opens on the market, side and segment asked for, with the quantity asked for or else the
-		/// market's minimum.
+		/// Opens on the market, side and segment asked for, with the quantity asked for.
 		/// </summary>
 		public override void Prepare(ITransactionPrepareParams parameter)
 		{
@@ -218,8 +221,20 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 			Market = parameter.Market;
 			Direction = parameter.Direction;
 			TransactionGeneralType = parameter.TransactionGeneralType == TransactionGeneralType.Order ? TransactionGeneralType.Order : TransactionGeneralType.Trade;
-			Quantity = parameter.Quantity?.Value ?? Market.WebMinSize;
+			Quantity = parameter.Quantity?.Value;
 			OrderPrice = parameter.Order?.GetPrice();
+		}
+
+		/// <summary>
+		/// The ticket trades on the market's full information (its sizes and margin), which a list's
+		/// market may not carry; without a quantity asked for it starts at the market's minimum.
+		/// </summary>
+		protected override async Task InitializeViewModel()
+		{
+			await base.InitializeViewModel();
+
+			Market = await _marketsRepository.GetMarketById(Market.Id);
+			Quantity ??= Market.WebMinSize;
 		}
 
 		public override void ViewStart()
@@ -305,9 +320,14 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 			if (Market == null || !Quantity.HasValue)
 				return;
 
-			var request = _tradeRequestFactory.Create(Market, Direction, Quantity.Value, PositionMethod, null, null, null, false);
+			var (market, direction, quantity) = (Market, Direction, Quantity);
+			var request = _tradeRequestFactory.Create(market, direction, quantity.Value, PositionMethod, null, null, null, false);
 			var response = await _orderSimulationService.SimulateTrade(request);
-			_simulation = response == null ? null : _tradeSimulationCalculator.Calculate(Quantity, Direction, Market, response);
+			// A simulation of values changed meanwhile is stale: the simulation of the new ones follows.
+			if ((market, direction, quantity) != (Market, Direction, Quantity))
+				return;
+
+			_simulation = response == null ? null : _tradeSimulationCalculator.Calculate(quantity, direction, market, response);
 
 			MarginRequiredFormatted = _simulation?.MarginRequired.FormattedWithCurrency ?? ValueWhenSimulationFails;
 			IsUpToDate = true;
@@ -349,6 +369,10 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 					OrderId.Value = TransactionResponse.OrderId;
 				return;
 			}
+
+			// The warnings the next step follows are those of the values placed.
+			if (!IsUpToDate)
+				await SimulateAsync();
 
 			var tradeRequest = _tradeRequestFactory.Create(Market, Direction, Quantity.Value, PositionMethod, null, null, null, false);
 			TransactionResponse = await _tradeRepository.PlaceTrade(tradeRequest);

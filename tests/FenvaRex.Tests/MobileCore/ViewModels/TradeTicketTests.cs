@@ -3,6 +3,7 @@ using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Host;
 using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Portfolio.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.NavigationParams.Enums;
@@ -83,7 +84,7 @@ public class TradeTicketTests
 
     /// <summary>A market trade placed from the ticket is a position on the server and in the pool, and the ticket pushes its confirmation;
     /// a stop/limit order placed on the order segment is a working order on the server.</summary>
-    [Fact(Skip = "The markets' minimum sizes come with the markets' information of issue #21; without them every quantity is below the minimum")]
+    [Fact]
     public async Task MarketTradeAndStopLimitOrderPlacedFromTheTicketReachTheServer()
     {
         var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
@@ -97,8 +98,15 @@ public class TradeTicketTests
             var position = Assert.Single(state.Positions(ann));
             Assert.Equal((ticket.Market.Id, 2m), (position.MarketId, position.Quantity));
             Assert.Equal(position.PositionId, ticket.PositionToMoveTo.Value.OrderId);
-            var confirmation = Assert.IsType<TradeConfirmationPrepareParams>(ticket.ConfirmationStep);
-            Assert.Equal(position.PositionId, confirmation.TransactionResult.OrderId);
+            // The next step is the confirmation, or its preview when the ticket warned (the account cannot cover the margin).
+            var result = ticket.ConfirmationStep switch
+            {
+                TradeConfirmationPrepareParams confirmation => confirmation.TransactionResult,
+                ConfirmationPreviewPrepareParams preview => preview.TransactionResult,
+                _ => null
+            };
+            Assert.Equal(ticket.AreExclamationMarksShown, ticket.ConfirmationStep is ConfirmationPreviewPrepareParams);
+            Assert.Equal(position.PositionId, result?.OrderId);
 
             ticket.TransactionGeneralType = TransactionGeneralType.Order;
             ticket.OrderPrice = state.Prices.Single(p => p.Market.Id == ticket.Market.Id).Bid / 2;
@@ -113,16 +121,24 @@ public class TradeTicketTests
         }
     }
 
-    /// <summary>Opens the ticket on a market row's market as its menu's "place trade" does (the menu offers it once the row has a price).</summary>
+    /// <summary>Picks "place trade" in the menu of the first market row that has a price.</summary>
     private static async Task<TradeTicketViewModel> OpenTicketFromMarketRowAsync()
     {
         var markets = (MarketsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(MarketsViewModel));
         markets.Prepare(new NavigationBehavior<IMarketPrepareParam>(new MarketPrepareParam(DisplayMarkets.ById, "Indices", 101)));
-        for (var i = 0; i < 100 && markets.Items.Count == 0; i++) await Task.Delay(50);
-        var row = markets.Items.Cast<IMarketPO>().First();
+        markets.ViewStart();
+        for (var i = 0; i < 100 && !markets.Items.Cast<IMarketPO>().Any(m => m.Market.HasPrice); i++) await Task.Delay(50);
+        var row = markets.Items.Cast<IMarketPO>().First(m => m.Market.HasPrice);
 
+        // The row's menu asks which of its options to take: "place trade" is the first.
         var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
-        await Mvx.IoCProvider.Resolve<INavigateToTradeTicketAction>().ExecuteGuarded(new NavigateToTradeTicketParams(row.Market));
+        var menu = Mvx.IoCProvider.Resolve<IOpenMarketMenuCommandBuilder>().BuildCommand().ExecuteAsync(row);
+        for (var i = 0; i < 100 && view.Current is not TradeTicketViewModel; i++)
+        {
+            await Task.Delay(50);
+            view.Handle("answer 1");
+        }
+        await menu;
 
         var ticket = Assert.IsType<TradeTicketViewModel>(view.Current);
         Assert.Equal(row.Market.Id, ticket.Market.Id);
