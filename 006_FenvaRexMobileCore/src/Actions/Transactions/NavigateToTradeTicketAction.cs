@@ -8,13 +8,9 @@ using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels;
-// The KPI service the two overrides below feed (the static PerformanceKpiService, GoToPositionOrderScreenKPIData and
-// its origin keys) is another version's; no file in the tree defines them.
-#if PERFORMANCE_KPI_BUILT
 using FenvaRex.Mobile.Shared.Abstractions;
 using FenvaRex.Mobile.Shared.Infrastructure.Extensions;
 using SOLRIRO.Analytics;
-#endif
 
 namespace FenvaRex.Mobile.Core.Actions.Transactions
 {
@@ -43,7 +39,6 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
         protected override Task Execute(INavigateToTradeTicketParams parameter, CancellationToken cancellationToken = default) =>
             _navigateToTradeTicketAction.ExecuteGuarded(new TransactionPrepareParams(parameter.Market, parameter.Direction, parameter.TransactionGeneralType), cancellationToken);
 
-#if PERFORMANCE_KPI_BUILT
 
         /// <summary>
         /// Assigns enum value to any relevant KPIs after this Action Source is attached
@@ -75,6 +70,5 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
                     break;
             }
         }
-#endif
     }
 }

@@ -78,6 +78,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		private AddFundsButtonPO _addButtonPO;
 		private IMvxAsyncCommand _placeTransactionCommand;
 		private IMvxAsyncCommand _simulateCommand;
+		private Task _marketLoaded = Task.CompletedTask;
 
 		#endregion
 
@@ -229,7 +230,9 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		/// The ticket trades on the market's full information (its sizes and margin), which a list's
 		/// market may not carry; without a quantity asked for it starts at the market's minimum.
 		/// </summary>
-		protected override async Task InitializeViewModel()
+		protected override Task InitializeViewModel() => _marketLoaded = LoadMarketAsync();
+
+		private async Task LoadMarketAsync()
 		{
 			await base.InitializeViewModel();
 
@@ -317,6 +320,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		/// </summary>
 		private async Task SimulateAsync()
 		{
+			await _marketLoaded;
 			if (Market == null || !Quantity.HasValue)
 				return;
 
@@ -357,6 +361,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		/// </summary>
 		private async Task PlaceTransactionAsync()
 		{
+			await _marketLoaded;
 			if (!Validate())
 				return;
 

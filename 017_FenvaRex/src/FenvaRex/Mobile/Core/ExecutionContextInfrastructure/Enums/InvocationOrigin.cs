@@ -26,6 +26,7 @@ namespace FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums
         OrientationChange,
         App,
         PositionsScreen,
-        PositionsWidget
+        PositionsWidget,
+        MyAccountsScreen
     }
 }
