@@ -240,17 +240,14 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 			Quantity ??= Market.WebMinSize;
 		}
 
+		/// <summary>
+		/// The margin is simulated as the ticket shows; a ticket that follows its own changes
+		/// subscribes OnPropertyChanging.
+		/// </summary>
 		public override void ViewStart()
 		{
 			base.ViewStart();
-			PropertyChanging += OnPropertyChanging;
 			RefreshData();
-		}
-
-		public override void ViewEnd()
-		{
-			base.ViewEnd();
-			PropertyChanging -= OnPropertyChanging;
 		}
 
 		/// <summary>
