@@ -1,0 +1,148 @@
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using FenvaRex.Host;
+using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Portfolio.Interfaces;
+using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.NavigationParams;
+using FenvaRex.Mobile.Core.NavigationParams.Enums;
+using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Market;
+using FenvaRex.Mobile.Core.ViewModels;
+using FenvaRex.Mobile.Core.ViewModels.Trade;
+using MvvmCross;
+using MvvmCross.Presenters;
+
+namespace FenvaRex.Tests.MobileCore.ViewModels;
+
+public class TradeTicketTests
+{
+    /// <summary>A market row's menu opens the classic ticket on its market, whose simulation shows the margin the server asks for the trade.</summary>
+    [Fact]
+    public async Task MarketRowOpensTheTicketWhoseSimulationShowsTheServersMargin()
+    {
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var ticket = await OpenTicketFromMarketRowAsync();
+            ticket.Quantity = 3;
+            await ticket.SimulateCommand.ExecuteAsync();
+
+            // The stand-in asks a twentieth of the trade's value at the offer as margin.
+            var price = state.Prices.Single(p => p.Market.Id == ticket.Market.Id);
+            var margin = ticket.RequiredMargin.Value.Value;
+            Assert.InRange(margin, 3 * price.Bid * 0.05m, 3 * price.Offer * 0.05m * 1.01m);
+            Assert.NotEqual("-", ticket.MarginRequiredFormatted);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>A quantity below the market's minimum is refused on the ticket and nothing reaches the server.</summary>
+    [Fact]
+    public async Task QuantityBelowTheMarketsMinimumIsRefused()
+    {
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var ticket = await OpenTicketFromMarketRowAsync();
+            ticket.Quantity = 0.5m;
+            await ticket.PlaceTransactionCommand.ExecuteAsync();
+
+            Assert.NotNull(ticket.QuantityError);
+            Assert.Null(ticket.TransactionResponse);
+            Assert.Empty(state.Positions(state.FindUser("ann")));
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>Trading a search result opens its ticket and puts the market at the head of the recent searches.</summary>
+    [Fact]
+    public async Task SearchResultTradedOpensItsTicketAndLeadsTheRecentSearches()
+    {
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.Last().Market.Id);
+            await Mvx.IoCProvider.Resolve<ISearchMarketNavigateToTradeAction>().ExecuteGuarded(new NavigateToTradeTicketParams(market, Direction.Sell));
+
+            var ticket = Assert.IsType<TradeTicketViewModel>(((ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>()).Current);
+            Assert.Equal((market.Id, Direction.Sell), (ticket.Market.Id, ticket.Direction));
+            Assert.Equal(market.Id, Mvx.IoCProvider.Resolve<IRecentMarketSearchesService>().GetRecentMarketSearches()[0]);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>A market trade placed from the ticket is a position on the server and in the pool, and the ticket pushes its confirmation;
+    /// a stop/limit order placed on the order segment is a working order on the server.</summary>
+    [Fact]
+    public async Task MarketTradeAndStopLimitOrderPlacedFromTheTicketReachTheServer()
+    {
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var ann = state.FindUser("ann");
+            var ticket = await OpenTicketFromMarketRowAsync();
+            ticket.Quantity = 2;
+            await ticket.PlaceTransactionCommand.ExecuteAsync();
+
+            var position = Assert.Single(state.Positions(ann));
+            Assert.Equal((ticket.Market.Id, 2m), (position.MarketId, position.Quantity));
+            Assert.Equal(position.PositionId, ticket.PositionToMoveTo.Value.OrderId);
+            // The next step is the confirmation, or its preview when the ticket warned (the account cannot cover the margin).
+            var result = ticket.ConfirmationStep switch
+            {
+                TradeConfirmationPrepareParams confirmation => confirmation.TransactionResult,
+                ConfirmationPreviewPrepareParams preview => preview.TransactionResult,
+                _ => null
+            };
+            Assert.Equal(ticket.AreExclamationMarksShown, ticket.ConfirmationStep is ConfirmationPreviewPrepareParams);
+            Assert.Equal(position.PositionId, result?.OrderId);
+
+            ticket.TransactionGeneralType = TransactionGeneralType.Order;
+            ticket.OrderPrice = state.Prices.Single(p => p.Market.Id == ticket.Market.Id).Bid / 2;
+            await ticket.PlaceTransactionCommand.ExecuteAsync();
+
+            var order = Assert.Single(state.Orders(ann), o => o.OrderId == ticket.OrderId.Value);
+            Assert.Equal((ticket.OrderPrice, 2m), (order.Level, order.Quantity));
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>Picks "place trade" in the menu of the first market row that has a price.</summary>
+    private static async Task<TradeTicketViewModel> OpenTicketFromMarketRowAsync()
+    {
+        var markets = (MarketsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(MarketsViewModel));
+        markets.Prepare(new NavigationBehavior<IMarketPrepareParam>(new MarketPrepareParam(DisplayMarkets.ById, "Indices", 101)));
+        markets.ViewStart();
+        for (var i = 0; i < 100 && !markets.Items.Cast<IMarketPO>().Any(m => m.Market.HasPrice); i++) await Task.Delay(50);
+        var row = markets.Items.Cast<IMarketPO>().First(m => m.Market.HasPrice);
+
+        // The row's menu asks which of its options to take: "place trade" is the first.
+        var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
+        var menu = Mvx.IoCProvider.Resolve<IOpenMarketMenuCommandBuilder>().BuildCommand().ExecuteAsync(row);
+        for (var i = 0; i < 100 && view.Current is not TradeTicketViewModel; i++)
+        {
+            await Task.Delay(50);
+            view.Handle("answer 1");
+        }
+        await menu;
+
+        var ticket = Assert.IsType<TradeTicketViewModel>(view.Current);
+        Assert.Equal(row.Market.Id, ticket.Market.Id);
+        Assert.Equal(Direction.Buy, ticket.Direction);
+        return ticket;
+    }
+}
