@@ -5,6 +5,7 @@ using System.Timers;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Domain.Adapter.Factories.Interfaces;
 using FenvaRex.Domain.Adapter.Timers;
+using SOLRIRO.FenvaRex.Common;
 
 namespace FenvaRex.Mobile.Core.Services
 {
@@ -12,6 +13,7 @@ namespace FenvaRex.Mobile.Core.Services
     /// Tracks the time since the last reported activity and raises an event once the user has been
     /// inactive.
     /// </summary>
+    [SingleInstanceIoCRegistration(false)]
     public class ActivityWatcher : IActivityWatcher, IActivityIndicator
     {
         /// <summary>

@@ -3,6 +3,7 @@ using System;
 using FenvaRex.Mobile.Core.Enums;
 using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.Core.Services.Interfaces;
+using FenvaRex.Mobile.Core.Storage;
 using SOLRIRO.FenvaRex.Common;
 
 namespace FenvaRex.Mobile.Core.Services
@@ -28,19 +29,21 @@ namespace FenvaRex.Mobile.Core.Services
 
         /// <summary>
         /// async void because it is an event handler, so its exceptions cannot be awaited by the
-        /// caller.
+        /// caller. Logs out once the time without activity passes the stored inactivity timeout
+        /// (none stored: never).
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private async void ActivityWatcherOnInactiveTimeElapsed(object sender,
                                                                 TimeSpan e)
         {
-            if (_alreadyLoggingOut)
+            var timeout = Settings.InactivityTimeout;
+            if (_alreadyLoggingOut || timeout == 0 || e < TimeSpan.FromMinutes((int)timeout))
                 return;
 
             _alreadyLoggingOut = true;
             try
             {
-                await _logOut.ExecuteGuarded(LogOutMode.Inactivity);
+                await _logOut.ExecuteGuarded(LogOutMode.DueToInactivity);
             }
             finally
             {

@@ -34,6 +34,7 @@ namespace FenvaRex.Mobile.Core.Actions.Login
         private readonly IMvxMessenger _messenger;
         private readonly IUserRepository _userRepository;
         private readonly IActivityWatcher _activityWatcher;
+        private readonly IActivityWatcherLogoutService _activityWatcherLogoutService;
         private readonly IAnalyticsService _analyticsService;
         private readonly IChartsLifecycleManager _chartsLifecycleManager;
         private readonly IMvxNavigationService _navigationService;
@@ -59,6 +60,7 @@ namespace FenvaRex.Mobile.Core.Actions.Login
                 IMvxMessenger messenger,
                 IUserRepository userRepository,
                 IActivityWatcher activityWatcher,
+                IActivityWatcherLogoutService activityWatcherLogoutService,
                 IAnalyticsService analyticsService,
                 IChartsLifecycleManager chartsLifecycleManager,
                 IMvxNavigationService navigationService,
@@ -81,6 +83,7 @@ namespace FenvaRex.Mobile.Core.Actions.Login
             _messenger = messenger;
             _userRepository = userRepository;
             _activityWatcher = activityWatcher;
+            _activityWatcherLogoutService = activityWatcherLogoutService;
             _analyticsService = analyticsService;
             _chartsLifecycleManager = chartsLifecycleManager;
             _navigationService = navigationService;

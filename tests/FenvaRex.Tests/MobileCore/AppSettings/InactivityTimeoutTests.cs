@@ -1,5 +1,9 @@
 using FenvaRex.Host;
+using System.Reflection;
 using FenvaRex.Mobile.Core.Models;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels;
+using FenvaRex.Mobile.Core.ViewModels.LogIn;
 using FenvaRex.Mobile.Core.Storage;
 using FenvaRex.Mobile.Core.ViewModels.AppSettings;
 using MvvmCross;
@@ -32,6 +36,39 @@ public class InactivityTimeoutTests
         finally
         {
             Settings.InactivityTimeout = before;
+        }
+    }
+}
+
+public class InactivityLogOutTests
+{
+    /// <summary>After ann's log-in, with no timeout stored the app stays logged in however long she is inactive; once a timeout is
+    /// stored and passed, the app logs out to the log-in screen, which shows the session timed-out alert.</summary>
+    [Fact]
+    public async Task InactivityPastTheStoredTimeoutLogsOutWithTheTimedOutAlert()
+    {
+        var output = new StringWriter();
+        var (server, view, _) = await FenvaRex.Tests.MobileCore.Account.AccountTests.LogInAnnAsync(output: output);
+        var before = Settings.InactivityTimeout;
+        try
+        {
+            Settings.InactivityTimeout = 0;
+            var watcher = Mvx.IoCProvider.Resolve<IActivityWatcher>();
+            var lastActivity = watcher.GetType().GetField("_lastActivity", BindingFlags.NonPublic | BindingFlags.Instance);
+            lastActivity.SetValue(watcher, DateTime.UtcNow.AddMinutes(-11));
+            await Task.Delay(1500);
+            Assert.IsType<ShellViewModel>(view.Current);
+
+            Settings.InactivityTimeout = InactivityTimeout.TenMinutes;
+            for (var i = 0; i < 100 && view.Current is not InitialLoginViewModel; i++) await Task.Delay(50);
+            Assert.IsType<InitialLoginViewModel>(view.Current);
+            for (var i = 0; i < 100 && !output.ToString().Contains("** Session timed out"); i++) await Task.Delay(50);
+            Assert.Contains("** Session timed out: You have been logged out after a period of inactivity.", output.ToString());
+        }
+        finally
+        {
+            Settings.InactivityTimeout = before;
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
         }
     }
 }
