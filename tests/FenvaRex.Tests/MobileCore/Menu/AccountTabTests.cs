@@ -1,4 +1,7 @@
+using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Host;
+using FenvaRex.Mobile.Core.ViewModels.AppSettings;
+using FenvaRex.Tests.MobileCore.Account;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels;
@@ -46,6 +49,29 @@ public class AccountTabTests
         finally
         {
             await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>The Account tab's account list is the linked accounts screen; picking ann's linked account switches the session's user to it.</summary>
+    [Fact]
+    public async Task OpeningTheAccountListAndPickingTheLinkedAccountSwitchesToIt()
+    {
+        var (server, view, _) = await AccountTests.LogInAnnAsync();
+        try
+        {
+            var menu = (MenuViewModel)Mvx.IoCProvider.IoCConstruct(typeof(MenuViewModel));
+            var switching = menu.OpenAccountListCommand.ExecuteAsync();
+            for (var i = 0; i < 100 && view.Current is not LinkedAccountsViewModel; i++) await Task.Delay(50);
+            var screen = Assert.IsType<LinkedAccountsViewModel>(view.Current);
+            screen.SelectedLinkedAccount = screen.LinkedAccounts.Single(a => a.ClientAccountId == 700103);
+            await switching;
+
+            var users = Mvx.IoCProvider.Resolve<IUserRepository>();
+            Assert.Equal((700103, "ann"), (users.GetClientAccountId(), users.GetUser().Username));
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
         }
     }
 }
