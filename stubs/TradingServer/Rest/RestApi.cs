@@ -172,7 +172,8 @@ public static class RestApi
                 ["mobile_Account2FA"] = U(c).TwoFactor.ToString().ToLowerInvariant(), ["EnableFXRateConversion"] = "true",
                 ["HelpAndSupportLink"] = "https://127.0.0.1/help", ["Mobile_Chat_URL"] = "https://127.0.0.1/chat",
                 ["Shares_ReadMoreLink"] = "https://127.0.0.1/shares/read-more", ["Shares_StartInvestingLink"] = "https://127.0.0.1/shares/start-investing",
-                ["EconomicCalendar_Link"] = "https://127.0.0.1/economic-calendar", ["mobile_accountTab_fundAccount_fundLink"] = "https://127.0.0.1/funding?session={0}&account={1}&user={2}"
+                ["EconomicCalendar_Link"] = "https://127.0.0.1/economic-calendar", ["mobile_accountTab_fundAccount_fundLink"] = "https://127.0.0.1/funding?session={0}&account={1}&user={2}",
+                ["feedback_process_url"] = "https://127.0.0.1/feedback-survey"
             }.Select(kv => new ApiClientApplicationMessageTranslationDTO { Key = kv.Key, Value = kv.Value }).ToArray()
         }));
 

@@ -30,6 +30,8 @@ namespace FenvaRex.Mobile.Core.IoC.Modules
 				);
 				Container.RegisterCastorAssemblySweep(assembly);
 			});
+			// The feedback model is the one model built by the container, with its own validator.
+			Container.Register<FluentValidation.IValidator, Domain.Validators.Feedback.FeedbackModelValidator>();
 		}
 	}
 }

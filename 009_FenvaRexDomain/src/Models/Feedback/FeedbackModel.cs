@@ -17,8 +17,8 @@ namespace FenvaRex.Domain.Models.Feedback
             set { _content = value; }
         }
 
-        public int ContentMaximumLength { get; }
-        public int ContentMinimumLength { get; }
+        public int ContentMaximumLength { get; } = 1000;
+        public int ContentMinimumLength { get; } = 1;
     
 
         public FeedbackModel(FluentValidation.IValidator validator) : base(validator)

@@ -10,6 +10,10 @@ namespace FenvaRex.Domain.Validators.Feedback
     {
         public FeedbackModelValidator()
         {
+            RuleFor(model => model.Content).NotEmpty();
+            RuleFor(model => model.Content.Length)
+                .Must((model, length) => length >= model.ContentMinimumLength && length <= model.ContentMaximumLength)
+                .When(model => model.Content != null);
         }
     }
 }
