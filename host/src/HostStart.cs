@@ -87,6 +87,19 @@ namespace FenvaRex.Host
             FenvaRex.Mobile.Core.Localization.LocalizationProviderLocator.SetImplementation(container.Resolve<FenvaRex.Mobile.Core.Localization.Interfaces.ILocalizationProvider>());
             ((FeatureFlagsService)container.Resolve<IFeatureFlagsService>()).LoadFeatureFlags();
             _ = new Settings(container.Resolve<IStorage>());
+            // The theme repository (marked for manual registration; the sweeps took the empty one) with its colour files'
+            // readers, loaded on the stored or default theme.
+            container.Register<IThemeResourcesProvider, LocalJsonThemesResourceProvider>(Reuse.Singleton);
+            container.Register<IThemeRepository, ThemeRepository>(Reuse.Singleton, ifAlreadyRegistered: IfAlreadyRegistered.Replace);
+            var themes = container.Resolve<IThemeRepository>();
+            themes.ReloadThemes().Wait();
+            themes.CurrentTheme = themes.DefaultTheme;
+            var upDownTheme = container.Resolve<SOLRIRO.Shared.Abstractions.Storage.IThemeStorage>().GetUpDownTheme();
+            if (upDownTheme == FenvaRex.Mobile.Core.Enums.Theme.UpDownTheme.NotSpecified)
+                themes.SetDefaultUpDownTheme();
+            else
+                themes.CurrentUpDownTheme = upDownTheme;
+            FenvaRex.Mobile.Core.Services.Themes.ThemeRepositoryLocator.SetImplementation(themes);
 
             var app = new App();
             ((IInjector<IResolver>)app).Inject(container);
