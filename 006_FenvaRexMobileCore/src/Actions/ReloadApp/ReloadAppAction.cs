@@ -8,14 +8,13 @@ using FenvaRex.Mobile.Core.Services.Charts.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces;
 using MvvmCross.Navigation;
-using ForceClosedReload = FenvaRex.Mobile.Core.ViewModels.Bases.Interfaces.IAutoClearOnForceClosedAppReload;
+using FenvaRex.Mobile.Core.ViewModels;
 
 namespace FenvaRex.Mobile.Core.Actions.ReloadApp
 {
     /// <summary>
     /// Reloads the app in place. It empties every cached account and market pool, drops charts,
-    /// full-screen state and stored campaigns, returns to the first page, then releases the view
-    /// models left on the navigation stacks.
+    /// full-screen state and stored campaigns, and returns to the first page.
     /// </summary>
     public class ReloadAppAction : GuardedAction, IReloadAppAction
     {
@@ -49,7 +48,7 @@ namespace FenvaRex.Mobile.Core.Actions.ReloadApp
                                IFullScreenActionsService fullScreenActionsService,
                                IInboxCampaignsService inboxCampaignsService,
                                IActiveViewModelsService activeViewModelsService,
-                               IPlatformCleanService platformCleanService)
+                               IPlatformCleanService platformCleanService = null)
         {
             _navigationService = navigationService;
             _locator = locator;
@@ -68,17 +67,10 @@ namespace FenvaRex.Mobile.Core.Actions.ReloadApp
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public override async Task ExecuteAsync()
+        protected override async Task Execute(System.Threading.CancellationToken cancellationToken = default)
         {
-            if (!CanRun())
-                return;
-
-            // The busy state is set only after the guard passes, so a rejected run leaves the view
-            // models untouched.
-            base.Execute();
-
             // we are setting busy state, part of requirements
-            RunOnMainThread(() => _activeViewModelsService.SetAreBusyStateToActiveViewModels(true));
+            _activeViewModelsService.SetAreBusyStateToActiveViewModels(true);
 
             // The view models stay busy for the whole clear. They are re-enabled only at the end
             // of ClearAll, so if a step before that throws, they stay busy.
@@ -95,15 +87,15 @@ namespace FenvaRex.Mobile.Core.Actions.ReloadApp
             // call in a way, that faster and lighter caches should
             // go first, in order to optimise the clearing time.
 
-            await _marginPool.ClearAsync();
-            // The pools are cleared one after another, never in parallel. Each ClearAsync finishes
+            await _marginPool.Clear();
+            // The pools are cleared one after another, never in parallel. Each Clear finishes
             // before the next one starts.
-            await _smartSignalsPool.ClearAsync();
-            await _priceAlertPool.ClearAsync();
-            await _openPositionsPool.ClearAsync();
-            await _activeOrdersPool.ClearAsync();
-            await _tradesHistoryPool.ClearAsync();
-            await _ordersHistoryPool.ClearAsync();
+            await _smartSignalsPool.Clear();
+            await _priceAlertPool.Clear();
+            await _openPositionsPool.Clear();
+            await _activeOrdersPool.Clear();
+            await _tradesHistoryPool.Clear();
+            await _ordersHistoryPool.Clear();
 
             // btw.: If another pool requires refreshing application wide, suffix _DATA
             // -should be here-
@@ -114,31 +106,16 @@ namespace FenvaRex.Mobile.Core.Actions.ReloadApp
             //---------------------------------------------------
 
             // clearing fullscreen details
-            _fullScreenActionsService.ReleaseFullScreenProvider();
+            await _fullScreenActionsService.Hide();
 
             // clearing campaigns
-            _inboxCampaignsService.ClearStoredCampaigns();
+            _inboxCampaignsService.Clear();
 
-            // Navigation to the first page happens before the stacks are walked. The loop below
-            // therefore visits whatever the stacks hold after that navigation.
-            await _navigationService.ShowFirstPage();
+            // The app starts again on its first page, the shell.
+            await _navigationService.Navigate<ShellViewModel>();
 
-            RunOnMainThread(() =>
-            {
-                // Each entry is cast explicitly to the force-close interface. Every view model on
-                // a stack must implement it, or the foreach throws InvalidCastException.
-                foreach (var navigationStack in _navigationService.NavigationStacks) // releasing all VMs - popping 
-                    foreach (ForceClosedReload p in navigationStack)
-                        p.AutoClearOnForceClosedAppReload();
-
-                // The count is logged after the release, so it shows how many view models are
-                // still in memory once the reload has finished.
-                var viewModelCount = _locator.ResolveViewModelCount();
-                Log.Info($"After clearing memory, started app from reload button with {viewModelCount} viewmodels are in memory.");
-
-                // enabling viewmodels
-                _activeViewModelsService.SetAreBusyStateToActiveViewModels(false);
-            });
+            // enabling viewmodels
+            _activeViewModelsService.SetAreBusyStateToActiveViewModels(false);
         }
     }
 }

@@ -1,6 +1,8 @@
 using FenvaRex.Mobile.Core.Actions.ReloadApp.Interfaces;
 using FenvaRex.Mobile.Core.Attributes;
+using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Settings.Themes;
+using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Enums.Theme;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
@@ -20,6 +22,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.AppSettings
         private readonly IMvxAsyncCommand _reloadAvailableThemes;
         private readonly IThemeStorage _themeStorage;
         private readonly IReloadAppAction _reloadAppAction;
+        private readonly IThemeRepository _themeRepository;
 
         private readonly IMvxAsyncCommand<IThemePOBase> _themeSelectedCommand;
         private readonly ICiObservableCollection<IMenuSectionPO> _sectionItems;
@@ -36,12 +39,10 @@ namespace FenvaRex.Mobile.Core.ViewModels.AppSettings
             // Both prepare commands rebuild the same _themes collection; errors are routed through
             // CiCatchAsync under the command's name instead of escaping the async command.
             _prepareThemesCommand = new MvxAsyncCommand(async () => await CiCatchAsync(nameof(_prepareThemesCommand),
-                () => _themes
-                    .Prepare(prepareThemesCommandBuilder.Build(_themes))
-                    .ExecuteAsync()));
+                () => prepareThemesCommandBuilder.Get(this).ExecuteAsync()));
 
             _reloadAvailableThemes = new MvxAsyncCommand(async () => await CiCatchAsync(nameof(_reloadAvailableThemes),
-                () => _themes.Prepare(reloadAvailableThemesCommandBuilder.Build(_themes)).ExecuteAsync()));
+                () => reloadAvailableThemesCommandBuilder.Get(this).ExecuteAsync()));
 
             // A null parameter would fail inside CiCatchAsync, since SelectTheme is called on it
             // directly.
@@ -51,34 +52,43 @@ namespace FenvaRex.Mobile.Core.ViewModels.AppSettings
                         () => selectedThemePO.SelectTheme().ExecuteAsync()
                         ));
 
-            // The section collection is the one that triggers _prepareThemesCommand; _themes and
-            // _upDownThemes are created without a prepare command and only change when that
-            // command or a reload fills them.
-            _sectionItems = NewToDispose(CiObservableCollection<IMenuSectionPO>.New(SupportsTextSourcesSatisfiableByIds.New(), _prepareThemesCommand));
+            // _themes and _upDownThemes only change when the prepare command (run as the screen
+            // initializes) or a reload fills them.
+            _sectionItems = new CiObservableCollection<IMenuSectionPO>();
 
-            _themes = NewToDispose(CiObservableCollection<IThemePO>.New(SupportsTextSourcesSatisfiableByIds.New()));
-            _upDownThemes = NewToDispose(CiObservableCollection<IUpDownThemePO>.New(SupportsTextSourcesSatisfiableByIds.New()));
+            _themes = new CiObservableCollection<IThemePO>();
+            _upDownThemes = new CiObservableCollection<IUpDownThemePO>();
 
             _themeStorage = themeStorage;
             _reloadAppAction = reloadAppAction;
+            _themeRepository = themeRepository;
+        }
+
+        public override async Task Initialize()
+        {
+            await base.Initialize();
+            await _prepareThemesCommand.ExecuteAsync();
         }
 
         public IUpDownThemePO SelectedUpDownTheme
         {
+            get => _selectedUpDownTheme;
             // The task returned by CiCatchAsync is not awaited, so the setter returns before the
             // themes are prepared.
-            set => CiCatchAsync(nameof(SelectedUpDownTheme), () => PrepareThemes(value));
+            set => CiCatchAsync(nameof(SelectedUpDownTheme), () => PrepareThemes(_selectedUpDownTheme = value));
         }
 
         public IThemePO SelectedTheme
         {
+            get => _selectedTheme;
             set => CiCatchAsync(nameof(SelectedTheme), () =>
             {
+                _selectedTheme = value;
                 // The theme is applied synchronously before the reload starts, so the reloaded app
                 // starts with the new theme already stored.
                 value.SelectTheme().Execute();
 
-                return _reloadAppAction.ReloadApp();
+                return _reloadAppAction.ExecuteGuarded();
             });
         }
 
@@ -92,12 +102,12 @@ namespace FenvaRex.Mobile.Core.ViewModels.AppSettings
         {
             // Attach and detach must stay paired; a handler left attached would keep reloading
             // themes for a screen that is no longer shown.
-            _themeStorage.ThemeChanged += ThemeRepositoryOnThemeChanged;
+            _themeRepository.ThemeChanged += ThemeRepositoryOnThemeChanged;
         }
 
         public override void OnDetachEvents()
         {
-            _themeStorage.ThemeChanged -= ThemeRepositoryOnThemeChanged;
+            _themeRepository.ThemeChanged -= ThemeRepositoryOnThemeChanged;
         }
 
         private void ThemeRepositoryOnThemeChanged(object sender, Theme e)
@@ -105,5 +115,19 @@ namespace FenvaRex.Mobile.Core.ViewModels.AppSettings
             // Execute is fire-and-forget; errors are handled inside the command by CiCatchAsync.
             _reloadAvailableThemes.Execute();
         }
+
+        /// <summary>
+        /// The up/down colours picked are applied, and the themes listed again with them.
+        /// </summary>
+        private async Task PrepareThemes(IUpDownThemePO upDownTheme)
+        {
+            await upDownTheme.SelectTheme().ExecuteAsync();
+            await _reloadAvailableThemes.ExecuteAsync();
+        }
+
+        /// <summary>
+        /// Runs the step under the exception guard, so a failure is reported instead of escaping.
+        /// </summary>
+        private Task CiCatchAsync(string name, Func<Task> step) => ExceptionGuard.Guard(this, step);
     }
 }

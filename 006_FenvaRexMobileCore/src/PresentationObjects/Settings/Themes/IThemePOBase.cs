@@ -10,5 +10,10 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Settings.Themes
         string Text { get; }
 
         bool IsSelected { get; set; }
+
+        /// <summary>
+        /// Makes this the app's theme.
+        /// </summary>
+        MvvmCross.Commands.IMvxAsyncCommand SelectTheme();
     }
 }

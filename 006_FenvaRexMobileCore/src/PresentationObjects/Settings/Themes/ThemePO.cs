@@ -53,5 +53,11 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Settings.Themes
         public string Text { [MethodImpl(MethodImplOptions.NoInlining)] get => _theme.GetTranslation(); }
 
         #endregion Public Properties
+
+        public MvvmCross.Commands.IMvxAsyncCommand SelectTheme() => new MvvmCross.Commands.MvxAsyncCommand(() =>
+        {
+            Services.Themes.ThemeRepositoryLocator.Repository.CurrentTheme = _theme;
+            return Task.CompletedTask;
+        });
     }
 }

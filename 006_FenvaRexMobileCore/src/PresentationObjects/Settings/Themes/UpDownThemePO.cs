@@ -55,5 +55,11 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Settings.Themes
         }
 
         #endregion Public Properties
+
+        public MvvmCross.Commands.IMvxAsyncCommand SelectTheme() => new MvvmCross.Commands.MvxAsyncCommand(() =>
+        {
+            Services.Themes.ThemeRepositoryLocator.Repository.CurrentUpDownTheme = _upDownTheme;
+            return Task.CompletedTask;
+        });
     }
 }

@@ -34,6 +34,15 @@ namespace FenvaRex.Mobile.Core.Services
 
         public bool IsActive(IViewModelBase viewModel) => _viewModels.Any(w => w.TryGetTarget(out var target) && target == viewModel);
 
+        public void SetAreBusyStateToActiveViewModels(bool isBusy)
+        {
+            foreach (var weakViewModel in _viewModels.ToList())
+            {
+                if (weakViewModel.TryGetTarget(out var viewModel))
+                    viewModel.IsBusy = isBusy;
+            }
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ClearAll()
         {

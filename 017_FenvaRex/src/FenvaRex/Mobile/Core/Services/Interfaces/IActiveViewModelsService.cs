@@ -15,6 +15,8 @@ namespace FenvaRex.Mobile.Core.Services.Interfaces
 
         bool IsActive(IViewModelBase viewModel);
 
+        void SetAreBusyStateToActiveViewModels(bool isBusy);
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         void ClearAll();
     }
