@@ -83,6 +83,7 @@ namespace FenvaRex.Mobile.Core.Actions.Login
             _messenger = messenger;
             _userRepository = userRepository;
             _activityWatcher = activityWatcher;
+            // Built with the log-in, so the inactivity log-out listens to the watcher the log-in starts.
             _activityWatcherLogoutService = activityWatcherLogoutService;
             _analyticsService = analyticsService;
             _chartsLifecycleManager = chartsLifecycleManager;
