@@ -13,15 +13,14 @@ namespace FenvaRex.Tests.MobileCore.Charts;
 public class ChartTests
 {
     /// <summary>A working order tapped closed on a screen's chart is cancelled only once the user agrees: declining leaves it
-    /// working on the server, agreeing cancels it there (or the cancel stops at the market's trading account: no market carries
-    /// a settings type yet, README); its stop and limit show only where the screen asks for them.</summary>
+    /// working on the server, agreeing cancels it there (through the trading account of the market's settings type); its stop and limit show only where the screen asks for them.</summary>
     [Fact]
     public async Task AnOrderClosedFromTheChartIsCancelledOnTheServerOnceTheUserAgrees()
     {
         var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
         try
         {
-            var (ann, price) = (state.FindUser("ann"), state.Prices.First());
+            var (ann, price) = (state.FindUser("ann"), state.Prices.First(p => p.Market.SettingsType == "CFD"));
             var placed = state.PlaceOrder(ann, ann.TradingAccounts[0].TradingAccountId, price.Market.Id, true, OrderV2Type.Limit, 2, price.Bid / 2, null, Guid.NewGuid());
             var pool = Mvx.IoCProvider.Resolve<IActiveOrdersPool>();
             var order = await pool.GetOrder(placed.OrderId).WaitAsync(TimeSpan.FromSeconds(20));
@@ -58,9 +57,8 @@ public class ChartTests
             await CloseAndAnswer("2");
             Assert.Equal(OrderStatus.Accepted, state.Orders(ann).Single(o => o.OrderId == placed.OrderId).Status);
 
-            var error = await Record.ExceptionAsync(() => CloseAndAnswer("1"));
-            Assert.True(error?.Message.Contains("trading account")
-                        ?? state.Orders(ann).Single(o => o.OrderId == placed.OrderId).Status == OrderStatus.Cancelled);
+            await CloseAndAnswer("1");
+            Assert.Equal(OrderStatus.Cancelled, state.Orders(ann).Single(o => o.OrderId == placed.OrderId).Status);
         }
         finally
         {
