@@ -13,13 +13,21 @@ namespace FenvaRex.Mobile.Core.Options
     {
         private readonly IMarket _market;
 
-        public bool AutoRolloverAllowed { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public AutoRolloverSelectableTransactionOption(IMarket market) : base("AutoRollover")
+        {
+            _market = market;
+        }
+
+        public bool AutoRolloverAllowed { [MethodImpl(MethodImplOptions.NoInlining)] get => _market.AllowRollover; }
 
         /// <summary>
-        /// Sets the starting selection state from isSelected; its body is empty as shown.
+        /// Sets the starting selection from isSelected, as the baseline of its dirty check.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetInitialValues(bool isSelected)
-        {}
+        {
+            Selected = isSelected;
+        }
     }
 }

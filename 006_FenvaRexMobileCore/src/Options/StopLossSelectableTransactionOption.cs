@@ -10,11 +10,13 @@ using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using MvvmCross.Commands;
 using FenvaRex.Domain.Models.Enums;
-using FenvaRex.Mobile.Application.Localization.Service;
 using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Domain.Interfaces.Validators;
 using FenvaRex.Domain.Validators;
-using FenvaRex.Mobile.Core.TextSources;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.Factories.Orchestrators.Interfaces;
+using FenvaRex.Mobile.Core.Factories.Validators.Interfaces;
 using FenvaRex.Domain.Models.Abstractions;
 
 
@@ -27,9 +29,25 @@ namespace FenvaRex.Mobile.Core.Options
     public class StopLossSelectableTransactionOption : SelectableTransactionLimitOption, IStopLossSelectableTransactionOption
     {
         private readonly IInterestingItemsRepository _interestingItemsRepository;
-        private readonly ITransactionStopLossService _transactionStopLossService;
         private decimal? _trailingPointsValue;
         private Dictionary<Enum, string> _stopLossTypes;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StopLossSelectableTransactionOption(TransactionMode mode, IMarket market, ICurrency pnlCurrency, IUserRepository userRepository,
+                                                   IInterestingItemsRepository interestingItemsRepository,
+                                                   ITransactionLimitOptionOrchestratorFactory orchestratorFactory, IStopLossValidatorFactory validatorFactory)
+            : base("StopLoss", mode, market, pnlCurrency, userRepository, orchestratorFactory)
+        {
+            _interestingItemsRepository = interestingItemsRepository;
+            SwitchStopLossTypeCommand = new MvxCommand<StopLossType>(SwitchStopLossType);
+            IsGuaranteedStopAvailable = market.AllowGuaranteedOrders;
+            IsGuaranteedTypeVisible = market.AllowGuaranteedOrders;
+            _isGuaranteedForOverNightProductAvailable = market.AllowGuaranteedOrders;
+            AllowTrailingStop = market.TrailingStopConversionFactor != 0;
+            DefaultPrecisionForTrailingStop = market.QuantityDecimalPlaces;
+            Validator = validatorFactory.Create(mode, () => this);
+        }
+
         public Dictionary<Enum, string> StopLossTypes
         {
             get => _stopLossTypes;
@@ -48,6 +66,7 @@ namespace FenvaRex.Mobile.Core.Options
                 if(_stopLossType==value)
                     return;
                 _stopLossType = value;
+                Guaranteed = _stopLossType == StopLossType.Guaranteed;
 
                 // Type selection is active only for the guaranteed and trailing types; choosing
                 // regular turns it off.
@@ -67,14 +86,17 @@ namespace FenvaRex.Mobile.Core.Options
         public IMvxCommand<StopLossType> SwitchStopLossTypeCommand { [MethodImpl(MethodImplOptions.NoInlining)]get; }
         public bool IsGuaranteedTypeVisible { [MethodImpl(MethodImplOptions.NoInlining)]get; }
         public bool IsGuaranteedStopAvailable { [MethodImpl(MethodImplOptions.NoInlining)]get; }
-        public bool IsTrailingStop { [MethodImpl(MethodImplOptions.NoInlining)]get; }
+        public bool IsTrailingStop { [MethodImpl(MethodImplOptions.NoInlining)]get => StopLossType == StopLossType.Trailing; }
         public int DefaultPrecisionForTrailingStop { [MethodImpl(MethodImplOptions.NoInlining)]get; }
         private decimal? _initialPointsForTrailingValue;
 
 
+        /// <summary>
+        /// A trailing stop also needs its distance in points.
+        /// </summary>
         public override bool IsFilledInProperly
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]get;
+            [MethodImpl(MethodImplOptions.NoInlining)]get => base.IsFilledInProperly && (!IsSelected || !IsTrailingStop || PointsForTrailingValue > 0);
         }
 
         public bool AllowTrailingStop { [MethodImpl(MethodImplOptions.NoInlining)]get; }
@@ -142,7 +164,9 @@ namespace FenvaRex.Mobile.Core.Options
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void ClearValues()
         {
-
+            base.ClearValues();
+            StopLossType = StopLossType.Regular;
+            PointsForTrailingValue = _initialPointsForTrailingValue;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -153,7 +177,7 @@ namespace FenvaRex.Mobile.Core.Options
 
             PriceValue = price;
             Quantity = quantity;
-            IsSelected = isSelected;
+            Selected = isSelected;
 
             // An option with no order id always starts as a regular stop; the stored type is used
             // only for an existing order.
@@ -184,9 +208,9 @@ namespace FenvaRex.Mobile.Core.Options
             // its numeric value.
             StopLossTypes = new Dictionary<Enum, string>
             {
-                { StopLossType.Regular, CommandStrings.StopLossTypeRegularUpperCase },
-                { StopLossType.Trailing, CommandStrings.StopLossTypeTrailingUpperCase },
-                { StopLossType.Guaranteed, CommandStrings.StopLossTypeGuaranteedUpperCase }
+                { StopLossType.Regular, LocalizationProvider["StopLossTypeRegularUpperCase"] },
+                { StopLossType.Trailing, LocalizationProvider["StopLossTypeTrailingUpperCase"] },
+                { StopLossType.Guaranteed, LocalizationProvider["StopLossTypeGuaranteedUpperCase"] }
             };
 
         }
@@ -194,6 +218,7 @@ namespace FenvaRex.Mobile.Core.Options
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SwitchStopLossType(StopLossType s)
         {
+            StopLossType = s;
         }
     }
 }

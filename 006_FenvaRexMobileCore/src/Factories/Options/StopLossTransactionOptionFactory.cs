@@ -12,12 +12,13 @@ namespace FenvaRex.Mobile.Core.Factories.Options
     using Options;
     using Options.Interfaces;
     using Orchestrators.Interfaces;
-    using PresentationObjects.SmartSignals.Interfaces;
+    using Core.PresentationObjects.SmartSignals.Interfaces;
     using System.Runtime.CompilerServices;
     using Validators.Interfaces;
     using Common;
     using Services.Interfaces;
-    using Models.Common.Base;
+    using Domain.Models.Interfaces;
+    using Factories.Orchestrators.Interfaces;
 
     /// <summary>
     /// Supplies the stop-loss titles to TransactionOptionFactory and keeps the stop-loss services
@@ -28,9 +29,21 @@ namespace FenvaRex.Mobile.Core.Factories.Options
     {
         private readonly IInterestingItemsRepository _interestingItemsRepository;
         private readonly IStopLossValidatorFactory _validatorFactory;
-        private readonly ITransactionStopLossService _transactionStopLossService;
         private readonly IAssociatedPositionsCalculator _associatedPositionsCalculator;
         private readonly IOpenPositionsPool _openPositionsPool;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StopLossTransactionOptionFactory(IUserRepository userRepository, ITransactionLimitOptionOrchestratorFactory orchestratorFactory,
+                                                ICurrencyRepository currencyRepository, IInterestingItemsRepository interestingItemsRepository,
+                                                IStopLossValidatorFactory validatorFactory, IAssociatedPositionsCalculator associatedPositionsCalculator,
+                                                IOpenPositionsPool openPositionsPool)
+            : base(userRepository, orchestratorFactory, currencyRepository)
+        {
+            _interestingItemsRepository = interestingItemsRepository;
+            _validatorFactory = validatorFactory;
+            _associatedPositionsCalculator = associatedPositionsCalculator;
+            _openPositionsPool = openPositionsPool;
+        }
 
         #region -- Properties --
 
@@ -43,6 +56,19 @@ namespace FenvaRex.Mobile.Core.Factories.Options
 
         #endregion
 
+        /// <summary>
+        /// A stop-loss for the market, filled in from the stop of the order or position given.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public Core.Options.Interfaces.IStopLossSelectableTransactionOption Create(TransactionMode mode, IMarket market, ITransactionResultBase transactionResultBase = null)
+        {
+            var option = new Core.Options.StopLossSelectableTransactionOption(mode, market, CurrencyRepository.FindProfitAndLossCurrency(market), UserRepository,
+                                                                 _interestingItemsRepository, OrchestratorFactory, _validatorFactory);
+            if (transactionResultBase != null)
+                SetInitialValues(option, transactionResultBase);
+            return option;
+        }
+
         #region -- SetInitialValues Method
 
         /// <summary>
@@ -53,6 +79,13 @@ namespace FenvaRex.Mobile.Core.Factories.Options
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetInitialValues(Core.Options.Interfaces.IStopLossSelectableTransactionOption option, ITransactionResultBase transactionResultBase)
         {
+            // An order's stop is kept at its distance from the order's price.
+            option.OrderPrice = (transactionResultBase as IOrder)?.TriggerPrice?.Value;
+            var stopOrder = transactionResultBase.StopOrder;
+            var stopLossType = transactionResultBase.GetStopLossType();
+            ((Core.Options.StopLossSelectableTransactionOption)option).SetInitialValues(transactionResultBase.Direction, (int?)stopOrder?.OrderId,
+                stopOrder?.TriggerPrice?.Value, transactionResultBase.Quantity?.Value, stopOrder != null, stopLossType,
+                transactionResultBase.GetTrailingPoints(), stopLossType != StopLossType.Regular);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

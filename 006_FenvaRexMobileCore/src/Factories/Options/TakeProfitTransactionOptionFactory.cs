@@ -1,7 +1,6 @@
 namespace FenvaRex.Mobile.Core.Factories.Options
 {
     using Abstractions;
-    using Application.Extensions;
     using Common;
     using Domain.Calculators.Interfaces;
     using Domain.Models;
@@ -11,16 +10,16 @@ namespace FenvaRex.Mobile.Core.Factories.Options
     using Domain.Repositories.Interfaces;
     using Enums;
     using Interfaces;
-    using MvvmCross.AppIntegration.Logging.Attributes;
     using Options;
     using Options.Abstractions;
     using Options.Interfaces;
     using Orchestrators.Interfaces;
-    using PresentationObjects.SmartSignals.Interfaces;
+    using Core.PresentationObjects.SmartSignals.Interfaces;
     using Services;
     using Services.Interfaces;
     using System.Runtime.CompilerServices;
-    using Models.Common.Base;
+    using Domain.Models.Interfaces;
+    using Factories.Orchestrators.Interfaces;
     using Models.Common;
     using Validators.Interfaces;
 
@@ -28,7 +27,6 @@ namespace FenvaRex.Mobile.Core.Factories.Options
     public class TakeProfitTransactionOptionFactory : TransactionOptionFactory, ITakeProfitTransactionOptionFactory
     {
         private readonly ITakeProfitValidatorFactory _validatorFactory;
-        private readonly ITransactionTakeProfitService _transactionTakeProfitService;
         private readonly IAssociatedPositionsCalculator _associatedPositionsCalculator;
         private readonly IOpenPositionsPool _openPositionsPool;
 
@@ -38,12 +36,36 @@ namespace FenvaRex.Mobile.Core.Factories.Options
         /// </summary>
         private decimal? _triggerPriceValue;
 
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public TakeProfitTransactionOptionFactory(IUserRepository userRepository, ITransactionLimitOptionOrchestratorFactory orchestratorFactory,
+                                                  ICurrencyRepository currencyRepository, ITakeProfitValidatorFactory validatorFactory,
+                                                  IAssociatedPositionsCalculator associatedPositionsCalculator, IOpenPositionsPool openPositionsPool)
+            : base(userRepository, orchestratorFactory, currencyRepository)
+        {
+            _validatorFactory = validatorFactory;
+            _associatedPositionsCalculator = associatedPositionsCalculator;
+            _openPositionsPool = openPositionsPool;
+        }
+
         /// <summary>
         /// These are fixed overrides of the base's abstract titles. The base only requires that
         /// they exist, not how they are worded.
         /// </summary>
         protected override string NfaOnTradeTitle { [MethodImpl(MethodImplOptions.NoInlining)]get; }
         protected override string DefaultTitle { [MethodImpl(MethodImplOptions.NoInlining)]get; }
+
+        /// <summary>
+        /// A take-profit for the market, filled in from the limit of the order or position given.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public Core.Options.Interfaces.ITakeProfitSelectableTransactionOption Create(TransactionMode mode, IMarket market, ITransactionResultBase transactionResultBase = null)
+        {
+            var option = new Core.Options.TakeProfitSelectableTransactionOption(mode, market, CurrencyRepository.FindProfitAndLossCurrency(market), UserRepository,
+                                                                   OrchestratorFactory, _validatorFactory);
+            if (transactionResultBase != null)
+                SetInitialValues(option, transactionResultBase);
+            return option;
+        }
 
         #region -- SetInitialValues Method
 
@@ -54,6 +76,11 @@ namespace FenvaRex.Mobile.Core.Factories.Options
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetInitialValues(Core.Options.Interfaces.ITakeProfitSelectableTransactionOption option, ITransactionResultBase transactionResultBase)
         {
+            option.OrderPrice = (transactionResultBase as IOrder)?.TriggerPrice?.Value;
+            var limitOrder = transactionResultBase.LimitOrder;
+            _triggerPriceValue = limitOrder?.TriggerPrice?.Value;
+            ((Core.Options.TakeProfitSelectableTransactionOption)option).SetInitialValues(transactionResultBase.Direction, (int?)limitOrder?.OrderId,
+                _triggerPriceValue, transactionResultBase.Quantity?.Value, limitOrder != null);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,5 +1,8 @@
 using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.Core.Factories.Orchestrators.Interfaces;
+using FenvaRex.Mobile.Core.Options.Interfaces;
+using FenvaRex.Mobile.Core.Orchestrators;
+using FenvaRex.Mobile.Core.Orchestrators.Interfaces;
 using SOLRIRO.FenvaRex.Common;
 
 namespace FenvaRex.Mobile.Core.Factories.Orchestrators
@@ -14,5 +17,8 @@ namespace FenvaRex.Mobile.Core.Factories.Orchestrators
         {
 
         }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ITransactionLimitOptionOrchestrator Create(ISelectableTransactionLimitOption subject) => new TransactionLimitOptionOrchestrator(subject);
     }
 }

@@ -5,22 +5,19 @@ using FenvaRex.Domain.Enums;
 using FenvaRex.Mobile.Core.Orchestrators.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Validators;
-using FenvaRex.Mobile.Application.Localization.Service;
 using FenvaRex.Mobile.Core.Attributes;
-using FenvaRex.Mobile.Core.Factories.Interfaces;
-using FenvaRex.Mobile.Core.Helpers.Messengers.Messages;
 using FenvaRex.Mobile.Core.Models;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
-using FenvaRex.Mobile.Core.PresentationObjects.Currency;
 using FenvaRex.Mobile.Core.PresentationObjects.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using FenvaRex.Mobile.Core.TextSources;
-using FenvaRex.Mobile.Core.ValueChangeHandler;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Interfaces.Validators;
 using FenvaRex.Domain.Models.Abstractions;
+using FenvaRex.Mobile.Core.Factories.Orchestrators.Interfaces;
+using FenvaRex.Mobile.Core.Options.Interfaces;
+using FluentValidation;
 
 namespace FenvaRex.Mobile.Core.Options.Abstractions
 {
@@ -55,6 +52,25 @@ namespace FenvaRex.Mobile.Core.Options.Abstractions
         private bool _isPointsSelected;
         private bool _isProfitLossSelected;
         private FluentValidation.IValidator _validator;
+        private decimal? _orderPrice;
+        private decimal? _knockoutLevel;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected SelectableTransactionLimitOption(string titleKey, TransactionMode mode, IMarket market, ICurrency pnlCurrency,
+                                                   IUserRepository userRepository, ITransactionLimitOptionOrchestratorFactory orchestratorFactory)
+            : base(titleKey)
+        {
+            _mode = mode;
+            Market = market;
+            _pnlCurrency = pnlCurrency;
+            _userRepository = userRepository;
+            CurrencySymbol = pnlCurrency.Symbol;
+            PnLDecimalPlaces = pnlCurrency.DecimalDigits;
+            MarketPrecision = market.PriceDecimalPlaces ?? 0;
+            PipPointDecimalPlaces = market.QuantityDecimalPlaces;
+            _isPriceSelected = true;
+            Orchestrator = orchestratorFactory.Create(this);
+        }
 
         public string CurrencySymbol { [MethodImpl(MethodImplOptions.NoInlining)]get; }
         public IMarket Market { [MethodImpl(MethodImplOptions.NoInlining)]get; }
@@ -110,9 +126,13 @@ namespace FenvaRex.Mobile.Core.Options.Abstractions
             }
         }
 
+        /// <summary>
+        /// An option left unselected is always filled in; a selected one needs a price that its
+        /// rule accepts.
+        /// </summary>
         public virtual bool IsFilledInProperly
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]get;
+            [MethodImpl(MethodImplOptions.NoInlining)]get => !IsSelected || PriceValue.HasValue && string.IsNullOrEmpty(Error);
         }
 
         public IMarketPO MarketPO
@@ -138,7 +158,7 @@ namespace FenvaRex.Mobile.Core.Options.Abstractions
 
         public DateTime? ExpiryDateTime
         {
-            [MethodImpl(MethodImplOptions.NoInlining)]get;
+            [MethodImpl(MethodImplOptions.NoInlining)]get => _expiryDataTime;
         }
 
 		public bool Guaranteed
@@ -245,16 +265,20 @@ namespace FenvaRex.Mobile.Core.Options.Abstractions
 
         public decimal? OrderPrice
         {
+            get => _orderPrice;
             [MethodImpl(MethodImplOptions.NoInlining)]set
             {
+                _orderPrice = value;
                 OnPropertyChanged();
             }
         }
 
         public decimal? KnockoutLevel
         {
+            get => _knockoutLevel;
             [MethodImpl(MethodImplOptions.NoInlining)]set
             {
+                _knockoutLevel = value;
                 OnPropertyChanged();
             }
         }
@@ -318,7 +342,11 @@ namespace FenvaRex.Mobile.Core.Options.Abstractions
             }
         }
 
-        public bool Subscribed { [MethodImpl(MethodImplOptions.NoInlining)]get; }
+        public bool Subscribed { [MethodImpl(MethodImplOptions.NoInlining)]get => Orchestrator.Subscribed; }
+
+        bool IStopLimitProperties.ShouldValidate => IsSelected;
+
+        public override bool IsDirty => base.IsDirty || IsSelected && PriceValue != InitialPriceValue;
 
         protected virtual string SourceOfError { [MethodImpl(MethodImplOptions.NoInlining)]get; }
 
@@ -326,37 +354,77 @@ namespace FenvaRex.Mobile.Core.Options.Abstractions
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void ClearValues()
         {
-
+            base.ClearValues();
+            PriceValue = null;
+            PointsValue = null;
+            ProfitLossValue = null;
+            Error = null;
+            OnPropertyChanged(nameof(IsSelected));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Refresh()
         {
-
+            Orchestrator.RaiseSubjectOnPropertyChanged(nameof(Quantity));
+            ValidationUpdateRequired();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ResetInitialValues()
         {
-
+            base.ClearValues();
+            PriceValue = InitialPriceValue;
+            OnPropertyChanged(nameof(IsSelected));
+            ValidationUpdateRequired();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Subscribe()
         {
-
+            Orchestrator.Subscribe();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Unsubscribe()
         {
-
+            Orchestrator.Unsubscribe();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SetInitialValues(Direction direction, int? orderId, decimal? price, decimal? quantity, bool isSelected)
         {
+            Direction = direction;
+            OrderId = orderId;
+            PriceValue = price;
+            Quantity = quantity;
+            Selected = isSelected;
+            InitialPriceValue = PriceValue;
+            ValidationUpdateRequired();
+        }
 
+        /// <summary>
+        /// Runs the option's rule (none until its validator is set) and keeps its first message as
+        /// the option's error; the change is passed on so the screen validates again.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected void ValidationUpdateRequired()
+        {
+            if(Validator == null)
+                return;
+            var result = Validator.Validate(new ValidationContext<object>(this));
+            Error = result.IsValid ? null : result.Errors[0].ErrorMessage ?? SourceOfError;
+            OnPropertyChanged(nameof(Error));
+            OnPropertyChanged(nameof(IsFilledInProperly));
+            TriggerOptionChanged(nameof(Error));
+        }
+
+        /// <summary>
+        /// Asks the orchestrator to work the calculated values out again for the current quantity.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected void QuantityChanged()
+        {
+            Orchestrator.RaiseSubjectOnPropertyChanged(nameof(Quantity));
         }
     }
 }

@@ -13,6 +13,34 @@ namespace FenvaRex.Mobile.Core.Options.Abstractions
     {
         private bool _selected;
 
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected SelectableTransactionOption(string titleKey, string subtitleKey = null) : base(titleKey, subtitleKey)
+        {
+        }
+
+        /// <summary>
+        /// The user's selection; a change is raised and passed on as the option's change.
+        /// </summary>
+        public bool IsSelected
+        {
+            get => _selected;
+            [MethodImpl(MethodImplOptions.NoInlining)] set
+            {
+                if(_selected == value)
+                    return;
+                _selected = value;
+                OnPropertyChanged();
+                TriggerOptionChanged();
+            }
+        }
+
+        public bool IsReadOnly { get; [MethodImpl(MethodImplOptions.NoInlining)] protected set; }
+
+        /// <summary>
+        /// Loading while the screen still fetches the option's details.
+        /// </summary>
+        public DetailsState State { get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+
         /// <summary>
         /// The baseline that IsDirty compares against and that ClearValues restores.
         /// </summary>

@@ -50,6 +50,12 @@ namespace FenvaRex.Mobile.Core.Options.Abstractions
         public virtual void ClearValues() { }
 
         /// <summary>
+        /// Raises the change of the calling property (or the one named) to the bindings.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected void OnPropertyChanged([CallerMemberName] string propertyName = null) => RaisePropertyChanged(propertyName);
+
+        /// <summary>
         /// The option name defaults to the calling member, so a call from a property setter reports
         /// that property's name.
         /// </summary>

@@ -12,11 +12,13 @@ namespace FenvaRex.Mobile.Core.Orchestrators.Abstractions
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected OrchestratorBase(TSubject subject)
-        {}
+        {
+            _subject = subject;
+        }
 
         /// <summary>
-        /// Read-only to derived classes; the empty constructor leaves it at default(TSubject).
+        /// Read-only to derived classes; the subject given to the constructor.
         /// </summary>
-        protected TSubject Subject { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        protected TSubject Subject { [MethodImpl(MethodImplOptions.NoInlining)] get => _subject; }
     }
 }

@@ -105,7 +105,7 @@ public class MarketPricesAndCloseTests
 
     /// <summary>The stand-in server with ann holding a bought position on a CFD market, the host started against it and ann logged in;
     /// the position as the open positions pool holds it.</summary>
-    private static async Task<(WebApplication App, TradingState State, IPosition Position)> StartWithAPositionAsync()
+    internal static async Task<(WebApplication App, TradingState State, IPosition Position)> StartWithAPositionAsync()
     {
         var (app, url, state) = await StreamingTests.StartServerAsync();
         var ann = state.FindUser("ann");

@@ -3,7 +3,6 @@ namespace FenvaRex.Mobile.Core.Factories.Options.Abstractions
     using Domain.Repositories.Interfaces;
     using Enums;
     using Localization.Interfaces;
-    using Localization.Providers;
     using Options;
     using Orchestrators.Interfaces;
     using System.Runtime.CompilerServices;

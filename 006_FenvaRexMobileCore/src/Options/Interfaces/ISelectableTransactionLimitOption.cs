@@ -1,0 +1,47 @@
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Interfaces.Validators;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Interfaces;
+
+namespace FenvaRex.Mobile.Core.Options.Interfaces
+{
+    /// <summary>
+    /// A stop or limit on a trade or order, given as a price, in points or as a profit/loss amount
+    /// (SelectableTransactionLimitOption).
+    /// </summary>
+    public interface ISelectableTransactionLimitOption : ITransactionOption, ISelectableTransactionOption, ISubscriber, IStopLimitProperties, IDirtyStateOwner
+    {
+        new IMarket Market { get; }
+
+        new Direction Direction { get; set; }
+
+        decimal? Quantity { get; set; }
+
+        int? OrderId { get; set; }
+
+        new bool IsSelected { get; set; }
+
+        bool Selected { set; }
+
+        decimal? PriceValue { get; set; }
+
+        decimal? PointsValue { get; set; }
+
+        decimal? ProfitLossValue { get; set; }
+
+        new decimal? OrderPrice { get; set; }
+
+        string Error { get; }
+
+        bool IsFilledInProperly { get; }
+
+        bool IsPriceSelected { get; set; }
+
+        bool IsPointsSelected { get; set; }
+
+        bool IsProfitLossSelected { get; set; }
+
+        void ResetInitialValues();
+    }
+}

@@ -1,0 +1,11 @@
+using FenvaRex.Domain.Interfaces.Validators;
+
+namespace FenvaRex.Mobile.Core.Options.Interfaces
+{
+    /// <summary>
+    /// The take-profit (limit) of a trade or order.
+    /// </summary>
+    public interface ITakeProfitSelectableTransactionOption : ISelectableTransactionLimitOption, ITakeProfitProperties
+    {
+    }
+}

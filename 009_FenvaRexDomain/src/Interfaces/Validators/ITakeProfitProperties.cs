@@ -1,0 +1,7 @@
+namespace FenvaRex.Domain.Interfaces.Validators
+{
+    public interface ITakeProfitProperties : IStopLimitProperties
+    {
+
+    }
+}
