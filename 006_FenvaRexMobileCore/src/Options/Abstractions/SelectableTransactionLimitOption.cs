@@ -379,6 +379,24 @@ namespace FenvaRex.Mobile.Core.Options.Abstractions
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool Validate()
+        {
+            ValidationUpdateRequired();
+            return IsFilledInProperly;
+        }
+
+        /// <summary>
+        /// Clears the price and the values worked out from it, leaving the selection as it is.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void ClearPriceValues()
+        {
+            PriceValue = null;
+            PointsValue = null;
+            ProfitLossValue = null;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
         public void Subscribe()
         {
             Orchestrator.Subscribe();

@@ -50,7 +50,7 @@ namespace FenvaRex.Mobile.Core.Options.Abstractions
         /// Setting this moves the baseline along with the value, so an assigned selection never
         /// counts as an edit.
         /// </summary>
-        public bool Selected { [MethodImpl(MethodImplOptions.NoInlining)] set { _selected = InitialIsSelectedValue = value; } }
+        public bool Selected { get => _selected; [MethodImpl(MethodImplOptions.NoInlining)] set { _selected = InitialIsSelectedValue = value; } }
 
         /// <summary>
         /// Stored inverted, as IsReadOnly on the base object.

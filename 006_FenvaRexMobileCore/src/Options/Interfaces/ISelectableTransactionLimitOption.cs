@@ -22,7 +22,7 @@ namespace FenvaRex.Mobile.Core.Options.Interfaces
 
         new bool IsSelected { get; set; }
 
-        bool Selected { set; }
+        bool Selected { get; set; }
 
         decimal? PriceValue { get; set; }
 
@@ -43,5 +43,12 @@ namespace FenvaRex.Mobile.Core.Options.Interfaces
         bool IsProfitLossSelected { get; set; }
 
         void ResetInitialValues();
+
+        /// <summary>
+        /// Runs the option's rule again; true when the option is filled in properly.
+        /// </summary>
+        bool Validate();
+
+        void ClearPriceValues();
     }
 }
