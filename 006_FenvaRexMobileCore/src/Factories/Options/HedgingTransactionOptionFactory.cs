@@ -1,10 +1,8 @@
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Domain.PresentationObjects.Accounts.Interfaces;
-using FenvaRex.Mobile.Core.Commands.Options.Interfaces;
 using FenvaRex.Mobile.Core.Factories.Options.Interfaces;
+using FenvaRex.Mobile.Core.Options;
 using FenvaRex.Mobile.Core.Options.Interfaces;
-using FenvaRex.Mobile.Core.Services.Options.Interfaces;
 using SOLRIRO.FenvaRex.Common;
 
 namespace FenvaRex.Mobile.Core.Factories.Options
@@ -18,5 +16,11 @@ namespace FenvaRex.Mobile.Core.Factories.Options
         [MethodImpl(MethodImplOptions.NoInlining)]
         public HedgingTransactionOptionFactory()
         { }
+
+        /// <summary>
+        /// A hedging option whose selection given is also its baseline.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public IHedgingSelectableTransactionOption Create(bool isSelected) => new HedgingSelectableTransactionOption { Selected = isSelected };
     }
 }

@@ -1,7 +1,9 @@
 namespace FenvaRex.Mobile.Core.Factories.Options
 {
     using Common;
-    using Options.Interfaces;
+    using Core.Options;
+    using Core.Options.Interfaces;
+    using Interfaces;
     using System.Runtime.CompilerServices;
 
     /// <summary>
@@ -13,5 +15,8 @@ namespace FenvaRex.Mobile.Core.Factories.Options
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ToleranceTransactionOptionFactory()
             { }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public IToleranceSelectableTransactionOption Create() => new ToleranceSelectableTransactionOption();
     }
 }

@@ -44,7 +44,7 @@ namespace FenvaRex.Mobile.Core.Options.Abstractions
         /// <summary>
         /// The baseline that IsDirty compares against and that ClearValues restores.
         /// </summary>
-        protected bool InitialIsSelectedValue { private get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public bool InitialIsSelectedValue { get; [MethodImpl(MethodImplOptions.NoInlining)] protected set; }
 
         /// <summary>
         /// Setting this moves the baseline along with the value, so an assigned selection never
