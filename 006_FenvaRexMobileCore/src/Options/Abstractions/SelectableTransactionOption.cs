@@ -13,16 +13,44 @@ namespace FenvaRex.Mobile.Core.Options.Abstractions
     {
         private bool _selected;
 
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected SelectableTransactionOption(string titleKey, string subtitleKey = null) : base(titleKey, subtitleKey)
+        {
+        }
+
+        /// <summary>
+        /// The user's selection; a change is raised and passed on as the option's change.
+        /// </summary>
+        public bool IsSelected
+        {
+            get => _selected;
+            [MethodImpl(MethodImplOptions.NoInlining)] set
+            {
+                if(_selected == value)
+                    return;
+                _selected = value;
+                OnPropertyChanged();
+                TriggerOptionChanged();
+            }
+        }
+
+        public bool IsReadOnly { get; [MethodImpl(MethodImplOptions.NoInlining)] protected set; }
+
+        /// <summary>
+        /// Loading while the screen still fetches the option's details.
+        /// </summary>
+        public DetailsState State { get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+
         /// <summary>
         /// The baseline that IsDirty compares against and that ClearValues restores.
         /// </summary>
-        protected bool InitialIsSelectedValue { private get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+        public bool InitialIsSelectedValue { get; [MethodImpl(MethodImplOptions.NoInlining)] protected set; }
 
         /// <summary>
         /// Setting this moves the baseline along with the value, so an assigned selection never
         /// counts as an edit.
         /// </summary>
-        public bool Selected { [MethodImpl(MethodImplOptions.NoInlining)] set { _selected = InitialIsSelectedValue = value; } }
+        public bool Selected { get => _selected; [MethodImpl(MethodImplOptions.NoInlining)] set { _selected = InitialIsSelectedValue = value; } }
 
         /// <summary>
         /// Stored inverted, as IsReadOnly on the base object.
