@@ -1,8 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
-using FenvaRex.Mobile.Core.Services.Anchors;
-using FenvaRex.Mobile.Core.Storages;
-using FenvaRex.Mobile.Core.Storages.Interfaces;
 using DryIoc;
 using MvvmCross;
 using SOLRIRO.Shared.Infrastructure.IoC;
@@ -14,7 +11,6 @@ using Newtonsoft.Json.Converters;
 using System.Net.Http.Headers;
 using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
-using FenvaRex.Domain.Adapter.Services;
 
 namespace FenvaRex.Mobile.Core.IoC.Modules
 {
