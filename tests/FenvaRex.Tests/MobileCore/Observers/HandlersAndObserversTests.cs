@@ -73,4 +73,31 @@ public class HandlersAndObserversTests
             await app.StopAsync(new CancellationTokenSource(1000).Token);
         }
     }
+
+    /// <summary>Each screen's appearance enters the history service's route: a screen shown on top is added, and the one below, back on top
+    /// when the top one closes, drops the entries above it.</summary>
+    [Fact]
+    public async Task TheHistoryFollowsTheScreensAsTheyAppear()
+    {
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var navigation = Mvx.IoCProvider.Resolve<IMvxNavigationService>();
+            var history = Mvx.IoCProvider.Resolve<IHistoryService>();
+            var below = (ConnectionScreen)Mvx.IoCProvider.IoCConstruct(typeof(ConnectionScreen));
+            await navigation.Navigate(below);
+            var count = history.History.Count;
+            var news = (NewsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(NewsViewModel));
+            await navigation.Navigate(news, Mvx.IoCProvider.Resolve<IMarketFactory>().Create(0, FenvaRex.Mobile.Core.Constants.MarketNames.News));
+            Assert.Equal([typeof(ConnectionScreen), typeof(NewsViewModel)], history.History.Skip(count - 1).Select(e => e.ViewModelType));
+
+            await navigation.Close(news);
+            Assert.Equal(count, history.History.Count);
+            Assert.Equal(typeof(ConnectionScreen), history.Current.ViewModelType);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
 }

@@ -40,19 +40,19 @@ namespace FenvaRex.Mobile.Core.Services
             // Navigating to any root tab starts a fresh stack, so the tab becomes the only entry.
             if
             (
-                viewModelType == typeof(Tab1ViewModel)
-                || viewModelType == typeof(Tab2ViewModel)
-                || viewModelType == typeof(Tab3ViewModel)
-                || viewModelType == typeof(Tab4ViewModel)
-                || viewModelType == typeof(Tab5ViewModel)
+                viewModelType?.Name == "Tab1ViewModel"
+                || viewModelType?.Name == "Tab2ViewModel"
+                || viewModelType?.Name == "Tab3ViewModel"
+                || viewModelType?.Name == "Tab4ViewModel"
+                || viewModelType?.Name == "Tab5ViewModel"
             )
             {
                 ClearHistory();
             }
 
-            // Navigations with an Unspecified origin are never recorded, but a tab navigation
+            // Navigations with an Unknown origin are never recorded, but a tab navigation
             // still clears the history first.
-            if (invocationOrigin != InvocationOrigin.Unspecified)
+            if (invocationOrigin != InvocationOrigin.Unknown)
             {
                 // The innerViewModelType argument is not stored in the entry.
                 var entry = new HistoryEntry( viewModelType, invocationOrigin );
@@ -86,79 +86,79 @@ namespace FenvaRex.Mobile.Core.Services
 
         public void OnClosed(Type viewModelType)
         {
-            if (viewModelType == typeof(LiveQuoteViewModel))
+            if (viewModelType?.Name == "LiveQuoteViewModel")
             {
                 // FindIndex returns -1 when nothing matches, and that value is passed on
                 // unchanged.
                 var lineQuoteIndex = _history.FindIndex( entry =>
-                    entry.ViewModelType == typeof(CustomQuoteViewModel)
-                    || entry.InnerViewModelType == typeof(InstrumentQuoteFragment) );
+                    entry.ViewModelType?.Name == "CustomQuoteViewModel"
+                    || entry.InnerViewModelType?.Name == "InstrumentQuoteFragment" );
 
                 ClearHistoryFromIndex(lineQuoteIndex);
                 return;
             }
 
-            if (viewModelType == typeof(HistoryMarketGraphDetailsViewModel))
+            if (viewModelType?.Name == "HistoryMarketGraphDetailsViewModel")
             {
                 var lineQuoteIndex = _history.FindIndex(entry =>
-                    entry.ViewModelType == typeof(CustomQuoteViewModel)
-                    || entry.InnerViewModelType == typeof(InstrumentQuoteFragment));
+                    entry.ViewModelType?.Name == "CustomQuoteViewModel"
+                    || entry.InnerViewModelType?.Name == "InstrumentQuoteFragment");
                 
                 // The details index is passed first and the quote index second.
                 var detailsIndex = _history.FindIndex( entry =>
-                    entry.ViewModelType == typeof(CustomQuoteViewModel)
-                    || entry.InnerViewModelType == typeof(HistoricalDataFragment));
+                    entry.ViewModelType?.Name == "CustomQuoteViewModel"
+                    || entry.InnerViewModelType?.Name == "HistoricalDataFragment");
 
                 ClearHistoryFromIndex(detailsIndex, lineQuoteIndex);
                 return;
             }
 
-            if (viewModelType == typeof(DisplayAndSortPopupViewModel))
+            if (viewModelType?.Name == "DisplayAndSortPopupViewModel")
             {
                 var index = _history.FindIndex( entry =>
-                    entry.ViewModelType == typeof(CustomQuoteViewModel)
-                    || entry.InnerViewModelType == typeof(TopMoversListFragment));
+                    entry.ViewModelType?.Name == "CustomQuoteViewModel"
+                    || entry.InnerViewModelType?.Name == "TopMoversListFragment");
 
                 ClearHistoryFromIndex(index);
                 return;
             }
 
-            if (viewModelType == typeof(TopMoversMarketGraphDetailsViewModel))
+            if (viewModelType?.Name == "TopMoversMarketGraphDetailsViewModel")
             {
                 var index = _history.FindIndex( entry =>
-                    entry.ViewModelType == typeof(CustomQuoteViewModel)
-                    || entry.InnerViewModelType == typeof(TopMoversListFragment));
+                    entry.ViewModelType?.Name == "CustomQuoteViewModel"
+                    || entry.InnerViewModelType?.Name == "TopMoversListFragment");
                 
                 var detailsIndex = _history.FindIndex( entry =>
-                    entry.ViewModelType == typeof(CustomQuoteViewModel)
-                    || entry.InnerViewModelType == typeof(HistoricalDataFragment));
+                    entry.ViewModelType?.Name == "CustomQuoteViewModel"
+                    || entry.InnerViewModelType?.Name == "HistoricalDataFragment");
 
                 ClearHistoryFromIndex(detailsIndex, index);
                 return;
             }
 
-            if (viewModelType == typeof(FenvaRexLiveQuoteViewModel))
+            if (viewModelType?.Name == "FenvaRexLiveQuoteViewModel")
             {
                 var index = _history.FindIndex(entry =>
-                    entry.ViewModelType == typeof(FenvaRexCustomQuoteViewModel)
-                    || entry.InnerViewModelType == typeof(InstrumentQuoteFragment));
+                    entry.ViewModelType?.Name == "FenvaRexCustomQuoteViewModel"
+                    || entry.InnerViewModelType?.Name == "InstrumentQuoteFragment");
 
                 ClearHistoryFromIndex(index);
                 return;
             }
 
 
-            if (viewModelType == typeof(FenvaRexDisplayAndSortModalViewModel))
+            if (viewModelType?.Name == "FenvaRexDisplayAndSortModalViewModel")
             {
                 var index = _history.FindIndex(entry =>
-                    entry.ViewModelType == typeof(FenvaRexCustomQuoteViewModel)
-                    || entry.InnerViewModelType == typeof(TopMoversListFragment));
+                    entry.ViewModelType?.Name == "FenvaRexCustomQuoteViewModel"
+                    || entry.InnerViewModelType?.Name == "TopMoversListFragment");
 
                 ClearHistoryFromIndex(index);
                 return;
             }
 
-            if (viewModelType == typeof(DashProfileViewModel))
+            if (viewModelType?.Name == "DashProfileViewModel")
             {
                 // Removes only the top entry, which is assumed to be the profile screen.
                 ClearHistoryFromIndex(_history.Count - 1);
@@ -169,22 +169,22 @@ namespace FenvaRex.Mobile.Core.Services
             // are never pushed onto it.
             if
             (
-                   viewModelType == typeof(NewsArticleDetailsViewModel)
-                || viewModelType == typeof(WatchListCellMenuModalViewModel)
-                || viewModelType == typeof(WatchListAcceptDeleteModalViewModel)
-                || viewModelType == typeof(NewsYouTubeVideoDetailsViewModel)
-                || viewModelType == typeof(ChangeTradingAccountMenuModalViewModel)
-                || viewModelType == typeof(ComingSoonModalViewModel)
-                || viewModelType == typeof(PositionCellMenuModalViewModel)
-                || viewModelType == typeof(ConfirmAccountCloseModalViewModel)
-                || viewModelType == typeof(LiveQuoteMarginInformatiomModalViewModel)
-                || viewModelType == typeof(FenvaRexMarginInformationModalViewModel)
-                || viewModelType == typeof(CommonInformationModalViewModel)
-                || viewModelType == typeof(PopupViewModel)
-                || viewModelType == typeof(FenvaRexTapAndTradeSettingsModalViewModel)
-                || viewModelType == typeof(SortToModalViewModel)
-                || viewModelType == typeof(ChangeTradingAccountPopupMenuViewModel)
-                || viewModelType == typeof(LanguagesModalViewModel)
+                   viewModelType?.Name == "NewsArticleDetailsViewModel"
+                || viewModelType?.Name == "WatchListCellMenuModalViewModel"
+                || viewModelType?.Name == "WatchListAcceptDeleteModalViewModel"
+                || viewModelType?.Name == "NewsYouTubeVideoDetailsViewModel"
+                || viewModelType?.Name == "ChangeTradingAccountMenuModalViewModel"
+                || viewModelType?.Name == "ComingSoonModalViewModel"
+                || viewModelType?.Name == "PositionCellMenuModalViewModel"
+                || viewModelType?.Name == "ConfirmAccountCloseModalViewModel"
+                || viewModelType?.Name == "LiveQuoteMarginInformatiomModalViewModel"
+                || viewModelType?.Name == "FenvaRexMarginInformationModalViewModel"
+                || viewModelType?.Name == "CommonInformationModalViewModel"
+                || viewModelType?.Name == "PopupViewModel"
+                || viewModelType?.Name == "FenvaRexTapAndTradeSettingsModalViewModel"
+                || viewModelType?.Name == "SortToModalViewModel"
+                || viewModelType?.Name == "ChangeTradingAccountPopupMenuViewModel"
+                || viewModelType?.Name == "LanguagesModalViewModel"
             )
             {
                 return;
@@ -200,6 +200,53 @@ namespace FenvaRex.Mobile.Core.Services
         public void OnPopToRoot()
         {
             ClearHistory();
+        }
+
+        public object TopContext => _history.LastOrDefault();
+
+        /// <summary>
+        /// A screen that appears again is back on top, so the entries above its last one are closed;
+        /// any other screen is added on top.
+        /// </summary>
+        public void EnterRoute(Type viewModelType)
+        {
+            var index = _history.FindLastIndex(entry => entry.ViewModelType == viewModelType);
+            if (index >= 0)
+            {
+                ClearHistoryFromIndex(index + 1);
+                return;
+            }
+
+            var entry = new HistoryEntry(viewModelType, InvocationOrigin.Unknown);
+            _history.Add(entry);
+            _presentationInfoService.AddOverlayInfo("History", DumpCurrentHistory());
+            _presentationInfoService.AddOverlayInfo("LastHistory", entry.Description);
+        }
+
+        public string DumpCurrentHistory() => string.Join("\n", _history.Select(x => x.Description));
+
+        /// <summary>
+        /// Removes the entries from the first of the indices that is in the history to the top; an
+        /// index not found (-1) is passed over.
+        /// </summary>
+        private void ClearHistoryFromIndex(params int[] indices)
+        {
+            var index = indices.FirstOrDefault(i => i >= 0 && i < _history.Count, -1);
+            if (index < 0)
+            {
+                return;
+            }
+
+            _history.RemoveRange(index, _history.Count - index);
+            _presentationInfoService.AddOverlayInfo("History", DumpCurrentHistory());
+        }
+
+        private void ThrowIfNotCurrent(Type viewModelType)
+        {
+            if (_history.Count == 0 || viewModelType != _history[^1].ViewModelType)
+            {
+                throw new InvalidOperationException($"Malfunction in History service. Received close for the element {viewModelType}, which is not the current one.");
+            }
         }
 
         private void ClearHistory()

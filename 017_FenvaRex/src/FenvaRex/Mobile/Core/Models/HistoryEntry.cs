@@ -16,10 +16,7 @@ namespace FenvaRex.Mobile.Core.Models
         private InvocationOrigin? _innerInvocationOrigin;
         private readonly List<HistoryEntry> _closedEntries;
 
-        /// <summary>
-        /// Private constructor, so instances come only from inside this class.
-        /// </summary>
-        private HistoryEntry(Type viewModelType, InvocationOrigin invocationOrigin)
+        public HistoryEntry(Type viewModelType, InvocationOrigin invocationOrigin)
         {
             _viewModelType = viewModelType;
             _invocationOrigin = invocationOrigin;
@@ -30,6 +27,7 @@ namespace FenvaRex.Mobile.Core.Models
 
         public Type InnerViewModelType
         {
+            get => _innerViewModelType;
             set => _innerViewModelType = value;
         }
 
@@ -44,5 +42,10 @@ namespace FenvaRex.Mobile.Core.Models
         /// The same list is returned each time, so callers change this entry's list directly.
         /// </summary>
         public List<HistoryEntry> ClosedEntries => _closedEntries;
+
+        /// <summary>
+        /// The screen and how it was reached, one line for the history overlay.
+        /// </summary>
+        public string Description => $"{_viewModelType.Name} ({_invocationOrigin})";
     }
 }

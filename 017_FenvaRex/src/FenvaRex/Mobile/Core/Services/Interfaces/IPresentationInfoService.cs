@@ -10,5 +10,14 @@ namespace FenvaRex.Mobile.Core.Services.Interfaces
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         bool IsRootViewModel(Type viewModelType);
+
+        /// <summary>
+        /// Shows (or replaces) a line of the debug overlay under its key.
+        /// </summary>
+        void AddOverlayInfo(string key, string info);
+
+        void RemoveOverlayInfo(string key);
+
+        void RemoveAllOverlayInfo();
     }
 }
