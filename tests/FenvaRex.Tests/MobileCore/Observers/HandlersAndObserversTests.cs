@@ -1,5 +1,6 @@
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Host;
+using FenvaRex.Mobile.Core.Actions.App.Interfaces;
 using FenvaRex.Mobile.Core.Messenger.Messages;
 using FenvaRex.Mobile.Core.Messenger.Messages.Commands;
 using FenvaRex.Mobile.Core.PresentationObjects.News.Interfaces;
@@ -21,16 +22,24 @@ public class HandlersAndObserversTests
 {
     public class ConnectionScreen : ViewModelBase
     {
+        public ConnectionScreen(IReloadPoolsWhenReconnectedAction reloadPools) : base(reloadPools)
+        {
+        }
+
         public List<string> Calls { get; } = new();
         public override void WillStart() => Calls.Add("start");
         public override void OnAttachEvents() => Calls.Add("attach");
         public override void OnDetachEvents() => Calls.Add("detach");
         public override void OnConnectionLost() => Calls.Add("lost");
-        public override void OnConnectionRestored() => Calls.Add("restored");
+        public override void OnConnectionRestored()
+        {
+            base.OnConnectionRestored();
+            Calls.Add("restored");
+        }
     }
 
     /// <summary>The news screen's article command: a story the server does not know gives the server's own message. A screen shown by the
-    /// console view starts, attaches its events once and hears of the lost and restored connection (with the snackbar shown and hidden),
+    /// console view starts, attaches its events once and hears of the lost and restored connection (its pools reload; the snackbar shows and hides),
     /// and detaches when closed. Offline, the article's failed request shows the no-internet dialog.</summary>
     [Fact]
     public async Task AFailedCommandShowsItsMessageAndTheScreenOnTopHearsOfTheConnection()
@@ -53,12 +62,14 @@ public class HandlersAndObserversTests
             await news.PresentationObject.ItemSelectedCommand.ExecuteAsync(unknownStory);
             Assert.Equal("Unknown story.", Assert.Single(errors).Message);
 
-            var screen = (ConnectionScreen)Mvx.IoCProvider.IoCConstruct(typeof(ConnectionScreen));
+            ConnectionScreen screen = null;
+            Mvx.IoCProvider.RegisterSingleton(Fake<IReloadPoolsWhenReconnectedAction>.Of((_, _) => { screen.Calls.Add("reload"); return Task.CompletedTask; }));
+            screen = (ConnectionScreen)Mvx.IoCProvider.IoCConstruct(typeof(ConnectionScreen));
             await navigation.Navigate(screen);
             Connectivity.CurrentNetworkAccess = NetworkAccess.None;
             Connectivity.CurrentNetworkAccess = NetworkAccess.Internet;
             await screen.CloseCommand.ExecuteAsync();
-            Assert.Equal(["start", "attach", "lost", "restored", "detach"], screen.Calls);
+            Assert.Equal(["start", "attach", "lost", "reload", "restored", "detach"], screen.Calls);
             Assert.Equal([true, false], snackbars.Select(s => s.ShouldShowSnackbar));
 
             Connectivity.CurrentNetworkAccess = NetworkAccess.None;

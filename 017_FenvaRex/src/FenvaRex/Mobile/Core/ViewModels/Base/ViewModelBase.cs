@@ -283,7 +283,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void OnConnectionRestored()
         {
-
+            // The screen that was handed the reload action reloads the pools with the connection back.
+            _reloadPoolsWhenReconnectedAction?.ExecuteGuarded().FireAndForget();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
