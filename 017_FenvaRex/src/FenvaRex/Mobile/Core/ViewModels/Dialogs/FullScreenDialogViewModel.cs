@@ -1,4 +1,8 @@
+using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Dialogs.FullScreenDialog.Interfaces;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
+using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Dialogs;
 using FenvaRex.Mobile.Core.PresentationObjects.Dialogs.Interfaces;
@@ -25,6 +29,9 @@ namespace FenvaRex.Mobile.Core.ViewModels.Dialogs
             // ResponseButtonCommandExtensions.ExecuteAsync.
             _confirmCommand = new GuardedAsyncMvxCommand<IMvxCommand>(confirmCommandBuilder, ResponseButtonCommandExtensions.ExecuteAsync);
             _cancelCommand = new GuardedAsyncMvxCommand<IMvxCommand>(cancelCommandBuilder, ResponseButtonCommandExtensions.ExecuteAsync);
+            // The builders confirm and cancel this dialog.
+            (confirmCommandBuilder as IExecutionContextHolder)?.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, this);
+            (cancelCommandBuilder as IExecutionContextHolder)?.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, this);
         }
 
         public IFullScreenDialogPO FullScreenDialogPO
