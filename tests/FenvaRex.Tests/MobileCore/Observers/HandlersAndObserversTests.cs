@@ -38,9 +38,9 @@ public class HandlersAndObserversTests
         }
     }
 
-    /// <summary>The news screen's article command: a story the server does not know gives the server's own message. A screen shown by the
-    /// console view starts, attaches its events once and hears of the lost and restored connection (its pools reload; the snackbar shows and hides),
-    /// and detaches when closed. Offline, the article's failed request shows the no-internet dialog.</summary>
+    /// <summary>The news screen's article command: a story the server does not know gives the server's own message. Screens shown by the
+    /// console view start, attach their events once while on top, and, covered or not, hear of the lost and restored connection (their pools
+    /// reload; the snackbar shows and hides). Offline, the article's failed request shows the no-internet dialog.</summary>
     [Fact]
     public async Task AFailedCommandShowsItsMessageAndTheScreenOnTopHearsOfTheConnection()
     {
@@ -62,14 +62,18 @@ public class HandlersAndObserversTests
             await news.PresentationObject.ItemSelectedCommand.ExecuteAsync(unknownStory);
             Assert.Equal("Unknown story.", Assert.Single(errors).Message);
 
-            ConnectionScreen screen = null;
-            Mvx.IoCProvider.RegisterSingleton(Fake<IReloadPoolsWhenReconnectedAction>.Of((_, _) => { screen.Calls.Add("reload"); return Task.CompletedTask; }));
-            screen = (ConnectionScreen)Mvx.IoCProvider.IoCConstruct(typeof(ConnectionScreen));
+            var reloads = 0;
+            Mvx.IoCProvider.RegisterSingleton(Fake<IReloadPoolsWhenReconnectedAction>.Of((_, _) => { reloads++; return Task.CompletedTask; }));
+            var (screen, top) = ((ConnectionScreen)Mvx.IoCProvider.IoCConstruct(typeof(ConnectionScreen)), (ConnectionScreen)Mvx.IoCProvider.IoCConstruct(typeof(ConnectionScreen)));
             await navigation.Navigate(screen);
+            await navigation.Navigate(top);
             Connectivity.CurrentNetworkAccess = NetworkAccess.None;
             Connectivity.CurrentNetworkAccess = NetworkAccess.Internet;
+            await top.CloseCommand.ExecuteAsync();
             await screen.CloseCommand.ExecuteAsync();
-            Assert.Equal(["start", "attach", "lost", "reload", "restored", "detach"], screen.Calls);
+            Assert.Equal(["start", "attach", "lost", "restored", "detach"], top.Calls);
+            Assert.Equal(["start", "attach", "detach", "lost", "restored", "attach", "detach"], screen.Calls);
+            Assert.Equal(2, reloads);
             Assert.Equal([true, false], snackbars.Select(s => s.ShouldShowSnackbar));
 
             Connectivity.CurrentNetworkAccess = NetworkAccess.None;

@@ -16,6 +16,8 @@ namespace FenvaRex.Mobile.Core.Messenger.Observers
         public ServicesReloadWhenReconnectedMessageObserver(IConnectionChangedReceiver viewModel)
         {
             this.viewModel = viewModel;
+            // Kept while the screen is covered, so every open screen hears of the connection.
+            ShouldStopOnDisappearing = false;
         }
 
         #region Methods

@@ -161,7 +161,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected ViewModelBase()
         {
-            // The screen hears of a lost or restored connection while it is up.
+            // The screen hears of a lost or restored connection while it is open.
             _observers.Add(new ServicesReloadWhenReconnectedMessageObserver(this));
         }
 
