@@ -170,6 +170,7 @@ public static class RestApi
             {
                 ["popular_markettag"] = tags[^1].Id.ToString(), ["NewsRegion"] = "ENG", ["Allow_Hedge"] = "true", ["Allow_Trailing_Stop"] = "false",
                 ["mobile_Account2FA"] = U(c).TwoFactor.ToString().ToLowerInvariant(), ["EnableFXRateConversion"] = "true",
+                ["isMetaAccount"] = U(c).MetaTrader.ToString().ToLowerInvariant(),
                 ["HelpAndSupportLink"] = "https://127.0.0.1/help", ["Mobile_Chat_URL"] = "https://127.0.0.1/chat",
                 ["Shares_ReadMoreLink"] = "https://127.0.0.1/shares/read-more", ["Shares_StartInvestingLink"] = "https://127.0.0.1/shares/start-investing",
                 ["EconomicCalendar_Link"] = "https://127.0.0.1/economic-calendar", ["mobile_accountTab_fundAccount_fundLink"] = "https://127.0.0.1/funding?session={0}&account={1}&user={2}"
@@ -177,7 +178,17 @@ public static class RestApi
         }));
 
         // Markets.
-        ApiMarketInformationDTO Info(MarketPrice p) => new() { MarketId = p.Market.Id, Name = p.Market.Name };
+        // A market's settings: its settings type from markets.json, its underlying type from its tag, its current prices.
+        ApiMarketInformationDTO Info(MarketPrice p) => new()
+        {
+            MarketId = p.Market.Id, Name = p.Market.Name, PriceDecimalPlaces = p.Market.Decimals, BetPer = 1, BidPrice = p.Bid, OfferPrice = p.Offer,
+            MarketSettingsType = Enum.Parse<SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketSettingsType>(p.Market.SettingsType),
+            MarketUnderlyingType = p.Market.Tag switch { "FX" => SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketUnderlyingType.FX, "Indices" => SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketUnderlyingType.Index, _ => SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketUnderlyingType.Commodity },
+            MarketUnderlyingTypeName = p.Market.Tag, PointFactorDivisor = p.Market.Tag == "FX" ? 10000 : 1, MarketType = SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketType.Ordinary,
+            MarketCurrencyId = TradingState.CurrencyId(p.Market.Tag == "FX" ? "USD" : "GBP"), WebMinSize = 1, MaxSize = 1000, MarginFactor = 5, MarginFactorUnits = SOLRIRO.FenvaRex.Endpoints.Market.Enums.DistanceUnits.Percentage,
+            MinDistance = 0, MinDistanceUnits = SOLRIRO.FenvaRex.Endpoints.Market.Enums.DistanceUnits.Points, AllowRollover = true,
+            MarketState = SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketState.Tradable
+        };
         IEnumerable<MarketPrice> Search(string query, int? tagId) => state.Prices
             .Where(p => string.IsNullOrEmpty(query) || p.Market.Name.Contains(query, StringComparison.OrdinalIgnoreCase) || p.Market.Id.ToString() == query)
             .Where(p => tagId is null or 0 || tags.Any(t => t.Id == tagId && t.Markets.Contains(p.Market.Id)));
@@ -320,6 +331,9 @@ public static class RestApi
                     if (type == ExecutionVenueRequestType.CancelOrder) state.CancelOrder(U(c), (int)(item.OrderId ?? 0), transactionId);
                     else if (type == ExecutionVenueRequestType.AmendOrder) state.AmendOrder(U(c), (int)(item.OrderId ?? 0), item.Level, item.Quantity, transactionId);
                     else if (type != ExecutionVenueRequestType.PlaceOrder) throw new ArgumentException($"Request type {type} is not served.");
+                    else if (item.ExecutionPolicyId == ExecutionPolicyType.RequestForQuote)
+                        state.RequestQuote(U(c), tradingAccountId, item.MarketId ?? request.MarketId, item.OrderDirectionId != OrderDirectionType.Sell, item.Quantity ?? 0, transactionId);
+                    else if (item.ExecutionPolicyId == ExecutionPolicyType.TradeAgainstQuote) state.TradeAgainstQuote(U(c), request.QuoteId ?? 0, item.Level, transactionId);
                     else
                         state.PlaceOrder(U(c), tradingAccountId, item.MarketId ?? request.MarketId, item.OrderDirectionId != OrderDirectionType.Sell, item.OrderTypeId ?? OrderV2Type.Market,
                             item.Quantity ?? 0, item.Level, item.PositionId, transactionId);

@@ -8,6 +8,7 @@ using FenvaRex.Mobile.Core.Actions.Portfolio.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Portfolio;
+using FenvaRex.Tests.MobileCore;
 using FenvaRex.Tests.Streaming;
 using MvvmCross;
 using SOLRIRO.FenvaRex.Core.Factories.Interfaces;
@@ -25,10 +26,11 @@ public class PortfolioViewModelTests
         var (app, url, state) = await StreamingTests.StartServerAsync();
         try
         {
-            var (ann, price) = (state.FindUser("ann"), state.Prices.First());
+            var (ann, price) = (state.FindUser("ann"), state.Prices.First(p => p.Market.SettingsType == "CFD"));
             var order = state.PlaceOrder(ann, ann.TradingAccounts[0].TradingAccountId, price.Market.Id, true, OrderV2Type.Limit, 2, price.Bid / 2, null, Guid.NewGuid());
             HostStart.Start(new ConsoleView(TextWriter.Null));
             Mvx.IoCProvider.Resolve<IRestClientFactoryFactory>().CreateManagedClientFactory().UpdateConfiguration(url, url, url);
+            MarketPricesAndCloseTests.ClearMarketCaches();
             await Record.ExceptionAsync(() => Mvx.IoCProvider.Resolve<ILogInAction>().ExecuteGuarded(LogInActionParameters.User("ann", "ann-pass-1"), default));
             await Mvx.IoCProvider.Resolve<IActiveOrdersPool>().GetActiveOrders().WaitAsync(TimeSpan.FromSeconds(20));
 
@@ -49,8 +51,6 @@ public class PortfolioViewModelTests
             for (var i = 0; i < 100 && !orders.OpenItems.Any(); i++) await Task.Delay(50);
             Assert.Equal(order.OrderId, Assert.IsType<OrderPO>(Assert.Single(orders.OpenItems)).Order.OrderId);
             var dismissed = false;
-            var errors = new List<FenvaRex.Mobile.Core.Messenger.Messages.Commands.ExceptionMessage>();
-            using var token = Mvx.IoCProvider.Resolve<MvvmCross.Plugin.Messenger.IMvxMessenger>().Subscribe<FenvaRex.Mobile.Core.Messenger.Messages.Commands.ExceptionMessage>(errors.Add);
             var menu = Mvx.IoCProvider.Resolve<IActiveOrdersMoreMenuAction>()
                 .ExecuteGuarded(new PortfolioItemMoreMenuParams(() => dismissed = true, false, true, orders.OpenItems.ToList()));
             for (var i = 0; i < 100 && !menu.IsCompleted; i++)
@@ -59,12 +59,11 @@ public class PortfolioViewModelTests
                 await Task.Delay(50);
             }
 
-            // Picking cancel-all dismissed the tab's snackbars and ran the close-all action on the shown order: it is cancelled,
-            // or its cancel stops at the market's trading account (no market carries a settings type yet: README), which the default handlers report.
+            // Picking cancel-all dismissed the tab's snackbars and ran the close-all action on the shown order: it is cancelled
+            // on the trading account of its market's settings type.
             await menu;
             Assert.True(dismissed);
-            Assert.True(errors.FirstOrDefault()?.Exception.Message.Contains("trading account")
-                        ?? state.Orders(ann).Single(o => o.OrderId == order.OrderId).Status == OrderStatus.Cancelled);
+            Assert.Equal(OrderStatus.Cancelled, state.Orders(ann).Single(o => o.OrderId == order.OrderId).Status);
 
             vm.SetToDefaultViewModel();
             Assert.Same(vm.PositionsViewModel, vm.CurrentItem);
