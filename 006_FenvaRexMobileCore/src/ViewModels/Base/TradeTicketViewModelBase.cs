@@ -45,6 +45,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 			, IInjector<IOrderSimulationService>
 			, IInjector<ITradeSimulationCalculator>
 			, IInjector<IOpenPositionsPool>
+			, IInjector<IMarketsRepository>
 	{
 		#region fields
 
@@ -59,6 +60,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		private IOrderSimulationService _orderSimulationService;
 		private ITradeSimulationCalculator _tradeSimulationCalculator;
 		private IOpenPositionsPool _openPositionsPool;
+		private IMarketsRepository _marketsRepository;
 
 		private IMarket _market;
 		private Direction _direction;
@@ -76,6 +78,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		private AddFundsButtonPO _addButtonPO;
 		private IMvxAsyncCommand _placeTransactionCommand;
 		private IMvxAsyncCommand _simulateCommand;
+		private Task _marketLoaded = Task.CompletedTask;
 
 		#endregion
 
@@ -207,9 +210,10 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 
 		public void Inject(IOpenPositionsPool service) => _openPositionsPool = service;
 
+		public void Inject(IMarketsRepository service) => _marketsRepository = service;
+
 		/// <summary>
-		/// Opens on the market, side and segment asked for, with the quantity asked for or else the
-		/// market's minimum.
+		/// Opens on the market, side and segment asked for, with the quantity asked for.
 		/// </summary>
 		public override void Prepare(ITransactionPrepareParams parameter)
 		{
@@ -218,21 +222,32 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 			Market = parameter.Market;
 			Direction = parameter.Direction;
 			TransactionGeneralType = parameter.TransactionGeneralType == TransactionGeneralType.Order ? TransactionGeneralType.Order : TransactionGeneralType.Trade;
-			Quantity = parameter.Quantity?.Value ?? Market.WebMinSize;
+			Quantity = parameter.Quantity?.Value;
 			OrderPrice = parameter.Order?.GetPrice();
 		}
 
+		/// <summary>
+		/// The ticket trades on the market's full information (its sizes and margin), which a list's
+		/// market may not carry; without a quantity asked for it starts at the market's minimum.
+		/// </summary>
+		protected override Task InitializeViewModel() => _marketLoaded = LoadMarketAsync();
+
+		private async Task LoadMarketAsync()
+		{
+			await base.InitializeViewModel();
+
+			Market = await _marketsRepository.GetMarketById(Market.Id);
+			Quantity ??= Market.WebMinSize;
+		}
+
+		/// <summary>
+		/// The margin is simulated as the ticket shows; a ticket that follows its own changes
+		/// subscribes OnPropertyChanging.
+		/// </summary>
 		public override void ViewStart()
 		{
 			base.ViewStart();
-			PropertyChanging += OnPropertyChanging;
 			RefreshData();
-		}
-
-		public override void ViewEnd()
-		{
-			base.ViewEnd();
-			PropertyChanging -= OnPropertyChanging;
 		}
 
 		/// <summary>
@@ -302,12 +317,18 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		/// </summary>
 		private async Task SimulateAsync()
 		{
+			await _marketLoaded;
 			if (Market == null || !Quantity.HasValue)
 				return;
 
-			var request = _tradeRequestFactory.Create(Market, Direction, Quantity.Value, PositionMethod, null, null, null, false);
+			var (market, direction, quantity) = (Market, Direction, Quantity);
+			var request = _tradeRequestFactory.Create(market, direction, quantity.Value, PositionMethod, null, null, null, false);
 			var response = await _orderSimulationService.SimulateTrade(request);
-			_simulation = response == null ? null : _tradeSimulationCalculator.Calculate(Quantity, Direction, Market, response);
+			// A simulation of values changed meanwhile is stale: the simulation of the new ones follows.
+			if ((market, direction, quantity) != (Market, Direction, Quantity))
+				return;
+
+			_simulation = response == null ? null : _tradeSimulationCalculator.Calculate(quantity, direction, market, response);
 
 			MarginRequiredFormatted = _simulation?.MarginRequired.FormattedWithCurrency ?? ValueWhenSimulationFails;
 			IsUpToDate = true;
@@ -337,6 +358,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		/// </summary>
 		private async Task PlaceTransactionAsync()
 		{
+			await _marketLoaded;
 			if (!Validate())
 				return;
 
@@ -345,12 +367,19 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 				var orderRequest = _orderRequestFactory.Create(Market, Direction, Quantity.Value, OrderPrice.Value,
 					OrderApplicability.GoodTillCancelled, null, PositionMethod, null, null);
 				TransactionResponse = await _orderRepository.PlaceOrder(orderRequest);
-				OrderId.Value = TransactionResponse.OrderId;
+				if (!IsRefused(TransactionResponse))
+					OrderId.Value = TransactionResponse.OrderId;
 				return;
 			}
 
+			// The warnings the next step follows are those of the values placed.
+			if (!IsUpToDate)
+				await SimulateAsync();
+
 			var tradeRequest = _tradeRequestFactory.Create(Market, Direction, Quantity.Value, PositionMethod, null, null, null, false);
 			TransactionResponse = await _tradeRepository.PlaceTrade(tradeRequest);
+			if (IsRefused(TransactionResponse))
+				return;
 
 			var position = await WaitForPositionAsync(TransactionResponse.OrderId);
 			if (position == null)
@@ -361,6 +390,18 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 				: new TradeTransactionResult(position, TransactionResponse);
 			PositionToMoveTo.Value = position;
 			DecideTicketMode();
+		}
+
+		/// <summary>
+		/// A transaction the server refused has no order: its reason is the ticket's error.
+		/// </summary>
+		private bool IsRefused(ITradeOrder response)
+		{
+			if (response.OrderId != 0)
+				return false;
+
+			Errors = new List<ValidationFailure> { new ValidationFailure(nameof(TransactionResponse), response.ErrorMessage) };
+			return true;
 		}
 
 		/// <summary>

@@ -24,6 +24,9 @@ namespace FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums
         MarketMenu,
         ContextMenu,
         OrientationChange,
-        App
+        App,
+        PositionsScreen,
+        PositionsWidget,
+        MyAccountsScreen
     }
 }
