@@ -1,5 +1,6 @@
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Host;
+using FenvaRex.Mobile.Core.Actions.App.Interfaces;
 using FenvaRex.Mobile.Core.Messenger.Messages;
 using FenvaRex.Mobile.Core.Messenger.Messages.Commands;
 using FenvaRex.Mobile.Core.PresentationObjects.News.Interfaces;
@@ -21,17 +22,25 @@ public class HandlersAndObserversTests
 {
     public class ConnectionScreen : ViewModelBase
     {
+        public ConnectionScreen(IReloadPoolsWhenReconnectedAction reloadPools) : base(reloadPools)
+        {
+        }
+
         public List<string> Calls { get; } = new();
         public override void WillStart() => Calls.Add("start");
         public override void OnAttachEvents() => Calls.Add("attach");
         public override void OnDetachEvents() => Calls.Add("detach");
         public override void OnConnectionLost() => Calls.Add("lost");
-        public override void OnConnectionRestored() => Calls.Add("restored");
+        public override void OnConnectionRestored()
+        {
+            base.OnConnectionRestored();
+            Calls.Add("restored");
+        }
     }
 
-    /// <summary>The news screen's article command: a story the server does not know gives the server's own message. A screen shown by the
-    /// console view starts, attaches its events once and hears of the lost and restored connection (with the snackbar shown and hidden),
-    /// and detaches when closed. Offline, the article's failed request shows the no-internet dialog.</summary>
+    /// <summary>The news screen's article command: a story the server does not know gives the server's own message. Screens shown by the
+    /// console view start, attach their events once while on top, and, covered or not, hear of the lost and restored connection (their pools
+    /// reload; the snackbar shows and hides). Offline, the article's failed request shows the no-internet dialog.</summary>
     [Fact]
     public async Task AFailedCommandShowsItsMessageAndTheScreenOnTopHearsOfTheConnection()
     {
@@ -53,12 +62,18 @@ public class HandlersAndObserversTests
             await news.PresentationObject.ItemSelectedCommand.ExecuteAsync(unknownStory);
             Assert.Equal("Unknown story.", Assert.Single(errors).Message);
 
-            var screen = (ConnectionScreen)Mvx.IoCProvider.IoCConstruct(typeof(ConnectionScreen));
+            var reloads = 0;
+            Mvx.IoCProvider.RegisterSingleton(Fake<IReloadPoolsWhenReconnectedAction>.Of((_, _) => { reloads++; return Task.CompletedTask; }));
+            var (screen, top) = ((ConnectionScreen)Mvx.IoCProvider.IoCConstruct(typeof(ConnectionScreen)), (ConnectionScreen)Mvx.IoCProvider.IoCConstruct(typeof(ConnectionScreen)));
             await navigation.Navigate(screen);
+            await navigation.Navigate(top);
             Connectivity.CurrentNetworkAccess = NetworkAccess.None;
             Connectivity.CurrentNetworkAccess = NetworkAccess.Internet;
+            await top.CloseCommand.ExecuteAsync();
             await screen.CloseCommand.ExecuteAsync();
-            Assert.Equal(["start", "attach", "lost", "restored", "detach"], screen.Calls);
+            Assert.Equal(["start", "attach", "lost", "restored", "detach"], top.Calls);
+            Assert.Equal(["start", "attach", "detach", "lost", "restored", "attach", "detach"], screen.Calls);
+            Assert.Equal(2, reloads);
             Assert.Equal([true, false], snackbars.Select(s => s.ShouldShowSnackbar));
 
             Connectivity.CurrentNetworkAccess = NetworkAccess.None;
@@ -70,6 +85,33 @@ public class HandlersAndObserversTests
         finally
         {
             Connectivity.CurrentNetworkAccess = NetworkAccess.Internet;
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>Each screen's appearance enters the history service's route: a screen shown on top is added, and the one below, back on top
+    /// when the top one closes, drops the entries above it.</summary>
+    [Fact]
+    public async Task TheHistoryFollowsTheScreensAsTheyAppear()
+    {
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var navigation = Mvx.IoCProvider.Resolve<IMvxNavigationService>();
+            var history = Mvx.IoCProvider.Resolve<IHistoryService>();
+            var below = (ConnectionScreen)Mvx.IoCProvider.IoCConstruct(typeof(ConnectionScreen));
+            await navigation.Navigate(below);
+            var count = history.History.Count;
+            var news = (NewsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(NewsViewModel));
+            await navigation.Navigate(news, Mvx.IoCProvider.Resolve<IMarketFactory>().Create(0, FenvaRex.Mobile.Core.Constants.MarketNames.News));
+            Assert.Equal([typeof(ConnectionScreen), typeof(NewsViewModel)], history.History.Skip(count - 1).Select(e => e.ViewModelType));
+
+            await navigation.Close(news);
+            Assert.Equal(count, history.History.Count);
+            Assert.Equal(typeof(ConnectionScreen), history.Current.ViewModelType);
+        }
+        finally
+        {
             await app.StopAsync(new CancellationTokenSource(1000).Token);
         }
     }

@@ -161,7 +161,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected ViewModelBase()
         {
-            // The screen hears of a lost or restored connection while it is up.
+            // The screen hears of a lost or restored connection while it is open.
             _observers.Add(new ServicesReloadWhenReconnectedMessageObserver(this));
         }
 
@@ -283,7 +283,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void OnConnectionRestored()
         {
-
+            // The screen that was handed the reload action reloads the pools with the connection back.
+            _reloadPoolsWhenReconnectedAction?.ExecuteGuarded().FireAndForget();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
