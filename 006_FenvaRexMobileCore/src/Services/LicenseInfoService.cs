@@ -2,9 +2,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Commands.Common.Interfaces;
+using FenvaRex.Mobile.Core.Constants;
 using FenvaRex.Mobile.Core.Helpers;
 using FenvaRex.Mobile.Core.Interfaces;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
+using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.App;
 using FenvaRex.Mobile.Core.Services.Interfaces;
@@ -34,31 +36,31 @@ namespace FenvaRex.Mobile.Core.Services
             _fileHelper = fileHelper;
             _mapper = mapper;
             _localizationProvider = localizationProvider;
-            _navigateToWebBrowserCommand = navigateToWebBrowserCommandBuilder.Build();
+            _navigateToWebBrowserCommand = navigateToWebBrowserCommandBuilder.BuildCommand();
         }
         #endregion
 
         #region Public Methods
 
         /// <summary>
-        /// Reads the licence list from a file whose name comes from localisation and attaches a
+        /// Reads the licence list from the licences file and attaches a
         /// navigation command to each item. Returns null when the file yields nothing.
         /// </summary>
-        public async Task<IEnumerable<LicenseInfoPO>> GetLicensesInfo()
+        public IList<LicenseInfoPO> GetLicenses()
         {
-            var licensesInfo = await _fileHelper.ReadObjectFromFile<IEnumerable<LicenseInfoPO>>(
-                _localizationProvider.GetValue(PlatformLocalizedKeysProvider.PaymentLicenses));
-            if (licensesInfo == null) return default(IEnumerable<LicenseInfoPO>);
+            var licensesInfo = _fileHelper.DeserializeJsonFile<List<LicenseInfoPO>>(
+                ConfigResourcesNames.Licenses, ConfigResourcesNames.CorePrefix);
+            if (licensesInfo == null) return default(IList<LicenseInfoPO>);
 
             // ToList forces the Select so every licence gets its command; the lambda changes the
             // objects in place, and the original sequence is returned.
             licensesInfo.Select(license =>
             {
-                license.OnLicenseSelectionCommand = new MvxAsyncCommand(async () =>
+                license.OpenLicenseUrlCommand = new MvxAsyncCommand(async () =>
                     await _navigateToWebBrowserCommand.ExecuteAsync(new WebBrowserPrepareParams
                     {
-                        Title = license.ReadableText,
-                        LinkUrl = license.URL
+                        Title = license.PackageName,
+                        Url = license.LicenseUrl
                     }));
 
                 return license;
@@ -67,12 +69,12 @@ namespace FenvaRex.Mobile.Core.Services
             return licensesInfo;
         }
 
-        public async Task<LicenseInfoPO> GetPaymentCompanyLicense(string paymentCompanyName)
+        public LicenseInfoPO GetPaymentCompanyLicense(string paymentCompanyName)
         {
-            var licensesInfo = await GetLicensesInfo();
-            // Matching is case-sensitive on the caller side: the readable text is upper-cased, so
+            var licensesInfo = GetLicenses();
+            // Matching is case-sensitive on the caller side: the package name is upper-cased, so
             // paymentCompanyName must be upper case to match.
-            var license = licensesInfo?.FirstOrDefault(l => l.ReadableText.ToUpper().Contains(paymentCompanyName));
+            var license = licensesInfo?.FirstOrDefault(l => l.PackageName.ToUpper().Contains(paymentCompanyName));
 
             return license;
         }

@@ -38,16 +38,15 @@ namespace FenvaRex.Mobile.Core.ViewModels.App
 
         public override async Task Initialize()
         {
-            Busy.SetBusy();
+            IsBusy = true;
 
             await base.Initialize();
 
-            var serviceResponse = await _licensesInfoService.GetLicenses();
-            // A failed service call leaves the list null rather than empty, so the view has to
+            // A licences file that yields nothing leaves the list null rather than empty, so the view has to
             // allow for a missing list.
-            Licenses = serviceResponse.IsError ? null : serviceResponse.Data.Licenses;
+            Licenses = _licensesInfoService.GetLicenses();
 
-            Busy.SetIdle();
+            IsBusy = false;
         }
 
         #endregion
