@@ -47,8 +47,9 @@ public class AdapterAuditTests
         try
         {
             var ann = state.FindUser("ann");
-            var market = state.Prices.First().Market;
-            var order = state.PlaceOrder(ann, ann.TradingAccounts[0].TradingAccountId, market.Id, false, OrderV2Type.Limit, 3, 1.5m, null, Guid.NewGuid());
+            var (market, offer) = (state.Prices.First().Market, state.Prices.First().Offer);
+            // A sell limit above the offer stays working (one below the bid fills on the next tick).
+            var order = state.PlaceOrder(ann, ann.TradingAccounts[0].TradingAccountId, market.Id, false, OrderV2Type.Limit, 3, offer * 2, null, Guid.NewGuid());
             state.CancelOrder(ann, order.OrderId, Guid.NewGuid());
             state.PlaceOrder(ann, ann.TradingAccounts[0].TradingAccountId, market.Id, true, OrderV2Type.Market, 1, null, null, Guid.NewGuid());
             state.PlaceOrder(ann, ann.TradingAccounts[0].TradingAccountId, market.Id, true, OrderV2Type.Limit, 1, 1.5m, null, Guid.NewGuid());

@@ -15,7 +15,9 @@ using FenvaRex.Domain.Models.Interfaces.Aggregates;
 using FenvaRex.Domain.Pools;
 using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Domain.Processors.Interfaces;
+using FenvaRex.Domain.Adapter.Outputs;
 using NLog;
+using OrderStatus = FenvaRex.Domain.Enums.OrderStatus;
 
 namespace FenvaRex.Domain.Adapter.Pools.DraleliaListeners
 {
@@ -63,27 +65,39 @@ namespace FenvaRex.Domain.Adapter.Pools.DraleliaListeners
 		}
 
 		/// <summary>
-		/// New orders arriving by stream are not added to the pool here.
+		/// A new working order arriving by stream joins the pool with its market.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected override void OnAddNewItem(OrderV2Change change, int tradingAccountId, IMarketsAggregate marketsAggregate)
-		{
-		}
+		protected override void OnAddNewItem(OrderV2Change change, int tradingAccountId, IMarketsAggregate marketsAggregate) =>
+			AddIfWorking(change, tradingAccountId, marketsAggregate.GetMarkets().FirstOrDefault(market => market.Id == change.MarketId));
 
 		/// <summary>
-		/// Updates to existing orders leave the pooled item as it is.
+		/// The form the base calls: the markets of the change (already looked up by the V2 check) are fetched for it.
+		/// </summary>
+		protected override void OnAddNewItem(OrderV2Change change, int tradingAccountId) =>
+			OnAddNewItem(change, tradingAccountId, MarketsRepository.GetMarketsByIds(new[] { change.MarketId }).GetAwaiter().GetResult());
+
+		/// <summary>
+		/// A changed order takes the place of the pooled one; one no longer working leaves the pool.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void OnUpdateItem(OrderV2Change change, IOrder existingItem)
 		{
+			foreach (var tradingAccountId in PoolInteractor.Items.Where(account => account.Value.Contains(existingItem)).Select(account => account.Key).ToList())
+			{
+				OnRemoveItem(change, existingItem, tradingAccountId);
+				AddIfWorking(change, tradingAccountId, existingItem.Market);
+			}
 		}
 
-		/// <summary>
-		/// Removal notifications leave the pooled order in place.
-		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected override void OnRemoveItem(OrderV2Change change, IOrder existingItem, int tradingAccountId)
+		protected override void OnRemoveItem(OrderV2Change change, IOrder existingItem, int tradingAccountId) =>
+			PoolInteractor.RemoveItem(tradingAccountId, existingItem);
+
+		private void AddIfWorking(OrderV2Change change, int tradingAccountId, IMarket market)
 		{
+			if (change.StatusId is not (OrderStatus.Cancelled or OrderStatus.Rejected or OrderStatus.Closed or OrderStatus.Triggered))
+				PoolInteractor.AddItem(tradingAccountId, Mapper.Map<IOrder>(new OrderWithMarket<OrderV2Change>(change, market)));
 		}
 	}
 }

@@ -1,15 +1,20 @@
 using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Host;
+using FenvaRex.Mobile.Core.Actions.Portfolio.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Portfolio.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.NavigationParams.Enums;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
 using FenvaRex.Mobile.Core.ViewModels;
+using FenvaRex.Mobile.Core.ViewModels.Portfolio;
 using FenvaRex.Mobile.Core.ViewModels.Trade;
 using MvvmCross;
 using MvvmCross.Presenters;
@@ -82,10 +87,9 @@ public class TradeTicketTests
         }
     }
 
-    /// <summary>A market trade placed from the ticket is a position on the server and in the pool, and the ticket pushes its confirmation;
-    /// a stop/limit order placed on the order segment is a working order on the server.</summary>
+    /// <summary>A market trade placed from the ticket is a position on the server and in the pool, and the ticket pushes its confirmation.</summary>
     [Fact]
-    public async Task MarketTradeAndStopLimitOrderPlacedFromTheTicketReachTheServer()
+    public async Task MarketTradePlacedFromTheTicketReachesTheServer()
     {
         var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
         try
@@ -107,13 +111,45 @@ public class TradeTicketTests
             };
             Assert.Equal(ticket.AreExclamationMarksShown, ticket.ConfirmationStep is ConfirmationPreviewPrepareParams);
             Assert.Equal(position.PositionId, result?.OrderId);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
 
+    /// <summary>A stop/limit order placed on the ticket's order segment is a working order on the server, is seen in the portfolio's
+    /// orders list, and leaves the list when the server cancels it (the streamed change reaches the active orders pool).</summary>
+    [Fact]
+    public async Task StopLimitOrderPlacedFromTheTicketIsListedUntilCancelledOnTheServer()
+    {
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var ann = state.FindUser("ann");
+            await Mvx.IoCProvider.Resolve<INavigateToOrdersAction>().ExecuteGuarded();
+            var portfolio = Assert.IsType<PortfolioViewModel>(await ((ConsoleView)Mvx.IoCProvider.Resolve<IDialogService>()).GetCurrentPageViewModel());
+            var orders = (OrdersViewModel)portfolio.OrdersViewModel;
+            orders.ViewStart();
+            orders.ViewResume();
+            await Mvx.IoCProvider.Resolve<IActiveOrdersPool>().GetActiveOrders().WaitAsync(TimeSpan.FromSeconds(20));
+            // The pool's orders stream is subscribed a subscription delay after the pool starts.
+            await Task.Delay(2 * Mvx.IoCProvider.Resolve<ITimeSpanProvider>().GetTimeSpanFor(TimeSpanType.SubscriptionDelay));
+
+            var ticket = await OpenTicketFromMarketRowAsync();
+            ticket.Quantity = 2;
             ticket.TransactionGeneralType = TransactionGeneralType.Order;
             ticket.OrderPrice = state.Prices.Single(p => p.Market.Id == ticket.Market.Id).Bid / 2;
             await ticket.PlaceTransactionCommand.ExecuteAsync();
 
             var order = Assert.Single(state.Orders(ann), o => o.OrderId == ticket.OrderId.Value);
             Assert.Equal((ticket.OrderPrice, 2m), (order.Level, order.Quantity));
+            for (var i = 0; i < 200 && !orders.OpenItems.Any(); i++) await Task.Delay(50);
+            Assert.Equal(order.OrderId, Assert.IsType<OrderPO>(Assert.Single(orders.OpenItems)).Order.OrderId);
+
+            state.CancelOrder(ann, order.OrderId, Guid.NewGuid());
+            for (var i = 0; i < 200 && orders.OpenItems.Any(); i++) await Task.Delay(50);
+            Assert.Empty(orders.OpenItems);
         }
         finally
         {
