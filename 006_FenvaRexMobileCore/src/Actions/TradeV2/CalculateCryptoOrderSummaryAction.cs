@@ -1,12 +1,13 @@
 using System.Runtime.CompilerServices;
-using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Domain.Calculators.Interfaces;
-using FenvaRex.Domain.Models.Enums;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Actions.ActionsParameters.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Actions.TradeV2.Interfaces;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Attributes;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using FenvaRex.Mobile.Core.Extensions;
 
 namespace FenvaRex.Mobile.Core.Actions.TradeV2
 {
@@ -24,23 +25,21 @@ namespace FenvaRex.Mobile.Core.Actions.TradeV2
             _orderSummaryCalculator = orderSummaryCalculator;
         }
 
-        /// <summary>
-        /// Prices the order at the market's price for its direction with the market's fees for that
-        /// direction; a quantity of a notional value is priced as that value. No quantity gives the
-        /// empty summary.
-        /// </summary>
-        protected override Task<ICryptoOrderSummaryV2> Execute(ICalculateCryptoOrderSummaryV2ActionParameter parameter, CancellationToken cancellationToken = default)
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void OnActionSourceAttached(ActionSource actionSource)
         {
-            if (parameter.Quantity is not { } quantity)
-                return Task.FromResult(_orderSummaryCalculator.GetEmptyOrderSummary(parameter.MarketOrderQuantityType));
+            ActionOrigin = actionSource.Component();
+        }
 
-            var price = parameter.Market.GetPriceForDirection(parameter.Direction);
-            var fees = parameter.Market.GetFeesForDirection(parameter.Direction);
-            var summaries = parameter.MarketOrderQuantityType == MarketOrderQuantityType.NotionalValue
-                ? _orderSummaryCalculator.CalculateFromNotionalValue(quantity, price, fees)
-                : _orderSummaryCalculator.CalculateFromQuantity(quantity, price, fees);
+        protected override Task<ICryptoOrderSummaryV2> PerformAction(ICalculateCryptoOrderSummaryV2ActionParameter parameter)
+        {
+            // Passes the parameter's positions, selected current price, stop-limit level points
+            // and offered exchange rates to the calculator, which builds all the summaries at
+            // once.
+            var summaries = _orderSummaryCalculator.CalculateOrderSummaries(parameter.Positions, parameter.SelectedCurrentPrice, parameter.StopLimitOrderLevelPoints, parameter.OrderOfferedExchangeRates);
+
             // Task.FromResult wraps a value computed synchronously. An exception from the
-            // calculator is thrown inside Execute, not stored in a faulted task.
+            // calculator is thrown inside PerformAction, not stored in a faulted task.
             return Task.FromResult(summaries);
         }
     }

@@ -29,15 +29,20 @@ namespace FenvaRex.Mobile.Core.Actions.TradeV2
         }
 
         /// <summary>
-        /// Asks for a quote of the stake factor's size; the quote itself comes on the order stream
-        /// under the parameter's transaction id.
+        /// The request is built from the stake factor first, then the deadline is fixed, so the
+        /// deadline counts from after request creation.
         /// </summary>
-        protected override async Task<IPlaceOrderResponse> Execute(IPlaceRfqOrderV2ActionParams parameter, CancellationToken cancellationToken = default)
+        protected override async Task<IPlaceOrderResponse> ApplyAsync(IPlaceRfqOrderV2ActionParams parameter, CancellationToken cancellationToken)
         {
-            var placeOrderRequest = _rfqOrderRequestV2Factory.Create(parameter.TransactionId, parameter.Direction, parameter.StakeFactor, parameter.Market);
+            var placeOrderRequest = _rfqOrderRequestV2Factory.GetOrderRequestV2(parameter.StakeFactor);
+
+            // Deadline is local wall-clock time plus the parameter's seconds; with zero seconds it
+            // equals the current moment, and a negative value puts it in the past.
+            var deadline = DateTime.Now.AddSeconds(parameter.DeadlineInSeconds);
+
             // The cancellation token is passed through, so cancelling the action also cancels the
             // repository call.
-            return await _tradeRepository.PlaceRfqOrderV2(placeOrderRequest, cancellationToken);
+            return await _tradeRepository.PlaceQuoteBasedOrderAsync(placeOrderRequest, deadline, cancellationToken);
         }
     }
 }

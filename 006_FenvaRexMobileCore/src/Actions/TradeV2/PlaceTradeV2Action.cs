@@ -1,4 +1,3 @@
-using FenvaRex.Domain.Factories.OrderRequestsV2.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.ActionsParameters.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Actions.TradeV2.Base;
@@ -6,8 +5,14 @@ using FenvaRex.Mobile.Core.Actions.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Attributes.Dependency;
 using FenvaRex.Mobile.Core.Factories.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
+using FenvaRex.Mobile.Core.Services.TradeV2.Configurators;
 using FenvaRex.Mobile.Core.Services.TradeV2.DataServices;
+using FenvaRex.Mobile.Core.StateParameters.Interfaces.Enums;
 using DryIoc;
+using FenvaRex.Mobile.Core.Actions.ActionsParameters.OrderV2;
+using FenvaRex.Mobile.Core.NavigationParams.Interfaces.Enums;
+using FenvaRex.Mobile.Core.Services.HelpPages;
+using FenvaRex.Domain.Models.Pages;
 using FenvaRex.Mobile.Core.Services.TradeV2.OperationConfirmations.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Actions.TradeV2
@@ -28,33 +33,5 @@ namespace FenvaRex.Mobile.Core.Actions.TradeV2
         /// User data source available to this action in addition to what the base class provides.
         /// </summary>
         private readonly IUserRepository _userRepository;
-
-        public PlaceTradeV2Action(
-            ITradeRequestV2Factory tradeRequestV2Factory,
-            ITradeDataService tradeDataService,
-            ITradeOrderConfirmationV2ParamsFactory tradeOrderConfirmationParamsFactory,
-            ICashEquityOperationConfirmationService cashEquityOperationConfirmationService,
-            IUserRepository userRepository)
-            : base(tradeRequestV2Factory, tradeDataService)
-        {
-            _tradeOrderConfirmationParamsFactory = tradeOrderConfirmationParamsFactory;
-            _cashEquityOperationConfirmationService = cashEquityOperationConfirmationService;
-            _userRepository = userRepository;
-        }
-
-        /// <summary>
-        /// Places the trade at once, or, when the client asks to confirm cash equity orders, hands the
-        /// placement to the confirmation screen and returns what it placed (null if cancelled there).
-        /// </summary>
-        protected override async Task<IPlaceOrderV2Response> Execute(IPlaceTradeV2ActionParams parameter, CancellationToken cancellationToken = default)
-        {
-            Func<Task<IPlaceOrderV2Response>> placeTrade = () => PlaceTradeAsync(parameter, cancellationToken);
-            if (await _cashEquityOperationConfirmationService.ShouldAskConfirmation() == false)
-                return await placeTrade();
-
-            var result = await _cashEquityOperationConfirmationService.NavigateToConfirmation(
-                _tradeOrderConfirmationParamsFactory.Create(parameter, placeTrade));
-            return result?.PlaceOrderV2Response;
-        }
     }
 }

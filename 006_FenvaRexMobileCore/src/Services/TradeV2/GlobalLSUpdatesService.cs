@@ -30,9 +30,7 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2
         public void StartListening()
         {
             // Passes itself as the change listener, so the processor calls back into the listener
-            // methods below; removed first, so a second start (the app's and a handler's) does not
-            // deliver each change twice.
-            _ordersV2DraleliaUpdatesListenerProcessor.RemoveChangesListener(this);
+            // methods below.
             _ordersV2DraleliaUpdatesListenerProcessor.AddChangesListener(this);
         }
 

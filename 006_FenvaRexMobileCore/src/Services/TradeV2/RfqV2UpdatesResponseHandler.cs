@@ -3,8 +3,6 @@ using Anotar.NLog;
 using FenvaRex.Domain.ChangesNotifications;
 using FenvaRex.Domain.Models.Enums;
 using FenvaRex.Mobile.Core.Enums;
-using FenvaRex.Mobile.Core.Messenger.Messages.TradeV2;
-using OrderStatus = FenvaRex.Domain.Enums.OrderStatus;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
 using MvvmCross.Plugin.Messenger;
@@ -25,7 +23,7 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2
         private readonly ConcurrentDictionary<Guid?, bool> _ordersDuringUpdate;
         private readonly IGlobalLSUpdatesService _globalLSUpdatesService;
         private bool _rfqStarted;
-        private Guid _transactionId;
+        private IDisposable _deliveredSubscription;
 
         public RfqV2UpdatesResponseHandler(
             IMvxMessenger messenger,
@@ -38,9 +36,8 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2
 
         public void StartListening(Guid transactionId)
         {
-            _transactionId = transactionId;
             Subscribe();
-            _globalLSUpdatesService.StartListening();
+            _globalLSUpdatesService.SubscribeAccountOrdersV2Async();
             _rfqStarted = true;
         }
 
@@ -52,23 +49,24 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2
 
         private void Subscribe()
         {
-            _globalLSUpdatesService.Delivered += OnDelivered;
+            _deliveredSubscription = Delivered.SubscribeAsync(OnDelivered);
         }
 
         private void Unsubscribe()
         {
-            _globalLSUpdatesService.Delivered -= OnDelivered;
+            _deliveredSubscription?.Dispose();
+            _deliveredSubscription = null;
         }
 
-        private void OnDelivered(object sender, IList<OrderV2Change> changes)
+        private async void OnDelivered(object sender, IList<OrderV2Change> changes)
         {
             try
             {
                 foreach (OrderV2Change change in changes)
                 {
-                    if (change.StatusId == OrderStatus.Pending)
+                    if (change.IsPendingOrder)
                     {
-                        var key = change.TransactionId;
+                        var key = change.GetTransactionId;
                         // Changes without a transaction id cannot be tracked and are skipped.
                         if (key == null)
                             continue;
@@ -105,19 +103,19 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2
             OrderV2Change change,
             bool requestIsRejected = false)
         {
-            // Only the quote asked for publishes a result; other pending orders are marked as seen
-            // but produce no message.
-            if (_rfqStarted && change.TransactionId == _transactionId)
+            // Only RFQ changes publish a result; other pending types are marked as seen but
+            // produce no message.
+            if (change.TransactionTypeV2 == TransactionTypeV2.Rfq)
             {
                 _rfqStarted = false;
 
                 if (requestIsRejected)
                 {
-                    _messenger.Publish(new ViewTradeTicketV2RfqRejectedMessage(this, change.TransactionId));
+                    _messenger.Publish(new ViewTradeTicketV2RfqRejectedMessage(this, change.GetTransactionId));
                 }
                 else
                 {
-                    _messenger.Publish(new ViewTradeTicketV2RfqConfirmedMessage(this, change.TriggerPrice, change.RequestId, change.OrderId, change.TransactionId));
+                    _messenger.Publish(new ViewTradeTicketV2RfqConfirmedMessage(this, change.Price, change.OrderTransactionId, change.Id, change.GetTransactionId));
                 }
             }
         }

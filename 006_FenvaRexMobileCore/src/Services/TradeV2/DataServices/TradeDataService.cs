@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using FenvaRex.Domain.ChangesNotifications;
 using FenvaRex.Domain.Exceptions;
 using FenvaRex.Domain.Services.Interfaces;
+using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
@@ -20,37 +21,45 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2.DataServices
 	public partial class TradeDataService : DataServiceBase, ITradeDataService
 	{
 		private readonly ITradeRepository _tradeRepository;
+		private readonly ITryAgainService _tryAgainService;
 		private readonly ILocalizationProvider _localizationProvider;
-
-		public TradeDataService(IGlobalLSUpdatesService globalLSUpdatesService, IOrderV2SessionService orderV2SessionService,
-			ITradeRepository tradeRepository, ILocalizationProvider localizationProvider)
-			: base(globalLSUpdatesService, orderV2SessionService)
-		{
-			_tradeRepository = tradeRepository;
-			_localizationProvider = localizationProvider;
-		}
-
-		public Task<IPlaceOrderV2Response> PlaceTradeV2(ITradeRequestV2 tradeRequestV2, OrderV2SessionType orderV2SessionType = OrderV2SessionType.Normal,
-			CancellationToken cancellationToken = default) => TradeAsync(tradeRequestV2, orderV2SessionType, cancellationToken);
-
-		public Task<IPlaceOrderV2Response> TradeAgainstQuote(ITradeAgainstQuoteRequestV2 tradeRequestV2, CancellationToken cancellationToken = default) =>
-			TradeAgainstQuoteAsync(tradeRequestV2, cancellationToken);
 
 		/// <summary>
 		/// Places a trade, waits for both the repository response and the matching live order
-		/// update, then checks the outcome; a rejected order or a failed reply throws.
+		/// update, then checks the outcome. Errors are handled, then rethrown to the caller.
 		/// </summary>
 		public async Task<IPlaceOrderV2Response> TradeAsync(ITradeRequestV2 tradeRequestV2, OrderV2SessionType orderV2SessionType,
 			CancellationToken cancellationToken)
 		{
 			try
 			{
+				// Runs before the request is sent, so the expected price travels with it.
+				tradeRequestV2.SetExpectedPrice();
+
 				// This call returns only once the live update has arrived, even when the HTTP
 				// response comes first.
 				var (placeOrderResponse, orderChange) =
 					await TryRequestV2(tradeRequestV2.TransactionId, tradeRequestV2, TryTradeAsync, cancellationToken);
 
-				return CheckForErrors(placeOrderResponse, orderChange);
+				var orderStatus = orderChange.OrderStatus;
+
+				// A failed live status is routed through TryHandleV2Exception instead of a direct
+				// throw, so it may or may not stop the flow before the response checks below.
+				if (CommonV2Helpers.IsStatusFailed(orderStatus))
+				{
+					TryHandleV2Exception(new OrderCreationFailedException(_localizationProvider.Get("orderFragment_placingOrder_failed")));
+				}
+
+				placeOrderResponse.CheckForErrors(_localizationProvider);
+
+				TrackPendingEvents(orderStatus, placeOrderResponse);
+
+				return placeOrderResponse;
+			}
+			catch (Exception ex)
+			{
+				HandleExceptionForTradeAndOrder(ex, _tryAgainService, tradeRequestV2);
+				throw;
 			}
 			finally
 			{
@@ -61,7 +70,8 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2.DataServices
 		}
 
 		/// <summary>
-		/// Same flow as TradeAsync, for a trade against a quote.
+		/// Same flow as TradeAsync, but without SetExpectedPrice, and an unfilled order is reported
+		/// with the quote spread bar as its source.
 		/// </summary>
 		public async Task<IPlaceOrderV2Response> TradeAgainstQuoteAsync([NotNull] ITradeAgainstQuoteRequestV2 tradeRequestV2,
 			CancellationToken cancellationToken)
@@ -71,7 +81,28 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2.DataServices
 				var (placeOrderResponse, orderChange) =
 					await TryRequestV2(tradeRequestV2.TransactionId, tradeRequestV2, TryTradeAgainstQuoteAsync, cancellationToken);
 
-				return CheckForErrors(placeOrderResponse, orderChange);
+				var orderStatus = orderChange.OrderStatus;
+
+				if (CommonV2Helpers.IsStatusFailed(orderStatus))
+				{
+					TryHandleV2Exception(new OrderCreationFailedException(_localizationProvider.Get("orderFragment_placingOrder_failed")));
+				}
+
+				placeOrderResponse.CheckForErrors(_localizationProvider);
+
+				TrackPendingEvents(orderStatus, placeOrderResponse);
+
+				return placeOrderResponse;
+			}
+			catch (OrderWasNotFilled orderWasNotFilled)
+			{
+				HandleExceptionForTradeAndOrder(orderWasNotFilled, _tryAgainService, tradeRequestV2, OrderSource.QuoteSpreadBar);
+				throw;
+			}
+			catch (Exception ex)
+			{
+				HandleExceptionForTradeAndOrder(ex, _tryAgainService, tradeRequestV2);
+				throw;
 			}
 			finally
 			{
@@ -79,25 +110,42 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2.DataServices
 			}
 		}
 
-		private Task<IPlaceOrderResponse> TryTradeAsync(ITradeRequestV2 requestV2, CancellationToken cancellationToken) =>
-			_tradeRepository.PlaceTradeV2(requestV2, cancellationToken);
-
-		private Task<IPlaceOrderResponse> TryTradeAgainstQuoteAsync(ITradeAgainstQuoteRequestV2 requestV2, CancellationToken cancellationToken) =>
-			_tradeRepository.TradeAgainstQuote(requestV2, cancellationToken);
-
-		/// <summary>
-		/// A failed reply throws with the server's reason, a rejected order with the order's reason
-		/// (or the placing-failed text).
-		/// </summary>
-		private IPlaceOrderV2Response CheckForErrors(IPlaceOrderResponse placeOrderResponse, OrderV2Change orderChange)
+		private async Task<IPlaceOrderResponse> TryTradeAsync(ITradeRequestV2 requestV2, CancellationToken cancellationToken)
 		{
-			if (placeOrderResponse.PlaceOrderStatus == SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums.PlaceOrderStatus.Failure)
-				throw new OrderPlacementException(placeOrderResponse.Reason);
+			try
+			{
+				var response = await _tradeRepository.PlaceOrderAsync(requestV2, cancellationToken);
+				// Recorded only after the repository call returns. A rejected trade is tracked by
+				// the catch instead, and other failures are not tracked here.
+				var nt = AppAnalyticsEvent.NewTradeEvent(requestV2, OrderSource.Deal);
 
-			if (orderChange.StatusId == OrderStatus.Rejected)
-				throw new OrderPlacementException(orderChange.ReasonText ?? _localizationProvider["orderFragment_placingOrder_failed"]);
+				AppAnalytics.AnalyticsManager.TryTrackEvent(nt);
 
-			return new PlaceOrderV2Response(placeOrderResponse, orderChange);
+				return response;
+			}
+			catch (OrderWasNotFilled)
+			{
+				AppAnalytics.AnalyticsManager.TryTrackEvent(AppAnalyticsEvent.NewTradeWasRejectedEvent(requestV2));
+			    throw;
+			}
+		}
+
+		private async Task<IPlaceOrderResponse> TryTradeAgainstQuoteAsync(ITradeAgainstQuoteRequestV2 requestV2, CancellationToken cancellationToken)
+		{
+			try
+			{
+				var response = await _tradeRepository.TradeAgainstQuoteAsync(requestV2, cancellationToken);
+
+				var nt = AppAnalyticsEvent.NewTradeEvent(requestV2, OrderSource.QuoteSpreadBar);
+				AppAnalytics.AnalyticsManager.TryTrackEvent(nt);
+
+				return response;
+			}
+			catch (OrderWasNotFilled)
+			{
+				AppAnalytics.AnalyticsManager.TryTrackEvent(AppAnalyticsEvent.NewTradeWasRejectedEvent(requestV2));
+			    throw;
+			}
 		}
 	}
 }
