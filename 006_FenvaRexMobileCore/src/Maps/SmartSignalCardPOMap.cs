@@ -1,5 +1,6 @@
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.Actions.SmartSignals.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.SmartSignals;
 using FenvaRex.Mobile.Core.PresentationObjects.SmartSignals.Interfaces;
 using Mapster;
@@ -12,11 +13,16 @@ namespace FenvaRex.Mobile.Core.Maps
     /// </summary>
     public class SmartSignalCardPOMap : IMap
     {
+        private readonly INavigateToTradeFromSignalAction _navigateToTradeFromSignalAction;
+
+        public SmartSignalCardPOMap(INavigateToTradeFromSignalAction navigateToTradeFromSignalAction) =>
+            _navigateToTradeFromSignalAction = navigateToTradeFromSignalAction;
+
         public void Register()
         {
             TypeAdapterConfig<ISmartSignal, ISmartSignalPO>
                 .NewConfig()
-                .MapWith(source => new SmartSignalCardPO(source, source.MarketToDisplay));
+                .MapWith(source => new SmartSignalCardPO(source, source.MarketToDisplay, _navigateToTradeFromSignalAction));
         }
     }
 }

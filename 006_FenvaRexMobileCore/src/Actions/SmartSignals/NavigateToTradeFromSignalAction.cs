@@ -1,8 +1,9 @@
 using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Actions.Common.Interfaces;
 using FenvaRex.Mobile.Core.Actions.SmartSignals.Interfaces;
-using FenvaRex.Mobile.Core.Commands.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams;
@@ -18,11 +19,19 @@ namespace FenvaRex.Mobile.Core.Actions.SmartSignals
     /// </summary>
     public class NavigateToTradeFromSignalAction : GuardedAction<ISmartSignalPO>, INavigateToTradeFromSignalAction
     {
+        private readonly INavigateToViewModelAction<TradeTicketViewModel, ITransactionPrepareParams> _navigateToTradeAction;
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public NavigateToTradeFromSignalAction(INavigateToViewModelAction<TradeTicketViewModel, ITransactionPrepareParams> navigateToTradeAction)
         {
-            
+            _navigateToTradeAction = navigateToTradeAction;
         }
+
+        /// <summary>
+        /// Opens the trade ticket on the signal's market, in the signal's direction.
+        /// </summary>
+        protected override Task Execute(ISmartSignalPO parameter, CancellationToken cancellationToken = default) =>
+            _navigateToTradeAction.ExecuteGuarded(new TransactionPrepareParams(parameter.Market, parameter.Direction, parameter.TransactionGeneralType), cancellationToken);
 
         /// <summary>
         /// Returning true makes the guarded base treat this as a long operation and report it while

@@ -18,7 +18,7 @@ namespace FenvaRex.Mobile.Core.Commands.Dev
 {
     /// <summary>
     /// Runs the developer performance diagnostic against the attached view model and sends its
-    /// collected logs and metrics. Several injected actions (login, logout, Dralelia, trade,
+    /// collected logs and metrics. Several injected actions (logout, Dralelia, trade,
     /// order and cancel) are held but not run by ExecuteLogicAsync.
     /// </summary>
     public class RunPerformanceDiagnosticCommandBuilder : AsyncGuardedDataContextCommandBuilder<IPerformanceDiagnosticViewModel>, IRunPerformanceDiagnosticCommandBuilder
@@ -45,9 +45,9 @@ namespace FenvaRex.Mobile.Core.Commands.Dev
             IApplicationInfoPerformanceDiagnosticAction applicationInfoPerformanceDiagnosticAction,
             IPingPerformanceDiagnosticAction pingPerformanceDiagnosticAction,
             IFetchingMarketsPerformanceDiagnosticAction fetchingMarketsPerformanceDiagnosticAction,
+            ILoggingInPerformanceDiagnosticAction loggingInPerformanceDiagnosticAction,
             // Held but not run; some of their actions are out of the build (see the project file),
             // so these may come as null.
-            ILoggingInPerformanceDiagnosticAction loggingInPerformanceDiagnosticAction = null,
             ILoggingOutPerformanceDiagnosticAction loggingOutPerformanceDiagnosticAction = null,
             ILsConnectionPerformanceDiagnosticAction lsConnectionPerformanceDiagnosticAction = null,
             ILsSubscriptionPerformanceDiagnosticAction lsSubscriptionPerformanceDiagnosticAction = null,
@@ -82,7 +82,7 @@ namespace FenvaRex.Mobile.Core.Commands.Dev
         protected override void OnDataContextAttached(IPerformanceDiagnosticViewModel dataContext)
         {
             // The steps this command runs report on the same view model.
-            foreach (var step in new object[] { _collectDeviceInfoPerformanceDiagnosticAction, _connectivityPerformanceDiagnosticAction, _applicationInfoPerformanceDiagnosticAction, _pingPerformanceDiagnosticAction, _fetchingMarketsPerformanceDiagnosticAction })
+            foreach (var step in new object[] { _collectDeviceInfoPerformanceDiagnosticAction, _connectivityPerformanceDiagnosticAction, _applicationInfoPerformanceDiagnosticAction, _pingPerformanceDiagnosticAction, _loggingInPerformanceDiagnosticAction, _fetchingMarketsPerformanceDiagnosticAction })
                 (step as IExecutionContextHolder)?.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, dataContext);
             AddMessage(LocalisationProvider.LoadingLbl);
         }
@@ -100,6 +100,9 @@ namespace FenvaRex.Mobile.Core.Commands.Dev
             await _applicationInfoPerformanceDiagnosticAction.ExecuteGuarded(cancellationToken);
 
             await _pingPerformanceDiagnosticAction.ExecuteGuarded(cancellationToken);
+
+            // Logs in with the credentials the screen was opened with.
+            await _loggingInPerformanceDiagnosticAction.ExecuteGuarded(LogInActionParameters.User(DataContext.Username, DataContext.Password), cancellationToken);
 
             await _fetchingMarketsPerformanceDiagnosticAction.ExecuteGuarded(cancellationToken);
 

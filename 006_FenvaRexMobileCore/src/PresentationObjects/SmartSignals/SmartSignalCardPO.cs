@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.Actions.SmartSignals.Interfaces;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Enums.SmartSignals;
@@ -15,15 +16,16 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.SmartSignals
     /// <summary>
     /// One signal card of this version's smart signal (SmartSignalPO formats another version's signal, which carries
     /// win rates, timeframes and trimmed prices this one lacks): the signal's own values, direction and expansion.
-    /// The formatted texts, the timeframe bar and the card's commands (their trade-ticket and chart actions are out
-    /// of the build) stay unset.
+    /// Its trade command opens the trade ticket on the signal; the formatted texts, the timeframe bar and the menu
+    /// command stay unset.
     /// </summary>
     public class SmartSignalCardPO : SubscriptionPOBase, ISmartSignalPO
     {
         private bool _isExpanded;
 
-        public SmartSignalCardPO(ISmartSignal smartSignal, IMarket market)
+        public SmartSignalCardPO(ISmartSignal smartSignal, IMarket market, INavigateToTradeFromSignalAction navigateToTradeFromSignalAction)
         {
+            NavigateToTradeFromSignalCommand = new MvxAsyncCommand(() => navigateToTradeFromSignalAction.ExecuteGuarded(this));
             SmartSignal = smartSignal;
             Market = market;
             SmartSignalDirectionState = smartSignal.Direction == Direction.Sell ? SmartSignalDirectionState.Sell : SmartSignalDirectionState.Buy;

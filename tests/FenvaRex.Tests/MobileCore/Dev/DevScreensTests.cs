@@ -79,7 +79,7 @@ public class DevScreensTests
         }
     }
 
-    /// <summary>The container builds the performance diagnostic (its openers' Prepare un-hides the password, which this build does not decode); its run shows each step's result against the stand-in server.</summary>
+    /// <summary>The container builds the performance diagnostic (its openers' Prepare un-hides the password, which this build does not decode); its run shows each step's result against the stand-in server, its log-in with the screen's credentials among them.</summary>
     [Fact]
     public async Task DiagnosticRunShowsEachStepsResult()
     {
@@ -87,11 +87,12 @@ public class DevScreensTests
         try
         {
             var vm = (PerformanceDiagnosticViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PerformanceDiagnosticViewModel));
+            (vm.Username, vm.Password) = ("ann", "ann-pass-1");
 
             await vm.RunCommand.ExecuteAsync();
 
             Assert.True(vm.DiagnosticResultsVisible);
-            Assert.Equal(["Running the diagnostic...", "Device info", "Connectivity:Internet", "Application info", "Ping", "Trending markets, limit 3", "Sending the results..."],
+            Assert.Equal(["Running the diagnostic...", "Device info", "Connectivity:Internet", "Application info", "Ping", "Log in for n timestamp", "Trending markets, limit 3", "Sending the results..."],
                 vm.DiagnosticResults.Select(r => r.Title));
             Assert.DoesNotContain(vm.DiagnosticResults, r => r.Value == "Failed");
             Assert.Contains(vm.Logs, l => l.StartsWith("Ping 127.0.0.1"));

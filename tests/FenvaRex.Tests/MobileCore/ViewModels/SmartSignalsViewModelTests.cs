@@ -1,3 +1,4 @@
+using FenvaRex.Domain.Enums;
 using FenvaRex.Host;
 using FenvaRex.Mobile.Core.Actions.Menu.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Trade.Interfaces;
@@ -34,6 +35,30 @@ public class SmartSignalsViewModelTests
             await Mvx.IoCProvider.Resolve<IAddSignalToFavouriteAction>().ExecuteGuarded(card);
 
             Assert.Contains((card.Market.Id, 802), state.FindUser("ann").FavouriteSignals);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>A signal card's trade opens the classic ticket on the signal's market, in the signal's direction.</summary>
+    [Fact]
+    public async Task ASignalsTradeOpensTheTicketOnItsMarketAndDirection()
+    {
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            await Mvx.IoCProvider.Resolve<IOnConfirmSignalsTermsAndConditionsAction>().ExecuteGuarded();
+            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
+            var vm = Assert.IsType<SmartSignalsViewModel>(view.Current);
+            await vm.LoadSmartSignalsAction.ExecuteGuarded();
+            var card = vm.Signals.Single(s => s.SmartSignal.SignalId == 802);
+
+            await card.NavigateToTradeFromSignalCommand.ExecuteAsync();
+
+            var ticket = Assert.IsType<TradeTicketViewModel>(view.Current);
+            Assert.Equal((card.Market.Id, Direction.Sell), (ticket.Market.Id, ticket.Direction));
         }
         finally
         {

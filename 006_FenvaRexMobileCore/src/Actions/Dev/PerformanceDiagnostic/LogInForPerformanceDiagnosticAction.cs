@@ -2,13 +2,13 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
+using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Actions.Dev.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Login.Parameters;
-using FenvaRex.Mobile.Core.Services.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Actions.Dev.PerformanceDiagnostic
 {
@@ -19,23 +19,24 @@ namespace FenvaRex.Mobile.Core.Actions.Dev.PerformanceDiagnostic
   public class LogInForPerformanceDiagnosticAction : GuardedResultAction<LogInActionParameters, bool>, ILogInForPerformanceDiagnosticAction
   {
     private readonly IAuthenticateAction _authenticateAction;
-    private readonly IUserDetailsService _userDetailsService;
+    private readonly IUserRepository _userRepository;
 
     [MethodImpl(MethodImplOptions.NoInlining)]
-    public LogInForPerformanceDiagnosticAction(IAuthenticateAction authenticateAction, IUserDetailsService userDetailsService)
+    public LogInForPerformanceDiagnosticAction(IAuthenticateAction authenticateAction, IUserRepository userRepository)
     {
       _authenticateAction=authenticateAction;
-      _userDetailsService=userDetailsService;
+      _userRepository=userRepository;
     }
-      protected override async Task<bool> InternalActionMethod(LogInActionParameters parameter,
-          CancellationToken cancellationToken)
+      protected override async Task<bool> Execute(LogInActionParameters parameter,
+          CancellationToken cancellationToken = default)
       {
           // Authentication goes through the guarded entry point of the authenticate action.
-          var depResult = await _authenticateAction.ExecuteAsyncGuarded(parameter, cancellationToken);
+          var depResult = await _authenticateAction.ExecuteGuarded(parameter, cancellationToken);
 
-          // User details are requested even when authentication returned false, and their result
-          // is discarded; only the fetch's duration and any exception it throws matter.
-          await _userDetailsService.GetUserDetailsAsync(cancellationToken);
+          // User details (the user's account information) are requested even when authentication
+          // returned false, and their result is discarded; only the fetch's duration and any
+          // exception it throws matter.
+          _ = _userRepository.GetUser().AccountInformation;
 
           return depResult;
       }

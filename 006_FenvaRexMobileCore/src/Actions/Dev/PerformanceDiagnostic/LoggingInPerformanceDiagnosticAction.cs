@@ -41,10 +41,10 @@ namespace FenvaRex.Mobile.Core.Actions.Dev.PerformanceDiagnostic
       protected override async Task<Measurement<bool>> InternalExecuteActionMethod(LogInActionParameters parameter,
           CancellationToken cancellationToken)
       {
-          // The delegated action's result is returned directly as the measurement; this class adds
-          // no timing of its own here.
-          var depResult = await _logInForPerformanceDiagnosticAction.ExecuteAsync(parameter, cancellationToken);
-          return depResult;
+          // The delegated action's result is the measurement's outcome, so a refused log-in shows
+          // as failed; this class adds no timing of its own here.
+          var depResult = await _logInForPerformanceDiagnosticAction.ExecuteGuarded(parameter, cancellationToken);
+          return new Measurement<bool> { IsSuccessful = depResult, Result = depResult };
       }
   }
 }
