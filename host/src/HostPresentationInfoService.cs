@@ -11,14 +11,14 @@ namespace FenvaRex.Host
     /// </summary>
     public class HostPresentationInfoService : IPresentationInfoService
     {
-        public ConcurrentDictionary<string, string> Overlay { get; } = new();
+        private readonly ConcurrentDictionary<string, string> _overlay = new();
 
         public bool IsRootViewModel(Type viewModelType) => viewModelType == typeof(ShellViewModel);
 
-        public void AddOverlayInfo(string key, string info) => Overlay[key] = info;
+        public void AddOverlayInfo(string key, string info) => _overlay[key] = info;
 
-        public void RemoveOverlayInfo(string key) => Overlay.TryRemove(key, out _);
+        public void RemoveOverlayInfo(string key) => _overlay.TryRemove(key, out _);
 
-        public void RemoveAllOverlayInfo() => Overlay.Clear();
+        public void RemoveAllOverlayInfo() => _overlay.Clear();
     }
 }
