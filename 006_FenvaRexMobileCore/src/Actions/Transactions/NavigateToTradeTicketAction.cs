@@ -4,10 +4,14 @@ using System.Threading.Tasks;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Common.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Users.Interfaces;
+using FenvaRex.Mobile.Core.Exceptions;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Attributes;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels;
+using FenvaRex.Mobile.Core.ViewModels.TradeV2;
 using FenvaRex.Mobile.Shared.Abstractions;
 using FenvaRex.Mobile.Shared.Infrastructure.Extensions;
 using SOLRIRO.Analytics;
@@ -19,6 +23,11 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
     /// </summary>
     public class NavigateToTradeTicketAction : Base.GuardedAction<INavigateToTradeTicketParams>, INavigateToTradeTicketAction
     {
+        /// <summary>
+        /// The crypto permission action, the classic ticket's navigation and user repository are kept;
+        /// the V2 ticket's navigation action is not stored.
+        /// </summary>
+        private readonly IRequestPermissionForTradingCryptoAction _requestPermissionForTradingCryptoAction;
         private readonly INavigateToViewModelAction<TradeTicketViewModel, ITransactionPrepareParams> _navigateToTradeTicketAction;
         private readonly IUserRepository _userRepository;
 
@@ -26,9 +35,12 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
         /// DI ctor
         /// </summary>
         /// <param name="navigateToTradeTicketAction">Action for navigating to trade ticket</param>
+        /// <param name="navigateToTradeTicketV2Action">Action for navigating to trade ticket (started with cash equity)</param>
+        /// <param name="requestPermissionForTradingCryptoAction">Action for asking for trading crypto permission</param>
         /// <param name="userRepository">User repository</param>
-        public NavigateToTradeTicketAction(INavigateToViewModelAction<TradeTicketViewModel, ITransactionPrepareParams> navigateToTradeTicketAction, IUserRepository userRepository)
+        public NavigateToTradeTicketAction(INavigateToViewModelAction<TradeTicketViewModel, ITransactionPrepareParams> navigateToTradeTicketAction, IUserRepository userRepository, IRequestPermissionForTradingCryptoAction requestPermissionForTradingCryptoAction = null)
         {
+            _requestPermissionForTradingCryptoAction = requestPermissionForTradingCryptoAction;
             _navigateToTradeTicketAction = navigateToTradeTicketAction;
             _userRepository = userRepository;
         }
