@@ -10,4 +10,9 @@ public static class StringExtensions
     {
         return HtmlHelper.ExtractTags(value).Text;
     }
+
+    /// <summary>
+    /// Reads "true"/"false" (any case, surrounding spaces allowed); null or other text gives false.
+    /// </summary>
+    public static bool TryParseBool(this string value, out bool result) => bool.TryParse(value?.Trim(), out result);
 }

@@ -27,6 +27,14 @@ namespace FenvaRex.Domain.EventArguments
             _key = key;
         }
 
+        /// <summary>
+        /// A saved preference's change carries its new value too.
+        /// </summary>
+        public ClientPreferenceChangedEventArgs(string key, string preferenceValue) : this(key)
+        {
+            PreferenceValue = preferenceValue;
+        }
+
         #endregion
 
         #region Public Properties
@@ -36,6 +44,8 @@ namespace FenvaRex.Domain.EventArguments
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => _key; 
         }
+
+        public string PreferenceValue { get; }
 
         #endregion
     }

@@ -46,7 +46,7 @@ namespace FenvaRex.Domain.Adapter.Repositories
             var text = Convert.ToString(value, CultureInfo.InvariantCulture);
             await _preferencesEndpoint.Value.Save(new PreferencesCollectionDTO { Preferences = [new PreferenceDTO { Key = key, Value = text }] }).ConfigureAwait(false);
             _clientPreferencesLocalStorage.AddOrUpdate(new System.Collections.Generic.Dictionary<string, string> { [key] = text });
-            ClientPreferenceChanged?.Invoke(this, new ClientPreferenceChangedEventArgs(key));
+            ClientPreferenceChanged?.Invoke(this, new ClientPreferenceChangedEventArgs(key, text));
             return true;
         }
 

@@ -4,6 +4,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Actions.LinkedAccounts.Interfaces;
+using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.PresentationObjects.Settings.Account.Interfaces;
 using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
 using FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces;
@@ -149,6 +150,16 @@ namespace FenvaRex.Mobile.Core.Actions.Account
             _clearCachesService.Clear();
             await _refreshClientPreferencesAction.ExecuteGuarded(cancellationToken);
             _appDataBackgroundInitializer.ReloadServicesOnLinkedAccountSwitch();
+        }
+
+        /// <summary>
+        /// Shows a snack with the given message and tags it with the key through TrackWith.
+        /// </summary>
+        private void ShowSnackbar(string key, string message)
+        {
+            _mvxNavigationService
+                .ShowSnack(message)
+                .TrackWith(key);
         }
     }
 }

@@ -8,6 +8,7 @@ using FenvaRex.Mobile.Core.Commands.Logout.Interfaces;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
+using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.Extensions.TaskExtensions;
 using FenvaRex.Mobile.Core.Messenger.Messages;
 using FenvaRex.Mobile.Core.Messenger.Observers.Base;
@@ -145,8 +146,9 @@ namespace FenvaRex.Mobile.Core.ViewModels.Menu
         private void ClientPreferencesRepositoryOnClientPreferenceChanged(object sender,
             ClientPreferenceChangedEventArgs e)
         {
-            // Only the campaign inbox preference triggers a refresh.
-            if (e.Key == CLIENT_PREFERENCE_NAME_CAMPAIGN_INBOX)
+            // Only the campaign inbox preference triggers a refresh, and only when its value
+            // parses as a bool; a null or non-boolean value is ignored.
+            if (e.Key == CLIENT_PREFERENCE_NAME_CAMPAIGN_INBOX && e.PreferenceValue.TryParseBool(out var _))
                 RefreshInboxMenuItem();
         }
 
