@@ -118,7 +118,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 			set => SetProperty(ref _transactionGeneralType, value);
 		}
 
-		public bool IsOrder => TransactionGeneralType == TransactionGeneralType.Order;
+		private bool IsOrder => TransactionGeneralType == TransactionGeneralType.Order;
 
 		/// <summary>
 		/// The quantity with the market it is of, as the ticket shows it.
