@@ -66,6 +66,16 @@ namespace FenvaRex.Domain.Models
         public Direction Direction { [MethodImpl(MethodImplOptions.NoInlining)] set; [MethodImpl(MethodImplOptions.NoInlining)] get; }
         public AlertCriterion Criterion { [MethodImpl(MethodImplOptions.NoInlining)] set; [MethodImpl(MethodImplOptions.NoInlining)] get; }
         public IFormattedDecimal FillRate { [MethodImpl(MethodImplOptions.NoInlining)] set; [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public IFormattedDecimal MinimumAlertValue
+        {
+            get => Criterion == AlertCriterion.AtOrBelow ? FillRate : null;
+            set => SetLevel(AlertCriterion.AtOrBelow, value);
+        }
+        public IFormattedDecimal MaximumAlertValue
+        {
+            get => Criterion == AlertCriterion.AtOrAbove ? FillRate : null;
+            set => SetLevel(AlertCriterion.AtOrAbove, value);
+        }
         public AlertExpiry Expiry { [MethodImpl(MethodImplOptions.NoInlining)] set; [MethodImpl(MethodImplOptions.NoInlining)] get; }
         public DateTime? ExpiryDate { [MethodImpl(MethodImplOptions.NoInlining)] set; [MethodImpl(MethodImplOptions.NoInlining)] get; }
         public string EmailAddress { [MethodImpl(MethodImplOptions.NoInlining)] set; [MethodImpl(MethodImplOptions.NoInlining)] get; }
@@ -87,6 +97,18 @@ namespace FenvaRex.Domain.Models
         public ValueMoved DistanceMoved { [MethodImpl(MethodImplOptions.NoInlining)] set; [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
         public AlertNotificationMethod? NotificationMethod { [MethodImpl(MethodImplOptions.NoInlining)] set; [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        /// <summary>
+        /// A bound given makes it the alert's level on its side; no bound leaves the alert as it is.
+        /// </summary>
+        private void SetLevel(AlertCriterion criterion, IFormattedDecimal level)
+        {
+            if (level == null)
+                return;
+
+            Criterion = criterion;
+            FillRate = level;
+        }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void UpdateState(AlertStateChange change)

@@ -16,6 +16,16 @@ namespace FenvaRex.Domain.Models.Interfaces
         Direction Direction { get; }
         AlertCriterion Criterion { get; }
         IFormattedDecimal FillRate { get; }
+        /// <summary>
+        /// The alert's level read as the lower bound of a falling alert: set, it makes the alert fire
+        /// at or below it.
+        /// </summary>
+        IFormattedDecimal MinimumAlertValue { get; set; }
+        /// <summary>
+        /// The alert's level read as the upper bound of a rising alert: set, it makes the alert fire
+        /// at or above it.
+        /// </summary>
+        IFormattedDecimal MaximumAlertValue { get; set; }
         AlertExpiry Expiry { get; }
         DateTime? ExpiryDate { get; }
         string EmailAddress { get; }

@@ -16,5 +16,13 @@ namespace FenvaRex.Domain.Repositories.Interfaces
         /// Returns the id of the saved alert as an int.
         /// </summary>
         Task<int> SavePriceAlert(IPriceAlert priceAlert, CancellationToken ct = default);
+        /// <summary>
+        /// Null when no stored alert has this id.
+        /// </summary>
+        Task<IPriceAlert> GetByIdOrDefaultAsync(int alertId, CancellationToken ct = default);
+        /// <summary>
+        /// Saves the changes of a stored alert.
+        /// </summary>
+        Task SavePriceAlertAsync(IPriceAlert priceAlert, CancellationToken ct = default);
     }
 }

@@ -1,0 +1,42 @@
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Tests.MobileCore.ViewModels;
+using MvvmCross;
+
+namespace FenvaRex.Tests.MobileCore.Details;
+
+/// <summary>The details screens' jobs (price alert, market overview, full-screen chart) through the running app.</summary>
+public class MarketAndAlertDetailsTests
+{
+    /// <summary>An alert created through the app's repository reaches the server with its level and side; moving its level below the price updates that same alert (the server's update, not a new alert).</summary>
+    [Fact]
+    public async Task AnAlertCreatedAndThenUpdatedIsSeenOnTheServer()
+    {
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var ann = state.FindUser("ann");
+            var price = state.Prices.First();
+            var repository = Mvx.IoCProvider.Resolve<IPriceAlertsRepository>();
+            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(price.Market.Id);
+            var above = price.Bid + 1m;
+            var created = Mvx.IoCProvider.Resolve<IPriceAlertFactory>().Create(0, market, Direction.Buy, AlertCriterion.AtOrAbove, above, AlertExpiry.GTC, null, null, null);
+
+            var alertId = await repository.SavePriceAlert(created);
+            var onServer = Assert.Single(state.Alerts(ann));
+            Assert.Equal((alertId, price.Market.Id, above, true), (onServer.AlertId, onServer.MarketId, onServer.Target, onServer.Rising));
+
+            var stored = await repository.GetByIdOrDefaultAsync(alertId);
+            stored.MinimumAlertValue = Mvx.IoCProvider.Resolve<IFormattedDecimalFactory>().CreatePrice(price.Bid - 1m, market.PriceDecimalPlaces, market.FractionalPipSuperscriptIndex);
+            await repository.SavePriceAlertAsync(stored);
+
+            onServer = Assert.Single(state.Alerts(ann));
+            Assert.Equal((alertId, price.Bid - 1m, false), (onServer.AlertId, onServer.Target, onServer.Rising));
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+}
