@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
+using FenvaRex.Domain.Adapter.Factories.Interfaces;
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Interfaces.Validators;
 using FenvaRex.Mobile.Core.Options.Abstractions;
-using FenvaRex.Mobile.Core.Options.Extensions;
 using FenvaRex.Mobile.Core.Options.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Options
@@ -15,6 +17,18 @@ namespace FenvaRex.Mobile.Core.Options
     IOrderExpirationTypeOption,
     IOrderExpirationProperties
   {
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public OrderExpirationTypeOption(
+      string titleKey,
+      Dictionary<OrderApplicability, string> segments,
+      FluentValidation.IValidator validator,
+      ITimerWrapperFactory timerWrapperFactory)
+      : base(titleKey, segments, OrderApplicability.GoodTillDate, validator, timerWrapperFactory)
+    {
+    }
+
+    protected override OrderApplicability DefaultExpiryType => OrderApplicability.GoodTillCancelled;
+
     public override string Error
     {
       [MethodImpl(MethodImplOptions.NoInlining)]
@@ -49,6 +63,9 @@ namespace FenvaRex.Mobile.Core.Options
       bool isNewOrder,
       bool isDMA)
     {
+      IsNewOrder = isNewOrder;
+      IsDMA = isDMA;
+      SetInitialExpiry(orderApplicability, expiryDateTimeUtc);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -7,5 +7,6 @@ namespace FenvaRex.Domain.Enums
         /// </summary>
         GTC = 1,
         GTD = 2,
+        OneShot = 3,
     }
 }

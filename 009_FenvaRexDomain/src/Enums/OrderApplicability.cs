@@ -8,6 +8,8 @@ namespace FenvaRex.Domain.Enums
         Unknown = 0,
         GoodTillDate = 1,
         GoodTillCancelled = 2,
-        GoodForDay = 3
+        GoodForDay = 3,
+        FillOrKill = 4,
+        Cancelled = 5
     }
 }

@@ -1,4 +1,10 @@
+using System.Globalization;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Extensions;
+using FenvaRex.Mobile.Core.Localization.Interfaces;
+using FenvaRex.Mobile.Core.Options;
+using FenvaRex.Mobile.Core.Services.Device.Interfaces;
 using MvvmCross.Converters;
 
 namespace FenvaRex.Mobile.Core.Converters.Transaction;

@@ -1,12 +1,13 @@
+using System;
+using System.Collections.Generic;
 using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Adapter.Factories.Interfaces;
 using FenvaRex.Mobile.Core.Factories.Options.Interfaces;
 using FenvaRex.Mobile.Core.Factories.Validators.Interfaces;
-using FenvaRex.Mobile.Core.Helpers.Interfaces;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.Options;
 using FenvaRex.Mobile.Core.Options.Interfaces;
-using FenvaRex.Mobile.Core.Validators.Interfaces;
 using SOLRIRO.FenvaRex.Common;
 
 namespace FenvaRex.Mobile.Core.Factories.Options
@@ -33,6 +34,20 @@ namespace FenvaRex.Mobile.Core.Factories.Options
             _validatorFactory = validatorFactory;
             _timerWrapperFactory = timerWrapperFactory;
             _localizationProvider = localizationProvider;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public IOrderExpirationTypeOption CreateWithCancelledAndTimeOptions(OrderApplicability orderApplicability, string titleKey,
+            DateTime? expiryDateTimeUtc, bool isNewOrder, bool isDMA)
+        {
+            var segments = new Dictionary<OrderApplicability, string>
+            {
+                { OrderApplicability.GoodTillCancelled, _localizationProvider["OrderExpirationOptionCancelled"] },
+                { OrderApplicability.GoodTillDate, _localizationProvider["OrderExpirationOptionTime"] }
+            };
+            var option = new OrderExpirationTypeOption(titleKey, segments, _validatorFactory.Create(), _timerWrapperFactory);
+            option.SetInitialValues(orderApplicability, expiryDateTimeUtc, isNewOrder, isDMA);
+            return option;
         }
     }
 }

@@ -10,9 +10,10 @@ using FenvaRex.Domain.Adapter.Builders;
 using System.Collections.Generic;
 using System.Timers;
 using FenvaRex.Mobile.Core.Constants;
-using FenvaRex.Mobile.Application.Localization.Service;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Domain.Models;
+using FluentValidation;
+using SOLRIRO.Shared.Abstractions.Timers;
 
 namespace FenvaRex.Mobile.Core.Options.Abstractions
 {
@@ -34,6 +35,31 @@ namespace FenvaRex.Mobile.Core.Options.Abstractions
         private DateTime? _expiryDateTimeUtc;
         private TExpiryType _expiryType;
         private ITimerWrapper _timer;
+        private readonly TExpiryType _expiryTypeWithDate;
+
+        /// <summary>
+        /// The segments name the expiry types offered; the one with a date is the type that carries
+        /// an expiry date; the footer note keys name the types that show a note.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected ExpirationTypeOption(string titleKey, Dictionary<TExpiryType, string> segments, TExpiryType expiryTypeWithDate,
+            FluentValidation.IValidator validator, ITimerWrapperFactory timerWrapperFactory,
+            Dictionary<TExpiryType, string> footerNoteKeys = null, int? maximumDaysToExpiry = null) : base(titleKey)
+        {
+            _segments = segments;
+            Segments = segments;
+            _expiryTypeWithDate = expiryTypeWithDate;
+            _validator = validator;
+            _timerWrapperFactory = timerWrapperFactory;
+            _footerNoteKeys = footerNoteKeys ?? new Dictionary<TExpiryType, string>();
+            _maximumDaysToExpiry = maximumDaysToExpiry;
+            MaximumDate = maximumDaysToExpiry.HasValue ? DateTime.UtcNow.Date.AddDays(maximumDaysToExpiry.Value) : null;
+            FooterNote = _footerNoteKeys.Values.Select(key => LocalizationProvider?[key]).FirstOrDefault();
+            SwitchExpiryTypeCommand = new MvxCommand<TExpiryType>(type => ExpiryType = type);
+            _expiryType = DefaultExpiryType;
+            _initialExpiryType = _expiryType;
+            SwitchExpiryType(_expiryType);
+        }
         public DateTime? MaximumDate { [MethodImpl(MethodImplOptions.NoInlining)]get; }
 
         public IMvxCommand<TExpiryType> SwitchExpiryTypeCommand { [MethodImpl(MethodImplOptions.NoInlining)]get; }
@@ -87,6 +113,11 @@ namespace FenvaRex.Mobile.Core.Options.Abstractions
 
         protected abstract TExpiryType DefaultExpiryType { [MethodImpl(MethodImplOptions.NoInlining)]get; }
 
+        /// <summary>
+        /// The expiry type chosen, as the subclasses' rules name it.
+        /// </summary>
+        protected TExpiryType OptionApplicabilityType => ExpiryType;
+
         public Dictionary<TExpiryType, string> Segments { [MethodImpl(MethodImplOptions.NoInlining)]get; }
 
         public string FooterNote { [MethodImpl(MethodImplOptions.NoInlining)]get; }
@@ -114,15 +145,55 @@ namespace FenvaRex.Mobile.Core.Options.Abstractions
             }
         }
 
-        public virtual bool ErrorVisible { [MethodImpl(MethodImplOptions.NoInlining)]get; }
+        public virtual bool ErrorVisible { [MethodImpl(MethodImplOptions.NoInlining)]get => !string.IsNullOrEmpty(Error); }
 
-        public virtual bool IsDirty { [MethodImpl(MethodImplOptions.NoInlining)]get; }
+        public virtual bool IsDirty { [MethodImpl(MethodImplOptions.NoInlining)]get => !ExpiryType.Equals(InitialExpiryType) || ExpiryDateTimeUtc != InitialExpiryDateTimeUtc; }
 
         /// <summary>
         /// Each subclass works out ExpiryDateTimeUtc for the current ExpiryType.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected abstract  void UpdateExpiryDateTime();
+        protected virtual  void UpdateExpiryDateTime()
+        {
+            // Only the type with a date keeps one: the date already picked, else the starting date
+            // while it lies ahead, else the next day (at most the maximum date).
+            if (!ExpiryType.Equals(_expiryTypeWithDate))
+            {
+                ExpiryDateTimeUtc = null;
+                return;
+            }
+
+            var nextDay = DateTime.UtcNow.Date.AddDays(1);
+            ExpiryDateTimeUtc = ExpiryDateTimeUtc
+                ?? (InitialExpiryDateTimeUtc > DateTime.UtcNow ? InitialExpiryDateTimeUtc : null)
+                ?? (MaximumDate.HasValue && MaximumDate.Value < nextDay ? MaximumDate : nextDay);
+        }
+
+        /// <summary>
+        /// Sets the starting type and expiry without raising a change; IsDirty compares with them.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected void SetInitialExpiry(TExpiryType expiryType, DateTime? expiryDateTimeUtc)
+        {
+            InitialExpiryType = expiryType;
+            InitialExpiryDateTimeUtc = expiryDateTimeUtc;
+            _expiryType = expiryType;
+            _expiryDateTimeUtc = expiryDateTimeUtc;
+            SwitchExpiryType(expiryType);
+            ScheduleValidation(expiryDateTimeUtc);
+        }
+
+        /// <summary>
+        /// Validates the current type and expiry; the first message goes to Error.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool Validate()
+        {
+            var result = Validator?.Validate(new ValidationContext<object>(this));
+            Error = result?.Errors.FirstOrDefault()?.ErrorMessage;
+            OnPropertyChanged(nameof(ErrorVisible));
+            return result?.IsValid ?? true;
+        }
 
 
         protected FluentValidation.IValidator Validator
@@ -155,31 +226,56 @@ namespace FenvaRex.Mobile.Core.Options.Abstractions
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void ClearValues()
         {
-
+            ExpiryType = DefaultExpiryType;
+            Error = null;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Dispose()
         {
-
+            DisposeTimer();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ScheduleValidation(DateTime? expiryDateTimeUtc)
         {
+            // The date is checked again when it passes; a long wait goes in steps of at most
+            // MaxTimerInterval.
+            DisposeTimer();
+            OnPropertyChanged(nameof(IsDirty));
+            TriggerOptionChanged(nameof(ExpiryDateTimeUtc));
+            if (expiryDateTimeUtc == null || _timerWrapperFactory == null)
+                return;
 
+            var remaining = expiryDateTimeUtc.Value - DateTime.UtcNow;
+            if (remaining <= TimeSpan.Zero)
+            {
+                Validate();
+                return;
+            }
+
+            _timer = _timerWrapperFactory.Create((remaining < MaxTimerInterval ? remaining : MaxTimerInterval).TotalMilliseconds);
+            _timer.AutoReset = false;
+            _timer.Elapsed += TimerOnElapsed;
+            _timer.Start();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void TimerOnElapsed(object sender, ElapsedEventArgs e)
         {
-
+            ScheduleValidation(ExpiryDateTimeUtc);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void DisposeTimer()
         {
+            if (_timer == null)
+                return;
 
+            _timer.Elapsed -= TimerOnElapsed;
+            _timer.Stop();
+            _timer.Dispose();
+            _timer = null;
         }
 
 
@@ -187,7 +283,9 @@ namespace FenvaRex.Mobile.Core.Options.Abstractions
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SwitchExpiryType(TExpiryType orderApplicability)
         {
-
+            IsFooterNoteVisible = _footerNoteKeys.ContainsKey(orderApplicability);
+            OnPropertyChanged(nameof(IsDirty));
+            TriggerOptionChanged(nameof(ExpiryType));
         }
     }
 }

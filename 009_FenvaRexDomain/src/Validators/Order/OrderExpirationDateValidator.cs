@@ -1,3 +1,4 @@
+using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Validators.Base;
 using FluentValidation;
 using System.Collections.Generic;
@@ -13,6 +14,9 @@ namespace FenvaRex.Domain.Validators.Order
         public OrderExpirationDateValidator(Dictionary<string, string> errorMessages)
             : base(errorMessages)
         {
+            // A "good till date" order's date must lie ahead.
+            When(p => p.ExpiryType == OrderApplicability.GoodTillDate, () =>
+                RuleFor(p => p.ExpiryDateTimeUtc).Must(d => d > DateTime.UtcNow).WithMessage(_ => ErrorMessages[nameof(IOrderExpirationProperties.ExpiryDateTimeUtc)]));
         }
     }
 }

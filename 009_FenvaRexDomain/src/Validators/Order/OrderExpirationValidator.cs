@@ -1,3 +1,4 @@
+using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Validators.Base;
 using FluentValidation;
 using System.Collections.Generic;
@@ -13,6 +14,9 @@ namespace FenvaRex.Domain.Validators.Order
         public OrderExpirationValidator(Dictionary<string, string> errorMessages)
             : base(errorMessages)
         {
+            // A "good till date" order needs its date.
+            When(p => p.ExpiryType == OrderApplicability.GoodTillDate, () =>
+                RuleFor(p => p.ExpiryDateTimeUtc).NotNull().WithMessage(_ => ErrorMessages[nameof(IOrderExpirationProperties.ExpiryDateTimeUtc)]));
         }
     }
 }
