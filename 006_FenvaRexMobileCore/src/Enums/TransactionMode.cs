@@ -5,6 +5,8 @@ namespace FenvaRex.Mobile.Core.Enums
     /// </summary>
     public enum TransactionMode
     {
-        Edit
+        Edit,
+
+        Create
     }
 }

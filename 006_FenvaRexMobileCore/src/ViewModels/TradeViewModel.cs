@@ -19,6 +19,8 @@ using FenvaRex.Mobile.Core.Listeners;
 using FenvaRex.Mobile.Core.Messenger.Observers.Base;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.Options.Interfaces;
+using FenvaRex.Mobile.Core.Factories.Options.Interfaces;
+using FenvaRex.Mobile.Core.Property.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Base;
 using FenvaRex.Mobile.Core.PresentationObjects.Knockouts.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Positions;
@@ -27,7 +29,7 @@ using FenvaRex.Mobile.Core.Services.Translations.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using MvvmCross.Commands;
-using static FenvaRex.Mobile.Core.Constants;
+using FenvaRex.Mobile.Core.Constants;
 
 namespace FenvaRex.Mobile.Core.ViewModels
 {

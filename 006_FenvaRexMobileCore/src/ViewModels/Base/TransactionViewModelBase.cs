@@ -9,6 +9,7 @@ using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
+using FenvaRex.Mobile.Core.Factories.Options.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Trade.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Attributes;
@@ -32,7 +33,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 	/// <summary>
 	/// Base logic for order's viewmodels
 	/// </summary>
-	public abstract class TransactionViewModelBase
+	public abstract partial class TransactionViewModelBase
 		: ViewModelBase<ITradeOrderPrepareParams>
 			, ITransactionViewModelBase
 			, IResettableViewModel

@@ -12,7 +12,7 @@ using FenvaRex.Mobile.Core.PresentationObjects.Knockouts.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
 using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.SmartSignals.Interfaces;
-using ITransactionProperties = FenvaRex.Mobile.Core.Property.Interfaces.ITransactionProperties;
+using ITransactionProperties = FenvaRex.Domain.Interfaces.Validators.ITransactionProperties;
 
 namespace FenvaRex.Mobile.Core.ViewModels.Interfaces
 {

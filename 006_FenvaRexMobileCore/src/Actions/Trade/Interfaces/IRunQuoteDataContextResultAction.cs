@@ -1,5 +1,7 @@
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Trade.Interfaces;
+using FenvaRex.Mobile.Core.Property.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Actions.Trade.Interfaces
 {
