@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using FenvaRex.Domain.Adapter.Factories.Interfaces;
+using FenvaRex.Domain.Interfaces.Validators;
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Mobile.Core.Options.Abstractions;
@@ -12,8 +15,21 @@ namespace FenvaRex.Mobile.Core.Options
   public class PriceAlertExpirationTypeOption : ExpirationTypeOption<AlertExpiry>, IPriceAlertExpirationTypeOption, IPriceAlertExpirationProperties
   {
     [MethodImpl(MethodImplOptions.NoInlining)]
+    public PriceAlertExpirationTypeOption(
+      string titleKey,
+      Dictionary<AlertExpiry, string> segments,
+      FluentValidation.IValidator validator,
+      ITimerWrapperFactory timerWrapperFactory)
+      : base(titleKey, segments, AlertExpiry.GTD, validator, timerWrapperFactory)
+    {
+    }
+
+    protected override AlertExpiry DefaultExpiryType => AlertExpiry.GTC;
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
     public void SetInitialValues(AlertExpiry alertExpiry, DateTime? expiryDateTimeUtc)
     {
+      SetInitialExpiry(alertExpiry, expiryDateTimeUtc);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

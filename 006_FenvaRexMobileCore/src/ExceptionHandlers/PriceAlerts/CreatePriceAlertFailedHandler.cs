@@ -4,6 +4,9 @@ using FenvaRex.Mobile.Core.ExceptionHandlers.Attributes;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Base;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using FenvaRex.Mobile.Core.Messenger.Messages.Commands;
+using MvvmCross;
+using MvvmCross.Plugin.Messenger;
 
 namespace FenvaRex.Mobile.Core.ExceptionHandlers.PriceAlerts
 {
@@ -25,6 +28,22 @@ namespace FenvaRex.Mobile.Core.ExceptionHandlers.PriceAlerts
         public CreatePriceAlertFailedHandler(ILocalizationProvider localizationProvider)
         {
             _localizationProvider = localizationProvider;
+        }
+
+        /// <summary>
+        /// A refusal for the alert limit tells the user so; any other failure goes on to the default
+        /// handlers.
+        /// </summary>
+        public override Task Handle(IExceptionHandlingAction<System.Exception> exceptionHandlingAction)
+        {
+            var exception = exceptionHandlingAction.Exception;
+            if (!exception.Carries(AlertsAmountLimitReachedErrorCode))
+                return Task.CompletedTask;
+
+            Mvx.IoCProvider.Resolve<IMvxMessenger>().Publish(new ExceptionMessage(this, exception, _localizationProvider["PriceAlertLimitReached"],
+                exceptionHandlingAction.FailedActionSource, exceptionHandlingAction.WasPageChangedSinceActionStart));
+            exceptionHandlingAction.HandlingShouldFinish = true;
+            return Task.CompletedTask;
         }
     }
 }

@@ -5,6 +5,7 @@ using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Shared.Infrastructure.Helpers.v2;
 using MvvmCross.Plugin.Messenger;
 using Refit;
+using FenvaRex.Mobile.Core.Messenger.Messages.Commands;
 
 namespace FenvaRex.Mobile.Core.ExceptionHandlers.PriceAlerts
 {
@@ -25,6 +26,17 @@ namespace FenvaRex.Mobile.Core.ExceptionHandlers.PriceAlerts
         {
             _mvxMessenger = mvxMessenger;
             _localizationProvider = localizationProvider;
+        }
+
+        /// <summary>
+        /// The server refused the delete: the user is told and the handling ends here.
+        /// </summary>
+        public override Task Handle(IExceptionHandlingAction<ApiException> exceptionHandlingAction)
+        {
+            _mvxMessenger.Publish(new ExceptionMessage(this, exceptionHandlingAction.Exception, _localizationProvider["PriceAlertDeleteFailed"],
+                exceptionHandlingAction.FailedActionSource, exceptionHandlingAction.WasPageChangedSinceActionStart));
+            exceptionHandlingAction.HandlingShouldFinish = true;
+            return Task.CompletedTask;
         }
     }
 }

@@ -30,5 +30,18 @@ namespace FenvaRex.Mobile.Core.Factories.Options
             _timerWrapperFactory = timerWrapperFactory;
             _localizationProvider = localizationProvider;
         } 
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public FenvaRex.Mobile.Core.Options.Interfaces.IPriceAlertExpirationTypeOption CreateFromDefaultValue(int defaultExpiryPeriod)
+        {
+            var segments = new System.Collections.Generic.Dictionary<FenvaRex.Domain.Enums.AlertExpiry, string>
+            {
+                { FenvaRex.Domain.Enums.AlertExpiry.GTC, _localizationProvider["PriceAlertExpirationOptionCancelled"] },
+                { FenvaRex.Domain.Enums.AlertExpiry.GTD, _localizationProvider["PriceAlertExpirationOptionDate"] }
+            };
+            var option = new FenvaRex.Mobile.Core.Options.PriceAlertExpirationTypeOption("PriceAlertExpirationTitle", segments, _validatorFactory.Create(), _timerWrapperFactory);
+            option.SetInitialValues(FenvaRex.Domain.Enums.AlertExpiry.GTC, System.DateTime.UtcNow.Date.AddDays(defaultExpiryPeriod));
+            return option;
+        }
     }
 }

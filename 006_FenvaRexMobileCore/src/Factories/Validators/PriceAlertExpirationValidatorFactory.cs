@@ -1,5 +1,8 @@
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Interfaces.Validators;
+using FenvaRex.Domain.Validators.Order;
+using FluentValidation;
 using FenvaRex.Mobile.Core.Factories.Validators.Abstractions;
 using FenvaRex.Mobile.Core.Factories.Validators.Interfaces;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
@@ -7,13 +10,24 @@ using SOLRIRO.FenvaRex.Common;
 
 namespace FenvaRex.Mobile.Core.Factories.Validators
 {
-	[SingleInstanceIoCRegistration(beRegisteredLazily: false)]
+	[SingleInstanceIoCRegistration(autoActivate: false)]
 	public class PriceAlertExpirationValidatorFactory : ValidatorFactory, IPriceAlertExpirationValidatorFactory
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public PriceAlertExpirationValidatorFactory(ILocalizationProvider localizationProvider)
 			: base(localizationProvider)
 		{
+		}
+
+		/// <summary>
+		/// A "good till date" alert's date must lie ahead.
+		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public IValidator Create()
+		{
+			var errorMessages = ErrorMessages;
+			errorMessages[nameof(IPriceAlertExpirationProperties.ExpiryDateTimeUtc)] = LocalizationProvider["PriceAlertExpirationValidatorDateIsInThePast"];
+			return new PriceAlertExpirationValidator(errorMessages);
 		}
 
 		Dictionary<string, string> ErrorMessages

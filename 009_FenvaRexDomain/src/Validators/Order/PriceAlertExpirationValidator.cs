@@ -1,3 +1,4 @@
+using FenvaRex.Domain.Enums;
 using System.Collections.Generic;
 using FenvaRex.Domain.Interfaces.Validators;
 using FenvaRex.Domain.Validators.Base;
@@ -13,6 +14,9 @@ namespace FenvaRex.Domain.Validators.Order
         public PriceAlertExpirationValidator(Dictionary<string, string> errorMessages)
             : base(errorMessages)
         {
+            // A "good till date" alert's date must lie ahead.
+            When(p => p.ExpiryType == AlertExpiry.GTD, () =>
+                RuleFor(p => p.ExpiryDateTimeUtc).Must(d => d > DateTime.UtcNow).WithMessage(_ => ErrorMessages[nameof(IPriceAlertExpirationProperties.ExpiryDateTimeUtc)]));
         }
     }
 }

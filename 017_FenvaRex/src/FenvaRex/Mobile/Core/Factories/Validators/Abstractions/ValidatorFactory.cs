@@ -20,4 +20,9 @@ public abstract class ValidatorFactory(ILocalizationProvider localizationProvide
     protected readonly ILocalizationProvider LocalizationProvider =
         localizationProvider ??
         throw CiException<ArgumentNullException>.WithParameterName(nameof(localizationProvider));
+
+    /// <summary>
+    /// The key of an expiry type's error message.
+    /// </summary>
+    protected const string ExpirationType = nameof(ExpirationType);
 }
