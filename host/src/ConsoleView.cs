@@ -107,6 +107,10 @@ namespace FenvaRex.Host
             }
             viewModel.PropertyChanged += OnPropertyChanged;
             Print();
+            // A list the screen fills through its own prepare command is filled as it is shown.
+            foreach (var property in viewModel.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance).Where(p => p.GetIndexParameters().Length == 0 && typeof(INotifyCollectionChanged).IsAssignableFrom(p.PropertyType)))
+                if (property.GetValue(viewModel) is IOwnedCollection { PrepareCommand: { } prepare } and ICollection { Count: 0 })
+                    _ = prepare.ExecuteAsync();
         }
 
         private void Disappear(IMvxViewModel viewModel)

@@ -54,6 +54,8 @@ namespace FenvaRex.Mobile.Core.Services
 
         public async Task<bool> IsBiometricAuthenticationSupported() => await _biometric.IsAvailableAsync();
 
+        public bool IsSupported => IsBiometricAuthenticationSupported().GetAwaiter().GetResult();
+
         /// <summary>
         /// NotAvailable without a reader, NotSupported while biometric login is off, else the
         /// device's authentication result.

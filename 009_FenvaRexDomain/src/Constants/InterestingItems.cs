@@ -67,6 +67,7 @@ namespace FenvaRex.Domain.Constants
         /// </summary>
         public const string IsMetaTraderUser = "isMetaAccount";
         public const string EmailPriceAlertsKey = "Email_Price_Alerts";
+        public const string IsToolTipSuppressed = "IsToolTipSuppressed";
         public const string ShowPriceAlertsKey = "Show_Price_Alerts";
         /// <summary>
         /// Lowercase value, unlike the other alert keys around it.

@@ -11,6 +11,11 @@ namespace FenvaRex.Domain.Enums
         On,
 
         /// <summary>
+        /// Another name of On, for a permission that is granted.
+        /// </summary>
+        Active = On,
+
+        /// <summary>
         /// Turned "off" or "disabled"
         /// </summary>
         Off

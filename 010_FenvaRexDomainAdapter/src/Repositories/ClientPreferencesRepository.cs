@@ -38,7 +38,21 @@ namespace FenvaRex.Domain.Adapter.Repositories
         {
             await FetchData(false, cancellationToken).ConfigureAwait(false);
             var value = _clientPreferencesLocalStorage.GetValue(key);
-            return value == null ? null : new MappablePreference<T>(key, (T)Convert.ChangeType(value, typeof(T), CultureInfo.InvariantCulture));
+            return value == null ? null : new MappablePreference<T>(key, Parse<T>(value));
+        }
+
+        /// <summary>
+        /// A stored text as the preference's type: an enum by its name, a list or object as JSON.
+        /// </summary>
+        private static T Parse<T>(string value)
+        {
+            if (typeof(T).IsEnum)
+                return (T)Enum.Parse(typeof(T), value, ignoreCase: true);
+            if (value is T text)
+                return text;
+            return typeof(IConvertible).IsAssignableFrom(typeof(T))
+                ? (T)Convert.ChangeType(value, typeof(T), CultureInfo.InvariantCulture)
+                : Newtonsoft.Json.JsonConvert.DeserializeObject<T>(value);
         }
 
         public async Task<bool> Save<T>(string key, T value)

@@ -99,6 +99,8 @@ namespace FenvaRex.Domain.Adapter.Repositories
             return value == null ? default : (T)TypeDescriptor.GetConverter(typeof(T)).ConvertFromInvariantString(value);
         }
 
+        public bool IsToolTipSuppressed => GetItemAsBool(global::FenvaRex.Domain.Constants.InterestingItems.IsToolTipSuppressed);
+
         public bool GetItemAsBool(string key) => bool.TryParse(GetItem(key), out var value) && value;
 
         public int GetItemAsInt(string key) => int.TryParse(GetItem(key), out var value) ? value : 0;

@@ -81,6 +81,11 @@ namespace FenvaRex.Domain.Adapter.Repositories
 
         public bool BiometricEnabled { get; set; }
 
+        public global::FenvaRex.Domain.Models.ActiveAccount ActiveAccount => new global::FenvaRex.Domain.Models.ActiveAccount(GetUser());
+
+        public Task<bool> GetIsSecurity2FARequiredAsync(CancellationToken cancellationToken) =>
+            Task.FromResult(GetUser().AccountInformation?.Is2FAEnabledAO == true);
+
         public bool IsCurrentUserAuthenticated
         {
             get

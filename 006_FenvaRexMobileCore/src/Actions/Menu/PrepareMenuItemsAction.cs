@@ -14,6 +14,7 @@ using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces.Base;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.AppSettings;
 using FenvaRex.Mobile.Core.ViewModels.Menu;
 using FenvaRex.Domain.Repositories.Interfaces;
 using SOLRIRO.Shared.Abstractions.Providers;
@@ -99,7 +100,7 @@ namespace FenvaRex.Mobile.Core.Actions.Menu
         /// </summary>
         protected override async Task Execute(CancellationToken cancellationToken = default)
         {
-            var header = new MenuHeaderPO(NavigationItem<InboxCampaignsViewModel>(null), NavigationItem<SupportViewModel>(null), new MenuItemPO());
+            var header = new MenuHeaderPO(NavigationItem<InboxCampaignsViewModel>(null), NavigationItem<SupportViewModel>(null), NavigationItem<SettingsViewModel>(null));
             var addFunds = new MenuItemPO { ActionCommand = new MvxAsyncCommand(async () => _secureBrowserService.OpenUrl(await _createFundsUrlAction.Create())) };
             addFunds.Text = addFunds.LocalizationProvider["AddFunds"];
 

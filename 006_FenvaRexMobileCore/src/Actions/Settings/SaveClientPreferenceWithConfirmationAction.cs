@@ -5,9 +5,7 @@ using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Actions.Settings.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Settings.Payloads;
 using FenvaRex.Mobile.Core.Commands.Common;
-using FenvaRex.Mobile.Core.Commands.Interfaces;
 using FenvaRex.Mobile.Core.Factories.Payloads.Interfaces;
-using FenvaRex.Mobile.Core.Infrastructure.Extensions;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
@@ -18,7 +16,7 @@ namespace FenvaRex.Mobile.Core.Actions.Settings
     /// Saves a client preference from a menu switch after the user confirms in a dialog. The switch
     /// item is the data context and the payload describes the change.
     /// </summary>
-    public class SaveClientPreferenceWithConfirmationAction : GuardedDataContextAction<IMenuSwitchItemPO, SaveClientPreferenceWithConfirmationActionPayload>, ISaveClientPreferenceWithConfirmationAction
+    public partial class SaveClientPreferenceWithConfirmationAction : GuardedDataContextAction<IMenuSwitchItemPO, SaveClientPreferenceWithConfirmationActionPayload>, ISaveClientPreferenceWithConfirmationAction
     {
         private readonly ICommonDialogsService _commonDialogsService;
         private readonly IClientPreferencesRepository _clientPreferencesRepository;

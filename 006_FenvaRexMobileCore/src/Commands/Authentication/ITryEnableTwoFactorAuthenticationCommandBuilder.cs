@@ -15,5 +15,9 @@ namespace FenvaRex.Mobile.Core.Commands.Authentication
     /// </summary>
     public interface ITryEnableTwoFactorAuthenticationCommandBuilder : IAsyncGuardedCommandBuilder
     {
+        /// <summary>
+        /// The command, ending with whether two-factor authentication is on.
+        /// </summary>
+        ResultCommand<bool> Build();
     }
 }

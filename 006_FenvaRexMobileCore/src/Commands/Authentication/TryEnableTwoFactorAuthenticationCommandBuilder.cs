@@ -14,7 +14,7 @@ namespace FenvaRex.Mobile.Core.Commands.Authentication
     /// Command builder with no data context, holding navigation, repository and localization
     /// dependencies. Only the constructor is shown, and it stores each dependency unchanged.
     /// </summary>
-    public class TryEnableTwoFactorAuthenticationCommandBuilder : AsyncGuardedCommandBuilder, ITryEnableTwoFactorAuthenticationCommandBuilder
+    public partial class TryEnableTwoFactorAuthenticationCommandBuilder : AsyncGuardedCommandBuilder, ITryEnableTwoFactorAuthenticationCommandBuilder
     {
         private readonly IMvxNavigationService _navigationService;
         private readonly IInterestingItemsRepository _interestingItemsRepository;

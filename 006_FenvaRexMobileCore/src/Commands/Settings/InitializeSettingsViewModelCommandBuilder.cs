@@ -13,7 +13,7 @@ namespace FenvaRex.Mobile.Core.Commands.Settings
     /// <summary>
     /// Picks the settings preparation command that matches the active account's trading type.
     /// </summary>
-    public class InitializeSettingsViewModelCommandBuilder : AsyncGuardedDataContextCommandBuilder<ISettingsViewModel>, IInitializeSettingsViewModelCommandBuilder
+    public partial class InitializeSettingsViewModelCommandBuilder : AsyncGuardedDataContextCommandBuilder<ISettingsViewModel>, IInitializeSettingsViewModelCommandBuilder
     {
         private readonly IUserRepository _userRepository;
         private readonly IPrepareSettingsCommandBuilder _prepareSettingsCommandBuilder;

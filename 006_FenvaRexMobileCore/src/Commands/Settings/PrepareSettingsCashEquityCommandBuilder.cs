@@ -8,13 +8,15 @@ using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using Xamarin.Essentials.Interfaces;
 using System.Threading.Tasks;
+using FenvaRex.Mobile.Core.Common;
+using FenvaRex.Mobile.Core.ViewModels.AppSettings;
 
 namespace FenvaRex.Mobile.Core.Commands.Settings
 {
     /// <summary>
     /// Settings preparation for equity accounts.
     /// </summary>
-    public class PrepareSettingsCashEquityCommandBuilder : PrepareSettingsCommandBuilderBase, IPrepareSettingsCashEquityCommandBuilder
+    public partial class PrepareSettingsCashEquityCommandBuilder : PrepareSettingsCommandBuilderBase, IPrepareSettingsCashEquityCommandBuilder
     {
         /// <summary>
         /// Builds the language section, showing the current locale; it is async but awaits nothing.

@@ -18,10 +18,12 @@ using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces.Base;
 using FenvaRex.Mobile.Core.Services;
 using FenvaRex.Mobile.Core.Services.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.AppSettings;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using MvvmCross.Commands;
 using MvvmCross.Localization;
 using MvvmCross.Navigation;
+using SOLRIRO.Spotlight.Services;
 
 namespace FenvaRex.Mobile.Core.Commands.Settings
 {
@@ -95,6 +97,7 @@ namespace FenvaRex.Mobile.Core.Commands.Settings
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected void SetUpCommands()
         {
+            _tryEnableTwoFactorAuthenticationCommand = new MvxAsyncCommand(CommandTryEnableTwoFactorAuthentication);
         }
 
         /// <summary>

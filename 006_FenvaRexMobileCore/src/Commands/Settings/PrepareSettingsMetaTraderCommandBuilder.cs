@@ -13,6 +13,7 @@ using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces.Base;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using MvvmCross.Navigation;
+using SOLRIRO.Spotlight.Services;
 
 namespace FenvaRex.Mobile.Core.Commands.Settings
 {

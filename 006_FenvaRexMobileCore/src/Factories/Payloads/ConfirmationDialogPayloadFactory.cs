@@ -1,9 +1,7 @@
 using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.Core.Factories.Payloads.Interfaces;
-using FenvaRex.Mobile.Core.Helpers.Interfaces;
 using FenvaRex.Mobile.Core.Localization;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
-using FenvaRex.Mobile.Core.PresentationObjects.Payloads.Interfaces;
 using SOLRIRO.FenvaRex.Common;
 
 namespace FenvaRex.Mobile.Core.Factories.Payloads
@@ -12,7 +10,7 @@ namespace FenvaRex.Mobile.Core.Factories.Payloads
     /// Dialog titles and button texts are resolved through the localization provider, so they
     /// follow the current language.
     /// </summary>
-    public class ConfirmationDialogPayloadFactory : IConfirmationDialogPayloadFactory
+    public partial class ConfirmationDialogPayloadFactory : IConfirmationDialogPayloadFactory
     {
         private readonly ILocalizationProvider _localizationProvider;
 

@@ -32,6 +32,8 @@ namespace FenvaRex.Mobile.Core.Services.Analytics
 
         public void TrackVisitNotificationsPage() => Track("VisitNotificationsPage");
 
+        public void AnalyticsVisitPathSetting() => Track("VisitPathSetting");
+
         public void TrackSuccessfulTrade() => Track("SuccessfulTrade");
 
         public void TrackPositionClosedPartial(Direction direction, string assetClass, string marketName, RealisedProfitAndLossType realisedProfitAndLoss, string source = null) =>

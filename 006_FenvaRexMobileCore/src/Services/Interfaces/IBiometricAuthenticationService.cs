@@ -13,6 +13,11 @@ namespace FenvaRex.Mobile.Core.Services.Interfaces
         [MethodImpl(MethodImplOptions.NoInlining)]
         Task<bool> IsBiometricAuthenticationSupported();
 
+        /// <summary>
+        /// Whether the device has a biometric reader (IsBiometricAuthenticationSupported, awaited).
+        /// </summary>
+        bool IsSupported { get; }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         Task<BiometricAuthenticationState> AuthenticateIfEnabled();
 

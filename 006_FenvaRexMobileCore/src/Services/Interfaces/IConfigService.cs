@@ -53,6 +53,16 @@ namespace FenvaRex.Mobile.Core.Services.Interfaces
 
         string this[string configKey] { get; }
 
+        /// <summary>
+        /// The feature switches of the current configuration.
+        /// </summary>
+        Services.AppConfiguration Configuration { get; }
+
+        /// <summary>
+        /// Whether the client has submitted the corporate due diligence.
+        /// </summary>
+        System.Threading.Tasks.Task<bool> GetCddCompleted();
+
         void ReadConfiguration();
 
         void SetDevOption(string key, bool value);

@@ -1,5 +1,6 @@
 using FenvaRex.Mobile.Core.Attributes;
 using FenvaRex.Mobile.Core.Commands.Settings.Interfaces;
+using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;
@@ -9,7 +10,7 @@ using MvvmCross.Commands;
 namespace FenvaRex.Mobile.Core.ViewModels.AppSettings
 {
     [Title("Settings")]
-    public class SettingsViewModel : ViewModelBase, ISettingsViewModel
+    public partial class SettingsViewModel : ViewModelBase, ISettingsViewModel
     {
         private readonly IMvxAsyncCommand _prepareSettingsCommand;
 

@@ -13,6 +13,11 @@ namespace FenvaRex.Domain.Repositories.Interfaces
         /// Whether Interesting Items were populated in the cache or not.
         /// </summary>
         bool AreInterestingItemsLoaded { get; }
+
+        /// <summary>
+        /// The watchlist tooltips are not shown while the IsToolTipSuppressed item is true.
+        /// </summary>
+        bool IsToolTipSuppressed { get; }
         IList<string> GetKeys();
         /// <summary>
         /// The bool result tells whether loading succeeded; AreInterestingItemsLoaded shows the

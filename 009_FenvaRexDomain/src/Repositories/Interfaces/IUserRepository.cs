@@ -49,6 +49,16 @@ namespace FenvaRex.Domain.Repositories.Interfaces
 
         bool BiometricEnabled { get; set; }
 
+        /// <summary>
+        /// The signed-in user's account, with the trading type the settings are laid out for.
+        /// </summary>
+        Models.ActiveAccount ActiveAccount { get; }
+
+        /// <summary>
+        /// Whether the account operator of the current trading account requires two-factor authentication.
+        /// </summary>
+        Task<bool> GetIsSecurity2FARequiredAsync(System.Threading.CancellationToken cancellationToken);
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         IUser SetCurrentUser(string username, string password);
 

@@ -9,5 +9,10 @@ namespace FenvaRex.Mobile.Core.Actions.Settings.Interfaces
     /// </summary>
     public interface ISaveClientPreferenceWithConfirmationAction : IGuardedDataContextAction<IMenuSwitchItemPO, SaveClientPreferenceWithConfirmationActionPayload>
     {
+        /// <summary>
+        /// Asks the user to confirm the message, then saves the preference's new value.
+        /// </summary>
+        System.Threading.Tasks.Task ExecuteWithConfirmationAsync(string key, bool value, string confirmationMessageKey,
+            bool shouldUseToggleState, System.Threading.CancellationToken cancellationToken);
     }
 }

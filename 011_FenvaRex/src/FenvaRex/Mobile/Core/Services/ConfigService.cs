@@ -125,6 +125,10 @@ namespace FenvaRex.Mobile.Core.Services
         /// </summary>
         public string this[string configKey] => Current[configKey];
 
+        public AppConfiguration Configuration => new AppConfiguration(_currentConfig);
+
+        public Task<bool> GetCddCompleted() => Task.FromResult(Configuration.CddCompleted);
+
         /// <summary>
         /// Example: an environment whose embedded key is "dev" resolves "brand_config-dev.csv".
         /// </summary>

@@ -12,7 +12,7 @@ namespace FenvaRex.Mobile.Core.Common
 	/// bound lists.
 	/// </summary>
 	[ModularMonolithMigrationWorkaround("Should be extracted to some tool project. Is used by ViewModelBase.")]
-	public class CiObservableCollection<T> : MvxObservableCollection<T>, ICiObservableCollection<T>
+	public partial class CiObservableCollection<T> : MvxObservableCollection<T>, ICiObservableCollection<T>
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public CiObservableCollection()

@@ -74,5 +74,20 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Menu
                 RaisePropertyChanged(() => IsSecondaryOption);
             }
         }
+
+        /// <summary>
+        /// The screen the row belongs to.
+        /// </summary>
+        public string? ViewModelName { get; set; }
+
+        /// <summary>
+        /// A caption shown before the row's value.
+        /// </summary>
+        public string? Header { get; set; }
+
+        /// <summary>
+        /// The current value the row shows (e.g. the language in use).
+        /// </summary>
+        public string? Value { get; set; }
     }
 }

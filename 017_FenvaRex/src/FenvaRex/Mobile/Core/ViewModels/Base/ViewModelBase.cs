@@ -314,7 +314,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void ViewDestroy(bool viewFinishing = true)
         {
-
+            _toDispose.ForEach(item => item.Dispose());
+            _toDispose.Clear();
         }
 
         /// <summary>
@@ -454,6 +455,29 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
         {
             ThemeRepository = service;
         }
+
+        #region Owned objects and guarded steps
+
+        private readonly List<IDisposable> _toDispose = new List<IDisposable>();
+
+        /// <summary>
+        /// Keeps the object to be disposed with this view model; a collection learns that this view model owns it.
+        /// </summary>
+        protected T NewToDispose<T>(T item)
+        {
+            if (item is Common.IOwnedCollection owned)
+                owned.Owner = this;
+            if (item is IDisposable disposable)
+                _toDispose.Add(disposable);
+            return item;
+        }
+
+        /// <summary>
+        /// Runs the named step under the exception guard, so a failure is reported instead of escaping.
+        /// </summary>
+        protected Task CiCatchAsync(string name, Func<Task> step) => ExceptionGuard.Guard(this, step);
+
+        #endregion
 
         #region Peformance [Conditional]
 

@@ -56,6 +56,12 @@ namespace FenvaRex.Mobile.Core.Services.Analytics.Interfaces
         void TrackVisitNotificationsPage();
 
         /// <summary>
+        /// Records a visit to the settings screen.
+        /// </summary>
+        [UiMethod(UiThreadUsage.NotApplicable)]
+        void AnalyticsVisitPathSetting();
+
+        /// <summary>
         /// Records a completed trade with no details attached.
         /// </summary>
         [UiMethod(UiThreadUsage.NotApplicable)]

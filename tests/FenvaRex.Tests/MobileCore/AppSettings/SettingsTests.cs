@@ -1,0 +1,57 @@
+using FenvaRex.Mobile.Core.Common;
+using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.AppSettings;
+using FenvaRex.Mobile.Core.ViewModels.Menu;
+using FenvaRex.Tests.MobileCore.Account;
+using MvvmCross;
+using MvvmCross.Commands;
+
+namespace FenvaRex.Tests.MobileCore.AppSettings;
+
+public class SettingsTests
+{
+    private static async Task<SettingsViewModel> OpenSettingsFromTheAccountTabAsync(FenvaRex.Host.ConsoleView view)
+    {
+        var menu = (MenuViewModel)Mvx.IoCProvider.IoCConstruct(typeof(MenuViewModel));
+        for (var i = 0; i < 100 && menu.Items.Count == 0; i++) await Task.Delay(50);
+        var header = menu.Items.SelectMany(s => s.MenuItems).OfType<IMenuHeaderPO>().Single();
+        await header.SettingsMenuItem.ActionCommand.ExecuteAsync();
+        var settings = Assert.IsType<SettingsViewModel>(view.Current);
+        for (var i = 0; i < 100 && settings.SectionItems.Count == 0; i++) await Task.Delay(50);
+        return settings;
+    }
+
+    private static IMenuSwitchItemPO OrderConfirmation(SettingsViewModel settings) =>
+        settings.SectionItems.SelectMany(s => s.MenuItems).OfType<IMenuSwitchItemPO>()
+            .Single(item => item.Text == SettingsMenuResourceNames.SETTINGS_MULTILINE_SHOULD_ASK_FOR_CONFIRMATION_MENU_ITEM_TEXT);
+
+    /// <summary>The Account tab's settings entry opens the CFD account's settings (trading, profile, security, chart, watchlist);
+    /// the order confirmation switch starts off, switching it on saves it in the server's preferences, and the settings opened
+    /// again read it on.</summary>
+    [Fact]
+    public async Task ASettingSwitchedFromTheAccountTabIsSavedOnTheServerAndReadBack()
+    {
+        var (server, view, state) = await AccountTests.LogInAnnAsync();
+        try
+        {
+            var settings = await OpenSettingsFromTheAccountTabAsync(view);
+            Assert.Equal(
+                [SettingsMenuResourceNames.SETTINGS_SECTION_SUB_TITLE_TRADING, SettingsMenuResourceNames.SETTINGS_SECTION_SUB_TITLE_PROFILE,
+                 SettingsMenuResourceNames.SETTINGS_SECTION_SUB_TITLE_SECURITY, SettingsMenuResourceNames.SETTINGS_SECTION_SUB_TITLE_CHART,
+                 SettingsMenuResourceNames.SETTINGS_SECTION_SUB_TITLE_WATCHLIST],
+                settings.SectionItems.Select(s => s.SectionTitle));
+            var confirmation = OrderConfirmation(settings);
+            Assert.False(confirmation.IsOn);
+
+            await ((IMvxAsyncCommand<bool>)confirmation.SwitchOnChangedCommand).ExecuteAsync(true);
+            Assert.Equal("True", state.FindUser("ann").Preferences[PreferenceKeys.ClientTERMS_SHOW_ORDER_CONFIRM]);
+
+            await settings.CloseCommand.ExecuteAsync();
+            Assert.True(OrderConfirmation(await OpenSettingsFromTheAccountTabAsync(view)).IsOn);
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+}
