@@ -1,6 +1,7 @@
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Factories.Options.Interfaces;
 using FenvaRex.Tests.MobileCore.ViewModels;
 using MvvmCross;
 
@@ -33,6 +34,30 @@ public class MarketAndAlertDetailsTests
 
             onServer = Assert.Single(state.Alerts(ann));
             Assert.Equal((alertId, price.Bid - 1m, false), (onServer.AlertId, onServer.Target, onServer.Rising));
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>The alert's expiry starts good till cancelled; good till a date takes the default period ahead, and a date that has passed is refused.</summary>
+    [Fact]
+    public async Task AnAlertExpiryTakesTheDefaultPeriodAndRefusesAPassedDate()
+    {
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            using var option = Mvx.IoCProvider.Resolve<IPriceAlertExpirationTypeOptionFactory>().CreateFromDefaultValue(30);
+            Assert.Equal((AlertExpiry.GTC, true), (option.ExpiryType, option.Validate()));
+
+            option.ExpiryType = AlertExpiry.GTD;
+            Assert.Equal(DateTime.UtcNow.Date.AddDays(30), option.ExpiryDateTimeUtc);
+            Assert.True(option.Validate());
+
+            option.ExpiryDateTimeUtc = DateTime.UtcNow.AddDays(-1);
+            Assert.False(option.Validate());
+            Assert.False(string.IsNullOrEmpty(option.Error));
         }
         finally
         {
