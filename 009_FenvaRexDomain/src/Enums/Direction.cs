@@ -7,6 +7,7 @@ namespace FenvaRex.Domain.Enums
         /// </summary>
         Buy = 0,
         Sell = 1,
-        Both = 2
+        Both = 2,
+        Undefined = 3
     }
 }

@@ -10,6 +10,8 @@ namespace FenvaRex.Domain.Enums
         CloseOnly = 5,
         LongOnly = 6,
         ShortOnly = 7,
+        ReadOnly = 8,
+        Expired = 9,
         /// <summary>
         /// Unknown is 128, so the default 0 reads as Normal.
         /// </summary>

@@ -5,16 +5,13 @@ namespace FenvaRex.Mobile.Core.ExceptionHandlers.TradeAndOrder
     using Orchestrators.Interfaces;
     using ExceptionHandlers.Attributes;
     using ExceptionHandlers.Base;
-    using PresentationObjects.Factories.Interfaces;
     using PresentationObjects.Orders.Interfaces;
     using Refit;
     using System.Runtime.CompilerServices;
     using Commands.Orders.Interfaces;
     using Enums;
-    using PresentationObjects.Alerts.Interfaces;
-    using Domain.Resources;
-    using Commands.Alerts.Interfaces;
     using Localization.Interfaces;
+    using Messenger.Messages.Commands;
 
     /// <summary>
     /// Bound to the cancel-order command builder and typed for Refit's ApiException.
@@ -33,6 +30,23 @@ namespace FenvaRex.Mobile.Core.ExceptionHandlers.TradeAndOrder
         {
             _mvxMessenger = mvxMessenger;
             _localizationProvider = localizationProvider;
+        }
+
+        /// <summary>
+        /// A refused cancel is told to the user as the order's cancellation error, with the
+        /// server's reason when it gave one.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override Task Handle(IExceptionHandlingAction<ApiException> exceptionHandlingAction)
+        {
+            var exception = exceptionHandlingAction.Exception;
+            var message = string.IsNullOrEmpty(exception.Content)
+                ? _localizationProvider["OrderCancellationError"]
+                : $"{_localizationProvider["OrderCancellationError"]} {exception.Content}";
+            _mvxMessenger.Publish(new ExceptionMessage(this, exception, message,
+                exceptionHandlingAction.FailedActionSource, exceptionHandlingAction.WasPageChangedSinceActionStart));
+            exceptionHandlingAction.HandlingShouldFinish = true;
+            return Task.CompletedTask;
         }
     }
 }

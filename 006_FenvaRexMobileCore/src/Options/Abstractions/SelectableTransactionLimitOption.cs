@@ -348,6 +348,10 @@ namespace FenvaRex.Mobile.Core.Options.Abstractions
 
         public override bool IsDirty => base.IsDirty || IsSelected && PriceValue != InitialPriceValue;
 
+        public bool IsCancelSelected => OrderId != null && !IsSelected;
+
+        public bool IsUpdateSelected => OrderId != null && IsSelected && IsDirty;
+
         protected virtual string SourceOfError { [MethodImpl(MethodImplOptions.NoInlining)]get; }
 
 

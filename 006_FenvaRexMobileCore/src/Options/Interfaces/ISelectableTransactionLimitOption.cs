@@ -42,6 +42,16 @@ namespace FenvaRex.Mobile.Core.Options.Interfaces
 
         bool IsProfitLossSelected { get; set; }
 
+        /// <summary>
+        /// The option stands for an existing stop/limit order that the user turned off.
+        /// </summary>
+        bool IsCancelSelected { get; }
+
+        /// <summary>
+        /// The option stands for an existing stop/limit order that the user changed.
+        /// </summary>
+        bool IsUpdateSelected { get; }
+
         void ResetInitialValues();
 
         /// <summary>

@@ -10,11 +10,8 @@ using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
 using FenvaRex.Mobile.Core.PresentationObjects.Trade.Interfaces;
 using FenvaRex.Mobile.Core.Schemes.Selectors.MarketDirectionSelector;
-using FenvaRex.Mobile.Core.ServiceAdapters.Factories.Interfaces;
-using FenvaRex.Mobile.Core.ServiceAdapters.PriceCalculators.Interfaces;
 using FenvaRex.Mobile.Core.Themes.ColorDefinitions;
 using MvvmCross.Commands;
-using FenvaRex.Mobile.Core.Prereqs;
 using FenvaRex.Mobile.Core.Models.FormattedText;
 
 namespace FenvaRex.Mobile.Core.PresentationObjects.Trade
@@ -41,6 +38,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Trade
         private TransactionOutput _transactionOutput;
         private FormattedText _buyLabelFormattedText;
         private FormattedText _sellLabelFormattedText;
+        private bool _isDraggingSlider;
 
         public MarketDirectionSelectionPO
             (IMarketPO marketPO
@@ -158,7 +156,12 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Trade
         public virtual bool IsSellButtonEnabled => _isSellButtonEnabledOverride || !ButtonsDisabled;
         public bool IsSpreadAndStatusDisabled => _forceHideSpreadValue || _isReadonly;
         public bool ButtonsDividerVisible => !ButtonsDisabled || IsMarketStatusVisible;
-        public virtual bool IsSpreadValueVisible => MarketPO.FormattedSpreadValueText.GetIsVisible() && !_forceHideSpreadValue;
+        public virtual bool IsSpreadValueVisible
+        {
+            get => MarketPO.FormattedSpreadValueText.GetIsVisible() && !_forceHideSpreadValue;
+            // A market that is closed or expired shows no spread and takes no direction.
+            set => ForceHideSpreadValue = !value;
+        }
 
         public bool ForceEnableButtons
         {
@@ -341,6 +344,30 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Trade
                 MarketPO.PropertyChanged -= MarketPropertyChanged;
             }
         }
+
+        public bool IsDraggingSlider
+        {
+            get => _isDraggingSlider;
+            set
+            {
+                _isDraggingSlider = value;
+                OnPropertyChanged(nameof(IsDraggingSlider));
+            }
+        }
+
+        /// <summary>
+        /// A new price of the market: its status sets the buttons, its prices the labels.
+        /// </summary>
+        public void Update(MarketPriceUpdateParam updateParam)
+        {
+            MarketStatus = updateParam.MarketStatusSummary;
+            NotifyPropertyChanged(nameof(BuyLabelText));
+            NotifyPropertyChanged(nameof(SellLabelText));
+        }
+
+        private void OnPropertyChanged(string propertyName) => RaisePropertyChanged(propertyName);
+
+        private void NotifyPropertyChanged(string propertyName) => RaisePropertyChanged(propertyName);
 
         public void UpdateBuyPrice()
         {

@@ -17,16 +17,19 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions.Payloads
 
         public ITakeProfitSelectableTransactionOption TakeProfitOption
         {
+            get => _takeProfitOption;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _takeProfitOption = value;
         }
         public IStopLossSelectableTransactionOption StopLossOption
         {
+            get => _stopLossOption;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _stopLossOption = value;
         }
         public MarketSettingsType MarketSettingsType
         {
+            get => _marketSettingsType;
             [MethodImpl(MethodImplOptions.NoInlining)]
             set => _marketSettingsType = value;
         }

@@ -29,5 +29,8 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions.Payloads
         private ResultPayload()
         {
         }
+
+        public static ResultPayload Create(bool successful, string message = null) =>
+            new ResultPayload { Successful = successful, Message = message };
     }
 }

@@ -1,0 +1,24 @@
+using System.ComponentModel;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Mobile.Core.Models.Markets;
+
+namespace FenvaRex.Mobile.Core.PresentationObjects.Trade.Interfaces
+{
+    /// <summary>
+    /// The buy/sell choice on a market with its prices; screens listen to its Direction.
+    /// </summary>
+    public interface IMarketDirectionSelectionPO : INotifyPropertyChanged
+    {
+        Direction Direction { get; set; }
+
+        /// <summary>
+        /// True while the user drags the amount slider (the head sets it).
+        /// </summary>
+        bool IsDraggingSlider { get; set; }
+
+        /// <summary>
+        /// Takes a new price of the market: its status and prices.
+        /// </summary>
+        void Update(MarketPriceUpdateParam updateParam);
+    }
+}
