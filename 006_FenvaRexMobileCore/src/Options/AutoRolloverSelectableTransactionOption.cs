@@ -9,7 +9,7 @@ namespace FenvaRex.Mobile.Core.Options
     /// <summary>
     /// A selectable transaction option that holds a market reference for the auto-rollover choice.
     /// </summary>
-    public class AutoRolloverSelectableTransactionOption : SelectableTransactionOption, IAutoRolloverSelectableTransactionOption
+    public partial class AutoRolloverSelectableTransactionOption : SelectableTransactionOption, IAutoRolloverSelectableTransactionOption
     {
         private readonly IMarket _market;
 

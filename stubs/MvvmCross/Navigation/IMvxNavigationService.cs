@@ -47,6 +47,13 @@ namespace MvvmCross.Navigation.EventArguments
     {
         IMvxViewModel ViewModel { get; }
         bool Cancel { get; set; }
+        NavigationMode Mode { get; }
+    }
+
+    public enum NavigationMode
+    {
+        Show,
+        Close
     }
 
     public class MvxNavigateEventArgs : EventArgs, IMvxNavigateEventArgs
@@ -58,6 +65,7 @@ namespace MvvmCross.Navigation.EventArguments
 
         public IMvxViewModel ViewModel { get; set; }
         public bool Cancel { get; set; }
+        public NavigationMode Mode { get; set; } = NavigationMode.Show;
     }
 
     public class ChangePresentationEventArgs : MvxNavigateEventArgs

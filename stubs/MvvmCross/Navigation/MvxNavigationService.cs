@@ -99,7 +99,7 @@ namespace MvvmCross.Navigation
 
         public virtual async Task<bool> Close(IMvxViewModel viewModel, CancellationToken cancellationToken = default)
         {
-            var args = new MvxNavigateEventArgs(viewModel);
+            var args = new MvxNavigateEventArgs(viewModel) { Mode = NavigationMode.Close };
             BeforeClose?.Invoke(this, args);
             if (args.Cancel)
                 return false;

@@ -10,7 +10,7 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
     /// Data-context action for the position details view model, taking a long and reading from the
     /// positions repository to decide whether the details need refreshing.
     /// </summary>
-    public class CheckForPositionDetailsRefreshAction : GuardedDataContextAction<IPositionDetailsViewModel, long>, ICheckForPositionDetailsRefreshAction
+    public partial class CheckForPositionDetailsRefreshAction : GuardedDataContextResultAction<IPositionDetailsViewModelBase, long, bool>, ICheckForPositionDetailsRefreshAction
     {
         private readonly IPositionsRepository _positionsRepository;
 

@@ -15,7 +15,7 @@ namespace FenvaRex.Mobile.Core.Commands.Positions
     /// No constructor dependencies and only the long-operation flag is set; all other behaviour
     /// comes from the base class.
     /// </summary>
-    public class CancelOrTradeAgainCommandBuilder
+    public partial class CancelOrTradeAgainCommandBuilder
         : AsyncGuardedDataContextCommandBuilder<IPositionDetailsViewModel>, ICancelOrTradeAgainCommandBuilder
     {
         protected override bool ShouldNotifyAboutLongOperation

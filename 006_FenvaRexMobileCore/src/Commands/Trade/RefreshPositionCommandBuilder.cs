@@ -18,7 +18,6 @@ using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using FluentValidation;
 using MapsterMapper;
-using AccountInformationLoader = FenvaRex.Mobile.Core.Loaders.AccountInformationLoader;
 
 namespace FenvaRex.Mobile.Core.Commands.Trade
 {
@@ -26,8 +25,8 @@ namespace FenvaRex.Mobile.Core.Commands.Trade
     /// Command for refreshing an open position's details. Besides the base behaviour it only
     /// provides a helper that rebuilds the positions aggregate.
     /// </summary>
-    public class RefreshPositionCommandBuilder
-        : AsyncGuardedDataContextCommandBuilder<IPositionDetailsViewModel>,
+    public partial class RefreshPositionCommandBuilder
+        : AsyncGuardedDataContextCommandBuilder<IPositionDetailsViewModelBase>,
             IRefreshPositionCommandBuilder
     {
         #region Fields

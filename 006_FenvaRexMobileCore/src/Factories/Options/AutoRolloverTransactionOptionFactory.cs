@@ -1,10 +1,7 @@
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Domain.PresentationObjects.Accounts.Interfaces;
 using FenvaRex.Mobile.Core.Options.Interfaces;
 using System.Runtime.CompilerServices;
-using FenvaRex.Mobile.Core.Commands.Options.Interfaces;
 using FenvaRex.Mobile.Core.Factories.Options.Interfaces;
-using FenvaRex.Mobile.Core.Services.Options.Interfaces;
 using SOLRIRO.FenvaRex.Common;
 
 namespace FenvaRex.Mobile.Core.Factories.Options
@@ -13,7 +10,7 @@ namespace FenvaRex.Mobile.Core.Factories.Options
     /// The attribute's false argument marks this as other than a single shared instance.
     /// </summary>
     [SingleInstanceIoCRegistration(false)]
-    public class AutoRolloverTransactionOptionFactory : IAutoRolloverTransactionOptionFactory
+    public partial class AutoRolloverTransactionOptionFactory : IAutoRolloverTransactionOptionFactory
     {
         /// <summary>
         /// Clears every trade field, so a reused option keeps no data from an earlier ticket.

@@ -3,17 +3,9 @@ using FenvaRex.Domain.Calculators.Interfaces;
 using FenvaRex.Domain.Converters.Interfaces;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Domain.ValueObjects.Account;
-using FenvaRex.Domain.ValueObjects.Distance;
-using FenvaRex.Domain.ValueObjects.Dralelia;
-using FenvaRex.Domain.ValueObjects.Money;
-using FenvaRex.Mobile.Core.Models.Other.Enums;
-using FenvaRex.Mobile.Core.PresentationObjects.Common.MarketTypes;
-using FenvaRex.Mobile.Core.PresentationObjects.TransactionSummary;
 using SOLRIRO.FenvaRex.Common;
 using FenvaRex.Mobile.Core.Factories.PresentationObjects.Interfaces;
 using FenvaRex.Mobile.Core.Services.Device.Interfaces;
-using FenvaRex.Mobile.Core.Strategies.PushNotification.Enums;
 
 namespace FenvaRex.Mobile.Core.Factories.PresentationObjects
 {
@@ -21,7 +13,7 @@ namespace FenvaRex.Mobile.Core.Factories.PresentationObjects
     /// Summary objects are built with separate total-value calculators for cash equity and crypto,
     /// plus a decimal formatter, device info and a currency-string converter.
     /// </summary>
-    public class TransactionSummaryPOFactory : ITransactionSummaryPOFactory
+    public partial class TransactionSummaryPOFactory : ITransactionSummaryPOFactory
     {
         private readonly ICashEquityTotalValueCalculator _cashEquityTotalValueCalculator;
         private readonly ICryptoTotalValueCalculator _cryptoTotalValueCalculator;

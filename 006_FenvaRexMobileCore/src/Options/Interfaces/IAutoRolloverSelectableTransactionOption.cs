@@ -1,13 +1,32 @@
 using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Options.Interfaces
 {
     /// <summary>
     /// A selectable option that also carries whether auto rollover is allowed.
     /// </summary>
-    public interface IAutoRolloverSelectableTransactionOption : ISelectableTransactionOption
+    public interface IAutoRolloverSelectableTransactionOption : ISelectableTransactionOption, ITransactionOption, IDirtyStateOwner
     {
         bool AutoRolloverAllowed { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        IMarket Market { get; set; }
+
+        Direction Direction { get; set; }
+
+        decimal? Quantity { get; set; }
+
+        decimal? LevelShift { get; set; }
+
+        decimal? LimitLevel { get; set; }
+
+        decimal? StopLevel { get; set; }
+
+        bool IsAutoRolloverApplicable { get; set; }
+
+        bool IsAutoRolloverSelected { get; set; }
 
         /// <summary>
         /// Sets the starting selection so the option is filled in from existing state.

@@ -1,6 +1,7 @@
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Interfaces.Validators;
 using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Values;
 using FenvaRex.Mobile.Core.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Interfaces;
 
@@ -50,5 +51,10 @@ namespace FenvaRex.Mobile.Core.Options.Interfaces
         bool Validate();
 
         void ClearPriceValues();
+
+        /// <summary>
+        /// Works the option's values out again and checks it against the new price.
+        /// </summary>
+        void UpdateMarketPrice(MarketPrice marketPrice);
     }
 }

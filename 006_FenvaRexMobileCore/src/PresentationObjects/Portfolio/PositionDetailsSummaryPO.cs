@@ -1,15 +1,10 @@
 using System.Runtime.CompilerServices;
-using FenvaRex.Mobile.Core.Constants.Application;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Mobile.Core.Constants.Market;
 using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
 using FenvaRex.Mobile.Core.Models.FormattedText;
-using FenvaRex.Mobile.Core.PresentationObjects.Embedded;
 using FenvaRex.Mobile.Core.PresentationObjects.Formatters;
 using FenvaRex.Mobile.Core.PresentationObjects.Portfolio.Interfaces;
-using FenvaRex.Mobile.Core.LocalizedResources.StringTokenConfigs;
-using FenvaRex.Mobile.Core.Styling.Constants;
 using JetBrains.Annotations;
 
 namespace FenvaRex.Mobile.Core.PresentationObjects.Portfolio
@@ -17,7 +12,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Portfolio
     /// <summary>
     /// Use <see cref="PositionDetailsV2SummaryPO"/> for new screen design.
     /// </summary>
-    public class PositionDetailsSummaryPO : TransactionSummaryPOBase, IPositionDetailsSummaryPO
+    public partial class PositionDetailsSummaryPO : TransactionSummaryPOBase, IPositionDetailsSummaryPO
     {
         /// <summary>
         /// This backing field is never read here. TradeCreatedLocalDate is a get-only auto-property

@@ -1,17 +1,12 @@
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Mobile.Core.Common.ApplicationManagerExtensions;
-using FenvaRex.Mobile.Core.LocalizedResources.StringTokenConfigs;
-using FenvaRex.Mobile.Core.LocalizedResources.StringTokens.Shared;
 using FenvaRex.Mobile.Core.Models.FormattedText;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Portfolio.Interfaces;
-using FenvaRex.Mobile.Core.Models.Portfolio;
 using FenvaRex.Mobile.Core.Enums.Portfolio;
 using FenvaRex.Mobile.Core.Services.Application.Interfaces;
-using FenvaRex.Mobile.Core.Styling.Constants;
 using JetBrains.Annotations;
 
 namespace FenvaRex.Mobile.Core.PresentationObjects.Portfolio

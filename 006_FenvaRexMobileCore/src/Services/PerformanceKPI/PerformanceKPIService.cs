@@ -15,6 +15,7 @@ namespace FenvaRex.Mobile.Core.Services.PerformanceKPI
 
         private readonly Stopwatch _touchIdAvailabilityCheck = new Stopwatch();
         private readonly Stopwatch _innerTag = new Stopwatch();
+        private readonly Stopwatch _dealTicket = new Stopwatch();
         private readonly List<KPIData> _runningKpis = new List<KPIData>();
 
         /// <summary>
@@ -28,6 +29,22 @@ namespace FenvaRex.Mobile.Core.Services.PerformanceKPI
         /// Times the opening of a tag's markets from the moment it is asked.
         /// </summary>
         public void StartInnerTagPerformanceKPI() => _innerTag.Restart();
+
+        /// <summary>
+        /// Times a deal ticket from the moment it starts loading until its screen shows.
+        /// </summary>
+        public void StartMeasureDealTicket() => _dealTicket.Restart();
+
+        public void EndMeasureDealTicket()
+        {
+            if (!_dealTicket.IsRunning)
+            {
+                return;
+            }
+
+            _dealTicket.Stop();
+            Logger.Info($"Deal ticket took {_dealTicket.ElapsedMilliseconds} ms");
+        }
 
         public void TraceStopTouchIdAvailabilityCheck()
         {

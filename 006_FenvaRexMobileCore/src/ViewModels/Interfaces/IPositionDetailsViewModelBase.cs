@@ -1,7 +1,9 @@
+using FenvaRex.Domain.Models.Interfaces.Aggregates;
 using FenvaRex.Mobile.Core.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
 using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Charts.Interfaces;
+using MvvmCross.Commands;
 
 namespace FenvaRex.Mobile.Core.ViewModels.Interfaces
 {
@@ -15,6 +17,13 @@ namespace FenvaRex.Mobile.Core.ViewModels.Interfaces
         IPositionPO FirstPositionPO { get; }
 
         IMarketPO MarketPO { get; }
+
+        /// <summary>
+        /// The positions shown; setting it rebuilds the summary and refreshes the screen.
+        /// </summary>
+        IPositionsAggregate PositionsAggregate { get; set; }
+
+        IMvxAsyncCommand RefreshPositionCommand { get; }
 
         void RefreshItems();
     }

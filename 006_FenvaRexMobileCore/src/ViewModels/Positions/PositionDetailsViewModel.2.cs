@@ -40,6 +40,14 @@ using MvvmCross.WeakSubscription;
 using Mapster;
 using MapsterMapper;
 using SOLRIRO.Shared.Abstractions.Values;
+using FenvaRex.Mobile.Core.Factories.PresentationObjects.Charts;
+using FenvaRex.Mobile.Core.Factories.PresentationObjects.Interfaces;
+using FenvaRex.Mobile.Core.Factories.Options.Interfaces;
+using FenvaRex.Mobile.Core.Models.Chart;
+using FenvaRex.Mobile.Core.Models.Chart.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Charts.Interfaces;
+using SOLRIRO.Markets.Contracts.Services;
+using PositionMethod = FenvaRex.Domain.Enums.PositionMethod;
 
 namespace FenvaRex.Mobile.Core.ViewModels.Positions
 {
@@ -189,7 +197,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Positions
 
 		public bool IsHedgeSelected
 		{
-			get => !IsNfaUser && FirstPosition.PositionMethod == PositionMethod.Hedge;
+			get => !IsNfaUser && FirstPosition.PositionMethod == PositionMethod.LongAndShort;
 		}
 
 		public bool ShowAutoRolloverOption => AutoRolloverOption?.AutoRolloverAllowed ?? false;

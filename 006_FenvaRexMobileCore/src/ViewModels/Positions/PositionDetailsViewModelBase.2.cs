@@ -33,6 +33,10 @@ using MvvmCross.ViewModels;
 using SOLRIRO.FenvaRex.Common;
 using SOLRIRO.FenvaRex.Common.Enums;
 using SOLRIRO.Shared.Abstractions.Pools.Interfaces;
+using FenvaRex.Mobile.Core.Factories.PresentationObjects.Charts;
+using FenvaRex.Mobile.Core.Factories.PresentationObjects.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Market;
+using SOLRIRO.Markets.Contracts.Services;
 
 namespace FenvaRex.Mobile.Core.ViewModels.Positions
 {
@@ -41,7 +45,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Positions
 	/// logic, the summary object and the reaction to order changes. Live subscriptions exist only
 	/// while events are attached and the device has internet access.
 	/// </summary>
-	public abstract class PositionDetailsViewModelBase<TParam>
+	public abstract partial class PositionDetailsViewModelBase<TParam>
 		: ChartContainerViewModelBase<TParam>, SOLRIRO.Shared.Abstractions.PresentationObjects.Interfaces.IThemeRepositoryOwner
 		, FenvaRex.Mobile.Core.ViewModels.Interfaces.IPositionDetailsViewModelBase
 		where TParam : IPositionDetailsParamBase
@@ -393,7 +397,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Positions
 
 				if (positionsAggregate != null)
 				{
-					PositionsAggregate = positionsAggregate;
+					PositionsAggregate = positionsAggregate.PositionsAggregate;
 				}
 			}
 

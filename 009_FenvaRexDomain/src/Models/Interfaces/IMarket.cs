@@ -28,6 +28,11 @@ namespace FenvaRex.Domain.Models.Interfaces
 		int Id { get; }
 		string Name { get; }
 		MarketPrice MarketPrice { get; }
+
+		/// <summary>
+		/// Takes the price a live observer hands the market.
+		/// </summary>
+		void UpdateMarketPrice(MarketPrice marketPrice);
 		Domain.Enums.MarketSettingsType MarketSettingsType { get; }
 		int? Weighting { get; }
 

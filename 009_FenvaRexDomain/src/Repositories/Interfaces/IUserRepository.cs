@@ -1,4 +1,5 @@
 using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Models.Interfaces;
 
 namespace FenvaRex.Domain.Repositories.Interfaces
@@ -84,6 +85,11 @@ namespace FenvaRex.Domain.Repositories.Interfaces
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         int GetClientAccountId();
+
+        /// <summary>
+        /// The settings of the account the app works on.
+        /// </summary>
+        UserAppSettings AppSettings => new UserAppSettings(GetClientAccountId());
 
         /// <summary>
         /// The session id sent as the authentication cookie.

@@ -6,7 +6,7 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions.Interfaces
     /// <summary>
     /// What callers of CheckForPositionDetailsRefreshAction use of it.
     /// </summary>
-    public interface ICheckForPositionDetailsRefreshAction : IGuardedDataContextAction<IPositionDetailsViewModel, long>
+    public interface ICheckForPositionDetailsRefreshAction : IGuardedDataContextResultAction<IPositionDetailsViewModelBase, long, bool>
     {
     }
 }

@@ -15,7 +15,7 @@ namespace FenvaRex.Mobile.Core.Commands.Positions.Interfaces
     /// <summary>
     /// Builds the command of UpdateOrClosePositionCommandBuilder.
     /// </summary>
-    public interface IUpdateOrClosePositionCommandBuilder : IAsyncGuardedDataContextCommandBuilder<IPositionDetailsViewModel>
+    public interface IUpdateOrClosePositionCommandBuilder : IAsyncGuardedDataContextCommandBuilder<IPositionDetailsViewModelBase>
     {
     }
 }

@@ -17,7 +17,7 @@ namespace FenvaRex.Mobile.Core.Commands.Trade.Interfaces
     /// <summary>
     /// Builds the command of RefreshPositionCommandBuilder.
     /// </summary>
-    public interface IRefreshPositionCommandBuilder : IAsyncGuardedDataContextCommandBuilder<IPositionDetailsViewModel>
+    public interface IRefreshPositionCommandBuilder : IAsyncGuardedDataContextCommandBuilder<IPositionDetailsViewModelBase>
     {
     }
 }

@@ -1,4 +1,5 @@
 using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.Options.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Factories.Options.Interfaces
 {
@@ -13,5 +14,10 @@ namespace FenvaRex.Mobile.Core.Factories.Options.Interfaces
         /// Drops what was built for the last market.
         /// </summary>
         void Rebuild();
+
+        /// <summary>
+        /// The market's auto-rollover option, selected as the position has it.
+        /// </summary>
+        IAutoRolloverSelectableTransactionOption Create(IMarket market, bool isSelected);
     }
 }

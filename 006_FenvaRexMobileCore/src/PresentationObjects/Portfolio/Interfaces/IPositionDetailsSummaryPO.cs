@@ -1,3 +1,6 @@
+using FenvaRex.Domain.Models;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Values;
 using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
 
 namespace FenvaRex.Mobile.Core.PresentationObjects.Portfolio.Interfaces
@@ -8,5 +11,17 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Portfolio.Interfaces
     public interface IPositionDetailsSummaryPO : ITransactionSummaryPOBase
     {
         IPositionsAggregatePO PositionsAggregatePO { get; }
+
+        IFormattedDecimal CurrentPrice { get; }
+
+        Money? Margin { get; }
+
+        Money? ProfitAndLoss { get; }
+
+        void UpdateMarketPrice(MarketPrice marketPrice);
+
+        void UpdateMargin(Money margin);
+
+        void UpdatePnL(Money pnl);
     }
 }

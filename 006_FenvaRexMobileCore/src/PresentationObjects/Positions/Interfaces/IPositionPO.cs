@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Enums.Portfolio;
 using FenvaRex.Mobile.Core.PresentationObjects.Base;
 using IPosition = FenvaRex.Domain.Models.Interfaces.IPosition;
 
@@ -13,5 +14,10 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces
         bool IsSinglePosition { get; set; }
 
         bool IsExpanded { get; set; }
+
+        /// <summary>
+        /// Where the row's order information came from.
+        /// </summary>
+        OrderInfoOrigin OrderInfoOrigin => default;
     }
 }

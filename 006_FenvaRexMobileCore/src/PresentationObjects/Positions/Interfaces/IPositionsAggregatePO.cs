@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using FenvaRex.Domain.Models.Interfaces.Aggregates;
 
 namespace FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces
@@ -15,6 +16,11 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces
         int MarketId { get; }
 
         IPositionCollapsingItemPO CollapsingItem { get; }
+
+        /// <summary>
+        /// The aggregate's first position.
+        /// </summary>
+        IPositionPO PositionPO => Positions?.FirstOrDefault();
 
         void UpdateItem(IPositionsAggregatePO newItem);
     }

@@ -14,6 +14,10 @@ namespace FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces
 
         void StartInnerTagPerformanceKPI();
 
+        void StartMeasureDealTicket();
+
+        void EndMeasureDealTicket();
+
         /// <summary>
         /// The KPIs being measured now.
         /// </summary>

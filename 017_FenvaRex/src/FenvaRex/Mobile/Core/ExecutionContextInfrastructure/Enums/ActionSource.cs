@@ -9,6 +9,8 @@ namespace FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums
         Unknown,
         UserInteraction,
         InvokedFromCode,
-        UILogin
+        UILogin,
+        Local,
+        Manual
     }
 }

@@ -27,6 +27,10 @@ namespace FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums
         App,
         PositionsScreen,
         PositionsWidget,
-        MyAccountsScreen
+        MyAccountsScreen,
+        PositionUpdateClose,
+        PositionDetails,
+        PositionDetailsSell,
+        PositionDetailsBuyMore
     }
 }

@@ -1,0 +1,13 @@
+using FenvaRex.Domain.Models.Interfaces.Aggregates;
+using FenvaRex.Mobile.Core.PresentationObjects.Portfolio.Interfaces;
+
+namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.Interfaces
+{
+    /// <summary>
+    /// The summaries of the portfolio's details screens.
+    /// </summary>
+    public interface ITransactionSummaryPOPortfolioFactory
+    {
+        IPositionDetailsSummaryPO CreateForPositionDetails(IPositionsAggregate positionsAggregate, bool isNfaUser);
+    }
+}
