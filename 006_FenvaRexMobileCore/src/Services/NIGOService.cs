@@ -92,6 +92,9 @@ namespace FenvaRex.Mobile.Core.Services
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool CheckIsNIGO() => _userRepository.GetUser()?.AccountInformation?.Contract?.IsNIGO == true;
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnContractChanged(object sender, ContractChange e)
         {
         }

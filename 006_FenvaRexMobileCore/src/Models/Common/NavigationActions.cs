@@ -119,5 +119,8 @@ namespace FenvaRex.Mobile.Core.Models.Common
         /// </summary>
         [System.Diagnostics.CodeAnalysis.ExcludeFromCodeCoverage]        
         NavigationBarActions(SerializationInfo info, StreamingContext context) { }
+
+        public NavigationActionItem GetItem(NavigationActionItemType key) =>
+            TryGetValue(key, out var value) ? value : null;
     }
 }

@@ -8,5 +8,10 @@ namespace FenvaRex.Mobile.Core.Services.Interfaces
         void Subscribe();
 
         void Unsubscribe();
+
+        /// <summary>
+        /// Whether the user's contract is pending (not in good order), which blocks trading.
+        /// </summary>
+        bool CheckIsNIGO();
     }
 }

@@ -25,8 +25,13 @@ using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.Extensions.TaskExtensions;
 using FenvaRex.Mobile.Core.Factories.NavigationBarMenus.Interfaces;
+using FenvaRex.Mobile.Core.Factories.Options.Interfaces;
+using FenvaRex.Mobile.Core.Factories.PresentationObjects.Charts;
+using FenvaRex.Mobile.Core.Factories.PresentationObjects.Interfaces;
 using FenvaRex.Mobile.Core.Factories.Validators.Interfaces;
 using FenvaRex.Mobile.Core.Interfaces;
+using FenvaRex.Mobile.Core.Models.Chart;
+using FenvaRex.Mobile.Core.Models.Chart.Interfaces;
 using FenvaRex.Mobile.Core.Models.Common;
 using FenvaRex.Mobile.Core.NavigationParams.Enums;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
@@ -34,16 +39,21 @@ using FenvaRex.Mobile.Core.Options.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Market;
+using FenvaRex.Mobile.Core.PresentationObjects.Trade;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Charts;
+using FenvaRex.Mobile.Core.ViewModels.Charts.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Orders.Interfaces;
 using FluentValidation;
 using FluentValidation.Results;
 using MapsterMapper;
 using MvvmCross.Commands;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
+using SOLRIRO.Markets.Contracts.Services;
 using SOLRIRO.Shared.Abstractions.Values;
+using PositionMethod = FenvaRex.Domain.Enums.PositionMethod;
 
 namespace FenvaRex.Mobile.Core.ViewModels.Orders
 {
@@ -52,7 +62,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Orders
     /// linked take-profit, stop-loss, tolerance and hedging options, revalidates them on every
     /// change, and lets linked orders be cancelled from the chart.
     /// </summary>
-    public class OrderDetailsViewModel : ChartContainerViewModelBase<IOrderDetailsParam>, IOrderDetailsViewModel
+    public class OrderDetailsViewModel : ChartContainerViewModelBase<IOrderDetailsParam>, IOrderDetailsViewModel, IChartDataSource
     {
         #region Const
 
@@ -100,9 +110,10 @@ namespace FenvaRex.Mobile.Core.ViewModels.Orders
         /// and keeps only its first entry when hidden.
         /// </summary>
         private List<IBindableBase> _transactionOptionsCache;
+        private IOrderPO _orderPO;
         private IMvxAsyncCommand _updateCommand;
         private IMvxAsyncCommand _updateOrderCommand;
-        private IMvxCommand<IOrder> _cancelOrderCommand;
+        private IMvxAsyncCommand<IOrderPO> _cancelOrderCommand;
         private bool _amountFocused;
         private Direction? _lastInformedDirection;
         /// <summary>
@@ -192,7 +203,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Orders
 
             var moreMenuCommand = simpleMoreMenuCommandBuilder
                 .AttachDataContext(this)
-                .AttachActionSource(ActionSource.Ui)
+                .AttachActionSource(ActionSource.UserInteraction)
                 .BuildCommand();
 
             navigationActionItemsPortfolioOrderDetailsFactory.AttachCommandFor(NavigationActionItemType.More,
@@ -216,18 +227,18 @@ namespace FenvaRex.Mobile.Core.ViewModels.Orders
                 // UpdateCommand) shares one command and one CanExecute state.
                 return _updateOrderCommand ??= _updateOrderCommandBuilder
                     .AttachDataContext(this)
-                    .AttachActionSource(ActionSource.Ui)
+                    .AttachActionSource(ActionSource.UserInteraction)
                     .BuildCommand();
             }
         }
 
-        public IMvxCommand<IOrder> CancelOrderCommand
+        public IMvxAsyncCommand<IOrderPO> CancelOrderCommand
         {
             get
             {
                 return _cancelOrderCommand ??= _cancelOrderCommandBuilder
                     .AttachDataContext(this)
-                    .AttachActionSource(ActionSource.Ui)
+                    .AttachActionSource(ActionSource.UserInteraction)
                     .BuildCommand();
             }
         }
@@ -433,7 +444,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Orders
             }
         }
 
-        public bool AmountEnabled => !_userRoles.IsMT5User && (State == State.Open || !Market.IsDMA);
+        public bool AmountEnabled => !_userRoles.IsMetaTraderUser && (State == State.Open || !Market.IsDMA);
 
         public bool PriceEnabled => State == State.Open || !Market.IsDMA;
 
@@ -845,6 +856,59 @@ namespace FenvaRex.Mobile.Core.ViewModels.Orders
 
         #endregion
 
+        #region Market
+
+        /// <summary>
+        /// The order as a row shows it.
+        /// </summary>
+        public IOrderPO OrderPO => _orderPO ??= _mapper.Map<IOrder, IOrderPO>(Order);
+
+        /// <summary>
+        /// The transaction whose stop/limit orders the screen shows.
+        /// </summary>
+        public ITransactionResultBase AssociatedStopLimitHolder
+        {
+            set => TransactionResult = value;
+        }
+
+        /// <summary>
+        /// The market comes first: the options, the direction selector and the chart read it. The
+        /// options are built once it is there, and the chart draws this screen's order and its
+        /// stop/limit lines.
+        /// </summary>
+        protected override async Task InitializeViewModel()
+        {
+            MarketPO = await _marketPOFactory.Create(NavigationParameter.Market.Id);
+            MarketDirectionSelection = new MarketDirectionSelectionPO(MarketPO, default, Direction, isReadOnly: true);
+
+            InitializeTransactionOptions();
+
+            MarketChartViewModel.ShouldShowTakeProfitAndStopLossForPositions = false;
+            MarketChartViewModel.ShouldShowTakeProfitAndStopLossForOrders = true;
+            await base.InitializeViewModel();
+            _chartDataAdapter.SetSource(this);
+            NotifyVolatileProperties();
+        }
+
+        /// <summary>
+        /// Each price of the market moves the direction selector and the stop/limit options, then
+        /// the screen's values and its chart.
+        /// </summary>
+        public override void OnAttachEvents()
+        {
+            base.OnAttachEvents();
+            _chartDataAdapter.AttachObservers();
+            _marketPriceSubscription?.Dispose();
+            _marketPriceSubscription = _marketPriceObserver.GetMarketPriceObservable(Market.Id)
+                .Subscribe(marketPrice =>
+                {
+                    OnMarketPriceChanged(marketPrice);
+                    OnMarketPriceChangedSubscriber(marketPrice);
+                });
+        }
+
+        #endregion
+
         #region Helpers
 
         private void SetErrors(IList<ValidationFailure> errors)
@@ -940,7 +1004,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Orders
         private bool GetInitialIsHedgingSelected()
         {
             // Hedging starts selected only when the order's position method is OneWayNetting.
-            return NavigationParameter.Order.PositionMethod == PositionMethod.OneWayNetting;
+            return NavigationParameter.Order.PositionMethod == PositionMethod.LongOrShortOnly;
         }
 
         private void UpdateTransactionOptionsAfterCreation()

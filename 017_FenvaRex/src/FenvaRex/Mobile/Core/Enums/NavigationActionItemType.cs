@@ -11,5 +11,6 @@ public enum NavigationActionItemType
     TradeTicketSwitchMode,
     OrderDetailsSwitchMode,
     PortfolioOpenPositionsMore,
-    PortfolioActiveOrdersMore
+    PortfolioActiveOrdersMore,
+    More
 }

@@ -6,5 +6,10 @@ public enum State
     /// Whether a screen creates a new item or edits an existing one.
     /// </summary>
     Create,
-    Update
+    Update,
+    /// <summary>
+    /// A transaction being opened, or an existing one being closed or changed.
+    /// </summary>
+    Open,
+    Closing
 }
