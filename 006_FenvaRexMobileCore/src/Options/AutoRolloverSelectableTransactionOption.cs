@@ -29,5 +29,9 @@ namespace FenvaRex.Mobile.Core.Options
         {
             Selected = isSelected;
         }
+
+        public object SelectedOption { get; set; }
+
+        public void NotifyDirectionChange() => OnPropertyChanged(nameof(AutoRolloverAllowed));
     }
 }

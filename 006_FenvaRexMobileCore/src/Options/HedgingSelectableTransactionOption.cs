@@ -13,5 +13,7 @@ namespace FenvaRex.Mobile.Core.Options
         public HedgingSelectableTransactionOption() : base("Hedging")
         {
         }
+
+        public decimal? Quantity { get; set; }
     }
 }

@@ -14,6 +14,7 @@ using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Trade.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Trade.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.Interfaces;
 using FenvaRex.Mobile.Core.Listeners;
 using FenvaRex.Mobile.Core.Messenger.Observers.Base;
@@ -454,7 +455,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void SetAvailableToTrade(Money tradeableFunds)
+        private void SetAvailableToTrade(decimal? tradeableFunds)
         {
             // Null funds are shown as zero in the screen's currency instead of leaving the field
             // empty.

@@ -5,6 +5,7 @@ namespace FenvaRex.Domain.Enums
         /// <summary>
         /// Starts at 1, so 0 matches no status.
         /// </summary>
+        None = 0,
         PreLive = 1,
         WithinTriggerLevel = 2,
         Triggered = 3,

@@ -38,5 +38,11 @@ namespace FenvaRex.Domain.Models
         public Money PipPoint { [MethodImpl(MethodImplOptions.NoInlining)] get; }
         public decimal AdjustValue { [MethodImpl(MethodImplOptions.NoInlining)] get; }
         public bool IsSuccessful { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        public Domain.Enums.SignalStatus SignalStatus { get; init; } = Domain.Enums.SignalStatus.None;
+
+        public Domain.Enums.RequoteResult RequoteResult { get; init; } = Domain.Enums.RequoteResult.None;
+
+        public bool HasAllRates { get; init; } = true;
     }
 }

@@ -1,5 +1,6 @@
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using System.Runtime.CompilerServices;
 
 namespace FenvaRex.Mobile.Core.NavigationParams.Interfaces
@@ -13,5 +14,20 @@ namespace FenvaRex.Mobile.Core.NavigationParams.Interfaces
         IMarketPO MarketPO { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
         TradeTicketType TicketType { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        /// <summary>
+        /// The ticket the transaction screen is part of.
+        /// </summary>
+        ITradeTicketViewModelBase TradeTicket { get; }
+
+        /// <summary>
+        /// True when the screen takes its values (price, quantity) from the signal.
+        /// </summary>
+        bool ShouldFillDetailsFromSignal { get; }
+
+        /// <summary>
+        /// The quantity asked for, or the currency whose preferred quantity the screen starts at.
+        /// </summary>
+        TransactionMoney Money { get; }
     }
 }

@@ -20,6 +20,7 @@ namespace FenvaRex.Mobile.Core.Options.Abstractions
         /// </summary>
         private EventHandler<OptionChangedEventArgs> _optionChanged;
         private bool _shouldValidate;
+        private bool _isDataVisible = true;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected TransactionOption(string titleKey, string subtitleKey = null)
@@ -48,6 +49,11 @@ namespace FenvaRex.Mobile.Core.Options.Abstractions
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void ClearValues() { }
+
+        /// <summary>
+        /// Whether the option's values are shown; the ticket hides them while it is collapsed.
+        /// </summary>
+        public bool IsDataVisible { get => _isDataVisible; set => SetProperty(ref _isDataVisible, value); }
 
         /// <summary>
         /// Raises the change of the calling property (or the one named) to the bindings.

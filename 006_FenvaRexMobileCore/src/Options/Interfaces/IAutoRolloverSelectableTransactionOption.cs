@@ -14,5 +14,15 @@ namespace FenvaRex.Mobile.Core.Options.Interfaces
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         void SetInitialValues(bool isSelected);
+
+        /// <summary>
+        /// The rollover picked; null when none is.
+        /// </summary>
+        object SelectedOption { get; set; }
+
+        /// <summary>
+        /// The ticket's side changed: whether a rollover is allowed is read again.
+        /// </summary>
+        void NotifyDirectionChange();
     }
 }

@@ -12,5 +12,10 @@ namespace FenvaRex.Mobile.Core.Options.Interfaces
         bool IsEditable { set; }
 
         bool InitialIsSelectedValue { get; }
+
+        /// <summary>
+        /// The quantity of the transaction the hedge is for.
+        /// </summary>
+        decimal? Quantity { get; set; }
     }
 }

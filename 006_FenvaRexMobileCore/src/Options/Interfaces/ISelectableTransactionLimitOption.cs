@@ -50,5 +50,11 @@ namespace FenvaRex.Mobile.Core.Options.Interfaces
         bool Validate();
 
         void ClearPriceValues();
+
+        decimal? LowerProfitLimitPrice { get; set; }
+
+        decimal? LowerLossLimitPrice { get; set; }
+
+        decimal? StopLossPrice { get; set; }
     }
 }

@@ -5,6 +5,6 @@ namespace FenvaRex.Mobile.Core.Options.Interfaces
     /// </summary>
     public interface ISelectableTransactionOption
     {
-        bool IsSelected { get; }
+        bool IsSelected { get; set; }
     }
 }

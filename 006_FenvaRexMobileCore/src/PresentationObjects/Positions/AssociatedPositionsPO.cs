@@ -22,6 +22,8 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Positions
         private bool _hasMoreThanOnePosition;
         private ITransactionResultBase _associatedStopLimitHolder;
 
+        public AssociatedPositionPO SelectedPosition { get; set; }
+
         public IFormattedDecimal AssociatedQuantity { [MethodImpl(MethodImplOptions.NoInlining)] get => _associatedQuantity; [MethodImpl(MethodImplOptions.NoInlining)] set => _associatedQuantity = value; }
 
         public IFormattedDecimal AssociatedWeightedOpeningPrice { [MethodImpl(MethodImplOptions.NoInlining)] get => _associatedWeightedOpeningPrice; [MethodImpl(MethodImplOptions.NoInlining)] set => _associatedWeightedOpeningPrice = value; }

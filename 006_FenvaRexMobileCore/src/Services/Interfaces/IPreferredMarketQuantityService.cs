@@ -10,5 +10,7 @@ namespace FenvaRex.Mobile.Core.Services.Interfaces
         void Clear();
 
         void UpdateInvestingClientServicePreferred();
+
+        decimal? GetPreferredQuantity(int marketId);
     }
 }

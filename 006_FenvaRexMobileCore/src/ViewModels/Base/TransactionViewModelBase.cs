@@ -9,6 +9,9 @@ using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
+using FenvaRex.Mobile.Core.Common;
+using FenvaRex.Mobile.Core.Extensions;
+using SOLRIRO.FenvaRex.Services.Dralelia.LsTableSubscriptionData.Extensions;
 using FenvaRex.Mobile.Core.Factories.Options.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Trade.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
@@ -168,7 +171,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		/// <summary>
 		/// Weather market is relevant to forex
 		/// </summary>
-		public bool IsForexMarket => Market.IsForex;
+		public bool IsForexMarket => Market.IsSpotFX;
 
 
 		/// <summary>
@@ -200,7 +203,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		/// <summary>
 		/// Price precision of the market
 		/// </summary>
-		public int MarketPrecision => Market.PriceDecimalPlaces;
+		public int MarketPrecision => Market.PriceDecimalPlaces.GetValueOrDefault();
 
 
 		/// <summary>
@@ -425,7 +428,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		/// Both conditions must hold: the ticket is an AdvancedTradeTicketViewModel and the prepare
 		/// parameters ask for the details.
 		/// </summary>
-		protected virtual bool ShouldFillDetailsFromSignal => _tradeTicket is AdvancedTradeTicketViewModel && PrepareParameter.ShouldFillDetailsFromSignal;
+		protected virtual bool ShouldFillDetailsFromSignal => _tradeTicket is TradeTicketViewModel && NavigationParameter.ShouldFillDetailsFromSignal;
 		private bool ShouldAddSignalToFavourite => _signal != null;
 		private bool ShouldFillTransactionSourceFromSignal => _signal != null;
 
@@ -647,7 +650,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		{
 			var preference = await _clientPreferencesRepository.GetToggleState(PreferenceKey.MobileOTCHedging).ConfigureAwait(false);
 			// A missing preference counts as disabled.
-			return preference?.Value == ToggleState.Enabled;
+			return preference?.Value == ToggleState.On;
 		}
 
 		
@@ -663,7 +666,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 
 			// An explicit amount from the prepare parameters wins. Otherwise the preferred
 			// quantity for this market and currency is used.
-			Quantity = PrepareParameter.Money.Amount ?? _preferredMarketQuantityService.Resolve(Market.MarketID, PrepareParameter.Money.Currency, UserOptions);
+			Quantity = NavigationParameter.Money.Amount ?? _preferredMarketQuantityService.Resolve(Market.Id, NavigationParameter.Money.Currency, UserOptions);
 		}
 
 
@@ -727,14 +730,14 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		/// </summary>
 		private void UpdateTransactionOptionsAfterCreation()
 		{
-			Quantity = PrepareParameter.Money.Amount ?? _preferredMarketQuantityService.Resolve(Market.MarketID, PrepareParameter.Money.Currency, UserOptions);
+			Quantity = NavigationParameter.Money.Amount ?? _preferredMarketQuantityService.Resolve(Market.Id, NavigationParameter.Money.Currency, UserOptions);
 
 			// Remembers the starting quantity as the default baseline. When a currency is given,
 			// the baseline is replaced by the preferred quantity for that currency.
-			_oldDefaultQuantity = Quantity ?? PrepareParameter.Money.Amount ?? Quantity.Value;
+			_oldDefaultQuantity = Quantity ?? NavigationParameter.Money.Amount ?? Quantity.Value;
 
-			if (!string.IsNullOrEmpty(PrepareParameter.Money.Currency))
-				_oldDefaultQuantity = _preferredMarketQuantityService.Resolve(Market.MarketID, PrepareParameter.Money.Currency, UserOptions);
+			if (!string.IsNullOrEmpty(NavigationParameter.Money.Currency))
+				_oldDefaultQuantity = _preferredMarketQuantityService.Resolve(Market.Id, NavigationParameter.Money.Currency, UserOptions);
 
 			// Empty strings clear the available and margin texts; this is distinct from "-", which
 			// marks a failed simulation. The current pip value is kept.
@@ -859,7 +862,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		{
 			// Options are refreshed before the dirty state so that the dirty check sees the final
 			// selection and quantity.
-			RefreshItemsOnTransactionOptionChanged(sender, e.ChangedField);
+			RefreshItemsOnTransactionOptionChanged(sender, e.OptionName);
 
 			DirtyStateService.RefreshDirty();
 		}

@@ -10,5 +10,20 @@ namespace FenvaRex.Domain.Models.Interfaces
         decimal AdjustValue { get; }
 
         bool IsSuccessful { get; }
+
+        /// <summary>
+        /// The status of the signal the trade comes from; None when it comes from none.
+        /// </summary>
+        Domain.Enums.SignalStatus SignalStatus { get; }
+
+        /// <summary>
+        /// Whether the server requoted the price; None when the simulation is of the price asked.
+        /// </summary>
+        Domain.Enums.RequoteResult RequoteResult { get; }
+
+        /// <summary>
+        /// False when a currency rate the simulation converts with was missing.
+        /// </summary>
+        bool HasAllRates { get; }
     }
 }

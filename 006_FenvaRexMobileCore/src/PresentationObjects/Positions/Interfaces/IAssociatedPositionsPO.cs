@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.PresentationObjects.Positions;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 
@@ -9,5 +10,10 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces
     public interface IAssociatedPositionsPO : IPOBase
     {
         IFormattedDecimal AssociatedQuantity { get; set; }
+
+        /// <summary>
+        /// The position the ticket adds to or closes; null when none is picked.
+        /// </summary>
+        AssociatedPositionPO SelectedPosition { get; set; }
     }
 }
