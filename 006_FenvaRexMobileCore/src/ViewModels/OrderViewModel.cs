@@ -10,6 +10,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
 	using FenvaRex.Mobile.Core.Commands.Trade.Interfaces;
 	using FenvaRex.Mobile.Core.EventArguments;
 	using FenvaRex.Mobile.Core.Extensions;
+	using FenvaRex.Mobile.Core.Factories.Options.Interfaces;
 	using FenvaRex.Mobile.Core.NavigationParams.Enums;
 	using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 	using FenvaRex.Mobile.Core.Options;

@@ -24,6 +24,10 @@ namespace FenvaRex.Domain.Models.Interfaces
 		IDataListener<MarketPrice>
 	{
         event EventHandler<MarketPriceEventArgs> MarketPriceChanged;
+        /// <summary>
+        /// Raised with InstrumentPriceEntity.BidName and OfferName when the market's price changes.
+        /// </summary>
+        event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
 
 		int Id { get; }
 		string Name { get; }
