@@ -66,5 +66,11 @@ namespace FenvaRex.Mobile.Core.Options.Interfaces
         /// Works the option's values out again and checks it against the new price.
         /// </summary>
         void UpdateMarketPrice(MarketPrice marketPrice);
+
+        decimal? LowerProfitLimitPrice { get; set; }
+
+        decimal? LowerLossLimitPrice { get; set; }
+
+        decimal? StopLossPrice { get; set; }
     }
 }
