@@ -1,6 +1,7 @@
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Interfaces.Validators;
 using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Values;
 using FenvaRex.Mobile.Core.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Interfaces;
 
@@ -42,6 +43,16 @@ namespace FenvaRex.Mobile.Core.Options.Interfaces
 
         bool IsProfitLossSelected { get; set; }
 
+        /// <summary>
+        /// The option stands for an existing stop/limit order that the user turned off.
+        /// </summary>
+        bool IsCancelSelected { get; }
+
+        /// <summary>
+        /// The option stands for an existing stop/limit order that the user changed.
+        /// </summary>
+        bool IsUpdateSelected { get; }
+
         void ResetInitialValues();
 
         /// <summary>
@@ -50,5 +61,16 @@ namespace FenvaRex.Mobile.Core.Options.Interfaces
         bool Validate();
 
         void ClearPriceValues();
+
+        /// <summary>
+        /// Works the option's values out again and checks it against the new price.
+        /// </summary>
+        void UpdateMarketPrice(MarketPrice marketPrice);
+
+        decimal? LowerProfitLimitPrice { get; set; }
+
+        decimal? LowerLossLimitPrice { get; set; }
+
+        decimal? StopLossPrice { get; set; }
     }
 }

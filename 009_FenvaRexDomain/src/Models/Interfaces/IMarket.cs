@@ -24,10 +24,19 @@ namespace FenvaRex.Domain.Models.Interfaces
 		IDataListener<MarketPrice>
 	{
         event EventHandler<MarketPriceEventArgs> MarketPriceChanged;
+        /// <summary>
+        /// Raised with InstrumentPriceEntity.BidName and OfferName when the market's price changes.
+        /// </summary>
+        event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
 
 		int Id { get; }
 		string Name { get; }
 		MarketPrice MarketPrice { get; }
+
+		/// <summary>
+		/// Takes the price a live observer hands the market.
+		/// </summary>
+		void UpdateMarketPrice(MarketPrice marketPrice);
 		Domain.Enums.MarketSettingsType MarketSettingsType { get; }
 		int? Weighting { get; }
 
