@@ -9,7 +9,8 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Portfolio
 {
     /// <summary>
     /// The summary of a position's details screen, read from the domain aggregate, with the
-    /// current price, margin and profit and loss the screen's live observers hand it.
+    /// current price, margin and profit and loss the screen's live observers hand it (none until
+    /// they do).
     /// </summary>
     public partial class PositionDetailsSummaryPO
     {
@@ -27,8 +28,6 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Portfolio
             Quantity = positionsAggregate.Quantity;
             DisplayOrderId = positionsAggregate.Positions.First().OrderId.ToString();
             IsCurrentPriceVisible = true;
-            _margin = positionsAggregate.Margin.IsEmpty ? null : positionsAggregate.Margin;
-            _profitAndLoss = positionsAggregate.ProfitAndLossValue.IsEmpty ? null : positionsAggregate.ProfitAndLossValue;
         }
 
         public IPositionsAggregate PositionsAggregate { get; }
