@@ -11,7 +11,7 @@ namespace FenvaRex.Mobile.Core.Actions.Trade
     /// Adds no behavior of its own. It only forwards the invocation origin to both simulation
     /// actions it holds.
     /// </summary>
-    public class SimulateTradeAction : GuardedResultAction<ITradeSimulationParams, ITradeSimulation>, ISimulateTradeAction
+    public partial class SimulateTradeAction : GuardedResultAction<ITradeSimulationParams, ITradeSimulation>, ISimulateTradeAction
     {
         private readonly ISimulateTradeFromApiAction _simulateTradeFromApiAction;
         private readonly ISimulateKnockoutTradeAction _simulateKnockoutTradeAction;

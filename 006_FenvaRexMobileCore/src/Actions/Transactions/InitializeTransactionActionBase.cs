@@ -1,4 +1,4 @@
-using FenvaRex.Common.Helpers;
+using FenvaRex.Mobile.Core.Helpers;
 using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
@@ -7,7 +7,7 @@ using FenvaRex.Mobile.Core.Converters.Interfaces;
 using FenvaRex.Mobile.Core.Exceptions;
 using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
-using FenvaRex.Mobile.Localisation.Localisation;
+using FenvaRex.Mobile.Core.Localization;
 using FenvaRex.Mobile.Shared.Abstractions;
 using FenvaRex.Mobile.Shared.Infrastructure.Extensions;
 
@@ -16,7 +16,7 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
     /// <summary>
     /// Action for initializing a transaction ViewModel
     /// </summary>
-    public class InitializeTransactionActionBase : Base.GuardedDataContextAction<ITransactionViewModelBase>, IInitializeTransactionActionBase
+    public partial class InitializeTransactionActionBase : Base.GuardedDataContextAction<ITransactionViewModelBase>, IInitializeTransactionActionBase
     {
         /// <summary>
         /// Injected for initialising transaction view models; this class adds no behaviour of its
