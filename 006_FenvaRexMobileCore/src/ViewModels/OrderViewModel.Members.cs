@@ -4,8 +4,6 @@ namespace FenvaRex.Mobile.Core.ViewModels
 	using System.Threading.Tasks;
 	using FenvaRex.Domain.Models.Interfaces.Base;
 	using FenvaRex.Mobile.Core.Enums;
-	using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
-	using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
 	using FenvaRex.Mobile.Core.Extensions;
 	using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 	using FenvaRex.Mobile.Core.Options;
@@ -32,7 +30,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
 		/// </summary>
 		protected override Task InitializeViewModel()
 		{
-			(_placeOrderCommandBuilder as IExecutionContextHolder)?.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, this);
+			_placeOrderCommandBuilder.AttachDataContext(this);
 			return base.InitializeViewModel();
 		}
 
