@@ -1,8 +1,6 @@
 using System.ComponentModel;
 using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.EventArguments;
-using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
-using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
 using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.Models;
 using FenvaRex.Mobile.Core.PresentationObjects.SmartSignals.Interfaces;
@@ -73,13 +71,9 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 			InitializeAdditionalTransactionOptions();
 			UpdateTransactionOptionsAfterCreation();
 
-			AttachDataContext(_initializeBaseTransactionAction);
-			await _initializeBaseTransactionAction.ExecuteGuarded();
+			await _initializeBaseTransactionAction.AttachDataContext(this).ExecuteGuarded();
 			if (ShouldFillTransactionSourceFromSignal)
-			{
-				AttachDataContext(_initializeTransactionSourceFromSignalAction);
-				await _initializeTransactionSourceFromSignalAction.ExecuteGuarded(_signal);
-			}
+				await _initializeTransactionSourceFromSignalAction.AttachDataContext(this).ExecuteGuarded(_signal);
 			if (ShouldAddSignalToFavourite)
 				await _addSignalToFavouriteAction.ExecuteGuarded(_signal);
 		}
@@ -117,9 +111,6 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		/// The margin shown follows the amount: it is simulated again.
 		/// </summary>
 		private void CalculateMargin() => _ = TryTriggerSimulation();
-
-		private void AttachDataContext(object action) =>
-			(action as IExecutionContextHolder)?.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, this);
 
 		private string GetText(string key) => LocalizationProvider[key];
 
