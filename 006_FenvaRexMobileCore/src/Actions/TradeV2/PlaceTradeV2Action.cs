@@ -5,14 +5,8 @@ using FenvaRex.Mobile.Core.Actions.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Attributes.Dependency;
 using FenvaRex.Mobile.Core.Factories.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
-using FenvaRex.Mobile.Core.Services.TradeV2.Configurators;
 using FenvaRex.Mobile.Core.Services.TradeV2.DataServices;
-using FenvaRex.Mobile.Core.StateParameters.Interfaces.Enums;
 using DryIoc;
-using FenvaRex.Mobile.Core.Actions.ActionsParameters.OrderV2;
-using FenvaRex.Mobile.Core.NavigationParams.Interfaces.Enums;
-using FenvaRex.Mobile.Core.Services.HelpPages;
-using FenvaRex.Domain.Models.Pages;
 using FenvaRex.Mobile.Core.Services.TradeV2.OperationConfirmations.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Actions.TradeV2
@@ -22,7 +16,7 @@ namespace FenvaRex.Mobile.Core.Actions.TradeV2
     /// adds its own dependencies.
     /// </summary>
     [Reuse(ReuseType.Transient)]
-    public class PlaceTradeV2Action : PlaceTradeV2ActionBase, IPlaceTradeV2Action
+    public partial class PlaceTradeV2Action : PlaceTradeV2ActionBase, IPlaceTradeV2Action
     {
         /// <summary>
         /// Produces the parameters for the confirmation step after a trade is placed.

@@ -15,7 +15,7 @@ namespace FenvaRex.Mobile.Core.Actions.TradeV2.Base
     /// this attribute.
     /// </summary>
     [HandledBy(typeof(TransactionTradingAccountExceptionHandler))]
-    public abstract class PlaceTradeV2ActionBase : GuardedResultAction<IPlaceTradeV2ActionParams, IPlaceOrderV2Response>
+    public abstract partial class PlaceTradeV2ActionBase : GuardedResultAction<IPlaceTradeV2ActionParams, IPlaceOrderV2Response>
     {
         private readonly ITradeRequestV2Factory _tradeRequestV2Factory;
         private readonly ITradeDataService _tradeDataService;

@@ -22,5 +22,17 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2.DataServices
         Task<IPlaceOrderV2Response> TradeAgainstQuote(
             ITradeAgainstQuoteRequestV2 tradeRequestV2,
             CancellationToken cancellationToken = default);
+
+        /// <summary>
+        /// Places the ticket's order as a trade on its market, for the operator when one is given.
+        /// </summary>
+        Task<IPlaceOrderV2Response> PostOrderAsync(int? accountOperatorId, OrderRequestV2 orderRequest,
+            CancellationToken cancellationToken = default);
+
+        /// <summary>
+        /// Places the ticket's order that closes a position, in the trading account's session.
+        /// </summary>
+        Task<IPlaceOrderV2Response> ClosePositionOrderAsync(int? accountOperatorId, OrderRequestV2 orderRequest,
+            CancellationToken cancellationToken = default);
     }
 }

@@ -41,7 +41,7 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2.DataServices
 				var (placeOrderResponse, orderChange) =
 					await TryRequestV2(tradeRequestV2.TransactionId, tradeRequestV2, TryTradeAsync, cancellationToken);
 
-				var orderStatus = orderChange.OrderStatus;
+				var orderStatus = orderChange.StatusId;
 
 				// A failed live status is routed through TryHandleV2Exception instead of a direct
 				// throw, so it may or may not stop the flow before the response checks below.
@@ -81,7 +81,7 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2.DataServices
 				var (placeOrderResponse, orderChange) =
 					await TryRequestV2(tradeRequestV2.TransactionId, tradeRequestV2, TryTradeAgainstQuoteAsync, cancellationToken);
 
-				var orderStatus = orderChange.OrderStatus;
+				var orderStatus = orderChange.StatusId;
 
 				if (CommonV2Helpers.IsStatusFailed(orderStatus))
 				{
@@ -114,7 +114,7 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2.DataServices
 		{
 			try
 			{
-				var response = await _tradeRepository.PlaceOrderAsync(requestV2, cancellationToken);
+				var response = await _tradeRepository.PlaceTradeV2(requestV2, cancellationToken);
 				// Recorded only after the repository call returns. A rejected trade is tracked by
 				// the catch instead, and other failures are not tracked here.
 				var nt = AppAnalyticsEvent.NewTradeEvent(requestV2, OrderSource.Deal);
@@ -134,7 +134,7 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2.DataServices
 		{
 			try
 			{
-				var response = await _tradeRepository.TradeAgainstQuoteAsync(requestV2, cancellationToken);
+				var response = await _tradeRepository.TradeAgainstQuote(requestV2, cancellationToken);
 
 				var nt = AppAnalyticsEvent.NewTradeEvent(requestV2, OrderSource.QuoteSpreadBar);
 				AppAnalytics.AnalyticsManager.TryTrackEvent(nt);

@@ -10,7 +10,7 @@ namespace FenvaRex.Mobile.Core.Actions.Base
     /// Parameterised result action; the guard's return value, which may come from HandleException,
     /// is passed through as is.
     /// </summary>
-    public abstract class GuardedResultAction<TParameter, TResult> : ActionBase, IGuardedResultAction<TParameter, TResult>
+    public abstract partial class GuardedResultAction<TParameter, TResult> : ActionBase, IGuardedResultAction<TParameter, TResult>
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected abstract Task<TResult> Execute(TParameter parameter, CancellationToken cancellationToken = default);

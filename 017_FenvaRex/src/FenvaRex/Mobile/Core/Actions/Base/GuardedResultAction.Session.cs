@@ -1,0 +1,17 @@
+using System.Threading.Tasks;
+
+namespace FenvaRex.Mobile.Core.Actions.Base
+{
+    public abstract partial class GuardedResultAction<TParameter, TResult>
+    {
+        /// <summary>
+        /// One attempt of the action's work; an action that retries overrides both steps.
+        /// </summary>
+        protected virtual Task<TResult> ExecuteActionAsync(TParameter parameter) => Execute(parameter);
+
+        /// <summary>
+        /// The attempt again once the trading session has been renewed when it has elapsed; by default one attempt.
+        /// </summary>
+        protected virtual Task<TResult> ExecuteActionAndRetryIfSessionElapsedAsync(TParameter parameter) => ExecuteActionAsync(parameter);
+    }
+}
