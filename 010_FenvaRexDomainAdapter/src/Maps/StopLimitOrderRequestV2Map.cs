@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using FenvaRex.Domain.Adapter.Maps.Base;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models.Interfaces.OrderRequestsV2;
@@ -28,7 +27,6 @@ namespace FenvaRex.Domain.Adapter.Maps
 
         private OrderV2RequestDTO Create(IStopLimitOrderRequestV2Base request)
         {
-            var account = UserRepository.GetUser().CurrentTradingAccount;
             var item = new OrderV2RequestItemDTO { MarketId = request.Market.Id };
             if (request is IStopLimitOrderCreateUpdateRequestV2Base createOrUpdate)
             {
@@ -44,16 +42,7 @@ namespace FenvaRex.Domain.Adapter.Maps
             }
             item.OrderId = (request as IStopLimitOrderUpdateRequestV2)?.OrderId ?? (request as IStopLimitOrderCancelRequestV2)?.OrderId;
 
-            return new OrderV2RequestDTO
-            {
-                ClientAccountId = account.ClientAccountId,
-                TradingAccountId = account.TradingAccountId,
-                MarketId = request.Market.Id,
-                RequestId = request.TransactionId,
-                TransactionId = request.TransactionId,
-                RequestTypeId = (ExecutionVenueRequestType)request.RequestType,
-                OrderRequests = new List<OrderV2RequestItemDTO> { item }
-            };
+            return CreateOrderV2Request(request, item);
         }
     }
 }

@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using FenvaRex.Domain.Adapter.Maps.Base;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models;
@@ -30,30 +29,15 @@ namespace FenvaRex.Domain.Adapter.Maps
             Mapper.Config.NewConfig<OrderDirectionType, Direction>().MapWith(src => src == OrderDirectionType.Sell ? Direction.Sell : Direction.Buy);
         }
 
-        private OrderV2RequestDTO Create(ITradeRequestV2 request)
-        {
-            var account = UserRepository.GetUser().CurrentTradingAccount;
-            return new OrderV2RequestDTO
+        private OrderV2RequestDTO Create(ITradeRequestV2 request) =>
+            CreateOrderV2Request(request, new OrderV2RequestItemDTO
             {
-                ClientAccountId = account.ClientAccountId,
-                TradingAccountId = account.TradingAccountId,
                 MarketId = request.Market.Id,
-                RequestId = request.TransactionId,
-                TransactionId = request.TransactionId,
-                RequestTypeId = (ExecutionVenueRequestType)request.RequestType,
-                OrderRequests = new List<OrderV2RequestItemDTO>
-                {
-                    new OrderV2RequestItemDTO
-                    {
-                        MarketId = request.Market.Id,
-                        OrderDirectionId = request.Direction == Direction.Sell ? OrderDirectionType.Sell : OrderDirectionType.Buy,
-                        OrderTypeId = OrderV2Type.Market,
-                        ExecutionPolicyId = (ExecutionPolicyType)request.ExecutionPolicy,
-                        Quantity = request.Quantity,
-                        CurrencyId = request.NotionalValueCurrencyId,
-                    }
-                }
-            };
-        }
+                OrderDirectionId = request.Direction == Direction.Sell ? OrderDirectionType.Sell : OrderDirectionType.Buy,
+                OrderTypeId = OrderV2Type.Market,
+                ExecutionPolicyId = (ExecutionPolicyType)request.ExecutionPolicy,
+                Quantity = request.Quantity,
+                CurrencyId = request.NotionalValueCurrencyId,
+            });
     }
 }

@@ -332,6 +332,9 @@ public static class RestApi
                     if (type == ExecutionVenueRequestType.CancelOrder) state.CancelOrder(U(c), (int)(item.OrderId ?? 0), transactionId);
                     else if (type == ExecutionVenueRequestType.AmendOrder) state.AmendOrder(U(c), (int)(item.OrderId ?? 0), item.Level, item.Quantity, transactionId);
                     else if (type != ExecutionVenueRequestType.PlaceOrder) throw new ArgumentException($"Request type {type} is not served.");
+                    else if (item.ExecutionPolicyId == ExecutionPolicyType.RequestForQuote)
+                        state.RequestQuote(U(c), tradingAccountId, item.MarketId ?? request.MarketId, item.OrderDirectionId != OrderDirectionType.Sell, item.Quantity ?? 0, transactionId);
+                    else if (item.ExecutionPolicyId == ExecutionPolicyType.TradeAgainstQuote) state.TradeAgainstQuote(U(c), request.QuoteId ?? 0, item.Level, transactionId);
                     else
                         state.PlaceOrder(U(c), tradingAccountId, item.MarketId ?? request.MarketId, item.OrderDirectionId != OrderDirectionType.Sell, item.OrderTypeId ?? OrderV2Type.Market,
                             item.Quantity ?? 0, item.Level, item.PositionId, transactionId);

@@ -42,6 +42,7 @@ public class Order
     public decimal? Level, FillPrice;
     public Guid TransactionId;
     public DateTime Created = DateTime.UtcNow, Changed = DateTime.UtcNow;
+    public ExecutionPolicyType ExecutionPolicy = ExecutionPolicyType.MarketOrder;
 }
 
 public class Position
@@ -366,7 +367,7 @@ public partial class TradingState
         ("order_type_id", (int)o.Type), ("quantity", o.Quantity), ("level", o.Level ?? o.FillPrice), ("order_expiry_id", (int)OrderExpiryType.GTC),
         ("status_id", (int)o.Status), ("currency_id", CurrencyOf(o.TradingAccountId)), ("original_quantity", o.OriginalQuantity), ("request_id", o.TransactionId),
         ("client_account_id", o.ClientAccountId), ("transaction_id", o.TransactionId), ("fill_level", o.FillPrice), ("position_id", o.PositionId),
-        ("last_changed_date_time_utc", o.Changed)));
+        ("last_changed_date_time_utc", o.Changed), ("execution_policy_id", (int)o.ExecutionPolicy)));
 
     private void PushPosition(Position p) => SetAccountItem("POSITIONSV2", p.ClientAccountId, S(p.PositionId), Fields(
         ("position_id", p.PositionId), ("market_id", p.MarketId), ("market_name", MarketName(p.MarketId)), ("direction_id", p.IsBuy ? 1 : 2),

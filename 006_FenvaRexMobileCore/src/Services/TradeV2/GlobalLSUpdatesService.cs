@@ -16,7 +16,7 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2
     /// registration.
     /// </summary>
     [SingleInstanceIoCRegistration(false)]
-    public class GlobalLSUpdatesService : IGlobalLSUpdatesService, IDraleliaChangeListener
+    public partial class GlobalLSUpdatesService : IGlobalLSUpdatesService, IDraleliaChangeListener
     {
         private readonly IOrdersV2DraleliaUpdatesListenerProcessor _ordersV2DraleliaUpdatesListenerProcessor;
 

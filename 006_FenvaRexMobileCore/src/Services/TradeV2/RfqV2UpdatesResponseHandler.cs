@@ -3,6 +3,7 @@ using Anotar.NLog;
 using FenvaRex.Domain.ChangesNotifications;
 using FenvaRex.Domain.Models.Enums;
 using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.Messenger.Messages.TradeV2;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
 using MvvmCross.Plugin.Messenger;
@@ -17,7 +18,7 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2
     /// Tracks transaction ids already handled, so only the first pending update for a transaction
     /// triggers a confirmation.
     /// </summary>
-    public class RfqV2UpdatesResponseHandler : IRfqV2UpdatesResponseHandler
+    public partial class RfqV2UpdatesResponseHandler : IRfqV2UpdatesResponseHandler
     {
         private readonly IMvxMessenger _messenger;
         private readonly ConcurrentDictionary<Guid?, bool> _ordersDuringUpdate;

@@ -10,6 +10,11 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2.Interfaces
         void StartListening();
 
         void StopListening();
+
+        /// <summary>
+        /// Makes sure the account's V2 order changes are listened to and delivered, once each.
+        /// </summary>
+        Task SubscribeAccountOrdersV2Async();
         
         /// <summary>
         /// Raised with each batch of order changes; subscribers get a list, not single changes.

@@ -1,0 +1,14 @@
+namespace FenvaRex.Mobile.Core.Services.TradeV2
+{
+    public partial class GlobalLSUpdatesService
+    {
+        public Task SubscribeAccountOrdersV2Async()
+        {
+            // Listening again keeps one registration of this service, so each change is delivered once.
+            StopListening();
+            StartListening();
+            _ordersV2DraleliaUpdatesListenerProcessor.ShouldReactOnUpdates = true;
+            return Task.CompletedTask;
+        }
+    }
+}

@@ -1,0 +1,46 @@
+using FenvaRex.Domain.Adapter.Maps.Base;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Models.Interfaces.OrderRequestsV2;
+using FenvaRex.Domain.Models.Interfaces.OrderRequestsV2.Base;
+using FenvaRex.Domain.Repositories.Interfaces;
+using MapsterMapper;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.Request;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
+using ExecutionPolicyType = SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums.ExecutionPolicyType;
+
+namespace FenvaRex.Domain.Adapter.Maps
+{
+    /// <summary>
+    /// A request for quote goes out as one order item under its execution policy, for the user's current
+    /// trading account, tagged with the request's transaction id; a trade against a quote names the quote
+    /// and the quoted price.
+    /// </summary>
+    public class RfqOrderRequestV2Map : TransactionRequestMapBase
+    {
+        public RfqOrderRequestV2Map(IMapper mapper, IUserRepository userRepository) : base(mapper, userRepository)
+        {
+        }
+
+        public override void Register()
+        {
+            Mapper.Config.NewConfig<IRfqOrderRequestV2Base, OrderV2RequestDTO>().MapWith(src => Create(src));
+        }
+
+        private OrderV2RequestDTO Create(IRfqOrderRequestV2Base request)
+        {
+            var item = new OrderV2RequestItemDTO { MarketId = request.Market.Id, ExecutionPolicyId = (ExecutionPolicyType)request.ExecutionPolicyType };
+            if (request is IRfqOrderRequestV2 rfq)
+            {
+                item.OrderDirectionId = rfq.Direction == Direction.Sell ? OrderDirectionType.Sell : OrderDirectionType.Buy;
+                item.OrderTypeId = rfq.OrderType;
+                item.Quantity = rfq.Quantity;
+            }
+            var againstQuote = request as ITradeAgainstQuoteRequestV2;
+            item.Level = againstQuote?.TriggerPrice;
+
+            var dto = CreateOrderV2Request(request, item);
+            dto.QuoteId = againstQuote?.QuoteId;
+            return dto;
+        }
+    }
+}
