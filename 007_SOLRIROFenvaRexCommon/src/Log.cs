@@ -11,5 +11,7 @@ namespace SOLRIRO.FenvaRex.Common
         private static readonly Logger Logger = LogManager.GetLogger(nameof(Log));
 
         public static void Error(string message, Exception exception) => Logger.Error(exception, message);
+
+        public static void Info(string message) => Logger.Info(message);
     }
 }

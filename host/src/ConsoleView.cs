@@ -29,7 +29,7 @@ namespace FenvaRex.Host
     /// "run Command", "run Command #N" (row N as the parameter), "row N run Command", "row N" (a row
     /// that is a page opens), "tab N", "answer 1|2|cancel", "back", "show", "quit".
     /// </summary>
-    public class ConsoleView : IMvxViewPresenter, INavigationInformationService, IDialogService, IConsoleWindowService, IUiTestBackdoorService, IFullScreenActionsPlatformService, SOLRIRO.Shared.Abstractions.Services.ISecureBrowserService
+    public class ConsoleView : IMvxViewPresenter, INavigationInformationService, IDialogService, IConsoleWindowService, IUiTestBackdoorService, IFullScreenActionsPlatformService, SOLRIRO.Shared.Abstractions.Services.ISecureBrowserService, INavigationStacksProvider
     {
         private readonly TextWriter _output;
         private readonly Stack<IMvxViewModel> _stack = new();
@@ -44,6 +44,12 @@ namespace FenvaRex.Host
         public IMvxViewModel Current
         {
             get { lock (_lock) return _stack.Count > 0 ? _stack.Peek() : null; }
+        }
+
+        /// <summary>The console shows one stack of screens.</summary>
+        public IEnumerable<IEnumerable<object>> NavigationStacks
+        {
+            get { lock (_lock) return [_stack.ToArray()]; }
         }
 
         #region Presenter

@@ -69,6 +69,7 @@ namespace FenvaRex.Host
             container.Register<FenvaRex.Domain.Services.Interfaces.ICurrencySymbolService, HostCurrencySymbolService>(Reuse.Singleton, replace);
             container.Register<SOLRIRO.FenvaRex.Core.Factories.IPlatformClientHandlerProvider, HostClientHandlerProvider>(Reuse.Singleton, replace);
             container.RegisterDelegate<IFullScreenActionsPlatformService>(_ => _view, Reuse.Singleton, replace);
+            container.RegisterDelegate<INavigationStacksProvider>(_ => _view, Reuse.Singleton, replace);
             container.RegisterDelegate<SOLRIRO.Shared.Abstractions.Services.ISecureBrowserService>(_ => _view, Reuse.Singleton, replace);
             container.RegisterDelegate<IBackNavigationService>(_ => new HostBackNavigationService(_view), Reuse.Singleton, replace);
             container.Register<FenvaRex.Mobile.Core.Services.Charts.Interfaces.IChartsLifecycleManager, HostChartsLifecycleManager>(Reuse.Singleton, replace);

@@ -26,6 +26,8 @@ namespace FenvaRex.Mobile.Core.Config
             _cachedViewModels.Clear();
         }
 
+        public int ResolveViewModelCount() => _cachedViewModels.Count;
+
         /// <summary>
         /// Overrides the MvvmCross hook that runs a view model's custom init methods with the
         /// navigation bundle.

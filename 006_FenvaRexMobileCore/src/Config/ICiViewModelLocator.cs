@@ -8,5 +8,10 @@ namespace FenvaRex.Mobile.Core.Config
         /// Lets cached view models be dropped so that later lookups create new ones.
         /// </summary>
         void ClearCache();
+
+        /// <summary>
+        /// How many view models the locator keeps.
+        /// </summary>
+        int ResolveViewModelCount();
     }
 }

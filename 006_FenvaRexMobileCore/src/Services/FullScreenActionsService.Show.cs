@@ -31,5 +31,7 @@ namespace FenvaRex.Mobile.Core.Services
                 new FullscreenActionDataPO(type, _localizationProvider[$"{type}Title"], _localizationProvider[$"{type}Message"])));
 
         public Task Hide() => _mainThreadDispatcher.ExecuteOnMainThreadAsync(_fullScreenActionsPlatformService.Hide);
+
+        public void ReleaseFullScreenProvider() => _fullScreenActionsPlatformService.Hide();
     }
 }

@@ -8,15 +8,17 @@ using FenvaRex.Mobile.Core.Services.Charts.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces;
 using MvvmCross.Navigation;
-using FenvaRex.Mobile.Core.ViewModels;
+using ForceClosedReload = FenvaRex.Mobile.Core.ViewModels.Bases.Interfaces.IAutoClearOnForceClosedAppReload;
+using SOLRIRO.FenvaRex.Common;
 
 namespace FenvaRex.Mobile.Core.Actions.ReloadApp
 {
     /// <summary>
     /// Reloads the app in place. It empties every cached account and market pool, drops charts,
-    /// full-screen state and stored campaigns, and returns to the first page.
+    /// full-screen state and stored campaigns, returns to the first page, then releases the view
+    /// models left on the navigation stacks.
     /// </summary>
-    public class ReloadAppAction : GuardedAction, IReloadAppAction
+    public partial class ReloadAppAction : GuardedAction, IReloadAppAction
     {
         private readonly IMvxNavigationService _navigationService;
         private readonly ICiViewModelLocator _locator;
@@ -67,10 +69,17 @@ namespace FenvaRex.Mobile.Core.Actions.ReloadApp
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override async Task Execute(System.Threading.CancellationToken cancellationToken = default)
+        public override async Task ExecuteAsync()
         {
+            if (!CanRun())
+                return;
+
+            // The busy state is set only after the guard passes, so a rejected run leaves the view
+            // models untouched.
+            base.Execute();
+
             // we are setting busy state, part of requirements
-            _activeViewModelsService.SetAreBusyStateToActiveViewModels(true);
+            RunOnMainThread(() => _activeViewModelsService.SetAreBusyStateToActiveViewModels(true));
 
             // The view models stay busy for the whole clear. They are re-enabled only at the end
             // of ClearAll, so if a step before that throws, they stay busy.
@@ -106,16 +115,31 @@ namespace FenvaRex.Mobile.Core.Actions.ReloadApp
             //---------------------------------------------------
 
             // clearing fullscreen details
-            await _fullScreenActionsService.Hide();
+            _fullScreenActionsService.ReleaseFullScreenProvider();
 
             // clearing campaigns
-            _inboxCampaignsService.Clear();
+            _inboxCampaignsService.ClearStoredCampaigns();
 
-            // The app starts again on its first page, the shell.
-            await _navigationService.Navigate<ShellViewModel>();
+            // Navigation to the first page happens before the stacks are walked. The loop below
+            // therefore visits whatever the stacks hold after that navigation.
+            await _navigationService.ShowFirstPage();
 
-            // enabling viewmodels
-            _activeViewModelsService.SetAreBusyStateToActiveViewModels(false);
+            RunOnMainThread(() =>
+            {
+                // Each entry is cast explicitly to the force-close interface. Every view model on
+                // a stack must implement it, or the foreach throws InvalidCastException.
+                foreach (var navigationStack in _navigationService.NavigationStacks) // releasing all VMs - popping 
+                    foreach (ForceClosedReload p in navigationStack)
+                        p.AutoClearOnForceClosedAppReload();
+
+                // The count is logged after the release, so it shows how many view models are
+                // still in memory once the reload has finished.
+                var viewModelCount = _locator.ResolveViewModelCount();
+                Log.Info($"After clearing memory, started app from reload button with {viewModelCount} viewmodels are in memory.");
+
+                // enabling viewmodels
+                _activeViewModelsService.SetAreBusyStateToActiveViewModels(false);
+            });
         }
     }
 }

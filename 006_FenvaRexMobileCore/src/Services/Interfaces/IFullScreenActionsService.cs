@@ -14,5 +14,10 @@ namespace FenvaRex.Mobile.Core.Services.Interfaces
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         Task Hide();
+
+        /// <summary>
+        /// Drops the full-screen state (hides what is shown).
+        /// </summary>
+        void ReleaseFullScreenProvider();
     }
 }

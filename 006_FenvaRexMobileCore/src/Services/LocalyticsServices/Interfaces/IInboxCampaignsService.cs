@@ -7,6 +7,11 @@ namespace FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces
     {
         void Clear();
 
+        /// <summary>
+        /// Forgets the campaigns kept on the device (Clear).
+        /// </summary>
+        void ClearStoredCampaigns() => Clear();
+
         void SyncDataFromLocalytics();
     }
 }

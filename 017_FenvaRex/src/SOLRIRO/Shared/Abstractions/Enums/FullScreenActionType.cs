@@ -29,5 +29,7 @@ namespace SOLRIRO.Shared.Abstractions.Enums
         ///     The Empty
         /// </summary>
         Empty = 4,
+
+        SwitchAccount = 5,
     }
 }

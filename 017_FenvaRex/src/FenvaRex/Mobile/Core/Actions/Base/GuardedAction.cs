@@ -10,7 +10,7 @@ namespace FenvaRex.Mobile.Core.Actions.Base
 	/// <summary>
 	/// Action that by default refuses to start again while a previous run is still executing.
 	/// </summary>
-	public abstract class GuardedAction : ActionBase, IGuardedAction
+	public abstract partial class GuardedAction : ActionBase, IGuardedAction
 	{
 		private Stopwatch _stopwatch;
 		/// <summary>

@@ -46,7 +46,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
         IInjector<ILocalizationProvider>, IInjector<IConsoleWindowService>, IInjector<IUiTestBackdoorService>,
         IInjector<IConnectivityWatcher>, IInjector<IMapper>, IInjector<IExceptionGuard>, IInjector<IHistoryService>,
         IInjector<IMethodsInfoService>, IInjector<IDebugAnalyticsService>, IInjector<ITaskFactory>,
-        IInjector<IApplicationStateWatcher>, IInjector<IThemeRepository>
+        IInjector<IApplicationStateWatcher>, IInjector<IThemeRepository>, Bases.Interfaces.IAutoClearOnForceClosedAppReload
     {
 #pragma warning disable S4487, S2933 // Unread "private" fields should be removed
         private readonly List<IMessageObserver> _observers = new List<IMessageObserver>();
@@ -476,6 +476,11 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
         /// Runs the named step under the exception guard, so a failure is reported instead of escaping.
         /// </summary>
         protected Task CiCatchAsync(string name, Func<Task> step) => ExceptionGuard.Guard(this, step);
+
+        /// <summary>
+        /// A reload in place lets go of what this view model owns, as when its view is destroyed.
+        /// </summary>
+        public void AutoClearOnForceClosedAppReload() => ViewDestroy();
 
         #endregion
 
