@@ -29,6 +29,8 @@ namespace FenvaRex.Domain.Adapter.Repositories
 
         public string CultureCode => Culture?.Code ?? CultureInfo.CurrentUICulture.Name;
 
+        public CultureInfo CultureInfo => CultureInfo.GetCultureInfo(CultureCode);
+
         public int InitialCultureId => _initialCultureId ?? CultureId;
 
         public void Clear() => _culture = null;

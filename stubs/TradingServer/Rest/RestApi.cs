@@ -9,6 +9,7 @@ using Newtonsoft.Json.Serialization;
 using SOLRIRO.FenvaRex.Common.JsonConverters;
 using SOLRIRO.FenvaRex.Core.DTO.Request;
 using SOLRIRO.FenvaRex.Core.DTO.Response;
+using SOLRIRO.FenvaRex.Endpoints.SynevelRegistration;
 using SOLRIRO.FenvaRex.Endpoints.AccountInformation.DTO;
 using SOLRIRO.FenvaRex.Endpoints.AccountInformation.DTO.Response;
 using SOLRIRO.FenvaRex.Endpoints.AccountInformation.Enums;
@@ -258,6 +259,29 @@ public static class RestApi
             var user = U(c);
             lock (user) foreach (var p in saved?.Preferences ?? []) user.Preferences[p.Key] = p.Value;
             return Results.Ok();
+        });
+
+        // Push registration: the user's devices and their push tokens.
+        api.MapPost("/Recipient/RegisterDevice", async (HttpContext c) =>
+        {
+            var request = await Body<RegistrationRequest>(c.Request);
+            var user = U(c);
+            lock (user) user.PushTokens[request.DeviceId] = request.Token;
+            return Json(new ApiErrorResponseDTO { HttpStatus = 200 });
+        });
+        api.MapPost("/Recipient/UpdateToken", async (HttpContext c) =>
+        {
+            var request = await Body<RegistrationUpdateTokenRequest>(c.Request);
+            var user = U(c);
+            lock (user) user.PushTokens[request.DeviceId] = request.Token;
+            return Json(new ApiErrorResponseDTO { HttpStatus = 200 });
+        });
+        api.MapPost("/Recipient/UnRegisterDevice", async (HttpContext c) =>
+        {
+            var request = await Body<RegistrationUpdateTokenRequest>(c.Request);
+            var user = U(c);
+            lock (user) user.PushTokens.Remove(request.DeviceId);
+            return Json(new ApiErrorResponseDTO { HttpStatus = 200 });
         });
 
         // Smart signals.

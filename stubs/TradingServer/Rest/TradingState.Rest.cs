@@ -28,6 +28,8 @@ public class User
     /// <summary>The users whose client accounts are linked to this one (reached on its log-on).</summary>
     public List<string> Linked = [];
     public Dictionary<string, string> Preferences = new();
+    /// <summary>The push tokens registered per device id.</summary>
+    public Dictionary<string, string> PushTokens = new();
     public HashSet<(int MarketId, int SignalId)> FavouriteSignals = [];
 }
 

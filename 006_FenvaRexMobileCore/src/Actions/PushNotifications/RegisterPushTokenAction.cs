@@ -21,7 +21,7 @@ namespace FenvaRex.Mobile.Core.Actions.PushNotifications
     /// retrying a failed registration.
     /// </summary>
     [SingleInstanceIoCRegistration(false)]
-    public class RegisterPushTokenAction : GuardedAction, IRegisterPushTokenAction
+    public partial class RegisterPushTokenAction : GuardedAction, IRegisterPushTokenAction
     {
         /// <summary>
         /// Each registration waits this long before its first attempt, e.g. 2 seconds after a token

@@ -9,7 +9,7 @@ using FenvaRex.Mobile.Core.Services.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Services.PushNotifications
 {
-    public class PushRegistrationService : IPushRegistrationService
+    public partial class PushRegistrationService : IPushRegistrationService
     {
         /// <summary>
         /// The endpoint is Lazy, so it is created on first use rather than when this service is

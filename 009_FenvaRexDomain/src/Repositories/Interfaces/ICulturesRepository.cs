@@ -7,6 +7,11 @@ namespace FenvaRex.Domain.Repositories.Interfaces
         /// </summary>
         int CultureId { get; }
         string CultureCode { get; }
+
+        /// <summary>
+        /// The culture of CultureCode.
+        /// </summary>
+        System.Globalization.CultureInfo CultureInfo { get; }
         int InitialCultureId { get; }
         void Clear();
     }

@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Actions.PushNotifications.Interfaces;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.AppSettings;
@@ -48,6 +49,26 @@ public class SettingsTests
 
             await settings.CloseCommand.ExecuteAsync();
             Assert.True(OrderConfirmation(await OpenSettingsFromTheAccountTabAsync(view)).IsOn);
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>Opting in to pushes registers this device with the token the (stand-in) push provider issues, on the server
+    /// under the signed-in user.</summary>
+    [Fact]
+    public async Task OptingInToPushesRegistersThePushProvidersTokenOnTheServer()
+    {
+        var (server, _, state) = await AccountTests.LogInAnnAsync();
+        try
+        {
+            await Mvx.IoCProvider.Resolve<IRegisterPushTokenAction>().ExecuteGuarded();
+
+            var tokens = state.FindUser("ann").PushTokens;
+            for (var i = 0; i < 200 && tokens.Count == 0; i++) await Task.Delay(50);
+            Assert.StartsWith("console-push-", Assert.Single(tokens).Value);
         }
         finally
         {

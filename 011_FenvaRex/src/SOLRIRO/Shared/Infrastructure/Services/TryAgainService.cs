@@ -113,6 +113,26 @@ public class TryAgainService : ITryAgainService
     /// <summary>
     /// Cancels every silent retry loop still running and forgets them.
     /// </summary>
+    public async Task<TResult> TryWithDefaultDelayWhileAsync<TResult>(Func<Task<TResult>> actionToExecute, TimeSpan delayBetweenCalls, Func<int, bool> shouldTryAgain)
+    {
+        for (var nextAttempt = 1; ; nextAttempt++)
+        {
+            var result = default(TResult);
+            try
+            {
+                result = await actionToExecute();
+            }
+            catch (Exception exception)
+            {
+                Logger.Warn(exception, "Attempt {0} failed.", nextAttempt);
+            }
+
+            if (!shouldTryAgain(nextAttempt))
+                return result;
+            await System.Threading.Tasks.Task.Delay(delayBetweenCalls);
+        }
+    }
+
     public Task CancelAll()
     {
         foreach (var cancellationTokenSource in _cancellationTokenSources)

@@ -40,5 +40,14 @@ namespace FenvaRex.Mobile.Core.Services.Interfaces
         /// Stops all retry loops in progress, including the endless ones.
         /// </summary>
         Task CancelAll();
+
+        /// <summary>
+        /// Runs the step, and again after the delay while shouldTryAgain (given the number of the next
+        /// attempt) says so; a failed step counts as an attempt. The last step's result, or default.
+        /// </summary>
+        Task<TResult> TryWithDefaultDelayWhileAsync<TResult>(
+            Func<Task<TResult>> actionToExecute,
+            TimeSpan delayBetweenCalls,
+            Func<int, bool> shouldTryAgain);
     }
 }

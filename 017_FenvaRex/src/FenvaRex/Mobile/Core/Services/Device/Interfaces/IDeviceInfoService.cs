@@ -37,6 +37,18 @@ namespace FenvaRex.Mobile.Core.Services.Device.Interfaces
 
         string Model { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
+        /// <summary>
+        /// The id this app keeps for the device (the stored user GUID).
+        /// </summary>
+        string DeviceUniqueId { get; }
+
+        string DeviceId { get; }
+
+        /// <summary>
+        /// The platform's name, as the push registration sends it.
+        /// </summary>
+        string DevicePlatform { get; }
+
         string VersionString { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
         /// <summary>

@@ -1,0 +1,9 @@
+namespace SOLRIRO.FenvaRex.Endpoints.SynevelRegistration
+{
+    public class RegistrationUpdateTokenRequest
+    {
+        public string DeviceId { get; set; }
+
+        public string Token { get; set; }
+    }
+}
