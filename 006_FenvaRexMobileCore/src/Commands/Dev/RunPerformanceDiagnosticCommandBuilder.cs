@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Domain.Models.Interfaces;
@@ -18,8 +19,8 @@ namespace FenvaRex.Mobile.Core.Commands.Dev
 {
     /// <summary>
     /// Runs the developer performance diagnostic against the attached view model and sends its
-    /// collected logs and metrics. Several injected actions (logout, Dralelia, trade,
-    /// order and cancel) are held but not run by ExecuteLogicAsync.
+    /// collected logs and metrics. Several injected actions (logout, Dralelia and cancel) are
+    /// held but not run.
     /// </summary>
     public class RunPerformanceDiagnosticCommandBuilder : AsyncGuardedDataContextCommandBuilder<IPerformanceDiagnosticViewModel>, IRunPerformanceDiagnosticCommandBuilder
     {
@@ -46,8 +47,8 @@ namespace FenvaRex.Mobile.Core.Commands.Dev
             IPingPerformanceDiagnosticAction pingPerformanceDiagnosticAction,
             IFetchingMarketsPerformanceDiagnosticAction fetchingMarketsPerformanceDiagnosticAction,
             ILoggingInPerformanceDiagnosticAction loggingInPerformanceDiagnosticAction,
-            // Held but not run; some of their actions are out of the build (see the project file),
-            // so these may come as null.
+            // Some of these actions are out of the build (see the project file), so these may come
+            // as null; the trade and order steps run, the others are held.
             ILoggingOutPerformanceDiagnosticAction loggingOutPerformanceDiagnosticAction = null,
             ILsConnectionPerformanceDiagnosticAction lsConnectionPerformanceDiagnosticAction = null,
             ILsSubscriptionPerformanceDiagnosticAction lsSubscriptionPerformanceDiagnosticAction = null,
@@ -82,7 +83,7 @@ namespace FenvaRex.Mobile.Core.Commands.Dev
         protected override void OnDataContextAttached(IPerformanceDiagnosticViewModel dataContext)
         {
             // The steps this command runs report on the same view model.
-            foreach (var step in new object[] { _collectDeviceInfoPerformanceDiagnosticAction, _connectivityPerformanceDiagnosticAction, _applicationInfoPerformanceDiagnosticAction, _pingPerformanceDiagnosticAction, _loggingInPerformanceDiagnosticAction, _fetchingMarketsPerformanceDiagnosticAction })
+            foreach (var step in new object[] { _collectDeviceInfoPerformanceDiagnosticAction, _connectivityPerformanceDiagnosticAction, _applicationInfoPerformanceDiagnosticAction, _pingPerformanceDiagnosticAction, _loggingInPerformanceDiagnosticAction, _fetchingMarketsPerformanceDiagnosticAction, _placeTradeDiagnosticAction, _placeOrderPerformanceDiagnosticAction })
                 (step as IExecutionContextHolder)?.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, dataContext);
             AddMessage(LocalisationProvider.LoadingLbl);
         }
@@ -104,7 +105,15 @@ namespace FenvaRex.Mobile.Core.Commands.Dev
             // Logs in with the credentials the screen was opened with.
             await _loggingInPerformanceDiagnosticAction.ExecuteGuarded(LogInActionParameters.User(DataContext.Username, DataContext.Password), cancellationToken);
 
-            await _fetchingMarketsPerformanceDiagnosticAction.ExecuteGuarded(cancellationToken);
+            var markets = await _fetchingMarketsPerformanceDiagnosticAction.ExecuteGuarded(cancellationToken);
+
+            // The trade and the order go to the first trending market.
+            var market = markets?.Result?.FirstOrDefault();
+            if (market != null)
+            {
+                await (_placeTradeDiagnosticAction?.ExecuteGuarded(market, cancellationToken) ?? Task.CompletedTask);
+                await (_placeOrderPerformanceDiagnosticAction?.ExecuteGuarded(market, cancellationToken) ?? Task.CompletedTask);
+            }
 
             // Runs only after every step has finished, so the logs and results it reads already
             // hold all of their output.

@@ -16,6 +16,7 @@ namespace FenvaRex.Mobile.Core.Models.Dev
 
         public T Result
         {
+            get => _result;
             set => _result = value;
         }
 

@@ -6,6 +6,7 @@ using FenvaRex.Mobile.Core.Services.Interfaces;
 using SOLRIRO.FenvaRex.Common;
 using SOLRIRO.FenvaRex.Services.Dralelia;
 using SOLRIRO.FenvaRex.Services.Dralelia.Interfaces;
+using SOLRIRO.FenvaRex.Services.Dralelia.Factories;
 using SOLRIRO.FenvaRex.Services.Dralelia.Settings;
 using FenvaRex.Mobile.Core.Config;
 
@@ -87,6 +88,19 @@ namespace FenvaRex.Mobile.Core.Services.Streaming
 
 				return client;
 			}
+		}
+
+		public IStreamingClient CreateClientSubscribedToMarket(int marketId)
+		{
+			var settings = new StreamingSettings(
+				_configService[ConfigKeys.Urls.Dralelia],
+				_credentialsHolder.CurrentUsername,
+				_credentialsHolder.CurrentSessionId,
+				G2AdapterSet);
+			var client = new StreamingClient(new LSClientWrapper(), settings, _connectivityWatcher);
+			client.Initialize();
+			client.AddSubscription(new PriceLsTableSubscriptionDataFactory().Create(marketId, _ => { }));
+			return client;
 		}
 
 		private const string G2AdapterSet = "STREAMINGALL";

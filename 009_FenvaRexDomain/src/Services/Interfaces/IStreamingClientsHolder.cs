@@ -13,6 +13,12 @@ namespace FenvaRex.Domain.Services.Interfaces
         IStreamingClient GetStreamingClient(StreamingClientType type);
 
         /// <summary>
+        /// A client of its own (not one of the held clients), connected and subscribed to the
+        /// market's prices; the caller disposes it.
+        /// </summary>
+        IStreamingClient CreateClientSubscribedToMarket(int marketId);
+
+        /// <summary>
         /// After this, clients fetched earlier must not be used.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]

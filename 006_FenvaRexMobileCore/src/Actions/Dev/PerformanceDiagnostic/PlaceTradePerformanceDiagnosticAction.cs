@@ -1,8 +1,10 @@
 using System;
+using System.Threading;
 using System.Threading.Tasks;
+using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Domain.ModelsRequest;
+using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Dev.Base;
@@ -48,6 +50,24 @@ namespace FenvaRex.Mobile.Core.Actions.Dev.PerformanceDiagnostic
     }
 
     /// <summary>
+    /// Opens its own streaming client on the market, waits while the market has no price for its first streamed one and
+    /// buys the market's minimum quantity at market; a DMA market trades through the DMA repository.
+    /// </summary>
+    protected override async Task<Measurement<bool>> InternalExecuteActionMethod(IMarket market, CancellationToken cancellationToken)
+    {
+      InitializeDralelia(market);
+      if (!market.HasPrice)
+      {
+        await WaitForPriceUpdate(market);
+      }
+      var tradeRequest = _tradeRequestFactory.Create(market, Direction.Buy, market.WebMinSize ?? 1, PositionMethod.LongOrShortOnly, null, null, null, false);
+      var trade = market.IsDMA
+        ? await _dmaTradeRepository.PlaceTrade(tradeRequest)
+        : await _tradeRepository.PlaceTrade(tradeRequest);
+      return trade != null;
+    }
+
+    /// <summary>
     /// Waits for the first PriceChanged event; with no price activity the returned task never
     /// completes.
     /// </summary>
@@ -61,17 +81,17 @@ namespace FenvaRex.Mobile.Core.Actions.Dev.PerformanceDiagnostic
         tcs.TrySetResult(true);
       }
 
-      market.PriceChanged += OnPriceChanged;
+      market.ValueChanged += OnPriceChanged;
 
       await tcs.Task;
 
-      market.PriceChanged -= OnPriceChanged;
+      market.ValueChanged -= OnPriceChanged;
     }
     
     private void InitializeDralelia(IMarket market)
     {
       // A fresh client subscribed to this market, so prices reach the market during the test.
-      _streamingClient = _streamingClientsHolder.CreateClientSubscribedToMarket(market.MarketId);
+      _streamingClient = _streamingClientsHolder.CreateClientSubscribedToMarket(market.Id);
     }
   }
 }
