@@ -71,10 +71,6 @@ namespace FenvaRex.Mobile.Core.ViewModels
         /// </summary>
         public bool IsExpanded { get; set; }
 
-        public decimal? StakeValue => Quantity;
-
-        public bool HasLastUpdateException { get; set; }
-
         public TransactionOptionGroup<IMarketOption> SlPercentOption { get; } = new TransactionOptionGroup<IMarketOption>(() => Enumerable.Empty<IMarketOption>());
 
         public TransactionOptionGroup<object> IfDoneStopLimitOption => new TransactionOptionGroup<object>(() => new object[] { StopLossOption, TakeProfitOption }.Where(o => o is ILimitOrderOption));

@@ -16,7 +16,5 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Base
         public decimal? Amount { get; set; }
 
         public ICurrency Currency { get; }
-
-        public override string ToString() => Amount.HasValue ? $"{Amount.Value:#,##0.00}{(Currency == null ? string.Empty : " " + Currency.ISO)}" : string.Empty;
     }
 }
