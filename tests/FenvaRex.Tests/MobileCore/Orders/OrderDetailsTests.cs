@@ -1,7 +1,13 @@
 using FenvaRex.Domain.Enums;
+using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Transactions.Payloads;
+using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Factories.Options.Interfaces;
 using FenvaRex.Tests.MobileCore.ViewModels;
 using MvvmCross;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
+using OrderStatus = SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums.OrderStatus;
+using OrderApplicability = FenvaRex.Domain.Enums.OrderApplicability;
 
 namespace FenvaRex.Tests.MobileCore.Orders;
 
@@ -30,6 +36,37 @@ public class OrderDetailsTests
             Assert.True(option.ExpiryDateTimeUtc > DateTime.UtcNow);
             Assert.True(option.Validate());
             option.Dispose();
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>A position's stop order that the user turned off is cancelled on the server when the update runs the cancel
+    /// action; cancelling it again is refused by the server, and the action ends with the server's reason.</summary>
+    [Fact]
+    public async Task AStopTurnedOffIsCancelledOnTheServerAndARefusedCancelEndsWithTheReason()
+    {
+        var (app, state, position) = await MarketPricesAndCloseTests.StartWithAPositionAsync();
+        try
+        {
+            var ann = state.FindUser("ann");
+            state.SetPositionOrder(ann, (int)position.OrderId, OrderV2Type.Stop, position.Market.GetPriceForDirection(Direction.Sell) * 0.9m, Guid.NewGuid());
+            var stop = state.Orders(ann).Single(o => o.Type == OrderV2Type.Stop);
+
+            var option = Mvx.IoCProvider.Resolve<IStopLossTransactionOptionFactory>().Create(TransactionMode.Edit, position.Market, position);
+            option.OrderId = stop.OrderId;
+            option.Selected = false;
+            var action = Mvx.IoCProvider.Resolve<ICancelStopLimitAction>();
+            var result = await action.ExecuteGuarded(new CancelStopLimitActionPayload { StopLossOption = option });
+            Assert.True(result.Successful);
+            Assert.Equal(OrderStatus.Cancelled, state.Orders(ann).Single(o => o.OrderId == stop.OrderId).Status);
+
+            option.OrderId = stop.OrderId;
+            var refused = await action.ExecuteGuarded(new CancelStopLimitActionPayload { StopLossOption = option });
+            Assert.False(refused.Successful);
+            Assert.False(string.IsNullOrEmpty(refused.Message));
         }
         finally
         {
