@@ -5,7 +5,8 @@ using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Attributes;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
-// The order details screens (OrderDetailsViewModel, OrderDetailsV2ViewModel) are not built yet.
+// The V2 order details screen (OrderDetailsV2ViewModel) is not built yet, and the container cannot build OrderDetailsViewModel
+// (its update command builder's base is held out).
 #if NAVIGATION_TARGETS_BUILT
 using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.ViewModels.Orders;
