@@ -5,8 +5,8 @@ using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Attributes;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
-// The V2 order details screen (OrderDetailsV2ViewModel) is not built yet, and the container cannot build OrderDetailsViewModel
-// (its update command builder's base is held out).
+// The V2 order details screen (OrderDetailsV2ViewModel) is not built yet, and the container cannot build OrderDetailsViewModel:
+// its update command builder (base held out), more-menu command builder (held out) and order validator factory (nowhere) are missing.
 #if NAVIGATION_TARGETS_BUILT
 using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.ViewModels.Orders;
