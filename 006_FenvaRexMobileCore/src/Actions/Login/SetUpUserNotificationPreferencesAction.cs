@@ -10,7 +10,7 @@ namespace FenvaRex.Mobile.Core.Actions.Login
     /// <summary>
     /// Sets the client's notification preferences to a default toggle state at login.
     /// </summary>
-    public class SetUpUserNotificationPreferencesAction : GuardedAction, ISetUpUserNotificationPreferencesAction
+    public partial class SetUpUserNotificationPreferencesAction : GuardedAction, ISetUpUserNotificationPreferencesAction
     {
         #region Fields
 

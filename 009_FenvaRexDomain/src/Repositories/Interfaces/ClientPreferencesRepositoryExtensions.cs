@@ -13,6 +13,11 @@ namespace FenvaRex.Domain.Repositories.Interfaces
     /// </summary>
     public static class ClientPreferencesRepositoryExtensions
     {
+        /// <summary>
+        /// Fetches the preferences from the server again.
+        /// </summary>
+        public static Task SyncDataWithNetwork(this IClientPreferencesRepository repository) => repository.FetchData(true);
+
         public static Task<IPreference<T>> GetPreferenceCachedAsync<T>(this IClientPreferencesRepository repository, string key, CancellationToken ct) =>
             repository.Get<T>(key, ct);
 

@@ -1,5 +1,6 @@
 using FenvaRex.Mobile.Core.Actions.PushNotifications.Interfaces;
 using FenvaRex.Mobile.Core.Common;
+using FenvaRex.Mobile.Core.Constants.Preferences;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.AppSettings;
 using FenvaRex.Mobile.Core.ViewModels.Menu;
@@ -69,6 +70,31 @@ public class SettingsTests
             var tokens = state.FindUser("ann").PushTokens;
             for (var i = 0; i < 200 && tokens.Count == 0; i++) await Task.Delay(50);
             Assert.StartsWith("console-push-", Assert.Single(tokens).Value);
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>Switching to ann's linked account refreshes the client preferences and stores the notification preferences she
+    /// never set as on.</summary>
+    [Fact]
+    public async Task SwitchingAccountStoresTheUnsetNotificationPreferencesAsOn()
+    {
+        var (server, view, state) = await AccountTests.LogInAnnAsync();
+        try
+        {
+            var menu = (MenuViewModel)Mvx.IoCProvider.IoCConstruct(typeof(MenuViewModel));
+            var switching = menu.OpenAccountListCommand.ExecuteAsync();
+            for (var i = 0; i < 100 && view.Current is not LinkedAccountsViewModel; i++) await Task.Delay(50);
+            var accounts = Assert.IsType<LinkedAccountsViewModel>(view.Current);
+            accounts.SelectedLinkedAccount = accounts.LinkedAccounts.Single(a => a.ClientAccountId == 700103);
+            await switching;
+
+            var preferences = state.FindUser("ann").Preferences;
+            for (var i = 0; i < 100 && !preferences.ContainsKey(NotificationPreferences.OrderPushNotifications); i++) await Task.Delay(50);
+            Assert.Equal(["On", "On"], NotificationPreferences.All.Select(key => preferences[key]));
         }
         finally
         {

@@ -7,5 +7,9 @@ namespace FenvaRex.Mobile.Core.Actions.Login.Interfaces
     /// </summary>
     public interface ISetUpUserNotificationPreferencesAction : IGuardedAction
     {
+        /// <summary>
+        /// Stores the default of each notification preference the client has not set.
+        /// </summary>
+        System.Threading.Tasks.Task Execute();
     }
 }

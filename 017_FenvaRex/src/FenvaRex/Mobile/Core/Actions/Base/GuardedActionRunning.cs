@@ -15,6 +15,11 @@ namespace FenvaRex.Mobile.Core.Actions.Base
 		public virtual Task ExecuteAsync() => ExecuteGuarded();
 
 		/// <summary>
+		/// The action's work, for an action that runs it as its Execute.
+		/// </summary>
+		protected virtual Task PrepareAction(System.Threading.CancellationToken cancellationToken) => Task.CompletedTask;
+
+		/// <summary>
 		/// False while the can-execute condition attached to the action's execution context says no.
 		/// </summary>
 		protected bool CanRun() =>
