@@ -16,5 +16,10 @@ namespace FenvaRex.Domain.Interfaces
         T GetItem<T>(string key);
         bool GetItemAsBool(string key);
         int GetItemAsInt(string key);
+
+        /// <summary>
+        /// The address of the given kind.
+        /// </summary>
+        string UrlFor(UrlType urlType) => GetItem(urlType.InterestingItemKey);
     }
 }

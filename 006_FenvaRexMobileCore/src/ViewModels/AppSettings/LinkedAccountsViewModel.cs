@@ -80,12 +80,10 @@ namespace FenvaRex.Mobile.Core.ViewModels.AppSettings
             _closeLinkedAccountsCommand.Execute();
         }
 
-#if PROMOTIONS_URL
         private void PrepareUrl()
         {
             // The promotions URL is cached in _url rather than looked up each time it is used.
             _url = _interestingRetrieveActions.UrlFor(new UrlType(UrlType.Id.Promotions));
         }
-#endif
     }
 }
