@@ -20,6 +20,6 @@ namespace FenvaRex.Domain.Interfaces
         /// <summary>
         /// The address of the given kind.
         /// </summary>
-        string UrlFor(UrlType urlType) => GetItem(urlType.InterestingItemKey);
+        string UrlFor(ValueEnums.UrlType urlType) => GetItem(urlType.InterestingItemKey);
     }
 }

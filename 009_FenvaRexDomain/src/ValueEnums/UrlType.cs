@@ -1,4 +1,4 @@
-namespace FenvaRex.Domain.Interfaces
+namespace FenvaRex.Domain.ValueEnums
 {
     /// <summary>
     /// A web address the interesting items hold, under the item "{Id}Url" (e.g. PromotionsUrl).
