@@ -89,6 +89,9 @@ namespace FenvaRex.Mobile.Core.Services
         public string GetInternalRegion(bool shouldIncludeArtificialPPERegion = false) =>
             _internalRegion ??= GetRegionalLinkSet()?.Region ?? GlobalRegionNameAndIso;
 
+        public string GetForgottenUsernameLink() =>
+            _configService.Current.TryGetValue(FenvaRex.Mobile.Core.Config.ConfigKeys.Urls.ForgottenUsernameLink, out var link) ? link : null;
+
         public string GetBrandRegionCode() =>
             _brandRegionCodes.TryGetValue(GetInternalRegion(), out var code) ? code : _brandRegionCodes[GlobalRegionNameAndIso];
 

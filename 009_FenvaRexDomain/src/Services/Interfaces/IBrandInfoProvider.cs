@@ -22,5 +22,10 @@ namespace FenvaRex.Domain.Services.Interfaces
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         string GetBrandRegionCode();
+
+        /// <summary>
+        /// Where the user recovers a forgotten user name; null when the brand has no such page.
+        /// </summary>
+        string GetForgottenUsernameLink();
     }
 }

@@ -61,5 +61,6 @@ public class ApplyForAccountTests
         public IReadOnlyDictionary<OpenAccountLinkType, IWebLink> GetOpenAccountLinks() => links;
         public string GetInternalRegion(bool shouldIncludeArtificialPPERegion = false) => "Global";
         public string GetBrandRegionCode() => "GB";
+        public string GetForgottenUsernameLink() => null;
     }
 }

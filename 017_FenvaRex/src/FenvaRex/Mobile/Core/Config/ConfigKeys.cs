@@ -100,6 +100,7 @@ namespace FenvaRex.Mobile.Core.Config
             /// The name marks the stored value as a format string.
             /// </summary>
             public const string ForgottenPasswordLinkFormat = nameof(Urls) + ":" + nameof(ForgottenPasswordLinkFormat);
+            public const string ForgottenUsernameLink = nameof(Urls) + ":" + nameof(ForgottenUsernameLink);
             public const string ChasingReturnsApi = nameof(Urls) + ":" + nameof(ChasingReturnsApi);
             public const string DMAApi = nameof(Urls) + ":" + nameof(DMAApi);
             public const string PromoScreenFallbackLink = nameof(Urls) + ":" + nameof(PromoScreenFallbackLink);
