@@ -57,7 +57,7 @@ namespace FenvaRex.Domain.Adapter.Maps
             return _orderFactory.Create(market, (FenvaRex.Domain.Enums.OrderStatus)order.OrderStatus, (OrderV2Type)order.OrderType, order.OrderId,
                 _formattedDecimalFactory.Create(order.Quantity, null, true), _transactionService.GetFormattedPrice(order.TriggerPrice, market), null,
                 _transactionService.GetDirection(direction, market), order.Associated, order.Guaranteed, order.LastChangedDateTimeUTC,
-                _formattedDecimalFactory.Create(order.TrailingDistance, null, true), applicability, order.ExpiryDateTimeUTC,
+                order.TrailingDistance == null ? null : _formattedDecimalFactory.Create(order.TrailingDistance, null, true), applicability, order.ExpiryDateTimeUTC,
                 (FenvaRex.Domain.Enums.PositionMethod)order.PositionMethodId, null, null, order.Reference, order.OrderReference);
         }
     }

@@ -44,7 +44,8 @@ namespace FenvaRex.Domain.Adapter.Maps
 			// The trade order that opened a position, read by its id, becomes that position the same way.
 			_mapper.Config.NewConfig<ApiTradeOrderDTO, IPosition>()
 				.MapWith(src => Create(new ApiOpenPositionDTO { OrderId = src.OrderId, MarketId = src.MarketId, Direction = src.Direction, Quantity = src.Quantity, Price = src.Price ?? 0,
-					CreatedDateTimeUTC = src.CreatedDateTimeUTC, AutoRollover = src.AutoRollover, PositionMethodId = src.PositionMethodId }, (IMarket)MapContext.Current.Parameters[nameof(IMarket)]));
+					CreatedDateTimeUTC = src.CreatedDateTimeUTC, AutoRollover = src.AutoRollover, PositionMethodId = src.PositionMethodId,
+					StopOrder = IfDone(src, true), LimitOrder = IfDone(src, false) }, (IMarket)MapContext.Current.Parameters[nameof(IMarket)]));
 		}
 
 		private IPosition Create(ApiOpenPositionDTO src, IMarket market)
@@ -55,6 +56,10 @@ namespace FenvaRex.Domain.Adapter.Maps
 				_transactionService.GetDirection(direction, market), direction, src.CreatedDateTimeUTC, Order(src.StopOrder, market), Order(src.LimitOrder, market),
 				src.AutoRollover, (FenvaRex.Domain.Enums.PositionMethod)src.PositionMethodId);
 		}
+
+		/// <summary>The working stop (or limit) order the trade carries, if any.</summary>
+		private static ApiStopLimitOrderDTO IfDone(ApiTradeOrderDTO trade, bool stop) =>
+			trade.IfDone?.Select(ifDone => stop ? ifDone.Stop : ifDone.Limit).FirstOrDefault(order => order != null);
 
 		/// <summary>The position's stop or limit order becomes a working order of its market, as the active orders map makes one.</summary>
 		private IOrder Order(ApiStopLimitOrderDTO order, IMarket market) => order == null ? null

@@ -398,8 +398,11 @@ public static class RestApi
             var order = state.Orders(user).FirstOrDefault(o => o.OrderId == orderId);
             if (order == null) return Error(404, 404, $"Unknown order {orderId}.");
             var position = state.Positions(user).FirstOrDefault(p => p.PositionId == orderId);
+            // A trade carries the working stop and limit orders on its position.
+            var working = state.Orders(user).Where(o => o.PositionId == orderId && o.Status == OrderStatus.Accepted).ToList();
+            var ifDone = new ApiIfDoneDTO { Stop = working.Where(o => o.Type == OrderV2Type.Stop).Select(StopLimit).FirstOrDefault(), Limit = working.Where(o => o.Type == OrderV2Type.Limit).Select(StopLimit).FirstOrDefault() };
             return Json(order.Type == OrderV2Type.Market
-                ? new GetOrderResponseDTO { TradeOrder = Fill(new ApiTradeOrderDTO { CreatedDateTimeUTC = order.Created }, order, position?.Quantity ?? 0) }
+                ? new GetOrderResponseDTO { TradeOrder = Fill(new ApiTradeOrderDTO { CreatedDateTimeUTC = order.Created, IfDone = [ifDone] }, order, position?.Quantity ?? 0) }
                 : new GetOrderResponseDTO { StopLimitOrder = StopLimit(order) });
         });
         api.MapPost("/tradingapi/order/activeorders", async (HttpContext c) =>

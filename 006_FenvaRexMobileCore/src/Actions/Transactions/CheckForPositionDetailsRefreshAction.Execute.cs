@@ -7,29 +7,32 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
     public partial class CheckForPositionDetailsRefreshAction
     {
         /// <summary>
-        /// Reads each shown position again; when one is gone or its quantity, stop or limit moved,
-        /// the screen's position is refreshed and true tells the caller its chart is stale.
+        /// The changed order concerns the screen when it is one of the shown positions, or their
+        /// stop or limit as shown or as the server has it now; a shown position the server no
+        /// longer has concerns it too. Then the screen's positions are read again and true tells
+        /// the caller its chart is stale.
         /// </summary>
         protected override async Task<bool> Execute(long orderId, CancellationToken cancellationToken = default)
         {
             foreach (var position in DataContext.PositionsAggregate.Positions)
             {
-                var stored = await _positionsRepository.GetPosition((int)position.OrderId, cancellationToken);
-                if (stored == null || HasChanged(position, stored))
+                if (!IsOfPosition(position, orderId))
                 {
-                    await DataContext.RefreshPositionCommand.ExecuteAsync();
-                    return true;
+                    var stored = await _positionsRepository.GetPosition((int)position.OrderId, cancellationToken);
+                    if (stored != null && !IsOfPosition(stored, orderId))
+                    {
+                        continue;
+                    }
                 }
+
+                await DataContext.RefreshPositionCommand.ExecuteAsync();
+                return true;
             }
 
             return false;
         }
 
-        private static bool HasChanged(IPosition shown, IPosition stored) =>
-            shown.Quantity.Value != stored.Quantity.Value
-            || shown.StopOrder?.OrderId != stored.StopOrder?.OrderId
-            || shown.StopOrder?.GetPrice() != stored.StopOrder?.GetPrice()
-            || shown.LimitOrder?.OrderId != stored.LimitOrder?.OrderId
-            || shown.LimitOrder?.GetPrice() != stored.LimitOrder?.GetPrice();
+        private static bool IsOfPosition(IPosition position, long orderId) =>
+            position.OrderId == orderId || position.StopOrder?.OrderId == orderId || position.LimitOrder?.OrderId == orderId;
     }
 }

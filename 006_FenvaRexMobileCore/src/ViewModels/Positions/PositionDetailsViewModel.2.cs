@@ -540,6 +540,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Positions
 		{
 			TakeProfitOption = _takeProfitTransactionOptionFactory.Create(TransactionMode.Edit, Market, FirstPosition);
 			StopLossOption = _stopLossTransactionOptionFactory.Create(TransactionMode.Edit, Market, FirstPosition);
+			RemoveStopLossOption = null;
 
 			// An existing OrderId means a stop-loss is already placed, so its type is remembered
 			// to detect type changes in OnOptionChanged.

@@ -8,10 +8,14 @@ namespace FenvaRex.Domain.Pools.Interfaces
     public static class OpenPositionsPoolExtensions
     {
         /// <summary>
-        /// The open positions of the account; the pool holds those of the account the app works on.
+        /// The open positions of the account as the server has them now: the pool, which holds
+        /// those of the account the app works on, reloads them first.
         /// </summary>
-        public static Task<IList<IPosition>> GetPositionsAsync(this IOpenPositionsPool pool, long clientAccountId,
-            CancellationToken cancellationToken = default) =>
-            pool.GetOpenPositions();
+        public static async Task<IList<IPosition>> GetPositionsAsync(this IOpenPositionsPool pool, long clientAccountId,
+            CancellationToken cancellationToken = default)
+        {
+            await pool.Restart();
+            return await pool.GetOpenPositions();
+        }
     }
 }

@@ -14,6 +14,20 @@ namespace FenvaRex.Tests.MobileCore.ViewModels;
 
 public class PositionDetailsTests
 {
+    /// <summary>The details screen as the container builds it for the position, initialized with its events attached.</summary>
+    private static async Task<PositionDetailsViewModel> OpenDetailsAsync(FenvaRex.Domain.Models.Interfaces.IPosition position)
+    {
+        // The screen's update/close command builder and its NFA linked-positions action are another version, held out of the build.
+        Mvx.IoCProvider.RegisterType<IUpdateOrClosePositionCommandBuilder, HeldOutUpdateOrClosePositionCommandBuilder>();
+        Mvx.IoCProvider.RegisterType<ICheckPositionsForNfaUserContextAction, HeldOutCheckPositionsForNfaUserContextAction>();
+        var aggregate = Mvx.IoCProvider.Resolve<IPositionsAggregateFactory>().Create([position]);
+        var vm = (PositionDetailsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PositionDetailsViewModel));
+        vm.Prepare(new PositionDetailsParam(aggregate, false));
+        await vm.Initialize();
+        vm.OnAttachEvents();
+        return vm;
+    }
+
     /// <summary>The position details screen, built by the container for a held position, shows the position's profit and loss and current
     /// price as they stream (its price, margin and P&amp;L observers feed its summary) and offers the position's stop and limit as clean
     /// options.</summary>
@@ -23,15 +37,7 @@ public class PositionDetailsTests
         var (app, _, position) = await MarketPricesAndCloseTests.StartWithAPositionAsync();
         try
         {
-            // The screen's update/close command builder and its NFA linked-positions action are another version, held out of the build.
-            Mvx.IoCProvider.RegisterType<IUpdateOrClosePositionCommandBuilder, HeldOutUpdateOrClosePositionCommandBuilder>();
-            Mvx.IoCProvider.RegisterType<ICheckPositionsForNfaUserContextAction, HeldOutCheckPositionsForNfaUserContextAction>();
-            var aggregate = Mvx.IoCProvider.Resolve<IPositionsAggregateFactory>().Create([position]);
-            var vm = (PositionDetailsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PositionDetailsViewModel));
-            vm.Prepare(new PositionDetailsParam(aggregate, false));
-            await vm.Initialize();
-            vm.OnAttachEvents();
-
+            var vm = await OpenDetailsAsync(position);
             var summary = vm.TransactionSummaryPO;
             var profitAndLoss = summary.ProfitAndLoss;
             for (var i = 0; i < 200 && (Equals(summary.ProfitAndLoss, profitAndLoss) || summary.CurrentPrice == null); i++) await Task.Delay(50);
