@@ -9,11 +9,41 @@ using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Positions;
 using MvvmCross;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
 
 namespace FenvaRex.Tests.MobileCore.ViewModels;
 
 public class PositionDetailsTests
 {
+    /// <summary>A stop placed on the position at the server while its details are open shows once the screen refreshes its position (as it
+    /// does on resuming and on a restored connection): its stop-loss option holds the stop's order and level, with nothing to submit.</summary>
+    [Fact]
+    public async Task ARefreshOfTheDetailsShowsAStopPlacedOnTheServer()
+    {
+        var (app, state, position) = await MarketPricesAndCloseTests.StartWithAPositionAsync();
+        try
+        {
+            var vm = await OpenDetailsAsync(position);
+            Assert.Null(vm.StopLossOption.OrderId);
+            var ann = state.FindUser("ann");
+            var serverPosition = state.Positions(ann).Single();
+            var level = Math.Round(position.OpenPrice.Value * 0.9m, position.Market.PriceDecimalPlaces ?? 2);
+            state.SetPositionOrder(ann, serverPosition.PositionId, OrderV2Type.Stop, level, Guid.NewGuid());
+
+            await vm.RefreshPositionCommand.ExecuteAsync().WaitAsync(TimeSpan.FromSeconds(20));
+            var stop = state.Orders(ann).Single(o => o.PositionId == serverPosition.PositionId && o.Type == OrderV2Type.Stop);
+            Assert.Equal(stop.OrderId, vm.StopLossOption.OrderId);
+            Assert.Equal(level, vm.StopLossOption.PriceValue);
+            Assert.True(vm.StopLossOption.Selected);
+            Assert.False(vm.IsDirty);
+            vm.OnDetachEvents();
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
     /// <summary>The details screen as the container builds it for the position, initialized with its events attached.</summary>
     private static async Task<PositionDetailsViewModel> OpenDetailsAsync(FenvaRex.Domain.Models.Interfaces.IPosition position)
     {
