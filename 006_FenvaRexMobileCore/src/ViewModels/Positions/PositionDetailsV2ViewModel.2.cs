@@ -26,13 +26,8 @@ using SOLRIRO.FenvaRex.Common;
 using SOLRIRO.Shared.Abstractions.PresentationObjects;
 using SOLRIRO.Shared.Abstractions.Providers;
 using SOLRIRO.Shared.Abstractions.Values;
+using OrderExtensions = FenvaRex.Domain.Extensions.OrderExtensions;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
-using FenvaRex.Mobile.Core.Factories.PresentationObjects.Charts;
-using FenvaRex.Mobile.Core.Factories.PresentationObjects.Interfaces;
-using FenvaRex.Mobile.Core.Models.Chart;
-using FenvaRex.Mobile.Core.Models.Chart.Interfaces;
-using FenvaRex.Mobile.Core.ViewModels.Charts.Interfaces;
-using SOLRIRO.Markets.Contracts.Services;
 
 namespace FenvaRex.Mobile.Core.ViewModels.Positions
 {
