@@ -5,7 +5,7 @@ namespace FenvaRex.Domain.Calculators
     /// <summary>
     /// A percentage is turned into a fraction by dividing by this value, so 5 becomes 0.05.
     /// </summary>
-    public class QuantityFromNotionalValueCalculator
+    public partial class QuantityFromNotionalValueCalculator
     {
         private const decimal PercentToFractionRatio = 100m;
 

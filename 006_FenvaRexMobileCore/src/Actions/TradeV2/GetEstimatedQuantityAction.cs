@@ -4,11 +4,6 @@ using FenvaRex.Mobile.Core.Actions.TradeV2.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Calculators;
 using FenvaRex.Domain.Extensions;
-using FenvaRex.Domain.Models.Pages;
-using FenvaRex.Mobile.Core.Actions.ActionsParameters.OrderV2;
-using FenvaRex.Mobile.Core.Services.HelpPages;
-using FenvaRex.Domain.Entities;
-using FenvaRex.Domain.Repositories.Models;
 using FenvaRex.Mobile.Core.Attributes.Dependency;
 using DryIoc;
 
@@ -19,7 +14,7 @@ namespace FenvaRex.Mobile.Core.Actions.TradeV2
     /// and no state shared between calls.
     /// </summary>
     [Reuse(ReuseType.Transient)]
-    public class GetEstimatedQuantityAction : GuardedResultAction<GetEstimatedQuantityActionParam, decimal?>, IGetEstimatedQuantityAction
+    public partial class GetEstimatedQuantityAction : GuardedResultAction<GetEstimatedQuantityActionParam, decimal?>, IGetEstimatedQuantityAction
     {
         private readonly ICurrencyRepository _currencyRepository;
         private readonly IFxConversionRepository _fxConversionRepository;

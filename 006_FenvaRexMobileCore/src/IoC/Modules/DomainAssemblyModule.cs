@@ -32,6 +32,7 @@ namespace FenvaRex.Mobile.Core.IoC.Modules
 			});
 			// The feedback model is the one model built by the container, with its own validator.
 			Container.Register<FluentValidation.IValidator, Domain.Validators.Feedback.FeedbackModelValidator>();
+			Container.Register<Domain.Calculators.QuantityFromNotionalValueCalculator>(Reuse.Singleton);
 		}
 	}
 }

@@ -82,4 +82,26 @@ public partial class ActionsTests
             await server.StopAsync(new CancellationTokenSource(1000).Token);
         }
     }
+
+    [Fact]
+    public async Task TheQuantityAValueBuysIsEstimatedAtTheMarketsPriceForTheDirectionAndNoneWithoutAValue()
+    {
+        var (server, state) = await ViewModels.SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.First().Market.Id);
+            var estimate = Mvx.IoCProvider.Resolve<IGetEstimatedQuantityAction>();
+
+            var bought = await estimate.ExecuteGuarded(new GetEstimatedQuantityActionParam(1000m, market, Direction.Buy));
+            var sold = await estimate.ExecuteGuarded(new GetEstimatedQuantityActionParam(1000m, market, Direction.Sell));
+
+            Assert.Equal((1000m / market.MarketPrice.BuyPrice, 1000m / market.MarketPrice.SellPrice), (bought, sold));
+            Assert.NotEqual(bought, sold);
+            Assert.Null(await estimate.ExecuteGuarded(new GetEstimatedQuantityActionParam(null, market, Direction.Buy)));
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
 }
