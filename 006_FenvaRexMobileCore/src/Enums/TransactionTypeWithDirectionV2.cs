@@ -6,5 +6,11 @@ namespace FenvaRex.Mobile.Core.Enums
     /// </summary>
     public enum TransactionTypeWithDirectionV2
     {
+        Buy,
+        Sell,
+        BuyLimit,
+        SellLimit,
+        BuyStop,
+        SellStop
     }
 }

@@ -20,5 +20,6 @@ namespace FenvaRex.Mobile.Core.Models
         Watchlists,
         Search,
         MetaTrader,
+        UpdateLimitAndStop,
     }
 }

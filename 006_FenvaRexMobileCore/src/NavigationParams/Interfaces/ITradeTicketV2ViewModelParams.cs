@@ -18,5 +18,17 @@ namespace FenvaRex.Mobile.Core.NavigationParams.Interfaces
         TradeTicketV2Source TradeTicketSource { [MethodImpl(MethodImplOptions.NoInlining)] get; }
         
         decimal Quantity { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        /// <summary>
+        /// Whether the ticket lets the user change the transaction (the order type) it opened on.
+        /// </summary>
+        bool AllowChangingTransaction { get; }
+
+        /// <summary>
+        /// The order type the ticket opens on, by its place in the list.
+        /// </summary>
+        int InitialSelectedItemIndex { get; }
+
+        bool EditEnabled { get; }
     }
 }

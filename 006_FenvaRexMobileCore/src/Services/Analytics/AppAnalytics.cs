@@ -52,6 +52,9 @@ namespace FenvaRex.Mobile.Core.Services
         public static AppAnalyticsEvent PendingOrderEvent(long orderId, OrderStatus status) =>
             new AppAnalyticsEvent("PendingOrder", new Dictionary<string, object> { ["OrderId"] = orderId, ["Status"] = status });
 
+        public static AppAnalyticsEvent ChartingTapEvent(string orderType) =>
+            new AppAnalyticsEvent("ChartingTap", new Dictionary<string, object> { ["OrderType"] = orderType });
+
         private static IDictionary<string, object> Describe(IOrderRequestV2Base request, OrderSource? source)
         {
             var attributes = new Dictionary<string, object>

@@ -8,6 +8,7 @@ using FenvaRex.Mobile.Core.Models;
 using SOLRIRO.Common;
 using FenvaRex.Mobile.Core.Extensions;
 using System;
+using MvvmCross;
 using MvvmCross.Navigation;
 using FenvaRex.Mobile.Core.ViewModels.TradeV2.Interfaces;
 using MvvmCross.Commands;

@@ -1,0 +1,10 @@
+namespace SOLRIRO.Common
+{
+    /// <summary>
+    /// What a screen last updated.
+    /// </summary>
+    public enum HistoryLastUpdateType
+    {
+        Order
+    }
+}
