@@ -8,9 +8,12 @@ namespace FenvaRex.Mobile.Core.Actions.TradeV2
 {
     public partial class PlaceTradeV2Action
     {
+        /// <summary>
+        /// The confirmation's parameters factory and service are optional: the confirmation screens are not built yet.
+        /// </summary>
         public PlaceTradeV2Action(ITradeRequestV2Factory tradeRequestV2Factory, ITradeDataService tradeDataService,
-            ITradeOrderConfirmationV2ParamsFactory tradeOrderConfirmationParamsFactory,
-            ICashEquityOperationConfirmationService cashEquityOperationConfirmationService, IUserRepository userRepository)
+            IUserRepository userRepository, ITradeOrderConfirmationV2ParamsFactory tradeOrderConfirmationParamsFactory = null,
+            ICashEquityOperationConfirmationService cashEquityOperationConfirmationService = null)
             : base(tradeRequestV2Factory, tradeDataService)
         {
             _tradeOrderConfirmationParamsFactory = tradeOrderConfirmationParamsFactory;

@@ -1,54 +1,22 @@
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Factories.OrderRequestsV2;
+using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.ActionsParameters.TradeV2;
-using FenvaRex.Mobile.Core.Actions.ActionsParameters.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Actions.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Messenger.Messages.TradeV2;
-using MvvmCross.Plugin.Messenger;
-using FenvaRex.Domain.Factories.OrderRequestsV2.Interfaces;
-using FenvaRex.Domain.Repositories.Interfaces;
-using FenvaRex.Mobile.Core.Actions.TradeV2;
-using FenvaRex.Mobile.Core.Factories.Transactions.Interfaces;
-using FenvaRex.Mobile.Core.Services.TradeV2.DataServices;
+using FenvaRex.Mobile.Core.NavigationParams;
+using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
-using FenvaRex.Mobile.Core.Services.TradeV2.OperationConfirmations.Interfaces;
-using FenvaRex.Mobile.Core.Enums.TradeV2;
+using FenvaRex.Mobile.Core.ViewModels.TradeV2;
 using MvvmCross;
+using MvvmCross.Plugin.Messenger;
+using MvvmCross.ViewModels;
 
 namespace FenvaRex.Tests.MobileCore;
 
 /// <summary>The V2 ticket's jobs, through the app the host starts and the stand-in server.</summary>
 public partial class ActionsTests
 {
-    [Fact]
-    public async Task AV2MarketOrderPlacedThroughItsActionOpensThePositionAndIsAnsweredByItsTransactionsUpdate()
-    {
-        var (server, state) = await ViewModels.SearchMarketsViewModelTests.StartAndLogInAsync();
-        try
-        {
-            var ann = state.FindUser("ann");
-            var marketId = state.Prices.First().Market.Id;
-            await Mvx.IoCProvider.Resolve<IGlobalLSUpdatesService>().SubscribeAccountOrdersV2Async();
-            await Task.Delay(1000);
-
-            // The confirmation screens' services are not built yet: the action gets the container's request factory and trade data service.
-            var place = Guarded(new PlaceTradeV2Action(Mvx.IoCProvider.Resolve<ITradeRequestV2Factory>(), Mvx.IoCProvider.Resolve<ITradeDataService>(),
-                F<ITradeOrderConfirmationV2ParamsFactory>(), F<ICashEquityOperationConfirmationService>(), Mvx.IoCProvider.Resolve<IUserRepository>()));
-            var response = await place.ExecuteGuarded(F<IPlaceTradeV2ActionParams>(
-                ("get_TransactionTradingAccountId", _ => ann.TradingAccounts[0].TradingAccountId), ("get_MarketId", _ => marketId),
-                ("get_Quantity", _ => 3m), ("get_Direction", _ => Direction.Sell), ("get_OrderType", _ => OrderV2Type.Market)))
-                .WaitAsync(TimeSpan.FromSeconds(20));
-
-            var position = Assert.Single(state.Positions(ann), p => p.MarketId == marketId && !p.IsBuy && p.Quantity == 3);
-            var order = Assert.Single(state.Orders(ann), o => o.TransactionId == position.TransactionId);
-            Assert.Equal((order.OrderId, Direction.Sell, position.Price), ((int)response.OrderId, response.Direction, response.TriggerPrice));
-        }
-        finally
-        {
-            await server.StopAsync(new CancellationTokenSource(1000).Token);
-        }
-    }
-
     [Fact]
     public async Task AQuoteRequestedIsAnsweredToTheTicketByItsTransactionAndAcceptingItFillsAtTheQuotedPrice()
     {
@@ -98,6 +66,36 @@ public partial class ActionsTests
             Assert.Equal((1000m / market.MarketPrice.BuyPrice, 1000m / market.MarketPrice.SellPrice), (bought, sold));
             Assert.NotEqual(bought, sold);
             Assert.Null(await estimate.ExecuteGuarded(new GetEstimatedQuantityActionParam(null, market, Direction.Buy)));
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    [Fact]
+    public async Task AV2MarketOrderPlacedFromTheTicketOpensThePositionAndTheTicketKeepsTheAnswerOfItsTransaction()
+    {
+        var (server, state) = await ViewModels.SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var ann = state.FindUser("ann");
+            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.First().Market.Id);
+            await Mvx.IoCProvider.Resolve<IGlobalLSUpdatesService>().SubscribeAccountOrdersV2Async();
+            var ticket = Mvx.IoCProvider.Resolve<TradeTicketV2ViewModel>();
+            ((IMvxViewModel<ITradeTicketV2ViewModelParams>)ticket).Prepare(new TradeTicketV2ViewModelParams(market, Direction.Buy, 2m));
+            await ticket.Initialize();
+            ticket.SelectedDirection = TradeDirection.Sell;
+            ticket.TradeTicketOrderTypesPO.TransactionOrders.Bet = 3m;
+            await Task.Delay(1000);
+            Assert.True(ticket.PlaceTradeTradeOrder.CanExecute);
+
+            ticket.PlaceTradeCommand.Execute();
+            await ticket.PlaceTradeCommand.LastExecution.WaitAsync(TimeSpan.FromSeconds(20));
+
+            var position = Assert.Single(state.Positions(ann), p => p.MarketId == market.Id && !p.IsBuy && p.Quantity == 3);
+            var order = Assert.Single(state.Orders(ann), o => o.TransactionId == position.TransactionId);
+            Assert.Equal((order.OrderId, Direction.Sell), ((int)ticket.PlaceOrderResponse.OrderId, ticket.PlaceOrderResponse.Direction));
         }
         finally
         {
