@@ -24,11 +24,11 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
     public class NavigateToTradeTicketAction : Base.GuardedAction<INavigateToTradeTicketParams>, INavigateToTradeTicketAction
     {
         /// <summary>
-        /// The crypto permission action, the classic ticket's navigation and user repository are kept;
-        /// the V2 ticket's navigation action is not stored.
+        /// The crypto permission action, both tickets' navigations and user repository are kept.
         /// </summary>
         private readonly IRequestPermissionForTradingCryptoAction _requestPermissionForTradingCryptoAction;
         private readonly INavigateToViewModelAction<TradeTicketViewModel, ITransactionPrepareParams> _navigateToTradeTicketAction;
+        private readonly INavigateToViewModelAction<TradeTicketV2ViewModel, ITradeTicketV2ViewModelParams> _navigateToTradeTicketV2Action;
         private readonly IUserRepository _userRepository;
 
         /// <summary>
@@ -38,18 +38,22 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
         /// <param name="navigateToTradeTicketV2Action">Action for navigating to trade ticket (started with cash equity)</param>
         /// <param name="requestPermissionForTradingCryptoAction">Action for asking for trading crypto permission</param>
         /// <param name="userRepository">User repository</param>
-        public NavigateToTradeTicketAction(INavigateToViewModelAction<TradeTicketViewModel, ITransactionPrepareParams> navigateToTradeTicketAction, IUserRepository userRepository, IRequestPermissionForTradingCryptoAction requestPermissionForTradingCryptoAction = null)
+        public NavigateToTradeTicketAction(INavigateToViewModelAction<TradeTicketViewModel, ITransactionPrepareParams> navigateToTradeTicketAction, INavigateToViewModelAction<TradeTicketV2ViewModel, ITradeTicketV2ViewModelParams> navigateToTradeTicketV2Action, IUserRepository userRepository, IRequestPermissionForTradingCryptoAction requestPermissionForTradingCryptoAction = null)
         {
+            _navigateToTradeTicketV2Action = navigateToTradeTicketV2Action;
             _requestPermissionForTradingCryptoAction = requestPermissionForTradingCryptoAction;
             _navigateToTradeTicketAction = navigateToTradeTicketAction;
             _userRepository = userRepository;
         }
 
         /// <summary>
-        /// Opens the classic ticket on the market, side and segment asked for.
+        /// Opens the classic ticket on the market, side and segment asked for; a cash-equity user's ticket is the V2
+        /// one, on the market and side at the market's minimum size.
         /// </summary>
         protected override Task Execute(INavigateToTradeTicketParams parameter, CancellationToken cancellationToken = default) =>
-            _navigateToTradeTicketAction.ExecuteGuarded(new TransactionPrepareParams(parameter.Market, parameter.Direction, parameter.TransactionGeneralType), cancellationToken);
+            _userRepository.GetUser()?.Roles?.IsCashEquityUser == true
+                ? _navigateToTradeTicketV2Action.ExecuteGuarded(new TradeTicketV2ViewModelParams(parameter.Market, parameter.Direction, parameter.Market.WebMinSize ?? 0), cancellationToken)
+                : _navigateToTradeTicketAction.ExecuteGuarded(new TransactionPrepareParams(parameter.Market, parameter.Direction, parameter.TransactionGeneralType), cancellationToken);
 
 
         /// <summary>

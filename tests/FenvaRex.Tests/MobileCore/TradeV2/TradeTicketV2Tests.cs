@@ -1,4 +1,8 @@
 using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Common.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Transactions;
+using FenvaRex.Mobile.Core.ViewModels;
 using FenvaRex.Domain.Factories.OrderRequestsV2;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.ActionsParameters.TradeV2;
@@ -101,5 +105,28 @@ public partial class ActionsTests
         {
             await server.StopAsync(new CancellationTokenSource(1000).Token);
         }
+    }
+
+    [Fact]
+    public async Task TheTradeTicketOpensTheV2TicketForACashEquityUserAndTheClassicOneOtherwise()
+    {
+        var market = F<IMarket>(("get_Id", _ => 42), ("get_WebMinSize", _ => (decimal?)5m));
+        async Task<(ITradeTicketV2ViewModelParams V2, ITransactionPrepareParams Classic)> OpenAsync(bool cashEquity)
+        {
+            (ITradeTicketV2ViewModelParams V2, ITransactionPrepareParams Classic) opened = default;
+            var user = F<IUser>(("get_Roles", _ => F<IUserRoles>(("get_IsCashEquityUser", _ => cashEquity))));
+            await Guarded(new NavigateToTradeTicketAction(
+                F<INavigateToViewModelAction<TradeTicketViewModel, ITransactionPrepareParams>>(("ExecuteGuarded", a => { opened.Classic = (ITransactionPrepareParams)a[0]; return Task.CompletedTask; })),
+                F<INavigateToViewModelAction<TradeTicketV2ViewModel, ITradeTicketV2ViewModelParams>>(("ExecuteGuarded", a => { opened.V2 = (ITradeTicketV2ViewModelParams)a[0]; return Task.CompletedTask; })),
+                F<IUserRepository>(("GetUser", _ => user)))).ExecuteGuarded(new NavigateToTradeTicketParams(market, Direction.Sell));
+            return opened;
+        }
+
+        var cashEquity = await OpenAsync(true);
+        var cfd = await OpenAsync(false);
+
+        Assert.Equal((market, Direction.Sell, 5m), (cashEquity.V2.Market, cashEquity.V2.Direction, cashEquity.V2.Quantity));
+        Assert.Null(cashEquity.Classic);
+        Assert.Equal((null, market), (cfd.V2, cfd.Classic.Market));
     }
 }
