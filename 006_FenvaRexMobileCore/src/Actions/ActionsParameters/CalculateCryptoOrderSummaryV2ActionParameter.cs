@@ -57,5 +57,19 @@ namespace FenvaRex.Mobile.Core.Actions.ActionsParameters
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => _marketOrderQuantityType;
         }
+
+        public decimal? Positions =>
+            _quantity is not { } quantity ? null
+            : _marketOrderQuantityType != MarketOrderQuantityType.NotionalValue ? quantity
+            : SelectedCurrentPrice == 0 ? null : quantity / SelectedCurrentPrice;
+
+        public decimal SelectedCurrentPrice => _market.GetPriceForDirection(_direction);
+
+        public decimal StopLimitOrderLevelPoints => _market.GetFeesForDirection(_direction);
+
+        /// <summary>
+        /// 1 where the account trades in the market's currency.
+        /// </summary>
+        public decimal OrderOfferedExchangeRates { get; init; } = 1m;
     }
 }

@@ -15,7 +15,7 @@ namespace FenvaRex.Mobile.Core.Actions.TradeV2
     /// Wraps the crypto order summary calculator as a guarded action. The work runs synchronously
     /// and the result comes back as an already-completed task.
     /// </summary>
-    public class CalculateCryptoOrderSummaryAction : GuardedResultAction<ICalculateCryptoOrderSummaryV2ActionParameter, ICryptoOrderSummaryV2>, ICalculateCryptoOrderSummaryAction
+    public partial class CalculateCryptoOrderSummaryAction : GuardedResultAction<ICalculateCryptoOrderSummaryV2ActionParameter, ICryptoOrderSummaryV2>, ICalculateCryptoOrderSummaryAction
     {
         private readonly ICryptoOrderSummaryV2Calculator _orderSummaryCalculator;
 

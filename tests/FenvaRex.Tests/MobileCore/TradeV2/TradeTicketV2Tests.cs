@@ -1,4 +1,6 @@
 using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Models.Enums;
+using FenvaRex.Mobile.Core.Actions.ActionsParameters;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Common.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Transactions;
@@ -70,6 +72,32 @@ public partial class ActionsTests
             Assert.Equal((1000m / market.MarketPrice.BuyPrice, 1000m / market.MarketPrice.SellPrice), (bought, sold));
             Assert.NotEqual(bought, sold);
             Assert.Null(await estimate.ExecuteGuarded(new GetEstimatedQuantityActionParam(null, market, Direction.Buy)));
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    [Fact]
+    public async Task ACryptoOrdersSummaryIsItsValueAtTheMarketsPriceForTheDirectionWithItsFeesAndEmptyWithoutAQuantity()
+    {
+        var (server, state) = await ViewModels.SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.First().Market.Id);
+            var summary = Mvx.IoCProvider.Resolve<ICalculateCryptoOrderSummaryAction>();
+            var (buyPrice, sellPrice) = (market.MarketPrice.BuyPrice, market.MarketPrice.SellPrice);
+            var (buyFees, sellFees) = (market.GetFeesForDirection(Direction.Buy), market.GetFeesForDirection(Direction.Sell));
+
+            var bought = await summary.ExecuteGuarded(new CalculateCryptoOrderSummaryV2ActionParameter(market, Direction.Buy, 2m, MarketOrderQuantityType.NumberOfShares));
+            var sold = await summary.ExecuteGuarded(new CalculateCryptoOrderSummaryV2ActionParameter(market, Direction.Sell, 500m, MarketOrderQuantityType.NotionalValue) { OrderOfferedExchangeRates = 2m });
+            var none = await summary.ExecuteGuarded(new CalculateCryptoOrderSummaryV2ActionParameter(market, Direction.Buy, null, MarketOrderQuantityType.NumberOfShares));
+
+            Assert.Equal((2m, 2m * buyPrice, 2m * buyPrice * (1 + buyFees / 100)), (bought.EstimatedQuantity, bought.EstimatedValue.Value, bought.TotalValue.Value));
+            Assert.Equal((500m / sellPrice, 1000m, Math.Abs(10m * sellFees), 1000m * (1 + sellFees / 100)),
+                (sold.EstimatedQuantity, Math.Round(sold.EstimatedValue.Value, 10), sold.Fees.Value, Math.Round(sold.TotalValue.Value, 10)));
+            Assert.True(none.AreEmpty);
         }
         finally
         {

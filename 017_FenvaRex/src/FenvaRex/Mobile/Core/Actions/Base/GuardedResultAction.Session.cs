@@ -13,5 +13,10 @@ namespace FenvaRex.Mobile.Core.Actions.Base
         /// The attempt again once the trading session has been renewed when it has elapsed; by default one attempt.
         /// </summary>
         protected virtual Task<TResult> ExecuteActionAndRetryIfSessionElapsedAsync(TParameter parameter) => ExecuteActionAsync(parameter);
+
+        /// <summary>
+        /// The action's work under the name some actions give it; by default the action's Execute.
+        /// </summary>
+        protected virtual Task<TResult> PerformAction(TParameter parameter) => Execute(parameter);
     }
 }
