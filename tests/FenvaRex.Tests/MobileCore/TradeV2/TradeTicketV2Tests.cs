@@ -1,54 +1,28 @@
 using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Models.Enums;
+using FenvaRex.Mobile.Core.Actions.ActionsParameters;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Common.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Transactions;
+using FenvaRex.Mobile.Core.ViewModels;
 using FenvaRex.Domain.Factories.OrderRequestsV2;
+using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.ActionsParameters.TradeV2;
-using FenvaRex.Mobile.Core.Actions.ActionsParameters.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Actions.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Messenger.Messages.TradeV2;
-using MvvmCross.Plugin.Messenger;
-using FenvaRex.Domain.Factories.OrderRequestsV2.Interfaces;
-using FenvaRex.Domain.Repositories.Interfaces;
-using FenvaRex.Mobile.Core.Actions.TradeV2;
-using FenvaRex.Mobile.Core.Factories.Transactions.Interfaces;
-using FenvaRex.Mobile.Core.Services.TradeV2.DataServices;
+using FenvaRex.Mobile.Core.NavigationParams;
+using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
-using FenvaRex.Mobile.Core.Services.TradeV2.OperationConfirmations.Interfaces;
-using FenvaRex.Mobile.Core.Enums.TradeV2;
+using FenvaRex.Mobile.Core.ViewModels.TradeV2;
 using MvvmCross;
+using MvvmCross.Plugin.Messenger;
+using MvvmCross.ViewModels;
 
 namespace FenvaRex.Tests.MobileCore;
 
 /// <summary>The V2 ticket's jobs, through the app the host starts and the stand-in server.</summary>
 public partial class ActionsTests
 {
-    [Fact]
-    public async Task AV2MarketOrderPlacedThroughItsActionOpensThePositionAndIsAnsweredByItsTransactionsUpdate()
-    {
-        var (server, state) = await ViewModels.SearchMarketsViewModelTests.StartAndLogInAsync();
-        try
-        {
-            var ann = state.FindUser("ann");
-            var marketId = state.Prices.First().Market.Id;
-            await Mvx.IoCProvider.Resolve<IGlobalLSUpdatesService>().SubscribeAccountOrdersV2Async();
-            await Task.Delay(1000);
-
-            // The confirmation screens' services are not built yet: the action gets the container's request factory and trade data service.
-            var place = Guarded(new PlaceTradeV2Action(Mvx.IoCProvider.Resolve<ITradeRequestV2Factory>(), Mvx.IoCProvider.Resolve<ITradeDataService>(),
-                F<ITradeOrderConfirmationV2ParamsFactory>(), F<ICashEquityOperationConfirmationService>(), Mvx.IoCProvider.Resolve<IUserRepository>()));
-            var response = await place.ExecuteGuarded(F<IPlaceTradeV2ActionParams>(
-                ("get_TransactionTradingAccountId", _ => ann.TradingAccounts[0].TradingAccountId), ("get_MarketId", _ => marketId),
-                ("get_Quantity", _ => 3m), ("get_Direction", _ => Direction.Sell), ("get_OrderType", _ => OrderV2Type.Market)))
-                .WaitAsync(TimeSpan.FromSeconds(20));
-
-            var position = Assert.Single(state.Positions(ann), p => p.MarketId == marketId && !p.IsBuy && p.Quantity == 3);
-            var order = Assert.Single(state.Orders(ann), o => o.TransactionId == position.TransactionId);
-            Assert.Equal((order.OrderId, Direction.Sell, position.Price), ((int)response.OrderId, response.Direction, response.TriggerPrice));
-        }
-        finally
-        {
-            await server.StopAsync(new CancellationTokenSource(1000).Token);
-        }
-    }
-
     [Fact]
     public async Task AQuoteRequestedIsAnsweredToTheTicketByItsTransactionAndAcceptingItFillsAtTheQuotedPrice()
     {
@@ -81,5 +55,106 @@ public partial class ActionsTests
         {
             await server.StopAsync(new CancellationTokenSource(1000).Token);
         }
+    }
+
+    [Fact]
+    public async Task TheQuantityAValueBuysIsEstimatedAtTheMarketsPriceForTheDirectionAndNoneWithoutAValue()
+    {
+        var (server, state) = await ViewModels.SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.First().Market.Id);
+            var estimate = Mvx.IoCProvider.Resolve<IGetEstimatedQuantityAction>();
+
+            var bought = await estimate.ExecuteGuarded(new GetEstimatedQuantityActionParam(1000m, market, Direction.Buy));
+            var sold = await estimate.ExecuteGuarded(new GetEstimatedQuantityActionParam(1000m, market, Direction.Sell));
+
+            Assert.Equal((1000m / market.MarketPrice.BuyPrice, 1000m / market.MarketPrice.SellPrice), (bought, sold));
+            Assert.NotEqual(bought, sold);
+            Assert.Null(await estimate.ExecuteGuarded(new GetEstimatedQuantityActionParam(null, market, Direction.Buy)));
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    [Fact]
+    public async Task ACryptoOrdersSummaryIsItsValueAtTheMarketsPriceForTheDirectionWithItsFeesAndEmptyWithoutAQuantity()
+    {
+        var (server, state) = await ViewModels.SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.First().Market.Id);
+            var summary = Mvx.IoCProvider.Resolve<ICalculateCryptoOrderSummaryAction>();
+            var (buyPrice, sellPrice) = (market.MarketPrice.BuyPrice, market.MarketPrice.SellPrice);
+            var (buyFees, sellFees) = (market.GetFeesForDirection(Direction.Buy), market.GetFeesForDirection(Direction.Sell));
+
+            var bought = await summary.ExecuteGuarded(new CalculateCryptoOrderSummaryV2ActionParameter(market, Direction.Buy, 2m, MarketOrderQuantityType.NumberOfShares));
+            var sold = await summary.ExecuteGuarded(new CalculateCryptoOrderSummaryV2ActionParameter(market, Direction.Sell, 500m, MarketOrderQuantityType.NotionalValue) { OrderOfferedExchangeRates = 2m });
+            var none = await summary.ExecuteGuarded(new CalculateCryptoOrderSummaryV2ActionParameter(market, Direction.Buy, null, MarketOrderQuantityType.NumberOfShares));
+
+            Assert.Equal((2m, 2m * buyPrice, 2m * buyPrice * (1 + buyFees / 100)), (bought.EstimatedQuantity, bought.EstimatedValue.Value, bought.TotalValue.Value));
+            Assert.Equal((500m / sellPrice, 1000m, Math.Abs(10m * sellFees), 1000m * (1 + sellFees / 100)),
+                (sold.EstimatedQuantity, Math.Round(sold.EstimatedValue.Value, 10), sold.Fees.Value, Math.Round(sold.TotalValue.Value, 10)));
+            Assert.True(none.AreEmpty);
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    [Fact]
+    public async Task AV2MarketOrderPlacedFromTheTicketOpensThePositionAndTheTicketKeepsTheAnswerOfItsTransaction()
+    {
+        var (server, state) = await ViewModels.SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var ann = state.FindUser("ann");
+            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.First().Market.Id);
+            await Mvx.IoCProvider.Resolve<IGlobalLSUpdatesService>().SubscribeAccountOrdersV2Async();
+            var ticket = Mvx.IoCProvider.Resolve<TradeTicketV2ViewModel>();
+            ((IMvxViewModel<ITradeTicketV2ViewModelParams>)ticket).Prepare(new TradeTicketV2ViewModelParams(market, Direction.Buy, 2m));
+            await ticket.Initialize();
+            ticket.SelectedDirection = TradeDirection.Sell;
+            ticket.TradeTicketOrderTypesPO.TransactionOrders.Bet = 3m;
+            await Task.Delay(1000);
+            Assert.True(ticket.PlaceTradeTradeOrder.CanExecute);
+
+            ticket.PlaceTradeCommand.Execute();
+            await ticket.PlaceTradeCommand.LastExecution.WaitAsync(TimeSpan.FromSeconds(20));
+
+            var position = Assert.Single(state.Positions(ann), p => p.MarketId == market.Id && !p.IsBuy && p.Quantity == 3);
+            var order = Assert.Single(state.Orders(ann), o => o.TransactionId == position.TransactionId);
+            Assert.Equal((order.OrderId, Direction.Sell), ((int)ticket.PlaceOrderResponse.OrderId, ticket.PlaceOrderResponse.Direction));
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    [Fact]
+    public async Task TheTradeTicketOpensTheV2TicketForACashEquityUserAndTheClassicOneOtherwise()
+    {
+        var market = F<IMarket>(("get_Id", _ => 42), ("get_WebMinSize", _ => (decimal?)5m));
+        async Task<(ITradeTicketV2ViewModelParams V2, ITransactionPrepareParams Classic)> OpenAsync(bool cashEquity)
+        {
+            (ITradeTicketV2ViewModelParams V2, ITransactionPrepareParams Classic) opened = default;
+            var user = F<IUser>(("get_Roles", _ => F<IUserRoles>(("get_IsCashEquityUser", _ => cashEquity))));
+            await Guarded(new NavigateToTradeTicketAction(
+                F<INavigateToViewModelAction<TradeTicketViewModel, ITransactionPrepareParams>>(("ExecuteGuarded", a => { opened.Classic = (ITransactionPrepareParams)a[0]; return Task.CompletedTask; })),
+                F<INavigateToViewModelAction<TradeTicketV2ViewModel, ITradeTicketV2ViewModelParams>>(("ExecuteGuarded", a => { opened.V2 = (ITradeTicketV2ViewModelParams)a[0]; return Task.CompletedTask; })),
+                F<IUserRepository>(("GetUser", _ => user)))).ExecuteGuarded(new NavigateToTradeTicketParams(market, Direction.Sell));
+            return opened;
+        }
+
+        var cashEquity = await OpenAsync(true);
+        var cfd = await OpenAsync(false);
+
+        Assert.Equal((market, Direction.Sell, 5m), (cashEquity.V2.Market, cashEquity.V2.Direction, cashEquity.V2.Quantity));
+        Assert.Null(cashEquity.Classic);
+        Assert.Equal((null, market), (cfd.V2, cfd.Classic.Market));
     }
 }
