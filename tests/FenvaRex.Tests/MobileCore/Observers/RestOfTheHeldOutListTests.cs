@@ -1,6 +1,16 @@
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.Commands.News.Interfaces;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.News.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels;
 using FenvaRex.Mobile.Core.ViewModels.Dev;
+using FenvaRex.Tests.Adapter;
 using FenvaRex.Tests.MobileCore.ViewModels;
 using MvvmCross;
+using MvvmCross.Navigation;
 
 namespace FenvaRex.Tests.MobileCore.Observers;
 
@@ -27,6 +37,37 @@ public class RestOfTheHeldOutListTests
             Assert.True(position.IsBuy && order.IsBuy);
             Assert.Equal(position.Quantity, order.Quantity);
             Assert.True(order.Level < position.Price);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>A command the user started (a head attaches the source to its builder) whose request the server refuses shows the
+    /// error dialog of the command-exception observer (the development build shows the exception's own text); the same failure from
+    /// code shows none.</summary>
+    [Fact]
+    public async Task AUsersFailedCommandShowsTheErrorDialog()
+    {
+        var output = new StringWriter();
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync(TextWriter.Synchronized(output));
+        try
+        {
+            var news = (NewsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(NewsViewModel));
+            await Mvx.IoCProvider.Resolve<IMvxNavigationService>().Navigate(news, Mvx.IoCProvider.Resolve<IMarketFactory>().Create(0, FenvaRex.Mobile.Core.Constants.MarketNames.News));
+            var unknownStory = Fake<IHeadlinePO>.Of((m, _) => m.Name == "get_StoryId" ? 999 : null);
+            async Task<string> OpenAsync(ActionSource source)
+            {
+                var builder = Mvx.IoCProvider.Resolve<IOpenArticleCommandBuilder>();
+                ((IExecutionContextHolder)builder).ExecutionContext.Attach(ExecutionContextKeys.ActionSource, source);
+                var before = output.ToString().Length;
+                await builder.Get(news.PresentationObject).ExecuteAsync(unknownStory);
+                return output.ToString()[before..];
+            }
+
+            Assert.DoesNotContain("** An error has occurred", await OpenAsync(ActionSource.InvokedFromCode));
+            Assert.Contains("** An error has occurred", await OpenAsync(ActionSource.UserInteraction));
         }
         finally
         {
