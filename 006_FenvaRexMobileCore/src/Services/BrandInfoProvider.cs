@@ -5,7 +5,9 @@ using System.Linq;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
+using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Models.WebLinks.Interfaces;
+using FenvaRex.Mobile.Core.Config;
 using FenvaRex.Mobile.Core.Config.BrandConfig;
 using FenvaRex.Mobile.Core.Constants;
 using FenvaRex.Mobile.Core.Helpers;
@@ -58,6 +60,8 @@ namespace FenvaRex.Mobile.Core.Services
 
         private string _internalRegion;
 
+        private IList<CountryInfo> _brandCountries;
+
         public BrandInfoProvider(IFileHelper fileHelper, IDeviceInfoService deviceInfoService, IWebLinksFactory webLinksFactory, IConfigService configService)
         {
             _fileHelper = fileHelper;
@@ -91,6 +95,13 @@ namespace FenvaRex.Mobile.Core.Services
 
         public string GetBrandRegionCode() =>
             _brandRegionCodes.TryGetValue(GetInternalRegion(), out var code) ? code : _brandRegionCodes[GlobalRegionNameAndIso];
+
+        public IEnumerable<ICountryInfo> GetCountriesInfoForCurrentRegion()
+        {
+            _brandCountries ??= _fileHelper.DeserializeJsonFile<List<CountryInfo>>(ConfigResourcesNames.BrandCountries, ConfigResourcesNames.CorePrefix);
+            var region = GetInternalRegion();
+            return _brandCountries.Where(country => country.Region == region).ToList();
+        }
 
         private BrandRegionalLinkSet GetRegionalLinkSet()
         {

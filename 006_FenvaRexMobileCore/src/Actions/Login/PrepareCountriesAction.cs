@@ -9,7 +9,7 @@ using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Login;
 using FenvaRex.Mobile.Core.PresentationObjects.Login.Interfaces;
 using FenvaRex.Mobile.Core.Services.Device.Interfaces;
-using FenvaRex.Mobile.Core.Services.Logging.Interfaces;
+using FenvaRex.Mobile.Core.Services.Interfaces;
 using Mapster;
 
 namespace FenvaRex.Mobile.Core.Actions.Login;

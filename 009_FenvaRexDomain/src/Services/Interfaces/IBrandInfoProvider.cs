@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Models.WebLinks.Interfaces;
 
 namespace FenvaRex.Domain.Services.Interfaces
@@ -22,5 +23,11 @@ namespace FenvaRex.Domain.Services.Interfaces
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         string GetBrandRegionCode();
+
+        /// <summary>
+        /// The countries of the brand's current region, with their dialing codes and phone number
+        /// lengths.
+        /// </summary>
+        IEnumerable<ICountryInfo> GetCountriesInfoForCurrentRegion();
     }
 }

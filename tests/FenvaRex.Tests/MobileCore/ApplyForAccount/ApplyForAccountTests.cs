@@ -1,5 +1,6 @@
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Models.WebLinks.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Host;
@@ -61,5 +62,6 @@ public class ApplyForAccountTests
         public IReadOnlyDictionary<OpenAccountLinkType, IWebLink> GetOpenAccountLinks() => links;
         public string GetInternalRegion(bool shouldIncludeArtificialPPERegion = false) => "Global";
         public string GetBrandRegionCode() => "GB";
+        public IEnumerable<ICountryInfo> GetCountriesInfoForCurrentRegion() => [];
     }
 }

@@ -4,9 +4,11 @@ using FenvaRex.Mobile.Core.Commands.News.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Login;
 using FenvaRex.Mobile.Core.PresentationObjects.News.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels;
 using FenvaRex.Mobile.Core.ViewModels.Dev;
+using FenvaRex.Mobile.Core.ViewModels.LogIn;
 using FenvaRex.Tests.Adapter;
 using FenvaRex.Tests.MobileCore.ViewModels;
 using MvvmCross;
@@ -14,7 +16,7 @@ using MvvmCross.Navigation;
 
 namespace FenvaRex.Tests.MobileCore.Observers;
 
-/// <summary>The pieces of the held-out list that joined: the diagnostic's trade and order steps.</summary>
+/// <summary>The pieces of the held-out list that joined: the diagnostic's trade and order steps, the countries screen's list.</summary>
 public class RestOfTheHeldOutListTests
 {
     /// <summary>A diagnostic run buys the first trending market at its price and leaves a working buy order a tenth below it, both for the
@@ -68,6 +70,37 @@ public class RestOfTheHeldOutListTests
 
             Assert.DoesNotContain("** An error has occurred", await OpenAsync(ActionSource.InvokedFromCode));
             Assert.Contains("** An error has occurred", await OpenAsync(ActionSource.UserInteraction));
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>The countries screen lists the brand region's countries (Global: no regional link set) and selects the one it was
+    /// opened with, else the device's country, else the first.</summary>
+    [Fact]
+    public async Task TheCountriesScreenListsTheRegionsCountriesWithOneSelected()
+    {
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            async Task<CountriesViewModel> OpenAsync(string code)
+            {
+                var vm = (CountriesViewModel)Mvx.IoCProvider.IoCConstruct(typeof(CountriesViewModel));
+                var selected = code == null ? null : new CountryInfoPO(code, code, "+0", 1, 1);
+                // The screen's navigation completes when it closes with the picked country.
+                var closed = Mvx.IoCProvider.Resolve<IMvxNavigationService>().Navigate(vm, new CountriesViewModelParameter(selected));
+                for (var i = 0; i < 100 && vm.Countries == null; i++) await Task.Delay(50);
+                await vm.CloseCountriesListCommand.ExecuteAsync();
+                await closed;
+                return vm;
+            }
+
+            var first = await OpenAsync(null);
+            Assert.Equal(("GB", "+44"), (first.Countries.First().Code, first.Countries.First().DialingCode));
+            Assert.Equal(["GB"], first.Countries.Where(c => c.IsSelected).Select(c => c.Code));
+            Assert.Equal(["FR"], (await OpenAsync("FR")).Countries.Where(c => c.IsSelected).Select(c => c.Code));
         }
         finally
         {

@@ -19,6 +19,7 @@ namespace FenvaRex.Mobile.Core.Constants
         public const string BrandRegionalLinks = ".brand_regional_links.json";
         public const string RegionalDisclaimers = ".regional_disclaimers.json";
         public const string BrandRegionalSlides = ".brand_regional_slides.json";
+        public const string BrandCountries = ".brand_countries.json";
         /// <summary>
         /// Feature flags come in a PE and a PPE file, following EnvironmentType.
         /// </summary>
