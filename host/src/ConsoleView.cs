@@ -29,7 +29,7 @@ namespace FenvaRex.Host
     /// "run Command", "run Command #N" (row N as the parameter), "row N run Command", "row N" (a row
     /// that is a page opens), "tab N", "answer 1|2|cancel", "back", "show", "quit".
     /// </summary>
-    public class ConsoleView : IMvxViewPresenter, INavigationInformationService, IDialogService, IConsoleWindowService, IUiTestBackdoorService, IFullScreenActionsPlatformService, SOLRIRO.Shared.Abstractions.Services.ISecureBrowserService
+    public class ConsoleView : IMvxViewPresenter, INavigationInformationService, IDialogService, IConsoleWindowService, IUiTestBackdoorService, IFullScreenActionsPlatformService, SOLRIRO.Shared.Abstractions.Services.ISecureBrowserService, INavigationStacksProvider
     {
         private readonly TextWriter _output;
         private readonly Stack<IMvxViewModel> _stack = new();
@@ -44,6 +44,12 @@ namespace FenvaRex.Host
         public IMvxViewModel Current
         {
             get { lock (_lock) return _stack.Count > 0 ? _stack.Peek() : null; }
+        }
+
+        /// <summary>The console shows one stack of screens.</summary>
+        public IEnumerable<IEnumerable<object>> NavigationStacks
+        {
+            get { lock (_lock) return [_stack.ToArray()]; }
         }
 
         #region Presenter
@@ -107,6 +113,10 @@ namespace FenvaRex.Host
             }
             viewModel.PropertyChanged += OnPropertyChanged;
             Print();
+            // A list the screen fills through its own prepare command is filled as it is shown.
+            foreach (var property in viewModel.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance).Where(p => p.GetIndexParameters().Length == 0 && typeof(INotifyCollectionChanged).IsAssignableFrom(p.PropertyType)))
+                if (property.GetValue(viewModel) is IOwnedCollection { PrepareCommand: { } prepare } and ICollection { Count: 0 })
+                    _ = prepare.ExecuteAsync();
         }
 
         private void Disappear(IMvxViewModel viewModel)

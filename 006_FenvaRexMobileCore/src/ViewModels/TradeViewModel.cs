@@ -14,11 +14,14 @@ using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Trade.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Trade.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.Interfaces;
 using FenvaRex.Mobile.Core.Listeners;
 using FenvaRex.Mobile.Core.Messenger.Observers.Base;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.Options.Interfaces;
+using FenvaRex.Mobile.Core.Factories.Options.Interfaces;
+using FenvaRex.Mobile.Core.Property.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Base;
 using FenvaRex.Mobile.Core.PresentationObjects.Knockouts.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Positions;
@@ -27,7 +30,7 @@ using FenvaRex.Mobile.Core.Services.Translations.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using MvvmCross.Commands;
-using static FenvaRex.Mobile.Core.Constants;
+using FenvaRex.Mobile.Core.Constants;
 
 namespace FenvaRex.Mobile.Core.ViewModels
 {
@@ -452,7 +455,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void SetAvailableToTrade(Money tradeableFunds)
+        private void SetAvailableToTrade(decimal? tradeableFunds)
         {
             // Null funds are shown as zero in the screen's currency instead of leaving the field
             // empty.

@@ -9,6 +9,7 @@ using Newtonsoft.Json.Serialization;
 using SOLRIRO.FenvaRex.Common.JsonConverters;
 using SOLRIRO.FenvaRex.Core.DTO.Request;
 using SOLRIRO.FenvaRex.Core.DTO.Response;
+using SOLRIRO.FenvaRex.Endpoints.SynevelRegistration;
 using SOLRIRO.FenvaRex.Endpoints.AccountInformation.DTO;
 using SOLRIRO.FenvaRex.Endpoints.AccountInformation.DTO.Response;
 using SOLRIRO.FenvaRex.Endpoints.AccountInformation.Enums;
@@ -260,6 +261,29 @@ public static class RestApi
             return Results.Ok();
         });
 
+        // Push registration: the user's devices and their push tokens.
+        api.MapPost("/Recipient/RegisterDevice", async (HttpContext c) =>
+        {
+            var request = await Body<RegistrationRequest>(c.Request);
+            var user = U(c);
+            lock (user) user.PushTokens[request.DeviceId] = request.Token;
+            return Json(new ApiErrorResponseDTO { HttpStatus = 200 });
+        });
+        api.MapPost("/Recipient/UpdateToken", async (HttpContext c) =>
+        {
+            var request = await Body<RegistrationUpdateTokenRequest>(c.Request);
+            var user = U(c);
+            lock (user) user.PushTokens[request.DeviceId] = request.Token;
+            return Json(new ApiErrorResponseDTO { HttpStatus = 200 });
+        });
+        api.MapPost("/Recipient/UnRegisterDevice", async (HttpContext c) =>
+        {
+            var request = await Body<RegistrationUpdateTokenRequest>(c.Request);
+            var user = U(c);
+            lock (user) user.PushTokens.Remove(request.DeviceId);
+            return Json(new ApiErrorResponseDTO { HttpStatus = 200 });
+        });
+
         // Smart signals.
         // A from (ticks) answers only the signals that changed since then.
         api.MapGet("/tradingapi/v2/pm/signals", (HttpContext c, int? maxResults, long? from) =>
@@ -332,6 +356,9 @@ public static class RestApi
                     if (type == ExecutionVenueRequestType.CancelOrder) state.CancelOrder(U(c), (int)(item.OrderId ?? 0), transactionId);
                     else if (type == ExecutionVenueRequestType.AmendOrder) state.AmendOrder(U(c), (int)(item.OrderId ?? 0), item.Level, item.Quantity, transactionId);
                     else if (type != ExecutionVenueRequestType.PlaceOrder) throw new ArgumentException($"Request type {type} is not served.");
+                    else if (item.ExecutionPolicyId == ExecutionPolicyType.RequestForQuote)
+                        state.RequestQuote(U(c), tradingAccountId, item.MarketId ?? request.MarketId, item.OrderDirectionId != OrderDirectionType.Sell, item.Quantity ?? 0, transactionId);
+                    else if (item.ExecutionPolicyId == ExecutionPolicyType.TradeAgainstQuote) state.TradeAgainstQuote(U(c), request.QuoteId ?? 0, item.Level, transactionId);
                     else
                         state.PlaceOrder(U(c), tradingAccountId, item.MarketId ?? request.MarketId, item.OrderDirectionId != OrderDirectionType.Sell, item.OrderTypeId ?? OrderV2Type.Market,
                             item.Quantity ?? 0, item.Level, item.PositionId, transactionId);

@@ -1,4 +1,5 @@
 using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Models.Interfaces;
 
 namespace FenvaRex.Domain.Repositories.Interfaces
@@ -49,6 +50,16 @@ namespace FenvaRex.Domain.Repositories.Interfaces
 
         bool BiometricEnabled { get; set; }
 
+        /// <summary>
+        /// The signed-in user's account, with the trading type the settings are laid out for.
+        /// </summary>
+        Models.ActiveAccount ActiveAccount { get; }
+
+        /// <summary>
+        /// Whether the account operator of the current trading account requires two-factor authentication.
+        /// </summary>
+        Task<bool> GetIsSecurity2FARequiredAsync(System.Threading.CancellationToken cancellationToken);
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         IUser SetCurrentUser(string username, string password);
 
@@ -84,6 +95,11 @@ namespace FenvaRex.Domain.Repositories.Interfaces
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         int GetClientAccountId();
+
+        /// <summary>
+        /// The settings of the account the app works on.
+        /// </summary>
+        UserAppSettings AppSettings => new UserAppSettings(GetClientAccountId());
 
         /// <summary>
         /// The session id sent as the authentication cookie.

@@ -46,7 +46,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
         IInjector<ILocalizationProvider>, IInjector<IConsoleWindowService>, IInjector<IUiTestBackdoorService>,
         IInjector<IConnectivityWatcher>, IInjector<IMapper>, IInjector<IExceptionGuard>, IInjector<IHistoryService>,
         IInjector<IMethodsInfoService>, IInjector<IDebugAnalyticsService>, IInjector<ITaskFactory>,
-        IInjector<IApplicationStateWatcher>, IInjector<IThemeRepository>
+        IInjector<IApplicationStateWatcher>, IInjector<IThemeRepository>, Bases.Interfaces.IAutoClearOnForceClosedAppReload
     {
 #pragma warning disable S4487, S2933 // Unread "private" fields should be removed
         private readonly List<IMessageObserver> _observers = new List<IMessageObserver>();
@@ -314,7 +314,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void ViewDestroy(bool viewFinishing = true)
         {
-
+            _toDispose.ForEach(item => item.Dispose());
+            _toDispose.Clear();
         }
 
         /// <summary>
@@ -454,6 +455,34 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
         {
             ThemeRepository = service;
         }
+
+        #region Owned objects and guarded steps
+
+        private readonly List<IDisposable> _toDispose = new List<IDisposable>();
+
+        /// <summary>
+        /// Keeps the object to be disposed with this view model; a collection learns that this view model owns it.
+        /// </summary>
+        protected T NewToDispose<T>(T item)
+        {
+            if (item is Common.IOwnedCollection owned)
+                owned.Owner = this;
+            if (item is IDisposable disposable)
+                _toDispose.Add(disposable);
+            return item;
+        }
+
+        /// <summary>
+        /// Runs the named step under the exception guard, so a failure is reported instead of escaping.
+        /// </summary>
+        protected Task CiCatchAsync(string name, Func<Task> step) => ExceptionGuard.Guard(this, step);
+
+        /// <summary>
+        /// A reload in place lets go of what this view model owns, as when its view is destroyed.
+        /// </summary>
+        public void AutoClearOnForceClosedAppReload() => ViewDestroy();
+
+        #endregion
 
         #region Peformance [Conditional]
 
