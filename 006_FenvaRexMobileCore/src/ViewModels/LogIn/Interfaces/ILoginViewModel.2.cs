@@ -14,6 +14,26 @@ namespace FenvaRex.Mobile.Core.ViewModels.LogIn.Interfaces
 	public interface ILoginViewModel : IViewModelBase<LoginViewModelParameter>
 	{
 		/// <summary>
+		///     Whether the developer options button shows.
+		/// </summary>
+		bool DevOptionsEnabled { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+		/// <summary>
+		///     Whether the forgotten password link shows.
+		/// </summary>
+		bool IsForgotPasswordVisible { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+		/// <summary>
+		///     Opens the UI library.
+		/// </summary>
+		IMvxAsyncCommand UILibraryTapCommand { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+		/// <summary>
+		///     Opens the developer options.
+		/// </summary>
+		IMvxAsyncCommand DevOptionsTapCommand { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+		/// <summary>
 		///     Gets the username.
 		/// </summary>
 		/// <value>The username.</value>
