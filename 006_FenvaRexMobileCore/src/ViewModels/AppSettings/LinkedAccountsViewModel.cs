@@ -4,6 +4,7 @@ using System.Linq;
 using FenvaRex.Domain.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Domain.ValueEnums;
 using FenvaRex.Mobile.Core.Actions.Settings.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Settings.Account.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;
@@ -80,12 +81,10 @@ namespace FenvaRex.Mobile.Core.ViewModels.AppSettings
             _closeLinkedAccountsCommand.Execute();
         }
 
-#if PROMOTIONS_URL
         private void PrepareUrl()
         {
             // The promotions URL is cached in _url rather than looked up each time it is used.
             _url = _interestingRetrieveActions.UrlFor(new UrlType(UrlType.Id.Promotions));
         }
-#endif
     }
 }

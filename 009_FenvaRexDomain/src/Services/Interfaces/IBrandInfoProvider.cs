@@ -29,5 +29,10 @@ namespace FenvaRex.Domain.Services.Interfaces
         /// lengths.
         /// </summary>
         IEnumerable<ICountryInfo> GetCountriesInfoForCurrentRegion();
+
+        /// <summary>
+        /// Where the user recovers a forgotten user name; null when the brand has no such page.
+        /// </summary>
+        string GetForgottenUsernameLink();
     }
 }

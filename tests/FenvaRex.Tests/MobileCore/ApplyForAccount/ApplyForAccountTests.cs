@@ -63,5 +63,6 @@ public class ApplyForAccountTests
         public string GetInternalRegion(bool shouldIncludeArtificialPPERegion = false) => "Global";
         public string GetBrandRegionCode() => "GB";
         public IEnumerable<ICountryInfo> GetCountriesInfoForCurrentRegion() => [];
+        public string GetForgottenUsernameLink() => null;
     }
 }

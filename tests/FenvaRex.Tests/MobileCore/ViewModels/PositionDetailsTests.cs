@@ -9,11 +9,55 @@ using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Positions;
 using MvvmCross;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
 
 namespace FenvaRex.Tests.MobileCore.ViewModels;
 
 public class PositionDetailsTests
 {
+    /// <summary>A stop placed on the position at the server while its details are open shows once the screen refreshes its position (as it
+    /// does on resuming and on a restored connection): its stop-loss option holds the stop's order and level, with nothing to submit.</summary>
+    [Fact]
+    public async Task ARefreshOfTheDetailsShowsAStopPlacedOnTheServer()
+    {
+        var (app, state, position) = await MarketPricesAndCloseTests.StartWithAPositionAsync();
+        try
+        {
+            var vm = await OpenDetailsAsync(position);
+            Assert.Null(vm.StopLossOption.OrderId);
+            var ann = state.FindUser("ann");
+            var serverPosition = state.Positions(ann).Single();
+            var level = Math.Round(position.OpenPrice.Value * 0.9m, position.Market.PriceDecimalPlaces ?? 2);
+            state.SetPositionOrder(ann, serverPosition.PositionId, OrderV2Type.Stop, level, Guid.NewGuid());
+
+            await vm.RefreshPositionCommand.ExecuteAsync().WaitAsync(TimeSpan.FromSeconds(20));
+            var stop = state.Orders(ann).Single(o => o.PositionId == serverPosition.PositionId && o.Type == OrderV2Type.Stop);
+            Assert.Equal(stop.OrderId, vm.StopLossOption.OrderId);
+            Assert.Equal(level, vm.StopLossOption.PriceValue);
+            Assert.True(vm.StopLossOption.Selected);
+            Assert.False(vm.IsDirty);
+            vm.OnDetachEvents();
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>The details screen as the container builds it for the position, initialized with its events attached.</summary>
+    private static async Task<PositionDetailsViewModel> OpenDetailsAsync(FenvaRex.Domain.Models.Interfaces.IPosition position)
+    {
+        // The screen's update/close command builder and its NFA linked-positions action are another version, held out of the build.
+        Mvx.IoCProvider.RegisterType<IUpdateOrClosePositionCommandBuilder, HeldOutUpdateOrClosePositionCommandBuilder>();
+        Mvx.IoCProvider.RegisterType<ICheckPositionsForNfaUserContextAction, HeldOutCheckPositionsForNfaUserContextAction>();
+        var aggregate = Mvx.IoCProvider.Resolve<IPositionsAggregateFactory>().Create([position]);
+        var vm = (PositionDetailsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PositionDetailsViewModel));
+        vm.Prepare(new PositionDetailsParam(aggregate, false));
+        await vm.Initialize();
+        vm.OnAttachEvents();
+        return vm;
+    }
+
     /// <summary>The position details screen, built by the container for a held position, shows the position's profit and loss and current
     /// price as they stream (its price, margin and P&amp;L observers feed its summary) and offers the position's stop and limit as clean
     /// options.</summary>
@@ -23,15 +67,7 @@ public class PositionDetailsTests
         var (app, _, position) = await MarketPricesAndCloseTests.StartWithAPositionAsync();
         try
         {
-            // The screen's update/close command builder and its NFA linked-positions action are another version, held out of the build.
-            Mvx.IoCProvider.RegisterType<IUpdateOrClosePositionCommandBuilder, HeldOutUpdateOrClosePositionCommandBuilder>();
-            Mvx.IoCProvider.RegisterType<ICheckPositionsForNfaUserContextAction, HeldOutCheckPositionsForNfaUserContextAction>();
-            var aggregate = Mvx.IoCProvider.Resolve<IPositionsAggregateFactory>().Create([position]);
-            var vm = (PositionDetailsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PositionDetailsViewModel));
-            vm.Prepare(new PositionDetailsParam(aggregate, false));
-            await vm.Initialize();
-            vm.OnAttachEvents();
-
+            var vm = await OpenDetailsAsync(position);
             var summary = vm.TransactionSummaryPO;
             var profitAndLoss = summary.ProfitAndLoss;
             for (var i = 0; i < 200 && (Equals(summary.ProfitAndLoss, profitAndLoss) || summary.CurrentPrice == null); i++) await Task.Delay(50);
