@@ -41,5 +41,18 @@ namespace FenvaRex.Mobile.Core.Options
       else
         base.UpdateExpiryDateTime();
     }
+
+    public FenvaRex.Mobile.Core.Enums.PriceAlertExpirationTypeEnum PriceAlertExpirationTypeEnum =>
+      ExpiryType == AlertExpiry.GTD ? FenvaRex.Mobile.Core.Enums.PriceAlertExpirationTypeEnum.Date : FenvaRex.Mobile.Core.Enums.PriceAlertExpirationTypeEnum.GTC;
+
+    public DateTime? Date => ExpiryDateTimeUtc;
+
+    public event System.ComponentModel.PropertyChangedEventHandler OnPropertyChanging
+    {
+      add => PropertyChanged += value;
+      remove => PropertyChanged -= value;
+    }
+
+    public void Destroy() => Dispose();
   }
 }

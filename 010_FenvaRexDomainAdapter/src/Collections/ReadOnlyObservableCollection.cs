@@ -41,6 +41,23 @@ namespace FenvaRex.Domain.Adapter.Collections
 
         public event PropertyChangedEventHandler PropertyChanged;
         
+        public T Item { get; private set; }
+
+        public bool IsBusy { get; private set; }
+
+        public bool IsDeserialized => SourceCollection != null;
+
+        /// <summary>
+        /// The items are the source collection's own, in memory: reading them again ends at once.
+        /// </summary>
+        public void RequestDeserialization()
+        {
+            IsBusy = true;
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(IsBusy)));
+            IsBusy = false;
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(nameof(IsBusy)));
+        }
+
         public int Count => SourceCollection?.Count(item => _filter == null || _filter(item)) ?? 0;
 
         private ObservableCollection<T> SourceCollection => _sourceCollection.TryGetTarget(out var source) ? source : null;

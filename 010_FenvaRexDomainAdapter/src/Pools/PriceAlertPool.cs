@@ -200,5 +200,8 @@ namespace FenvaRex.Domain.Adapter.Pools
                 Subscribe();
             }
         }
+
+        public Task<IPriceAlert> Create(IMarket market = null) =>
+            Task.FromResult(_priceAlertFactory.Create(0, market, Direction.Buy, AlertCriterion.AtOrAbove, 0m, AlertExpiry.GTC, null, null, null));
     }
 }

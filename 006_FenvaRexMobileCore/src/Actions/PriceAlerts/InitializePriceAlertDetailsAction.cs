@@ -9,6 +9,12 @@ using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using MapsterMapper;
 using FenvaRex.Domain.Repositories.Interfaces;
 using Mapster;
+using System.Threading;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.Enums.Trade;
+using FenvaRex.Mobile.Core.PresentationObjects.Market;
+using FenvaRex.Mobile.Core.PresentationObjects.Trade;
 
 namespace FenvaRex.Mobile.Core.Actions.PriceAlerts
 {
@@ -47,5 +53,31 @@ namespace FenvaRex.Mobile.Core.Actions.PriceAlerts
         /// kept here.
         /// </summary>
         private void SetupExpiryOptions() => _priceAlertExpirationTypeOptionFactory.CreateFromDefaultValue(DefaultExpiryPeriod);
+
+        /// <summary>
+        /// Gives the screen the market and the alert it was opened for: a stored alert is read from
+        /// the pool by its id and shown for update, any other starts a new alert.
+        /// </summary>
+        protected override async Task Execute(CancellationToken cancellationToken = default)
+        {
+            var parameter = DataContext.NavigationParameter;
+            var marketPO = new MarketPO(parameter.Market);
+            DataContext.MarketDirectionSelection = new MarketDirectionSelectionPO(marketPO, TransactionOutput.PriceAlert);
+            DataContext.PriceAlertExpirationTypeOption = _priceAlertExpirationTypeOptionFactory.CreateFromDefaultValue(DefaultExpiryPeriod);
+            DataContext.MarketPO = marketPO;
+
+            if (parameter.AlertId is int alertId && alertId > 0)
+            {
+                var priceAlert = await _priceAlertPool.Get(alertId);
+                DataContext.State = State.Update;
+                DataContext.AlertId = alertId;
+                DataContext.PriceAlertCopyForEdit = priceAlert;
+                DataContext.PriceAlertExpirationTypeOption.SetInitialValues(priceAlert.Expiry, priceAlert.ExpiryDate);
+                return;
+            }
+
+            DataContext.State = State.Create;
+            SetupExpiryOptions();
+        }
     }
 }

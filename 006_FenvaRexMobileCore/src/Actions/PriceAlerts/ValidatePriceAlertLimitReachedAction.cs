@@ -3,6 +3,8 @@ using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.Resouces;
+using System.Threading;
+using System.Threading.Tasks;
 
 namespace FenvaRex.Mobile.Core.Actions.PriceAlerts
 {
@@ -20,6 +22,21 @@ namespace FenvaRex.Mobile.Core.Actions.PriceAlerts
         {
             _dialogService = dialogService;
             _localizationProvider = localizationProvider;
+        }
+
+        /// <summary>
+        /// Given the most alerts a user may hold: when the user's alerts reach it the screen cannot
+        /// create one more, and the user is told so.
+        /// </summary>
+        protected override async Task Execute(int maximumAlertsCount, CancellationToken cancellationToken = default)
+        {
+            if (DataContext.AlertsCount < maximumAlertsCount)
+                return;
+
+            var message = _localizationProvider[TranslationKeys.PriceAlertLimitReached];
+            DataContext.CreateAlertButtonEnabled = false;
+            DataContext.AlertError = message;
+            await _dialogService.ShowInfoDialog(message);
         }
     }
 }

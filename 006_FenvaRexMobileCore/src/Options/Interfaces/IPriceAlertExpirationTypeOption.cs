@@ -15,5 +15,19 @@ namespace FenvaRex.Mobile.Core.Options.Interfaces
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         void SetInitialValues(AlertExpiry alertExpiry, DateTime? expiryDateTimeUtc);
+
+        FenvaRex.Mobile.Core.Enums.PriceAlertExpirationTypeEnum PriceAlertExpirationTypeEnum { get; }
+
+        /// <summary>
+        /// The expiry date of a good-till-date alert.
+        /// </summary>
+        DateTime? Date { get; }
+
+        /// <summary>
+        /// Raised when the expiry type or date changes.
+        /// </summary>
+        event System.ComponentModel.PropertyChangedEventHandler OnPropertyChanging;
+
+        void Destroy();
     }
 }

@@ -13,6 +13,16 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market
 
         string Name { get; }
 
+        /// <summary>
+        /// The sell price.
+        /// </summary>
+        decimal BidValue { get; }
+
+        /// <summary>
+        /// The buy price.
+        /// </summary>
+        decimal OfferValue { get; }
+
         void SetAdjustmentsToPricing(decimal offerAdjustment, decimal bidAdjustment);
     }
 }

@@ -51,6 +51,10 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market
 
         public decimal SellPrice { get => _sellPrice; set => SetProperty(ref _sellPrice, value); }
 
+        public decimal BidValue => SellPrice;
+
+        public decimal OfferValue => BuyPrice;
+
         public PriceState BuyPriceState { get => _buyPriceState; set => SetProperty(ref _buyPriceState, value); }
 
         public PriceState SellPriceState { get => _sellPriceState; set => SetProperty(ref _sellPriceState, value); }

@@ -229,6 +229,14 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Trade
             }
         }
 
+        public Direction SelectedDirection => Direction;
+
+        public event PropertyChangedEventHandler OnPropertyChanging
+        {
+            add => PropertyChanged += value;
+            remove => PropertyChanged -= value;
+        }
+
         public Direction Direction
         {
             get => _direction;

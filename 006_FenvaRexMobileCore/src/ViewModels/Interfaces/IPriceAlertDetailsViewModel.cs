@@ -1,5 +1,10 @@
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.Options.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Market;
+using FenvaRex.Mobile.Core.PresentationObjects.Trade.Interfaces;
 
 namespace FenvaRex.Mobile.Core.ViewModels.Interfaces
 {
@@ -8,5 +13,26 @@ namespace FenvaRex.Mobile.Core.ViewModels.Interfaces
     /// </summary>
     public interface IPriceAlertDetailsViewModel : IViewModelBase<IPriceAlertPrepareParams>
     {
+        int Id { get; }
+
+        int AlertsCount { get; }
+
+        IMarketPO MarketPO { get; set; }
+
+        int? AlertId { set; }
+
+        State State { set; }
+
+        IMarketDirectionSelectionPO MarketDirectionSelection { set; }
+
+        IPriceAlertExpirationTypeOption PriceAlertExpirationTypeOption { get; set; }
+
+        IPriceAlert PriceAlertCopyForEdit { get; set; }
+
+        decimal? AlertPrice { get; set; }
+
+        string AlertError { set; }
+
+        bool CreateAlertButtonEnabled { set; }
     }
 }

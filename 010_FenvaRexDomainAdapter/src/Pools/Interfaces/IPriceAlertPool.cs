@@ -18,5 +18,10 @@ namespace FenvaRex.Domain.Pools.Interfaces
         /// Takes the alert out of the list (the server delete is the caller's).
         /// </summary>
         void RemovePriceAlert(int alertId);
+
+        /// <summary>
+        /// A new alert on the given market, not yet stored (id 0, no level, good till cancelled).
+        /// </summary>
+        System.Threading.Tasks.Task<IPriceAlert> Create(IMarket market = null);
     }
 }

@@ -11,6 +11,13 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Trade.Interfaces
     {
         Direction Direction { get; set; }
 
+        Direction SelectedDirection { get; }
+
+        /// <summary>
+        /// Raised when the selection or its prices change.
+        /// </summary>
+        event PropertyChangedEventHandler OnPropertyChanging;
+
         /// <summary>
         /// True while the user drags the amount slider (the head sets it).
         /// </summary>

@@ -172,6 +172,10 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.UILibrary.TemporaryPOs
             get => _name;
         }
 
+        public decimal BidValue => SellPrice;
+
+        public decimal OfferValue => BuyPrice;
+
         public decimal BuyPrice
         {
             [MethodImpl(MethodImplOptions.NoInlining)]

@@ -33,7 +33,7 @@ using SOLRIRO.Shared.Abstractions.Providers;
 namespace FenvaRex.Mobile.Core.ViewModels.PriceAlerts.PriceAlertDetails
 {
     [Title("AlertEditTitle")]
-    public class PriceAlertDetailsViewModel : ChartContainerViewModelBase<IPriceAlertPrepareParams>, IPriceAlertDetailsViewModel
+    public partial class PriceAlertDetailsViewModel : ChartContainerViewModelBase<IPriceAlertPrepareParams>, IPriceAlertDetailsViewModel
     {
         private readonly IPriceAlertPO _priceAlertPO;
 

@@ -11,5 +11,9 @@ public enum State
     /// A transaction being opened, or an existing one being closed or changed.
     /// </summary>
     Open,
-    Closing
+    Closing,
+    /// <summary>
+    /// An item shown, neither created nor edited.
+    /// </summary>
+    View
 }

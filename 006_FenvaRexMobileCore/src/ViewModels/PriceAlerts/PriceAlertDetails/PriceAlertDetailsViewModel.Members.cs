@@ -1,0 +1,94 @@
+using System.Linq;
+using System.Threading.Tasks;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Pools.Interfaces;
+using FenvaRex.Mobile.Core.Actions.PriceAlerts.Interfaces;
+using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.Extensions;
+using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
+using FenvaRex.Mobile.Core.Services;
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using MvvmCross.ViewModels;
+
+namespace FenvaRex.Mobile.Core.ViewModels.PriceAlerts.PriceAlertDetails
+{
+    /// <summary>
+    /// What the screen's callers and its own code use beside the first part: its form, built empty
+    /// over the user's alerts, and the initialization that hands the form the alert it was opened for.
+    /// </summary>
+    public partial class PriceAlertDetailsViewModel : IMvxViewModel<IPriceAlertPrepareParams>
+    {
+        private readonly IInitializePriceAlertDetailsAction _initializePriceAlertDetailsAction;
+        private readonly IPriceAlertPool _priceAlertPool;
+        private IPriceAlert _priceAlertCopyForEdit;
+
+        public PriceAlertDetailsViewModel(IPriceAlertPool priceAlertPool,
+            IInitializePriceAlertDetailsAction initializePriceAlertDetailsAction)
+        {
+            _priceAlertPool = priceAlertPool;
+            _initializePriceAlertDetailsAction = initializePriceAlertDetailsAction;
+            _priceAlertPO = new PriceAlertPO(priceAlertPool.PriceAlerts);
+            SnackbarDismisser = new SnackbarDismisser();
+            BusyHandler = new ScreenBusyHandler(this, SnackbarDismisser);
+            Source = priceAlertPool.PriceAlerts;
+        }
+
+        public ScreenBusyHandler BusyHandler { get; }
+
+        public SnackbarDismisser SnackbarDismisser { get; }
+
+        /// <summary>
+        /// The toast that offered a retry, set by the head while one is shown.
+        /// </summary>
+        public ToastFacadeBase ToastFacadeBase { get; set; }
+
+        public int Id => _priceAlertPO.Id;
+
+        public int AlertsCount => _priceAlertPool.PriceAlerts.Count;
+
+        public decimal? CurrentAlertPrice => _priceAlertPO.AlertPrice;
+
+        /// <summary>
+        /// The alert the screen edits: a copy of the stored one, handed to the form.
+        /// </summary>
+        public IPriceAlert PriceAlertCopyForEdit
+        {
+            get => _priceAlertCopyForEdit;
+            set
+            {
+                _priceAlertCopyForEdit = value;
+                if (value == null)
+                    return;
+
+                _priceAlertPO.SetAlert(value);
+                Alert = value;
+                AlertPrice = _priceAlertPO.AlertPrice;
+                RaisePropertyChanged(nameof(PriceAlertCopyForEdit));
+            }
+        }
+
+        void IMvxViewModel<IPriceAlertPrepareParams>.Prepare(IPriceAlertPrepareParams parameter)
+        {
+            NavigationParameter = parameter;
+            Prepare(parameter);
+        }
+
+        protected override async Task InitializeViewModel()
+        {
+            await base.InitializeViewModel();
+
+            _initializePriceAlertDetailsAction.AttachDataContext(this);
+            await _initializePriceAlertDetailsAction.ExecuteGuarded();
+        }
+
+        /// <summary>
+        /// The alerts have been read again: the form takes the stored alert's new state.
+        /// </summary>
+        private void AlertModify()
+        {
+            var alert = _priceAlertPool.PriceAlerts.FirstOrDefault(priceAlert => priceAlert.AlertId == _priceAlertPO.Id);
+            if (alert != null && _priceAlertPO.State == State.Update)
+                PriceAlertCopyForEdit = alert;
+        }
+    }
+}
