@@ -56,7 +56,8 @@ namespace FenvaRex.Mobile.Core.Actions.PriceAlerts
 
         /// <summary>
         /// Gives the screen the market and the alert it was opened for: a stored alert is read from
-        /// the pool by its id and shown for update, any other starts a new alert.
+        /// the pool by its id and shown for update (a view start keeps it), any other starts a new
+        /// alert.
         /// </summary>
         protected override async Task Execute(CancellationToken cancellationToken = default)
         {
@@ -69,6 +70,7 @@ namespace FenvaRex.Mobile.Core.Actions.PriceAlerts
             if (parameter.AlertId is int alertId && alertId > 0)
             {
                 var priceAlert = await _priceAlertPool.Get(alertId);
+                DataContext.SetToDefaultOnViewStart = false;
                 DataContext.State = State.Update;
                 DataContext.AlertId = alertId;
                 DataContext.PriceAlertCopyForEdit = priceAlert;

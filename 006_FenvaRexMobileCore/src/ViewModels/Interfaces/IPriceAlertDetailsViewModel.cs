@@ -21,6 +21,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Interfaces
 
         int? AlertId { set; }
 
+        bool SetToDefaultOnViewStart { get; set; }
+
         State State { set; }
 
         IMarketDirectionSelectionPO MarketDirectionSelection { set; }

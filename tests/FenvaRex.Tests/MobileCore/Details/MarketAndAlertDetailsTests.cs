@@ -3,6 +3,12 @@ using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Factories.Options.Interfaces;
 using FenvaRex.Tests.MobileCore.ViewModels;
+using FenvaRex.Domain.Pools.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.PriceAlerts;
+using FenvaRex.Host;
+using MvvmCross.Presenters;
+using PriceAlertDetailsViewModel = FenvaRex.Mobile.Core.ViewModels.PriceAlerts.PriceAlertDetails.PriceAlertDetailsViewModel;
 using MvvmCross;
 
 namespace FenvaRex.Tests.MobileCore.Details;
@@ -62,6 +68,34 @@ public class MarketAndAlertDetailsTests
         finally
         {
             await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>An alert's row tapped on the alerts tab opens its details screen, which takes the stored alert: its id, level and market.</summary>
+    [Fact]
+    public async Task AnAlertsRowOpensItsDetailsWithTheStoredAlert()
+    {
+        var (server, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
+            var price = state.Prices.First();
+            var alert = state.AddAlert(state.FindUser("ann"), price.Market.Id, 1.25m, true);
+            var pool = Mvx.IoCProvider.Resolve<IPriceAlertPool>();
+            for (var i = 0; i < 200 && !pool.PriceAlerts.Any(a => a.AlertId == alert.AlertId); i++) await Task.Delay(50);
+            var tab = (PriceAlertsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PriceAlertsViewModel));
+            tab.ViewStart();
+
+            var row = Assert.Single(tab.PresentationObject.PriceAlerts.OfType<IPriceAlertPO>());
+            tab.PresentationObject.PriceAlertSelectedCommand.Execute(row);
+            for (var i = 0; i < 100 && (view.Current as PriceAlertDetailsViewModel)?.PriceAlertCopyForEdit == null; i++) await Task.Delay(50);
+
+            var details = Assert.IsType<PriceAlertDetailsViewModel>(view.Current);
+            Assert.Equal((alert.AlertId, 1.25m, price.Market.Id), (details.Id, details.AlertPrice, details.MarketPO.Id));
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
         }
     }
 }
