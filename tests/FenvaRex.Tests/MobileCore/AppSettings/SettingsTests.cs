@@ -1,4 +1,6 @@
+using FenvaRex.Mobile.Core.Actions.PushNotifications.Interfaces;
 using FenvaRex.Mobile.Core.Common;
+using FenvaRex.Mobile.Core.Constants.Preferences;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.AppSettings;
 using FenvaRex.Mobile.Core.ViewModels.Menu;
@@ -48,6 +50,51 @@ public class SettingsTests
 
             await settings.CloseCommand.ExecuteAsync();
             Assert.True(OrderConfirmation(await OpenSettingsFromTheAccountTabAsync(view)).IsOn);
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>Opting in to pushes registers this device with the token the (stand-in) push provider issues, on the server
+    /// under the signed-in user.</summary>
+    [Fact]
+    public async Task OptingInToPushesRegistersThePushProvidersTokenOnTheServer()
+    {
+        var (server, _, state) = await AccountTests.LogInAnnAsync();
+        try
+        {
+            await Mvx.IoCProvider.Resolve<IRegisterPushTokenAction>().ExecuteGuarded();
+
+            var tokens = state.FindUser("ann").PushTokens;
+            for (var i = 0; i < 200 && tokens.Count == 0; i++) await Task.Delay(50);
+            Assert.StartsWith("console-push-", Assert.Single(tokens).Value);
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>Switching to ann's linked account refreshes the client preferences and stores the notification preferences she
+    /// never set as on.</summary>
+    [Fact]
+    public async Task SwitchingAccountStoresTheUnsetNotificationPreferencesAsOn()
+    {
+        var (server, view, state) = await AccountTests.LogInAnnAsync();
+        try
+        {
+            var menu = (MenuViewModel)Mvx.IoCProvider.IoCConstruct(typeof(MenuViewModel));
+            var switching = menu.OpenAccountListCommand.ExecuteAsync();
+            for (var i = 0; i < 100 && view.Current is not LinkedAccountsViewModel; i++) await Task.Delay(50);
+            var accounts = Assert.IsType<LinkedAccountsViewModel>(view.Current);
+            accounts.SelectedLinkedAccount = accounts.LinkedAccounts.Single(a => a.ClientAccountId == 700103);
+            await switching;
+
+            var preferences = state.FindUser("ann").Preferences;
+            for (var i = 0; i < 100 && !preferences.ContainsKey(NotificationPreferences.OrderPushNotifications); i++) await Task.Delay(50);
+            Assert.Equal(["On", "On"], NotificationPreferences.All.Select(key => preferences[key]));
         }
         finally
         {
