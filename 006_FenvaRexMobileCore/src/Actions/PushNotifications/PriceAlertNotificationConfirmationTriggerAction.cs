@@ -1,12 +1,16 @@
 using System.Runtime.CompilerServices;
+using System.Collections.Generic;
+using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.Enums.Platforms;
 using FenvaRex.Mobile.Core.Enums.PushNotifications;
 using FenvaRex.Mobile.Core.Factories.Strategies.Interfaces;
 using FenvaRex.Mobile.Core.Services.Device.Interfaces;
+using SOLRIRO.FenvaRex.Common;
 
 namespace FenvaRex.Mobile.Core.Actions.PushNotifications
 {
@@ -14,6 +18,7 @@ namespace FenvaRex.Mobile.Core.Actions.PushNotifications
     /// Offers the notification confirmation dialog for price alerts and records when it has been
     /// shown for the given source.
     /// </summary>
+    [SingleInstanceIoCRegistration]
     public class PriceAlertNotificationConfirmationTriggerAction : GuardedAction<NotificationConfirmationSource>
     {
         private readonly INotificationConfirmationTriggerStrategyFactory _notificationConfirmationTriggerStrategyFactory;
@@ -46,11 +51,11 @@ namespace FenvaRex.Mobile.Core.Actions.PushNotifications
 
             // On Android phones the dialog is awaited no matter what the strategy says, and the
             // flag is saved only on Yes.
-            if (_deviceInfoService.Platform == ApplicationPlatform.AndroidPhone)
+            if (_deviceInfoService.Platform == Platform.Android)
             {
                 var result = await _notificationConfirmationDialog.ShowAsync();
 
-                if (result == DialogOption.Yes)
+                if (result == DialogOption.First)
                     await _clientPreferencesRepository.SaveNotificationConfirmationDialogHasBeenShownAsync(parameter);
             }
             else if (shouldConfirm)
@@ -60,5 +65,15 @@ namespace FenvaRex.Mobile.Core.Actions.PushNotifications
                 _notificationConfirmationDialog.Show(async (isYes, isNo) => await _clientPreferencesRepository.SaveNotificationConfirmationDialogHasBeenShownAsync(parameter));
             }
         }
+
+        protected override Task Execute(NotificationConfirmationSource parameter, CancellationToken cancellationToken = default) =>
+            ExecuteAsync(parameter);
+
+        /// <summary>
+        /// After a price alert is saved for the user: offers the notification confirmation for
+        /// price alerts.
+        /// </summary>
+        public Task PlaceAction(string userName, IDictionary<string, object> payload) =>
+            ExecuteAsync(NotificationConfirmationSource.PriceAlertNotification);
     }
 }

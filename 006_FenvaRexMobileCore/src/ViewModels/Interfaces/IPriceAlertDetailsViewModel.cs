@@ -33,6 +33,16 @@ namespace FenvaRex.Mobile.Core.ViewModels.Interfaces
 
         decimal? AlertPrice { get; set; }
 
+        /// <summary>
+        /// The level as the lower bound of a falling alert; none for a rising one.
+        /// </summary>
+        decimal? MinimumAlertValue { get; }
+
+        /// <summary>
+        /// The level as the upper bound of a rising alert; none for a falling one.
+        /// </summary>
+        decimal? MaximumAlertValue { get; }
+
         string AlertError { set; }
 
         bool CreateAlertButtonEnabled { set; }

@@ -7,6 +7,8 @@ using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.PriceAlerts;
 using FenvaRex.Host;
+using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.Commands.PriceAlerts.Interfaces;
 using MvvmCross.Presenters;
 using PriceAlertDetailsViewModel = FenvaRex.Mobile.Core.ViewModels.PriceAlerts.PriceAlertDetails.PriceAlertDetailsViewModel;
 using MvvmCross;
@@ -71,9 +73,10 @@ public class MarketAndAlertDetailsTests
         }
     }
 
-    /// <summary>An alert's row tapped on the alerts tab opens its details screen, which takes the stored alert: its id, level and market.</summary>
+    /// <summary>An alert's row tapped on the alerts tab opens its details screen, which takes the stored alert (its id, level and market);
+    /// a new level saved from the screen updates that alert on the server, on its side.</summary>
     [Fact]
-    public async Task AnAlertsRowOpensItsDetailsWithTheStoredAlert()
+    public async Task AnAlertsRowOpensItsDetailsWhoseNewLevelIsSavedOnTheServer()
     {
         var (server, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
         try
@@ -92,6 +95,12 @@ public class MarketAndAlertDetailsTests
 
             var details = Assert.IsType<PriceAlertDetailsViewModel>(view.Current);
             Assert.Equal((alert.AlertId, 1.25m, price.Market.Id), (details.Id, details.AlertPrice, details.MarketPO.Id));
+
+            details.AlertPrice = 1.5m;
+            await Mvx.IoCProvider.Resolve<IUpdatePriceAlertCommandBuilder>().Get(details).ExecuteAsync();
+
+            var onServer = Assert.Single(state.Alerts(state.FindUser("ann")));
+            Assert.Equal((alert.AlertId, 1.5m, true), (onServer.AlertId, onServer.Target, onServer.Rising));
         }
         finally
         {

@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Threading.Tasks;
+using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Mobile.Core.Actions.PriceAlerts.Interfaces;
@@ -43,6 +44,18 @@ namespace FenvaRex.Mobile.Core.ViewModels.PriceAlerts.PriceAlertDetails
         public ToastFacadeBase ToastFacadeBase { get; set; }
 
         public int Id => _priceAlertPO.Id;
+
+        public decimal? MinimumAlertValue => IsRising ? null : AlertPrice;
+
+        public decimal? MaximumAlertValue => IsRising ? AlertPrice : null;
+
+        /// <summary>
+        /// An edited alert keeps its side; a new one rises when its level is above the market's
+        /// price on the selected side.
+        /// </summary>
+        private bool IsRising => _priceAlertCopyForEdit != null
+            ? _priceAlertCopyForEdit.Criterion == AlertCriterion.AtOrAbove
+            : AlertPrice >= (_directionSelection?.SelectedDirection == Direction.Sell ? MarketPO?.BidValue : MarketPO?.OfferValue);
 
         public int AlertsCount => _priceAlertPool.PriceAlerts.Count;
 
