@@ -23,6 +23,12 @@ namespace FenvaRex.Mobile.Core.Services
         /// </summary>
         public ITransactionFailureProperties GetLastResponder() => _transactionFailureProperties;
 
+        public System.Threading.Tasks.Task Respond(ITransactionFailureProperties transactionFailureProperties)
+        {
+            AddResponder(transactionFailureProperties);
+            return System.Threading.Tasks.Task.CompletedTask;
+        }
+
         public void RemoveLastResponder()
         {
             _transactionFailureProperties = null;

@@ -37,6 +37,12 @@ namespace FenvaRex.Mobile.Core.Actions.Trade
             return await _tryAgainService.Try(GetFunction(parameter), _localizationProvider["CheckYourConnectionMessage"]);
         }
 
+        public async Task<(bool shouldReturnEarly, ITradeOrder tradeOrder)> Execute(ITradeParameters parameters, ITradeRequest request)
+        {
+            var tradeOrder = await ExecuteGuarded(request);
+            return (tradeOrder == null, tradeOrder);
+        }
+
         private Func<Task<ITradeOrder>> GetFunction(ITradeRequest parameter)
         {
             // The cast gives the conditional expression a delegate type, since the two lambdas

@@ -37,7 +37,7 @@ using FenvaRex.Mobile.Core.Factories.PresentationObjects.Trade;
 using FenvaRex.Mobile.Core.Status.Ticket.Interfaces.ChangeErrors;
 using FenvaRex.Mobile.Core.ExceptionHandlers.TradeAndOrder;
 using FenvaRex.Mobile.Core.ActionExecutionResults.Trade.Interfaces;
-using FenvaRex.Domain.Models.Factories.Interfaces;
+using FenvaRex.Domain.Factories.Interfaces;
 using XM.UiLib.Navigation;
 using Microsoft.Extensions.Logging;
 using MvvmCross.Plugin.Messenger;
@@ -54,7 +54,7 @@ namespace FenvaRex.Mobile.Core.Actions.Trade
     /// here instead of surfacing to the caller.
     /// </summary>
     [HandledBy(typeof(TransactionTradingAccountExceptionHandler))]
-    public class TradeAction : GuardedAction<ITradeParameters>, ITradeAction
+    public partial class TradeAction : GuardedAction<ITradeParameters>, ITradeAction
     {
         private readonly ITradeTransactionFactory _tradeTransactionFactory;
         private readonly IClientPreferencesRepository _clientPreferencesRepository;

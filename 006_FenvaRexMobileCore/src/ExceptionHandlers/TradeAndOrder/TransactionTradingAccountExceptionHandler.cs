@@ -10,7 +10,7 @@ namespace FenvaRex.Mobile.Core.ExceptionHandlers.TradeAndOrder
     /// Carries no ExceptionHandlerFor attribute, so it is bound to no action here and catches only
     /// CiTradingAccountException.
     /// </summary>
-    public class TransactionTradingAccountExceptionHandler : ExceptionHandler<CiTradingAccountException>
+    public partial class TransactionTradingAccountExceptionHandler : ExceptionHandler<CiTradingAccountException>
     {
         /// <summary>
         /// Failures of the current transaction are passed to this responder service.

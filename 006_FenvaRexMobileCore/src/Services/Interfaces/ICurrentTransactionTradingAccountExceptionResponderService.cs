@@ -17,5 +17,10 @@ namespace FenvaRex.Mobile.Core.Services.Interfaces
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         void RemoveLastResponder();
+
+        /// <summary>
+        /// Answers the failure of the current transaction through its last responder.
+        /// </summary>
+        System.Threading.Tasks.Task Respond(ITransactionFailureProperties transactionFailureProperties);
     }
 }

@@ -33,6 +33,8 @@ namespace FenvaRex.Domain.Models.Interfaces
 		string Name { get; }
 		MarketPrice MarketPrice { get; }
 
+		decimal? LastPrice => MarketPrice == null ? null : (MarketPrice.BuyPrice + MarketPrice.SellPrice) / 2;
+
 		/// <summary>
 		/// Takes the price a live observer hands the market.
 		/// </summary>

@@ -36,6 +36,11 @@ namespace FenvaRex.Domain.Models.Interfaces
         bool IsSuccessfullyCancelled { get; }
         bool IsAccepted { get; }
 
+        // The dealer-approval answer; the trading server sends none for trades that need no approval.
+        decimal? PriceSlippage => null;
+        int? ApprovalResponseId => null;
+        int? ApprovalResponseReasonId => null;
+
         /// <summary>
         /// Returns the order changes produced when a close needs dealer approval; the token can
         /// cancel the wait.

@@ -13,5 +13,9 @@ namespace FenvaRex.Domain.Models.Interfaces
         /// Null when no tolerance is sent.
         /// </summary>
         int? PriceTolerance { get; }
+
+        TradeType TradeType => TradeType.Open;
+        decimal? StopLoss => StopRequest?.TriggerPrice;
+        decimal? TakeProfit => LimitRequest?.TriggerPrice;
     }
 }

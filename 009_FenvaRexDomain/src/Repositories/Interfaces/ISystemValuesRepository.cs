@@ -20,5 +20,8 @@ namespace FenvaRex.Domain.Repositories.Interfaces
         string GetTranslation(SystemLookupType type, int id);
         
         string GetDescription(SystemLookupType type, int id);
+
+        // No system value sets risk distances by trade type; callers fall back to none.
+        IInvestmentAssetRisk GetInvestmentAssetRiskForTradeType(TradeType tradeType) => null;
     }
 }

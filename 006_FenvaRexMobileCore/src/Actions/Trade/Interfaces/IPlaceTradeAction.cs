@@ -8,5 +8,9 @@ namespace FenvaRex.Mobile.Core.Actions.Trade.Interfaces
     /// </summary>
     public interface IPlaceTradeAction : IGuardedResultAction<ITradeRequest, ITradeOrder>
     {
+        /// <summary>
+        /// Places the request; shouldReturnEarly when the placing failed and was already answered.
+        /// </summary>
+        System.Threading.Tasks.Task<(bool shouldReturnEarly, ITradeOrder tradeOrder)> Execute(ITradeParameters parameters, ITradeRequest request);
     }
 }

@@ -8,5 +8,7 @@ namespace FenvaRex.Mobile.Core.Actions.Trade.Interfaces
     /// </summary>
     public interface IRunDealerApprovalResultAction : IGuardedResultAction<int, OrdersChange>
     {
+        System.Threading.Tasks.Task<FenvaRex.Mobile.Core.ActionExecutionResults.Trade.Interfaces.IDealerApprovalResult> Execute(
+            FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces.IExecutionContext context, DealerApprovalResultActionParameters parameters);
     }
 }

@@ -2,7 +2,10 @@ using System.Runtime.CompilerServices;
 using FenvaRex.Domain.ChangesNotifications;
 using FenvaRex.Domain.Interfaces.Validators;
 using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Options.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Trade;
 using FenvaRex.Mobile.Core.Property.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Factories.Transactions.Interfaces
@@ -12,6 +15,23 @@ namespace FenvaRex.Mobile.Core.Factories.Transactions.Interfaces
     /// </summary>
     public interface ITradeTransactionFactory
     {
+        TradeType TradeType { set; }
+
+        ActionSource ActionSource { set; }
+
+        InvocationOrigin InvocationOrigin { set; }
+
+        /// <summary>
+        /// The request the last Create*TradeRequest call built.
+        /// </summary>
+        ITradeRequest TradeRequest { get; }
+
+        void CreateOpenTradeRequest(PrepareTradeTicketParams parameters);
+
+        void CreateEditTradeRequest(TransactionConfirmationPrepareParams<IPosition> parameters);
+
+        void CreateEditTradeRequest(TransactionConfirmationPrepareParams<IOrder> parameters);
+
         /// <summary>
         /// Every option after autoRolloverEnabled may be left null; tradeRequestProperties and the
         /// rollover flag are required.

@@ -1,0 +1,11 @@
+using System;
+
+namespace FenvaRex.Mobile.Core.AppEvents.Trade
+{
+    /// <summary>
+    /// Raised once a placed trade has reached its confirmation.
+    /// </summary>
+    public class OrderPlacedEventArgs : EventArgs
+    {
+    }
+}
