@@ -91,6 +91,9 @@ namespace FenvaRex.Mobile.Core.Services
             ContractChanged -= OnContractChanged;
         }
 
+        public bool IsNIGOResponse(FenvaRex.Mobile.Core.Actions.Trade.Interfaces.ITradeResponse response) =>
+            response?.TradeOrder?.IsAccepted != true && _contract?.IsNIGO == true;
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnContractChanged(object sender, ContractChange e)
         {

@@ -13,7 +13,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
     /// The account data a trade screen shows and decides on: the funds the account can trade with (from
     /// the margin pool), the user's roles and whether the market traded is a knockout market.
     /// </summary>
-    public class TradeClientDataProvider : INotifyPropertyChanged
+    public class TradeClientDataProvider : INotifyPropertyChanged, IClientAccountViewModel
     {
         private readonly ITransactionViewModelBase _transaction;
         private readonly IMarginPool _marginPool;
@@ -57,6 +57,8 @@ namespace FenvaRex.Mobile.Core.ViewModels
         /// </summary>
         public bool IsKnockoutMarket(int instrumentId, bool hasCfdPrefix, Direction direction) =>
             _transaction.MarketPO?.Market is { } market && market.Id == instrumentId && market.IsKnockout;
+
+        public Task RefreshInBackgroundAsync() => LoadAccountInfoAsync();
 
         private async Task LoadAccountInfoAsync()
         {

@@ -17,6 +17,7 @@ using FenvaRex.Mobile.Core.Listeners;
 using FenvaRex.Mobile.Core.Options.Interfaces;
 using FenvaRex.Mobile.Core.Options;
 using FenvaRex.Mobile.Core.PresentationObjects.Base;
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using FluentValidation;
 using FluentValidation.Results;
 using MvvmCross.Commands;
@@ -70,6 +71,12 @@ namespace FenvaRex.Mobile.Core.ViewModels
         /// The ticket's details are shown.
         /// </summary>
         public bool IsExpanded { get; set; }
+
+        public decimal? StakeValue => Quantity;
+
+        public bool HasLastUpdateException { get; set; }
+
+        public IClientAccountViewModel ClientAccountViewModel => ClientDataProvider;
 
         public TransactionOptionGroup<IMarketOption> SlPercentOption { get; } = new TransactionOptionGroup<IMarketOption>(() => Enumerable.Empty<IMarketOption>());
 

@@ -37,9 +37,12 @@ namespace FenvaRex.Mobile.Core.Actions.Trade
             return await _tryAgainService.Try(GetFunction(parameter), _localizationProvider["CheckYourConnectionMessage"]);
         }
 
+        public ITradeOrder LastTradeOrder { get; private set; }
+
         public async Task<(bool shouldReturnEarly, ITradeOrder tradeOrder)> Execute(ITradeParameters parameters, ITradeRequest request)
         {
             var tradeOrder = await ExecuteGuarded(request);
+            LastTradeOrder = tradeOrder;
             return (tradeOrder == null, tradeOrder);
         }
 

@@ -1,10 +1,15 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
+using FenvaRex.Domain.Interfaces.Validators;
 using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Trade.Interfaces;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Trade;
 using FenvaRex.Mobile.Core.Services.Events;
 using MvvmCross.Plugin.Messenger;
 using FenvaRex.Mobile.Core.Common.Interfaces;
@@ -26,6 +31,30 @@ namespace FenvaRex.Mobile.Core.Actions.Trade
 
         protected override Task Execute(ITradeParameters parameter, CancellationToken cancellationToken = default) =>
             DoAction(parameter);
+
+        InvocationOrigin ITradeAction.InvocationOrigin
+        {
+            set => OnInvocationOriginAttached(value);
+        }
+
+        public async Task<ITradeResponse> ExecuteAsync(CancellationToken cancellationToken = default)
+        {
+            var ticket = Ticket;
+            var transaction = (ITransactionProperties)ticket;
+            await ExecuteGuarded(new PrepareTradeTicketParams(transaction.Market, transaction.Direction, transaction.Quantity.GetValueOrDefault(),
+                ticket.CancelQuoteWithSnackbar), cancellationToken);
+            return new TradeResponse(_tradeTransactionFactory.TradeRequest, _placeTradeAction.LastTradeOrder);
+        }
+
+        public Task RevertToOfferAndHandleLastUpdateExceptionAsync()
+        {
+            var ticket = Ticket;
+            ticket.Quote = null;
+            ticket.HasLastUpdateException = false;
+            return Task.CompletedTask;
+        }
+
+        private ITradeViewModel Ticket => ExecutionContext.Retrieve<ITradeViewModel>(ExecutionContextKeys.DataContext);
 
         private void Publish(MvxMessage message) => _messenger.Publish(message);
 

@@ -28,7 +28,7 @@ namespace FenvaRex.Mobile.Core.Commands.Trade
     /// Command that places a trade. Its exceptions go to TransactionTradingAccountExceptionHandler.
     /// </summary>
     [HandledBy(typeof(TransactionTradingAccountExceptionHandler))]
-    public class PlaceTradeCommandBuilder
+    public partial class PlaceTradeCommandBuilder
         : AsyncGuardedDataContextCommandBuilder<ITradeViewModel>,
             IPlaceTradeCommandBuilder
     {
@@ -144,7 +144,7 @@ namespace FenvaRex.Mobile.Core.Commands.Trade
 
             // This reads DataContext rather than the dataContext parameter, so it relies on the
             // property already pointing to the attached view model.
-            SetAppBoyTradeInformation(DataContext.StakeValue, DataContext.MarketInformation.Market.MarketId);
+            SetAppBoyTradeInformation(DataContext.StakeValue, DataContext.MarketPO.Market.Id);
         }
 
         #endregion

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using FenvaRex.Domain.Enums;
+using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Enums.Localytics;
 using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
 
@@ -33,6 +34,14 @@ namespace FenvaRex.Mobile.Core.Services.Analytics
         public void TrackVisitNotificationsPage() => Track("VisitNotificationsPage");
 
         public void TrackSuccessfulTrade() => Track("SuccessfulTrade");
+
+        public void SetCurrentOrderState(State state) => _user["currentOrderState"] = state.ToString();
+
+        public void SetTradeInformation(decimal? stakeValue, int marketId)
+        {
+            _user["tradeStake"] = stakeValue?.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            _user["tradeMarketId"] = marketId.ToString();
+        }
 
         public void TrackPositionClosedPartial(Direction direction, string assetClass, string marketName, RealisedProfitAndLossType realisedProfitAndLoss, string source = null) =>
             Track("PositionClosedPartial", ("direction", direction), ("assetClass", assetClass), ("marketName", marketName), ("realisedProfitAndLoss", realisedProfitAndLoss), ("source", source));

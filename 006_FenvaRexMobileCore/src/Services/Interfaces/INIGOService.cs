@@ -8,5 +8,10 @@ namespace FenvaRex.Mobile.Core.Services.Interfaces
         void Subscribe();
 
         void Unsubscribe();
+
+        /// <summary>
+        /// A placed trade the server refused because the user's account is not in good order.
+        /// </summary>
+        bool IsNIGOResponse(FenvaRex.Mobile.Core.Actions.Trade.Interfaces.ITradeResponse response);
     }
 }

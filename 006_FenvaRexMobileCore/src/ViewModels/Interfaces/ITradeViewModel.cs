@@ -46,5 +46,13 @@ namespace FenvaRex.Mobile.Core.ViewModels.Interfaces
         /// Runs when the quantity error text is tapped.
         /// </summary>
         IMvxAsyncCommand QuantityErrorTappedCommand { get; }
+
+        decimal? StakeValue { get; }
+
+        FenvaRex.Domain.ChangesNotifications.QuoteChange Quote { get; set; }
+
+        bool HasLastUpdateException { get; set; }
+
+        IClientAccountViewModel ClientAccountViewModel { get; }
     }
 }

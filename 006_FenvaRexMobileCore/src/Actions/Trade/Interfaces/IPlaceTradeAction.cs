@@ -12,5 +12,10 @@ namespace FenvaRex.Mobile.Core.Actions.Trade.Interfaces
         /// Places the request; shouldReturnEarly when the placing failed and was already answered.
         /// </summary>
         System.Threading.Tasks.Task<(bool shouldReturnEarly, ITradeOrder tradeOrder)> Execute(ITradeParameters parameters, ITradeRequest request);
+
+        /// <summary>
+        /// The order the last Execute got back (null when the placing failed).
+        /// </summary>
+        ITradeOrder LastTradeOrder { get; }
     }
 }

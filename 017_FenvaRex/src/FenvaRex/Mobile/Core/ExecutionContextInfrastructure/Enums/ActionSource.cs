@@ -11,6 +11,7 @@ namespace FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums
         InvokedFromCode,
         UILogin,
         Local,
-        Manual
+        Manual,
+        PlaceTrade
     }
 }

@@ -1,4 +1,5 @@
 using FenvaRex.Domain.Enums;
+using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Enums.Localytics;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Attributes;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
@@ -61,6 +62,18 @@ namespace FenvaRex.Mobile.Core.Services.Analytics.Interfaces
         [UiMethod(UiThreadUsage.NotApplicable)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         void TrackSuccessfulTrade();
+
+        /// <summary>
+        /// The state (new, edit...) of the order the user is placing, tracked with what follows.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void SetCurrentOrderState(State state);
+
+        /// <summary>
+        /// The stake and market of the trade the user is placing, tracked with what follows.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        void SetTradeInformation(decimal? stakeValue, int marketId);
 
         /// <summary>
         /// Records a partial close with its direction, market and realised profit or loss type;
