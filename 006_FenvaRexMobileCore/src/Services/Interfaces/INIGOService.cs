@@ -13,5 +13,10 @@ namespace FenvaRex.Mobile.Core.Services.Interfaces
         /// Whether the user's contract is pending (not in good order), which blocks trading.
         /// </summary>
         bool CheckIsNIGO();
+
+        /// <summary>
+        /// A placed trade the server refused because the user's account is not in good order.
+        /// </summary>
+        bool IsNIGOResponse(FenvaRex.Mobile.Core.Actions.Trade.Interfaces.ITradeResponse response);
     }
 }
