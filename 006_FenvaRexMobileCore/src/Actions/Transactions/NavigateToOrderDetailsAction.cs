@@ -6,7 +6,7 @@ using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Attributes;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 // The V2 order details screen (OrderDetailsV2ViewModel) is not built yet, and the container cannot build OrderDetailsViewModel:
-// its update command builder (base held out), more-menu command builder (held out) and order validator factory (nowhere) are missing.
+// its update command builder (UpdateOrderCommandBuilder: its base and the actions it takes are held out) is missing.
 #if NAVIGATION_TARGETS_BUILT
 using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.ViewModels.Orders;

@@ -40,7 +40,7 @@ namespace FenvaRex.Mobile.Core.Commands.Transaction
         protected override async Task ExecuteCommandAction(CancellationToken cancellationToken = default)
         {
             // Waits for the user to choose; the sheet's items come from the bound state holder.
-            var option = await _dialogService.ShowActionSheetAsync(DataContext.AwesomeMoreMenu);
+            var option = await _dialogService.ShowActionSheet(DataContext.AwesomeMoreMenu);
             
             // Dismissing the sheet gives null, so no action runs.
             option?.SelectAction(null);

@@ -1,4 +1,11 @@
 using FenvaRex.Domain.Enums;
+using FenvaRex.Host;
+using FenvaRex.Mobile.Core.Commands.Transaction;
+using FenvaRex.Mobile.Core;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using FenvaRex.Mobile.Core.Interfaces;
+using FenvaRex.Mobile.Core.Localization;
+using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Transactions.Payloads;
 using FenvaRex.Mobile.Core.Enums;
@@ -67,6 +74,38 @@ public class OrderDetailsTests
             var refused = await action.ExecuteGuarded(new CancelStopLimitActionPayload { StopLossOption = option });
             Assert.False(refused.Successful);
             Assert.False(string.IsNullOrEmpty(refused.Message));
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    private class Ticket : IAdvancedTicketStateHolder
+    {
+        public bool IsAdvancedTicket { get; set; }
+    }
+
+    /// <summary>A ticket's more menu, shown by the dialog service, offers the switch to the advanced ticket; picked, the
+    /// ticket turns advanced, and the next menu offers the way back.</summary>
+    [Fact]
+    public async Task TheMoreMenuSwitchesTheTicketToAdvanced()
+    {
+        var output = new StringWriter();
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync(output);
+        try
+        {
+            var ticket = new Ticket();
+            var command = Mvx.IoCProvider.Resolve<ISimpleMoreMenuCommandBuilder>()
+                .AttachDataContext(ticket).AttachActionSource(ActionSource.UserInteraction).BuildCommand();
+
+            var run = command.ExecuteAsync();
+            for (var i = 0; i < 100 && !output.ToString().Contains(LocalizationProviderLocator.LocalizationProvider["SwitchToAdvancedTradeTicket"]); i++) await Task.Delay(50);
+            ((ConsoleView)Mvx.IoCProvider.Resolve<IDialogService>()).Handle("answer 0");
+            await run;
+
+            Assert.True(ticket.IsAdvancedTicket);
+            Assert.Equal(LocalizationProviderLocator.LocalizationProvider["SwitchToSimpleTradeTicket"], Assert.Single(ticket.AwesomeMoreMenu.Options).Title);
         }
         finally
         {
