@@ -46,6 +46,12 @@ namespace FenvaRex.Domain.Models
         public string StatusReasonTranslated { get; }
         public ILimitResponse LimitResponse { get; }
         public IStopResponse StopResponse { get; }
+        public string Instrument { get; init; }
+        public Domain.Enums.Direction Direction { get; init; }
+        public decimal ClosePrice { get; init; }
+        public decimal Tick { get; init; }
+        public int? CurrencyId { get; init; }
+        public string CurrencyIsoCode { get; init; }
 
         /// <summary>
         /// Status and StatusReason are raw integers; these properties fix which codes mean open,

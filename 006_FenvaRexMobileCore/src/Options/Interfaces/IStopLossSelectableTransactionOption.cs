@@ -6,7 +6,7 @@ namespace FenvaRex.Mobile.Core.Options.Interfaces
     /// <summary>
     /// The stop-loss of a trade or order: a regular, trailing or guaranteed stop.
     /// </summary>
-    public interface IStopLossSelectableTransactionOption : ISelectableTransactionLimitOption, IStopLossProperties
+    public interface IStopLossSelectableTransactionOption : ISelectableTransactionLimitOption, IStopLossProperties, IStopLossTransactionOption
     {
         StopLossType StopLossType { get; set; }
 

@@ -7,7 +7,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Base
     /// <summary>
     /// Details screen wrapper that forwards subscription state to the wrapped result object.
     /// </summary>
-    public abstract class TransactionResultDetailsInfoPOBase<T> : BackPO,
+    public abstract partial class TransactionResultDetailsInfoPOBase<T> : BackPO,
                                                                   ISubscriber,
                                                                   ITransactionResultDetailsInfoPOBase
         where T : ISubscriber

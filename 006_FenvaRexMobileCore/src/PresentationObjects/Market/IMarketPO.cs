@@ -9,7 +9,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market
     /// </summary>
     public interface IMarketPO : IPOBase, IMarketHolder, ISubscriber
     {
-        int Id { get; }
+        int Id { get; set; }
 
         string Name { get; }
 

@@ -13,7 +13,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market
     /// A row of the markets list: the market's name and its buy and sell prices, which follow the
     /// market's price changes while the row is subscribed.
     /// </summary>
-    public class MarketPO : POBase, IMarketPO
+    public partial class MarketPO : POBase, IMarketPO
     {
         private readonly IMarket _market;
         private decimal _buyPrice;

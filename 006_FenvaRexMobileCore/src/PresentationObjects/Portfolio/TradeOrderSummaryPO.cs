@@ -24,7 +24,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Portfolio
     /// <summary>
     /// Summary of a trade order built from its position, transaction, market and order response.
     /// </summary>
-    public class TradeOrderSummaryPO : TransactionSummaryPOBase, ITradeOrderSummaryPO
+    public partial class TradeOrderSummaryPO : TransactionSummaryPOBase, ITradeOrderSummaryPO
     {
         /// <summary>
         /// Nullable: has a value only when the order fully closed a position in that direction.

@@ -37,5 +37,16 @@ namespace FenvaRex.Domain.Models.Interfaces
 		bool IsSuccessfullyClosed { get; }
 		bool IsSuccessfullyCancelled { get; }
 		bool IsAccepted { get; }
+
+		/// <summary>
+		/// What a closed order shows in its summary: its instrument and direction, the price it
+		/// closed at with the market's tick, and the currency its profit or loss is in.
+		/// </summary>
+		string Instrument { get; }
+		Domain.Enums.Direction Direction { get; }
+		decimal ClosePrice { get; }
+		decimal Tick { get; }
+		int? CurrencyId { get; }
+		string CurrencyIsoCode { get; }
 	}
 }

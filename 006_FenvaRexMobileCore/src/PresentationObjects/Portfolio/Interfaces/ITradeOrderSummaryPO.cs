@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.PresentationObjects.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Base;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
@@ -18,5 +19,9 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Portfolio.Interfaces
         /// </summary>
         ITradeOrder TradeOrderResponse { get; }
         IFormattedDecimal NettedEntryPrice { get; }
+        /// <summary>
+        /// The details of the transaction result the summary shows.
+        /// </summary>
+        ITransactionResultDetailsInfoPOBase DetailsInfo { get; set; }
     }
 }

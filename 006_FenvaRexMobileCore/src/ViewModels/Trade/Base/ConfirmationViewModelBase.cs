@@ -7,6 +7,8 @@ using FenvaRex.Mobile.Core.Commands.TradeConfirmation.Interfaces;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.EventArguments;
 using FenvaRex.Mobile.Core.Extensions;
+using FenvaRex.Mobile.Core.Factories.Options.Interfaces;
+using FenvaRex.Mobile.Core.Factories.PresentationObjects.Interfaces;
 using FenvaRex.Mobile.Core.Messenger;
 using FenvaRex.Mobile.Core.Messenger.Observers.Base;
 using FenvaRex.Mobile.Core.Options.Interfaces;
@@ -28,7 +30,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade.Base
 	/// stop-loss options in step with the messenger hub, and services arrive through the IInjector
 	/// Inject methods after construction.
 	/// </summary>
-	public abstract class ConfirmationViewModelBase<TResult, TResultPO>
+	public abstract partial class ConfirmationViewModelBase<TResult, TResultPO>
 		: ChartContainerViewModelBase<ITradeConfirmationPrepareParams<TResult>>, IConfirmationViewModelBase,
 		IInjector<IStopLossTransactionOptionFactory>, IInjector<ITakeProfitTransactionOptionFactory>,
 		IInjector<IMvxMainThreadAsyncDispatcher>, IInjector<IMarketPOFactory>,

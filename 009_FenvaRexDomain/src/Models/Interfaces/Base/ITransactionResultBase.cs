@@ -90,6 +90,16 @@ namespace FenvaRex.Domain.Models.Interfaces.Base
 
         string Id => OrderId.ToString();
         DateTimeOffset Created => CreatedAt;
+
+        /// <summary>
+        /// The id of the market the transaction is on.
+        /// </summary>
+        int MarketId => Market.Id;
+
+        /// <summary>
+        /// The quantity still open; a result that reports no fills has all of its quantity open.
+        /// </summary>
+        decimal? RemainingQty => Quantity?.Value;
     }
 
     /// <summary>
