@@ -49,6 +49,25 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade.Base
 
 		protected Domain.Factories.Interfaces.IFormattedDecimalFactory FormattedDecimalFactory { get; set; }
 
+		/// <summary>
+		/// The confirmation rows are built once the screen is prepared: first what they read, then
+		/// the rows.
+		/// </summary>
+		protected override Task InitializeViewModel()
+		{
+			PrepareBeforeAddingConfirmationItems();
+			AddTradeConfirmationItems();
+			return base.InitializeViewModel();
+		}
+
+		protected virtual void PrepareBeforeAddingConfirmationItems()
+		{
+		}
+
+		protected virtual void AddTradeConfirmationItems()
+		{
+		}
+
 		public virtual Task Refresh()
 		{
 			if (TransactionResult != null)
