@@ -44,5 +44,36 @@ namespace FenvaRex.Domain.Calculators
         var positionsQuantity = positionsForMarket.Sum(position => position.Quantity.Value);
         return positionsQuantity == 0 ? currentPrice : positionsValue / positionsQuantity;
     }
+
+    public decimal CalculateSumOfQuantities(IEnumerable<IPosition> positionsForMarket) =>
+        positionsForMarket.Sum(position => position.Quantity.Value);
+
+    public decimal WeightedAveragePriceOf(IEnumerable<IPosition> positionsForMarket)
+    {
+        var quantity = CalculateSumOfQuantities(positionsForMarket);
+        return quantity == 0 ? 0 : positionsForMarket.Sum(position => position.OpenPrice.Value * position.Quantity.Value) / quantity;
+    }
+
+    /// <summary>
+    /// The positions' P&amp;L is in the account currency (currencyId) already.
+    /// </summary>
+    public decimal ProfitLossWithFixedQuantity(IEnumerable<IPosition> positionsForMarket, decimal? quantity, decimal level, string currencyId)
+    {
+        var remaining = quantity ?? 0;
+        var profitLoss = 0m;
+        foreach (var position in positionsForMarket)
+        {
+            var positionQuantity = position.Quantity.Value;
+            if (remaining <= 0 || positionQuantity == 0)
+                break;
+            var closed = Math.Min(remaining, positionQuantity);
+            profitLoss += position.CalculateProfitAndLoss(level).Value * closed / positionQuantity;
+            remaining -= closed;
+        }
+        return profitLoss;
+    }
+
+    public decimal OutstandingPL(IEnumerable<IPosition> positionsForMarket, string currencyId) =>
+        positionsForMarket.Sum(position => position.LastValue?.ProfitAndLoss.Value ?? 0);
     }
 }

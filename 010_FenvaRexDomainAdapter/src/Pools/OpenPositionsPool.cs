@@ -52,6 +52,9 @@ namespace FenvaRex.Domain.Adapter.Pools
 		public Task<IList<IPosition>> GetOpenPositionsForMarket(int marketId) =>
 			ExecuteSafe(() => (IList<IPosition>)Items.Values.SelectMany(positions => positions).Where(position => position.Market?.Id == marketId).ToList());
 
+		public IList<IPosition> GetPositionsForMarket(string marketId) =>
+			Items.Values.SelectMany(positions => positions).Where(position => position.Market?.Id.ToString() == marketId).ToList();
+
 		protected override async Task InitializeItems() => ReplaceItems(await GetItems(null));
 
 		protected override Task<IDictionary<int, IList<IPosition>>> GetItems(IList<int> tradingAccountId) =>

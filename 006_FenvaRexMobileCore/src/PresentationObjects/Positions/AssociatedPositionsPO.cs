@@ -13,7 +13,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Positions
     /// Summary of open positions linked to a market: quantity, weighted opening price, direction
     /// and stop/limit holder. Values are pushed in through write-only setters.
     /// </summary>
-    public class AssociatedPositionsPO : POBase, IAssociatedPositionsPO
+    public partial class AssociatedPositionsPO : POBase, IAssociatedPositionsPO
     {
         private IFormattedDecimal _associatedQuantity;
         private IFormattedDecimal _associatedWeightedOpeningPrice;

@@ -15,5 +15,23 @@ namespace FenvaRex.Domain.Calculators.Interfaces
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         decimal CalculateWeightedPrice(IList<IPosition> positionsForMarket, decimal? currentQuantity, decimal currentPrice, Direction tradeDirection, Direction existingPositionsDirection, decimal quantitySum, bool isReversingPosition);
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        decimal CalculateSumOfQuantities(IEnumerable<IPosition> positionsForMarket);
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        decimal WeightedAveragePriceOf(IEnumerable<IPosition> positionsForMarket);
+
+        /// <summary>
+        /// P&amp;L of closing the given quantity of the positions, oldest first, at the level.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        decimal ProfitLossWithFixedQuantity(IEnumerable<IPosition> positionsForMarket, decimal? quantity, decimal level, string currencyId);
+
+        /// <summary>
+        /// P&amp;L the positions hold now.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        decimal OutstandingPL(IEnumerable<IPosition> positionsForMarket, string currencyId);
     }
 }

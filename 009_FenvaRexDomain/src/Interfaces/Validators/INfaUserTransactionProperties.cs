@@ -9,5 +9,22 @@ namespace FenvaRex.Domain.Interfaces.Validators
         /// </summary>
         int MarketPrecision { get; }
         IPosition TransactionResult { get; }
+
+        /// <summary>
+        /// The quantity the user has entered.
+        /// </summary>
+        decimal? SelectedQuantity { get; }
+
+        /// <summary>
+        /// Set when the entered quantity is all the market's associated positions hold.
+        /// </summary>
+        bool HasFixedQuantity { get; set; }
+
+        bool IsMarketOrder { get; set; }
+
+        /// <summary>
+        /// Set while the market has open positions, whose direction the trade keeps.
+        /// </summary>
+        bool DirectionPutOnHold { get; set; }
     }
 }

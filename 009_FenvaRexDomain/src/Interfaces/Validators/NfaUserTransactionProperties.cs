@@ -88,5 +88,13 @@ namespace FenvaRex.Domain.Interfaces.Validators
         /// Gets the transaction result.
         /// </summary>
         public IPosition TransactionResult { get; }
+
+        public decimal? SelectedQuantity => Quantity;
+
+        public bool HasFixedQuantity { get; set; }
+
+        public bool IsMarketOrder { get; set; }
+
+        public bool DirectionPutOnHold { get; set; }
     }
 }

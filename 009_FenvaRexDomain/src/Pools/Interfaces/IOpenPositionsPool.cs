@@ -49,5 +49,12 @@ namespace FenvaRex.Domain.Pools.Interfaces
         [MethodImpl(MethodImplOptions.NoInlining)]
         Task<IList<IPosition>> GetOpenPositionsForMarket(
             int marketId);
+
+        /// <summary>
+        /// The pool's open positions on one market as they stand now.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        IList<IPosition> GetPositionsForMarket(
+            string marketId);
     }
 }

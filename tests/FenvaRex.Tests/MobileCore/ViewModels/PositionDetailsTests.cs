@@ -1,8 +1,4 @@
 using FenvaRex.Domain.Factories.Interfaces;
-using FenvaRex.Domain.Interfaces.Validators;
-using FenvaRex.Mobile.Core.Actions.Base;
-using FenvaRex.Mobile.Core.Actions.Trade.Interfaces;
-using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Positions.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams;
@@ -47,9 +43,8 @@ public class PositionDetailsTests
     /// <summary>The details screen as the container builds it for the position, initialized with its events attached.</summary>
     private static async Task<PositionDetailsViewModel> OpenDetailsAsync(FenvaRex.Domain.Models.Interfaces.IPosition position)
     {
-        // The screen's update/close command builder and its NFA linked-positions action are another version, held out of the build.
+        // The screen's update/close command builder is another version, held out of the build.
         Mvx.IoCProvider.RegisterType<IUpdateOrClosePositionCommandBuilder, HeldOutUpdateOrClosePositionCommandBuilder>();
-        Mvx.IoCProvider.RegisterType<ICheckPositionsForNfaUserContextAction, HeldOutCheckPositionsForNfaUserContextAction>();
         var aggregate = Mvx.IoCProvider.Resolve<IPositionsAggregateFactory>().Create([position]);
         var vm = (PositionDetailsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PositionDetailsViewModel));
         vm.Prepare(new PositionDetailsParam(aggregate, false));
@@ -83,11 +78,6 @@ public class PositionDetailsTests
         {
             await app.StopAsync(new CancellationTokenSource(1000).Token);
         }
-    }
-
-    private sealed class HeldOutCheckPositionsForNfaUserContextAction : GuardedDataContextAction<IAssociatedPositionsPO, INfaUserTransactionProperties>, ICheckPositionsForNfaUserContextAction
-    {
-        protected override Task Execute(INfaUserTransactionProperties parameter, CancellationToken cancellationToken = default) => Task.CompletedTask;
     }
 
     private sealed class HeldOutUpdateOrClosePositionCommandBuilder : AsyncGuardedDataContextCommandBuilder<IPositionDetailsViewModelBase>, IUpdateOrClosePositionCommandBuilder

@@ -1,3 +1,4 @@
+using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 
@@ -9,5 +10,41 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces
     public interface IAssociatedPositionsPO : IPOBase
     {
         IFormattedDecimal AssociatedQuantity { get; set; }
+
+        /// <summary>
+        /// The position whose market is checked for an NFA user; null leaves nothing to check.
+        /// </summary>
+        IAssociatedPositionMarket SelectedAssociatedPosition { get; }
+
+        /// <summary>
+        /// Empty while a new position is being opened.
+        /// </summary>
+        string PositionId { get; }
+
+        Direction QuoteDirection { get; }
+
+        bool IsMarketOrder { get; }
+
+        decimal BidPrice { get; }
+
+        decimal OfferPrice { get; }
+
+        string CurrencyId { get; }
+
+        void SetFixedQuantity(decimal quantity);
+
+        void SetQuoteDirection(Direction direction);
+
+        void SetWeightedOpeningPrice(decimal price);
+
+        void SetProfitLoss(decimal profitLoss);
+    }
+
+    /// <summary>
+    /// The market of an associated position.
+    /// </summary>
+    public interface IAssociatedPositionMarket
+    {
+        string MarketId { get; }
     }
 }

@@ -1,4 +1,6 @@
 using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
 
@@ -55,5 +57,15 @@ namespace FenvaRex.Mobile.Core.Actions.Base
         }
 
         public TDataContext DataContext { get; private set; }
+
+        /// <summary>
+        /// Runs ExecuteAction unless the action overrides Execute itself.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override Task Execute(TParameter parameter, CancellationToken cancellationToken = default) =>
+            ExecuteAction(parameter);
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected virtual Task ExecuteAction(TParameter parameter) => Task.CompletedTask;
     }
 }
