@@ -6,11 +6,8 @@ using FenvaRex.Mobile.Core.Actions.Transactions.Payloads.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Attributes;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
-// The position details screens (PositionDetailsViewModel, PositionDetailsV2ViewModel) are not built yet.
-#if NAVIGATION_TARGETS_BUILT
 using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.ViewModels.Positions;
-#endif
 using FenvaRex.Mobile.Shared.Abstractions;
 using FenvaRex.Mobile.Shared.Infrastructure.Extensions;
 using SOLRIRO.Analytics;
@@ -23,8 +20,9 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
     public class NavigateToPositionDetailsAction : Base.GuardedAction<IPositionDetailsPayload>, INavigateToPositionDetailsAction
     {
         private readonly IUserRepository _userRepository;
-#if NAVIGATION_TARGETS_BUILT
         private readonly INavigateToViewModelAction<PositionDetailsViewModel, IPositionDetailsParam> _navigateToPositionDetailsAction;
+// The V2 position details screen (PositionDetailsV2ViewModel) is not built yet.
+#if NAVIGATION_TARGETS_BUILT
         private readonly INavigateToViewModelAction<PositionDetailsV2ViewModel, ICashEquityPositionDetailsParams> _navigateToPositionDetailsV2Action;
 #endif
 
@@ -35,14 +33,15 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
         /// <param name="navigateToPositionDetailsAction">Action for navigating to positions</param>
         /// <param name="navigateToPositionDetailsV2Action">Action for navigating to position v2 (started with cash equity)</param>
         public NavigateToPositionDetailsAction(IUserRepository userRepository
+            , INavigateToViewModelAction<PositionDetailsViewModel, IPositionDetailsParam> navigateToPositionDetailsAction
 #if NAVIGATION_TARGETS_BUILT
-            , INavigateToViewModelAction<PositionDetailsViewModel, IPositionDetailsParam> navigateToPositionDetailsAction, INavigateToViewModelAction<PositionDetailsV2ViewModel, ICashEquityPositionDetailsParams> navigateToPositionDetailsV2Action
+            , INavigateToViewModelAction<PositionDetailsV2ViewModel, ICashEquityPositionDetailsParams> navigateToPositionDetailsV2Action
 #endif
             )
         {
             _userRepository = userRepository;
-#if NAVIGATION_TARGETS_BUILT
             _navigateToPositionDetailsAction = navigateToPositionDetailsAction;
+#if NAVIGATION_TARGETS_BUILT
             _navigateToPositionDetailsV2Action = navigateToPositionDetailsV2Action;
 #endif
         }
@@ -57,7 +56,7 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
                 ? _navigateToPositionDetailsV2Action.ExecuteGuarded(new CashEquityPositionDetailsParams(parameter.PositionsAggregate, parameter.NeedsUpdating), cancellationToken)
                 : _navigateToPositionDetailsAction.ExecuteGuarded(new PositionDetailsParam(parameter.PositionsAggregate, parameter.NeedsUpdating), cancellationToken);
 #else
-            return Task.CompletedTask;
+            return _navigateToPositionDetailsAction.ExecuteGuarded(new PositionDetailsParam(parameter.PositionsAggregate, parameter.NeedsUpdating), cancellationToken);
 #endif
         }
 

@@ -4,7 +4,11 @@ using FenvaRex.Mobile.Core.Commands.Positions.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Positions;
+using FenvaRex.Mobile.Core.PresentationObjects.Positions;
+using FenvaRex.Mobile.Core.ViewModels.Portfolio;
+using FenvaRex.Host;
 using MvvmCross;
+using MvvmCross.Presenters;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
 
 namespace FenvaRex.Tests.MobileCore.ViewModels;
@@ -33,6 +37,31 @@ public class PositionDetailsTests
             Assert.True(vm.StopLossOption.Selected);
             Assert.False(vm.IsDirty);
             vm.OnDetachEvents();
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>Selecting a held position's row on the positions screen opens that position's details screen through the app's navigation,
+    /// showing the position's quantity.</summary>
+    [Fact]
+    public async Task APositionRowOpensItsDetails()
+    {
+        var (app, _, position) = await MarketPricesAndCloseTests.StartWithAPositionAsync();
+        try
+        {
+            Mvx.IoCProvider.RegisterType<IUpdateOrClosePositionCommandBuilder, HeldOutUpdateOrClosePositionCommandBuilder>();
+            var positions = (PositionsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PositionsViewModel));
+            await positions.Initialize();
+            for (var i = 0; i < 100 && !positions.OpenItems.Any(); i++) await Task.Delay(50);
+            var row = Assert.IsType<PositionPO>(Assert.Single(positions.OpenItems));
+
+            await Mvx.IoCProvider.Resolve<IPositionListItemSelectedCommandBuilder>().BuildCommand().ExecuteAsync(row).WaitAsync(TimeSpan.FromSeconds(20));
+
+            var details = Assert.IsType<PositionDetailsViewModel>(((ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>()).Current);
+            Assert.Equal(position.OrderId, details.PositionsAggregate.Positions.Single().OrderId);
         }
         finally
         {
