@@ -113,7 +113,7 @@ namespace FenvaRex.Mobile.Core.Actions.Portfolio
 
 		/// <summary>
 		/// Shows the pool's open positions as the view model's open items, each with its market
-		/// menu and quick-close commands (the crypto one for crypto markets).
+		/// menu, details and quick-close commands (the crypto one for crypto markets).
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override async Task Execute(CancellationToken cancellationToken = default)
@@ -124,6 +124,7 @@ namespace FenvaRex.Mobile.Core.Actions.Portfolio
 			{
 				var positionPO = _mapper.Map<IPosition, PositionPO>(position);
 				positionPO.OpenMoreMenuCommand = openMarketMenuCommand;
+				positionPO.EditPositionCommand = _positionSelectedCommandBuilder.BuildCommand();
 				positionPO.QuickClosePositionCommand = position.Market.IsCryptoMarket()
 					? _quickCloseCryptoPositionCommandBuilder.BuildCommand()
 					: _quickClosePositionCommandBuilder.BuildCommand();

@@ -5,6 +5,7 @@ using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Positions;
 using FenvaRex.Mobile.Core.PresentationObjects.Positions;
+using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Portfolio;
 using FenvaRex.Host;
 using MvvmCross;
@@ -44,7 +45,7 @@ public class PositionDetailsTests
         }
     }
 
-    /// <summary>Selecting a held position's row on the positions screen opens that position's details screen through the app's navigation,
+    /// <summary>Selecting a held position's row on the positions screen (its edit command) opens that position's details screen through the app's navigation,
     /// showing the position's quantity.</summary>
     [Fact]
     public async Task APositionRowOpensItsDetails()
@@ -58,7 +59,7 @@ public class PositionDetailsTests
             for (var i = 0; i < 100 && !positions.OpenItems.Any(); i++) await Task.Delay(50);
             var row = Assert.IsType<PositionPO>(Assert.Single(positions.OpenItems));
 
-            await Mvx.IoCProvider.Resolve<IPositionListItemSelectedCommandBuilder>().BuildCommand().ExecuteAsync(row).WaitAsync(TimeSpan.FromSeconds(20));
+            await Assert.IsAssignableFrom<MvvmCross.Commands.IMvxAsyncCommand<IPositionPO>>(row.EditPositionCommand).ExecuteAsync(row).WaitAsync(TimeSpan.FromSeconds(20));
 
             var details = Assert.IsType<PositionDetailsViewModel>(((ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>()).Current);
             Assert.Equal(position.OrderId, details.PositionsAggregate.Positions.Single().OrderId);
