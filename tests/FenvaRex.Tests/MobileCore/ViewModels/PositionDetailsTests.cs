@@ -1,14 +1,15 @@
 using FenvaRex.Domain.Factories.Interfaces;
-using FenvaRex.Domain.Interfaces.Validators;
-using FenvaRex.Mobile.Core.Actions.Base;
-using FenvaRex.Mobile.Core.Actions.Trade.Interfaces;
-using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Positions.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Positions;
+using FenvaRex.Mobile.Core.PresentationObjects.Positions;
+using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Portfolio;
+using FenvaRex.Host;
 using MvvmCross;
+using MvvmCross.Presenters;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
 
 namespace FenvaRex.Tests.MobileCore.ViewModels;
@@ -44,12 +45,36 @@ public class PositionDetailsTests
         }
     }
 
+    /// <summary>Selecting a held position's row on the positions screen (its edit command) opens that position's details screen through the app's navigation,
+    /// showing the position's quantity.</summary>
+    [Fact]
+    public async Task APositionRowOpensItsDetails()
+    {
+        var (app, _, position) = await MarketPricesAndCloseTests.StartWithAPositionAsync();
+        try
+        {
+            Mvx.IoCProvider.RegisterType<IUpdateOrClosePositionCommandBuilder, HeldOutUpdateOrClosePositionCommandBuilder>();
+            var positions = (PositionsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PositionsViewModel));
+            await positions.Initialize();
+            for (var i = 0; i < 100 && !positions.OpenItems.Any(); i++) await Task.Delay(50);
+            var row = Assert.IsType<PositionPO>(Assert.Single(positions.OpenItems));
+
+            await Assert.IsAssignableFrom<MvvmCross.Commands.IMvxAsyncCommand<IPositionPO>>(row.EditPositionCommand).ExecuteAsync(row).WaitAsync(TimeSpan.FromSeconds(20));
+
+            var details = Assert.IsType<PositionDetailsViewModel>(((ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>()).Current);
+            Assert.Equal(position.OrderId, details.PositionsAggregate.Positions.Single().OrderId);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
     /// <summary>The details screen as the container builds it for the position, initialized with its events attached.</summary>
     private static async Task<PositionDetailsViewModel> OpenDetailsAsync(FenvaRex.Domain.Models.Interfaces.IPosition position)
     {
-        // The screen's update/close command builder and its NFA linked-positions action are another version, held out of the build.
+        // The screen's update/close command builder is another version, held out of the build.
         Mvx.IoCProvider.RegisterType<IUpdateOrClosePositionCommandBuilder, HeldOutUpdateOrClosePositionCommandBuilder>();
-        Mvx.IoCProvider.RegisterType<ICheckPositionsForNfaUserContextAction, HeldOutCheckPositionsForNfaUserContextAction>();
         var aggregate = Mvx.IoCProvider.Resolve<IPositionsAggregateFactory>().Create([position]);
         var vm = (PositionDetailsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PositionDetailsViewModel));
         vm.Prepare(new PositionDetailsParam(aggregate, false));
@@ -83,11 +108,6 @@ public class PositionDetailsTests
         {
             await app.StopAsync(new CancellationTokenSource(1000).Token);
         }
-    }
-
-    private sealed class HeldOutCheckPositionsForNfaUserContextAction : GuardedDataContextAction<IAssociatedPositionsPO, INfaUserTransactionProperties>, ICheckPositionsForNfaUserContextAction
-    {
-        protected override Task Execute(INfaUserTransactionProperties parameter, CancellationToken cancellationToken = default) => Task.CompletedTask;
     }
 
     private sealed class HeldOutUpdateOrClosePositionCommandBuilder : AsyncGuardedDataContextCommandBuilder<IPositionDetailsViewModelBase>, IUpdateOrClosePositionCommandBuilder
