@@ -31,6 +31,17 @@ namespace FenvaRex.Mobile.Core.ViewModels
     /// </summary>
     public partial class TradeViewModel
     {
+        /// <summary>
+        /// The NFA check reads the entered quantity and marks what it finds on the screen.
+        /// </summary>
+        public decimal? SelectedQuantity => Quantity;
+
+        public bool HasFixedQuantity { get; set; }
+
+        public bool IsMarketOrder { get; set; }
+
+        public bool DirectionPutOnHold { get; set; }
+
         private const string ValueWhenSimulationFails = "-";
 
         private bool _executionCompleted;
