@@ -17,7 +17,7 @@ namespace FenvaRex.Mobile.Core.Actions.TradeV2
     /// another's instance.
     /// </summary>
     [Reuse(ReuseType.Transient)]
-    public class PlaceRfqOrderV2Action : GuardedResultAction<IPlaceRfqOrderV2ActionParams, IPlaceOrderResponse>, IPlaceRfqOrderV2Action
+    public partial class PlaceRfqOrderV2Action : GuardedResultAction<IPlaceRfqOrderV2ActionParams, IPlaceOrderResponse>, IPlaceRfqOrderV2Action
     {
         private readonly IRfqOrderRequestV2Factory _rfqOrderRequestV2Factory;
         private readonly ITradeRepository _tradeRepository;

@@ -34,5 +34,8 @@ namespace FenvaRex.Domain.Factories.OrderRequestsV2
         {
             return new RfqOrderRequestV2(transactionId, RequestType.PlaceOrder, market, ExecutionPolicyType.RequestForQuote, direction, OrderV2Type.Market, quantity);
         }
+
+        public IRfqOrderRequestV2 GetOrderRequestV2((Guid TransactionId, Direction Direction, decimal Quantity, IMarket Market) stakeFactor) =>
+            Create(stakeFactor.TransactionId, stakeFactor.Direction, stakeFactor.Quantity, stakeFactor.Market);
     }
 }

@@ -24,7 +24,7 @@ namespace FenvaRex.Tests.MobileCore;
 public partial class ActionsTests
 {
     [Fact]
-    public async Task AQuoteRequestedIsAnsweredToTheTicketByItsTransactionAndAcceptingItFillsAtTheQuotedPrice()
+    public async Task AQuoteRequestedThroughTheActionIsAnsweredToTheTicketByItsTransactionAndAcceptingItFillsAtTheQuotedPrice()
     {
         var (server, state) = await ViewModels.SearchMarketsViewModelTests.StartAndLogInAsync();
         try
@@ -37,7 +37,7 @@ public partial class ActionsTests
             Mvx.IoCProvider.Resolve<IRfqV2UpdatesResponseHandler>().StartListening(transactionId);
             await Task.Delay(1000);
 
-            await Mvx.IoCProvider.Resolve<ITradeRepository>().PlaceRfqOrderV2(new RfqOrderRequestV2Factory().Create(transactionId, Direction.Buy, 4m, market));
+            await Mvx.IoCProvider.Resolve<IPlaceRfqOrderV2Action>().ExecuteGuarded(new PlaceRfqOrderV2ActionParams(transactionId, Direction.Buy, 4m, market, 15));
             var quote = await quoted.Task.WaitAsync(TimeSpan.FromSeconds(15));
 
             var asked = Assert.Single(state.Orders(ann), o => o.TransactionId == transactionId);

@@ -1,5 +1,6 @@
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
+using FenvaRex.Mobile.Core.Actions.ActionsParameters.TradeV2.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Actions.TradeV2.Interfaces
 {

@@ -11,6 +11,11 @@ namespace FenvaRex.Domain.Factories.OrderRequestsV2.Interfaces
     /// </summary>
     public partial interface IRfqOrderRequestV2Factory
     {
+        /// <summary>
+        /// The request for quote of the stake: its transaction, direction, quantity and market.
+        /// </summary>
+        FenvaRex.Domain.Models.Interfaces.OrderRequestsV2.IRfqOrderRequestV2 GetOrderRequestV2(
+            (System.Guid TransactionId, FenvaRex.Domain.Enums.Direction Direction, decimal Quantity, FenvaRex.Domain.Models.Interfaces.IMarket Market) stakeFactor);
         [MethodImpl(MethodImplOptions.NoInlining)]
         IRfqOrderRequestV2 Create(Guid transactionId, Direction direction, decimal quantity, IMarket market);
     }

@@ -18,5 +18,10 @@ namespace FenvaRex.Mobile.Core.Actions.Base
         /// The action's work under the name some actions give it; by default the action's Execute.
         /// </summary>
         protected virtual Task<TResult> PerformAction(TParameter parameter) => Execute(parameter);
+
+        /// <summary>
+        /// The action's work with its cancellation, under the name some actions give it; by default the action's Execute.
+        /// </summary>
+        protected virtual Task<TResult> ApplyAsync(TParameter parameter, System.Threading.CancellationToken cancellationToken) => Execute(parameter, cancellationToken);
     }
 }
