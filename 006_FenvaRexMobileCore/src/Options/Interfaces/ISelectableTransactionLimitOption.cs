@@ -1,6 +1,7 @@
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Interfaces.Validators;
 using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Values;
 using FenvaRex.Mobile.Core.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Interfaces;
 
@@ -60,5 +61,16 @@ namespace FenvaRex.Mobile.Core.Options.Interfaces
         bool Validate();
 
         void ClearPriceValues();
+
+        decimal? LowerProfitLimitPrice { get; set; }
+
+        decimal? LowerLossLimitPrice { get; set; }
+
+        decimal? StopLossPrice { get; set; }
+
+        /// <summary>
+        /// Works the option's values out again and checks it against the new price.
+        /// </summary>
+        void UpdateMarketPrice(MarketPrice marketPrice);
     }
 }
