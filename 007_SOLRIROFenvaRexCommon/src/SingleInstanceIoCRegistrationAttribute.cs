@@ -11,11 +11,17 @@ namespace SOLRIRO.FenvaRex.Common
         private readonly bool _autoActivate;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public SingleInstanceIoCRegistrationAttribute(bool autoActivate = false, bool registerAsSelf = false)
+        public SingleInstanceIoCRegistrationAttribute(bool autoActivate = false, bool registerAsSelf = false, bool IsOverridableInTestEnv = false)
         {
             _autoActivate = autoActivate;
             RegisterAsSelf = registerAsSelf;
+            this.IsOverridableInTestEnv = IsOverridableInTestEnv;
         }
+
+        /// <summary>
+        /// Whether a test environment may register its own implementation in its place.
+        /// </summary>
+        public bool IsOverridableInTestEnv { get; }
 
         public bool RegisterAsSelf { get; }
 

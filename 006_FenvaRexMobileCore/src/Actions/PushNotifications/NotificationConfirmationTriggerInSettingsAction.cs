@@ -1,8 +1,10 @@
 using System.Runtime.CompilerServices;
+using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.Enums.Platforms;
 using FenvaRex.Mobile.Core.Enums.PushNotifications;
 using FenvaRex.Mobile.Core.Factories.Strategies.Interfaces;
 using FenvaRex.Mobile.Core.Services.Device.Interfaces;
@@ -48,14 +50,17 @@ namespace FenvaRex.Mobile.Core.Actions.PushNotifications
 
             // On Android phones the dialog answer alone decides the result: only Yes gives true,
             // and shouldConfirm is not used. Other platforms return the strategy's answer.
-            if (_deviceInfoService.Platform == ApplicationPlatform.AndroidPhone)
+            if (_deviceInfoService.Platform == Platform.Android)
             {
                 var result = await _notificationConfirmationDialog.ShowAsync();
 
-                return result == DialogOption.Yes;
+                return result == DialogOption.First;
             }
 
             return shouldConfirm;
         }
+
+        protected override Task<bool> Execute(NotificationConfirmationSource parameter, CancellationToken cancellationToken = default) =>
+            ExecuteAsync(parameter);
     }
 }

@@ -1,9 +1,11 @@
 using System.Runtime.CompilerServices;
+using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.Enums.Platforms;
 using FenvaRex.Mobile.Core.Enums.PushNotifications;
 using FenvaRex.Mobile.Core.Factories.Strategies.Interfaces;
 using FenvaRex.Mobile.Core.Services.Device.Interfaces;
@@ -47,11 +49,11 @@ namespace FenvaRex.Mobile.Core.Actions.PushNotifications
 
             // On Android phones the dialog is awaited no matter what the strategy says, and the
             // flag is saved only on Yes.
-            if (_deviceInfoService.Platform == ApplicationPlatform.AndroidPhone)
+            if (_deviceInfoService.Platform == Platform.Android)
             {
                 var result = await _notificationConfirmationDialog.ShowAsync();
 
-                if (result == DialogOption.Yes) await _clientPreferencesRepository.SaveNotificationConfirmationDialogHasBeenShownAsync(parameter);
+                if (result == DialogOption.First) await _clientPreferencesRepository.SaveNotificationConfirmationDialogHasBeenShownAsync(parameter);
             }
             else if (shouldConfirm)
             {
@@ -60,5 +62,8 @@ namespace FenvaRex.Mobile.Core.Actions.PushNotifications
                 _notificationConfirmationDialog.Show(async (isYes, isNo) => await _clientPreferencesRepository.SaveNotificationConfirmationDialogHasBeenShownAsync(parameter));
             }
         }
+
+        protected override Task Execute(NotificationConfirmationSource parameter, CancellationToken cancellationToken = default) =>
+            ExecuteAsync(parameter);
     }
 }

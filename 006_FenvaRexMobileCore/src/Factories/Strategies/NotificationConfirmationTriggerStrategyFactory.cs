@@ -3,6 +3,7 @@ using FenvaRex.Mobile.Core.Factories.Strategies.Interfaces;
 using FenvaRex.Mobile.Core.Strategies.PushNotification;
 using FenvaRex.Mobile.Core.Strategies.PushNotification.Interfaces;
 using SOLRIRO.FenvaRex.Common;
+using FenvaRex.Mobile.Core.Enums.PushNotifications;
 
 namespace FenvaRex.Mobile.Core.Factories.Strategies
 {
@@ -33,5 +34,17 @@ namespace FenvaRex.Mobile.Core.Factories.Strategies
             _triggerCount10ToWaitForPushNotificationConfirmationStrategy =
                 triggerCount10ToWaitForPushNotificationConfirmationStrategy;
         }
+
+        /// <summary>
+        /// A switch the user turns in the settings takes the default strategy; a notification the
+        /// app offers after a price alert or a trade waits for its trigger count.
+        /// </summary>
+        public INotificationConfirmationTriggerStrategy Create(NotificationConfirmationSource notificationConfirmationSource) =>
+            notificationConfirmationSource == NotificationConfirmationSource.SettingsToggle
+                ? _defaultNotificationConfirmationTriggerStrategy
+                : _triggerCount10ToWaitForPushNotificationConfirmationStrategy;
+
+        public INotificationConfirmationTriggerStrategy CreateNotificationConfirmationStrategyOfType(NotificationConfirmationSource notificationType,
+            NotificationConfirmationSource source) => Create(notificationType);
     }
 }

@@ -27,22 +27,34 @@ namespace FenvaRex.Mobile.Core.Strategies.PushNotification
         public override bool CanShowNotificationConfirmation
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get
+            {
+                IncreaseCurrentSessionsCountIfRequired();
 
+                if (_currentSessionsCount < TriggerCountToWaitForPushNotificationConfirmation)
+                    return false;
+
+                ResetCurrentSessionsCount();
+                return true;
+            }
         }
+
+        private ushort _currentSessionsCount;
+
         /// <summary>
         /// No-inlining keeps this method a separate frame in stack traces and profilers.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void IncreaseCurrentSessionsCountIfRequired()
         {
-
+            if (base.CanShowNotificationConfirmation)
+                _currentSessionsCount++;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ResetCurrentSessionsCount()
         {
-
+            _currentSessionsCount = 0;
         }
     }
 }

@@ -12,5 +12,10 @@ namespace FenvaRex.Mobile.Core.Factories.Strategies.Interfaces
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         INotificationConfirmationTriggerStrategy Create(NotificationConfirmationSource notificationConfirmationSource);
+
+        /// <summary>
+        /// The strategy for the given kind of notification, asked from the given source.
+        /// </summary>
+        INotificationConfirmationTriggerStrategy CreateNotificationConfirmationStrategyOfType(NotificationConfirmationSource notificationType, NotificationConfirmationSource source);
     }
 }

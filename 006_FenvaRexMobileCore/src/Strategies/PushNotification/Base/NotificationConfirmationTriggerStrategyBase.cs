@@ -1,6 +1,7 @@
 using FenvaRex.Mobile.Core.Services.Device.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Strategies.PushNotification.Interfaces;
@@ -36,7 +37,15 @@ namespace FenvaRex.Mobile.Core.Strategies.PushNotification.Base
         public virtual bool CanShowNotificationConfirmation
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => !_deviceInfoService.PushNotificationsEnabled;
         }
+
+        public Task<bool> ShouldConfirmAsync() => Task.FromResult(CanShowNotificationConfirmation);
+
+        /// <summary>
+        /// Shows the confirmation and gives the option the user picked.
+        /// </summary>
+        public virtual async Task<DialogOption> ShowNotificationConfirmation(IDialog dialog) =>
+            (await _dialogService.ShowDialog(dialog)).Option;
     }
 }

@@ -16,5 +16,10 @@ namespace FenvaRex.Mobile.Core.Strategies.PushNotification.Interfaces
         /// Returns the dialog option the user picked.
         /// </summary>
         Task<DialogOption> ShowNotificationConfirmation(IDialog dialog);
+
+        /// <summary>
+        /// Whether the confirmation is to be offered now.
+        /// </summary>
+        Task<bool> ShouldConfirmAsync();
     }
 }

@@ -13,7 +13,7 @@ namespace FenvaRex.Mobile.Core.Actions.Base
     /// Base for actions that take a parameter and run through the data context guard, with an
     /// optional progress indicator and background thread.
     /// </summary>
-    public abstract class GuardedAction<TParameter> : ActionBase, IGuardedAction<TParameter>
+    public abstract partial class GuardedAction<TParameter> : ActionBase, IGuardedAction<TParameter>
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected abstract Task Execute(TParameter parameter, CancellationToken cancellationToken = default);
