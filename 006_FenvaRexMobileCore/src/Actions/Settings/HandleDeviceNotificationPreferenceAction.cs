@@ -7,7 +7,7 @@ namespace FenvaRex.Mobile.Core.Actions.Settings
     /// <summary>
     /// Action handling the device notification preference. It relies on the device info service.
     /// </summary>
-    public class HandleDeviceNotificationPreferenceAction : GuardedAction
+    public partial class HandleDeviceNotificationPreferenceAction : GuardedAction
     {
         private readonly IDeviceInfoService _deviceInfoService;
 

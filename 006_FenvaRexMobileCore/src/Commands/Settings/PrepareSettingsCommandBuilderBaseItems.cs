@@ -10,7 +10,9 @@ using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces.Base;
+using FenvaRex.Mobile.Core.ViewModels.AppSettings;
 using MvvmCross.Commands;
+using MvvmCross.Navigation;
 
 namespace FenvaRex.Mobile.Core.Commands.Settings
 {
@@ -31,7 +33,8 @@ namespace FenvaRex.Mobile.Core.Commands.Settings
                 await PrepareProfileMenuSectionPO(),
                 await PrepareSecurityMenuSectionPO(),
                 await PrepareChartsMenuSectionPO(),
-                await PrepareWatchListMenuSectionPO()
+                await PrepareWatchListMenuSectionPO(),
+                PrepareNotificationsMenuSectionPO()
             };
             sections.AddRange(await PrepareAccountMenuSectionsPO());
 
@@ -170,6 +173,17 @@ namespace FenvaRex.Mobile.Core.Commands.Settings
         private async void TryToggleBiometricAuthItem(bool isOn) => await CommandSetBiometricAuthMethod(isOn);
 
         private async void TryTogglePasswordAuthItem(bool isOn) => await CommandSetBiometricAuthenticationPasswordAuthMethod(isOn);
+
+        /// <summary>
+        /// The row that opens the notification settings.
+        /// </summary>
+        private IMenuSectionPO PrepareNotificationsMenuSectionPO() =>
+            new MenuSectionPO(new CiObservableCollection<IMenuItemPOBase>
+                {
+                    NavigationRow(Notifications.PrepareNotificationsSettingsSectionCommandBuilder.NotificationsSectionTitle,
+                        () => NavigationService.Navigate<NotificationSettingsViewModel>())
+                },
+                Notifications.PrepareNotificationsSettingsSectionCommandBuilder.NotificationsSectionTitle);
 
         private static IMenuItemPOBase NavigationRow(string text, Func<Task> open)
         {

@@ -24,7 +24,7 @@ namespace FenvaRex.Mobile.Core.Commands.Settings.Notifications
     /// INotificationSettingsViewModel; it keeps the switch items for price-alert and order push
     /// notifications in fields.
     /// </summary>
-    public class PrepareNotificationsSettingsSectionCommandBuilder
+    public partial class PrepareNotificationsSettingsSectionCommandBuilder
         : AsyncGuardedDataContextCommandBuilder<INotificationSettingsViewModel>, IPrepareNotificationsSettingsSectionCommandBuilder
     {
         private readonly ISetUpUserNotificationPreferencesAction _setUpUserNotificationPreferencesAction;
@@ -38,16 +38,13 @@ namespace FenvaRex.Mobile.Core.Commands.Settings.Notifications
         private MenuSwitchItemPO _pushNotificationItemPriceAlert;
         private MenuSwitchItemPO _pushNotificationItemOrder;
 
-        /// <summary>
-        /// saveTogglePreference is accepted for construction but not stored, so the builder keeps
-        /// no reference to it.
-        /// </summary>
         public PrepareNotificationsSettingsSectionCommandBuilder(ISavePreferenceAction<ToggleState> saveTogglePreference,
                                                                  IInterestingItemsRepository interestingItemsRepository,
                                                                  ISetUpUserNotificationPreferencesAction setUpUserNotificationPreferencesAction,
                                                                  IDeviceInfoService deviceInfoService,
                                                                  NotificationConfirmationTriggerInSettingsAction notificationConfirmationTriggerInSettingsAction)
         {
+            _saveTogglePreference = saveTogglePreference;
             _interestingItemsRepository = interestingItemsRepository;
             _setUpUserNotificationPreferencesAction = setUpUserNotificationPreferencesAction;
             _deviceInfoService = deviceInfoService;
