@@ -59,6 +59,7 @@ namespace FenvaRex.Host
             container.RegisterDelegate<IDeviceInfoService>(c => c.Resolve<HostDeviceInfoService>(), Reuse.Singleton, replace);
             container.RegisterDelegate<IDeviceIdService>(c => c.Resolve<HostDeviceInfoService>(), Reuse.Singleton, replace);
             container.Register<IConnectivityWatcher, ConnectivityWatcher>(Reuse.Singleton, replace);
+            container.RegisterMany(new[] { typeof(HostSystemService) }, Reuse.Singleton, replace);
             container.RegisterDelegate<IConsoleWindowService>(_ => _view, Reuse.Singleton, replace);
             container.RegisterDelegate<IUiTestBackdoorService>(_ => _view, Reuse.Singleton, replace);
             container.Register<ApplicationStateWatcher>(Reuse.Singleton, replace);

@@ -22,6 +22,11 @@ namespace FenvaRex.Mobile.Core.IoC.Modules
 					, kind: AssemblyKind.FenvaRexSmall
 				);
 
+			// Taken by their class: the notification settings' device preference and the confirmation triggers.
+			Container.Register<Actions.Settings.HandleDeviceNotificationPreferenceAction>();
+			Container.Register<Actions.PushNotifications.NotificationConfirmationTriggerInSettingsAction>();
+			Container.Register<Actions.PushNotifications.TradeAndOrderNotificationConfirmationTriggerAction>();
+
 			// The initializer is empty, so resolving this service does nothing extra.
 			Container.RegisterInitializer<IDebugAnalyticsService>((service, context) => {});
 		}

@@ -1,4 +1,5 @@
 using FenvaRex.Mobile.Core.Actions.PushNotifications.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Settings.Notifications;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Constants.Preferences;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
@@ -40,7 +41,8 @@ public class SettingsTests
             Assert.Equal(
                 [SettingsMenuResourceNames.SETTINGS_SECTION_SUB_TITLE_TRADING, SettingsMenuResourceNames.SETTINGS_SECTION_SUB_TITLE_PROFILE,
                  SettingsMenuResourceNames.SETTINGS_SECTION_SUB_TITLE_SECURITY, SettingsMenuResourceNames.SETTINGS_SECTION_SUB_TITLE_CHART,
-                 SettingsMenuResourceNames.SETTINGS_SECTION_SUB_TITLE_WATCHLIST],
+                 SettingsMenuResourceNames.SETTINGS_SECTION_SUB_TITLE_WATCHLIST,
+                 PrepareNotificationsSettingsSectionCommandBuilder.NotificationsSectionTitle],
                 settings.SectionItems.Select(s => s.SectionTitle));
             var confirmation = OrderConfirmation(settings);
             Assert.False(confirmation.IsOn);
@@ -50,6 +52,32 @@ public class SettingsTests
 
             await settings.CloseCommand.ExecuteAsync();
             Assert.True(OrderConfirmation(await OpenSettingsFromTheAccountTabAsync(view)).IsOn);
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>The settings' notifications row opens the notification settings with the price-alert and order push switches,
+    /// on as the log-in stored them; switching the order pushes off saves it in the server's preferences.</summary>
+    [Fact]
+    public async Task ANotificationSwitchOpenedFromTheSettingsIsSavedOnTheServer()
+    {
+        var (server, view, state) = await AccountTests.LogInAnnAsync();
+        try
+        {
+            var settings = await OpenSettingsFromTheAccountTabAsync(view);
+            var row = settings.SectionItems.Single(s => s.SectionTitle == PrepareNotificationsSettingsSectionCommandBuilder.NotificationsSectionTitle).MenuItems.Single();
+            await ((IMvxAsyncCommand)((FenvaRex.Mobile.Core.PresentationObjects.Menu.MenuItemPO)row).ActionCommand).ExecuteAsync();
+            var notifications = Assert.IsType<NotificationSettingsViewModel>(view.Current);
+            for (var i = 0; i < 100 && notifications.NotificationSettingsSections.Count == 0; i++) await Task.Delay(50);
+            var switches = notifications.NotificationSettingsSections.Single().MenuItems.OfType<IMenuSwitchItemPO>().ToList();
+            Assert.Equal([true, true], switches.Select(item => item.IsOn));
+
+            await ((IMvxAsyncCommand<bool>)switches[1].SwitchOnChangedCommand).ExecuteAsync(false);
+            Assert.False(switches[1].IsOn);
+            Assert.Equal("Off", state.FindUser("ann").Preferences[NotificationPreferences.OrderPushNotifications]);
         }
         finally
         {

@@ -1,0 +1,15 @@
+using System.Threading.Tasks;
+
+namespace FenvaRex.Host
+{
+    /// <summary>
+    /// Stands in for the device's system settings screens (the Android/iOS heads' SystemService): a console has none to
+    /// open, so each call reports that it could not.
+    /// </summary>
+    public class HostSystemService : FenvaRex.Mobile.Core.Services.Interfaces.ISystemService, SOLRIRO.Shared.Abstractions.Services.ISystemService
+    {
+        public Task<bool> OpenSystemSettings() => Task.FromResult(false);
+
+        public Task<bool> OpenNotificationSettings() => Task.FromResult(false);
+    }
+}
