@@ -2,6 +2,8 @@ using FenvaRex.Mobile.Core.Actions.PushNotifications.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Settings.Notifications;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Constants.Preferences;
+using FenvaRex.Mobile.Core.Enums.PushNotifications;
+using FenvaRex.Mobile.Core.Factories.Strategies.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.AppSettings;
 using FenvaRex.Mobile.Core.ViewModels.Menu;
@@ -78,6 +80,28 @@ public class SettingsTests
             await ((IMvxAsyncCommand<bool>)switches[1].SwitchOnChangedCommand).ExecuteAsync(false);
             Assert.False(switches[1].IsOn);
             Assert.Equal("Off", state.FindUser("ann").Preferences[NotificationPreferences.OrderPushNotifications]);
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>While the device's notifications are off, a switch turned in the settings asks at once; a trade or order asks
+    /// on every tenth trigger only.</summary>
+    [Fact]
+    public async Task TheNotificationConfirmationWaitsForTheTenthTradeButNotForTheSettingsSwitch()
+    {
+        var (server, _, _) = await AccountTests.LogInAnnAsync();
+        try
+        {
+            var factory = Mvx.IoCProvider.Resolve<INotificationConfirmationTriggerStrategyFactory>();
+            Assert.True(await factory.Create(NotificationConfirmationSource.SettingsToggle).ShouldConfirmAsync());
+
+            var trades = factory.Create(NotificationConfirmationSource.TradesAndOrdersNotification);
+            var answers = new List<bool>();
+            for (var i = 0; i < 20; i++) answers.Add(await trades.ShouldConfirmAsync());
+            Assert.Equal([9, 19], answers.Select((ask, i) => (ask, i)).Where(a => a.ask).Select(a => a.i));
         }
         finally
         {
