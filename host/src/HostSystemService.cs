@@ -1,11 +1,13 @@
-// Stand-in for the device's system settings (the phone's settings app and its notification page):
-// the console has none to open, so every request says it was not opened.
+// Stand-in for the device's system settings (the phone's settings app and its notification page).
 using System.Threading.Tasks;
-using FenvaRex.Mobile.Core.Services.Interfaces;
 
 namespace FenvaRex.Host
 {
-    public class HostSystemService : ISystemService
+    /// <summary>
+    /// Stands in for the device's system settings screens (the Android/iOS heads' SystemService): a console has none to
+    /// open, so each call reports that it could not.
+    /// </summary>
+    public class HostSystemService : FenvaRex.Mobile.Core.Services.Interfaces.ISystemService, SOLRIRO.Shared.Abstractions.Services.ISystemService
     {
         public Task<bool> OpenSystemSettings() => Task.FromResult(false);
 

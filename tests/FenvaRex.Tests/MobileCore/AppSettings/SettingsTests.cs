@@ -1,6 +1,9 @@
 using FenvaRex.Mobile.Core.Actions.PushNotifications.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Settings.Notifications;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Constants.Preferences;
+using FenvaRex.Mobile.Core.Enums.PushNotifications;
+using FenvaRex.Mobile.Core.Factories.Strategies.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.AppSettings;
 using FenvaRex.Mobile.Core.ViewModels.Menu;
@@ -40,7 +43,8 @@ public class SettingsTests
             Assert.Equal(
                 [SettingsMenuResourceNames.SETTINGS_SECTION_SUB_TITLE_TRADING, SettingsMenuResourceNames.SETTINGS_SECTION_SUB_TITLE_PROFILE,
                  SettingsMenuResourceNames.SETTINGS_SECTION_SUB_TITLE_SECURITY, SettingsMenuResourceNames.SETTINGS_SECTION_SUB_TITLE_CHART,
-                 SettingsMenuResourceNames.SETTINGS_SECTION_SUB_TITLE_WATCHLIST],
+                 SettingsMenuResourceNames.SETTINGS_SECTION_SUB_TITLE_WATCHLIST,
+                 PrepareNotificationsSettingsSectionCommandBuilder.NotificationsSectionTitle],
                 settings.SectionItems.Select(s => s.SectionTitle));
             var confirmation = OrderConfirmation(settings);
             Assert.False(confirmation.IsOn);
@@ -50,6 +54,54 @@ public class SettingsTests
 
             await settings.CloseCommand.ExecuteAsync();
             Assert.True(OrderConfirmation(await OpenSettingsFromTheAccountTabAsync(view)).IsOn);
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>The settings' notifications row opens the notification settings with the price-alert and order push switches,
+    /// on as the log-in stored them; switching the order pushes off saves it in the server's preferences.</summary>
+    [Fact]
+    public async Task ANotificationSwitchOpenedFromTheSettingsIsSavedOnTheServer()
+    {
+        var (server, view, state) = await AccountTests.LogInAnnAsync();
+        try
+        {
+            var settings = await OpenSettingsFromTheAccountTabAsync(view);
+            var row = settings.SectionItems.Single(s => s.SectionTitle == PrepareNotificationsSettingsSectionCommandBuilder.NotificationsSectionTitle).MenuItems.Single();
+            await ((IMvxAsyncCommand)((FenvaRex.Mobile.Core.PresentationObjects.Menu.MenuItemPO)row).ActionCommand).ExecuteAsync();
+            var notifications = Assert.IsType<NotificationSettingsViewModel>(view.Current);
+            for (var i = 0; i < 100 && notifications.NotificationSettingsSections.Count == 0; i++) await Task.Delay(50);
+            var switches = notifications.NotificationSettingsSections.Single().MenuItems.OfType<IMenuSwitchItemPO>().ToList();
+            Assert.Equal([true, true], switches.Select(item => item.IsOn));
+
+            await ((IMvxAsyncCommand<bool>)switches[1].SwitchOnChangedCommand).ExecuteAsync(false);
+            Assert.False(switches[1].IsOn);
+            Assert.Equal("Off", state.FindUser("ann").Preferences[NotificationPreferences.OrderPushNotifications]);
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>While the device's notifications are off, a switch turned in the settings asks at once; a trade or order asks
+    /// on every tenth trigger only.</summary>
+    [Fact]
+    public async Task TheNotificationConfirmationWaitsForTheTenthTradeButNotForTheSettingsSwitch()
+    {
+        var (server, _, _) = await AccountTests.LogInAnnAsync();
+        try
+        {
+            var factory = Mvx.IoCProvider.Resolve<INotificationConfirmationTriggerStrategyFactory>();
+            Assert.True(await factory.Create(NotificationConfirmationSource.SettingsToggle).ShouldConfirmAsync());
+
+            var trades = factory.Create(NotificationConfirmationSource.TradesAndOrdersNotification);
+            var answers = new List<bool>();
+            for (var i = 0; i < 20; i++) answers.Add(await trades.ShouldConfirmAsync());
+            Assert.Equal([9, 19], answers.Select((ask, i) => (ask, i)).Where(a => a.ask).Select(a => a.i));
         }
         finally
         {

@@ -37,7 +37,7 @@ namespace FenvaRex.Mobile.Core.Strategies.PushNotification.Base
         public virtual bool CanShowNotificationConfirmation
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get;
+            get => !_deviceInfoService.PushNotificationsEnabled;
         }
 
         public Task<bool> ShouldConfirmAsync() => Task.FromResult(CanShowNotificationConfirmation);
