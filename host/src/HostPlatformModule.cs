@@ -72,7 +72,6 @@ namespace FenvaRex.Host
             container.RegisterDelegate<IFullScreenActionsPlatformService>(_ => _view, Reuse.Singleton, replace);
             container.RegisterDelegate<INavigationStacksProvider>(_ => _view, Reuse.Singleton, replace);
             container.Register<FenvaRex.Mobile.Core.Services.Device.Interfaces.IPushTokenProvider, HostPushTokenProvider>(Reuse.Singleton, replace);
-            container.Register<FenvaRex.Mobile.Core.Services.Interfaces.ISystemService, HostSystemService>(Reuse.Singleton, replace);
             container.RegisterDelegate<SOLRIRO.Shared.Abstractions.Services.ISecureBrowserService>(_ => _view, Reuse.Singleton, replace);
             container.RegisterDelegate<IBackNavigationService>(_ => new HostBackNavigationService(_view), Reuse.Singleton, replace);
             container.Register<FenvaRex.Mobile.Core.Services.Charts.Interfaces.IChartsLifecycleManager, HostChartsLifecycleManager>(Reuse.Singleton, replace);
