@@ -2,6 +2,8 @@ using DryIoc;
 using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Base;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Login;
+using FenvaRex.Mobile.Core.ExceptionHandlers.Logout;
+using FenvaRex.Mobile.Core.ExceptionHandlers.TradeAndOrder;
 using SOLRIRO.Shared.Infrastructure.IoC;
 using System.Linq;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Attributes;
@@ -15,6 +17,11 @@ namespace FenvaRex.Mobile.Core.IoC.Modules
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Load(IContainer container)
 		{
+			// The handlers whose OnHandle decides whether the handling ends with them, higher priority first: the version prompt's
+			// goes before the log-in's failure handler.
+			container.Register<IExceptionHandler, ApplicationVersionValidationActionExceptionHandler>();
+			container.Register<IExceptionHandler, TradingV2ExceptionHandler>();
+			container.Register<IExceptionHandler, LogoutCommandExceptionHandler>();
 			// The log-in handlers go under the same service type, so DryIoc keeps both; the exception guard
 			// takes them all, in this order, and each only for the actions its [ExceptionHandlerFor] names.
 			container.Register<IExceptionHandler, LoginFailedOnUnauthorizedExceptionHandler>();

@@ -7,12 +7,12 @@ namespace FenvaRex.Mobile.Core.ExceptionHandlers.Base
     /// <summary>
     /// Base for handlers of one exception type, and subclasses supply the asynchronous handling.
     /// </summary>
-    public abstract class ExceptionHandler<TException> : IExceptionHandler<TException>
+    public abstract partial class ExceptionHandler<TException> : ExceptionHandlerBase<TException>, IExceptionHandler<TException>
         where TException : Exception
     {
         private static Logger AnotarLogger;
 
-        public abstract Task Handle(IExceptionHandlingAction<TException> exceptionHandlingAction);
+        public virtual Task Handle(IExceptionHandlingAction<TException> exceptionHandlingAction) => HandleByOnHandle(exceptionHandlingAction);
 
         public virtual Task<bool> CanHandle(Exception exception) => Task.FromResult(exception is TException);
 
