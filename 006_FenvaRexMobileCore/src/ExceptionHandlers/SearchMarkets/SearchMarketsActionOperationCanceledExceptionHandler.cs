@@ -11,5 +11,9 @@ namespace FenvaRex.Mobile.Core.ExceptionHandlers.SearchMarkets
     [ExceptionHandlerFor(typeof(SearchMarketsAction))]
     public class SearchMarketsActionOperationCanceledExceptionHandler : ExceptionHandler<OperationCanceledException>
     {
+        /// <summary>
+        /// A search cancelled by the next query (or by leaving the screen) ends quietly.
+        /// </summary>
+        protected override bool OnHandle(OperationCanceledException exception) => true;
     }
 }

@@ -12,5 +12,9 @@ namespace FenvaRex.Mobile.Core.ExceptionHandlers.SearchMarkets
     [ExceptionHandlerFor(typeof(SearchMarketsAction))]
     public class SearchMarketsActionTaskCanceledExceptionHandler : ExceptionHandler<TaskCanceledException>
     {
+        /// <summary>
+        /// A search cancelled by the next query (or by leaving the screen) ends quietly.
+        /// </summary>
+        protected override bool OnHandle(TaskCanceledException exception) => true;
     }
 }

@@ -3,6 +3,7 @@ using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Base;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Login;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Logout;
+using FenvaRex.Mobile.Core.ExceptionHandlers.SearchMarkets;
 using FenvaRex.Mobile.Core.ExceptionHandlers.TradeAndOrder;
 using SOLRIRO.Shared.Infrastructure.IoC;
 using System.Linq;
@@ -22,6 +23,8 @@ namespace FenvaRex.Mobile.Core.IoC.Modules
 			container.Register<IExceptionHandler, ApplicationVersionValidationActionExceptionHandler>();
 			container.Register<IExceptionHandler, TradingV2ExceptionHandler>();
 			container.Register<IExceptionHandler, LogoutCommandExceptionHandler>();
+			container.Register<IExceptionHandler, SearchMarketsActionTaskCanceledExceptionHandler>();
+			container.Register<IExceptionHandler, SearchMarketsActionOperationCanceledExceptionHandler>();
 			// The log-in handlers go under the same service type, so DryIoc keeps both; the exception guard
 			// takes them all, in this order, and each only for the actions its [ExceptionHandlerFor] names.
 			container.Register<IExceptionHandler, LoginFailedOnUnauthorizedExceptionHandler>();
