@@ -11,9 +11,11 @@ namespace SOLRIRO.FenvaRex.Common
         private readonly bool _autoActivate;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public SingleInstanceIoCRegistrationAttribute(bool autoActivate = false, bool registerAsSelf = false, bool IsOverridableInTestEnv = false)
+        public SingleInstanceIoCRegistrationAttribute(bool autoActivate = false, bool registerAsSelf = false, bool IsOverridableInTestEnv = false, bool beRegisteredLazily = true)
         {
             _autoActivate = autoActivate;
+            // A type not registered lazily is made when the container starts.
+            _autoActivate |= !beRegisteredLazily;
             RegisterAsSelf = registerAsSelf;
             this.IsOverridableInTestEnv = IsOverridableInTestEnv;
         }

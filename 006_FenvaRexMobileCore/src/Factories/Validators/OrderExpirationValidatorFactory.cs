@@ -11,7 +11,7 @@ using SOLRIRO.FenvaRex.Common;
 
 namespace FenvaRex.Mobile.Core.Factories.Validators
 {
-	[SingleInstanceIoCRegistration(autoActivate: false)]
+	[SingleInstanceIoCRegistration(beRegisteredLazily: false)]
 	public class OrderExpirationValidatorFactory : ValidatorFactory, IOrderExpirationValidatorFactory
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]

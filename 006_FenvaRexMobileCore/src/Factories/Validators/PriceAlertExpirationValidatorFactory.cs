@@ -10,7 +10,7 @@ using SOLRIRO.FenvaRex.Common;
 
 namespace FenvaRex.Mobile.Core.Factories.Validators
 {
-	[SingleInstanceIoCRegistration(autoActivate: false)]
+	[SingleInstanceIoCRegistration(beRegisteredLazily: false)]
 	public class PriceAlertExpirationValidatorFactory : ValidatorFactory, IPriceAlertExpirationValidatorFactory
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
