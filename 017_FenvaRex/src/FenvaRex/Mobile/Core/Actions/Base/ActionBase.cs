@@ -19,7 +19,7 @@ namespace FenvaRex.Mobile.Core.Actions.Base
 	/// constructor, so they are unset until injected.
 	/// </summary>
 	[SuppressMessage("Design", "CA1063:Implement IDisposable Correctly")]
-	public abstract class ActionBase : ExecutionContextHolder, IAction,
+	public abstract partial class ActionBase : ExecutionContextHolder, IAction,
 		IInjector<IExceptionGuard>, IInjector<IMvxMessenger>, IInjector<IMethodsInfoService>, IInjector<ILocalizationProvider>, IInjector<IPerformanceKPIService>
 	{
 		protected IMvxMessenger Messenger;

@@ -1,20 +1,15 @@
-using System;
 using System.Threading.Tasks;
 using Anotar.NLog;
-using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
 
 namespace FenvaRex.Mobile.Core.Actions.Base
 {
 	/// <summary>
 	/// What the guarded actions with a parameter call beside their Execute: the run through the
-	/// guard, whether the attached command may run, the run mark.
+	/// guard and the run mark.
 	/// </summary>
 	public abstract partial class GuardedAction<TParameter>
 	{
 		public virtual Task ExecuteAsync(TParameter parameter) => ExecuteGuarded(parameter);
-
-		protected bool CanRun() =>
-			ExecutionContext?.TryRetrieve<Func<bool>>(ExecutionContextKeys.CanExecute, out var canExecute) != true || canExecute();
 
 		protected void Execute() => LogTo.Debug($"{GetType().Name} runs.");
 	}

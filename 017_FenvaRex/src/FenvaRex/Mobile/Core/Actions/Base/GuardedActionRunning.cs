@@ -19,12 +19,6 @@ namespace FenvaRex.Mobile.Core.Actions.Base
 		/// </summary>
 		protected virtual Task PrepareAction(System.Threading.CancellationToken cancellationToken) => Task.CompletedTask;
 
-		/// <summary>
-		/// False while the can-execute condition attached to the action's execution context says no.
-		/// </summary>
-		protected bool CanRun() =>
-			ExecutionContext?.TryRetrieve<Func<bool>>(ExecutionContextKeys.CanExecute, out var canExecute) != true || canExecute();
-
 		protected void Execute() => LogTo.Debug($"{GetType().Name} runs.");
 
 		/// <summary>
@@ -39,5 +33,14 @@ namespace FenvaRex.Mobile.Core.Actions.Base
 		}
 
 		protected void RunOnBackgroundThread(Func<Task> work) => Task.Run(work);
+	}
+
+	public abstract partial class ActionBase
+	{
+		/// <summary>
+		/// False while the can-execute condition attached to the action's execution context says no.
+		/// </summary>
+		protected bool CanRun() =>
+			ExecutionContext?.TryRetrieve<Func<bool>>(ExecutionContextKeys.CanExecute, out var canExecute) != true || canExecute();
 	}
 }

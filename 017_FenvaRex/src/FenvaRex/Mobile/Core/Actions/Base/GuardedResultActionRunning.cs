@@ -1,7 +1,5 @@
-using System;
 using System.Threading.Tasks;
 using Anotar.NLog;
-using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
 
 namespace FenvaRex.Mobile.Core.Actions.Base
 {
@@ -12,9 +10,6 @@ namespace FenvaRex.Mobile.Core.Actions.Base
     public abstract partial class GuardedResultAction<TParameter, TResult>
     {
         public virtual Task<TResult> ExecuteAsync(TParameter parameter) => ExecuteGuarded(parameter);
-
-        protected bool CanRun() =>
-            ExecutionContext?.TryRetrieve<Func<bool>>(ExecutionContextKeys.CanExecute, out var canExecute) != true || canExecute();
 
         protected void Execute() => LogTo.Debug($"{GetType().Name} runs.");
     }
