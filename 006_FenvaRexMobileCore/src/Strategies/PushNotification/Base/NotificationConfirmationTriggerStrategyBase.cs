@@ -32,7 +32,7 @@ namespace FenvaRex.Mobile.Core.Strategies.PushNotification.Base
         }
 
         /// <summary>
-        /// Getter-only auto-property, false unless a constructor sets it.
+        /// True while the device's push notifications are off.
         /// </summary>
         public virtual bool CanShowNotificationConfirmation
         {

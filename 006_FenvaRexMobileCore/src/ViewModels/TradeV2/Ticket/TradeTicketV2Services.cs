@@ -1,3 +1,4 @@
+// UiCoordinator stands in for the device head's chrome (its bottom bar): it keeps the state for the view to read.
 using System;
 using System.Collections.Generic;
 using System.Reactive.Subjects;
