@@ -24,8 +24,6 @@ namespace FenvaRex.Mobile.Core.Extensions
         public static IMvxAsyncCommand CreateCommand<TDataContext>(this IAsyncGuardedDataContextCommandBuilder<TDataContext> builder, TDataContext dataContext) =>
             builder.Get(dataContext);
 
-        public static IMvxAsyncCommand CreateCommand(this IAsyncGuardedCommandBuilder builder) => builder.BuildCommand();
-
         /// <summary>
         /// Cancels the quote on the server and tells the user; the run is not awaited.
         /// </summary>

@@ -103,7 +103,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
             // own.
             _scheduler = scheduler ?? ThreadPoolScheduler.Instance;
 
-            AddFundsCommand = addFundsCommandBuilder.CreateCommand();
+            AddFundsCommand = addFundsCommandBuilder.Build();
             // The error tooltip can only be tapped while cart messages are not yet initialised.
             QuantityErrorTappedCommand = new MvxAsyncCommand(ShowErrorTooltipAsync, () => !CartMessagesInitialized);
             RunQuoteAction = runQuoteDataContextResultAction;
