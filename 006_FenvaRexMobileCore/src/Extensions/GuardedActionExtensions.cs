@@ -11,5 +11,8 @@ namespace FenvaRex.Mobile.Core
     {
         public static Task<TResult> ExecuteAsync<TResult>(this IGuardedResultAction<TResult> action, CancellationToken cancellationToken = default) =>
             action.ExecuteGuarded(cancellationToken);
+
+        public static Task<TResult> ExecuteAsync<TParameter, TResult>(this IGuardedResultAction<TParameter, TResult> action, TParameter parameter) =>
+            action.ExecuteGuarded(parameter);
     }
 }

@@ -17,7 +17,6 @@ using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.Options.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
-using FenvaRex.Mobile.Core.Utils.Logging;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
 
 namespace FenvaRex.Mobile.Core.Actions.Transactions
@@ -26,7 +25,7 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
     /// Amends a pending order, but first cancels any linked take-profit or stop-loss orders the
     /// user marked; a failed cancel stops the amendment and returns the default result.
     /// </summary>
-    public class UpdateOrderAction : GuardedResultAction<IEditOrderViewModel, ITradeOrder>, IUpdateOrderAction
+    public partial class UpdateOrderAction : GuardedResultAction<IEditOrderViewModel, ITradeOrder>, IUpdateOrderAction
     {
         private readonly IOrderRepository _orderRepository;
         private readonly IOrderTransactionFactory _orderTransactionFactory;

@@ -1,3 +1,5 @@
+using System;
+using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Actions.Trade.Interfaces;
 using FenvaRex.Mobile.Core.Actions.PushNotifications;
@@ -14,6 +16,8 @@ using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Trade.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Models.Interfaces.Base;
+using FenvaRex.Mobile.Core.Messenger.Messages;
+using FenvaRex.Mobile.Core.Payloads.Snackbars;
 
 namespace FenvaRex.Mobile.Core.Commands.TradeConfirmation
 {
@@ -51,6 +55,41 @@ namespace FenvaRex.Mobile.Core.Commands.TradeConfirmation
                                                       TradeAndOrderNotificationConfirmationTriggerAction tradeAndOrderNotificationConfirmationTriggerAction,
                                                       NotificationConfirmationSource notificationConfirmationSource)
         {
+            _localizationProvider = localizationProvider;
+            _checkAndCancelDisabledAssociatedStopLimitsAction = checkAndCancelDisabledAssociatedStopLimitsAction;
+            _dialogService = dialogService;
+            _performanceKpiService = performanceKpiService;
+            _tradeAndOrderNotificationConfirmationTriggerAction = tradeAndOrderNotificationConfirmationTriggerAction;
+            _notificationConfirmationSource = notificationConfirmationSource;
+        }
+
+        /// <summary>
+        /// Cancels the disabled linked orders when asked, sends the update, hands the screen the
+        /// resulting item and refreshes it, then shows the success message and offers the
+        /// notification confirmation. A refused update is told in a dialog.
+        /// </summary>
+        protected override async Task ExecuteCommandAction(CancellationToken cancellationToken = default)
+        {
+            if (CancelAssociatedStopLimit)
+                await _checkAndCancelDisabledAssociatedStopLimitsAction.ExecuteAsync(cancellationToken);
+
+            var tradeOrder = await SendUpdateRequest();
+            if (tradeOrder == null)
+                return;
+
+            if (!string.IsNullOrEmpty(tradeOrder.ErrorMessage))
+            {
+                await _dialogService.ShowInfoDialog(tradeOrder.ErrorMessage);
+                return;
+            }
+
+            var result = await GetResult(tradeOrder.OrderId);
+            DataContext.TransactionResult = result;
+            DataContext.AssociatedStopLimitHolder = result;
+            await DataContext.Refresh();
+
+            RequestSnackbar();
+            await _tradeAndOrderNotificationConfirmationTriggerAction.ExecuteAsync(_notificationConfirmationSource);
         }
         
         /// <summary>
@@ -69,6 +108,7 @@ namespace FenvaRex.Mobile.Core.Commands.TradeConfirmation
         /// </summary>
         protected override void OnActionSourceAttached(ActionSource actionSource)
         {
+            base.OnActionSourceAttached(actionSource);
         }
 
         /// <summary>
@@ -76,6 +116,10 @@ namespace FenvaRex.Mobile.Core.Commands.TradeConfirmation
         /// </summary>
         private void RequestSnackbar()
         {
+            Messenger?.Publish(SnackbarMessage.ShowSnackbar(this, new SnackbarPayload
+            {
+                Key = Guid.NewGuid().ToString(), ExpiresIn = TimeSpan.FromSeconds(3), Message = SuccessfulSnackbarTitle
+            }));
         }
     }
 }

@@ -1,3 +1,7 @@
+using System.Threading.Tasks;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
+using FenvaRex.Mobile.Core.Factories.Validators.Interfaces;
 using FenvaRex.Mobile.Core.Actions.PushNotifications;
 using FenvaRex.Mobile.Core.Actions.Trade.Interfaces;
 using FenvaRex.Mobile.Core.Commands.TradeConfirmation.Interfaces;
@@ -21,6 +25,7 @@ using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FluentValidation;
 using FenvaRex.Domain.Models;
+using FenvaRex.Domain.Interfaces.Validators;
 
 namespace FenvaRex.Mobile.Core.Commands.TradeConfirmation
 {
@@ -32,11 +37,38 @@ namespace FenvaRex.Mobile.Core.Commands.TradeConfirmation
     {
         private readonly IAnalyticsService _analyticsService;
 
+        public UpdateOrderCommandBuilder(ILocalizationProvider localizationProvider,
+                                         ICheckAndCancelDisabledAssociatedStopLimitsAction checkAndCancelDisabledAssociatedStopLimitsAction,
+                                         ICommonDialogsService dialogService,
+                                         IPerformanceKPIService performanceKpiService,
+                                         TradeAndOrderNotificationConfirmationTriggerAction tradeAndOrderNotificationConfirmationTriggerAction,
+                                         IOrdersRepository ordersRepository,
+                                         IUpdateOrderAction updateOrderAction,
+                                         ITransactionOptionsViewModelValidatorFactory validatorFactory,
+                                         IAnalyticsService analyticsService)
+            : base(localizationProvider, checkAndCancelDisabledAssociatedStopLimitsAction, dialogService, performanceKpiService,
+                   tradeAndOrderNotificationConfirmationTriggerAction, ordersRepository, updateOrderAction, validatorFactory)
+        {
+            _analyticsService = analyticsService;
+        }
+
+        protected override async Task<ITradeOrder> SendUpdateRequest()
+        {
+            var response = await base.SendUpdateRequest();
+            TrackEditOrderIfSuccess(response);
+            return response;
+        }
+
         /// <summary>
         /// Records an edit-order analytics event only when the response shows success.
         /// </summary>
         private void TrackEditOrderIfSuccess(ITradeOrder response)
         {
+            if (response == null || !string.IsNullOrEmpty(response.ErrorMessage))
+                return;
+
+            _analyticsService.TrackEditOrder(DataContext.Direction, ((ITransactionProperties)DataContext).Market?.MarketUnderlyingTypeName, DataContext.MarketName,
+                DataContext.TakeProfitOption?.Selected == true, DataContext.StopLossOption?.Selected == true);
         }
     }
 
@@ -54,6 +86,41 @@ namespace FenvaRex.Mobile.Core.Commands.TradeConfirmation
         /// </summary>
         private readonly IValidator<ITransactionLimitOptionsProperties> _validator;
         
+        protected UpdateOrderCommandBuilderBase(ILocalizationProvider localizationProvider,
+                                                ICheckAndCancelDisabledAssociatedStopLimitsAction checkAndCancelDisabledAssociatedStopLimitsAction,
+                                                ICommonDialogsService dialogService,
+                                                IPerformanceKPIService performanceKpiService,
+                                                TradeAndOrderNotificationConfirmationTriggerAction tradeAndOrderNotificationConfirmationTriggerAction,
+                                                IOrdersRepository ordersRepository,
+                                                IUpdateOrderAction updateOrderAction,
+                                                ITransactionOptionsViewModelValidatorFactory validatorFactory)
+            : base(localizationProvider, checkAndCancelDisabledAssociatedStopLimitsAction, dialogService, performanceKpiService,
+                   tradeAndOrderNotificationConfirmationTriggerAction, NotificationConfirmationSource.TradesAndOrdersNotification)
+        {
+            _localizationProvider = localizationProvider;
+            _ordersRepository = ordersRepository;
+            _updateOrderAction = updateOrderAction;
+            _validator = validatorFactory.Create();
+        }
+
+        /// <summary>
+        /// The order as the server holds it after the update.
+        /// </summary>
+        protected override Task<IOrder> GetResult(long orderId) => _ordersRepository.GetOrder((int)orderId);
+
+        /// <summary>
+        /// Sends nothing while the limit options do not validate; the screen shows their errors.
+        /// </summary>
+        protected override async Task<ITradeOrder> SendUpdateRequest()
+        {
+            var validation = await _validator.ValidateAsync(DataContext);
+            DataContext.IsValid = validation.IsValid;
+            if (!validation.IsValid)
+                return null;
+
+            return await _updateOrderAction.ExecuteGuarded(DataContext);
+        }
+
         protected override string SuccessfulSnackbarTitle
         {
             // Read on each access, so the message follows the current language.
@@ -70,6 +137,9 @@ namespace FenvaRex.Mobile.Core.Commands.TradeConfirmation
         /// </summary>
         protected override void OnActionSourceAttached(ActionSource actionSource)
         {
+            base.OnActionSourceAttached(actionSource);
+
+            (_updateOrderAction as IExecutionContextHolder)?.ExecutionContext?.Attach(ExecutionContextKeys.ActionSource, actionSource);
         }
     }
 }

@@ -1,3 +1,5 @@
+using FenvaRex.Mobile.Core.Options.Interfaces;
+
 namespace FenvaRex.Mobile.Core.ViewModels.Interfaces
 {
     /// <summary>
@@ -5,5 +7,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Interfaces
     /// </summary>
     public interface ITransactionLimitOptionsProperties
     {
+        ITakeProfitSelectableTransactionOption TakeProfitOption { get; }
+
+        IStopLossSelectableTransactionOption StopLossOption { get; }
     }
 }
