@@ -5,7 +5,7 @@ using FluentValidation;
 namespace FenvaRex.Mobile.Core.Validators.TransactionOptions
 {
     /// <summary>
-    /// A screen's take profit and stop loss, each checked by its own rules while it is selected.
+    /// A screen's take profit and stop loss, each checked by its own rules (an unselected one passes).
     /// </summary>
     public class TransactionLimitOptionsValidator : AbstractValidator<ITransactionLimitOptionsProperties>
     {
@@ -16,6 +16,6 @@ namespace FenvaRex.Mobile.Core.Validators.TransactionOptions
         }
 
         private static bool IsValid(ISelectableTransactionLimitOption option) =>
-            option == null || !option.Selected || option.Validate();
+            option == null || option.Validate();
     }
 }
