@@ -10,7 +10,7 @@ namespace FenvaRex.Mobile.Core.Factories.Validators
 	/// <summary>
 	/// Registered once and eagerly, not lazily.
 	/// </summary>
-	[SingleInstanceIoCRegistration(autoActivate: true)]
+	[SingleInstanceIoCRegistration(beRegisteredLazily: false)]
 	public class EditDeleteButtonStateCashEquityValidatorFactory : IEditDeleteButtonStateCashEquityValidatorFactory
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]

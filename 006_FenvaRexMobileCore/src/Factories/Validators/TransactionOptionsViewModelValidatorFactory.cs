@@ -11,7 +11,7 @@ namespace FenvaRex.Mobile.Core.Factories.Validators
 	/// <summary>
 	/// Eager single-instance registration.
 	/// </summary>
-	[SingleInstanceIoCRegistration(autoActivate: true)]
+	[SingleInstanceIoCRegistration(beRegisteredLazily: false)]
 	public class TransactionOptionsViewModelValidatorFactory : ITransactionOptionsViewModelValidatorFactory
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
