@@ -7,6 +7,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
     using FenvaRex.Domain.Repositories.Interfaces;
     using FenvaRex.Mobile.Core.Attributes;
     using FenvaRex.Mobile.Core.Commands.SearchMarkets;
+    using FenvaRex.Mobile.Core.Common;
     using FenvaRex.Mobile.Core.Common.Interfaces;
     using FenvaRex.Mobile.Core.Factories.CommandBuilders.Interfaces;
     using FenvaRex.Mobile.Core.Messenger;
@@ -22,7 +23,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
     /// writes changed preferences back when the user leaves.
     /// </summary>
     [Title("SearchFilterSettingsTitle")]
-    public class SearchFilterSettingsViewModel : ResultViewModelBase<IFilterSettingsConfig, IFilterSettings>, ISearchFilterSettingsViewModel
+    public partial class SearchFilterSettingsViewModel : ResultViewModelBase<IFilterSettingsConfig, IFilterSettings>, ISearchFilterSettingsViewModel
     {
         readonly InitializeSearchFilterSettingsCommandBuilder _searchFilterSettingsCommandBuilder;
         readonly SearchFilterSettingsGetSettingsCommandBuilder _searchFilterSettingsGetSettingsCommandBuilder;
@@ -40,6 +41,9 @@ namespace FenvaRex.Mobile.Core.ViewModels
             _searchFilterSettingsGetSettingsCommandBuilder = searchFilterSettingsGetSettingsCommandBuilder;
             _clientPreferencesRepository = clientPreferencesRepository;
             _commandBuilderFactory = commandBuilderFactory;
+            InitializeSettingsCommand = _searchFilterSettingsCommandBuilder.AttachDataContext(this).BuildCommand();
+            GetSettingsCommand = _searchFilterSettingsGetSettingsCommandBuilder.AttachDataContext(this).BuildCommand();
+            _items = CiObservableCollection<POBase>.New(SupportsTextSourcesSatisfiableByIds.New(), PrepareItemsCommand());
         }
 
         public IFilterSettings Settings 

@@ -1,7 +1,11 @@
+using System.Threading;
+using System.Threading.Tasks;
+using FenvaRex.Domain.Adapter.Inputs;
 using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.ViewModels;
+using MvvmCross.Commands;
 
 namespace FenvaRex.Mobile.Core.Commands.SearchMarkets
 {
@@ -19,5 +23,24 @@ namespace FenvaRex.Mobile.Core.Commands.SearchMarkets
         public SearchFilterSettingsGetSettingsCommandBuilder()
         {
         }
+
+        /// <summary>
+        /// The settings the screen edits: each filter of the configuration it opened with shown,
+        /// and used as that configuration says.
+        /// </summary>
+        protected override Task ExecuteCommandAction(CancellationToken cancellationToken = default)
+        {
+            var settings = new FilterSettings();
+            foreach (var filter in DataContext.InitialConfig)
+            {
+                settings[filter.Key].Visible = true;
+                settings.SetSettingValue(filter.Key, filter.Value);
+            }
+
+            DataContext.Settings = settings;
+            return Task.CompletedTask;
+        }
+
+        public IMvxAsyncCommand Rebuild() => BuildCommand();
     }
 }

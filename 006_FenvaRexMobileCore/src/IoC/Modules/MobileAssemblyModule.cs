@@ -26,6 +26,9 @@ namespace FenvaRex.Mobile.Core.IoC.Modules
 			Container.Register<Actions.Settings.HandleDeviceNotificationPreferenceAction>();
 			Container.Register<Actions.PushNotifications.NotificationConfirmationTriggerInSettingsAction>();
 			Container.Register<Actions.PushNotifications.TradeAndOrderNotificationConfirmationTriggerAction>();
+			// Taken by their class: the search filter screen's two command builders.
+			Container.Register<Commands.SearchMarkets.InitializeSearchFilterSettingsCommandBuilder>();
+			Container.Register<Commands.SearchMarkets.SearchFilterSettingsGetSettingsCommandBuilder>();
 
 			// The initializer is empty, so resolving this service does nothing extra.
 			Container.RegisterInitializer<IDebugAnalyticsService>((service, context) => {});

@@ -1,12 +1,17 @@
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Inputs.Interfaces;
 using FenvaRex.Mobile.Core.Actions.PushNotifications.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Settings.Notifications;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Constants.Preferences;
 using FenvaRex.Mobile.Core.Enums.PushNotifications;
 using FenvaRex.Mobile.Core.Factories.Strategies.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels;
 using FenvaRex.Mobile.Core.ViewModels.AppSettings;
 using FenvaRex.Mobile.Core.ViewModels.Menu;
+using FenvaRex.Mobile.Core.ViewModels.Search;
 using FenvaRex.Tests.MobileCore.Account;
 using MvvmCross;
 using MvvmCross.Commands;
@@ -147,6 +152,41 @@ public class SettingsTests
             var preferences = state.FindUser("ann").Preferences;
             for (var i = 0; i < 100 && !preferences.ContainsKey(NotificationPreferences.OrderPushNotifications); i++) await Task.Delay(50);
             Assert.Equal(["On", "On"], NotificationPreferences.All.Select(key => preferences[key]));
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>The search screen's filter opens the filter screen with its rows (the search filters, those in use selected);
+    /// switching the CFD filter off and going back saves it in the server's preferences and hands the search its settings,
+    /// which its next search sends.</summary>
+    [Fact]
+    public async Task TheSearchFilterSwitchedOffIsSavedOnTheServerAndUsedByTheSearch()
+    {
+        var (server, view, state) = await AccountTests.LogInAnnAsync();
+        try
+        {
+            var search = (SearchMarketsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(SearchMarketsViewModel));
+            search.OnAttachEvents();
+            Assert.True(search.Settings[SearchFilters.ByCFDS].IsUsed);
+
+            _ = ((IMvxAsyncCommand)search.NavigateToFilterCommand).ExecuteAsync();
+            for (var i = 0; i < 100 && view.Current is not SearchFilterSettingsViewModel; i++) await Task.Delay(50);
+            var filter = Assert.IsType<SearchFilterSettingsViewModel>(view.Current);
+            for (var i = 0; i < 100 && !filter.Items.OfType<FilterSubCategoryPO>().Any(c => c.Children.OfType<MultiSelectableSettingPO>().Any(r => r.IsSelected)); i++) await Task.Delay(50);
+            var rows = filter.Items.OfType<FilterSubCategoryPO>().Single().Children.Cast<MultiSelectableSettingPO>().ToList();
+            Assert.Equal([SearchFilters.ByCFDS, SearchFilters.BySpreads], rows.Where(r => r.IsSelected).Select(r => r.Filter));
+
+            rows.Single(r => r.Filter == SearchFilters.ByCFDS).SelectCommand.Execute(null);
+            filter.BackCommand.Execute(null);
+            var key = FilterSettingsExtensions.PreferenceKey(SearchFilters.ByCFDS);
+            for (var i = 0; i < 100 && !state.FindUser("ann").Preferences.ContainsKey(key); i++) await Task.Delay(50);
+            Assert.Equal("False", state.FindUser("ann").Preferences[key]);
+            Assert.NotSame(filter, view.Current);
+            for (var i = 0; i < 100 && search.Settings[SearchFilters.ByCFDS].IsUsed; i++) await Task.Delay(50);
+            Assert.False(search.Settings[SearchFilters.ByCFDS].IsUsed);
         }
         finally
         {

@@ -27,5 +27,13 @@ namespace FenvaRex.Mobile.Core.Factories.CommandBuilders
 		}
 
 		public T Get<T>() where T : ICommandBuilder => _resolver.Resolve<T>();
+
+		public void CreateAndExecute(params System.Func<IMvxAsyncCommand>[] createCommands) => _ = ExecuteInTurn(createCommands);
+
+		private static async System.Threading.Tasks.Task ExecuteInTurn(System.Func<IMvxAsyncCommand>[] createCommands)
+		{
+			foreach (var createCommand in createCommands)
+				await createCommand().ExecuteAsync().ConfigureAwait(false);
+		}
 	}
 }

@@ -17,5 +17,10 @@ namespace FenvaRex.Mobile.Core.Factories.CommandBuilders.Interfaces
         [MethodImpl(MethodImplOptions.NoInlining)]
         T Get<T>()
             where T : ICommandBuilder;
+
+        /// <summary>
+        /// Builds each command in turn and runs it, one after the other.
+        /// </summary>
+        void CreateAndExecute(params System.Func<MvvmCross.Commands.IMvxAsyncCommand>[] createCommands);
     }
 }
