@@ -12,7 +12,7 @@ namespace FenvaRex.Mobile.Core.Services
     /// Turns trade responses into localized messages, analytics events and updates to the preferred
     /// market quantity.
     /// </summary>
-    public class TradeResponseService : ITradeResponseService
+    public partial class TradeResponseService : ITradeResponseService
     {
         private readonly ILocalizationProvider _localizationProvider;
         private readonly IAnalyticsService _analyticsService;

@@ -12,7 +12,7 @@ namespace FenvaRex.Mobile.Core.Actions.Trade
     /// Waits for an active-orders update containing the given order id and returns the whole change
     /// that carried it.
     /// </summary>
-    public class RunDealerApprovalResultAction : GuardedResultAction<int, OrdersChange>, IRunDealerApprovalResultAction
+    public partial class RunDealerApprovalResultAction : GuardedResultAction<int, OrdersChange>, IRunDealerApprovalResultAction
     {
         private readonly IActiveOrdersDraleliaUpdatesListenerProcessor _activeOrdersDraleliaUpdatesListenerProcessor;
 
@@ -47,7 +47,7 @@ namespace FenvaRex.Mobile.Core.Actions.Trade
 
             // The handler is attached before the completion source is created. An update arriving
             // in between finds it null and is dropped by the null-conditional call.
-            _activeOrdersDraleliaUpdatesListenerProcessor.OnValueChanged += OrdersSubscriptionOnValueChanged;
+            _activeOrdersDraleliaUpdatesListenerProcessor.ChangesArrived += OrdersSubscriptionOnValueChanged;
 
             // 60,000 ms, which is 1 × 60 × 1000.
             const int oneMinute = 1 * 60 * 1000;
@@ -70,7 +70,7 @@ namespace FenvaRex.Mobile.Core.Actions.Trade
 
         private void RemoveSubscription()
         {
-            _activeOrdersDraleliaUpdatesListenerProcessor.OnValueChanged -= OrdersSubscriptionOnValueChanged;
+            _activeOrdersDraleliaUpdatesListenerProcessor.ChangesArrived -= OrdersSubscriptionOnValueChanged;
         }
     }
 }

@@ -1,7 +1,7 @@
 using FenvaRex.Domain.Factories.Interfaces;
-using FenvaRex.Mobile.Core.Models.Transactions.TransactionConfirmation.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Trade.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using FenvaRex.Mobile.Core.Models.Transactions.TransactionRequest.Interfaces;
+using FenvaRex.Mobile.Core.Property.Interfaces;
 using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.Core.Factories.Transactions.Interfaces;
 using SOLRIRO.FenvaRex.Common;
@@ -12,7 +12,7 @@ namespace FenvaRex.Mobile.Core.Factories.Transactions
     /// Combines the stop/limit request factory with the stop-loss and take-profit services. Those
     /// two services are separate dependencies, so each one can be replaced on its own.
     /// </summary>
-    public class StopLimitTransactionFactory : IStopLimitTransactionFactory
+    public partial class StopLimitTransactionFactory : IStopLimitTransactionFactory
     {
         private readonly IStopLimitRequestFactory _stopLimitRequestFactory;
         private readonly ITransactionStopLossService _transactionStopLossService;

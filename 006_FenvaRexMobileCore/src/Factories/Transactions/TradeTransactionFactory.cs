@@ -1,7 +1,7 @@
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Mobile.Core.Factories.Transactions.Interfaces;
-using FenvaRex.Mobile.Core.Models.Transactions.TransactionConfirmation.Interfaces;
-using FenvaRex.Mobile.Core.Models.Transactions.TransactionRequest.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Trade.Interfaces;
+using FenvaRex.Mobile.Core.Property.Interfaces;
 using System.Runtime.CompilerServices;
 using SOLRIRO.FenvaRex.Common;
 
@@ -11,7 +11,7 @@ namespace FenvaRex.Mobile.Core.Factories.Transactions
     /// Trade transactions need three factories: one for new trade requests, one for update
     /// requests, and the shared stop/limit factory for any attached stop or limit parts.
     /// </summary>
-    public class TradeTransactionFactory : ITradeTransactionFactory
+    public partial class TradeTransactionFactory : ITradeTransactionFactory
     {
         private readonly IStopLimitTransactionFactory _stopLimitTransactionFactory;
         private readonly ITradeRequestFactory _tradeRequestFactory;
