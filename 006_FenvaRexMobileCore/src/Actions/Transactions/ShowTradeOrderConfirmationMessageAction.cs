@@ -7,7 +7,7 @@ using FenvaRex.Mobile.Core.Factories.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
-using FenvaRex.Mobile.Localisation.Localisation;
+using FenvaRex.Mobile.Core.Localization;
 using SOLRIRO.Analytics;
 
 namespace FenvaRex.Mobile.Core.Actions.Transactions
@@ -15,7 +15,7 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
     /// <summary>
     /// Action for showing a message to confirm a trade has been made
     /// </summary>
-    public class ShowTradeOrderConfirmationMessageAction : Base.GuardedResultAction<IShowTradeOrderConfirmationMessageActionParams, bool>, IShowTradeOrderConfirmationMessageAction
+    public partial class ShowTradeOrderConfirmationMessageAction : Base.GuardedResultAction<IShowTradeOrderConfirmationMessageActionParams, bool>, IShowTradeOrderConfirmationMessageAction
     {
         /// <summary>
         /// Navigation service shows the confirmation popup; the factory builds its prepare params.

@@ -11,7 +11,7 @@ namespace FenvaRex.Mobile.Core.Factories.Transactions
     /// callers that construct this type by hand must match the signature rather than the field
     /// list.
     /// </summary>
-    public class TradeOrderConfirmationMessagePrepareParamsFactory : ITradeOrderConfirmationMessagePrepareParamsFactory
+    public partial class TradeOrderConfirmationMessagePrepareParamsFactory : ITradeOrderConfirmationMessagePrepareParamsFactory
     {
         private readonly IFormattedTextFactory _formattedTextFactory;
         private readonly IFormattedDecimalFactory _formattedDecimalFactory;
