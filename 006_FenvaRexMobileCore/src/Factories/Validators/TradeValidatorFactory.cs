@@ -2,7 +2,7 @@ using FenvaRex.Domain.Interfaces.Plugins;
 using FenvaRex.Domain.Interfaces.Validators;
 using FenvaRex.Mobile.Core.Factories.Validators.Abstractions;
 using FenvaRex.Mobile.Core.Factories.Validators.Interfaces;
-using FenvaRex.Mobile.Core.Validators.InterestingItems;
+using FenvaRex.Domain.Validators.Transaction;
 using FluentValidation;
 using SOLRIRO.FenvaRex.Common;
 
@@ -12,7 +12,7 @@ namespace FenvaRex.Mobile.Core.Factories.Validators
     /// Registered once in the IoC container and used to build validators for simulated trades.
     /// </summary>
     [SingleInstanceIoCRegistration(false)]
-    public class TradeValidatorFactory : ValidatorFactory, IValidatorFactory<ISimulationTradeValidationProperties>
+    public partial class TradeValidatorFactory : ValidatorFactory, IValidatorFactory<ISimulationTradeValidationProperties>
     {
         private readonly IInterestingItemsPlugin _interestingItemsPlugin;
     }
