@@ -14,7 +14,7 @@ using MapsterMapper;
 namespace FenvaRex.Mobile.Core.Actions.Trade
 {
     /// <inheritdoc cref="ICheckAndCancelDisabledAssociatedStopLimitsAction"/>
-    public class CheckAndCancelDisabledAssociatedStopLimitsAction : GuardedAction<CancelAssociatedStopLimitsParameter>, ICheckAndCancelDisabledAssociatedStopLimitsAction
+    public partial class CheckAndCancelDisabledAssociatedStopLimitsAction : GuardedAction<CancelAssociatedStopLimitsParameter>, ICheckAndCancelDisabledAssociatedStopLimitsAction
     {
         private readonly IOrderRepository _orderRepository;
         private readonly IUserRepository _userRepository;

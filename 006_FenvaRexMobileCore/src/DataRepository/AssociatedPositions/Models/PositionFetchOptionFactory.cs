@@ -5,6 +5,8 @@ using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Domain.Services.Interfaces;
+using FenvaRex.Mobile.Core.DataRepository.AssociatedPosition;
 using MvvmCross;
 
 namespace FenvaRex.Mobile.Core.DataRepository.AssociatedPositions.Models
@@ -38,6 +40,40 @@ namespace FenvaRex.Mobile.Core.DataRepository.AssociatedPositions.Models
         /// </summary>
         public PositionFetchOption BuildActiveStopLimitOrder(bool isBuy, bool includeSameDirection) =>
             new PositionFetchOption(_openPositionsPool, _marketId, isBuy ? Direction.Sell : Direction.Buy, includeSameDirection);
+
+        /// <summary>
+        /// The stop/limit orders of the market's positions on the quote's side: limits always, stops too
+        /// when asked.
+        /// </summary>
+        public AssociatedOrderFetchOption BuildAssociatedOrder(bool isBuy, bool includeStops) =>
+            new AssociatedOrderFetchOption(_openPositionsPool, _marketId, isBuy ? Direction.Buy : Direction.Sell, includeStops);
+    }
+
+    public class AssociatedOrderFetchOption
+    {
+        private readonly IOpenPositionsPool _openPositionsPool;
+        private readonly int _marketId;
+        private readonly Direction _direction;
+        private readonly bool _includeStops;
+
+        public AssociatedOrderFetchOption(IOpenPositionsPool openPositionsPool, int marketId, Direction direction, bool includeStops)
+        {
+            _openPositionsPool = openPositionsPool;
+            _marketId = marketId;
+            _direction = direction;
+            _includeStops = includeStops;
+        }
+
+        public async Task<IEnumerable<AssociatedOrder>> GetPositionsAsync()
+        {
+            var tradingAccountsService = Mvx.IoCProvider.Resolve<ITradingAccountsService>();
+            return (await _openPositionsPool.GetOpenPositionsForMarket(_marketId))
+                .Where(position => position.Direction == _direction)
+                .SelectMany(position => new[] { _includeStops ? position.StopOrder : null, position.LimitOrder })
+                .Where(order => order != null)
+                .Select(order => new AssociatedOrder(order, tradingAccountsService.GetTradingAccountIdFor(order.Market.MarketSettingsType)))
+                .ToList();
+        }
     }
 
     public class PositionFetchOption
