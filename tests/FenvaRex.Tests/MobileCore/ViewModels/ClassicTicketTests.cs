@@ -1,9 +1,11 @@
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Host;
+using FenvaRex.Mobile.Core.Actions.Trade.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.ViewModels;
+using FenvaRex.Mobile.Core.ViewModels.Trade;
 using MvvmCross;
 using MvvmCross.Presenters;
 
@@ -34,6 +36,25 @@ public class ClassicTicketTests
             ticket.MarginHandling.WithoutPriceExclamationMarks = true;
             ticket.RefreshPropertiesDependentOnSelectedKnockoutLevel();
             Assert.Null(ticket.KnockoutPrices.SelectedLevelId);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>The container's trade action builds the request from the ticket's values and opens the position on the server.</summary>
+    [Fact]
+    public async Task TradeActionOpensThePositionOnTheServer()
+    {
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.First().Market.Id);
+            await Mvx.IoCProvider.Resolve<ITradeAction>().ExecuteGuarded(new PrepareTradeTicketParams(market, Direction.Sell, 2));
+
+            var position = Assert.Single(state.Positions(state.FindUser("ann")));
+            Assert.Equal((market.Id, 2m), (position.MarketId, position.Quantity));
         }
         finally
         {
