@@ -10,6 +10,7 @@ using FenvaRex.Mobile.Core.Exceptions;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Attributes;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Factories.Transactions.Interfaces;
+using FenvaRex.Mobile.Core.Models.Transactions.TransactionRequest.Interfaces;
 using FenvaRex.Mobile.Core.Options.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
@@ -77,7 +78,7 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
         /// Parameter index 0 links the KPI to the view model passed in.
         /// </summary>
         [PerformanceKPIAnalyticsCollector(AnalyticsEvents.CfdAndSpreadBetTradingKPI, parameterIndexForKpiIdAttached: 0)]
-        protected override async Task<ITradeOrder> OnExecute(IEditOrderViewModel parameter)
+        protected override async Task<ITradeOrder> Execute(IEditOrderViewModel parameter, System.Threading.CancellationToken cancellationToken = default)
         {
             // Only trade ticket view models can go through confirmation; other editors skip it.
             var tradeTicket = parameter as ITradeTicketViewModelBase;

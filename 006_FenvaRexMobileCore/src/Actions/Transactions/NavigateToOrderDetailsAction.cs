@@ -5,12 +5,8 @@ using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Attributes;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
-// The V2 order details screen (OrderDetailsV2ViewModel) is not built yet, and the container cannot build OrderDetailsViewModel:
-// its update command builder (UpdateOrderCommandBuilder: its base and the actions it takes are held out) is missing.
-#if NAVIGATION_TARGETS_BUILT
 using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.ViewModels.Orders;
-#endif
 using FenvaRex.Mobile.Shared.Abstractions;
 using FenvaRex.Mobile.Shared.Infrastructure.Extensions;
 using SOLRIRO.Analytics;
@@ -23,8 +19,9 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
     public class NavigateToOrderDetailsAction : Base.GuardedAction<IOrder>, INavigateToOrderDetailsAction
     {
         private readonly IUserRepository _userRepository;
-#if NAVIGATION_TARGETS_BUILT
         private readonly INavigateToViewModelAction<OrderDetailsViewModel, IOrderDetailsParam> _navigateToOrderDetailsAction;
+// The V2 order details screen (OrderDetailsV2ViewModel) is not built yet.
+#if NAVIGATION_TARGETS_BUILT
         private readonly INavigateToViewModelAction<OrderDetailsV2ViewModel, IOrderDetailsParam> _navigateToCashEquityOrderDetailsAction;
 #endif
 
@@ -35,14 +32,15 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
         /// <param name="navigateToOrderDetailsAction">Action for navigating to order details</param>
         /// <param name="navigateToCashEquityOrderDetailsAction">Action for navigating to cash equity order details</param>
         public NavigateToOrderDetailsAction(IUserRepository userRepository
+            , INavigateToViewModelAction<OrderDetailsViewModel, IOrderDetailsParam> navigateToOrderDetailsAction
 #if NAVIGATION_TARGETS_BUILT
-            , INavigateToViewModelAction<OrderDetailsViewModel, IOrderDetailsParam> navigateToOrderDetailsAction, INavigateToViewModelAction<OrderDetailsV2ViewModel, IOrderDetailsParam> navigateToCashEquityOrderDetailsAction
+            , INavigateToViewModelAction<OrderDetailsV2ViewModel, IOrderDetailsParam> navigateToCashEquityOrderDetailsAction
 #endif
             )
         {
             _userRepository = userRepository;
-#if NAVIGATION_TARGETS_BUILT
             _navigateToOrderDetailsAction = navigateToOrderDetailsAction;
+#if NAVIGATION_TARGETS_BUILT
             _navigateToCashEquityOrderDetailsAction = navigateToCashEquityOrderDetailsAction;
 #endif
         }
@@ -56,7 +54,7 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
             return (_userRepository.GetUser().Roles.IsCashEquityUser ? _navigateToCashEquityOrderDetailsAction : _navigateToOrderDetailsAction)
                 .ExecuteGuarded(new OrderDetailsParam(parameter), cancellationToken);
 #else
-            return Task.CompletedTask;
+            return _navigateToOrderDetailsAction.ExecuteGuarded(new OrderDetailsParam(parameter), cancellationToken);
 #endif
         }
 

@@ -1,6 +1,5 @@
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Mobile.Core.Factories.Transactions.Interfaces;
-using FenvaRex.Mobile.Core.Models.Transactions.TransactionConfirmation.Interfaces;
 using FenvaRex.Mobile.Core.Models.Transactions.TransactionRequest.Interfaces;
 using System.Runtime.CompilerServices;
 using SOLRIRO.FenvaRex.Common;
@@ -11,7 +10,7 @@ namespace FenvaRex.Mobile.Core.Factories.Transactions
     /// Order transactions are built from two parts: an order request factory and the shared
     /// stop/limit transaction factory.
     /// </summary>
-    public class OrderTransactionFactory : IOrderTransactionFactory
+    public partial class OrderTransactionFactory : IOrderTransactionFactory
     {
         private readonly IOrderRequestFactory _orderRequestFactory;
         private readonly IStopLimitTransactionFactory _stopLimitTransactionFactory;

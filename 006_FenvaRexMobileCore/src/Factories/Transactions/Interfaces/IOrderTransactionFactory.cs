@@ -23,6 +23,11 @@ namespace FenvaRex.Mobile.Core.Factories.Transactions.Interfaces
             ITransactionSourceProperties transactionSourceProperties = null);
 
         /// <summary>
+        /// Builds the request to place the order from the current state of the order screen.
+        /// </summary>
+        IOrderRequest Create(IEditOrderViewModel editOrderViewModel);
+
+        /// <summary>
         /// Builds the update request from the current state of the edit order screen.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
