@@ -426,7 +426,7 @@ namespace FenvaRex.Mobile.Core.Options.Abstractions
 
         /// <summary>
         /// Runs the option's rule (none until its validator is set) and keeps its first message as
-        /// the option's error; the change is passed on so the screen validates again.
+        /// the option's error; a changed error is passed on so the screen validates again.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected void ValidationUpdateRequired()
@@ -434,10 +434,12 @@ namespace FenvaRex.Mobile.Core.Options.Abstractions
             if(Validator == null)
                 return;
             var result = Validator.Validate(new ValidationContext<object>(this));
+            var previousError = Error;
             Error = result.IsValid ? null : result.Errors[0].ErrorMessage ?? SourceOfError;
             OnPropertyChanged(nameof(Error));
             OnPropertyChanged(nameof(IsFilledInProperly));
-            TriggerOptionChanged(nameof(Error));
+            if (Error != previousError)
+                TriggerOptionChanged(nameof(Error));
         }
 
         /// <summary>
