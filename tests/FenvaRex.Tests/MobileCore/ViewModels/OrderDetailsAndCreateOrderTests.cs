@@ -1,19 +1,27 @@
+using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Pools.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Host;
 using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Login.Parameters;
 using FenvaRex.Mobile.Core.Actions.Portfolio.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
+using FenvaRex.Mobile.Core.Factories.Options.Interfaces;
+using FenvaRex.Mobile.Core.Options.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Orders;
 using FenvaRex.Mobile.Core.ViewModels.Portfolio;
+using FenvaRex.Tests.Adapter;
 using FenvaRex.Tests.Streaming;
 using MvvmCross;
 using MvvmCross.Commands;
 using MvvmCross.Presenters;
 using SOLRIRO.FenvaRex.Core.Factories.Interfaces;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
+using OrderStatus = SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums.OrderStatus;
+using OrderApplicability = FenvaRex.Domain.Enums.OrderApplicability;
 
 namespace FenvaRex.Tests.MobileCore.ViewModels;
 
@@ -29,7 +37,8 @@ public class OrderDetailsAndCreateOrderTests
         {
             var (ann, price) = (state.FindUser("ann"), state.Prices.First(p => p.Market.SettingsType == "CFD"));
             var order = state.PlaceOrder(ann, ann.TradingAccounts[0].TradingAccountId, price.Market.Id, true, OrderV2Type.Limit, 2, Math.Round(price.Bid / 2, 2), null, Guid.NewGuid());
-            var orders = await OpenOrdersAsync(url);
+            await LogInAsync(url);
+            var orders = await OpenOrdersAsync();
             var row = Assert.IsType<OrderPO>(Assert.Single(orders.OpenItems));
 
             await Assert.IsAssignableFrom<IMvxAsyncCommand<IPOBase>>(row.EditOrderCommand).ExecuteAsync(row).WaitAsync(TimeSpan.FromSeconds(20));
@@ -57,13 +66,55 @@ public class OrderDetailsAndCreateOrderTests
         }
     }
 
-    /// <summary>The app logged in to the stand-in server with the portfolio's orders tab shown and its rows loaded.</summary>
-    internal static async Task<OrdersViewModel> OpenOrdersAsync(string url)
+    /// <summary>The container's create-order action sends the order screen's values (market, direction, quantity, level, expiry)
+    /// to the server, which places a buy above the price as a stop; the order then shows in the orders list.</summary>
+    [Fact]
+    public async Task AnOrderCreatedByTheContainersActionIsPlacedOnTheServerAndListed()
+    {
+        var (app, url, state) = await StreamingTests.StartServerAsync();
+        try
+        {
+            var (ann, price) = (state.FindUser("ann"), state.Prices.First(p => p.Market.SettingsType == "CFD"));
+            await LogInAsync(url);
+            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(price.Market.Id);
+            var expiry = Mvx.IoCProvider.Resolve<IOrderExpirationTypeOptionFactory>()
+                .CreateWithCancelledAndTimeOptions(OrderApplicability.GoodTillCancelled, "GoodTillCanceledOrTime", null, true, false);
+            var level = Math.Round(price.Offer * 1.5m, 2);
+            var screen = Fake<IEditOrderViewModel>.Of((m, _) => m.Name switch
+            {
+                "get_Market" => market,
+                "get_Direction" => Direction.Buy,
+                "get_Quantity" => (decimal?)2m,
+                "get_OrderPrice" => (decimal?)level,
+                "get_ExpirationTypeOption" => expiry,
+                _ => null,
+            });
+
+            await Mvx.IoCProvider.Resolve<ICreateOrderAction>().ExecuteGuarded(screen).WaitAsync(TimeSpan.FromSeconds(20));
+
+            var order = Assert.Single(state.Orders(ann));
+            Assert.Equal((market.Id, OrderV2Type.Stop, 2m, (decimal?)level), (order.MarketId, order.Type, order.Quantity, order.Level));
+            var orders = await OpenOrdersAsync();
+            Assert.Equal(order.OrderId, Assert.IsType<OrderPO>(Assert.Single(orders.OpenItems)).Order.OrderId);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>The app started and logged in as ann on the stand-in server.</summary>
+    private static async Task LogInAsync(string url)
     {
         HostStart.Start(new ConsoleView(TextWriter.Null));
         Mvx.IoCProvider.Resolve<IRestClientFactoryFactory>().CreateManagedClientFactory().UpdateConfiguration(url, url, url);
         MarketPricesAndCloseTests.ClearMarketCaches();
         await Record.ExceptionAsync(() => Mvx.IoCProvider.Resolve<ILogInAction>().ExecuteGuarded(LogInActionParameters.User("ann", "ann-pass-1"), default));
+    }
+
+    /// <summary>The portfolio's orders tab shown with its rows loaded.</summary>
+    private static async Task<OrdersViewModel> OpenOrdersAsync()
+    {
         await Mvx.IoCProvider.Resolve<IActiveOrdersPool>().GetActiveOrders().WaitAsync(TimeSpan.FromSeconds(20));
         await Mvx.IoCProvider.Resolve<INavigateToOrdersAction>().ExecuteGuarded();
         var portfolio = Assert.IsType<PortfolioViewModel>(await ((ConsoleView)Mvx.IoCProvider.Resolve<IDialogService>()).GetCurrentPageViewModel());
