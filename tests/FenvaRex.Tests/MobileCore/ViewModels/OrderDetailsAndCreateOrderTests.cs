@@ -7,7 +7,10 @@ using FenvaRex.Mobile.Core.Actions.Login.Parameters;
 using FenvaRex.Mobile.Core.Actions.Portfolio.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Factories.Options.Interfaces;
+using FenvaRex.Mobile.Core.Actions.ActionsParameters.Interfaces;
+using FenvaRex.Mobile.Core.Messenger.Messages.Commands;
 using FenvaRex.Mobile.Core.Options.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.Services.Interfaces;
@@ -17,6 +20,7 @@ using FenvaRex.Tests.Adapter;
 using FenvaRex.Tests.Streaming;
 using MvvmCross;
 using MvvmCross.Commands;
+using MvvmCross.Plugin.Messenger;
 using MvvmCross.Presenters;
 using SOLRIRO.FenvaRex.Core.Factories.Interfaces;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
@@ -80,15 +84,7 @@ public class OrderDetailsAndCreateOrderTests
             var expiry = Mvx.IoCProvider.Resolve<IOrderExpirationTypeOptionFactory>()
                 .CreateWithCancelledAndTimeOptions(OrderApplicability.GoodTillCancelled, "GoodTillCanceledOrTime", null, true, false);
             var level = Math.Round(price.Offer * 1.5m, 2);
-            var screen = Fake<IEditOrderViewModel>.Of((m, _) => m.Name switch
-            {
-                "get_Market" => market,
-                "get_Direction" => Direction.Buy,
-                "get_Quantity" => (decimal?)2m,
-                "get_OrderPrice" => (decimal?)level,
-                "get_ExpirationTypeOption" => expiry,
-                _ => null,
-            });
+            var screen = OrderScreen<IEditOrderViewModel>(market, level, expiry);
 
             await Mvx.IoCProvider.Resolve<ICreateOrderAction>().ExecuteGuarded(screen).WaitAsync(TimeSpan.FromSeconds(20));
 
@@ -102,6 +98,59 @@ public class OrderDetailsAndCreateOrderTests
             await app.StopAsync(new CancellationTokenSource(1000).Token);
         }
     }
+
+    /// <summary>An order placed from a ticket asks for its confirmation first (none stored in the preferences: asked); declined, nothing
+    /// reaches the server and the action ends quietly (no error told) with no order.</summary>
+    [Fact]
+    public async Task AnOrderWhoseConfirmationIsDeclinedIsNotPlaced()
+    {
+        var (app, url, state) = await StreamingTests.StartServerAsync();
+        try
+        {
+            var (ann, price) = (state.FindUser("ann"), state.Prices.First(p => p.Market.SettingsType == "CFD"));
+            await LogInAsync(url);
+            var asked = new List<IShowTradeOrderConfirmationMessageActionParams>();
+            Mvx.IoCProvider.RegisterSingleton(Fake<IShowTradeOrderConfirmationMessageAction>.Of((m, a) =>
+            {
+                asked.Add((IShowTradeOrderConfirmationMessageActionParams)a[0]);
+                return Task.FromResult(false);
+            }));
+            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(price.Market.Id);
+            var expiry = Mvx.IoCProvider.Resolve<IOrderExpirationTypeOptionFactory>()
+                .CreateWithCancelledAndTimeOptions(OrderApplicability.GoodTillCancelled, "GoodTillCanceledOrTime", null, true, false);
+
+            var errors = new List<ExceptionMessage>();
+            using var subscription = Mvx.IoCProvider.Resolve<IMvxMessenger>().Subscribe<ExceptionMessage>(errors.Add, MvxReference.Strong);
+            var placed = await Mvx.IoCProvider.Resolve<ICreateOrderAction>()
+                .ExecuteGuarded(OrderScreen<ITicketOrderScreen>(market, Math.Round(price.Offer * 1.5m, 2), expiry)).WaitAsync(TimeSpan.FromSeconds(20));
+
+            Assert.Null(placed);
+            Assert.Equal(market.Id, Assert.Single(asked).TransactionRequest.Market.Id);
+            Assert.Empty(state.Orders(ann));
+            Assert.Empty(errors);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>The order screen of a ticket.</summary>
+    public interface ITicketOrderScreen : IEditOrderViewModel, ITradeTicketViewModelBase
+    {
+    }
+
+    /// <summary>An order screen holding a buy of 2 at the level, with its expiry.</summary>
+    private static T OrderScreen<T>(FenvaRex.Domain.Models.Interfaces.IMarket market, decimal level, IOrderExpirationTypeOption expiry) where T : IEditOrderViewModel =>
+        Fake<T>.Of((m, _) => m.Name switch
+        {
+            "get_Market" => market,
+            "get_Direction" => Direction.Buy,
+            "get_Quantity" => (decimal?)2m,
+            "get_OrderPrice" => (decimal?)level,
+            "get_ExpirationTypeOption" => expiry,
+            _ => null,
+        });
 
     /// <summary>The app started and logged in as ann on the stand-in server.</summary>
     private static async Task LogInAsync(string url)
