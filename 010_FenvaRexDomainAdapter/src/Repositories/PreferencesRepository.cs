@@ -85,6 +85,15 @@ namespace FenvaRex.Domain.Adapter.Repositories {
             AddOrUpdate(preference.Key, preference);
         }
 
+        public async Task<IDataResult<IAccountInformation>> GetPreferredTradingAccount()
+        {
+            var preference = await Get(IPreferencesRepository.PreferredTradingAccountKey).ConfigureAwait(false);
+            var accounts = await _userRepository.GetUser().GetAllAccounts().ConfigureAwait(false);
+            return new DataResult<IAccountInformation>(accounts.Dto
+                .Select(account => account.CurrentTradingAccount)
+                .FirstOrDefault(tradingAccount => tradingAccount != null && tradingAccount.TradingAccountId.ToString() == preference?.Value));
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public async Task PurgeAllCaches(CancellationToken ct)
         {

@@ -145,6 +145,8 @@ namespace FenvaRex.Mobile.Core.Actions.Account
                 return;
 
             await _setNewCredentialsAction.ExecuteGuarded(picked, cancellationToken);
+            // Kept as the account the next log-in switches to.
+            await _preferencesRepository.Save(_preferenceFactory.Create(FenvaRex.Domain.Repositories.Interfaces.IPreferencesRepository.PreferredTradingAccountKey, picked.TradingAccountId.ToString()));
 
             _currentClientAccountId = picked.ClientAccountId;
             _clearCachesService.Clear();

@@ -4,6 +4,7 @@ using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Actions.LinkedAccounts.Interfaces;
+using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.PresentationObjects.Settings.Account.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using MvvmCross.Plugin.Messenger;
@@ -42,14 +43,19 @@ namespace FenvaRex.Mobile.Core.Actions.LinkedAccounts
             var currentSession = _credentialsHolder.CurrentSessionId;
             var username = _userRepository.GetUser().Username;
 
-            await _tradingAccountsService.SetUserAccountInformation(username, currentSession, parameter.ClientAccountId);
+            await _tradingAccountsService.SetUserAccountInformation(username, currentSession, parameter.TradingAccount?.ClientAccountId ?? parameter.ClientAccountId);
             _tradingAccountsService.ClearTradingAccount();
+
+            // The chosen account's credentials are held in place of the log-on's; the session is
+            // then held again for them.
+            await UpdateCredentials(parameter);
+            await _credentialsHolder.SetCurrentUsername(parameter.Username ?? username);
+            await _credentialsHolder.SetCurrentSessionId(currentSession);
 
             // The user is made again on the session, so it reads the chosen account and its roles.
             _userRepository.SetCurrentUserFromSessionId(username, currentSession).RefreshRoles();
         }
 
-#if LINKED_ACCOUNT_CREDENTIALS
         private async Task UpdateCredentials(ILinkedAccountPO parameter)
         {
             var username = parameter.Username;
@@ -62,6 +68,5 @@ namespace FenvaRex.Mobile.Core.Actions.LinkedAccounts
             // credentials.
             await _credentialsHolder.SetCurrentSessionId(string.Empty);
         }
-#endif
     }
 }

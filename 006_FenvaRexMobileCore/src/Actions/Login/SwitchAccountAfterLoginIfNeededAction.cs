@@ -80,7 +80,7 @@ namespace FenvaRex.Mobile.Core.Actions.Login
             if (TryGetTradingAccountIfExists(linkedAccounts, preferredAccount) is IUserAccountInformation matchingAccount)
                 return matchingAccount;
 
-            if (user.DefaultAccount is not null && TryGetTradingAccountIfExists(linkedAccounts, user.DefaultAccount.TradingAccount) is IUserAccountInformation defaultAccount)
+            if (user.DefaultAccount is not null && TryGetTradingAccountIfExists(linkedAccounts, user.DefaultAccount.CurrentTradingAccount) is IUserAccountInformation defaultAccount)
                 return defaultAccount;
 
             // Neither preference nor default matched a linked account, so the first listed one is
@@ -109,23 +109,23 @@ namespace FenvaRex.Mobile.Core.Actions.Login
         private IUserAccountInformation TryGetTradingAccountIfExists(IPagedResult<IUserAccountInformation> linkedAccounts, IAccountInformation accountInformation)
         {
             return accountInformation is not null
-                ? linkedAccounts.Dto.Find(linkedAccount => linkedAccount.TradingAccount.Equals(accountInformation))
+                ? linkedAccounts.Dto.Find(linkedAccount => linkedAccount.CurrentTradingAccount.Equals(accountInformation))
                 : default;
         }
 
         private async Task SwitchToNewAccount(IUser user, IUserAccountInformation userAccountInformation)
         {
-            await _setNewCredentialsAction.Execute(GetAccountToLinkPO(user, userAccountInformation));
+            await _setNewCredentialsAction.ExecuteGuarded(GetAccountToLinkPO(user, userAccountInformation));
         }
 
         private ILinkedAccountPO GetAccountToLinkPO(IUser user, IUserAccountInformation userAccountInformation)
         {
             return new LinkedAccountPO
             {
-                Username = user.UserName,
+                Username = user.Username,
                 Password = userAccountInformation.AuthenticationPassword,
                 Passkey = userAccountInformation.AuthenticationPasskey,
-                TradingAccount = userAccountInformation.TradingAccount
+                TradingAccount = userAccountInformation.CurrentTradingAccount
             };
         }
     }

@@ -72,5 +72,21 @@ namespace FenvaRex.Domain.Models.Interfaces
         /// Null when there is no current account operator.
         /// </summary>
         int? GetCurrentAccountOperatorId();
+
+        /// <summary>
+        /// The client account the log-on opened: the one the user is on before any switch.
+        /// </summary>
+        IUserAccountInformation DefaultAccount => AccountInformation;
+
+        /// <summary>
+        /// Every client account the log-on reaches: its own, then the ones linked to it.
+        /// </summary>
+        Task<IPagedResult<IUserAccountInformation>> GetAllAccounts()
+        {
+            var own = DefaultAccount;
+            var accounts = own == null ? new IUserAccountInformation[0] : new[] { own };
+            return Task.FromResult<IPagedResult<IUserAccountInformation>>(new PagedResult<IUserAccountInformation>(
+                System.Linq.Enumerable.Concat(accounts, own?.LinkedClientAccounts ?? new IUserAccountInformation[0])));
+        }
     }
 }

@@ -8,7 +8,7 @@ namespace FenvaRex.Domain.Models.Interfaces
     /// Client account data: contacts, culture, accounts, holders, linked accounts, regulation and
     /// restrictions.
     /// </summary>
-    public interface IUserAccountInformation
+    public interface IUserAccountInformation : IAccountInformation
     {
         int ClientAccountId { get; }
         IAccountInformation CurrentTradingAccount { get; }
@@ -46,5 +46,21 @@ namespace FenvaRex.Domain.Models.Interfaces
         /// The only writable member, matching the settable IsMetaTraderUser on IUser.
         /// </summary>
         bool IsMetaTraderClient { get; set; }
+
+        /// <summary>
+        /// A linked client account is reached on the log-on's own session: it has no password or
+        /// passkey of its own.
+        /// </summary>
+        string AuthenticationPassword => null;
+
+        string AuthenticationPasskey => null;
+
+        int IAccountInformation.TradingAccountId => CurrentTradingAccount.TradingAccountId;
+        string IAccountInformation.TradingAccountCode => CurrentTradingAccount.TradingAccountCode;
+        TradingAccountStatus IAccountInformation.TradingAccountStatus => CurrentTradingAccount.TradingAccountStatus;
+        AccountType IAccountInformation.TradingAccountType => CurrentTradingAccount.TradingAccountType;
+        string IAccountInformation.TradingAccountName => CurrentTradingAccount.TradingAccountName;
+        bool IAccountInformation.IsMetaTraderUser { get => IsMetaTraderClient; set => IsMetaTraderClient = value; }
+        int IAccountInformation.AccountOperatorId { get => AccountOperatorId; set => CurrentTradingAccount.AccountOperatorId = value; }
     }
 }

@@ -70,6 +70,11 @@ namespace FenvaRex.Domain.Repositories.Interfaces
         IUser GetUser();
 
         /// <summary>
+        /// The signed-in user, awaited by callers that read it asynchronously.
+        /// </summary>
+        System.Threading.Tasks.Task<IUser> Get() => System.Threading.Tasks.Task.FromResult(GetUser());
+
+        /// <summary>
         /// Non-throwing counterpart of GetUser; check the result before reading user.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]

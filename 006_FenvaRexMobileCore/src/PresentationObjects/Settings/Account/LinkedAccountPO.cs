@@ -12,7 +12,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Settings.Account
     /// Linked trading account row. Most constructor values go into private fields. Only
     /// AccountGroupName is assigned to its public property.
     /// </summary>
-    public class LinkedAccountPO : POBase, ILinkedAccountPO
+    public partial class LinkedAccountPO : POBase, ILinkedAccountPO
     {
         #region Private Properties
 

@@ -37,5 +37,17 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Settings.Account.Interfaces
         int ClientAccountId { get; }
 
         string AccountGroupName { get; }
+
+        /// <summary>
+        /// The credentials and trading account the session moves to; a row of the linked accounts
+        /// list carries only its trading account.
+        /// </summary>
+        string Username { get; }
+
+        string Password { get; }
+
+        string Passkey { get; }
+
+        FenvaRex.Domain.Models.Interfaces.IAccountInformation TradingAccount { get; }
     }
 }
