@@ -58,13 +58,13 @@ namespace FenvaRex.Mobile.Core.PlatformActions
 
         /// <summary>
         /// Starts the shell for the logged-in user: NIGO contract changes are followed, then the
-        /// regulatory messages of the log-in and the account's restrictions are handled.
+        /// account's restrictions are handled (the log-in's regulatory messages have their own
+        /// screen before the shell).
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public async Task Run()
         {
             _nigoService.Subscribe();
-            await _handleRegulatoryMessagesAction.ExecuteGuarded(RegulatoryMessageTrigger.Login);
             await _handleAccountRestrictionsAction.ExecuteGuarded();
         }
     }

@@ -13,6 +13,8 @@ using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Actions.Interfaces.Login;
 using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Login.Parameters;
+using FenvaRex.Mobile.Core.Actions.Settings.Parameters;
+using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Models.Application.Interfaces;
 using FenvaRex.Mobile.Core.Orchestrators.Interfaces;
@@ -117,6 +119,12 @@ namespace FenvaRex.Mobile.Core.Actions.Login
             if (!await InitializeAfterUserIsRetrieved(cancellationToken, parameter)) return;
 
             _activityWatcher.StartWatching();
+
+            // The log-in's regulatory messages are handled on their own screen before the shell opens.
+            RegMessageHelper.SetTarget(RegulatoryMessageTrigger.Login);
+            var regulatoryMessagesHandled = new TaskCompletionSource<bool>();
+            await _navigationService.Navigate<RegulatoryMessageViewModel, TaskCompletionSource<bool>>(regulatoryMessagesHandled, cancellationToken: cancellationToken);
+            await regulatoryMessagesHandled.Task;
 
             await _navigationService.Navigate<ShellViewModel>(cancellationToken: cancellationToken);
         }

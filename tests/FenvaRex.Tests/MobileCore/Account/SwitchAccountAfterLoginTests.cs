@@ -2,6 +2,7 @@ using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.LinkedAccounts.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Settings.Account;
+using FenvaRex.Mobile.Core.ViewModels;
 using FenvaRex.Mobile.Core.ViewModels.AppSettings;
 using FenvaRex.Mobile.Core.ViewModels.Menu;
 using MvvmCross;
@@ -37,6 +38,25 @@ public class SwitchAccountAfterLoginTests
 
             Assert.True(await switchAfterLogIn.ExecuteGuarded());
             Assert.Equal((700103, "ann"), (users.GetClientAccountId(), users.GetUser().Username));
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>The log-in opens the regulatory message screen, which handles the log-in's messages (ann has none due), before the shell.</summary>
+    [Fact]
+    public async Task TheLogInShowsTheRegulatoryMessageScreenBeforeTheShell()
+    {
+        var output = new StringWriter();
+        var (server, view, _) = await AccountTests.LogInAnnAsync(output: output);
+        try
+        {
+            Assert.IsType<ShellViewModel>(view.Current);
+            var text = output.ToString();
+            var regulatory = text.IndexOf("== RegulatoryMessageViewModel");
+            Assert.InRange(regulatory, 0, text.IndexOf("== ShellViewModel"));
         }
         finally
         {
