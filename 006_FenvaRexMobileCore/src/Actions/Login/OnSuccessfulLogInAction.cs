@@ -123,8 +123,8 @@ namespace FenvaRex.Mobile.Core.Actions.Login
             // The log-in's regulatory messages are handled on their own screen before the shell opens.
             RegMessageHelper.SetTarget(RegulatoryMessageTrigger.Login);
             var regulatoryMessagesHandled = new TaskCompletionSource<bool>();
-            await _navigationService.Navigate<RegulatoryMessageViewModel, TaskCompletionSource<bool>>(regulatoryMessagesHandled, cancellationToken: cancellationToken);
-            await regulatoryMessagesHandled.Task;
+            if (await _navigationService.Navigate<RegulatoryMessageViewModel, TaskCompletionSource<bool>>(regulatoryMessagesHandled, cancellationToken: cancellationToken))
+                await regulatoryMessagesHandled.Task;
 
             await _navigationService.Navigate<ShellViewModel>(cancellationToken: cancellationToken);
         }
