@@ -59,6 +59,8 @@ namespace FenvaRex.Host
             container.Register<IDebugAnalyticsService, DebugAnalyticsService>(Reuse.Singleton);
             container.Register<IExceptionGuard, ExceptionGuard>(Reuse.Singleton);
             container.Register<INavigationServiceExtensionsService, NavigationServiceExtensionsService>(Reuse.Singleton);
+            // No store on this head: a review the full-screen chart asks for is logged.
+            container.Register<Plugin.StoreReview.Abstractions.IStoreReview, Plugin.StoreReview.LoggingStoreReview>(Reuse.Singleton);
             // The decimal formatter (marked for manual registration) that the domain's formatting extension goes through.
             container.Register<IDecimalFormatterService, DecimalFormatterService>(Reuse.Singleton);
 

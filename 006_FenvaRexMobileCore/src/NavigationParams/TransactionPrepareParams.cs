@@ -11,6 +11,14 @@ namespace FenvaRex.Mobile.Core.NavigationParams
     /// </summary>
     public class TransactionPrepareParams : ITransactionPrepareParams
     {
+        /// <summary>
+        /// A trade to buy: the side and segment a ticket opens on when none is asked for.
+        /// </summary>
+        public TransactionPrepareParams(IMarket market)
+            : this(market, Direction.Buy, TransactionGeneralType.Trade)
+        {
+        }
+
         public TransactionPrepareParams(IMarket market, Direction direction, TransactionGeneralType transactionGeneralType)
         {
             Market = market;

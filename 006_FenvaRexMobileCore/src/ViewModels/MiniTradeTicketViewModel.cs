@@ -22,7 +22,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
     /// Compact ticket that opens its confirmation as a dialog instead of navigating to a separate
     /// screen.
     /// </summary>
-    public class MiniTradeTicketViewModel : TradeTicketViewModelBase, IMiniTradeTicketViewModel
+    public partial class MiniTradeTicketViewModel : TradeTicketViewModelBase, IMiniTradeTicketViewModel
     {
         public IMvxCommand PerformInsteadOfCloseCommand { private get; set; }
         public IMiniConfirmationViewModel MiniTradeTicketConfirmationViewModel { private get; set; }

@@ -9,7 +9,7 @@ namespace FenvaRex.Mobile.Core.Actions.Charts
     /// <summary>
     /// Takes the transaction type as its parameter and acts on the full-screen chart view model.
     /// </summary>
-    public class OpenMiniTradeTicketAction : GuardedDataContextAction<IFullscreenChartViewModel, TransactionGeneralType>,
+    public partial class OpenMiniTradeTicketAction : GuardedDataContextAction<IFullscreenChartViewModel, TransactionGeneralType>,
         IOpenMiniTradeTicketAction
     {
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -9,7 +9,7 @@ namespace FenvaRex.Mobile.Core.Commands.Charts
     /// Closes the small trade ticket on the fullscreen chart. Its behaviour comes entirely from the
     /// base builder, with the chart view model as data context.
     /// </summary>
-    public class CloseMiniTradeTicketCommandBuilder : AsyncGuardedDataContextCommandBuilder<IFullscreenChartViewModel>, ICloseMiniTradeTicketCommandBuilder
+    public partial class CloseMiniTradeTicketCommandBuilder : AsyncGuardedDataContextCommandBuilder<IFullscreenChartViewModel>, ICloseMiniTradeTicketCommandBuilder
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CloseMiniTradeTicketCommandBuilder()

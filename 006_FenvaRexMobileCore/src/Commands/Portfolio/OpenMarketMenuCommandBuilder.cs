@@ -17,9 +17,9 @@ using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
-// The chart, market overview and price-alert views these branches open are not built yet.
-#if NAVIGATION_TARGETS_BUILT
 using FenvaRex.Mobile.Core.ViewModels.Charts;
+// The market overview and price-alert views these branches open are not built yet.
+#if NAVIGATION_TARGETS_BUILT
 using FenvaRex.Mobile.Core.ViewModels.MarketDetails;
 #endif
 using FenvaRex.Mobile.Core.NavigationParams;
@@ -46,6 +46,7 @@ namespace FenvaRex.Mobile.Core.Commands.Portfolio
         private readonly ICommonDialogsService _commonDialogsService;
         private readonly ILocalizationProvider _localizationProvider;
         private readonly INavigateToTradeTicketAction _navigateToTradeTicketAction;
+        private readonly INavigateToViewModelAction<FullscreenChartViewModel, IFullscreenChartPrepareParams> _navigateToFullscreenChartAction;
 #if NAVIGATION_TARGETS_BUILT
         private readonly INavigateToViewModelAction<MarketOverviewViewModel, IMarketOverviewPrepareParams> _navigateToMarketDetailsAction;
 #endif
@@ -60,9 +61,9 @@ namespace FenvaRex.Mobile.Core.Commands.Portfolio
             , INavigateToTradeTicketAction navigateToTradeTicketAction
 #if NAVIGATION_TARGETS_BUILT
             , INavigateToPriceAlertDetailsViewModelAction navigateToPriceAlertDetailsViewModelAction,
-            INavigateToViewModelAction<MarketOverviewViewModel, IMarketOverviewPrepareParams> navigateToMarketDetailsAction,
-            INavigateToViewModelAction<FullscreenChartViewModel, IFullscreenChartPrepareParams> navigateToFullscreenChartAction
+            INavigateToViewModelAction<MarketOverviewViewModel, IMarketOverviewPrepareParams> navigateToMarketDetailsAction
 #endif
+            , INavigateToViewModelAction<FullscreenChartViewModel, IFullscreenChartPrepareParams> navigateToFullscreenChartAction
             )
         {
             _userRepository = userRepository;
@@ -71,6 +72,7 @@ namespace FenvaRex.Mobile.Core.Commands.Portfolio
             _commonDialogsService = commonDialogsService;
             _localizationProvider = localizationProvider;
             _navigateToTradeTicketAction = navigateToTradeTicketAction;
+            _navigateToFullscreenChartAction = navigateToFullscreenChartAction;
 #if NAVIGATION_TARGETS_BUILT
             _navigateToMarketDetailsAction = navigateToMarketDetailsAction;
 #endif
@@ -158,12 +160,12 @@ namespace FenvaRex.Mobile.Core.Commands.Portfolio
                     case 1:
                         await SelectAction(marketHolder);
                         break;
-#if NAVIGATION_TARGETS_BUILT
                     case 2:
                         // OpenChart is not awaited, so the chart navigation runs to its own end
                         // while this method returns.
                         OpenChart(marketHolder);
                         break;
+#if NAVIGATION_TARGETS_BUILT
                     case 3:
                         await ShowMarketDetails(marketHolder);
                         break;

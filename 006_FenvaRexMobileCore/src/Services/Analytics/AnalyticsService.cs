@@ -1,7 +1,9 @@
 using System.Collections.Generic;
+using System.Linq;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Enums.Localytics;
+using FenvaRex.Mobile.Core.Enums.Analytics;
 using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Services.Analytics
@@ -81,6 +83,11 @@ namespace FenvaRex.Mobile.Core.Services.Analytics
         public void TrackManageWatchlistReorder(string source = null) => Track("ManageWatchlistReorder", ("source", source));
 
         public void TrackManageWatchlistRename(string source = null) => Track("ManageWatchlistRename", ("source", source));
+
+        public IAnalyticsParamsBuilder GetAnalyticsParamsBuilder() => new AnalyticsParamsBuilder();
+
+        public void LogEvent(AnalyticsEventNames eventName, IAnalyticsParams analyticsParams) =>
+            Track(eventName.ToString(), analyticsParams.Values.Select(value => (value.Key.ToString(), value.Value)).ToArray());
 
         private void TrackTransaction(string eventName, Direction direction, string assetClass, string marketName, bool takeProfitSet, bool stopLossSet, string source) =>
             Track(eventName, ("direction", direction), ("assetClass", assetClass), ("marketName", marketName), ("takeProfitSet", takeProfitSet), ("stopLossSet", stopLossSet), ("source", source));

@@ -16,6 +16,7 @@ namespace FenvaRex.Mobile.Core.Services.PerformanceKPI
         private readonly Stopwatch _touchIdAvailabilityCheck = new Stopwatch();
         private readonly Stopwatch _innerTag = new Stopwatch();
         private readonly Stopwatch _dealTicket = new Stopwatch();
+        private readonly Stopwatch _chart = new Stopwatch();
         private readonly List<KPIData> _runningKpis = new List<KPIData>();
 
         /// <summary>
@@ -45,6 +46,10 @@ namespace FenvaRex.Mobile.Core.Services.PerformanceKPI
             _dealTicket.Stop();
             Logger.Info($"Deal ticket took {_dealTicket.ElapsedMilliseconds} ms");
         }
+
+        public void StartMeasureChart() => _chart.Restart();
+
+        public void CancelMeasureChart() => _chart.Reset();
 
         public void TraceStopTouchIdAvailabilityCheck()
         {

@@ -3,12 +3,16 @@ using FenvaRex.Mobile.Core.Actions.Charts.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Charts.Interfaces;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.Enums.Chart;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Extensions.MessengerExtensions;
 using FenvaRex.Mobile.Core.Extensions.TaskExtensions;
 using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Settings.Interfaces;
+using FenvaRex.Mobile.Core.Factories.PresentationObjects.Charts;
+using FenvaRex.Mobile.Core.ViewModels.Charts.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using MvvmCross.Commands;
 using MvvmCross.ViewModels;
@@ -25,7 +29,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Charts
     /// Fullscreen chart screen with an embedded mini trade ticket. The close-ticket command builder
     /// arrives through Inject, not the constructor.
     /// </summary>
-    public class FullscreenChartViewModel : ChartContainerViewModelBase<IFullscreenChartPrepareParams>, IFullscreenChartViewModel, IInjector<ICloseMiniTradeTicketCommandBuilder>
+    public partial class FullscreenChartViewModel : ChartContainerViewModelBase<IFullscreenChartPrepareParams>, IFullscreenChartViewModel, IInjector<ICloseMiniTradeTicketCommandBuilder>
     {
         private readonly IMvxViewModelLoader _viewModelLoader;
         private readonly ITrackFullChartOpenedAction _trackFullChartOpenedAction;

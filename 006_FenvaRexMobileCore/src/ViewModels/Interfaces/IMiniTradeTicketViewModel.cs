@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using FenvaRex.Domain.Models.Interfaces.Base;
+using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.Property.Interfaces;
@@ -28,6 +29,15 @@ namespace FenvaRex.Mobile.Core.ViewModels.Interfaces
         IMiniConfirmationViewModel MiniTradeTicketConfirmationViewModel { get; set; }
 
         IMvxCommand PerformInsteadOfCloseCommand { get; set; }
+
+        /// <summary>
+        /// The segment (trade or order) the ticket is on.
+        /// </summary>
+        TransactionGeneralType CurrentSegment { get; set; }
+
+        bool TradeQuoteInProgress { get; }
+
+        bool HasTransactionFailed { get; }
 
         /// <summary>
         /// Both type arguments are constrained: TViewModel must be a mini confirmation view model

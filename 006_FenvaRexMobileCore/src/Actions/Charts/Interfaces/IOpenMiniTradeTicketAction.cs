@@ -1,4 +1,5 @@
 using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
+using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.ViewModels.Charts.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Actions.Charts.Interfaces

@@ -10,5 +10,10 @@ namespace FenvaRex.Mobile.Core.Actions.Settings.Interfaces
         Task ExecuteAsync();
 
         Task NavigateToChartSettings();
+
+        /// <summary>
+        /// Opens the chart settings from a chart, at the size asked for.
+        /// </summary>
+        Task ExecuteGuarded(NavigationParams.ChartSettingsViewModelParameter parameter);
     }
 }

@@ -1,5 +1,6 @@
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.ViewModels.Charts.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Commands.Charts.Interfaces
 {

@@ -19,6 +19,13 @@ namespace FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces
         void EndMeasureDealTicket();
 
         /// <summary>
+        /// Times a full-screen chart from the moment it starts loading; leaving the chart cancels it.
+        /// </summary>
+        void StartMeasureChart();
+
+        void CancelMeasureChart();
+
+        /// <summary>
         /// The KPIs being measured now.
         /// </summary>
         IReadOnlyCollection<KPIData> RunningKpis { get; }

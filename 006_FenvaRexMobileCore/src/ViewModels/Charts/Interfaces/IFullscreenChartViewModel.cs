@@ -27,5 +27,13 @@ namespace FenvaRex.Mobile.Core.ViewModels.Charts.Interfaces
         bool IsMiniTradeTicketOpen { get; set; }
         bool IsMiniTradeTicketVisibility { get; }
         TransactionGeneralType CurrentTransactionType { get; set; }
+
+        /// <summary>
+        /// What the chart's opening is tracked with: its market's name, its frequency and the
+        /// user's account type.
+        /// </summary>
+        string InstrumentName { get; }
+        string Frequency { get; }
+        string AccType { get; }
     }
 }

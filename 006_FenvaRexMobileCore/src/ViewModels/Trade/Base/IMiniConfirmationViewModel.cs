@@ -6,5 +6,10 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade.Base
   public interface IMiniConfirmationViewModel : IConfirmationViewModelBase
   {
     string NavigationButtonTitle { get; }
+
+    /// <summary>
+    /// Prepares the confirmation from its params and loads what it shows.
+    /// </summary>
+    System.Threading.Tasks.Task PrepareAndRefresh();
   }
 }

@@ -10,7 +10,7 @@ namespace FenvaRex.Mobile.Core.Actions.Base
     /// Sets DataContext only when the attached execution context has the type TDataContext; any
     /// other context leaves it unchanged.
     /// </summary>
-    public abstract class GuardedDataContextAction<TDataContext> : GuardedAction , IGuardedDataContextAction<TDataContext>
+    public abstract partial class GuardedDataContextAction<TDataContext> : GuardedAction , IGuardedDataContextAction<TDataContext>
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnAttachedOnExecutionContext(IExecutionContext sender, Core.ExecutionContextInfrastructure.AttachedOnExecutionContextEventArgs e)

@@ -12,6 +12,7 @@ namespace FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums
         UILogin,
         Local,
         Manual,
-        PlaceTrade
+        PlaceTrade,
+        UIInteraction
     }
 }

@@ -31,6 +31,9 @@ namespace FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums
         PositionUpdateClose,
         PositionDetails,
         PositionDetailsSell,
-        PositionDetailsBuyMore
+        PositionDetailsBuyMore,
+        Landscape,
+        LandscapeChange,
+        Mapping
     }
 }

@@ -1,6 +1,7 @@
 using FenvaRex.Domain.Enums;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Enums.Localytics;
+using FenvaRex.Mobile.Core.Enums.Analytics;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Attributes;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Libs.Miscellaneous.Attributes;
@@ -185,5 +186,15 @@ namespace FenvaRex.Mobile.Core.Services.Analytics.Interfaces
         [UiMethod(UiThreadUsage.NotApplicable)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         void TrackManageWatchlistRename(string source = null);
+
+        /// <summary>
+        /// A builder for the properties of an event logged with LogEvent.
+        /// </summary>
+        IAnalyticsParamsBuilder GetAnalyticsParamsBuilder();
+
+        /// <summary>
+        /// Records the event with the properties built for it.
+        /// </summary>
+        void LogEvent(AnalyticsEventNames eventName, IAnalyticsParams analyticsParams);
     }
 }

@@ -1,0 +1,22 @@
+using System.Threading;
+using System.Threading.Tasks;
+using FenvaRex.Mobile.Core.Actions.Charts.Exceptions;
+
+namespace FenvaRex.Mobile.Core.Actions.Base
+{
+    public abstract partial class GuardedDataContextAction<TDataContext>
+    {
+        /// <summary>
+        /// Runs ExecuteInternal unless the action overrides Execute itself.
+        /// </summary>
+        protected override Task Execute(CancellationToken cancellationToken = default) => ExecuteInternal();
+
+        protected virtual Task ExecuteInternal() => Task.CompletedTask;
+
+        /// <summary>
+        /// The error an action on no data context fails with; null when one is attached.
+        /// </summary>
+        protected Task<ErrorCodeException> ValidateBeforeGuardPassedInternalAsync() =>
+            Task.FromResult(DataContext == null ? new ErrorCodeException(ErrorCodeException.NoDataContext) : null);
+    }
+}

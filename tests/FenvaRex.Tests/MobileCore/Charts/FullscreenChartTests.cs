@@ -1,0 +1,76 @@
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Pools.Interfaces;
+using FenvaRex.Domain.Services.Interfaces;
+using FenvaRex.Host;
+using FenvaRex.Mobile.Core.Commands.Portfolio.Interfaces;
+using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.NavigationParams;
+using FenvaRex.Mobile.Core.NavigationParams.Enums;
+using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Market;
+using FenvaRex.Mobile.Core.ViewModels;
+using FenvaRex.Mobile.Core.ViewModels.Charts;
+using FenvaRex.Tests.MobileCore.ViewModels;
+using MvvmCross;
+using MvvmCross.Presenters;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
+
+namespace FenvaRex.Tests.MobileCore.Charts;
+
+/// <summary>The full-screen chart opened from a market row's menu, and the mini trade ticket it hosts.</summary>
+public class FullscreenChartTests
+{
+    /// <summary>"Open chart" in a market row's menu opens the market's full-screen chart, which shows the market's working order;
+    /// its mini ticket, opened on the trade segment, places a trade that is a position on the server and then on the chart.</summary>
+    [Fact]
+    public async Task MarketRowOpensTheFullscreenChartWhoseMiniTicketPlacesATrade()
+    {
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var markets = (MarketsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(MarketsViewModel));
+            markets.Prepare(new NavigationBehavior<IMarketPrepareParam>(new MarketPrepareParam(DisplayMarkets.ById, "Indices", 101)));
+            markets.ViewStart();
+            for (var i = 0; i < 100 && !markets.Items.Cast<IMarketPO>().Any(m => m.Market.HasPrice); i++) await Task.Delay(50);
+            var row = markets.Items.Cast<IMarketPO>().First(m => m.Market.HasPrice);
+
+            var ann = state.FindUser("ann");
+            var placed = state.PlaceOrder(ann, ann.TradingAccounts[0].TradingAccountId, row.Market.Id, true, OrderV2Type.Limit, 2, row.Market.BidPrice.Value / 2, null, Guid.NewGuid());
+            var orders = Mvx.IoCProvider.Resolve<IActiveOrdersPool>();
+            for (var i = 0; i < 200 && await orders.GetOrder(placed.OrderId) == null; i++) await Task.Delay(50);
+            // The pools' streams are subscribed a subscription delay after the pools start.
+            await Mvx.IoCProvider.Resolve<IOpenPositionsPool>().GetOpenPositions().WaitAsync(TimeSpan.FromSeconds(20));
+            await Task.Delay(2 * Mvx.IoCProvider.Resolve<ITimeSpanProvider>().GetTimeSpanFor(TimeSpanType.SubscriptionDelay));
+
+            // The row's menu asks which of its options to take: "open chart" is the second.
+            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
+            var menu = Mvx.IoCProvider.Resolve<IOpenMarketMenuCommandBuilder>().BuildCommand().ExecuteAsync(row);
+            for (var i = 0; i < 100 && view.Current is not FullscreenChartViewModel; i++)
+            {
+                await Task.Delay(50);
+                view.Handle("answer 2");
+            }
+            await menu;
+
+            var chart = Assert.IsType<FullscreenChartViewModel>(view.Current);
+            Assert.Equal(row.Market.Id, chart.Market.Id);
+            for (var i = 0; i < 100 && chart.MarketChartViewModel.ChartData?.Orders.Count is null or 0; i++) await Task.Delay(50);
+            Assert.Equal(placed.OrderId, Assert.Single(chart.MarketChartViewModel.Orders).Id.Value);
+
+            chart.CurrentTransactionType = TransactionGeneralType.Trade;
+            Assert.True(chart.IsMiniTradeTicketOpen);
+            var ticket = Assert.IsType<MiniTradeTicketViewModel>(chart.MiniTradeTicketBaseViewModel);
+            ticket.Quantity = 2;
+            await ticket.PlaceTransactionCommand.ExecuteAsync();
+
+            var position = Assert.Single(state.Positions(ann));
+            Assert.Equal((row.Market.Id, 2m), (position.MarketId, position.Quantity));
+            for (var i = 0; i < 100 && chart.MarketChartViewModel.Positions.Count == 0; i++) await Task.Delay(50);
+            Assert.Equal(position.PositionId, Assert.Single(chart.MarketChartViewModel.Positions).Id.Value);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+}
