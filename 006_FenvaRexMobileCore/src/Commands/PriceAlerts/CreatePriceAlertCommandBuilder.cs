@@ -27,7 +27,7 @@ namespace FenvaRex.Mobile.Core.Commands.PriceAlerts
     /// Validates the details screen, stores a new price alert, asks for a push confirmation when a
     /// trading account exists, then closes the screen and records an analytics event.
     /// </summary>
-    public class CreatePriceAlertCommandBuilder
+    public partial class CreatePriceAlertCommandBuilder
         : AsyncGuardedDataContextCommandBuilder<IPriceAlertDetailsViewModel>, ICreatePriceAlertCommandBuilder
     {
         /// <summary>
@@ -88,7 +88,7 @@ namespace FenvaRex.Mobile.Core.Commands.PriceAlerts
 
             // The alert is stored before the account lookup, so a missing account still leaves the
             // alert saved, just without a push confirmation.
-            await _priceAlertsRepository.AddNewPriceAlertAsync(priceAlert, cancellationToken);
+            await _priceAlertsRepository.SavePriceAlert(priceAlert, cancellationToken);
             
             // A null or empty result is handled the same way below: a warning is logged and the
             // command carries on.

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading.Tasks;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Enums.Localytics;
@@ -88,6 +89,14 @@ namespace FenvaRex.Mobile.Core.Services.Analytics
 
         public void LogEvent(AnalyticsEventNames eventName, IAnalyticsParams analyticsParams) =>
             Track(eventName.ToString(), analyticsParams.Values.Select(value => (value.Key.ToString(), value.Value)).ToArray());
+
+        public Task TrackAsync(EventPriceAlertCreated priceAlertCreated)
+        {
+            var alert = priceAlertCreated.PriceAlert;
+            Track("PriceAlertCreated", ("marketId", alert.MarketId), ("marketName", alert.Name),
+                ("minimumAlertValue", alert.MinimumAlertValue), ("maximumAlertValue", alert.MaximumAlertValue));
+            return Task.CompletedTask;
+        }
 
         private void TrackTransaction(string eventName, Direction direction, string assetClass, string marketName, bool takeProfitSet, bool stopLossSet, string source) =>
             Track(eventName, ("direction", direction), ("assetClass", assetClass), ("marketName", marketName), ("takeProfitSet", takeProfitSet), ("stopLossSet", stopLossSet), ("source", source));

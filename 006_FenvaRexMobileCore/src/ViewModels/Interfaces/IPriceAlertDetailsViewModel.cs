@@ -43,6 +43,15 @@ namespace FenvaRex.Mobile.Core.ViewModels.Interfaces
         /// </summary>
         decimal? MaximumAlertValue { get; }
 
+        /// <summary>
+        /// The alert's market, by id and name, and the option (market and side) it is set on.
+        /// </summary>
+        int MarketId { get; }
+
+        string Name { get; }
+
+        PresentationObjects.PriceAlerts.ProductOptionPO ProductOption { get; }
+
         string AlertError { set; }
 
         bool CreateAlertButtonEnabled { set; }

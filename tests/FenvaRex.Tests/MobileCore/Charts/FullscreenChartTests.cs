@@ -1,5 +1,10 @@
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Pools.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Actions.PriceAlerts.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.Commands.PriceAlerts.Interfaces;
+using PriceAlertDetailsViewModel = FenvaRex.Mobile.Core.ViewModels.PriceAlerts.PriceAlertDetails.PriceAlertDetailsViewModel;
 using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Host;
 using FenvaRex.Mobile.Core.Commands.Portfolio.Interfaces;
@@ -17,7 +22,7 @@ using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
 
 namespace FenvaRex.Tests.MobileCore.Charts;
 
-/// <summary>The full-screen chart opened from a market row's menu, and the mini trade ticket it hosts.</summary>
+/// <summary>The full-screen chart opened from a market row's menu, and the mini trade ticket it hosts; a price alert created from its details screen.</summary>
 public class FullscreenChartTests
 {
     /// <summary>"Open chart" in a market row's menu opens the market's full-screen chart, which shows the market's working order;
@@ -67,6 +72,34 @@ public class FullscreenChartTests
             Assert.Equal((row.Market.Id, 2m), (position.MarketId, position.Quantity));
             for (var i = 0; i < 100 && chart.MarketChartViewModel.Positions.Count == 0; i++) await Task.Delay(50);
             Assert.Equal(position.PositionId, Assert.Single(chart.MarketChartViewModel.Positions).Id.Value);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>A new alert set above the price on the details screen of a market is created on the server, rising to that level.</summary>
+    [Fact]
+    public async Task AnAlertCreatedFromTheDetailsScreenIsOnTheServer()
+    {
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var price = state.Prices.First();
+            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(price.Market.Id);
+            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
+            await Mvx.IoCProvider.Resolve<INavigateToPriceAlertDetailsViewModelAction>().ExecuteGuarded(new PriceAlertPrepareParams(null, market));
+            var details = Assert.IsType<PriceAlertDetailsViewModel>(view.Current);
+            for (var i = 0; i < 100 && details.MarketPO?.OfferValue == null; i++) await Task.Delay(50);
+
+            // Well above the price, which moves while the test runs.
+            var above = Math.Round(price.Offer * 1.1m);
+            details.AlertPrice = above;
+            await Mvx.IoCProvider.Resolve<ICreatePriceAlertCommandBuilder>().Get(details).ExecuteAsync();
+
+            var onServer = Assert.Single(state.Alerts(state.FindUser("ann")));
+            Assert.Equal((price.Market.Id, above, true), (onServer.MarketId, onServer.Target, onServer.Rising));
         }
         finally
         {

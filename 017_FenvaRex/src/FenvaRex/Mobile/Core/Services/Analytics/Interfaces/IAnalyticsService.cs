@@ -2,6 +2,7 @@ using FenvaRex.Domain.Enums;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Enums.Localytics;
 using FenvaRex.Mobile.Core.Enums.Analytics;
+using FenvaRex.Mobile.Core.Services.Analytics;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Attributes;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Libs.Miscellaneous.Attributes;
@@ -196,5 +197,10 @@ namespace FenvaRex.Mobile.Core.Services.Analytics.Interfaces
         /// Records the event with the properties built for it.
         /// </summary>
         void LogEvent(AnalyticsEventNames eventName, IAnalyticsParams analyticsParams);
+
+        /// <summary>
+        /// Records a created alert with its market and level.
+        /// </summary>
+        System.Threading.Tasks.Task TrackAsync(EventPriceAlertCreated priceAlertCreated);
     }
 }
