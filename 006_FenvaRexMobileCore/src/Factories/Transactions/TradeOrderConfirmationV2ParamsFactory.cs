@@ -10,7 +10,7 @@ namespace FenvaRex.Mobile.Core.Factories.Transactions
     /// The account currency's number of decimal places is read once, when the object is
     /// constructed. It is not re-read later.
     /// </summary>
-    public class TradeOrderConfirmationV2ParamsFactory : ITradeOrderConfirmationV2ParamsFactory
+    public partial class TradeOrderConfirmationV2ParamsFactory : ITradeOrderConfirmationV2ParamsFactory
     {
         private readonly IFormattedDecimalFactory _formattedDecimalFactory;
         private readonly int _accountCurrencyDecimalPlaces;
@@ -25,7 +25,7 @@ namespace FenvaRex.Mobile.Core.Factories.Transactions
             // afterwards, this instance keeps formatting with the old precision, for example 2
             // even after a switch to a 0-place currency. GetAccountCurrency must already return a
             // value when this type is resolved, or construction fails.
-            _accountCurrencyDecimalPlaces = currencyRepository.GetAccountCurrency().NumberOfDecimalPlaces;
+            _accountCurrencyDecimalPlaces = currencyRepository.FindAccountCurrency().DecimalDigits;
         }
     }
 }

@@ -25,7 +25,7 @@ using SOLRIRO.Shared.Abstractions.PresentationObjects.Interfaces;
 
 namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
 {
-    public class TradeOrderV2ConfirmationViewModel : TradeOrderV2ConfirmationViewModelBase<ITradeOrderV2ConfirmationViewModelParams>,
+    public partial class TradeOrderV2ConfirmationViewModel : TradeOrderV2ConfirmationViewModelBase<ITradeOrderV2ConfirmationViewModelParams>,
                                                       ITradeOrderV2ConfirmationViewModel, IMarketHolder
     {
         private readonly ICalculateCryptoOrderSummaryAction _calculateOrderSummaryAction;
@@ -52,6 +52,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
 
         public override void Prepare(ITradeOrderV2ConfirmationViewModelParams parameter)
         {
+            base.Prepare(parameter);
         }
 
         public override void OnAttachEvents()

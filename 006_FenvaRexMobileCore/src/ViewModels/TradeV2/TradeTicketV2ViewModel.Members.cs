@@ -167,7 +167,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
         private async Task PlaceTradeAsync()
         {
             var account = _clientAccountProvider.GetUser().CurrentTradingAccount;
-            PlaceOrderResponse = await _placeTradeV2Action.ExecuteGuarded(new TicketTradeV2Params(account.TradingAccountId, Market.Id,
+            PlaceOrderResponse = await _placeTradeV2Action.ExecuteGuarded(new TicketTradeV2Params(account.TradingAccountId, Market,
                 TradeTicketOrderTypesPO.TransactionOrders.Bet ?? 0, SelectedDirection == TradeDirection.Sell ? Direction.Sell : Direction.Buy));
         }
 
@@ -230,12 +230,12 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
         private static string RetriveMemberName<T>(Expression<Func<T, object>> member) =>
             (member.Body as MemberExpression ?? (MemberExpression)((UnaryExpression)member.Body).Operand).Member.Name;
 
-        private sealed class TicketTradeV2Params : IPlaceTradeV2ActionParams
+        private sealed class TicketTradeV2Params : IPlaceTradeV2ActionParams, IPlaceOrderV2ActionParamsBase
         {
-            public TicketTradeV2Params(int tradingAccountId, int marketId, decimal quantity, Direction direction)
+            public TicketTradeV2Params(int tradingAccountId, IMarket market, decimal quantity, Direction direction)
             {
                 TransactionTradingAccountId = tradingAccountId;
-                MarketId = marketId;
+                Market = market;
                 Quantity = quantity;
                 Direction = direction;
             }
@@ -246,7 +246,13 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
 
             public int? DealingRateId => null;
 
-            public int MarketId { get; }
+            public IMarket Market { get; }
+
+            public int MarketId => Market.Id;
+
+            SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums.OrderV2Type IPlaceOrderV2ActionParamsBase.OrderType => SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums.OrderV2Type.Market;
+
+            public Guid TransactionId { get; } = Guid.NewGuid();
 
             public decimal Quantity { get; }
 

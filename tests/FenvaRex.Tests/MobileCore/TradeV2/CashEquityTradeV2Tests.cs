@@ -2,7 +2,9 @@ using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Host;
 using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
+using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.NavigationParams;
+using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels;
 using FenvaRex.Mobile.Core.ViewModels.TradeV2;
 using FenvaRex.Tests.Streaming;
@@ -14,25 +16,61 @@ namespace FenvaRex.Tests.MobileCore.TradeV2;
 /// <summary>The cash-equity user of the stand-in server, through the app the host starts.</summary>
 public class CashEquityTradeV2Tests
 {
+    /// <summary>Cara, a cash-equity user, gets the V2 ticket on the market and side, and asks to confirm her orders: the ticket's
+    /// market order waits on the confirmation screen; closed without a submit, nothing is placed; submitted, the order opens the
+    /// position and the ticket keeps the answer of its transaction.</summary>
     [Fact]
-    public async Task ACashEquityUsersTradeTicketOpensAsTheV2TicketOnTheMarketAndSide()
+    public async Task ACashEquityUsersTicketIsTheV2OneAndItsMarketOrderIsPlacedOnlyWhenItsConfirmationIsSubmitted()
     {
         var (server, url, state) = await StreamingTests.StartServerAsync();
         try
         {
             var view = await LogInAsync(url, "cara", "cara-pass-1");
             Assert.True(Mvx.IoCProvider.Resolve<IUserRepository>().GetUser().Roles.IsCashEquityUser);
+            var cara = state.FindUser("cara");
             var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.First().Market.Id);
-
-            await Mvx.IoCProvider.Resolve<INavigateToTradeTicketAction>().ExecuteGuarded(new NavigateToTradeTicketParams(market, Direction.Sell));
-
+            await Mvx.IoCProvider.Resolve<IGlobalLSUpdatesService>().SubscribeAccountOrdersV2Async();
+            // The orders' stream is live a moment after the subscription: an order placed before then is matched only by its retry.
+            await Task.Delay(1000);
+            await Mvx.IoCProvider.Resolve<INavigateToTradeTicketAction>().ExecuteGuarded(new NavigateToTradeTicketParams(market, Direction.Buy));
             var ticket = Assert.IsType<TradeTicketV2ViewModel>(view.Current);
-            Assert.Equal((market.Id, TradeDirection.Sell), (ticket.Market.Id, ticket.SelectedDirection));
+            Assert.Equal((market.Id, TradeDirection.Buy), (ticket.Market.Id, ticket.SelectedDirection));
+            ticket.TradeTicketOrderTypesPO.TransactionOrders.Bet = 3m;
+            await Until(() => ticket.PlaceTradeTradeOrder.CanExecute);
+
+            async Task<TradeOrderV2ConfirmationViewModel> PlaceAsync()
+            {
+                ticket.PlaceTradeCommand.Execute();
+                await Until(() => view.Current is TradeOrderV2ConfirmationViewModel);
+                return Assert.IsType<TradeOrderV2ConfirmationViewModel>(view.Current);
+            }
+
+            var cancelled = await PlaceAsync();
+            Assert.Equal((Direction.Buy, TransactionTypeV2.Market, 3m), (cancelled.Direction, cancelled.TransactionType, cancelled.NavigationParameter.Quantity.Value));
+            cancelled.CancelCommand.Execute(null);
+            await ticket.PlaceTradeCommand.LastExecution.WaitAsync(TimeSpan.FromSeconds(10));
+            Assert.Same(ticket, view.Current);
+            Assert.Empty(state.Orders(cara));
+            Assert.Null(ticket.PlaceOrderResponse);
+
+            (await PlaceAsync()).SubmitCommand.Execute(null);
+            await ticket.PlaceTradeCommand.LastExecution.WaitAsync(TimeSpan.FromSeconds(20));
+
+            Assert.Same(ticket, view.Current);
+            var position = Assert.Single(state.Positions(cara), p => p.MarketId == market.Id && p.IsBuy && p.Quantity == 3);
+            var order = Assert.Single(state.Orders(cara), o => o.TransactionId == position.TransactionId);
+            Assert.Equal((order.OrderId, Direction.Buy), ((int)ticket.PlaceOrderResponse.OrderId, ticket.PlaceOrderResponse.Direction));
         }
         finally
         {
             await server.StopAsync();
         }
+    }
+
+    private static async Task Until(Func<bool> condition)
+    {
+        for (var i = 0; i < 200 && !condition(); i++)
+            await Task.Delay(50);
     }
 
     /// <summary>The host started against the server at <paramref name="url"/>, and the user logged in through the log-in screen.</summary>
@@ -43,8 +81,7 @@ public class CashEquityTradeV2Tests
         Mvx.IoCProvider.Resolve<IRestClientFactoryFactory>().CreateManagedClientFactory().UpdateConfiguration(url, url, url);
         ((IDictionary<string, string>)Mvx.IoCProvider.Resolve<FenvaRex.Mobile.Core.Services.Interfaces.IConfigService>().Current)[FenvaRex.Mobile.Core.Config.ConfigKeys.Urls.Dralelia] = url;
         view.Run(new StringReader($"run GoToLoginCommand\nset Username {user}\nset Password {password}\nrun LogInCommand"));
-        for (var i = 0; i < 400 && view.Current is not ShellViewModel; i++)
-            await Task.Delay(50);
+        await Until(() => view.Current is ShellViewModel);
         Assert.IsType<ShellViewModel>(view.Current);
         return view;
     }

@@ -11,7 +11,7 @@ using System.Diagnostics.CodeAnalysis;
 
 namespace FenvaRex.Mobile.Core.Services.TradeV2.OperationConfirmations
 {
-    public class CashEquityOperationConfirmationService : OrderV2OperationConfirmationServiceBase, ICashEquityOperationConfirmationService
+    public partial class CashEquityOperationConfirmationService : OrderV2OperationConfirmationServiceBase, ICashEquityOperationConfirmationService
     {
         private readonly IExtendedMvxNavigationService _navigationService;
 

@@ -28,6 +28,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2.Base
         )
         {
             TradeConfirmationLocalizedService = tradeConfirmationLocalizedService;
+            _cancelCommand = new MvxAsyncCommand(() => ((MvvmCross.Navigation.IMvxNavigationService)NavigationService).Close(this, default(ITradeOrderV2ConfirmationResultParams)));
+            _submitCommand = new MvxAsyncCommand(ExecuteSubmitCommand);
         }
 
         #endregion
@@ -74,7 +76,10 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2.Base
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Prepare(TParameter parameter)
-        { }
+        {
+            base.Prepare(parameter);
+            (OrderSummaryPO, TransactionType, Direction) = (parameter.OrderSummaryPO, parameter.TransactionType, parameter.Direction);
+        }
 
         /// <summary>
         /// Implemented by each concrete screen to send the order; the bool reports whether

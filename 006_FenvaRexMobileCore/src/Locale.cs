@@ -1,0 +1,17 @@
+namespace FenvaRex.Mobile.Core
+{
+    /// <summary>
+    /// The keys of the texts (AppResources) that the V2 confirmation screens show.
+    /// </summary>
+    public static class Locale
+    {
+        public static class textId
+        {
+            public const string OrderConfirmation_Description_Show = nameof(OrderConfirmation_Description_Show);
+            public const string OrderConfirmation_Description_DonTShow = nameof(OrderConfirmation_Description_DonTShow);
+            public const string Sell = nameof(Sell);
+            public const string Buy = nameof(Buy);
+            public const string PriceChanged = nameof(PriceChanged);
+        }
+    }
+}
