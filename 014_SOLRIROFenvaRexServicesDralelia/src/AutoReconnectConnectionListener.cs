@@ -60,6 +60,30 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia
             _connectionListener = connectionListener;
         }
 
+        /// <summary>
+        /// A listener that opens the wrapper's connection itself (IsConnected), with the given
+        /// connection details or, where they name no server, the wrapper's own.
+        /// </summary>
+        public AutoReconnectConnectionListener(ILSClientWrapper lsClientWrapper, ConnectionInfo connectionInfo)
+            : this(lsClientWrapper)
+        {
+            _connectionInfo = connectionInfo;
+        }
+
+        private readonly ConnectionInfo _connectionInfo;
+
+        /// <summary>
+        /// Opens the connection with this listener and tells whether a session was started.
+        /// </summary>
+        public async Task<bool> IsConnected()
+        {
+            var connectionInfo = string.IsNullOrEmpty(_connectionInfo?.PushServerUrl) ? _lsClientWrapper.LsClient.ConnectionInfo : _connectionInfo;
+            await _lsClientWrapper.OpenConnection(connectionInfo, this);
+            // The host is set once the server starts a session; the reconnect that an established
+            // connection schedules may already be under way, so the client's state is not read.
+            return connectionInfo.ServerHostName != null;
+        }
+
         public event EventHandler Connected;
         public event EventHandler Reconnected;
         public event EventHandler ReconnectionStarted;

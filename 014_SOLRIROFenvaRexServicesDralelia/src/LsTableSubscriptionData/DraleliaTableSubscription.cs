@@ -16,5 +16,14 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.LsTableSubscriptionData
         {
             ActiveSubscription = null;
         }
+
+        /// <summary>
+        /// Forgets the table's port and active subscription: the table is no longer bound to a session.
+        /// </summary>
+        public void Invalidate()
+        {
+            AssignedCommunicationPortId = Constants.SubscriptionConstants.CommunicationPortNotAssigned;
+            RemoveActiveSubscription();
+        }
     }
 }

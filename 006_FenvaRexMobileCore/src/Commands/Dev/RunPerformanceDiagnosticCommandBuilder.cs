@@ -19,8 +19,7 @@ namespace FenvaRex.Mobile.Core.Commands.Dev
 {
     /// <summary>
     /// Runs the developer performance diagnostic against the attached view model and sends its
-    /// collected logs and metrics. Several injected actions (logout, Dralelia and cancel) are
-    /// held but not run.
+    /// collected logs and metrics. The logout and cancel actions are held but not run.
     /// </summary>
     public class RunPerformanceDiagnosticCommandBuilder : AsyncGuardedDataContextCommandBuilder<IPerformanceDiagnosticViewModel>, IRunPerformanceDiagnosticCommandBuilder
     {
@@ -48,7 +47,7 @@ namespace FenvaRex.Mobile.Core.Commands.Dev
             IFetchingMarketsPerformanceDiagnosticAction fetchingMarketsPerformanceDiagnosticAction,
             ILoggingInPerformanceDiagnosticAction loggingInPerformanceDiagnosticAction,
             // Some of these actions are out of the build (see the project file), so these may come
-            // as null; the trade and order steps run, the others are held.
+            // as null; the streaming, trade and order steps run, the others are held.
             ILoggingOutPerformanceDiagnosticAction loggingOutPerformanceDiagnosticAction = null,
             ILsConnectionPerformanceDiagnosticAction lsConnectionPerformanceDiagnosticAction = null,
             ILsSubscriptionPerformanceDiagnosticAction lsSubscriptionPerformanceDiagnosticAction = null,
@@ -83,7 +82,7 @@ namespace FenvaRex.Mobile.Core.Commands.Dev
         protected override void OnDataContextAttached(IPerformanceDiagnosticViewModel dataContext)
         {
             // The steps this command runs report on the same view model.
-            foreach (var step in new object[] { _collectDeviceInfoPerformanceDiagnosticAction, _connectivityPerformanceDiagnosticAction, _applicationInfoPerformanceDiagnosticAction, _pingPerformanceDiagnosticAction, _loggingInPerformanceDiagnosticAction, _fetchingMarketsPerformanceDiagnosticAction, _placeTradeDiagnosticAction, _placeOrderPerformanceDiagnosticAction })
+            foreach (var step in new object[] { _collectDeviceInfoPerformanceDiagnosticAction, _connectivityPerformanceDiagnosticAction, _applicationInfoPerformanceDiagnosticAction, _pingPerformanceDiagnosticAction, _loggingInPerformanceDiagnosticAction, _fetchingMarketsPerformanceDiagnosticAction, _lsConnectionPerformanceDiagnosticAction, _lsSubscriptionPerformanceDiagnosticAction, _placeTradeDiagnosticAction, _placeOrderPerformanceDiagnosticAction })
                 (step as IExecutionContextHolder)?.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, dataContext);
             AddMessage(LocalisationProvider.LoadingLbl);
         }
@@ -111,6 +110,12 @@ namespace FenvaRex.Mobile.Core.Commands.Dev
             var market = markets?.Result?.FirstOrDefault();
             if (market != null)
             {
+                // The market's prices are timed on a streaming connection of the diagnostic's own.
+                var lsConnection = await (_lsConnectionPerformanceDiagnosticAction?.ExecuteGuarded(cancellationToken) ?? Task.FromResult<Measurement<ILSClientWrapper>>(null));
+                if (lsConnection?.IsSuccessful == true)
+                {
+                    await _lsSubscriptionPerformanceDiagnosticAction.ExecuteGuarded((lsConnection.Result, market), cancellationToken);
+                }
                 await (_placeTradeDiagnosticAction?.ExecuteGuarded(market, cancellationToken) ?? Task.CompletedTask);
                 await (_placeOrderPerformanceDiagnosticAction?.ExecuteGuarded(market, cancellationToken) ?? Task.CompletedTask);
             }

@@ -1,3 +1,5 @@
+using System;
+
 namespace FenvaRex.Mobile.Core.Models.Dev
 {
     /// <summary>
@@ -7,6 +9,29 @@ namespace FenvaRex.Mobile.Core.Models.Dev
     {
         private bool _isSuccessful;
         private T _result;
+
+        public Measurement()
+        {
+        }
+
+        /// <summary>
+        /// A step that marks its outcome by a duration: TimeSpan.MaxValue stands for a failed step.
+        /// </summary>
+        public Measurement(TimeSpan timeElapsed, T result)
+        {
+            _isSuccessful = timeElapsed != TimeSpan.MaxValue;
+            _result = result;
+        }
+
+        /// <summary>
+        /// A step that timed itself: successful, with its result (the step's own run is what the
+        /// diagnostic shows as its time).
+        /// </summary>
+        public Measurement(T result, TimeSpan timeElapsed)
+        {
+            _isSuccessful = true;
+            _result = result;
+        }
 
         public bool IsSuccessful
         {

@@ -6,5 +6,10 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.LsTableSubscriptionData.Interfaces
         /// The market id passed to the price factory's Create.
         /// </summary>
         int MarketId { get; }
+
+        /// <summary>
+        /// The price table's client-side state.
+        /// </summary>
+        DraleliaTableSubscription PricesTable => DraleliaTableSubscription;
     }
 }

@@ -92,7 +92,7 @@ public class DevScreensTests
             await vm.RunCommand.ExecuteAsync();
 
             Assert.True(vm.DiagnosticResultsVisible);
-            Assert.Equal(["Running the diagnostic...", "Device info", "Connectivity:Internet", "Application info", "Ping", "Log in for n timestamp", "Trending markets, limit 3", "Place Trade", "Place Order", "Sending the results..."],
+            Assert.Equal(["Running the diagnostic...", "Device info", "Connectivity:Internet", "Application info", "Ping", "Log in for n timestamp", "Trending markets, limit 3", "Establish LS connection for n timestamp", "LS Subscription", "Place Trade", "Place Order", "Sending the results..."],
                 vm.DiagnosticResults.Select(r => r.Title));
             Assert.DoesNotContain(vm.DiagnosticResults, r => r.Value == "Failed");
             Assert.Contains(vm.Logs, l => l.StartsWith("Ping 127.0.0.1"));

@@ -16,7 +16,7 @@ namespace FenvaRex.Mobile.Core.Actions.Dev.PerformanceDiagnostic
   /// Times how long a Dralelia price subscription takes to deliver its first update for one
   /// market; the measurement completes once and then stops listening.
   /// </summary>
-  public class LsSubscriptionPerformanceDiagnosticAction
+  public partial class LsSubscriptionPerformanceDiagnosticAction
     : PerformanceDiagnosticActionBase<(ILSClientWrapper clientWrapper, IMarket market), bool>, ILsSubscriptionPerformanceDiagnosticAction
   {
     private readonly IPriceLsTableSubscriptionDataFactory _priceLsTableSubscriptionDataFactory;

@@ -1,0 +1,43 @@
+using FenvaRex.Mobile.Core.Actions.Dev.Interfaces;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Dev;
+using FenvaRex.Tests.MobileCore.ViewModels;
+using MvvmCross;
+
+namespace FenvaRex.Tests.MobileCore.HeldOut;
+
+public class ServicesAndDiagnosticStepsTests
+{
+    /// <summary>The diagnostic's streaming steps, as the container builds them: a client of their own connects with the signed-in
+    /// session, the first price of a trending market comes on it, and the client is closed after.</summary>
+    [Fact]
+    public async Task TheStreamingStepsConnectTheirOwnClientAndTimeAMarketsFirstPrice()
+    {
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var vm = (PerformanceDiagnosticViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PerformanceDiagnosticViewModel));
+            var markets = Mvx.IoCProvider.Resolve<IFetchingMarketsPerformanceDiagnosticAction>();
+            var connect = Mvx.IoCProvider.Resolve<ILsConnectionPerformanceDiagnosticAction>();
+            var subscribe = Mvx.IoCProvider.Resolve<ILsSubscriptionPerformanceDiagnosticAction>();
+            foreach (var step in new object[] { markets, connect, subscribe })
+                ((IExecutionContextHolder)step).ExecutionContext.Attach(ExecutionContextKeys.DataContext, vm);
+
+            var market = (await markets.ExecuteGuarded()).Result.First();
+            var connection = await connect.ExecuteGuarded();
+            Assert.True(connection.IsSuccessful);
+
+            var firstPrice = await subscribe.ExecuteGuarded((connection.Result, market)).WaitAsync(TimeSpan.FromSeconds(20));
+
+            Assert.True(firstPrice.Result);
+            Assert.False(connection.Result.LsClient.IsConnected);
+            Assert.Equal(["Running the diagnostic...", "Trending markets, limit 3", "Establish LS connection for n timestamp", "LS Subscription"], vm.DiagnosticResults.Select(r => r.Title));
+            Assert.DoesNotContain(vm.DiagnosticResults, r => r.Value == "Failed");
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+}
