@@ -85,6 +85,12 @@ namespace FenvaRex.Mobile.Core.Services.Analytics
         private void TrackTransaction(string eventName, Direction direction, string assetClass, string marketName, bool takeProfitSet, bool stopLossSet, string source) =>
             Track(eventName, ("direction", direction), ("assetClass", assetClass), ("marketName", marketName), ("takeProfitSet", takeProfitSet), ("stopLossSet", stopLossSet), ("source", source));
 
+        public System.Threading.Tasks.Task TrackEventAsync(AnalyticsEvent analyticsEvent)
+        {
+            Track(analyticsEvent.Name);
+            return System.Threading.Tasks.Task.CompletedTask;
+        }
+
         private void Track(string eventName, params (string Name, object Value)[] attributes)
         {
             var properties = new Dictionary<string, string>(_user);

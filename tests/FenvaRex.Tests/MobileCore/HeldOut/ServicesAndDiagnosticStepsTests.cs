@@ -2,6 +2,7 @@ using FenvaRex.Mobile.Core.Actions.Dev.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Dev;
+using FenvaRex.Mobile.Core.ViewModels.MetaTrader;
 using FenvaRex.Tests.MobileCore.ViewModels;
 using MvvmCross;
 
@@ -34,6 +35,33 @@ public class ServicesAndDiagnosticStepsTests
             Assert.False(connection.Result.LsClient.IsConnected);
             Assert.Equal(["Running the diagnostic...", "Trending markets, limit 3", "Establish LS connection for n timestamp", "LS Subscription"], vm.DiagnosticResults.Select(r => r.Title));
             Assert.DoesNotContain(vm.DiagnosticResults, r => r.Value == "Failed");
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>The MetaTrader add-funds page's "fundingNavigate" event, as the container hands the page its handlers: the user's
+    /// funding page opens in the secure browser and the funding is tracked.</summary>
+    [Fact]
+    public async Task TheFundingPagesNavigateEventOpensTheFundingPageAndTracksIt()
+    {
+        var output = new StringWriter();
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync(TextWriter.Synchronized(output));
+        try
+        {
+            var vm = (AddFundsMetaTraderViewModel)Mvx.IoCProvider.IoCConstruct(typeof(AddFundsMetaTraderViewModel));
+            var fundingUrl = await Mvx.IoCProvider.Resolve<FenvaRex.Mobile.Core.Actions.SideMenuServiceActions.Interfaces.ICreateAddFundsUrlAction>().Create();
+            var tracked = Microsoft.AppCenter.Analytics.Analytics.TrackedEvents.Count(e => e.Name == "FundAccount");
+
+            vm.JavaScriptEventHandlers["fundingNavigate"]("app://funded");
+
+            for (var i = 0; i < 100 && Microsoft.AppCenter.Analytics.Analytics.TrackedEvents.Count(e => e.Name == "FundAccount") == tracked; i++)
+                await Task.Delay(50);
+            Assert.False(string.IsNullOrEmpty(fundingUrl));
+            Assert.Contains($"(browser) {fundingUrl}", output.ToString());
+            Assert.Equal(tracked + 1, Microsoft.AppCenter.Analytics.Analytics.TrackedEvents.Count(e => e.Name == "FundAccount"));
         }
         finally
         {

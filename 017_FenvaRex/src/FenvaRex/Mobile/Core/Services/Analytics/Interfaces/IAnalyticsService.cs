@@ -185,5 +185,10 @@ namespace FenvaRex.Mobile.Core.Services.Analytics.Interfaces
         [UiMethod(UiThreadUsage.NotApplicable)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         void TrackManageWatchlistRename(string source = null);
+
+        /// <summary>
+        /// Tracks an event of its own kind (for example a funding page's navigation) with the user's attributes.
+        /// </summary>
+        Task TrackEventAsync(AnalyticsEvent analyticsEvent);
     }
 }
