@@ -110,7 +110,7 @@ public class QAMarketService
         var dialogResult = await _dialogService.ShowDialog(dialog);
 
         // The second button is "Copy to clipboard".
-        if (dialogResult.Option == DialogOption.SecondOption)
+        if (dialogResult.Option == DialogOption.Second)
         {
             await Clipboard.SetTextAsync($"{marketId}");
             ShowSnackbar("Market Id copied to the clipboard!");
@@ -138,7 +138,7 @@ public class QAMarketService
         
         var dialogResult = await _dialogService.ShowDialog(dialog);
 
-        if (dialogResult.Option == DialogOption.SecondOption)
+        if (dialogResult.Option == DialogOption.Second)
         {
             await Clipboard.SetTextAsync(marketInformationJson);
             ShowSnackbar("Market information copied to the clipboard!");

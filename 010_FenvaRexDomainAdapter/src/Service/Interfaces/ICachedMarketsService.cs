@@ -19,5 +19,12 @@ namespace FenvaRex.Domain.Adapter.Service.Interfaces
         void SaveIntoCache(IList<ApiMarketInformationDTO> fetchedMarkets);
         CachedApiMarketInformationDto GetCachedMarket(int marketId, string group);
         void SaveCacheMarkets(CachedApiMarketInformationDto cachedMarket);
+
+        /// <summary>
+        /// The cached markets among the given ids (the markets repository's "basic" group); ids not
+        /// cached are left out.
+        /// </summary>
+        IEnumerable<CachedApiMarketInformationDto> GetCachedMarketsByIds(params int[] marketIds) =>
+            marketIds.Select(marketId => GetCachedMarket(marketId, "basic")).Where(cachedMarket => cachedMarket != null);
     }
 }

@@ -1,6 +1,10 @@
 using FenvaRex.Mobile.Core.Actions.Dev.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
+using FenvaRex.Domain.Values;
+using FenvaRex.Host;
+using FenvaRex.Mobile.Core.Services;
+using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Dev;
 using FenvaRex.Mobile.Core.ViewModels.MetaTrader;
 using FenvaRex.Tests.MobileCore.ViewModels;
@@ -62,6 +66,34 @@ public class ServicesAndDiagnosticStepsTests
             Assert.False(string.IsNullOrEmpty(fundingUrl));
             Assert.Contains($"(browser) {fundingUrl}", output.ToString());
             Assert.Equal(tracked + 1, Microsoft.AppCenter.Analytics.Analytics.TrackedEvents.Count(e => e.Name == "FundAccount"));
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>The QA market tool, with the dev options shown: its sheet's "Show market id" shows the market's id, and the dialog's
+    /// second button copies it to the clipboard.</summary>
+    [Fact]
+    public async Task TheQaMarketToolCopiesAMarketsIdToTheClipboard()
+    {
+        var output = new StringWriter();
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync(TextWriter.Synchronized(output));
+        try
+        {
+            var view = (ConsoleView)Mvx.IoCProvider.Resolve<INavigationInformationService>();
+            Mvx.IoCProvider.Resolve<SOLRIRO.Shared.Abstractions.Dev.IDevOptionsService>().DevOptionsVisible = true;
+            var tool = (QAMarketService)Mvx.IoCProvider.IoCConstruct(typeof(QAMarketService));
+
+            var shown = tool.ShowOptions(new MarketId(400494179));
+            view.Handle("answer 0");
+            for (var i = 0; i < 100 && !output.ToString().Contains("Market ID: 400494179"); i++)
+                await Task.Delay(50);
+            view.Handle("answer 2");
+            await shown.WaitAsync(TimeSpan.FromSeconds(10));
+
+            Assert.Equal("400494179", Microsoft.Maui.ApplicationModel.DataTransfer.Clipboard.Text);
         }
         finally
         {

@@ -35,6 +35,11 @@ namespace FenvaRex.Mobile.Core.Common.Interfaces
         IActionSheetBuilder DisplayAsAlert(bool displayAsAlert);
         [MethodImpl(MethodImplOptions.NoInlining)]
         IActionSheetBuilder ShowCancelButton(bool showCancelButton);
+
+        /// <summary>
+        /// Shows the cancel button.
+        /// </summary>
+        IActionSheetBuilder ShowCancelButton() => ShowCancelButton(true);
         /// <summary>
         /// Has no argument, unlike ShowCancelButton, so cancelling cannot be switched back on
         /// through this method.

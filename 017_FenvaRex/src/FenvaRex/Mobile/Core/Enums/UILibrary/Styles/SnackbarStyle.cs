@@ -9,5 +9,6 @@ public enum SnackbarStyle
     LongText,
     MessagesV2Text,
     Error,
-    Informational
+    Informational,
+    Confirmation
 }
