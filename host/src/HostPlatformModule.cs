@@ -76,7 +76,6 @@ namespace FenvaRex.Host
             container.RegisterDelegate<IBackNavigationService>(_ => new HostBackNavigationService(_view), Reuse.Singleton, replace);
             container.Register<FenvaRex.Mobile.Core.Services.Charts.Interfaces.IChartsLifecycleManager, HostChartsLifecycleManager>(Reuse.Singleton, replace);
             container.Register<IPresentationInfoService, HostPresentationInfoService>(Reuse.Singleton, replace);
-            container.Register<FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces.IInboxCampaignsService, HostInboxCampaignsService>(Reuse.Singleton, replace);
             container.Register<HostLocalyticsWrapper>(Reuse.Singleton, replace);
             container.RegisterDelegate<FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces.ILocalyticsWrapper>(c => c.Resolve<HostLocalyticsWrapper>(), Reuse.Singleton, replace);
             container.Register<FenvaRex.Mobile.Core.Services.Application.Interfaces.IApplicationInfoProvider, HostApplicationInfoProvider>(Reuse.Singleton, replace);

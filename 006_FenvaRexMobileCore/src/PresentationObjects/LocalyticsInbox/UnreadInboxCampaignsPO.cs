@@ -6,10 +6,7 @@ using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Common.Interfaces;
 using FenvaRex.Mobile.Core.Commands.InboxCampaign.Interfaces;
-using FenvaRex.Mobile.Core.Logging;
 using FenvaRex.Mobile.Core.Models;
-using FenvaRex.Mobile.Core.Models.Collections;
-using FenvaRex.Mobile.Core.Models.Collections.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.LocalyticsInbox.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Menu;
@@ -21,7 +18,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.LocalyticsInbox
     /// <summary>
     /// Unread inbox campaigns shown in the menu, with open, delete and navigate commands.
     /// </summary>
-    public class UnreadInboxCampaignsPO : POBase, IUnreadInboxCampaignsPO
+    public partial class UnreadInboxCampaignsPO : POBase, IUnreadInboxCampaignsPO
     {
         #region Fields
         private readonly IDeletePendingInboxCampaignsAction _deletePendingInboxCampaignsAction;
@@ -45,8 +42,8 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.LocalyticsInbox
 
         #region Constructors
         /// <summary>
-        /// The constructor assigns nothing, so the collection, set, semaphores and commands stay
-        /// null; Count and the attach methods then throw.
+        /// The campaigns are kept in an observable collection of their own; the commands are left
+        /// unset.
         /// </summary>
         public UnreadInboxCampaignsPO(
             IList<IInboxCampaignPO> inboxCampaigns,
@@ -56,8 +53,11 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.LocalyticsInbox
             INavigateToViewModelCommandBuilder<InboxCampaignsViewModel> navigateToViewModelCommandBuilder
             )
         {
-            _inboxCampaigns = inboxCampaigns;
+            _inboxCampaigns = new CiObservableCollection<IInboxCampaignPO>(inboxCampaigns);
             _deletePendingInboxCampaignsAction = deletePendingInboxCampaignsAction;
+            _inboxCampaignsToBeRemoved = new HashSet<IInboxCampaignPO>();
+            _semaphore = new SemaphoreSlim(1, 1);
+            _viewResumeSemaphore = new SemaphoreSlim(1, 1);
         }
         #endregion
 

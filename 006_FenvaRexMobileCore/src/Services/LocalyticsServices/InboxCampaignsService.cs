@@ -3,12 +3,15 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.PresentationObjects.LocalyticsInbox.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using MvvmCross.Plugin.Messenger;
 using NLog;
+using SOLRIRO.Analytics.NLogConfigurations;
 using SOLRIRO.FenvaRex.Common;
+using SOLRIRO.Spotlight.Services;
 
 namespace FenvaRex.Mobile.Core.Services.LocalyticsServices
 {
@@ -88,7 +91,7 @@ namespace FenvaRex.Mobile.Core.Services.LocalyticsServices
           // check.
           if (await _localyticsInboxService.ShowInboxCampaign(inboxCampaigns[0]))
           {
-            _ = _localyticsInboxService.SetDisplayed(inboxCampaigns[0].Id);
+            _ = _localyticsInboxService.SetDisplayed(inboxCampaigns[0].CampaignId);
           }
           break;
         default:

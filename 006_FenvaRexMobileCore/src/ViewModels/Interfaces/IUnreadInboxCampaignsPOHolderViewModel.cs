@@ -9,5 +9,13 @@ namespace FenvaRex.Mobile.Core.ViewModels.Interfaces
     public interface IUnreadInboxCampaignsPOHolderViewModel
     {
         ICiInteraction<IUnreadInboxCampaignsPO> UnreadInboxCampaignsUpdated { get; }
+
+        /// <summary>
+        /// Hands the screen its unread campaigns: it shows them through UnreadInboxCampaignsUpdated.
+        /// </summary>
+        IUnreadInboxCampaignsPO UnreadInboxCampaignsPO
+        {
+            set => UnreadInboxCampaignsUpdated.Raise(value);
+        }
     }
 }

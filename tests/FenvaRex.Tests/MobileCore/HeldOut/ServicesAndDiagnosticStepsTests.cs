@@ -4,7 +4,10 @@ using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
 using FenvaRex.Domain.Values;
 using FenvaRex.Host;
 using FenvaRex.Mobile.Core.Services;
+using FenvaRex.Mobile.Core.PresentationObjects.LocalyticsInbox.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
+using FenvaRex.Mobile.Core.Services.LocalyticsServices;
+using FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Dev;
 using FenvaRex.Mobile.Core.ViewModels.MetaTrader;
 using FenvaRex.Tests.MobileCore.ViewModels;
@@ -94,6 +97,40 @@ public class ServicesAndDiagnosticStepsTests
             await shown.WaitAsync(TimeSpan.FromSeconds(10));
 
             Assert.Equal("400494179", Microsoft.Maui.ApplicationModel.DataTransfer.Clipboard.Text);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>The app's inbox campaigns service: several unread campaigns of the inbox's format go to the holding screen as one
+    /// unread list, and a later refresh updates that same list in place.</summary>
+    [Fact]
+    public async Task UnreadCampaignsGoToTheHoldingScreenAndARefreshUpdatesTheSameList()
+    {
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var sdk = Mvx.IoCProvider.Resolve<HostLocalyticsWrapper>();
+            sdk.Add(new HostInboxCampaign { CampaignId = 21, Title = "Rates", FormatFilter = 2, ReceivedDate = DateTime.UtcNow });
+            sdk.Add(new HostInboxCampaign { CampaignId = 22, Title = "Fees", FormatFilter = 2, ReceivedDate = DateTime.UtcNow });
+            var service = Assert.IsType<InboxCampaignsService>(Mvx.IoCProvider.Resolve<IInboxCampaignsService>());
+            var holder = (NewsMetaTraderViewModel)Mvx.IoCProvider.IoCConstruct(typeof(NewsMetaTraderViewModel));
+            var raised = new List<IUnreadInboxCampaignsPO>();
+            holder.UnreadInboxCampaignsUpdated.Requested += (_, e) => raised.Add(e.Value);
+            service.SetHolderViewModel(holder);
+
+            service.RaiseUnreadCampaigns();
+            for (var i = 0; i < 100 && raised.Count == 0; i++) await Task.Delay(50);
+            var unread = Assert.Single(raised);
+            Assert.Equal([21L, 22L], unread.InboxCampaigns.Select(c => c.CampaignId));
+
+            sdk.Add(new HostInboxCampaign { CampaignId = 23, Title = "News", FormatFilter = 2, ReceivedDate = DateTime.UtcNow });
+            service.RaiseUnreadCampaigns();
+            for (var i = 0; i < 100 && unread.InboxCampaigns.Count < 3; i++) await Task.Delay(50);
+            Assert.Equal([21L, 22L, 23L], unread.InboxCampaigns.Select(c => c.CampaignId));
+            Assert.Single(raised);
         }
         finally
         {

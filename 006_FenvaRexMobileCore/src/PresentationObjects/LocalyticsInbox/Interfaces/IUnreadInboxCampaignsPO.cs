@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using FenvaRex.Mobile.Core.Common.Interfaces;
+
 namespace FenvaRex.Mobile.Core.PresentationObjects.LocalyticsInbox.Interfaces
 {
     /// <summary>
@@ -5,5 +8,14 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.LocalyticsInbox.Interfaces
     /// </summary>
     public interface IUnreadInboxCampaignsPO
     {
+        /// <summary>
+        /// The campaigns shown, in the order given.
+        /// </summary>
+        ICiObservableCollection<IInboxCampaignPO> InboxCampaigns { get; }
+
+        /// <summary>
+        /// Shows the given campaigns in place of those shown.
+        /// </summary>
+        void UpdateInboxCampaigns(IList<IInboxCampaignPO> inboxCampaigns);
     }
 }

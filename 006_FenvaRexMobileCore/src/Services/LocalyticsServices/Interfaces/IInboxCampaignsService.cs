@@ -11,7 +11,5 @@ namespace FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces
         /// Forgets the campaigns kept on the device (Clear).
         /// </summary>
         void ClearStoredCampaigns() => Clear();
-
-        void SyncDataFromLocalytics();
     }
 }

@@ -30,5 +30,17 @@ namespace FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces
         Task<bool> MarkAsDeleted(IInboxCampaignPO inboxCampaignPO);
 
         Task ClearLedger();
+
+        /// <summary>
+        /// The campaigns of the inbox's format, each with the state the ledger keeps for it.
+        /// </summary>
+        Task<IInboxCampaignPO[]> GetInboxCampaigns();
+
+        /// <summary>
+        /// Shows an unread campaign directly and records it as displayed; false when it is not one to show.
+        /// </summary>
+        Task<bool> ShowInboxCampaign(IInboxCampaignPO inboxCampaign);
+
+        Task SetDisplayed(long campaignId);
     }
 }
