@@ -1,7 +1,10 @@
 using System;
 using System.Threading.Tasks;
+using FenvaRex.Mobile.Core.Messenger.Messages.Connectivity;
+using FenvaRex.Mobile.Core.PresentationObjects.Base;
 using MvvmCross.Plugin.Messenger;
 using NLog;
+using SOLRIRO.FenvaRex.Common.Enums;
 
 namespace FenvaRex.Mobile.Core.Messenger.Observers.Base
 {
@@ -16,10 +19,23 @@ namespace FenvaRex.Mobile.Core.Messenger.Observers.Base
 
         private readonly bool _performWhileComposed;
         private MvxSubscriptionToken _subscriptionToken;
+        private NetworkAccess _appNetworkState = NetworkAccess.Internet;
+        private NetworkAccess _networkStateBeforeMessage = NetworkAccess.Internet;
+
+        /// <summary>
+        /// The screen an observer of the connection reports to.
+        /// </summary>
+        protected readonly IConnectionChangedReceiver viewModel;
 
         protected MessageObserver(bool performWhileComposed = true)
         {
             _performWhileComposed = performWhileComposed;
+        }
+
+        protected MessageObserver(IConnectionChangedReceiver viewModel, bool performWhileComposed = true)
+            : this(performWhileComposed)
+        {
+            this.viewModel = viewModel;
         }
 
         public bool IsObserving => _subscriptionToken != null;
@@ -61,7 +77,39 @@ namespace FenvaRex.Mobile.Core.Messenger.Observers.Base
 
         public void Dispose() => Stop();
 
-        protected abstract Task OnMessageArrived(TMessage messageToHandle);
+        /// <summary>
+        /// Hands the message to <see cref="Receive"/>, told whether it tells of the network; the network state it tells is the app's from
+        /// then on (a message published again while it is received finds the state unchanged). Receive runs off the publisher's context,
+        /// which waits for it, so that its awaits do not wait for that context; its failure is logged.
+        /// </summary>
+        protected virtual async Task OnMessageArrived(TMessage messageToHandle)
+        {
+            var connectionMessage = messageToHandle as InternetConnectionChangedMessage;
+            _networkStateBeforeMessage = _appNetworkState;
+            if (connectionMessage != null)
+            {
+                _appNetworkState = connectionMessage.NetworkState;
+            }
+
+            try
+            {
+                await Task.Run(() => Receive(messageToHandle, connectionMessage != null)).ConfigureAwait(false);
+            }
+            catch (Exception exception)
+            {
+                Logger.Error(exception, $"{GetType().Name} failed to receive {typeof(TMessage).Name}");
+            }
+        }
+
+        /// <summary>
+        /// Receives a given message; <paramref name="messageObservingEventNetWork"/> says whether it tells of the network.
+        /// </summary>
+        public virtual Task Receive(TMessage message, bool messageObservingEventNetWork) => Task.CompletedTask;
+
+        /// <summary>
+        /// The network state the app had before the message being received (the app starts connected).
+        /// </summary>
+        protected NetworkAccess AppNetworkState() => _networkStateBeforeMessage;
 
         private async Task HandleAsync(TMessage message)
         {

@@ -22,5 +22,15 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Base
         [UiMethod(UiThreadUsage.RequiredIfInvokedInWorkerThread)]
         [MethodImpl(MethodImplOptions.NoInlining)]
         void OnConnectionLost();
+
+        /// <summary>
+        /// Whether the screen is connected; turning it on or off tells the screen the connection came back or dropped.
+        /// </summary>
+        bool IsConnected { get; set; }
+
+        /// <summary>
+        /// Refreshes what the screen's views show, unless <paramref name="shouldUpdateViewModel"/> is off.
+        /// </summary>
+        void UpdateViewModel(bool shouldUpdateViewModel);
     }
 }

@@ -40,7 +40,7 @@ using SOLRIRO.Shared.Abstractions.PresentationObjects.Interfaces;
 
 namespace FenvaRex.Mobile.Core.ViewModels.Base
 {
-    public abstract class ViewModelBase : MvxViewModel, IViewModelBase,
+    public abstract partial class ViewModelBase : MvxViewModel, IViewModelBase,
         IBindableBase, ITextSourceHolder, IThemeRepositoryOwner, IBusyHandler, IConnectionChangedReceiver,
         IInjector<IExtendedMvxNavigationService>, IInjector<IDialogService>, IInjector<IMvxMessenger>,
         IInjector<ILocalizationProvider>, IInjector<IConsoleWindowService>, IInjector<IUiTestBackdoorService>,
