@@ -22,6 +22,8 @@ namespace FenvaRex.Mobile.Core.IoC.Modules
 			// goes before the log-in's failure handler.
 			container.Register<IExceptionHandler, ApplicationVersionValidationActionExceptionHandler>();
 			container.Register<IExceptionHandler, TradingV2ExceptionHandler>();
+			// A trade's or an order's failed request that the server explains shows the server's message.
+			container.Register<IExceptionHandler, ServerErrorExceptionHandler>();
 			container.Register<IExceptionHandler, LogoutCommandExceptionHandler>();
 			container.Register<IExceptionHandler, SearchMarketsActionTaskCanceledExceptionHandler>();
 			container.Register<IExceptionHandler, SearchMarketsActionOperationCanceledExceptionHandler>();

@@ -1,9 +1,15 @@
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Trade.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
+using FenvaRex.Mobile.Core.Messenger.Messages.Commands;
+using FenvaRex.Mobile.Core.Utilities;
 using FenvaRex.Tests.MobileCore.ViewModels;
 using MvvmCross;
 using MvvmCross.Navigation;
+using MvvmCross.Plugin.Messenger;
+using Refit;
 using Xamarin.Essentials;
 
 namespace FenvaRex.Tests.MobileCore.Observers;
@@ -43,6 +49,39 @@ public class HeldOutHandlersAndObserversTests
         finally
         {
             Connectivity.CurrentNetworkAccess = NetworkAccess.Internet;
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>A trade or an order that the server refuses with its own code and message shows that message in the error dialog, and the
+    /// handling ends there (no command-exception message follows).</summary>
+    [Fact]
+    public async Task AServerRefusalOfATradeOrAnOrderShowsTheServersMessage()
+    {
+        var output = new StringWriter();
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync(TextWriter.Synchronized(output));
+        var errors = new List<ExceptionMessage>();
+        using var errorToken = Mvx.IoCProvider.Resolve<IMvxMessenger>().Subscribe<ExceptionMessage>(errors.Add);
+        try
+        {
+            var url = ((IDictionary<string, string>)Mvx.IoCProvider.Resolve<FenvaRex.Mobile.Core.Services.Interfaces.IConfigService>().Current)[FenvaRex.Mobile.Core.Config.ConfigKeys.Urls.Dralelia];
+            using var http = new HttpClient();
+            // No session header: the server refuses the request with its own code and message.
+            var response = await http.GetAsync($"{url.TrimEnd('/')}/tradingapi/news/story?storyId=1");
+            var refusal = await ApiException.Create(response.RequestMessage!, HttpMethod.Get, response, new RefitSettings());
+            var guard = Mvx.IoCProvider.Resolve<IExceptionGuard>();
+            foreach (var action in new object[] { Mvx.IoCProvider.Resolve<ITradeAction>(), Mvx.IoCProvider.Resolve<ICreateOrderAction>() })
+            {
+                var before = output.ToString().Length;
+                await guard.Guard(action, () => Task.FromException(refusal));
+                for (var i = 0; i < 40 && !output.ToString()[before..].Contains("**"); i++) await Task.Delay(50);
+                Assert.Contains("** Error: The session is not valid.", output.ToString()[before..]);
+            }
+
+            Assert.Empty(errors);
+        }
+        finally
+        {
             await app.StopAsync(new CancellationTokenSource(1000).Token);
         }
     }
