@@ -1,11 +1,19 @@
 using System;
 using System.Reactive.Disposables;
 using FenvaRex.Domain.Adapter.Factories.Interfaces;
+using SOLRIRO.Shared.Abstractions.Timers;
 
 namespace FenvaRex.Mobile.Core.Extensions
 {
     public static class TimerWrapperFactoryExtensions
     {
+        /// <summary>
+        /// A timer at System.Timers.Timer's default interval, which the caller sets.
+        /// </summary>
+        public static ITimerWrapper Create(this ITimerWrapperFactory factory) => factory.Create(DefaultTimerIntervalMs);
+
+        private const double DefaultTimerIntervalMs = 100;
+
         /// <summary>
         /// Runs the callback once after the delay; disposing the result cancels a pending run.
         /// </summary>

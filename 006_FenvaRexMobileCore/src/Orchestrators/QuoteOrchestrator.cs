@@ -12,7 +12,7 @@ namespace FenvaRex.Mobile.Core.Orchestrators
     /// Acts both as the orchestrator that is called and as the listener the quote repository
     /// notifies.
     /// </summary>
-    public class QuoteOrchestrator 
+    public partial class QuoteOrchestrator 
         : IQuoteOrchestrator, 
         IQuoteChangeListener
     {

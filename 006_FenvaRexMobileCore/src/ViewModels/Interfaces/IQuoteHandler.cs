@@ -9,5 +9,15 @@ namespace FenvaRex.Mobile.Core.ViewModels.Interfaces
     public interface IQuoteHandler : IQuoteProperties, IResettableViewModel
     {
         void CancelQuoteWithSnackbar();
+
+        /// <summary>
+        /// Cancels the running quote as the cancel button does.
+        /// </summary>
+        Task CancelQuoteButtonAsync();
+
+        /// <summary>
+        /// The text that tells the user what became of the quote.
+        /// </summary>
+        string GetMessageFromQuote();
     }
 }

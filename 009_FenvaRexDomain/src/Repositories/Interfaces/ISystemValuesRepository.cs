@@ -1,4 +1,5 @@
 using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Models.Interfaces;
 using System.Threading;
 using System.Threading.Tasks;
@@ -23,5 +24,8 @@ namespace FenvaRex.Domain.Repositories.Interfaces
 
         // No system value sets risk distances by trade type; callers fall back to none.
         IInvestmentAssetRisk GetInvestmentAssetRiskForTradeType(TradeType tradeType) => null;
+
+        // No system value sets the CFD price display; a quote's countdown then shows no seconds.
+        SystemValues GetSystemValues() => new SystemValues();
     }
 }

@@ -56,5 +56,16 @@ namespace FenvaRex.Mobile.Core.Actions.Base
         }
 
         public TDataContext DataContext { get; private set; }
+
+        /// <summary>
+        /// Runs ExecuteInternal unless the action overrides Execute itself.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override Task<TResult> Execute(TParameter parameter, CancellationToken cancellationToken = default) =>
+            ExecuteInternal(parameter, cancellationToken);
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected virtual Task<TResult> ExecuteInternal(TParameter parameter, CancellationToken cancellationToken = default) =>
+            Task.FromResult(default(TResult));
     }
 }
