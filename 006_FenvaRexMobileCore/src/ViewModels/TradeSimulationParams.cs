@@ -1,3 +1,4 @@
+using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models.Interfaces;
 
@@ -23,5 +24,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
         public bool IsLimitOrder { get; }
 
         public decimal? OrderQuantity { get; }
+
+        public MarketOption MarketOption => MarketOption.None;
     }
 }

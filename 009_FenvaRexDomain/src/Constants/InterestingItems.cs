@@ -9,6 +9,8 @@ namespace FenvaRex.Domain.Constants
 
         public const string PopularMarketsTagName = "popular_markettag";
 
+        public const string SimulateKnockoutMargin = "SimulateKnockoutMargin";
+
         public const string ShowOptionsKey = "marketSearch_showFilterOptions";
 
         public const string EconomicCalendarKey = "EconomicCalendar_Link";

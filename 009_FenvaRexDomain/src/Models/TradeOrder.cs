@@ -48,6 +48,7 @@ namespace FenvaRex.Domain.Models
             InstructionStatusReasonTranslated = instructionStatusReasonTranslated;
             InstructionStatusReasonDescription = instructionStatusReasonDescription;
             _activeOrdersDraleliaUpdatesListenerProcessor = activeOrdersDraleliaUpdatesListenerProcessor;
+            IsAccepted = status == (int)InstructionStatusCode.Accepted;
         }
 
         public int Status { [MethodImpl(MethodImplOptions.NoInlining)] get; }

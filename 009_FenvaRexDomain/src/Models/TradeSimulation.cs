@@ -41,6 +41,15 @@ namespace FenvaRex.Domain.Models
 
         public Domain.Enums.SignalStatus SignalStatus { get; init; } = Domain.Enums.SignalStatus.None;
 
+        public string Error => IsSuccessful ? null : nameof(IsSuccessful);
+
+        /// <summary>
+        /// A simulated trade opens a position (or adds to one); its margin is the one required.
+        /// </summary>
+        public TradeSimulationDetails TradeDetails => _tradeDetails ??= new TradeSimulationDetails(MarginRequired);
+
+        private TradeSimulationDetails _tradeDetails;
+
         public Domain.Enums.RequoteResult RequoteResult { get; init; } = Domain.Enums.RequoteResult.None;
 
         public bool HasAllRates { get; init; } = true;

@@ -16,7 +16,7 @@ namespace FenvaRex.Mobile.Core.Actions.Trade
     /// Runs the API simulation, then for open knockout trades overrides margin and stake according
     /// to the configured simulation mode.
     /// </summary>
-    public class SimulateKnockoutTradeAction : GuardedResultAction<ITradeSimulationParams, ITradeSimulation>, ISimulateKnockoutTradeAction
+    public partial class SimulateKnockoutTradeAction : GuardedResultAction<ITradeSimulationParams, ITradeSimulation>, ISimulateKnockoutTradeAction
     {
         private const string KOMarginSimulationTrue = "true";
         private const string KOMarginSimulationSingapore = "sg";
@@ -50,7 +50,7 @@ namespace FenvaRex.Mobile.Core.Actions.Trade
             var simulation = await _simulateTradeFromApiAction.Run(parameter, cancellationToken);
             // Only the first configured item is used, and without one the API result is returned
             // unchanged.
-            var koMarginSimulation = _interestingItemsRepository.Get(Constants.InterestingItems.SimulateKnockoutMargin)?.FirstOrDefault();
+            var koMarginSimulation = _interestingItemsRepository.Get(FenvaRex.Domain.Constants.InterestingItems.SimulateKnockoutMargin)?.FirstOrDefault();
 
             // Any failed or non-open simulation, or a market option that is not off-specific,
             // passes through without adjustment.

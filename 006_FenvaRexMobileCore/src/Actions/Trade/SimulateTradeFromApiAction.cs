@@ -15,7 +15,7 @@ namespace FenvaRex.Mobile.Core.Actions.Trade
     /// Calls the order simulation service and turns its response into a calculated trade
     /// simulation.
     /// </summary>
-    public class SimulateTradeFromApiAction : GuardedResultAction<ITradeSimulationParams, ITradeSimulation>, ISimulateTradeFromApiAction
+    public partial class SimulateTradeFromApiAction : GuardedResultAction<ITradeSimulationParams, ITradeSimulation>, ISimulateTradeFromApiAction
     {
         private readonly IOrderSimulationService _orderSimulationService;
         private readonly ITradeSimulationCalculator _tradeSimulationCalculator;

@@ -15,6 +15,8 @@ using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Domain.Validators.Transaction;
 using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.Factories.PresentationObjects.Interfaces;
+using FenvaRex.Mobile.Core.Messenger.Messages.Navigation;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
@@ -25,27 +27,31 @@ using FenvaRex.Mobile.Core.NavigationParams;
 using FluentValidation;
 using FluentValidation.Results;
 using MvvmCross.Commands;
+using MvvmCross.Plugin.Messenger;
 
 namespace FenvaRex.Mobile.Core.ViewModels.Base
 {
 	/// <summary>
 	/// Base of the trade tickets (TradeTicketViewModel, MiniTradeTicketViewModel): the market, side,
-	/// quantity and segment of the transaction, its simulated margin, its validation and its placement
-	/// as a trade or as a stop/limit order. What follows a placed trade (the confirmation step) is each
-	/// ticket's own choice (DecideTicketMode).
+	/// quantity and segment of the transaction and its simulated margin. It hosts the trade and order
+	/// screens (TradeViewModel, OrderViewModel): a trade is placed by the trade screen's command (the
+	/// trade action); a stop/limit order by the ticket. What follows a placed trade (the confirmation
+	/// step) is each ticket's own choice (DecideTicketMode).
 	/// </summary>
 	public abstract class TradeTicketViewModelBase
 		: ViewModelBase<ITransactionPrepareParams>
 			, ITradeTicketViewModelBase
 			, IOrderProperties
 			, IInjector<ITradeRequestFactory>
-			, IInjector<ITradeRepository>
 			, IInjector<IOrderRequestFactory>
 			, IInjector<IOrderRepository>
 			, IInjector<IOrderSimulationService>
 			, IInjector<ITradeSimulationCalculator>
 			, IInjector<IOpenPositionsPool>
 			, IInjector<IMarketsRepository>
+			, IInjector<ITradeViewModel>
+			, IInjector<IOrderViewModel>
+			, IInjector<IMarketPOFactory>
 	{
 		#region fields
 
@@ -54,13 +60,13 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		private const int PositionWaitStepMs = 100;
 
 		private ITradeRequestFactory _tradeRequestFactory;
-		private ITradeRepository _tradeRepository;
 		private IOrderRequestFactory _orderRequestFactory;
 		private IOrderRepository _orderRepository;
 		private IOrderSimulationService _orderSimulationService;
 		private ITradeSimulationCalculator _tradeSimulationCalculator;
 		private IOpenPositionsPool _openPositionsPool;
 		private IMarketsRepository _marketsRepository;
+		private IMarketPOFactory _marketPOFactory;
 
 		private IMarket _market;
 		private Direction _direction;
@@ -89,18 +95,33 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		public Direction Direction
 		{
 			get => _direction;
-			set => SetProperty(ref _direction, value);
+			set
+			{
+				if (SetProperty(ref _direction, value))
+					foreach (var screen in Screens)
+						screen.Direction = value;
+			}
 		}
 
+		/// <summary>
+		/// The quantity of the transaction; the hosted screens take it.
+		/// </summary>
 		public decimal? Quantity
 		{
 			get => _quantity;
 			set
 			{
-				if (SetProperty(ref _quantity, value))
-					RaisePropertyChanged(nameof(TransactionUnitsDisplay));
+				if (!SetProperty(ref _quantity, value))
+					return;
+				RaisePropertyChanged(nameof(TransactionUnitsDisplay));
+				foreach (var screen in Screens)
+					screen.Quantity = value;
 			}
 		}
+
+		public ITradeViewModel TradeViewModel { get; private set; }
+
+		public IOrderViewModel OrderViewModel { get; private set; }
 
 		/// <summary>
 		/// The trigger price of a stop/limit order; a trade has none.
@@ -172,10 +193,14 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 
 		public IList<ValidationFailure> Errors { get => _errors; private set => SetProperty(ref _errors, value); }
 
-		public string QuantityError => Errors.FirstOrDefault(e => e.PropertyName == nameof(Quantity))?.ErrorMessage;
+		/// <summary>
+		/// The quantity's error: the trade screen's for a trade, the ticket's for an order.
+		/// </summary>
+		public string QuantityError => (IsOrder || TradeViewModel == null ? Errors : TradeViewModel.Errors)
+			.FirstOrDefault(e => e.PropertyName == nameof(Quantity))?.ErrorMessage;
 
 		/// <summary>
-		/// The server's reply to the last transaction placed.
+		/// The server's reply to the last transaction placed (the trade the trade action placed, or the order).
 		/// </summary>
 		public ITradeOrder TransactionResponse { get => _transactionResponse; private set => SetProperty(ref _transactionResponse, value); }
 
@@ -198,8 +223,6 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 
 		public void Inject(ITradeRequestFactory service) => _tradeRequestFactory = service;
 
-		public void Inject(ITradeRepository service) => _tradeRepository = service;
-
 		public void Inject(IOrderRequestFactory service) => _orderRequestFactory = service;
 
 		public void Inject(IOrderRepository service) => _orderRepository = service;
@@ -211,6 +234,12 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		public void Inject(IOpenPositionsPool service) => _openPositionsPool = service;
 
 		public void Inject(IMarketsRepository service) => _marketsRepository = service;
+
+		public void Inject(ITradeViewModel service) => TradeViewModel = service;
+
+		public void Inject(IOrderViewModel service) => OrderViewModel = service;
+
+		public void Inject(IMarketPOFactory service) => _marketPOFactory = service;
 
 		/// <summary>
 		/// Opens on the market, side and segment asked for, with the quantity asked for.
@@ -228,7 +257,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 
 		/// <summary>
 		/// The ticket trades on the market's full information (its sizes and margin), which a list's
-		/// market may not carry; without a quantity asked for it starts at the market's minimum.
+		/// market may not carry; without a quantity asked for it starts at the market's minimum. The
+		/// hosted screens are prepared on the market with the ticket's quantity.
 		/// </summary>
 		protected override Task InitializeViewModel() => _marketLoaded = LoadMarketAsync();
 
@@ -238,7 +268,18 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 
 			Market = await _marketsRepository.GetMarketById(Market.Id);
 			Quantity ??= Market.WebMinSize;
+
+			var marketPO = await _marketPOFactory.Create(Market.Id);
+			foreach (var screen in Screens)
+			{
+				screen.AttachMarket(marketPO);
+				screen.Prepare(new TradeOrderPrepareParams(NavigationParameter, this, marketPO, Quantity));
+				await screen.Initialize();
+				screen.Direction = Direction;
+			}
 		}
+
+		private IEnumerable<TransactionViewModelBase> Screens => new object[] { TradeViewModel, OrderViewModel }.OfType<TransactionViewModelBase>();
 
 		/// <summary>
 		/// The margin is simulated as the ticket shows; a ticket that follows its own changes
@@ -339,13 +380,12 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		/// <summary>
 		/// Refuses a quantity outside the market's bounds and an order without a price.
 		/// </summary>
-		private bool Validate()
+		private bool ValidateOrder()
 		{
 			var validator = new InlineValidator<TradeTicketViewModelBase>();
 			validator.RuleFor(ticket => ticket.Quantity).SetValidator(new QuantityValidator<TradeTicketViewModelBase>(this,
 				() => LocalizationProvider["QuantityErrorTooLow"], () => LocalizationProvider["QuantityErrorTooHigh"]));
-			if (IsOrder)
-				validator.RuleFor(ticket => ticket.OrderPrice).NotNull().GreaterThan(0m).WithMessage(_ => LocalizationProvider["PriceErrorTooLow"]);
+			validator.RuleFor(ticket => ticket.OrderPrice).NotNull().GreaterThan(0m).WithMessage(_ => LocalizationProvider["PriceErrorTooLow"]);
 
 			Errors = validator.Validate(this).Errors;
 			RaisePropertyChanged(nameof(QuantityError));
@@ -353,17 +393,18 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		}
 
 		/// <summary>
-		/// Places the trade or the order. A trade waits for its position to reach the pool, then the
-		/// ticket decides its next step.
+		/// Places the order, or runs the trade screen's place command (the trade action). The trade
+		/// action hands the placed trade on as the confirmation's parameters; the ticket waits for its
+		/// position to reach the pool, then decides its next step.
 		/// </summary>
 		private async Task PlaceTransactionAsync()
 		{
 			await _marketLoaded;
-			if (!Validate())
-				return;
-
 			if (IsOrder)
 			{
+				if (!ValidateOrder())
+					return;
+
 				var orderRequest = _orderRequestFactory.Create(Market, Direction, Quantity.Value, OrderPrice.Value,
 					OrderApplicability.GoodTillCancelled, null, PositionMethod, null, null);
 				TransactionResponse = await _orderRepository.PlaceOrder(orderRequest);
@@ -376,11 +417,22 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 			if (!IsUpToDate)
 				await SimulateAsync();
 
-			var tradeRequest = _tradeRequestFactory.Create(Market, Direction, Quantity.Value, PositionMethod, null, null, null, false);
-			TransactionResponse = await _tradeRepository.PlaceTrade(tradeRequest);
-			if (IsRefused(TransactionResponse))
+			TransactionConfirmationPrepareParams<IPosition> placed = null;
+			var token = Messenger.Subscribe<RequestNavigation>(message =>
+				placed ??= message.TransactionConfirmationPrepareParams as TransactionConfirmationPrepareParams<IPosition>, MvxReference.Strong);
+			try
+			{
+				await ExecuteAsync(TradeViewModel.PlaceTransactionCommand);
+			}
+			finally
+			{
+				token.Dispose();
+			}
+			RaisePropertyChanged(nameof(QuantityError));
+			if (placed == null)
 				return;
 
+			TransactionResponse = placed.TradeOrderResponse;
 			var position = await WaitForPositionAsync(TransactionResponse.OrderId);
 			if (position == null)
 				return;
@@ -390,6 +442,15 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 				: new TradeTransactionResult(position, TransactionResponse);
 			PositionToMoveTo.Value = position;
 			DecideTicketMode();
+		}
+
+		private static Task ExecuteAsync(IMvxCommand command)
+		{
+			if (command is IMvxAsyncCommand asyncCommand)
+				return asyncCommand.ExecuteAsync();
+
+			command.Execute();
+			return Task.CompletedTask;
 		}
 
 		/// <summary>

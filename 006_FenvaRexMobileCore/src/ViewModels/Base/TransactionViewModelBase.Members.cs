@@ -3,6 +3,7 @@ using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.EventArguments;
 using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.Models;
+using FenvaRex.Mobile.Core.PresentationObjects.Market;
 using FenvaRex.Mobile.Core.PresentationObjects.SmartSignals.Interfaces;
 using FenvaRex.Mobile.Core.Services;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
@@ -77,6 +78,12 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 			if (ShouldAddSignalToFavourite)
 				await _addSignalToFavouriteAction.ExecuteGuarded(_signal);
 		}
+
+		/// <summary>
+		/// The ticket hands the screen its market before preparing it: the screen's place command reads
+		/// the market as it is built, in Prepare.
+		/// </summary>
+		public void AttachMarket(IMarketPO marketPO) => MarketPO = marketPO;
 
 		/// <summary>
 		/// Puts the options and the quantity back to their defaults.

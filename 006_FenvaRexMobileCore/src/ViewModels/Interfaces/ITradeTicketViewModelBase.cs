@@ -11,5 +11,15 @@ namespace FenvaRex.Mobile.Core.ViewModels.Interfaces
         /// The add-funds button shown on the ticket; null when no funding url is available.
         /// </summary>
         AddFundsButtonPO AddButtonPO { set; }
+
+        /// <summary>
+        /// The ticket's trade segment (a trade at the market price); its place command runs the trade action.
+        /// </summary>
+        ITradeViewModel TradeViewModel { get; }
+
+        /// <summary>
+        /// The ticket's order segment (a stop/limit order).
+        /// </summary>
+        IOrderViewModel OrderViewModel { get; }
     }
 }

@@ -25,5 +25,15 @@ namespace FenvaRex.Domain.Models.Interfaces
         /// False when a currency rate the simulation converts with was missing.
         /// </summary>
         bool HasAllRates { get; }
+
+        /// <summary>
+        /// Why the simulation failed; null when it did not.
+        /// </summary>
+        string Error { get; }
+
+        /// <summary>
+        /// The simulated trade: its type, margin and stake.
+        /// </summary>
+        TradeSimulationDetails TradeDetails { get; }
     }
 }

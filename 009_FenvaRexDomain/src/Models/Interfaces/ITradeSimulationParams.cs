@@ -14,5 +14,10 @@ namespace FenvaRex.Domain.Models.Interfaces
         bool IsLimitOrder { get; }
 
         decimal? OrderQuantity { get; }
+
+        /// <summary>
+        /// The knockout level the trade is simulated on.
+        /// </summary>
+        MarketOption MarketOption { get; }
     }
 }

@@ -16,6 +16,11 @@ namespace FenvaRex.Domain.Services.Interfaces
         [MethodImpl(MethodImplOptions.NoInlining)]
         Task<ISimulateTradeOrderResponse> SimulateTrade(ITradeRequest tradeRequest, CancellationToken ct = default);
 
+        /// <summary>
+        /// Simulates a trade of the quantity (none: no quantity) on the market with the given id.
+        /// </summary>
+        Task<ISimulateTradeOrderResponse> SimulateOrder(string marketId, Domain.Enums.Direction direction, decimal? quantity, CancellationToken ct = default);
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         Task<IPlaceOrderResponse> SimulateTradeV2(ITradeRequestV2 tradeRequest, CancellationToken cancellationToken = default);
 

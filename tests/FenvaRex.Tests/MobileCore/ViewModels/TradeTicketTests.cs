@@ -87,37 +87,6 @@ public class TradeTicketTests
         }
     }
 
-    /// <summary>A market trade placed from the ticket is a position on the server and in the pool, and the ticket pushes its confirmation.</summary>
-    [Fact]
-    public async Task MarketTradePlacedFromTheTicketReachesTheServer()
-    {
-        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
-        try
-        {
-            var ann = state.FindUser("ann");
-            var ticket = await OpenTicketFromMarketRowAsync();
-            ticket.Quantity = 2;
-            await ticket.PlaceTransactionCommand.ExecuteAsync();
-
-            var position = Assert.Single(state.Positions(ann));
-            Assert.Equal((ticket.Market.Id, 2m), (position.MarketId, position.Quantity));
-            Assert.Equal(position.PositionId, ticket.PositionToMoveTo.Value.OrderId);
-            // The next step is the confirmation, or its preview when the ticket warned (the account cannot cover the margin).
-            var result = ticket.ConfirmationStep switch
-            {
-                TradeConfirmationPrepareParams confirmation => confirmation.TransactionResult,
-                ConfirmationPreviewPrepareParams preview => preview.TransactionResult,
-                _ => null
-            };
-            Assert.Equal(ticket.AreExclamationMarksShown, ticket.ConfirmationStep is ConfirmationPreviewPrepareParams);
-            Assert.Equal(position.PositionId, result?.OrderId);
-        }
-        finally
-        {
-            await app.StopAsync(new CancellationTokenSource(1000).Token);
-        }
-    }
-
     /// <summary>A stop/limit order placed on the ticket's order segment is a working order on the server, is seen in the portfolio's
     /// orders list, and leaves the list when the server cancels it (the streamed change reaches the active orders pool).</summary>
     [Fact]
@@ -158,7 +127,7 @@ public class TradeTicketTests
     }
 
     /// <summary>Picks "place trade" in the menu of the first market row that has a price.</summary>
-    private static async Task<TradeTicketViewModel> OpenTicketFromMarketRowAsync()
+    internal static async Task<TradeTicketViewModel> OpenTicketFromMarketRowAsync()
     {
         var markets = (MarketsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(MarketsViewModel));
         markets.Prepare(new NavigationBehavior<IMarketPrepareParam>(new MarketPrepareParam(DisplayMarkets.ById, "Indices", 101)));

@@ -71,5 +71,10 @@ namespace FenvaRex.Mobile.Core.Factories.Transactions.Interfaces
             bool isAutoRolloverSelected = false,
             QuoteChange quoteChange = null, 
             IKnockoutTransactionOption knockoutTransactionOption = null);
+
+        /// <summary>
+        /// The simulation of the trade the parameters ask for, on the server's reply.
+        /// </summary>
+        FenvaRex.Domain.Models.TradeSimulationTransaction CreateTradeSimulationTransaction(ISimulateTradeOrderResponse response, ITradeSimulationParams parameters);
     }
 }

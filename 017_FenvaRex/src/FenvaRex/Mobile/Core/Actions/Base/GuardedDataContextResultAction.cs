@@ -63,9 +63,5 @@ namespace FenvaRex.Mobile.Core.Actions.Base
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override Task<TResult> Execute(TParameter parameter, CancellationToken cancellationToken = default) =>
             ExecuteInternal(parameter, cancellationToken);
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        protected virtual Task<TResult> ExecuteInternal(TParameter parameter, CancellationToken cancellationToken = default) =>
-            Task.FromResult(default(TResult));
     }
 }
