@@ -8,18 +8,16 @@ using FenvaRex.Mobile.Core.Actions.Tracking.References;
 using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Transactions.Payloads;
 using FenvaRex.Mobile.Core.Actions.Transactions.Payloads.Interfaces;
-using FenvaRex.Mobile.Core.Actions.Transactions.Responses;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Attributes;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Contexts;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.Factories.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
+using FenvaRex.Mobile.Core.Messenger.Messages;
 using FenvaRex.Mobile.Core.Options;
-using FenvaRex.Mobile.Core.Services.Analytics.Events;
-using FenvaRex.Mobile.Core.Services.Analytics.Events.TradingEvents;
 using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
 using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
-using FenvaRex.Mobile.Core.Utils.Logging;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using MvvmCross.Navigation;
 using MvvmCross.Plugin.Messenger;
@@ -30,7 +28,7 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
     /// Amends an open position's take-profit and stop-loss, first cancelling the linked orders the
     /// user marked, then closes the modal and asks for a snackbar on both success and failure.
     /// </summary>
-    public class UpdateTradeAction : GuardedDataContextAction<IPositionDetailsViewModel>, IUpdateTradeAction
+    public partial class UpdateTradeAction : GuardedDataContextAction<IPositionDetailsViewModel>, IUpdateTradeAction
     {
         private readonly ICancelStopLimitAction _cancelStopLimitAction;
         private readonly IMvxNavigationService _navigationService;

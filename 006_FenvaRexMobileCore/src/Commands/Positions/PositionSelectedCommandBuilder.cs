@@ -37,10 +37,6 @@ namespace FenvaRex.Mobile.Core.Commands.Positions
             _openPositionsPool = openPositionsPool;
         }
 
-// The routing of another version (allowed invocation origins per source, queued navigation transactions): the sources and
-// origins it names are not in ActionSource/InvocationOrigin, and NotSupportedEnumException, NavigateToPositionTransaction,
-// RouterResultChange and the builder base's transaction members are in no file of the tree.
-#if NAVIGATION_TRANSACTIONS_BUILT
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnActionSourceAttached(ActionSource actionSource)
         {
@@ -116,8 +112,6 @@ namespace FenvaRex.Mobile.Core.Commands.Positions
                     throw new NotSupportedEnumException(invocationOrigin);
             }
         }
-
-#endif
 
         /// <summary>
         /// Only the market id of the selected item is used; the aggregate is rebuilt from the open

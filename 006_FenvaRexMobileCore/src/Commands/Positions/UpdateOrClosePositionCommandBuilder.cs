@@ -23,7 +23,7 @@ namespace FenvaRex.Mobile.Core.Commands.Positions
     /// Submits edits from the position details screen (stops, limits, related positions) or closes
     /// the trade, and routes back to positions when there is nothing to send.
     /// </summary>
-    public class UpdateOrClosePositionCommandBuilder : AsyncGuardedDataContextCommandBuilder<IPositionDetailsViewModel>,
+    public partial class UpdateOrClosePositionCommandBuilder : AsyncGuardedDataContextCommandBuilder<IPositionDetailsViewModel>,
         IUpdateOrClosePositionCommandBuilder
     {
         private readonly IUpdateTradeAction _updateTradeAction;

@@ -23,7 +23,7 @@ using SOLRIRO.Shared.Abstractions.Providers;
 
 namespace FenvaRex.Mobile.Core.ViewModels.Positions
 {
-    public class ClosePositionViewModel : ChartContainerViewModelBase<IClosePositionsPrepareParams>, IClosePositionViewModel
+    public partial class ClosePositionViewModel : ChartContainerViewModelBase<IClosePositionsPrepareParams>, IClosePositionViewModel
     {
         private readonly IClosePAMPositionCommand _closePamPositionCommand;
         private readonly IClosePositionPO _closePositionPO;

@@ -3,9 +3,9 @@ namespace FenvaRex.Mobile.Core.Actions.Tracking.References
     /// <summary>
     /// Keys of the localized texts the actions show.
     /// </summary>
-    public static class ResourcesReferences
+    public static partial class ResourcesReferences
     {
-        public static class Common
+        public static partial class Common
         {
             public static class Dialogs
             {

@@ -1,8 +1,16 @@
+using System;
+using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Domain.ChangesNotifications;
+using FenvaRex.Domain.Models;
+using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.Commands.Positions;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Trade.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Actions.Transactions.Interfaces
@@ -27,6 +35,24 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions.Interfaces
         bool IsPendingNotificationOrderChange { set; }
 
         bool AreNotificationsEnabled { set; }
+
+        IList<IOrder> StopOrdersPOs { set; }
+
+        IList<IOrder> LimitOrdersPOs { set; }
+
+        List<IPositionPO> RelatedPositionsPOs { set; }
+
+        IClosePositionsPO ClosePositionsPO { set; }
+
+        Route Route { set; }
+
+        Money Liability { set; }
+
+        TimeSpan? OpenPositionLifecycle { set; }
+
+        TimeSpan? QuoteDuration { set; }
+
+        IReadOnlyList<UpdateTradeTransaction> TransactionBehaviour { set; }
 
         /// <summary>
         /// Sends the edits set on this action, or closes the trade.

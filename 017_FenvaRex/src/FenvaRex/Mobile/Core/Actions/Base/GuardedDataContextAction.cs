@@ -32,6 +32,12 @@ namespace FenvaRex.Mobile.Core.Actions.Base
         }
 
         public TDataContext DataContext { get; private set; }
+
+        /// <summary>
+        /// The action's work on its data context, for the actions whose Execute hands over to it.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected virtual Task PerformAction() => Task.CompletedTask;
     }
 
     /// <summary>

@@ -16,7 +16,7 @@ namespace FenvaRex.Mobile.Core.Commands.Base
     /// produced command and TCanExecute the can-execute delegate shape. Services arrive through the
     /// explicit IInjector implementations, not the constructor.
     /// </summary>
-    public abstract class AsyncGuardedCommandBuilderBase
+    public abstract partial class AsyncGuardedCommandBuilderBase
         <TSelf, TCommand, TCanExecute>
         : ExecutionContextHolder,
         ICommandBuilder,

@@ -12,6 +12,19 @@ namespace FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums
         UILogin,
         Local,
         Manual,
-        PlaceTrade
+        PlaceTrade,
+        Order,
+        ActivePosition,
+        RelatedPosition,
+        RolloverPosition,
+        ClosingPosition,
+        HistoryPosition,
+        ContractExpiry,
+        ProductSearchTab,
+        SquareOffExposure,
+        /// <summary>
+        /// The position details screen's own edit of its trade, which the screen attaches as Local.
+        /// </summary>
+        EditTrade = Local
     }
 }

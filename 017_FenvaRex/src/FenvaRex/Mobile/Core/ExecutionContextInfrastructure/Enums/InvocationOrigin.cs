@@ -31,6 +31,18 @@ namespace FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums
         PositionUpdateClose,
         PositionDetails,
         PositionDetailsSell,
-        PositionDetailsBuyMore
+        PositionDetailsBuyMore,
+        EditOrderScreen,
+        PositionsFromOrderTab,
+        PositionsFromPositionTab,
+        RolloverScreen,
+        /// <summary>
+        /// The positions screen, which the positions list attaches as PositionsScreen.
+        /// </summary>
+        PositionScreen = PositionsScreen,
+        /// <summary>
+        /// The position details screen's update-or-close button.
+        /// </summary>
+        PositionDetailsScreen = PositionUpdateClose
     }
 }

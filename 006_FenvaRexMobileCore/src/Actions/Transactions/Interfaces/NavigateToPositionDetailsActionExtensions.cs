@@ -1,0 +1,19 @@
+using System.Collections.Generic;
+using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.Commands.Positions;
+
+namespace FenvaRex.Mobile.Core.Actions.Transactions.Interfaces
+{
+    /// <summary>
+    /// The navigation transactions that lead to the position details.
+    /// </summary>
+    public static class NavigateToPositionDetailsActionExtensions
+    {
+        public static IEnumerable<NavigationTransaction> GetNavigateToPositionDetailsTransactions(this INavigateToPositionDetailsAction action) =>
+            new[] { new NavigateToPositionTransaction() };
+
+        public static IEnumerable<NavigationTransaction> GetBackToPositionDetailsTransactions(this INavigateToPositionDetailsAction action,
+            RouterResultChange routerResultChange = RouterResultChange.None) =>
+            new[] { new NavigateToPositionTransaction { BackToPositionDetails = true, RouterResultChange = routerResultChange } };
+    }
+}

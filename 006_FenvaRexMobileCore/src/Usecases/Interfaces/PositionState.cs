@@ -1,0 +1,9 @@
+namespace FenvaRex.Mobile.Core.Usecases.Interfaces
+{
+    /// <summary>
+    /// Where a position is in its closing.
+    /// </summary>
+    public enum PositionState
+    {
+    }
+}

@@ -1,0 +1,72 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using FenvaRex.Domain.ChangesNotifications;
+using FenvaRex.Domain.Models;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Transactions.Payloads.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Trade.Interfaces;
+
+namespace FenvaRex.Mobile.Core.ViewModels.Interfaces
+{
+    /// <summary>
+    /// What the update-or-close command and the trade-update action read of the position details
+    /// screen: the orders and positions it edits and the state of its edit. The screen edits one
+    /// open position's stop and limit: it is no working order, holds no quote and no related
+    /// positions, and asks for no notifications.
+    /// </summary>
+    public static class PositionDetailsViewModelExtensions
+    {
+        extension(IPositionDetailsViewModel viewModel)
+        {
+            public IList<IOrder> StopOrders =>
+                viewModel.PositionsAggregate.Positions.Select(position => position.StopOrder).Where(order => order != null).ToList();
+
+            public IList<IOrder> LimitOrders =>
+                viewModel.PositionsAggregate.Positions.Select(position => position.LimitOrder).Where(order => order != null).ToList();
+
+            public List<IPositionPO> RelatedPositions => new List<IPositionPO>();
+
+            public bool HasRelatedPositions => viewModel.RelatedPositions.Count > 0;
+
+            public bool HasChangesToSubmit => viewModel.IsDirty;
+
+            public IClosePositionsPO ClosePositionsPO => null;
+
+            public bool IsWorkingOrder => false;
+
+            public bool IsLimitOrder => false;
+
+            public QuoteChange Quote => null;
+
+            public Money Liability => viewModel.PositionsAggregate.Margin;
+
+            public TimeSpan? OpenPositionLifecycle => null;
+
+            public TimeSpan? DealtDurationForKpi => null;
+
+            public DataFlowType? DataFlowType => null;
+
+            public bool IsPendingNotificationOrderChange => false;
+
+            public bool AreNotificationsEnabled => false;
+
+            public IPositionDetailsPayload PositionDetailsPayload =>
+                new global::FenvaRex.Mobile.Core.Actions.Transactions.Payloads.PositionDetailsPayload(viewModel.PositionsAggregate, false);
+        }
+
+        extension(IPositionPO positionPO)
+        {
+            /// <summary>
+            /// The market of the row's position.
+            /// </summary>
+            public IMarket MarketInfo => positionPO.Position.Market;
+        }
+
+        extension(IMarket market)
+        {
+            public int MarketId => market.Id;
+        }
+    }
+}
