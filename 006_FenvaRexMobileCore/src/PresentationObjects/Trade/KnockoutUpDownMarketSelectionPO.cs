@@ -4,8 +4,8 @@ using FenvaRex.Mobile.Core.Enums.UILibrary;
 using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.Models.Markets;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
-using FenvaRex.Mobile.Core.ServiceAdapters.PriceCalculators.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels;
+using FenvaRex.Mobile.Core.ViewModels.MarketDetails;
 using FenvaRex.Mobile.Core.ViewModels.Trade;
 using MvvmCross.Commands;
 
@@ -90,7 +90,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Trade
 
         private readonly bool _isReadOnly;
 
-        private bool IsOnMarketOverviewPage => CurrentViewModelType == typeof(InstrumentOverviewViewModel);
+        private bool IsOnMarketOverviewPage => CurrentViewModelType == typeof(MarketOverviewViewModel);
 
         /// <summary>
         /// Sell is enabled exactly when buy is, ignoring the base override flag.

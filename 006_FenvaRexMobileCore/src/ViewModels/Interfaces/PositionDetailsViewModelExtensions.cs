@@ -20,11 +20,12 @@ namespace FenvaRex.Mobile.Core.ViewModels.Interfaces
     {
         extension(IPositionDetailsViewModel viewModel)
         {
-            public IList<IOrder> StopOrders =>
-                viewModel.PositionsAggregate.Positions.Select(position => position.StopOrder).Where(order => order != null).ToList();
+            /// <summary>
+            /// The stop orders of the screen's positions; none before the screen has its positions.
+            /// </summary>
+            public IList<IOrder> StopOrders => viewModel.Orders(position => position.StopOrder);
 
-            public IList<IOrder> LimitOrders =>
-                viewModel.PositionsAggregate.Positions.Select(position => position.LimitOrder).Where(order => order != null).ToList();
+            public IList<IOrder> LimitOrders => viewModel.Orders(position => position.LimitOrder);
 
             public List<IPositionPO> RelatedPositions => new List<IPositionPO>();
 
@@ -54,6 +55,9 @@ namespace FenvaRex.Mobile.Core.ViewModels.Interfaces
 
             public IPositionDetailsPayload PositionDetailsPayload =>
                 new global::FenvaRex.Mobile.Core.Actions.Transactions.Payloads.PositionDetailsPayload(viewModel.PositionsAggregate, false);
+
+            private IList<IOrder> Orders(Func<IPosition, IOrder> order) =>
+                (viewModel.PositionsAggregate?.Positions ?? new List<IPosition>()).Select(order).Where(o => o != null).ToList();
         }
 
         extension(IPositionPO positionPO)

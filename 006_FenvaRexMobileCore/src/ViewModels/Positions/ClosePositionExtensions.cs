@@ -35,11 +35,6 @@ namespace FenvaRex.Mobile.Core.ViewModels.Positions
 
         extension(IPositionsAggregate positionsAggregate)
         {
-            /// <summary>
-            /// The aggregate is built whole from the pool; it is never loading.
-            /// </summary>
-            public bool IsBusy => false;
-
             public IList<IPosition> Source => positionsAggregate.Positions;
         }
 

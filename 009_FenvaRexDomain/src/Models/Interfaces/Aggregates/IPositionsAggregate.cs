@@ -80,6 +80,11 @@ namespace FenvaRex.Domain.Models.Interfaces.Aggregates
         bool IsSingle { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
         /// <summary>
+        /// Whether the aggregate's positions are being loaded; it is built whole from the pool, so never.
+        /// </summary>
+        bool IsBusy => false;
+
+        /// <summary>
         /// Whether aggregate holds only buy or only sell positions meaning there is no hedge
         /// </summary>
         bool IsOneDirection { [MethodImpl(MethodImplOptions.NoInlining)] get; }
