@@ -41,7 +41,10 @@ namespace FenvaRex.Mobile.Core.ViewModels.Interfaces
 
             public QuoteChange Quote => null;
 
-            public Money Liability => viewModel.PositionsAggregate.Margin;
+            /// <summary>
+            /// The screen prices no liability for an edit of its stop and limit.
+            /// </summary>
+            public Money Liability => default;
 
             public TimeSpan? OpenPositionLifecycle => null;
 
