@@ -42,6 +42,12 @@ namespace FenvaRex.Mobile.Core.Actions.Base
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected virtual Task ExecuteAction() => Task.CompletedTask;
+
+        /// <summary>
+        /// The action's work on its data context, for the actions whose Execute hands over to it.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected virtual Task PerformAction() => Task.CompletedTask;
     }
 
     /// <summary>

@@ -34,6 +34,18 @@ namespace FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums
         PositionDetailsBuyMore,
         Landscape,
         LandscapeChange,
-        Mapping
+        Mapping,
+        EditOrderScreen,
+        PositionsFromOrderTab,
+        PositionsFromPositionTab,
+        RolloverScreen,
+        /// <summary>
+        /// The positions screen, which the positions list attaches as PositionsScreen.
+        /// </summary>
+        PositionScreen = PositionsScreen,
+        /// <summary>
+        /// The position details screen's update-or-close button.
+        /// </summary>
+        PositionDetailsScreen = PositionUpdateClose
     }
 }
