@@ -7,9 +7,13 @@ namespace FenvaRex.Mobile.Core.Actions.Base
     public abstract partial class GuardedDataContextAction<TDataContext>
     {
         /// <summary>
-        /// Runs ExecuteInternal unless the action overrides Execute itself.
+        /// Runs the hook the action overrides (ExecuteInternal or ExecuteAction) unless it overrides Execute itself.
         /// </summary>
-        protected override Task Execute(CancellationToken cancellationToken = default) => ExecuteInternal();
+        protected override async Task Execute(CancellationToken cancellationToken = default)
+        {
+            await ExecuteInternal();
+            await ExecuteAction();
+        }
 
         protected virtual Task ExecuteInternal() => Task.CompletedTask;
 

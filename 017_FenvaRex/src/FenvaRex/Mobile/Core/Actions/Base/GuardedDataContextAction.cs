@@ -33,13 +33,6 @@ namespace FenvaRex.Mobile.Core.Actions.Base
 
         public TDataContext DataContext { get; private set; }
 
-        /// <summary>
-        /// Runs ExecuteAction unless the action overrides Execute itself.
-        /// </summary>
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override Task Execute(CancellationToken cancellationToken = default) =>
-            ExecuteAction();
-
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected virtual Task ExecuteAction() => Task.CompletedTask;
 
