@@ -17,7 +17,7 @@ namespace FenvaRex.Mobile.Core.Schemes
             new Lazy<IReadOnlyDictionary<LabelStyle, LabelScheme>>(BuildLabelTable);
 
         /// <summary>
-        /// Each LabelSchemes property under the label style of the same name (or of its
+        /// Each LabelSchemes property (and its nested classes') under the label style of the same name (or of its
         /// CustomStyleName); a style without a scheme is not in the table, so indexing it throws
         /// KeyNotFoundException.
         /// </summary>
@@ -26,13 +26,15 @@ namespace FenvaRex.Mobile.Core.Schemes
         private static IReadOnlyDictionary<LabelStyle, LabelScheme> BuildLabelTable()
         {
             var table = new Dictionary<LabelStyle, LabelScheme>();
-            var properties = typeof(LabelSchemes)
-                .GetProperties(BindingFlags.Public | BindingFlags.Static)
-                .Where(p => p.PropertyType == typeof(LabelScheme));
+            // A nested class's schemes take its name as their style's prefix, unless it says not to.
+            var properties = typeof(LabelSchemes).GetNestedTypes(BindingFlags.Public).Append(typeof(LabelSchemes))
+                .SelectMany(type => type.GetProperties(BindingFlags.Public | BindingFlags.Static)
+                    .Select(p => (Prefix: type == typeof(LabelSchemes) || type.IsDefined(typeof(DoNotUseAsStylePrefixAttribute)) ? string.Empty : type.Name, Property: p)))
+                .Where(p => p.Property.PropertyType == typeof(LabelScheme));
 
-            foreach (var property in properties)
+            foreach (var (prefix, property) in properties)
             {
-                var styleName = property.GetCustomAttribute<CustomStyleNameAttribute>()?.StyleName ?? property.Name;
+                var styleName = property.GetCustomAttribute<CustomStyleNameAttribute>()?.StyleName ?? prefix + property.Name;
                 if (Enum.TryParse(styleName, out LabelStyle style) && property.GetValue(null) is LabelScheme scheme)
                 {
                     table[style] = scheme;

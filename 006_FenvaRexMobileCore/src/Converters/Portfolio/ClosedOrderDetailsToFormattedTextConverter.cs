@@ -1,16 +1,16 @@
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Factories;
 using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Models;
+using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Common.Interfaces;
-using FenvaRex.Mobile.Core.Constants.UiConstants;
 using FenvaRex.Mobile.Core.Converters.Base;
 using FenvaRex.Mobile.Core.Converters.Trade;
 using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.Models.FormattedText;
 using FenvaRex.Mobile.Core.PresentationObjects.Portfolio.Interfaces;
-using FenvaRex.Mobile.Core.Services.Localization;
 using FenvaRex.Mobile.Core.Services.Localization.Dynamic;
 using MvvmCross.Converters;
 using System.Runtime.CompilerServices;
@@ -38,6 +38,12 @@ namespace FenvaRex.Mobile.Core.Converters.Portfolio
        )
        {
        }
+
+       /// <summary>
+       /// A closed order's row reads its order type, the quantity it was placed for and its price.
+       /// </summary>
+       protected override ITransactionDetails GetTransactionDetails(IClosedOrderPO value) =>
+           value == null ? null : new TransactionDetails(value.OrderTypeLabel, value.Direction, value.OriginalQuantity, value.Price, null);
 
    }
 }

@@ -1,5 +1,6 @@
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Factories;
+using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Converters.Base;
 using FenvaRex.Mobile.Core.PresentationObjects.Portfolio.Interfaces;
@@ -18,5 +19,11 @@ namespace FenvaRex.Mobile.Core.Converters.Portfolio
         )
         {
         }
+
+        /// <summary>
+        /// A closed position's row reads its order type, the quantity it was opened with and its price.
+        /// </summary>
+        protected override ITransactionDetails GetTransactionDetails(IClosedPositionPO value) =>
+            value == null ? null : new TransactionDetails(value.OrderTypeLabel, value.Direction, value.OriginalQuantity, value.Price, null);
     }
 }

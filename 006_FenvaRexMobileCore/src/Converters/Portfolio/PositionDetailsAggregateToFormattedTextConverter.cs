@@ -8,7 +8,6 @@ using FenvaRex.Mobile.Core.Converters.Trade;
 using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.Models.FormattedText;
-using FenvaRex.Mobile.Core.Services.Localization;
 using FenvaRex.Mobile.Core.Services.Localization.Dynamic;
 using MvvmCross.Converters;
 using System.Runtime.CompilerServices;

@@ -1,14 +1,16 @@
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Common.Interfaces;
-using FenvaRex.Mobile.Core.Constants.UiConstants;
 using FenvaRex.Mobile.Core.Converters.Interfaces;
 using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
+using FenvaRex.Mobile.Core.Extensions;
+using FenvaRex.Mobile.Core.Factories.Other;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.Models.FormattedText;
+using FenvaRex.Mobile.Core.Models.FormattedText.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Interfaces;
-using FenvaRex.Mobile.Core.Services.Localization;
 using FenvaRex.Mobile.Core.Services.Localization.Dynamic;
 using MvvmCross.Converters;
 using Mvx = MvvmCross.Mvx;
@@ -109,7 +111,7 @@ namespace FenvaRex.Mobile.Core.Converters.Portfolio
            [MethodImpl(MethodImplOptions.NoInlining)]
            get
            {
-               return LabelStyle.TradeOrderSummaryOrderTypeLabelStyle;
+               return LabelStyle.TradeOrderSummaryOrderType;
            }
        }
 
@@ -118,7 +120,7 @@ namespace FenvaRex.Mobile.Core.Converters.Portfolio
            [MethodImpl(MethodImplOptions.NoInlining)]
            get
            {
-               return LabelStyle.TradeOrderSummaryLabelStyle;
+               return LabelStyle.TradeOrderSummaryQuantityAndPrice;
            }
        }
 
@@ -127,7 +129,7 @@ namespace FenvaRex.Mobile.Core.Converters.Portfolio
            [MethodImpl(MethodImplOptions.NoInlining)]
            get
            {
-               return LabelStyle.TradeOrderSummaryAtLabelStyle;
+               return LabelStyle.TradeOrderSummaryAt;
            }
        }
 
@@ -139,7 +141,7 @@ namespace FenvaRex.Mobile.Core.Converters.Portfolio
            [MethodImpl(MethodImplOptions.NoInlining)]
            get
            {
-               return LabelStyle.TradeOrderSummaryOrderPriceSuperscriptLabelStyle;
+               return LabelStyle.TradeOrderSummaryQuantityAndPriceSuperscript;
            }
        }
 
@@ -154,5 +156,44 @@ namespace FenvaRex.Mobile.Core.Converters.Portfolio
                return false;
            }
        }
+
+       /// <summary>
+       /// Reads "{order type} {quantity} @ {price}", the price's fractional pips in a superscript run, then an
+       /// order's stop/limit type when it has one; null when there are no details.
+       /// </summary>
+       protected override FormattedText Convert(TFrom value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+       {
+           var details = GetTransactionDetails(value);
+           if (details == null)
+           {
+               return null;
+           }
+
+           var space = ShouldUseNonBreakingSpaces ? "\u00A0" : " ";
+           var texts = new System.Collections.Generic.List<IStyledTextBase>
+           {
+               StyledTextFactory.Create(details.OrderTypeLabel, OrderTypeLabelStyle),
+               StyledTextFactory.Create(space + details.Quantity?.FormattedValue + space, QuantityAndPriceLabelStyle),
+               StyledTextFactory.Create(AtText, AtLabelStyle),
+               StyledTextFactory.Create(space, _emptyLabelStyle ?? QuantityAndPriceLabelStyle)
+           };
+
+           var priceTexts = details.Price.GetStyledTextsWithSuperscript<object>(QuantityAndPriceLabelStyle, PriceSuperscriptLabelStyle);
+           texts.AddRange(priceTexts.Count > 0 ? priceTexts : [StyledTextFactory.Create(details.Price?.FormattedValue, QuantityAndPriceLabelStyle)]);
+
+           if (!string.IsNullOrEmpty(details.OrderStopLimitTypeLabel))
+           {
+               texts.Add(StyledTextFactory.Create(space + details.OrderStopLimitTypeLabel, OrderTypeLabelStyle));
+           }
+
+           return new FormattedText(texts.ToArray());
+       }
+
+       /// <summary>
+       /// The details the text is built from; a converter whose value is no ITransactionDetails reads them from its value.
+       /// </summary>
+       protected virtual ITransactionDetails GetTransactionDetails(TFrom value) => value as ITransactionDetails;
+
+       private const string AtText = "@";
    }
 }
