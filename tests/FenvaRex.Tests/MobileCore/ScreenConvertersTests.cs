@@ -5,6 +5,7 @@ using FenvaRex.Host;
 using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Login.Parameters;
 using FenvaRex.Mobile.Core.Converters.Common;
+using FenvaRex.Mobile.Core.Converters.Market;
 using FenvaRex.Mobile.Core.Converters.Portfolio;
 using FenvaRex.Mobile.Core.Enums.FormattedText;
 using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
@@ -49,13 +50,15 @@ public class ScreenConvertersTests
             for (var i = 0; i < 100 && !vm.ClosedItems.Any(); i++) await Task.Delay(50);
             var row = Assert.IsType<PositionPO>(Assert.Single(vm.OpenItems));
 
-            // The open row reads "{quantity} @ {price}" (a price's fractional pips in a superscript run).
+            // The open row reads "{quantity} @ {price}" (a price's fractional pips in a superscript run) under its market's name.
             var details = row.TransactionDetails;
             var price = Assert.IsAssignableFrom<IPriceFormattedDecimal>(details.Price);
             var text = Convert(new PositionDetailsToFormattedTextConverter(), details);
             Assert.Equal($" 3 @ {price.FormattedValue}{price.FormattedSuperscriptValue}", text.FullText);
             Assert.Equal([LabelStyle.TradeOrderSummaryQuantityAndPrice, LabelStyle.TradeOrderSummaryAt, LabelStyle.TradeOrderSummaryQuantityAndPrice],
                 text.StyledTexts.Take(3).Select(s => s.Style));
+
+            Assert.Equal(row.Market.Name, Convert(new MarketNamePositionsFormattedTextConverter(), row).FullText);
 
             // The history's row of the trade that opened it: the quantity it opened with.
             var closed = Assert.IsType<ClosedPositionPO>(Assert.Single(vm.ClosedItems));

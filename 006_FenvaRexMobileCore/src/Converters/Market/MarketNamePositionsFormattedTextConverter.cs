@@ -1,9 +1,8 @@
 using MvvmCross.Converters;
 using FenvaRex.Mobile.Core.Factories.Other.Interfaces;
-using FenvaRex.Mobile.Core.Models.FormattedText.Abstractions;
-using FenvaRex.Mobile.Core.Models.FormattedText.Constants;
 using FenvaRex.Mobile.Core.Models.FormattedText;
 using FenvaRex.Mobile.Core.Enums.FormattedText;
+using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
 using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
 using FenvaRex.Mobile.Core.Helpers;
 using FenvaRex.Mobile.Core.Common.Interfaces;
@@ -28,5 +27,11 @@ namespace FenvaRex.Mobile.Core.Converters.Market
         {
             _formattedTextFactory = formattedTextFactory;
         }
+
+        /// <summary>
+        /// The position's market name, in the cells' market-name style.
+        /// </summary>
+        protected override FormattedText Convert(IPositionPO value) =>
+            value?.Market == null ? null : new FormattedText(value.Market.Name, LabelStyle.CellMarketName);
     }
 }
