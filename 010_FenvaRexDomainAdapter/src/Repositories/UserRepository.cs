@@ -107,6 +107,16 @@ namespace FenvaRex.Domain.Adapter.Repositories
         public IUser SetCurrentUserFromSessionId(string username, string sessionId) =>
             _currentUser = _factory.CreateFromSessionId(username, sessionId);
 
+        public Task RefreshUser()
+        {
+            if (_currentUser != null)
+            {
+                SetCurrentUserFromSessionId(_currentUser.Username, _currentUser.SessionId).RefreshRoles();
+            }
+
+            return Task.CompletedTask;
+        }
+
         public IUser GetUser() => _currentUser ?? throw new InvalidOperationException("No user is signed in.");
 
         public bool TryGetUser(out IUser user)

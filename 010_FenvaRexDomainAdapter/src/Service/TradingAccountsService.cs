@@ -17,6 +17,7 @@ using FenvaRex.Domain.Services.Interfaces;
 using static FenvaRex.Domain.Adapter.Common.Localization;
 using FenvaRex.Domain.Adapter.Exceptions;
 using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Interfaces.Plugins;
 
 namespace FenvaRex.Domain.Adapter.Service
 {
@@ -29,6 +30,7 @@ namespace FenvaRex.Domain.Adapter.Service
         private readonly IMapper _mapper;
         private readonly Lazy<IUserRepository> _userRepository;
         private readonly IAccountInformationEndpoint _accountInformationEndpoint;
+        private readonly Lazy<IDomainAuthenticationPlugin> _authenticationPlugin;
 
         /// <summary>
         /// Account information stored per session.
@@ -46,8 +48,10 @@ namespace FenvaRex.Domain.Adapter.Service
         public TradingAccountsService(
             IMapper mapper,
             Lazy<IUserRepository> userRepository,
-            IAccountInformationEndpoint accountInformationEndpoint)
+            IAccountInformationEndpoint accountInformationEndpoint,
+            Lazy<IDomainAuthenticationPlugin> authenticationPlugin)
         {
+            _authenticationPlugin = authenticationPlugin;
             _accountInformationEndpoint = accountInformationEndpoint;
             _mapper = mapper;
             _userRepository = userRepository;
@@ -144,6 +148,19 @@ namespace FenvaRex.Domain.Adapter.Service
             _userAccountInformations[sessionId] = clientAccountId == null || accountInformation.ClientAccountId == clientAccountId
                 ? accountInformation
                 : accountInformation.LinkedClientAccounts?.FirstOrDefault(account => account.ClientAccountId == clientAccountId) ?? accountInformation;
+        }
+
+        public async Task SwitchTradingAccount(IAccountInformation tradingAccount, string sessionId)
+        {
+            var username = User?.Username;
+
+            // Later calls, the account information's among them, carry the session again.
+            await _authenticationPlugin.Value.AuthenticateWithSession(username, sessionId);
+            await SetUserAccountInformation(username, sessionId, tradingAccount?.ClientAccountId);
+
+            ClearTradingAccount();
+            _selectedTradingAccountId = tradingAccount?.TradingAccountId ?? 0;
+            _userRepository.Value.SetCurrentUserFromSessionId(username, sessionId).RefreshRoles();
         }
 
         public void ClearTradingAccount()

@@ -140,6 +140,21 @@ namespace SOLRIRO.FenvaRex.Core.Services
             return Task.FromResult(!string.IsNullOrEmpty(_credentialsHolder.CurrentSessionId));
         }
 
+        /// <summary>
+        /// The session an earlier switch left is ended on the server once it is held no longer; the
+        /// session given is kept as the one this switch leaves.
+        /// </summary>
+        public async Task RemoveIxviVioSessionIfRequired(string sessionId)
+        {
+            if (!string.IsNullOrEmpty(_previousSessionId) && _previousSessionId != sessionId && _previousSessionId != _credentialsHolder.CurrentSessionId)
+            {
+                await CreateAuthenticationService().LogOff(new ApiDeleteSessionRequestDTO { UserName = _previousUsername, Session = _previousSessionId });
+            }
+
+            _previousSessionId = sessionId;
+            _previousUsername = _credentialsHolder.CurrentUsername;
+        }
+
         private void InitializeAuthService()
         {
             _authenticationService =

@@ -15,8 +15,8 @@ using ICredentialsHolderReadOnly= SOLRIRO.FenvaRex.Common.ICredentialsHolderRead
 namespace FenvaRex.Mobile.Core.Actions.LinkedAccounts
 {
     /// <summary>
-    /// Moves the session to another linked client account: the session's account information is set
-    /// to the chosen account and the user is made again on it.
+    /// Moves the session to another linked trading account: drops the old session, stores the new
+    /// credentials, refreshes the user, then switches account.
     /// </summary>
     public class SetNewCredentialsAction : GuardedAction<ILinkedAccountPO>, ISetNewCredentialsAction
     {
@@ -38,22 +38,18 @@ namespace FenvaRex.Mobile.Core.Actions.LinkedAccounts
 
         protected override async Task Execute(ILinkedAccountPO parameter, CancellationToken cancellationToken = default)
         {
-            // Captured before the switch: a linked client account is reached on the same log-on and
-            // session, which the switch re-establishes on the chosen client account.
+            // Captured before the credentials are reset, because both the removal and the switch
+            // need the old session id.
             var currentSession = _credentialsHolder.CurrentSessionId;
-            var username = _userRepository.GetUser().Username;
 
-            await _tradingAccountsService.SetUserAccountInformation(username, currentSession, parameter.TradingAccount?.ClientAccountId ?? parameter.ClientAccountId);
-            _tradingAccountsService.ClearTradingAccount();
+            await _fenvaRexService.RemoveIxviVioSessionIfRequired(currentSession);
 
-            // The chosen account's credentials are held in place of the log-on's; the session is
-            // then held again for them.
+            // Must come before RefreshUser so the user is reloaded with the new account's
+            // credentials.
             await UpdateCredentials(parameter);
-            await _credentialsHolder.SetCurrentUsername(parameter.Username ?? username);
-            await _credentialsHolder.SetCurrentSessionId(currentSession);
 
-            // The user is made again on the session, so it reads the chosen account and its roles.
-            _userRepository.SetCurrentUserFromSessionId(username, currentSession).RefreshRoles();
+            await _userRepository.RefreshUser();
+            await _tradingAccountsService.SwitchTradingAccount(parameter.TradingAccount, currentSession);
         }
 
         private async Task UpdateCredentials(ILinkedAccountPO parameter)

@@ -46,7 +46,7 @@ namespace FenvaRex.Mobile.Core.Actions.Settings
             var tradingAccount = account.AllTradingAccounts.First();
             return new LinkedAccountPO(tradingAccount.TradingAccountId, account.AllTradingAccounts.Select(a => a.TradingAccountCode).ToList(), account.LogonUserName,
                 tradingAccount.TradingAccountType, tradingAccount.TradingAccountStatus, tradingAccount.TradingAccountName, account.ClientAccountId,
-                account.ClientAccounts?.FirstOrDefault()?.AccountGroupName) { IsSelected = account.ClientAccountId == selectedClientAccountId };
+                account.ClientAccounts?.FirstOrDefault()?.AccountGroupName) { IsSelected = account.ClientAccountId == selectedClientAccountId, TradingAccount = tradingAccount };
         }
 
         /// <summary>

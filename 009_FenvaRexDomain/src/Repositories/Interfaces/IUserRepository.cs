@@ -70,6 +70,12 @@ namespace FenvaRex.Domain.Repositories.Interfaces
         IUser GetUser();
 
         /// <summary>
+        /// Makes the signed-in user again on its session, so its account information and roles are
+        /// read anew.
+        /// </summary>
+        System.Threading.Tasks.Task RefreshUser();
+
+        /// <summary>
         /// The signed-in user, awaited by callers that read it asynchronously.
         /// </summary>
         System.Threading.Tasks.Task<IUser> Get() => System.Threading.Tasks.Task.FromResult(GetUser());

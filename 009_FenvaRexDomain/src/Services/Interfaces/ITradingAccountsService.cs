@@ -64,6 +64,13 @@ namespace FenvaRex.Domain.Services.Interfaces
         System.Threading.Tasks.Task SetUserAccountInformation(string username, string sessionId, int? clientAccountId);
 
         /// <summary>
+        /// Holds the session again and moves it to the given trading account's client account, with
+        /// that trading account selected; the user is made again on the session.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        System.Threading.Tasks.Task SwitchTradingAccount(IAccountInformation tradingAccount, string sessionId);
+
+        /// <summary>
         /// Resolves which account id a market setting trades on. The overload below resolves it by
         /// account type.
         /// </summary>

@@ -14,5 +14,11 @@ namespace SOLRIRO.FenvaRex.Core.Services.Interfaces
         Task RequestTwoFactorCodeAsync(string twoFaToken, int contactId, CancellationToken cancellationToken);
 
         Task<ApiLogOnResponseDTO> VerifyTwoFactorCodeAsync(string twoFaToken, string code, CancellationToken cancellationToken);
+
+        /// <summary>
+        /// Called by a switch of linked account with the session it leaves: a session an earlier
+        /// switch left, and no longer held, is ended on the server.
+        /// </summary>
+        Task RemoveIxviVioSessionIfRequired(string sessionId);
     }
 }
