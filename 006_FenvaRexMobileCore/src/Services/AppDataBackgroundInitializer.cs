@@ -26,13 +26,20 @@ namespace FenvaRex.Mobile.Core.Services
         private readonly IPreferredMarketQuantityService _preferredMarketQuantityService;
         private readonly IInitializeSystemValuesService _initializeSystemValuesService;
         private readonly IClearOutdatedNewsAction _clearOutdatedNewsAction;
+        private readonly IQuoteRepository _quoteRepository;
+        private readonly ISetUpUserNotificationPreferencesAction _setUpUserNotificationPreferencesAction;
         private readonly IUserRepository _userRepository;
         private readonly IPrimaryPoolsInitializer _primaryPoolsInitializer;
+        private readonly IRegisterPushTokenAction _registerPushTokenAction;
+        private readonly IChartSettingsService _chartSettingsService;
         private readonly ITaskFactory _taskFactory;
         private readonly ITasksMonitoringService _tasksMonitoringService;
         private readonly IGlobalLSUpdatesService _globalLSUpdatesService;
+        private readonly IOrdersV2GlobalResponseHandler _ordersV2GlobalResponseHandler;
 
         private readonly IPreloadPerformanceAnalyticsAction _preloadPerformanceAnalyticsAction;
+        private readonly IInboxCampaignsService _inboxCampaignsService;
+        private readonly IUpdateCashEquityOrderSessionManager _updateCashEquityOrderSessionManager;
 
         public AppDataBackgroundInitializer(
             IFxCurrencyRatesService fxCurrencyRatesService,
@@ -40,35 +47,54 @@ namespace FenvaRex.Mobile.Core.Services
             IInitializeSystemValuesService initializeSystemValuesService,
             IUserRepository userRepository,
             IClearOutdatedNewsAction clearOutdatedNewsAction,
+            IQuoteRepository quoteRepository,
+            ISetUpUserNotificationPreferencesAction setUpUserNotificationPreferencesAction,
             IPrimaryPoolsInitializer primaryPoolsInitializer,
+            IRegisterPushTokenAction registerPushTokenAction,
+            IChartSettingsService chartSettingsService,
             ITaskFactory taskFactory,
             ITasksMonitoringService tasksMonitoringService,
             IGlobalLSUpdatesService globalLSUpdatesService,
-            IPreloadPerformanceAnalyticsAction preloadPerformanceAnalyticsAction)
+            IOrdersV2GlobalResponseHandler ordersV2GlobalResponseHandler,
+            IPreloadPerformanceAnalyticsAction preloadPerformanceAnalyticsAction,
+            IInboxCampaignsService inboxCampaignsService,
+            IUpdateCashEquityOrderSessionManager updateCashEquityOrderSessionManager)
         {
             _fxCurrencyRatesService = fxCurrencyRatesService;
             _preferredMarketQuantityService = preferredMarketQuantityService;
             _initializeSystemValuesService = initializeSystemValuesService;
             _clearOutdatedNewsAction = clearOutdatedNewsAction;
+            _quoteRepository = quoteRepository;
+            _setUpUserNotificationPreferencesAction = setUpUserNotificationPreferencesAction;
             _userRepository = userRepository;
             _primaryPoolsInitializer = primaryPoolsInitializer;
+            _registerPushTokenAction = registerPushTokenAction;
+            _chartSettingsService = chartSettingsService;
             _taskFactory = taskFactory;
             _tasksMonitoringService = tasksMonitoringService;
 
             _globalLSUpdatesService = globalLSUpdatesService;
+            _ordersV2GlobalResponseHandler = ordersV2GlobalResponseHandler;
             _preloadPerformanceAnalyticsAction = preloadPerformanceAnalyticsAction;
+            _inboxCampaignsService = inboxCampaignsService;
+            _updateCashEquityOrderSessionManager = updateCashEquityOrderSessionManager;
         }
 
         /// <summary>
         /// async void, so the caller cannot await this and an exception thrown here is not returned
-        /// to it. The two awaited steps finish in order before the background task starts.
+        /// to it. The four awaited steps finish in order before the background task starts.
         /// </summary>
         public async void InitializeServices(CancellationToken cancellationToken = default)
         {
+            // Runs the synchronous preference set-up on the thread pool so the calling context is
+            // not blocked while it works.
+            await Task.Run(() => _setUpUserNotificationPreferencesAction.Execute());
             // ConfigureAwait(false) lets the rest of this method resume on any thread, so nothing
             // after this line may rely on the calling thread.
             await _initializeSystemValuesService.Initialize(cancellationToken).ConfigureAwait(false);
             await _primaryPoolsInitializer.Initialize(cancellationToken);
+            // Stops the monitored tasks before they are started again inside the background task.
+            await _tasksMonitoringService.StopAllTasks();
 
             /// Shouldn't be used non managed methods inside managed methods without
             /// awaiting for the corresponded action completion
@@ -86,9 +112,12 @@ namespace FenvaRex.Mobile.Core.Services
                 _preferredMarketQuantityService.Init();
                 _clearOutdatedNewsAction.ExecuteGuarded();
 
-                // Account updates and performance preloads start only after the awaited steps
-                // above.
+                _inboxCampaignsService.SyncDataFromLocalytics();
+
+                // Account updates, order responses and performance preloads start only after the
+                // awaited steps above.
                 _globalLSUpdatesService.StartListening();
+                _ordersV2GlobalResponseHandler.StartListening();
                 _preloadPerformanceAnalyticsAction.ExecuteGuarded();
             }, cancellationToken);
         }
@@ -99,6 +128,8 @@ namespace FenvaRex.Mobile.Core.Services
         /// </summary>
         public async void ReloadServicesOnLinkedAccountSwitch()
         {
+            await Task.Run(() => _setUpUserNotificationPreferencesAction.Execute());
+            await _tasksMonitoringService.StopAllTasks();
             // Not awaited; if this returns a task, the background loads below can start before it
             // finishes.
             _primaryPoolsInitializer.RestartTransactionPools();
@@ -115,12 +146,27 @@ namespace FenvaRex.Mobile.Core.Services
                 // A switch only refreshes the preferred quantity for the new account instead of
                 // running a full Init.
                 _preferredMarketQuantityService.UpdateInvestingClientServicePreferred();
+                // Chart settings are initialised here but not in InitializeServices.
+                _chartSettingsService.Init();
                 _clearOutdatedNewsAction.ExecuteGuarded();
                 // Listens again, for the new account.
                 _globalLSUpdatesService.StopListening();
                 _globalLSUpdatesService.StartListening();
                 _preloadPerformanceAnalyticsAction.ExecuteGuarded();
             });
+        }
+
+        /// <summary>
+        /// Registers the push token in the background, then refreshes the monitored status under
+        /// the push-token key so the monitor sees the send.
+        /// </summary>
+        private void RegisterPushToken()
+        {
+            _taskFactory.CreateAndRun(async () =>
+              {
+                  await _registerPushTokenAction.ExecuteGuarded().ConfigureAwait(false);
+                  await _tasksMonitoringService.RefreshTaskStatus(TaskManagementKeys.SendPushTokenToBackendKey);
+              });
         }
     }
 }

@@ -13,10 +13,31 @@ namespace FenvaRex.Domain.Adapter.Service.BackgroundCallsMonitoringService
     public class TasksMonitoringService : ITasksMonitoringService
     {
         private readonly ConcurrentDictionary<TaskMonitoringKey, Task> _tasks = new();
+        private readonly ConcurrentDictionary<TaskMonitoringKey, CancellationTokenSource> _cancellations = new();
 
         public void StartAndMonitor<T>(TaskMonitoringKey taskMonitoringKey, Func<CancellationToken, Task<T>> fetchData, CancellationToken cancellationToken = default)
         {
-            _tasks[taskMonitoringKey] = fetchData(cancellationToken);
+            var cancellation = CancellationTokenSource.CreateLinkedTokenSource(cancellationToken);
+            _cancellations[taskMonitoringKey] = cancellation;
+            _tasks[taskMonitoringKey] = fetchData(cancellation.Token);
+        }
+
+        public Task StopAllTasks()
+        {
+            foreach (var cancellation in _cancellations.Values)
+                cancellation.Cancel();
+            _cancellations.Clear();
+            _tasks.Clear();
+            return Task.CompletedTask;
+        }
+
+        /// <summary>
+        /// A send-and-forget task (the push token's) has no result; its key reads true once done.
+        /// </summary>
+        public Task RefreshTaskStatus(TaskMonitoringKey taskMonitoringKey)
+        {
+            _tasks[taskMonitoringKey] = Task.FromResult(true);
+            return Task.CompletedTask;
         }
 
         public Task<T> GetResult<T>(TaskMonitoringKey taskMonitoringKey) =>

@@ -22,5 +22,15 @@ namespace FenvaRex.Domain.Adapter.Service.BackgroundCallsMonitoringService.Inter
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         Task<T> GetResult<T>(TaskMonitoringKey taskMonitoringKey);
+
+        /// <summary>
+        /// Cancels the monitored tasks and forgets them, so they can be started again.
+        /// </summary>
+        Task StopAllTasks();
+
+        /// <summary>
+        /// Marks the work under the key as done, so the monitor sees it finished.
+        /// </summary>
+        Task RefreshTaskStatus(TaskMonitoringKey taskMonitoringKey);
     }
 }
