@@ -114,10 +114,9 @@ namespace FenvaRex.Mobile.Core.Services
 
                 _inboxCampaignsService.SyncDataFromLocalytics();
 
-                // Account updates, order responses and performance preloads start only after the
-                // awaited steps above.
+                // Account updates and performance preloads start only after the awaited steps
+                // above.
                 _globalLSUpdatesService.StartListening();
-                _ordersV2GlobalResponseHandler.StartListening();
                 _preloadPerformanceAnalyticsAction.ExecuteGuarded();
             }, cancellationToken);
         }
