@@ -169,7 +169,7 @@ namespace FenvaRex.Mobile.Core.Actions.Login
         /// </summary>
         protected override void OnActionSourceAttached(ActionSource actionSource)
         {
-            if (actionSource == ActionSource.UILogin)
+            if (ActionSource.IsBiometricLogin(actionSource) || ActionSource.IsLoginScreenLogin(actionSource))
             {
                 _configService.ReadConfiguration();
             }
