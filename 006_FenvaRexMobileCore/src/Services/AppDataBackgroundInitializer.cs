@@ -116,7 +116,7 @@ namespace FenvaRex.Mobile.Core.Services
 
                 // Account updates and performance preloads start only after the awaited steps
                 // above.
-                _globalLSUpdatesService.StartListening();
+                _globalLSUpdatesService.RefreshAccountUpdates();
                 _preloadPerformanceAnalyticsAction.ExecuteGuarded();
             }, cancellationToken);
         }
@@ -148,9 +148,9 @@ namespace FenvaRex.Mobile.Core.Services
                 // Chart settings are initialised here but not in InitializeServices.
                 _chartSettingsService.Init();
                 _clearOutdatedNewsAction.ExecuteGuarded();
-                // Listens again, for the new account.
-                _globalLSUpdatesService.StopListening();
-                _globalLSUpdatesService.StartListening();
+                // Switches the live account stream instead of refreshing it as the login path
+                // does.
+                _globalLSUpdatesService.SwitchAccount();
                 _preloadPerformanceAnalyticsAction.ExecuteGuarded();
             });
         }

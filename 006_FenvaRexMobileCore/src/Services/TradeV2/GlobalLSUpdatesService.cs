@@ -39,6 +39,14 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2
             _ordersV2DraleliaUpdatesListenerProcessor.RemoveChangesListener(this);
         }
 
+        public void RefreshAccountUpdates()
+        {
+            StopListening();
+            StartListening();
+        }
+
+        public void SwitchAccount() => RefreshAccountUpdates();
+
         /// <summary>
         /// Raises Delivered with the order changes of a V2 delivery; other deliveries are ignored.
         /// </summary>

@@ -12,6 +12,16 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2.Interfaces
         void StopListening();
 
         /// <summary>
+        /// Listens to the account's updates, once, whether or not they were listened to before.
+        /// </summary>
+        void RefreshAccountUpdates();
+
+        /// <summary>
+        /// Listens to the updates again after a switch of linked account.
+        /// </summary>
+        void SwitchAccount();
+
+        /// <summary>
         /// Makes sure the account's V2 order changes are listened to and delivered, once each.
         /// </summary>
         Task SubscribeAccountOrdersV2Async();
