@@ -12,6 +12,9 @@ namespace FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces
         /// </summary>
         void ClearStoredCampaigns() => Clear();
 
+        /// <summary>
+        /// Has the marketing SDK read its inbox afresh, so the campaigns shown next are its latest.
+        /// </summary>
         void SyncDataFromLocalytics();
     }
 }
