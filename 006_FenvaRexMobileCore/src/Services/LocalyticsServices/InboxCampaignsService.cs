@@ -65,6 +65,11 @@ namespace FenvaRex.Mobile.Core.Services.LocalyticsServices
       _unreadInboxCampaignsPO = null;
     }
 
+    public void SyncDataFromLocalytics()
+    {
+      _ = _localyticsInboxService.TryResetCache();
+    }
+
     public void Pause()
     {
       _isPaused = true;

@@ -11,5 +11,10 @@ namespace FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces
         /// Forgets the campaigns kept on the device (Clear).
         /// </summary>
         void ClearStoredCampaigns() => Clear();
+
+        /// <summary>
+        /// Has the marketing SDK read its inbox afresh, so the campaigns shown next are its latest.
+        /// </summary>
+        void SyncDataFromLocalytics();
     }
 }
