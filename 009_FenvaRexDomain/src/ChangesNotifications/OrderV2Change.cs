@@ -247,6 +247,21 @@ namespace FenvaRex.Domain.ChangesNotifications
             set => m_RequestTypeId = value;
         }
     
+        /// <summary>
+        /// What the change answers; None for an order's own updates.
+        /// </summary>
+        public OrderV2ChangeType ChangeType { get; set; }
+
+        /// <summary>
+        /// Whether the user's amend or delete reached the market.
+        /// </summary>
+        public bool Delivered { get; set; }
+
+        /// <summary>
+        /// The ids of the orders linked to this one that the change also touched; null when it touched none.
+        /// </summary>
+        public System.Collections.Generic.IList<long> OrderLinkV2NotificationList { get; set; }
+
         public OrderV2Change Clone() => (OrderV2Change)MemberwiseClone();
     }
 }

@@ -8,6 +8,7 @@ namespace FenvaRex.Mobile.Core.Enums.TradeV2
         Normal,
         Operator,
         PendingOrder,
-        TradingAccount
+        TradingAccount,
+        UpdateCashEquity
     }
 }

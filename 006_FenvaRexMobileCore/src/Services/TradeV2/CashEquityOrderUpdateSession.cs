@@ -6,7 +6,7 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2
     /// Holds the fields of the order being edited. Every property is write-only, so values can be
     /// set here but not read back through this type.
     /// </summary>
-    public class CashEquityOrderUpdateSession
+    public partial class CashEquityOrderUpdateSession
     {
         private long? _existingOrderId;
         private string _marketName;

@@ -10,5 +10,11 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2
             _ordersV2DraleliaUpdatesListenerProcessor.ShouldReactOnUpdates = true;
             return Task.CompletedTask;
         }
+
+        public void Unsubscribe()
+        {
+            _ordersV2DraleliaUpdatesListenerProcessor.ShouldReactOnUpdates = false;
+            StopListening();
+        }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using FenvaRex.Domain.ChangesNotifications;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.Enums.TradeV2;
 
 namespace FenvaRex.Mobile.Core.Services.TradeV2
 {
@@ -26,13 +27,20 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2
             public decimal? Price => change.TriggerPrice;
 
             /// <summary>
-            /// A request for quote is the RFQ transaction; otherwise the order's type names it.
+            /// A request for quote is the RFQ transaction; any other change is an order's.
             /// </summary>
             public TransactionTypeV2 TransactionTypeV2 =>
-                change.ExecutionPolicyType == ExecutionPolicyType.RequestForQuote ? TransactionTypeV2.Rfq
-                : change.OrderTypeId == SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums.OrderV2Type.Limit ? TransactionTypeV2.Limit
-                : change.OrderTypeId == SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums.OrderV2Type.Stop ? TransactionTypeV2.Stop
-                : TransactionTypeV2.Market;
+                change.ExecutionPolicyType == ExecutionPolicyType.RequestForQuote ? TransactionTypeV2.Rfq : TransactionTypeV2.Order;
+
+            public bool OrderIsCancelled => change.StatusId == OrderStatus.Cancelled;
+
+            /// <summary>
+            /// A resting (limit or stop) order's change belongs to a pending-order session, any other to a normal one.
+            /// </summary>
+            public bool ChangeInvolvesDifferentSessionType(OrderV2SessionType sessionType) =>
+                (change.OrderTypeId == SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums.OrderV2Type.Market
+                    ? OrderV2SessionType.Normal
+                    : OrderV2SessionType.PendingOrder) != sessionType;
         }
     }
 }

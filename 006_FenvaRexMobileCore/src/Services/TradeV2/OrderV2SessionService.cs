@@ -8,7 +8,7 @@ using SOLRIRO.FenvaRex.Common;
 namespace FenvaRex.Mobile.Core.Services.TradeV2
 {
     [SingleInstanceIoCRegistration(false)]
-    public class OrderV2SessionService : IOrderV2SessionService
+    public partial class OrderV2SessionService : IOrderV2SessionService
     {
         /// <summary>
         /// Keyed by a nullable Guid, so a null session id is one valid key shared by all sessions

@@ -20,7 +20,7 @@ using SOLRIRO.FenvaRex.Common;
 namespace FenvaRex.Mobile.Core.Services.TradeV2
 {
     [SingleInstanceIoCRegistration(false)]
-    public class OrdersV2GlobalResponseHandler : IOrdersV2GlobalResponseHandler
+    public partial class OrdersV2GlobalResponseHandler : IOrdersV2GlobalResponseHandler
     {
         private readonly IMvxNavigationService _navigationService;
         private readonly IOrderV2ChangeHandlingValidator _orderV2ChangeHandlingValidator;
@@ -148,7 +148,7 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2
                 // session is active.
                 if (activeSessionType != null && change.ChangeInvolvesDifferentSessionType(activeSessionType.Value))
                 {
-                    await _ordersV2DialogService.ShowAsync(OrdersV2DialogService.OrderFullyCancelledMessage, _localizationProvider.GetLocalString(LocalizableStrings.CancelTitle));
+                    await _ordersV2DialogService.ShowAsync(OrdersV2DialogService.OrderFullyCancelledMessage, _localizationProvider.GetLetterByKey(LocalizableStrings.CancelTitle));
                 }
                 else
                 {

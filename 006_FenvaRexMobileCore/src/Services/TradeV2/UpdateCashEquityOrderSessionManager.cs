@@ -65,14 +65,14 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2
             var updateSession = new CashEquityOrderUpdateSession
             {
                 SessionId = sessionId,
-                OrderId = existingOrderId,
-                Content = marketName,
+                ExistingOrderId = existingOrderId,
+                MarketName = marketName,
                 Quantity = quantity,
                 Direction = direction,
                 TriggerPrice = triggerPrice,
                 SessionCreatedDateTime = DateTime.UtcNow,
                 ReceivedSysMessageCashEquity = false,
-                SessionType = OrdersV2SessionType.UpdateCashEquity
+                SessionType = OrderV2SessionType.UpdateCashEquity
             };
 
             // Dictionary.Add throws ArgumentException if this session id is already active, so
@@ -123,7 +123,7 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2
             // handle each change twice.
             if (_deliveredSubscription == null)
             {
-                _deliveredSubscription = _globalLSUpdatesService.Delivered.Subscribe(OnDelivered);
+                _deliveredSubscription = Delivered.SubscribeAsync(OnDelivered);
             }
         }
 
@@ -153,7 +153,7 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2
                     {
                         // If two sessions track the same order, only the first one found gets the
                         // update.
-                        var session = _activeUpdateSessions.Values.FirstOrDefault(activeSession => activeSession.OrderId == change.OrderId);
+                        var session = _activeUpdateSessions.Values.FirstOrDefault(activeSession => activeSession.ExistingOrderId == change.OrderId);
 
                         if (session != null)
                         {

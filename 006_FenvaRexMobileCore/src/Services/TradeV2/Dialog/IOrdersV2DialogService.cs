@@ -10,5 +10,10 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2.Dialog
         /// Shows the dialog for a filled order from an order change notice.
         /// </summary>
         Task ShowOrderFilled(OrderV2Change change);
+
+        /// <summary>
+        /// Shows a dialog with the message under the title.
+        /// </summary>
+        Task ShowAsync(string message, string title);
     }
 }

@@ -23,7 +23,7 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2.Dialog
     /// Shows dialogs about order results; the main-thread dispatcher is held for work that must run
     /// on the UI thread.
     /// </summary>
-    public class OrdersV2DialogService : IOrdersV2DialogService
+    public partial class OrdersV2DialogService : IOrdersV2DialogService
     {
         private readonly IMvxMainThreadAsyncDispatcher _mainThreadAsyncDispatcher;
         private readonly IDialogService _dialogService;

@@ -15,6 +15,11 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2.Interfaces
         /// Makes sure the account's V2 order changes are listened to and delivered, once each.
         /// </summary>
         Task SubscribeAccountOrdersV2Async();
+
+        /// <summary>
+        /// Stops the account's V2 order changes that SubscribeAccountOrdersV2Async started.
+        /// </summary>
+        void Unsubscribe();
         
         /// <summary>
         /// Raised with each batch of order changes; subscribers get a list, not single changes.

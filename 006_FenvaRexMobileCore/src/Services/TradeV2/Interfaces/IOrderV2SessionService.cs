@@ -1,5 +1,7 @@
 using FenvaRex.Mobile.Core.Enums.TradeV2;
 using System;
+using System.Threading.Tasks;
+using MvvmCross.ViewModels;
 
 namespace FenvaRex.Mobile.Core.Services.TradeV2.Interfaces
 {
@@ -14,5 +16,15 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2.Interfaces
         /// </summary>
         void StartSession(Guid? sessionId, OrderV2SessionType sessionType);
         void EndSession(Guid? sessionId);
+
+        OrderV2SessionType? GetActiveSessionType();
+
+        void StartSession(Guid sessionId, OrderV2SessionType sessionType, object sessionModel);
+
+        bool TryGetSessionModel(Guid sessionId, out object sessionModel);
+
+        void ReleaseSession(Guid sessionId);
+
+        Task<IMvxViewModel> GetOrderV2SessionViewModel();
     }
 }

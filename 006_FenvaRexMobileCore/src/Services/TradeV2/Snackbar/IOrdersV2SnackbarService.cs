@@ -30,5 +30,10 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2.Snackbar
         /// Hides all snackbars shown under this key, so callers can clear a group together.
         /// </summary>
         void HideSnackbars(string snackbarKey);
+
+        /// <summary>
+        /// Shows the notice the token stands for.
+        /// </summary>
+        void ProcessNotificationWithToken(OrdersV2SnackbarToken token);
     }
 }

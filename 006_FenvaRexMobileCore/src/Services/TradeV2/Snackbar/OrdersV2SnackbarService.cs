@@ -69,6 +69,9 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2.Snackbar
             ShowSnackbar(key, message, snackbarStyle, expiresInSeconds);
         }
 
+        public void ProcessNotificationWithToken(OrdersV2SnackbarToken token) =>
+            ShowSnackbar(token.ToString(), (OrderV2Change)null);
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void HideSnackbars(string snackbarKey)
         {
