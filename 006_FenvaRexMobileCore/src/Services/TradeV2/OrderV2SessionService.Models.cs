@@ -20,10 +20,10 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2
         public void Inject(INavigationInformationService service) => _navigationInformationService = service;
 
         /// <summary>
-        /// The type of the session started last that is still open; null when none is.
+        /// The type of an open session (the first found); null when none is open.
         /// </summary>
         public OrderV2SessionType? GetActiveSessionType() =>
-            _activeSessions.IsEmpty ? null : _activeSessions.Values.Last();
+            _activeSessions.IsEmpty ? null : _activeSessions.Values.First();
 
         /// <summary>
         /// Starts the session with the model the streamed changes update.

@@ -1,0 +1,76 @@
+using System.Reflection;
+using FenvaRex.Host;
+using FenvaRex.Mobile.Core.Enums.TradeV2;
+using FenvaRex.Mobile.Core.Messenger.Messages;
+using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
+using FenvaRex.Tests.Streaming;
+using MvvmCross;
+using MvvmCross.Plugin.Messenger;
+using OrderV2Type = SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums.OrderV2Type;
+
+namespace FenvaRex.Tests.MobileCore.TradeV2;
+
+/// <summary>The app-wide handling of the streamed V2 order changes, for the cash-equity user of the stand-in server.</summary>
+public class OrdersV2UpdatesTests
+{
+    /// <summary>Once the app listens to the account's orders, an order cancelled on the server is told by a notice; while a
+    /// session of another type is open (the ticket's, for a resting order), by a dialog; while the user amends a cash-equity
+    /// order, the change is the update session's and the app tells nothing.</summary>
+    [Fact]
+    public async Task ACancelledOrderIsToldByANoticeOrByADialogWhileASessionOfAnotherTypeIsOpenAndNotWhileAnOrderIsAmended()
+    {
+        var (server, url, state) = await StreamingTests.StartServerAsync();
+        try
+        {
+            var view = await CashEquityTradeV2Tests.LogInAsync(url, "cara", "cara-pass-1");
+            var cara = state.FindUser("cara");
+            var notices = new List<(string, string)>();
+            var token = Mvx.IoCProvider.Resolve<IMvxMessenger>().Subscribe<SnackbarMessage>(m => { lock (notices) notices.Add((m.SnackbarKey, m.SnackbarPayload.Message)); });
+            var sessions = Mvx.IoCProvider.Resolve<IOrderV2SessionService>();
+            Mvx.IoCProvider.Resolve<IOrdersV2GlobalResponseHandler>().StartListening();
+            await Task.Delay(1000);
+            var dialog = typeof(ConsoleView).GetField("_dialog", BindingFlags.NonPublic | BindingFlags.Instance)!;
+
+            void Cancel()
+            {
+                var order = state.PlaceOrder(cara, cara.TradingAccounts[0].TradingAccountId, state.Prices.First().Market.Id, true, OrderV2Type.Limit, 1, 0.5m, null, Guid.NewGuid());
+                state.CancelOrder(cara, order.OrderId, Guid.NewGuid());
+            }
+
+            Cancel();
+            await Until(() => notices.Count > 0);
+            await Task.Delay(1000);
+            Assert.All(notices, notice => Assert.Equal(("SnackbarTokenOrderCanceled", "Order cancelled"), notice));
+
+            var amend = Guid.NewGuid();
+            sessions.StartSession(amend, OrderV2SessionType.UpdateCashEquity);
+            var told = notices.Count;
+            Cancel();
+            await Task.Delay(1500);
+            Assert.Equal(told, notices.Count);
+            Assert.Null(dialog.GetValue(view));
+            sessions.EndSession(amend);
+
+            var ticket = Guid.NewGuid();
+            sessions.StartSession(ticket, OrderV2SessionType.Normal);
+            Cancel();
+            await Until(() => dialog.GetValue(view) != null);
+            var shown = (FenvaRex.Mobile.Core.Common.Interfaces.IDialog)(((object Dialog, TaskCompletionSource<object> Answer)?)dialog.GetValue(view))!.Value.Dialog;
+            Assert.Equal(("Cancel", "Your order has been cancelled."), (shown.Title, shown.Message));
+            Assert.Equal(told, notices.Count);
+            view.Run(new StringReader("answer 1"));
+            sessions.EndSession(ticket);
+            token.Dispose();
+        }
+        finally
+        {
+            await server.StopAsync();
+        }
+    }
+
+    private static async Task Until(Func<bool> condition)
+    {
+        for (var i = 0; i < 200 && !condition(); i++)
+            await Task.Delay(50);
+    }
+}
