@@ -15,4 +15,10 @@ public static class StringExtensions
     /// Reads "true"/"false" (any case, surrounding spaces allowed); null or other text gives false.
     /// </summary>
     public static bool TryParseBool(this string value, out bool result) => bool.TryParse(value?.Trim(), out result);
+
+    /// <summary>
+    /// The text with its first letter upper case and the rest lower case.
+    /// </summary>
+    public static string SentenceCase(this string value) =>
+        string.IsNullOrEmpty(value) ? value : char.ToUpperInvariant(value[0]) + value.Substring(1).ToLowerInvariant();
 }

@@ -32,7 +32,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
         /// </summary>
         public override async void Prepare(ICryptoOrderConfirmationResponse parameter)
         {
-            PreviousScreenData = parameter;
+            NavigationParameter = parameter;
             // The summary is built from the whole response, but the header only needs its
             // CryptoOrderResponsePO.
             CryptoOrderConfirmationSummaryPO = await _cryptoOrderConfirmationSummaryPOBuilder.BuildByParent(parameter);

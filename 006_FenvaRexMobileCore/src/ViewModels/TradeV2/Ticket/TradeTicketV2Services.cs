@@ -69,6 +69,11 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
     public class ClientSettings
     {
         public bool AlwaysRefreshChart { get; set; }
+
+        /// <summary>
+        /// Whether an order's confirmation tells how its proceeds are paid out.
+        /// </summary>
+        public bool OrderProceedsDisclaimer { get; set; }
     }
 
     /// <summary>

@@ -1,0 +1,32 @@
+using FenvaRex.Mobile.Core.Factories.PresentationObjects.TradeV2;
+using FenvaRex.Mobile.Core.Services;
+using FenvaRex.Mobile.Core.Services.TradeV2;
+
+namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
+{
+    public partial class CryptoOrderConfirmationViewModel
+    {
+        private readonly ICryptoOrderConfirmationSummaryPOBuilder _cryptoOrderConfirmationSummaryPOBuilder;
+        private readonly ICryptoOrderConfirmationHeaderPOBuilder _cryptoOrderConfirmationHeaderPOBuilder;
+        private readonly ICryptoOrderTermsService _cryptoOrderTermsService;
+        private readonly IClientAccountProvider _clientAccountProvider;
+        private readonly IAggregatedSettingsService _aggregatedSettingsService;
+        private readonly ILocalizationService _localizationService;
+
+        public CryptoOrderConfirmationViewModel(
+            ICryptoOrderConfirmationSummaryPOBuilder cryptoOrderConfirmationSummaryPOBuilder,
+            ICryptoOrderConfirmationHeaderPOBuilder cryptoOrderConfirmationHeaderPOBuilder,
+            ICryptoOrderTermsService cryptoOrderTermsService,
+            IClientAccountProvider clientAccountProvider,
+            IAggregatedSettingsService aggregatedSettingsService,
+            ILocalizationService localizationService)
+        {
+            _cryptoOrderConfirmationSummaryPOBuilder = cryptoOrderConfirmationSummaryPOBuilder;
+            _cryptoOrderConfirmationHeaderPOBuilder = cryptoOrderConfirmationHeaderPOBuilder;
+            _cryptoOrderTermsService = cryptoOrderTermsService;
+            _clientAccountProvider = clientAccountProvider;
+            _aggregatedSettingsService = aggregatedSettingsService;
+            _localizationService = localizationService;
+        }
+    }
+}

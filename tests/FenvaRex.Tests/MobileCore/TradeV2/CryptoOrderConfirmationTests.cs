@@ -1,0 +1,57 @@
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.NavigationParams;
+using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
+using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.TradeV2;
+using FenvaRex.Mobile.Core.ViewModels.TradeV2.Interfaces;
+using FenvaRex.Tests.Streaming;
+using MvvmCross;
+using MvvmCross.ViewModels;
+
+namespace FenvaRex.Tests.MobileCore.TradeV2;
+
+/// <summary>The crypto user of the stand-in server, through the app the host starts.</summary>
+public class CryptoOrderConfirmationTests
+{
+    /// <summary>Cody, a crypto user, places a market order from the V2 ticket; its confirmation shows the order's market, side,
+    /// quantity and price, its id under his account's code, and the crypto partner's full disclosure the server holds.</summary>
+    [Fact]
+    public async Task ACryptoOrdersConfirmationShowsTheOrderItsAccountAndThePartnersDisclosure()
+    {
+        var (server, url, state) = await StreamingTests.StartServerAsync();
+        try
+        {
+            await CashEquityTradeV2Tests.LogInAsync(url, "cody", "cody-pass-1");
+            var users = Mvx.IoCProvider.Resolve<IUserRepository>();
+            Assert.True(users.GetUser().Roles.IsCryptoUser);
+            var cody = state.FindUser("cody");
+            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.First().Market.Id);
+            await Mvx.IoCProvider.Resolve<IGlobalLSUpdatesService>().SubscribeAccountOrdersV2Async();
+            var ticket = Mvx.IoCProvider.Resolve<TradeTicketV2ViewModel>();
+            ((IMvxViewModel<ITradeTicketV2ViewModelParams>)ticket).Prepare(new TradeTicketV2ViewModelParams(market, Direction.Buy, 2m));
+            await ticket.Initialize();
+            ticket.TradeTicketOrderTypesPO.TransactionOrders.Bet = 2m;
+            await Task.Delay(1000);
+            ticket.PlaceTradeCommand.Execute();
+            await ticket.PlaceTradeCommand.LastExecution.WaitAsync(TimeSpan.FromSeconds(20));
+            var order = Assert.Single(state.Orders(cody), o => o.MarketId == market.Id);
+
+            var confirmation = Mvx.IoCProvider.Resolve<CryptoOrderConfirmationViewModel>();
+            confirmation.Prepare(new CryptoOrderConfirmationResponse(market, ticket.PlaceOrderResponse, "LV7001081", default));
+            for (var i = 0; i < 100 && confirmation.CurrentTradingAccountCode == null; i++)
+                await Task.Delay(50);
+
+            var summary = confirmation.CryptoOrderConfirmationSummaryPO;
+            Assert.Equal((market.Id, Direction.Buy, 2m, order.FillPrice ?? order.Level), (summary.Market.Id, summary.Direction, summary.OriginalQuantity, (decimal?)summary.TriggerPrice));
+            Assert.Equal((order.OrderId.ToString(), "LV7001081"), (confirmation.CryptoOrderConfirmationHeaderPO.OrderId, confirmation.CryptoOrderConfirmationHeaderPO.CurrentTradingAccountCode));
+            Assert.Equal("Lv7001081", confirmation.CurrentTradingAccountCode);
+            Assert.Contains("<p>Crypto orders are executed by the crypto partner.</p>", ((ICryptoOrderConfirmationViewModel)confirmation).ZeroHashDisclosureHtml);
+        }
+        finally
+        {
+            await server.StopAsync();
+        }
+    }
+}
