@@ -169,15 +169,15 @@ public static class RestApi
         {
             Translations = new Dictionary<string, string>
             {
+                ["zerohash_disclaimer"] = """{"TopDisclaimer":"Crypto services are provided by the crypto partner.","Address":"1 Test Street","ContactInfo":"crypto@example.test","BottomDisclaimer":"Crypto is not protected.","FullDisclosure":"<p>Crypto orders are executed by the crypto partner.</p>"}""",
+                ["CryptoProceedsDisclaimer"] = "Crypto sale proceeds settle the next day.",
                 ["popular_markettag"] = tags[^1].Id.ToString(), ["NewsRegion"] = "ENG", ["Allow_Hedge"] = "true", ["Allow_Trailing_Stop"] = "false",
                 ["mobile_Account2FA"] = U(c).TwoFactor.ToString().ToLowerInvariant(), ["EnableFXRateConversion"] = "true",
                 ["isMetaAccount"] = U(c).MetaTrader.ToString().ToLowerInvariant(),
                 ["HelpAndSupportLink"] = "https://127.0.0.1/help", ["Mobile_Chat_URL"] = "https://127.0.0.1/chat",
                 ["Shares_ReadMoreLink"] = "https://127.0.0.1/shares/read-more", ["Shares_StartInvestingLink"] = "https://127.0.0.1/shares/start-investing",
                 ["EconomicCalendar_Link"] = "https://127.0.0.1/economic-calendar", ["mobile_accountTab_fundAccount_fundLink"] = "https://127.0.0.1/funding?session={0}&account={1}&user={2}",
-                ["feedback_process_url"] = "https://127.0.0.1/feedback-survey",
-                ["zerohash_disclaimer"] = """{"TopDisclaimer":"Crypto services are provided by the crypto partner.","Address":"1 Test Street","ContactInfo":"crypto@example.test","BottomDisclaimer":"Crypto is not protected.","FullDisclosure":"<p>Crypto orders are executed by the crypto partner.</p>"}""",
-                ["CryptoProceedsDisclaimer"] = "Crypto sale proceeds settle the next day."
+                ["feedback_process_url"] = "https://127.0.0.1/feedback-survey"
             }.Select(kv => new ApiClientApplicationMessageTranslationDTO { Key = kv.Key, Value = kv.Value }).ToArray()
         }));
 
