@@ -169,6 +169,8 @@ public static class RestApi
         {
             Translations = new Dictionary<string, string>
             {
+                ["zerohash_disclaimer"] = """{"TopDisclaimer":"Crypto services are provided by the crypto partner.","Address":"1 Test Street","ContactInfo":"crypto@example.test","BottomDisclaimer":"Crypto is not protected.","FullDisclosure":"<p>Crypto orders are executed by the crypto partner.</p>"}""",
+                ["CryptoProceedsDisclaimer"] = "Crypto sale proceeds settle the next day.",
                 ["popular_markettag"] = tags[^1].Id.ToString(), ["NewsRegion"] = "ENG", ["Allow_Hedge"] = "true", ["Allow_Trailing_Stop"] = "false",
                 ["mobile_Account2FA"] = U(c).TwoFactor.ToString().ToLowerInvariant(), ["EnableFXRateConversion"] = "true",
                 ["isMetaAccount"] = U(c).MetaTrader.ToString().ToLowerInvariant(),
