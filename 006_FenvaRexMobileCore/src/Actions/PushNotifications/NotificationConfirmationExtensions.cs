@@ -4,6 +4,7 @@ using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Enums.PushNotifications;
+using FenvaRex.Mobile.Core.Localization;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using MvvmCross;
 
@@ -22,6 +23,13 @@ namespace FenvaRex.Mobile.Core.Actions.PushNotifications
         public static Task<bool> SaveNotificationConfirmationDialogHasBeenShownAsync(this IClientPreferencesRepository clientPreferencesRepository,
             NotificationConfirmationSource source) =>
             clientPreferencesRepository.Save(DialogHasBeenShownKey + source, true);
+
+        /// <summary>
+        /// The confirmation offering to enable the notifications the message tells of: the first
+        /// button (yes) enables them, the second leaves it for later.
+        /// </summary>
+        public static IDialog NotificationConfirmationDialog(string message) =>
+            DialogBuilder.Builder.AddMessage(message).AddFirstButton(AppResources.Enable).AddSecondButton(AppResources.LaterLabel).Create();
 
         /// <summary>
         /// Shows the dialog and gives the option the user picked.

@@ -9,6 +9,7 @@ using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Enums.Platforms;
 using FenvaRex.Mobile.Core.Enums.PushNotifications;
 using FenvaRex.Mobile.Core.Factories.Strategies.Interfaces;
+using FenvaRex.Mobile.Core.Localization;
 using FenvaRex.Mobile.Core.Services.Device.Interfaces;
 using SOLRIRO.FenvaRex.Common;
 
@@ -24,7 +25,7 @@ namespace FenvaRex.Mobile.Core.Actions.PushNotifications
         private readonly INotificationConfirmationTriggerStrategyFactory _notificationConfirmationTriggerStrategyFactory;
         private readonly IClientPreferencesRepository _clientPreferencesRepository;
         private readonly IDeviceInfoService _deviceInfoService;
-        private IDialog _notificationConfirmationDialog;
+        private IDialog _notificationConfirmationDialog = NotificationConfirmationExtensions.NotificationConfirmationDialog(AppResources.EnableNotificationToReceivePriceAlertsInfo);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PriceAlertNotificationConfirmationTriggerAction(INotificationConfirmationTriggerStrategyFactory notificationConfirmationTriggerStrategyFactory,

@@ -8,6 +8,7 @@ using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Enums.Platforms;
 using FenvaRex.Mobile.Core.Enums.PushNotifications;
 using FenvaRex.Mobile.Core.Factories.Strategies.Interfaces;
+using FenvaRex.Mobile.Core.Localization;
 using FenvaRex.Mobile.Core.Services.Device.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Actions.PushNotifications
@@ -21,7 +22,7 @@ namespace FenvaRex.Mobile.Core.Actions.PushNotifications
         private readonly INotificationConfirmationTriggerStrategyFactory _notificationConfirmationTriggerStrategyFactory;
         private readonly IClientPreferencesRepository _clientPreferencesRepository;
         private readonly IDeviceInfoService _deviceInfoService;
-        private IDialog _notificationConfirmationDialog;
+        private IDialog _notificationConfirmationDialog = NotificationConfirmationExtensions.NotificationConfirmationDialog(AppResources.EnableNotificationToReceiveOrderInfo);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public TradeAndOrderNotificationConfirmationTriggerAction(INotificationConfirmationTriggerStrategyFactory notificationConfirmationTriggerStrategyFactory,

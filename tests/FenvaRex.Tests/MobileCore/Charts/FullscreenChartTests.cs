@@ -96,7 +96,10 @@ public class FullscreenChartTests
             // Well above the price, which moves while the test runs.
             var above = Math.Round(price.Offer * 1.1m);
             details.AlertPrice = above;
-            await Mvx.IoCProvider.Resolve<ICreatePriceAlertCommandBuilder>().Get(details).ExecuteAsync();
+            // The notification confirmation it then offers is left for later.
+            var create = Mvx.IoCProvider.Resolve<ICreatePriceAlertCommandBuilder>().Get(details).ExecuteAsync();
+            for (var i = 0; i < 200 && !create.IsCompleted; i++) { await Task.Delay(50); view.Handle("answer 2"); }
+            await create;
 
             var onServer = Assert.Single(state.Alerts(state.FindUser("ann")));
             Assert.Equal((price.Market.Id, above, true), (onServer.MarketId, onServer.Target, onServer.Rising));

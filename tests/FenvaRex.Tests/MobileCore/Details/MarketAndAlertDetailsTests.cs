@@ -97,7 +97,10 @@ public class MarketAndAlertDetailsTests
             Assert.Equal((alert.AlertId, 1.25m, price.Market.Id), (details.Id, details.AlertPrice, details.MarketPO.Id));
 
             details.AlertPrice = 1.5m;
-            await Mvx.IoCProvider.Resolve<IUpdatePriceAlertCommandBuilder>().Get(details).ExecuteAsync();
+            // The notification confirmation it then offers is left for later.
+            var update = Mvx.IoCProvider.Resolve<IUpdatePriceAlertCommandBuilder>().Get(details).ExecuteAsync();
+            for (var i = 0; i < 200 && !update.IsCompleted; i++) { await Task.Delay(50); view.Handle("answer 2"); }
+            await update;
 
             var onServer = Assert.Single(state.Alerts(state.FindUser("ann")));
             Assert.Equal((alert.AlertId, 1.5m, true), (onServer.AlertId, onServer.Target, onServer.Rising));
