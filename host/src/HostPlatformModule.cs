@@ -80,7 +80,7 @@ namespace FenvaRex.Host
             container.Register<HostLocalyticsWrapper>(Reuse.Singleton, replace);
             container.RegisterDelegate<FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces.ILocalyticsWrapper>(c => c.Resolve<HostLocalyticsWrapper>(), Reuse.Singleton, replace);
             container.Register<FenvaRex.Mobile.Core.Services.Application.Interfaces.IApplicationInfoProvider, HostApplicationInfoProvider>(Reuse.Singleton, replace);
-            container.Register<FenvaRex.Mobile.Core.Providers.Interfaces.ILoggerConfigurator, HostLoggerConfigurator>(Reuse.Singleton, replace);
+            container.Register<FenvaRex.Mobile.Core.Providers.Interfaces.ILoggerConfigurator, FenvaRex.Mobile.Core.Providers.LoggerConfigurator>(Reuse.Singleton, replace);
             container.Register<IPingService, FenvaRex.Mobile.Droid.Services.AndroidPingService>(Reuse.Singleton, replace);
             // The platform's HTTP client for plain web requests (the performance-analytics preload), over its client handler.
             container.RegisterDelegate(c => new System.Net.Http.HttpClient(c.Resolve<SOLRIRO.FenvaRex.Core.Factories.IPlatformClientHandlerProvider>().Handler), Reuse.Singleton, replace);

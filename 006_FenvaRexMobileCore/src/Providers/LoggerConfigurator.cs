@@ -67,9 +67,7 @@ namespace FenvaRex.Mobile.Core.Providers
 
             foreach (var logType in _configService.EnabledLogTypes.Where(x => x.Value))
             {
-#if DEBUG && UITEST
                 _rules.AddDebugTargetsOfTypeForLevels(_consoleWindowService, logType.Key.ToNlogLevels());
-#endif
                 switch (logType.Key)
                 {
                     case LogType.File:

@@ -26,6 +26,13 @@ namespace FenvaRex.Mobile.Core.Enums
         ErrorLogs,
         MocksLogs,
         PerformanceMonitoring,
-        ConsoleLogWindow
+        ConsoleLogWindow,
+        /// <summary>
+        /// The log types the logger configuration writes out: the session's log file, the device's
+        /// console and the crash reports (App Center).
+        /// </summary>
+        File,
+        Console,
+        AppCenter
     }
 }
