@@ -18,7 +18,7 @@ namespace FenvaRex.Mobile.Core.Services
     /// <summary>
     /// Refreshes the signed-in user's account details and reward data from the server.
     /// </summary>
-    public class UserDetailsService : IUserDetailsService
+    public partial class UserDetailsService : IUserDetailsService
     {
         private readonly IInterestingItemsRepository _interestingItemsRepository;
         private readonly IUserRepository _userRepository;
@@ -45,7 +45,7 @@ namespace FenvaRex.Mobile.Core.Services
         private async Task FetchAccountInformation(CancellationToken cancellationToken)
         {
             // The endpoint is resolved lazily, the first time account information is fetched.
-            var accountInformationResponseDTO = await _accountInformationEndpoint.Value.GetAccountInformation(cancellationToken);
+            var accountInformationResponseDTO = await _accountInformationEndpoint.Value.GetClientAndTradingAccount(cancellationToken);
             var user = _userRepository.CurrentUserDetails;
 
             // With no current user the fetched data is discarded and the repository is not
@@ -78,7 +78,7 @@ namespace FenvaRex.Mobile.Core.Services
             // never propagates to the caller.
             try
             {
-                anyChanges = await _interestingItemsRepository.UpdateInterestingItems();
+                anyChanges = await _interestingItemsRepository.LoadInterestingItems();
             }
             catch (Exception e)
             {

@@ -1,3 +1,4 @@
+using System.Threading;
 using System.Threading.Tasks;
 
 namespace FenvaRex.Mobile.Core.Services.Interfaces
@@ -10,5 +11,10 @@ namespace FenvaRex.Mobile.Core.Services.Interfaces
         Task LoadInitialData();
 
         Task RefreshUserAccountInformation();
+
+        /// <summary>
+        /// Loads the signed-in user's details, as the log-in does once authenticated.
+        /// </summary>
+        Task GetUserDetailsAsync(CancellationToken cancellationToken);
     }
 }

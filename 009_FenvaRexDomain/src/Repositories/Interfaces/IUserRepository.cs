@@ -111,5 +111,20 @@ namespace FenvaRex.Domain.Repositories.Interfaces
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         string GetAuthenticationCookieId();
+
+        /// <summary>
+        /// The signed-in user whose details are refreshed; null when no user is signed in.
+        /// </summary>
+        IUser CurrentUserDetails { get; }
+
+        /// <summary>
+        /// Keeps the given user, its details refreshed, as the signed-in user.
+        /// </summary>
+        void UpdateUser(IUser user);
+
+        /// <summary>
+        /// Reloads the signed-in user's bet rewards; true when they changed.
+        /// </summary>
+        System.Threading.Tasks.Task<bool> UpdateBetRewards();
     }
 }
