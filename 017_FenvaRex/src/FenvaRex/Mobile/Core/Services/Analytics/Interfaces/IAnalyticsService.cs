@@ -202,5 +202,10 @@ namespace FenvaRex.Mobile.Core.Services.Analytics.Interfaces
         /// Records a created alert with its market and level.
         /// </summary>
         System.Threading.Tasks.Task TrackAsync(EventPriceAlertCreated priceAlertCreated);
+
+        /// <summary>
+        /// Tracks an event of its own kind (for example a funding page's navigation) with the user's attributes.
+        /// </summary>
+        Task TrackEventAsync(AnalyticsEvent analyticsEvent);
     }
 }
