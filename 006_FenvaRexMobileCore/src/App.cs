@@ -9,6 +9,7 @@ using FenvaRex.Mobile.Core.Events.NavigationEvents.Interfaces;
 using FenvaRex.Mobile.Core.Messenger.Observers.Base;
 using FenvaRex.Mobile.Core.Messenger.Observers.Commands;
 using FenvaRex.Mobile.Core.Messenger.Observers.Connection;
+using FenvaRex.Mobile.Core.Messenger.Observers.PushNotifications;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using DryIoc;
 using MvvmCross;
@@ -41,9 +42,9 @@ namespace FenvaRex.Mobile.Core
             this._resolver.Resolve<IDeepLinkService>();
 
             // The app's own observers, on whatever screen is up: a command's failure, no internet for a
-            // request, and a change of the connection each show to the user.
+            // request, a change of the connection and a push received in the foreground each show to the user.
             var messenger = this._resolver.Resolve<IMvxMessenger>();
-            foreach (var observerType in new[] { typeof(CommandExceptionMessageObserver), typeof(NoInternetConnectionMessageObserver), typeof(ConnectionChangedSnackbarMessageObserver) })
+            foreach (var observerType in new[] { typeof(CommandExceptionMessageObserver), typeof(NoInternetConnectionMessageObserver), typeof(ConnectionChangedSnackbarMessageObserver), typeof(NewNotificationMessageObserver) })
             {
                 ((IMessageObserver)Mvx.IoCProvider.IoCConstruct(observerType)).Start(messenger);
             }

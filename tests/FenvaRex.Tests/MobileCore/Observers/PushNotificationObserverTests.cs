@@ -1,0 +1,42 @@
+using FenvaRex.Host;
+using FenvaRex.Mobile.Core.Actions.PushNotifications.Handlers.ForegroundHandlers;
+using FenvaRex.Mobile.Core.Models.PushNotifications;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using FenvaRex.Mobile.Core.Storage;
+using FenvaRex.Tests.MobileCore.ViewModels;
+using MvvmCross;
+
+namespace FenvaRex.Tests.MobileCore.Observers;
+
+/// <summary>A push the app receives in the foreground reaches the user through the observer the app starts.</summary>
+public class PushNotificationObserverTests
+{
+    /// <summary>A price alert's push asks the logged-in user whether to trade now, and the answered prompt clears the saved notification; a push
+    /// of a category no foreground action takes is kept as the last unhandled notification.</summary>
+    [Fact]
+    public async Task AForegroundPushPromptsItsActionOrIsKeptForLater()
+    {
+        var output = new StringWriter();
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync(TextWriter.Synchronized(output));
+        try
+        {
+            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IDialogService>();
+            var unknown = new PushPayload { Payload = new() { Category = "XX" }, MarketId = 101 };
+            await NewNotificationAction.Execute(unknown);
+            for (var i = 0; i < 100 && Settings.Notification == null; i++) await Task.Delay(20);
+            Assert.Equal("XX", Settings.Notification?.Payload.Category);
+
+            await NewNotificationAction.Execute(new PushPayload { Payload = new() { Category = "PA" }, MarketId = 101 });
+            for (var i = 0; i < 100 && !output.ToString().Contains("answer 1 = Trade now"); i++) await Task.Delay(20);
+            Assert.Contains("answer 1 = Trade now", output.ToString());
+            view.Handle("answer 2");
+            for (var i = 0; i < 100 && Settings.Notification != null; i++) await Task.Delay(20);
+            Assert.Null(Settings.Notification);
+        }
+        finally
+        {
+            Settings.Notification = null;
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+}
