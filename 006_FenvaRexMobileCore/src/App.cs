@@ -48,6 +48,12 @@ namespace FenvaRex.Mobile.Core
             {
                 ((IMessageObserver)Mvx.IoCProvider.IoCConstruct(observerType)).Start(messenger);
             }
+
+            // The head's own persistent observers (its snackbar's display), registered alongside one another.
+            foreach (var observer in this._resolver.ResolveMany<IPersistentMessageObserver>())
+            {
+                observer.Start(messenger);
+            }
         }
 
         /// <summary>

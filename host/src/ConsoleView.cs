@@ -442,6 +442,8 @@ namespace FenvaRex.Host
 
         public void ShowToast(string message) => _output.WriteLine($"  (toast) {message}");
 
+        public void ShowSnackbar(string message) => _output.WriteLine(message == null ? "  (snackbar hidden)" : $"  (snackbar) {message}");
+
         private Task<object> Ask(object dialog)
         {
             var answer = new TaskCompletionSource<object>(TaskCreationOptions.RunContinuationsAsynchronously);

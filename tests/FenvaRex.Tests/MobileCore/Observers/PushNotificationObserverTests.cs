@@ -5,12 +5,35 @@ using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Storage;
 using FenvaRex.Tests.MobileCore.ViewModels;
 using MvvmCross;
+using Xamarin.Essentials;
 
 namespace FenvaRex.Tests.MobileCore.Observers;
 
-/// <summary>A push the app receives in the foreground reaches the user through the observer the app starts.</summary>
+/// <summary>What the app's persistent observers show the user: a push received in the foreground, the connection's snackbar.</summary>
 public class PushNotificationObserverTests
 {
+    /// <summary>A lost connection shows the no-internet snackbar once through the head's snackbar observer, and its return hides it.</summary>
+    [Fact]
+    public async Task ALostConnectionShowsTheSnackbarUntilItReturns()
+    {
+        var output = new StringWriter();
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync(TextWriter.Synchronized(output));
+        try
+        {
+            Connectivity.CurrentNetworkAccess = NetworkAccess.None;
+            for (var i = 0; i < 100 && !output.ToString().Contains("(snackbar) "); i++) await Task.Delay(20);
+            Connectivity.CurrentNetworkAccess = NetworkAccess.Internet;
+            for (var i = 0; i < 100 && !output.ToString().Contains("(snackbar hidden)"); i++) await Task.Delay(20);
+            var lines = output.ToString().Split('\n').Where(l => l.Contains("(snackbar")).Select(l => l.Trim()).ToList();
+            Assert.Equal(["(snackbar) No internet connection", "(snackbar hidden)"], lines);
+        }
+        finally
+        {
+            Connectivity.CurrentNetworkAccess = NetworkAccess.Internet;
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
     /// <summary>A price alert's push asks the logged-in user whether to trade now, and the answered prompt clears the saved notification; a push
     /// of a category no foreground action takes is kept as the last unhandled notification.</summary>
     [Fact]
