@@ -59,7 +59,7 @@ namespace FenvaRex.Mobile.Core.Actions.Logout
         }
 
         /// <summary>
-        /// Clears the session, then returns to the first login screen, which tells the user why
+        /// Clears the session, tells the screens, then returns to the first login screen, which tells the user why
         /// the session ended (the log-out mode).
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -68,6 +68,9 @@ namespace FenvaRex.Mobile.Core.Actions.Logout
             ClearMappersIfNeeded(parameter);
 
             await _onLogOut.ExecuteGuarded(cancellationToken);
+
+            // The open screens and the shell hear that the user has logged out.
+            _messenger.Publish(new FenvaRex.Mobile.Core.Messenger.Messages.Logout.UserLoggedOutMessage(this));
 
             await _navigationService.Navigate<FenvaRex.Mobile.Core.ViewModels.LogIn.InitialLoginViewModel, LogOutMode>(parameter, cancellationToken: cancellationToken);
         }

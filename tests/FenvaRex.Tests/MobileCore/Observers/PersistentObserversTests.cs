@@ -1,4 +1,7 @@
 using FenvaRex.Host;
+using FenvaRex.Mobile.Core.Actions.Logout.Interfaces;
+using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.ViewModels.Portfolio;
 using FenvaRex.Mobile.Core.Actions.PushNotifications.Handlers.ForegroundHandlers;
 using FenvaRex.Mobile.Core.Models.PushNotifications;
 using FenvaRex.Mobile.Core.Services.Interfaces;
@@ -10,7 +13,7 @@ using Xamarin.Essentials;
 namespace FenvaRex.Tests.MobileCore.Observers;
 
 /// <summary>What the app's persistent observers show the user: a push received in the foreground, the connection's snackbar.</summary>
-public class PushNotificationObserverTests
+public class PersistentObserversTests
 {
     /// <summary>A lost connection shows the no-internet snackbar once through the head's snackbar observer, and its return hides it.</summary>
     [Fact]
@@ -59,6 +62,30 @@ public class PushNotificationObserverTests
         finally
         {
             Settings.Notification = null;
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>A log-out tells the open screens: a positions screen that followed the positions stops following them and turns back to its
+    /// open items.</summary>
+    [Fact]
+    public async Task ALogOutTurnsTheOpenPortfolioScreenBackToItsDefaults()
+    {
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var positions = (PositionsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PositionsViewModel));
+            positions.ViewCreated();
+            positions.Subscribe();
+            positions.ItemsStatus = PortfolioItemStatus.Completed;
+
+            await Mvx.IoCProvider.Resolve<ILogOutAction>().ExecuteGuarded(LogOutMode.DueToInactivity);
+
+            Assert.False(positions.Subscribed);
+            Assert.Equal(PortfolioItemStatus.Open, positions.ItemsStatus);
+        }
+        finally
+        {
             await app.StopAsync(new CancellationTokenSource(1000).Token);
         }
     }
