@@ -9,7 +9,7 @@ namespace FenvaRex.Mobile.Core.NavigationParams
     /// <summary>
     /// Navigation input for the market overview. It always carries a market.
     /// </summary>
-    public class MarketOverviewPrepareParams : IMarketOverviewPrepareParams
+    public partial class MarketOverviewPrepareParams : IMarketOverviewPrepareParams
     {
         private readonly IMarket _market;
         private readonly MarketOverviewInitialScreen _initialScreen;

@@ -11,7 +11,7 @@ using SOLRIRO.FenvaRex.Common;
 namespace FenvaRex.Mobile.Core.Services
 {
     [SingleInstanceIoCRegistration]
-    public class CommonDialogsService : ICommonDialogsService
+    public partial class CommonDialogsService : ICommonDialogsService
     {
         private readonly IMvxMainThreadAsyncDispatcher _threadAsyncDispatcher;
         private readonly IDialogService _dialogService;

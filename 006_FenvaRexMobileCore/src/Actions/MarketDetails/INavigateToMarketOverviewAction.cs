@@ -1,4 +1,5 @@
 using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
+using FenvaRex.Mobile.Core.NavigationParams;
 
 namespace FenvaRex.Mobile.Core.Actions.MarketDetails
 {

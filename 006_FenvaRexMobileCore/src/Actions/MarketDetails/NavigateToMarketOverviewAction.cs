@@ -1,18 +1,12 @@
-using FenvaRex.Domain.Models.Interfaces.Request;
-using FenvaRex.Domain.Models.Interfaces.Response;
-using FenvaRex.Domain.Models.Requests;
 using FenvaRex.Domain.Repositories.Interfaces;
-using FenvaRex.Domain.Request.Interfaces;
-using FenvaRex.Domain.Response.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Commands.Common.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
-using FenvaRex.Mobile.Core.ViewModels.Common.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.MarketDetails;
 using System.Runtime.CompilerServices;
 using SOLRIRO.ModularisationBucket.ActionParams;
-using SOLRIRO.ModularisationBucket.Actions;
 
 namespace FenvaRex.Mobile.Core.Actions.MarketDetails
 {
@@ -20,7 +14,7 @@ namespace FenvaRex.Mobile.Core.Actions.MarketDetails
     /// Takes the V2 overview params, while the command builder is typed to the
     /// IMarketOverviewPrepareParams interface.
     /// </summary>
-    public class NavigateToMarketOverviewAction : GuardedAction<MarketOverviewPrepareParamsV2>, INavigateToMarketOverviewAction
+    public partial class NavigateToMarketOverviewAction : GuardedAction<MarketOverviewPrepareParamsV2>, INavigateToMarketOverviewAction
     {
         private readonly IMarketsRepository _marketsRepository;
         private readonly INavigateToViewModelCommandBuilder<MarketOverviewViewModel, IMarketOverviewPrepareParams> _navigateToMarketOverviewCommandBuilder;

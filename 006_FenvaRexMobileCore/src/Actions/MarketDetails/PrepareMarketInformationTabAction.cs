@@ -6,11 +6,7 @@ using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Helpers;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Market.Interfaces;
-using FenvaRex.Mobile.Core.Resources.Languages;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using FenvaRex.Mobile.Core.ViewModels.Common.Interfaces;
-using FenvaRex.Mobile.Models.PresentationObjects.Theme;
-using FenvaRex.Mobile.Shared.Abstractions.Interfaces;
 using System.Runtime.CompilerServices;
 
 namespace FenvaRex.Mobile.Core.Actions.MarketDetails
@@ -18,7 +14,7 @@ namespace FenvaRex.Mobile.Core.Actions.MarketDetails
     /// <summary>
     /// Turns a market into a string for the information tab.
     /// </summary>
-    public class PrepareMarketInformationTabAction : GuardedResultAction<IMarket, string>, IPrepareMarketInformationTabAction
+    public partial class PrepareMarketInformationTabAction : GuardedResultAction<IMarket, string>, IPrepareMarketInformationTabAction
     {
         /// <summary>
         /// A format placeholder for the first argument, to be filled by string formatting.

@@ -11,7 +11,7 @@ namespace FenvaRex.Mobile.Core.Actions.MarketDetails
     /// <summary>
     /// Fills the market PO owner from a domain market using the mapper.
     /// </summary>
-    public class PrepareMarketPOOwnerAction : GuardedDataContextAction<IMarketPOOwner, IMarket>, IPrepareMarketPOOwnerAction
+    public partial class PrepareMarketPOOwnerAction : GuardedDataContextAction<IMarketPOOwner, IMarket>, IPrepareMarketPOOwnerAction
     {
         private readonly IMapper _mapper;
 

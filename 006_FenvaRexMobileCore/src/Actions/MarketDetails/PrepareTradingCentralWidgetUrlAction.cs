@@ -14,7 +14,7 @@ namespace FenvaRex.Mobile.Core.Actions.MarketDetails
     /// Guarded action that takes a widget-prepare parameter and yields the widget address as a
     /// string.
     /// </summary>
-    public class PrepareTradingCentralWidgetUrlAction : GuardedResultAction<IMarketTradingWidgetPrepareParam, string>,
+    public partial class PrepareTradingCentralWidgetUrlAction : GuardedResultAction<IMarketTradingWidgetPrepareParam, string>,
                                                         IPrepareTradingCentralWidgetUrlAction
     {
         private readonly ICulturesRepository _culturesRepository;

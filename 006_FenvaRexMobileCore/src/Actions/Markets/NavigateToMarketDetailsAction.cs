@@ -34,10 +34,7 @@ namespace FenvaRex.Mobile.Core.Actions.Markets
         protected override async Task Execute(INavigateToMarketDetailsParam parameter, CancellationToken cancellationToken = default)
         {
             await _marketChartService.ResetPanels(cancellationToken);
-            // The overview screen (MarketOverviewViewModel) is held out of the build with its charts.
-#if NAVIGATION_TARGETS_BUILT
             await _navigationService.Navigate<ViewModels.MarketDetails.MarketOverviewViewModel, IMarketOverviewPrepareParams>(new NavigationParams.MarketOverviewPrepareParams(parameter.Market), cancellationToken: cancellationToken);
-#endif
         }
     }
 }

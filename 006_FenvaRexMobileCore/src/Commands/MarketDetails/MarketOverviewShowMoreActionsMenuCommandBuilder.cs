@@ -1,8 +1,10 @@
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
+using FenvaRex.Mobile.Core.Actions.Settings.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.MarketDetails.Interfaces;
+using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Services.Interfaces;
@@ -15,7 +17,7 @@ namespace FenvaRex.Mobile.Core.Commands.MarketDetails
     /// <summary>
     /// Shows an action sheet of extra market overview actions and runs the one the user picks.
     /// </summary>
-    public class MarketOverviewShowMoreActionsMenuCommandBuilder : AsyncGuardedCommandBuilder, IMarketOverviewShowMoreActionsMenuCommandBuilder
+    public partial class MarketOverviewShowMoreActionsMenuCommandBuilder : AsyncGuardedCommandBuilder, IMarketOverviewShowMoreActionsMenuCommandBuilder
     {
         /// <summary>
         /// The id given to the chart settings option and matched in the switch below; both must

@@ -2,6 +2,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.MarketDetails.Interfaces;
+using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
 using FenvaRex.Mobile.Core.PresentationObjects.Market.Interfaces;
 using FenvaRex.Mobile.Core.Services.Charts.Interfaces;
@@ -17,7 +18,7 @@ namespace FenvaRex.Mobile.Core.Commands.MarketDetails
     /// Opens the full-screen chart for the market in the data context, with a boolean parameter
     /// choosing whether chart panels are reset first.
     /// </summary>
-    public class NavigateToFullscreenChartCommandBuilder : AsyncGuardedDataContextCommandBuilder<IMarketDetailsPO, bool>, INavigateToFullscreenChartCommandBuilder
+    public partial class NavigateToFullscreenChartCommandBuilder : AsyncGuardedDataContextCommandBuilder<IMarketDetailsPO, bool>, INavigateToFullscreenChartCommandBuilder
     {
         private readonly IMvxNavigationService _mvxNavigationService;
         private readonly IMarketChartService _marketChartService;
@@ -41,14 +42,14 @@ namespace FenvaRex.Mobile.Core.Commands.MarketDetails
             {
                 // Both branches pass DataContext.Market as the navigation parameter, so a data
                 // context must be attached before execution.
-                await _mvxNavigationService.Navigate<FullscreenViewModel, MarketDetailsPO>(DataContext.Market);
+                await _mvxNavigationService.Navigate<FullscreenChartViewModel, IFullscreenChartPrepareParams>(DataContext.Market);
             }
             else
             {
                 // False resets the panels before navigating, and the reset must finish first so
                 // the full-screen chart opens with reset panels.
                 await _marketChartService.ResetPanels(cancellationToken);
-                await _mvxNavigationService.Navigate<FullscreenViewModel, MarketDetailsPO>(DataContext.Market);
+                await _mvxNavigationService.Navigate<FullscreenChartViewModel, IFullscreenChartPrepareParams>(DataContext.Market);
             }
         }
     }

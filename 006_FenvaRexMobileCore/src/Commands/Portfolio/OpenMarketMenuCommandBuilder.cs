@@ -18,10 +18,7 @@ using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Charts;
-// The market overview and price-alert views these branches open are not built yet.
-#if NAVIGATION_TARGETS_BUILT
 using FenvaRex.Mobile.Core.ViewModels.MarketDetails;
-#endif
 using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Portfolio.Interfaces;
@@ -47,9 +44,7 @@ namespace FenvaRex.Mobile.Core.Commands.Portfolio
         private readonly ILocalizationProvider _localizationProvider;
         private readonly INavigateToTradeTicketAction _navigateToTradeTicketAction;
         private readonly INavigateToViewModelAction<FullscreenChartViewModel, IFullscreenChartPrepareParams> _navigateToFullscreenChartAction;
-#if NAVIGATION_TARGETS_BUILT
         private readonly INavigateToViewModelAction<MarketOverviewViewModel, IMarketOverviewPrepareParams> _navigateToMarketDetailsAction;
-#endif
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public OpenMarketMenuCommandBuilder(
@@ -57,14 +52,11 @@ namespace FenvaRex.Mobile.Core.Commands.Portfolio
             IPriceAlertPool priceAlertPool,
             IDialogService dialogService,
             ICommonDialogsService commonDialogsService,
-            ILocalizationProvider localizationProvider
-            , INavigateToTradeTicketAction navigateToTradeTicketAction
-#if NAVIGATION_TARGETS_BUILT
-            , INavigateToPriceAlertDetailsViewModelAction navigateToPriceAlertDetailsViewModelAction,
-            INavigateToViewModelAction<MarketOverviewViewModel, IMarketOverviewPrepareParams> navigateToMarketDetailsAction
-#endif
-            , INavigateToViewModelAction<FullscreenChartViewModel, IFullscreenChartPrepareParams> navigateToFullscreenChartAction
-            )
+            ILocalizationProvider localizationProvider,
+            INavigateToTradeTicketAction navigateToTradeTicketAction,
+            INavigateToPriceAlertDetailsViewModelAction navigateToPriceAlertDetailsViewModelAction,
+            INavigateToViewModelAction<MarketOverviewViewModel, IMarketOverviewPrepareParams> navigateToMarketDetailsAction,
+            INavigateToViewModelAction<FullscreenChartViewModel, IFullscreenChartPrepareParams> navigateToFullscreenChartAction)
         {
             _userRepository = userRepository;
             _priceAlertPool = priceAlertPool;
@@ -73,9 +65,7 @@ namespace FenvaRex.Mobile.Core.Commands.Portfolio
             _localizationProvider = localizationProvider;
             _navigateToTradeTicketAction = navigateToTradeTicketAction;
             _navigateToFullscreenChartAction = navigateToFullscreenChartAction;
-#if NAVIGATION_TARGETS_BUILT
             _navigateToMarketDetailsAction = navigateToMarketDetailsAction;
-#endif
         }
 
         /// <summary>
@@ -165,14 +155,12 @@ namespace FenvaRex.Mobile.Core.Commands.Portfolio
                         // while this method returns.
                         OpenChart(marketHolder);
                         break;
-#if NAVIGATION_TARGETS_BUILT
                     case 3:
                         await ShowMarketDetails(marketHolder);
                         break;
                     case 4:
                         await OpenCreateAlert(marketHolder);
                         break;
-#endif
                 }
             }
         }
@@ -181,8 +169,6 @@ namespace FenvaRex.Mobile.Core.Commands.Portfolio
         {
             await _navigateToTradeTicketAction.ExecuteGuarded(new NavigateToTradeTicketParams(marketHolder.Market));
         }
-
-#if NAVIGATION_TARGETS_BUILT
 
         private async Task ShowMarketDetails(IMarketHolder marketHolder)
         {
@@ -201,6 +187,5 @@ namespace FenvaRex.Mobile.Core.Commands.Portfolio
         {
             await _commonDialogsService.PresentPriceAlertOverlay(marketHolder.MarketId);
         }
-#endif
     }
 }

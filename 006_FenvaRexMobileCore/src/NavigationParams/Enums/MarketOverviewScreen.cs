@@ -5,6 +5,7 @@ namespace FenvaRex.Mobile.Core.NavigationParams.Enums
         Details,
         News,
         Alerts,
-        MarketInformation
+        MarketInformation,
+        Analysis
     }
 }

@@ -20,5 +20,10 @@ namespace FenvaRex.Mobile.Core.NavigationParams.Interfaces
             [MethodImpl(MethodImplOptions.NoInlining)]
             get;
         }
+
+        /// <summary>
+        /// Fills the screen's market and initial tab.
+        /// </summary>
+        void Populate(ViewModels.MarketDetails.MarketOverviewViewModel viewModel);
     }
 }

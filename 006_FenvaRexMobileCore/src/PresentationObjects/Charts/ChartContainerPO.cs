@@ -1,5 +1,6 @@
 using System;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
+using FenvaRex.Mobile.Core.PresentationObjects.Market.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Charts;
 
 namespace FenvaRex.Mobile.Core.PresentationObjects.Charts
@@ -8,7 +9,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Charts
     /// A screen's chart panel: the market chart it shows and what a close tapped on the chart does
     /// (the screen sets it).
     /// </summary>
-    public class ChartContainerPO : POBase
+    public class ChartContainerPO : POBase, IMarketDetailsChartPO
     {
         private Action<int> _closeTradeAction;
 
@@ -37,6 +38,11 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Charts
             }
 
             _ = MarketChartViewModel.CloseTransaction(transactionId);
+        }
+
+        public void Dispose()
+        {
+            _closeTradeAction = null;
         }
     }
 }

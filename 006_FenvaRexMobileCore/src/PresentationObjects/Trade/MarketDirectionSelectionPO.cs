@@ -21,7 +21,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Trade
     /// status, read-only and force flags, and forwards price changes from the market object to the
     /// view.
     /// </summary>
-    public class MarketDirectionSelectionPO : POBase, IMarketDirectionSelectionPO
+    public partial class MarketDirectionSelectionPO : POBase, IMarketDirectionSelectionPO
     {
         private Direction _direction;
         private IMvxCommand<Direction> _directionSelectedCommand;

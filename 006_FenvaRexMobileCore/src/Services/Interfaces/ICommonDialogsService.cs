@@ -23,5 +23,10 @@ namespace FenvaRex.Mobile.Core.Services.Interfaces
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         Task ShowInfoDialog(string message);
+
+        /// <summary>
+        /// Opens a new price alert on the market of the id given.
+        /// </summary>
+        Task PresentPriceAlertOverlay(int marketId);
     }
 }

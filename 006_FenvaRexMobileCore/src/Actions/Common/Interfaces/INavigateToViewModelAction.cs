@@ -9,5 +9,9 @@ namespace FenvaRex.Mobile.Core.Actions.Common.Interfaces
     public interface INavigateToViewModelAction<TNavigatingToViewModel, TParameter> : IGuardedAction<TParameter>
     {
         InvocationOrigin InvocationOrigin { set; }
+
+        System.Action<NavigationParamsHolder<TParameter>> PrepareParamsAction { set; }
+
+        System.Threading.Tasks.Task NavigateAsync();
     }
 }

@@ -1,7 +1,10 @@
 using System;
 using System.ComponentModel;
+using System.Threading.Tasks;
+using FenvaRex.Mobile.Core.Messenger.Messages.Connectivity;
 using FenvaRex.Mobile.Core.Models.Common.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
+using FenvaRex.Mobile.Core.PresentationObjects.Market.Overview;
 
 namespace FenvaRex.Mobile.Core.PresentationObjects.Market.Interfaces
 {
@@ -10,5 +13,10 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market.Interfaces
     /// </summary>
     public interface IMarketOverviewTabsPO : ISelectableCollectionItemsHolder<IPOBase>, INotifyPropertyChanged, IDisposable
     {
+        MarketOverviewPricePO PricePO { get; }
+
+        Task RefreshQuoteForMarketAsync(int? epic, bool notifyAboutLongOperation);
+
+        Task RefreshAndUpdateStatusInfoFor(InternetConnectionChangedMessage message);
     }
 }

@@ -9,7 +9,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market.Overview
     /// <summary>
     /// Holds the tab items of the market overview and the selected one.
     /// </summary>
-    public class MarketOverviewTabsPO : MvxNotifyPropertyChanged, IMarketOverviewTabsPO
+    public partial class MarketOverviewTabsPO : MvxNotifyPropertyChanged, IMarketOverviewTabsPO
     {
         private readonly ICiObservableCollection<IPOBase> _collectionItems;
         private IPOBase _selectedCollectionItem;

@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Mobile.Core.Models.Markets;
@@ -7,7 +8,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Trade.Interfaces
     /// <summary>
     /// The buy/sell choice on a market with its prices; screens listen to its Direction.
     /// </summary>
-    public interface IMarketDirectionSelectionPO : INotifyPropertyChanged
+    public interface IMarketDirectionSelectionPO : INotifyPropertyChanged, IDisposable
     {
         Direction Direction { get; set; }
 

@@ -3,18 +3,17 @@ using System.Threading.Tasks;
 using FenvaRex.Domain.Adapter.Service.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
 using FenvaRex.Mobile.Core.Actions.SideMenuServiceActions.Interfaces;
-using FenvaRex.Mobile.Core.Actions.WatchlistsActions;
 using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.NavigationParams.Enums;
 using FenvaRex.Mobile.Core.Services.Device.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using MvvmCross.Navigation;
 using SOLRIRO.ClientFinancialOverview.Application.Actions.Params;
-using SOLRIRO.MarketOverview.Contracts.Actions;
-using SOLRIRO.MarketOverview.Contracts.NavigationParams;
+using FenvaRex.Mobile.Core.Actions.MarketDetails;
+using FenvaRex.Mobile.Core.NavigationParams;
 using SOLRIRO.Notifications.Enums;
 using SOLRIRO.Notifications.PushNotifications.Handlers;
-using SOLRIRO.PriceAlerts.Application.ViewModels;
+using FenvaRex.Mobile.Core.ViewModels.PriceAlerts;
 using SOLRIRO.Shared.Abstractions.Builders;
 using SOLRIRO.Shared.Abstractions.Services;
 using SOLRIRO.Watchlists.Contracts.Actions;
@@ -135,7 +134,7 @@ namespace FenvaRex.Mobile.Core.Actions.PushNotifications.Handlers.BackgroundHand
             {
                 await OperatingSystemExtensions.SecureBrowserDelayIfRequired();
                 
-                await _secureBrowserService.OpenUrl(url);
+                _secureBrowserService.OpenUrl(url);
             }
         }
     }

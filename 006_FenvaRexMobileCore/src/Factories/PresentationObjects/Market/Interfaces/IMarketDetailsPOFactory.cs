@@ -1,3 +1,5 @@
+using FenvaRex.Mobile.Core.PresentationObjects.Trade.Interfaces;
+
 namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.Market.Interfaces
 {
     /// <summary>
@@ -5,5 +7,6 @@ namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.Market.Interfaces
     /// </summary>
     public interface IMarketDetailsPOFactory
     {
+        IMarketDirectionSelectionPO CreateMarketDirectionSelectionPO();
     }
 }

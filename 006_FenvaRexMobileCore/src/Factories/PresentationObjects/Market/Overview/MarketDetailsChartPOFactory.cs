@@ -1,19 +1,13 @@
 using System.Reactive.Linq;
 using System.Runtime.CompilerServices;
-using FenvaRex.Domain.Interactions.Charts.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Charts.Prepare.Interfaces;
-using FenvaRex.Mobile.Core.Enums.Menu;
-using FenvaRex.Mobile.Core.Enums.TradeMarket;
 using FenvaRex.Mobile.Core.Factories.PresentationObjects.Market.Interfaces;
-using FenvaRex.Mobile.Core.Messages;
 using FenvaRex.Mobile.Core.PresentationObjects.Charts;
 using FenvaRex.Mobile.Core.Services.Charts.Interfaces;
 using MvvmCross.Plugin.Messenger;
 using SOLRIRO.FenvaRex.Common;
-using SOLRIRO.FenvaRex.Services.Dralelia.Messages;
-using SOLRIRO.Mocks.AppIntegration.Presenters.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.Market.Overview
 {
@@ -21,7 +15,7 @@ namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.Market.Overview
     /// Builds the chart on the market details tab, using open positions and active orders from
     /// their pools together with the chart service.
     /// </summary>
-    public class MarketDetailsChartPOFactory : IMarketDetailsChartPOFactory
+    public partial class MarketDetailsChartPOFactory : IMarketDetailsChartPOFactory
     {
         private readonly IPrepareChartDataOnMarketDetailsTabAction _prepareChartDataOnMarketDetailsTabAction;
         private readonly IOpenPositionsPool _openPositionsPool;

@@ -10,7 +10,7 @@ namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.Market.Overview
     /// <summary>
     /// Combines the details chart with a command that opens the same chart full screen.
     /// </summary>
-    public class MarketDetailsPOFactory : IMarketDetailsPOFactory
+    public partial class MarketDetailsPOFactory : IMarketDetailsPOFactory
     {
         private readonly INavigateToFullscreenChartCommandBuilder _navigateToFullscreenChartCommandBuilder;
         private readonly IMarketDetailsChartPOFactory _marketDetailsChartPOFactory;

@@ -1,5 +1,5 @@
 using FenvaRex.Mobile.Core.Actions.MarketDetails.Interfaces;
-using FenvaRex.Mobile.Core.Factories.Other;
+using TaskFactory = SOLRIRO.Shared.Abstractions.Factories.TaskFactory;
 using FenvaRex.Mobile.Core.Factories.PresentationObjects.Market.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Market.Overview;
 using System.Reactive.Linq;

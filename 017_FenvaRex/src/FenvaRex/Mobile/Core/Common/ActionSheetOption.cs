@@ -10,7 +10,7 @@ namespace FenvaRex.Mobile.Core.Common
 	/// Holds immutable data for one action sheet entry: every field is readonly and set only in a
 	/// constructor.
 	/// </summary>
-	public class ActionSheetOption : POBase, IActionSheetOption
+	public partial class ActionSheetOption : POBase, IActionSheetOption
 	{
 		private readonly int _id;
 		private readonly string _title;

@@ -14,7 +14,7 @@ namespace FenvaRex.Mobile.Core.Actions.Common
     /// <summary>
     /// Guarded action that opens a screen taking a parameter of type TParameter.
     /// </summary>
-    public class NavigateToViewModelAction<TNavigatingToViewModel, TParameter>
+    public partial class NavigateToViewModelAction<TNavigatingToViewModel, TParameter>
         : GuardedAction<TParameter>, INavigateToViewModelAction<TNavigatingToViewModel, TParameter>
         where TNavigatingToViewModel : IViewModelBase, IMvxViewModel<TParameter>
         where TParameter : class

@@ -13,6 +13,7 @@ namespace FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums
         Local,
         Manual,
         PlaceTrade,
-        UIInteraction
+        UIInteraction,
+        CommandPalette
     }
 }

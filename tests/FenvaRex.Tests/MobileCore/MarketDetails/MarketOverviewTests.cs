@@ -1,0 +1,56 @@
+using FenvaRex.Mobile.Core.Commands.Portfolio.Interfaces;
+using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.NavigationParams;
+using FenvaRex.Mobile.Core.NavigationParams.Enums;
+using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Market;
+using FenvaRex.Mobile.Core.ViewModels;
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.MarketDetails;
+using FenvaRex.Host;
+using FenvaRex.Tests.MobileCore.ViewModels;
+using MvvmCross;
+using MvvmCross.Presenters;
+
+namespace FenvaRex.Tests.MobileCore.MarketDetails;
+
+/// <summary>The market overview: opened from a market row's menu.</summary>
+public class MarketOverviewTests
+{
+    /// <summary>"Market information" in a market row's menu opens the market's overview, which reads the market by its id from the server
+    /// and shows its name and quote.</summary>
+    [Fact]
+    public async Task MarketRowOpensTheOverviewOfItsMarket()
+    {
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var markets = (MarketsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(MarketsViewModel));
+            markets.Prepare(new NavigationBehavior<IMarketPrepareParam>(new MarketPrepareParam(DisplayMarkets.ById, "Indices", 101)));
+            markets.ViewStart();
+            for (var i = 0; i < 100 && !markets.Items.Cast<IMarketPO>().Any(m => m.Market.HasPrice); i++) await Task.Delay(50);
+            var row = markets.Items.Cast<IMarketPO>().First(m => m.Market.HasPrice);
+
+            // The row's menu asks which of its options to take: "market information" is the third.
+            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
+            var menu = Mvx.IoCProvider.Resolve<IOpenMarketMenuCommandBuilder>().BuildCommand().ExecuteAsync(row);
+            for (var i = 0; i < 100 && view.Current is not MarketOverviewViewModel; i++)
+            {
+                await Task.Delay(50);
+                view.Handle("answer 3");
+            }
+            await menu;
+
+            var overview = Assert.IsAssignableFrom<IMarketOverviewViewModel>(view.Current);
+            for (var i = 0; i < 100 && overview.Market == null; i++) await Task.Delay(50);
+            var onServer = state.Prices.Single(price => price.Market.Id == row.Market.Id).Market;
+            Assert.Equal((onServer.Id, onServer.Name), (overview.Market.Id, overview.Market.Name));
+            Assert.Same(overview.Market, overview.TabsPO.PricePO.TitlePricePO);
+            Assert.True(overview.Market.Market.HasPrice);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+}
