@@ -23,6 +23,7 @@ namespace FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums
         ContractExpiry,
         ProductSearchTab,
         SquareOffExposure,
+        CommandPalette,
         /// <summary>
         /// The position details screen's own edit of its trade, which the screen attaches as Local.
         /// </summary>
