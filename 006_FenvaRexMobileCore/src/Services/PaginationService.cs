@@ -9,7 +9,7 @@ namespace FenvaRex.Mobile.Core.Services
     /// <summary>
     /// Has no state, so one instance can be shared freely.
     /// </summary>
-    public class PaginationService : IPaginationService
+    public partial class PaginationService : IPaginationService
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PaginationService()

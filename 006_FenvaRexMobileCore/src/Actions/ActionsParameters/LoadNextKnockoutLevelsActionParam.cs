@@ -8,7 +8,7 @@ namespace FenvaRex.Mobile.Core.Actions.ActionsParameters
     /// <summary>
     /// Write-only holder for the knockout levels list and the market it belongs to.
     /// </summary>
-    public class LoadNextKnockoutLevelsActionParam : ILoadNextKnockoutLevelsActionParam
+    public partial class LoadNextKnockoutLevelsActionParam : ILoadNextKnockoutLevelsActionParam
     {
         private IList<IKnockoutLevelPO> _knockoutLevels;
         private IMarketPO _marketPO;

@@ -16,7 +16,7 @@ namespace FenvaRex.Mobile.Core.Actions.Trade
     /// Returns the next page of knockout levels, either continuing from the selected level or
     /// starting from a given price level.
     /// </summary>
-    public class LoadNextKnockoutLevelsAction : GuardedResultAction<ILoadNextKnockoutLevelsActionParam, IEnumerable<IKnockoutLevelPO>>,
+    public partial class LoadNextKnockoutLevelsAction : GuardedResultAction<ILoadNextKnockoutLevelsActionParam, IEnumerable<IKnockoutLevelPO>>,
         ILoadNextKnockoutLevelsAction
     {
         private readonly IKnockoutLevelCalculator _knockoutLevelCalculator;

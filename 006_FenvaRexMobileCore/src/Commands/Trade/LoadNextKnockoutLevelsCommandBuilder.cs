@@ -54,7 +54,7 @@ namespace FenvaRex.Mobile.Core.Commands.Trade
                 await _loadNextKnockoutLevelsAction.ExecuteAsync(cancellationToken);
 
             // If the action throws, nothing is appended and the list keeps its previous contents.
-            DataContext.KnockoutLevelsPO.AddRange(knockoutLevelPOs);
+            DataContext.KnockoutLevels.AddRange(knockoutLevelPOs);
         }
 
         #endregion

@@ -9,6 +9,7 @@ using FenvaRex.Mobile.Core.ViewModels.Portfolio;
 using FenvaRex.Mobile.Core.ViewModels.Positions;
 using FenvaRex.Host;
 using MvvmCross;
+using MvvmCross.Commands;
 using MvvmCross.Presenters;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
 
@@ -24,7 +25,6 @@ public class PositionDetailsEditTests
         var (app, state, position) = await MarketPricesAndCloseTests.StartWithAPositionAsync();
         try
         {
-            Mvx.IoCProvider.RegisterType<IUpdateOrClosePositionCommandBuilder, HeldOutUpdateOrClosePositionCommandBuilder>();
             var positions = (PositionsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PositionsViewModel));
             await positions.Initialize();
             for (var i = 0; i < 100 && !positions.OpenItems.Any(); i++) await Task.Delay(50);
@@ -37,7 +37,7 @@ public class PositionDetailsEditTests
             details.StopLossOption.Selected = true;
             details.StopLossOption.PriceValue = level;
             Assert.True(details.IsDirty);
-            await Mvx.IoCProvider.Resolve<IUpdateTradeAction>().AttachDataContext(details).UpdateOrCloseTradeAsync().WaitAsync(TimeSpan.FromSeconds(20));
+            await ((IMvxAsyncCommand)details.UpdateOrClosePositionCommand).ExecuteAsync();
 
             var ann = state.FindUser("ann");
             var serverPosition = state.Positions(ann).Single();
@@ -48,10 +48,5 @@ public class PositionDetailsEditTests
         {
             await app.StopAsync(new CancellationTokenSource(1000).Token);
         }
-    }
-
-    private sealed class HeldOutUpdateOrClosePositionCommandBuilder : AsyncGuardedDataContextCommandBuilder<IPositionDetailsViewModelBase>, IUpdateOrClosePositionCommandBuilder
-    {
-        protected override Task ExecuteCommandAction(CancellationToken cancellationToken = default) => Task.CompletedTask;
     }
 }

@@ -53,7 +53,6 @@ public class PositionDetailsTests
         var (app, _, position) = await MarketPricesAndCloseTests.StartWithAPositionAsync();
         try
         {
-            Mvx.IoCProvider.RegisterType<IUpdateOrClosePositionCommandBuilder, HeldOutUpdateOrClosePositionCommandBuilder>();
             var positions = (PositionsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PositionsViewModel));
             await positions.Initialize();
             for (var i = 0; i < 100 && !positions.OpenItems.Any(); i++) await Task.Delay(50);
@@ -73,8 +72,6 @@ public class PositionDetailsTests
     /// <summary>The details screen as the container builds it for the position, initialized with its events attached.</summary>
     private static async Task<PositionDetailsViewModel> OpenDetailsAsync(FenvaRex.Domain.Models.Interfaces.IPosition position)
     {
-        // The screen's update/close command builder is another version, held out of the build.
-        Mvx.IoCProvider.RegisterType<IUpdateOrClosePositionCommandBuilder, HeldOutUpdateOrClosePositionCommandBuilder>();
         var aggregate = Mvx.IoCProvider.Resolve<IPositionsAggregateFactory>().Create([position]);
         var vm = (PositionDetailsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PositionDetailsViewModel));
         vm.Prepare(new PositionDetailsParam(aggregate, false));
@@ -108,10 +105,5 @@ public class PositionDetailsTests
         {
             await app.StopAsync(new CancellationTokenSource(1000).Token);
         }
-    }
-
-    private sealed class HeldOutUpdateOrClosePositionCommandBuilder : AsyncGuardedDataContextCommandBuilder<IPositionDetailsViewModelBase>, IUpdateOrClosePositionCommandBuilder
-    {
-        protected override Task ExecuteCommandAction(CancellationToken cancellationToken = default) => Task.CompletedTask;
     }
 }
