@@ -13,6 +13,10 @@ namespace FenvaRex.Mobile.Core.Resources
 
         public static string Instrument_KnockoutType_Bull => Get(nameof(Instrument_KnockoutType_Bull));
 
+        public static string Instrument_KnockoutType_Open => Get(nameof(Instrument_KnockoutType_Open));
+
+        public static string Instrument_KnockoutType_Close => Get(nameof(Instrument_KnockoutType_Close));
+
         private static string Get(string key) => AppResources.ResourceManager.GetString(key, AppResources.Culture) ?? key;
     }
 }
