@@ -50,19 +50,19 @@ public class ScreenConvertersTests
             for (var i = 0; i < 100 && !vm.ClosedItems.Any(); i++) await Task.Delay(50);
             var row = Assert.IsType<PositionPO>(Assert.Single(vm.OpenItems));
 
-            // The open row reads "{quantity} @ {price}" (a price's fractional pips in a superscript run) under its market's name.
+            // The open row reads "{order type} {quantity} @ {price}" (a price's fractional pips in a superscript run) under its market's name.
             var details = row.TransactionDetails;
             var price = Assert.IsAssignableFrom<IPriceFormattedDecimal>(details.Price);
             var text = Convert(new PositionDetailsToFormattedTextConverter(), details);
-            Assert.Equal($" 3 @ {price.FormattedValue}{price.FormattedSuperscriptValue}", text.FullText);
-            Assert.Equal([LabelStyle.TradeOrderSummaryQuantityAndPrice, LabelStyle.TradeOrderSummaryAt, LabelStyle.TradeOrderSummaryQuantityAndPrice],
+            Assert.Equal($"Buy Market 3 @ {price.FormattedValue}{price.FormattedSuperscriptValue}", text.FullText);
+            Assert.Equal([LabelStyle.TradeOrderSummaryOrderType, LabelStyle.TradeOrderSummaryQuantityAndPrice, LabelStyle.TradeOrderSummaryAt],
                 text.StyledTexts.Take(3).Select(s => s.Style));
 
             Assert.Equal(row.Market.Name, Convert(new MarketNamePositionsFormattedTextConverter(), row).FullText);
 
-            // The history's row of the trade that opened it: the quantity it opened with.
+            // The history's row of the trade that opened it: its side and the quantity it opened with.
             var closed = Assert.IsType<ClosedPositionPO>(Assert.Single(vm.ClosedItems));
-            Assert.StartsWith($" {closed.OriginalQuantity.FormattedValue} @ ", Convert(new ClosedPositionDetailsToFormattedTextConverter(), closed).FullText);
+            Assert.StartsWith($"Buy {closed.OriginalQuantity.FormattedValue} @ ", Convert(new ClosedPositionDetailsToFormattedTextConverter(), closed).FullText);
 
             // A loss's arrow is turned by the state manager the cell names, taken from the app's container; the run
             // without a state is left alone.

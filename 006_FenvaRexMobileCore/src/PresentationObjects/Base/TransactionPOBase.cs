@@ -4,6 +4,7 @@ using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Models.Interfaces.Base;
 using FenvaRex.Mobile.Core.Factories.Other.Interfaces;
 using FenvaRex.Mobile.Core.Models.FormattedText;
+using FenvaRex.Mobile.Core.Extensions.EnumExtensions;
 using FenvaRex.Mobile.Core.Utilities.Extensions;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
 
@@ -58,6 +59,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Base
             Id = basePO.Id;
             OrderDirection = basePO.Direction;
             OrderType = basePO.Type;
+            OrderTypeLabel = OrderType.GetOrderTypeLabel(OrderDirection);
             MarketName = basePO.Market.Name;
             Quantity = basePO.Quantity;
             CreatedAt = basePO.CreatedAt;

@@ -3,6 +3,7 @@ using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.Extensions.EnumExtensions;
 using FenvaRex.Mobile.Core.Models.FormattedText;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.Formatters;
@@ -232,6 +233,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Portfolio {
             MarketName = marketName;
             FormattedTextMarketName = formattedTextMarketName;
             Direction = direction;
+            OrderTypeLabel = direction.GetTranslation();
             OriginalQuantity = originalQuantity;
             RealisedProfitAndLoss = realisedProfitAndLoss;
             ExecutedDateTimeUtc = executedDateTimeUtc;
