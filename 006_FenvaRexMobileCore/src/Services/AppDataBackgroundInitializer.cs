@@ -114,9 +114,10 @@ namespace FenvaRex.Mobile.Core.Services
 
                 _inboxCampaignsService.SyncDataFromLocalytics();
 
-                // Account updates and performance preloads start only after the awaited steps
-                // above.
+                // Account updates, order responses and performance preloads start only after the
+                // awaited steps above.
                 _globalLSUpdatesService.RefreshAccountUpdates();
+                _ordersV2GlobalResponseHandler.StartResponseListenering();
                 _preloadPerformanceAnalyticsAction.ExecuteGuarded();
             }, cancellationToken);
         }
@@ -151,6 +152,9 @@ namespace FenvaRex.Mobile.Core.Services
                 // Switches the live account stream instead of refreshing it as the login path
                 // does.
                 _globalLSUpdatesService.SwitchAccount();
+                // The argument true marks this handling as coming from an account switch, unlike
+                // StartResponseListenering on login.
+                _ordersV2GlobalResponseHandler.HandleResponses(true);
                 _preloadPerformanceAnalyticsAction.ExecuteGuarded();
             });
         }

@@ -27,7 +27,6 @@ public class OrdersV2UpdatesTests
             var notices = new List<(string, string)>();
             var token = Mvx.IoCProvider.Resolve<IMvxMessenger>().Subscribe<SnackbarMessage>(m => { lock (notices) notices.Add((m.SnackbarKey, m.SnackbarPayload.Message)); });
             var sessions = Mvx.IoCProvider.Resolve<IOrderV2SessionService>();
-            Mvx.IoCProvider.Resolve<IOrdersV2GlobalResponseHandler>().StartListening();
             await Task.Delay(1000);
             var dialog = typeof(ConsoleView).GetField("_dialog", BindingFlags.NonPublic | BindingFlags.Instance)!;
 
