@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Security;
+using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
@@ -33,6 +34,13 @@ namespace FenvaRex.Mobile.Core.Utilities
     private readonly INavigationInformationService _navigationInformationService;
 
     /// <summary>
+    /// The senders whose guards the running job is inside, the innermost first.
+    /// </summary>
+    private static readonly AsyncLocal<GuardedSender> CurrentSender = new AsyncLocal<GuardedSender>();
+
+    private sealed record GuardedSender(object Sender, GuardedSender Outer);
+
+    /// <summary>
     /// Handlers arrive lazily, so none is resolved until the first context is set.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
@@ -55,13 +63,15 @@ namespace FenvaRex.Mobile.Core.Utilities
     public async Task Guard(object sender, Func<Task> job, Func<Task> onFinally = null, Func<Task> onException = null)
     {
       var pageName = await _navigationInformationService.GetCurrentPageName();
+      var outer = CurrentSender.Value;
+      CurrentSender.Value = new GuardedSender(sender, outer);
       try
       {
         await job();
       }
       catch (Exception exception)
       {
-        await HandleException(sender, exception, pageName);
+        await HandleException(sender, exception, pageName, outer);
         if (onException != null)
         {
           await onException();
@@ -80,13 +90,15 @@ namespace FenvaRex.Mobile.Core.Utilities
     public async Task<TResult> Guard<TResult>(object sender, Func<Task<TResult>> job, Func<Task> onFinally = null, Func<Task<TResult>> onException = null)
     {
       var pageName = await _navigationInformationService.GetCurrentPageName();
+      var outer = CurrentSender.Value;
+      CurrentSender.Value = new GuardedSender(sender, outer);
       try
       {
         return await job();
       }
       catch (Exception exception)
       {
-        await HandleException(sender, exception, pageName);
+        await HandleException(sender, exception, pageName, outer);
         return onException != null ? await onException() : default;
       }
       finally
@@ -98,8 +110,10 @@ namespace FenvaRex.Mobile.Core.Utilities
       }
     }
 
-    private async Task HandleException(object sender, Exception exception, string pageNameAtStart)
+    private async Task HandleException(object sender, Exception thrown, string pageNameAtStart, GuardedSender outer)
     {
+      // Refit hands on a request that got no answer wrapped in its ApiRequestException: the handlers take what the request threw.
+      var exception = thrown is Refit.ApiRequestException { InnerException: { } requestFailure } ? requestFailure : thrown;
       var actionSource = sender is IExecutionContextHolder holder && holder.ExecutionContext != null
         ? holder.ExecutionContext.Retrieve(ExecutionContextKeys.ActionSource, ActionSource.Unknown)
         : ActionSource.Unknown;
@@ -112,10 +126,33 @@ namespace FenvaRex.Mobile.Core.Utilities
         return;
       }
 
+      // An action's failure that no handler of the action's own takes goes up to the guard of an outer sender (the
+      // command or action that runs it) when a handler of that sender's own takes it.
+      if (sender is FenvaRex.Mobile.Core.Actions.Base.Interfaces.IAction && !await AnyOwnHandlerCanHandle(sender, exception))
+      {
+        for (var guarded = outer; guarded != null; guarded = guarded.Outer)
+        {
+          if (await AnyOwnHandlerCanHandle(guarded.Sender, exception))
+          {
+            System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(thrown).Throw();
+          }
+        }
+      }
+
+      // The handlers of the sender's own that act on a screen get the screen the sender works for (its data context).
+      if (sender is IExecutionContextHolder { ExecutionContext: { } executionContext } && executionContext.TryRetrieve(ExecutionContextKeys.DataContext, out var dataContext))
+      {
+        foreach (var handler in ExceptionHandlers.Value.Where(h => IsOwnHandler(h, sender)))
+        {
+          AssignContextIfValid(handler, dataContext);
+        }
+      }
+
       var handled = false;
-      // A handler marked [ExceptionHandlerFor] takes only the failures of the types it names.
+      // A handler marked [ExceptionHandlerFor] takes only the failures of the types it names, or of a type marked
+      // [HandledBy] with it.
       foreach (var handler in ExceptionHandlers.Value.Where(h =>
-        h.GetType().GetCustomAttribute<ExceptionHandlerForAttribute>(true) is not { } handlerFor || handlerFor.TypesToHandleOn.Any(type => type.IsInstanceOfType(sender))))
+        h.GetType().GetCustomAttribute<ExceptionHandlerForAttribute>(true) is null || IsOwnHandler(h, sender)))
       {
         if (!await handler.CanHandle(exception))
         {
@@ -132,8 +169,29 @@ namespace FenvaRex.Mobile.Core.Utilities
 
       if (!handled)
       {
-        System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(exception).Throw();
+        System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(thrown).Throw();
       }
+    }
+
+    /// <summary>
+    /// Whether the handler is one of the sender's own: its [ExceptionHandlerFor] names the sender's type, or the
+    /// sender's [HandledBy] names the handler.
+    /// </summary>
+    private static bool IsOwnHandler(IExceptionHandler handler, object sender) =>
+      handler.GetType().GetCustomAttribute<ExceptionHandlerForAttribute>(true) is { } handlerFor && handlerFor.TypesToHandleOn.Any(type => type.IsInstanceOfType(sender))
+      || sender?.GetType().GetCustomAttribute<HandledByAttribute>(true)?.Source == handler.GetType();
+
+    private async Task<bool> AnyOwnHandlerCanHandle(object sender, Exception exception)
+    {
+      foreach (var handler in ExceptionHandlers.Value.Where(h => IsOwnHandler(h, sender)))
+      {
+        if (await handler.CanHandle(exception))
+        {
+          return true;
+        }
+      }
+
+      return false;
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,5 +1,7 @@
 using System.Net.Http;
 using SOLRIRO.FenvaRex.Common;
+using SOLRIRO.FenvaRex.Common.Enums;
+using SOLRIRO.FenvaRex.Common.Exceptions;
 
 namespace SOLRIRO.FenvaRex.Core.RequestModifiers
 {
@@ -23,8 +25,11 @@ namespace SOLRIRO.FenvaRex.Core.RequestModifiers
             }
             catch (HttpRequestException)
             {
-                // A request that could not reach the server makes the watcher check the network again.
+                // A request that could not reach the server makes the watcher check the network again; with no
+                // network the request failed for want of a connection.
                 await _connectivityWatcher.RefreshNetworkState();
+                if (_connectivityWatcher.CurrentNetworkAccess != NetworkAccess.Internet)
+                    throw new CiNoInternetConnectionException();
                 throw;
             }
         }

@@ -323,6 +323,7 @@ public static class RestApi
             var alert = await Body<PriceAlertRequestDTO>(c.Request);
             var target = AlertTarget(alert);
             if (state.Price(alert?.MarketId ?? 0) is not { } price || target == null) return Error(400, 400, "An alert needs a known market and a target price.");
+            if (state.Alerts(U(c)).Count >= 50) return Error(400, 12009, "The price alert limit is reached.");
             return Json(new ApiPriceAlertResponseDTO { AlertId = state.AddAlert(U(c), price.Market.Id, target.Value, AlertRising(alert, price, target.Value)).AlertId });
         });
         api.MapPut("/tradingapi/pricealert", async (HttpContext c) =>

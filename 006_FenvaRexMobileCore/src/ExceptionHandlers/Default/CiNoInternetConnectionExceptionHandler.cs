@@ -1,13 +1,10 @@
-using FenvaRex.Mobile.Core.Analytics.Interfaces;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Attributes;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Base;
-using FenvaRex.Mobile.Core.ExceptionHandlers.Containers;
-using FenvaRex.Mobile.Core.ExceptionHandlers.Interfaces;
 using FenvaRex.Mobile.Core.Helpers;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
+using FenvaRex.Mobile.Core.Messenger.Messages.Connectivity;
+using MvvmCross;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using FenvaRex.Domain.Contracts.Responses.FetchLatestPrices.API.Enums.ServerResponses;
-using SOLRIRO.ClientFinancialOverview.Infrastructure.Factories.Interfaces;
 using MvvmCross.Converters;
 using MvvmCross.Navigation;
 using MvvmCross.Plugin.Messenger;
@@ -26,6 +23,16 @@ namespace FenvaRex.Mobile.Core.ExceptionHandlers.Default
     {        
         public CiNoInternetConnectionExceptionHandler()
         {
+        }
+
+        /// <summary>
+        /// A request that found no connection shows the no-internet dialog, and the handling ends here.
+        /// </summary>
+        public override Task Handle(IExceptionHandlingAction<CiNoInternetConnectionException> exceptionHandlingAction)
+        {
+            Mvx.IoCProvider.Resolve<IMvxMessenger>().Publish(new NoInternetConnectionMessage(this, exceptionHandlingAction.Exception));
+            exceptionHandlingAction.HandlingShouldFinish = true;
+            return Task.CompletedTask;
         }
     }
 }

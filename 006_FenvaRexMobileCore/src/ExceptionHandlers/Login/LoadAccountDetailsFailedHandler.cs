@@ -2,6 +2,8 @@ using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Attributes;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Base;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
+using FenvaRex.Mobile.Core.Messenger.Messages.Commands;
+using FenvaRex.Mobile.Core.Messenger.Messages.Connectivity;
 using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
@@ -9,6 +11,7 @@ using MvvmCross.Plugin.Messenger;
 using System;
 using System.Runtime.CompilerServices;
 using SOLRIRO.FenvaRex.Common;
+using SOLRIRO.FenvaRex.Common.Enums;
 using SOLRIRO.FenvaRex.Core.Services.Interfaces;
 
 namespace FenvaRex.Mobile.Core.ExceptionHandlers.Login
@@ -50,6 +53,29 @@ namespace FenvaRex.Mobile.Core.ExceptionHandlers.Login
             _analyticsService = analyticsService;
             _connectivityWatcher = connectivityWatcher;
             _fullScreenActionsService = fullScreenActionsService;
+        }
+
+        /// <summary>
+        /// The account details could not be loaded after the log-in: the log-in overlay goes, the session is logged out,
+        /// and the user is told why (no connection, or the error); the handling ends here.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override async Task Handle(IExceptionHandlingAction<Exception> exceptionHandlingAction)
+        {
+            var exception = exceptionHandlingAction.Exception;
+            await _fullScreenActionsService.Hide();
+            await _logoutService.Logout();
+            if (_connectivityWatcher.CurrentNetworkAccess != NetworkAccess.Internet)
+            {
+                _messenger.Publish(new NoInternetConnectionMessage(this, exception));
+            }
+            else
+            {
+                _messenger.Publish(new ExceptionMessage(this, exception, _localizationProvider["ApiErrorMessage"],
+                    exceptionHandlingAction.FailedActionSource, exceptionHandlingAction.WasPageChangedSinceActionStart));
+            }
+
+            exceptionHandlingAction.HandlingShouldFinish = true;
         }
     }
 }

@@ -5,12 +5,8 @@ using FenvaRex.Mobile.Core.ExceptionHandlers.Base;
 using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
-using FenvaRex.Mobile.Shared.Abstractions.v2.Constants;
-using FenvaRex.Mobile.Shared.Analytics.v2.Constants;
-using FenvaRex.Mobile.Shared.Analytics.v2.Models;
 using FenvaRex.Mobile.Shared.Infrastructure.Helpers.v2;
 using FenvaRex.Mobile.Shared.Infrastructure.v2.Constants;
-using FenvaRex.Mobile.Shared.Infrastructure.v2.Models;
 using System;
 
 namespace FenvaRex.Mobile.Core.ExceptionHandlers.Login
@@ -38,6 +34,15 @@ namespace FenvaRex.Mobile.Core.ExceptionHandlers.Login
             _performanceKPIService = performanceKPIService;
             _analyticsService = analyticsService;
             _fullScreenActionsService = fullScreenActionsService;
+        }
+
+        /// <summary>
+        /// A log-in the user cancelled is no failure: the full-screen log-in overlay goes and nothing is shown.
+        /// </summary>
+        public override async Task Handle(IExceptionHandlingAction<OperationCanceledException> exceptionHandlingAction)
+        {
+            await _fullScreenActionsService.Hide();
+            exceptionHandlingAction.HandlingShouldFinish = true;
         }
     }
 

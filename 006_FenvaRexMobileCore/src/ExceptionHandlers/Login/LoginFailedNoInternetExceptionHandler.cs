@@ -28,6 +28,12 @@ namespace FenvaRex.Mobile.Core.ExceptionHandlers.Login
             _fullScreenActionsService = fullScreenActionsService;
             _performanceKPIService = performanceKPIService;
         }
+
+        /// <summary>
+        /// Takes down the full-screen log-in overlay and leaves the failure to the next login handler, which tells the user.
+        /// </summary>
+        public override Task Handle(IExceptionHandlingAction<CiNoInternetConnectionException> exceptionHandlingAction) =>
+            _fullScreenActionsService.Hide();
     }
 
 }

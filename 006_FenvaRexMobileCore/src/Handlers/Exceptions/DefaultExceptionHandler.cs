@@ -19,6 +19,7 @@ namespace FenvaRex.Mobile.Core.Handlers.Exceptions
             TaskCanceledExceptionHandler taskCanceledExceptionHandler,
             OperationCanceledExceptionHandler operationCanceledExceptionHandler,
             ApiExceptionHandler apiExceptionHandler,
+            CiNoInternetConnectionExceptionHandler noInternetConnectionExceptionHandler,
             HttpRequestExceptionHandler httpRequestExceptionHandler,
             WebExceptionHandler webExceptionHandler,
             CommonExceptionHandler commonExceptionHandler)
@@ -26,7 +27,7 @@ namespace FenvaRex.Mobile.Core.Handlers.Exceptions
             _defaultHandlers = new IExceptionHandler[]
             {
                 taskCanceledExceptionHandler, operationCanceledExceptionHandler, apiExceptionHandler,
-                httpRequestExceptionHandler, webExceptionHandler, commonExceptionHandler
+                noInternetConnectionExceptionHandler, httpRequestExceptionHandler, webExceptionHandler, commonExceptionHandler
             };
         }
 

@@ -14,5 +14,10 @@ namespace FenvaRex.Mobile.Core.ExceptionHandlers.Base
         private readonly WeakReference<TContext> _context;
 
         public WeakReference<TContext> Context => _context;
+
+        /// <summary>
+        /// Only a context of the handler's own context type is taken.
+        /// </summary>
+        public override bool IsValidContext(object context) => context is TContext;
     }
 }
