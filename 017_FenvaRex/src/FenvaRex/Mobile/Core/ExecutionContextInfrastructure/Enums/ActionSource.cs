@@ -13,6 +13,19 @@ namespace FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums
         Local,
         Manual,
         PlaceTrade,
-        UIInteraction
+        UIInteraction,
+        Order,
+        ActivePosition,
+        RelatedPosition,
+        RolloverPosition,
+        ClosingPosition,
+        HistoryPosition,
+        ContractExpiry,
+        ProductSearchTab,
+        SquareOffExposure,
+        /// <summary>
+        /// The position details screen's own edit of its trade, which the screen attaches as Local.
+        /// </summary>
+        EditTrade = Local
     }
 }
