@@ -13,5 +13,22 @@ namespace FenvaRex.Mobile.Core.ExceptionHandlers.Quotes
     public class IRunQuoteCommandExceptionHandler : ContextExceptionHandler<System.Exception, IQuoteProperties>
     {
         private static readonly Logger AnotarLogger = LogManager.GetCurrentClassLogger();
+
+        /// <summary>
+        /// A failed quote ends its run on the screen: the loading stops and no price countdown shows; the failure goes on to the
+        /// default handlers, which tell the user.
+        /// </summary>
+        public override Task Handle(IExceptionHandlingAction<System.Exception> exceptionHandlingAction)
+        {
+            AnotarLogger.Warn(exceptionHandlingAction.Exception);
+            if (((IExceptionHandler)this).Context is IQuoteProperties quoteProperties)
+            {
+                quoteProperties.StopLoading();
+                quoteProperties.TradeErrorText = null;
+                quoteProperties.ExecutionCompleted = true;
+            }
+
+            return Task.CompletedTask;
+        }
     }
 }

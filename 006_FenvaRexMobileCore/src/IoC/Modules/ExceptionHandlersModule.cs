@@ -4,6 +4,7 @@ using FenvaRex.Mobile.Core.ExceptionHandlers.Base;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Login;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Logout;
 using FenvaRex.Mobile.Core.ExceptionHandlers.PriceAlerts;
+using FenvaRex.Mobile.Core.ExceptionHandlers.Quotes;
 using FenvaRex.Mobile.Core.ExceptionHandlers.SearchMarkets;
 using FenvaRex.Mobile.Core.ExceptionHandlers.TradeAndOrder;
 using SOLRIRO.Shared.Infrastructure.IoC;
@@ -29,12 +30,13 @@ namespace FenvaRex.Mobile.Core.IoC.Modules
 			container.Register<IExceptionHandler, SearchMarketsActionTaskCanceledExceptionHandler>();
 			container.Register<IExceptionHandler, SearchMarketsActionOperationCanceledExceptionHandler>();
 			container.Register<IExceptionHandler, SearchMarketsActionExceptionHandler>();
-			// The handlers of one command each (its [ExceptionHandlerFor]), and the trading-account one that the trade and order
+			// The handlers of one command or action each (its [ExceptionHandlerFor]), and the trading-account one that the trade and order
 			// actions name in their [HandledBy].
 			container.Register<IExceptionHandler, CancelOrderFailedHandler>();
 			container.Register<IExceptionHandler, CreatePriceAlertFailedHandler>();
 			container.Register<IExceptionHandler, DeletePriceAlertFailedHandler>();
 			container.Register<IExceptionHandler, TransactionTradingAccountExceptionHandler>();
+			container.Register<IExceptionHandler, IRunQuoteCommandExceptionHandler>();
 			// The log-in handlers go under the same service type, so DryIoc keeps both; the exception guard
 			// takes them all, in this order, and each only for the actions its [ExceptionHandlerFor] names.
 			container.Register<IExceptionHandler, LoginCancelledExceptionHandler>();

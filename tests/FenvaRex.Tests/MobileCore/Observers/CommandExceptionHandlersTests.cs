@@ -116,4 +116,34 @@ public class CommandExceptionHandlersTests
             await app.StopAsync(new CancellationTokenSource(1000).Token);
         }
     }
+
+    /// <summary>A quote that fails ends its run on the quoting screen: the loading stops and the run counts as completed.</summary>
+    [Fact]
+    public async Task AFailedQuoteStopsTheScreensLoading()
+    {
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var screen = new QuotingScreen();
+            var quote = Mvx.IoCProvider.Resolve<FenvaRex.Mobile.Core.Actions.Trade.Interfaces.IRunQuoteDataContextResultAction>();
+            ((IExecutionContextHolder)quote).ExecutionContext.Attach(ExecutionContextKeys.DataContext, screen);
+            await Mvx.IoCProvider.Resolve<IExceptionGuard>().Guard(quote, () => Task.FromException(new InvalidOperationException("no quote")));
+
+            Assert.Equal((true, true), (screen.Stopped, screen.Completed));
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>The quoting screen's part the quote's handler reads (no screen of this tree quotes yet).</summary>
+    private sealed class QuotingScreen : FenvaRex.Mobile.Core.Property.Interfaces.IQuoteProperties
+    {
+        public bool Stopped, Completed;
+        public bool IsQuotingInProgress => !Stopped;
+        public bool ExecutionCompleted { set => Completed = value; }
+        public string TradeErrorText { set { } }
+        public void StopLoading() => Stopped = true;
+    }
 }
