@@ -28,7 +28,8 @@ namespace FenvaRex.Tests.MobileCore.Observers;
 public class CommandExceptionHandlersTests
 {
     /// <summary>A cancel the server refuses, failing in the cancel action the cancel command runs, reaches the command's handler: the user sees
-    /// the cancellation error with the server's reason, once. A price alert created past the server's limit shows the limit's message.</summary>
+    /// the cancellation error with the server's reason, once; so does a refused alert delete. A price alert created past the server's limit
+    /// shows the limit's message.</summary>
     [Fact]
     public async Task ARefusedCancelOrAlertShowsItsCommandsMessage()
     {
@@ -47,6 +48,12 @@ public class CommandExceptionHandlersTests
             var cancelAction = Mvx.IoCProvider.Resolve<ICancelOrderAction>();
             await guard.Guard(Mvx.IoCProvider.Resolve<ICancelOrderCommandBuilder>(), () => guard.Guard(cancelAction, () => Task.FromException(refusal)));
             Assert.Equal($"{localization["OrderCancellationError"]} {refusal.Content}", Assert.Single(errors).Message);
+
+            // A refused delete, failing in the delete action the delete command runs, shows the delete's message.
+            errors.Clear();
+            var deleteAction = Mvx.IoCProvider.Resolve<FenvaRex.Mobile.Core.Actions.PriceAlerts.Interfaces.IDeleteAlertAndHideSnackbarAction>();
+            await guard.Guard(Mvx.IoCProvider.Resolve<IDeleteWithUndoPriceAlertCommandBuilder>(), () => guard.Guard(deleteAction, () => Task.FromException(refusal)));
+            Assert.Equal(localization["PriceAlertDeleteFailed"], Assert.Single(errors).Message);
 
             errors.Clear();
             var ann = state.FindUser("ann");
