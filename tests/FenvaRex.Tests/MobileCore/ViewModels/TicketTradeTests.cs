@@ -1,3 +1,6 @@
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Pools.Interfaces;
+using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels;
 using MvvmCross;
 
@@ -6,13 +9,18 @@ namespace FenvaRex.Tests.MobileCore.ViewModels;
 /// <summary>The classic ticket places its trades through the trade screen it hosts (its place command runs the trade action).</summary>
 public class TicketTradeTests
 {
-    /// <summary>A market trade placed on the ticket opened from a market row is a position on the server, of the quantity the ticket handed its trade screen.</summary>
+    /// <summary>A market trade placed on the ticket opened from a market row is a position on the server, of the quantity the ticket handed its trade screen,
+    /// and in the open positions pool (the orders stream's change reloads it).</summary>
     [Fact]
     public async Task MarketTradeFromTheHostedTradeScreenOpensThePosition()
     {
         var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
         try
         {
+            var pool = Mvx.IoCProvider.Resolve<IOpenPositionsPool>();
+            Assert.Empty(await pool.GetOpenPositions().WaitAsync(TimeSpan.FromSeconds(20)));
+            // The pool's stream is subscribed a subscription delay after the pool starts.
+            await Task.Delay(2 * Mvx.IoCProvider.Resolve<ITimeSpanProvider>().GetTimeSpanFor(TimeSpanType.SubscriptionDelay));
             var ticket = await TradeTicketTests.OpenTicketFromMarketRowAsync();
             ticket.Quantity = 3;
             await ticket.PlaceTransactionCommand.ExecuteAsync();
@@ -21,6 +29,8 @@ public class TicketTradeTests
             Assert.Equal((ticket.Market.Id, 3m), (position.MarketId, position.Quantity));
             Assert.Equal(3m, ((TradeViewModel)ticket.TradeViewModel).Quantity);
             Assert.Equal(position.PositionId, ticket.TransactionResponse.OrderId);
+            for (var i = 0; i < 200 && !(await pool.GetOpenPositions()).Any(); i++) await Task.Delay(50);
+            Assert.Equal(position.PositionId, Assert.Single(await pool.GetOpenPositions()).OrderId);
         }
         finally
         {
