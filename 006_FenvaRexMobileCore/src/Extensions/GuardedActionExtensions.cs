@@ -1,6 +1,8 @@
 using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
 
 namespace FenvaRex.Mobile.Core
 {
@@ -14,5 +16,13 @@ namespace FenvaRex.Mobile.Core
 
         public static Task<TResult> ExecuteAsync<TParameter, TResult>(this IGuardedResultAction<TParameter, TResult> action, TParameter parameter) =>
             action.ExecuteGuarded(parameter);
+
+        /// <summary>
+        /// Runs the action on the data context attached to it.
+        /// </summary>
+        public static Task<TResult> ExecuteAsync<TParameter, TResult>(this IGuardedResultAction<TParameter, TResult> action, CancellationToken cancellationToken = default) =>
+            action.ExecuteGuarded((action as IExecutionContextHolder)?.ExecutionContext is { } context
+                ? context.Retrieve<TParameter>(ExecutionContextKeys.DataContext, default)
+                : default, cancellationToken);
     }
 }

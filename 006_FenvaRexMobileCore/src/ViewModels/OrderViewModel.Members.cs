@@ -1,6 +1,11 @@
 namespace FenvaRex.Mobile.Core.ViewModels
 {
 	using System.Linq;
+	using System.Threading;
+	using FenvaRex.Domain.Enums;
+	using FenvaRex.Domain.Interfaces.Validators;
+	using FenvaRex.Domain.Models.Interfaces;
+	using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 	using System.Threading.Tasks;
 	using FenvaRex.Domain.Models.Interfaces.Base;
 	using FenvaRex.Mobile.Core.Enums;
@@ -26,13 +31,38 @@ namespace FenvaRex.Mobile.Core.ViewModels
 		private ITradeOrderPrepareParams TransactionParameters => NavigationParameter;
 
 		/// <summary>
-		/// The order's place command runs on this screen; then the screen is built on its market.
+		/// The order's place command runs on this screen; then the screen is built on its market, a new
+		/// order good till cancelled.
 		/// </summary>
-		protected override Task InitializeViewModel()
+		protected override async Task InitializeViewModel()
 		{
-			_placeOrderCommandBuilder.AttachDataContext(this);
-			return base.InitializeViewModel();
+			_placeOrderCommandBuilder.AttachActionSource(ActionSource).AttachDataContext(this);
+			await base.InitializeViewModel();
+			ExpirationTypeOption ??= _orderExpirationTypeOptionFactory.CreateWithCancelledAndTimeOptions(OrderApplicability.GoodTillCancelled,
+				"GoodTillCanceledOrTime", null, true, Market.IsDMA);
 		}
+
+		public IOrderProperties OrderProperties => this;
+
+		/// <summary>
+		/// The ticket's order screen places new orders.
+		/// </summary>
+		public ActionSource ActionSource => ActionSource.Create;
+
+		public OrderType? Category => OrderType.StopLimitOrder;
+
+		public TriggerLevelCalculationType? TriggerType => null;
+
+		public decimal? Level => OrderPrice;
+
+		public ITradeOrder TradeOrderResponse { get; set; }
+
+		public bool HasLastUpdateException { get; set; }
+
+		/// <summary>
+		/// The order's fields are read again for its state.
+		/// </summary>
+		public Task LoadDmaStateSpecificFieldVisibilityConfigurationAsync(CancellationToken cancellationToken) => Refresh();
 
 		private Task OnQuantityErrorTapped()
 		{

@@ -19,6 +19,7 @@ using FenvaRex.Mobile.Core.ExceptionHandlers.Attributes;
 using FenvaRex.Mobile.Core.ExceptionHandlers.TradeAndOrder;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
 using FenvaRex.Mobile.Core.Factories.Validators.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects;
 using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
@@ -36,7 +37,7 @@ namespace FenvaRex.Mobile.Core.Commands.Trade
     /// Command that creates or edits an order, chosen by ActionSource, while keeping analytics
     /// timers and performance KPIs around the request.
     /// </summary>
-    public class PlaceOrderCommandBuilder
+    public partial class PlaceOrderCommandBuilder
         : AsyncGuardedDataContextCommandBuilder<IOrderViewModel>,
             IPlaceOrderCommandBuilder
     {
@@ -186,7 +187,7 @@ namespace FenvaRex.Mobile.Core.Commands.Trade
                 }
             }
 
-            string tradeOrderId = orderViewModel.TradeOrderResponse?.OrderId?.ToString() ?? string.Empty;
+            string tradeOrderId = orderViewModel.TradeOrderResponse?.OrderId.ToString() ?? string.Empty;
 
             _analyticsServiceForTracking?.SetCurrentOrderIdForFutureUse(tradeOrderId);
 

@@ -16,6 +16,7 @@ namespace FenvaRex.Mobile.Core.Services.Analytics
     public class AnalyticsService : IAnalyticsService
     {
         private readonly Dictionary<string, string> _user = new Dictionary<string, string>();
+        private readonly Dictionary<KPI, int> _metricNotes = new Dictionary<KPI, int>();
 
         public void SetUserName(string userName) => _user["userName"] = userName;
 
@@ -41,6 +42,34 @@ namespace FenvaRex.Mobile.Core.Services.Analytics
         public void TrackSuccessfulTrade() => Track("SuccessfulTrade");
 
         public void SetCurrentOrderState(State state) => _user["currentOrderState"] = state.ToString();
+
+        public void SetCurrentPage(string pageName) => _user["currentPage"] = pageName;
+
+        public void SetCurrentOrderType(string orderType) => _user["currentOrderType"] = orderType;
+
+        public void SetCurrentOrderTriggerType(string triggerType) => _user["currentOrderTriggerType"] = triggerType;
+
+        public void SetCurrentOrderPriceLevel(string priceLevel) => _user["currentOrderPriceLevel"] = priceLevel;
+
+        public void IncreaseMetricNoteValue(KPI kpi) => _metricNotes[kpi] = _metricNotes.GetValueOrDefault(kpi) + 1;
+
+        public void DecreaseMetricNoteValue(KPI kpi) => _metricNotes[kpi] = _metricNotes.GetValueOrDefault(kpi) - 1;
+
+        public void SetCurrentOrderIdForFutureUse(string orderId)
+        {
+            if (!string.IsNullOrWhiteSpace(orderId))
+                _user["currentOrderId"] = orderId;
+        }
+
+        public string GetCurrentOrderIdForFutureUse() => _user.GetValueOrDefault("currentOrderId");
+
+        public void TrackFinishedEditOrder() => Track("FinishedEditOrder", ("orderId", GetCurrentOrderIdForFutureUse()));
+
+        public void ClearDmaTradeInformation()
+        {
+            _user.Remove("tradeStake");
+            _user.Remove("tradeMarketId");
+        }
 
         public void SetTradeInformation(decimal? stakeValue, int marketId)
         {

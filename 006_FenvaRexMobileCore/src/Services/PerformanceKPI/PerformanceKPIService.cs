@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Diagnostics;
+using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
 using NLog;
 using SOLRIRO.Analytics;
@@ -18,6 +19,7 @@ namespace FenvaRex.Mobile.Core.Services.PerformanceKPI
         private readonly Stopwatch _dealTicket = new Stopwatch();
         private readonly Stopwatch _chart = new Stopwatch();
         private readonly List<KPIData> _runningKpis = new List<KPIData>();
+        private readonly Dictionary<PerformanceKPIType, (PerformanceKPIContextType Context, Stopwatch Watch)> _tracked = new Dictionary<PerformanceKPIType, (PerformanceKPIContextType, Stopwatch)>();
 
         /// <summary>
         /// No KPI of this kind is started in this tree, so none is ever running.
@@ -50,6 +52,22 @@ namespace FenvaRex.Mobile.Core.Services.PerformanceKPI
         public void StartMeasureChart() => _chart.Restart();
 
         public void CancelMeasureChart() => _chart.Reset();
+
+        public void StartTracking(PerformanceKPIType type, PerformanceKPIContextType context)
+        {
+            lock (_tracked)
+                _tracked[type] = (context, Stopwatch.StartNew());
+        }
+
+        public void StopTracking(PerformanceKPIType type)
+        {
+            (PerformanceKPIContextType Context, Stopwatch Watch) tracked;
+            lock (_tracked)
+                if (!_tracked.Remove(type, out tracked))
+                    return;
+
+            Logger.Info($"{type} ({tracked.Context}) took {tracked.Watch.ElapsedMilliseconds} ms");
+        }
 
         public void TraceStopTouchIdAvailabilityCheck()
         {

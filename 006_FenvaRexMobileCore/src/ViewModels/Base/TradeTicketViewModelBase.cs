@@ -43,8 +43,6 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 			, ITradeTicketViewModelBase
 			, IOrderProperties
 			, IInjector<ITradeRequestFactory>
-			, IInjector<IOrderRequestFactory>
-			, IInjector<IOrderRepository>
 			, IInjector<IOrderSimulationService>
 			, IInjector<ITradeSimulationCalculator>
 			, IInjector<IOpenPositionsPool>
@@ -60,13 +58,12 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		private const int PositionWaitStepMs = 100;
 
 		private ITradeRequestFactory _tradeRequestFactory;
-		private IOrderRequestFactory _orderRequestFactory;
-		private IOrderRepository _orderRepository;
 		private IOrderSimulationService _orderSimulationService;
 		private ITradeSimulationCalculator _tradeSimulationCalculator;
 		private IOpenPositionsPool _openPositionsPool;
 		private IMarketsRepository _marketsRepository;
 		private IMarketPOFactory _marketPOFactory;
+		private bool _screensPrepared;
 
 		private IMarket _market;
 		private Direction _direction;
@@ -126,7 +123,15 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		/// <summary>
 		/// The trigger price of a stop/limit order; a trade has none.
 		/// </summary>
-		public decimal? OrderPrice { get => _orderPrice; set => SetProperty(ref _orderPrice, value); }
+		public decimal? OrderPrice
+		{
+			get => _orderPrice;
+			set
+			{
+				if (SetProperty(ref _orderPrice, value) && OrderViewModel is ViewModels.OrderViewModel orderScreen)
+					orderScreen.OrderPrice = value;
+			}
+		}
 
 		public bool IsHedgeSelected { get => _isHedgeSelected; set => SetProperty(ref _isHedgeSelected, value); }
 
@@ -194,9 +199,9 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		public IList<ValidationFailure> Errors { get => _errors; private set => SetProperty(ref _errors, value); }
 
 		/// <summary>
-		/// The quantity's error: the trade screen's for a trade, the ticket's for an order.
+		/// The quantity's error: the trade screen's for a trade, the order screen's for an order.
 		/// </summary>
-		public string QuantityError => (IsOrder || TradeViewModel == null ? Errors : TradeViewModel.Errors)
+		public string QuantityError => ((IsOrder ? OrderViewModel?.Errors : TradeViewModel?.Errors) ?? Errors)
 			.FirstOrDefault(e => e.PropertyName == nameof(Quantity))?.ErrorMessage;
 
 		/// <summary>
@@ -223,9 +228,6 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 
 		public void Inject(ITradeRequestFactory service) => _tradeRequestFactory = service;
 
-		public void Inject(IOrderRequestFactory service) => _orderRequestFactory = service;
-
-		public void Inject(IOrderRepository service) => _orderRepository = service;
 
 		public void Inject(IOrderSimulationService service) => _orderSimulationService = service;
 
@@ -270,6 +272,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 			Quantity ??= Market.WebMinSize;
 
 			var marketPO = await _marketPOFactory.Create(Market.Id);
+			_screensPrepared = true;
 			foreach (var screen in Screens)
 			{
 				screen.AttachMarket(marketPO);
@@ -277,9 +280,16 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 				await screen.Initialize();
 				screen.Direction = Direction;
 			}
+			if (OrderViewModel is ViewModels.OrderViewModel orderScreen)
+				orderScreen.OrderPrice = OrderPrice;
 		}
 
-		private IEnumerable<TransactionViewModelBase> Screens => new object[] { TradeViewModel, OrderViewModel }.OfType<TransactionViewModelBase>();
+		/// <summary>
+		/// The hosted screens, once they are built on the market (before that they take the ticket's values as they are prepared).
+		/// </summary>
+		private IEnumerable<TransactionViewModelBase> Screens => _screensPrepared
+			? new object[] { TradeViewModel, OrderViewModel }.OfType<TransactionViewModelBase>()
+			: Enumerable.Empty<TransactionViewModelBase>();
 
 		/// <summary>
 		/// The margin is simulated as the ticket shows; a ticket that follows its own changes
@@ -378,22 +388,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		}
 
 		/// <summary>
-		/// Refuses a quantity outside the market's bounds and an order without a price.
-		/// </summary>
-		private bool ValidateOrder()
-		{
-			var validator = new InlineValidator<TradeTicketViewModelBase>();
-			validator.RuleFor(ticket => ticket.Quantity).SetValidator(new QuantityValidator<TradeTicketViewModelBase>(this,
-				() => LocalizationProvider["QuantityErrorTooLow"], () => LocalizationProvider["QuantityErrorTooHigh"]));
-			validator.RuleFor(ticket => ticket.OrderPrice).NotNull().GreaterThan(0m).WithMessage(_ => LocalizationProvider["PriceErrorTooLow"]);
-
-			Errors = validator.Validate(this).Errors;
-			RaisePropertyChanged(nameof(QuantityError));
-			return Errors.Count == 0;
-		}
-
-		/// <summary>
-		/// Places the order, or runs the trade screen's place command (the trade action). The trade
+		/// Runs the order screen's place command (the create order action), or the trade screen's (the trade action). The trade
 		/// action hands the placed trade on as the confirmation's parameters; the ticket waits for its
 		/// position to reach the pool, then decides its next step.
 		/// </summary>
@@ -402,13 +397,11 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 			await _marketLoaded;
 			if (IsOrder)
 			{
-				if (!ValidateOrder())
-					return;
-
-				var orderRequest = _orderRequestFactory.Create(Market, Direction, Quantity.Value, OrderPrice.Value,
-					OrderApplicability.GoodTillCancelled, null, PositionMethod, null, null);
-				TransactionResponse = await _orderRepository.PlaceOrder(orderRequest);
-				if (!IsRefused(TransactionResponse))
+				OrderViewModel.TradeOrderResponse = null;
+				await ExecuteAsync(OrderViewModel.PlaceTransactionCommand);
+				RaisePropertyChanged(nameof(QuantityError));
+				TransactionResponse = OrderViewModel.TradeOrderResponse;
+				if (TransactionResponse != null && !IsRefused(TransactionResponse))
 					OrderId.Value = TransactionResponse.OrderId;
 				return;
 			}

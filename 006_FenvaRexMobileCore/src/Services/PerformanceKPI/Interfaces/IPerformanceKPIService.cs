@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using FenvaRex.Mobile.Core.Enums;
 using SOLRIRO.Analytics;
 
 namespace FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces
@@ -29,5 +30,15 @@ namespace FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces
         /// The KPIs being measured now.
         /// </summary>
         IReadOnlyCollection<KPIData> RunningKpis { get; }
+
+        /// <summary>
+        /// Times an operation of the kind from now (again from now when it already runs).
+        /// </summary>
+        void StartTracking(PerformanceKPIType type, PerformanceKPIContextType context);
+
+        /// <summary>
+        /// Ends the timing of the kind and logs how long it took; one not started is left.
+        /// </summary>
+        void StopTracking(PerformanceKPIType type);
     }
 }

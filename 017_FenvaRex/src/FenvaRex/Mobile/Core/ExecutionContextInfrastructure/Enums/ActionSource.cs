@@ -24,6 +24,11 @@ namespace FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums
         ProductSearchTab,
         SquareOffExposure,
         /// <summary>
+        /// A new order placed from the order ticket, and an existing order edited from the order list.
+        /// </summary>
+        Create,
+        Edit,
+        /// <summary>
         /// The position details screen's own edit of its trade, which the screen attaches as Local.
         /// </summary>
         EditTrade = Local

@@ -78,6 +78,41 @@ namespace FenvaRex.Mobile.Core.Services.Analytics.Interfaces
         void SetCurrentOrderState(State state);
 
         /// <summary>
+        /// The page the user is on, tracked with what follows.
+        /// </summary>
+        void SetCurrentPage(string pageName);
+
+        /// <summary>
+        /// The type, trigger and price level of the order being edited ("nil" when it has none).
+        /// </summary>
+        void SetCurrentOrderType(string orderType);
+
+        void SetCurrentOrderTriggerType(string triggerType);
+
+        void SetCurrentOrderPriceLevel(string priceLevel);
+
+        /// <summary>
+        /// Counts a metric note up while its operation runs, and down when it ends.
+        /// </summary>
+        void IncreaseMetricNoteValue(KPI kpi);
+
+        void DecreaseMetricNoteValue(KPI kpi);
+
+        /// <summary>
+        /// The id of the order last placed, kept for the events that follow it.
+        /// </summary>
+        void SetCurrentOrderIdForFutureUse(string orderId);
+
+        string GetCurrentOrderIdForFutureUse();
+
+        void TrackFinishedEditOrder();
+
+        /// <summary>
+        /// Forgets the DMA trade's details tracked with the order.
+        /// </summary>
+        void ClearDmaTradeInformation();
+
+        /// <summary>
         /// The stake and market of the trade the user is placing, tracked with what follows.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
