@@ -57,4 +57,28 @@ public class TicketTradeTests
             await app.StopAsync(new CancellationTokenSource(1000).Token);
         }
     }
+
+    /// <summary>The order validator refuses a stop/limit order below the market's minimum quantity: the create order action does not run,
+    /// and the ticket shows the order screen's quantity error.</summary>
+    [Fact]
+    public async Task OrderValidatorRefusesAnOrderBelowTheMinimum()
+    {
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var ticket = await TradeTicketTests.OpenTicketFromMarketRowAsync();
+            ticket.TransactionGeneralType = Mobile.Core.Enums.TransactionGeneralType.Order;
+            ticket.OrderPrice = state.Prices.Single(p => p.Market.Id == ticket.Market.Id).Bid / 2;
+            ticket.Quantity = ticket.Market.WebMinSize / 2;
+            await ticket.PlaceTransactionCommand.ExecuteAsync();
+
+            Assert.Empty(state.Orders(state.FindUser("ann")));
+            Assert.Null(ticket.TransactionResponse);
+            Assert.NotNull(ticket.QuantityError);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
 }
