@@ -14,6 +14,19 @@ namespace FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums
         Manual,
         PlaceTrade,
         UIInteraction,
-        CommandPalette
+        Order,
+        ActivePosition,
+        RelatedPosition,
+        RolloverPosition,
+        ClosingPosition,
+        HistoryPosition,
+        ContractExpiry,
+        ProductSearchTab,
+        SquareOffExposure,
+        CommandPalette,
+        /// <summary>
+        /// The position details screen's own edit of its trade, which the screen attaches as Local.
+        /// </summary>
+        EditTrade = Local
     }
 }
