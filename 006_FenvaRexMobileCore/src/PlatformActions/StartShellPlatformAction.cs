@@ -18,7 +18,7 @@ namespace FenvaRex.Mobile.Core.PlatformActions
     /// notification, the user record, full-screen actions, regulatory messages and account
     /// restrictions.
     /// </summary>
-    public class StartShellPlatformAction : IStartShellPlatformAction
+    public partial class StartShellPlatformAction : IStartShellPlatformAction
     {
         private readonly IMvxNavigationService _navigationService;
         private readonly INotificationFromBackgroundAction _notificationFromBackgroundAction;
@@ -59,13 +59,14 @@ namespace FenvaRex.Mobile.Core.PlatformActions
         /// <summary>
         /// Starts the shell for the logged-in user: NIGO contract changes are followed, then the
         /// account's restrictions are handled (the log-in's regulatory messages have their own
-        /// screen before the shell).
+        /// screen before the shell), then the page a kept push notification names is opened.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public async Task Run()
         {
             _nigoService.Subscribe();
             await _handleAccountRestrictionsAction.ExecuteGuarded();
+            await OpenPendingNotificationPage();
         }
     }
 }

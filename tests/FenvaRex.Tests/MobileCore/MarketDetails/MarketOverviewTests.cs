@@ -1,5 +1,10 @@
 using FenvaRex.Mobile.Core.Commands.Portfolio.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.Models.PushNotifications;
+using FenvaRex.Mobile.Core.Models.PushNotifications.Localytics;
+using FenvaRex.Mobile.Core.PlatformActions;
+using FenvaRex.Mobile.Core.Storage;
+using SOLRIRO.Notifications.Enums;
 using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.NavigationParams.Enums;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
@@ -14,7 +19,7 @@ using MvvmCross.Presenters;
 
 namespace FenvaRex.Tests.MobileCore.MarketDetails;
 
-/// <summary>The market overview: opened from a market row's menu.</summary>
+/// <summary>The market overview: opened from a market row's menu, and from a push notification naming a market's page.</summary>
 public class MarketOverviewTests
 {
     /// <summary>"Market information" in a market row's menu opens the market's overview, which reads the market by its id from the server
@@ -50,6 +55,36 @@ public class MarketOverviewTests
         }
         finally
         {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>A push notification kept until the user is in, whose category names the market overview page, opens the overview of the
+    /// market its payload names when the shell starts, and is handled once.</summary>
+    [Fact]
+    public async Task APushNotificationNamingAMarketPageOpensItsOverview()
+    {
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var onServer = state.Prices.First().Market;
+            Settings.Notification = new PushPayload
+            {
+                Payload = new ApsPayload { Category = nameof(PageNavigationAction.OpenMarketOverviewScreen) },
+                RawPayload = $"{{\"mId\":\"{onServer.Id}\"}}"
+            };
+
+            await Mvx.IoCProvider.Resolve<IStartShellPlatformAction>().Run();
+
+            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
+            var overview = Assert.IsAssignableFrom<IMarketOverviewViewModel>(view.Current);
+            for (var i = 0; i < 100 && overview.Market == null; i++) await Task.Delay(50);
+            Assert.Equal((onServer.Id, onServer.Name), (overview.Market.Id, overview.Market.Name));
+            Assert.Null(Settings.Notification);
+        }
+        finally
+        {
+            Settings.Notification = null;
             await app.StopAsync(new CancellationTokenSource(1000).Token);
         }
     }
