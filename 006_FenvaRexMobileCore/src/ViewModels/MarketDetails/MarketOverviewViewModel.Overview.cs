@@ -15,6 +15,7 @@ using FenvaRex.Mobile.Core.PresentationObjects.Trade.Interfaces;
 using FenvaRex.Mobile.Core.Storage;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using FenvaRex.Mobile.Libs.Miscellaneous.Extensions;
 using MvvmCross;
 using MvvmCross.Plugin.Messenger;
 
@@ -66,16 +67,34 @@ namespace FenvaRex.Mobile.Core.ViewModels.MarketDetails
         private IMarketOverviewTabsPO CreateTabsPO()
         {
             var pricePO = new MarketOverviewPricePO(this, () => LoadMarketAsync(_market.Id));
-            return new MarketOverviewTabsPO(new CiObservableCollection<IPOBase>(new IPOBase[] { pricePO }), _analyticsService)
+            var tabs = new MarketOverviewTabsPO(new CiObservableCollection<IPOBase>(new IPOBase[] { pricePO }), _analyticsService)
             {
                 PricePO = pricePO
             };
+            AddWebPageTabs(tabs);
+            return tabs;
+        }
+
+        /// <summary>
+        /// The market's information and research pages follow its quote, once the market is known.
+        /// </summary>
+        private void AddWebPageTabs(IMarketOverviewTabsPO tabs)
+        {
+            if (_market?.Market is { } market && tabs.CollectionItems.Count == 1)
+            {
+                tabs.CollectionItems.Add(_marketInformationTabPOFactory.Create(market));
+                tabs.CollectionItems.Add(_tradingCentralWidgetPOFactory.Create(market));
+            }
         }
 
         private async Task LoadMarketAsync(int marketId)
         {
             var market = await _marketsRepository.GetMarketById(marketId);
             await _prepareMarketPOOwnerAction.AttachDataContext(this).ExecuteGuarded(market);
+            if (_tabsPO?.GetValueIfSet() is { } tabs)
+            {
+                AddWebPageTabs(tabs);
+            }
         }
 
         private void RequestShowingSpotlightIfNeeded() => ShowSpotlightIfNeededInteraction.Raise();

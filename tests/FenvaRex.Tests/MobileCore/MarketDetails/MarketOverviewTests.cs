@@ -9,6 +9,7 @@ using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.NavigationParams.Enums;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
+using FenvaRex.Mobile.Core.PresentationObjects.Market.Overview;
 using FenvaRex.Mobile.Core.ViewModels;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.MarketDetails;
@@ -23,7 +24,7 @@ namespace FenvaRex.Tests.MobileCore.MarketDetails;
 public class MarketOverviewTests
 {
     /// <summary>"Market information" in a market row's menu opens the market's overview, which reads the market by its id from the server
-    /// and shows its name and quote.</summary>
+    /// and shows its name and quote, then its information and research pages.</summary>
     [Fact]
     public async Task MarketRowOpensTheOverviewOfItsMarket()
     {
@@ -52,6 +53,10 @@ public class MarketOverviewTests
             Assert.Equal((onServer.Id, onServer.Name), (overview.Market.Id, overview.Market.Name));
             Assert.Same(overview.Market, overview.TabsPO.PricePO.TitlePricePO);
             Assert.True(overview.Market.Market.HasPrice);
+            // The market's information and research pages follow its quote among the tabs.
+            for (var i = 0; i < 100 && overview.TabsPO.CollectionItems.Count < 3; i++) await Task.Delay(50);
+            Assert.Equal(onServer.Id, Assert.IsType<MarketInformationTabPO>(overview.TabsPO.CollectionItems[1]).Market.Id);
+            Assert.Equal(onServer.Id, Assert.IsType<TradingCentralWidgetPO>(overview.TabsPO.CollectionItems[2]).Market.Id);
         }
         finally
         {

@@ -1,11 +1,10 @@
 using System.Threading.Tasks;
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Mobile.Core.Enums.Market;
 using FenvaRex.Mobile.Core.Factories.Other;
 using FenvaRex.Mobile.Core.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
-using TaskFactory = FenvaRex.Mobile.Core.Factories.Other.TaskFactory;
+using TaskFactory = SOLRIRO.Shared.Abstractions.Factories.TaskFactory;
 
 namespace FenvaRex.Mobile.Core.PresentationObjects.Market.Overview
 {

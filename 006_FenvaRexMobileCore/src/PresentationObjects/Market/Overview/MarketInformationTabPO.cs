@@ -4,7 +4,6 @@ using FenvaRex.Mobile.Core.PresentationObjects.Market.Interfaces;
 using System;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
-using FenvaRex.Mobile.Core.Enums.Market;
 using FenvaRex.Mobile.Core.Factories.Other;
 using FenvaRex.Mobile.Core.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
@@ -13,7 +12,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market.Overview
     /// <summary>
     /// Web tab for market information; the page calls back into the app through the handlers below.
     /// </summary>
-    public class MarketInformationTabPO : MarketDetailsWebViewPOBase, IMarketInformationTabPO
+    public partial class MarketInformationTabPO : MarketDetailsWebViewPOBase, IMarketInformationTabPO
     {
         private readonly IPrepareMarketInformationTabAction _prepareMarketInformationTabAction;
 

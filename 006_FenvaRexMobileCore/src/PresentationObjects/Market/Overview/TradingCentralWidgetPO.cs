@@ -11,7 +11,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market.Overview
     /// Market analysis widget shown in a web view; its address is built through the injected url
     /// action.
     /// </summary>
-    public class TradingCentralWidgetPO : MarketDetailsWebViewPOBase
+    public partial class TradingCentralWidgetPO : MarketDetailsWebViewPOBase
     {
         private readonly IPrepareTradingCentralWidgetUrlAction _prepareTradingCentralWidgetUrlAction;
         /// <summary>

@@ -1,3 +1,6 @@
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Market.Overview;
+
 namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.Market.Interfaces
 {
     /// <summary>
@@ -5,5 +8,6 @@ namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.Market.Interfaces
     /// </summary>
     public interface ITradingCentralWidgetPOFactory
     {
+        TradingCentralWidgetPO Create(IMarket market);
     }
 }

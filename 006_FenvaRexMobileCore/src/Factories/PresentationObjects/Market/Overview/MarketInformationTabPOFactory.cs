@@ -11,7 +11,7 @@ namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.Market.Overview
     /// <summary>
     /// Builds the market information tab, whose content the prepare action fills in asynchronously.
     /// </summary>
-    public class MarketInformationTabPOFactory : IMarketInformationTabPOFactory
+    public partial class MarketInformationTabPOFactory : IMarketInformationTabPOFactory
     {
         private readonly IPrepareMarketInformationTabAction _prepareMarketInformationTabAction;
         /// <summary>

@@ -11,7 +11,7 @@ namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.Market.Overview
     /// <summary>
     /// Builds the research widget from a URL that the prepare action supplies asynchronously.
     /// </summary>
-    public class TradingCentralWidgetPOFactory : ITradingCentralWidgetPOFactory
+    public partial class TradingCentralWidgetPOFactory : ITradingCentralWidgetPOFactory
     {
         private readonly IPrepareTradingCentralWidgetUrlAction _prepareTradingCentralWidgetUrlAction;
         /// <summary>
