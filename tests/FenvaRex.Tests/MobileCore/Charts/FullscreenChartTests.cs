@@ -33,11 +33,7 @@ public class FullscreenChartTests
         var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
         try
         {
-            var markets = (MarketsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(MarketsViewModel));
-            markets.Prepare(new NavigationBehavior<IMarketPrepareParam>(new MarketPrepareParam(DisplayMarkets.ById, "Indices", 101)));
-            markets.ViewStart();
-            for (var i = 0; i < 100 && !markets.Items.Cast<IMarketPO>().Any(m => m.Market.HasPrice); i++) await Task.Delay(50);
-            var row = markets.Items.Cast<IMarketPO>().First(m => m.Market.HasPrice);
+            var row = await FenvaRex.Tests.MobileCore.ViewModels.TradeTicketTests.FirstPricedMarketRowAsync();
 
             var ann = state.FindUser("ann");
             var placed = state.PlaceOrder(ann, ann.TradingAccounts[0].TradingAccountId, row.Market.Id, true, OrderV2Type.Limit, 2, row.Market.BidPrice.Value / 2, null, Guid.NewGuid());

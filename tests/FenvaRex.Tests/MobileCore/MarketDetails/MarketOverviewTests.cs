@@ -31,11 +31,7 @@ public class MarketOverviewTests
         var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
         try
         {
-            var markets = (MarketsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(MarketsViewModel));
-            markets.Prepare(new NavigationBehavior<IMarketPrepareParam>(new MarketPrepareParam(DisplayMarkets.ById, "Indices", 101)));
-            markets.ViewStart();
-            for (var i = 0; i < 100 && !markets.Items.Cast<IMarketPO>().Any(m => m.Market.HasPrice); i++) await Task.Delay(50);
-            var row = markets.Items.Cast<IMarketPO>().First(m => m.Market.HasPrice);
+            var row = await FenvaRex.Tests.MobileCore.ViewModels.TradeTicketTests.FirstPricedMarketRowAsync();
 
             // The row's menu asks which of its options to take: "market information" is the third.
             var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();

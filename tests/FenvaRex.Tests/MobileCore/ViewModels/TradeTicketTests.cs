@@ -126,14 +126,21 @@ public class TradeTicketTests
         }
     }
 
-    /// <summary>Picks "place trade" in the menu of the first market row that has a price.</summary>
-    internal static async Task<TradeTicketViewModel> OpenTicketFromMarketRowAsync()
+    /// <summary>The first row with a price on the Indices markets screen.</summary>
+    internal static async Task<IMarketPO> FirstPricedMarketRowAsync()
     {
-        var markets = (MarketsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(MarketsViewModel));
+var markets = (MarketsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(MarketsViewModel));
         markets.Prepare(new NavigationBehavior<IMarketPrepareParam>(new MarketPrepareParam(DisplayMarkets.ById, "Indices", 101)));
         markets.ViewStart();
         for (var i = 0; i < 100 && !markets.Items.Cast<IMarketPO>().Any(m => m.Market.HasPrice); i++) await Task.Delay(50);
         var row = markets.Items.Cast<IMarketPO>().First(m => m.Market.HasPrice);
+        return row;
+    }
+
+    /// <summary>Picks "place trade" in the menu of the first market row that has a price.</summary>
+    internal static async Task<TradeTicketViewModel> OpenTicketFromMarketRowAsync()
+    {
+        var row = await FirstPricedMarketRowAsync();
 
         // The row's menu asks which of its options to take: "place trade" is the first.
         var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
