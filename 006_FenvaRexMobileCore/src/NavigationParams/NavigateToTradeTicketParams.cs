@@ -17,7 +17,17 @@ namespace FenvaRex.Mobile.Core.NavigationParams
             TransactionGeneralType = transactionGeneralType;
         }
 
+        /// <summary>
+        /// Opens the ticket prefilled with a quantity, e.g. a sell of the whole held amount.
+        /// </summary>
+        public NavigateToTradeTicketParams(IMarket market, Direction direction, decimal quantity) : this(market, direction)
+        {
+            Quantity = quantity;
+        }
+
         public IMarket Market { get; }
+
+        public decimal? Quantity { get; }
 
         public Direction Direction { get; }
 

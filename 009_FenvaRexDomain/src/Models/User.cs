@@ -255,6 +255,11 @@ namespace FenvaRex.Domain.Models {
             get { return AccountInformation.ClientAccountId; }
         }
 
+        /// <summary>
+        /// The session the current client account was established on, which the account's web pages take as their token.
+        /// </summary>
+        public string TokenForCurrentClientAccountId => SessionId;
+
         public IRestrictions CurrentRestrictions {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
@@ -457,6 +462,8 @@ namespace FenvaRex.Domain.Models {
                 [MethodImpl(MethodImplOptions.NoInlining)]
                 get;
             }
+
+            public string TokenForCurrentClientAccountId => null;
 
             public string CurrentLogonUserName {
                 [MethodImpl(MethodImplOptions.NoInlining)]

@@ -21,10 +21,7 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
     {
         private readonly IUserRepository _userRepository;
         private readonly INavigateToViewModelAction<PositionDetailsViewModel, IPositionDetailsParam> _navigateToPositionDetailsAction;
-// The V2 position details screen (PositionDetailsV2ViewModel) is not built yet.
-#if NAVIGATION_TARGETS_BUILT
         private readonly INavigateToViewModelAction<PositionDetailsV2ViewModel, ICashEquityPositionDetailsParams> _navigateToPositionDetailsV2Action;
-#endif
 
         /// <summary>
         /// DI ctor
@@ -34,16 +31,12 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
         /// <param name="navigateToPositionDetailsV2Action">Action for navigating to position v2 (started with cash equity)</param>
         public NavigateToPositionDetailsAction(IUserRepository userRepository
             , INavigateToViewModelAction<PositionDetailsViewModel, IPositionDetailsParam> navigateToPositionDetailsAction
-#if NAVIGATION_TARGETS_BUILT
             , INavigateToViewModelAction<PositionDetailsV2ViewModel, ICashEquityPositionDetailsParams> navigateToPositionDetailsV2Action
-#endif
             )
         {
             _userRepository = userRepository;
             _navigateToPositionDetailsAction = navigateToPositionDetailsAction;
-#if NAVIGATION_TARGETS_BUILT
             _navigateToPositionDetailsV2Action = navigateToPositionDetailsV2Action;
-#endif
         }
 
         /// <summary>
@@ -51,13 +44,9 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
         /// </summary>
         protected override Task Execute(IPositionDetailsPayload parameter, CancellationToken cancellationToken = default)
         {
-#if NAVIGATION_TARGETS_BUILT
             return _userRepository.GetUser().Roles.IsCashEquityUser
                 ? _navigateToPositionDetailsV2Action.ExecuteGuarded(new CashEquityPositionDetailsParams(parameter.PositionsAggregate, parameter.NeedsUpdating), cancellationToken)
                 : _navigateToPositionDetailsAction.ExecuteGuarded(new PositionDetailsParam(parameter.PositionsAggregate, parameter.NeedsUpdating), cancellationToken);
-#else
-            return _navigateToPositionDetailsAction.ExecuteGuarded(new PositionDetailsParam(parameter.PositionsAggregate, parameter.NeedsUpdating), cancellationToken);
-#endif
         }
 
         /// <summary>

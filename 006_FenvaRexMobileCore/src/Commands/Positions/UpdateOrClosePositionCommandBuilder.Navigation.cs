@@ -2,6 +2,7 @@ using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
 using FenvaRex.Mobile.Core.Extensions.TaskExtensions;
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using MvvmCross.Navigation;
 using MvvmCross.ViewModels;
 
@@ -22,9 +23,16 @@ namespace FenvaRex.Mobile.Core.Commands.Positions
 
         /// <summary>
         /// The screen the command is attached to is also the data context of the update it runs.
+        /// The V2 position details (sell and buy more in place of a stop/limit edit) shares the base
+        /// that attaches it, and is no data context of this command.
         /// </summary>
         protected override void OnAttachedOnExecutionContext(IExecutionContext sender, AttachedOnExecutionContextEventArgs e)
         {
+            if (e.Key == ExecutionContextKeys.DataContext && e.Value is not IPositionDetailsViewModel)
+            {
+                return;
+            }
+
             if (e.Key == ExecutionContextKeys.DataContext)
             {
                 _updateTradeAction.AttachDataContext(e.Value);

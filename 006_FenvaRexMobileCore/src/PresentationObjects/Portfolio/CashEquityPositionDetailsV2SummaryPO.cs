@@ -7,7 +7,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Portfolio
 	/// <summary>
 	/// Cash-equity version of the position summary. It adds a book cost line and its own titles.
 	/// </summary>
-	public class CashEquityPositionDetailsV2SummaryPO : PositionDetailsV2SummaryPO, ICashEquityPositionDetailsV2SummaryPO
+	public partial class CashEquityPositionDetailsV2SummaryPO : PositionDetailsV2SummaryPO, ICashEquityPositionDetailsV2SummaryPO
 	{
 		private readonly IDecimalToCurrencyStringConverter _decimalToCurrencyStringConverter;
 		private readonly IFormattedDecimal _bookCost;
@@ -24,6 +24,6 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Portfolio
 		/// _bookCost is never assigned in this class, so this throws unless it is set somewhere
 		/// else.
 		/// </summary>
-		public string BookCostFormatted => $"{_bookCost.Formatted}";
+		public string BookCostFormatted => $"{_bookCost.FormattedValue}";
 	}
 }

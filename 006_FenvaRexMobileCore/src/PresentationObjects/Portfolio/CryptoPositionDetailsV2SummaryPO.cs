@@ -3,7 +3,7 @@ using JetBrains.Annotations;
 
 namespace FenvaRex.Mobile.Core.PresentationObjects.Portfolio
 {
-    public class CryptoPositionDetailsV2SummaryPO : PositionDetailsV2SummaryPO
+    public partial class CryptoPositionDetailsV2SummaryPO : PositionDetailsV2SummaryPO
     {
         /// <summary>
         /// Crypto positions show the crypto-currency value label as the total value title, not the

@@ -4,18 +4,12 @@ using FenvaRex.Domain.Calculators.Interfaces;
 using FenvaRex.Domain.ChangesNotifications;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Mobile.Core.Constants.Application;
-using FenvaRex.Mobile.Core.Constants.Market;
 using FenvaRex.Mobile.Core.PresentationObjects.Portfolio.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
-using FenvaRex.Mobile.Core.FxServices.ConversionRateServices.Interfaces;
-using FenvaRex.Mobile.Core.LocalizedResources.Localizers;
 using FenvaRex.Mobile.Core.LocalizedResources.StringTokenConfigs;
-using FenvaRex.Mobile.Core.LocalizedResources.StringTokens.Orders;
 using FenvaRex.Mobile.Core.Models.FormattedText;
 using FenvaRex.Mobile.Core.PresentationObjects.Formatters;
-using FenvaRex.Mobile.Core.Styling.Constants;
 using JetBrains.Annotations;
 
 namespace FenvaRex.Mobile.Core.PresentationObjects.Portfolio
@@ -24,7 +18,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Portfolio
     /// A summary that recalculates its formatted total value on each market price change while
     /// subscribed. The subclass supplies the title.
     /// </summary>
-    public abstract class PositionDetailsV2SummaryPO : PositionDetailsSummaryPO, IPositionDetailsV2SummaryPO, ISubscriber
+    public abstract partial class PositionDetailsV2SummaryPO : PositionDetailsSummaryPO, IPositionDetailsV2SummaryPO, ISubscriber
     {
         private readonly ITotalValueCalculator _totalValueCalculator;
         private readonly IMarket _market;

@@ -26,8 +26,13 @@ using SOLRIRO.FenvaRex.Common;
 using SOLRIRO.Shared.Abstractions.PresentationObjects;
 using SOLRIRO.Shared.Abstractions.Providers;
 using SOLRIRO.Shared.Abstractions.Values;
-using OrderExtensions = FenvaRex.Domain.Extensions.OrderExtensions;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using FenvaRex.Mobile.Core.Factories.PresentationObjects.Charts;
+using FenvaRex.Mobile.Core.Factories.PresentationObjects.Interfaces;
+using FenvaRex.Mobile.Core.Models.Chart;
+using FenvaRex.Mobile.Core.Models.Chart.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Charts.Interfaces;
+using SOLRIRO.Markets.Contracts.Services;
 
 namespace FenvaRex.Mobile.Core.ViewModels.Positions
 {
@@ -111,7 +116,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Positions
         public IMvxAsyncCommand NavigateToSellCommand => _navigateToSellCommand ?? (_navigateToSellCommand = new MvxAsyncCommand(async () =>
         {
             await _navigateToTradeTicketAction.AttachInvocationOrigin(InvocationOrigin.PositionDetailsSell)
-            .ExecuteGuarded(new NavigateToTradeTicketParams(Market.Id, Domain.Enums.Direction.Sell, PositionDetailsV2SummaryPO.Quantity.Value));
+            .ExecuteGuarded(new NavigateToTradeTicketParams(Market, Domain.Enums.Direction.Sell, PositionDetailsV2SummaryPO.Quantity.Value));
         }));
 
         public string SellButtonTitle
@@ -153,7 +158,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Positions
         public IMvxAsyncCommand NavigateToBuyMoreCommand => _navigateBuyMoreCommand ?? (_navigateBuyMoreCommand = new MvxAsyncCommand(async () =>
         {
             await _navigateToTradeTicketAction.AttachInvocationOrigin(InvocationOrigin.PositionDetailsBuyMore)
-            .ExecuteGuarded(new NavigateToTradeTicketParams(Market.Id, Domain.Enums.Direction.Buy));
+            .ExecuteGuarded(new NavigateToTradeTicketParams(Market, Domain.Enums.Direction.Buy));
         }));
 
         public IMvxAsyncCommand NavigateToCorporateActionWebViewCommand => _navigateToCorporateActionWebViewCommand ?? (_navigateToCorporateActionWebViewCommand = new MvxAsyncCommand(async () =>

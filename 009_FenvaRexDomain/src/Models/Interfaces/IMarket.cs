@@ -64,6 +64,8 @@ namespace FenvaRex.Domain.Models.Interfaces
         DateTime? ExpiryUtc { get; }
 		int MarketCurrencyId { get; }
 
+		int? CorporateActionId { get; }
+
 		decimal? GuaranteedOrderPremium { get; }
 		decimal? GuaranteedOrderMinDistance { get; }
 		/// <summary>

@@ -42,6 +42,7 @@ namespace FenvaRex.Domain.Models.Interfaces
         bool IsDMAUser { get; }
         bool IsLinkedAccount { get; }        
         int CurrentClientAccountId { get; }
+        string TokenForCurrentClientAccountId { get; }
         string CurrentLogonUserName { get; }
         IRestrictions CurrentRestrictions { get; }
 

@@ -9,5 +9,7 @@ namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.Interfaces
     public interface ITransactionSummaryPOPortfolioFactory
     {
         IPositionDetailsSummaryPO CreateForPositionDetails(IPositionsAggregate positionsAggregate, bool isNfaUser);
+
+        IPositionDetailsSummaryPO CreateForV2PositionDetails(IPositionsAggregate positionsAggregate, bool isNfaUser);
     }
 }

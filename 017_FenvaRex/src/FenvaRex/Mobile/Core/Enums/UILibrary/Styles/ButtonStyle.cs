@@ -55,5 +55,7 @@ public enum ButtonStyle
     UnreadSecureMessages,
     WelcomeScreenDisclaimer,
     OutlinedRoundedCornersWithBorder,
-    FilledRoundedCornerDisabledWhileSelected
+    FilledRoundedCornerDisabledWhileSelected,
+    Secondary,
+    CryptoSecondary
 }

@@ -1,0 +1,47 @@
+using FenvaRex.Mobile.Core.PresentationObjects.Portfolio;
+using FenvaRex.Mobile.Core.PresentationObjects.Positions;
+using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Portfolio;
+using FenvaRex.Mobile.Core.ViewModels.Positions;
+using FenvaRex.Tests.Streaming;
+using MvvmCross;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
+
+namespace FenvaRex.Tests.MobileCore.TradeV2;
+
+/// <summary>The V2 details screens of a cash-equity user's rows, through the app the host starts.</summary>
+public class DetailsV2Tests
+{
+    /// <summary>Cara, a cash-equity user, selects her held position's row: the app opens the V2 position details, whose summary is the
+    /// cash-equity one for that position (its quantity, its book cost at the open price, its value at the market's price).</summary>
+    [Fact]
+    public async Task ACashEquityPositionRowOpensTheV2DetailsWithItsSummary()
+    {
+        var (server, url, state) = await StreamingTests.StartServerAsync();
+        try
+        {
+            var view = await CashEquityTradeV2Tests.LogInAsync(url, "cara", "cara-pass-1");
+            var cara = state.FindUser("cara");
+            var marketId = state.Prices.First().Market.Id;
+            state.PlaceOrder(cara, cara.TradingAccounts[0].TradingAccountId, marketId, true, OrderV2Type.Market, 3m, null, null, Guid.NewGuid());
+            var held = state.Positions(cara).Single();
+
+            var positions = (PositionsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PositionsViewModel));
+            await positions.Initialize();
+            for (var i = 0; i < 100 && !positions.OpenItems.Any(); i++) await Task.Delay(50);
+            var row = Assert.IsType<PositionPO>(Assert.Single(positions.OpenItems));
+            await Assert.IsAssignableFrom<MvvmCross.Commands.IMvxAsyncCommand<IPositionPO>>(row.EditPositionCommand).ExecuteAsync(row).WaitAsync(TimeSpan.FromSeconds(20));
+
+            var details = Assert.IsType<PositionDetailsV2ViewModel>(view.Current);
+            Assert.Equal(marketId, details.Market.Id);
+            var summary = Assert.IsType<CashEquityPositionDetailsV2SummaryPO>(details.TransactionSummaryPO);
+            Assert.Equal(3m, summary.Quantity.Value);
+            Assert.Contains((3m * held.Price).ToString("#,##0.0#"), summary.BookCostFormatted);
+            Assert.False(string.IsNullOrEmpty(summary.TotalValueFormatted));
+        }
+        finally
+        {
+            await server.StopAsync();
+        }
+    }
+}
