@@ -48,11 +48,11 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
 
         /// <summary>
         /// Opens the classic ticket on the market, side and segment asked for; a cash-equity user's ticket is the V2
-        /// one, on the market and side at the market's minimum size.
+        /// one, on the market and side at the quantity asked for or else the market's minimum size.
         /// </summary>
         protected override Task Execute(INavigateToTradeTicketParams parameter, CancellationToken cancellationToken = default) =>
             _userRepository.GetUser()?.Roles?.IsCashEquityUser == true
-                ? _navigateToTradeTicketV2Action.ExecuteGuarded(new TradeTicketV2ViewModelParams(parameter.Market, parameter.Direction, parameter.Market.WebMinSize ?? 0), cancellationToken)
+                ? _navigateToTradeTicketV2Action.ExecuteGuarded(new TradeTicketV2ViewModelParams(parameter.Market, parameter.Direction, parameter.Quantity ?? parameter.Market.WebMinSize ?? 0), cancellationToken)
                 : _navigateToTradeTicketAction.ExecuteGuarded(new TransactionPrepareParams(parameter.Market, parameter.Direction, parameter.TransactionGeneralType), cancellationToken);
 
 

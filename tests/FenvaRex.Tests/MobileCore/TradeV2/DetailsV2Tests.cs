@@ -1,8 +1,10 @@
+using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.PresentationObjects.Portfolio;
 using FenvaRex.Mobile.Core.PresentationObjects.Positions;
 using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Portfolio;
 using FenvaRex.Mobile.Core.ViewModels.Positions;
+using FenvaRex.Mobile.Core.ViewModels.TradeV2;
 using FenvaRex.Tests.Streaming;
 using MvvmCross;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
@@ -13,7 +15,8 @@ namespace FenvaRex.Tests.MobileCore.TradeV2;
 public class DetailsV2Tests
 {
     /// <summary>Cara, a cash-equity user, selects her held position's row: the app opens the V2 position details, whose summary is the
-    /// cash-equity one for that position (its quantity, its book cost at the open price, its value at the market's price).</summary>
+    /// cash-equity one for that position (its quantity, its book cost at the open price, its value at the market's price); its sell opens
+    /// the V2 ticket for the whole held quantity.</summary>
     [Fact]
     public async Task ACashEquityPositionRowOpensTheV2DetailsWithItsSummary()
     {
@@ -38,6 +41,11 @@ public class DetailsV2Tests
             Assert.Equal(3m, summary.Quantity.Value);
             Assert.Contains((3m * held.Price).ToString("#,##0.0#"), summary.BookCostFormatted);
             Assert.False(string.IsNullOrEmpty(summary.TotalValueFormatted));
+
+            // Selling from the details opens the V2 ticket on the market's sell side for the whole held quantity.
+            await details.NavigateToSellCommand.ExecuteAsync().WaitAsync(TimeSpan.FromSeconds(20));
+            var ticket = Assert.IsType<TradeTicketV2ViewModel>(view.Current);
+            Assert.Equal((marketId, TradeDirection.Sell, 3m), (ticket.Market.Id, ticket.SelectedDirection, ticket.TradeTicketOrderTypesPO.TransactionOrders.Bet));
         }
         finally
         {

@@ -12,5 +12,10 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions.Interfaces
         Direction Direction { get; }
 
         TransactionGeneralType TransactionGeneralType { get; }
+
+        /// <summary>
+        /// The quantity the ticket opens with, when the caller gives one (e.g. a sell of the whole held amount).
+        /// </summary>
+        decimal? Quantity { get; }
     }
 }
