@@ -27,6 +27,16 @@ namespace FenvaRex.Mobile.Core.Interfaces
                 : (holder.IsAdvancedTicket ? nameof(AppResources.SwitchToSimpleTradeTicket) : nameof(AppResources.SwitchToAdvancedTradeTicket))];
         }
 
+        extension(ViewModels.Interfaces.ITradeTicketViewModelBase ticket)
+        {
+            /// <summary>
+            /// The more menu of the segment the ticket shows (its order screen's or its trade screen's).
+            /// </summary>
+            public IActionSheet AwesomeMoreMenu => (ticket.TransactionGeneralType == Enums.TransactionGeneralType.Order
+                ? (IAdvancedTicketStateHolder)ticket.OrderViewModel
+                : ticket.TradeViewModel).AwesomeMoreMenu;
+        }
+
         extension(IActionSheetOption option)
         {
             /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Adapter.Factories;
-using FenvaRex.Mobile.Application.Localization.Service;
 using FenvaRex.Mobile.Core.Attributes;
 using FenvaRex.Mobile.Core.Options.Abstractions;
 using FenvaRex.Mobile.Core.Options.Interfaces;
@@ -11,16 +10,11 @@ using FenvaRex.Mobile.Core.Orchestrators.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Mobile.Core.PresentationObjects.Currency;
 using FenvaRex.Domain.Extensions;
 using FenvaRex.Domain.Interfaces.Validators;
 using FenvaRex.Domain.Models.Abstractions;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
 using FenvaRex.Mobile.Core.Extensions;
-using FenvaRex.Mobile.Core.Factories.Interfaces;
-using FenvaRex.Mobile.Core.PresentationObjects.Abstraction.TextSource;
-using FenvaRex.Mobile.Core.TextSources;
-using FenvaRex.Mobile.Core.TextSources.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Options
 {
@@ -29,7 +23,7 @@ namespace FenvaRex.Mobile.Core.Options
     /// setting the trigger level or the direction re-seeds the price, and the price re-derives the
     /// profit/loss.
     /// </summary>
-    public class KnockoutTransactionOption : TransactionOption, IKnockoutTransactionOption, IStopLimitProperties
+    public partial class KnockoutTransactionOption : TransactionOption, IKnockoutTransactionOption, IStopLimitProperties
     {
         private decimal? _triggerLevelCalculationValue;
         public TriggerLevelCalculationType TriggerLevelCalculationType { [MethodImpl(MethodImplOptions.NoInlining)]get; }

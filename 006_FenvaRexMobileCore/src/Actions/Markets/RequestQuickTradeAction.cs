@@ -5,11 +5,9 @@ using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Actions.Markets.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
-using FenvaRex.Mobile.Core.Helpers.Extensions;
 using FenvaRex.Mobile.Core.Models.Common.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
-using FenvaRex.Mobile.Core.PresentationObjects.Message.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Tag.Interfaces;
 using MvvmCross.Plugin.Messenger;
 using MvvmCross.ViewModels;
@@ -37,6 +35,12 @@ namespace FenvaRex.Mobile.Core.Actions.Markets
             _navigateToTradeTicketAction = navigateToTradeTicketAction;
             _clientPreferencesRepository = clientPreferencesRepository;
         }
+
+        /// <summary>
+        /// A quick trade opens the trade ticket on the market asked for.
+        /// </summary>
+        protected override Task Execute(IMarketNavigateToTradeParams parameter, CancellationToken cancellationToken = default) =>
+            _navigateToTradeTicketAction.ExecuteGuarded(parameter, cancellationToken);
 
         /// <summary>
         /// Left empty, so the action source has no effect on a quick trade.

@@ -15,5 +15,14 @@ namespace FenvaRex.Mobile.Core.Commands.Trade
         public SwitchSegmentsCommandBuilder()
         {
         }
+
+        /// <summary>
+        /// The ticket shows the segment asked for.
+        /// </summary>
+        protected override Task ExecuteCommandAction(TransactionGeneralType parameter, CancellationToken cancellationToken = default)
+        {
+            DataContext.TransactionGeneralType = parameter;
+            return Task.CompletedTask;
+        }
     }
 }

@@ -1,6 +1,7 @@
 using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using FenvaRex.Mobile.Core.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 
@@ -29,7 +30,7 @@ namespace FenvaRex.Mobile.Core.Commands.Transaction
         {
             // The sheet's contents come from the bound ticket view model, so DataContext must be
             // set before execution.
-            var option = await _dialogService.ShowActionSheetAsync(DataContext.AwesomeMoreMenu);
+            var option = await _dialogService.ShowActionSheet(DataContext.AwesomeMoreMenu);
 
             // A null option means the sheet was dismissed, so no action runs.
             if (option != null)

@@ -21,5 +21,10 @@ namespace FenvaRex.Mobile.Core.ViewModels.Interfaces
         /// The ticket's order segment (a stop/limit order).
         /// </summary>
         IOrderViewModel OrderViewModel { get; }
+
+        /// <summary>
+        /// The segment shown: a trade or a stop/limit order.
+        /// </summary>
+        Enums.TransactionGeneralType TransactionGeneralType { get; set; }
     }
 }

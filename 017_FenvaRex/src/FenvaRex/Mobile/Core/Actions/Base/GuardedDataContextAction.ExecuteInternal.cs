@@ -13,9 +13,15 @@ namespace FenvaRex.Mobile.Core.Actions.Base
         {
             await ExecuteInternal();
             await ExecuteAction();
+            await DoWithDataContext(cancellationToken);
         }
 
         protected virtual Task ExecuteInternal() => Task.CompletedTask;
+
+        /// <summary>
+        /// The action's work on its data context, for the actions that override it.
+        /// </summary>
+        protected virtual Task DoWithDataContext(CancellationToken cancellationToken) => Task.CompletedTask;
 
         /// <summary>
         /// The error an action on no data context fails with; null when one is attached.

@@ -75,6 +75,11 @@ namespace FenvaRex.Mobile.Core.Actions.Base
             ExecuteAction(parameter);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected virtual Task ExecuteAction(TParameter parameter) => Task.CompletedTask;
+        protected virtual Task ExecuteAction(TParameter parameter) => GuardedInvokeAsync(parameter);
+
+        /// <summary>
+        /// The action's work on its data context with the parameter, for the actions that override it.
+        /// </summary>
+        protected virtual Task GuardedInvokeAsync(TParameter parameter) => Task.CompletedTask;
     }
 }
