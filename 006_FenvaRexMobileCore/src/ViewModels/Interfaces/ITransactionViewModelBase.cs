@@ -97,5 +97,15 @@ namespace FenvaRex.Mobile.Core.ViewModels.Interfaces
         /// Post-placement hook, awaited after the order succeeds.
         /// </summary>
         Task OnSuccessfulTransaction();
+
+        /// <summary>
+        /// The market data the screen takes its values from; its value source is the transaction's source.
+        /// </summary>
+        Base.TransactionMarketDataField MarketDataField { get; }
+
+        /// <summary>
+        /// Shows the values the screen now has.
+        /// </summary>
+        void UpdateEditingControl();
     }
 }
