@@ -14,7 +14,7 @@ namespace FenvaRex.Mobile.Core.Commands.Trade
     /// Command for calling customer service from a trade ticket. It overrides nothing, so running
     /// it does only what the guarded base command does.
     /// </summary>
-    public class CallCustomerServiceCommandBuilder
+    public partial class CallCustomerServiceCommandBuilder
         : AsyncGuardedDataContextCommandBuilder<ITradeTicketViewModelBase>,
             ICallCustomerServiceCommandBuilder
     {
