@@ -14,15 +14,23 @@ namespace FenvaRex.Mobile.Core.Maps
     public class SmartSignalCardPOMap : IMap
     {
         private readonly INavigateToTradeFromSignalAction _navigateToTradeFromSignalAction;
+        private readonly IOpenSmartSignalMenuAction _openSmartSignalMenuAction;
 
-        public SmartSignalCardPOMap(INavigateToTradeFromSignalAction navigateToTradeFromSignalAction) =>
-            _navigateToTradeFromSignalAction = navigateToTradeFromSignalAction;
+        public SmartSignalCardPOMap(INavigateToTradeFromSignalAction navigateToTradeFromSignalAction, IOpenSmartSignalMenuAction openSmartSignalMenuAction) =>
+            (_navigateToTradeFromSignalAction, _openSmartSignalMenuAction) = (navigateToTradeFromSignalAction, openSmartSignalMenuAction);
 
         public void Register()
         {
+            // Mapster compiles the mapping once a process: it reads the actions of the map the last start registered.
+            _current = this;
             TypeAdapterConfig<ISmartSignal, ISmartSignalPO>
                 .NewConfig()
-                .MapWith(source => new SmartSignalCardPO(source, source.MarketToDisplay, _navigateToTradeFromSignalAction));
+                .MapWith(source => _current.Create(source));
         }
+
+        private static SmartSignalCardPOMap _current;
+
+        private ISmartSignalPO Create(ISmartSignal source) =>
+            new SmartSignalCardPO(source, source.MarketToDisplay, _navigateToTradeFromSignalAction, _openSmartSignalMenuAction);
     }
 }

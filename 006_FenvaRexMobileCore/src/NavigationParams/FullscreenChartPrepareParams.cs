@@ -1,5 +1,6 @@
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Models.SmartSignals.Enum;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.SmartSignals.Interfaces;
@@ -26,6 +27,14 @@ namespace FenvaRex.Mobile.Core.NavigationParams
             _invocationOrigin = invocationOrigin;
             // This is null when no smart signal is passed, and readers must allow for that.
             _smartSignalPO    = smartSignalPO;
+        }
+
+        /// <summary>
+        /// The chart a signal's menu opens on the signal's instrument (its market), at the chart's own timeframe.
+        /// </summary>
+        public FullscreenChartPrepareParams(IMarket market, ChartTimeframeType timeframeType)
+            : this(market, InvocationOrigin.ContextMenu)
+        {
         }
 
         public IMarket Market { [MethodImpl(MethodImplOptions.NoInlining)] get => _market; }

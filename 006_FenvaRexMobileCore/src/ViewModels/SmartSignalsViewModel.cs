@@ -7,6 +7,7 @@ using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
 using FenvaRex.Domain.Constants;
 using SOLRIRO.Shared.Abstractions.Timers;
 using FenvaRex.Mobile.Core.Constants;
+using FenvaRex.Mobile.Core.Models.SmartSignals;
 using FenvaRex.Mobile.Core.PresentationObjects.SmartSignals.Interfaces;
 using FenvaRex.Mobile.Core.Providers.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
@@ -89,6 +90,8 @@ namespace FenvaRex.Mobile.Core.ViewModels
       }
     }
 
+    public SmartSignalsOrderBy OrderBy { get; } = new SmartSignalsOrderBy();
+
     public int CurrentSignalsCount => _signals.Count;
 
     public bool ReachedEnd { get; private set; }
@@ -97,11 +100,10 @@ namespace FenvaRex.Mobile.Core.ViewModels
       ILoadSmartSignalsAction loadSmartSignalsAction, 
       IClearSmartSignalsAction clearSmartSignalsAction, 
       IRequestMoreSignalsIfRequiredAction requestMoreSignalsIfRequiredAction,
+      ISortSmartSignalPOsBatchAction sortSmartSignalPOsBatchAction, 
       INotifyAboutSignalsUpdateService notifyAboutSignalsUpdateService, 
       IInterestingItemsRepository interestingItemsRepository, 
-      ITimerWrapperFactory timerWrapperFactory,
-      // The sort action is another version (it sorts on members this PO lacks) and stays out of the build.
-      ISortSmartSignalPOsBatchAction sortSmartSignalPOsBatchAction = null)
+      ITimerWrapperFactory timerWrapperFactory)
     {
       LoadSmartSignalsAction = _loadSmartSignalsAction = loadSmartSignalsAction;
       _clearSmartSignalsAction = clearSmartSignalsAction;
@@ -117,7 +119,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
       loadSmartSignalsAction.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, this);
       clearSmartSignalsAction.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, this);
       requestMoreSignalsIfRequiredAction.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, this);
-      sortSmartSignalPOsBatchAction?.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, this);
+      sortSmartSignalPOsBatchAction.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, this);
     }
 
     public void ClearSignals()

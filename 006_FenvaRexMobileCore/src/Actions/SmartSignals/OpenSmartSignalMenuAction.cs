@@ -7,12 +7,14 @@ using FenvaRex.Domain.Models.SmartSignals.Enum;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Actions.SmartSignals.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Common.Interfaces;
+using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Extensions;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams;
+using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.SmartSignals.Interfaces;
 using FenvaRex.Mobile.Core.Resources;
 using FenvaRex.Mobile.Core.Services.Interfaces;
@@ -60,6 +62,17 @@ namespace FenvaRex.Mobile.Core.Actions.SmartSignals
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnBusyHandlerAttached(Type busyHandlerType)
         {
+        }
+
+        /// <summary>
+        /// The signal whose menu is shown; the tapped option acts on it.
+        /// </summary>
+        private ISmartSignalPO Parameter { get; set; }
+
+        protected override Task Execute(ISmartSignalPO parameter, CancellationToken cancellationToken = default)
+        {
+            Parameter = parameter;
+            return ExecuteInternalAsync(parameter, cancellationToken);
         }
 
         private async Task ExecuteInternalAsync(ISmartSignalPO smartSignalPO, CancellationToken cancellationToken)

@@ -20,6 +20,14 @@ namespace FenvaRex.Mobile.Core.Actions.SmartSignals
         {
         }
 
+        /// <summary>
+        /// The context the sort runs in: this action, whose data context is the signals screen.
+        /// </summary>
+        private SortSmartSignalPOsBatchAction ActionContext => this;
+
+        protected override Task Execute(int parameter, CancellationToken cancellationToken = default) =>
+            ExecuteInternalAsync(parameter, cancellationToken);
+
         private Task ExecuteInternalAsync(int parameter, CancellationToken cancellationToken)
         {
             // NewestFirst sorts descending and every other order type sorts ascending. Key codes:

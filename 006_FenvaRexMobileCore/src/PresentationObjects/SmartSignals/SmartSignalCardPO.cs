@@ -16,16 +16,18 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.SmartSignals
     /// <summary>
     /// One signal card of this version's smart signal (SmartSignalPO formats another version's signal, which carries
     /// win rates, timeframes and trimmed prices this one lacks): the signal's own values, direction and expansion.
-    /// Its trade command opens the trade ticket on the signal; the formatted texts, the timeframe bar and the menu
-    /// command stay unset.
+    /// Its trade command opens the trade ticket on the signal; the formatted texts and the timeframe bar stay unset; its menu
+    /// command opens the signal's menu.
     /// </summary>
     public class SmartSignalCardPO : SubscriptionPOBase, ISmartSignalPO
     {
         private bool _isExpanded;
 
-        public SmartSignalCardPO(ISmartSignal smartSignal, IMarket market, INavigateToTradeFromSignalAction navigateToTradeFromSignalAction)
+        public SmartSignalCardPO(ISmartSignal smartSignal, IMarket market, INavigateToTradeFromSignalAction navigateToTradeFromSignalAction,
+                                 IOpenSmartSignalMenuAction openSmartSignalMenuAction)
         {
             NavigateToTradeFromSignalCommand = new MvxAsyncCommand(() => navigateToTradeFromSignalAction.ExecuteGuarded(this));
+            OpenMoreMenuCommand = new MvxAsyncCommand<ISmartSignalPO>(signal => openSmartSignalMenuAction.ExecuteGuarded(signal ?? this));
             SmartSignal = smartSignal;
             Market = market;
             SmartSignalDirectionState = smartSignal.Direction == Direction.Sell ? SmartSignalDirectionState.Sell : SmartSignalDirectionState.Buy;
@@ -52,6 +54,19 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.SmartSignals
         public TransactionGeneralType TransactionGeneralType { get; }
         public IMvxCommand<ISmartSignalPO> OpenMoreMenuCommand { get; }
         public IMvxAsyncCommand NavigateToTradeFromSignalCommand { get; }
+        public string SchemeName => SmartSignal.StudyId.ToString();
+        public DateTime CreatedOn => SmartSignal.StartDateTime;
+        public decimal ProbabilityPercentageValue => SmartSignal.HitRateFrom == 0 ? 0 : SmartSignal.HitRatePositive * 100m / SmartSignal.HitRateFrom;
+        public decimal ProfitMarginValue => Math.Abs((SmartSignal.TakeProfitLevel ?? 0) - (SmartSignal.TriggerPrice ?? 0));
+        public decimal RiskMarginValue => Math.Abs((SmartSignal.TriggerPrice ?? 0) - (SmartSignal.StopPrice ?? 0));
+        public decimal RiskRewardRatioValue => RiskMarginValue == 0 ? 0 : ProfitMarginValue / RiskMarginValue;
+
+        /// <summary>
+        /// The instrument the signal menu opens the chart on: its symbol is the market the card shows.
+        /// </summary>
+        public SignalInstrument Instrument => new(Market);
+
+        public record SignalInstrument(IMarket SymbolId);
         public FormattedText FormattedSignalTitle { get; }
         public FormattedText FormattedEntryPriceAndDistance { get; }
         public FormattedText FormattedWinRate { get; }

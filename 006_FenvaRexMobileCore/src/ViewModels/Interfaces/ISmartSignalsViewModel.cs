@@ -1,6 +1,7 @@
 using FenvaRex.Mobile.Core.Actions.SmartSignals.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.Models.SmartSignals;
 using MvvmCross.Commands;
 using FenvaRex.Mobile.Core.PresentationObjects.SmartSignals.Interfaces;
 
@@ -30,6 +31,11 @@ namespace FenvaRex.Mobile.Core.ViewModels.Interfaces
         /// Every signal loaded so far, in the order shown; setting it shows the given order.
         /// </summary>
         ISmartSignalPO[] SignalPOsBatch { get; set; }
+
+        /// <summary>
+        /// The direction the sort action orders the batch in.
+        /// </summary>
+        SmartSignalsOrderBy OrderBy { get; }
 
         int CurrentSignalsCount { get; }
 

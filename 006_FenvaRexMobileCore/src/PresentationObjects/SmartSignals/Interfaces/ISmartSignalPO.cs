@@ -192,6 +192,25 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.SmartSignals.Interfaces
         }
 
         /// <summary>
+        /// The signal's scheme, which names its menu's title.
+        /// </summary>
+        string SchemeName { get; }
+
+        /// <summary>
+        /// The sort keys of the signals list: when the signal was made, how often its kind hit (percent), its
+        /// reward per unit of risk, and its distances from the entry to the take-profit and to the stop.
+        /// </summary>
+        DateTime CreatedOn { get; }
+
+        decimal ProbabilityPercentageValue { get; }
+
+        decimal RiskRewardRatioValue { get; }
+
+        decimal ProfitMarginValue { get; }
+
+        decimal RiskMarginValue { get; }
+
+        /// <summary>
         /// Collapses the card without regard to its current state, unlike ToggleExpanded.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,0 +1,59 @@
+using FenvaRex.Domain.Enums;
+using FenvaRex.Host;
+using FenvaRex.Mobile.Core.Actions.Menu.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.SmartSignals.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels;
+using FenvaRex.Mobile.Core.ViewModels.Charts;
+using FenvaRex.Tests.MobileCore.ViewModels;
+using MvvmCross;
+using MvvmCross.Commands;
+using MvvmCross.Presenters;
+
+namespace FenvaRex.Tests;
+
+public class RestOfCoreTests
+{
+    /// <summary>A signal card's more-menu shows the signal's sheet: "place trade" opens the ticket on the signal's market and
+    /// direction, "open chart" the full-screen chart of its market.</summary>
+    [Fact]
+    public async Task ASignalsMenuOpensItsTradeOrItsChart()
+    {
+        var output = new StringWriter();
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync(TextWriter.Synchronized(output));
+        try
+        {
+            await Mvx.IoCProvider.Resolve<IOnConfirmSignalsTermsAndConditionsAction>().ExecuteGuarded();
+            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
+            var signals = Assert.IsType<SmartSignalsViewModel>(view.Current);
+            await signals.LoadSmartSignalsAction.ExecuteGuarded();
+            var card = signals.Signals.Single(s => s.SmartSignal.SignalId == 802);
+
+            async Task<object> PickAsync(string option, Func<object, bool> opened)
+            {
+                var shown = output.ToString().Length;
+                var menu = ((IMvxAsyncCommand<ISmartSignalPO>)card.OpenMoreMenuCommand).ExecuteAsync(card);
+                await Until(() => output.ToString()[shown..].Contains("** answer 2 = Open chart"));
+                view.Handle($"answer {option}");
+                await menu;
+                await Until(() => opened(view.Current));
+                return view.Current;
+            }
+
+            var ticket = (TradeTicketViewModel)await PickAsync("1", screen => screen is TradeTicketViewModel);
+            Assert.Equal((card.Market.Id, Direction.Sell), (ticket.Market.Id, ticket.Direction));
+            var chart = (FullscreenChartViewModel)await PickAsync("2", screen => screen is FullscreenChartViewModel);
+            Assert.Equal(card.Market.Id, chart.Market.Id);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    private static async Task Until(Func<bool> condition)
+    {
+        for (var waited = 0; !condition() && waited < 10000; waited += 50)
+            await Task.Delay(50);
+        Assert.True(condition());
+    }
+}
