@@ -47,6 +47,10 @@ public enum ButtonStyle
     SmallSecondaryCallToAction,
     SmallSell,
     SmallTextButton,
+    SmartSignalCellButtonDefault,
+    SmartSignalCellButtonPicked,
+    SmartSignalCellButtonSubmitted,
+    SmartSignalCellButtonDisabled,
     Snackbar,
     ObsaToOneCloseIconButton,
     Support,
@@ -55,5 +59,6 @@ public enum ButtonStyle
     UnreadSecureMessages,
     WelcomeScreenDisclaimer,
     OutlinedRoundedCornersWithBorder,
-    FilledRoundedCornerDisabledWhileSelected
+    FilledRoundedCornerDisabledWhileSelected,
+    None
 }
