@@ -7,7 +7,9 @@ using FenvaRex.Mobile.Core.Actions.SideMenuServiceActions.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Logout.Interfaces;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Menu;
+using FenvaRex.Mobile.Core.Enums.Menu;
 using FenvaRex.Mobile.Core.Extensions;
+using FenvaRex.Mobile.Core.Factories.Other.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
@@ -33,6 +35,7 @@ namespace FenvaRex.Mobile.Core.Actions.Menu
     public class PrepareMenuItemsAction : GuardedDataContextAction<IMenuViewModel>, IPrepareMenuItemsAction
     {
         private readonly IMvxNavigationService _navigationService;
+        private readonly IExtendedMenuItemsFactory _extendedMenuItemsFactory;
         private readonly ICreateAddFundsUrlAction _createFundsUrlAction;
         private readonly ILogOutCommandBuilder _logOutCommandBuilder;
         private readonly IUserRepository _userRepository;
@@ -50,6 +53,7 @@ namespace FenvaRex.Mobile.Core.Actions.Menu
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PrepareMenuItemsAction(
             IMvxNavigationService navigationService,
+            IExtendedMenuItemsFactory extendedMenuItemsFactory,
             ICreateAddFundsUrlAction createFundsUrlAction,
             IAddChasingReturnsMenuItemAction addChasingReturnsMenuItemAction,
             ILogOutCommandBuilder logOutCommandBuilder,
@@ -65,6 +69,7 @@ namespace FenvaRex.Mobile.Core.Actions.Menu
             // missing registration only shows up later, when the member that needs it is first
             // used.
             _navigationService = navigationService;
+            _extendedMenuItemsFactory = extendedMenuItemsFactory;
             _createFundsUrlAction = createFundsUrlAction;
             _addChasingReturnsMenuItemAction = addChasingReturnsMenuItemAction;
             _logOutCommandBuilder = logOutCommandBuilder;
@@ -107,9 +112,13 @@ namespace FenvaRex.Mobile.Core.Actions.Menu
             var sections = new List<IMenuSectionPO>();
             sections.AddSectionIfHasItems(Section(MenuSectionType.Header, false, header));
             sections.AddSectionIfHasItems(Section(MenuSectionType.FundingOptions, true, addFunds));
+            var research = await _extendedMenuItemsFactory.GetMultipleItems(MenuMultipleItemsType.Research);
             sections.AddSectionIfHasItems(Section(MenuSectionType.ResearchAndTradeIdeas, true,
-                await _createSmartSignalsItemAction.ExecuteGuarded(cancellationToken),
-                await _addChasingReturnsMenuItemAction.ExecuteGuarded(cancellationToken)));
+                new IMenuItemPOBase[]
+                {
+                    await _createSmartSignalsItemAction.ExecuteGuarded(cancellationToken),
+                    await _addChasingReturnsMenuItemAction.ExecuteGuarded(cancellationToken)
+                }.Concat(research).ToArray()));
             sections.AddSectionIfHasItems(Section(MenuSectionType.TradingHistory, true, NavigationItem<LedgerReportViewModel>("LedgerReportTitle")));
             sections.AddSectionIfHasItems(Section(MenuSectionType.Footer, false, new MenuFooterPO(_logOutCommandBuilder.BuildCommand())));
 

@@ -5,6 +5,7 @@ using FenvaRex.Mobile.Core.Actions.Menu.Interfaces;
 using FenvaRex.Mobile.Core.Actions.MetaTrader.Interfaces;
 using FenvaRex.Mobile.Core.Actions.SideMenuServiceActions.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Logout.Interfaces;
+using FenvaRex.Mobile.Core.Factories.Other.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using MvvmCross.Navigation;
 using SOLRIRO.Shared.Abstractions.Providers;
@@ -21,6 +22,7 @@ namespace FenvaRex.Mobile.Core.Actions.MetaTrader
     {
         public PrepareMenuItemsMetaTraderAction(
             IMvxNavigationService navigationService,
+            IExtendedMenuItemsFactory extendedMenuItemsFactory,
             ICreateAddFundsUrlAction createFundsUrlAction,
             IAddChasingReturnsMenuItemAction addChasingReturnsMenuItemAction,
             ILogOutCommandBuilder logOutCommandBuilder,
@@ -30,7 +32,7 @@ namespace FenvaRex.Mobile.Core.Actions.MetaTrader
             ICreateSmartSignalsItemAction createSmartSignalsItemAction,
             IFundingJavaScriptEventHandlersProvider fundingJavaScriptEventHandlersProvider = null,
             ISecureBrowserService secureBrowserService = null)
-            : base(navigationService, createFundsUrlAction, addChasingReturnsMenuItemAction, logOutCommandBuilder, userRepository,
+            : base(navigationService, extendedMenuItemsFactory, createFundsUrlAction, addChasingReturnsMenuItemAction, logOutCommandBuilder, userRepository,
                 refreshInboxMenuItemAction, nigoService, createSmartSignalsItemAction, fundingJavaScriptEventHandlersProvider, secureBrowserService)
         {
         }

@@ -34,7 +34,8 @@ namespace FenvaRex.Mobile.Core.Commands.Settings
                 await PrepareSecurityMenuSectionPO(),
                 await PrepareChartsMenuSectionPO(),
                 await PrepareWatchListMenuSectionPO(),
-                PrepareNotificationsMenuSectionPO()
+                PrepareNotificationsMenuSectionPO(),
+                PrepareUpdatesIntervalsMenuSectionPO()
             };
             sections.AddRange(await PrepareAccountMenuSectionsPO());
 
@@ -184,6 +185,17 @@ namespace FenvaRex.Mobile.Core.Commands.Settings
                         () => NavigationService.Navigate<NotificationSettingsViewModel>())
                 },
                 Notifications.PrepareNotificationsSettingsSectionCommandBuilder.NotificationsSectionTitle);
+
+        /// <summary>
+        /// The row that opens the updates intervals.
+        /// </summary>
+        private IMenuSectionPO PrepareUpdatesIntervalsMenuSectionPO() =>
+            new MenuSectionPO(new CiObservableCollection<IMenuItemPOBase>
+                {
+                    NavigationRow(UpdatesIntervals.PrepareUpdatesIntervalsCommandBuilder.UpdatesIntervalsSectionTitle,
+                        () => NavigationService.Navigate<UpdatesIntervalsViewModel>())
+                },
+                UpdatesIntervals.PrepareUpdatesIntervalsCommandBuilder.UpdatesIntervalsSectionTitle);
 
         private static IMenuItemPOBase NavigationRow(string text, Func<Task> open)
         {

@@ -72,6 +72,21 @@ namespace FenvaRex.Mobile.Core.Factories.Other
             _userRepository = userRepository;
             _configService = configService;
             _secureBrowserService = secureBrowserService;
+            _singleItemActions = new Dictionary<MenuSingleItemType, Func<IMenuItemPO>>();
+            _multipleItemsActions = new Dictionary<MenuMultipleItemsType, Func<Task<IReadOnlyList<IMenuItemPO>>>>
+            {
+                [MenuMultipleItemsType.Research] = CreateResearchItems
+            };
+        }
+
+        /// <summary>
+        /// The Trading Central links, then the Autochartist ones.
+        /// </summary>
+        private async Task<IReadOnlyList<IMenuItemPO>> CreateResearchItems()
+        {
+            var items = new List<IMenuItemPO>(await _tradingCentralResearchAction.ExecuteGuarded());
+            items.AddRange(await _addAutochartistResearchAction.ExecuteGuarded());
+            return items;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

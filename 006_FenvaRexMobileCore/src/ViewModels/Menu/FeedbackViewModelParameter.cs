@@ -3,6 +3,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Menu;
 using System;
 using FenvaRex.Mobile.Core.Services.Navigation;
 using System.Threading.Tasks;
+using FenvaRex.Mobile.Core.ViewModels.Menu.Interfaces;
 
 /// <summary>
 /// Parameter for the feedback screen; OnResult receives the screen's outcome when it closes.

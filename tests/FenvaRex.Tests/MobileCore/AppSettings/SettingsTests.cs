@@ -49,7 +49,8 @@ public class SettingsTests
                 [SettingsMenuResourceNames.SETTINGS_SECTION_SUB_TITLE_TRADING, SettingsMenuResourceNames.SETTINGS_SECTION_SUB_TITLE_PROFILE,
                  SettingsMenuResourceNames.SETTINGS_SECTION_SUB_TITLE_SECURITY, SettingsMenuResourceNames.SETTINGS_SECTION_SUB_TITLE_CHART,
                  SettingsMenuResourceNames.SETTINGS_SECTION_SUB_TITLE_WATCHLIST,
-                 PrepareNotificationsSettingsSectionCommandBuilder.NotificationsSectionTitle],
+                 PrepareNotificationsSettingsSectionCommandBuilder.NotificationsSectionTitle,
+                 FenvaRex.Mobile.Core.Commands.Settings.UpdatesIntervals.PrepareUpdatesIntervalsCommandBuilder.UpdatesIntervalsSectionTitle],
                 settings.SectionItems.Select(s => s.SectionTitle));
             var confirmation = OrderConfirmation(settings);
             Assert.False(confirmation.IsOn);

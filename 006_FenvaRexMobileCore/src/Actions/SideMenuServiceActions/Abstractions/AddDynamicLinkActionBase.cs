@@ -1,5 +1,6 @@
 using System.Runtime.CompilerServices;
 using System.Collections.Generic;
+using System.Linq;
 using System.Web;
 using FenvaRex.Domain.Models.WebLinks;
 using FenvaRex.Domain.Models.WebLinks.Interfaces;
@@ -7,10 +8,13 @@ using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Commands.Common;
 using FenvaRex.Mobile.Core.Commands.Common.Interfaces;
+using FenvaRex.Mobile.Core.NavigationParams;
+using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels;
+using MvvmCross.Commands;
 using MvvmCross.Navigation;
 
 namespace FenvaRex.Mobile.Core.Actions.SideMenuServiceActions.Abstractions
@@ -36,5 +40,19 @@ namespace FenvaRex.Mobile.Core.Actions.SideMenuServiceActions.Abstractions
                                            IMvxNavigationService navigationService,
                                            IWebLinkRepository webLinkRepository) =>
             (ConfigService, NavigationService, WebLinkRepository) = (configService, navigationService, webLinkRepository);
+
+        /// <summary>
+        /// Each link that can give its address: a row, under the link's title, that opens it in the
+        /// app's web browser.
+        /// </summary>
+        protected override Task<IReadOnlyList<IMenuItemPO>> Execute(CancellationToken cancellationToken = default) =>
+            Task.FromResult<IReadOnlyList<IMenuItemPO>>(GetLinks().Where(link => link.CanCreateUrl).Select(CreateMenuItem).ToList());
+
+        private IMenuItemPO CreateMenuItem(IWebLink link) => new MenuItemPO
+        {
+            Text = link.Title,
+            ActionCommand = new MvxAsyncCommand(() => NavigationService.Navigate<WebBrowserViewModel, IWebBrowserPrepareParams>(
+                new WebBrowserPrepareParams { Title = link.Title, Url = link.Url }))
+        };
     }
 }
