@@ -1,5 +1,7 @@
 using FenvaRex.Domain.Enums;
 using FenvaRex.Host;
+using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
+using MvvmCross.Navigation;
 using FenvaRex.Mobile.Core.Actions.Menu.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.SmartSignals.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels;
@@ -43,6 +45,27 @@ public class RestOfCoreTests
             Assert.Equal((card.Market.Id, Direction.Sell), (ticket.Market.Id, ticket.Direction));
             var chart = (FullscreenChartViewModel)await PickAsync("2", screen => screen is FullscreenChartViewModel);
             Assert.Equal(card.Market.Id, chart.Market.Id);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>The research screen, opened after the log-in, shows the account's research links (from the server's interesting
+    /// items) as its one section.</summary>
+    [Fact]
+    public async Task TheResearchScreenShowsTheAccountsResearchLinks()
+    {
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
+            await Mvx.IoCProvider.Resolve<IMvxNavigationService>().Navigate<MarketAnalysisViewModel>();
+
+            var research = Assert.IsType<MarketAnalysisViewModel>(view.Current);
+            var section = Assert.Single(research.SectionItems);
+            Assert.Equal(["Technical Insights", "Chart Patterns"], section.MenuItems.OfType<IMenuItemPO>().Select(item => item.Text));
         }
         finally
         {

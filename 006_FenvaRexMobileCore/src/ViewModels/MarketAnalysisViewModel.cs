@@ -2,6 +2,7 @@ using FenvaRex.Mobile.Core.Actions.Markets.Interfaces;
 using FenvaRex.Mobile.Core.Attributes;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
 using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams;
@@ -31,7 +32,11 @@ namespace FenvaRex.Mobile.Core.ViewModels
         {
             this._prepareMarketAnalysisAction = prepareMarketAnalysisAction;
             this._sectionItems = new CiObservableCollection<IMenuSectionPO>();
+            // The action fills this screen's sections, so the screen is its data context.
+            prepareMarketAnalysisAction.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, this);
         }
+
+        protected override Task InitializeViewModel() => _prepareMarketAnalysisAction.ExecuteGuarded();
 
         /// <summary>
         /// The property is get-only; callers change the sections by editing the collection, never

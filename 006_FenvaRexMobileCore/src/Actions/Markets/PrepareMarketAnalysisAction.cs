@@ -8,6 +8,12 @@ using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.MarketDetails.Extended;
 using System.Runtime.CompilerServices;
+using FenvaRex.Mobile.Core.Common;
+using FenvaRex.Mobile.Core.Enums.Menu;
+using FenvaRex.Mobile.Core.Common.Menu;
+using FenvaRex.Mobile.Core.Extensions;
+using FenvaRex.Mobile.Core.PresentationObjects.Menu;
+using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces.Base;
 
 namespace FenvaRex.Mobile.Core.Actions.Markets
 {
@@ -26,6 +32,20 @@ namespace FenvaRex.Mobile.Core.Actions.Markets
         {
             _extendedMenuItemsFactory = extendedMenuItemsFactory;
             _userRepository = userRepository;
+        }
+
+        /// <summary>
+        /// Fills the screen with the research section: the research links the account's interesting items hold (none,
+        /// no section).
+        /// </summary>
+        protected override async Task Execute(CancellationToken cancellationToken = default)
+        {
+            var research = await _extendedMenuItemsFactory.GetMultipleItems(MenuMultipleItemsType.Research);
+            var sections = new List<IMenuSectionPO>();
+            sections.AddSectionIfHasItems(new MenuSectionPO(new CiObservableCollection<IMenuItemPOBase>(research), MenuSectionType.ResearchAndTradeIdeas, true));
+            DataContext.SectionItems.Clear();
+            foreach (var section in sections)
+                DataContext.SectionItems.Add(section);
         }
     }
 }
