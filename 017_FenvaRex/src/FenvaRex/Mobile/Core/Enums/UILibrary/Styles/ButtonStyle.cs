@@ -47,6 +47,10 @@ public enum ButtonStyle
     SmallSecondaryCallToAction,
     SmallSell,
     SmallTextButton,
+    SmartSignalCellButtonDefault,
+    SmartSignalCellButtonPicked,
+    SmartSignalCellButtonSubmitted,
+    SmartSignalCellButtonDisabled,
     Snackbar,
     ObsaToOneCloseIconButton,
     Support,
@@ -57,5 +61,6 @@ public enum ButtonStyle
     OutlinedRoundedCornersWithBorder,
     FilledRoundedCornerDisabledWhileSelected,
     Secondary,
-    CryptoSecondary
+    CryptoSecondary,
+    None
 }
