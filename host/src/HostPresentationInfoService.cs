@@ -1,24 +1,39 @@
 using System;
-using System.Collections.Concurrent;
-using FenvaRex.Mobile.Core.Services.Interfaces;
+using FenvaRex.Mobile.Core.Services;
 using FenvaRex.Mobile.Core.ViewModels;
+using MvvmCross.IoC;
+using MvvmCross.Views;
 
 namespace FenvaRex.Host
 {
     /// <summary>
-    /// The console's presentation info (a head's PresentationInfoService): its one root screen is the
-    /// shell, and the debug overlay's lines are kept by key, as the console draws no overlay.
+    /// The console's presentation info (a head's PresentationInfoService): its root views carry the console's root attribute.
     /// </summary>
-    public class HostPresentationInfoService : IPresentationInfoService
+    public class HostPresentationInfoService : PresentationInfoService
     {
-        private readonly ConcurrentDictionary<string, string> _overlay = new();
+        public HostPresentationInfoService(IMvxIoCProvider iocProvider) : base(iocProvider, new[] { typeof(ConsoleRootPresentationAttribute) })
+        {
+        }
+    }
 
-        public bool IsRootViewModel(Type viewModelType) => viewModelType == typeof(ShellViewModel);
+    /// <summary>
+    /// Marks a console view that the console presents as a root screen.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Class)]
+    public class ConsoleRootPresentationAttribute : Attribute
+    {
+    }
 
-        public void AddOverlayInfo(string key, string info) => _overlay[key] = info;
+    /// <summary>
+    /// The console's views: the shell is drawn by its root view, every other screen by the console view.
+    /// </summary>
+    public class HostViewsContainer : IMvxViewsContainer
+    {
+        public Type GetViewType(Type viewModelType) => viewModelType == typeof(ShellViewModel) ? typeof(ShellConsoleView) : typeof(ConsoleView);
 
-        public void RemoveOverlayInfo(string key) => _overlay.TryRemove(key, out _);
-
-        public void RemoveAllOverlayInfo() => _overlay.Clear();
+        [ConsoleRootPresentation]
+        private sealed class ShellConsoleView
+        {
+        }
     }
 }

@@ -14,7 +14,7 @@ using NLog;
 
 namespace FenvaRex.Mobile.Core.Services
 {
-    public abstract class PresentationInfoService : IPresentationInfoService
+    public abstract partial class PresentationInfoService : IPresentationInfoService
     {
         private readonly Lazy<IMvxViewsContainer> _lazyViewsContainer;
         private readonly Type[] _rootAttributes;
