@@ -10,6 +10,7 @@ using FenvaRex.Mobile.Core.Messenger.Observers.Base;
 using FenvaRex.Mobile.Core.Messenger.Observers.Commands;
 using FenvaRex.Mobile.Core.Messenger.Observers.Connection;
 using FenvaRex.Mobile.Core.Messenger.Observers.PushNotifications;
+using FenvaRex.Mobile.Core.Messenger.Observers.ViewModels;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using DryIoc;
 using MvvmCross;
@@ -42,9 +43,10 @@ namespace FenvaRex.Mobile.Core
             this._resolver.Resolve<IDeepLinkService>();
 
             // The app's own observers, on whatever screen is up: a command's failure, no internet for a
-            // request, a change of the connection and a push received in the foreground each show to the user.
+            // request, a change of the connection and a push received in the foreground each show to the user; a long-running
+            // operation and a request to close the screens of a kind are heard on whatever screen is up.
             var messenger = this._resolver.Resolve<IMvxMessenger>();
-            foreach (var observerType in new[] { typeof(CommandExceptionMessageObserver), typeof(NoInternetConnectionMessageObserver), typeof(ConnectionChangedSnackbarMessageObserver), typeof(NewNotificationMessageObserver) })
+            foreach (var observerType in new[] { typeof(CommandExceptionMessageObserver), typeof(NoInternetConnectionMessageObserver), typeof(ConnectionChangedSnackbarMessageObserver), typeof(NewNotificationMessageObserver), typeof(BusyOnLongRunningAsyncOperation), typeof(CloseAllSpecificViewModelsMessageObserver) })
             {
                 ((IMessageObserver)Mvx.IoCProvider.IoCConstruct(observerType)).Start(messenger);
             }

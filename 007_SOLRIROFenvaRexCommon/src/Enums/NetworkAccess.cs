@@ -12,6 +12,17 @@ namespace SOLRIRO.FenvaRex.Common.Enums
         None,
         Local,
         ConstrainedInternet,
-        Internet
+        Internet,
+
+        /// <summary>
+        /// The kinds of connection an application state change tells (a cellular generation, Wi-Fi, or the
+        /// internet at large); appended, so the values above keep theirs.
+        /// </summary>
+        Twog,
+        Threeg,
+        Fourg,
+        Fiveg,
+        Wifi,
+        Global
     }
 }

@@ -13,6 +13,13 @@ using FenvaRex.Tests.Adapter;
 using FenvaRex.Tests.MobileCore.ViewModels;
 using MvvmCross;
 using MvvmCross.Navigation;
+using MvvmCross.Plugin.Messenger;
+using FenvaRex.Mobile.Core.Actions.App.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Portfolio.CloseAll.Interfaces;
+using FenvaRex.Mobile.Core.Messenger;
+using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
+using SOLRIRO.FenvaRex.Common;
+using Xamarin.Essentials;
 
 namespace FenvaRex.Tests.MobileCore.Observers;
 
@@ -65,6 +72,67 @@ public class ObserversAndServicesTests
             Assert.Contains("Exception", trace);
             Assert.Contains("   at ", trace);
             Assert.DoesNotContain("answer 2", trace);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>The app goes to the background and comes back (the console's lifecycle commands): each change tells the screens the
+    /// connection the app has then. A connection lost while the app was away (nothing heard it) turns the open screen disconnected when the
+    /// app comes back; back on the internet, the screen turns connected, reloads its pools and its views read anew.</summary>
+    [Fact]
+    public async Task TheAppsStateChangeTellsTheOpenScreenItsConnection()
+    {
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        var watcher = Mvx.IoCProvider.Resolve<IConnectivityWatcher>();
+        try
+        {
+            var reloads = 0;
+            Mvx.IoCProvider.RegisterSingleton(Fake<IReloadPoolsWhenReconnectedAction>.Of((_, _) => { reloads++; return Task.CompletedTask; }));
+            var screen = (HandlersAndObserversTests.ConnectionScreen)Mvx.IoCProvider.IoCConstruct(typeof(HandlersAndObserversTests.ConnectionScreen));
+            await Mvx.IoCProvider.Resolve<IMvxNavigationService>().Navigate(screen);
+            var view = (ConsoleView)Mvx.IoCProvider.Resolve<INavigationInformationService>();
+            watcher.StopWatching();
+            Connectivity.CurrentNetworkAccess = NetworkAccess.None;
+
+            view.Handle("background");
+            Assert.False(screen.IsConnected);
+            var refreshes = 0;
+            screen.PropertyChanged += (_, e) => refreshes += string.IsNullOrEmpty(e.PropertyName) ? 1 : 0;
+            Connectivity.CurrentNetworkAccess = NetworkAccess.Internet;
+            view.Handle("foreground");
+
+            Assert.True(screen.IsConnected);
+            Assert.Equal(["lost", "restored"], screen.Calls.Where(c => c is "lost" or "restored"));
+            Assert.Equal(1, reloads);
+            Assert.Equal(1, refreshes);
+        }
+        finally
+        {
+            Connectivity.CurrentNetworkAccess = NetworkAccess.Internet;
+            watcher.StartWatching();
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>Closing all positions tells of its long run as one operation of the close-all group, which the app's busy observer hears.</summary>
+    [Fact]
+    public async Task ClosingAllPositionsTellsTheBusyObserverOfItsLongRun()
+    {
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var messenger = Mvx.IoCProvider.Resolve<IMvxMessenger>();
+            Assert.True(messenger.HasSubscriptionsFor<RunningAsyncOperationMessage>());
+            var operations = new List<RunningAsyncOperationMessage>();
+            using var token = messenger.Subscribe<RunningAsyncOperationMessage>(operations.Add);
+
+            await Mvx.IoCProvider.Resolve<ICloseAllPositionsAction>().ExecuteGuarded(Array.Empty<IPOBase>());
+
+            var operation = Assert.Single(operations);
+            Assert.Equal(("CloseAllTradesActionBase", "CloseAllPositionsAction"), (operation.GroupId, operation.OperationId));
         }
         finally
         {

@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.Messenger;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.Resources;
 using FenvaRex.Mobile.Core.Services.Interfaces;
@@ -54,6 +55,11 @@ namespace FenvaRex.Mobile.Core.Actions.Portfolio.CloseAll
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected void StartLongRunningAsyncOperation()
         {
+            // The close-all's own notice of its long run, told as one operation of the close-all group.
+            Messenger?.Publish(new RunningAsyncOperationMessage(this)
+            {
+                GroupId = nameof(CloseAllTradesActionBase), OperationId = GetType().Name
+            });
         }
     }
 }

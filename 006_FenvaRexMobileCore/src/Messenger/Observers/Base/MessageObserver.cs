@@ -1,5 +1,6 @@
 using System;
 using System.Threading.Tasks;
+using FenvaRex.Mobile.Core.Messenger.Messages.Base;
 using FenvaRex.Mobile.Core.Messenger.Messages.Connectivity;
 using FenvaRex.Mobile.Core.PresentationObjects.Base;
 using MvvmCross.Plugin.Messenger;
@@ -84,16 +85,18 @@ namespace FenvaRex.Mobile.Core.Messenger.Observers.Base
         /// </summary>
         protected virtual async Task OnMessageArrived(TMessage messageToHandle)
         {
-            var connectionMessage = messageToHandle as InternetConnectionChangedMessage;
+            // A change of the application's state tells the network it has then, as a change of the connection does.
+            var networkState = (messageToHandle as InternetConnectionChangedMessage)?.NetworkState
+                ?? (messageToHandle as ApplicationStateChangedMessage)?.NetworkState;
             _networkStateBeforeMessage = _appNetworkState;
-            if (connectionMessage != null)
+            if (networkState != null)
             {
-                _appNetworkState = connectionMessage.NetworkState;
+                _appNetworkState = networkState.Value;
             }
 
             try
             {
-                await Task.Run(() => Receive(messageToHandle, connectionMessage != null)).ConfigureAwait(false);
+                await Task.Run(() => Receive(messageToHandle, networkState != null)).ConfigureAwait(false);
             }
             catch (Exception exception)
             {

@@ -1,11 +1,12 @@
 namespace FenvaRex.Mobile.Core.Messenger.Observers
 {
+    using FenvaRex.Mobile.Core.Messenger.Messages.Base;
     using FenvaRex.Mobile.Core.Messenger.Observers.Base;
     using MvvmCross.Plugin.Messenger;
     using System;
     using System.Threading.Tasks;
 
-    public class ApplicationStateChangedMessageObserver : MessageObserver<ApplicationStateChangedMessage>
+    public partial class ApplicationStateChangedMessageObserver : MessageObserver<ApplicationStateChangedMessage>
     {
         #region Methods
 

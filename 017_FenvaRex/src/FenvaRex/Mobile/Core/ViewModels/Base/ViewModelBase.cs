@@ -163,6 +163,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
         {
             // The screen hears of a lost or restored connection while it is open.
             _observers.Add(new ServicesReloadWhenReconnectedMessageObserver(this));
+            // It hears the app start, go to the background and come back; back connected, its views read anew.
+            _observers.Add(new ApplicationStateChangedMessageObserver(this, _ => UpdateViewModel(true)));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
