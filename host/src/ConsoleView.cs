@@ -358,13 +358,17 @@ namespace FenvaRex.Host
                 case "show":
                     Print();
                     break;
+                case "shake":
+                    // The device's shake, as its accelerometer tells it.
+                    Mvx.IoCProvider.Resolve<MvvmCross.Plugin.Messenger.IMvxMessenger>().Publish(new FenvaRex.Mobile.Core.Messenger.Messages.Dev.DeviceShakeMessage(this));
+                    break;
                 case "background" or "foreground":
                     // The device's own lifecycle: the app goes to the background or comes back.
                     Mvx.IoCProvider.Resolve<FenvaRex.Mobile.Core.Services.Interfaces.IApplicationStateInformer>().Inform(parts[0] == "background"
                         ? FenvaRex.Mobile.Core.Enums.ApplicationState.Background : FenvaRex.Mobile.Core.Enums.ApplicationState.Foreground);
                     break;
                 default:
-                    _output.WriteLine("  ? set Name value | run Command [parameter|#N] | row N [run Command] | tab N | answer 1|2|cancel | back | show | background | foreground | quit");
+                    _output.WriteLine("  ? set Name value | run Command [parameter|#N] | row N [run Command] | tab N | answer 1|2|cancel | back | show | background | foreground | shake | quit");
                     break;
             }
         }

@@ -27,6 +27,7 @@ using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using FenvaRex.Mobile.Core.Messenger.Observers.Base;
 using FenvaRex.Mobile.Core.Messenger.Observers;
+using FenvaRex.Mobile.Core.Messenger.Observers.Dev;
 
 namespace FenvaRex.Mobile.Core.ViewModels.LogIn
 {
@@ -98,6 +99,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.LogIn
             _canTryBiometric = true;
             // A count of one makes this semaphore usable as a mutual-exclusion lock.
             _semaphoreSlim = new SemaphoreSlim(1);
+            // The log-in screen's own observer: a shake with the dev credentials typed switches the developer options.
+            this.SubscribeAllMessenger(this, new IMessageObserver[] { new EnableDevOptionOnDeviceShakeMessageObserver(this, devOptionsService, dialogService) });
             Version = applicationInfoProvider.VersionString;
         }
 

@@ -20,6 +20,8 @@ using FenvaRex.Mobile.Core.Messenger;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using SOLRIRO.FenvaRex.Common;
 using Xamarin.Essentials;
+using FenvaRex.Mobile.Core.ViewModels.LogIn;
+using SOLRIRO.Shared.Abstractions.Dev;
 
 namespace FenvaRex.Tests.MobileCore.Observers;
 
@@ -133,6 +135,45 @@ public class ObserversAndServicesTests
 
             var operation = Assert.Single(operations);
             Assert.Equal(("CloseAllTradesActionBase", "CloseAllPositionsAction"), (operation.GroupId, operation.OperationId));
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>On the log-in screen, a shake (the console's device command) with "shake"/"me" typed arms the developer options and clears
+    /// the fields; "enable"/"dev" typed and a second shake switch them and tell the user so.</summary>
+    [Fact]
+    public async Task TwoShakesWithTheDevCredentialsOnTheLogInScreenSwitchTheDeveloperOptions()
+    {
+        var output = new StringWriter();
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync(TextWriter.Synchronized(output));
+        try
+        {
+            var login = (LoginViewModel)Mvx.IoCProvider.IoCConstruct(typeof(LoginViewModel));
+            await Mvx.IoCProvider.Resolve<IMvxNavigationService>().Navigate(login, new LoginViewModelParameter(FenvaRex.Mobile.Core.Enums.LogOutMode.NotLoggedIn));
+            var view = (ConsoleView)Mvx.IoCProvider.Resolve<INavigationInformationService>();
+            var devOptions = Mvx.IoCProvider.Resolve<IDevOptionsService>();
+            var wasVisible = devOptions.DevOptionsVisible;
+
+            view.Handle("set Username shake");
+            view.Handle("set Password me");
+            view.Handle("shake");
+            for (var i = 0; i < 100 && login.Username != null; i++) await Task.Delay(50);
+            Assert.Null(login.Password);
+            view.Handle("set Username enable");
+            view.Handle("set Password dev");
+            Assert.Equal(wasVisible, devOptions.DevOptionsVisible);
+            var before = output.ToString().Length;
+            view.Handle("shake");
+            for (var i = 0; i < 100 && devOptions.DevOptionsVisible == wasVisible; i++) await Task.Delay(50);
+
+            Assert.NotEqual(wasVisible, devOptions.DevOptionsVisible);
+            Assert.Null(login.Username);
+            for (var i = 0; i < 100 && !output.ToString()[before..].Contains("answer 1"); i++) await Task.Delay(50);
+            Assert.Contains("answer 1", output.ToString()[before..]);
+            devOptions.DevOptionsVisible = wasVisible;
         }
         finally
         {
