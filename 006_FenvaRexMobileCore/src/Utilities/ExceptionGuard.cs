@@ -41,6 +41,22 @@ namespace FenvaRex.Mobile.Core.Utilities
     private sealed record GuardedSender(object Sender, GuardedSender Outer);
 
     /// <summary>
+    /// Whether the guarded job running now, or one that runs it, is a <typeparamref name="TSender"/>'s.
+    /// </summary>
+    public static bool IsRunningWithin<TSender>()
+    {
+      for (var guarded = CurrentSender.Value; guarded != null; guarded = guarded.Outer)
+      {
+        if (guarded.Sender is TSender)
+        {
+          return true;
+        }
+      }
+
+      return false;
+    }
+
+    /// <summary>
     /// Handlers arrive lazily, so none is resolved until the first context is set.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]

@@ -18,7 +18,7 @@ namespace FenvaRex.Mobile.Core.ExceptionHandlers.TradeAndOrder
     /// type covers both.
     /// </summary>
     [ExceptionHandlerFor(0, typeof(ICancelOrderAction), typeof(IClosePositionAction))]
-    public class CloseAllTradesExceptionHandler : ExceptionHandler<ApiException>
+    public partial class CloseAllTradesExceptionHandler : ExceptionHandler<ApiException>
     {
         /// <summary>
         /// Static and assigned in the static constructor, so every instance logs through one

@@ -33,6 +33,7 @@ namespace FenvaRex.Mobile.Core.IoC.Modules
 			// The handlers of one command or action each (its [ExceptionHandlerFor]), and the trading-account one that the trade and order
 			// actions name in their [HandledBy].
 			container.Register<IExceptionHandler, CancelOrderFailedHandler>();
+			container.Register<IExceptionHandler, CloseAllTradesExceptionHandler>();
 			container.Register<IExceptionHandler, CreatePriceAlertFailedHandler>();
 			container.Register<IExceptionHandler, DeletePriceAlertFailedHandler>();
 			container.Register<IExceptionHandler, TransactionTradingAccountExceptionHandler>();

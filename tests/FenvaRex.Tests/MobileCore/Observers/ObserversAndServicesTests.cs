@@ -22,6 +22,11 @@ using SOLRIRO.FenvaRex.Common;
 using Xamarin.Essentials;
 using FenvaRex.Mobile.Core.ViewModels.LogIn;
 using SOLRIRO.Shared.Abstractions.Dev;
+using FenvaRex.Mobile.Core.Actions.Orders.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Orders.Interfaces;
+using FenvaRex.Mobile.Core.Messenger.Messages.Commands;
+using Refit;
+using FenvaRex.Mobile.Core.Utilities;
 
 namespace FenvaRex.Tests.MobileCore.Observers;
 
@@ -174,6 +179,42 @@ public class ObserversAndServicesTests
             for (var i = 0; i < 100 && !output.ToString()[before..].Contains("answer 1"); i++) await Task.Delay(50);
             Assert.Contains("answer 1", output.ToString()[before..]);
             devOptions.DevOptionsVisible = wasVisible;
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>A cancel the server refuses while a close-all runs it is the close-all's: logged, no error shown, and the close-all goes on
+    /// with the other trades; the same refusal of a single cancel still reaches its command's handler.</summary>
+    [Fact]
+    public async Task ARefusedCancelWithinACloseAllLetsTheCloseAllGoOn()
+    {
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        var errors = new List<ExceptionMessage>();
+        using var errorToken = Mvx.IoCProvider.Resolve<IMvxMessenger>().Subscribe<ExceptionMessage>(errors.Add);
+        try
+        {
+            var guard = Mvx.IoCProvider.Resolve<IExceptionGuard>();
+            var url = ((IDictionary<string, string>)Mvx.IoCProvider.Resolve<FenvaRex.Mobile.Core.Services.Interfaces.IConfigService>().Current)[FenvaRex.Mobile.Core.Config.ConfigKeys.Urls.Dralelia];
+            using var http = new HttpClient();
+            // No session header: the server refuses the cancel.
+            var response = await http.PostAsync($"{url.TrimEnd('/')}/tradingapi/order/cancel", new StringContent("{}"));
+            var refusal = await ApiException.Create(response.RequestMessage!, HttpMethod.Post, response, new RefitSettings());
+            var cancelAction = Mvx.IoCProvider.Resolve<ICancelOrderAction>();
+
+            var wentOn = false;
+            await guard.Guard(Mvx.IoCProvider.Resolve<ICloseAllOrdersAction>(), async () =>
+            {
+                await guard.Guard(cancelAction, () => Task.FromException(refusal));
+                wentOn = true;
+            });
+            Assert.True(wentOn);
+            Assert.Empty(errors);
+
+            await guard.Guard(Mvx.IoCProvider.Resolve<ICancelOrderCommandBuilder>(), () => guard.Guard(cancelAction, () => Task.FromException(refusal)));
+            Assert.Single(errors);
         }
         finally
         {
