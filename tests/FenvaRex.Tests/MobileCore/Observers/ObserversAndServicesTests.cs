@@ -197,11 +197,8 @@ public class ObserversAndServicesTests
         try
         {
             var guard = Mvx.IoCProvider.Resolve<IExceptionGuard>();
-            var url = ((IDictionary<string, string>)Mvx.IoCProvider.Resolve<FenvaRex.Mobile.Core.Services.Interfaces.IConfigService>().Current)[FenvaRex.Mobile.Core.Config.ConfigKeys.Urls.Dralelia];
-            using var http = new HttpClient();
-            // No session header: the server refuses the cancel.
-            var response = await http.PostAsync($"{url.TrimEnd('/')}/tradingapi/order/cancel", new StringContent("{}"));
-            var refusal = await ApiException.Create(response.RequestMessage!, HttpMethod.Post, response, new RefitSettings());
+            var cancelRequest = new HttpRequestMessage(HttpMethod.Post, "http://localhost/tradingapi/order/cancel");
+            var refusal = await ApiException.Create(cancelRequest, HttpMethod.Post, new HttpResponseMessage(System.Net.HttpStatusCode.BadRequest) { RequestMessage = cancelRequest }, new RefitSettings());
             var cancelAction = Mvx.IoCProvider.Resolve<ICancelOrderAction>();
 
             var wentOn = false;
