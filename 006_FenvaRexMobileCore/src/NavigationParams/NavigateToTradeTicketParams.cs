@@ -1,7 +1,10 @@
+using System.Linq;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
+using MvvmCross;
 
 namespace FenvaRex.Mobile.Core.NavigationParams
 {
@@ -17,7 +20,19 @@ namespace FenvaRex.Mobile.Core.NavigationParams
             TransactionGeneralType = transactionGeneralType;
         }
 
+        /// <summary>
+        /// Opens the ticket on the market of a held position, with the quantity held: the market is the one the open
+        /// positions pool holds positions on under this id.
+        /// </summary>
+        public NavigateToTradeTicketParams(int marketId, Direction direction, decimal quantity)
+            : this(Mvx.IoCProvider.Resolve<IOpenPositionsPool>().GetPositionsForMarket(marketId.ToString()).FirstOrDefault()?.Market, direction)
+        {
+            Quantity = quantity;
+        }
+
         public IMarket Market { get; }
+
+        public decimal? Quantity { get; }
 
         public Direction Direction { get; }
 

@@ -1,4 +1,5 @@
 using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Models.Interfaces;
 
 namespace FenvaRex.Domain.Extensions;
 
@@ -23,4 +24,10 @@ public static class MarketStatusSummaryExtensions
             MarketStatusSummary.CloseOnly
         );
     }
+
+    /// <summary>
+    /// The market's positions can be amended (closed) in the state the market is in; a market with no state is unknown.
+    /// </summary>
+    public static bool IsAvailableForPositionsAmending(this IMarket market) =>
+        (market.MarketState?.GetMarketStatusSummary() ?? MarketStatusSummary.Unknown).IsAvailableForPositionsAmending();
 }

@@ -52,9 +52,12 @@ namespace FenvaRex.Domain.Adapter.Maps
 		{
 			var direction = src.Direction == SOLRIRO.FenvaRex.Endpoints.AccountInformation.Enums.Direction.Sell ? Direction.Sell : Direction.Buy;
 			var price = _transactionService.GetFormattedPrice(src.Price, market);
-			return _positionFactory.Create(market, OrderV2Type.Market, src.OrderId, _formattedDecimalFactory.Create(src.Quantity, null, true), price, price,
+			var position = _positionFactory.Create(market, OrderV2Type.Market, src.OrderId, _formattedDecimalFactory.Create(src.Quantity, null, true), price, price,
 				_transactionService.GetDirection(direction, market), direction, src.CreatedDateTimeUTC, Order(src.StopOrder, market), Order(src.LimitOrder, market),
 				src.AutoRollover, (FenvaRex.Domain.Enums.PositionMethod)src.PositionMethodId);
+			// A position the server holds open can be closed.
+			position.IsCloseable = true;
+			return position;
 		}
 
 		/// <summary>The working stop (or limit) order the trade carries, if any.</summary>

@@ -28,6 +28,7 @@ using FenvaRex.Mobile.Core.ViewModels.Portfolio.Interfaces;
 using MapsterMapper;
 
 using MvvmCross;
+using MvvmCross.Commands;
 
 namespace FenvaRex.Mobile.Core.Actions.Portfolio
 {
@@ -51,11 +52,13 @@ namespace FenvaRex.Mobile.Core.Actions.Portfolio
 		/// </summary>
 		private readonly IActiveOrdersFactory _activeOrdersFactory;
 		private readonly IUserRepository _userRepository;
+		private readonly IMvxAsyncCommand<IPositionBase> _navigateToClosePositionViewModelCommand;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public InitializeOpenPositionsAction(IOpenPositionsPool openPositionsPool,
 		                                     IMapper mapper,
 		                                     IPositionPnLCalculator positionPnLCalculator,
+		                                     INavigateToClosePositionViewModelCommandBuilder navigateToClosePositionViewModelCommandBuilder,
 		                                     IPositionSelectedCommandBuilder positionSelectedCommandBuilder,
 		                                     IOpenMarketMenuCommandBuilder openMarketMenuCommandBuilder,
 		                                     IQuickClosePositionCommandBuilder quickClosePositionCommandBuilder,
@@ -72,6 +75,7 @@ namespace FenvaRex.Mobile.Core.Actions.Portfolio
 			_quickCloseCryptoPositionCommandBuilder = quickCloseCryptoPositionCommandBuilder;
 			_activeOrdersFactory = activeOrdersFactory;
 			_userRepository = userRepository;
+			_navigateToClosePositionViewModelCommand = navigateToClosePositionViewModelCommandBuilder.BuildCommand();
 		}
 
 		/// <summary>
@@ -125,6 +129,8 @@ namespace FenvaRex.Mobile.Core.Actions.Portfolio
 				var positionPO = _mapper.Map<IPosition, PositionPO>(position);
 				positionPO.OpenMoreMenuCommand = openMarketMenuCommand;
 				positionPO.EditPositionCommand = _positionSelectedCommandBuilder.BuildCommand();
+				// The row's close opens the close-position page for the row's position.
+				positionPO.OpenClosePositionCommand = new MvxAsyncCommand<IPOBase>(row => _navigateToClosePositionViewModelCommand.ExecuteAsync(((IPositionPO)row).Position));
 				positionPO.QuickClosePositionCommand = position.Market.IsCryptoMarket()
 					? _quickCloseCryptoPositionCommandBuilder.BuildCommand()
 					: _quickClosePositionCommandBuilder.BuildCommand();

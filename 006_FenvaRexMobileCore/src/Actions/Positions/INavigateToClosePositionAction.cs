@@ -1,4 +1,5 @@
 using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
+using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Actions.Positions
 {

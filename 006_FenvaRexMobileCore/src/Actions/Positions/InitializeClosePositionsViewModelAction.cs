@@ -7,14 +7,8 @@ using FenvaRex.Mobile.Core.Utilities.Extensions;
 using FenvaRex.Mobile.Core.ViewModels.Positions;
 using MapsterMapper;
 using System.Linq;
-using FenvaRex.Mobile.Core.Domain.Constants;
-using FenvaRex.Mobile.Core.Domain.Enums;
-using FenvaRex.Mobile.Core.Domain.Extensions;
-using FenvaRex.Mobile.Core.Resouces;
 using FenvaRex.Mobile.Core.Converters.Interfaces;
-using FenvaRex.Mobile.Core.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
-using FenvaRex.Mobile.Core.Utilities.Constants;
 
 namespace FenvaRex.Mobile.Core.Actions.Positions
 {
@@ -22,7 +16,7 @@ namespace FenvaRex.Mobile.Core.Actions.Positions
     /// Prepares the close-position view model from a positions aggregate, with formatted amounts,
     /// interesting items and quantities shown in lots.
     /// </summary>
-    public class InitializeClosePositionsViewModelAction : GuardedDataContextAction<IClosePositionViewModel>, IInitializeClosePositionsViewModelAction
+    public partial class InitializeClosePositionsViewModelAction : GuardedDataContextAction<IClosePositionViewModel>, IInitializeClosePositionsViewModelAction
     {
         private readonly IPositionsAggregateFactory _positionsAggregateFactory;
         private readonly ICommandBuilderFactory _commandBuilderFactory;

@@ -1,5 +1,4 @@
 using FenvaRex.Mobile.Core.Actions.Base;
-using SOLRIRO.ModularisationBucket.Actions;
 using MvvmCross.Navigation;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 
@@ -9,7 +8,7 @@ namespace FenvaRex.Mobile.Core.Actions.Positions
     /// Opens the close-position screen through MvvmCross navigation with the given prepare
     /// parameters.
     /// </summary>
-    public class NavigateToClosePositionAction : GuardedAction<IClosePositionsPrepareParams>, INavigateToClosePositionAction
+    public partial class NavigateToClosePositionAction : GuardedAction<IClosePositionsPrepareParams>, INavigateToClosePositionAction
     {
         private readonly IMvxNavigationService _navigationService;
 

@@ -1,11 +1,27 @@
+using System.Collections.Generic;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Models.Interfaces.Aggregates;
+using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Charts.Interfaces;
 
-namespace FenvaRex.Mobile.Core.ViewModels.Interfaces
+namespace FenvaRex.Mobile.Core.ViewModels.Positions
 {
     /// <summary>
     /// The close-position screen, as its commands and actions see it.
     /// </summary>
     public interface IClosePositionViewModel : IChartContainerViewModelBase
     {
+        IPositionsAggregate PositionsAggregate { get; set; }
+
+        /// <summary>
+        /// The held positions the screen was opened to close.
+        /// </summary>
+        IList<IPosition> PositionsToClose { get; }
+
+        IList<IPositionPO> KnockoutPositions { get; set; }
+
+        decimal? QuantityToClose { get; set; }
+
+        bool IsBusy { get; set; }
     }
 }

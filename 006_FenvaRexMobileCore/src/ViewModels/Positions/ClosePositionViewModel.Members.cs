@@ -1,17 +1,66 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
 using FenvaRex.Domain.ChangesNotifications;
 using FenvaRex.Domain.ChangesNotifications.Interfaces;
 using FenvaRex.Domain.Models.Base;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Extensions.TaskExtensions;
+using FenvaRex.Mobile.Core.Actions.Positions.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Positions.Interfaces;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using FenvaRex.Mobile.Core.Factories.PresentationObjects.Charts;
 using FenvaRex.Mobile.Core.Messenger.Messages;
+using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Trade.Interfaces;
 
 namespace FenvaRex.Mobile.Core.ViewModels.Positions
 {
     public partial class ClosePositionViewModel
     {
+        private readonly IInitializeClosePositionsViewModelAction _initializeClosePositionsViewModelAction;
         private bool _tradeStopLimitIndicator;
         private TradeType _tradeTypeIndicator;
+        private IList<IPositionPO> _knockoutPositions;
+
+        public ClosePositionViewModel(
+            IChartContainerPOFactory chartContainerPOFactory,
+            IClosePositionPO closePositionPO,
+            IClosePositionsPO closePositionsPO,
+            IClosePAMPositionCommand closePamPositionCommand,
+            IClosePositionCommandBuilder closePositionCommandBuilder,
+            IInitializeClosePositionsViewModelAction initializeClosePositionsViewModelAction)
+            : base(chartContainerPOFactory)
+        {
+            _closePositionPO = closePositionPO;
+            _closePositionsPO = closePositionsPO;
+            _closePamPositionCommand = closePamPositionCommand;
+            _initializeClosePositionsViewModelAction = initializeClosePositionsViewModelAction.AttachDataContext(this);
+
+            ClosePositionCommandBuilder = closePositionCommandBuilder;
+            ClosePositionCommand = closePositionCommandBuilder
+                .AttachDataContext(this)
+                .AttachActionSource(ActionSource.ClosingPosition)
+                .BuildCommand();
+        }
+
+        public IList<IPosition> PositionsToClose =>
+            _closePositionPO.NetPosition?.Positions.Where(position => _closePositionsPO.ClosePositionsList.Contains(position.OrderId)).ToList()
+            ?? new List<IPosition>();
+
+        public IList<IPositionPO> KnockoutPositions
+        {
+            get => _knockoutPositions;
+            set => SetProperty(ref _knockoutPositions, value);
+        }
+
+        protected override async Task InitializeViewModel()
+        {
+            await base.InitializeViewModel();
+            await _initializeClosePositionsViewModelAction.ExecuteGuarded();
+        }
 
         /// <summary>
         /// Whether the position carries a stop or a limit.

@@ -13,7 +13,7 @@ namespace FenvaRex.Domain.Models.Interfaces
     /// Position contract combining transaction result, market holder and price subscription; price
     /// changes on the market are turned into position changes.
     /// </summary>
-    public interface IPosition: ITransactionResultBase<IPositionChange>, IMarketHolder, ISubscriptionWrapper<IMarket, PriceChange, IPositionChange>, ISubscriptionEquivalentComparer<IPosition>, IKnockoutTransactionHolder
+    public interface IPosition: ITransactionResultBase<IPositionChange>, IMarketHolder, ISubscriptionWrapper<IMarket, PriceChange, IPositionChange>, ISubscriptionEquivalentComparer<IPosition>, IKnockoutTransactionHolder, IPositionBase
     {
         IFormattedDecimal UnderlyingPrice { [MethodImpl(MethodImplOptions.NoInlining)]get; }
 

@@ -10,7 +10,7 @@ namespace FenvaRex.Domain.Models.Interfaces.Aggregates
     /// Groups the positions held on one market so they can be shown and acted on as a single row;
     /// change notification comes through INotifyPropertyChanged.
     /// </summary>
-    public interface IPositionsAggregate : INotifyPropertyChanged
+    public interface IPositionsAggregate : INotifyPropertyChanged, IPositionBase
     {
         /// <summary>
         /// The one market that every position in this aggregate belongs to.
