@@ -1,8 +1,8 @@
 using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Actions.Positions.Interfaces;
-using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Positions.Interfaces;
+using FenvaRex.Mobile.Core.Factories.Validators.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Positions;
 
 namespace FenvaRex.Mobile.Core.Commands.Positions.Close
@@ -11,11 +11,12 @@ namespace FenvaRex.Mobile.Core.Commands.Positions.Close
     /// The close-position screen's close: the screen's positions aggregate is closed through the close-position action,
     /// the screen showing busy while it runs.
     /// </summary>
-    public class ClosePositionCommandBuilder : AsyncGuardedDataContextCommandBuilder<IClosePositionViewModel>, IClosePositionCommandBuilder
+    public class ClosePositionCommandBuilder : ClosePositionsCommandBuilderBase, IClosePositionCommandBuilder
     {
         private readonly IClosePositionAction _closePositionAction;
 
-        public ClosePositionCommandBuilder(IClosePositionAction closePositionAction)
+        public ClosePositionCommandBuilder(IClosePositionAction closePositionAction, IClosePositionValidatorFactory closePositionValidatorFactory)
+            : base(closePositionValidatorFactory)
         {
             _closePositionAction = closePositionAction;
         }
