@@ -1,7 +1,7 @@
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
-using FenvaRex.Mobile.Core.Commands.Positions.Close.Base;
+using FenvaRex.Mobile.Core.ViewModels.Positions;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Factories.Validators.Interfaces;
 using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
