@@ -43,5 +43,20 @@ namespace FenvaRex.Mobile.Core.Options.Interfaces
         /// The ticket's side changed: whether a rollover is allowed is read again.
         /// </summary>
         void NotifyDirectionChange();
+
+        /// <summary>
+        /// The selection as a boolean.
+        /// </summary>
+        bool OptionAsBoolean { get; set; }
+
+        /// <summary>
+        /// Whether the user may still change the selection.
+        /// </summary>
+        bool CanChangeState { get; set; }
+
+        /// <summary>
+        /// Back to the selection the option started with.
+        /// </summary>
+        void ResetState();
     }
 }

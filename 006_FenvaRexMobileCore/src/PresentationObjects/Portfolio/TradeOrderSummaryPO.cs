@@ -1,13 +1,13 @@
 using System.Runtime.CompilerServices;
-using FenvaRex.Mobile.Core.Constants.Application;
-using FenvaRex.Mobile.Core.Constants.Market;
+using FenvaRex.Mobile.Core.Constants;
+using FenvaRex.Mobile.Core.Constants.Trade;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Mobile.Core.LocalizedResources.StringTokenConfigs;
-using FenvaRex.Mobile.Core.LocalizedResources.StringTokens.Portfolio;
-using FenvaRex.Mobile.Core.LocalizedResources.StringTokens.Positions;
-using FenvaRex.Mobile.Core.LocalizedResources.StringTokens.Shared;
+using FenvaRex.Mobile.Core.Localization;
+using FenvaRex.Mobile.Core.Localization.Keys;
+using FenvaRex.Mobile.Core.Localization.Interfaces;
+using FenvaRex.Mobile.Core.Constants.Transaction;
 using FenvaRex.Mobile.Core.PresentationObjects.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Portfolio.Interfaces;
@@ -16,7 +16,7 @@ using FenvaRex.Mobile.Core.Models.FormattedText;
 using FenvaRex.Mobile.Core.PresentationObjects.Formatters;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
 using FenvaRex.Mobile.Core.PresentationObjects.Positions;
-using FenvaRex.Mobile.Core.Styling.Constants;
+using FenvaRex.Mobile.Core.Constants.Warnings;
 using JetBrains.Annotations;
 
 namespace FenvaRex.Mobile.Core.PresentationObjects.Portfolio

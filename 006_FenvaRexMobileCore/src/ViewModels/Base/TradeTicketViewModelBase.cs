@@ -23,6 +23,7 @@ using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Dashboard;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Trade;
+using FenvaRex.Mobile.Core.ViewModels.Trade.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams;
 using FluentValidation;
 using FluentValidation.Results;
@@ -344,12 +345,17 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		protected ITransactionResultBase GetPositionPlacementResult() => _transactionResult;
 
 		/// <summary>
-		/// Pushes the confirmation step built from the placed trade.
+		/// Pushes the confirmation step built from the placed trade: a trade placed from the full
+		/// ticket opens its trade confirmation on the position it opened.
 		/// </summary>
-		protected Task<bool> PushConfirmationStepAsync<TParams>(Func<TParams> createParams)
+		protected async Task<bool> PushConfirmationStepAsync<TParams>(Func<TParams> createParams)
 		{
 			ConfirmationStep = createParams();
-			return Task.FromResult(true);
+			if (ConfirmationStep is TradeConfirmationPrepareParams { FromAdvancedTicked: true } step and not KnockoutConfirmationPrepareParams
+				&& PositionToMoveTo.Value is { } position)
+				await NavigationService.Navigate<TradeConfirmationViewModel, ITradeConfirmationPrepareParams<IPosition>>(
+					new TransactionConfirmationPrepareParams<IPosition>(true, position.Market, position, step.OriginalDirection, step.TradeOrderResponse, step.OriginalQuantity));
+			return true;
 		}
 
 		/// <summary>

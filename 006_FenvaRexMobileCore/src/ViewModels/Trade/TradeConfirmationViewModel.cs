@@ -34,7 +34,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade
     /// Full trade confirmation: it tracks the associated positions and auto-rollover, and follows
     /// instrument price updates while attached.
     /// </summary>
-    public class TradeConfirmationViewModel :
+    public partial class TradeConfirmationViewModel :
         TradeConfirmationViewModelBase, ITradeConfirmationViewModel
     {
         public bool NfaPositionVisible { get; private set; }
@@ -94,9 +94,9 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade
         {
             set
             {
-                autoRolloverOption.PropertyChanged -= AutoRolloverOptionChanged;
+                autoRolloverOption.OptionChanged -= AutoRolloverOptionChanged;
                 autoRolloverOption = value;
-                autoRolloverOption.PropertyChanged += AutoRolloverOptionChanged;
+                autoRolloverOption.OptionChanged += AutoRolloverOptionChanged;
             }
         }
 
@@ -240,7 +240,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade
             // rebuilt next reads it.
             associatedPositionsPO.AutoRolloverAvailable.OptionAsBoolean = autoRolloverOption.OptionAsBoolean;
             CreatePositionPOAndSubscribe();
-            UpdateConfirmationItemsForPropertyChange(e.OptionPropertyName);
+            UpdateConfirmationItemsForPropertyChange(e.OptionName);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

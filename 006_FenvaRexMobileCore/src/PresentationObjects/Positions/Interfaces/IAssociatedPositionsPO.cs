@@ -44,6 +44,26 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces
         void SetWeightedOpeningPrice(decimal price);
 
         void SetProfitLoss(decimal profitLoss);
+
+        /// <summary>
+        /// Whether positions stand on the market that the confirmed transaction does not attach to.
+        /// </summary>
+        bool HasNonAttachedPositions { get; }
+
+        /// <summary>
+        /// The auto-rollover choice of the confirmed transaction; null when it has none.
+        /// </summary>
+        FenvaRex.Mobile.Core.Options.Interfaces.IAutoRolloverSelectableTransactionOption AutoRolloverAvailable { get; }
+
+        /// <summary>
+        /// The financial bet shown beside the positions; null when there is none.
+        /// </summary>
+        IFinancialBetPO FinancialBetPO { get; }
+
+        /// <summary>
+        /// The transaction the confirmation submitted.
+        /// </summary>
+        IOrderWithContractModel GetSubmittingTransaction();
     }
 
     /// <summary>

@@ -1,0 +1,49 @@
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Pools.Interfaces;
+using FenvaRex.Domain.Services.Interfaces;
+using FenvaRex.Host;
+using FenvaRex.Mobile.Core.PresentationObjects.TradeV2;
+using FenvaRex.Mobile.Core.ViewModels.Trade;
+using FenvaRex.Tests.MobileCore.ViewModels;
+using MvvmCross;
+using MvvmCross.Presenters;
+
+namespace FenvaRex.Tests;
+
+public class TradeConfirmationTests
+{
+    /// <summary>A trade placed from the classic ticket opens the trade confirmation on the position it opened: its summary,
+    /// result and quantity row show the trade the server holds.</summary>
+    [Fact]
+    public async Task TradePlacedFromTheTicketOpensItsConfirmation()
+    {
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            await Mvx.IoCProvider.Resolve<IOpenPositionsPool>().GetOpenPositions().WaitAsync(TimeSpan.FromSeconds(20));
+            // The pool's stream is subscribed a subscription delay after the pool starts.
+            await Task.Delay(2 * Mvx.IoCProvider.Resolve<ITimeSpanProvider>().GetTimeSpanFor(TimeSpanType.SubscriptionDelay));
+            var ticket = await TradeTicketTests.OpenTicketFromMarketRowAsync();
+            // Without warning marks the ticket goes straight to the confirmation (with them, to a preview first).
+            ticket.MarginHandling.WithoutPriceExclamationMarks = true;
+            ticket.Quantity = 2;
+            await ticket.PlaceTransactionCommand.ExecuteAsync();
+
+            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
+            for (var i = 0; i < 100 && view.Current is not TradeConfirmationViewModel; i++) await Task.Delay(50);
+            var confirmation = Assert.IsType<TradeConfirmationViewModel>(view.Current);
+
+            var position = Assert.Single(state.Positions(state.FindUser("ann")));
+            Assert.Equal(ticket.TransactionResponse.OrderId, confirmation.TransactionResult.OrderId);
+            Assert.Equal((ticket.Market.Name, 2m), (confirmation.TransactionSummaryPO.MarketName, confirmation.TransactionSummaryPO.Quantity.Value));
+            Assert.Equal(position.MarketId, confirmation.MarketPO.Id);
+            var quantityRow = confirmation.TransactionConfirmationItems.OfType<OrderConfirmationOrderSummaryItemPO>().Single(item => item.Text == "Quantity");
+            Assert.Equal(confirmation.TransactionSummaryPO.Quantity.FormattedValue, quantityRow.Value);
+            Assert.Same(confirmation.PositionPO, confirmation.TransactionConfirmationItems.OfType<FenvaRex.Mobile.Core.PresentationObjects.Positions.PositionPOAdapter>().Single());
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+}
