@@ -6,5 +6,7 @@ namespace FenvaRex.Mobile.Core.Localization
     public static class TradingTranslationKeys
     {
         public const string OrderUpdatedConfirmationMessage = "OrderHasBeenUpdatedSnackbarMessage";
+
+        public const string TradeUpdatedConfirmationMessage = "PositionHasBeenUpdatedSnackbarMessage";
     }
 }

@@ -23,7 +23,7 @@ namespace FenvaRex.Mobile.Core.Commands.TradeConfirmation
     /// <summary>
     /// Updates an open trade and shows the resulting position.
     /// </summary>
-    public class UpdateTradeCommandBuilder
+    public partial class UpdateTradeCommandBuilder
         : CloseConfirmationCommandBuilderBase<ITradeConfirmationViewModel, IPosition>, IUpdateTradeCommandBuilder
     {
         /// <summary>

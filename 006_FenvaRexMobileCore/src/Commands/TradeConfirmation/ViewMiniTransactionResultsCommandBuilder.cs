@@ -19,6 +19,14 @@ namespace FenvaRex.Mobile.Core.Commands.TradeConfirmation
         
         public ViewMiniTransactionResultsCommandBuilder(IMvxNavigationService navigationService)
         {
+            _navigationService = navigationService;
         }
+
+        /// <summary>
+        /// Opens the portfolio on the screen that shows the confirmed transaction's results.
+        /// </summary>
+        protected override Task ExecuteCommandAction(CancellationToken cancellationToken = default) =>
+            _navigationService.Navigate<ViewModels.Portfolio.PortfolioViewModel, NavigationParams.Interfaces.IPortfolioPrepareParams>(
+                new NavigationParams.PortfolioPrepareParams(DataContext.ResultsScreen), cancellationToken: cancellationToken);
     }
 }

@@ -1,6 +1,6 @@
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Common.Interfaces;
-using FenvaRex.Mobile.Core.Constants.UiConstants;
+using FenvaRex.Mobile.Core.Constants;
 using FenvaRex.Mobile.Core.Converters.Base;
 using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
 using FenvaRex.Mobile.Core.Localization.Interfaces;

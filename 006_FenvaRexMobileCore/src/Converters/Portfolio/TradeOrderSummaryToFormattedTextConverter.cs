@@ -2,7 +2,7 @@ using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Factories;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Mobile.Core.Common.Interfaces;
-using FenvaRex.Mobile.Core.Constants.UiConstants;
+using FenvaRex.Mobile.Core.Constants;
 using FenvaRex.Mobile.Core.Converters.Base;
 using FenvaRex.Mobile.Core.Converters.Trade;
 using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;

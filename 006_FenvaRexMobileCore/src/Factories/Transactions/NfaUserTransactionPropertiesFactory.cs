@@ -8,7 +8,7 @@ namespace FenvaRex.Mobile.Core.Factories.Transactions
     /// <summary>
     /// This type has no state and no dependencies, so every instance behaves the same.
     /// </summary>
-    public class NfaUserTransactionPropertiesFactory : INfaUserTransactionPropertiesFactory
+    public partial class NfaUserTransactionPropertiesFactory : INfaUserTransactionPropertiesFactory
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public NfaUserTransactionPropertiesFactory()

@@ -10,7 +10,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade.Interfaces
   /// Restates IChartContainerViewModelBase, already inherited through the base, so the set of
   /// members is unchanged.
   /// </summary>
-  public interface ITradeConfirmationViewModel : Base.IConfirmationViewModelBase, IChartContainerViewModelBase
+  public interface ITradeConfirmationViewModel : Base.IConfirmationViewModelBase, IChartContainerViewModelBase, ITransactionLimitOptionsProperties
   {
 
     bool IsNfaUser { get; }

@@ -301,5 +301,18 @@ public enum LabelStyle
     WelcomeSlideHeader,
     ZeroHashTag,
     NavigationBar,
-    NavigationBarHyperlink
+    NavigationBarHyperlink,
+    ConfirmCryptoOrderTextAtLabelStyle,
+    ConfirmCryptoOrderTextOrderTypeLabelStyle,
+    ConfirmCryptoOrderTextLabelStyle,
+    ConfirmOrderTextAtLabelStyle,
+    ConfirmOrderTextOrderTypeLabelStyle,
+    ConfirmOrderTextLabelStyle,
+    ConfirmOrderTextOrderPriceSuperscriptLabelStyle,
+    TradeOrderSummaryTopOrderTypeLabelStyle,
+    TradeOrderSummaryTopLabelStyle,
+    TradeOrderSummaryTopAtLabelStyle,
+    TradeOrderSummaryAtLabelStyle,
+    TradeOrderSummaryOrderTypeLabelStyle,
+    TradeOrderSummaryLabelStyle
 }
