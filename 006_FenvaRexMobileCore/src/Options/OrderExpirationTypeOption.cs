@@ -52,6 +52,10 @@ namespace FenvaRex.Mobile.Core.Options
       private set;
     }
 
+    public bool IsOrderExpirationCalendarVisible { get; set; }
+
+    public void SetExpirationDateTime(DateTime? expirationDateTimeUtc) => ExpiryDateTimeUtc = expirationDateTimeUtc;
+
     /// <summary>
     /// Fills in the starting applicability, expiry, new-order flag and DMA flag in one call, since
     /// the flags have private setters.

@@ -250,12 +250,29 @@ namespace FenvaRex.Domain.ChangesNotifications
         /// <summary>
         /// What the change answers; None for an order's own updates.
         /// </summary>
-        public OrderV2ChangeType ChangeType { get; set; }
+        public OrderV2ChangeType ChangeType
+        {
+            get => _changeType ?? (RequestTypeId switch
+            {
+                ExecutionVenueRequestType.AmendOrder => OrderV2ChangeType.ChangedByUser,
+                ExecutionVenueRequestType.CancelOrder => StatusId == OrderStatus.Cancelled ? OrderV2ChangeType.DeletedByUserSuccess : OrderV2ChangeType.DeletedByUserFailure,
+                _ => OrderV2ChangeType.None
+            });
+            set => _changeType = value;
+        }
+
+        private OrderV2ChangeType? _changeType;
 
         /// <summary>
-        /// Whether the user's amend or delete reached the market.
+        /// Whether the user's amend or delete reached the market: unless told otherwise, an order the market did not reject.
         /// </summary>
-        public bool Delivered { get; set; }
+        public bool Delivered
+        {
+            get => _delivered ?? StatusId != OrderStatus.Rejected;
+            set => _delivered = value;
+        }
+
+        private bool? _delivered;
 
         /// <summary>
         /// The ids of the orders linked to this one that the change also touched; null when it touched none.

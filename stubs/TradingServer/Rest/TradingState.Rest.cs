@@ -45,6 +45,8 @@ public class Order
     public Guid TransactionId;
     public DateTime Created = DateTime.UtcNow, Changed = DateTime.UtcNow;
     public ExecutionPolicyType ExecutionPolicy = ExecutionPolicyType.MarketOrder;
+    /// <summary>The user's last request on the order (a placement, an amend, a cancel), told with its updates.</summary>
+    public ExecutionVenueRequestType Request = ExecutionVenueRequestType.PlaceOrder;
 }
 
 public class Position
@@ -192,6 +194,7 @@ public partial class TradingState
             order.Level = level ?? order.Level;
             order.Quantity = quantity is > 0 ? quantity.Value : order.Quantity;
             order.TransactionId = transactionId;
+            order.Request = ExecutionVenueRequestType.AmendOrder;
             order.Changed = DateTime.UtcNow;
             PushOrder(order);
             return order;
@@ -205,6 +208,7 @@ public partial class TradingState
             var order = WaitingOrder(user, orderId);
             order.Status = OrderStatus.Cancelled;
             order.TransactionId = transactionId;
+            order.Request = ExecutionVenueRequestType.CancelOrder;
             order.Changed = DateTime.UtcNow;
             PushOrder(order);
             return order;
@@ -369,7 +373,8 @@ public partial class TradingState
         ("order_type_id", (int)o.Type), ("quantity", o.Quantity), ("level", o.Level ?? o.FillPrice), ("order_expiry_id", (int)OrderExpiryType.GTC),
         ("status_id", (int)o.Status), ("currency_id", CurrencyOf(o.TradingAccountId)), ("original_quantity", o.OriginalQuantity), ("request_id", o.TransactionId),
         ("client_account_id", o.ClientAccountId), ("transaction_id", o.TransactionId), ("fill_level", o.FillPrice), ("position_id", o.PositionId),
-        ("last_changed_date_time_utc", o.Changed), ("execution_policy_id", (int)o.ExecutionPolicy)));
+        ("last_changed_date_time_utc", o.Changed), ("execution_policy_id", (int)o.ExecutionPolicy),
+        ("request_type_id", (int)o.Request)));
 
     private void PushPosition(Position p) => SetAccountItem("POSITIONSV2", p.ClientAccountId, S(p.PositionId), Fields(
         ("position_id", p.PositionId), ("market_id", p.MarketId), ("market_name", MarketName(p.MarketId)), ("direction_id", p.IsBuy ? 1 : 2),

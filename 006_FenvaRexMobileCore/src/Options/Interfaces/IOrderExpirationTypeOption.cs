@@ -20,6 +20,16 @@ namespace FenvaRex.Mobile.Core.Options.Interfaces
         DateTime? MaximumDate { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
         /// <summary>
+        /// Whether the expiry's calendar is shown (a good-till-date order).
+        /// </summary>
+        bool IsOrderExpirationCalendarVisible { get; set; }
+
+        /// <summary>
+        /// Sets the expiry the calendar shows.
+        /// </summary>
+        void SetExpirationDateTime(DateTime? expirationDateTimeUtc);
+
+        /// <summary>
         /// Sets the starting expiry state; the expiry date is given in UTC and may be null.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]

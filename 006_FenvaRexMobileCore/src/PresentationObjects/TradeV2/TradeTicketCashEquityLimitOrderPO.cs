@@ -2,7 +2,6 @@ using FenvaRex.Domain.Models;
 using FenvaRex.Mobile.Core.Actions.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.Factories.Transactions.Interfaces;
-using FenvaRex.Mobile.Core.PresentationObjects.Factories.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Base;
 using FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces;
 using FenvaRex.Domain.Enums;
@@ -10,20 +9,13 @@ using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Actions.ActionsParameters.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Enums.UILibrary;
-using FenvaRex.Mobile.Core.Helpers.AppLinkingParameters;
-using FenvaRex.Mobile.Core.Helpers.AppLinkingParameters.Utilities;
-using FenvaRex.Mobile.Core.Localization.Constants;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Market.Interfaces;
-using FenvaRex.Mobile.Core.Services.MessageBox.Interfaces;
 using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
 using FenvaRex.Mobile.Core.Services.TradeV2.DataServices;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using System.Runtime.CompilerServices;
-using FenvaRex.Mobile.Core.Services.BackdoorsLog.Interfaces;
-using FenvaRex.Mobile.Core.Services.MarketPricing.Interfaces;
-using FenvaRex.Mobile.Core.Services.User.Interfaces;
 
 namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
 {
@@ -31,7 +23,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
     /// Cash-equity limit order type; the quantity and price logic it uses comes from the stop-limit
     /// base.
     /// </summary>
-    public class TradeTicketCashEquityLimitOrderPO : TradeTicketCashEquityStopLimitOrderPOBase, ITradeTicketCashEquityLimitOrderPO
+    public partial class TradeTicketCashEquityLimitOrderPO : TradeTicketCashEquityStopLimitOrderPOBase, ITradeTicketCashEquityLimitOrderPO
     {
         /// <summary>
         /// Auto-property with no setter or initializer, so it holds the enum default unless set

@@ -17,7 +17,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
     /// Holds the selectable order types. It forwards property changes from the selected item, but
     /// only when that item is a stop or stop-limit cash-equity order.
     /// </summary>
-    public class TradeTicketOrderTypesPO : MvxNotifyPropertyChanged, ITradeTicketOrderTypesPO
+    public partial class TradeTicketOrderTypesPO : MvxNotifyPropertyChanged, ITradeTicketOrderTypesPO
     {
         private ITradeTicketOrderTypePOBase _selectedCollectionItem;
 

@@ -78,6 +78,7 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2
             // Dictionary.Add throws ArgumentException if this session id is already active, so
             // each id can be started only once until it is ended.
             _activeUpdateSessions.Add(sessionId, updateSession);
+            _orderV2SessionService.StartSession(sessionId, updateSession.SessionType, updateSession);
 
             // Subscribe is idempotent: the first session opens the Delivered subscription and
             // later sessions reuse it.

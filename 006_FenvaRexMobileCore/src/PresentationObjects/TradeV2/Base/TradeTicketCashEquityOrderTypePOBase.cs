@@ -11,12 +11,9 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Base
 
     using Interfaces;
 
-    using Models.PlaceTradeResponse.Base;
-    using Models.PlaceTradeResponse.Interfaces;
 
     using Options;
 
-    using Services.TradeV2.StatefulServices.Interfaces;
     using Services.Translations.Interfaces;
 
     /// <summary>
@@ -24,7 +21,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Base
     /// simulation transaction id and a cash-equity order summary on top of the shared order-type
     /// base.
     /// </summary>
-    public abstract class TradeTicketCashEquityOrderTypePOBase : TradeTicketOrderTypePOBase, ITradeTicketCashEquityOrderTypePOBase
+    public abstract partial class TradeTicketCashEquityOrderTypePOBase : TradeTicketOrderTypePOBase, ITradeTicketCashEquityOrderTypePOBase
     {
         private decimal? quantity;
 

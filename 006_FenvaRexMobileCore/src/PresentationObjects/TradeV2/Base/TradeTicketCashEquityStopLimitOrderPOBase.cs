@@ -9,13 +9,9 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Base
 
     using Attributes;
 
-    using Constants.Commands;
-    using Constants.DateTimeFormats;
-    using Constants.Resources;
 
     using Domain.Enums;
     using Domain.Exceptions;
-    using Domain.Factories.Options;
     using Domain.Interfaces.Validators;
     using Domain.Models;
     using Domain.Models.Interfaces;
@@ -28,26 +24,23 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Base
 
     using MvvmCross.Commands;
 
-    using Navigation.Interfaces.View;
 
     using Options;
     using Options.Interfaces;
 
-    using PlaceTradeResponse.Interfaces;
 
     using Plugin.Fingerprint.Abstractions;
 
     using MvvmCross.Logging;
     using MvvmCross.ViewModels;
 
-    using Services.TradeV2.StatefulServices.Interfaces;
     using Services.Translations.Interfaces;
 
     /// <summary>
     /// Base for stop and stop-limit cash-equity orders. Holds the trigger price, the order expiry
     /// option, and validation that runs again whenever the expiry changes.
     /// </summary>
-    public abstract class TradeTicketCashEquityStopLimitOrderPOBase : TradeTicketCashEquityOrderTypePOBase, ITradeTicketCashEquityStopLimitOrderPOBase, IStopLimitCashEquityProperties,
+    public abstract partial class TradeTicketCashEquityStopLimitOrderPOBase : TradeTicketCashEquityOrderTypePOBase, ITradeTicketCashEquityStopLimitOrderPOBase, IStopLimitCashEquityProperties,
                                                                       ISimulatableOrder, IDisposable
     {
         private const int DefaultExpiryPeriod = 30;

@@ -15,7 +15,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Base
     /// Base for one order type on the trade ticket; subclasses supply the transaction type,
     /// trade-cost visibility, the directional transaction type and order placement.
     /// </summary>
-    public abstract class TradeTicketOrderTypePOBase : POBase, ITradeTicketOrderTypePOBase
+    public abstract partial class TradeTicketOrderTypePOBase : POBase, ITradeTicketOrderTypePOBase
     {
         private Guid _orderTransactionId;
         private bool _editEnabled;

@@ -1,0 +1,82 @@
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Interfaces.Validators;
+using FenvaRex.Domain.Pools.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Actions.TradeV2.Interfaces;
+using FenvaRex.Mobile.Core.Common;
+using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.Enums.TradeV2;
+using FenvaRex.Mobile.Core.Factories.Options.Interfaces;
+using FenvaRex.Mobile.Core.Factories.Transactions.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.TradeV2;
+using FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces;
+using FenvaRex.Mobile.Core.Services.TradeV2;
+using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.TradeV2;
+using FenvaRex.Tests.MobileCore.TradeV2;
+using FenvaRex.Tests.Streaming;
+using FluentValidation;
+using MvvmCross;
+using OrderV2Type = SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums.OrderV2Type;
+
+namespace FenvaRex.Tests;
+
+/// <summary>The V2 ticket's order types, through the app the host starts and the stand-in server.</summary>
+public class TradeTicketV2OrderTypesTests
+{
+    /// <summary>Cara picks the limit order among the ticket's order types: placed and confirmed, the limit order waits on the server
+    /// at its price; amended, the amend is the cash-equity update session's, and the session takes the order's delivered update.</summary>
+    [Fact]
+    public async Task ALimitOrderPlacedFromTheOrderTypesWaitsAtItsPriceAndItsAmendIsDeliveredToItsUpdateSession()
+    {
+        var (server, url, state) = await StreamingTests.StartServerAsync();
+        try
+        {
+            var view = await CashEquityTradeV2Tests.LogInAsync(url, "cara", "cara-pass-1");
+            var cara = state.FindUser("cara");
+            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.First().Market.Id);
+            await Mvx.IoCProvider.Resolve<IGlobalLSUpdatesService>().SubscribeAccountOrdersV2Async();
+            await Task.Delay(1000);
+            var limit = new TradeTicketCashEquityLimitOrderPO("Limit", false, null,
+                Mvx.IoCProvider.Resolve<IPlaceStopLimitOrderV2Action>(), Mvx.IoCProvider.Resolve<IUpdateStopLimitOrderV2Action>(),
+                Mvx.IoCProvider.Resolve<ICancelStopLimitOrderV2Action>(), Mvx.IoCProvider.Resolve<IRequestV2SimulationStopLimitOrderAction>(),
+                null, new InlineValidator<IStopLimitCashEquityProperties>(),
+                Mvx.IoCProvider.Resolve<IOrderExpirationTypeOptionFactory>().CreateWithCancelledAndTimeOptions(OrderApplicability.GoodTillCancelled, null, null, true, false));
+            var orderTypes = new TradeTicketOrderTypesPO(new CiObservableCollection<ITradeTicketOrderTypePOBase>(new[] { limit }));
+            orderTypes.SelectedCollectionItem = orderTypes.CollectionItems.Single(t => t.TransactionType == TransactionTypeV2.Limit);
+            var price = Math.Round(market.MarketPrice.BuyPrice * 0.9m, 2);
+            limit.Quantity = 2m;
+            limit.Price = price;
+            Assert.True(orderTypes.SelectedCollectionItem.CanPlaceOrder(market));
+            Assert.Equal(TransactionTypeWithDirectionV2.BuyLimit, orderTypes.GetCurrentTransactionTypeWithDirection(Direction.Buy));
+
+            var placing = orderTypes.SelectedCollectionItem.PlaceOrder(market, Direction.Buy);
+            await Until(() => view.Current is TradeOrderV2ConfirmationViewModel);
+            Assert.IsType<TradeOrderV2ConfirmationViewModel>(view.Current).SubmitCommand.Execute(null);
+            var placed = await placing.WaitAsync(TimeSpan.FromSeconds(20));
+
+            var order = Assert.Single(state.Orders(cara), o => o.TransactionId == limit.OrderTransactionId);
+            Assert.Equal((OrderV2Type.Limit, true, 2m, price, OrderV2ExecutionResult.Success), (order.Type, order.IsBuy, order.Quantity, order.Level, placed.OrderV2ExecutionResult));
+            Assert.Null(orderTypes.SelectedCollectionItem.HandleErrorResponse(placed));
+
+            limit.Price = price - 1;
+            await limit.UpdateOrder((await Mvx.IoCProvider.Resolve<IActiveOrdersPool>().GetActiveOrders()).Single(o => o.OrderId == order.OrderId)).WaitAsync(TimeSpan.FromSeconds(20));
+
+            Assert.Equal((price - 1, limit.OrderTransactionId), (order.Level, order.TransactionId));
+            Assert.True(Mvx.IoCProvider.Resolve<IOrderV2SessionService>().TryGetSessionModel(limit.OrderTransactionId, out var model));
+            var session = Assert.IsType<CashEquityOrderUpdateSession>(model);
+            await Until(() => session.DeliveryStatus == DeliveryStatus.Delivered);
+            Assert.Equal((order.OrderId, DeliveryStatus.Delivered), (session.ExistingOrderId, session.DeliveryStatus));
+        }
+        finally
+        {
+            await server.StopAsync();
+        }
+    }
+
+    private static async Task Until(Func<bool> condition)
+    {
+        for (var i = 0; i < 200 && !condition(); i++)
+            await Task.Delay(50);
+    }
+}
