@@ -9,6 +9,7 @@ using FenvaRex.Mobile.Core.Enums.TradeV2;
 using FenvaRex.Mobile.Core.Factories.Options.Interfaces;
 using FenvaRex.Mobile.Core.Factories.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.TradeV2;
+using FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Base;
 using FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Services.TradeV2;
 using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
@@ -37,10 +38,10 @@ public class TradeTicketV2OrderTypesTests
             var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.First().Market.Id);
             await Mvx.IoCProvider.Resolve<IGlobalLSUpdatesService>().SubscribeAccountOrdersV2Async();
             await Task.Delay(1000);
-            var limit = new TradeTicketCashEquityLimitOrderPO("Limit", false, null,
+            var limit = new TradeTicketCashEquityLimitOrderPO("Limit", false, null, new TradeTicketCashEquityStopLimitOrderPOBase.StopLimitOrderServices(
                 Mvx.IoCProvider.Resolve<IPlaceStopLimitOrderV2Action>(), Mvx.IoCProvider.Resolve<IUpdateStopLimitOrderV2Action>(),
                 Mvx.IoCProvider.Resolve<ICancelStopLimitOrderV2Action>(), Mvx.IoCProvider.Resolve<IRequestV2SimulationStopLimitOrderAction>(),
-                null, new InlineValidator<IStopLimitCashEquityProperties>(),
+                null, new InlineValidator<IStopLimitCashEquityProperties>()),
                 Mvx.IoCProvider.Resolve<IOrderExpirationTypeOptionFactory>().CreateWithCancelledAndTimeOptions(OrderApplicability.GoodTillCancelled, null, null, true, false));
             var orderTypes = new TradeTicketOrderTypesPO(new CiObservableCollection<ITradeTicketOrderTypePOBase>(new[] { limit }));
             orderTypes.SelectedCollectionItem = orderTypes.CollectionItems.Single(t => t.TransactionType == TransactionTypeV2.Limit);

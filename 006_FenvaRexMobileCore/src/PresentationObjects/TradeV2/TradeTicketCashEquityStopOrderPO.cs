@@ -16,14 +16,14 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
     /// Stop order on a share-dealing account. It reuses all of the stop-limit base behaviour and
     /// fixes only the transaction type and the tradeable market states.
     /// </summary>
-    public class TradeTicketCashEquityStopOrderPO : TradeTicketCashEquityStopLimitOrderPOBase, ITradeTicketCashEquityStopOrderPO, IMarketStatusPresenter
+    public partial class TradeTicketCashEquityStopOrderPO : TradeTicketCashEquityStopLimitOrderPOBase, ITradeTicketCashEquityStopOrderPO, IMarketStatusPresenter
     {
         private IMarketStatusPO _marketStatusPO;
 
         public override TransactionTypeV2 TransactionType
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => TransactionTypeV2.STOP;
+            get => TransactionTypeV2.Stop;
         }
 
         /// <summary>
@@ -35,7 +35,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => new[]
             {
-                MarketStatusSummary.Open,
+                MarketStatusSummary.Normal,
                 MarketStatusSummary.Closed
             };
         }

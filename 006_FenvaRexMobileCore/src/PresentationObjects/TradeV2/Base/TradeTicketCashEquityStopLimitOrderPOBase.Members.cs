@@ -21,26 +21,13 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Base
 {
     public abstract partial class TradeTicketCashEquityStopLimitOrderPOBase
     {
-        protected TradeTicketCashEquityStopLimitOrderPOBase(
-            string title,
-            bool selected,
-            ICashEquityOrderSummaryV2PO orderSummaryV2PO,
-            IPlaceStopLimitOrderV2Action placeStopLimitOrderV2Action,
-            IUpdateStopLimitOrderV2Action updateStopLimitOrderV2Action,
-            ICancelStopLimitOrderV2Action cancelStopLimitOrderV2Action,
-            IRequestV2SimulationStopLimitOrderAction requestV2SimulationStopLimitOrderAction,
-            ICashEquityOrderSummaryV2Factory orderSummaryFactory,
-            IValidator validator,
-            IOrderExpirationTypeOption orderExpirationTypeOption)
+        protected TradeTicketCashEquityStopLimitOrderPOBase(string title, bool selected, ICashEquityOrderSummaryV2PO orderSummaryV2PO,
+            StopLimitOrderServices services, IOrderExpirationTypeOption orderExpirationTypeOption)
             : base(title, selected, orderSummaryV2PO)
         {
-            _placeStopLimitOrderV2Action = placeStopLimitOrderV2Action;
-            _updateStopLimitOrderV2Action = updateStopLimitOrderV2Action;
-            _cancelStopLimitOrderV2Action = cancelStopLimitOrderV2Action;
-            _requestV2SimulationStopLimitOrderAction = requestV2SimulationStopLimitOrderAction;
-            _orderSummaryFactory = orderSummaryFactory;
-            _validator = validator;
-            _orderExpirationTypeOption = orderExpirationTypeOption;
+            (_placeStopLimitOrderV2Action, _updateStopLimitOrderV2Action, _cancelStopLimitOrderV2Action, _requestV2SimulationStopLimitOrderAction) =
+                (services.Place, services.Update, services.Cancel, services.RequestSimulation);
+            (_orderSummaryFactory, _validator, _orderExpirationTypeOption) = (services.OrderSummaryFactory, services.Validator, orderExpirationTypeOption);
             if (_orderExpirationTypeOption != null)
                 _orderExpirationTypeOption.PropertyChanged += OrderExpirationTypeOptionOnPropertyChanged;
         }
@@ -124,5 +111,27 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Base
         }
 
         private EndpointOrderV2Type EndpointOrderType => TransactionType == TransactionTypeV2.Limit ? EndpointOrderV2Type.Limit : EndpointOrderV2Type.Stop;
+
+        /// <summary>
+        /// What a stop or limit order type places, amends, cancels and simulates with, its costs and its checks.
+        /// </summary>
+        public class StopLimitOrderServices
+        {
+            public StopLimitOrderServices(IPlaceStopLimitOrderV2Action place, IUpdateStopLimitOrderV2Action update, ICancelStopLimitOrderV2Action cancel,
+                IRequestV2SimulationStopLimitOrderAction requestSimulation, ICashEquityOrderSummaryV2Factory orderSummaryFactory, IValidator validator) =>
+                (Place, Update, Cancel, RequestSimulation, OrderSummaryFactory, Validator) = (place, update, cancel, requestSimulation, orderSummaryFactory, validator);
+
+            public IPlaceStopLimitOrderV2Action Place { get; }
+
+            public IUpdateStopLimitOrderV2Action Update { get; }
+
+            public ICancelStopLimitOrderV2Action Cancel { get; }
+
+            public IRequestV2SimulationStopLimitOrderAction RequestSimulation { get; }
+
+            public ICashEquityOrderSummaryV2Factory OrderSummaryFactory { get; }
+
+            public IValidator Validator { get; }
+        }
     }
 }
