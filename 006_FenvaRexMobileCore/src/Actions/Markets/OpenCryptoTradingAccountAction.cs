@@ -1,10 +1,7 @@
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Actions.Markets.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
-using FenvaRex.Mobile.Core.Metrics.Interfaces;
-using FenvaRex.Mobile.Core.Resources.Localization;
 using FenvaRex.Mobile.Core.Utilities;
-using FenvaRex.Mobile.Presentation.Common.Services.ConfigProvider.Interfaces;
 using MvvmCross.Plugin.Messenger;
 using FenvaRex.Mobile.Core.Providers.Interfaces;
 
@@ -14,7 +11,7 @@ namespace FenvaRex.Mobile.Core.Actions.Markets
 	/// Link opening comes from OpenWebLinkActionBase. This type exposes it as
 	/// IOpenCryptoTradingAccountAction.
 	/// </summary>
-	public class OpenCryptoTradingAccountAction : OpenWebLinkActionBase, IOpenCryptoTradingAccountAction
+	public partial class OpenCryptoTradingAccountAction : OpenWebLinkActionBase, IOpenCryptoTradingAccountAction
 	{
 	}
 }

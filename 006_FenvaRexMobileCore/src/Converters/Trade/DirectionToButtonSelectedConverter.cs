@@ -1,9 +1,7 @@
-using FenvaRex.Mobile.Core.Enums.Trade;
-using FenvaRex.Mobile.Core.States.Messages.Base;
-using FenvaRex.Mobile.Core.States.Messages.Interfaces;
-using FenvaRex.Mobile.Core.States.Payload.Interfaces;
-using FenvaRex.Mobile.Core.ViewModels.Trade.MiniTrade.Payload.Interfaces;
-using FenvaRex.Mobile.Core.ViewModels.Trade.MiniTrade.State.Interfaces;
+using System;
+using System.Globalization;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Mobile.Core.Models.Markets;
 using MvvmCross.Converters;
 
 namespace FenvaRex.Mobile.Core.Converters.Trade
@@ -14,5 +12,10 @@ namespace FenvaRex.Mobile.Core.Converters.Trade
     public class DirectionToButtonSelectedConverter
         : MvxValueConverter<DirectionAndSelection, bool>
     {
+        /// <summary>
+        /// The button of the direction given as the parameter is selected while that direction is the chosen one.
+        /// </summary>
+        protected override bool Convert(DirectionAndSelection value, Type targetType, object parameter, CultureInfo culture) =>
+            value != null && parameter is Direction direction && value.Direction == direction;
     }
 }
