@@ -1,15 +1,18 @@
 using FenvaRex.Mobile.Core.Commands.Settings.UpdatesIntervals;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
+using FenvaRex.Mobile.Core.Strategies.PushNotification;
 using FenvaRex.Mobile.Core.ViewModels;
 using FenvaRex.Mobile.Core.ViewModels.AppSettings;
 using FenvaRex.Mobile.Core.ViewModels.Menu;
 using FenvaRex.Tests.MobileCore.Account;
 using MvvmCross;
+using SOLRIRO.Shared.Abstractions.Storage;
 
 namespace FenvaRex.Tests;
 
-/// <summary>The Account tab's leftovers as the app reaches them: the research items of its menu, the settings' updates intervals.</summary>
+/// <summary>The Account tab's leftovers as the app reaches them: the research items of its menu, the settings' updates intervals,
+/// the push soft ask's re-asking rule.</summary>
 public class AccountLeftoversTests
 {
     private static async Task<MenuViewModel> AccountTabAsync()
@@ -71,6 +74,33 @@ public class AccountLeftoversTests
             await intervals.ChangeUpdatesIntervalCommand.ExecuteAsync(other);
             await intervals.CloseCommand.ExecuteAsync();
             Assert.Equal(other.UpdatesInterval, (await OpenUpdatesIntervalsAsync()).SelectedUpdatesInterval.UpdatesInterval);
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>With the device's pushes off, the soft ask's strategy asks until the user declines; after a decline, on every tenth
+    /// action while the count is 20 or less, and once it has switched to days, 90 days after the switch.</summary>
+    [Fact]
+    public async Task AfterADeclineTheSoftAskWaitsForTheTenthActionThenForNinetyDays()
+    {
+        var (server, _, _) = await AccountTests.LogInAnnAsync();
+        try
+        {
+            var storage = Mvx.IoCProvider.Resolve<IPushNotificationsStorage>();
+            var strategy = Mvx.IoCProvider.Resolve<ActionsDaysCounterToWaitForConfirmationStrategy>();
+            bool AsksAt(bool declined, ushort count, int? daysSinceSwitch)
+            {
+                (storage.ConfirmationUserChoiceSetAsDisabled, storage.CurrentActionsCountBeforeConfirmationTrigger) = (declined, count);
+                storage.ConfirmationSwitchedToDaysCounterDate = daysSinceSwitch is { } days ? DateTime.Today.AddDays(-days) : null;
+                return strategy.CanShowNotificationConfirmation;
+            }
+
+            Assert.Equal([false, true, true, false, false, true, true],
+                new[] { AsksAt(true, 9, null), AsksAt(true, 10, null), AsksAt(true, 20, null),
+                        AsksAt(true, 30, 10), AsksAt(true, 30, 89), AsksAt(true, 30, 90), AsksAt(false, 0, null) });
         }
         finally
         {

@@ -6,7 +6,7 @@ using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Strategies.PushNotification.Base;
 using SOLRIRO.FenvaRex.Common.Providers;
 using SOLRIRO.Shared.Abstractions.Storage;
-using ISystemService = SOLRIRO.Shared.Abstractions.Services.ISystemService;
+using ISystemService = FenvaRex.Mobile.Core.Services.Interfaces.ISystemService;
 
 namespace FenvaRex.Mobile.Core.Strategies.PushNotification
 {
@@ -59,7 +59,7 @@ namespace FenvaRex.Mobile.Core.Strategies.PushNotification
             if (!base.CanShowNotificationConfirmation)
             {
                 ResetCounters();
-                return DialogOption.Cancel;
+                return DialogOption.Canceled;
             }
 
             // The count is bumped before the check, so the current action itself can hit a
@@ -68,18 +68,18 @@ namespace FenvaRex.Mobile.Core.Strategies.PushNotification
             SwitchToDailyCounterIfRequired();
 
             if (!CanShowNotificationConfirmation)
-                return DialogOption.Cancel;
+                return DialogOption.Canceled;
 
             var choice = await base.ShowNotificationConfirmation(dialog);
             switch (choice)
             {
-                case DialogOption.OK:
+                case DialogOption.First:
                     // OK clears the disabled flag, while Yes marks the prompt as declined. Any
                     // other choice leaves the flag unchanged.
                     _storage.ConfirmationUserChoiceSetAsDisabled = false;
                     break;
 
-                case DialogOption.Yes:
+                case DialogOption.Second:
                     _storage.ConfirmationUserChoiceSetAsDisabled = true;
                     break;
             }
@@ -90,7 +90,7 @@ namespace FenvaRex.Mobile.Core.Strategies.PushNotification
 
             // Counters are only reset after acceptance if the base rule now forbids further
             // prompts.
-            if (choice == DialogOption.OK && !base.CanShowNotificationConfirmation)
+            if (choice == DialogOption.First && !base.CanShowNotificationConfirmation)
                 ResetCounters();
 
             return choice;
