@@ -17,6 +17,8 @@ using MvvmCross.Plugin.Messenger;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Common;
+using FenvaRex.Domain.Constants;
+using System.Threading.Tasks;
 
 namespace FenvaRex.Mobile.Core.Services
 {
@@ -96,6 +98,29 @@ namespace FenvaRex.Mobile.Core.Services
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool CheckIsNIGO() => _userRepository.GetUser()?.AccountInformation?.Contract?.IsNIGO == true;
+
+        /// <summary>
+        /// For a NIGO contract: the NIGO message (the interesting items' text, else the default), whose
+        /// first button opens the document verification page in the web view.
+        /// </summary>
+        public async Task ShowNIGOMessageIfNeededAsync()
+        {
+            if (!CheckIsNIGO())
+                return;
+
+            var message = _interestingItemsRepository.GetItem(InterestingItems.MobileNIGOMessage);
+            var dialog = DialogBuilder.Builder.AddTitle(_localizationProvider["DefaultNIGOMessageTitle"])
+                .AddMessage(string.IsNullOrEmpty(message) ? _localizationProvider["DefaultNIGOMessageBody"] : message)
+                .AddFirstButton(_localizationProvider["DocumentVerification"]).AddSecondButton(_localizationProvider["Cancel"]).Create();
+            if ((await _dialogService.ShowDialog(dialog))?.Option != DialogOption.First)
+                return;
+
+            await _navigateToWebViewCommand.ExecuteAsync(new WebBrowserPrepareParams
+            {
+                Title = _localizationProvider["DocumentVerification"],
+                Url = await _createDocumentVerificationUrlAction.ExecuteGuarded()
+            });
+        }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnContractChanged(object sender, ContractChange e)

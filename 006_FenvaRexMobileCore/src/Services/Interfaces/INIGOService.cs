@@ -18,5 +18,10 @@ namespace FenvaRex.Mobile.Core.Services.Interfaces
         /// A placed trade the server refused because the user's account is not in good order.
         /// </summary>
         bool IsNIGOResponse(FenvaRex.Mobile.Core.Actions.Trade.Interfaces.ITradeResponse response);
+
+        /// <summary>
+        /// Shows the NIGO message when the user's contract is NIGO.
+        /// </summary>
+        System.Threading.Tasks.Task ShowNIGOMessageIfNeededAsync();
     }
 }
