@@ -12,6 +12,15 @@ namespace Plugin.Fingerprint.Abstractions
         NotAvailable
     }
 
+    /// <summary>
+    /// The kind of biometric reader a device has.
+    /// </summary>
+    public enum AuthenticationType
+    {
+        None,
+        Fingerprint
+    }
+
     public class AuthenticationRequestConfiguration
     {
         public AuthenticationRequestConfiguration(string title, string reason)
