@@ -21,13 +21,20 @@ namespace FenvaRex.Mobile.Core.NavigationParams
         }
 
         /// <summary>
+        /// Opens the ticket prefilled with a quantity, e.g. a sell of the whole held amount.
+        /// </summary>
+        public NavigateToTradeTicketParams(IMarket market, Direction direction, decimal quantity) : this(market, direction)
+        {
+            Quantity = quantity;
+        }
+
+        /// <summary>
         /// Opens the ticket on the market of a held position, with the quantity held: the market is the one the open
         /// positions pool holds positions on under this id.
         /// </summary>
         public NavigateToTradeTicketParams(int marketId, Direction direction, decimal quantity)
-            : this(Mvx.IoCProvider.Resolve<IOpenPositionsPool>().GetPositionsForMarket(marketId.ToString()).FirstOrDefault()?.Market, direction)
+            : this(Mvx.IoCProvider.Resolve<IOpenPositionsPool>().GetPositionsForMarket(marketId.ToString()).FirstOrDefault()?.Market, direction, quantity)
         {
-            Quantity = quantity;
         }
 
         public IMarket Market { get; }
