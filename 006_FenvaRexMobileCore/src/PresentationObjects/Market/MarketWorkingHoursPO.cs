@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using FenvaRex.Domain.Adapter.Factories.Interfaces;
-using FenvaRex.Domain.Adapter.Timers;
+using SOLRIRO.Shared.Abstractions.Timers;
 using FenvaRex.Domain.Calculators.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Localization.Keys;

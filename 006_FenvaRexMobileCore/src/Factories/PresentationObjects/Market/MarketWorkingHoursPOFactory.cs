@@ -3,8 +3,8 @@ using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Adapter.Factories.Interfaces;
 using FenvaRex.Domain.Calculators.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Domain.PresentationObjects.Interfaces;
-using FenvaRex.Domain.Wrappers.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Market;
+using SOLRIRO.Shared.Abstractions.Timers;
 using FenvaRex.Mobile.Core.Factories.PresentationObjects.Market.Interfaces;
 using SOLRIRO.FenvaRex.Common;
 
@@ -14,7 +14,7 @@ namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.Market
     /// Working hours depend on the current time, so the calculator is paired with a timer that
     /// refreshes the opening state.
     /// </summary>
-    public class MarketWorkingHoursPOFactory : IMarketWorkingHoursPOFactory
+    public partial class MarketWorkingHoursPOFactory : IMarketWorkingHoursPOFactory
     {
         private readonly ITimerWrapperFactory _timerWrapperFactory;
         private readonly IMarketOpeningTimeCalculator _marketOpeningTimeCalculator;

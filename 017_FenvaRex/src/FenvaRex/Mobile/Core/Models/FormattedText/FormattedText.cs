@@ -11,7 +11,7 @@ namespace FenvaRex.Mobile.Core.Models.FormattedText;
 /// <summary>
 /// Holds a sequence of styled runs and keeps font summary properties over the visible runs.
 /// </summary>
-public class FormattedText
+public partial class FormattedText
 {
     private static readonly FontComparer FontComparer = new();
 
