@@ -1,9 +1,8 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
-using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Pools.Interfaces;
-using FenvaRex.Mobile.Core.Models.Chart;
+using FenvaRex.Mobile.Core.Services.Charts.Interfaces;
 using FenvaRex.Mobile.Core.Models.Chart.Interfaces;
 using FenvaRex.Mobile.Core.Utilities;
 using FenvaRex.Mobile.Core.ViewModels.Charts.Interfaces;
@@ -23,14 +22,16 @@ namespace FenvaRex.Mobile.Core.ViewModels.Charts
         private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
 
         private readonly IOpenPositionsPool _openPositionsPool;
+        private readonly IChartTransactionsService _chartTransactionsService;
         private readonly DebounceDispatcher _updateDispatcher = new DebounceDispatcher(UpdateDelayMilliseconds);
 
         private IChartDataSource _source;
         private bool _observing;
 
-        public CustomSourceChartDataAdapter(IOpenPositionsPool openPositionsPool)
+        public CustomSourceChartDataAdapter(IOpenPositionsPool openPositionsPool, IChartTransactionsService chartTransactionsService)
         {
             _openPositionsPool = openPositionsPool;
+            _chartTransactionsService = chartTransactionsService;
         }
 
         public void SetSource(IChartDataSource source)
@@ -72,11 +73,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Charts
                 return;
             }
 
-            var openPositions = (await _openPositionsPool.GetOpenPositions()).ToDictionary(position => position.OrderId);
-            Money? GetProfitAndLoss(PositionId id) =>
-                openPositions.TryGetValue(id.Value, out var position) ? position.GetCurrentProfitAndLoss() : null;
-
-            chart.ChartData = new ChartData(source.GetChartOrders(), source.GetChartPositions(GetProfitAndLoss), source.GetMarketPrecision());
+            chart.ChartData = await _chartTransactionsService.GetChartData(source);
         }
     }
 }

@@ -23,6 +23,12 @@ namespace FenvaRex.Domain.Repositories.Interfaces
             return Task.FromResult(accounts.Select(account => (ITradingAccount)new TradingAccount(account.TradingAccountId, user.Username)).ToHashSet());
         }
 
+        /// <summary>
+        /// The logged-in user, else null.
+        /// </summary>
+        public static IUser TryGetUser(this IUserRepository userRepository) =>
+            userRepository.TryGetUser(out IUser user) ? user : null;
+
         private sealed record TradingAccount(int TradingAccountId, string UserName) : ITradingAccount;
     }
 }

@@ -1,4 +1,7 @@
+using FenvaRex.Mobile.Core.Actions.Charts.Prepare.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Portfolio;
 using FenvaRex.Mobile.Core.PresentationObjects.Positions;
 using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
@@ -15,7 +18,8 @@ namespace FenvaRex.Tests.MobileCore.TradeV2;
 public class DetailsV2Tests
 {
     /// <summary>Cara, a cash-equity user, selects her held position's row: the app opens the V2 position details, whose summary is the
-    /// cash-equity one for that position (its quantity, its book cost at the open price, its value at the market's price); its sell opens
+    /// cash-equity one for that position (its quantity, its book cost at the open price, its value at the market's price), whose chart draws
+    /// the position with its P&amp;L; its sell opens
     /// the V2 ticket for the whole held quantity.</summary>
     [Fact]
     public async Task ACashEquityPositionRowOpensTheV2DetailsWithItsSummary()
@@ -41,6 +45,14 @@ public class DetailsV2Tests
             Assert.Equal(3m, summary.Quantity.Value);
             Assert.Contains((3m * held.Price).ToString("#,##0.0#"), summary.BookCostFormatted);
             Assert.False(string.IsNullOrEmpty(summary.TotalValueFormatted));
+
+            // Its chart, prepared on the screen, draws the held position (closable from the chart) with the position's current P&L.
+            var prepareChart = Mvx.IoCProvider.Resolve<IPrepareChartDataOnPositionDetailsV2Action>();
+            ((IExecutionContextHolder)prepareChart).ExecutionContext.Attach(ExecutionContextKeys.DataContext, details);
+            await prepareChart.ExecuteGuarded().WaitAsync(TimeSpan.FromSeconds(20));
+            var chartPosition = Assert.Single(details.MarketChartViewModel.ChartData.Positions);
+            Assert.Equal((3m, true), (chartPosition.Quantity, chartPosition.CloseEnabled));
+            Assert.NotNull(chartPosition.ProfitAndLoss);
 
             // Selling from the details opens the V2 ticket on the market's sell side for the whole held quantity.
             await details.NavigateToSellCommand.ExecuteAsync().WaitAsync(TimeSpan.FromSeconds(20));

@@ -2,9 +2,9 @@ using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Base;
-using FenvaRex.Mobile.Core.Helpers.Guardians;
+using FenvaRex.Mobile.Core.Helpers;
 using FenvaRex.Mobile.Core.Services.Charts.Interfaces;
-using FenvaRex.Mobile.Core.Services.Scheduling.Interfaces;
+using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using MapsterMapper;
 
@@ -14,7 +14,7 @@ namespace FenvaRex.Mobile.Core.Actions.Charts.Prepare
     /// Base for view model chart actions that need the mapper, chart transactions and the current
     /// user.
     /// </summary>
-    public abstract class PrepareChartOnViewModelActionBase<T> : GuardedDataContextAction<T>
+    public abstract partial class PrepareChartOnViewModelActionBase<T> : GuardedDataContextAction<T>
     {
         protected readonly IMapper Mapper;
         protected readonly IUser User;

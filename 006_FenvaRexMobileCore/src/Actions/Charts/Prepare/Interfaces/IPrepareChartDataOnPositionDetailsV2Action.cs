@@ -1,0 +1,12 @@
+using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+
+namespace FenvaRex.Mobile.Core.Actions.Charts.Prepare.Interfaces
+{
+    /// <summary>
+    /// Fills the chart of the V2 position details screen (its data context).
+    /// </summary>
+    public interface IPrepareChartDataOnPositionDetailsV2Action : IGuardedDataContextAction<IPositionDetailsV2ViewModel>
+    {
+    }
+}
