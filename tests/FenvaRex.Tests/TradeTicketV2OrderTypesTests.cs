@@ -1,22 +1,17 @@
 using FenvaRex.Domain.Enums;
-using FenvaRex.Domain.Interfaces.Validators;
 using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
-using FenvaRex.Mobile.Core.Actions.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Enums.TradeV2;
-using FenvaRex.Mobile.Core.Factories.Options.Interfaces;
-using FenvaRex.Mobile.Core.Factories.Transactions.Interfaces;
+using FenvaRex.Mobile.Core.Factories.PresentationObjects.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.TradeV2;
-using FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Base;
 using FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Services.TradeV2;
 using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.TradeV2;
 using FenvaRex.Tests.MobileCore.TradeV2;
 using FenvaRex.Tests.Streaming;
-using FluentValidation;
 using MvvmCross;
 using OrderV2Type = SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums.OrderV2Type;
 
@@ -25,7 +20,7 @@ namespace FenvaRex.Tests;
 /// <summary>The V2 ticket's order types, through the app the host starts and the stand-in server.</summary>
 public class TradeTicketV2OrderTypesTests
 {
-    /// <summary>Cara picks the limit order among the ticket's order types: placed and confirmed, the limit order waits on the server
+    /// <summary>Cara picks the limit order the app's factory builds among the ticket's order types: placed and confirmed, the limit order waits on the server
     /// at its price; amended, the amend is the cash-equity update session's, and the session takes the order's delivered update.</summary>
     [Fact]
     public async Task ALimitOrderPlacedFromTheOrderTypesWaitsAtItsPriceAndItsAmendIsDeliveredToItsUpdateSession()
@@ -38,11 +33,7 @@ public class TradeTicketV2OrderTypesTests
             var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.First().Market.Id);
             await Mvx.IoCProvider.Resolve<IGlobalLSUpdatesService>().SubscribeAccountOrdersV2Async();
             await Task.Delay(1000);
-            var limit = new TradeTicketCashEquityLimitOrderPO("Limit", false, null, new TradeTicketCashEquityStopLimitOrderPOBase.StopLimitOrderServices(
-                Mvx.IoCProvider.Resolve<IPlaceStopLimitOrderV2Action>(), Mvx.IoCProvider.Resolve<IUpdateStopLimitOrderV2Action>(),
-                Mvx.IoCProvider.Resolve<ICancelStopLimitOrderV2Action>(), Mvx.IoCProvider.Resolve<IRequestV2SimulationStopLimitOrderAction>(),
-                null, new InlineValidator<IStopLimitCashEquityProperties>()),
-                Mvx.IoCProvider.Resolve<IOrderExpirationTypeOptionFactory>().CreateWithCancelledAndTimeOptions(OrderApplicability.GoodTillCancelled, null, null, true, false));
+            var limit = Assert.IsType<TradeTicketCashEquityLimitOrderPO>(Mvx.IoCProvider.Resolve<ITradeTicketCashEquityLimitOrderPOFactory>().Create(market));
             var orderTypes = new TradeTicketOrderTypesPO(new CiObservableCollection<ITradeTicketOrderTypePOBase>(new[] { limit }));
             orderTypes.SelectedCollectionItem = orderTypes.CollectionItems.Single(t => t.TransactionType == TransactionTypeV2.Limit);
             var price = Math.Round(market.MarketPrice.BuyPrice * 0.9m, 2);

@@ -2,8 +2,9 @@ using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Factories.Transactions.Interfaces;
-using FenvaRex.Mobile.Core.Models.Transactions.TransactionConfirmation.Interfaces;
-using FenvaRex.Mobile.Core.Models.Transactions.TransactionRequest.Interfaces;
+using FenvaRex.Domain.Models;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.Actions.ActionsParameters.Interfaces;
 using SOLRIRO.FenvaRex.Common;
 
 namespace FenvaRex.Mobile.Core.Factories.Transactions
@@ -29,5 +30,25 @@ namespace FenvaRex.Mobile.Core.Factories.Transactions
             _moneyFactory = moneyFactory;
             _currencyRepository = currencyRepository;
         }
+
+        /// <summary>
+        /// The value of the shares is in the market's currency; the conversion, commission, tax and total in the account's.
+        /// A figure not given stays empty.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ICashEquityOrderSummaryV2 Create(ICreateCashEquityOrderSummaryV2ActionParameter parameter)
+        {
+            var marketCurrency = _currencyRepository.Find(parameter.Market.MarketCurrencyId);
+            var accountCurrency = _currencyRepository.FindAccountCurrency() ?? marketCurrency;
+            return new CashEquityOrderSummaryV2(ToMoney(parameter.FxConversion, accountCurrency), ToMoney(parameter.OrderValue, marketCurrency),
+                ToMoney(parameter.Commission, accountCurrency), ToMoney(parameter.Tax, accountCurrency), ToMoney(parameter.TotalValue, accountCurrency));
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ICashEquityOrderSummaryV2 Create() =>
+            new CashEquityOrderSummaryV2(Money.Empty, Money.Empty, Money.Empty, Money.Empty, Money.Empty);
+
+        private Money ToMoney(decimal? value, ICurrency currency) =>
+            value.HasValue && currency != null ? _moneyFactory.Create(value.Value, currency) : Money.Empty;
     }
 }

@@ -2,7 +2,6 @@ using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Factories.PresentationObjects.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Factories.Transactions.Interfaces;
-using FenvaRex.Mobile.Core.PresentationObjects.Market.TradeTypes;
 using SOLRIRO.FenvaRex.Common;
 
 namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.TradeV2

@@ -1,7 +1,6 @@
 using FenvaRex.Domain.Exceptions;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Interfaces.Validators;
-using FenvaRex.Domain.ValueObjects.Money;
 using FenvaRex.Mobile.Core.Actions.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Factories.Other.Interfaces;
 using FenvaRex.Mobile.Core.Factories.Options.Interfaces;
@@ -9,24 +8,14 @@ using FenvaRex.Mobile.Core.Factories.PresentationObjects.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Factories.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Factories.Validators.Interfaces;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
-using FenvaRex.Mobile.Core.Models.Collection;
-using FenvaRex.Mobile.Core.Models.Collection.Interfaces;
-using FenvaRex.Mobile.Core.Models.Other;
-using FenvaRex.Mobile.Core.Models.Other.Enums;
-using FenvaRex.Mobile.Core.PresentationObjects.Common;
-using FenvaRex.Mobile.Core.PresentationObjects.Common.TradeTicketTypes;
-using FenvaRex.Mobile.Core.PresentationObjects.PersistanceCollection;
-using FenvaRex.Mobile.Core.PresentationObjects.TradeTicket;
-using FenvaRex.Mobile.Core.ViewModels.TradeTicketV2.StopLimitOrderTicket;
-using FenvaRex.Mobile.Core.ViewModels.TradeTicketV2.StopLimitOrderTicket.PersistenceItems;
 using SOLRIRO.FenvaRex.Common;
-using FenvaRex.Mobile.Core.Pools.FunctionBlock.Interfaces;
-using FenvaRex.Mobile.Core.PresentationObjects.Common.TradeTypes;
-using FenvaRex.Mobile.Core.Utilities.Resources;
-using FenvaRex.Mobile.Core.Utilities.ResultMonads;
-using FenvaRex.Mobile.Core.ValueObjects.Validation;
 
 using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.TradeV2;
+using FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Base;
+using FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.TradeV2
 {
@@ -78,6 +67,20 @@ namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.TradeV2
             _requestV2SimulationStopLimitOrderAction = requestV2SimulationStopLimitOrderAction;
             _orderSummaryPOFactory = orderSummaryPOFactory;
             _orderSummaryFactory = orderSummaryFactory;
+        }
+
+        /// <summary>
+        /// A good-till-cancelled limit order for the market, at the market's price and size precision; it has no cost summary row.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ITradeTicketCashEquityLimitOrderPO Create(IMarket market)
+        {
+            var services = new TradeTicketCashEquityStopLimitOrderPOBase.StopLimitOrderServices(_placeStopLimitOrderV2Action, _updateStopLimitOrderV2Action,
+                _cancelStopLimitOrderV2Action, _requestV2SimulationStopLimitOrderAction, _orderSummaryFactory, _stopLimitCashEquityValidatorFactory.Create(null));
+            var orderPO = new TradeTicketCashEquityLimitOrderPO(_localizationProvider["Limit"], false, null, services,
+                _orderExpirationTypeOptionFactory.CreateWithCancelledAndTimeOptions(OrderApplicability.GoodTillCancelled, null, null, true, market.IsDMA));
+            orderPO.Initialize(market.PriceDecimalPlaces ?? 0, market.QuantityDecimalPlaces);
+            return orderPO;
         }
     }
 }
