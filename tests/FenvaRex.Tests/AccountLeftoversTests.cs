@@ -1,4 +1,12 @@
+using FenvaRex.Host;
+using FenvaRex.Mobile.Core.Actions.PushNotifications.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Settings.UpdatesIntervals;
+using FenvaRex.Mobile.Core.Localization;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using FenvaRex.Mobile.Core.Storage;
+using FenvaRex.Mobile.Core.ViewModels.LogIn;
+using FenvaRex.Tests.Streaming;
+using SOLRIRO.FenvaRex.Core.Factories.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
 using FenvaRex.Mobile.Core.Strategies.PushNotification;
@@ -12,7 +20,7 @@ using SOLRIRO.Shared.Abstractions.Storage;
 namespace FenvaRex.Tests;
 
 /// <summary>The Account tab's leftovers as the app reaches them: the research items of its menu, the settings' updates intervals,
-/// the push soft ask's re-asking rule.</summary>
+/// the push soft ask's re-asking rule, the warning that the device's notifications are off, a log-in failing with an API error.</summary>
 public class AccountLeftoversTests
 {
     private static async Task<MenuViewModel> AccountTabAsync()
@@ -105,6 +113,67 @@ public class AccountLeftoversTests
         finally
         {
             await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>With the device's notifications off and the remote switch on, the check warns once: the answer (go to settings) is
+    /// recorded in the user's preferences on the server, and the next check asks nothing.</summary>
+    [Fact]
+    public async Task WithTheDevicesNotificationsOffTheCheckWarnsOnceAndRecordsItOnTheServer()
+    {
+        var output = new StringWriter();
+        var (server, view, state) = await AccountTests.LogInAnnAsync(output: TextWriter.Synchronized(output));
+        var remoteConfig = Mvx.IoCProvider.Resolve<IConfigService>().RemoteConfig;
+        try
+        {
+            (remoteConfig.ShouldWarnUserWithNotificationIsDisabled, Settings.PushNotificationsEnabled) = (true, false);
+            var title = $"** {AppResources.ResourceManager.GetString("WarningNotificationDisabledTitle")}:";
+            // The log-in's background start runs the check too: it warns if it reads the switch on after this, else the test runs it.
+            for (var i = 0; i < 40 && !output.ToString().Contains(title); i++) await Task.Delay(50);
+            if (!output.ToString().Contains(title)) _ = Mvx.IoCProvider.Resolve<ICheckNotificationEnabledAction>().ExecuteGuarded();
+            for (var i = 0; i < 200 && !output.ToString().Contains(title); i++) await Task.Delay(50);
+            Assert.Contains(title, output.ToString());
+            view.Handle("answer 2");
+
+            for (var i = 0; i < 100 && !state.FindUser("ann").Preferences.ContainsKey("ann"); i++) await Task.Delay(50);
+            Assert.Contains("\"SystemNotificationDialogWasShown\"", state.FindUser("ann").Preferences["ann"]);
+            var asked = output.ToString().Length;
+            await Mvx.IoCProvider.Resolve<ICheckNotificationEnabledAction>().ExecuteGuarded().WaitAsync(TimeSpan.FromSeconds(10));
+            Assert.DoesNotContain("**", output.ToString()[asked..]);
+        }
+        finally
+        {
+            remoteConfig.ShouldWarnUserWithNotificationIsDisabled = false;
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>A log-on the server answers with an API error other than a refusal (here a 404) goes past the API-error handlers to
+    /// the log-in's catch-all, whose message the user sees; answered, the log-in ends without the shell.</summary>
+    [Fact]
+    public async Task ALogInFailingWithAnApiErrorShowsTheLogInsErrorMessage()
+    {
+        var (app, url, _) = await StreamingTests.StartServerAsync();
+        var output = new StringWriter();
+        try
+        {
+            var view = new ConsoleView(TextWriter.Synchronized(output));
+            HostStart.Start(view);
+            var nowhere = url.TrimEnd('/') + "/nowhere/";
+            Mvx.IoCProvider.Resolve<IRestClientFactoryFactory>().CreateManagedClientFactory().UpdateConfiguration(nowhere, nowhere, nowhere);
+            var login = Mvx.IoCProvider.Resolve<LoginViewModel>();
+            (login.Username, login.Password) = ("ann", "ann-pass-1");
+            var logIn = login.LogInCommand.ExecuteAsync();
+            for (var i = 0; i < 100 && !output.ToString().Contains("** "); i++) await Task.Delay(50);
+
+            Assert.Contains($"** {AppResources.ErrorHasOccurred}: {AppResources.ApiErrorMessage}", output.ToString());
+            view.Handle("answer 1");
+            await logIn.WaitAsync(TimeSpan.FromSeconds(5));
+            Assert.NotEqual("ShellViewModel", view.Current?.GetType().Name);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
         }
     }
 }

@@ -27,4 +27,15 @@ namespace FenvaRex.Mobile.Core.Services
 
         private bool Get(string key) => _current.TryGetValue(key, out var value) && bool.TryParse(value, out var enabled) && enabled;
     }
+
+    /// <summary>
+    /// Stands in for the remote config service (switches served to installed apps): its switches are held here, off until set.
+    /// </summary>
+    public class RemoteConfig
+    {
+        /// <summary>
+        /// Whether the user is warned once that the device's notifications are off.
+        /// </summary>
+        public bool ShouldWarnUserWithNotificationIsDisabled { get; set; }
+    }
 }

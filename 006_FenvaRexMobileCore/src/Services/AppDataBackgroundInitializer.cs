@@ -31,6 +31,7 @@ namespace FenvaRex.Mobile.Core.Services
         private readonly IUserRepository _userRepository;
         private readonly IPrimaryPoolsInitializer _primaryPoolsInitializer;
         private readonly IRegisterPushTokenAction _registerPushTokenAction;
+        private readonly ICheckNotificationEnabledAction _checkNotificationEnabledAction;
         private readonly IChartSettingsService _chartSettingsService;
         private readonly ITaskFactory _taskFactory;
         private readonly ITasksMonitoringService _tasksMonitoringService;
@@ -58,7 +59,8 @@ namespace FenvaRex.Mobile.Core.Services
             IOrdersV2GlobalResponseHandler ordersV2GlobalResponseHandler,
             IPreloadPerformanceAnalyticsAction preloadPerformanceAnalyticsAction,
             IInboxCampaignsService inboxCampaignsService,
-            IUpdateCashEquityOrderSessionManager updateCashEquityOrderSessionManager)
+            IUpdateCashEquityOrderSessionManager updateCashEquityOrderSessionManager,
+            ICheckNotificationEnabledAction checkNotificationEnabledAction)
         {
             _fxCurrencyRatesService = fxCurrencyRatesService;
             _preferredMarketQuantityService = preferredMarketQuantityService;
@@ -78,6 +80,7 @@ namespace FenvaRex.Mobile.Core.Services
             _preloadPerformanceAnalyticsAction = preloadPerformanceAnalyticsAction;
             _inboxCampaignsService = inboxCampaignsService;
             _updateCashEquityOrderSessionManager = updateCashEquityOrderSessionManager;
+            _checkNotificationEnabledAction = checkNotificationEnabledAction;
         }
 
         /// <summary>
@@ -119,6 +122,7 @@ namespace FenvaRex.Mobile.Core.Services
                 _globalLSUpdatesService.RefreshAccountUpdates();
                 _ordersV2GlobalResponseHandler.StartResponseListenering();
                 _preloadPerformanceAnalyticsAction.ExecuteGuarded();
+                _checkNotificationEnabledAction.ExecuteGuarded();
             }, cancellationToken);
         }
 

@@ -14,7 +14,7 @@ namespace FenvaRex.Mobile.Core.Actions.PushNotifications
     /// Shows a one-time warning when system notifications are off, with an offer to open the app's
     /// notification settings. Whether the warning was shown is stored per user name.
     /// </summary>
-    public class CheckNotificationEnabledAction : GuardedAction, ICheckNotificationEnabledAction
+    public partial class CheckNotificationEnabledAction : GuardedAction, ICheckNotificationEnabledAction
     {
         /// <summary>
         /// The preference key is the constant's own name, SystemNotificationDialogWasShown.
@@ -80,7 +80,7 @@ namespace FenvaRex.Mobile.Core.Actions.PushNotifications
             if (isNotificationEnabled)
                 return;
 
-            var userName = _userRepository.GetCurrentUserName();
+            var userName = _userRepository.GetLogonUserName();
 
             // Preferences are read for the current user name, so the "already shown" flag is
             // tracked per user on this device.
@@ -114,7 +114,7 @@ namespace FenvaRex.Mobile.Core.Actions.PushNotifications
         }
 
         private bool HasNotificationDialogBeenShown(
-            Common.DataSource.Base.IRealTimeData<int, Domain.Models.ClientPreferenceObject.ClientPreferenceObjectData> clientPreferenceObjects)
+            FenvaRex.Mobile.Core.Common.DataSource.Base.IRealTimeData<int, Domain.Models.ClientPreferenceObject.ClientPreferenceObjectData> clientPreferenceObjects)
         {
             // A missing or unparsable value falls back to false, which counts as "not shown yet".
             var key = clientPreferenceObjects.TryGet(SystemNotificationDialogWasShown, bool.TryParse, false);

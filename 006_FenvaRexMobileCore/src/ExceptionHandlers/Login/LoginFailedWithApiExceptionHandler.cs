@@ -1,18 +1,12 @@
-using FenvaRex.Mobile.Core.Actions.ApiError.Interfaces;
-using FenvaRex.Mobile.Core.Analytics.Interfaces;
-using FenvaRex.Mobile.Core.Application.API.Login.Interfaces;
+using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
 using FenvaRex.Mobile.Core.Common;
-using FenvaRex.Mobile.Core.Commands.Interfaces;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Base;
-using FenvaRex.Mobile.Core.ExceptionHandlers.Base.Interfaces;
 using FenvaRex.Mobile.Core.Models;
-using FenvaRex.Mobile.Core.Models.Login.Enums;
-using FenvaRex.Mobile.Core.Models.Login.Interfaces;
-using FenvaRex.Mobile.Core.Tasks.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;
-using FenvaRex.Mobile.Core.ViewModels.Common;
-using FenvaRex.Mobile.Core.ViewModels.Membership;
-using SOLRIRO.Watchlists.Application.FloatingTrader.Services.Interfaces;
+using FenvaRex.Mobile.Core.Localization.Interfaces;
+using FenvaRex.Mobile.Core.Services.Interfaces;
+using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
+using MvvmCross.Plugin.Messenger;
 
 namespace FenvaRex.Mobile.Core.ExceptionHandlers.Login
 {
@@ -23,5 +17,14 @@ namespace FenvaRex.Mobile.Core.ExceptionHandlers.Login
     /// </summary>
     public class LoginFailedWithApiExceptionHandler : LoginFailedApiExceptionHandlerBase
     {
+        public LoginFailedWithApiExceptionHandler(
+            ILocalizationProvider localizationProvider,
+            IMvxMessenger messenger,
+            IPerformanceKPIService performanceKPIService,
+            IAnalyticsService analyticsService,
+            IFullScreenActionsService fullScreenActionsService)
+            : base(localizationProvider, messenger, performanceKPIService, analyticsService, fullScreenActionsService)
+        {
+        }
     }
 }

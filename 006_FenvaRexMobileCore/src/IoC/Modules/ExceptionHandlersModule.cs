@@ -43,6 +43,7 @@ namespace FenvaRex.Mobile.Core.IoC.Modules
 			container.Register<IExceptionHandler, LoginFailedNoInternetExceptionHandler>();
 			container.Register<IExceptionHandler, LoadAccountDetailsFailedHandler>();
 			container.Register<IExceptionHandler, LoginFailedOnUnauthorizedExceptionHandler>();
+			container.Register<IExceptionHandler, LoginFailedWithApiExceptionHandler>();
 			container.Register<IExceptionHandler, LoginFailedExceptionHandler>();
 			// The default handlers that the default exception handler takes, each under its own type.
 			foreach (var type in typeof(DefaultExceptionHandler).Assembly.GetTypes().Where(type => type.IsDefined(typeof(DefaultExceptionHandlerAttribute), false)))

@@ -59,6 +59,11 @@ namespace FenvaRex.Mobile.Core.Services.Interfaces
         Services.AppConfiguration Configuration { get; }
 
         /// <summary>
+        /// The switches the remote config service serves.
+        /// </summary>
+        Services.RemoteConfig RemoteConfig { get; }
+
+        /// <summary>
         /// Whether the client has submitted the corporate due diligence.
         /// </summary>
         System.Threading.Tasks.Task<bool> GetCddCompleted();

@@ -13,5 +13,15 @@ namespace FenvaRex.Mobile.Core.Services.Interfaces
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         Task<bool> OpenNotificationSettings();
+
+        /// <summary>
+        /// Whether the device lets the app show notifications.
+        /// </summary>
+        bool IsNotificationEnabled();
+
+        /// <summary>
+        /// Opens the app's notification page of the device's settings.
+        /// </summary>
+        void GoToAppSystemNotificationSettings();
     }
 }

@@ -127,6 +127,8 @@ namespace FenvaRex.Mobile.Core.Services
 
         public AppConfiguration Configuration => new AppConfiguration(_currentConfig);
 
+        public RemoteConfig RemoteConfig { get; } = new RemoteConfig();
+
         public Task<bool> GetCddCompleted() => Task.FromResult(Configuration.CddCompleted);
 
         /// <summary>

@@ -18,5 +18,10 @@ namespace FenvaRex.Mobile.Core.Localization.Interfaces
         /// <returns>Resource string value, corresponding to key <paramref name="key"/>.</returns>
         [UiMethod(UiThreadUsage.NotApplicable)]
         string this[string key] { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        /// <summary>
+        /// The app's texts by name, translated through this provider.
+        /// </summary>
+        LocalizedAppResources AppResources => new LocalizedAppResources(this);
     }
 }
