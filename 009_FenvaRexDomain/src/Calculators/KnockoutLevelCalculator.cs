@@ -6,6 +6,8 @@ using FenvaRex.Domain.Calculators.Interfaces;
 using FenvaRex.Domain.Converters.Interfaces;
 using FenvaRex.Domain.Models;
 using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Threading.Tasks;
 using FenvaRex.Domain.Enums;
 
 namespace FenvaRex.Domain.Calculators
@@ -53,6 +55,53 @@ namespace FenvaRex.Domain.Calculators
             var increment = _pricePointsConverter.ConvertPointsToPrice(knockoutIncrement ?? 0, pointFactorDivisor, betPer, trailingStopConversionFactor);
             var step = knockoutMarketType == KnockoutMarketType.MarketBullType ? -increment : increment;
             return Enumerable.Range(1, Math.Max(knockoutLevels, 0)).Select(i => startingLevel + step * i).ToList();
+        }
+
+        /// <summary>
+        /// The levels one list offers on each side of the price.
+        /// </summary>
+        private const int LevelsPerSide = 20;
+
+        /// <summary>
+        /// A spread bet's buffers, in percent of the ask price.
+        /// </summary>
+        private static readonly decimal[] BufferPercents = { 1m, 2m, 3m, 5m, 7.5m, 10m, 15m, 20m, 25m, 30m };
+
+        public Task<IList<IKnockoutLevel>> CalculateBufferLevelsAsync(decimal askPrice, CancellationToken cancellationToken)
+        {
+            cancellationToken.ThrowIfCancellationRequested();
+            IList<IKnockoutLevel> levels = BufferPercents
+                .Select((percent, index) => (IKnockoutLevel)new KnockoutLevel(askPrice * (100m - percent) / 100m, true, index == 0))
+                .OrderBy(level => level.Value)
+                .ToList();
+            return Task.FromResult(levels);
+        }
+
+        /// <summary>
+        /// The step between levels is the minimum distance; with none, one percent of the price.
+        /// </summary>
+        public Task<IList<IKnockoutLevel>> CalculateMarketKnockoutLevelsAsync(decimal askPrice, decimal? knockoutMinDistance, IKnockoutLevel pivotItem, CancellationToken cancellationToken)
+        {
+            cancellationToken.ThrowIfCancellationRequested();
+            var distance = knockoutMinDistance.GetValueOrDefault();
+            var step = distance > 0 ? distance : askPrice / 100m;
+            var levels = new List<IKnockoutLevel>();
+            if (pivotItem != null)
+            {
+                var away = pivotItem.Value < askPrice ? -step : step;
+                levels.AddRange(Enumerable.Range(1, LevelsPerSide).Select(i => new KnockoutLevel(pivotItem.Value + away * i, pivotItem.IsSpreadBettable, false)));
+            }
+            else
+            {
+                for (var i = 0; i < LevelsPerSide; i++)
+                {
+                    levels.Add(new KnockoutLevel(askPrice - distance - step * i, false, i == 0));
+                    levels.Add(new KnockoutLevel(askPrice + distance + step * i, false, i == 0));
+                }
+            }
+
+            IList<IKnockoutLevel> ordered = levels.Where(level => level.Value > 0).OrderBy(level => level.Value).ToList();
+            return Task.FromResult(ordered);
         }
     }
 }

@@ -183,7 +183,7 @@ namespace FenvaRex.Mobile.Core.Actions.Trade
             const bool deselectAnyItemIfNotFound = true;
             const bool startFromTheBottom = false;
 
-            var param = new LoadNextKnockoutLevelsActionParam(DataContext.Market, levels,
+            var param = new LoadNextKnockoutLevelsActionParam(DataContext.MarketPO, levels,
                 DataContext.SelectedKnockoutLevel,
                 knockoutLevel,
                 deselectAnyItemIfNotFound,

@@ -1,6 +1,7 @@
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.Knockouts.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Market;
 
 namespace FenvaRex.Mobile.Core.PresentationObjects.Knockouts
 {
@@ -36,6 +37,24 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Knockouts
             // Validity is set from outside; this class does not check the value.
             get => _isValid;
             set => SetProperty(ref _isValid, value);
+        }
+
+        public decimal Value => _formattedValue?.Value ?? 0;
+
+        public decimal? PricePerPoint { get; private set; }
+
+        public bool IsInitialLevel { get; private set; }
+        #endregion
+
+        #region Methods
+
+        public IKnockoutLevelPO Initialize(IMarketPO market, IFormattedDecimal formattedLevel, bool isInitialLevel)
+        {
+            FormattedValue = formattedLevel;
+            IsInitialLevel = isInitialLevel;
+            IsValid = true;
+            PricePerPoint = Math.Round(Math.Abs(market.CurrentAskPrice - Value), market.DecimalPlaces);
+            return this;
         }
         #endregion
     }

@@ -1,5 +1,6 @@
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
+using FenvaRex.Mobile.Core.PresentationObjects.Market;
 
 namespace FenvaRex.Mobile.Core.PresentationObjects.Knockouts.Interfaces
 {
@@ -13,5 +14,25 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Knockouts.Interfaces
         bool IsSelected { get; set; }
 
         bool IsValid { get; set; }
+
+        /// <summary>
+        /// The level's price.
+        /// </summary>
+        decimal Value { get; }
+
+        /// <summary>
+        /// What one point of the position costs at this level: its distance from the market's price.
+        /// </summary>
+        decimal? PricePerPoint { get; }
+
+        /// <summary>
+        /// The level nearest the price, picked when nothing else is.
+        /// </summary>
+        bool IsInitialLevel { get; }
+
+        /// <summary>
+        /// Sets the level on the market; returns this level.
+        /// </summary>
+        IKnockoutLevelPO Initialize(IMarketPO market, IFormattedDecimal formattedLevel, bool isInitialLevel);
     }
 }
