@@ -1,11 +1,16 @@
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Models;
 using FenvaRex.Host;
 using FenvaRex.Mobile.Core;
+using FenvaRex.Mobile.Core.Actions.Trade.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Trade.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Transaction;
 using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.Models.Knockouts;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Services.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Trade;
 using FenvaRex.Tests.MobileCore.ViewModels;
 using MvvmCross;
 
@@ -42,6 +47,34 @@ public class KnockoutTicketTests
             await ticket.PlaceTransactionCommand.ExecuteAsync();
             var order = Assert.Single(state.Orders(state.FindUser("ann")));
             Assert.Equal((ticket.OrderPrice, 2m), (order.Level, order.Quantity));
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>The levels screen's list: levels the server's minimum knockout distance away from the ask and further, the one at the
+    /// quote's price per point picked.</summary>
+    [Fact]
+    public async Task KnockoutLevelsKeepTheServersMinimumDistanceAndTheQuotesLevelIsPicked()
+    {
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var row = await TradeTicketTests.FirstPricedMarketRowAsync();
+            var minDistance = state.Prices.Single(p => p.Market.Id == row.Id).Market.Spread * 10;
+            var levels = (KnockoutLevelsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(KnockoutLevelsViewModel));
+            levels.MarketPO = row;
+
+            var quote = new MarketKnockoutQuote { Buy = new KnockoutQuoteSide { PricePerPoint = 3 * minDistance }, Sell = new KnockoutQuoteSide() };
+            await Mvx.IoCProvider.Resolve<IInitializeKnockoutLevelsListAction>().AttachDataContext(levels)
+                .ExecuteGuarded(new KnockoutLevelsShouldSelectDefaultParam(true) { Market = row, Direction = Direction.Buy, MarketKnockoutQuote = quote });
+
+            Assert.NotEmpty(levels.KnockoutLevels);
+            Assert.All(levels.KnockoutLevels, level => Assert.True(Math.Abs(level.Value - row.OfferValue) >= minDistance));
+            Assert.Equal(3 * minDistance, levels.SelectedKnockoutLevel.PricePerPoint);
+            Assert.Same(levels.SelectedKnockoutLevel, Assert.Single(levels.KnockoutLevels, level => level.IsSelected));
         }
         finally
         {

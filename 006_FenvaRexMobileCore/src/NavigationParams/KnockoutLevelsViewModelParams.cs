@@ -31,5 +31,7 @@ namespace FenvaRex.Mobile.Core.NavigationParams
         public IMarketPO MarketPO { [MethodImpl(MethodImplOptions.NoInlining)] get => _marketPO; }
 
         public IList<IKnockoutLevelPO> KnockoutLevels { [MethodImpl(MethodImplOptions.NoInlining)] get => _knockoutLevels; }
+
+        public IKnockoutLevelPO KnockoutLevel { [MethodImpl(MethodImplOptions.NoInlining)] get => _selectedKnockoutLevel; }
     }
 }

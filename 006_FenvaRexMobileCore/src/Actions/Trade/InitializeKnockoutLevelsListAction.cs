@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reactive.Subjects;
 using System.Threading.Tasks;
 using FenvaRex.Domain.Calculators.Interfaces;
 using FenvaRex.Domain.Factories.Interfaces;
@@ -9,6 +10,8 @@ using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Mobile.Core.Actions.ActionsParameters;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Actions.Trade.Interfaces;
+using FenvaRex.Mobile.Core.Common;
+using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Interfaces;
 using FenvaRex.Mobile.Core.Models.Knockouts;
 using FenvaRex.Mobile.Core.PresentationObjects;
@@ -46,6 +49,24 @@ namespace FenvaRex.Mobile.Core.Actions.Trade
             _formattedDecimalFactory = formattedDecimalFactory ?? throw new ArgumentNullException(nameof(formattedDecimalFactory));
             _knockoutMinDistancePool = knockoutMinDistancePool ?? throw new ArgumentNullException(nameof(knockoutMinDistancePool));
             _loadNextKnockoutLevelsAction = loadNextKnockoutLevelsAction ?? throw new ArgumentNullException(nameof(loadNextKnockoutLevelsAction));
+        }
+
+        private readonly Subject<IKnockoutLevelsListHolder> _loadMoreItemsObservables = new Subject<IKnockoutLevelsListHolder>();
+
+        public IObservable<IKnockoutLevelsListHolder> LoadMoreItemsObservables => _loadMoreItemsObservables;
+
+        protected override void OnDataContextAttached(IKnockoutLevelsListHolder dataContext) =>
+            _loadMoreItemsObservables.OnNext(dataContext);
+
+        public ICiObservableCollection<IKnockoutLevelPO> Initialize(IFormattedDecimal priceDividerFormatted, int priceRound, string symbol)
+        {
+            var level = ActivateInstance<IKnockoutLevelPO>();
+            level.FormattedValue = _formattedDecimalFactory.Create(priceDividerFormatted.Value, priceRound);
+            level.PriceRound = priceRound;
+            level.Symbol = symbol;
+            level.IsValid = true;
+            level.IsSelected = true;
+            return new CiObservableCollection<IKnockoutLevelPO>(new[] { level });
         }
 
         protected override async Task GuardedInvokeAsync(KnockoutLevelsShouldSelectDefaultParam parameter)

@@ -30,5 +30,14 @@ namespace FenvaRex.Mobile.Core.NavigationParams.Interfaces
             [MethodImpl(MethodImplOptions.NoInlining)]
             get;
         }
+
+        /// <summary>
+        /// The level the list opens on: the selected one.
+        /// </summary>
+        IKnockoutLevelPO KnockoutLevel
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get;
+        }
     }
 }

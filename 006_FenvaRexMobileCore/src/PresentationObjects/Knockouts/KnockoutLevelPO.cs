@@ -44,6 +44,14 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Knockouts
         public decimal? PricePerPoint { get; private set; }
 
         public bool IsInitialLevel { get; private set; }
+
+        public string Id => _formattedValue?.FormattedValue;
+
+        public IFormattedDecimal PriceDividerFormatted => _formattedValue;
+
+        public int PriceRound { get; set; }
+
+        public string Symbol { get; set; }
         #endregion
 
         #region Methods
@@ -53,6 +61,8 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Knockouts
             FormattedValue = formattedLevel;
             IsInitialLevel = isInitialLevel;
             IsValid = true;
+            PriceRound = market.DecimalPlaces;
+            Symbol = market.Name;
             PricePerPoint = Math.Round(Math.Abs(market.CurrentAskPrice - Value), market.DecimalPlaces);
             return this;
         }

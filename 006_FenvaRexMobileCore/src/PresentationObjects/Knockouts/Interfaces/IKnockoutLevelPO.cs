@@ -33,6 +33,26 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Knockouts.Interfaces
         /// <summary>
         /// Sets the level on the market; returns this level.
         /// </summary>
+        /// <summary>
+        /// The level as text: null until the level has a value.
+        /// </summary>
+        string Id { get; }
+
+        /// <summary>
+        /// The level's value at its precision.
+        /// </summary>
+        IFormattedDecimal PriceDividerFormatted { get; }
+
+        /// <summary>
+        /// The precision the level is shown at.
+        /// </summary>
+        int PriceRound { get; set; }
+
+        /// <summary>
+        /// The name of the level's market.
+        /// </summary>
+        string Symbol { get; set; }
+
         IKnockoutLevelPO Initialize(IMarketPO market, IFormattedDecimal formattedLevel, bool isInitialLevel);
     }
 }
