@@ -62,7 +62,7 @@ namespace FenvaRex.Mobile.Core.Actions.Knockouts
             var pairedMarket = (await _marketsRepository.GetMarkets(marketId.ToString()).ConfigureAwait(false))?.Dto[0];
 
             var marketDetails = pairedMarket is not null
-                ? await _marketsRepository.GetMarketDetails(pairedMarket.MarketId)
+                ? await _marketsRepository.GetMarketDetails(pairedMarket.Id)
                 : ConstructedMarketPO.Default;
 
             // Combines the detail data with the listed market through Mapster.

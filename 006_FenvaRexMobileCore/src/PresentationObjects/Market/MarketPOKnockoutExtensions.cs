@@ -16,6 +16,11 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market
             /// The market's price precision.
             /// </summary>
             public int DecimalPlaces => marketPO.Market?.PriceDecimalPlaces ?? 0;
+
+            /// <summary>
+            /// The market's minimum distance.
+            /// </summary>
+            public decimal? Minimum => marketPO.Market?.MinDistance;
         }
     }
 }

@@ -1,3 +1,5 @@
+using FenvaRex.Mobile.Core.PresentationObjects.Market;
+
 namespace FenvaRex.Mobile.Core.ViewModels.Interfaces
 {
     /// <summary>
@@ -5,5 +7,26 @@ namespace FenvaRex.Mobile.Core.ViewModels.Interfaces
     /// </summary>
     public interface IKnockoutTradeTicketViewModel
     {
+        /// <summary>
+        /// Set while the paired market loads.
+        /// </summary>
+        bool IsLoading { get; set; }
+
+        /// <summary>
+        /// The ticket's market.
+        /// </summary>
+        int MarketId { get; }
+
+        /// <summary>
+        /// The id of the market paired with the ticket's; none when it has none.
+        /// </summary>
+        int? PairedMarketId { get; }
+
+        IMarketPO PairedMarket { get; set; }
+
+        /// <summary>
+        /// The paired market's minimum distance.
+        /// </summary>
+        decimal? MinDistance { get; set; }
     }
 }
