@@ -1,3 +1,5 @@
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Knockouts;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
 
 namespace FenvaRex.Mobile.Core.ViewModels.Interfaces
@@ -28,5 +30,18 @@ namespace FenvaRex.Mobile.Core.ViewModels.Interfaces
         /// The paired market's minimum distance.
         /// </summary>
         decimal? MinDistance { get; set; }
+
+        IMarket Market { get; }
+
+        KnockoutMarketNamePO MarketName { get; }
+
+        KnockoutToolbarPO ToolbarViewModel { get; }
+
+        KnockoutMarketDirectionPO KnockoutMarketDirectionViewModel { get; }
+
+        /// <summary>
+        /// Brings the ticket's editing control to the current market.
+        /// </summary>
+        void UpdateEditingControl();
     }
 }
