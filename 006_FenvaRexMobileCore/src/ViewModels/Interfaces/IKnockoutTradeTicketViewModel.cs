@@ -1,3 +1,7 @@
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Knockouts;
+using FenvaRex.Mobile.Core.PresentationObjects.Market;
+
 namespace FenvaRex.Mobile.Core.ViewModels.Interfaces
 {
     /// <summary>
@@ -5,5 +9,39 @@ namespace FenvaRex.Mobile.Core.ViewModels.Interfaces
     /// </summary>
     public interface IKnockoutTradeTicketViewModel
     {
+        /// <summary>
+        /// Set while the paired market loads.
+        /// </summary>
+        bool IsLoading { get; set; }
+
+        /// <summary>
+        /// The ticket's market.
+        /// </summary>
+        int MarketId { get; }
+
+        /// <summary>
+        /// The id of the market paired with the ticket's; none when it has none.
+        /// </summary>
+        int? PairedMarketId { get; }
+
+        IMarketPO PairedMarket { get; set; }
+
+        /// <summary>
+        /// The paired market's minimum distance.
+        /// </summary>
+        decimal? MinDistance { get; set; }
+
+        IMarket Market { get; }
+
+        KnockoutMarketNamePO MarketName { get; }
+
+        KnockoutToolbarPO ToolbarViewModel { get; }
+
+        KnockoutMarketDirectionPO KnockoutMarketDirectionViewModel { get; }
+
+        /// <summary>
+        /// Brings the ticket's editing control to the current market.
+        /// </summary>
+        void UpdateEditingControl();
     }
 }
