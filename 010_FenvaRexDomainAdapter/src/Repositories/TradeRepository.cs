@@ -125,6 +125,7 @@ namespace FenvaRex.Domain.Adapter.Repositories
                 AuditId = closePositionRequest.AuditId.ToString(),
                 TradingAccountId = closePositionRequest.TradingAccountId,
                 PriceTolerance = closePositionRequest.PriceTolerance,
+                QuoteId = closePositionRequest.Quote?.QuoteId,
             };
 
             var apiTradeOrderResponseDTO = await _tradesAndOrdersEndpoint.PlaceTrade(newTradeOrderRequestDTO);

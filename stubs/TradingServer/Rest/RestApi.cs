@@ -585,6 +585,7 @@ public static class RestApi
     {
         var transactionId = Guid.NewGuid();
         var isBuy = IsBuy(trade.Direction);
+        if (close is { Length: > 0 } && trade.QuoteId is { } quoteId) return state.CloseAgainstQuote(user, quoteId, close[0], transactionId);
         if (close is { Length: > 0 })
         {
             Order last = null;

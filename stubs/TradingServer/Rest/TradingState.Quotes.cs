@@ -48,4 +48,19 @@ public partial class TradingState
             return quote;
         }
     }
+
+    /// <summary>Closes a position against a live quote asked for the other way in its market: the quote fills at its price against the position.</summary>
+    public Order CloseAgainstQuote(User user, long quoteId, int positionId, Guid transactionId)
+    {
+        lock (_lock)
+        {
+            var quote = _orders.FirstOrDefault(o => o.OrderId == quoteId && o.ClientAccountId == user.ClientAccountId && o.Status == OrderStatus.Pending)
+                        ?? throw new ArgumentException($"No quote {quoteId}.");
+            var position = _positions.FirstOrDefault(p => p.PositionId == positionId && p.ClientAccountId == user.ClientAccountId)
+                           ?? throw new ArgumentException($"Unknown position {positionId}.");
+            if (position.MarketId != quote.MarketId || position.IsBuy == quote.IsBuy) throw new ArgumentException($"The quote {quoteId} does not close position {positionId}.");
+            quote.PositionId = position.PositionId;
+            return TradeAgainstQuote(user, quoteId, null, transactionId);
+        }
+    }
 }

@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using FenvaRex.Domain.ChangesNotifications;
+using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Models.Interfaces.Aggregates;
 using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
@@ -23,5 +25,20 @@ namespace FenvaRex.Mobile.Core.ViewModels.Positions
         decimal? QuantityToClose { get; set; }
 
         bool IsBusy { get; set; }
+
+        /// <summary>
+        /// The close quote shown, while it can be accepted.
+        /// </summary>
+        QuoteChange Quote { get; set; }
+
+        QuoteStatus QuoteCurrentStatus { get; set; }
+
+        bool IsQuotingInProgress { get; set; }
+
+        bool IsRequestSent { get; set; }
+
+        string QuoteExpirationTime { get; set; }
+
+        void CancelQuote();
     }
 }

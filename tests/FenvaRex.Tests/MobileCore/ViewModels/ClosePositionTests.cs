@@ -1,7 +1,9 @@
+using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Host;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.Positions;
+using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Portfolio;
 using FenvaRex.Mobile.Core.ViewModels.Positions;
 using MvvmCross;
@@ -13,7 +15,8 @@ namespace FenvaRex.Tests.MobileCore.ViewModels;
 public class ClosePositionTests
 {
     /// <summary>A held position's row on the positions screen opens the close-position page for it through the app's navigation; the
-    /// page's close closes the position: it is gone on the server and from the open positions pool.</summary>
+    /// page asks for a close quote and shows it, the position still open; accepting the quote closes the position at the quoted
+    /// price: it is gone on the server and from the open positions pool.</summary>
     [Fact]
     public async Task APositionClosedFromItsClosePageIsGone()
     {
@@ -23,10 +26,18 @@ public class ClosePositionTests
             var page = await OpenTheClosePageFromItsRowAsync();
             Assert.Equal(position.OrderId, page.PositionsAggregate.Positions.Single().OrderId);
             Assert.Equal(position.Quantity.Value, page.QuantityToClose);
+            var ann = state.FindUser("ann");
+            await Until(() => Task.FromResult(page.Quote != null && page.QuoteCurrentStatus == QuoteStatus.Accepted));
+            var quote = Assert.Single(state.Orders(ann), o => o.OrderId == page.Quote.QuoteId);
+            Assert.Equal((position.Market.Id, quote.Level), (quote.MarketId, page.Quote.BidPrice));
+            var pool = Mvx.IoCProvider.Resolve<IOpenPositionsPool>();
+            Assert.Single(state.Positions(ann));
+            Assert.Single(await pool.GetOpenPositions());
+
             await ((IMvxAsyncCommand)page.ClosePositionCommand).ExecuteAsync().WaitAsync(TimeSpan.FromSeconds(20));
 
-            var pool = Mvx.IoCProvider.Resolve<IOpenPositionsPool>();
-            await Until(async () => !state.Positions(state.FindUser("ann")).Any() && !(await pool.GetOpenPositions()).Any());
+            await Until(async () => !state.Positions(ann).Any() && !(await pool.GetOpenPositions()).Any());
+            Assert.Equal(quote.Level, quote.FillPrice);
         }
         finally
         {
@@ -34,9 +45,36 @@ public class ClosePositionTests
         }
     }
 
-    /// <summary>The positions screen's single row's close, as the screen shown after it.</summary>
+    /// <summary>A quote cancelled on the page is not accepted: the page's close asks for a new quote and the position stays open.</summary>
+    [Fact]
+    public async Task ACancelledQuoteClosesNothing()
+    {
+        var (app, state, _) = await MarketPricesAndCloseTests.StartWithAPositionAsync();
+        try
+        {
+            var page = await OpenTheClosePageFromItsRowAsync();
+            await Until(() => Task.FromResult(page.Quote != null));
+            var cancelled = page.Quote.QuoteId;
+
+            page.CancelQuote();
+            await ((IMvxAsyncCommand)page.ClosePositionCommand).ExecuteAsync().WaitAsync(TimeSpan.FromSeconds(20));
+
+            Assert.NotEqual(cancelled, page.Quote.QuoteId);
+            Assert.Single(state.Positions(state.FindUser("ann")));
+            Assert.Single(await Mvx.IoCProvider.Resolve<IOpenPositionsPool>().GetOpenPositions());
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>The positions screen's single row's close, as the screen shown after it (once the account's order stream, which
+    /// the app opens at log-in, is live for the page's quote).</summary>
     private static async Task<ClosePositionViewModel> OpenTheClosePageFromItsRowAsync()
     {
+        await Mvx.IoCProvider.Resolve<IGlobalLSUpdatesService>().SubscribeAccountOrdersV2Async();
+        await Task.Delay(1000);
         var screen = (PositionsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PositionsViewModel));
         await screen.Initialize();
         await Until(() => Task.FromResult(screen.OpenItems.Count() == 1));

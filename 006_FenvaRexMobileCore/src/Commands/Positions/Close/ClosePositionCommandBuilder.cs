@@ -1,24 +1,57 @@
+using System;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using FenvaRex.Mobile.Core.Actions.Positions.Interfaces;
+using FenvaRex.Domain.ChangesNotifications;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Domain.Services.Interfaces;
+using FenvaRex.Mobile.Core.Actions.ActionsParameters.TradeV2;
+using FenvaRex.Mobile.Core.Actions.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Positions.Interfaces;
 using FenvaRex.Mobile.Core.Factories.Validators.Interfaces;
+using FenvaRex.Mobile.Core.Messenger.Messages.TradeV2;
+using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Positions;
+using MvvmCross.Plugin.Messenger;
 
 namespace FenvaRex.Mobile.Core.Commands.Positions.Close
 {
     /// <summary>
-    /// The close-position screen's close: the screen's positions aggregate is closed through the close-position action,
-    /// the screen showing busy while it runs.
+    /// The close-position screen's close: without a quote it asks the platform for a close quote for the screen's
+    /// positions and shows it; with the quote shown (the accept) it closes the positions against that quote.
     /// </summary>
     public class ClosePositionCommandBuilder : ClosePositionsCommandBuilderBase, IClosePositionCommandBuilder
     {
-        private readonly IClosePositionAction _closePositionAction;
+        /// <summary>
+        /// How long the platform has to answer a close quote request.
+        /// </summary>
+        private const double QuoteRequestDeadlineSeconds = 15;
 
-        public ClosePositionCommandBuilder(IClosePositionAction closePositionAction, IClosePositionValidatorFactory closePositionValidatorFactory)
+        private readonly IPlaceRfqOrderV2Action _placeRfqOrderAction;
+        private readonly IRfqV2UpdatesResponseHandler _rfqUpdatesResponseHandler;
+        private readonly IMvxMessenger _messenger;
+        private readonly IPositionRepository _positionRepository;
+        private readonly IClosePositionRequestFactory _closePositionRequestFactory;
+        private readonly ITradingAccountsService _tradingAccountsService;
+
+        public ClosePositionCommandBuilder(
+            IPlaceRfqOrderV2Action placeRfqOrderAction,
+            IRfqV2UpdatesResponseHandler rfqUpdatesResponseHandler,
+            IMvxMessenger messenger,
+            IPositionRepository positionRepository,
+            IClosePositionRequestFactory closePositionRequestFactory,
+            ITradingAccountsService tradingAccountsService,
+            IClosePositionValidatorFactory closePositionValidatorFactory)
             : base(closePositionValidatorFactory)
         {
-            _closePositionAction = closePositionAction;
+            _placeRfqOrderAction = placeRfqOrderAction;
+            _rfqUpdatesResponseHandler = rfqUpdatesResponseHandler;
+            _messenger = messenger;
+            _positionRepository = positionRepository;
+            _closePositionRequestFactory = closePositionRequestFactory;
+            _tradingAccountsService = tradingAccountsService;
         }
 
         protected override async Task ExecuteCommandAction(CancellationToken cancellationToken = default)
@@ -31,12 +64,89 @@ namespace FenvaRex.Mobile.Core.Commands.Positions.Close
             DataContext.IsBusy = true;
             try
             {
-                await _closePositionAction.ExecuteGuarded(DataContext.PositionsAggregate, cancellationToken);
+                if (DataContext.Quote != null && DataContext.QuoteCurrentStatus == QuoteStatus.Accepted)
+                {
+                    await CloseAgainstQuote(DataContext.Quote);
+                }
+                else
+                {
+                    await RequestQuote(cancellationToken);
+                }
             }
             finally
             {
                 DataContext.IsBusy = false;
             }
+        }
+
+        /// <summary>
+        /// Asks for a quote to trade the positions' quantity the other way; the quote answered under the request's
+        /// transaction is shown until it is accepted or cancelled.
+        /// </summary>
+        private async Task RequestQuote(CancellationToken cancellationToken)
+        {
+            var aggregate = DataContext.PositionsAggregate;
+            var quantity = DataContext.QuantityToClose ?? aggregate.Quantity.Value;
+            var transactionId = Guid.NewGuid();
+            var quoted = new TaskCompletionSource<ViewTradeTicketV2RfqConfirmedMessage>(TaskCreationOptions.RunContinuationsAsynchronously);
+
+            DataContext.IsQuotingInProgress = true;
+            DataContext.IsRequestSent = true;
+            DataContext.QuoteCurrentStatus = QuoteStatus.Pending;
+            using (_messenger.Subscribe<ViewTradeTicketV2RfqConfirmedMessage>(message =>
+                   {
+                       if (message.TransactionId == transactionId)
+                       {
+                           quoted.TrySetResult(message);
+                       }
+                   }, MvxReference.Strong))
+            {
+                _rfqUpdatesResponseHandler.StartListening(transactionId);
+                try
+                {
+                    await _placeRfqOrderAction.ExecuteGuarded(
+                        new PlaceRfqOrderV2ActionParams(transactionId, aggregate.CloseOrderDirection, quantity, aggregate.Market, QuoteRequestDeadlineSeconds),
+                        cancellationToken);
+                    var answer = await quoted.Task.WaitAsync(TimeSpan.FromSeconds(QuoteRequestDeadlineSeconds), cancellationToken);
+
+                    DataContext.Quote = new QuoteChange
+                    {
+                        QuoteId = (int)answer.QuoteId,
+                        MarketId = aggregate.Market.Id,
+                        BidPrice = answer.Price ?? 0,
+                        OfferPrice = answer.Price ?? 0,
+                        Quantity = quantity,
+                        StatusId = QuoteStatus.Accepted,
+                        RequestDateTimeUTC = DateTime.UtcNow
+                    };
+                    DataContext.QuoteCurrentStatus = QuoteStatus.Accepted;
+                }
+                catch
+                {
+                    DataContext.IsQuotingInProgress = false;
+                    DataContext.QuoteCurrentStatus = QuoteStatus.Error;
+                    throw;
+                }
+                finally
+                {
+                    _rfqUpdatesResponseHandler.StopListening();
+                }
+            }
+        }
+
+        /// <summary>
+        /// Closes the positions at the quote; the quote is used up whatever the platform answers.
+        /// </summary>
+        private async Task CloseAgainstQuote(QuoteChange quote)
+        {
+            var aggregate = DataContext.PositionsAggregate;
+            var request = _closePositionRequestFactory.Create(aggregate.Market, aggregate.CloseOrderDirection,
+                aggregate.Positions.Select(position => (int)position.OrderId).ToArray(), quote.Quantity, quote.BidPrice, quote.OfferPrice,
+                _tradingAccountsService.GetTradingAccountIdFor(aggregate.Market.MarketSettingsType), quote, 0);
+
+            DataContext.CancelQuote();
+            DataContext.QuoteCurrentStatus = QuoteStatus.Closed;
+            await _positionRepository.ClosePosition(request);
         }
     }
 }
