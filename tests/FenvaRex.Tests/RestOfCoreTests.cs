@@ -1,4 +1,10 @@
 using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Positions.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Positions;
+using FenvaRex.Tests.Adapter;
+using FenvaRex.Tests.MobileCore;
 using FenvaRex.Host;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
 using MvvmCross.Navigation;
@@ -66,6 +72,35 @@ public class RestOfCoreTests
             var research = Assert.IsType<MarketAnalysisViewModel>(view.Current);
             var section = Assert.Single(research.SectionItems);
             Assert.Equal(["Technical Insights", "Chart Patterns"], section.MenuItems.OfType<IMenuItemPO>().Select(item => item.Text));
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>An aggregated position row's edit command reloads the open positions of its market and direction and opens their
+    /// details screen.</summary>
+    [Fact]
+    public async Task AnAggregatedPositionRowsEditCommandOpensItsDetails()
+    {
+        var (app, _, position) = await MarketPricesAndCloseTests.StartWithAPositionAsync();
+        try
+        {
+            var aggregate = Mvx.IoCProvider.Resolve<IPositionsAggregateFactory>().Create([position]);
+            var row = Fake<IPositionsAggregatePO>.Of((m, _) => m.Name switch
+            {
+                "get_PositionsAggregate" => aggregate,
+                "get_MarketId" => position.Market.Id,
+                "get_Direction" => position.Direction,
+                _ => null,
+            });
+
+            var edit = Mvx.IoCProvider.Resolve<IPositionsAggregateEditCommandBuilder>().BuildCommand();
+            await edit.ExecuteAsync(row).WaitAsync(TimeSpan.FromSeconds(20));
+
+            var details = Assert.IsType<PositionDetailsViewModel>(((ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>()).Current);
+            Assert.Equal(position.OrderId, details.PositionsAggregate.Positions.Single().OrderId);
         }
         finally
         {

@@ -73,14 +73,14 @@ namespace FenvaRex.Mobile.Core.Commands.Positions
         protected override void OnActionSourceAttached(ActionSource actionSource)
         {
             // Forwarded so the navigation reports the same action source as this command.
-            _navigateToPositionDetailsAction.WithActionSource(actionSource);
+            _navigateToPositionDetailsAction.AttachActionSource(actionSource);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnInvocationOriginAttached(InvocationOrigin invocationOrigin)
         {
             // Forwarded so the navigation records the same invocation origin.
-            _navigateToPositionDetailsAction.WithInvocationOrigin(invocationOrigin);
+            _navigateToPositionDetailsAction.AttachInvocationOrigin(invocationOrigin);
         }
     }
 }

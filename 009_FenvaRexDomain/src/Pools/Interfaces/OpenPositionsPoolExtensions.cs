@@ -1,6 +1,8 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Models.Interfaces;
 
 namespace FenvaRex.Domain.Pools.Interfaces
@@ -17,5 +19,12 @@ namespace FenvaRex.Domain.Pools.Interfaces
             await pool.Restart();
             return await pool.GetOpenPositions();
         }
+
+        /// <summary>
+        /// The open positions on the parameters' market in their direction.
+        /// </summary>
+        public static async Task<IEnumerable<IPosition>> GetByParameters(this IOpenPositionsPool pool, PositionsQueryParameters parameters) =>
+            (await pool.GetOpenPositionsForMarket(parameters.MarketId).ConfigureAwait(false))
+                .Where(position => position.Direction == parameters.Direction);
     }
 }

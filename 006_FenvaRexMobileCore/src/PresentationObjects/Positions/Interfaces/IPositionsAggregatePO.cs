@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models.Interfaces.Aggregates;
 
 namespace FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces
@@ -21,6 +22,11 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces
         /// The aggregate's first position.
         /// </summary>
         IPositionPO PositionPO => Positions?.FirstOrDefault();
+
+        /// <summary>
+        /// The aggregate's direction.
+        /// </summary>
+        Direction Direction => PositionsAggregate.OrderDirection;
 
         void UpdateItem(IPositionsAggregatePO newItem);
     }
