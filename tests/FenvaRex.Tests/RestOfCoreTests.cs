@@ -3,6 +3,9 @@ using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Positions.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Positions;
+using FenvaRex.Mobile.Core.ViewModels.LogIn;
+using FenvaRex.Mobile.Core.ViewModels.UILibrary;
+using FenvaRex.Mobile.Core.ViewModels.UILibrary.Root;
 using FenvaRex.Tests.Adapter;
 using FenvaRex.Tests.MobileCore;
 using FenvaRex.Host;
@@ -106,6 +109,21 @@ public class RestOfCoreTests
         {
             await app.StopAsync(new CancellationTokenSource(1000).Token);
         }
+    }
+
+    /// <summary>From the log-in screen, the UI library's Icons entry opens the icons page, which lists the icon keys.</summary>
+    [Fact]
+    public async Task TheLibrarysIconsPageListsTheIcons()
+    {
+        var view = new ConsoleView(TextWriter.Synchronized(new StringWriter()));
+        HostStart.Start(view);
+
+        await Mvx.IoCProvider.Resolve<LoginViewModel>().UILibraryTapCommand.ExecuteAsync();
+        var library = Assert.IsType<UILibraryViewModel>(view.Current);
+        await library.Items.Single(i => i.Title == "Icons").ClickCommand.ExecuteAsync();
+
+        var icons = Assert.IsType<UILibraryIconsViewModel>(view.Current);
+        Assert.Contains("BriefCaseIcon", icons.IconsPathsCollection.Select(icon => icon.ImagePath));
     }
 
     private static async Task Until(Func<bool> condition)

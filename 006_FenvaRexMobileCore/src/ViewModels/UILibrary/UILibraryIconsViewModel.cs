@@ -1,4 +1,5 @@
 using FenvaRex.Mobile.Core.Attributes;
+using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.UILibrary;
 using FenvaRex.Mobile.Core.ViewModels.Base;
@@ -22,9 +23,9 @@ namespace FenvaRex.Mobile.Core.ViewModels.UILibrary
             _iconsPathsCollection = new CiObservableCollection<UILibraryIconPO>();
         }
 
-        public override async Task InitializeAsync()
+        protected override async Task InitializeViewModel()
         {
-            await base.InitializeAsync().ConfigureAwait(true);
+            await base.InitializeViewModel().ConfigureAwait(true);
 
             // Appends to the collection created in the constructor, so a second InitializeAsync
             // call on the same instance would list every icon twice.
@@ -54,7 +55,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.UILibrary
             Core.Tools.ToolBox.ResourceKeys.Icons.BriefCaseStackIcon,
             Core.Tools.ToolBox.ResourceKeys.Icons.BriefCaseMenuIcon,
             Core.Tools.ToolBox.ResourceKeys.Icons.BriefCaseDocumentIcon
-        }.Select(x => new UILibraryIconPO { IconPath = x,
+        }.Select(x => new UILibraryIconPO { ImagePath = x,
 
         }).ToList();
     }

@@ -22,6 +22,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.UILibrary.Root
             Add<UILibraryButtonsViewModel>("Buttons");
             Add<UILibraryColorPaletteViewModel>("ColourPalette");
             Add<UILibraryDialogsViewModel>("Dialogs");
+            Add<UILibraryIconsViewModel>("Icons");
             Add<UILibraryInfiniteScrollListViewViewModel>("InfiniteScrollListView");
             Add<UILibrarySearchBarViewModel>("SearchBar");
             Add<UILibrarySelectorsViewModel>("Selectors");
