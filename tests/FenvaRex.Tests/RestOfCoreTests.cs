@@ -126,6 +126,21 @@ public class RestOfCoreTests
         Assert.Contains("BriefCaseIcon", icons.IconsPathsCollection.Select(icon => icon.ImagePath));
     }
 
+    /// <summary>The UI library's Snackbars page publishes its sample snackbar, which the head's snackbar observer shows.</summary>
+    [Fact]
+    public async Task TheLibrarysSnackbarsPageShowsItsSnackbar()
+    {
+        var output = new StringWriter();
+        var view = new ConsoleView(TextWriter.Synchronized(output));
+        HostStart.Start(view);
+
+        await Mvx.IoCProvider.Resolve<LoginViewModel>().UILibraryTapCommand.ExecuteAsync();
+        await Assert.IsType<UILibraryViewModel>(view.Current).Items.Single(i => i.Title == "Snackbars").ClickCommand.ExecuteAsync();
+        await Assert.IsType<UILibrarySnackbarsViewModel>(view.Current).PublishSnackbarCommand.ExecuteAsync();
+
+        await Until(() => output.ToString().Contains("(snackbar) BODY TEXT<br /> Some Placeholder text"));
+    }
+
     private static async Task Until(Func<bool> condition)
     {
         for (var waited = 0; !condition() && waited < 10000; waited += 50)

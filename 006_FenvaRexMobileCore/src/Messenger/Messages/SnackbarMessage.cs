@@ -1,4 +1,5 @@
 using System;
+using FenvaRex.Mobile.Core.Payloads.Snackbars;
 using FenvaRex.Mobile.Core.Payloads.Snackbars.Interfaces;
 using MvvmCross.Plugin.Messenger;
 
@@ -16,6 +17,18 @@ namespace FenvaRex.Mobile.Core.Messenger.Messages
             SnackbarPayload = snackbarPayload;
             SnackbarId = snackbarId;
             SnackbarKey = snackbarKey;
+        }
+
+        /// <summary>
+        /// Shows the payload for the given number of seconds.
+        /// </summary>
+        public SnackbarMessage(ISnackbarPayload snackbarPayload, int duration)
+            : this(snackbarPayload, true, snackbarPayload, snackbarPayload.Id, snackbarPayload.Key)
+        {
+            if (snackbarPayload is SnackbarPayload payload)
+            {
+                payload.ExpiresIn = TimeSpan.FromSeconds(duration);
+            }
         }
 
         public bool ShouldShowSnackbar { get; }

@@ -1,5 +1,7 @@
 using FenvaRex.Mobile.Core.Attributes;
+using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.Messenger.Messages;
 using FenvaRex.Mobile.Core.Payloads.Snackbars;
 using FenvaRex.Mobile.Core.Payloads.Snackbars.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;

@@ -27,6 +27,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.UILibrary.Root
             Add<UILibrarySearchBarViewModel>("SearchBar");
             Add<UILibrarySelectorsViewModel>("Selectors");
             Add<UILibrarySimulationBarViewModel>("SimulationBar");
+            Add<UILibrarySnackbarsViewModel>("Snackbars");
             Add<UILibraryTextInputViewModel>("TextInputs");
         }
 
