@@ -1,5 +1,6 @@
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Markets.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Portfolio.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Watchlists.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Market.CommandHolders.Interfaces;
@@ -19,7 +20,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market.CommandHolders
         /// <summary>
         /// A factory rather than an instance, so each trade could get a fresh action.
         /// </summary>
-        private readonly Func<IMarketTradeAction> _marketTradeActionFactory;
+        private readonly Func<IMarketNavigateToTradeAction> _marketTradeActionFactory;
 
         private readonly IMvxAsyncCommand<IMarketPO> _addToWatchlistSwipeMenuCommand;
 
@@ -47,7 +48,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market.CommandHolders
         /// </summary>
         protected MarketPOCommandsHolderBase(
             IOpenMarketMenuCommandBuilder openMarketMenuCommandBuilder,
-            Func<IMarketTradeAction> marketTradeActionFactory,
+            Func<IMarketNavigateToTradeAction> marketTradeActionFactory,
             Func<INavigateToAddToWatchlistViewModelCommandBuilder> navigateToAddToWatchlistViewModelCommandBuilderFactory
         )
         {
