@@ -166,6 +166,17 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.UILibrary.TemporaryPOs
             get => _id;
         }
 
+        private int? _assignedId;
+
+        /// <summary>
+        /// The sample market's id until an id is given.
+        /// </summary>
+        int IMarketPO.Id
+        {
+            get => _assignedId ?? Id;
+            set => _assignedId = value;
+        }
+
         public string Name
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
