@@ -1,4 +1,13 @@
 using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Positions.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Positions;
+using FenvaRex.Mobile.Core.ViewModels.LogIn;
+using FenvaRex.Mobile.Core.ViewModels.UILibrary;
+using FenvaRex.Mobile.Core.ViewModels.UILibrary.Root;
+using FenvaRex.Tests.Adapter;
+using FenvaRex.Tests.MobileCore;
 using FenvaRex.Host;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
 using MvvmCross.Navigation;
@@ -71,6 +80,65 @@ public class RestOfCoreTests
         {
             await app.StopAsync(new CancellationTokenSource(1000).Token);
         }
+    }
+
+    /// <summary>An aggregated position row's edit command reloads the open positions of its market and direction and opens their
+    /// details screen.</summary>
+    [Fact]
+    public async Task AnAggregatedPositionRowsEditCommandOpensItsDetails()
+    {
+        var (app, _, position) = await MarketPricesAndCloseTests.StartWithAPositionAsync();
+        try
+        {
+            var aggregate = Mvx.IoCProvider.Resolve<IPositionsAggregateFactory>().Create([position]);
+            var row = Fake<IPositionsAggregatePO>.Of((m, _) => m.Name switch
+            {
+                "get_PositionsAggregate" => aggregate,
+                "get_MarketId" => position.Market.Id,
+                "get_Direction" => position.Direction,
+                _ => null,
+            });
+
+            var edit = Mvx.IoCProvider.Resolve<IPositionsAggregateEditCommandBuilder>().BuildCommand();
+            await edit.ExecuteAsync(row).WaitAsync(TimeSpan.FromSeconds(20));
+
+            var details = Assert.IsType<PositionDetailsViewModel>(((ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>()).Current);
+            Assert.Equal(position.OrderId, details.PositionsAggregate.Positions.Single().OrderId);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>From the log-in screen, the UI library's Icons entry opens the icons page, which lists the icon keys.</summary>
+    [Fact]
+    public async Task TheLibrarysIconsPageListsTheIcons()
+    {
+        var view = new ConsoleView(TextWriter.Synchronized(new StringWriter()));
+        HostStart.Start(view);
+
+        await Mvx.IoCProvider.Resolve<LoginViewModel>().UILibraryTapCommand.ExecuteAsync();
+        var library = Assert.IsType<UILibraryViewModel>(view.Current);
+        await library.Items.Single(i => i.Title == "Icons").ClickCommand.ExecuteAsync();
+
+        var icons = Assert.IsType<UILibraryIconsViewModel>(view.Current);
+        Assert.Contains("BriefCaseIcon", icons.IconsPathsCollection.Select(icon => icon.ImagePath));
+    }
+
+    /// <summary>The UI library's Snackbars page publishes its sample snackbar, which the head's snackbar observer shows.</summary>
+    [Fact]
+    public async Task TheLibrarysSnackbarsPageShowsItsSnackbar()
+    {
+        var output = new StringWriter();
+        var view = new ConsoleView(TextWriter.Synchronized(output));
+        HostStart.Start(view);
+
+        await Mvx.IoCProvider.Resolve<LoginViewModel>().UILibraryTapCommand.ExecuteAsync();
+        await Assert.IsType<UILibraryViewModel>(view.Current).Items.Single(i => i.Title == "Snackbars").ClickCommand.ExecuteAsync();
+        await Assert.IsType<UILibrarySnackbarsViewModel>(view.Current).PublishSnackbarCommand.ExecuteAsync();
+
+        await Until(() => output.ToString().Contains("(snackbar) BODY TEXT<br /> Some Placeholder text"));
     }
 
     private static async Task Until(Func<bool> condition)
