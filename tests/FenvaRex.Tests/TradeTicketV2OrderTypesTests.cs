@@ -1,6 +1,8 @@
 using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Host;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Enums.TradeV2;
@@ -28,11 +30,8 @@ public class TradeTicketV2OrderTypesTests
         var (server, url, state) = await StreamingTests.StartServerAsync();
         try
         {
-            var view = await CashEquityTradeV2Tests.LogInAsync(url, "cara", "cara-pass-1");
+            var (view, market) = await LogInAsCaraAsync(url, state);
             var cara = state.FindUser("cara");
-            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.First().Market.Id);
-            await Mvx.IoCProvider.Resolve<IGlobalLSUpdatesService>().SubscribeAccountOrdersV2Async();
-            await Task.Delay(1000);
             var limit = Assert.IsType<TradeTicketCashEquityLimitOrderPO>(Mvx.IoCProvider.Resolve<ITradeTicketCashEquityLimitOrderPOFactory>().Create(market));
             var orderTypes = new TradeTicketOrderTypesPO(new CiObservableCollection<ITradeTicketOrderTypePOBase>(new[] { limit }));
             orderTypes.SelectedCollectionItem = orderTypes.CollectionItems.Single(t => t.TransactionType == TransactionTypeV2.Limit);
@@ -64,6 +63,46 @@ public class TradeTicketV2OrderTypesTests
         {
             await server.StopAsync();
         }
+    }
+
+    /// <summary>Cara places the market order the app's factory builds: confirmed, it opens her position on the server under the order's transaction id,
+    /// on her current trading account.</summary>
+    [Fact]
+    public async Task AMarketOrderFromTheAppsFactoryOpensItsPositionOnTheServer()
+    {
+        var (server, url, state) = await StreamingTests.StartServerAsync();
+        try
+        {
+            var (view, market) = await LogInAsCaraAsync(url, state);
+            var cara = state.FindUser("cara");
+            var marketOrder = Mvx.IoCProvider.Resolve<ITradeTicketCashEquityMarketOrderPOFactory>().Create(market, true);
+            marketOrder.Quantity = 2m;
+            Assert.True(marketOrder.CanPlaceOrder(market));
+            Assert.Equal(TransactionTypeWithDirectionV2.Sell, marketOrder.GetTransactionTypeWithDirection(Direction.Sell));
+
+            var placing = marketOrder.PlaceOrder(market, Direction.Buy);
+            await Until(() => view.Current is TradeOrderV2ConfirmationViewModel);
+            Assert.IsType<TradeOrderV2ConfirmationViewModel>(view.Current).SubmitCommand.Execute(null);
+            var placed = await placing.WaitAsync(TimeSpan.FromSeconds(20));
+
+            var position = Assert.Single(state.Positions(cara));
+            var order = Assert.Single(state.Orders(cara), o => o.TransactionId == position.TransactionId);
+            Assert.Equal((market.Id, true, 2m, OrderV2ExecutionResult.Success, order.OrderId), (position.MarketId, position.IsBuy, position.Quantity, placed.OrderV2ExecutionResult, (int)placed.PlaceOrderV2Response.OrderId));
+        }
+        finally
+        {
+            await server.StopAsync();
+        }
+    }
+
+    /// <summary>Cara logged in, her V2 order updates subscribed, and the first priced market.</summary>
+    private static async Task<(ConsoleView View, IMarket Market)> LogInAsCaraAsync(string url, TradingServer.TradingState state)
+    {
+        var view = await CashEquityTradeV2Tests.LogInAsync(url, "cara", "cara-pass-1");
+        var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.First().Market.Id);
+        await Mvx.IoCProvider.Resolve<IGlobalLSUpdatesService>().SubscribeAccountOrdersV2Async();
+        await Task.Delay(1000);
+        return (view, market);
     }
 
     private static async Task Until(Func<bool> condition)

@@ -11,7 +11,6 @@ using FenvaRex.Mobile.Core.Factories.PresentationObjects.Market.Interfaces;
 using FenvaRex.Mobile.Core.Factories.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.Models;
-using FenvaRex.Mobile.Core.PresentationObjects.Factories.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
 using FenvaRex.Mobile.Core.PresentationObjects.Market.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Base;
@@ -26,7 +25,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
     /// Cash-equity market order with quantity rounding, a segment selector for how quantity is
     /// entered, and market working hours.
     /// </summary>
-    public class TradeTicketCashEquityMarketOrderPO : TradeTicketCashEquityOrderTypePOBase, ITradeTicketCashEquityMarketOrderPO
+    public partial class TradeTicketCashEquityMarketOrderPO : TradeTicketCashEquityOrderTypePOBase, ITradeTicketCashEquityMarketOrderPO
     {
         private readonly IPlaceTradeV2Action _placeTradeV2Action;
         private readonly int _accountCurrencyDecimalPlaces;
@@ -80,7 +79,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
             set => SetProperty(ref _currentSegment, value);
         }
 
-        public override int QuantityDecimalPlaces { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public override int QuantityDecimalPlaces { [MethodImpl(MethodImplOptions.NoInlining)] get => base.QuantityDecimalPlaces; }
 
         public bool IsTradeByValueAvailable { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
@@ -113,7 +112,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
         {
             // A new array on each read; market orders are tradeable only while the market is open.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => new[] {MarketStatusSummary.Open};
+            get => new[] {MarketStatusSummary.Normal};
         }
     }
 }

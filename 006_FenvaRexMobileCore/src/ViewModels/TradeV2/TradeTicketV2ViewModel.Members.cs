@@ -6,7 +6,7 @@ using System.Threading.Tasks;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
-using FenvaRex.Mobile.Core.Actions.ActionsParameters.TradeV2.Interfaces;
+using FenvaRex.Mobile.Core.Actions.ActionsParameters.TradeV2;
 using FenvaRex.Mobile.Core.Actions.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Factories.Options.Interfaces;
@@ -167,7 +167,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
         private async Task PlaceTradeAsync()
         {
             var account = _clientAccountProvider.GetUser().CurrentTradingAccount;
-            PlaceOrderResponse = await _placeTradeV2Action.ExecuteGuarded(new TicketTradeV2Params(account.TradingAccountId, Market,
+            PlaceOrderResponse = await _placeTradeV2Action.ExecuteGuarded(new MarketTradeV2ActionParams(account.TradingAccountId, Market,
                 TradeTicketOrderTypesPO.TransactionOrders.Bet ?? 0, SelectedDirection == TradeDirection.Sell ? Direction.Sell : Direction.Buy));
         }
 
@@ -230,51 +230,5 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
         private static string RetriveMemberName<T>(Expression<Func<T, object>> member) =>
             (member.Body as MemberExpression ?? (MemberExpression)((UnaryExpression)member.Body).Operand).Member.Name;
 
-        private sealed class TicketTradeV2Params : IPlaceTradeV2ActionParams, IPlaceOrderV2ActionParamsBase
-        {
-            public TicketTradeV2Params(int tradingAccountId, IMarket market, decimal quantity, Direction direction)
-            {
-                TransactionTradingAccountId = tradingAccountId;
-                Market = market;
-                Quantity = quantity;
-                Direction = direction;
-            }
-
-            public int? AccountOperatorId => null;
-
-            public int TransactionTradingAccountId { get; }
-
-            public int? DealingRateId => null;
-
-            public IMarket Market { get; }
-
-            public int MarketId => Market.Id;
-
-            SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums.OrderV2Type IPlaceOrderV2ActionParamsBase.OrderType => SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums.OrderV2Type.Market;
-
-            public Guid TransactionId { get; } = Guid.NewGuid();
-
-            public decimal Quantity { get; }
-
-            public Direction Direction { get; }
-
-            public Enums.TradeV2.OrderV2Type OrderType => Enums.TradeV2.OrderV2Type.Market;
-
-            public decimal? StopDistance => null;
-
-            public decimal? LimitDistance => null;
-
-            public int? StopLimitIfTouchedType => null;
-
-            public decimal? TrailingStep => null;
-
-            public OrderExpiryType? ExpiryDateOption => null;
-
-            public DateTime? ExpiryDateTime => null;
-
-            public int? PositionCloseType => null;
-
-            public decimal? TrailingStopDistance => null;
-        }
     }
 }

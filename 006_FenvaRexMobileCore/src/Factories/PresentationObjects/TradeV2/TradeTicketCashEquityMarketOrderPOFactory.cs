@@ -3,25 +3,11 @@ using FenvaRex.Mobile.Core.Actions.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Factories.PresentationObjects.Market.Interfaces;
 using FenvaRex.Mobile.Core.Factories.PresentationObjects.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
-using FenvaRex.Mobile.Core.Models.Collection;
-using FenvaRex.Mobile.Core.Models.Collection.Interfaces;
-using FenvaRex.Mobile.Core.Models.Other;
-using FenvaRex.Mobile.Core.Models.Other.Enums;
-using FenvaRex.Mobile.Core.PresentationObjects.Common;
-using FenvaRex.Mobile.Core.PresentationObjects.TradeTicket;
-using FenvaRex.Mobile.Core.ViewModels.TradeTicketV2.MarketOrderTicket;
-using FenvaRex.Mobile.Core.ViewModels.TradeTicketV2.MarketOrderTicket.TradingWorkingHours;
-using FenvaRex.Mobile.Core.ViewModels.TradeTicketV2.MarketOrderTicket.TradingWorkingHours.Interfaces;
-using FenvaRex.Mobile.DataServices.RevereData.Exceptions;
 using SOLRIRO.FenvaRex.Common;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Factories.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.TradeV2;
-using FenvaRex.Mobile.Core.Services.RequestCaching.Base;
 using FenvaRex.Mobile.Core.Utilities.Extensions;
-using FenvaRex.Mobile.Core.Utilities.Resources;
-using FenvaRex.Mobile.Core.Utilities.ResultMonads;
-using FenvaRex.Mobile.Core.ValueObjects.Validation;
 
 using System.Runtime.CompilerServices;
 
@@ -31,7 +17,7 @@ namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.TradeV2
     /// The market ticket combines trade placement, market-order simulation and quantity estimation
     /// with the order summaries and trading working hours.
     /// </summary>
-    public class TradeTicketCashEquityMarketOrderPOFactory : ITradeTicketCashEquityMarketOrderPOFactory
+    public partial class TradeTicketCashEquityMarketOrderPOFactory : ITradeTicketCashEquityMarketOrderPOFactory
     {
         private readonly ILocalizationProvider _localizationProvider;
         private readonly ICurrencyRepository _currencyRepository;
@@ -55,7 +41,8 @@ namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.TradeV2
             IGetEstimatedQuantityAction getEstimatedQuantityAction,
             ICashEquityOrderSummaryV2POFactory orderSummaryPOFactory,
             ICashEquityOrderSummaryV2Factory orderSummaryFactory,
-            IMarketWorkingHoursPOFactory marketWorkingHoursPOFactory)
+            IMarketWorkingHoursPOFactory marketWorkingHoursPOFactory,
+            IUserRepository userRepository)
         {
             _localizationProvider = localizationProvider;
             _currencyRepository = currencyRepository;
@@ -70,6 +57,7 @@ namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.TradeV2
             _orderSummaryFactory = orderSummaryFactory;
             // The working-hours factory is shared with the request-for-quote ticket factory.
             _marketWorkingHoursPOFactory = marketWorkingHoursPOFactory;
+            _userRepository = userRepository;
         }
     }
 }
