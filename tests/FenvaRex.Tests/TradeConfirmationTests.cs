@@ -2,6 +2,10 @@ using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Host;
+using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.Commands.Trade.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Transaction;
+using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.PresentationObjects.TradeV2;
 using FenvaRex.Mobile.Core.ViewModels.Trade;
 using FenvaRex.Tests.MobileCore.ViewModels;
@@ -40,6 +44,36 @@ public class TradeConfirmationTests
             var quantityRow = confirmation.TransactionConfirmationItems.OfType<OrderConfirmationOrderSummaryItemPO>().Single(item => item.Text == "Quantity");
             Assert.Equal(confirmation.TransactionSummaryPO.Quantity.FormattedValue, quantityRow.Value);
             Assert.Same(confirmation.PositionPO, confirmation.TransactionConfirmationItems.OfType<FenvaRex.Mobile.Core.PresentationObjects.Positions.PositionPOAdapter>().Single());
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>A stop/limit order placed from the classic ticket opens the order confirmation on the order the server holds, at its level.</summary>
+    [Fact]
+    public async Task OrderPlacedFromTheTicketOpensItsConfirmation()
+    {
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            await Mvx.IoCProvider.Resolve<IActiveOrdersPool>().GetActiveOrders().WaitAsync(TimeSpan.FromSeconds(20));
+            await Task.Delay(2 * Mvx.IoCProvider.Resolve<ITimeSpanProvider>().GetTimeSpanFor(TimeSpanType.SubscriptionDelay));
+            var ticket = await TradeTicketTests.OpenTicketFromMarketRowAsync();
+            await Mvx.IoCProvider.Resolve<ISwitchSegmentsCommandBuilder>().Get(ticket).ExecuteAsync(TransactionGeneralType.Order);
+            ticket.Quantity = 2;
+            ticket.OrderPrice = state.Prices.Single(p => p.Market.Id == ticket.Market.Id).Bid / 2;
+            await ticket.PlaceTransactionCommand.ExecuteAsync();
+
+            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
+            for (var i = 0; i < 100 && view.Current is not OrderConfirmationViewModel; i++) await Task.Delay(50);
+            var confirmation = Assert.IsType<OrderConfirmationViewModel>(view.Current);
+
+            var order = Assert.Single(state.Orders(state.FindUser("ann")));
+            Assert.Equal(ticket.TransactionResponse.OrderId, confirmation.TransactionResult.OrderId);
+            Assert.Equal((order.Level, order.Quantity), (confirmation.OrderPrice, confirmation.OrderInfo.Quantity));
+            Assert.Same(confirmation.OrderInfo, Assert.Single(confirmation.Items.OfType<FenvaRex.Mobile.Core.Options.Interfaces.IOrderInfo>()));
         }
         finally
         {

@@ -8,8 +8,10 @@ namespace FenvaRex.Mobile.Core.Options.Interfaces
     /// <summary>
     /// The order expiry option, adding DMA and new order flags to the generic expiry option.
     /// </summary>
-    public interface IOrderExpirationTypeOption : IExpirationTypeOption<OrderApplicability>, IOrderExpirationProperties
+    public interface IOrderExpirationTypeOption : IExpirationTypeOption<OrderApplicability>, IOrderExpirationProperties, IOption
     {
+        string IOption.Name => Constants.Options.Expiration;
+
         bool IsDMA { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
         bool IsNewOrder { [MethodImpl(MethodImplOptions.NoInlining)] get; }

@@ -35,9 +35,32 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Portfolio
             _tradeCreatedLocalDate = position.CreatedAt.ToLocalTime().ToString(Use12HourFormat ? "g" : "dd/MM/yyyy HH:mm");
         }
 
+        /// <summary>
+        /// The summary of a placed stop/limit order: the order, the market and the order's answer;
+        /// its price is the order's level.
+        /// </summary>
+        public TradeOrderSummaryPO(IOrderPO orderPO, IMarketPO marketPO, ITradeOrder tradeOrderResponse)
+            : base(default)
+        {
+            var order = orderPO.Order;
+            TransactionPO = orderPO;
+            MarketPO = marketPO;
+            TradeOrderResponse = tradeOrderResponse;
+            NettedEntryPrice = order.TriggerPrice;
+            MarketName = order.Market?.Name;
+            FormattedTitle = new FormattedText(MarketName ?? string.Empty, Enums.UILibrary.Styles.LabelStyle.Default);
+            OrderDirection = order.Direction;
+            DisplayOrderId = order.OrderId.ToString();
+            Quantity = order.Quantity;
+            _originalQuantity = order.Quantity;
+            IsKnockout = order.Market?.IsKnockout ?? false;
+            IsCurrentPriceVisible = true;
+            _tradeCreatedLocalDate = order.CreatedAt.ToLocalTime().ToString(Use12HourFormat ? "g" : "dd/MM/yyyy HH:mm");
+        }
+
         protected override bool TryGetPrice(out IFormattedDecimal price)
         {
-            price = NettedEntryPrice ?? PositionPO.Position.OpenPrice;
+            price = NettedEntryPrice ?? PositionPO?.Position.OpenPrice;
             return price != null;
         }
     }

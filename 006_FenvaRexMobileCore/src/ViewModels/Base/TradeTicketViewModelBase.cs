@@ -47,6 +47,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 			, IInjector<IOrderSimulationService>
 			, IInjector<ITradeSimulationCalculator>
 			, IInjector<IOpenPositionsPool>
+			, IInjector<IActiveOrdersPool>
 			, IInjector<IMarketsRepository>
 			, IInjector<ITradeViewModel>
 			, IInjector<IOrderViewModel>
@@ -62,6 +63,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		private IOrderSimulationService _orderSimulationService;
 		private ITradeSimulationCalculator _tradeSimulationCalculator;
 		private IOpenPositionsPool _openPositionsPool;
+		private IActiveOrdersPool _activeOrdersPool;
 		private IMarketsRepository _marketsRepository;
 		private IMarketPOFactory _marketPOFactory;
 		private bool _screensPrepared;
@@ -236,6 +238,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 
 		public void Inject(IOpenPositionsPool service) => _openPositionsPool = service;
 
+		public void Inject(IActiveOrdersPool service) => _activeOrdersPool = service;
+
 		public void Inject(IMarketsRepository service) => _marketsRepository = service;
 
 		public void Inject(ITradeViewModel service) => TradeViewModel = service;
@@ -408,7 +412,11 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 				RaisePropertyChanged(nameof(QuantityError));
 				TransactionResponse = OrderViewModel.TradeOrderResponse;
 				if (TransactionResponse != null && !IsRefused(TransactionResponse))
+				{
 					OrderId.Value = TransactionResponse.OrderId;
+					if (await WaitForOrderAsync(TransactionResponse.OrderId) is { } order)
+						await OnOrderPlacedAsync(order);
+				}
 				return;
 			}
 
@@ -441,6 +449,29 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 				: new TradeTransactionResult(position, TransactionResponse);
 			PositionToMoveTo.Value = position;
 			DecideTicketMode();
+		}
+
+		/// <summary>
+		/// An order placed from the full ticket opens its order confirmation.
+		/// </summary>
+		protected virtual Task OnOrderPlacedAsync(IOrder order) =>
+			NavigationService.Navigate<OrderConfirmationViewModel, ITradeConfirmationPrepareParams<IOrder>>(
+				new TransactionConfirmationPrepareParams<IOrder>(true, order.Market, order, order.Direction, TransactionResponse, order.Quantity?.Value));
+
+		/// <summary>
+		/// The order placed reaches the active orders' pool on its stream.
+		/// </summary>
+		private async Task<IOrder> WaitForOrderAsync(long orderId)
+		{
+			for (var i = 0; _activeOrdersPool != null && i < PositionWaitSteps; i++)
+			{
+				var order = await _activeOrdersPool.GetOrder((int)orderId);
+				if (order != null)
+					return order;
+				await Task.Delay(PositionWaitStepMs);
+			}
+
+			return null;
 		}
 
 		private static Task ExecuteAsync(IMvxCommand command)

@@ -14,6 +14,7 @@ using FenvaRex.Mobile.Core.Providers.Interfaces;
 using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Trade.Base;
 using FenvaRex.Mobile.Core.ViewModels.Trade.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.TradeV2;
 using MvvmCross.Plugin.Messenger;
 using NLog;
 using System;

@@ -74,6 +74,11 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
         /// Whether an order's confirmation tells how its proceeds are paid out.
         /// </summary>
         public bool OrderProceedsDisclaimer { get; set; }
+
+        /// <summary>
+        /// Whether the client's stops are guaranteed (a loss limit guarantee); null when unknown.
+        /// </summary>
+        public bool? LossLimitGuarantee { get; set; }
     }
 
     /// <summary>
