@@ -6,7 +6,10 @@ using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Trade.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Transaction;
 using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.Commands.Portfolio.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.TradeV2;
+using FenvaRex.Mobile.Core.ViewModels;
+using FenvaRex.Mobile.Core.ViewModels.Charts;
 using FenvaRex.Mobile.Core.ViewModels.Trade;
 using FenvaRex.Tests.MobileCore.ViewModels;
 using MvvmCross;
@@ -74,6 +77,41 @@ public class TradeConfirmationTests
             Assert.Equal(ticket.TransactionResponse.OrderId, confirmation.TransactionResult.OrderId);
             Assert.Equal((order.Level, order.Quantity), (confirmation.OrderPrice, confirmation.OrderInfo.Quantity));
             Assert.Same(confirmation.OrderInfo, Assert.Single(confirmation.Items.OfType<FenvaRex.Mobile.Core.Options.Interfaces.IOrderInfo>()));
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>A trade placed from the mini ticket (the full-screen chart's) opens the mini trade confirmation on the position it opened.</summary>
+    [Fact]
+    public async Task MiniTradeOpensItsMiniConfirmation()
+    {
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var row = await TradeTicketTests.FirstPricedMarketRowAsync();
+            await Mvx.IoCProvider.Resolve<IOpenPositionsPool>().GetOpenPositions().WaitAsync(TimeSpan.FromSeconds(20));
+            await Task.Delay(2 * Mvx.IoCProvider.Resolve<ITimeSpanProvider>().GetTimeSpanFor(TimeSpanType.SubscriptionDelay));
+            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
+            var menu = Mvx.IoCProvider.Resolve<IOpenMarketMenuCommandBuilder>().BuildCommand().ExecuteAsync(row);
+            for (var i = 0; i < 100 && view.Current is not FullscreenChartViewModel; i++) { await Task.Delay(50); view.Handle("answer 2"); }
+            await menu;
+            var chart = Assert.IsType<FullscreenChartViewModel>(view.Current);
+            chart.CurrentTransactionType = TransactionGeneralType.Trade;
+            var ticket = Assert.IsType<MiniTradeTicketViewModel>(chart.MiniTradeTicketBaseViewModel);
+            // Without warning marks the ticket goes straight to the confirmation.
+            ticket.MarginHandling.WithoutPriceExclamationMarks = true;
+            ticket.Quantity = 2;
+            await ticket.PlaceTransactionCommand.ExecuteAsync();
+
+            for (var i = 0; i < 100 && view.Current is not TradeMiniConfirmationViewModel; i++) await Task.Delay(50);
+            var confirmation = Assert.IsType<TradeMiniConfirmationViewModel>(view.Current);
+            var position = Assert.Single(state.Positions(state.FindUser("ann")));
+            Assert.Equal((position.MarketId, 2m), (confirmation.MarketPO.Id, confirmation.TransactionSummaryPO.Quantity.Value));
+            var quantityRow = confirmation.TransactionConfirmationItems.OfType<OrderConfirmationOrderSummaryItemPO>().Single(item => item.Text == "Quantity");
+            Assert.Equal(confirmation.TransactionSummaryPO.Quantity.FormattedValue, quantityRow.Value);
         }
         finally
         {

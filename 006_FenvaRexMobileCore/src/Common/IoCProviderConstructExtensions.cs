@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using FenvaRex.Mobile.Core.Common.Interfaces;
 using MvvmCross.IoC;
 
 namespace FenvaRex.Mobile.Core
@@ -8,7 +9,8 @@ namespace FenvaRex.Mobile.Core
     {
         /// <summary>
         /// Builds the type with its longest constructor: each parameter takes the first argument
-        /// of its type, else the registered service.
+        /// of its type, else the registered service; then it is given what its IInjector
+        /// interfaces ask for, as the container gives the services it builds.
         /// </summary>
         public static object Resolve(this IMvxIoCProvider provider, Type type, object[] arguments)
         {
@@ -16,7 +18,14 @@ namespace FenvaRex.Mobile.Core
             var values = constructor.GetParameters()
                 .Select(parameter => arguments.FirstOrDefault(parameter.ParameterType.IsInstanceOfType) ?? provider.Resolve(parameter.ParameterType))
                 .ToArray();
-            return constructor.Invoke(values);
+            var service = constructor.Invoke(values);
+            foreach (var injector in type.GetInterfaces().Where(i => i.IsGenericType && i.GetGenericTypeDefinition() == typeof(IInjector<>)))
+            {
+                var dependencyType = injector.GetGenericArguments()[0];
+                if (provider.CanResolve(dependencyType))
+                    injector.GetMethod(nameof(IInjector<object>.Inject)).Invoke(service, new[] { provider.Resolve(dependencyType) });
+            }
+            return service;
         }
     }
 }

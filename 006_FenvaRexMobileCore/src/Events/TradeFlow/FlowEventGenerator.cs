@@ -7,7 +7,9 @@ namespace FenvaRex.Mobile.Core.Events
     /// </summary>
     public enum TradeFlowEvent
     {
-        ReturnedToConfirmScreen
+        ReturnedToConfirmScreen,
+        DMAPendingSent,
+        DMAExecuted
     }
 
     /// <summary>
@@ -26,6 +28,15 @@ namespace FenvaRex.Mobile.Core.Events
         {
             LastTradeFlowEvent = flowEvent;
             Logger.Info($"Trade flow: {flowEvent}");
+        }
+
+        /// <summary>
+        /// A step of a DMA order, with the price it was placed at and its binary bet, if any.
+        /// </summary>
+        public static void TradeFlowEvent(TradeFlowEvent flowEvent, decimal orderPrice, object binaryBetPO)
+        {
+            LastTradeFlowEvent = flowEvent;
+            Logger.Info($"Trade flow: {flowEvent} at {orderPrice}{(binaryBetPO == null ? string.Empty : " (binary bet)")}");
         }
     }
 }

@@ -17,6 +17,8 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Positions
 
         public IFinancialBetPO FinancialBetPO { get; set; }
 
+        public bool IsClosing { get; set; }
+
         public void SetSubmittingTransaction(IOrderWithContractModel transaction) => _submittingTransaction = transaction;
 
         public IOrderWithContractModel GetSubmittingTransaction() => _submittingTransaction;

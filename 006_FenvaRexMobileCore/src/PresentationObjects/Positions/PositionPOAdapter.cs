@@ -34,6 +34,8 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Positions
 
         public IPosition Position => _positionPO.Position;
 
+        public Domain.Enums.Direction Direction => Position.Direction;
+
         public IMarket Market => _positionPO.Market;
 
         public IAssociatedPositionsPO AssociatedPositionsPO { get; }

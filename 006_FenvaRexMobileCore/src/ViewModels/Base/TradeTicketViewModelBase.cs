@@ -350,15 +350,21 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 
 		/// <summary>
 		/// Pushes the confirmation step built from the placed trade: a trade placed from the full
-		/// ticket opens its trade confirmation on the position it opened.
+		/// ticket opens its trade confirmation on the position it opened, one placed from the mini
+		/// ticket its mini confirmation.
 		/// </summary>
 		protected async Task<bool> PushConfirmationStepAsync<TParams>(Func<TParams> createParams)
 		{
 			ConfirmationStep = createParams();
-			if (ConfirmationStep is TradeConfirmationPrepareParams { FromAdvancedTicked: true } step and not KnockoutConfirmationPrepareParams
+			if (ConfirmationStep is TradeConfirmationPrepareParams step and not KnockoutConfirmationPrepareParams
 				&& PositionToMoveTo.Value is { } position)
-				await NavigationService.Navigate<TradeConfirmationViewModel, ITradeConfirmationPrepareParams<IPosition>>(
-					new TransactionConfirmationPrepareParams<IPosition>(true, position.Market, position, step.OriginalDirection, step.TradeOrderResponse, step.OriginalQuantity));
+			{
+				var confirmation = new TransactionConfirmationPrepareParams<IPosition>(step.FromAdvancedTicked, position.Market, position, step.OriginalDirection, step.TradeOrderResponse, step.OriginalQuantity);
+				if (step.FromAdvancedTicked)
+					await NavigationService.Navigate<TradeConfirmationViewModel, ITradeConfirmationPrepareParams<IPosition>>(confirmation);
+				else if (this is MiniTradeTicketViewModel miniTicket)
+					miniTicket.CreateConfirmationViewModel<TradeMiniConfirmationViewModel, IPosition>(confirmation);
+			}
 			return true;
 		}
 

@@ -28,19 +28,9 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade
     public partial class TradeConfirmationViewModel :
         IInjector<ICreatePositionPOFactory>, IInjector<IDataManagerService>, IInjector<IUserRepository>
     {
-        private IAssociatedPositionsPO associatedPositionsPO;
         private IAutoRolloverSelectableTransactionOption autoRolloverOption;
-        private PositionPOAdapter positionPO;
-        private ChartHookPO chartHookPO;
         private IDataManagerService dataManagerService;
         private IUserRepository _userRepository;
-        private OrderConfirmationOrderSummaryItemPO _gainLossItem;
-
-        public PositionPOAdapter PositionPO
-        {
-            get => positionPO;
-            private set => SetProperty(ref positionPO, value);
-        }
 
         public bool IsNfaUser => _userRepository != null && _userRepository.TryGetUser(out var user) && user.Roles?.IsNfaUser == true;
 
@@ -62,19 +52,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade
 
         protected ICreatePositionPOFactory CreatePositionPOFactory { get; private set; }
 
-        /// <summary>
-        /// The trade just confirmed, as the account now nets it.
-        /// </summary>
-        protected RecentTradeDto RecentTradeDto { get; private set; }
-
-        protected TradeOrderData OrderData { get; private set; } = new TradeOrderData();
-
-        /// <summary>
-        /// The modify-info rows keep their subscriptions across a rebuild; this confirmation has none.
-        /// </summary>
-        protected bool DoesUseModifyInfoTPO => false;
-
-        protected bool EitherInfoPoOrOrderPOVisible => positionPO != null;
+        protected override bool ShowsNetPosition => NfaPositionVisible;
 
         public void Inject(ICreatePositionPOFactory service) => CreatePositionPOFactory = service;
 
@@ -89,30 +67,12 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade
         public override void Prepare(ITradeConfirmationPrepareParams<IPosition> parameter)
         {
             var position = parameter.TransactionResult;
-            var resultPO = position.Adapt<IPositionPO>();
-            Direction = position.Direction;
-            RecentTradeDto = new RecentTradeDto(position);
-            TransactionSummaryPO = new TradeOrderSummaryPO(resultPO, MarketPO, parameter.TradeOrderResponse, parameter.NettedEntryPrice ?? position.OpenPrice);
-            TransactionDetailsInfoPO = new TradeConfirmationDetailsInfoPO(position.Market?.Name, resultPO, position.Quantity?.FormattedValue ?? string.Empty);
+            PrepareConfirmedPosition(parameter);
             base.Prepare(parameter);
 
             var associated = new AssociatedPositionsPO();
             associated.SetSubmittingTransaction(new OrderWithContractModel(position));
             AssociatedPositionsPO = associated;
-        }
-
-        private void OnInstrumentPricesReceivedChanged(object sender, System.EventArgs e) =>
-            UpdateConfirmationItemsForPropertyChange(nameof(IMarket.MarketPrice));
-
-        private void EnsureOrderPOIsSubscribedForChanges() => positionPO?.SubscribeUpdateEvent();
-
-        /// <summary>
-        /// A fractional quantity is shown with the decimals it was placed with.
-        /// </summary>
-        private void CheckForFractionalSizeOrder()
-        {
-            var quantity = RecentTradeDto?.Quantity ?? 0m;
-            OrderData.IsFractionalSize = quantity != decimal.Truncate(quantity);
         }
 
         private void AddPositionDetailsForSetupOrder(IAssociatedPositionsSetupOrderPO setupOrderPO, PositionPOAdapter newPositionPO)
@@ -121,106 +81,11 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade
                 setupOrderPO.AssociatedQuantity = newPositionPO.Position.Quantity;
         }
 
-        private void UnsubscribeFromAllTPOsIfSubscribed()
-        {
-            foreach (var subscriber in TransactionConfirmationItems.OfType<PositionPOAdapter>())
-                subscriber.UnsubscribeUpdateEvent();
-            TransactionConfirmationItems.Clear();
-            _gainLossItem = null;
-        }
+        private void OnInstrumentPricesReceivedChanged(object sender, System.EventArgs e) =>
+            UpdateConfirmationItemsForPropertyChange(nameof(IMarket.MarketPrice));
 
-        private void AddNetPriceForPushRangePsoOrOrderPO()
-        {
-            var price = positionPO?.Position.OpenPrice ?? RecentTradeDto?.OpenPrice;
-            if (price != null)
-                AddItem("Price", price.FormattedValue);
-        }
+        private void EnsureOrderPOIsSubscribedForChanges() => positionPO?.SubscribeUpdateEvent();
 
-        private void AddQuantityConfirmationItem()
-        {
-            var quantity = positionPO?.Position.Quantity;
-            AddItem("Quantity", quantity?.FormattedValue ?? RecentTradeDto?.Quantity.ToString() ?? PresentationObjects.PresentationObjectsHelper.NotSettedString);
-        }
-
-        private void AddGuaranteedConfiguredHiddenOrTrailingStopInfoPoIfNeed()
-        {
-            var stop = positionPO?.Position.StopOrder;
-            if (stop == null)
-                return;
-            if (stop.IsGuaranteed)
-                AddItem("Guaranteed stop", stop.TriggerPrice?.FormattedValue);
-            else if (stop.TrailingDistance != null)
-                AddItem("Trailing stop", positionPO.TrailingStopDescription);
-        }
-
-        private void AddStopLimitConfirmationItemIfNeed()
-        {
-            var position = positionPO?.Position;
-            if (position?.StopOrder != null && !position.StopOrder.IsGuaranteed && position.StopOrder.TrailingDistance == null)
-                AddItem("Stop", position.StopOrder.TriggerPrice?.FormattedValue);
-            if (position?.LimitOrder != null)
-                AddItem("Limit", position.LimitOrder.TriggerPrice?.FormattedValue);
-        }
-
-        private void AddGainLossInfoPoIfNeed()
-        {
-            var profitAndLoss = (positionPO?.PositionPO as PositionPO)?.FormattedProfitAndLoss;
-            if (profitAndLoss == null)
-                return;
-            _gainLossItem = AddItem("Profit/Loss", profitAndLoss);
-        }
-
-        private void AddChartHookPoToTop()
-        {
-            if (ChartContainerPO == null)
-                return;
-            chartHookPO ??= new ChartHookPO(ChartContainerPO);
-            if (!TransactionConfirmationItems.Contains(chartHookPO))
-                TransactionConfirmationItems.Insert(0, chartHookPO);
-        }
-
-        /// <summary>
-        /// The position row stands after the rows of the trade, before any row an order adds.
-        /// </summary>
-        private void AddTransactionInfoPoBeforeProhibitMergingOrder()
-        {
-            if (positionPO != null)
-                TransactionConfirmationItems.Add(positionPO);
-        }
-
-        private void PutGainsAndLossesOnTopAndSetupItems()
-        {
-            if (_gainLossItem == null)
-                return;
-            TransactionConfirmationItems.Remove(_gainLossItem);
-            TransactionConfirmationItems.Insert(0, _gainLossItem);
-        }
-
-        private void AddConfirmationCoreConditionPO()
-        {
-            if (NfaPositionVisible)
-                AddItem("Net position", RecentTradeDto.NetPosition.ToString());
-        }
-
-        /// <summary>
-        /// A retry row needs the lesson guide's factories, which this app does not have.
-        /// </summary>
-        private void AddRetryPoIfsLessonGuideFactoryAreNotNull()
-        {
-        }
-
-        private void UpdateConfirmationItemsForPropertyChange(string propertyName)
-        {
-            AddTradeConfirmationItems();
-            RaisePropertyChanged(propertyName);
-        }
-
-        private OrderConfirmationOrderSummaryItemPO AddItem(string text, string value)
-        {
-            var item = new OrderConfirmationOrderSummaryItemPO(text, LabelStyle.Default, value ?? PresentationObjects.PresentationObjectsHelper.NotSettedString, LabelStyle.Default);
-            TransactionConfirmationItems.Add(item);
-            return item;
-        }
     }
 
     /// <summary>

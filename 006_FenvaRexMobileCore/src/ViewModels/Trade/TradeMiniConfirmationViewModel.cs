@@ -1,6 +1,8 @@
 using FenvaRex.Mobile.Core.PresentationObjects;
 using FenvaRex.Mobile.Core.PresentationObjects.Portfolio.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Positions;
+using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
+using FenvaRex.Mobile.Core.Events;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
@@ -15,7 +17,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade
     /// Mini trade confirmation. It also handles the result of a DMA trade that executes directly on
     /// the exchange.
     /// </summary>
-    public class TradeMiniConfirmationViewModel :
+    public partial class TradeMiniConfirmationViewModel :
         TradeConfirmationViewModelBase, IMiniConfirmationViewModel
     {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -137,7 +139,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade
                 // Buy.
                 if (dmaOrderDetails.OpenQuantity != dmaOrderDetails.ClosedQuantity)
                 {
-                    ClosedTransactionResponseSummaryPO = CreatePOFactory.DMARemainingClosedTransactionResponseSummaryPO(FenvaRex.Mobile.Application.Infrastructure.Dtos.RecentTrade.BetDirection.Sell == dmaOrderDetails.Direction
+                    ClosedTransactionResponseSummaryPO = CreatePOFactory.DMARemainingClosedTransactionResponseSummaryPO(Domain.Enums.Direction.Sell == dmaOrderDetails.Direction
                         ? FenvaRex.Mobile.Core.PresentationObjects.Portfolio.Interfaces.BetDirection.Sell
                         : FenvaRex.Mobile.Core.PresentationObjects.Portfolio.Interfaces.BetDirection.Buy,
                         dmaOrderDetails.OpenQuantity,
@@ -145,7 +147,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade
                 }
                 else
                 {
-                    ClosedTransactionResponseSummaryPO = CreatePOFactory.DMACloseTransactionResponseSummaryPO(FenvaRex.Mobile.Application.Infrastructure.Dtos.RecentTrade.BetDirection.Sell == dmaOrderDetails.Direction
+                    ClosedTransactionResponseSummaryPO = CreatePOFactory.DMACloseTransactionResponseSummaryPO(Domain.Enums.Direction.Sell == dmaOrderDetails.Direction
                         ? FenvaRex.Mobile.Core.PresentationObjects.Portfolio.Interfaces.BetDirection.Sell
                         : FenvaRex.Mobile.Core.PresentationObjects.Portfolio.Interfaces.BetDirection.Buy,
                         dmaOrderDetails.OpenQuantity);

@@ -61,6 +61,11 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces
         IFinancialBetPO FinancialBetPO { get; }
 
         /// <summary>
+        /// Whether the transaction submitted closes the positions.
+        /// </summary>
+        bool IsClosing { get; }
+
+        /// <summary>
         /// The transaction the confirmation submitted.
         /// </summary>
         IOrderWithContractModel GetSubmittingTransaction();

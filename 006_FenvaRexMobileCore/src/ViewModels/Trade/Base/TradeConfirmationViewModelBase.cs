@@ -13,7 +13,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade.Base
     /// Confirmation base for positions. It adds the money, currency and decimal-formatting services
     /// needed for the closed-trade summary.
     /// </summary>
-    public abstract class TradeConfirmationViewModelBase : ConfirmationViewModelBase<IPosition, IPositionPO>, IInjector<IMoneyFactory>, IInjector<ICurrencyRepository>, IInjector<IFormattedDecimalFactory>
+    public abstract partial class TradeConfirmationViewModelBase : ConfirmationViewModelBase<IPosition, IPositionPO>, IInjector<IMoneyFactory>, IInjector<ICurrencyRepository>, IInjector<IFormattedDecimalFactory>
     {
         protected IMoneyFactory MoneyFactory { get; private set; }
         protected ICurrencyRepository CurrencyRepository { get; private set; }
