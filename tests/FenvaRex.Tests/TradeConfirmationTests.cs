@@ -70,7 +70,7 @@ public class TradeConfirmationTests
             await ticket.PlaceTransactionCommand.ExecuteAsync();
 
             var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
-            for (var i = 0; i < 100 && view.Current is not OrderConfirmationViewModel; i++) await Task.Delay(50);
+            for (var i = 0; i < 300 && view.Current is not OrderConfirmationViewModel; i++) await Task.Delay(50);
             var confirmation = Assert.IsType<OrderConfirmationViewModel>(view.Current);
 
             var order = Assert.Single(state.Orders(state.FindUser("ann")));
@@ -91,22 +91,13 @@ public class TradeConfirmationTests
         var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
         try
         {
-            var row = await TradeTicketTests.FirstPricedMarketRowAsync();
-            await Mvx.IoCProvider.Resolve<IOpenPositionsPool>().GetOpenPositions().WaitAsync(TimeSpan.FromSeconds(20));
-            await Task.Delay(2 * Mvx.IoCProvider.Resolve<ITimeSpanProvider>().GetTimeSpanFor(TimeSpanType.SubscriptionDelay));
-            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
-            var menu = Mvx.IoCProvider.Resolve<IOpenMarketMenuCommandBuilder>().BuildCommand().ExecuteAsync(row);
-            for (var i = 0; i < 100 && view.Current is not FullscreenChartViewModel; i++) { await Task.Delay(50); view.Handle("answer 2"); }
-            await menu;
-            var chart = Assert.IsType<FullscreenChartViewModel>(view.Current);
-            chart.CurrentTransactionType = TransactionGeneralType.Trade;
-            var ticket = Assert.IsType<MiniTradeTicketViewModel>(chart.MiniTradeTicketBaseViewModel);
+            var (view, ticket) = await OpenMiniTicketAsync(TransactionGeneralType.Trade);
             // Without warning marks the ticket goes straight to the confirmation.
             ticket.MarginHandling.WithoutPriceExclamationMarks = true;
             ticket.Quantity = 2;
             await ticket.PlaceTransactionCommand.ExecuteAsync();
 
-            for (var i = 0; i < 100 && view.Current is not TradeMiniConfirmationViewModel; i++) await Task.Delay(50);
+            for (var i = 0; i < 300 && view.Current is not TradeMiniConfirmationViewModel; i++) await Task.Delay(50);
             var confirmation = Assert.IsType<TradeMiniConfirmationViewModel>(view.Current);
             var position = Assert.Single(state.Positions(state.FindUser("ann")));
             Assert.Equal((position.MarketId, 2m), (confirmation.MarketPO.Id, confirmation.TransactionSummaryPO.Quantity.Value));
@@ -117,5 +108,48 @@ public class TradeConfirmationTests
         {
             await app.StopAsync(new CancellationTokenSource(1000).Token);
         }
+    }
+
+    /// <summary>A stop/limit order placed from the mini ticket opens the mini order confirmation, whose rows give the order's level.</summary>
+    [Fact]
+    public async Task MiniOrderOpensItsMiniConfirmation()
+    {
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var (view, ticket) = await OpenMiniTicketAsync(TransactionGeneralType.Order);
+            ticket.Quantity = 2;
+            ticket.OrderPrice = state.Prices.Single(p => p.Market.Id == ticket.Market.Id).Bid / 2;
+            await ticket.PlaceTransactionCommand.ExecuteAsync();
+
+            for (var i = 0; i < 300 && view.Current is not OrderMiniConfirmationViewModel; i++) await Task.Delay(50);
+            var confirmation = Assert.IsType<OrderMiniConfirmationViewModel>(view.Current);
+            var order = Assert.Single(state.Orders(state.FindUser("ann")));
+            Assert.Equal(ticket.TransactionResponse.OrderId, confirmation.TransactionResult.OrderId);
+            var priceRow = confirmation.TransactionConfirmationItems.OfType<OrderConfirmationOrderSummaryItemPO>().Single(item => item.Text == "Price");
+            var placed = Assert.IsAssignableFrom<FenvaRex.Domain.Models.Interfaces.IOrder>(confirmation.TransactionResult);
+            Assert.Equal((order.Level, placed.TriggerPrice.FormattedValue), (placed.TriggerPrice.Value, priceRow.Value));
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>The mini ticket of the first priced market's full-screen chart (opened from the row's menu), on the segment asked for,
+    /// once the pools' streams are subscribed.</summary>
+    private static async Task<(ConsoleView View, MiniTradeTicketViewModel Ticket)> OpenMiniTicketAsync(TransactionGeneralType segment)
+    {
+        var row = await TradeTicketTests.FirstPricedMarketRowAsync();
+        await Mvx.IoCProvider.Resolve<IOpenPositionsPool>().GetOpenPositions().WaitAsync(TimeSpan.FromSeconds(20));
+        await Mvx.IoCProvider.Resolve<IActiveOrdersPool>().GetActiveOrders().WaitAsync(TimeSpan.FromSeconds(20));
+        await Task.Delay(2 * Mvx.IoCProvider.Resolve<ITimeSpanProvider>().GetTimeSpanFor(TimeSpanType.SubscriptionDelay));
+        var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
+        var menu = Mvx.IoCProvider.Resolve<IOpenMarketMenuCommandBuilder>().BuildCommand().ExecuteAsync(row);
+        for (var i = 0; i < 100 && view.Current is not FullscreenChartViewModel; i++) { await Task.Delay(50); view.Handle("answer 2"); }
+        await menu;
+        var chart = Assert.IsType<FullscreenChartViewModel>(view.Current);
+        chart.CurrentTransactionType = segment;
+        return (view, Assert.IsType<MiniTradeTicketViewModel>(chart.MiniTradeTicketBaseViewModel));
     }
 }

@@ -458,11 +458,20 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		}
 
 		/// <summary>
-		/// An order placed from the full ticket opens its order confirmation.
+		/// An order placed from the full ticket opens its order confirmation, one placed from the
+		/// mini ticket its mini confirmation.
 		/// </summary>
-		protected virtual Task OnOrderPlacedAsync(IOrder order) =>
-			NavigationService.Navigate<OrderConfirmationViewModel, ITradeConfirmationPrepareParams<IOrder>>(
-				new TransactionConfirmationPrepareParams<IOrder>(true, order.Market, order, order.Direction, TransactionResponse, order.Quantity?.Value));
+		protected virtual Task OnOrderPlacedAsync(IOrder order)
+		{
+			var confirmation = new TransactionConfirmationPrepareParams<IOrder>(this is not MiniTradeTicketViewModel, order.Market, order, order.Direction, TransactionResponse, order.Quantity?.Value);
+			if (this is MiniTradeTicketViewModel miniTicket)
+			{
+				miniTicket.CreateConfirmationViewModel<OrderMiniConfirmationViewModel, IOrder>(confirmation);
+				return Task.CompletedTask;
+			}
+
+			return NavigationService.Navigate<OrderConfirmationViewModel, ITradeConfirmationPrepareParams<IOrder>>(confirmation);
+		}
 
 		/// <summary>
 		/// The order placed reaches the active orders' pool on its stream.

@@ -18,7 +18,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade
     /// Mini confirmation for an order: it lists the items the order will produce, using the same
     /// steps as the trade confirmations, plus an order-type line at the top.
     /// </summary>
-    public class OrderMiniConfirmationViewModel :
+    public partial class OrderMiniConfirmationViewModel :
         ConfirmationViewModelBase<IOrder, IOrderPO>, IMiniConfirmationViewModel
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
