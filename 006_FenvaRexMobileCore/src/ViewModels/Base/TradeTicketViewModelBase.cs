@@ -47,6 +47,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 			, IInjector<IOrderSimulationService>
 			, IInjector<ITradeSimulationCalculator>
 			, IInjector<IOpenPositionsPool>
+			, IInjector<IActiveOrdersPool>
 			, IInjector<IMarketsRepository>
 			, IInjector<ITradeViewModel>
 			, IInjector<IOrderViewModel>
@@ -62,6 +63,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		private IOrderSimulationService _orderSimulationService;
 		private ITradeSimulationCalculator _tradeSimulationCalculator;
 		private IOpenPositionsPool _openPositionsPool;
+		private IActiveOrdersPool _activeOrdersPool;
 		private IMarketsRepository _marketsRepository;
 		private IMarketPOFactory _marketPOFactory;
 		private bool _screensPrepared;
@@ -236,6 +238,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 
 		public void Inject(IOpenPositionsPool service) => _openPositionsPool = service;
 
+		public void Inject(IActiveOrdersPool service) => _activeOrdersPool = service;
+
 		public void Inject(IMarketsRepository service) => _marketsRepository = service;
 
 		public void Inject(ITradeViewModel service) => TradeViewModel = service;
@@ -346,15 +350,21 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 
 		/// <summary>
 		/// Pushes the confirmation step built from the placed trade: a trade placed from the full
-		/// ticket opens its trade confirmation on the position it opened.
+		/// ticket opens its trade confirmation on the position it opened, one placed from the mini
+		/// ticket its mini confirmation.
 		/// </summary>
 		protected async Task<bool> PushConfirmationStepAsync<TParams>(Func<TParams> createParams)
 		{
 			ConfirmationStep = createParams();
-			if (ConfirmationStep is TradeConfirmationPrepareParams { FromAdvancedTicked: true } step and not KnockoutConfirmationPrepareParams
+			if (ConfirmationStep is TradeConfirmationPrepareParams step and not KnockoutConfirmationPrepareParams
 				&& PositionToMoveTo.Value is { } position)
-				await NavigationService.Navigate<TradeConfirmationViewModel, ITradeConfirmationPrepareParams<IPosition>>(
-					new TransactionConfirmationPrepareParams<IPosition>(true, position.Market, position, step.OriginalDirection, step.TradeOrderResponse, step.OriginalQuantity));
+			{
+				var confirmation = new TransactionConfirmationPrepareParams<IPosition>(step.FromAdvancedTicked, position.Market, position, step.OriginalDirection, step.TradeOrderResponse, step.OriginalQuantity);
+				if (step.FromAdvancedTicked)
+					await NavigationService.Navigate<TradeConfirmationViewModel, ITradeConfirmationPrepareParams<IPosition>>(confirmation);
+				else if (this is MiniTradeTicketViewModel miniTicket)
+					miniTicket.CreateConfirmationViewModel<TradeMiniConfirmationViewModel, IPosition>(confirmation);
+			}
 			return true;
 		}
 
@@ -408,7 +418,11 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 				RaisePropertyChanged(nameof(QuantityError));
 				TransactionResponse = OrderViewModel.TradeOrderResponse;
 				if (TransactionResponse != null && !IsRefused(TransactionResponse))
+				{
 					OrderId.Value = TransactionResponse.OrderId;
+					if (await WaitForOrderAsync(TransactionResponse.OrderId) is { } order)
+						await OnOrderPlacedAsync(order);
+				}
 				return;
 			}
 
@@ -441,6 +455,38 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 				: new TradeTransactionResult(position, TransactionResponse);
 			PositionToMoveTo.Value = position;
 			DecideTicketMode();
+		}
+
+		/// <summary>
+		/// An order placed from the full ticket opens its order confirmation, one placed from the
+		/// mini ticket its mini confirmation.
+		/// </summary>
+		protected virtual Task OnOrderPlacedAsync(IOrder order)
+		{
+			var confirmation = new TransactionConfirmationPrepareParams<IOrder>(this is not MiniTradeTicketViewModel, order.Market, order, order.Direction, TransactionResponse, order.Quantity?.Value);
+			if (this is MiniTradeTicketViewModel miniTicket)
+			{
+				miniTicket.CreateConfirmationViewModel<OrderMiniConfirmationViewModel, IOrder>(confirmation);
+				return Task.CompletedTask;
+			}
+
+			return NavigationService.Navigate<OrderConfirmationViewModel, ITradeConfirmationPrepareParams<IOrder>>(confirmation);
+		}
+
+		/// <summary>
+		/// The order placed reaches the active orders' pool on its stream.
+		/// </summary>
+		private async Task<IOrder> WaitForOrderAsync(long orderId)
+		{
+			for (var i = 0; _activeOrdersPool != null && i < PositionWaitSteps; i++)
+			{
+				var order = await _activeOrdersPool.GetOrder((int)orderId);
+				if (order != null)
+					return order;
+				await Task.Delay(PositionWaitStepMs);
+			}
+
+			return null;
 		}
 
 		private static Task ExecuteAsync(IMvxCommand command)
