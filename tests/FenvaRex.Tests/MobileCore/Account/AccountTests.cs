@@ -168,9 +168,9 @@ public class AccountTests
             string streamed = null;
             state.AccountItemChanged += (adapter, _, fields) => { if (adapter == "CLIENTACCOUNTMARGIN") streamed = fields["OpenTradeEquity"]; };
             string Streamed() => streamed == null ? null : $"{decimal.Parse(streamed, CultureInfo.InvariantCulture):#,##0.0#} GBP";
-            // Each trade makes the server stream the margin; the header's stream opens after a short delay, so trades go on until one is followed.
+            // Each trade makes the server stream the margin; the header's stream opens after a short delay (and may first stream the empty account), so trades go on until a position's margin is followed.
             var ann = state.FindUser("ann");
-            for (var i = 0; i < 40 && header.FirstValue != Streamed(); i++)
+            for (var i = 0; i < 40 && (header.FirstValue != Streamed() || Streamed() == "0.0 GBP"); i++)
             {
                 state.PlaceOrder(ann, ann.TradingAccounts[0].TradingAccountId, state.Prices.First().Market.Id, true, OrderV2Type.Market, 1, null, null, Guid.NewGuid());
                 await Task.Delay(250);
