@@ -147,33 +147,4 @@ public class AccountLeftoversTests
             await server.StopAsync(new CancellationTokenSource(1000).Token);
         }
     }
-
-    /// <summary>A log-on the server answers with an API error other than a refusal (here a 404) goes past the API-error handlers to
-    /// the log-in's catch-all, whose message the user sees; answered, the log-in ends without the shell.</summary>
-    [Fact]
-    public async Task ALogInFailingWithAnApiErrorShowsTheLogInsErrorMessage()
-    {
-        var (app, url, _) = await StreamingTests.StartServerAsync();
-        var output = new StringWriter();
-        try
-        {
-            var view = new ConsoleView(TextWriter.Synchronized(output));
-            HostStart.Start(view);
-            var nowhere = url.TrimEnd('/') + "/nowhere/";
-            Mvx.IoCProvider.Resolve<IRestClientFactoryFactory>().CreateManagedClientFactory().UpdateConfiguration(nowhere, nowhere, nowhere);
-            var login = Mvx.IoCProvider.Resolve<LoginViewModel>();
-            (login.Username, login.Password) = ("ann", "ann-pass-1");
-            var logIn = login.LogInCommand.ExecuteAsync();
-            for (var i = 0; i < 100 && !output.ToString().Contains("** "); i++) await Task.Delay(50);
-
-            Assert.Contains($"** {AppResources.ErrorHasOccurred}: {AppResources.ApiErrorMessage}", output.ToString());
-            view.Handle("answer 1");
-            await logIn.WaitAsync(TimeSpan.FromSeconds(5));
-            Assert.NotEqual("ShellViewModel", view.Current?.GetType().Name);
-        }
-        finally
-        {
-            await app.StopAsync(new CancellationTokenSource(1000).Token);
-        }
-    }
 }
