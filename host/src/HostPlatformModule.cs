@@ -76,6 +76,9 @@ namespace FenvaRex.Host
             container.RegisterDelegate<IBackNavigationService>(_ => new HostBackNavigationService(_view), Reuse.Singleton, replace);
             container.Register<FenvaRex.Mobile.Core.Services.Charts.Interfaces.IChartsLifecycleManager, HostChartsLifecycleManager>(Reuse.Singleton, replace);
             container.Register<IPresentationInfoService, HostPresentationInfoService>(Reuse.Singleton, replace);
+            // The crash reporting, started as it is built (the start builds it, as the Android head's auto-activation does).
+            container.Register<ICrashAnalyticsService, HostCrashAnalyticsService>(Reuse.Singleton, replace);
+            container.RegisterInitializer<ICrashAnalyticsService>(async (service, _) => await service.Start());
             container.Register<MvvmCross.Views.IMvxViewsContainer, HostViewsContainer>(Reuse.Singleton, replace);
             container.RegisterDelegate<FenvaRex.Mobile.Core.Messenger.Observers.Base.IPersistentMessageObserver>(c => new HostSnackbarMessageObserver(c.Resolve<FenvaRex.Domain.Factories.Interfaces.ITaskFactory>(), _view), Reuse.Singleton, IfAlreadyRegistered.AppendNewImplementation);
             container.Register<HostLocalyticsWrapper>(Reuse.Singleton, replace);

@@ -72,8 +72,6 @@ namespace FenvaRex.Host
             container.Register<SOLRIRO.FenvaRex.Core.Services.Interfaces.IFenvaRexService, SOLRIRO.FenvaRex.Core.Services.FenvaRexService>(Reuse.Singleton);
             container.Register<IStreamingClientsHolder, FenvaRex.Mobile.Core.Services.Streaming.StreamingClientsHolder>(Reuse.Singleton);
             container.Register<SOLRIRO.FenvaRex.Services.Dralelia.Interfaces.IStreamingClient, HostStreamingClient>(Reuse.Singleton);
-            // The streaming tables' subscription data factories, by the Core's sweep (its DraleliaAssemblyModule is held out).
-            container.RegisterInstanceAssemblySweep(typeof(SOLRIRO.FenvaRex.Services.Dralelia.Factories.PriceLsTableSubscriptionDataFactory).Assembly, Reuse.Singleton);
             new HostContainerDependencyLoader(view, container).Load(container);
 
             var configService = container.Resolve<IConfigService>();
@@ -89,6 +87,8 @@ namespace FenvaRex.Host
             FenvaRex.Mobile.Core.Localization.LocalizationProviderLocator.SetImplementation(container.Resolve<FenvaRex.Mobile.Core.Localization.Interfaces.ILocalizationProvider>());
             ((FeatureFlagsService)container.Resolve<IFeatureFlagsService>()).LoadFeatureFlags();
             _ = new Settings(container.Resolve<IStorage>());
+            // The crash reporting starts once the settings (its key) are read.
+            container.Resolve<FenvaRex.Mobile.Core.Services.Interfaces.ICrashAnalyticsService>();
             // The theme repository (marked for manual registration; the sweeps took the empty one) with its colour files'
             // readers, loaded on the stored or default theme.
             container.Register<IThemeResourcesProvider, LocalJsonThemesResourceProvider>(Reuse.Singleton);

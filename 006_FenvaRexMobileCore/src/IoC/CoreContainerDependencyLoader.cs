@@ -25,7 +25,7 @@ namespace FenvaRex.Mobile.Core.IoC
 		protected abstract SOLRIRO.Shared.Infrastructure.IoC.IModule PlatformSpecificModule { get; }
 
 		/// <summary>
-		/// Fills the container: shared storages, the assembly sweeps, the exception handlers, the convention registrations and
+		/// Fills the container: shared storages, the assembly sweeps (the streaming service's among them), the exception handlers, the convention registrations and
 		/// mappers (the Core's and the adapter's), then the platform's module (which wins over the
 		/// sweeps), and last the services that start on their own. Every service the container builds
 		/// gets what its IInjector interfaces ask for.
@@ -37,6 +37,7 @@ namespace FenvaRex.Mobile.Core.IoC
 			container.RegisterModule<DomainAssemblyModule>();
 			container.RegisterModule<AdapterAssemblyModule>();
 			container.RegisterModule<EndpointsAssemblyModule>();
+			container.RegisterModule<DraleliaAssemblyModule>();
 			container.RegisterModule<MobileAssemblyModule>();
 			container.RegisterModule<StrategiesAssemblyModule>();
 			container.RegisterModule<ExceptionHandlersModule>();

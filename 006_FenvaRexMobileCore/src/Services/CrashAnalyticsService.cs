@@ -30,12 +30,12 @@ namespace FenvaRex.Mobile.Core.Services
         }
 
         /// <summary>
-        /// Writes the send failure and the current fatal-exception log contents to the NLog crash
+        /// Writes the send failure and the current session's file logs to the NLog crash
         /// logger. This runs on an App Center callback.
         /// </summary>
         private void CrashesOnFailedToSendErrorReport(object sender, FailedToSendErrorReportEventArgs e)
         {
-            var logs = FileLogFatalExceptionWrapper.GetContents();
+            var logs = _fileLogsService.GetLogsFromCurrentSession();
 
             // For an HttpRequestExceptionEx, the response type and any non-empty body are
             // appended, giving a reason such as "HttpRequestExceptionEx | Type: X | Content: Y".

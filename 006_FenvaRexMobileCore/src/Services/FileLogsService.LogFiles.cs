@@ -19,6 +19,28 @@ namespace FenvaRex.Mobile.Core.Services
 
         public string GetLogsFromPreviousSession() => ReadLogFiles(file => file.Created.Ticks < _sessionStartDate);
 
+        public Task<bool> DoesAnyFileContainLogsAsync() =>
+            Task.Run(() =>
+            {
+                lock (_fileLock)
+                {
+                    return GetLogFilesInfo().Any(file => new FileInfo(file.FilePath).Length > 0);
+                }
+            });
+
+        /// <summary>
+        /// Deletes every log file (the crash reporter calls it as an exception's report is sent); the month's file
+        /// is created again by the next dump.
+        /// </summary>
+        public void DeleteAllLogsIfAnyException()
+        {
+            lock (_fileLock)
+            {
+                GetLogFilesInfo().ForEach(file => File.Delete(file.FilePath));
+                _numberOfFiles = 0;
+            }
+        }
+
         private string ReadLogFiles(Func<LogFileInfo, bool> belongsToSession)
         {
             var builder = new StringBuilder();

@@ -11,23 +11,12 @@ namespace FenvaRex.Mobile.Core.IoC.Modules
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void RegisterAssemblies()
 		{
-			// Runs both sweeps over the Dralelia assemblies matching the pattern.
+			// Runs both sweeps over the Dralelia assemblies matching the pattern. (Another version also swept the streaming core's
+			// MessageCode, TableDefinition, SubTableState and SubscriptionType, types of assemblies this build does not have.)
 			LifeSpanAssemblyKind.UsingRegex(SOLRIRO.FenvaRex.Services.Dralelia.Ioc.DependencyRegistration.DraleliaAssemblyPatternName, assembly => {
 				Container.RegisterInstanceAssemblySweep(assembly);
 				Container.RegisterCastorAssemblySweep(assembly);
-			},
-			typesWithRegexPattern: new (string assemblyRegex, System.Type classFullNamesRegex)[]{ 
-					(AssemblyExtension.CoreAssemblyName + ".Constants.Enums", typeof(MessageCode)),
-					(AssemblyExtension.CoreAssemblyName + ".Models", typeof(TableDefinition)),
-					(AssemblyExtension.CoreAssemblyName + ".Services.Dralelia", typeof(SubTableState)),
-					(AssemblyExtension.CoreAssemblyName + ".Models", typeof(SubscriptionType))
-				},
-			forwardedTypesWithRegexPattern: new (string assemblyRegex, System.Type classFullNamesRegex)[]{ 
-					("FenvaRex.Constants.Enums", typeof(MessageCode)),
-					("FenvaRex.Models", typeof(TableDefinition)),
-					("FenvaRex.Services.Dralelia", typeof(SubTableState)),
-					("FenvaRex.Models", typeof(SubscriptionType))
-				});
+			});
 		}
 	}
 }

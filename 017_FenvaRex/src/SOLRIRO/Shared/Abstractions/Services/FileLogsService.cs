@@ -121,6 +121,20 @@ namespace SOLRIRO.Shared.Abstractions.Services
             }
         }
 
+        public Task<bool> DoesAnyFileContainLogsAsync() =>
+            Task.Run(() => Directory.Exists(_rootPath) && Directory.GetFiles(_rootPath).Any(file => new FileInfo(file).Length > 0));
+
+        public void DeleteAllLogsIfAnyException()
+        {
+            lock (_fileLock)
+            {
+                if (!Directory.Exists(_rootPath))
+                    return;
+
+                Directory.GetFiles(_rootPath).ToList().ForEach(File.Delete);
+            }
+        }
+
         private void DumpLogsIntoFile(List<string> logs)
         {
             lock (_fileLock)

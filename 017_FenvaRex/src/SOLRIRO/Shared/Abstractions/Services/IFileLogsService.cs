@@ -10,5 +10,15 @@ namespace SOLRIRO.Shared.Abstractions.Services
         void RemovePreviousSession();
         string GetLogsFromPreviousSession();
         string GetLogsFromCurrentSession();
+
+        /// <summary>
+        /// Whether any log file (of this session or an earlier one) holds an entry.
+        /// </summary>
+        Task<bool> DoesAnyFileContainLogsAsync();
+
+        /// <summary>
+        /// Deletes every log file; the crash reporter calls it when an exception's report is sent.
+        /// </summary>
+        void DeleteAllLogsIfAnyException();
     }
 }
