@@ -4,7 +4,6 @@ using DryIoc;
 using FenvaRex.Mobile.Core;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Config;
-using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.Extensions.NavigationServiceExtensions.Implementations;
 using FenvaRex.Mobile.Core.Extensions.NavigationServiceExtensions.Implementations.Interfaces;
 using FenvaRex.Mobile.Core.Config.EnvironmentConfig;
