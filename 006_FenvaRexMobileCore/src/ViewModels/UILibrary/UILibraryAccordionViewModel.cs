@@ -3,9 +3,12 @@ using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Attributes;
 using FenvaRex.Mobile.Core.Commands.Portfolio.Interfaces;
+using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.Factories.Options.Interfaces;
 using FenvaRex.Mobile.Core.Factories.CommandBuilders.Interfaces;
 using FenvaRex.Mobile.Core.Options.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
+using FenvaRex.Mobile.Core.PresentationObjects.Market.CommandHolders.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 using MvvmCross.Plugin.Messenger;
@@ -40,7 +43,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.UILibrary
 
         private readonly IFormattedDecimalFactory _formattedDecimalFactory;
 
-        private readonly IMarketCommandsHolder _marketPOCommandsHolder;
+        private readonly IMarketPOCommandsHolder _marketPOCommandsHolder;
 
         private ITakeProfitSelectableTransactionOption _takeProfitOption;
 
@@ -70,7 +73,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.UILibrary
             , IAutoRolloverTransactionOptionFactory rolloverTransactionOptionFactory
             , ITakeProfitTransactionOptionFactory takeProfitTransactionOptionFactory
             , IFormattedDecimalFactory formattedDecimalFactory
-            , IMarketCommandsHolder marketPOCommandsHolder)
+            , IMarketPOCommandsHolder marketPOCommandsHolder)
         {
             _factory = factory ?? throw new ArgumentNullException(nameof(factory));
             _stopLossTransactionOptionFactory = stopLossTransactionOptionFactory ?? throw new ArgumentNullException(nameof(stopLossTransactionOptionFactory));
@@ -94,11 +97,12 @@ namespace FenvaRex.Mobile.Core.ViewModels.UILibrary
         #region Public properties
 
         /// <summary>
-        /// The four option properties below are write-only. Each assignment stores the option and
-        /// raises a change notification so the bound accordion redraws with the new option.
+        /// Each assignment stores the option and raises a change notification so the bound
+        /// accordion redraws with the new option.
         /// </summary>
         public ITakeProfitSelectableTransactionOption TakeProfitOption
         {
+            get => _takeProfitOption;
             set
             {
                 _takeProfitOption = value;
@@ -108,6 +112,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.UILibrary
 
         public IAutoRolloverSelectableTransactionOption AutoRolloverOption
         {
+            get => _autoRolloverOption;
             set
             {
                 _autoRolloverOption = value;
@@ -117,6 +122,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.UILibrary
 
         public IStopLossSelectableTransactionOption StopLossOption
         {
+            get => _stopLossOption;
             set
             {
                 _stopLossOption = value;
@@ -126,6 +132,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.UILibrary
 
         public IHedgingSelectableTransactionOption HedgingOption
         {
+            get => _hedgingOption;
             set
             {
                 _hedgingOption = value;
@@ -135,5 +142,24 @@ namespace FenvaRex.Mobile.Core.ViewModels.UILibrary
 
         #endregion
 
+        #region Lifecycle
+
+        /// <summary>
+        /// Shows the four accordions on the first popular market's options, as a new trade would
+        /// have them (none selected).
+        /// </summary>
+        public override async Task Initialize()
+        {
+            await base.Initialize();
+
+            var market = (await _marketsRepository.GetPopularMarkets()).GetMarkets()[0];
+
+            TakeProfitOption = _takeProfitTransactionOptionFactory.Create(TransactionMode.Create, market);
+            AutoRolloverOption = _rolloverTransactionOptionFactory.Create(market, false);
+            StopLossOption = _stopLossTransactionOptionFactory.Create(TransactionMode.Create, market);
+            HedgingOption = _factory.Create(false);
+        }
+
+        #endregion
     }
 }

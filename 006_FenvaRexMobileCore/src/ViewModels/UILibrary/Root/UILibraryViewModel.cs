@@ -18,6 +18,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.UILibrary.Root
 
         public UILibraryViewModel()
         {
+            Add<UILibraryAccordionViewModel>("Accordions");
             Add<UILibraryBannersViewModel>("Banners");
             Add<UILibraryButtonsViewModel>("Buttons");
             Add<UILibraryColorPaletteViewModel>("ColourPalette");

@@ -1,0 +1,22 @@
+using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Portfolio.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Watchlists.Interfaces;
+using System;
+
+namespace FenvaRex.Mobile.Core.PresentationObjects.Market.CommandHolders
+{
+    /// <summary>
+    /// The market row's commands as the base builds them, for the screens that take an
+    /// IMarketPOCommandsHolder (the UI library's market pages).
+    /// </summary>
+    public class MarketPOCommandsHolder : MarketPOCommandsHolderBase
+    {
+        public MarketPOCommandsHolder(
+            IOpenMarketMenuCommandBuilder openMarketMenuCommandBuilder,
+            Func<IMarketNavigateToTradeAction> marketTradeActionFactory,
+            Func<INavigateToAddToWatchlistViewModelCommandBuilder> navigateToAddToWatchlistViewModelCommandBuilderFactory)
+            : base(openMarketMenuCommandBuilder, marketTradeActionFactory, navigateToAddToWatchlistViewModelCommandBuilderFactory)
+        {
+        }
+    }
+}

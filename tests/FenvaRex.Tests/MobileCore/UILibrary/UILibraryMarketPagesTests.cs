@@ -1,0 +1,32 @@
+using FenvaRex.Mobile.Core.ViewModels.LogIn;
+using FenvaRex.Mobile.Core.ViewModels.UILibrary;
+using FenvaRex.Mobile.Core.ViewModels.UILibrary.Root;
+using MvvmCross;
+
+namespace FenvaRex.Tests.MobileCore.UILibrary;
+
+public class UILibraryMarketPagesTests
+{
+    /// <summary>After ann's log-in the library's Accordions page opens on the first popular market's take-profit, auto-rollover,
+    /// stop-loss and hedging options, titled and none switched on.</summary>
+    [Fact]
+    public async Task TheAccordionsPageShowsTheFirstPopularMarketsFourOptions()
+    {
+        var (server, view, _) = await FenvaRex.Tests.MobileCore.Account.AccountTests.LogInAnnAsync();
+        try
+        {
+            await Mvx.IoCProvider.Resolve<LoginViewModel>().UILibraryTapCommand.ExecuteAsync();
+            await Assert.IsType<UILibraryViewModel>(view.Current).Items.Single(i => i.Title == "Accordions").ClickCommand.ExecuteAsync();
+            var accordions = Assert.IsType<UILibraryAccordionViewModel>(view.Current);
+            for (var i = 0; i < 100 && accordions.HedgingOption == null; i++) await Task.Delay(50);
+
+            Assert.Equal(["TakeProfit", "StopLoss"], new[] { accordions.TakeProfitOption.Title, accordions.StopLossOption.Title });
+            Assert.All(new[] { accordions.AutoRolloverOption.Title, accordions.HedgingOption.Title }, title => Assert.False(string.IsNullOrEmpty(title)));
+            Assert.False(accordions.TakeProfitOption.IsSelected || accordions.AutoRolloverOption.IsSelected || accordions.StopLossOption.IsSelected || accordions.HedgingOption.Selected);
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+}
