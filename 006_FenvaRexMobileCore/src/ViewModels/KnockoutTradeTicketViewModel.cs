@@ -6,9 +6,12 @@ using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Knockouts.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Trade.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Trade.Interfaces;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Extensions;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
+using FenvaRex.Mobile.Core.Models.Knockouts;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Base;
 using FenvaRex.Mobile.Core.PresentationObjects.Knockouts.Interfaces;
@@ -18,6 +21,7 @@ using FenvaRex.Mobile.Core.ViewModels.Base;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using MvvmCross.Commands;
 using SOLRIRO.FenvaRex.Common;
+using SOLRIRO.FenvaRex.Common.Enums;
 using SOLRIRO.FenvaRex.Common.Events;
 
 namespace FenvaRex.Mobile.Core.ViewModels
@@ -40,7 +44,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
             IInitializeKnockoutLevelsListAction initializeKnockoutLevelsListAction, IKnockoutMinDistancePool knockoutMinDistancePool,
             ILoadPairedMarketAction loadPairedMarketAction, IConnectivityWatcher connectivityWatcher)
         {
-            this.SelectKnockoutLevelCommand = selectKnockoutLevelCommandBuilder.Build(this);
+            this.SelectKnockoutLevelCommand = selectKnockoutLevelCommandBuilder.Get(this);
             this.ChangeKnockoutMarketCommand = ActionCommand(ChangeKnockoutMarket);
             this._initializeKnockoutTradeTicketViewModelAction = initializeKnockoutTradeTicketViewModelAction;
             this._initializeKnockoutLevelsListAction = initializeKnockoutLevelsListAction;
@@ -51,19 +55,19 @@ namespace FenvaRex.Mobile.Core.ViewModels
 
         public bool IsKnockoutLevelInitialized { private get; set; }
 
-        public IMarketPO MarketPO { private get; set; }
+        public IMarketPO MarketPO { get; set; }
 
         public IMarketPO PairedMarketPO { private get; set; }
 
-        public ICiObservableCollection<IKnockoutLevelPO> KnockoutLevels { private get; set; }
+        public ICiObservableCollection<IKnockoutLevelPO> KnockoutLevels { get; set; }
 
-        private bool _isAnInternetConnection => this._connectivityWatcher.InternetConnectionLive;
+        private bool _isAnInternetConnection => this._connectivityWatcher.CurrentNetworkAccess == NetworkAccess.Internet;
 
         public IMvxAsyncCommand ChangeKnockoutMarketCommand { get; private set; }
 
         public IKnockoutLevelPO SelectedKnockoutLevel
         {
-            private get { return this._selectedKnockoutLevel; }
+            get { return this._selectedKnockoutLevel; }
             // The field is stored before the callback, so the handler reads the new level; with no
             // handler set only the field changes.
             set
@@ -80,13 +84,13 @@ namespace FenvaRex.Mobile.Core.ViewModels
 
         public Action OnSelectedKnockoutLevelChanged { private get; set; }
 
-        public string SelectedKnockoutLevelError { private get; set; }
+        public string SelectedKnockoutLevelError { get; set; }
 
-        public decimal KnockoutLevelMaxDecimalPlaces { get; }
+        public decimal KnockoutLevelMaxDecimalPlaces { get; private set; }
 
-        public KnockoutUpDownMarketSelectionPO KnockoutUpDownMarketSelectionPO { private get; set; }
+        public KnockoutUpDownMarketSelectionPO KnockoutUpDownMarketSelectionPO { get; set; }
 
-        public KnockoutOpenClosePriceSelectionPO KnockoutOpenClosePriceSelectionPO { private get; set; }
+        public KnockoutOpenClosePriceSelectionPO KnockoutOpenClosePriceSelectionPO { get; set; }
 
         public IMvxCommand SelectKnockoutLevelCommand { get; }
         
@@ -94,14 +98,15 @@ namespace FenvaRex.Mobile.Core.ViewModels
 
         public override void Prepare(IKnockoutTradeTicketViewModelParams parameter)
         {
+            base.Prepare(parameter);
+            this.MarketPO = parameter.MarketPO;
 
             // Both initialisations start together without being awaited, so their completion order
             // is not fixed and Prepare returns before either finishes.
-            TaskExtensions.SafeFireAndForget(() => this._initializeKnockoutLevelsListAction.InitializeKnockoutsListAsync(parameter.AccountKey,
-                parameter.Direction, parameter.TradeTicket, parameter.Operation, this.IsKnockoutLevelInitialized));
+            TaskExtensions.SafeFireAndForget(() => this._initializeKnockoutLevelsListAction.AttachDataContext(this).ExecuteGuarded(
+                this.CreateKnockoutLevelsParam(parameter.MarketPO, parameter.Direction, this.IsKnockoutLevelInitialized)));
 
-            TaskExtensions.SafeFireAndForget(() => this._initializeKnockoutTradeTicketViewModelAction.InitializeKnockoutTradeTicketAsync(parameter.AccountKey, parameter.MarketId, parameter.Direction,
-                parameter.TradeTicket, parameter.Operation));
+            TaskExtensions.SafeFireAndForget(() => this._initializeKnockoutTradeTicketViewModelAction.AttachDataContext(this).ExecuteGuarded(parameter));
         }
 
         /// <summary>
@@ -151,8 +156,8 @@ namespace FenvaRex.Mobile.Core.ViewModels
                 return;
             }
 
-            // Captures this.MarketPO when the task runs, not when it is scheduled.
-            TaskExtensions.SafeFireAndForget(() => this._loadPairedMarketAction.LoadPairedMarketAsync(this.MarketPO.MarketId.GetValueOrDefault()));
+            // The action reads the ticket's market (and its paired id) when the task runs, not when it is scheduled.
+            TaskExtensions.SafeFireAndForget(() => this._loadPairedMarketAction.AttachDataContext(this).ExecuteGuarded());
         }
 
         private void ClearMinDistancePool()

@@ -138,7 +138,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
 
         public IAutoRolloverSelectableTransactionOption AutoRolloverOption { get => _autoRolloverOption; [MethodImpl(MethodImplOptions.NoInlining)] set => SetProperty(ref _autoRolloverOption, value); }
 
-        public IKnockoutTransactionOption KnockoutTransactionOption { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public IKnockoutTransactionOption KnockoutTransactionOption { [MethodImpl(MethodImplOptions.NoInlining)] get; private set; }
 
         public ITransactionResultBase AssociatedStopLimitHolder { [MethodImpl(MethodImplOptions.NoInlining)] set => SetProperty(ref _associatedStopLimitHolder, value); }
 
@@ -333,7 +333,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
             // not carry into the rebuilt ones.
             _autoRolloverTransactionOptionFactory.CreateFromOptions(Market);
 
-            _knockoutTransactionOptionFactory.CreateFromOptions(Direction);
+            KnockoutTransactionOption = _knockoutTransactionOptionFactory.CreateFromOptions(Market, Direction, Quantity);
             // The pip slider starts at the knockout option's first step, or null when there is no
             // knockout option.
             DistancePipsOption.Value = KnockoutTransactionOption?.InitialSliderStep;
@@ -353,6 +353,8 @@ namespace FenvaRex.Mobile.Core.ViewModels
         protected override void InitializeAdditionalTransactionOptions()
         {
             SetAvailableToTrade(ClientDataProvider.TradeableFunds);
+            // A knockout market's screen trades at the knockout level picked on its option.
+            KnockoutTransactionOption = _knockoutTransactionOptionFactory.CreateFromOptions(Market, Direction, Quantity);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -46,7 +46,8 @@ namespace FenvaRex.Domain.Adapter.Maps
 
         /// <summary>
         /// A trade goes out for the user's current trading account at the market's prices adjusted by
-        /// its quote, its stop and limit as the one if-done entry (none when it has neither).
+        /// its quote, its stop (or, with none, its knockout: a stop at the knockout level) and limit as the one if-done
+        /// entry (none when it has neither).
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Register()
@@ -67,9 +68,10 @@ namespace FenvaRex.Domain.Adapter.Maps
             dest.BidPrice = PriceWithQuoteCalculator.GetQuoteAdjustedBidPrice(src.Market.MarketPrice?.SellPrice ?? 0, src.Quote);
             dest.OfferPrice = PriceWithQuoteCalculator.GetQuoteAdjustedOfferPrice(src.Market.MarketPrice?.BuyPrice ?? 0, src.Quote);
             dest.TradingAccountId = tradingAccountId;
-            dest.IfDone = src.StopRequest == null && src.LimitRequest == null ? null : new List<ApiIfDoneDTO>
+            var stopRequest = src.StopRequest ?? src.KnockoutRequest;
+            dest.IfDone = stopRequest == null && src.LimitRequest == null ? null : new List<ApiIfDoneDTO>
             {
-                new ApiIfDoneDTO { Stop = Create(src.StopRequest, src, tradingAccountId), Limit = Create(src.LimitRequest, src, tradingAccountId) }
+                new ApiIfDoneDTO { Stop = Create(stopRequest, src, tradingAccountId), Limit = Create(src.LimitRequest, src, tradingAccountId) }
             };
             dest.Source = src.Source;
             dest.OrderReference = src.OrderReference;

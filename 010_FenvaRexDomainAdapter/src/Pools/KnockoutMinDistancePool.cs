@@ -88,6 +88,17 @@ namespace FenvaRex.Domain.Adapter.Pools
 
         protected override Task<IMarketKnockoutMinDistance> GetSafe() => Task.FromResult(_knockoutMinDistance);
 
+        public decimal? GetMinDistanceFor(int marketId) =>
+            _marketId == marketId.ToString() ? _knockoutMinDistance?.KnockoutMinDistance : null;
+
+        public void Clear(int marketId)
+        {
+            if (_marketId == marketId.ToString())
+            {
+                _knockoutMinDistance = null;
+            }
+        }
+
         private Task<IMarketKnockoutMinDistance> GetCachedKnockoutMinDistanceAsync(string marketId) => Task.FromResult(_knockoutMinDistance);
 
         private Task<IMarketKnockoutMinDistance> GetOnlineKnockoutMinDistanceAsync(string marketId) =>

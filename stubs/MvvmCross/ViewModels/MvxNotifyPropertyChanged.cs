@@ -28,6 +28,9 @@ namespace MvvmCross.ViewModels
             return Task.CompletedTask;
         }
 
+        /// <summary>Runs the action on the main thread: here the calling thread.</summary>
+        public void InvokeOnMainThread(Action action, bool maskExceptions = true) => action();
+
         /// <summary>An empty name tells listeners that every property changed.</summary>
         public Task RaiseAllPropertiesChanged() => RaisePropertyChanged(new PropertyChangedEventArgs(string.Empty));
 

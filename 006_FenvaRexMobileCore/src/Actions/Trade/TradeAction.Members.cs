@@ -42,7 +42,7 @@ namespace FenvaRex.Mobile.Core.Actions.Trade
             var ticket = Ticket;
             var transaction = (ITransactionProperties)ticket;
             await ExecuteGuarded(new PrepareTradeTicketParams(transaction.Market, transaction.Direction, transaction.Quantity.GetValueOrDefault(),
-                ticket.CancelQuoteWithSnackbar), cancellationToken);
+                ticket.CancelQuoteWithSnackbar, ticket.KnockoutTransactionOption), cancellationToken);
             return new TradeResponse(_tradeTransactionFactory.TradeRequest, _placeTradeAction.LastTradeOrder);
         }
 

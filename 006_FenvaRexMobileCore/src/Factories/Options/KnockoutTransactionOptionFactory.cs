@@ -2,6 +2,7 @@ using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Factories.Options.Interfaces;
+using FenvaRex.Mobile.Core.Options;
 using FenvaRex.Mobile.Core.Options.Interfaces;
 using SOLRIRO.FenvaRex.Common;
 using FenvaRex.Mobile.Core.PresentationObjects;
@@ -24,6 +25,8 @@ namespace FenvaRex.Mobile.Core.Factories.Options
             decimal? triggerLevelCalculationValue,
             int? orderId = null)
         {
+            // The option seeds its trigger level from the market for the side, then takes the one given.
+            ((KnockoutTransactionOption)option).SetInitialValues(market, direction, orderId, quantity, triggerLevelCalculationValue);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -25,7 +25,7 @@ namespace FenvaRex.Mobile.Core.Factories.Transactions
 
         public void CreateOpenTradeRequest(PrepareTradeTicketParams parameters) =>
             TradeRequest = _tradeRequestFactory.Create(parameters.Market, parameters.Direction, parameters.Quantity,
-                PositionMethod.LongOrShortOnly, null, null, null, false);
+                PositionMethod.LongOrShortOnly, null, null, CreateKnockoutRequest(parameters.KnockoutTransactionOption), false);
 
         public void CreateEditTradeRequest(TransactionConfirmationPrepareParams<IPosition> parameters) =>
             TradeRequest = _tradeRequestFactory.Create(parameters.Market, parameters.TransactionResult.Direction,

@@ -16,6 +16,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Knockouts
         private IFormattedDecimal _formattedValue;
         private bool _isSelected;
         private bool _isValid;
+        private IMarketPO _market;
         #endregion
 
         #region Properties
@@ -52,6 +53,12 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Knockouts
         public int PriceRound { get; set; }
 
         public string Symbol { get; set; }
+
+        public decimal? KnockoutUpMinDistance { get; set; }
+
+        public decimal? KnockoutDownMinDistance { get; set; }
+
+        public KnockoutLevelError? Error { get; private set; }
         #endregion
 
         #region Methods
@@ -64,7 +71,21 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Knockouts
             PriceRound = market.DecimalPlaces;
             Symbol = market.Name;
             PricePerPoint = Math.Round(Math.Abs(market.CurrentAskPrice - Value), market.DecimalPlaces);
+            _market = market;
             return this;
+        }
+
+        /// <summary>
+        /// A level below the price must lie at least the up distance below it, one above at least the
+        /// down distance above it; an unknown distance does not hold a level back.
+        /// </summary>
+        public void RefineKnockOuts()
+        {
+            var price = _market?.CurrentAskPrice ?? Value;
+            Error = Value < price
+                ? (price - Value < KnockoutUpMinDistance ? KnockoutLevelError.UpLevelTooClose : null)
+                : (Value - price < KnockoutDownMinDistance ? KnockoutLevelError.DownLevelTooClose : null);
+            IsValid = Error == null;
         }
         #endregion
     }

@@ -1,3 +1,5 @@
+using System.Runtime.CompilerServices;
+
 namespace FenvaRex.Mobile.Core.PresentationObjects.Market
 {
     /// <summary>
@@ -21,6 +23,22 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market
             /// The market's minimum distance.
             /// </summary>
             public decimal? Minimum => marketPO.Market?.MinDistance;
+
+            /// <summary>
+            /// The market's id; none while the row has no market.
+            /// </summary>
+            public int? MarketId => marketPO.Market?.Id;
+
+            /// <summary>
+            /// Whether the market's knockouts may be bet on now; a lost connection closes the window.
+            /// </summary>
+            public bool IsBetWindowActive
+            {
+                get => BetWindows.GetValue(marketPO, _ => new StrongBox<bool>(true)).Value;
+                set => BetWindows.GetValue(marketPO, _ => new StrongBox<bool>(true)).Value = value;
+            }
         }
+
+        private static readonly ConditionalWeakTable<IMarketPO, StrongBox<bool>> BetWindows = new();
     }
 }

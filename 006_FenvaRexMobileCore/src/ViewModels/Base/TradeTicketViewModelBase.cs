@@ -27,6 +27,8 @@ using FenvaRex.Mobile.Core.ViewModels.Trade.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams;
 using FluentValidation;
 using FluentValidation.Results;
+using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.Commands.Trade.Interfaces;
 using MvvmCross.Commands;
 using MvvmCross.Plugin.Messenger;
 
@@ -52,6 +54,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 			, IInjector<ITradeViewModel>
 			, IInjector<IOrderViewModel>
 			, IInjector<IMarketPOFactory>
+			, IInjector<ITransactionViewModelPrepareCommandBuilder>
 	{
 		#region fields
 
@@ -66,6 +69,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		private IActiveOrdersPool _activeOrdersPool;
 		private IMarketsRepository _marketsRepository;
 		private IMarketPOFactory _marketPOFactory;
+		private ITransactionViewModelPrepareCommandBuilder _transactionViewModelPrepareCommandBuilder;
 		private bool _screensPrepared;
 
 		private IMarket _market;
@@ -248,6 +252,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 
 		public void Inject(IMarketPOFactory service) => _marketPOFactory = service;
 
+		public void Inject(ITransactionViewModelPrepareCommandBuilder service) => _transactionViewModelPrepareCommandBuilder = service;
+
 		/// <summary>
 		/// Opens on the market, side and segment asked for, with the quantity asked for.
 		/// </summary>
@@ -265,7 +271,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		/// <summary>
 		/// The ticket trades on the market's full information (its sizes and margin), which a list's
 		/// market may not carry; without a quantity asked for it starts at the market's minimum. The
-		/// hosted screens are prepared on the market with the ticket's quantity.
+		/// hosted screens are prepared on the market with the ticket's quantity, then (a knockout market's ticket)
+		/// the knockout part.
 		/// </summary>
 		protected override Task InitializeViewModel() => _marketLoaded = LoadMarketAsync();
 
@@ -287,6 +294,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 			}
 			if (OrderViewModel is ViewModels.OrderViewModel orderScreen)
 				orderScreen.OrderPrice = OrderPrice;
+			await _transactionViewModelPrepareCommandBuilder.Get(this).ExecuteAsync(Market);
 		}
 
 		/// <summary>

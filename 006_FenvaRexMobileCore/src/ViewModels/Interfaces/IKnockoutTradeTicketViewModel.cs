@@ -1,3 +1,5 @@
+using System;
+using FenvaRex.Mobile.Core.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Knockouts;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
@@ -7,7 +9,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Interfaces
     /// <summary>
     /// The knockout part of a trade ticket (KnockoutTradeTicketViewModel), held by ITradeTicketViewModel.
     /// </summary>
-    public interface IKnockoutTradeTicketViewModel
+    public interface IKnockoutTradeTicketViewModel : IKnockoutLevelsListHolder
     {
         /// <summary>
         /// Set while the paired market loads.
@@ -43,5 +45,10 @@ namespace FenvaRex.Mobile.Core.ViewModels.Interfaces
         /// Brings the ticket's editing control to the current market.
         /// </summary>
         void UpdateEditingControl();
+
+        /// <summary>
+        /// Run (on the main thread) each time a level is picked.
+        /// </summary>
+        Action OnSelectedKnockoutLevelChanged { set; }
     }
 }

@@ -26,5 +26,10 @@ namespace FenvaRex.Mobile.Core.ViewModels.Interfaces
         /// The segment shown: a trade or a stop/limit order.
         /// </summary>
         Enums.TransactionGeneralType TransactionGeneralType { get; set; }
+
+        /// <summary>
+        /// Set when the ticket trades a knockout market: it shows its knockout part (levels, direction).
+        /// </summary>
+        Base.ObservableValue<bool> ShowKnockoutViewModel { get; }
     }
 }

@@ -2,18 +2,22 @@ using System;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Trade.Interfaces;
+using FenvaRex.Mobile.Core.Options.Interfaces;
 
 namespace FenvaRex.Mobile.Core.ViewModels.Trade
 {
     /// <summary>
-    /// A new trade from the ticket: its market, direction and quantity, and how to drop the quote it was priced on.
+    /// A new trade from the ticket: its market, direction and quantity, the knockout level picked (a knockout market's),
+    /// and how to drop the quote it was priced on.
     /// </summary>
     public class PrepareTradeTicketParams : ITradeParameters
     {
         private readonly Action _cancelQuote;
 
-        public PrepareTradeTicketParams(IMarket market, Direction direction, decimal quantity, Action cancelQuote = null)
+        public PrepareTradeTicketParams(IMarket market, Direction direction, decimal quantity, Action cancelQuote = null,
+            IKnockoutTransactionOption knockoutTransactionOption = null)
         {
+            KnockoutTransactionOption = knockoutTransactionOption;
             Market = market;
             Direction = direction;
             Quantity = quantity;
@@ -25,6 +29,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade
         public Direction Direction { get; }
 
         public decimal Quantity { get; }
+
+        public IKnockoutTransactionOption KnockoutTransactionOption { get; }
 
         public void CancelQuote() => _cancelQuote?.Invoke();
     }

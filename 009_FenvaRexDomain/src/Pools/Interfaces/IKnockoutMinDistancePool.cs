@@ -25,5 +25,15 @@ namespace FenvaRex.Domain.Pools.Interfaces
         [MethodImpl(MethodImplOptions.NoInlining)]
         Task SetMarket(
             string marketId);
+
+        /// <summary>
+        /// The minimum knockout distance of the market given, when it is the market the pool holds; none otherwise.
+        /// </summary>
+        decimal? GetMinDistanceFor(int marketId);
+
+        /// <summary>
+        /// Drops the minimum distance held for the market given, so it is not used stale.
+        /// </summary>
+        void Clear(int marketId);
     }
 }

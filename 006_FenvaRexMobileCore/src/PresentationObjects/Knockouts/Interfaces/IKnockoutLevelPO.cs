@@ -54,5 +54,25 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Knockouts.Interfaces
         string Symbol { get; set; }
 
         IKnockoutLevelPO Initialize(IMarketPO market, IFormattedDecimal formattedLevel, bool isInitialLevel);
+
+        /// <summary>
+        /// The least distance below the price a level may lie at (the market's own minimum knockout distance).
+        /// </summary>
+        decimal? KnockoutUpMinDistance { get; set; }
+
+        /// <summary>
+        /// The least distance above the price a level may lie at (the paired market's minimum knockout distance).
+        /// </summary>
+        decimal? KnockoutDownMinDistance { get; set; }
+
+        /// <summary>
+        /// Why the level cannot be traded; none when it can.
+        /// </summary>
+        KnockoutLevelError? Error { get; }
+
+        /// <summary>
+        /// Checks the level against the minimum distances from the market's current price.
+        /// </summary>
+        void RefineKnockOuts();
     }
 }

@@ -1,0 +1,58 @@
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Host;
+using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
+using FenvaRex.Mobile.Core.NavigationParams;
+using FenvaRex.Mobile.Core.ViewModels;
+using FenvaRex.Mobile.Core.ViewModels.Trade;
+using FenvaRex.Tests.MobileCore.ViewModels;
+using MvvmCross;
+using MvvmCross.Presenters;
+
+namespace FenvaRex.Tests;
+
+/// <summary>The knockout ticket (issue 23): the knockout part a knockout market's trade ticket opens with.</summary>
+public class KnockoutTradeTicketTests
+{
+    /// <summary>A knockout market's ticket opens with its knockout part and its levels; a level picked on the levels screen (the
+    /// select-level command) is the trade screen's knockout level, and the trade placed opens the position on the server with its
+    /// stop at that level.</summary>
+    [Fact]
+    public async Task LevelPickedOnTheKnockoutTicketIsTheStopOfTheTradePlaced()
+    {
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
+            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.Single(p => p.Market.Knockout).Market.Id);
+            await Mvx.IoCProvider.Resolve<ISearchMarketNavigateToTradeAction>().ExecuteGuarded(new NavigateToTradeTicketParams(market, Direction.Buy));
+            var ticket = Assert.IsType<TradeTicketViewModel>(view.Current);
+            for (var i = 0; i < 100 && ticket.KnockoutTradeTicketViewModel?.SelectedKnockoutLevel == null; i++) await Task.Delay(50);
+            var knockout = Assert.IsType<KnockoutTradeTicketViewModel>(ticket.KnockoutTradeTicketViewModel);
+            Assert.True(ticket.ShowKnockoutViewModel.Value);
+            Assert.Equal(market.Name, knockout.MarketName.Instrument);
+
+            var level = knockout.KnockoutLevels.First(l => l.Value < knockout.MarketPO.OfferValue && l != knockout.SelectedKnockoutLevel);
+            var select = ((MvvmCross.Commands.IMvxAsyncCommand)knockout.SelectKnockoutLevelCommand).ExecuteAsync();
+            for (var i = 0; i < 100 && view.Current is not KnockoutLevelsViewModel; i++) await Task.Delay(50);
+            var levels = Assert.IsType<KnockoutLevelsViewModel>(view.Current);
+            levels.KnockoutLevelClickedCommand.Execute(level);
+            await levels.DoneCommand.ExecuteAsync();
+            await select;
+            Assert.Same(level, knockout.SelectedKnockoutLevel);
+            Assert.Equal(level.Value, ticket.TradeViewModel.KnockoutTransactionOption.SelectedOption);
+
+            ticket.Quantity = 2;
+            await ticket.PlaceTransactionCommand.ExecuteAsync();
+            var ann = state.FindUser("ann");
+            var position = Assert.Single(state.Positions(ann));
+            Assert.Equal((market.Id, 2m), (position.MarketId, position.Quantity));
+            var stop = Assert.Single(state.Orders(ann), o => o.PositionId == position.PositionId && o.Type == SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums.OrderV2Type.Stop);
+            Assert.Equal(level.Value, stop.Level);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+}
