@@ -11,7 +11,6 @@ using FenvaRex.Mobile.Core.Commands.Trade.Interfaces;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
-using FenvaRex.Mobile.Core.Models.Knockouts;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Base;
 using FenvaRex.Mobile.Core.PresentationObjects.Knockouts.Interfaces;
