@@ -9,6 +9,8 @@ using FenvaRex.Mobile.Core.Events.NavigationEvents.Interfaces;
 using FenvaRex.Mobile.Core.Messenger.Observers.Base;
 using FenvaRex.Mobile.Core.Messenger.Observers.Commands;
 using FenvaRex.Mobile.Core.Messenger.Observers.Connection;
+using FenvaRex.Mobile.Core.Messenger.Observers.Positions.ClosePositions.MultiDirection;
+using FenvaRex.Mobile.Core.Messenger.Observers.Positions.ClosePositions.SameDirection;
 using FenvaRex.Mobile.Core.Messenger.Observers.PushNotifications;
 using FenvaRex.Mobile.Core.Messenger.Observers.ViewModels;
 using FenvaRex.Mobile.Core.Services.Interfaces;
@@ -46,7 +48,7 @@ namespace FenvaRex.Mobile.Core
             // request, a change of the connection and a push received in the foreground each show to the user; a long-running
             // operation and a request to close the screens of a kind are heard on whatever screen is up.
             var messenger = this._resolver.Resolve<IMvxMessenger>();
-            foreach (var observerType in new[] { typeof(CommandExceptionMessageObserver), typeof(NoInternetConnectionMessageObserver), typeof(ConnectionChangedSnackbarMessageObserver), typeof(NewNotificationMessageObserver), typeof(BusyOnLongRunningAsyncOperation), typeof(CloseAllSpecificViewModelsMessageObserver) })
+            foreach (var observerType in new[] { typeof(CommandExceptionMessageObserver), typeof(NoInternetConnectionMessageObserver), typeof(ConnectionChangedSnackbarMessageObserver), typeof(NewNotificationMessageObserver), typeof(BusyOnLongRunningAsyncOperation), typeof(CloseAllSpecificViewModelsMessageObserver), typeof(SameDirectionSuccessfulClosePositionsMessageObserver), typeof(SameDirectionDealerApprovalClosePositionMessageObserver), typeof(SameDirectionQuoteClosePositionTransactionObserver), typeof(MultiDirectionSuccessfulClosePositionsMessageObserver), typeof(MultiDirectionDealerApprovalClosePositionMessageObserver), typeof(MultiDirectionQuoteClosePositionTransactionObserver) })
             {
                 ((IMessageObserver)Mvx.IoCProvider.IoCConstruct(observerType)).Start(messenger);
             }

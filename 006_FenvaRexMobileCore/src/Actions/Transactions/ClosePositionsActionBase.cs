@@ -1,4 +1,5 @@
 using FenvaRex.Domain.Calculators.Interfaces;
+using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
@@ -26,7 +27,7 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
     /// <summary>
     /// Action for closing trading positions
     /// </summary>
-    public abstract class ClosePositionsActionBase<TClosePositionResponse> : Base.GuardedResultAction<ClosePositionsParameter, TClosePositionResponse>, IClosePositionsActionBase<TClosePositionResponse>
+    public abstract partial class ClosePositionsActionBase<TClosePositionResponse> : Base.GuardedResultAction<ClosePositionsParameter, TClosePositionResponse>, IClosePositionsActionBase<TClosePositionResponse>
         where TClosePositionResponse : IClosePositionResponse
     {
         /// <summary>
@@ -123,18 +124,18 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
         /// <exception cref="UnableToGetTradingAccountException">Due to some error in trading account, this exception will be thrown</exception>
         /// <returns>A task with possible the created order</returns>
         [HandledBy(typeof(TransactionTradingAccountExceptionHandler))]
-        protected Task<ITradeOrder> BuildRequestToClose(IDictionary<long, IEnumerable<(IPosition position, int quantity)>> dictionaryForClosing)
+        protected Task<ITradeOrder> BuildRequestToClose(IDictionary<long, IEnumerable<(IPosition position, decimal quantity)>> dictionaryForClosing)
         {
             // Groups whose position array is null or empty are skipped, so the first remaining
             // group is the one sent.
-            static bool hasPositionForClosing((long key, (IPosition position, int quantity)[] value) kv)
+            static bool hasPositionForClosing((long key, (IPosition position, decimal quantity)[] value) kv)
             {
                 return kv.value != null && kv.value.Length > 0;
             }
             // Declared outside the try so the catch can attach whatever values were reached when
             // the error occurred.
             int assetId = 0;
-            var quantity = 0;
+            var quantity = 0m;
             try
             {
                 // The loop returns on its first eligible group; later asset groups in the
@@ -144,21 +145,21 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
                     // Asset id is narrowed from long to int; ids above int.MaxValue would wrap
                     // without an error.
                     assetId = (int)key;
-                    // The first quantity stands for the whole group; for the same-direction path
-                    // that is the group count, e.g. 3 positions give 3.
-                    quantity = value.Select(p => p.quantity).First();//Amount should be same across all selections. If single, then its quantity
+                    // The group's positions close in one request, for the sum of their quantities.
+                    quantity = value.Sum(p => p.quantity);
                     var pos = value.Select(v => v.position).First();
 
-                    var direction = pos.PositionDirection;
-                    var closeRequest = ClosePositionRequestFactory.Create(pos.PositionId, assetId, quantity, direction, PriceForTrade.Price, PriceForTrade.Quote, pos.OpendPosition.TradingAccountId);
-                    return OrderActionUtility.PerformClosePositionRequest(closeRequest);
+                    // A position closes with an order the other way.
+                    var direction = pos.Direction == Direction.Buy ? Direction.Sell : Direction.Buy;
+                    var closeRequest = ClosePositionRequestFactory.Create(pos.Market, direction, value.Select(v => (int)v.position.OrderId).ToArray(), quantity, PriceForTrade.Price.Bid, PriceForTrade.Price.Offer, TradingAccountsService.GetTradingAccountIdFor(pos.Market.MarketSettingsType), PriceForTrade.Quote, PriceForTrade.Price.AuditId);
+                    return PositionRepository.ClosePosition(closeRequest);
                 }
             }
             catch (Exception ex)
             {
                 // AddIfNotAny keeps context already recorded deeper down and adds account, asset
                 // and quantity before rethrowing unchanged.
-                ex.Data.AddIfNotAny(FenvaRexErrorParamKeys.TradingAccountId, UserRepository.CurrentAccount.TradingAccount.AccountId);
+                ex.Data.AddIfNotAny(FenvaRexErrorParamKeys.TradingAccountId, UserRepository.CurrentTradingAccountCode);
                 ex.Data.AddIfNotAny(FenvaRexErrorParamKeys.AssetId, assetId);
                 ex.Data.AddIfNotAny(FenvaRexErrorParamKeys.Quantity, quantity);
                 throw;

@@ -1,4 +1,6 @@
 using FenvaRex.Domain.Calculators.Interfaces;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
@@ -9,9 +11,9 @@ using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.Models.Trade;
 using FenvaRex.Mobile.Shared.Abstractions;
 using FenvaRex.Mobile.Shared.Infrastructure.Extensions;
-using Mapster;
 using MapsterMapper;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using SOLRIRO.Analytics;
 
@@ -20,7 +22,7 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
     /// <summary>
     /// Action to close positions, where both sell and buy directions are same
     /// </summary>
-    public class CloseSameDirectionPositionsAction : ClosePositionsActionBase<SameDirectionClosePositionResponse>, ICloseSameDirectionPositionsAction
+    public partial class CloseSameDirectionPositionsAction : ClosePositionsActionBase<SameDirectionClosePositionResponse>, ICloseSameDirectionPositionsAction
     {
         /// <summary>
         /// Ctor
@@ -30,8 +32,9 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
         /// <param name="userRepository">User Repository</param>
         /// <param name="priceWithQuoteCalculator">Get the price and quote</param>
         /// <param name="mapper">Mapper</param>
-        public CloseSameDirectionPositionsAction(IPositionRepository positionRepository, IClosePositionRequestFactory closePositionRequestFactory, IUserRepository userRepository, IPriceWithQuoteCalculator priceWithQuoteCalculator, IMapper mapper)
-            : base(positionRepository, closePositionRequestFactory, userRepository, priceWithQuoteCalculator, mapper)
+        /// <param name="tradingAccountsService">Tells the trading account a market's close is booked against</param>
+        public CloseSameDirectionPositionsAction(IPositionRepository positionRepository, IClosePositionRequestFactory closePositionRequestFactory, IUserRepository userRepository, IPriceWithQuoteCalculator priceWithQuoteCalculator, IMapper mapper, ITradingAccountsService tradingAccountsService)
+            : base(positionRepository, closePositionRequestFactory, userRepository, priceWithQuoteCalculator, mapper, tradingAccountsService)
         {
         }
 
@@ -39,7 +42,7 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
         /// Close both sell and buy positions
         /// </summary>
         [PerformanceKPIAnalyticsCollector(AnalyticsEvents.CfdAndSpreadBetClose, parameterIndexForKpiIdAttached: 0)]
-        protected override async Task<SameDirectionClosePositionResponse> OnExecute(ClosePositionsParameter parameter)
+        protected override async Task<SameDirectionClosePositionResponse> Execute(ClosePositionsParameter parameter, CancellationToken cancellationToken = default)
         {
             // This response is filled and then wrapped in a new response on return.
             var response = new SameDirectionClosePositionResponse();
@@ -48,27 +51,21 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
                 return failResponseWithReason;
             var (positionsToClose, basePositions, _) = getPositionsDataResult;
 
-            //Group by asset id
-            var dictionaryForClosing = positionsToClose.GroupBy(p => p.OpendPosition.Asset.Id).ToDictionary(p => p.Key, pp => pp.Select(p => (p, pp.Count())).AsEnumerable());
+            //Group by asset id; each position closes its own quantity
+            var dictionaryForClosing = positionsToClose.GroupBy(p => (long)p.Market.Id).ToDictionary(p => p.Key, pp => pp.Select(p => (p, p.Quantity.Value)).AsEnumerable());
 
-            // RequireDestinationMemberSource is true here, so mapping fails if an IPosition member
-            // has no source.
-            var mapperConfig = new TypeAdapterConfig
-            {
-                RequireDestinationMemberSource = true
-            };
-            // Base positions are copied so dividing quantities below does not change those used
-            // later for cost and P&L.
-            var forCostOfEachPositionBasePositions = basePositions.Select(p => p.Adapt<IPosition>(mapperConfig)).ToList();
+            // The base positions' quantities are taken apart so dividing them below does not
+            // change the positions used later for cost and P&L.
+            var forCostOfEachPositionBasePositions = basePositions.Select(p => p.Quantity.Value).ToList();
             // Reduce quantity on each positions bases
-            foreach (var positionBase in forCostOfEachPositionBasePositions)
-                positionBase.Quantity = positionBase.Quantity / positionsToClose.Count;
-            var totalCaselBasePositions = forCostOfEachPositionBasePositions.Sum(p=>p.Quantity);
+            for (var i = 0; i < forCostOfEachPositionBasePositions.Count; i++)
+                forCostOfEachPositionBasePositions[i] = forCostOfEachPositionBasePositions[i] / positionsToClose.Count;
+            var totalCaselBasePositions = forCostOfEachPositionBasePositions.Sum();
             // First is safe because GetPositionsData already rejected an empty list.
             var forFirstClosingPosition = positionsToClose.First();
             // Keys are captured before sending so the cost calculation uses the first position's
             // own quantity and direction.
-            var calcKeys = new { positionId = forFirstClosingPosition.PositionId, assetId = (int)forFirstClosingPosition.OpendPosition.Asset.Id, quantity = forFirstClosingPosition.Quantity, direction = forFirstClosingPosition.PositionDirection };
+            var calcKeys = new { positionId = forFirstClosingPosition.OrderId, assetId = forFirstClosingPosition.Market.Id, quantity = forFirstClosingPosition.Quantity.Value, direction = forFirstClosingPosition.Direction };
             var sameDirectionClosePositionResponse = await BuildRequestToClose(dictionaryForClosing);
 
             var breakEvenPrice = 0.0M;
@@ -76,9 +73,13 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
             var vat = 0.0M;
 
             //Calc cost of trade
-            if (sameDirectionClosePositionResponse?.Order?.Condition == OrderCondition.Success && totalCaselBasePositions > 0)
+            if (sameDirectionClosePositionResponse?.IsAccepted == true && totalCaselBasePositions > 0)
             {
-                var (price, quote) = PriceWithQuoteCalculator.Calculate(calcKeys.quantity, sameDirectionClosePositionResponse.Order.Direction, sameDirectionClosePositionResponse.Order.TradingAccountId, calcKeys.assetId, PriceForTrade.Price, PriceForTrade.Quote);
+                // The close of a buy sells at the bid, that of a sell buys at the offer; the quote adjusts that price.
+                var price = calcKeys.direction == Direction.Buy ? PriceForTrade.Price.Bid : PriceForTrade.Price.Offer;
+                var quote = calcKeys.direction == Direction.Buy
+                    ? PriceWithQuoteCalculator.GetQuoteAdjustedBidPrice(price, PriceForTrade.Quote)
+                    : PriceWithQuoteCalculator.GetQuoteAdjustedOfferPrice(price, PriceForTrade.Quote);
 
                 // Always returns the absolute value, so profitLoss is never negative whatever the
                 // sign.
@@ -89,22 +90,22 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
                 }
 
                 //Filter to get current position so that we can get the initial cost of trade
-                var foundInBasePosition = basePositions.FirstOrDefault(p => calcKeys.positionId == p.PositionId);
+                var foundInBasePosition = basePositions.FirstOrDefault(p => calcKeys.positionId == p.OrderId);
                 // When the first position is not among the base positions, all three values stay
                 // 0.
                 if (foundInBasePosition != null)
                 {
-                    var sign = foundInBasePosition.PositionDirection == TransactionDirection.Buy ? 1 : -1;
+                    var sign = foundInBasePosition.Direction == Direction.Buy ? 1 : -1;
                     // Example: cost 100 over total 4 gives 25, negated to -25 for a Sell.
-                    breakEvenPrice = (foundInBasePosition.Cost / totalCaselBasePositions) * sign;
-                    profitLoss = calcProfitLoss(foundInBasePosition.Rpl, sign);
+                    breakEvenPrice = ((foundInBasePosition.BookCost?.Value ?? 0) / totalCaselBasePositions) * sign;
+                    profitLoss = calcProfitLoss(foundInBasePosition.CalculateProfitAndLoss(quote).Value, sign);
                     // Spread between quote and price times quantity, with the subtraction order
                     // chosen so a Buy uses quote minus price.
-                    vat = (calcKeys.direction == TransactionDirection.Buy ? quote - price : price - quote) * calcKeys.quantity;
+                    vat = (calcKeys.direction == Direction.Buy ? quote - price : price - quote) * calcKeys.quantity;
                 }
                 
                 //Construct the order for presenting to the screen
-                response.Order = new SameDirectionClosePositionResponseOrder { Request = sameDirectionClosePositionResponse.Order, BreakEvenPrice = breakEvenPrice, ProfitLoss = profitLoss, Vat = vat };
+                response.Order = new SameDirectionClosePositionResponseOrder { Request = sameDirectionClosePositionResponse, BreakEvenPrice = breakEvenPrice, ProfitLoss = profitLoss, Vat = vat };
 
                 //Fix - This action do not notify list to be updated after success, so position list is not refreshed
                 Messenger.Publish(new EventAfterUserClosedPositions(this, null));

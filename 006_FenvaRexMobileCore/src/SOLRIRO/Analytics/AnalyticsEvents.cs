@@ -6,5 +6,6 @@ namespace SOLRIRO.Analytics
     public static class AnalyticsEvents
     {
         public const string CfdAndSpreadBetTradingKPI = "CfdAndSpreadBetTradingKPI";
+        public const string CfdAndSpreadBetClose = "CfdAndSpreadBetClose";
     }
 }

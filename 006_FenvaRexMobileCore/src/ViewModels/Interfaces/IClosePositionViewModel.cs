@@ -40,5 +40,15 @@ namespace FenvaRex.Mobile.Core.ViewModels.Positions
         string QuoteExpirationTime { get; set; }
 
         void CancelQuote();
+
+        /// <summary>
+        /// The close's progress goes once the close is answered, unless an error is shown.
+        /// </summary>
+        void HideClosePositionProgressIfNotErrored();
+
+        /// <summary>
+        /// A close that failed leaves the screen idle with its quote used up.
+        /// </summary>
+        void HandleClosingPositionFailure();
     }
 }

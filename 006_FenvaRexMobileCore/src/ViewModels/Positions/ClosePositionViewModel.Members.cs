@@ -98,6 +98,22 @@ namespace FenvaRex.Mobile.Core.ViewModels.Positions
             Messenger?.Publish(SnackbarMessage.HideSnackbars(this, null));
 
         private void BackPressed() => NavigationService.Close(this).FireAndForget();
+
+        public void HideClosePositionProgressIfNotErrored()
+        {
+            if (string.IsNullOrEmpty(Error))
+            {
+                IsQuotingInProgress = false;
+                IsRequestSent = false;
+            }
+        }
+
+        public void HandleClosingPositionFailure()
+        {
+            IsBusy = false;
+            IsQuotingInProgress = false;
+            QuoteCurrentStatus = FenvaRex.Domain.Enums.QuoteStatus.Error;
+        }
     }
 
     [Flags]

@@ -9,5 +9,10 @@ namespace FenvaRex.Domain.Repositories.Interfaces
     public interface IPositionRepository
     {
         Task<ITradeOrder> ClosePosition(IClosePositionRequest closePositionRequest);
+
+        /// <summary>
+        /// The open positions of the ids, as the server has them now (an id it has no position for is left out).
+        /// </summary>
+        Task<System.Collections.Generic.List<IPosition>> GetPositionList(System.Collections.Generic.List<long> positionIds);
     }
 }

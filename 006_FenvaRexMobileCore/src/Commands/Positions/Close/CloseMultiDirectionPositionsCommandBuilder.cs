@@ -11,7 +11,9 @@ using System.Threading;
 using System.Threading.Tasks;
 using static FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums.ActionSource;
 using FenvaRex.Mobile.Core.Actions.Transactions.Responses;
-using FenvaRex.Mobile.Core.Commands.Positions.Close.Base;
+using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.Models.Trade;
 using SOLRIRO.Common;
 
 namespace FenvaRex.Mobile.Core.Commands.Positions.Close
@@ -24,6 +26,14 @@ namespace FenvaRex.Mobile.Core.Commands.Positions.Close
     {
         private readonly ICloseMultiDirectionPositionsAction _closeMultiDirectionPositionsAction;
         private readonly IPerformanceKPIService _performanceKpiService;
+
+        public CloseMultiDirectionPositionsCommandBuilder(ICloseMultiDirectionPositionsAction closeMultiDirectionPositionsAction, IPerformanceKPIService performanceKpiService,
+            IClosePositionValidatorFactory closePositionValidatorFactory)
+            : base(closePositionValidatorFactory)
+        {
+            _closeMultiDirectionPositionsAction = closeMultiDirectionPositionsAction;
+            _performanceKpiService = performanceKpiService;
+        }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnActionSourceAttached(ActionSource actionSource)
@@ -54,7 +64,7 @@ namespace FenvaRex.Mobile.Core.Commands.Positions.Close
         {
             // The close-trade KPI starts before validation, so a failed validation leaves a
             // started KPI behind.
-            _performanceKpiService.StartKpi((HashCode)PerformanceKPIHashCodeGenerator.GetPerformanceKpiHashCode((SolriroKpiTypes.Timings.CloseTrade), DataContext.Position.MarketInfo.MarketIdentifier, SolriroKpiOperations.ApiRequestMatchUp));
+            _performanceKpiService.StartTracking(PerformanceKPIType.CloseTrade, PerformanceKPIContextType.NewOrder);
             DataContext.IsBusy = true;
 
             Liability();
@@ -62,24 +72,25 @@ namespace FenvaRex.Mobile.Core.Commands.Positions.Close
             _closeMultiDirectionPositionsAction.ActionSource = ActionSource;
             // PopOnce removes only the close screen after the close finishes.
             _closeMultiDirectionPositionsAction.RouterResultChange = RouterResultChange.PopOnce;
-            _closeMultiDirectionPositionsAction.ClosePositionsParameter = new ClosePositionsParameter(DataContext.Position, DataContext.Deals);
-            _closeMultiDirectionPositionsAction.PositionPos = DataContext.RelatedPositions;
-            _closeMultiDirectionPositionsAction.IsTrailingStop = DataContext.TrailingStopOrder.IsNotNull();
+            _closeMultiDirectionPositionsAction.ClosePositionsParameter = new ClosePositionsParameter(DataContext.PositionsAggregate, DataContext.PositionsToClose, DataContext.Quote);
+            _closeMultiDirectionPositionsAction.PositionPos = DataContext.PositionsAggregate.Positions;
+            _closeMultiDirectionPositionsAction.IsTrailingStop = DataContext.PositionsToClose.Any(position => position.GetTrailingPoints() != null);
             _closeMultiDirectionPositionsAction.Route = Route;
             _closeMultiDirectionPositionsAction.InvocationOrigin = InvocationOrigin;
 
             var response = await _closeMultiDirectionPositionsAction.CloseMultiDirectionPositionAsync(cancellationToken);
+            _performanceKpiService.StopTracking(PerformanceKPIType.CloseTrade);
 
             response.Match(
                 result => HandleClosePositionResult(DataContext, result),
                 exception => HandleExceptionResult(exception));
 
-            // The position must have an edit liability, market info and a quote; the check runs
-            // before any action property is set.
+            // The positions, their market and a quote must be there; the check runs before any
+            // action property is set.
             void Liability() => Solriro.CrossCutting.DataFlow.Validation.IsValid(
-                DataContext.Position.EditPositionLiability.IsNotNull() &&
-                DataContext.Position.MarketInfo.IsNotNull() &&
-                DataContext.Position.MarketInfo.Quote.IsNotNull()
+                DataContext.PositionsAggregate != null &&
+                DataContext.PositionsAggregate.Market != null &&
+                DataContext.Quote != null
             );
 
             void HandleClosePositionResult(IClosePositionViewModel viewModel, MultiDirectionClosePositionResponse multiDirectionClosePositionResponse)

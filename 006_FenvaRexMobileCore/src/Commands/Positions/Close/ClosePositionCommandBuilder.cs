@@ -10,17 +10,21 @@ using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Mobile.Core.Actions.ActionsParameters.TradeV2;
 using FenvaRex.Mobile.Core.Actions.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Positions.Interfaces;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Factories.Validators.Interfaces;
 using FenvaRex.Mobile.Core.Messenger.Messages.TradeV2;
 using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Positions;
+using MvvmCross.Commands;
 using MvvmCross.Plugin.Messenger;
 
 namespace FenvaRex.Mobile.Core.Commands.Positions.Close
 {
     /// <summary>
     /// The close-position screen's close: without a quote it asks the platform for a close quote for the screen's
-    /// positions and shows it; with the quote shown (the accept) it closes the positions against that quote.
+    /// positions and shows it; with the quote shown (the accept) it closes the positions against that quote, through
+    /// the close of positions held one way (CloseSameDirectionPositionsCommandBuilder) or both ways
+    /// (CloseMultiDirectionPositionsCommandBuilder).
     /// </summary>
     public class ClosePositionCommandBuilder : ClosePositionsCommandBuilderBase, IClosePositionCommandBuilder
     {
@@ -35,6 +39,10 @@ namespace FenvaRex.Mobile.Core.Commands.Positions.Close
         private readonly IPositionRepository _positionRepository;
         private readonly IClosePositionRequestFactory _closePositionRequestFactory;
         private readonly ITradingAccountsService _tradingAccountsService;
+        private readonly ICloseSameDirectionPositionsCommandBuilder _closeSameDirectionPositionsCommandBuilder;
+        private readonly ICloseMultiDirectionPositionsCommandBuilder _closeMultiDirectionPositionsCommandBuilder;
+        private IMvxAsyncCommand _closeSameDirectionPositionsCommand;
+        private IMvxAsyncCommand _closeMultiDirectionPositionsCommand;
 
         public ClosePositionCommandBuilder(
             IPlaceRfqOrderV2Action placeRfqOrderAction,
@@ -43,15 +51,35 @@ namespace FenvaRex.Mobile.Core.Commands.Positions.Close
             IPositionRepository positionRepository,
             IClosePositionRequestFactory closePositionRequestFactory,
             ITradingAccountsService tradingAccountsService,
-            IClosePositionValidatorFactory closePositionValidatorFactory)
+            IClosePositionValidatorFactory closePositionValidatorFactory,
+            ICloseSameDirectionPositionsCommandBuilder closeSameDirectionPositionsCommandBuilder,
+            ICloseMultiDirectionPositionsCommandBuilder closeMultiDirectionPositionsCommandBuilder)
             : base(closePositionValidatorFactory)
         {
+            _closeSameDirectionPositionsCommandBuilder = closeSameDirectionPositionsCommandBuilder;
+            _closeMultiDirectionPositionsCommandBuilder = closeMultiDirectionPositionsCommandBuilder;
             _placeRfqOrderAction = placeRfqOrderAction;
             _rfqUpdatesResponseHandler = rfqUpdatesResponseHandler;
             _messenger = messenger;
             _positionRepository = positionRepository;
             _closePositionRequestFactory = closePositionRequestFactory;
             _tradingAccountsService = tradingAccountsService;
+        }
+
+        /// <summary>
+        /// The closes by direction work on the same screen.
+        /// </summary>
+        protected override void OnDataContextAttached(IClosePositionViewModel dataContext)
+        {
+            base.OnDataContextAttached(dataContext);
+            _closeSameDirectionPositionsCommand = _closeSameDirectionPositionsCommandBuilder
+                .AttachDataContext(dataContext)
+                .AttachActionSource(ActionSource.ClosingPosition)
+                .BuildCommand();
+            _closeMultiDirectionPositionsCommand = _closeMultiDirectionPositionsCommandBuilder
+                .AttachDataContext(dataContext)
+                .AttachActionSource(ActionSource.ClosingPosition)
+                .BuildCommand();
         }
 
         protected override async Task ExecuteCommandAction(CancellationToken cancellationToken = default)
@@ -135,18 +163,23 @@ namespace FenvaRex.Mobile.Core.Commands.Positions.Close
         }
 
         /// <summary>
-        /// Closes the positions at the quote; the quote is used up whatever the platform answers.
+        /// Closes the positions at the quote, one way or both ways as they are held; the quote is used up whatever the
+        /// platform answers.
         /// </summary>
         private async Task CloseAgainstQuote(QuoteChange quote)
         {
-            var aggregate = DataContext.PositionsAggregate;
-            var request = _closePositionRequestFactory.Create(aggregate.Market, aggregate.CloseOrderDirection,
-                aggregate.Positions.Select(position => (int)position.OrderId).ToArray(), quote.Quantity, quote.BidPrice, quote.OfferPrice,
-                _tradingAccountsService.GetTradingAccountIdFor(aggregate.Market.MarketSettingsType), quote, 0);
-
-            DataContext.CancelQuote();
-            DataContext.QuoteCurrentStatus = QuoteStatus.Closed;
-            await _positionRepository.ClosePosition(request);
+            var closeCommand = DataContext.PositionsAggregate.IsOneDirection
+                ? _closeSameDirectionPositionsCommand
+                : _closeMultiDirectionPositionsCommand;
+            try
+            {
+                await closeCommand.ExecuteAsync();
+            }
+            finally
+            {
+                DataContext.CancelQuote();
+                DataContext.QuoteCurrentStatus = QuoteStatus.Closed;
+            }
         }
     }
 }

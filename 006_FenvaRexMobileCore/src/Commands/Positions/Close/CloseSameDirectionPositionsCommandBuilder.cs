@@ -1,7 +1,9 @@
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Transactions.Responses;
-using FenvaRex.Mobile.Core.Commands.Positions.Close.Base;
+using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.Models.Trade;
 using FenvaRex.Mobile.Core.Commands.Positions.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Factories.Validators.Interfaces;
@@ -24,6 +26,14 @@ namespace FenvaRex.Mobile.Core.Commands.Positions.Close
     {
         private readonly ICloseSameDirectionPositionsAction _closeSameDirectionPositionsAction;
         private readonly IPerformanceKPIService _performanceKpiService;
+
+        public CloseSameDirectionPositionsCommandBuilder(ICloseSameDirectionPositionsAction closeSameDirectionPositionsAction, IPerformanceKPIService performanceKpiService,
+            IClosePositionValidatorFactory closePositionValidatorFactory)
+            : base(closePositionValidatorFactory)
+        {
+            _closeSameDirectionPositionsAction = closeSameDirectionPositionsAction;
+            _performanceKpiService = performanceKpiService;
+        }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnActionSourceAttached(ActionSource actionSource)
@@ -53,29 +63,29 @@ namespace FenvaRex.Mobile.Core.Commands.Positions.Close
         /// </summary>
         protected override async Task ExecuteCommandAction(CancellationToken cancellationToken = default)
         {
-            _performanceKpiService.StartKpi((HashCode)PerformanceKPIHashCodeGenerator.GetPerformanceKpiHashCode((SolriroKpiTypes.Timings.CloseTrade), DataContext.Position.MarketInfo.MarketIdentifier, SolriroKpiOperations.ApiRequestMatchUp));
+            _performanceKpiService.StartTracking(PerformanceKPIType.CloseTrade, PerformanceKPIContextType.NewOrder);
             DataContext.IsBusy = true;
 
             ValidateParameters();
 
             _closeSameDirectionPositionsAction.ActionSource = ActionSource;
-            _closeSameDirectionPositionsAction.ClosePositionsParameter = new ClosePositionsParameter(DataContext.Position, DataContext.Deals);
-            _closeSameDirectionPositionsAction.PositionPos = DataContext.RelatedPositions;
+            _closeSameDirectionPositionsAction.ClosePositionsParameter = new ClosePositionsParameter(DataContext.PositionsAggregate, DataContext.PositionsToClose, DataContext.Quote);
+            _closeSameDirectionPositionsAction.PositionPos = DataContext.PositionsAggregate.Positions;
             _closeSameDirectionPositionsAction.Route = Route;
             _closeSameDirectionPositionsAction.InvocationOrigin = InvocationOrigin;
 
             var response = await _closeSameDirectionPositionsAction.CloseSameDirectionPositionAsync(cancellationToken);
+            _performanceKpiService.StopTracking(PerformanceKPIType.CloseTrade);
 
             response.Match(result => HandleResult(DataContext, result), exception => HandleException(exception));
 
-            // Needs a liability, market info and a quote on the position before the close request
-            // is built.
+            // Needs the positions, their market and a quote before the close request is built.
             void ValidateParameters()
             {
-                Validation.IsValid(
-                    DataContext.Position.EditPositionLiability.IsNotNull() &&
-                    DataContext.Position.MarketInfo.IsNotNull() &&
-                    DataContext.Position.MarketInfo.Quote.IsNotNull()
+                Solriro.CrossCutting.DataFlow.Validation.IsValid(
+                    DataContext.PositionsAggregate != null &&
+                    DataContext.PositionsAggregate.Market != null &&
+                    DataContext.Quote != null
                 );
             }
 

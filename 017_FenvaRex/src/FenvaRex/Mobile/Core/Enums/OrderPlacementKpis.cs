@@ -6,7 +6,8 @@ namespace FenvaRex.Mobile.Core.Enums
     public enum PerformanceKPIType
     {
         SettingsOrderTicket,
-        TradePlaced
+        TradePlaced,
+        CloseTrade
     }
 
     /// <summary>

@@ -1,3 +1,5 @@
+using FenvaRex.Mobile.Core.Extensions.MessengerExtensions;
+using FenvaRex.Mobile.Core.Messenger.Messages;
 using FenvaRex.Mobile.Core.Messenger.Observers.Base;
 using FenvaRex.Mobile.Core.Payloads.Snackbars;
 using FenvaRex.Mobile.Core.Payloads.Snackbars.Interfaces;
@@ -36,16 +38,21 @@ namespace FenvaRex.Mobile.Core.Messenger.Observers.Positions.ClosePositions.Base
 		{
 			// Tag and Message are set before publishing, so the published payload always carries
 			// the Positions tag and the given text.
-			var snackbarPayload = SnackbarPayload.Default;
-			snackbarPayload.Tag = SnackbarMessageTags.Positions;
+			var snackbarPayload = new SnackbarPayload();
+			snackbarPayload.Key = SnackbarMessageTags.Positions;
 			snackbarPayload.Message = message;
 
-			PublishSnackbarPayload(snackbarPayload);
+			Messenger.RequestDisplayingSnackbar(this, snackbarPayload);
 		}
 
+		/// <summary>
+		/// Logs the successful close of the market's positions by the order.
+		/// </summary>
 		protected void TrackSuccessfulClose(IMarket market, ITradeOrder tradeOrder, Direction positionDirection)
 		{
-			
+			Logger.Info($"{positionDirection} positions on {market?.Name} closed by order {tradeOrder?.OrderId}");
 		}
+
+		private static readonly NLog.Logger Logger = NLog.LogManager.GetCurrentClassLogger();
 	}
 }

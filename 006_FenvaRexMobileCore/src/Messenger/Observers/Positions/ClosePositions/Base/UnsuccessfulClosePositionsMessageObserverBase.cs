@@ -1,3 +1,6 @@
+using System.Linq;
+using System.Threading.Tasks;
+using FenvaRex.Mobile.Core.Messenger.Messages;
 
 namespace FenvaRex.Mobile.Core.Messenger.Observers.Positions.ClosePositions.Base
 {
@@ -9,6 +12,17 @@ namespace FenvaRex.Mobile.Core.Messenger.Observers.Positions.ClosePositions.Base
 		ClosePositionsMessageObserverBase<TMessage>
 		where TMessage : MvvmCross.Plugin.Messenger.MvxMessage, ICloseResponseMessageBase
 	{
-		
+		/// <summary>
+		/// A close that failed is told to the user with the reason it failed for.
+		/// </summary>
+		public override Task Receive(TMessage message, bool messageObservingEventNetWork)
+		{
+			if (!message.IsSuccessful)
+			{
+				ShowUnsuccessfulSnackbar(message.FailReason ?? string.Join(", ", message.Responses.Select(order => order.ErrorMessage)));
+			}
+
+			return Task.CompletedTask;
+		}
 	}
 }

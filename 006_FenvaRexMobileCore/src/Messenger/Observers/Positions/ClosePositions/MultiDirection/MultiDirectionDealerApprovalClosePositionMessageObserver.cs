@@ -19,6 +19,7 @@ namespace FenvaRex.Mobile.Core.Messenger.Observers.Positions.ClosePositions.Mult
     [MethodImpl(MethodImplOptions.NoInlining)]
     public override void Stop()
     {
+      base.Stop();
     }
   }
 }

@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Messenger.Messages;
 using System.Reactive.Concurrency;
 using FenvaRex.Mobile.Core.Messenger.Observers.Positions.ClosePositions.Base;
 using MvvmCross.ViewModels;

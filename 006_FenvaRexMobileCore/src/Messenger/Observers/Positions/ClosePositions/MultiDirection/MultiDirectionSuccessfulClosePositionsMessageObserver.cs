@@ -1,3 +1,5 @@
+using FenvaRex.Domain.Enums;
+using FenvaRex.Mobile.Core.Messenger.Messages;
 using FenvaRex.Mobile.Core.Messenger.Observers.Positions.ClosePositions.Base;
 
 namespace FenvaRex.Mobile.Core.Messenger.Observers.Positions.ClosePositions.MultiDirection
@@ -11,7 +13,15 @@ namespace FenvaRex.Mobile.Core.Messenger.Observers.Positions.ClosePositions.Mult
 	{
 		protected override void TrackSuccessfulClose(MultiDirectionPositionCloseResponseMessage messageToHandle)
 		{
-			
+			if (messageToHandle.Response.BuyOrder != null)
+			{
+				TrackSuccessfulClose(messageToHandle.Market, messageToHandle.Response.BuyOrder, Direction.Buy);
+			}
+
+			if (messageToHandle.Response.SellOrder != null)
+			{
+				TrackSuccessfulClose(messageToHandle.Market, messageToHandle.Response.SellOrder, Direction.Sell);
+			}
 		}
 	}
 }

@@ -1,3 +1,5 @@
+using System.Linq;
+using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Messenger.Observers.Positions.ClosePositions.Base;
 using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.Core.Constants;
@@ -16,6 +18,20 @@ namespace FenvaRex.Mobile.Core.Messenger.Observers.Positions.ClosePositions.Same
     [MethodImpl(MethodImplOptions.NoInlining)]
     public override void Stop()
     {
+      base.Stop();
+    }
+
+    /// <summary>
+    /// A close that went to the dealer for approval and was not accepted is told to the user.
+    /// </summary>
+    public override Task Receive(PositionsCloseResponseMessage message, bool messageObservingEventNetWork)
+    {
+      if (message.Responses.Any(order => order.ApprovalResponseId != null))
+      {
+        ShowUnsuccessfulSnackbar(message);
+      }
+
+      return Task.CompletedTask;
     }
     
     /// <summary>
@@ -24,6 +40,10 @@ namespace FenvaRex.Mobile.Core.Messenger.Observers.Positions.ClosePositions.Same
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void ShowUnsuccessfulSnackbar(PositionsCloseResponseMessage messageToHandle)
     {
+      if (!messageToHandle.IsSuccessful)
+      {
+        ShowUnsuccessfulSnackbar(messageToHandle.FailReason ?? string.Join(", ", messageToHandle.Responses.Select(order => order.ErrorMessage)));
+      }
     }
   }
 }

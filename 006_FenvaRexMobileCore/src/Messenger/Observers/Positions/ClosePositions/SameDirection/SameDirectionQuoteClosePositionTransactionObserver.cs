@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Messenger.Messages;
 using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.Core.Messenger.Observers.Base;
 using FenvaRex.Mobile.Core.Orchestrators.Interfaces;

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Models;
 using FenvaRex.Mobile.Core.Messenger.Messages;
@@ -20,6 +21,10 @@ namespace FenvaRex.Mobile.Core.Messenger.Observers.Positions.ClosePositions.Same
     [MethodImpl(MethodImplOptions.NoInlining)]
     protected override void TrackSuccessfulClose(PositionsCloseResponseMessage messageToHandle)
     {
+      foreach (var order in messageToHandle.Responses)
+      {
+        TrackSuccessfulClose(messageToHandle.Market, order, order.Orders.FirstOrDefault()?.Direction ?? default);
+      }
     }
   }
 }

@@ -6,6 +6,7 @@ namespace FenvaRex.Mobile.Core.Commands.Base
     public enum RouterResultChange
     {
         None,
-        DismissAll
+        DismissAll,
+        PopOnce
     }
 }

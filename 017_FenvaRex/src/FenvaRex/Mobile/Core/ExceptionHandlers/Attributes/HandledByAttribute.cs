@@ -4,7 +4,7 @@ namespace FenvaRex.Mobile.Core.ExceptionHandlers.Attributes;
 /// Allows to associate concrete exception already handled type.
 /// </summary>
 /// <param name="source">Type of source that handled the exception.</param>
-[AttributeUsage(AttributeTargets.Class)]
+[AttributeUsage(AttributeTargets.Class | AttributeTargets.Method)]
 public class HandledByAttribute(Type source) : Attribute
 {
     /// <summary>
