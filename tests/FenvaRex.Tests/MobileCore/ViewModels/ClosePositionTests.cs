@@ -71,7 +71,7 @@ public class ClosePositionTests
 
     /// <summary>The positions screen's single row's close, as the screen shown after it (once the account's order stream, which
     /// the app opens at log-in, is live for the page's quote).</summary>
-    private static async Task<ClosePositionViewModel> OpenTheClosePageFromItsRowAsync()
+    internal static async Task<ClosePositionViewModel> OpenTheClosePageFromItsRowAsync()
     {
         await Mvx.IoCProvider.Resolve<IGlobalLSUpdatesService>().SubscribeAccountOrdersV2Async();
         await Task.Delay(1000);
@@ -84,7 +84,7 @@ public class ClosePositionTests
     }
 
     /// <summary>Waits up to ten seconds for the condition, failing if it does not come.</summary>
-    private static async Task Until(Func<Task<bool>> condition)
+    internal static async Task Until(Func<Task<bool>> condition)
     {
         for (var i = 0; i < 200 && !await condition(); i++) await Task.Delay(50);
         Assert.True(await condition());
