@@ -1,4 +1,13 @@
 using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Host;
+using FenvaRex.Mobile.Core;
+using FenvaRex.Mobile.Core.Commands.Positions.Interfaces;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Positions;
+using MvvmCross.Presenters;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
 using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Mobile.Core.Messenger.Messages;
 using FenvaRex.Mobile.Core.Messenger.Observers.Positions.ClosePositions.Base;
@@ -39,6 +48,44 @@ public class ClosePositionsPathTests
             await Until(() => Task.FromResult(snackbars.Count == 1));
             Assert.Equal("Position closed", snackbars[0]);
             Assert.False(page.IsBusy);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>Positions held both ways on one market (a buy and a sell), opened on the close page as their net position and
+    /// closed there (the quote accepted): the close goes through the multi-direction close, each side closed by an order the
+    /// other way; both are gone on the server.</summary>
+    [Fact]
+    public async Task PositionsHeldBothWaysCloseThroughTheMultiDirectionClose()
+    {
+        var (app, state, position) = await MarketPricesAndCloseTests.StartWithAPositionAsync();
+        try
+        {
+            var ann = state.FindUser("ann");
+            await Mvx.IoCProvider.Resolve<IGlobalLSUpdatesService>().SubscribeAccountOrdersV2Async();
+            await Task.Delay(1000);
+            state.PlaceOrder(ann, ann.TradingAccounts[0].TradingAccountId, position.Market.Id, false, OrderV2Type.Market, 2, null, null, Guid.NewGuid());
+            var pool = Mvx.IoCProvider.Resolve<IOpenPositionsPool>();
+            await Until(async () => (await pool.GetOpenPositions()).Count() == 2);
+            var responses = new List<MultiDirectionPositionCloseResponseMessage>();
+            using var responseToken = Mvx.IoCProvider.Resolve<IMvxMessenger>().Subscribe<MultiDirectionPositionCloseResponseMessage>(responses.Add, MvxReference.Strong);
+            var aggregate = Mvx.IoCProvider.Resolve<IPositionsAggregateFactory>().Create((await pool.GetOpenPositions()).ToList());
+            var navigate = Mvx.IoCProvider.Resolve<INavigateToClosePositionViewModelCommandBuilder>().AttachActionSource(ActionSource.ActivePosition).BuildCommand();
+            await navigate.ExecuteAsync(aggregate).WaitAsync(TimeSpan.FromSeconds(20));
+            var page = Assert.IsType<ClosePositionViewModel>(((ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>()).Current);
+            Assert.False(page.PositionsAggregate.IsOneDirection);
+            await Until(() => Task.FromResult(page.Quote != null && page.QuoteCurrentStatus == QuoteStatus.Accepted));
+
+            await ((IMvxAsyncCommand)page.ClosePositionCommand).ExecuteAsync().WaitAsync(TimeSpan.FromSeconds(20));
+
+            await Until(async () => !state.Positions(ann).Any() && !(await pool.GetOpenPositions()).Any());
+            var response = Assert.Single(responses);
+            Assert.True(response.IsSuccessful);
+            Assert.NotNull(response.Response.BuyOrder);
+            Assert.NotNull(response.Response.SellOrder);
         }
         finally
         {

@@ -72,7 +72,8 @@ namespace FenvaRex.Mobile.Core.Commands.Positions.Close
             _closeMultiDirectionPositionsAction.ActionSource = ActionSource;
             // PopOnce removes only the close screen after the close finishes.
             _closeMultiDirectionPositionsAction.RouterResultChange = RouterResultChange.PopOnce;
-            _closeMultiDirectionPositionsAction.ClosePositionsParameter = new ClosePositionsParameter(DataContext.PositionsAggregate, DataContext.PositionsToClose, DataContext.Quote);
+            // A close quote is asked one way, so positions held both ways close at the market's price.
+            _closeMultiDirectionPositionsAction.ClosePositionsParameter = new ClosePositionsParameter(DataContext.PositionsAggregate, DataContext.PositionsToClose);
             _closeMultiDirectionPositionsAction.PositionPos = DataContext.PositionsAggregate.Positions;
             _closeMultiDirectionPositionsAction.IsTrailingStop = DataContext.PositionsToClose.Any(position => position.GetTrailingPoints() != null);
             _closeMultiDirectionPositionsAction.Route = Route;
@@ -85,12 +86,12 @@ namespace FenvaRex.Mobile.Core.Commands.Positions.Close
                 result => HandleClosePositionResult(DataContext, result),
                 exception => HandleExceptionResult(exception));
 
-            // The positions, their market and a quote must be there; the check runs before any
+            // The positions, their market and its price must be there; the check runs before any
             // action property is set.
             void Liability() => Solriro.CrossCutting.DataFlow.Validation.IsValid(
                 DataContext.PositionsAggregate != null &&
                 DataContext.PositionsAggregate.Market != null &&
-                DataContext.Quote != null
+                DataContext.PositionsAggregate.Market.MarketPrice != null
             );
 
             void HandleClosePositionResult(IClosePositionViewModel viewModel, MultiDirectionClosePositionResponse multiDirectionClosePositionResponse)
