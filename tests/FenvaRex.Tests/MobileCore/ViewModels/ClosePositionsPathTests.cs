@@ -6,6 +6,8 @@ using FenvaRex.Mobile.Core.Commands.Positions.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Positions;
+using FenvaRex.Mobile.Core.ViewModels.Portfolio;
+using FenvaRex.Mobile.Core.PresentationObjects.Positions;
 using MvvmCross.Presenters;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
 using FenvaRex.Domain.Pools.Interfaces;
@@ -86,6 +88,32 @@ public class ClosePositionsPathTests
             Assert.True(response.IsSuccessful);
             Assert.NotNull(response.Response.BuyOrder);
             Assert.NotNull(response.Response.SellOrder);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>A position row's quick close on the positions screen closes the position at the market's price through the
+    /// same-direction close: it is gone on the server.</summary>
+    [Fact]
+    public async Task APositionRowsQuickCloseClosesItThroughTheSameDirectionClose()
+    {
+        var (app, state, _) = await MarketPricesAndCloseTests.StartWithAPositionAsync();
+        try
+        {
+            var responses = new List<PositionsCloseResponseMessage>();
+            using var responseToken = Mvx.IoCProvider.Resolve<IMvxMessenger>().Subscribe<PositionsCloseResponseMessage>(responses.Add, MvxReference.Strong);
+            var screen = (PositionsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PositionsViewModel));
+            await screen.Initialize();
+            await Until(() => Task.FromResult(screen.OpenItems.Count() == 1));
+            var row = Assert.IsType<PositionPO>(screen.OpenItems.First());
+
+            await row.QuickClosePositionCommand.ExecuteAsync(row).WaitAsync(TimeSpan.FromSeconds(20));
+
+            await Until(() => Task.FromResult(!state.Positions(state.FindUser("ann")).Any()));
+            Assert.True(Assert.Single(responses).IsSuccessful);
         }
         finally
         {
