@@ -4,11 +4,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Domain.ChangesNotifications;
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Domain.Calculators.Interfaces;
-using FenvaRex.Domain.Factories.Interfaces;
-using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
-using MapsterMapper;
 using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Models.Trade;
@@ -24,12 +20,6 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
         /// Tells which trading account a market's close is booked against.
         /// </summary>
         protected readonly ITradingAccountsService TradingAccountsService;
-
-        protected ClosePositionsActionBase(IPositionRepository positionRepository, IClosePositionRequestFactory closePositionRequestFactory, IUserRepository userRepository, IPriceWithQuoteCalculator priceWithQuoteCalculator, IMapper mapper, ITradingAccountsService tradingAccountsService)
-            : this(positionRepository, closePositionRequestFactory, userRepository, priceWithQuoteCalculator, mapper)
-        {
-            TradingAccountsService = tradingAccountsService;
-        }
 
         /// <summary>
         /// The positions the next close closes.

@@ -3,6 +3,7 @@ using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Transactions.Responses;
 using FenvaRex.Mobile.Core.Actions.Transactions.Responses.Interfaces;
@@ -63,7 +64,8 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
         /// <param name="userRepository">User Repo</param>
         /// <param name="priceWithQuoteCalculator">Price and quote calculator</param>
         /// <param name="mapper">Mapper</param>
-        public ClosePositionsActionBase(IPositionRepository positionRepository, IClosePositionRequestFactory closePositionRequestFactory, IUserRepository userRepository, IPriceWithQuoteCalculator priceWithQuoteCalculator, IMapper mapper)
+        /// <param name="tradingAccountsService">Tells the trading account a market's close is booked against</param>
+        public ClosePositionsActionBase(IPositionRepository positionRepository, IClosePositionRequestFactory closePositionRequestFactory, IUserRepository userRepository, IPriceWithQuoteCalculator priceWithQuoteCalculator, IMapper mapper, ITradingAccountsService tradingAccountsService)
         {
             // Stored for subclasses, which use them when building close requests and computing
             // trade costs.
@@ -72,6 +74,7 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
             UserRepository = userRepository;
             PriceWithQuoteCalculator = priceWithQuoteCalculator;
             Mapper = mapper;
+            TradingAccountsService = tradingAccountsService;
         }
 
         /// <summary>

@@ -1,12 +1,8 @@
 using System;
-using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Domain.ChangesNotifications;
 using FenvaRex.Domain.Enums;
-using FenvaRex.Domain.Factories.Interfaces;
-using FenvaRex.Domain.Repositories.Interfaces;
-using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Mobile.Core.Actions.ActionsParameters.TradeV2;
 using FenvaRex.Mobile.Core.Actions.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Positions.Interfaces;
@@ -36,9 +32,6 @@ namespace FenvaRex.Mobile.Core.Commands.Positions.Close
         private readonly IPlaceRfqOrderV2Action _placeRfqOrderAction;
         private readonly IRfqV2UpdatesResponseHandler _rfqUpdatesResponseHandler;
         private readonly IMvxMessenger _messenger;
-        private readonly IPositionRepository _positionRepository;
-        private readonly IClosePositionRequestFactory _closePositionRequestFactory;
-        private readonly ITradingAccountsService _tradingAccountsService;
         private readonly ICloseSameDirectionPositionsCommandBuilder _closeSameDirectionPositionsCommandBuilder;
         private readonly ICloseMultiDirectionPositionsCommandBuilder _closeMultiDirectionPositionsCommandBuilder;
         private IMvxAsyncCommand _closeSameDirectionPositionsCommand;
@@ -48,9 +41,6 @@ namespace FenvaRex.Mobile.Core.Commands.Positions.Close
             IPlaceRfqOrderV2Action placeRfqOrderAction,
             IRfqV2UpdatesResponseHandler rfqUpdatesResponseHandler,
             IMvxMessenger messenger,
-            IPositionRepository positionRepository,
-            IClosePositionRequestFactory closePositionRequestFactory,
-            ITradingAccountsService tradingAccountsService,
             IClosePositionValidatorFactory closePositionValidatorFactory,
             ICloseSameDirectionPositionsCommandBuilder closeSameDirectionPositionsCommandBuilder,
             ICloseMultiDirectionPositionsCommandBuilder closeMultiDirectionPositionsCommandBuilder)
@@ -61,9 +51,6 @@ namespace FenvaRex.Mobile.Core.Commands.Positions.Close
             _placeRfqOrderAction = placeRfqOrderAction;
             _rfqUpdatesResponseHandler = rfqUpdatesResponseHandler;
             _messenger = messenger;
-            _positionRepository = positionRepository;
-            _closePositionRequestFactory = closePositionRequestFactory;
-            _tradingAccountsService = tradingAccountsService;
         }
 
         /// <summary>
