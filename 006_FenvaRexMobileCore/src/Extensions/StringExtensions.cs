@@ -21,4 +21,9 @@ public static class StringExtensions
     /// </summary>
     public static string SentenceCase(this string value) =>
         string.IsNullOrEmpty(value) ? value : char.ToUpperInvariant(value[0]) + value.Substring(1).ToLowerInvariant();
+
+    /// <summary>
+    /// The text with each space replaced by an underscore ("Trade Ticket" gives "Trade_Ticket").
+    /// </summary>
+    public static string ReplaceSpaceWithUnderscore(this string value) => value?.Replace(' ', '_');
 }

@@ -90,7 +90,7 @@ namespace FenvaRex.Mobile.Core.Services
             if (!string.IsNullOrEmpty(path))
             {
                 var actionName = $"{navEventName}({path})";
-                Shared.Logger.Logger.NavigationLogger.TraceInsightWithParams(actionName, false);
+                global::FenvaRex.Shared.Logger.Logger.NavigationLogger.TraceInsightWithParams(actionName, false);
             }
             else
             {
@@ -98,7 +98,7 @@ namespace FenvaRex.Mobile.Core.Services
                 {
                     var estimatedDetail = host.ReplaceSpaceWithUnderscore().ToLowerInvariant();
                     var actionName = $"{navEventName}({estimatedDetail})";
-                    Shared.Logger.Logger.NavigationLogger.TraceInsightWithParams(actionName, false);
+                    global::FenvaRex.Shared.Logger.Logger.NavigationLogger.TraceInsightWithParams(actionName, false);
                 }
             }
         }
