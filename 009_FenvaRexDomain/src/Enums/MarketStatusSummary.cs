@@ -12,6 +12,7 @@ namespace FenvaRex.Domain.Enums
         ShortOnly = 7,
         ReadOnly = 8,
         Expired = 9,
+        NearlyOpen = 10,
         /// <summary>
         /// Unknown is 128, so the default 0 reads as Normal.
         /// </summary>

@@ -1,10 +1,14 @@
 using FenvaRex.Mobile.Core.Attributes;
+using FenvaRex.Mobile.Core.Commands.Common.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Portfolio.Interfaces;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Factories.CommandBuilders.Interfaces;
+using FenvaRex.Mobile.Core.Localization;
 using FenvaRex.Mobile.Core.Models.Application;
+using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Market.CommandHolders.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Trade;
 using FenvaRex.Mobile.Core.PresentationObjects.UILibrary.TemporaryPOs;
 using FenvaRex.Mobile.Core.Services.Interfaces;
@@ -35,8 +39,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.UILibrary
         private readonly ICommandBuilderFactory _commandBuilderFactory;
         private readonly IOpenMarketMenuCommandBuilder _openMarketMenuCommandBuilder;
         private readonly IFormattedDecimalFactory _formattedDecimalFactory;
-        private readonly IMarketCommandsHolder _marketPOCommandsHolder;
-        private AlertExpiry _currentGoodTillSegment;
+        private readonly IMarketPOCommandsHolder _marketPOCommandsHolder;
+        private OrderExpiryType _currentGoodTillSegment;
         private UILibraryMarketPO _market;
         private MarketStatusSummary _currentMarketStatusSummary;
 
@@ -49,7 +53,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.UILibrary
             ICommandBuilderFactory commandBuilderFactory,
             IOpenMarketMenuCommandBuilder openMarketMenuCommandBuilder,
             IFormattedDecimalFactory formattedDecimalFactory,
-            IMarketCommandsHolder marketPOCommandsHolder
+            IMarketPOCommandsHolder marketPOCommandsHolder
             )
         {
             _marketsRepository = marketsRepository;
@@ -74,8 +78,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.UILibrary
         /// The Market and Limit labels are localized; the other segment labels are fixed strings.
         /// </summary>
         public Dictionary<System.Enum, string> TradeOrderSegments { get; private set; } = new Dictionary<System.Enum, string> {
-            {TransactionGeneralType.Market, "Market".Localized() },
-            {TransactionGeneralType.Limit, "Limit".Localized() }
+            {TransactionGeneralType.Market, LocalizationProviderLocator.LocalizationProvider["Market"] },
+            {TransactionGeneralType.Limit, LocalizationProviderLocator.LocalizationProvider["Limit"] }
         };
 
         /// <summary>
@@ -83,26 +87,26 @@ namespace FenvaRex.Mobile.Core.ViewModels.UILibrary
         /// selection.
         /// </summary>
         public Dictionary<System.Enum, string> StopLossSegmentsOne { get; private set; } = new Dictionary<System.Enum, string> {
-            {FenvaRex.Domain.Models.Enums.StopLossType.Stop, "SL" }, // Must display Stop Loss abbreviated with no space between SL when used in mini trade ticket
+            {FenvaRex.Domain.Models.Enums.StopLossType.Regular, "SL" }, // Must display Stop Loss abbreviated with no space between SL when used in mini trade ticket
             {FenvaRex.Domain.Models.Enums.StopLossType.Limit, "TP" }   // Must display Take Profit abbreviated with no space between TP when used in mini trade ticket
         };
 
         public Dictionary<System.Enum, string> StopLossSegmentsTwo { get; private set; } = new Dictionary<System.Enum, string> {
-            {FenvaRex.Domain.Models.Enums.StopLossType.Stop, "SL" }, // Must display Stop Loss abbreviated with no space between SL when used in mini trade ticket
+            {FenvaRex.Domain.Models.Enums.StopLossType.Regular, "SL" }, // Must display Stop Loss abbreviated with no space between SL when used in mini trade ticket
             {FenvaRex.Domain.Models.Enums.StopLossType.Limit, "TP" }   // Must display Take Profit abbreviated with no space between TP when used in mini trade ticket
         };
 
         public Dictionary<System.Enum, string> StopLossSegmentsThree { get; private set; } = new Dictionary<System.Enum, string> {
-            {FenvaRex.Domain.Models.Enums.StopLossType.Stop, "SL" }, // Must display Stop Loss abbreviated with no space between SL when used in mini trade ticket
+            {FenvaRex.Domain.Models.Enums.StopLossType.Regular, "SL" }, // Must display Stop Loss abbreviated with no space between SL when used in mini trade ticket
             {FenvaRex.Domain.Models.Enums.StopLossType.Limit, "TP" }   // Must display Take Profit abbreviated with no space between TP when used in mini trade ticket
         };
 
         /// <summary>
-        /// Keys are AlertExpiry values, the same type as CurrentGoodTillSegment.
+        /// Keys are OrderExpiryType values, the same type as CurrentGoodTillSegment.
         /// </summary>
         public Dictionary<System.Enum, string> GoodTillSegments { get; private set; } = new Dictionary<System.Enum, string> {
-            {AlertExpiry.LongTerm, "Not daily" },
-            {AlertExpiry.UntilDayEnd, "Daily" } // Only shown if trade order type is market!!
+            {OrderExpiryType.GTC, "Not daily" },
+            {OrderExpiryType.GFD, "Daily" } // Only shown if trade order type is market!!
         };
 
         public Dictionary<System.Enum, string> ListSegmentedControl { get; private set; } = new Dictionary<System.Enum, string> {
@@ -116,8 +120,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.UILibrary
         public Dictionary<System.Enum, string> MarketStatusControl { get; private set; } = new Dictionary<System.Enum, string> {
             {MarketStatusSummary.Closed, "Closed" },
             {MarketStatusSummary.NearlyOpen, "Nearly open" },
-            {MarketStatusSummary.Open, "Open" },
-            {MarketStatusSummary.MarketIndicatedClosed, "Market indicated closed" },
+            {MarketStatusSummary.Normal, "Open" },
+            {MarketStatusSummary.Indicative, "Market indicated closed" },
         };
 
 
@@ -142,7 +146,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.UILibrary
         public FenvaRex.Domain.Models.Enums.StopLossType CurrentStopLossOneSegment { set => _currentStopLossOneSegment = value; }
         public FenvaRex.Domain.Models.Enums.StopLossType CurrentStopLossTwoSegment { set => _currentStopLossTwoSegment = value; }
         public FenvaRex.Domain.Models.Enums.StopLossType CurrentStopLossThreeSegment { set => _currentStopLossThreeSegment = value; }
-        public AlertExpiry CurrentGoodTillSegment { set => _currentGoodTillSegment = value; }
+        public OrderExpiryType CurrentGoodTillSegment { set => _currentGoodTillSegment = value; }
         public PositionStatus CurrentListSegmentedControl { set => _currentPositionStatus = value; }
         #endregion Backing fields
 
@@ -158,26 +162,18 @@ namespace FenvaRex.Mobile.Core.ViewModels.UILibrary
         public override async void ViewResume()
         {
             base.ViewResume();
-            // The user's account information is passed into the market presentation object built
-            // below.
-            var userAccountInformation = (await _userRepository.GetUserAuthenticationData()).UserAccountInformation;
-            // waitIndefinetlyForMarkets is true, so this await can last until markets arrive.
-            var market = (await _marketsRepository.GetMarketsAggregate(marketsApiVersion: _applicationDataManager.DraleliaMaximumMarketsToStream, watchlistsApiVersion: _applicationDataManager.MaxWatchlists, waitIndefinetlyForMarkets: true, watchlistApiVersion: 0));
+            var userAccountInformation = (await _userRepository.Get()).AccountInformation;
+            var market = (await _marketsRepository.GetPopularMarkets());
 
-            // Only the first market of the aggregate is used, so an empty market list throws here;
-            // the object is rebuilt on every resume.
-            _market = new UILibraryMarketPO(market.Markets[0],
-                await UITools.BuildMarketPLAsync(_userDetailsService),
-                null,
-                _quoteCurrency,
-                _formattedDecimalFactory,
+            // Only the first popular market is used, so an empty market list throws here; the
+            // object is rebuilt on every resume.
+            _market = new UILibraryMarketPO(market.GetMarkets()[0],
                 _messenger,
-                _commandBuilderFactory,
-                _openMarketMenuCommandBuilder,
-                _marketsRepository,
-                _userDetailsService,
                 _spreadCalculatorFactory,
-                userAccountInformation);
+                _marketPOCommandsHolder,
+                _openMarketMenuCommandBuilder,
+                _commandBuilderFactory.Get<INavigateToViewModelCommandBuilder<TradeTicketViewModel, ITransactionPrepareParams>>(),
+                _formattedDecimalFactory);
         }
     }
 }

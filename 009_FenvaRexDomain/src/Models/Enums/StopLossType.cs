@@ -7,6 +7,7 @@ namespace FenvaRex.Domain.Models.Enums
     {
         Regular = 0,
         Trailing = 1,
-        Guaranteed = 2
+        Guaranteed = 2,
+        Limit = 3
     }
 }

@@ -1,3 +1,6 @@
+using System.Reflection;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.UILibrary.TemporaryPOs;
 using FenvaRex.Mobile.Core.ViewModels.LogIn;
 using FenvaRex.Mobile.Core.ViewModels.UILibrary;
 using FenvaRex.Mobile.Core.ViewModels.UILibrary.Root;
@@ -23,6 +26,32 @@ public class UILibraryMarketPagesTests
             Assert.Equal(["TakeProfit", "StopLoss"], new[] { accordions.TakeProfitOption.Title, accordions.StopLossOption.Title });
             Assert.All(new[] { accordions.AutoRolloverOption.Title, accordions.HedgingOption.Title }, title => Assert.False(string.IsNullOrEmpty(title)));
             Assert.False(accordions.TakeProfitOption.IsSelected || accordions.AutoRolloverOption.IsSelected || accordions.StopLossOption.IsSelected || accordions.HedgingOption.Selected);
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>After ann's log-in the library's SegmentedControls page shows its segments and builds its market row on the
+    /// first popular market.</summary>
+    [Fact]
+    public async Task TheSegmentedControlsPageShowsItsSegmentsWithTheFirstPopularMarket()
+    {
+        var (server, view, _) = await FenvaRex.Tests.MobileCore.Account.AccountTests.LogInAnnAsync();
+        try
+        {
+            await Mvx.IoCProvider.Resolve<LoginViewModel>().UILibraryTapCommand.ExecuteAsync();
+            await Assert.IsType<UILibraryViewModel>(view.Current).Items.Single(i => i.Title == "SegmentedControls").ClickCommand.ExecuteAsync();
+            var page = Assert.IsType<UILibrarySegmentedControlsViewModel>(view.Current);
+            var market = typeof(UILibrarySegmentedControlsViewModel).GetField("_market", BindingFlags.NonPublic | BindingFlags.Instance)!;
+            for (var i = 0; i < 100 && market.GetValue(page) == null; i++) await Task.Delay(50);
+
+            Assert.Equal(["SL", "TP"], page.StopLossSegmentsOne.Values);
+            Assert.Equal(["Closed", "Nearly open", "Open", "Market indicated closed"], page.MarketStatusControl.Values);
+            Assert.Equal(["Not daily", "Daily"], page.GoodTillSegments.Values);
+            var firstPopular = (await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetPopularMarkets()).GetMarkets()[0];
+            Assert.Equal(firstPopular.Id, Assert.IsType<UILibraryMarketPO>(market.GetValue(page)).Market.Id);
         }
         finally
         {

@@ -6,8 +6,8 @@ using System;
 namespace FenvaRex.Mobile.Core.PresentationObjects.Market.CommandHolders
 {
     /// <summary>
-    /// The market row's commands as the base builds them, for the screens that take an
-    /// IMarketPOCommandsHolder (the UI library's market pages).
+    /// The holder the container gives the screens that take an IMarketPOCommandsHolder (the UI
+    /// library's market pages); none of them reads its commands, which the base leaves unset.
     /// </summary>
     public class MarketPOCommandsHolder : MarketPOCommandsHolderBase
     {

@@ -1,14 +1,11 @@
-using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Markets.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Portfolio.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Watchlists.Interfaces;
-using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.PresentationObjects.Market.CommandHolders.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Market.Interfaces;
 using System;
-using System.Threading.Tasks;
 using MvvmCross.Commands;
 
 namespace FenvaRex.Mobile.Core.PresentationObjects.Market.CommandHolders
@@ -46,9 +43,8 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market.CommandHolders
 
         #region Constructors
         /// <summary>
-        /// The more-menu and watchlist commands come from their builders; the buy and sell
-        /// commands (button, swipe menu and full swipe alike) open the trade ticket on the row's
-        /// market in that direction.
+        /// The constructor ignores its arguments, so every command property returns null unless a
+        /// subclass sets the fields; the fields are readonly, so only this constructor could.
         /// </summary>
         protected MarketPOCommandsHolderBase(
             IOpenMarketMenuCommandBuilder openMarketMenuCommandBuilder,
@@ -57,17 +53,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market.CommandHolders
         )
         {
             _marketTradeActionFactory = marketTradeActionFactory;
-
-            _openMoreMenuCommand = openMarketMenuCommandBuilder.BuildCommand();
-            _addToWatchlistCommand = _addToWatchlistSwipeMenuCommand = navigateToAddToWatchlistViewModelCommandBuilderFactory().BuildCommand();
-            _buyButtonCommand = _buySwipeMenuCommand = _buyFullSwipeCommand = new MvxAsyncCommand<IMarketPO>(marketPO => TradeAsync(marketPO, Direction.Buy));
-            _sellButtonCommand = _sellSwipeMenuCommand = _sellFullSwipeCommand = new MvxAsyncCommand<IMarketPO>(marketPO => TradeAsync(marketPO, Direction.Sell));
         }
-        #endregion
-
-        #region Private methods
-        private Task TradeAsync(IMarketPO marketPO, Direction direction) =>
-            _marketTradeActionFactory().ExecuteGuarded(new NavigateToTradeTicketParams(marketPO.Market, direction));
         #endregion
 
         #region Properties

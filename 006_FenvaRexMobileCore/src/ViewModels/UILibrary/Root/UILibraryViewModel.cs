@@ -26,6 +26,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.UILibrary.Root
             Add<UILibraryIconsViewModel>("Icons");
             Add<UILibraryInfiniteScrollListViewViewModel>("InfiniteScrollListView");
             Add<UILibrarySearchBarViewModel>("SearchBar");
+            Add<UILibrarySegmentedControlsViewModel>("SegmentedControls");
             Add<UILibrarySelectorsViewModel>("Selectors");
             Add<UILibrarySimulationBarViewModel>("SimulationBar");
             Add<UILibrarySnackbarsViewModel>("Snackbars");
