@@ -3,6 +3,7 @@ using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
+using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.Localization.Constants;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
@@ -17,7 +18,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
     /// Bindable crypto order summary with estimated value, fees and total as localized strings,
     /// plus summary rows built from the default summary.
     /// </summary>
-    public class CryptoOrderSummaryV2PO : POBase, ICryptoOrderSummaryV2PO
+    public partial class CryptoOrderSummaryV2PO : POBase, ICryptoOrderSummaryV2PO
     {
         private readonly ICryptoOrderSummaryV2 _defaultOrderSummary;
         private readonly ILocalizationProvider _localizationProvider;
@@ -91,24 +92,24 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
         /// </summary>
         public bool IsEstimatedValueTitleVisible { [MethodImpl(MethodImplOptions.NoInlining)] get => EstimatedValue != null; }
 
-        public OrderSummaryType OrderSummaryType { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public OrderSummaryType OrderSummaryType { [MethodImpl(MethodImplOptions.NoInlining)] get; } = OrderSummaryType.Crypto;
 
         public ICiObservableCollection<IOrderSummaryItemPO> SummaryItems { [MethodImpl(MethodImplOptions.NoInlining)] get => summaryItems; }
 
         /// <summary>
         /// Any of EstimatedValue, TotalValue, FeesValue and FeesValueLabel becomes null when its
-        /// source is null. The default of zero decimal places formats values as whole numbers, so
+        /// source is empty. The default of zero decimal places formats values as whole numbers, so
         /// callers showing fractions must pass the account precision.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)] public void UpdateValue(ICryptoOrderSummaryV2 orderSummary, int decimalPlaces = 0)
         {
             // Fees is set first and the cast assumes the summary's Fees is a Money instance.
             Fees = (Money)orderSummary.Fees;
-            EstimatedValue = orderSummary.EstimatedValue?.FormatLocalizedValue(decimalPlaces, _localizationProvider);
-            TotalValue = orderSummary.TotalValue?.FormatLocalizedValue(decimalPlaces, _localizationProvider);
-            FeesValue = orderSummary.FeesValue?.FormatChargeAmount(decimalPlaces, _localizationProvider);
+            EstimatedValue = orderSummary.EstimatedValue.FormatLocalizedValue(decimalPlaces, _localizationProvider);
+            TotalValue = orderSummary.TotalValue.FormatLocalizedValue(decimalPlaces, _localizationProvider);
+            FeesValue = orderSummary.Fees.FormatChargeAmount(decimalPlaces, _localizationProvider);
             EstimatedValueLabel = _localizationProvider.GetText(LocalizationKeys.OrderConfirmationEstimatedValueLabel);
-            FeesValueLabel = orderSummary.Fees?.FormatChargeAmountLabel(_localizationProvider);
+            FeesValueLabel = orderSummary.Fees.FormatChargeAmountLabel(_localizationProvider);
             TotalValueLabel = _localizationProvider.GetText(LocalizationKeys.OrderConfirmationTotalValueLabel);
         }
 
@@ -124,14 +125,14 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
             summaryItems.AddRange(new[] {
                 new OrderConfirmationOrderSummaryItemPO(
                     LocalizationKeys.OrderConfirmationEstimatedValueLabel,
-                    LabelStyle.Caption,
+                    LabelStyle.TradeOrderSummarySegmentTitle,
                     EstimatedValue,
-                    LabelStyle.XSmallValueLabel),
+                    LabelStyle.TradeOrderSummarySegmentValue),
                 new OrderConfirmationOrderSummaryItemPO(
                     Fees.FormatChargeAmountLabel(_localizationProvider),
-                    LabelStyle.Caption,
+                    LabelStyle.TradeOrderSummarySegmentTitle,
                     FeesValue,
-                    LabelStyle.XSmallValueLabel)
+                    LabelStyle.TradeOrderSummarySegmentValue)
             });
         }
     }

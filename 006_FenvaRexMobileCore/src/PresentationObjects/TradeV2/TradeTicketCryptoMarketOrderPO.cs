@@ -14,11 +14,9 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
     using Base;
 
     using Constants;
-    using Constants.DateTimeFormats;
 
     using Domain.Enums;
     using Domain.Exceptions;
-    using Domain.Factories.Options;
     using Domain.Interfaces;
     using Domain.Models;
     using Domain.Models.Enums;
@@ -26,20 +24,18 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
     using Domain.Pools.Interfaces;
 
     using Enums;
+    using Enums.TradeV2;
+
+    using FenvaRex.Mobile.Core.Extensions;
 
     using FluentValidation;
 
-    using Helpers.Interfaces;
 
     using Interfaces;
-    using Interfaces.Chart;
 
     using Mapster;
 
-    using Messages;
 
-    using Models.MarketSource;
-    using Models.MarketSource.Interfaces;
 
     using NavigationParams;
 
@@ -48,10 +44,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
     using PresentationObjects.Trade.Interfaces;
 
     using Services.Analytics.Interfaces;
-    using Services.Chart.Interfaces;
-    using Services.TradeByValue.Interfaces;
     using Services.TradeV2.DataServices;
-    using Services.TradeV2.StatefulServices.Interfaces;
     using Services.Translations.Interfaces;
 
     using Trade;
@@ -63,7 +56,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
     /// on. It also feeds a live order summary and places the order through the V2 place-trade
     /// action.
     /// </summary>
-    public class TradeTicketCryptoMarketOrderPO : TradeTicketOrderTypePOBase, ITradeTicketCryptoMarketOrderPO
+    public partial class TradeTicketCryptoMarketOrderPO : TradeTicketOrderTypePOBase, ITradeTicketCryptoMarketOrderPO
     {
         /// <summary>
         /// This timeout is passed with every submit of this order type.
@@ -111,7 +104,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
         public override TransactionTypeV2 TransactionType
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => TransactionTypeV2.CRYPTO_MARKET;
+            get => TransactionTypeV2.Market;
         }
 
         public string SnackbarKey
@@ -123,16 +116,13 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
         public string PlaceOrderSuccessMessageTitle
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => string.Format(Translation.GetText(TranslationKeyIDs.PO_SUBMIT_TRADE_CRYPTO_SUCCESS_TEXT), _market.MarketInformation.Name);
+            get => string.Format(Translation.GetText(TranslationKeyIDs.PO_SUBMIT_TRADE_CRYPTO_SUCCESS_TEXT), _market.Name);
         }
 
         public PortfolioPrepareParams FinalScreen
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => new PortfolioPrepareParams
-            {
-                Tab = PortfolioTabs.Positions
-            };
+            get => PortfolioPrepareParams.OpenPositions;
         }
 
         public MarketOrderQuantityType CurrentSegment
@@ -181,10 +171,10 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
                 // falls back to the crypto input maximum.
                 switch (_currentSegment)
                 {
-                    case MarketOrderQuantityType.Quantity:
-                        return _market.InstrumentDecimalPlaces;
-                    case MarketOrderQuantityType.Value:
-                        return _market.InstrumentDecimalPlaces;
+                    case MarketOrderQuantityType.NumberOfShares:
+                        return _market.QuantityDecimalPlaces;
+                    case MarketOrderQuantityType.NotionalValue:
+                        return _market.QuantityDecimalPlaces;
                     default:
                         return (int)BusinessLogicConstants.CRYPTO_ORDER_INPUT_MAX_DECIMAL_PLACES;
                 }
@@ -207,31 +197,27 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
             Validate();
             // Quantity.Value throws if no quantity has been entered, so callers must set one
             // before placing the order.
-            PlaceTradeV2ActionParams actionParams = new PlaceTradeV2ActionParams(market, direction, CurrentQuoteRefreshStatus, CurrentQuoteId, SubmitOperationTimeoutInSeconds)
+            PlaceTradeV2ActionParams actionParams = new PlaceTradeV2ActionParams(market, direction, TradingAccountId, SubmitOperationTimeoutInSeconds)
             {
                 Currency = _accountCurrency,
-                Simulation = IsMyTradeDemo,
                 Quantity = Quantity.Value,
                 ValueQuantity = Quantity.Value,
                 ValueCurrency = QuantityCurrencyCode,
-                MaxSpreadFactor = (double?)MaxSpreadFactorWithUncertainty,
-                SpreadRatio = (double?)_market.SpreadRange.AverageSpreadRatio,
-                IsTradeByValue = _currentSegment == MarketOrderQuantityType.Value,
+                IsTradeByValue = _currentSegment == MarketOrderQuantityType.NotionalValue,
                 QuantityDecimalPlaces = QuantityDecimalPlaces
             };
 
-            IPlaceOrderV2Response response = await _placeTradeV2Action.ExecuteAsync(actionParams);
+            IPlaceOrderV2Response response = await _placeTradeV2Action.ExecuteGuarded(actionParams);
 
             // Any code other than Success becomes a failed result that carries that code. Nothing
             // is thrown.
-            if (response.ErrorCode != ErrorCode.Success)
+            if (response?.ExecutionResult != OrderV2ExecutionResult.Success)
             {
-                IPlaceOrderV2ExecutionResult failedResult = PlaceOrderV2ExecutionResult.Failed(response.ErrorCode);
+                IPlaceOrderV2ExecutionResult failedResult = new PlaceOrderV2ExecutionResult(response, OrderV2ExecutionResult.Failed);
                 return failedResult;
             }
 
-            IPlaceOrderV2ExecutionResult successResult = PlaceOrderV2ExecutionResult.Success(isCfdAllowed: response.IsCfdAllowed,
-                                                                                                isSpreadBettingAllowed: response.IsSpreadBettingAllowed);
+            IPlaceOrderV2ExecutionResult successResult = new PlaceOrderV2ExecutionResult(response, OrderV2ExecutionResult.Success);
 
             return successResult;
         }
@@ -243,31 +229,22 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
             // reset. No calculation is requested.
             if (Quantity == null)
             {
-                decimal? spread = null;
-
                 int decimals;
 
                 if (this.tradeByValueIsEnabled)
                 {
-                    // In trade-by-value mode, the decimals come from the USD display precision of
-                    // the quote currency.
-                    decimals = _market.QuoteCurrencyCode.ToUsdDisplayDecimalPlaces();
+                    // In trade-by-value mode, the decimals are the account currency's.
+                    decimals = AccountCurrencyDecimalPlaces;
                 }
                 else
                 {
-                    decimals = _market.InstrumentDecimalPlaces;
-
-                    // Only shows spread if number of digits are the same than instrument decimal places
-                    if (_market.SignificantDecimalPlaces == _market.InstrumentDecimalPlaces)
-                    {
-                        spread = (decimal)_market.SpreadRange.LastSpread;
-                    }
+                    decimals = _market.QuantityDecimalPlaces;
                 }
 
                 _orderSummaryPO.IsOrderSummaryRefreshing = false;
-                _orderSummaryPO.UpdatedCryptoOrderSummaryV2 = this.tradeByValueIsEnabled
-                    ? CryptoOrderSummaryV2.EmptyValueUsd(_marketDirectionSelectionPO.Direction, decimals, spread)
-                    : CryptoOrderSummaryV2.Empty(_marketDirectionSelectionPO.Direction, decimals, spread);
+                _orderSummaryPO.UpdateValue(this.tradeByValueIsEnabled
+                    ? EmptyOrderSummary(MarketOrderQuantityType.NotionalValue)
+                    : EmptyOrderSummary(MarketOrderQuantityType.NumberOfShares), decimals);
 
                 // The backing field is cleared directly, so no property-changed notification is
                 // raised here.
@@ -280,17 +257,13 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
 
             // In value mode, the summary is calculated from the estimated quantity rather than the
             // entered cash value. That estimated quantity is 0 right after UpdateTradeableFunds.
-            decimal quantity = this.tradeByValueIsEnabled && _currentSegment == MarketOrderQuantityType.Value ? _estimatedQuantity : Quantity.Value;
-            var currentOffer = _market.SpreadRange.Offer;
-            var currentBid = _market.SpreadRange.Bid;
+            decimal quantity = this.tradeByValueIsEnabled && _currentSegment == MarketOrderQuantityType.NotionalValue ? _estimatedQuantity : Quantity.Value;
+            var cryptoOrderSummaryParams = new Actions.ActionsParameters.CalculateCryptoOrderSummaryV2ActionParameter(_market, _marketDirectionSelectionPO.Direction, quantity,
+                                                                                       MarketOrderQuantityType.NumberOfShares);
 
-            var cryptoOrderSummaryParams = new CalculateCryptoOrderSummaryActionParams(quantity, _marketDirectionSelectionPO.Direction, currentOffer, currentBid, _market.QuoteCurrencyCode,
-                                                                                       Dependencies.Resolve<IOptionsFactory>()
-                                                                                                   .CreateCryptoOptions(), QuantityDecimalPlaces);
+            ICryptoOrderSummaryV2 result = await _calculateOrderSummaryAction.ExecuteGuarded(cryptoOrderSummaryParams);
 
-            ICryptoOrderSummaryV2 result = await _calculateOrderSummaryAction.ExecuteAsync(cryptoOrderSummaryParams);
-
-            _orderSummaryPO.SetOrderSummaryActiveOpenTransactions(result.Margin, result.EstimatedPositionCost, result.GrossNotional, result.GrossRequirement);
+            _orderSummaryPO.UpdateValue(result, AccountCurrencyDecimalPlaces);
             // The refreshing flag is cleared only after the summary result has arrived.
             _orderSummaryPO.IsOrderSummaryRefreshing = false;
         }
@@ -305,9 +278,9 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
 
             // Outside value mode, a null input falls back to the available quantity, so the field
             // fills with the full tradeable amount. In value mode, null stays null.
-            Quantity = _currentSegment != MarketOrderQuantityType.Value ? quantity ?? _availableQuantity : quantity;
+            Quantity = _currentSegment != MarketOrderQuantityType.NotionalValue ? quantity ?? _availableQuantity : quantity;
 
-            if (this.tradeByValueIsEnabled && !_currentSegment.Equals(MarketOrderQuantityType.Value))
+            if (this.tradeByValueIsEnabled && !_currentSegment.Equals(MarketOrderQuantityType.NotionalValue))
             {
                 // In trade-by-value mode, while entering by quantity, the total funds always show
                 // the available quantity rather than the entered one.
@@ -323,14 +296,14 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
         public void UpdateTradeableFunds(Money tradeableFunds)
         {
             // Each funds update also resets the estimated quantity to 0.
-            _availableQuantity = tradeableFunds.Quantity;
+            _availableQuantity = tradeableFunds.Value;
             _estimatedQuantity = 0;
 
             if (this.tradeByValueIsEnabled)
             {
                 // In trade-by-value mode, every funds update switches the entry segment back to
                 // Value.
-                _currentSegment = MarketOrderQuantityType.Value;
+                _currentSegment = MarketOrderQuantityType.NotionalValue;
                 ShowOpenedPositionQuantityIfNecessary();
             }
         }
@@ -344,22 +317,21 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
                 return;
             }
 
-            IOpenPositionsPool openPositionsPool = Dependencies.Resolve<IOpenPositionsPool>();
-            var loadSessionAsync = Dependencies.Resolve<ILoadSessionStateStatefulService>()
-                                                                    .LoadSessionAsync();
+            IOpenPositionsPool openPositionsPool = _openPositionsPool;
+            var loadSessionAsync = openPositionsPool.GetOpenPositions();
 
             // The pool is read only after the session has loaded. The continuation runs on a
             // task-pool thread and is not awaited.
             loadSessionAsync.ContinueWith(async _ =>
             {
-                IList<IPosition> openTransactions = await openPositionsPool.GetAll(_market);
+                IList<IPosition> openTransactions = await openPositionsPool.GetOpenPositionsForMarket(_market.Id);
 
                 // Only the first open position is used. Its quantity is made positive with
                 // Math.Abs, so a quantity of -0.5 shows as 0.5.
                 foreach (IPosition openTransaction in openTransactions)
                 {
                     // The backing field is written directly, so no binding update is raised.
-                    _quantity = Math.Abs((decimal)openTransaction.Quantity);
+                    _quantity = Math.Abs(openTransaction.Quantity.Value);
                     break;
                 }
 

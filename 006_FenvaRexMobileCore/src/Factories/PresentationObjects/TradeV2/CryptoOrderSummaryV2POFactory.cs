@@ -1,12 +1,9 @@
 using FenvaRex.Domain.Calculators.Interfaces;
-using FenvaRex.Domain.ValueObjects.Money;
 using FenvaRex.Mobile.Core.Factories.PresentationObjects.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
-using FenvaRex.Mobile.Core.Models.Transactions.TransactionSummary;
-using FenvaRex.Mobile.Core.Models.Transactions.TransactionSummary.CurrencyConversion;
-using FenvaRex.Mobile.Core.PresentationObjects.Market.TradeTypes;
+using FenvaRex.Mobile.Core.PresentationObjects.TradeV2;
+using FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Utilities.Extensions;
-using FenvaRex.Mobile.Core.ViewModels.TransactionSummaryCommon.Utilities.Extensions;
 using SOLRIRO.FenvaRex.Common;
 using System.Runtime.CompilerServices;
 using Humanizer;
@@ -32,5 +29,11 @@ namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.TradeV2
             _orderSummaryCalculator = orderSummaryCalculator;
             _localizationProvider = localizationProvider;
         }
+
+        /// <summary>
+        /// A summary that starts empty (no order sized yet).
+        /// </summary>
+        public ICryptoOrderSummaryV2PO Create() =>
+            new CryptoOrderSummaryV2PO(_orderSummaryCalculator.GetEmptyOrderSummary(), _localizationProvider);
     }
 }

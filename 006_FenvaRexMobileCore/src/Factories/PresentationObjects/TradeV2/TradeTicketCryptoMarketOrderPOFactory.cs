@@ -5,14 +5,8 @@ using FenvaRex.Mobile.Core.Actions.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Factories.PresentationObjects.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Factories.Validators.Interfaces;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
-using FenvaRex.Mobile.Core.Models.Other;
-using FenvaRex.Mobile.Core.Models.Other.Enums;
-using FenvaRex.Mobile.Core.PresentationObjects.Common;
-using FenvaRex.Mobile.Core.PresentationObjects.Common.TradeTicketTypes;
-using FenvaRex.Mobile.Core.Services.Analytics.Base.EventArgs;
 using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
 using FenvaRex.Mobile.Core.Validators.ValidationProperties.Interfaces;
-using FenvaRex.Mobile.Core.ViewModels.TradeTicketV2.MarketOrderTicket.CryptoMarketTypes;
 using SOLRIRO.FenvaRex.Common;
 
 namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.TradeV2
@@ -22,7 +16,7 @@ namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.TradeV2
     /// open positions from the pool, places trades through the shared trade action, and reports
     /// events to analytics.
     /// </summary>
-    public class TradeTicketCryptoMarketOrderPOFactory : ITradeTicketCryptoMarketOrderPOFactory
+    public partial class TradeTicketCryptoMarketOrderPOFactory : ITradeTicketCryptoMarketOrderPOFactory
     {
         private readonly ILocalizationProvider _localizationProvider;
         private readonly ICryptoOrderSummaryV2POFactory _orderSummaryPOFactory;
@@ -48,7 +42,8 @@ namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.TradeV2
             IValidatorFactory<ICryptoValidationProperties> cryptoValidatorFactory,
             IPlaceTradeV2Action placeTradeV2Action,
             IInterestingItemsRepository interestingItemsRepository,
-            IAnalyticsService analyticsService)
+            IAnalyticsService analyticsService,
+            IUserRepository userRepository)
         {
             _localizationProvider = localizationProvider;
             _orderSummaryPOFactory = orderSummaryPOFactory;
@@ -62,6 +57,7 @@ namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.TradeV2
             _placeTradeV2Action = placeTradeV2Action;
             _interestingItemsRepository = interestingItemsRepository;
             _analyticsService = analyticsService;
+            _userRepository = userRepository;
         }
     }
 }

@@ -15,6 +15,11 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Trade.Interfaces
         Direction SelectedDirection { get; }
 
         /// <summary>
+        /// The market whose side is chosen.
+        /// </summary>
+        FenvaRex.Domain.Models.Interfaces.IMarket Market { get; }
+
+        /// <summary>
         /// Raised when the selection or its prices change.
         /// </summary>
         event PropertyChangedEventHandler OnPropertyChanging;

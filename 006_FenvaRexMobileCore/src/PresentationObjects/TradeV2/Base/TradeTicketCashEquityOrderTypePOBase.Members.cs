@@ -1,4 +1,3 @@
-using FenvaRex.Mobile.Core.Localization;
 using FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces;
 
 namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Base
@@ -14,15 +13,6 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Base
             : base(title, selected)
         {
             _orderSummaryV2PO = orderSummaryV2PO;
-        }
-
-        /// <summary>
-        /// The ticket's texts by key, the arguments put into the text's placeholders.
-        /// </summary>
-        protected static class Translation
-        {
-            public static string GetText(string key, params object[] args) =>
-                string.Format(LocalizationProviderLocator.LocalizationProvider?[key] ?? key, args);
         }
 
         protected static class TranslationKeyIDs

@@ -3,6 +3,7 @@ using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.Core.Actions.ActionsParameters.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Enums.TradeV2;
+using FenvaRex.Mobile.Core.Localization;
 using FenvaRex.Mobile.Core.PresentationObjects.Trade;
 using FenvaRex.Mobile.Core.PresentationObjects.Trade.Interfaces;
 
@@ -11,6 +12,15 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Base
     public abstract partial class TradeTicketOrderTypePOBase
     {
         public bool IsOpenedWithIntention { get; set; }
+
+        /// <summary>
+        /// The ticket's texts by key, the arguments put into the text's placeholders.
+        /// </summary>
+        protected static class Translation
+        {
+            public static string GetText(string key, params object[] args) =>
+                string.Format(LocalizationProviderLocator.LocalizationProvider?[key] ?? key, args);
+        }
 
         /// <summary>
         /// Stores the value and tells of the change, if any.

@@ -47,6 +47,16 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces
         }
 
         /// <summary>
+        /// Set while a new summary is being calculated for the order.
+        /// </summary>
+        bool IsOrderSummaryRefreshing { get; set; }
+
+        /// <summary>
+        /// The funds (units) the order can trade, as shown.
+        /// </summary>
+        string FormattedTotalFunds { get; set; }
+
+        /// <summary>
         /// decimalPlaces defaults to 0, so a caller that omits it gets whole-number formatting;
         /// pass the market's precision instead.
         /// </summary>
