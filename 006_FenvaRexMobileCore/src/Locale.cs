@@ -12,6 +12,12 @@ namespace FenvaRex.Mobile.Core
             public const string Sell = nameof(Sell);
             public const string Buy = nameof(Buy);
             public const string PriceChanged = nameof(PriceChanged);
+            public const string CashEquityMaxParticipationReachedErrorTitleTemplate = nameof(CashEquityMaxParticipationReachedErrorTitleTemplate);
+            public const string CashEquityMaxParticipationReachedErrorDescription = nameof(CashEquityMaxParticipationReachedErrorDescription);
+            public const string CashEquityMaxParticipationReachedButtonLabel = nameof(CashEquityMaxParticipationReachedButtonLabel);
+            public const string MinuteAbbreviation = nameof(MinuteAbbreviation);
+            public const string SecondAbbreviation = nameof(SecondAbbreviation);
+            public const string RfqOrderConfirmationTitle = nameof(RfqOrderConfirmationTitle);
         }
     }
 }

@@ -23,7 +23,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
     /// Request-for-quote cash-equity order; unlike market orders it also trades while the market is
     /// closed.
     /// </summary>
-    public class TradeTicketCashEquityRfqOrderPO : TradeTicketCashEquityOrderTypePOBase, ITradeTicketCashEquityRfqOrderPO
+    public partial class TradeTicketCashEquityRfqOrderPO : TradeTicketCashEquityOrderTypePOBase, ITradeTicketCashEquityRfqOrderPO
     {
         private readonly ITradeOrderConfirmationV2ParamsFactory _tradeOrderConfirmationParamsFactory;
         private readonly IExtendedMvxNavigationService _navigationService;
@@ -66,7 +66,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
         {
             // A new array on each read, listing open and closed as tradeable states.
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => new [] { MarketStatusSummary.Open, MarketStatusSummary.Closed };
+            get => new [] { MarketStatusSummary.Normal, MarketStatusSummary.Closed };
         }
     }
 }

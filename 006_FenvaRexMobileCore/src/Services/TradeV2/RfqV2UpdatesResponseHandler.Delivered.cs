@@ -11,6 +11,12 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2
         /// The account's delivered V2 order changes, as the handler subscribes to them.
         /// </summary>
         private OrderV2ChangesDelivery Delivered => new OrderV2ChangesDelivery(_globalLSUpdatesService);
+
+        public OrderV2Change OrderV2LSResponse { get; set; }
+
+        public TimeSpan ActualTimeDifference { get; set; }
+
+        public bool ResponseResult { get; set; } = true;
     }
 
     public class OrderV2ChangesDelivery

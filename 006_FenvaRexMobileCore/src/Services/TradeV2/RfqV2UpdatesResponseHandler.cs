@@ -112,11 +112,11 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2
 
                 if (requestIsRejected)
                 {
-                    _messenger.Publish(new ViewTradeTicketV2RfqRejectedMessage(this, change.GetTransactionId));
+                    _messenger.Publish(new ViewTradeTicketV2RfqRejectedMessage(this, change.GetTransactionId) { Change = change });
                 }
                 else
                 {
-                    _messenger.Publish(new ViewTradeTicketV2RfqConfirmedMessage(this, change.Price, change.OrderTransactionId, change.Id, change.GetTransactionId));
+                    _messenger.Publish(new ViewTradeTicketV2RfqConfirmedMessage(this, change.Price, change.OrderTransactionId, change.Id, change.GetTransactionId) { Change = change });
                 }
             }
         }

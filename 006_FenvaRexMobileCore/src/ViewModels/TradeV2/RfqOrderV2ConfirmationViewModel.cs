@@ -14,6 +14,7 @@ using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
 using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.Factories.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
+using FenvaRex.Mobile.Core.Services.TradeV2;
 using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Trade.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.TradeV2.Base;
@@ -39,7 +40,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
         private readonly ICurrencyRepository _currencyRepository;
         private readonly ITimerWrapperFactory _timerWrapperFactory;
         private readonly IHeartbeatSubscription _heartbeatSubscription;
-        private FenvaRex.Domain.Adapter.Timers.ITimerWrapper _acceptanceTimer;
+        private SOLRIRO.Shared.Abstractions.Timers.ITimerWrapper _acceptanceTimer;
         private bool _isInitialized;
         private bool _isWaitingForQuote;
         private CancellationTokenSource _placeOrderCts;
@@ -50,7 +51,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
         private bool _requestIsRejected;
         private TimeSpan _actualTimeDifference;
         private HeartbeatChange _heartbeatChange;
-        private LabelStyle _acceptTimerLabelStyle = LabelStyle.SFCompactRoundedCaptionWhiteNormalOpc80;
+        private LabelStyle _acceptTimerLabelStyle = LabelStyle.RfqAcceptanceTimer;
         private Guid _transactionId;
         private OrderV2Change _orderV2Change;
 
@@ -142,12 +143,12 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
             // The flag is true whenever the sell currency is anything other than GBP, compared
             // case-insensitively.
             _currencyRepository.IsGbpPerExchangeRate =
-                !CommonTransactionModel.Instrument.InstrumentPO.CurrencySell.Iso.Equals(
+                !CommonTransactionModel.CurrencySellIso.Equals(
                     GbpIso,
                     StringComparison.OrdinalIgnoreCase);
 
             // Seeds the heartbeat so the time offset has a value before the first change event.
-            _heartbeatChange = _heartbeatSubscription.LatestValue;
+            _heartbeatChange = _heartbeatSubscription.LastValue;
 
             _isInitialized = true;
         }
@@ -239,7 +240,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
                                                                     // QuoteExpirationTime, less a 2-second allowance for
                                                                     // exchange latency. Example: 5 s elapsed gives 5 -
                                                                     // 2, so the countdown drops by 3 s.
-                                                                    QuoteExpirationTime -= (DateTime.Now - new DateTime(_actualTimeDifference.Ticks + e.Timestamp.Ticks, DateTimeKind.Utc).ToLocalTime()) - TimeSpan.FromSeconds(2); // Exchange latency insurance manouver
+                                                                    QuoteExpirationTime -= (DateTime.Now - new DateTime(_actualTimeDifference.Ticks + (e.CurrentDate ?? DateTime.UtcNow).Ticks, DateTimeKind.Utc).ToLocalTime()) - TimeSpan.FromSeconds(2); // Exchange latency insurance manouver
                                                                     UpdateTimerAndOrderSummary();
 
                                                                     if (QuoteExpirationTime > TimeSpan.Zero)
@@ -256,7 +257,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
         private void UpdateLsResponse(OrderV2Change orderV2Change, bool requestIsRejected = false)
         {
             // Updates for other transactions arrive on the same channel and are ignored.
-            if (orderV2Change.ClTransactionId != TransactionId)
+            if (orderV2Change.TransactionId != TransactionId)
                 return;
 
             _rfqV2UpdatesResponseHandler.OrderV2LSResponse = orderV2Change;
@@ -265,8 +266,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
             // The offset between server heartbeat time and the order's log time. When there is no
             // heartbeat, current UTC stands in. The rejection handler and later countdown
             // corrections both read it.
-            _actualTimeDifference = (_heartbeatSubscription?.LatestValue ?? new HeartbeatChange(DateTime.UtcNow)).Timestamp -
-                                    orderV2Change.Order.Logtime;
+            _actualTimeDifference = ((_heartbeatSubscription?.LastValue ?? new HeartbeatChange { CurrentDate = DateTime.UtcNow }).CurrentDate ?? DateTime.UtcNow) -
+                                    orderV2Change.LastChangedDateTimeUtc;
 
             _rfqV2UpdatesResponseHandler.ActualTimeDifference = _actualTimeDifference;
 
@@ -285,7 +286,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
             DisposeAcceptanceTimer();
             // DisposeAcceptanceTimer only stops and unhooks the timer and does not null it, so its
             // interval is still readable here.
-            ExceptionLogger(new AcceptanceTimerElapsedException(QuoteExpirationTime, _acceptanceTimer.Timer.Interval));
+            ExceptionLogger(new AcceptanceTimerElapsedException(QuoteExpirationTime, _acceptanceTimer.Interval));
 
             // The trade goes against the quote only after a quote has arrived. While still
             // waiting, the elapsed timer just stops.
@@ -316,10 +317,10 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
 
             // The popup appears only when the order status is literally REJECTED. Other rejected
             // outcomes just mark the result false.
-            if (_rfqV2UpdatesResponseHandler.OrderV2LSResponse?.Order.Status != OrderStatus.REJECTED.ToString())
+            if (_rfqV2UpdatesResponseHandler.OrderV2LSResponse?.StatusId != FenvaRex.Domain.Enums.OrderStatus.Rejected)
                 return;
 
-            PopupLocator.ConfimationPopup.SetPopupContent(string.Format(TextSource.GetText(Mobile.Core.Locale.textId.CashEquityMaxParticipationReachedErrorTitleTemplate), Market.MarketDisplayName),
+            PopupLocator.ConfimationPopup.SetPopupContent(string.Format(TextSource.GetText(Mobile.Core.Locale.textId.CashEquityMaxParticipationReachedErrorTitleTemplate), Market.Name),
                                      TextSource.GetText(Mobile.Core.Locale.textId.CashEquityMaxParticipationReachedErrorDescription),
                                      TextSource.GetText(Mobile.Core.Locale.textId.CashEquityMaxParticipationReachedButtonLabel));
             PopupLocator.ConfimationPopup.ShowPopup();
@@ -345,9 +346,9 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
             // per heartbeat with at least a second left. The label turns red when under one second
             // remains or the counter passes _quoteExpirationTime.
             if (QuoteExpirationTime.TotalSeconds < 1 || (_quoteAcceptanceCriticalTime += TimeSpan.FromSeconds(1)) > _quoteExpirationTime)
-                ExecuteInMainThread(() => MainThreadDispatcher.SafeExecute(() => AcceptTimerLabelStyle = LabelStyle.SFCompactRoundedCaptionRedNormalOpc100));
+                ExecuteInMainThread(() => MainThreadDispatcher.SafeExecute(() => AcceptTimerLabelStyle = LabelStyle.RfqAcceptanceTimerCritical));
             else
-                ExecuteInMainThread(() => MainThreadDispatcher.SafeExecute(() => AcceptTimerLabelStyle = LabelStyle.SFCompactRoundedCaptionWhiteNormalOpc80));
+                ExecuteInMainThread(() => MainThreadDispatcher.SafeExecute(() => AcceptTimerLabelStyle = LabelStyle.RfqAcceptanceTimer));
 
             UpdateOrderSummary();
         }

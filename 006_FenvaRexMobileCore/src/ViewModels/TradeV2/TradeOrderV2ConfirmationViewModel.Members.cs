@@ -44,10 +44,6 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
 
         private TextSource TextSource => new TextSource(LocalizationProvider);
 
-        private IMvxMainThreadAsyncDispatcher MainThreadDispatcher => Mvx.IoCProvider.Resolve<IMvxMainThreadAsyncDispatcher>();
-
-        private void ExecuteInMainThread(Action action) => MainThreadDispatcher.ExecuteOnMainThreadAsync(action);
-
         /// <summary>
         /// A price move invalidates the shown summary: the next summary says the price changed.
         /// </summary>

@@ -1,19 +1,13 @@
+using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Factories.PresentationObjects.Market.Interfaces;
 using FenvaRex.Mobile.Core.Factories.PresentationObjects.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Factories.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
-using FenvaRex.Mobile.Core.Models.Collection;
-using FenvaRex.Mobile.Core.Models.Other;
-using FenvaRex.Mobile.Core.Models.Other.Enums;
-using FenvaRex.Mobile.Core.PresentationObjects.Common;
-using FenvaRex.Mobile.Core.PresentationObjects.TradeTicket;
+using FenvaRex.Mobile.Core.PresentationObjects.TradeV2;
+using FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Services.Navigation.Interfaces;
 using FenvaRex.Mobile.Core.Utilities.Extensions;
-using FenvaRex.Mobile.Core.Utilities.Resources;
-using FenvaRex.Mobile.Core.Utilities.ResultMonads;
-using FenvaRex.Mobile.Core.ValueObjects.Validation;
-using FenvaRex.Mobile.Core.ViewModels.TradeTicketV2.RequestForQuoteOrderTicket;
 using SOLRIRO.FenvaRex.Common;
 
 using System.Runtime.CompilerServices;
@@ -51,6 +45,17 @@ namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.TradeV2
             // The navigation service is held so the ticket can move between screens itself.
             _navigationService = navigationService;
             _marketWorkingHoursPOFactory = marketWorkingHoursPOFactory;
+        }
+
+        /// <summary>
+        /// A quote order for the market, its sizes stepped at the market's size precision.
+        /// </summary>
+        public ITradeTicketCashEquityRfqOrderPO Create(IMarket market)
+        {
+            var orderPO = new TradeTicketCashEquityRfqOrderPO(_localizationProvider["Rfq"], false, null, _tradeOrderConfirmationParamsFactory,
+                _navigationService, _marketWorkingHoursPOFactory);
+            orderPO.Initialize(market.QuantityDecimalPlaces);
+            return orderPO;
         }
     }
 }

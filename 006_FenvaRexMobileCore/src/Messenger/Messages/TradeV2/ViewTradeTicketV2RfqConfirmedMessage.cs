@@ -24,4 +24,9 @@ public class ViewTradeTicketV2RfqConfirmedMessage : MvxMessage
     public long QuoteId { get; }
 
     public Guid? TransactionId { get; }
+
+    /// <summary>
+    /// The quote's order update.
+    /// </summary>
+    public FenvaRex.Domain.ChangesNotifications.OrderV2Change Change { get; init; }
 }

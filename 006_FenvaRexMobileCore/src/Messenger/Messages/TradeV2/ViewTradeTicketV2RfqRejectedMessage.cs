@@ -14,4 +14,9 @@ public class ViewTradeTicketV2RfqRejectedMessage : MvxMessage
     }
 
     public Guid? TransactionId { get; }
+
+    /// <summary>
+    /// The quote's order update.
+    /// </summary>
+    public FenvaRex.Domain.ChangesNotifications.OrderV2Change Change { get; init; }
 }

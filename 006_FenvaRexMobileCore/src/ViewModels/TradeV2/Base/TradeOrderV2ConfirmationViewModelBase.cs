@@ -8,6 +8,8 @@ using FenvaRex.Mobile.Core.Services.LocalizedFormattedText.Interfaces;
 using FenvaRex.Mobile.Core.Services.Navigation;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 using FenvaRex.Domain.Enums;
+using MvvmCross;
+using MvvmCross.Base;
 using MvvmCross.Commands;
 using FenvaRex.Mobile.Core.Extensions;
 using System.Runtime.CompilerServices;
@@ -45,7 +47,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2.Base
 
         public IOrderSummaryV2PO OrderSummaryPO { [MethodImpl(MethodImplOptions.NoInlining)] private set; get; }
         public TransactionTypeV2 TransactionType { [MethodImpl(MethodImplOptions.NoInlining)] private set; get; }
-        public Direction Direction { [MethodImpl(MethodImplOptions.NoInlining)] private set; get; }
+        public Direction Direction { [MethodImpl(MethodImplOptions.NoInlining)] protected set; get; }
 
         /// <summary>
         /// Set by subclasses while a submit is in flight so the view can reflect the pending
@@ -69,6 +71,10 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2.Base
         /// Kept for subclasses, which build their info text through it in GetInfoFormattedText.
         /// </summary>
         protected ITradeConfirmationV2LocalizedService TradeConfirmationLocalizedService { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        protected IMvxMainThreadAsyncDispatcher MainThreadDispatcher => Mvx.IoCProvider.Resolve<IMvxMainThreadAsyncDispatcher>();
+
+        protected void ExecuteInMainThread(System.Action action) => MainThreadDispatcher.ExecuteOnMainThreadAsync(action);
 
         #endregion
 

@@ -7,9 +7,9 @@ using FenvaRex.Mobile.Core.Localization.Interfaces;
 namespace FenvaRex.Mobile.Core.Extensions
 {
     /// <summary>
-    /// How a crypto order's summary shows its amounts (in the amount's currency, at the places given) and its units.
+    /// How the V2 ticket shows its amounts (in the amount's currency, at the places given), its units and its steps.
     /// </summary>
-    public static class CryptoOrderSummaryFormattingExtensions
+    public static class TradeTicketV2FormattingExtensions
     {
         /// <summary>
         /// The amount and its currency, e.g. "1,234.50 USD"; none for an empty amount.
@@ -28,6 +28,12 @@ namespace FenvaRex.Mobile.Core.Extensions
         /// </summary>
         public static string FormatChargeAmountLabel(this Money money, ILocalizationProvider localizationProvider) =>
             money.IsEmpty ? null : localizationProvider[LocalizationKeys.OrderConfirmationFeesLabel];
+
+        /// <summary>
+        /// The number with exactly the decimal places given, e.g. "0.01".
+        /// </summary>
+        public static string FormatDecimalPlaces(this decimal value, int decimalPlaces) =>
+            value.ToString("F" + decimalPlaces, CultureInfo.CurrentCulture);
 
         /// <summary>
         /// A number of the market's units at its size precision.
