@@ -374,6 +374,7 @@ public partial class TradingState
         ("status_id", (int)o.Status), ("currency_id", CurrencyOf(o.TradingAccountId)), ("original_quantity", o.OriginalQuantity), ("request_id", o.TransactionId),
         ("client_account_id", o.ClientAccountId), ("transaction_id", o.TransactionId), ("fill_level", o.FillPrice), ("position_id", o.PositionId),
         ("last_changed_date_time_utc", o.Changed), ("execution_policy_id", (int)o.ExecutionPolicy),
+        ("expiry_date_time_utc", o.ExecutionPolicy == ExecutionPolicyType.RequestForQuote ? o.Created + QuoteLifetime : null),
         ("request_type_id", (int)o.Request)));
 
     private void PushPosition(Position p) => SetAccountItem("POSITIONSV2", p.ClientAccountId, S(p.PositionId), Fields(

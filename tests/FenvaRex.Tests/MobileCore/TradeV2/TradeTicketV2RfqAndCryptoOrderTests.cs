@@ -1,0 +1,89 @@
+using System.Globalization;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Host;
+using FenvaRex.Mobile.Core.Enums.TradeV2;
+using FenvaRex.Mobile.Core.Factories.PresentationObjects.Interfaces;
+using FenvaRex.Mobile.Core.Factories.PresentationObjects.TradeV2.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Trade;
+using FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces;
+using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.TradeV2;
+using FenvaRex.Tests.MobileCore.ViewModels;
+using MvvmCross;
+using MvvmCross.Commands;
+using MvvmCross.Presenters;
+
+namespace FenvaRex.Tests.MobileCore.TradeV2;
+
+/// <summary>The V2 ticket's quote (RFQ) and crypto orders, made by the app's factories, through the app the host starts and
+/// the stand-in server.</summary>
+public class TradeTicketV2RfqAndCryptoOrderTests
+{
+    [Fact]
+    public async Task AnRfqOrderOpensTheQuoteScreenWhoseAcceptedQuoteOpensThePositionAtTheQuotedPrice()
+    {
+        var (server, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var ann = state.FindUser("ann");
+            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.First().Market.Id);
+            await Mvx.IoCProvider.Resolve<IGlobalLSUpdatesService>().SubscribeAccountOrdersV2Async();
+            await Task.Delay(1000);
+            var order = Mvx.IoCProvider.Resolve<ITradeTicketCashEquityRFQOrderPOFactory>().Create(market);
+            ((ITradeTicketOrderTypePOBase)order).Quantity = 4m;
+
+            var placing = order.PlaceOrder(market, Direction.Buy);
+            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
+            RfqOrderV2ConfirmationViewModel screen = null;
+            for (var i = 0; i < 300 && (screen = view.Current as RfqOrderV2ConfirmationViewModel)?.Price == null; i++) await Task.Delay(50);
+
+            var asked = Assert.Single(state.Orders(ann), o => o.TransactionId == screen.TransactionId);
+            Assert.Equal(asked.Level, screen.Price.Value);
+            Assert.DoesNotContain(state.Positions(ann), p => p.MarketId == market.Id && p.Quantity == 4m);
+
+            await ((IMvxAsyncCommand)screen.SubmitCommand).ExecuteAsync();
+            var placed = await placing.WaitAsync(TimeSpan.FromSeconds(15));
+
+            var position = Assert.Single(state.Positions(ann), p => p.MarketId == market.Id && p.Quantity == 4m);
+            Assert.Equal((true, asked.Level, OrderV2ExecutionResult.Success), (position.IsBuy, position.Price, placed.OrderV2ExecutionResult));
+            Assert.Null(order.HandleErrorResponse(placed));
+            Assert.NotSame(screen, view.Current);
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    [Fact]
+    public async Task ACryptoOrdersSummaryIsItsValueAtTheMarketsPriceForTheSideAndEmptyOnceTheQuantityIsCleared()
+    {
+        var (server, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.First().Market.Id);
+            var marketPO = await Mvx.IoCProvider.Resolve<IMarketPOFactory>().Create(market.Id);
+            var selection = new MarketDirectionSelectionPO(marketPO, TransactionOutput.Trade, Direction.Sell);
+            var order = Mvx.IoCProvider.Resolve<ITradeTicketCryptoMarketOrderPOFactory>().Create(selection, true);
+            var summary = order.OrderSummaryPO;
+
+            ((ITradeTicketOrderTypePOBase)order).Quantity = 3m;
+            order.CalculateOrderSummary();
+            for (var i = 0; i < 100 && summary.EstimatedValue == null; i++) await Task.Delay(50);
+
+            var decimals = Mvx.IoCProvider.Resolve<ICurrencyRepository>().FindAccountCurrency()?.DecimalDigits ?? 2;
+            Assert.StartsWith((3m * market.MarketPrice.SellPrice).ToString("N" + decimals, CultureInfo.CurrentCulture), summary.EstimatedValue);
+            Assert.NotNull(summary.TotalValue);
+
+            ((ITradeTicketOrderTypePOBase)order).Quantity = null;
+            order.CalculateOrderSummary();
+
+            Assert.Equal((null, null, false), (summary.EstimatedValue, summary.TotalValue, summary.IsOrderSummaryRefreshing));
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+}
