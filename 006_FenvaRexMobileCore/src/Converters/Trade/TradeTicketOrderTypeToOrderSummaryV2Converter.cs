@@ -1,4 +1,3 @@
-using FenvaRex.Mobile.Core.PresentationObjects.Trade.Abstractions.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Base;
 using FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces;
 using MvvmCross.Converters;

@@ -2,6 +2,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
 {
     using System.Linq;
     using FenvaRex.Domain.Models.Interfaces;
+    using FenvaRex.Mobile.Core.Common;
     using FenvaRex.Mobile.Core.Common.Interfaces;
     using FenvaRex.Mobile.Core.Enums;
     using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
@@ -123,7 +124,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
                 // missing amount still leaves the "≈" and currency.
                 SetCostsValues(string.Format($"≈ {orderSummary.FxConvertionExcludedCurrency} {orderSummary.FxConvertionExcluded}"                    ),
                     string.Format($"≈ {orderSummary.SubTotalCurrency} {orderSummary.SubTotal}"),
-                              orderSummary.Commission == null ? string.Empty : orderSummary.Commission,
+                              orderSummary.CommissionText == null ? string.Empty : orderSummary.CommissionText,
                               orderSummary.Taxes,
                               string.Format($"≈ {orderSummary.TotalCurrency} {orderSummary.Total}"));
             }
@@ -133,7 +134,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
                 // Raw amounts without currency or "≈", and the FX text is blanked.
                 SetCostsValues(string.Empty,
                                orderSummary.SubTotal,
-                               orderSummary.Commission == null ? string.Empty : orderSummary.Commission,
+                               orderSummary.CommissionText == null ? string.Empty : orderSummary.CommissionText,
                                orderSummary.Taxes,
                                orderSummary.Total);
             }
@@ -142,14 +143,14 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
             // IsCommissionAvailable keeps its previous value.
             if (forcedToShowCommission)
             {
-                if (orderSummary.Commission == null)
+                if (orderSummary.CommissionText == null)
                 {
                     IsCommissionAvailable = false;
                 }
                 else
                 {
-                    Commission = orderSummary.Commission;
-                    IsCommissionAvailable = !Equals(Commission, decimal.Zero);
+                    Commission = orderSummary.CommissionText;
+                    IsCommissionAvailable = !orderSummary.Commission.IsZero;
                 }
             }
         }

@@ -65,6 +65,8 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
         /// </summary>
         private string QuantityCurrencyCode => _currentSegment == MarketOrderQuantityType.NotionalValue ? _accountCurrency : null;
 
+        public override IOrderSummaryV2PO ConvertToSummaryInfoPO() => OrderSummaryPO;
+
         public override bool ShouldShowTradeCost(MarketStatusSummary marketStatusSummary) => marketStatusSummary == MarketStatusSummary.Normal;
 
         public override TransactionTypeWithDirectionV2 GetTransactionTypeWithDirection(Direction direction) =>

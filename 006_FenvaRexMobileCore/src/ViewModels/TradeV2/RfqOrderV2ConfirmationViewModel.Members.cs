@@ -26,6 +26,7 @@ using FenvaRex.Mobile.Core.ViewModels.Trade.Interfaces;
 using MvvmCross.Navigation;
 using MvvmCross.Plugin.Messenger;
 using MvvmCross.ViewModels;
+using SOLRIRO.FenvaRex.Common;
 
 namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
 {
@@ -406,6 +407,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
         public static AffordabilityV2Repository AffordabilityV2Repository { get; } = new AffordabilityV2Repository();
     }
 
+    [ManualIoCRegistration]
     public class CommonTransactionModelRepository
     {
         public RfqTransactionModel Current { get; private set; }
@@ -417,6 +419,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
         }
     }
 
+    [ManualIoCRegistration]
     public class AffordabilityV2Repository
     {
         public RfqOrderV2 OrderV2 { get; set; }
@@ -515,6 +518,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
     /// <summary>
     /// One row of the quote's summary.
     /// </summary>
+    [ManualIoCRegistration]
     public class ListItemModel(string title, string value) : IListItemModel
     {
         public string Title => title;

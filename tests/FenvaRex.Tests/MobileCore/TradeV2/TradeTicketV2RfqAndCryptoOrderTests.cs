@@ -2,6 +2,7 @@ using System.Globalization;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Host;
+using FenvaRex.Mobile.Core.Converters.Trade;
 using FenvaRex.Mobile.Core.Enums.TradeV2;
 using FenvaRex.Mobile.Core.Factories.PresentationObjects.Interfaces;
 using FenvaRex.Mobile.Core.Factories.PresentationObjects.TradeV2.Interfaces;
@@ -12,6 +13,7 @@ using FenvaRex.Mobile.Core.ViewModels.TradeV2;
 using FenvaRex.Tests.MobileCore.ViewModels;
 using MvvmCross;
 using MvvmCross.Commands;
+using MvvmCross.Converters;
 using MvvmCross.Presenters;
 
 namespace FenvaRex.Tests.MobileCore.TradeV2;
@@ -75,6 +77,7 @@ public class TradeTicketV2RfqAndCryptoOrderTests
             var decimals = Mvx.IoCProvider.Resolve<ICurrencyRepository>().FindAccountCurrency()?.DecimalDigits ?? 2;
             Assert.StartsWith((3m * market.MarketPrice.SellPrice).ToString("N" + decimals, CultureInfo.CurrentCulture), summary.EstimatedValue);
             Assert.NotNull(summary.TotalValue);
+            Assert.Same(summary, ((IMvxValueConverter)new TradeTicketOrderTypeToOrderSummaryV2Converter()).Convert(order, typeof(object), null, CultureInfo.InvariantCulture));
 
             ((ITradeTicketOrderTypePOBase)order).Quantity = null;
             order.CalculateOrderSummary();

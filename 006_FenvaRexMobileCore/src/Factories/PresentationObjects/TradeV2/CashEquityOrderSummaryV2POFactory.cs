@@ -25,5 +25,11 @@ namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.TradeV2
             _orderSummaryFactory = orderSummaryV2Factory;
             _interestingItemsRepository = interestingItemsRepository;
         }
+
+        /// <summary>
+        /// A summary that starts at the costs of no order, its taxes shown.
+        /// </summary>
+        public FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces.ICashEquityOrderSummaryV2PO Create() =>
+            new FenvaRex.Mobile.Core.PresentationObjects.TradeV2.CashEquityOrderSummaryV2PO(_orderSummaryFactory.Create(), true);
     }
 }

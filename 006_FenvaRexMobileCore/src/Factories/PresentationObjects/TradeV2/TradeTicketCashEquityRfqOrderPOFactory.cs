@@ -52,7 +52,7 @@ namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.TradeV2
         /// </summary>
         public ITradeTicketCashEquityRfqOrderPO Create(IMarket market)
         {
-            var orderPO = new TradeTicketCashEquityRfqOrderPO(_localizationProvider["Rfq"], false, null, _tradeOrderConfirmationParamsFactory,
+            var orderPO = new TradeTicketCashEquityRfqOrderPO(_localizationProvider["Rfq"], false, _orderSummaryPOFactory.Create(), _tradeOrderConfirmationParamsFactory,
                 _navigationService, _marketWorkingHoursPOFactory);
             orderPO.Initialize(market.QuantityDecimalPlaces);
             return orderPO;

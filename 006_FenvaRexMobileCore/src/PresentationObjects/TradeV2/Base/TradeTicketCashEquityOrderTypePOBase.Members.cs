@@ -15,6 +15,8 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Base
             _orderSummaryV2PO = orderSummaryV2PO;
         }
 
+        public override IOrderSummaryV2PO ConvertToSummaryInfoPO() => OrderSummaryPO;
+
         protected static class TranslationKeyIDs
         {
             public const string TRADE_PLACEHOLDER_TOOLTIP_QUANTITY_TEXT = "TradePlaceholderTooltipQuantityText";

@@ -6,12 +6,18 @@ using FenvaRex.Mobile.Core.Enums.TradeV2;
 using FenvaRex.Mobile.Core.Localization;
 using FenvaRex.Mobile.Core.PresentationObjects.Trade;
 using FenvaRex.Mobile.Core.PresentationObjects.Trade.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces;
 
 namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Base
 {
     public abstract partial class TradeTicketOrderTypePOBase
     {
         public bool IsOpenedWithIntention { get; set; }
+
+        /// <summary>
+        /// The order type's cost summary, as the summary view shows it; none for an order type without one.
+        /// </summary>
+        public virtual IOrderSummaryV2PO ConvertToSummaryInfoPO() => null;
 
         /// <summary>
         /// The ticket's texts by key, the arguments put into the text's placeholders.

@@ -5,5 +5,6 @@ namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.TradeV2.Interfaces
     /// </summary>
     public interface ICashEquityOrderSummaryV2POFactory
     {
+        FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces.ICashEquityOrderSummaryV2PO Create();
     }
 }
