@@ -121,6 +121,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
         {
             IsWaitingForQuote = true;
             _placeOrderCts = new CancellationTokenSource();
+            // The view's teardown cancels the request and ends the wait for its quote.
+            _placeOrderCts.Token.Register(StopListeningToQuotes);
             _quotedToken = Messenger.Subscribe<ViewTradeTicketV2RfqConfirmedMessage>(m => OnQuoteAnswered(m.TransactionId, m.Change, false), MvxReference.Strong);
             _rejectedToken = Messenger.Subscribe<ViewTradeTicketV2RfqRejectedMessage>(m => OnQuoteAnswered(m.TransactionId, m.Change, true), MvxReference.Strong);
             _rfqV2UpdatesResponseHandler.StartListening(TransactionId);
