@@ -1,4 +1,3 @@
-using FenvaRex.Mobile.Core.Localization;
 using FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces;
 
 namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Base
@@ -16,14 +15,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Base
             _orderSummaryV2PO = orderSummaryV2PO;
         }
 
-        /// <summary>
-        /// The ticket's texts by key, the arguments put into the text's placeholders.
-        /// </summary>
-        protected static class Translation
-        {
-            public static string GetText(string key, params object[] args) =>
-                string.Format(LocalizationProviderLocator.LocalizationProvider?[key] ?? key, args);
-        }
+        public override IOrderSummaryV2PO ConvertToSummaryInfoPO() => OrderSummaryPO;
 
         protected static class TranslationKeyIDs
         {

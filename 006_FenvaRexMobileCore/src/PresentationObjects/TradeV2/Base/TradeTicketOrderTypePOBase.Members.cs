@@ -3,14 +3,30 @@ using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.Core.Actions.ActionsParameters.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Enums.TradeV2;
+using FenvaRex.Mobile.Core.Localization;
 using FenvaRex.Mobile.Core.PresentationObjects.Trade;
 using FenvaRex.Mobile.Core.PresentationObjects.Trade.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces;
 
 namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Base
 {
     public abstract partial class TradeTicketOrderTypePOBase
     {
         public bool IsOpenedWithIntention { get; set; }
+
+        /// <summary>
+        /// The order type's cost summary, as the summary view shows it; none for an order type without one.
+        /// </summary>
+        public virtual IOrderSummaryV2PO ConvertToSummaryInfoPO() => null;
+
+        /// <summary>
+        /// The ticket's texts by key, the arguments put into the text's placeholders.
+        /// </summary>
+        protected static class Translation
+        {
+            public static string GetText(string key, params object[] args) =>
+                string.Format(LocalizationProviderLocator.LocalizationProvider?[key] ?? key, args);
+        }
 
         /// <summary>
         /// Stores the value and tells of the change, if any.
