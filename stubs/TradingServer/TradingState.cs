@@ -6,8 +6,9 @@ using System.Text.Json;
 namespace TradingServer;
 
 /// <summary>A market of markets.json; its settings type (CFD or Spread) names the trading account type that trades it; a knockout
-/// market is traded at a knockout level.</summary>
-public record Market(int Id, string Name, int Decimals, decimal Price, decimal Spread, string Tag, string SettingsType, bool Knockout = false);
+/// market is traded at a knockout level, is a bull or a bear market and names the market paired with it (its other side).</summary>
+public record Market(int Id, string Name, int Decimals, decimal Price, decimal Spread, string Tag, string SettingsType, bool Knockout = false,
+    string BullBear = null, int PairedMarket = 0);
 
 /// <summary>One market's current price, as the streaming PRICES adapter sends it.</summary>
 public record MarketPrice(Market Market, decimal Bid, decimal Offer, decimal High, decimal Low, decimal Change, int Direction, DateTime TickDate, int AuditId)

@@ -24,7 +24,7 @@ public class KnockoutTradeTicketTests
         try
         {
             var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
-            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.Single(p => p.Market.Knockout).Market.Id);
+            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.Single(p => p.Market.Knockout && p.Market.BullBear == "Bull").Market.Id);
             await Mvx.IoCProvider.Resolve<ISearchMarketNavigateToTradeAction>().ExecuteGuarded(new NavigateToTradeTicketParams(market, Direction.Buy));
             var ticket = Assert.IsType<TradeTicketViewModel>(view.Current);
             for (var i = 0; i < 100 && ticket.KnockoutTradeTicketViewModel?.SelectedKnockoutLevel == null; i++) await Task.Delay(50);

@@ -1,11 +1,17 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.Custom.Collections;
 using FenvaRex.Mobile.Core.Models.Knockouts;
 using FenvaRex.Mobile.Core.PresentationObjects.Knockouts;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
+using FenvaRex.Mobile.Core.PresentationObjects.Trade;
+using FenvaRex.Mobile.Core.ViewModels.Base;
 using MvvmCross.Commands;
 
 namespace FenvaRex.Mobile.Core.ViewModels
@@ -41,6 +47,36 @@ namespace FenvaRex.Mobile.Core.ViewModels
 
         public KnockoutMarketDirectionPO KnockoutMarketDirectionViewModel { get; } = new KnockoutMarketDirectionPO();
 
+        public ObservableValue<TicketMessagePO> TextChangeBuySellMessageObject { get; } = new ObservableValue<TicketMessagePO>();
+
+        public ObservableValue<TicketMessagePO> LevelsMessageObject { get; } = new ObservableValue<TicketMessagePO> { Value = new TicketMessagePO() };
+
+        /// <summary>
+        /// The markets here have no bet types, so there are no bet-type prices and no bet type.
+        /// </summary>
+        public IReadOnlyDictionary<string, KnockoutBetTypesPricePO> BetTypesPricesPO { get; } = new Dictionary<string, KnockoutBetTypesPricePO>();
+
+        public string BetType => null;
+
+        public IFormattedDecimal SelectedKnockoutPricePO { get; set; }
+
+        /// <summary>
+        /// The levels listed fit the market when there are some and all were built on it (a level carries its market's name):
+        /// after a change of market they do not.
+        /// </summary>
+        public Task<bool> IsDirectionValidForLevelsAsync(CancellationToken cancellationToken) =>
+            Task.FromResult(KnockoutLevels?.Any() == true && KnockoutLevels.All(level => level.Symbol == MarketPO?.Name));
+
+        /// <summary>
+        /// Lists the market's levels on the ticket's side and picks the default one; the levels' message goes once they are listed.
+        /// </summary>
+        public async Task LoadLevelsAsync(CancellationToken cancellationToken)
+        {
+            await _initializeKnockoutLevelsListAction.AttachDataContext(this).ExecuteGuarded(
+                CreateKnockoutLevelsParam(MarketPO, KnockoutMarketDirectionViewModel.Direction, false), cancellationToken);
+            LevelsMessageObject.Value.IfSome(message => message.HideMessage());
+        }
+
         /// <summary>
         /// The level input takes the precision of the market's knockout levels.
         /// </summary>
@@ -51,9 +87,29 @@ namespace FenvaRex.Mobile.Core.ViewModels
         }
 
         /// <summary>
-        /// Switching the knockout market runs the ticket's change-market command handed in with the parameters.
+        /// Switching the knockout market moves the ticket to its paired market (loaded first when not yet known; the paired
+        /// market's pair is this one), then runs the ticket's change-market command handed in with the parameters.
         /// </summary>
-        private Task ChangeKnockoutMarket() => NavigationParameter?.ChangeKnockoutMarketCommand?.ExecuteAsync() ?? Task.CompletedTask;
+        private async Task ChangeKnockoutMarket()
+        {
+            if (PairedMarketPO == null)
+            {
+                await _loadPairedMarketAction.AttachDataContext(this).ExecuteGuarded();
+            }
+
+            if (PairedMarketPO != null)
+            {
+                (MarketPO, PairedMarketPO) = (PairedMarketPO, MarketPO);
+                MarketName.Instrument = Market?.Name;
+                ToolbarViewModel.Value = Market?.Spread;
+                if (KnockoutUpDownMarketSelectionPO != null)
+                {
+                    KnockoutUpDownMarketSelectionPO.MarketPO = MarketPO;
+                }
+            }
+
+            await (NavigationParameter?.ChangeKnockoutMarketCommand?.ExecuteAsync() ?? Task.CompletedTask);
+        }
 
         private static IMvxAsyncCommand ActionCommand(Func<Task> action) => new MvxAsyncCommand(action);
 

@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using FenvaRex.Domain.Enums;
@@ -17,10 +18,10 @@ namespace FenvaRex.Mobile.Core.ViewModels
     {
         private readonly ITransactionViewModelBase _transaction;
         private readonly IMarginPool _marginPool;
-        private readonly IUserRepository _userRepository;
+        private readonly Func<IUserRepository> _userRepository;
         private IMargin _accountInfo;
 
-        public TradeClientDataProvider(ITransactionViewModelBase transaction, IMarginPool marginPool, IUserRepository userRepository)
+        public TradeClientDataProvider(ITransactionViewModelBase transaction, IMarginPool marginPool, Func<IUserRepository> userRepository)
         {
             _transaction = transaction;
             _marginPool = marginPool;
@@ -48,9 +49,9 @@ namespace FenvaRex.Mobile.Core.ViewModels
 
         public ICurrency Currency => AccountInfo?.TradeableFunds.Currency;
 
-        public bool IsNfaUser => _userRepository?.GetUser()?.IsNfaUser == true;
+        public bool IsNfaUser => _userRepository()?.GetUser()?.IsNfaUser == true;
 
-        public bool IsDMAUser => _userRepository?.GetUser()?.IsDMAUser == true;
+        public bool IsDMAUser => _userRepository()?.GetUser()?.IsDMAUser == true;
 
         /// <summary>
         /// A knockout market of the instrument traded; the side does not change it.
@@ -59,6 +60,10 @@ namespace FenvaRex.Mobile.Core.ViewModels
             _transaction.MarketPO?.Market is { } market && market.Id == instrumentId && market.IsKnockout;
 
         public Task RefreshInBackgroundAsync() => LoadAccountInfoAsync();
+
+        public IClientAccount EffectiveClientAccount => _userRepository()?.GetUser() is { } user
+            ? user.AccountInformation?.ClientAccounts?.FirstOrDefault(account => account.ClientAccountId == user.CurrentClientAccountId)
+            : null;
 
         private async Task LoadAccountInfoAsync()
         {

@@ -1,7 +1,11 @@
+using FenvaRex.Mobile.Core.Commands.Trade.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Trade;
 using FenvaRex.Mobile.Core.Services;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
@@ -15,9 +19,18 @@ namespace FenvaRex.Mobile.Core.ViewModels
     /// Full ticket that navigates to a preview step when warning marks are shown and otherwise goes
     /// straight to confirmation.
     /// </summary>
-    public class TradeTicketViewModel : TradeTicketViewModelBase, ITradeTicketViewModel
+    public class TradeTicketViewModel : TradeTicketViewModelBase, ITradeTicketViewModel, IInjector<IChangeKnockoutMarketCommandBuilder>
     {
         public IKnockoutTradeTicketViewModel KnockoutTradeTicketViewModel { get; set; }
+
+        public ObservableValue<TicketMessagePO> PerUnptPartialCloseMessageObject { get; } = new ObservableValue<TicketMessagePO>();
+
+        public ObservableValue<TicketMessagePO> DisableAmountMessageObject { get; set; } = new ObservableValue<TicketMessagePO>();
+
+        /// <summary>
+        /// The knockout part's change of market runs through the ticket's command.
+        /// </summary>
+        public void Inject(IChangeKnockoutMarketCommandBuilder service) => ChangeKnockoutMarketCommand = service.Get(this);
 
         public override void ViewStart()
         {

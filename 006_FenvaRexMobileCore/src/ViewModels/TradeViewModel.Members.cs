@@ -95,7 +95,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
 
         public DistanceOption DistancePipsOption { get; } = new DistanceOption();
 
-        private TradeClientDataProvider ClientDataProvider => _clientDataProvider ??= new TradeClientDataProvider(this, _marginPool, UserRepository);
+        private TradeClientDataProvider ClientDataProvider => _clientDataProvider ??= new TradeClientDataProvider(this, _marginPool, () => UserRepository);
 
         private ConditionalAmountTextLabelHolder ConditionalAmountTextLabelHolder => new ConditionalAmountTextLabelHolder(LocalizationProvider, Market, Quantity);
 

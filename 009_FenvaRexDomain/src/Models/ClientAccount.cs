@@ -64,5 +64,10 @@ namespace FenvaRex.Domain.Models
         public string AccountGroupName => accountGroupName;
 
         public IClientAccountCreationDate ClientAccountCreationDate => clientAccountCreationDate;
+
+        /// <summary>
+        /// The account information the server sends names no such distance, so it is none.
+        /// </summary>
+        public decimal? MinStopLimitPecentageValue => null;
     }
 }

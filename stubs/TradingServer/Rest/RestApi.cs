@@ -183,7 +183,8 @@ public static class RestApi
         }));
 
         // Markets.
-        // A market's settings: its settings type from markets.json, its underlying type from its tag, its current prices, whether it is a knockout market.
+        // A market's settings: its settings type from markets.json, its underlying type from its tag, its current prices, whether it is a knockout market
+        // (and then its bull/bear side and its paired market).
         ApiMarketInformationDTO Info(MarketPrice p) => new()
         {
             MarketId = p.Market.Id, Name = p.Market.Name, PriceDecimalPlaces = p.Market.Decimals, BetPer = 1, BidPrice = p.Bid, OfferPrice = p.Offer,
@@ -192,7 +193,8 @@ public static class RestApi
             MarketUnderlyingTypeName = p.Market.Tag, PointFactorDivisor = p.Market.Tag == "FX" ? 10000 : 1, MarketType = SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketType.Ordinary,
             MarketCurrencyId = TradingState.CurrencyId(p.Market.Tag == "FX" ? "USD" : "GBP"), WebMinSize = 1, MaxSize = 1000, MarginFactor = 5, MarginFactorUnits = SOLRIRO.FenvaRex.Endpoints.Market.Enums.DistanceUnits.Percentage,
             MinDistance = 0, MinDistanceUnits = SOLRIRO.FenvaRex.Endpoints.Market.Enums.DistanceUnits.Points, AllowRollover = true,
-            MarketState = SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketState.Tradable, IsKnockout = p.Market.Knockout
+            MarketState = SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketState.Tradable, IsKnockout = p.Market.Knockout,
+            Knockout = p.Market.Knockout ? new ApiMarketKnockoutDTO { BullBear = p.Market.BullBear, PairedMarket = p.Market.PairedMarket } : null
         };
         IEnumerable<MarketPrice> Search(string query, int? tagId) => state.Prices
             .Where(p => string.IsNullOrEmpty(query) || p.Market.Name.Contains(query, StringComparison.OrdinalIgnoreCase) || p.Market.Id.ToString() == query)

@@ -7,6 +7,7 @@ using FenvaRex.Mobile.Core.Actions.Trade.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Actions.ActionsParameters;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Trade;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Actions.Trade
@@ -51,6 +52,10 @@ namespace FenvaRex.Mobile.Core.Actions.Trade
 
             // Direction and its read-only flag come straight from the navigation params.
             DataContext.KnockoutMarketDirectionViewModel.LoadFromViewModel(knockoutMarketDirectionParam);
+
+            // The up/down selection runs the ticket's change of market when the other side is picked.
+            DataContext.KnockoutUpDownMarketSelectionPO = new KnockoutUpDownMarketSelectionPO(DataContext.MarketPO, TransactionOutput.Trade, direction,
+                DataContext.ChangeKnockoutMarketCommand, isDirectionReadOnly);
         }
     }
 }

@@ -4,9 +4,11 @@ using System.Threading.Tasks;
 using FenvaRex.Domain;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Trade.Interfaces;
+using FenvaRex.Mobile.Core.Custom.Collections;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Base;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using FenvaRex.Mobile.Core.PresentationObjects.Trade;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using FluentValidation;
@@ -41,9 +43,8 @@ namespace FenvaRex.Mobile.Core.Commands.Trade
         {
             ReinitializeTradeTicket();
             
-            // The data context must also implement IKnockoutTradeTicketViewModel, otherwise this
-            // cast throws InvalidCastException.
-            IKnockoutTradeTicketViewModel knockoutTradeTicketViewModel = (IKnockoutTradeTicketViewModel)DataContext;
+            // The ticket holds its knockout part as KnockoutTradeTicketViewModel.
+            IKnockoutTradeTicketViewModel knockoutTradeTicketViewModel = DataContext.KnockoutTradeTicketViewModel;
             
             UpdateKnockoutUpDownMarketSelectionPO(knockoutTradeTicketViewModel);
 
@@ -62,7 +63,7 @@ namespace FenvaRex.Mobile.Core.Commands.Trade
             await knockoutTradeTicketViewModel.LoadLevelsAsync(cancellationToken);
 
             // Handlers on the level PO's descendants are detached after the new levels load.
-            knockoutTradeTicketViewModel.KnockoutLevelPO.DetachDescendantsHandlers();
+            knockoutTradeTicketViewModel.SelectedKnockoutLevel.DetachDescendantsHandlers();
         }
 
         #endregion
@@ -72,11 +73,9 @@ namespace FenvaRex.Mobile.Core.Commands.Trade
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ReinitializeTradeTicket()
         {
-            // The same DataContext is read through both interfaces, so the earlier cast
-            // precondition applies here as well.
             ITradeTicketViewModel tradeTicketViewModel = (ITradeTicketViewModel) DataContext;
             
-            IKnockoutTradeTicketViewModel knockoutTradeTicketViewModel = (IKnockoutTradeTicketViewModel)DataContext;
+            IKnockoutTradeTicketViewModel knockoutTradeTicketViewModel = tradeTicketViewModel.KnockoutTradeTicketViewModel;
 
             knockoutTradeTicketViewModel.TextChangeBuySellMessageObject.Value.IfSome(m => m.HideMessage());
             
@@ -84,23 +83,23 @@ namespace FenvaRex.Mobile.Core.Commands.Trade
             
             // Clears the previous response, amount message and selected level so nothing from the
             // old market carries over.
-            tradeTicketViewModel.TradeResponse = null;
+            tradeTicketViewModel.TransactionResponse = null;
             tradeTicketViewModel.DisableAmountMessageObject = null;
-            knockoutTradeTicketViewModel.SelectedLevelPO = null;
+            knockoutTradeTicketViewModel.SelectedKnockoutLevel = null;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void UpdateKnockoutUpDownMarketSelectionPO(IKnockoutTradeTicketViewModel knockoutTradeTicketViewModel)
         {
-            IClientAccountViewModel clientAccountViewModel = CurrentClientAccount;
+            IClientAccountViewModel clientAccountViewModel = DataContext.TradeViewModel.ClientAccountViewModel;
             
             // Only a market explicitly marked Cfd gets the plain spread; a null DmaCfd falls
             // through to the knockout spread.
-            if (knockoutTradeTicketViewModel.MarketSelectionPO.Market.DmaCfd.HasValue
-                && (knockoutTradeTicketViewModel.MarketSelectionPO.Market.DmaCfd == DmaCfdType.Cfd))
+            if (knockoutTradeTicketViewModel.KnockoutUpDownMarketSelectionPO.Market.DmaCfd.HasValue
+                && (knockoutTradeTicketViewModel.KnockoutUpDownMarketSelectionPO.Market.DmaCfd == DmaCfdType.Cfd))
             {
                 knockoutTradeTicketViewModel
-                    .MarketSelectionPO
+                    .KnockoutUpDownMarketSelectionPO
                     .RefreshSpread(clientAccountViewModel
                     .EffectiveClientAccount
                     .MinStopLimitPecentageValue);
@@ -108,7 +107,7 @@ namespace FenvaRex.Mobile.Core.Commands.Trade
             else
             {
                 knockoutTradeTicketViewModel
-                    .MarketSelectionPO
+                    .KnockoutUpDownMarketSelectionPO
                     .RefreshKnockoutSpread(clientAccountViewModel
                     .EffectiveClientAccount
                     .MinStopLimitPecentageValue);
@@ -125,7 +124,7 @@ namespace FenvaRex.Mobile.Core.Commands.Trade
                 .BetTypesPricesPO.TryGetValue(knockoutTradeTicketViewModel.BetType)
                 .IfSome(out KnockoutBetTypesPricePO knockoutBetTypesPricePO) 
                     ? knockoutBetTypesPricePO
-                        .GetBetTypePrice(knockoutTradeTicketViewModel.MarketSelectionPO.IsBuyDirection)
+                        .GetBetTypePrice(knockoutTradeTicketViewModel.KnockoutUpDownMarketSelectionPO.IsBuyDirection)
                     : null;
         }
 

@@ -87,6 +87,11 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Knockouts
                 : (Value - price < KnockoutDownMinDistance ? KnockoutLevelError.DownLevelTooClose : null);
             IsValid = Error == null;
         }
+
+        /// <summary>
+        /// A level holds no POs with handlers of their own, so only its own events are detached.
+        /// </summary>
+        public void DetachDescendantsHandlers() => DetachEvents();
         #endregion
     }
 }

@@ -27,6 +27,23 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Trade
 
         public bool IsBuyButtonEnabled => !ButtonsDisabled;
 
+        public bool IsBuyDirection => Direction == Direction.Buy;
+
+        /// <summary>
+        /// Shows the spread and prices of the market now selected. The account's least stop/limit distance (in percent) does
+        /// not change the spread shown here.
+        /// </summary>
+        public void RefreshSpread(decimal? minStopLimitPercentage)
+        {
+            RefreshMarketPrices();
+            RaisePropertyChanged(nameof(IsSpreadValueVisible));
+        }
+
+        /// <summary>
+        /// A knockout market's spread is its market's spread.
+        /// </summary>
+        public void RefreshKnockoutSpread(decimal? minStopLimitPercentage) => RefreshSpread(minStopLimitPercentage);
+
         private Task ChangeKnockoutMarket(Direction direction) =>
             _changeKnockoutMarketCommand?.ExecuteAsync() ?? Task.CompletedTask;
     }

@@ -214,7 +214,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		/// <summary>
 		/// The server's reply to the last transaction placed (the trade the trade action placed, or the order).
 		/// </summary>
-		public ITradeOrder TransactionResponse { get => _transactionResponse; private set => SetProperty(ref _transactionResponse, value); }
+		public ITradeOrder TransactionResponse { get => _transactionResponse; set => SetProperty(ref _transactionResponse, value); }
 
 		/// <summary>
 		/// The step that follows the last placed trade (its confirmation parameters).

@@ -1,4 +1,5 @@
 using System.Threading.Tasks;
+using FenvaRex.Domain.Models.Interfaces;
 
 namespace FenvaRex.Mobile.Core.ViewModels.Interfaces
 {
@@ -8,5 +9,10 @@ namespace FenvaRex.Mobile.Core.ViewModels.Interfaces
     public interface IClientAccountViewModel
     {
         Task RefreshInBackgroundAsync();
+
+        /// <summary>
+        /// The client account the user trades under now.
+        /// </summary>
+        IClientAccount EffectiveClientAccount { get; }
     }
 }

@@ -1,8 +1,14 @@
 using System;
+using System.Collections.Generic;
+using System.Threading;
+using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Knockouts;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
+using FenvaRex.Mobile.Core.PresentationObjects.Trade;
+using FenvaRex.Mobile.Core.ViewModels.Base;
+using MvvmCross.Commands;
 
 namespace FenvaRex.Mobile.Core.ViewModels.Interfaces
 {
@@ -50,5 +56,50 @@ namespace FenvaRex.Mobile.Core.ViewModels.Interfaces
         /// Run (on the main thread) each time a level is picked.
         /// </summary>
         Action OnSelectedKnockoutLevelChanged { set; }
+
+        /// <summary>
+        /// Moves the ticket to its paired market (the up/down selection runs it).
+        /// </summary>
+        IMvxAsyncCommand ChangeKnockoutMarketCommand { get; }
+
+        /// <summary>
+        /// The up/down selection: its side is the knockout market's.
+        /// </summary>
+        KnockoutUpDownMarketSelectionPO KnockoutUpDownMarketSelectionPO { get; set; }
+
+        /// <summary>
+        /// The message over the buy/sell text; none on this ticket.
+        /// </summary>
+        ObservableValue<TicketMessagePO> TextChangeBuySellMessageObject { get; }
+
+        /// <summary>
+        /// The message over the levels while they load.
+        /// </summary>
+        ObservableValue<TicketMessagePO> LevelsMessageObject { get; }
+
+        /// <summary>
+        /// The knockout prices of each bet type the market has; a market without bet types has none.
+        /// </summary>
+        IReadOnlyDictionary<string, KnockoutBetTypesPricePO> BetTypesPricesPO { get; }
+
+        /// <summary>
+        /// The bet type traded; none for a market without bet types.
+        /// </summary>
+        string BetType { get; }
+
+        /// <summary>
+        /// The knockout price of the bet type traded, for the side traded.
+        /// </summary>
+        IFormattedDecimal SelectedKnockoutPricePO { get; set; }
+
+        /// <summary>
+        /// Whether the levels listed still fit the ticket's market.
+        /// </summary>
+        Task<bool> IsDirectionValidForLevelsAsync(CancellationToken cancellationToken);
+
+        /// <summary>
+        /// Lists the levels of the ticket's market (and picks one).
+        /// </summary>
+        Task LoadLevelsAsync(CancellationToken cancellationToken);
     }
 }

@@ -1,3 +1,6 @@
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Trade;
+using FenvaRex.Mobile.Core.ViewModels.Base;
 using MvvmCross.Commands;
 
 namespace FenvaRex.Mobile.Core.ViewModels.Interfaces
@@ -10,6 +13,21 @@ namespace FenvaRex.Mobile.Core.ViewModels.Interfaces
         IMvxAsyncCommand ChangeKnockoutMarketCommand { get; }
 
         IKnockoutTradeTicketViewModel KnockoutTradeTicketViewModel { get; set; }
+
+        /// <summary>
+        /// The server's reply to the last transaction placed.
+        /// </summary>
+        ITradeOrder TransactionResponse { get; set; }
+
+        /// <summary>
+        /// The message over a partial close of a per-unit position; none on this ticket.
+        /// </summary>
+        ObservableValue<TicketMessagePO> PerUnptPartialCloseMessageObject { get; }
+
+        /// <summary>
+        /// The message shown while the amount cannot be edited; none when not set.
+        /// </summary>
+        ObservableValue<TicketMessagePO> DisableAmountMessageObject { get; set; }
 
         /// <summary>
         /// Call after the selected knockout level changes so derived ticket values are recomputed.

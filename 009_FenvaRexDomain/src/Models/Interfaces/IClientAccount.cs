@@ -61,5 +61,10 @@ namespace FenvaRex.Domain.Models.Interfaces
         /// The date when the account is created.
         /// </summary>
         IClientAccountCreationDate ClientAccountCreationDate { get; }
+
+        /// <summary>
+        /// The least distance of the account's stops and limits from the price, in percent; none when the account sets none.
+        /// </summary>
+        decimal? MinStopLimitPecentageValue { get; }
     }
 }

@@ -74,5 +74,10 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Knockouts.Interfaces
         /// Checks the level against the minimum distances from the market's current price.
         /// </summary>
         void RefineKnockOuts();
+
+        /// <summary>
+        /// Detaches the handlers of the POs the level holds (and its own).
+        /// </summary>
+        void DetachDescendantsHandlers();
     }
 }

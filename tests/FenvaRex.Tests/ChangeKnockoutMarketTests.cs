@@ -1,0 +1,49 @@
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Host;
+using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
+using FenvaRex.Mobile.Core.NavigationParams;
+using FenvaRex.Mobile.Core.ViewModels;
+using FenvaRex.Tests.MobileCore.ViewModels;
+using MvvmCross;
+using MvvmCross.Presenters;
+
+namespace FenvaRex.Tests;
+
+/// <summary>The knockout ticket's change of market (issue 23): ChangeKnockoutMarketCommandBuilder, the trade ticket's command.</summary>
+public class ChangeKnockoutMarketTests
+{
+    /// <summary>The knockout ticket moved to its paired market through its change-market command (which runs the ticket's) lists the
+    /// paired market's levels, picks one of them, and the trade screen's knockout level follows.</summary>
+    [Fact]
+    public async Task KnockoutTicketChangedToItsPairedMarketListsThatMarketsLevels()
+    {
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var bull = state.Prices.Single(p => p.Market.Knockout && p.Market.BullBear == "Bull").Market;
+            var bear = state.Prices.Single(p => p.Market.Id == bull.PairedMarket).Market;
+            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(bull.Id);
+            await Mvx.IoCProvider.Resolve<ISearchMarketNavigateToTradeAction>().ExecuteGuarded(new NavigateToTradeTicketParams(market, Direction.Buy));
+            var ticket = Assert.IsType<TradeTicketViewModel>(((ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>()).Current);
+            for (var i = 0; i < 100 && ticket.KnockoutTradeTicketViewModel is not { SelectedKnockoutLevel: not null, KnockoutUpDownMarketSelectionPO: not null }; i++)
+                await Task.Delay(50);
+            var knockout = Assert.IsType<KnockoutTradeTicketViewModel>(ticket.KnockoutTradeTicketViewModel);
+            Assert.All(knockout.KnockoutLevels, level => Assert.Equal(bull.Name, level.Symbol));
+
+            await knockout.ChangeKnockoutMarketCommand.ExecuteAsync();
+
+            Assert.Equal(bear.Id, knockout.MarketId);
+            Assert.NotEmpty(knockout.KnockoutLevels);
+            Assert.All(knockout.KnockoutLevels, level => Assert.Equal(bear.Name, level.Symbol));
+            Assert.Contains(knockout.SelectedKnockoutLevel, knockout.KnockoutLevels);
+            for (var i = 0; i < 100 && !Equals(ticket.TradeViewModel.KnockoutTransactionOption.SelectedOption, knockout.SelectedKnockoutLevel.Value); i++)
+                await Task.Delay(50);
+            Assert.Equal(knockout.SelectedKnockoutLevel.Value, ticket.TradeViewModel.KnockoutTransactionOption.SelectedOption);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+}
