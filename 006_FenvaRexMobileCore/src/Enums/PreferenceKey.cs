@@ -6,6 +6,7 @@ namespace FenvaRex.Mobile.Core.Enums
     /// </summary>
     public enum PreferenceKey
     {
-        MobileOTCHedging
+        MobileOTCHedging,
+        DefaultToBuyLastOnTradeTicket
     }
 }

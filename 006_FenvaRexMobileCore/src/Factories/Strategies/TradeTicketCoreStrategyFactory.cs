@@ -1,4 +1,6 @@
 using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Extensions;
+using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Factories.Strategies.Interfaces;
 using FenvaRex.Mobile.Core.Strategies.TradeTicket.Interfaces;
 using FenvaRex.Mobile.Core.Strategies.TradeTicket.TradeTicketCryptoCore;
@@ -18,15 +20,23 @@ namespace FenvaRex.Mobile.Core.Factories.Strategies
 
         /// <summary>
         /// One strategy is injected per asset class. Supporting another asset class means adding a
-        /// new constructor parameter and field here.
+        /// new constructor parameter and field here. The crypto strategy is held out of the build
+        /// (another version), so none is injected until it joins.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public TradeTicketCoreStrategyFactory(
             ITradeTicketCoreCashEquityStrategy tradeTicketCoreCashEquityStrategy, 
-            ITradeTicketCoreCryptoStrategy tradeTicketCoreCryptoStrategy)
+            ITradeTicketCoreCryptoStrategy tradeTicketCoreCryptoStrategy = null)
         {
             _tradeTicketCoreCashEquityStrategy = tradeTicketCoreCashEquityStrategy;
             _tradeTicketCoreCryptoStrategy = tradeTicketCoreCryptoStrategy;
         }
+
+        /// <summary>
+        /// A crypto market's ticket takes the crypto strategy, any other the cash-equity one.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ITradeTicketCoreStrategy Create(IMarket market) =>
+            market.IsCryptoMarket() ? _tradeTicketCoreCryptoStrategy : _tradeTicketCoreCashEquityStrategy;
     }
 }

@@ -15,12 +15,13 @@ namespace FenvaRex.Mobile.Core.IoC.Modules
 		public void Load(IContainer container)
 		{
 			// Only types in this module's own assembly are scanned, matched by name suffix; the
-			// scope reuse matches the adapter strategies.
+			// scope reuse matches the adapter strategies. A strategy the single-instance sweep
+			// registered already keeps that registration.
 			var strategyTypes = typeof(StrategiesAssemblyModule).GetTypeInfo().Assembly
 				.GetTypes()
 				.Where(type => type.IsClass && !type.IsAbstract && (type.Name.EndsWith(StrategyName) || type.Name.EndsWith(StrategyContextName)));
 
-			container.RegisterMany(strategyTypes, reuse: Reuse.InCurrentScope);
+			container.RegisterMany(strategyTypes, reuse: Reuse.InCurrentScope, ifAlreadyRegistered: IfAlreadyRegistered.Keep);
 		}
 	}
 }

@@ -54,11 +54,13 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
             Array.IndexOf(TradeableMarketStatuses, marketStatusSummary) >= 0;
 
         /// <summary>
-        /// Places the estimated quantity at the market's price on the user's current trading account.
+        /// Places the estimated quantity at the market's price on the user's current trading account, under the order's
+        /// transaction id.
         /// </summary>
         public override async Task<IPlaceOrderV2ExecutionResult> PlaceOrder(IMarket market, Direction direction)
         {
             var parameters = new MarketTradeV2ActionParams(_userRepository.GetUser().CurrentTradingAccount.TradingAccountId, market, _estimatedQuantity, direction);
+            OrderTransactionId = parameters.TransactionId;
             var response = await _placeTradeV2Action.ExecuteGuarded(parameters);
             return new PlaceOrderV2ExecutionResult(response, response?.ExecutionResult ?? OrderV2ExecutionResult.Failed);
         }

@@ -22,6 +22,13 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2
 
         public async Task<TransactionTypeV2> GetPreferredTransactionType(IMarketPO marketPO)
         {
+            // The order type last chosen on this market comes first.
+            var lastSelected = await _clientPreferencesRepository.Get<TransactionTypeV2>(LastSelectedTransactionTypeKey(marketPO.Id));
+            if (lastSelected != null && lastSelected.Value != TransactionTypeV2.Auto)
+            {
+                return lastSelected.Value;
+            }
+
             // The client preference applies only to markets that allow both sides; other markets
             // always default to Offer.
             if (marketPO.AllowsBidAndOffer())
@@ -50,5 +57,16 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2
 
             return false;
         }
+
+        public async Task SaveLastSelectedTransactionTypeForMarketId(int marketId, TransactionTypeV2 transactionTypeV2) =>
+            await _clientPreferencesRepository.Save(LastSelectedTransactionTypeKey(marketId), transactionTypeV2.ToString());
+
+        /// <summary>
+        /// A forex market whose side is the one given.
+        /// </summary>
+        private static bool IsForexAndTransactionType(int marketId, TransactionTypeV2 side, TransactionTypeV2 transactionTypeV2) =>
+            transactionTypeV2 == side && Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(marketId).GetAwaiter().GetResult()?.IsSpotFX == true;
+
+        private static string LastSelectedTransactionTypeKey(int marketId) => $"TRADE_TICKET_V2_TRANSACTION_TYPE_{marketId}";
     }
 }

@@ -1,5 +1,9 @@
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
+using System.Threading.Tasks;
+using FenvaRex.Domain.Factories.Interfaces;
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.ChangesNotifications;
 using FenvaRex.Domain.Enums;
@@ -7,8 +11,16 @@ using FenvaRex.Domain.Models.Subscriptions.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Common.Interfaces;
 using FenvaRex.Mobile.Core.Enums.TradeV2;
 using FenvaRex.Mobile.Core.Factories.PresentationObjects.TradeV2.Interfaces;
+using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
+using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Market.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Trade;
+using FenvaRex.Mobile.Core.PresentationObjects.Trade.Interfaces;
+using FenvaRex.Mobile.Core.Services.TradeV2.DataServices;
+using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
+using MapsterMapper;
 using FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Strategies.TradeTicket.Base;
 using FenvaRex.Mobile.Core.Strategies.TradeTicket.Interfaces;
@@ -37,68 +49,156 @@ namespace FenvaRex.Mobile.Core.Strategies.TradeTicket
     /// </summary>
     private readonly object _quantityLock;
     /// <summary>
-    /// Tracks whether the market has a price; the empty handlers never update it.
+    /// Tracks whether the market has a price.
     /// </summary>
     private bool _marketHasPrice;
     /// <summary>
-    /// Holds the last market status so a repeat can be told from a change; the empty handlers never
-    /// set it.
+    /// Holds the last market status so a repeat can be told from a change.
     /// </summary>
     private MarketStatusSummary _previousMarketStatus;
+
+    [MethodImpl(MethodImplOptions.NoInlining)]
+    public TradeTicketCoreCashEquityStrategy(
+      ITradeTicketOrderTypesPOFactory tradeTicketOrderTypesPoFactory,
+      IMapper mapper,
+      ITradeTicketV2PreferredTransactionTypeService tradeTicketV2PreferredTransactionTypeService,
+      ITradeTicketMarketStatusPOFactory tradeTicketMarketStatusPOFactory,
+      ILocalizationProvider localizationProvider,
+      IPopToRootAndNavigateToViewModelAction<PortfolioViewModel, IPortfolioPrepareParams> navigateToOrdersAndPositionsAction,
+      ITaskFactory taskFactory)
+      : base(tradeTicketOrderTypesPoFactory, mapper, tradeTicketV2PreferredTransactionTypeService)
+    {
+      _tradeTicketMarketStatusPOFactory = tradeTicketMarketStatusPOFactory;
+      _localizationProvider = localizationProvider;
+      _navigateToOrdersAndPositionsAction = navigateToOrdersAndPositionsAction;
+      _requestSimulationV2FunctionDebouncer = new FunctionDebouncer(TimeSpan.FromMilliseconds(500), taskFactory);
+      _quantityLock = new object();
+      DisclaimerType = DisclaimerType.CashEquity;
+      IsCloseOkButtonAvailable = true;
+    }
 
     public override DisclaimerType DisclaimerType { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
     public override bool IsCloseOkButtonAvailable { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
+    /// <summary>
+    /// The order types follow the market's price and status; each shows the market's working hours.
+    /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public override void Prepare(ITradeTicketV2ViewModelParams parameters)
     {
+      base.Prepare(parameters);
+      _previousMarketStatus = MarketPO.Market.MarketPrice?.MarketStatusSummary ?? MarketStatusSummary.Normal;
+      _marketHasPrice = MarketPO.Market.HasPrice;
+      MarketPO.PropertyChanged += MarketPOOnPropertyChanged;
+      SetupMarketStatus();
+      SetupMarketWorkingHours();
+      UpdateQuantityInAllTabs(TradeTicketOrderTypesPO.SelectedCollectionItem);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     public override void Destroy()
     {
+      if (MarketPO != null)
+      {
+        MarketPO.PropertyChanged -= MarketPOOnPropertyChanged;
+      }
+
+      base.Destroy();
     }
 
     /// <summary>
-    /// This handler is async void, so an exception inside it is not seen by the event raiser.
+    /// A new order goes to the open orders of the portfolio.
+    /// </summary>
+    public override Task NavigateOnNewOrderReceived() =>
+      _navigateToOrdersAndPositionsAction.ExecuteGuarded(PortfolioPrepareParams.OpenOrders);
+
+    /// <summary>
+    /// A placed market order opens a position and goes to the open positions; any other order goes to the open orders.
+    /// </summary>
+    public override Task NavigateOnOrderClosed(IPlaceOrderV2Response parameter) =>
+      TradeTicketOrderTypesPO.SelectedCollectionItem?.TransactionType == TransactionTypeV2.Market
+        ? _navigateToOrdersAndPositionsAction.ExecuteGuarded(PortfolioPrepareParams.OpenPositions)
+        : NavigateOnNewOrderReceived();
+
+    /// <summary>
+    /// A newly selected order type takes the ticket's quantity and the market's status.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    protected override async void SelectedTabOnPropertyChanged(object sender, PropertyChangedEventArgs e)
+    protected override void SelectedTabOnPropertyChanged(object sender, PropertyChangedEventArgs e)
     {
+      base.SelectedTabOnPropertyChanged(sender, e);
+      if (e.PropertyName == nameof(TradeTicketOrderTypesPO.SelectedCollectionItem))
+      {
+        UpdateQuantityInAllTabs(TradeTicketOrderTypesPO.SelectedCollectionItem);
+        ApplyMarketStatus();
+      }
     }
 
     /// <summary>
-    /// This handler is async void as well; the same applies to its exceptions.
+    /// A new side changes whether the order can be placed.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
-    protected override async void MarketDirectionSelectionPOOnPropertyChanged(object sender, PropertyChangedEventArgs e)
+    protected override void MarketDirectionSelectionPOOnPropertyChanged(object sender, PropertyChangedEventArgs e)
     {
+      base.MarketDirectionSelectionPOOnPropertyChanged(sender, e);
+      if (e.PropertyName == nameof(IMarketDirectionSelectionPO.Direction))
+      {
+        RaisePlaceTradeOrderCanExecuteChanged(e);
+      }
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void MarketPOOnPropertyChanged(object sender, PropertyChangedEventArgs e)
     {
+      var hasPrice = MarketPO.Market.HasPrice;
+      var marketStatus = MarketPO.Market.MarketPrice?.MarketStatusSummary ?? MarketStatusSummary.Normal;
+      if (hasPrice == _marketHasPrice && marketStatus == _previousMarketStatus)
+      {
+        return;
+      }
+
+      _marketHasPrice = hasPrice;
+      _previousMarketStatus = marketStatus;
+      ApplyMarketStatus();
+      RaisePlaceTradeOrderCanExecuteChanged(e);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void SimulatedOrderSubscriptionOnValueChanged(object sender, OrderSimulatedV2Change e)
     {
+      // Only a reason id of 1 is a successful simulation; any other is an error calculating the costs.
+      if (e.OrderReasonId != 1)
+      {
+        SetErrorCalculatingCosts();
+        return;
+      }
+
+      RaiseErrorChanged(null);
+      (TradeTicketOrderTypesPO.SelectedCollectionItem as ISimulatableOrder)?.CalculateOrderSummary(MarketPO.Market, e);
+      UpdateOrderSummaryPOTotalText();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void SetErrorCalculatingCosts()
     {
+      RaiseErrorChanged(new TradeErrorPO("Error", _localizationProvider["ErrorCalculatingCosts"], TradeErrorType.CalculateCommissionCostsFailed));
+      (TradeTicketOrderTypesPO.SelectedCollectionItem as ITradeTicketCashEquityOrderTypePOBase)?.OrderSummaryPO?.Reset();
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void UpdateOrderSummaryPOTotalText()
     {
+      RaiseCurrentSegmentPropertyChanged(new PropertyChangedEventArgs(nameof(ITradeTicketCashEquityOrderTypePOBase.OrderSummaryPO)));
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void SetupMarketWorkingHours()
     {
+      foreach (var presenter in TradeTicketOrderTypesPO.CollectionItems.OfType<IMarketWorkingHoursPresenter>())
+      {
+        presenter.SetupMarketWorkingHours(MarketPO);
+      }
     }
 
     /// <summary>
@@ -107,32 +207,57 @@ namespace FenvaRex.Mobile.Core.Strategies.TradeTicket
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void UpdateQuantityInAllTabs(object sender)
     {
+      if (sender is not ITradeTicketOrderTypePOBase changed || changed.Quantity == null)
+      {
+        return;
+      }
+
+      lock (_quantityLock)
+      {
+        foreach (var orderType in TradeTicketOrderTypesPO.CollectionItems.Where(t => t != changed))
+        {
+          orderType.Quantity = changed.Quantity;
+        }
+      }
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void ApplyMarketStatus()
     {
+      var cashEquityOrderTypePos = TradeTicketOrderTypesPO.CollectionItems.OfType<ITradeTicketCashEquityOrderTypePOBase>().ToList();
+      RemoveMarketStatusForRequiredPos(cashEquityOrderTypePos);
+      ApplyMarketStatusForRequiredPos(cashEquityOrderTypePos);
     }
 
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void SetupMarketStatus()
     {
+      ApplyMarketStatus();
     }
 
     /// <summary>
-    /// Empty, so market status is never applied to the order type objects.
+    /// Shows the market's status on the order types that do not trade in it.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void ApplyMarketStatusForRequiredPos(IList<ITradeTicketCashEquityOrderTypePOBase> cashEquityOrderTypePos)
     {
+      var marketStatusPO = _tradeTicketMarketStatusPOFactory.Create(_previousMarketStatus);
+      foreach (var orderTypePO in cashEquityOrderTypePos.Where(po => !po.TradeableMarketStatuses.Contains(_previousMarketStatus)))
+      {
+        orderTypePO.TradeTicketMarketStatusPO = marketStatusPO;
+      }
     }
 
     /// <summary>
-    /// Empty, so nothing is removed from the order type objects either.
+    /// Takes the status notice off the order types that trade in the market's status.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     private void RemoveMarketStatusForRequiredPos(IList<ITradeTicketCashEquityOrderTypePOBase> cashEquityOrderTypePos)
     {
+      foreach (var orderTypePO in cashEquityOrderTypePos.Where(po => po.TradeableMarketStatuses.Contains(_previousMarketStatus)))
+      {
+        orderTypePO.TradeTicketMarketStatusPO = null;
+      }
     }
   }
 }

@@ -6,8 +6,6 @@ using System.Threading.Tasks;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
-using FenvaRex.Mobile.Core.Actions.ActionsParameters.TradeV2;
-using FenvaRex.Mobile.Core.Actions.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Factories.Options.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
@@ -16,19 +14,18 @@ using FenvaRex.Mobile.Core.PresentationObjects.Trade;
 using FenvaRex.Mobile.Core.PresentationObjects.Trade.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
-using FenvaRex.Mobile.Core.Services.TradeV2.DataServices;
+using FenvaRex.Mobile.Core.Strategies.TradeTicket.Interfaces;
 using MvvmCross.Plugin.Messenger;
 using MvvmCross.ViewModels;
 
 namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
 {
     /// <summary>
-    /// The V2 ticket's state and services: the market and side it was opened on, its order types and order, the
-    /// chart overlay, and the placing of its order through the V2 place-trade action.
+    /// The V2 ticket's state and services: the market and side it was opened on, the core strategy context that holds
+    /// its order types and places the selected one's order, and the chart overlay.
     /// </summary>
     public partial class TradeTicketV2ViewModel : IMvxViewModel<ITradeTicketV2ViewModelParams>
     {
-        private readonly IPlaceTradeV2Action _placeTradeV2Action;
         private readonly IUserRepository _clientAccountProvider;
         private readonly IOrderExpirationTypeOptionFactory _orderExpirationTypeOptionFactory;
         private readonly IUiCoordinator _uiCoordinator;
@@ -58,14 +55,14 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
         private IOrderExpirationTypeOption _orderDurationsOptionLogicService;
         private TradeOrderOptionsContentSource tradeTicketV2ContentSource;
         private DirectionSelectionHolder directionSelectionHolder;
-        private TradeTicketV2CoreContext _tradeOrderModel;
+        private readonly ITradeTicketCoreStrategyContext _tradeOrderModel;
 
-        public TradeTicketV2ViewModel(IPlaceTradeV2Action placeTradeV2Action, IUserRepository userRepository,
+        public TradeTicketV2ViewModel(ITradeTicketCoreStrategyContext tradeTicketCoreStrategyContext, IUserRepository userRepository,
             IOrderExpirationTypeOptionFactory orderExpirationTypeOptionFactory, IUiCoordinator uiCoordinator, IPriceSnapService priceSnapService,
             ITradeTicketV2ChartBuilder chartBuilder, IOnTradeOrderChartBuilder onTradeOrderBuilder, IWidgetsRepository widgetsRepository,
             IHistoryService history, IAggregatedSettingsService aggregatedSettingsService)
         {
-            _placeTradeV2Action = placeTradeV2Action;
+            _tradeOrderModel = tradeTicketCoreStrategyContext;
             _clientAccountProvider = userRepository;
             _orderExpirationTypeOptionFactory = orderExpirationTypeOptionFactory;
             _uiCoordinator = uiCoordinator;
@@ -82,20 +79,15 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
 
         public IMarketHolder SelectedMarketHolder => this;
 
-        public IMarketDirectionSelectionPO MarketDirectionSelectionPO { get; private set; }
+        public IMarketDirectionSelectionPO MarketDirectionSelectionPO => _tradeOrderModel.MarketDirectionSelectionPO;
 
-        public TradeTicketV2OrderTypesPO TradeTicketOrderTypesPO { get; private set; }
+        public ITradeTicketOrderTypesPO TradeTicketOrderTypesPO => _tradeOrderModel.TradeTicketOrderTypesPO;
 
-        public TradeTicketV2CoreContext TradeTicketCoreStrategyContext => _tradeOrderModel;
+        public ITradeTicketCoreStrategyContext TradeTicketCoreStrategyContext => _tradeOrderModel;
 
         public PlaceTradeV2Command PlaceTradeCommand { get; private set; }
 
         public PlaceTradeOrderState PlaceTradeTradeOrder { get; } = new PlaceTradeOrderState();
-
-        /// <summary>
-        /// The order the ticket placed last.
-        /// </summary>
-        public IPlaceOrderV2Response PlaceOrderResponse { get; private set; }
 
         public TradeDirection SelectedDirection
         {
@@ -110,13 +102,11 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
         }
 
         public TransactionTypeWithDirectionV2 TransactionType =>
-            TradeTicketOrderTypesPO?.SelectedItem?.TransactionTypeV2 == TransactionTypeV2.Limit
-                ? SelectedDirection == TradeDirection.Buy ? TransactionTypeWithDirectionV2.BuyLimit : TransactionTypeWithDirectionV2.SellLimit
-                : TradeTicketOrderTypesPO?.SelectedItem?.TransactionTypeV2 == TransactionTypeV2.Stop
-                    ? SelectedDirection == TradeDirection.Buy ? TransactionTypeWithDirectionV2.BuyStop : TransactionTypeWithDirectionV2.SellStop
-                    : SelectedDirection == TradeDirection.Buy ? TransactionTypeWithDirectionV2.Buy : TransactionTypeWithDirectionV2.Sell;
+            TradeTicketOrderTypesPO?.SelectedCollectionItem == null
+                ? default
+                : TradeTicketOrderTypesPO.GetCurrentTransactionTypeWithDirection(SelectedDirection == TradeDirection.Sell ? Direction.Sell : Direction.Buy);
 
-        public ITradeTicketOrderTypePOBase CurrentSegment => null;
+        public ITradeTicketOrderTypePOBase CurrentSegment => TradeTicketOrderTypesPO?.SelectedCollectionItem;
 
         public bool IsSnapDisabled { get; private set; }
 
@@ -140,36 +130,36 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
             Prepare(parameter);
         }
 
-        public override Task Initialize()
+        /// <summary>
+        /// The core strategy context takes the strategy for the ticket's market and prepares its order types on the
+        /// ticket's side, at the ticket's size.
+        /// </summary>
+        public override async Task Initialize()
         {
             var parameter = NavigationParameter;
             var direction = parameter.Direction == Direction.Sell ? TradeDirection.Sell : TradeDirection.Buy;
+            _tradeOrderModel.SetStrategy(Market);
+            _tradeOrderModel.Prepare(parameter);
+            _tradeOrderModel.OnAttachEvents();
+            await _tradeOrderModel.InitializeAsync();
             directionSelectionHolder = new DirectionSelectionHolder(direction);
             directionSelectionHolder.PropertyChanged += OnDirectionChanged;
-            TradeTicketOrderTypesPO = new TradeTicketV2OrderTypesPO(parameter.Quantity);
+            TradeTicketOrderTypesPO.TransactionOrders.Bet = parameter.Quantity;
             TradeTicketOrderTypesPO.PropertyChanged += TradeTicketOrderTypesPO_PropertyChanged;
             _orderDurationsOptionLogicService = _orderExpirationTypeOptionFactory?.CreateWithCancelledAndTimeOptions(
                 TradeTicketOrderTypesPO.TransactionOrders.OrderExpiration, null, null, true, false);
-            _tradeOrderModel = new TradeTicketV2CoreContext(Market,
-                direction == TradeDirection.Buy ? SelectedGridDirection.Buy : SelectedGridDirection.Sell,
-                () => TradeTicketOrderTypesPO.TransactionOrders.Bet);
             _tradeOrderModel.ErrorChanged += TradeTicketCoreStrategyContextOnErrorChanged;
             PlaceTradeTradeOrder.CanExecuteChanged += OnPlaceTradeTradeOrderCanExecuteChanged;
             PlaceTradeCommand = new PlaceTradeV2Command(PlaceTradeAsync);
             UpdateTradeTicketV2SourceIfNeeded();
             StartTryingToEnablePlaceTradeButton();
-            return base.Initialize();
+            await base.Initialize();
         }
 
         /// <summary>
-        /// A market order of the ticket's size and side, on the user's current trading account.
+        /// The selected order type's order, on the ticket's side, through the core strategy context.
         /// </summary>
-        private async Task PlaceTradeAsync()
-        {
-            var account = _clientAccountProvider.GetUser().CurrentTradingAccount;
-            PlaceOrderResponse = await _placeTradeV2Action.ExecuteGuarded(new MarketTradeV2ActionParams(account.TradingAccountId, Market,
-                TradeTicketOrderTypesPO.TransactionOrders.Bet ?? 0, SelectedDirection == TradeDirection.Sell ? Direction.Sell : Direction.Buy));
-        }
+        private Task PlaceTradeAsync() => _tradeOrderModel.OnPlaceTrade();
 
         /// <summary>
         /// The tapped chart line's price becomes the selected order's price.
@@ -181,15 +171,15 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
         }
 
         /// <summary>
-        /// Checks every half second whether the order can be placed (a size the market takes); the check stops once it can.
+        /// Checks every half second whether the selected order type's order can be placed on the market; the check stops
+        /// once it can.
         /// </summary>
         private void StartTryingToEnablePlaceTradeButton()
         {
             _placeTradeOrderCanExecuteTimer?.Dispose();
             _placeTradeOrderCanExecuteTimer = new Timer(_ =>
             {
-                var bet = TradeTicketOrderTypesPO?.TransactionOrders.Bet;
-                PlaceTradeTradeOrder.CanExecute = bet > 0 && Market?.HasPrice == true && Market.SatisfiesMinimumQuantityForOrder(bet.Value);
+                PlaceTradeTradeOrder.CanExecute = Market?.HasPrice == true && TradeTicketOrderTypesPO?.SelectedCollectionItem?.CanPlaceOrder(Market) == true;
             }, null, TimeSpan.Zero, TimeSpan.FromMilliseconds(500));
         }
 

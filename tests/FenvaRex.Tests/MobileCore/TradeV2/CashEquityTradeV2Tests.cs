@@ -4,7 +4,10 @@ using FenvaRex.Host;
 using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.NavigationParams;
-using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
+using FenvaRex.Domain.Processors.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces;
+using FenvaRex.Mobile.Core.NavigationParams.Enums;
+using FenvaRex.Mobile.Core.ViewModels.Portfolio;
 using FenvaRex.Mobile.Core.ViewModels;
 using FenvaRex.Mobile.Core.ViewModels.TradeV2;
 using FenvaRex.Tests.Streaming;
@@ -17,8 +20,9 @@ namespace FenvaRex.Tests.MobileCore.TradeV2;
 public class CashEquityTradeV2Tests
 {
     /// <summary>Cara, a cash-equity user, gets the V2 ticket on the market and side, and asks to confirm her orders: the ticket's
-    /// market order waits on the confirmation screen; closed without a submit, nothing is placed; submitted, the order opens the
-    /// position and the ticket keeps the answer of its transaction.</summary>
+    /// market order (the order types' first, selected) waits on the confirmation screen; closed without a submit, nothing is placed;
+    /// submitted, the order goes under the order type's transaction id, its update is matched on the V2 orders' stream the log-in
+    /// opened, it opens the position and the ticket goes to her open positions.</summary>
     [Fact]
     public async Task ACashEquityUsersTicketIsTheV2OneAndItsMarketOrderIsPlacedOnlyWhenItsConfirmationIsSubmitted()
     {
@@ -29,12 +33,17 @@ public class CashEquityTradeV2Tests
             Assert.True(Mvx.IoCProvider.Resolve<IUserRepository>().GetUser().Roles.IsCashEquityUser);
             var cara = state.FindUser("cara");
             var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.First().Market.Id);
-            await Mvx.IoCProvider.Resolve<IGlobalLSUpdatesService>().SubscribeAccountOrdersV2Async();
-            // The orders' stream is live a moment after the subscription: an order placed before then is matched only by its retry.
+            // The log-in's background initialisation opens the V2 orders' stream a few seconds after the shell shows.
+            var orders = Mvx.IoCProvider.Resolve<IOrdersV2DraleliaUpdatesListenerProcessor>();
+            for (var i = 0; i < 300 && !orders.ShouldReactOnUpdates; i++)
+                await Task.Delay(50);
+            Assert.True(orders.ShouldReactOnUpdates);
             await Task.Delay(1000);
             await Mvx.IoCProvider.Resolve<INavigateToTradeTicketAction>().ExecuteGuarded(new NavigateToTradeTicketParams(market, Direction.Buy));
             var ticket = Assert.IsType<TradeTicketV2ViewModel>(view.Current);
             Assert.Equal((market.Id, TradeDirection.Buy), (ticket.Market.Id, ticket.SelectedDirection));
+            var marketOrder = Assert.IsAssignableFrom<ITradeTicketCashEquityMarketOrderPO>(ticket.CurrentSegment);
+            Assert.Equal(TransactionTypeWithDirectionV2.Buy, ticket.TransactionType);
             ticket.TradeTicketOrderTypesPO.TransactionOrders.Bet = 3m;
             await Until(() => ticket.PlaceTradeTradeOrder.CanExecute);
 
@@ -51,15 +60,15 @@ public class CashEquityTradeV2Tests
             await ticket.PlaceTradeCommand.LastExecution.WaitAsync(TimeSpan.FromSeconds(10));
             Assert.Same(ticket, view.Current);
             Assert.Empty(state.Orders(cara));
-            Assert.Null(ticket.PlaceOrderResponse);
 
             (await PlaceAsync()).SubmitCommand.Execute(null);
             await ticket.PlaceTradeCommand.LastExecution.WaitAsync(TimeSpan.FromSeconds(20));
 
-            Assert.Same(ticket, view.Current);
             var position = Assert.Single(state.Positions(cara), p => p.MarketId == market.Id && p.IsBuy && p.Quantity == 3);
-            var order = Assert.Single(state.Orders(cara), o => o.TransactionId == position.TransactionId);
-            Assert.Equal((order.OrderId, Direction.Buy), ((int)ticket.PlaceOrderResponse.OrderId, ticket.PlaceOrderResponse.Direction));
+            var order = Assert.Single(state.Orders(cara));
+            Assert.Equal((marketOrder.OrderTransactionId, marketOrder.OrderTransactionId), (order.TransactionId, position.TransactionId));
+            await Until(() => view.Current is PortfolioViewModel);
+            Assert.Equal(PortfolioScreen.Positions, Assert.IsType<PortfolioViewModel>(view.Current).NavigationParameter.InitialScreen);
         }
         finally
         {

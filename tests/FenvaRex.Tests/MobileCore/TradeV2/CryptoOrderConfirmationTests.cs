@@ -34,12 +34,11 @@ public class CryptoOrderConfirmationTests
             await ticket.Initialize();
             ticket.TradeTicketOrderTypesPO.TransactionOrders.Bet = 2m;
             await Task.Delay(1000);
-            ticket.PlaceTradeCommand.Execute();
-            await ticket.PlaceTradeCommand.LastExecution.WaitAsync(TimeSpan.FromSeconds(20));
+            var placed = await ticket.CurrentSegment.PlaceOrder(market, Direction.Buy).WaitAsync(TimeSpan.FromSeconds(20));
             var order = Assert.Single(state.Orders(cody), o => o.MarketId == market.Id);
 
             var confirmation = Mvx.IoCProvider.Resolve<CryptoOrderConfirmationViewModel>();
-            confirmation.Prepare(new CryptoOrderConfirmationResponse(market, ticket.PlaceOrderResponse, "LV7001081", default));
+            confirmation.Prepare(new CryptoOrderConfirmationResponse(market, placed.PlaceOrderV2Response, "LV7001081", default));
             for (var i = 0; i < 100 && confirmation.CurrentTradingAccountCode == null; i++)
                 await Task.Delay(50);
 

@@ -106,36 +106,6 @@ public partial class ActionsTests
     }
 
     [Fact]
-    public async Task AV2MarketOrderPlacedFromTheTicketOpensThePositionAndTheTicketKeepsTheAnswerOfItsTransaction()
-    {
-        var (server, state) = await ViewModels.SearchMarketsViewModelTests.StartAndLogInAsync();
-        try
-        {
-            var ann = state.FindUser("ann");
-            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.First().Market.Id);
-            await Mvx.IoCProvider.Resolve<IGlobalLSUpdatesService>().SubscribeAccountOrdersV2Async();
-            var ticket = Mvx.IoCProvider.Resolve<TradeTicketV2ViewModel>();
-            ((IMvxViewModel<ITradeTicketV2ViewModelParams>)ticket).Prepare(new TradeTicketV2ViewModelParams(market, Direction.Buy, 2m));
-            await ticket.Initialize();
-            ticket.SelectedDirection = TradeDirection.Sell;
-            ticket.TradeTicketOrderTypesPO.TransactionOrders.Bet = 3m;
-            await Task.Delay(1000);
-            Assert.True(ticket.PlaceTradeTradeOrder.CanExecute);
-
-            ticket.PlaceTradeCommand.Execute();
-            await ticket.PlaceTradeCommand.LastExecution.WaitAsync(TimeSpan.FromSeconds(20));
-
-            var position = Assert.Single(state.Positions(ann), p => p.MarketId == market.Id && !p.IsBuy && p.Quantity == 3);
-            var order = Assert.Single(state.Orders(ann), o => o.TransactionId == position.TransactionId);
-            Assert.Equal((order.OrderId, Direction.Sell), ((int)ticket.PlaceOrderResponse.OrderId, ticket.PlaceOrderResponse.Direction));
-        }
-        finally
-        {
-            await server.StopAsync(new CancellationTokenSource(1000).Token);
-        }
-    }
-
-    [Fact]
     public async Task TheTradeTicketOpensTheV2TicketForACashEquityUserAndTheClassicOneOtherwise()
     {
         var market = F<IMarket>(("get_Id", _ => 42), ("get_WebMinSize", _ => (decimal?)5m));

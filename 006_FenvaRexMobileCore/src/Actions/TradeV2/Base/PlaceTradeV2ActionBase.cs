@@ -33,7 +33,8 @@ namespace FenvaRex.Mobile.Core.Actions.TradeV2.Base
                 parameter.TransactionTradingAccountId, parameter.DealingRateId, parameter.MarketId, parameter.Quantity,
                 parameter.Direction, parameter.OrderType, parameter.StopDistance, parameter.LimitDistance,
                 parameter.StopLimitIfTouchedType, parameter.TrailingStep, parameter.ExpiryDateOption,
-                parameter.ExpiryDateTime, parameter.PositionCloseType, parameter.TrailingStopDistance);
+                parameter.ExpiryDateTime, parameter.PositionCloseType, parameter.TrailingStopDistance,
+                parameter is IPlaceOrderV2ActionParamsBase order ? order.TransactionId : Guid.NewGuid());
 
             // A position-close request goes to the close endpoint; anything else, including a null
             // request, is posted as a new order.

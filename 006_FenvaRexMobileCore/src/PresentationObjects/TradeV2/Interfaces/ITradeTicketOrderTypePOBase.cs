@@ -60,5 +60,10 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         bool ShouldShowTradeCost(MarketStatusSummary marketStatusSummary);
+
+        /// <summary>
+        /// The market's status, shown where the order type does not trade in it.
+        /// </summary>
+        FenvaRex.Mobile.Core.PresentationObjects.Market.Interfaces.IMarketStatusPO TradeTicketMarketStatusPO { get; set; }
     }
 }

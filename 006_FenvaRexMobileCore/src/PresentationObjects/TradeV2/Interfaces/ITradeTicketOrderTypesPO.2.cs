@@ -4,6 +4,7 @@ using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Models.Common.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.TradeV2;
 
 namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces
 {
@@ -20,5 +21,15 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         TransactionTypeWithDirectionV2 GetCurrentTransactionTypeWithDirection(Direction direction);
+
+        ITransactionTypeOrdersV2PO SelectedItem { get; set; }
+
+        System.Collections.Generic.IList<ITransactionTypeOrdersV2PO> Items { get; }
+
+        ITransactionOrdersSummaryPO TransactionOrders { get; }
+
+        void TrackChartingTapEvent();
+
+        void RefillBet();
     }
 }

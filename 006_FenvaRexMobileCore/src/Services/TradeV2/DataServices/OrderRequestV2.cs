@@ -9,7 +9,7 @@ using FenvaRex.Mobile.Core.Enums.TradeV2;
 namespace FenvaRex.Mobile.Core.Services.TradeV2.DataServices
 {
     /// <summary>
-    /// A V2 order as the ticket describes it, by market id and trading account, under a transaction id of its own;
+    /// A V2 order as the ticket describes it, by market id and trading account, under the transaction id it is placed with;
     /// the trade request sent for it is built once its market is known.
     /// </summary>
     public class OrderRequestV2
@@ -18,9 +18,11 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2.DataServices
 
         public OrderRequestV2(ITradeRequestV2Factory tradeRequestV2Factory, int transactionTradingAccountId, int? dealingRateId, int marketId,
             decimal quantity, Direction direction, OrderV2Type orderType, decimal? stopDistance, decimal? limitDistance, int? stopLimitIfTouchedType,
-            decimal? trailingStep, OrderExpiryType? expiryDateOption, DateTime? expiryDateTime, int? positionCloseType, decimal? trailingStopDistance)
+            decimal? trailingStep, OrderExpiryType? expiryDateOption, DateTime? expiryDateTime, int? positionCloseType, decimal? trailingStopDistance,
+            Guid transactionId)
         {
             _tradeRequestV2Factory = tradeRequestV2Factory;
+            TransactionId = transactionId;
             TransactionTradingAccountId = transactionTradingAccountId;
             DealingRateId = dealingRateId;
             MarketId = marketId;
@@ -37,7 +39,7 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2.DataServices
             TrailingStopDistance = trailingStopDistance;
         }
 
-        public Guid TransactionId { get; } = Guid.NewGuid();
+        public Guid TransactionId { get; }
 
         public int TransactionTradingAccountId { get; }
 
@@ -76,9 +78,9 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2.DataServices
         public static Task<OrderRequestV2> CreateOrderRequestV2Async(this ITradeRequestV2Factory factory, int transactionTradingAccountId,
             int? dealingRateId, int marketId, decimal quantity, Direction direction, OrderV2Type orderType, decimal? stopDistance,
             decimal? limitDistance, int? stopLimitIfTouchedType, decimal? trailingStep, OrderExpiryType? expiryDateOption,
-            DateTime? expiryDateTime, int? positionCloseType, decimal? trailingStopDistance) =>
+            DateTime? expiryDateTime, int? positionCloseType, decimal? trailingStopDistance, Guid transactionId) =>
             Task.FromResult(new OrderRequestV2(factory, transactionTradingAccountId, dealingRateId, marketId, quantity, direction, orderType,
                 stopDistance, limitDistance, stopLimitIfTouchedType, trailingStep, expiryDateOption, expiryDateTime, positionCloseType,
-                trailingStopDistance));
+                trailingStopDistance, transactionId));
     }
 }

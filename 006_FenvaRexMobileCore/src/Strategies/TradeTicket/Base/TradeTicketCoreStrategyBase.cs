@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Enums;
-using FenvaRex.Mobile.Core.Enums.Device;
 using FenvaRex.Mobile.Core.Enums.TradeV2;
 using FenvaRex.Mobile.Core.Factories.PresentationObjects.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
@@ -13,7 +12,10 @@ using FenvaRex.Mobile.Core.PresentationObjects.Trade.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Strategies.TradeTicket.Interfaces;
-using FenvaRex.Mobile.Core.Views.TradeV2;
+using FenvaRex.Mobile.Core.Services.TradeV2.DataServices;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Mobile.Core.Enums.Trade;
+using FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Base;
 using MapsterMapper;
 
 namespace FenvaRex.Mobile.Core.Strategies.TradeTicket.Base
@@ -70,6 +72,7 @@ namespace FenvaRex.Mobile.Core.Strategies.TradeTicket.Base
 
         public IMarketDirectionSelectionPO MarketDirectionSelectionPO
         {
+            get => _marketDirectionSelectionPO;
             // Same swap rule as TradeTicketOrderTypesPO: detach from the old selection, then
             // attach to the new one; null just detaches.
             set
@@ -94,11 +97,50 @@ namespace FenvaRex.Mobile.Core.Strategies.TradeTicket.Base
 
         public virtual void Prepare(ITradeTicketV2ViewModelParams parameters)
         {
-            // The factory gets a callback that runs GetTransactionTypeV2 on a thread-pool thread,
-            // so the quote lookup never runs on the caller's thread.
-            TradeTicketOrderTypesPO = _tradeTicketOrderTypesPoFactory.Create(parameters.SelectedMarket, direction => Task.Run(() => GetTransactionTypeV2(direction)));
-            MarketPO = parameters.SelectedMarket;
+            // The order types are made for the market and side the ticket opens on; the side is the user's to
+            // change on the direction selection.
+            MarketPO = new MarketPO(parameters.Market);
+            MarketDirectionSelectionPO = new MarketDirectionSelectionPO(MarketPO, TransactionOutput.Trade, parameters.Direction);
+            TradeTicketOrderTypesPO = _tradeTicketOrderTypesPoFactory.Create(_marketDirectionSelectionPO);
         }
+
+        /// <summary>
+        /// Selects the order type the user last dragged to on this market, if the ticket offers it.
+        /// </summary>
+        public virtual async Task InitializeAsync()
+        {
+            var transactionType = await GetTransactionTypeV2(_marketDirectionSelectionPO.Direction);
+            var orderType = TradeTicketOrderTypesPO.CollectionItems.FirstOrDefault(t => t.TransactionType == transactionType);
+            if (orderType != null)
+            {
+                TradeTicketOrderTypesPO.SelectedCollectionItem = orderType;
+            }
+        }
+
+        /// <summary>
+        /// Places the selected order type's order on the ticket's side; a refused or failed placement is the ticket's
+        /// error, a placed one clears it and closes the ticket.
+        /// </summary>
+        public virtual async Task OnPlaceTrade()
+        {
+            var orderType = TradeTicketOrderTypesPO.SelectedCollectionItem;
+            var result = await orderType.PlaceOrder(MarketPO.Market, _marketDirectionSelectionPO.Direction);
+            if (result == null)
+            {
+                return;
+            }
+
+            var error = orderType.HandleErrorResponse(result);
+            RaiseErrorChanged(error as TradeErrorPO);
+            if (error == null)
+            {
+                await NavigateOnOrderClosed(result.PlaceOrderV2Response);
+            }
+        }
+
+        public abstract Task NavigateOnNewOrderReceived();
+
+        public abstract Task NavigateOnOrderClosed(IPlaceOrderV2Response parameter);
 
         public virtual void OnAttachEvents()
         {
@@ -134,31 +176,29 @@ namespace FenvaRex.Mobile.Core.Strategies.TradeTicket.Base
         protected void RaiseDirectionChanged(PropertyChangedEventArgs e) => DirectionChanged?.Invoke(this, e);
 
         /// <summary>
-        /// Async void handler: an exception thrown after the await is not returned to the event
-        /// raiser.
+        /// A newly selected order type is the ticket's current segment.
         /// </summary>
-        protected virtual async void SelectedTabOnPropertyChanged(object sender, PropertyChangedEventArgs e)
+        protected virtual void SelectedTabOnPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            if (e.PropertyName == nameof(ITradeTicketOrderTypesPO.SelectedTab))
+            if (e.PropertyName == nameof(ITradeTicketOrderTypesPO.SelectedCollectionItem))
             {
-                var orderType = await GetOrderTypePoBaseAsync(_tradeTicketOrderTypesPO.SelectedTab.Direction);
-                _tradeTicketOrderTypesPO.SelectedTab.Populate(orderType);
+                // The selected order type is the ticket's current segment, and whether it can be placed is its own.
+                RaiseCurrentSegmentPropertyChanged(e);
+                RaisePlaceTradeOrderCanExecuteChanged(e);
             }
         }
 
         /// <summary>
-        /// Async void handler: overlapping events can interleave at the awaits, so the tab
-        /// populated last may not match the latest direction.
+        /// Async void handler: overlapping events can interleave at the awaits, so the order
+        /// type selected last may not match the latest direction.
         /// </summary>
         protected virtual async void MarketDirectionSelectionPOOnPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
             if (e.PropertyName == nameof(IMarketDirectionSelectionPO.Direction))
             {
-                // Switch the tab before the await so the direction shows at once; it is populated
-                // once the suggested order type arrives.
-                TradeTicketOrderTypesPO.SelectedTab = TradeTicketOrderTypesPO.Tabs[_marketDirectionSelectionPO.Direction];
+                // The order type the user last chose on this market is selected again for the new side.
                 var orderType = await GetOrderTypePoBaseAsync(_marketDirectionSelectionPO.Direction);
-                TradeTicketOrderTypesPO.SelectedTab.Populate(orderType);
+                TradeTicketOrderTypesPO.SelectedCollectionItem = orderType;
 
                 RaiseDirectionChanged(e);
             }
@@ -172,73 +212,59 @@ namespace FenvaRex.Mobile.Core.Strategies.TradeTicket.Base
                     var direction = this._marketDirectionSelectionPO.Direction;
                     // Read the stored preference before Save overwrites it, for the comparison
                     // below.
-                    var transactionType = TradeTicketV2PreferredTransactionTypeService.Get(direction);
+                    var transactionType = await TradeTicketV2PreferredTransactionTypeService.GetPreferredTransactionType(MarketPO);
 
                     var orderType = await this.GetOrderTypePoBaseAsync(this._marketDirectionSelectionPO.Direction);
-                    // Matching by runtime type name means a new order-type class, or a subclass
-                    // with another name, throws here.
-                    var orderTypeTransactionType = orderType.GetType().Name switch
-                    {
-                        nameof(TradeTicketOrderTypeMarketPO) => TransactionTypeV2.Market,
-                        nameof(TradeTicketOrderTypeLimitPO) => TransactionTypeV2.Limit,
-                        nameof(TradeTicketOrderTypeStopPO) => TransactionTypeV2.Stop,
-                        _ => throw new ArgumentOutOfRangeException()
-                    };
-                    TradeTicketV2PreferredTransactionTypeService.Save(direction, orderTypeTransactionType);
+                    var orderTypeTransactionType = orderType.TransactionType;
+                    await TradeTicketV2PreferredTransactionTypeService.SaveLastSelectedTransactionTypeForMarketId(MarketPO.Id, orderTypeTransactionType);
 
                     // Remove preferred transaction type saved if it's the same as predicted
                     if (transactionType == TransactionTypeV2.Auto && transactionType == orderTypeTransactionType)
-                        TradeTicketV2PreferredTransactionTypeService.Save(direction, TransactionTypeV2.Auto);
+                        await TradeTicketV2PreferredTransactionTypeService.SaveLastSelectedTransactionTypeForMarketId(MarketPO.Id, TransactionTypeV2.Auto);
 
-                    TradeTicketOrderTypesPO.SelectedTab = TradeTicketOrderTypesPO.Tabs[direction];
-                    TradeTicketOrderTypesPO.SelectedTab.Populate(orderType);
+                    TradeTicketOrderTypesPO.SelectedCollectionItem = orderType;
                 }
                 else
                 {
                     // Finish dragging - Switch to market type of order panel
                     var direction = this._marketDirectionSelectionPO.Direction;
-                    TradeTicketOrderTypesPO.SelectedTab = TradeTicketOrderTypesPO.Tabs[direction];
-                    // Throws InvalidOperationException if the tab has no market order type.
-                    var orderType = TradeTicketOrderTypesPO.SelectedTab.TradeTicketOrderTypes.Items.First(t => t is TradeTicketOrderTypeMarketPO);
-                    this._tradeTicketOrderTypesPO.SelectedTab.Populate(orderType);
+                    // Throws InvalidOperationException if the ticket has no market order type.
+                    var orderType = TradeTicketOrderTypesPO.CollectionItems.First(t => t.TransactionType == TransactionTypeV2.Market);
+                    this._tradeTicketOrderTypesPO.SelectedCollectionItem = orderType;
                 }
             }
         }
 
-        private async void TradeTicketOrderTypesPO_PropertyChanged(object sender, PropertyChangedEventArgs e)
+        private void TradeTicketOrderTypesPO_PropertyChanged(object sender, PropertyChangedEventArgs e)
         {
+            SelectedTabOnPropertyChanged(sender, e);
         }
 
         /// <summary>
         /// The order type comes from the quote's suggestion; the direction only picks which order
         /// type to create.
         /// </summary>
-        private async Task<ITradeTicketOrderTypePOBase> GetOrderTypePoBaseAsync(DirectionV2 direction)
+        private async Task<ITradeTicketOrderTypePOBase> GetOrderTypePoBaseAsync(Direction direction)
         {
             var transactionType = await GetTransactionTypeV2(direction);
 
             switch (transactionType)
             {
                 case TransactionTypeV2.Market:
-                    return _tradeTicketOrderTypesPoFactory.CreateMarket(direction);
                 case TransactionTypeV2.Limit:
-                    return _tradeTicketOrderTypesPoFactory.CreateLimit(direction);
                 case TransactionTypeV2.Stop:
-                    return _tradeTicketOrderTypesPoFactory.CreateStop(direction);
+                    return TradeTicketOrderTypesPO.CollectionItems.FirstOrDefault(t => t.TransactionType == transactionType)
+                           ?? TradeTicketOrderTypesPO.SelectedCollectionItem;
                 default:
-                    // Any other suggestion, Auto included, lands here and throws.
-                    throw new ArgumentOutOfRangeException();
+                    // Any other preference, Auto included, keeps the order type selected.
+                    return TradeTicketOrderTypesPO.SelectedCollectionItem;
             }
         }
 
-        private async Task<TransactionTypeV2> GetTransactionTypeV2(DirectionV2 direction)
+        private async Task<TransactionTypeV2> GetTransactionTypeV2(Direction direction)
         {
-            // Depends on TradeTicketOrderTypesPO being set, so Prepare must run first.
-            var quoteResponse = await this.TradeTicketOrderTypesPO.GetTransactionTypeQuote();
-            // No null or failure check: a response without a value throws here.
-            var quote = quoteResponse.Value;
-
-            return quote.SuggestedTransactionType;
+            // Depends on MarketPO being set, so Prepare must run first.
+            return await TradeTicketV2PreferredTransactionTypeService.GetPreferredTransactionType(MarketPO);
         }
         
         #endregion
