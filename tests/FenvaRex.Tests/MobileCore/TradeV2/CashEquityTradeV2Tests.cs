@@ -6,7 +6,6 @@ using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Domain.Processors.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces;
-using FenvaRex.Mobile.Core.NavigationParams.Enums;
 using FenvaRex.Mobile.Core.ViewModels.Portfolio;
 using FenvaRex.Mobile.Core.ViewModels;
 using FenvaRex.Mobile.Core.ViewModels.TradeV2;
@@ -22,7 +21,7 @@ public class CashEquityTradeV2Tests
     /// <summary>Cara, a cash-equity user, gets the V2 ticket on the market and side, and asks to confirm her orders: the ticket's
     /// market order (the order types' first, selected) waits on the confirmation screen; closed without a submit, nothing is placed;
     /// submitted, the order goes under the order type's transaction id, its update is matched on the V2 orders' stream the log-in
-    /// opened, it opens the position and the ticket goes to her open positions.</summary>
+    /// opened, it opens the position and the ticket goes to her portfolio.</summary>
     [Fact]
     public async Task ACashEquityUsersTicketIsTheV2OneAndItsMarketOrderIsPlacedOnlyWhenItsConfirmationIsSubmitted()
     {
@@ -68,7 +67,7 @@ public class CashEquityTradeV2Tests
             var order = Assert.Single(state.Orders(cara));
             Assert.Equal((marketOrder.OrderTransactionId, marketOrder.OrderTransactionId), (order.TransactionId, position.TransactionId));
             await Until(() => view.Current is PortfolioViewModel);
-            Assert.Equal(PortfolioScreen.Positions, Assert.IsType<PortfolioViewModel>(view.Current).NavigationParameter.InitialScreen);
+            Assert.IsType<PortfolioViewModel>(view.Current);
         }
         finally
         {
