@@ -1,0 +1,42 @@
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
+using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.NavigationParams;
+using FenvaRex.Mobile.Core.PresentationObjects.Market;
+using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.TradeV2;
+using FenvaRex.Tests.MobileCore.TradeV2;
+using FenvaRex.Tests.Streaming;
+using MvvmCross;
+
+namespace FenvaRex.Tests;
+
+/// <summary>The V2 ticket's core strategy, through the app the host starts and the stand-in server.</summary>
+public class TradeTicketCoreStrategyTests
+{
+    /// <summary>Cara last chose a limit order on the market: her ticket opens on it; the drag of the amount slider that ends
+    /// switches the ticket to the market order.</summary>
+    [Fact]
+    public async Task TheTicketOpensOnTheOrderTypeLastChosenOnTheMarketAndTheSlidersDragEndsOnTheMarketOrder()
+    {
+        var (server, url, state) = await StreamingTests.StartServerAsync();
+        try
+        {
+            var view = await CashEquityTradeV2Tests.LogInAsync(url, "cara", "cara-pass-1");
+            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.First().Market.Id);
+            await Mvx.IoCProvider.Resolve<ITradeTicketV2PreferredTransactionTypeService>().SaveLastSelectedTransactionTypeForMarketId(market.Id, TransactionTypeV2.Limit);
+
+            await Mvx.IoCProvider.Resolve<INavigateToTradeTicketAction>().ExecuteGuarded(new NavigateToTradeTicketParams(market, Direction.Sell));
+            var ticket = Assert.IsType<TradeTicketV2ViewModel>(view.Current);
+            Assert.Equal((TransactionTypeV2.Limit, TransactionTypeWithDirectionV2.SellLimit), (ticket.CurrentSegment.TransactionType, ticket.TransactionType));
+
+            ticket.MarketDirectionSelectionPO.IsDraggingSlider = false;
+            Assert.Equal(TransactionTypeV2.Market, ticket.CurrentSegment.TransactionType);
+        }
+        finally
+        {
+            await server.StopAsync();
+        }
+    }
+}
