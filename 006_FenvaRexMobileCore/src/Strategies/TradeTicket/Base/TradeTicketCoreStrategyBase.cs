@@ -15,7 +15,6 @@ using FenvaRex.Mobile.Core.Strategies.TradeTicket.Interfaces;
 using FenvaRex.Mobile.Core.Services.TradeV2.DataServices;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Mobile.Core.Enums.Trade;
-using FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Base;
 using MapsterMapper;
 
 namespace FenvaRex.Mobile.Core.Strategies.TradeTicket.Base
