@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using FenvaRex.Mobile.Core.Converters.Interfaces;
 using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.Models.FormattedText;

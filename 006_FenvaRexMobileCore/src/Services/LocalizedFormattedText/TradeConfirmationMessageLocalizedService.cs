@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Converters.Interfaces;
 using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.Models.FormattedText.Interfaces;

@@ -10,6 +10,7 @@ using FenvaRex.Mobile.Core.Services.LocalizedFormattedText.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 using FenvaRex.Mobile.Core.ViewModels.Trade.Interfaces;
 using MvvmCross.Commands;
+using System.Linq;
 using System.Runtime.CompilerServices;
 
 namespace FenvaRex.Mobile.Core.ViewModels.Trade
@@ -108,10 +109,10 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade
         }
 
         /// <summary>
-        /// These three texts are get-only with no initializer, so they keep their default value
-        /// unless a subclass or constructor assigns them.
+        /// The message itself, built by Prepare from its parameters; the take profit and stop loss texts
+        /// are get-only with no initializer.
         /// </summary>
-        public FormattedText InfoFormattedText { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public FormattedText InfoFormattedText { [MethodImpl(MethodImplOptions.NoInlining)] get; private set; }
         public FormattedText TakeProfitFormattedValue { [MethodImpl(MethodImplOptions.NoInlining)] get; }
         public FormattedText StopLossFormattedValue { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
@@ -138,7 +139,16 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Prepare(ITradeOrderConfirmationMessagePrepareParams parameter)
-        { }
+        {
+            IsNfaUser = _userRepository.GetUser()?.Roles?.IsNfaUser ?? false;
+            TransactionGeneralType = parameter.TransactionGeneralType;
+            TrailingDistance = parameter.TrailingDistance;
+            // An order, a knockout trade and a trade each have their own message.
+            var messageKey = parameter.TransactionGeneralType == TransactionGeneralType.Order ? "OrderConfirmationLabel"
+                : parameter.IsKnockout ? "KnockoutTradeConfirmationLabel" : "TradeConfirmationLabel";
+            InfoFormattedText = new FormattedText(_tradeConfirmationMessageLocalizedService
+                .GetStyledTextsOfResourceText(LocalizationProvider[messageKey], parameter).ToArray());
+        }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Inject(IClientPreferencesRepository service)

@@ -1,6 +1,8 @@
+using FenvaRex.Mobile.Core.Commands.TradeConfirmation.Interfaces;
 using FenvaRex.Mobile.Core.Factories.PresentationObjects.TradeV2;
 using FenvaRex.Mobile.Core.Services;
 using FenvaRex.Mobile.Core.Services.TradeV2;
+using MvvmCross.Commands;
 
 namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
 {
@@ -19,7 +21,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
             ICryptoOrderTermsService cryptoOrderTermsService,
             IClientAccountProvider clientAccountProvider,
             IAggregatedSettingsService aggregatedSettingsService,
-            ILocalizationService localizationService)
+            ILocalizationService localizationService,
+            INavigateToDisclosureCommandBuilder navigateToDisclosureCommandBuilder)
         {
             _cryptoOrderConfirmationSummaryPOBuilder = cryptoOrderConfirmationSummaryPOBuilder;
             _cryptoOrderConfirmationHeaderPOBuilder = cryptoOrderConfirmationHeaderPOBuilder;
@@ -27,6 +30,12 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
             _clientAccountProvider = clientAccountProvider;
             _aggregatedSettingsService = aggregatedSettingsService;
             _localizationService = localizationService;
+            NavigateToDisclosureCommand = navigateToDisclosureCommandBuilder.AttachDataContext(this).BuildCommand();
         }
+
+        /// <summary>
+        /// Opens the crypto partner's disclosure the confirmation holds.
+        /// </summary>
+        public IMvxAsyncCommand NavigateToDisclosureCommand { get; }
     }
 }

@@ -55,7 +55,7 @@ namespace FenvaRex.Mobile.Core.Services.LocalizedFormattedText.Base
             a.text = a.text.Substring(indexOfKey + partKey.Length);
         }
 
-        private static void ReplaceTextByConnectors(ref (string text, List<IStyledTextBase> styledTexts) a)
+        private void ReplaceTextByConnectors(ref (string text, List<IStyledTextBase> styledTexts) a)
         {
             // Longest connectors are tried first, so a connector that contains a shorter one is
             // matched whole; for example, "and then" is matched before "and".

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.Models.FormattedText;
@@ -10,7 +11,7 @@ namespace FenvaRex.Mobile.Core.Services.LocalizedFormattedText.Base
     /// <summary>
     /// Second-generation base for formatted text, where templates may carry inline style markers.
     /// </summary>
-    public abstract class LocalizedFormattedTextServiceV2Base<TParam> : ILocalizedFormattedTextServiceV2Base<TParam>
+    public abstract partial class LocalizedFormattedTextServiceV2Base<TParam> : ILocalizedFormattedTextServiceV2Base<TParam>
     {
         /// <summary>
         /// Marker that introduces a style name inside a template segment.
@@ -25,14 +26,14 @@ namespace FenvaRex.Mobile.Core.Services.LocalizedFormattedText.Base
         protected LocalizedFormattedTextServiceV2Base(ILocalizationProvider localizationProvider)
         {
             _localizationProvider = localizationProvider;
+            _styles = System.Enum.GetValues<LabelStyle>().ToDictionary(style => style.ToString());
         }
 
         protected ILocalizationProvider LocalizationProvider => _localizationProvider;
 
         protected virtual LabelStyle DefaultLabelStyle => LabelStyle.Secondary;
         /// <summary>
-        /// Maps style names from the ":style:" markers to label styles; it is never assigned here,
-        /// so it stays null unless set elsewhere.
+        /// Maps style names from the ":style:" markers to label styles (each label style by its name).
         /// </summary>
         protected Dictionary<string, LabelStyle> Styles => _styles;
     }

@@ -174,6 +174,18 @@ public static class LabelSchemes
     public static LabelScheme Default { get; } = new()
         { TextColor = "highEmphasisTextColor", Font = "Dormetix-Regular", FontSize = 15 };
 
+    /// <summary>
+    /// The plain text of a formatted message, in a lower emphasis than its values.
+    /// </summary>
+    public static LabelScheme Secondary { get; } = new()
+        { TextColor = "mediumEmphasisTextColor", Font = "Dormetix-Regular", FontSize = 15 };
+
+    /// <summary>
+    /// The plain text of a header laid over the screen's own background.
+    /// </summary>
+    public static LabelScheme HeaderTransparentOpen { get; } = new()
+        { TextColor = "mediumEmphasisTextColor", Font = "Dormetix-Regular", FontSize = 16 };
+
     public static LabelScheme CryptoDisclaimerText { get; } = new()
     {
         TextColor = "cryptoDisclaimerTextViewColor", Font = "Dormetix-Regular", FontSize = 12, MaxNumberOfLines = 1,

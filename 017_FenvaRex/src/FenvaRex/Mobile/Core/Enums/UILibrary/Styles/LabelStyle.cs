@@ -314,5 +314,7 @@ public enum LabelStyle
     TradeOrderSummaryTopAtLabelStyle,
     TradeOrderSummaryAtLabelStyle,
     TradeOrderSummaryOrderTypeLabelStyle,
-    TradeOrderSummaryLabelStyle
+    TradeOrderSummaryLabelStyle,
+    Secondary,
+    HeaderTransparentOpen
 }

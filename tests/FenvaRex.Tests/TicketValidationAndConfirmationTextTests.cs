@@ -1,0 +1,48 @@
+using FenvaRex.Host;
+using FenvaRex.Mobile.Core.Actions.ActionsParameters;
+using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
+using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
+using FenvaRex.Mobile.Core.Factories.Transactions.Interfaces;
+using FenvaRex.Mobile.Core.Options.Interfaces;
+using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.ViewModels.Trade;
+using FenvaRex.Tests.MobileCore.ViewModels;
+using MvvmCross;
+using MvvmCross.Presenters;
+
+namespace FenvaRex.Tests;
+
+/// <summary>Issue 23's validators, confirmation texts and add funds, through the ticket opened from a market row.</summary>
+public class TicketValidationAndConfirmationTextTests
+{
+    /// <summary>The confirmation asked before a ticket's order is placed shows the order's side, quantity, market and price, cut
+    /// into the message's styled parts by the confirmation's localized text service.</summary>
+    [Fact]
+    public async Task AnOrdersConfirmationMessageShowsItsSideQuantityMarketAndPrice()
+    {
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var ticket = await TradeTicketTests.OpenTicketFromMarketRowAsync();
+            ticket.Quantity = 2;
+            ticket.TransactionGeneralType = TransactionGeneralType.Order;
+            ticket.OrderPrice = state.Prices.Single(p => p.Market.Id == ticket.Market.Id).Bid / 2;
+            var request = Mvx.IoCProvider.Resolve<IOrderTransactionFactory>().Create((IEditOrderViewModel)ticket.OrderViewModel);
+            _ = Mvx.IoCProvider.Resolve<IShowTradeOrderConfirmationMessageAction>()
+                .ExecuteGuarded(new ShowTradeOrderConfirmationMessageActionParams(request, null, null));
+
+            var presenter = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
+            for (var i = 0; i < 200 && presenter.Current is not TradeOrderConfirmationMessageViewModel; i++) await Task.Delay(50);
+            var parts = Assert.IsType<TradeOrderConfirmationMessageViewModel>(presenter.Current).InfoFormattedText.StyledTexts;
+
+            Assert.Equal(["Buy", " ", "2", " ", ticket.Market.Name, " ", "when the price reaches", " "], parts.Take(8).Select(part => part.Content));
+            Assert.InRange(decimal.Parse(parts[8].Content) - ticket.Market.LastPrice.Value, -0.01m, 0.01m);
+            Assert.Equal((LabelStyle.TradeOrderConfirmationMessageDirection, LabelStyle.TradeOrderConfirmationMessageConnectors),
+                (parts[0].Style, parts[6].Style));
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+}
