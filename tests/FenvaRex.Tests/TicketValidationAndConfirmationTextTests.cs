@@ -45,4 +45,28 @@ public class TicketValidationAndConfirmationTextTests
             await app.StopAsync(new CancellationTokenSource(1000).Token);
         }
     }
+
+    /// <summary>A ticket's order below its market's minimum quantity is refused by the order validator: the ticket shows the
+    /// minimum in its quantity error, and nothing reaches the server.</summary>
+    [Fact]
+    public async Task AnOrderBelowTheMarketsMinimumIsRefusedWithTheMinimum()
+    {
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var ticket = await TradeTicketTests.OpenTicketFromMarketRowAsync();
+            ticket.TransactionGeneralType = TransactionGeneralType.Order;
+            ticket.OrderPrice = state.Prices.Single(p => p.Market.Id == ticket.Market.Id).Bid / 2;
+            ticket.Quantity = ticket.Market.WebMinSize / 2;
+            await ticket.PlaceTransactionCommand.ExecuteAsync();
+
+            Assert.Equal($"The minimum quantity is {ticket.Market.WebMinSize}", ticket.QuantityError);
+            Assert.Equal("MinimumQuantityTradeError", Assert.Single(ticket.OrderViewModel.Errors).ErrorCode);
+            Assert.Empty(state.Orders(state.FindUser("ann")));
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
 }

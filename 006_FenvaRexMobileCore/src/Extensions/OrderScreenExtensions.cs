@@ -9,6 +9,7 @@ using FenvaRex.Mobile.Core.Options;
 using FenvaRex.Mobile.Core.Options.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.SmartSignals.Interfaces;
 using FenvaRex.Mobile.Core.Property;
+using FenvaRex.Mobile.Core.Validators;
 using FenvaRex.Mobile.Core.ViewModels;
 using FluentValidation;
 using FluentValidation.Results;
@@ -67,19 +68,16 @@ namespace FenvaRex.Mobile.Core.Extensions
         }
 
         /// <summary>
-        /// Refuses a quantity outside the market's bounds and an order without a positive price.
+        /// The order validator's failures for the screen's order (its quantity within the market's bounds, its price above
+        /// zero and far enough from the market's price).
         /// </summary>
         public static IList<ValidationFailure> ValidateOrder(this OrderViewModel order)
         {
             if (order.MarketPO == null)
                 return new List<ValidationFailure>();
 
-            var localization = order.LocalizationProvider;
-            var validator = new InlineValidator<OrderViewModel>();
-            validator.RuleFor(o => o.Quantity).SetValidator(new QuantityValidator<OrderViewModel>(order,
-                () => localization["QuantityErrorTooLow"], () => localization["QuantityErrorTooHigh"]));
-            validator.RuleFor(o => o.OrderPrice).NotNull().GreaterThan(0m).WithMessage(_ => localization["PriceErrorTooLow"]);
-            return validator.Validate(order).Errors;
+            return new OrderValidator(order, order.LocalizationProvider)
+                .Validate(new ValidationContext<FenvaRex.Domain.Interfaces.Validators.IOrderProperties>(order)).Errors;
         }
     }
 }

@@ -7,6 +7,7 @@ using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Shared.Infrastructure.Validation;
 using FenvaRex.Domain.Interfaces.Validators;
 using FenvaRex.Mobile.Shared.Abstractions.ViewModels.ValidationProperties;
+using FenvaRex.Mobile.Core.Validators.Base;
 
 namespace FenvaRex.Mobile.Core.Validators
 {
@@ -14,7 +15,7 @@ namespace FenvaRex.Mobile.Core.Validators
     /// Checks money amount, limit price and quantity of an order against limits in the given
     /// properties.
     /// </summary>
-    public class OrderValidator : AbstractValidator<IOrderProperties>
+    public class OrderValidator : ValidatorBase<IOrderProperties>
     {
         private const string MaximumQuantityErrorId = "MaximumQuantityTradeError";
         private const string MinimumQuantityErrorId = "MinimumQuantityTradeError";
@@ -42,22 +43,22 @@ namespace FenvaRex.Mobile.Core.Validators
             // message, rather than just above zero.
             When(p => p.IsGuaranteed, () =>
             {
-                RuleFor(p => p.LimitGuaranteedPrice, PriceErrorZeroValueId)
-                    .Must(p => p > properties.Market.Spread)
-                    .WithMessage(properties.Market.PriceZeroMessage);
+                RuleFor(p => p.OrderPrice, PriceErrorZeroValueId)
+                    .Must(p => p > ((ITransactionProperties)properties).Market.Spread)
+                    .WithMessage(_ => ((ITransactionProperties)properties).Market.PriceZeroMessage);
 
-                RuleFor(p => p.LimitGuaranteedPrice, PriceWrongValueId)
+                RuleFor(p => p.OrderPrice, PriceWrongValueId)
                     .Must(p => p <= properties.MaximumPriceValue)
                     .WithDisplayName(() => localizationProvider.Get("PriceTooHighYMaximum", new KeyValuePair<string, decimal>("maximum", properties.MaximumPriceValue)));
             });
 
             When(p => !p.IsGuaranteed, () =>
             {
-                RuleFor(p => p.LimitPrice, PriceErrorZeroValueId)
+                RuleFor(p => p.OrderPrice, PriceErrorZeroValueId)
                     .Must(p => p > 0)
                     .WithDisplayName(() => localizationProvider.Get("PriceZero"));
 
-                RuleFor(p => p.LimitPrice, PriceWrongValueId)
+                RuleFor(p => p.OrderPrice, PriceWrongValueId)
                     .Must(p => p <= properties.MaximumPriceValue)
                     .WithDisplayName(() => localizationProvider.Get("PriceTooHighYMaximum", new KeyValuePair<string, decimal>("maximum", properties.MaximumPriceValue)));
             });
@@ -67,11 +68,11 @@ namespace FenvaRex.Mobile.Core.Validators
         {
             // Minimum and maximum quantity are mutually exclusive: the maximum is checked only
             // once the minimum flag is set.
-            When(p => !p.IsMinimumQuantityMet, () => RuleFor(p => p.Quantity, MinimumQuantityErrorId)
+            When(p => !p.IsMinimumQuantityMet, () => RuleFor(p => ((ITransactionProperties)p).Quantity, MinimumQuantityErrorId)
                 .Must(p => p >= properties.MinimumQuantityForTrade)
                 .WithDisplayName(() => localizationProvider.Get("MinimumQuantityYMinimum", new KeyValuePair<string, decimal>("minimum", properties.MinimumQuantityForTrade))));
 
-            When(p => p.IsMinimumQuantityMet && !p.IsMaximumQuantityMet, () => RuleFor(p => p.Quantity, MaximumQuantityErrorId)
+            When(p => p.IsMinimumQuantityMet && !p.IsMaximumQuantityMet, () => RuleFor(p => ((ITransactionProperties)p).Quantity, MaximumQuantityErrorId)
                 .Must(p => p <= properties.QuantityMaximumForTrade)
                 .WithDisplayName(() => localizationProvider.Get("MaximumQuantityYMaximum", new KeyValuePair<string, decimal>("maximum", properties.QuantityMaximumForTrade))));
         }

@@ -4,14 +4,16 @@ using FluentValidation;
 
 using FenvaRex.Domain.Interfaces.Validators;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
+using FenvaRex.Mobile.Core.Options.Interfaces;
 using FenvaRex.Mobile.Shared.Infrastructure.Validation;
+using FenvaRex.Mobile.Core.Validators.Base;
 
 namespace FenvaRex.Mobile.Core.Validators
 {
     /// <summary>
     /// Shared conditions for stop-loss checks; subclasses supply the actual stop price rule.
     /// </summary>
-    public abstract class StopLossValidator : AbstractValidator<IStopLossProperties>
+    public abstract class StopLossValidator : ValidatorBase<IStopLossProperties>
     {
         protected const string PriceErrorTooLowId = "PriceErrorTooLow";
         protected const string PriceErrorTooHighId = "PriceErrorTooHigh";
@@ -45,7 +47,7 @@ namespace FenvaRex.Mobile.Core.Validators
         /// </summary>
         private void AddStopTrailingValidation(Func<IStopLossProperties> propertiesFunc, ILocalizationProvider localizationProvider)
         {
-            When(p => p.TrailingStopDistance.HasValue && p.TrailingStopDistance.Value != 0, () => RuleFor(p => p.StopPrice)
+            When(p => p.TrailingStopDistance.HasValue && p.TrailingStopDistance.Value != 0, () => RuleFor(p => ((ISelectableTransactionLimitOption)p).PriceValue)
                 .Must((props, p) =>
                 {
                     var stopDistanceFromBid = (props.IsBuy ? -1 : 1) * (props.DealReference - p);

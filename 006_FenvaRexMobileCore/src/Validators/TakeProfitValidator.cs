@@ -2,6 +2,7 @@ using System;
 using FenvaRex.Domain.Interfaces.Validators;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Shared.Infrastructure.Validation;
+using FenvaRex.Mobile.Core.Validators.Base;
 using FluentValidation;
 
 namespace FenvaRex.Mobile.Core.Validators
@@ -9,7 +10,7 @@ namespace FenvaRex.Mobile.Core.Validators
     /// <summary>
     /// Shared conditions for take-profit checks; subclasses supply the actual limit price rule.
     /// </summary>
-    public abstract class TakeProfitValidator : AbstractValidator<ITakeProfitProperties>
+    public abstract class TakeProfitValidator : ValidatorBase<ITakeProfitProperties>
     {
         protected const string PriceErrorTooLowId = "PriceErrorTooLow";
         protected const string PriceErrorTooHighId = "PriceErrorTooHigh";

@@ -1,15 +1,16 @@
 using FenvaRex.Domain.Interfaces.Validators;
-using FenvaRex.Domain.Validators.Transaction;
 using FenvaRex.Mobile.Core.Factories.Validators.Abstractions;
 using FenvaRex.Mobile.Core.Factories.Validators.Interfaces;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
+using FenvaRex.Mobile.Core.Validators;
 using FluentValidation;
 using SOLRIRO.FenvaRex.Common;
 
 namespace FenvaRex.Mobile.Core.Factories.Validators
 {
     /// <summary>
-    /// Builds the validator of an order's quantity (within its market's bounds) and price (positive).
+    /// Builds the order validator: an order's quantity within its market's bounds, its price above zero and far enough
+    /// from the market's price, its value known once its quantity is.
     /// </summary>
     [SingleInstanceIoCRegistration(false)]
     public class OrderValidatorFactory : ValidatorFactory, IValidatorFactory<IOrderProperties>
@@ -19,14 +20,6 @@ namespace FenvaRex.Mobile.Core.Factories.Validators
         {
         }
 
-        public IValidator Create(IOrderProperties properties)
-        {
-            var validator = new InlineValidator<IOrderProperties>();
-            validator.RuleFor(o => ((ITransactionProperties)o).Quantity).SetValidator(new QuantityValidator<IOrderProperties>(properties,
-                () => LocalizationProvider["QuantityErrorTooLow"], () => LocalizationProvider["QuantityErrorTooHigh"]))
-                .OverridePropertyName(nameof(ITransactionProperties.Quantity));
-            validator.RuleFor(o => o.OrderPrice).NotNull().GreaterThan(0m).WithMessage(_ => LocalizationProvider["PriceErrorTooLow"]);
-            return validator;
-        }
+        public IValidator Create(IOrderProperties properties) => new OrderValidator(properties, LocalizationProvider);
     }
 }
