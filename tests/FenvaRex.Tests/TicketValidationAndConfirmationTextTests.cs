@@ -69,4 +69,22 @@ public class TicketValidationAndConfirmationTextTests
             await app.StopAsync(new CancellationTokenSource(1000).Token);
         }
     }
+
+    /// <summary>A ticket opened from a market row sets up its add-funds button as it opens (the add-funds builder, run by the ticket).</summary>
+    [Fact]
+    public async Task ATicketOpensWithItsAddFundsButton()
+    {
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var ticket = await TradeTicketTests.OpenTicketFromMarketRowAsync();
+
+            Assert.Equal("Add funds", ticket.AddButtonPO.Text);
+            Assert.NotNull(ticket.AddButtonPO.AddFundsCommand);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
 }

@@ -5,11 +5,13 @@ using FenvaRex.Mobile.Core.Actions.SideMenuServiceActions.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Base.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Dashboard.Interfaces;
+using FenvaRex.Mobile.Core.Constants;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Dashboard;
 using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using MvvmCross.Commands;
 using MvvmCross.Navigation;
 
 namespace FenvaRex.Mobile.Core.Commands.Dashboard
@@ -78,8 +80,8 @@ namespace FenvaRex.Mobile.Core.Commands.Dashboard
             // The url is captured by the command's lambda. Each run therefore makes a fresh button
             // tied to the url fetched on that run.
             var button = new AddFundsButtonPO(
-                _localizationProvider.ResolveString(LocalisedStringIds.AccountAddFundsButtonText),
-                new RelayCommand(async () => await _navigationService.Navigate(url)));
+                _localizationProvider[LocalisedStringIds.AccountAddFundsButtonText],
+                new MvxAsyncCommand(async () => await _navigationService.Navigate(url)));
 
             AddButtonPoToViewModel(button);
         }
@@ -126,7 +128,7 @@ namespace FenvaRex.Mobile.Core.Commands.Dashboard
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void AddNewFundsButtonToDashboardItems(AddFundsButtonPO button, string url)
         {
-            _analyticsService.TrackScreenView(AnalyticsScreenNames.ManageFunds);
+            _analyticsService.SetCurrentPage(AnalyticsScreenNames.ManageFunds);
             AddButton(url);
         }
     }

@@ -20,6 +20,17 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Dashboard
         {
         }
 
+        /// <summary>
+        /// A button with its text and the command it runs.
+        /// </summary>
+        public AddFundsButtonPO(string text, IMvxCommand addFundsCommand)
+        {
+            Text = text;
+            this.addFundsCommand = addFundsCommand;
+        }
+
+        public string Text { get; }
+
         public IMvxCommand AddFundsCommand
         {
             [MethodImpl(MethodImplOptions.NoInlining)]

@@ -14,7 +14,9 @@ using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Domain.Validators.Transaction;
+using FenvaRex.Mobile.Core.Commands.Dashboard;
 using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Factories.PresentationObjects.Interfaces;
 using FenvaRex.Mobile.Core.Messenger.Messages.Navigation;
 using FenvaRex.Mobile.Core.Common.Interfaces;
@@ -52,6 +54,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 			, IInjector<ITradeViewModel>
 			, IInjector<IOrderViewModel>
 			, IInjector<IMarketPOFactory>
+			, IInjector<IInitializeAddFundsButtonOnTransactionCommandBuilder>
 	{
 		#region fields
 
@@ -66,6 +69,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		private IActiveOrdersPool _activeOrdersPool;
 		private IMarketsRepository _marketsRepository;
 		private IMarketPOFactory _marketPOFactory;
+		private IMvxAsyncCommand _initializeAddFundsButtonCommand;
 		private bool _screensPrepared;
 
 		private IMarket _market;
@@ -249,6 +253,12 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		public void Inject(IMarketPOFactory service) => _marketPOFactory = service;
 
 		/// <summary>
+		/// The ticket's add-funds button is set up as the ticket opens.
+		/// </summary>
+		public void Inject(IInitializeAddFundsButtonOnTransactionCommandBuilder service) =>
+			_initializeAddFundsButtonCommand = service.AttachDataContext(this).AttachActionSource(ActionSource.Intent).BuildCommand();
+
+		/// <summary>
 		/// Opens on the market, side and segment asked for, with the quantity asked for.
 		/// </summary>
 		public override void Prepare(ITransactionPrepareParams parameter)
@@ -287,6 +297,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 			}
 			if (OrderViewModel is ViewModels.OrderViewModel orderScreen)
 				orderScreen.OrderPrice = OrderPrice;
+			await (_initializeAddFundsButtonCommand?.ExecuteAsync() ?? Task.CompletedTask);
 		}
 
 		/// <summary>

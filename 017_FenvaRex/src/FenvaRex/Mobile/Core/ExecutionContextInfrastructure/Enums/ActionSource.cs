@@ -30,6 +30,10 @@ namespace FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums
         Create,
         Edit,
         /// <summary>
+        /// Started by the screen itself as it opens (not by the user), as the add-funds button's set-up.
+        /// </summary>
+        Intent,
+        /// <summary>
         /// The position details screen's own edit of its trade, which the screen attaches as Local.
         /// </summary>
         EditTrade = Local
