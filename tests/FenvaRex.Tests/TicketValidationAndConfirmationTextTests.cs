@@ -1,4 +1,6 @@
+using System.Globalization;
 using FenvaRex.Host;
+using FenvaRex.Mobile.Core.Converters.Trade;
 using FenvaRex.Mobile.Core.Actions.ActionsParameters;
 using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
@@ -8,6 +10,7 @@ using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.ViewModels.Trade;
 using FenvaRex.Tests.MobileCore.ViewModels;
 using MvvmCross;
+using MvvmCross.Converters;
 using MvvmCross.Presenters;
 
 namespace FenvaRex.Tests;
@@ -70,9 +73,10 @@ public class TicketValidationAndConfirmationTextTests
         }
     }
 
-    /// <summary>A ticket opened from a market row sets up its add-funds button as it opens (the add-funds builder, run by the ticket).</summary>
+    /// <summary>A ticket opened from a market row sets up its add-funds button as it opens (the add-funds builder, run by the ticket);
+    /// its place button reads what the ticket does, a trade or an order.</summary>
     [Fact]
-    public async Task ATicketOpensWithItsAddFundsButton()
+    public async Task ATicketOpensWithItsAddFundsButtonAndItsPlaceButtonsText()
     {
         var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync();
         try
@@ -81,6 +85,10 @@ public class TicketValidationAndConfirmationTextTests
 
             Assert.Equal("Add funds", ticket.AddButtonPO.Text);
             Assert.NotNull(ticket.AddButtonPO.AddFundsCommand);
+            IMvxValueConverter placeButtonText = new TransactionTypeToButtonStringConverter();
+            Assert.Equal("Buy", placeButtonText.Convert(ticket.TransactionType, typeof(string), null, CultureInfo.InvariantCulture));
+            ticket.TransactionGeneralType = TransactionGeneralType.Order;
+            Assert.Equal("Place buy order", placeButtonText.Convert(ticket.TransactionType, typeof(string), null, CultureInfo.InvariantCulture));
         }
         finally
         {

@@ -1,3 +1,4 @@
+using System.Globalization;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Localization;
 using FenvaRex.Mobile.Core.Localization.Interfaces;

@@ -101,9 +101,11 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 			get => _direction;
 			set
 			{
-				if (SetProperty(ref _direction, value))
-					foreach (var screen in Screens)
-						screen.Direction = value;
+				if (!SetProperty(ref _direction, value))
+					return;
+				RaisePropertyChanged(nameof(TransactionType));
+				foreach (var screen in Screens)
+					screen.Direction = value;
 			}
 		}
 
@@ -148,10 +150,25 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		public TransactionGeneralType TransactionGeneralType
 		{
 			get => _transactionGeneralType;
-			set => SetProperty(ref _transactionGeneralType, value);
+			set
+			{
+				if (SetProperty(ref _transactionGeneralType, value))
+					RaisePropertyChanged(nameof(TransactionType));
+			}
 		}
 
 		private bool IsOrder => TransactionGeneralType == TransactionGeneralType.Order;
+
+		/// <summary>
+		/// What the place button does (its text): buy or sell, as a trade or as an order.
+		/// </summary>
+		public TransactionType TransactionType => (Direction, IsOrder) switch
+		{
+			(Direction.Buy, false) => new TransactionType.BuyTrade(),
+			(Direction.Sell, false) => new TransactionType.SellTrade(),
+			(Direction.Buy, true) => new TransactionType.BuyOrder(),
+			_ => new TransactionType.SellOrder()
+		};
 
 		/// <summary>
 		/// The quantity with the market it is of, as the ticket shows it.
