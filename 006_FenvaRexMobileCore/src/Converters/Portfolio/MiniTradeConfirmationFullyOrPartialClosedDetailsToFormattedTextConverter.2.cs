@@ -1,4 +1,6 @@
+using System.Globalization;
 using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
+using FenvaRex.Mobile.Core.Models.FormattedText;
 using FenvaRex.Mobile.Core.PresentationObjects.Positions;
 
 namespace FenvaRex.Mobile.Core.Converters.Portfolio;

@@ -169,21 +169,31 @@ namespace FenvaRex.Mobile.Core.Converters.Portfolio
                return null;
            }
 
+           return GetFormattedText(details.OrderTypeLabel, null, details.Quantity, details.Price, details.OrderStopLimitTypeLabel);
+       }
+
+       /// <summary>
+       /// "{order type} {quantity} @ {price}", the price's fractional pips in a superscript run, then the stop/limit type when
+       /// there is one; the order type's run takes the state given (a side's colour).
+       /// </summary>
+       protected FormattedText GetFormattedText(string orderTypeLabel, int? orderTypeState, IFormattedDecimal quantity, IFormattedDecimal price,
+           string orderStopLimitTypeLabel = null)
+       {
            var space = ShouldUseNonBreakingSpaces ? "\u00A0" : " ";
            var texts = new System.Collections.Generic.List<IStyledTextBase>
            {
-               StyledTextFactory.Create(details.OrderTypeLabel, OrderTypeLabelStyle),
-               StyledTextFactory.Create(space + details.Quantity?.FormattedValue + space, QuantityAndPriceLabelStyle),
+               StyledTextFactory.Create(orderTypeLabel, OrderTypeLabelStyle, orderTypeState),
+               StyledTextFactory.Create(space + quantity?.FormattedValue + space, QuantityAndPriceLabelStyle),
                StyledTextFactory.Create(AtText, AtLabelStyle),
                StyledTextFactory.Create(space, _emptyLabelStyle ?? QuantityAndPriceLabelStyle)
            };
 
-           var priceTexts = details.Price.GetStyledTextsWithSuperscript<object>(QuantityAndPriceLabelStyle, PriceSuperscriptLabelStyle);
-           texts.AddRange(priceTexts.Count > 0 ? priceTexts : [StyledTextFactory.Create(details.Price?.FormattedValue, QuantityAndPriceLabelStyle)]);
+           var priceTexts = price.GetStyledTextsWithSuperscript<object>(QuantityAndPriceLabelStyle, PriceSuperscriptLabelStyle);
+           texts.AddRange(priceTexts.Count > 0 ? priceTexts : [StyledTextFactory.Create(price?.FormattedValue, QuantityAndPriceLabelStyle)]);
 
-           if (!string.IsNullOrEmpty(details.OrderStopLimitTypeLabel))
+           if (!string.IsNullOrEmpty(orderStopLimitTypeLabel))
            {
-               texts.Add(StyledTextFactory.Create(space + details.OrderStopLimitTypeLabel, OrderTypeLabelStyle));
+               texts.Add(StyledTextFactory.Create(space + orderStopLimitTypeLabel, OrderTypeLabelStyle));
            }
 
            return new FormattedText(texts.ToArray());

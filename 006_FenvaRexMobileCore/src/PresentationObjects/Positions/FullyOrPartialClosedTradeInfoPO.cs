@@ -1,4 +1,5 @@
 using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 
 namespace FenvaRex.Mobile.Core.PresentationObjects.Positions
@@ -17,5 +18,12 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Positions
         public string PriceBrand { get; set; }
 
         public string PnLText { get; set; }
+
+        /// <summary>
+        /// The quantity closed and the price it closed at, as the mini confirmation's details read them.
+        /// </summary>
+        public IFormattedDecimal Quantity { get; set; }
+
+        public IFormattedDecimal Price { get; set; }
     }
 }

@@ -48,6 +48,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade.Base
             FullyOrPartialClosedTradeInfoPO.BuyOrSellText = currentOrder.Direction == Domain.Enums.Direction.Buy ? "Buy" : "Sell";
             // The close price is formatted as a spread price using the order's tick size.
             FullyOrPartialClosedTradeInfoPO.PriceBrand = FormattedDecimalFactory.CreateSpreadPrice(currentOrder.ClosePrice, currentOrder.Tick).Brand();
+            FullyOrPartialClosedTradeInfoPO.Price = FormattedDecimalFactory.CreateSpreadPrice(currentOrder.ClosePrice, currentOrder.Tick);
+            FullyOrPartialClosedTradeInfoPO.Quantity = FormattedDecimalFactory.Create(currentOrder.Quantity, null, true);
             // The profit or loss is converted into the order's currency before the short money
             // text is formatted.
             FullyOrPartialClosedTradeInfoPO.PnLText = MoneyFactory.ConvertToMoney(moneyPnL, currentOrder.CurrencyId.Value, currentOrder.CurrencyIsoCode).ShortMoney.FormatMoney();

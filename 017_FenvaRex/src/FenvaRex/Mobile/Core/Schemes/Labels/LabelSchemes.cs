@@ -1185,6 +1185,37 @@ public static class LabelSchemes
         public static LabelScheme PriceSuperscript { get; } = QuantityPrice.Copy(isSuperscript: true);
     }
 
+    /// <summary>
+    /// The details line of a closed trade in the mini confirmation's group: its side (coloured by side), quantity and
+    /// price, and the "@" between them.
+    /// </summary>
+    public class MiniConfirmationDetailsModalGroup
+    {
+        public static LabelScheme OrderType { get; } = new()
+        {
+            Font = "Dormetix-Medium", FontSize = 16, StatefulTextColor = new Dictionary<int, string>
+            {
+                { 0, "buyPrimaryTextColor" },
+                { 1, "sellPrimaryTextColor" },
+            }
+        };
+
+        public static LabelScheme At { get; } = new()
+        {
+            Font = "Dormetix-Regular", FontSize = 16, TextColor = "mediumEmphasisTextColor"
+        };
+
+        public static LabelScheme QuantityAndPrice { get; } = new()
+        {
+            Font = "Dormetix-Medium", FontSize = 16, TextColor = "highEmphasisTextColor"
+        };
+
+        /// <summary>
+        /// Must stay below QuantityAndPrice within MiniConfirmationDetailsModalGroup.
+        /// </summary>
+        public static LabelScheme Superscript { get; } = QuantityAndPrice.Copy(isSuperscript: true);
+    }
+
     public static class More
     {
         public static LabelScheme Username { get; } = new()

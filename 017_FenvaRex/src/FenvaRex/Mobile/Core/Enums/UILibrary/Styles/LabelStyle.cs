@@ -316,5 +316,9 @@ public enum LabelStyle
     TradeOrderSummaryOrderTypeLabelStyle,
     TradeOrderSummaryLabelStyle,
     Secondary,
-    HeaderTransparentOpen
+    HeaderTransparentOpen,
+    MiniConfirmationDetailsModalGroupAt,
+    MiniConfirmationDetailsModalGroupOrderType,
+    MiniConfirmationDetailsModalGroupQuantityAndPrice,
+    MiniConfirmationDetailsModalGroupSuperscript
 }
