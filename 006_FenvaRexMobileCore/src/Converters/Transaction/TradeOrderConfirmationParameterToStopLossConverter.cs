@@ -1,9 +1,5 @@
 using FenvaRex.Mobile.Core.Common.Interfaces;
-using FenvaRex.Mobile.Core.Constants.Resources;
-using FenvaRex.Mobile.Core.Localization.Entities.Common;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
-using FenvaRex.Mobile.Core.Localization.Resources;
-using FenvaRex.Mobile.Core.Localization.Str;
 using FenvaRex.Mobile.Core.Models.FormattedText;
 using FenvaRex.Mobile.Core.ViewModels.Trade.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
@@ -24,5 +20,11 @@ namespace FenvaRex.Mobile.Core.Converters.Transaction
         }
 
         private ILocalizationProvider _localizationProvider;
+
+        /// <summary>
+        /// The stop loss row's value: the message's stop loss, as its view model holds it.
+        /// </summary>
+        protected override FormattedText Convert(ITradeOrderConfirmationMessageViewModel value, System.Type targetType, object parameter,
+            System.Globalization.CultureInfo culture) => value?.StopLossFormattedValue;
     }
 }

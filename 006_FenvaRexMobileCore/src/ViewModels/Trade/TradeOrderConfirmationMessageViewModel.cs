@@ -3,6 +3,7 @@ using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
 using FenvaRex.Mobile.Core.Models.FormattedText;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.NavigationResult;
@@ -109,12 +110,12 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade
         }
 
         /// <summary>
-        /// The message itself, built by Prepare from its parameters; the take profit and stop loss texts
-        /// are get-only with no initializer.
+        /// The message itself and the take profit and stop loss values, built by Prepare from its parameters (null
+        /// where the transaction has none).
         /// </summary>
         public FormattedText InfoFormattedText { [MethodImpl(MethodImplOptions.NoInlining)] get; private set; }
-        public FormattedText TakeProfitFormattedValue { [MethodImpl(MethodImplOptions.NoInlining)] get; }
-        public FormattedText StopLossFormattedValue { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public FormattedText TakeProfitFormattedValue { [MethodImpl(MethodImplOptions.NoInlining)] get; private set; }
+        public FormattedText StopLossFormattedValue { [MethodImpl(MethodImplOptions.NoInlining)] get; private set; }
 
         /// <summary>
         /// State of the switch that lets the user turn off this confirmation for later orders.
@@ -148,7 +149,12 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade
                 : parameter.IsKnockout ? "KnockoutTradeConfirmationLabel" : "TradeConfirmationLabel";
             InfoFormattedText = new FormattedText(_tradeConfirmationMessageLocalizedService
                 .GetStyledTextsOfResourceText(LocalizationProvider[messageKey], parameter).ToArray());
+            TakeProfitFormattedValue = ToOptionValue(parameter.TakeProfitValue);
+            StopLossFormattedValue = ToOptionValue(parameter.StopLossValue);
         }
+
+        private static FormattedText ToOptionValue(IFormattedDecimal value) =>
+            value == null ? null : new FormattedText(value.FormattedValue, LabelStyle.TradeOrderConfirmationDialogOptionValue);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Inject(IClientPreferencesRepository service)
