@@ -14,7 +14,9 @@ using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Domain.Validators.Transaction;
+using FenvaRex.Mobile.Core.Commands.Dashboard;
 using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Factories.PresentationObjects.Interfaces;
 using FenvaRex.Mobile.Core.Messenger.Messages.Navigation;
 using FenvaRex.Mobile.Core.Common.Interfaces;
@@ -55,6 +57,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 			, IInjector<IOrderViewModel>
 			, IInjector<IMarketPOFactory>
 			, IInjector<ITransactionViewModelPrepareCommandBuilder>
+			, IInjector<IInitializeAddFundsButtonOnTransactionCommandBuilder>
 	{
 		#region fields
 
@@ -70,6 +73,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		private IMarketsRepository _marketsRepository;
 		private IMarketPOFactory _marketPOFactory;
 		private ITransactionViewModelPrepareCommandBuilder _transactionViewModelPrepareCommandBuilder;
+		private IMvxAsyncCommand _initializeAddFundsButtonCommand;
 		private bool _screensPrepared;
 
 		private IMarket _market;
@@ -101,9 +105,11 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 			get => _direction;
 			set
 			{
-				if (SetProperty(ref _direction, value))
-					foreach (var screen in Screens)
-						screen.Direction = value;
+				if (!SetProperty(ref _direction, value))
+					return;
+				RaisePropertyChanged(nameof(TransactionType));
+				foreach (var screen in Screens)
+					screen.Direction = value;
 			}
 		}
 
@@ -148,10 +154,25 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		public TransactionGeneralType TransactionGeneralType
 		{
 			get => _transactionGeneralType;
-			set => SetProperty(ref _transactionGeneralType, value);
+			set
+			{
+				if (SetProperty(ref _transactionGeneralType, value))
+					RaisePropertyChanged(nameof(TransactionType));
+			}
 		}
 
 		private bool IsOrder => TransactionGeneralType == TransactionGeneralType.Order;
+
+		/// <summary>
+		/// What the place button does (its text): buy or sell, as a trade or as an order.
+		/// </summary>
+		public TransactionType TransactionType => (Direction, IsOrder) switch
+		{
+			(Direction.Buy, false) => new TransactionType.BuyTrade(),
+			(Direction.Sell, false) => new TransactionType.SellTrade(),
+			(Direction.Buy, true) => new TransactionType.BuyOrder(),
+			_ => new TransactionType.SellOrder()
+		};
 
 		/// <summary>
 		/// The quantity with the market it is of, as the ticket shows it.
@@ -255,6 +276,12 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		public void Inject(ITransactionViewModelPrepareCommandBuilder service) => _transactionViewModelPrepareCommandBuilder = service;
 
 		/// <summary>
+		/// The ticket's add-funds button is set up as the ticket opens.
+		/// </summary>
+		public void Inject(IInitializeAddFundsButtonOnTransactionCommandBuilder service) =>
+			_initializeAddFundsButtonCommand = service.AttachDataContext(this).AttachActionSource(ActionSource.Intent).BuildCommand();
+
+		/// <summary>
 		/// Opens on the market, side and segment asked for, with the quantity asked for.
 		/// </summary>
 		public override void Prepare(ITransactionPrepareParams parameter)
@@ -295,6 +322,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 			if (OrderViewModel is ViewModels.OrderViewModel orderScreen)
 				orderScreen.OrderPrice = OrderPrice;
 			await _transactionViewModelPrepareCommandBuilder.Get(this).ExecuteAsync(Market);
+			await (_initializeAddFundsButtonCommand?.ExecuteAsync() ?? Task.CompletedTask);
 		}
 
 		/// <summary>

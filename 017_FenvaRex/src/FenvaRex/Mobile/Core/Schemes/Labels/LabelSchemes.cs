@@ -174,6 +174,18 @@ public static class LabelSchemes
     public static LabelScheme Default { get; } = new()
         { TextColor = "highEmphasisTextColor", Font = "Dormetix-Regular", FontSize = 15 };
 
+    /// <summary>
+    /// The plain text of a formatted message, in a lower emphasis than its values.
+    /// </summary>
+    public static LabelScheme Secondary { get; } = new()
+        { TextColor = "mediumEmphasisTextColor", Font = "Dormetix-Regular", FontSize = 15 };
+
+    /// <summary>
+    /// The plain text of a header laid over the screen's own background.
+    /// </summary>
+    public static LabelScheme HeaderTransparentOpen { get; } = new()
+        { TextColor = "mediumEmphasisTextColor", Font = "Dormetix-Regular", FontSize = 16 };
+
     public static LabelScheme CryptoDisclaimerText { get; } = new()
     {
         TextColor = "cryptoDisclaimerTextViewColor", Font = "Dormetix-Regular", FontSize = 12, MaxNumberOfLines = 1,
@@ -1171,6 +1183,37 @@ public static class LabelSchemes
         /// Must stay below QuantityPrice within MiniTradeOrderConfirmation.
         /// </summary>
         public static LabelScheme PriceSuperscript { get; } = QuantityPrice.Copy(isSuperscript: true);
+    }
+
+    /// <summary>
+    /// The details line of a closed trade in the mini confirmation's group: its side (coloured by side), quantity and
+    /// price, and the "@" between them.
+    /// </summary>
+    public class MiniConfirmationDetailsModalGroup
+    {
+        public static LabelScheme OrderType { get; } = new()
+        {
+            Font = "Dormetix-Medium", FontSize = 16, StatefulTextColor = new Dictionary<int, string>
+            {
+                { 0, "buyPrimaryTextColor" },
+                { 1, "sellPrimaryTextColor" },
+            }
+        };
+
+        public static LabelScheme At { get; } = new()
+        {
+            Font = "Dormetix-Regular", FontSize = 16, TextColor = "mediumEmphasisTextColor"
+        };
+
+        public static LabelScheme QuantityAndPrice { get; } = new()
+        {
+            Font = "Dormetix-Medium", FontSize = 16, TextColor = "highEmphasisTextColor"
+        };
+
+        /// <summary>
+        /// Must stay below QuantityAndPrice within MiniConfirmationDetailsModalGroup.
+        /// </summary>
+        public static LabelScheme Superscript { get; } = QuantityAndPrice.Copy(isSuperscript: true);
     }
 
     public static class More

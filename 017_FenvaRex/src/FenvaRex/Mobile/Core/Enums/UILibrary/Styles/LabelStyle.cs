@@ -314,5 +314,11 @@ public enum LabelStyle
     TradeOrderSummaryTopAtLabelStyle,
     TradeOrderSummaryAtLabelStyle,
     TradeOrderSummaryOrderTypeLabelStyle,
-    TradeOrderSummaryLabelStyle
+    TradeOrderSummaryLabelStyle,
+    Secondary,
+    HeaderTransparentOpen,
+    MiniConfirmationDetailsModalGroupAt,
+    MiniConfirmationDetailsModalGroupOrderType,
+    MiniConfirmationDetailsModalGroupQuantityAndPrice,
+    MiniConfirmationDetailsModalGroupSuperscript
 }

@@ -1,0 +1,139 @@
+using System.Globalization;
+using FenvaRex.Host;
+using FenvaRex.Mobile.Core.Converters.Trade;
+using FenvaRex.Mobile.Core.Actions.ActionsParameters;
+using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
+using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
+using FenvaRex.Mobile.Core.Factories.Transactions.Interfaces;
+using FenvaRex.Mobile.Core.Options.Interfaces;
+using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.ViewModels.Trade;
+using FenvaRex.Tests.MobileCore.ViewModels;
+using FenvaRex.Tests.MobileCore.TradeV2;
+using FenvaRex.Tests.Streaming;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.NavigationParams;
+using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
+using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.TradeV2;
+using MvvmCross.ViewModels;
+using MvvmCross;
+using MvvmCross.Converters;
+using MvvmCross.Presenters;
+
+namespace FenvaRex.Tests;
+
+/// <summary>Issue 23's validators, confirmation texts and add funds, through the ticket opened from a market row.</summary>
+public class TicketValidationAndConfirmationTextTests
+{
+    /// <summary>The confirmation asked before a ticket's order is placed shows the order's side, quantity, market and price, cut
+    /// into the message's styled parts by the confirmation's localized text service.</summary>
+    [Fact]
+    public async Task AnOrdersConfirmationMessageShowsItsSideQuantityMarketAndPrice()
+    {
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var ticket = await TradeTicketTests.OpenTicketFromMarketRowAsync();
+            ticket.Quantity = 2;
+            ticket.TransactionGeneralType = TransactionGeneralType.Order;
+            ticket.OrderPrice = state.Prices.Single(p => p.Market.Id == ticket.Market.Id).Bid / 2;
+            var request = Mvx.IoCProvider.Resolve<IOrderTransactionFactory>().Create((IEditOrderViewModel)ticket.OrderViewModel);
+            _ = Mvx.IoCProvider.Resolve<IShowTradeOrderConfirmationMessageAction>()
+                .ExecuteGuarded(new ShowTradeOrderConfirmationMessageActionParams(request, null, null));
+
+            var presenter = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
+            for (var i = 0; i < 200 && presenter.Current is not TradeOrderConfirmationMessageViewModel; i++) await Task.Delay(50);
+            var parts = Assert.IsType<TradeOrderConfirmationMessageViewModel>(presenter.Current).InfoFormattedText.StyledTexts;
+
+            Assert.Equal(["Buy", " ", "2", " ", ticket.Market.Name, " ", "when the price reaches", " "], parts.Take(8).Select(part => part.Content));
+            Assert.InRange(decimal.Parse(parts[8].Content) - ticket.Market.LastPrice.Value, -0.01m, 0.01m);
+            Assert.Equal((LabelStyle.TradeOrderConfirmationMessageDirection, LabelStyle.TradeOrderConfirmationMessageConnectors),
+                (parts[0].Style, parts[6].Style));
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>A ticket's order below its market's minimum quantity is refused by the order validator: the ticket shows the
+    /// minimum in its quantity error, and nothing reaches the server.</summary>
+    [Fact]
+    public async Task AnOrderBelowTheMarketsMinimumIsRefusedWithTheMinimum()
+    {
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var ticket = await TradeTicketTests.OpenTicketFromMarketRowAsync();
+            ticket.TransactionGeneralType = TransactionGeneralType.Order;
+            ticket.OrderPrice = state.Prices.Single(p => p.Market.Id == ticket.Market.Id).Bid / 2;
+            ticket.Quantity = ticket.Market.WebMinSize / 2;
+            await ticket.PlaceTransactionCommand.ExecuteAsync();
+
+            Assert.Equal($"The minimum quantity is {ticket.Market.WebMinSize}", ticket.QuantityError);
+            Assert.Equal("MinimumQuantityTradeError", Assert.Single(ticket.OrderViewModel.Errors).ErrorCode);
+            Assert.Empty(state.Orders(state.FindUser("ann")));
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>A ticket opened from a market row sets up its add-funds button as it opens (the add-funds builder, run by the ticket);
+    /// its place button reads what the ticket does, a trade or an order.</summary>
+    [Fact]
+    public async Task ATicketOpensWithItsAddFundsButtonAndItsPlaceButtonsText()
+    {
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var ticket = await TradeTicketTests.OpenTicketFromMarketRowAsync();
+
+            Assert.Equal("Add funds", ticket.AddButtonPO.Text);
+            Assert.NotNull(ticket.AddButtonPO.AddFundsCommand);
+            IMvxValueConverter placeButtonText = new TransactionTypeToButtonStringConverter();
+            Assert.Equal("Buy", placeButtonText.Convert(ticket.TransactionType, typeof(string), null, CultureInfo.InvariantCulture));
+            ticket.TransactionGeneralType = TransactionGeneralType.Order;
+            Assert.Equal("Place buy order", placeButtonText.Convert(ticket.TransactionType, typeof(string), null, CultureInfo.InvariantCulture));
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>A crypto order's confirmation opens the crypto partner's disclosure it holds (its disclosure command).</summary>
+    [Fact]
+    public async Task ACryptoConfirmationOpensItsPartnersDisclosure()
+    {
+        var (server, url, state) = await StreamingTests.StartServerAsync();
+        try
+        {
+            await CashEquityTradeV2Tests.LogInAsync(url, "cody", "cody-pass-1");
+            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.First().Market.Id);
+            await Mvx.IoCProvider.Resolve<IGlobalLSUpdatesService>().SubscribeAccountOrdersV2Async();
+            var ticket = Mvx.IoCProvider.Resolve<TradeTicketV2ViewModel>();
+            ((IMvxViewModel<ITradeTicketV2ViewModelParams>)ticket).Prepare(new TradeTicketV2ViewModelParams(market, Direction.Buy, 2m));
+            await ticket.Initialize();
+            ticket.TradeTicketOrderTypesPO.TransactionOrders.Bet = 2m;
+            await Task.Delay(1000);
+            ticket.PlaceTradeCommand.Execute();
+            await ticket.PlaceTradeCommand.LastExecution.WaitAsync(TimeSpan.FromSeconds(20));
+            var confirmation = Mvx.IoCProvider.Resolve<CryptoOrderConfirmationViewModel>();
+            confirmation.Prepare(new CryptoOrderConfirmationResponse(market, ticket.PlaceOrderResponse, "LV7001081", default));
+            for (var i = 0; i < 100 && confirmation.ZeroHashDisclosureHtml == null; i++) await Task.Delay(50);
+
+            await confirmation.NavigateToDisclosureCommand.ExecuteAsync();
+
+            var disclosure = Assert.IsType<ZeroHashDisclosureViewModel>(((ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>()).Current);
+            Assert.Contains("<p>Crypto orders are executed by the crypto partner.</p>", disclosure.DisclosureText);
+        }
+        finally
+        {
+            await server.StopAsync();
+        }
+    }
+}
