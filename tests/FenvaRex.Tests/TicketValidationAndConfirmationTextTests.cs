@@ -104,36 +104,4 @@ public class TicketValidationAndConfirmationTextTests
             await app.StopAsync(new CancellationTokenSource(1000).Token);
         }
     }
-
-    /// <summary>A crypto order's confirmation opens the crypto partner's disclosure it holds (its disclosure command).</summary>
-    [Fact]
-    public async Task ACryptoConfirmationOpensItsPartnersDisclosure()
-    {
-        var (server, url, state) = await StreamingTests.StartServerAsync();
-        try
-        {
-            await CashEquityTradeV2Tests.LogInAsync(url, "cody", "cody-pass-1");
-            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.First().Market.Id);
-            await Mvx.IoCProvider.Resolve<IGlobalLSUpdatesService>().SubscribeAccountOrdersV2Async();
-            var ticket = Mvx.IoCProvider.Resolve<TradeTicketV2ViewModel>();
-            ((IMvxViewModel<ITradeTicketV2ViewModelParams>)ticket).Prepare(new TradeTicketV2ViewModelParams(market, Direction.Buy, 2m));
-            await ticket.Initialize();
-            ticket.TradeTicketOrderTypesPO.TransactionOrders.Bet = 2m;
-            await Task.Delay(1000);
-            ticket.PlaceTradeCommand.Execute();
-            await ticket.PlaceTradeCommand.LastExecution.WaitAsync(TimeSpan.FromSeconds(20));
-            var confirmation = Mvx.IoCProvider.Resolve<CryptoOrderConfirmationViewModel>();
-            confirmation.Prepare(new CryptoOrderConfirmationResponse(market, ticket.PlaceOrderResponse, "LV7001081", default));
-            for (var i = 0; i < 100 && confirmation.ZeroHashDisclosureHtml == null; i++) await Task.Delay(50);
-
-            await confirmation.NavigateToDisclosureCommand.ExecuteAsync();
-
-            var disclosure = Assert.IsType<ZeroHashDisclosureViewModel>(((ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>()).Current);
-            Assert.Contains("<p>Crypto orders are executed by the crypto partner.</p>", disclosure.DisclosureText);
-        }
-        finally
-        {
-            await server.StopAsync();
-        }
-    }
 }

@@ -9,6 +9,8 @@ using FenvaRex.Mobile.Core.ViewModels.TradeV2.Interfaces;
 using FenvaRex.Tests.Streaming;
 using MvvmCross;
 using MvvmCross.ViewModels;
+using MvvmCross.Presenters;
+using FenvaRex.Host;
 
 namespace FenvaRex.Tests.MobileCore.TradeV2;
 
@@ -16,7 +18,7 @@ namespace FenvaRex.Tests.MobileCore.TradeV2;
 public class CryptoOrderConfirmationTests
 {
     /// <summary>Cody, a crypto user, places a market order from the V2 ticket; its confirmation shows the order's market, side,
-    /// quantity and price, its id under his account's code, and the crypto partner's full disclosure the server holds.</summary>
+    /// quantity and price, its id under his account's code, and the crypto partner's full disclosure the server holds, which its disclosure command opens.</summary>
     [Fact]
     public async Task ACryptoOrdersConfirmationShowsTheOrderItsAccountAndThePartnersDisclosure()
     {
@@ -47,6 +49,11 @@ public class CryptoOrderConfirmationTests
             Assert.Equal((order.OrderId.ToString(), "LV7001081"), (confirmation.CryptoOrderConfirmationHeaderPO.OrderId, confirmation.CryptoOrderConfirmationHeaderPO.CurrentTradingAccountCode));
             Assert.Equal("Lv7001081", confirmation.CurrentTradingAccountCode);
             Assert.Contains("<p>Crypto orders are executed by the crypto partner.</p>", ((ICryptoOrderConfirmationViewModel)confirmation).ZeroHashDisclosureHtml);
+
+            // Its disclosure command opens the partner's disclosure screen.
+            await confirmation.NavigateToDisclosureCommand.ExecuteAsync();
+            var disclosure = Assert.IsType<ZeroHashDisclosureViewModel>(((ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>()).Current);
+            Assert.Contains("<p>Crypto orders are executed by the crypto partner.</p>", disclosure.DisclosureText);
         }
         finally
         {
