@@ -73,25 +73,5 @@ namespace FenvaRex.Mobile.Core.ViewModels
         /// The level error as the ticket shows it.
         /// </summary>
         private string GetKnockoutError(KnockoutLevelError error) => LocalizationProvider[$"TradeTicket_KnockoutLevel_{error}"];
-
-        /// <summary>
-        /// Starts the task without waiting for it; a failure is logged, not thrown to the caller.
-        /// </summary>
-        private static class TaskExtensions
-        {
-            public static void SafeFireAndForget(Func<Task> task) => _ = RunAsync(task);
-
-            private static async Task RunAsync(Func<Task> task)
-            {
-                try
-                {
-                    await task();
-                }
-                catch (Exception exception)
-                {
-                    NLog.LogManager.GetCurrentClassLogger().Error(exception);
-                }
-            }
-        }
     }
 }

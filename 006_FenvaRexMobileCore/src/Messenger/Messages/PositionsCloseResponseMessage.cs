@@ -1,30 +1,19 @@
 using System.Collections.Generic;
-using System.Linq;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Transactions.Responses;
-using MvvmCross.Plugin.Messenger;
 
 namespace FenvaRex.Mobile.Core.Messenger.Messages
 {
     /// <summary>
     /// The answer to a close of positions held one way.
     /// </summary>
-    public class PositionsCloseResponseMessage : MvxMessage, ICloseResponseMessageBase
+    public class PositionsCloseResponseMessage : CloseResponseMessageBase<SameDirectionClosePositionResponse>
     {
-        public PositionsCloseResponseMessage(object sender, IMarket market, SameDirectionClosePositionResponse response) : base(sender)
+        public PositionsCloseResponseMessage(object sender, IMarket market, SameDirectionClosePositionResponse response)
+            : base(sender, market, response)
         {
-            Market = market;
-            Response = response;
         }
 
-        public IMarket Market { get; }
-
-        public SameDirectionClosePositionResponse Response { get; }
-
-        public IEnumerable<ITradeOrder> Responses => Response.Responses;
-
-        public string FailReason => Response.FailReason;
-
-        public bool IsSuccessful => FailReason == null && Responses.Any() && Responses.All(order => order.IsAccepted);
+        public override IEnumerable<ITradeOrder> Responses => Response.Responses;
     }
 }

@@ -9,9 +9,6 @@ namespace FenvaRex.Mobile.Shared.Abstractions
     {
         public EventAfterUserClosedPositions(object sender, object closedPositions) : base(sender)
         {
-            ClosedPositions = closedPositions;
         }
-
-        public object ClosedPositions { get; }
     }
 }
