@@ -9,6 +9,9 @@ using FenvaRex.Mobile.Core.ViewModels.Positions;
 using MvvmCross;
 using MvvmCross.Commands;
 using MvvmCross.Presenters;
+using MvvmCross.Plugin.Messenger;
+using FenvaRex.Mobile.Core.Messenger.Messages;
+using FenvaRex.Mobile.Core.Messenger.Observers.Positions.ClosePositions.Base;
 
 namespace FenvaRex.Tests.MobileCore.ViewModels;
 
@@ -16,13 +19,20 @@ public class ClosePositionTests
 {
     /// <summary>A held position's row on the positions screen opens the close-position page for it through the app's navigation; the
     /// page asks for a close quote and shows it, the position still open; accepting the quote closes the position at the quoted
-    /// price: it is gone on the server and from the open positions pool.</summary>
+    /// price through the same-direction close: it is gone on the server and from the open positions pool, and the app's close
+    /// observer tells the user of the close.</summary>
     [Fact]
     public async Task APositionClosedFromItsClosePageIsGone()
     {
         var (app, state, position) = await MarketPricesAndCloseTests.StartWithAPositionAsync();
         try
         {
+            var messenger = Mvx.IoCProvider.Resolve<IMvxMessenger>();
+            var responses = new List<PositionsCloseResponseMessage>();
+            var snackbars = new List<string>();
+            using var responseToken = messenger.Subscribe<PositionsCloseResponseMessage>(responses.Add, MvxReference.Strong);
+            using var snackbarToken = messenger.Subscribe<SnackbarDisplayRequestedMessage<ClosePositionsMessageObserverBase<PositionsCloseResponseMessage>>>(
+                m => snackbars.Add(m.SnackbarPayload.Message), MvxReference.Strong);
             var page = await OpenTheClosePageFromItsRowAsync();
             Assert.Equal(position.OrderId, page.PositionsAggregate.Positions.Single().OrderId);
             Assert.Equal(position.Quantity.Value, page.QuantityToClose);
@@ -38,6 +48,12 @@ public class ClosePositionTests
 
             await Until(async () => !state.Positions(ann).Any() && !(await pool.GetOpenPositions()).Any());
             Assert.Equal(quote.Level, quote.FillPrice);
+            var response = Assert.Single(responses);
+            Assert.True(response.IsSuccessful);
+            Assert.Equal(position.Market.Id, response.Market.Id);
+            await Until(() => Task.FromResult(snackbars.Count == 1));
+            Assert.Equal("Position closed", snackbars[0]);
+            Assert.False(page.IsBusy);
         }
         finally
         {
