@@ -11,8 +11,8 @@ namespace FenvaRex.Mobile.Core.IoC.Modules
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override void RegisterAssemblies()
 		{
-			// Runs both sweeps over the Dralelia assemblies matching the pattern. (Another version also swept the streaming core's
-			// MessageCode, TableDefinition, SubTableState and SubscriptionType, types of assemblies this build does not have.)
+			// Runs both sweeps over the Dralelia assemblies matching the pattern. (The streaming core's MessageCode, TableDefinition,
+			// SubTableState and SubscriptionType, which the sweeps also took by name, are in no assembly of this build.)
 			LifeSpanAssemblyKind.UsingRegex(SOLRIRO.FenvaRex.Services.Dralelia.Ioc.DependencyRegistration.DraleliaAssemblyPatternName, assembly => {
 				Container.RegisterInstanceAssemblySweep(assembly);
 				Container.RegisterCastorAssemblySweep(assembly);

@@ -36,8 +36,8 @@ namespace FenvaRex.Mobile.Core.Messenger.Observers.Positions.ClosePositions.Base
 
 		private void ShowSnackbar(string message)
 		{
-			// Tag and Message are set before publishing, so the published payload always carries
-			// the Positions tag and the given text.
+			// Key and Message are set before publishing, so the published payload always carries
+			// the Positions key and the given text.
 			var snackbarPayload = new SnackbarPayload();
 			snackbarPayload.Key = SnackbarMessageTags.Positions;
 			snackbarPayload.Message = message;
