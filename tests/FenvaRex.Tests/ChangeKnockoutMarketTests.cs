@@ -7,6 +7,7 @@ using FenvaRex.Mobile.Core.ViewModels;
 using FenvaRex.Tests.MobileCore.ViewModels;
 using MvvmCross;
 using MvvmCross.Presenters;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
 
 namespace FenvaRex.Tests;
 
@@ -14,7 +15,8 @@ namespace FenvaRex.Tests;
 public class ChangeKnockoutMarketTests
 {
     /// <summary>The knockout ticket moved to its paired market through its change-market command (which runs the ticket's) lists the
-    /// paired market's levels, picks one of them, and the trade screen's knockout level follows.</summary>
+    /// paired market's levels, picks one of them, and the trade screen's knockout level follows; the trade placed then opens the
+    /// position on the paired market on the server with its stop at that level.</summary>
     [Fact]
     public async Task KnockoutTicketChangedToItsPairedMarketListsThatMarketsLevels()
     {
@@ -40,6 +42,14 @@ public class ChangeKnockoutMarketTests
             for (var i = 0; i < 100 && !Equals(ticket.TradeViewModel.KnockoutTransactionOption.SelectedOption, knockout.SelectedKnockoutLevel.Value); i++)
                 await Task.Delay(50);
             Assert.Equal(knockout.SelectedKnockoutLevel.Value, ticket.TradeViewModel.KnockoutTransactionOption.SelectedOption);
+
+            var level = knockout.SelectedKnockoutLevel.Value;
+            await ticket.PlaceTransactionCommand.ExecuteAsync();
+            // The server's orders stay after the price's moves knock the position out (its stop triggered).
+            var orders = state.Orders(state.FindUser("ann"));
+            var opened = Assert.Single(orders, o => o.Type == OrderV2Type.Market);
+            Assert.Equal(bear.Id, opened.MarketId);
+            Assert.Equal(level, Assert.Single(orders, o => o.PositionId == opened.OrderId && o.Type == OrderV2Type.Stop).Level);
         }
         finally
         {

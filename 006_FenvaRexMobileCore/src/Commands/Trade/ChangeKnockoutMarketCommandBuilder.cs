@@ -86,6 +86,9 @@ namespace FenvaRex.Mobile.Core.Commands.Trade
             tradeTicketViewModel.TransactionResponse = null;
             tradeTicketViewModel.DisableAmountMessageObject = null;
             knockoutTradeTicketViewModel.SelectedKnockoutLevel = null;
+
+            // The ticket trades on the market the knockout part moved to.
+            tradeTicketViewModel.AttachMarket(knockoutTradeTicketViewModel.KnockoutUpDownMarketSelectionPO.MarketPO);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

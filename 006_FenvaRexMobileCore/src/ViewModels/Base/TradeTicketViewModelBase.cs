@@ -21,6 +21,7 @@ using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Dashboard;
+using FenvaRex.Mobile.Core.PresentationObjects.Market;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Trade;
 using FenvaRex.Mobile.Core.ViewModels.Trade.Interfaces;
@@ -295,6 +296,16 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 			if (OrderViewModel is ViewModels.OrderViewModel orderScreen)
 				orderScreen.OrderPrice = OrderPrice;
 			await _transactionViewModelPrepareCommandBuilder.Get(this).ExecuteAsync(Market);
+		}
+
+		/// <summary>
+		/// The ticket moves to another market (a knockout market's paired one): the ticket and its screens trade on it.
+		/// </summary>
+		public void AttachMarket(IMarketPO marketPO)
+		{
+			Market = marketPO.Market;
+			foreach (var screen in Screens)
+				screen.AttachMarket(marketPO);
 		}
 
 		/// <summary>

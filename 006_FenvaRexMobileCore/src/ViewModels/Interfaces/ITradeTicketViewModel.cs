@@ -1,4 +1,5 @@
 using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Market;
 using FenvaRex.Mobile.Core.PresentationObjects.Trade;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 using MvvmCross.Commands;
@@ -28,6 +29,11 @@ namespace FenvaRex.Mobile.Core.ViewModels.Interfaces
         /// The message shown while the amount cannot be edited; none when not set.
         /// </summary>
         ObservableValue<TicketMessagePO> DisableAmountMessageObject { get; set; }
+
+        /// <summary>
+        /// Moves the ticket and its screens to the market given (the knockout part's paired market).
+        /// </summary>
+        void AttachMarket(IMarketPO marketPO);
 
         /// <summary>
         /// Call after the selected knockout level changes so derived ticket values are recomputed.
