@@ -44,10 +44,11 @@ public class KnockoutTradeTicketTests
 
             ticket.Quantity = 2;
             await ticket.PlaceTransactionCommand.ExecuteAsync();
-            var ann = state.FindUser("ann");
-            var position = Assert.Single(state.Positions(ann));
-            Assert.Equal((market.Id, 2m), (position.MarketId, position.Quantity));
-            var stop = Assert.Single(state.Orders(ann), o => o.PositionId == position.PositionId && o.Type == SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums.OrderV2Type.Stop);
+            // The server's orders stay after the price's moves knock the position out (its stop triggered).
+            var orders = state.Orders(state.FindUser("ann"));
+            var opened = Assert.Single(orders, o => o.Type == SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums.OrderV2Type.Market);
+            Assert.Equal((market.Id, 2m), (opened.MarketId, opened.Quantity));
+            var stop = Assert.Single(orders, o => o.PositionId == opened.OrderId && o.Type == SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums.OrderV2Type.Stop);
             Assert.Equal(level.Value, stop.Level);
         }
         finally
