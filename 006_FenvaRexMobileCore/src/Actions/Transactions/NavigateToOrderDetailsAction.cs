@@ -20,10 +20,7 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
     {
         private readonly IUserRepository _userRepository;
         private readonly INavigateToViewModelAction<OrderDetailsViewModel, IOrderDetailsParam> _navigateToOrderDetailsAction;
-// The V2 order details screen (OrderDetailsV2ViewModel) is not built yet.
-#if NAVIGATION_TARGETS_BUILT
         private readonly INavigateToViewModelAction<OrderDetailsV2ViewModel, IOrderDetailsParam> _navigateToCashEquityOrderDetailsAction;
-#endif
 
         /// <summary>
         /// DI Ctor
@@ -33,16 +30,12 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
         /// <param name="navigateToCashEquityOrderDetailsAction">Action for navigating to cash equity order details</param>
         public NavigateToOrderDetailsAction(IUserRepository userRepository
             , INavigateToViewModelAction<OrderDetailsViewModel, IOrderDetailsParam> navigateToOrderDetailsAction
-#if NAVIGATION_TARGETS_BUILT
             , INavigateToViewModelAction<OrderDetailsV2ViewModel, IOrderDetailsParam> navigateToCashEquityOrderDetailsAction
-#endif
             )
         {
             _userRepository = userRepository;
             _navigateToOrderDetailsAction = navigateToOrderDetailsAction;
-#if NAVIGATION_TARGETS_BUILT
             _navigateToCashEquityOrderDetailsAction = navigateToCashEquityOrderDetailsAction;
-#endif
         }
 
         /// <summary>
@@ -50,12 +43,8 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
         /// </summary>
         protected override Task Execute(IOrder parameter, CancellationToken cancellationToken = default)
         {
-#if NAVIGATION_TARGETS_BUILT
-            return (_userRepository.GetUser().Roles.IsCashEquityUser ? _navigateToCashEquityOrderDetailsAction : _navigateToOrderDetailsAction)
+            return (_userRepository.GetUser().Roles.IsCashEquityUser ? (Base.Interfaces.IGuardedAction<IOrderDetailsParam>)_navigateToCashEquityOrderDetailsAction : _navigateToOrderDetailsAction)
                 .ExecuteGuarded(new OrderDetailsParam(parameter), cancellationToken);
-#else
-            return _navigateToOrderDetailsAction.ExecuteGuarded(new OrderDetailsParam(parameter), cancellationToken);
-#endif
         }
 
         /// <summary>

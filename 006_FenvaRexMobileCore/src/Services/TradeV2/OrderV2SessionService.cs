@@ -25,16 +25,21 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2
         {
            // Indexer assignment: starting a session again with the same id replaces its type
            // instead of throwing.
-           _activeSessions[sessionId] = sessionType;
+           _activeSessions[Key(sessionId)] = sessionType;
         }
 
         public OrderV2SessionType? GetActiveSessionType(Guid? sessionId) =>
-            _activeSessions.TryGetValue(sessionId, out var sessionType) ? sessionType : null;
+            _activeSessions.TryGetValue(Key(sessionId), out var sessionType) ? sessionType : null;
 
         public void EndSession(Guid? sessionId)
         {
             // Ending an unknown session does nothing.
-            _activeSessions.TryRemove(sessionId, out var _);
+            _activeSessions.TryRemove(Key(sessionId), out var _);
         }
+
+        /// <summary>
+        /// The dictionary takes no null key: the sessions started without an id share Guid.Empty.
+        /// </summary>
+        private static Guid? Key(Guid? sessionId) => sessionId ?? Guid.Empty;
     }
 }

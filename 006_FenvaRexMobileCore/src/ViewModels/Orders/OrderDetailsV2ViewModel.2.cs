@@ -33,19 +33,36 @@ using FenvaRex.Mobile.Core.ViewModels.Charts;
 using FenvaRex.Mobile.Core.ViewModels.Charts.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Orders.Interfaces;
+using FenvaRex.Mobile.Core.Factories.PresentationObjects.Charts;
+using FenvaRex.Mobile.Core.Factories.PresentationObjects.Interfaces;
+using FenvaRex.Mobile.Core.Factories.PresentationObjects.TradeV2.Interfaces;
+using FenvaRex.Mobile.Core.Models.Chart;
+using FenvaRex.Mobile.Core.Models.Chart.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects;
+using FenvaRex.Mobile.Core.PresentationObjects.Market;
+using FenvaRex.Mobile.Core.PresentationObjects.Orders.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces;
+using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
+using SOLRIRO.Markets.Contracts.Services;
 using FenvaRex.Mobile.Core.Extensions.TaskExtensions;
 using MvvmCross.Base;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
 using MvvmCross.Presenters.Hints;
 using FluentValidation;
+using MapsterMapper;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
 using SOLRIRO.Shared.Abstractions.Providers;
 using SOLRIRO.Shared.Abstractions.Values;
+using FenvaRex.Domain.Models.Enums;
+using FenvaRex.Mobile.Core.Extensions;
+using OrderApplicability = FenvaRex.Domain.Enums.OrderApplicability;
+using OrderStatus = FenvaRex.Domain.Enums.OrderStatus;
+using OrderV2Type = SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums.OrderV2Type;
 
 namespace FenvaRex.Mobile.Core.ViewModels.Orders
 {
-    public class OrderDetailsV2ViewModel : ChartContainerViewModelBase<IOrderDetailsParam>, IOrderDetailsV2ViewModel
+    public class OrderDetailsV2ViewModel : ChartContainerViewModelBase<IOrderDetailsParam>, IOrderDetailsV2ViewModel, IChartDataSource
     {
         private readonly IMvxNavigationService _navigationService;
         private readonly IOrdersV2SnackbarService _ordersV2SnackbarService;
@@ -56,9 +73,10 @@ namespace FenvaRex.Mobile.Core.ViewModels.Orders
         private readonly ICryptoDisclaimerProvider _cryptoDisclaimerProvider;
         private readonly IMarketPriceObserver _marketPriceObserver;
         private readonly IOrdersSimulatedV2Subscription _simulatedOrderSubscription;
-        private readonly IValidator<IOrder> _editDeleteButtonStateValidator;
+        private readonly IValidator<IOrderPO> _editDeleteButtonStateValidator;
         private readonly IOrderV2SessionService _orderV2SessionService;
         private readonly IMarketPOFactory _marketPOFactory;
+        private readonly IMapper _mapper;
         
         private readonly FunctionDebouncer _requestSimulationV2FunctionDebouncer;
 
@@ -81,7 +99,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Orders
             IChartContainerPOFactory chartContainerPOFactory,
             ICryptoDisclaimerProvider cryptoDisclaimerProvider,
             IMarketPriceObserver marketPriceObserver,
-            IMarketPOFactory marketPOFactory) : base(chartContainerPOFactory)
+            IMarketPOFactory marketPOFactory,
+            IMapper mapper) : base(chartContainerPOFactory)
         {
             _navigationService = navigationService;
             _ordersV2SnackbarService = ordersV2SnackbarService;
@@ -92,10 +111,11 @@ namespace FenvaRex.Mobile.Core.ViewModels.Orders
             _cryptoDisclaimerProvider = cryptoDisclaimerProvider;
             _marketPriceObserver = marketPriceObserver;
             _marketPOFactory = marketPOFactory;
+            _mapper = mapper;
 
             _simulatedOrderSubscription = ordersSimulatedV2SubscriptionFactory.Create();
             _requestSimulationV2FunctionDebouncer =
-                new FunctionDebouncer(timeSpanProvider.GetTimeSpanFor(TimeSpanType.DebounceTradeTicket), taskFactory);
+                new FunctionDebouncer(timeSpanProvider.GetTimeSpanFor(TimeSpanType.TypingDebounceDelay), taskFactory);
             _editDeleteButtonStateValidator = editDeleteButtonStateCashEquityValidatorFactory.Create();
             _isCashEquityUser = userRepository.IsCashEquityUserLoggedIn();
 
@@ -136,10 +156,20 @@ namespace FenvaRex.Mobile.Core.ViewModels.Orders
 
                 _order = value;
 
+                _orderPO = null;
+
                 RaisePropertyChanged(() => UpdateOrderCommand);
+                RaisePropertyChanged(() => OrderPO);
                 RaisePropertyChanged(() => Order);
             }
         }
+
+        private IOrderPO _orderPO;
+
+        /// <summary>
+        /// The order as a row shows it.
+        /// </summary>
+        public IOrderPO OrderPO => Order is null ? null : _orderPO ??= _mapper.Map<IOrder, IOrderPO>(Order);
 
         private IMarketPO _marketPO;
 
@@ -160,9 +190,9 @@ namespace FenvaRex.Mobile.Core.ViewModels.Orders
             }
         }
 
-        private MarketDirectionSelectionPO _marketDirectionSelectionPO;
+        private IMarketDirectionSelectionPO _marketDirectionSelectionPO;
 
-        public MarketDirectionSelectionPO MarketDirectionSelectionPO
+        public IMarketDirectionSelectionPO MarketDirectionSelectionPO
         {
             get => _marketDirectionSelectionPO;
             private set
@@ -202,6 +232,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Orders
         /// users.
         /// </summary>
         public bool IsDisclaimerVisible => !IsKeyBoardVisible && _isCashEquityUser;
+
+        public string ProceedsDisclaimer => _cryptoDisclaimerProvider.ProceedsDisclaimer;
 
         private MvxAsyncCommand _updateOrderCommand;
 
@@ -259,7 +291,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Orders
             }
         }
 
-        public State State => State.Success;
+        public State State => State.Update;
 
         public ITradeTicketCashEquityOrderTypePOBase OrderTypeBasePO => OrderDetailsOrderTypesPO?.SelectedCollectionItem as ITradeTicketCashEquityOrderTypePOBase;
 
@@ -351,7 +383,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Orders
             
             // Only stop-limit and limit-only orders are drawn on the chart; all other types return
             // the shared empty list.
-            if (orderV2Type != OrderV2Type.StopLimit && orderV2Type != OrderV2Type.LimitOnly)
+            if (orderV2Type != OrderV2Type.Stop && orderV2Type != OrderV2Type.Limit)
             {
                 return ChartData.EmptyOrders;
             }
@@ -391,7 +423,9 @@ namespace FenvaRex.Mobile.Core.ViewModels.Orders
 
         protected override async Task InitializeViewModel()
         {
+            Order = NavigationParameter.Order;
             MarketPO = await _marketPOFactory.Create(NavigationParameter.Market.Id);
+            MarketDirectionSelectionPO = new MarketDirectionSelectionPO(MarketPO, default, Order.Direction, isReadOnly: true);
             var marketPrice = await _marketPriceObserver.GetMarketPrice(NavigationParameter.Market.Id);
 
             MarketStatus = marketPrice.MarketStatusSummary;
@@ -406,7 +440,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Orders
             _areEditAndDeleteButtonsValid = AreEditAndDeleteButtonsValid(Order);
 
             // A session is started only for orders that are still live at the market.
-            if (Order.OrderStatus is OrderStatus.SentToMarket or OrderStatus.WorkingOrder)
+            if (Order.OrderStatus is OrderStatus.Accepted or OrderStatus.Open)
             {
                 _orderV2SessionService.StartSession(Order.TransactionId, OrderV2SessionType.PendingOrder);
             }
@@ -460,7 +494,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Orders
             switch (tradeTicketOrderTypesPO.SelectedCollectionItem)
             {
                 case ITradeTicketCashEquityMarketOrderPO tradeTicketMarketOrderPOBase:
-                    tradeTicketMarketOrderPOBase.CurrentSegment = MarketOrderQuantityType.Value;
+                    tradeTicketMarketOrderPOBase.CurrentSegment = MarketOrderQuantityType.NumberOfShares;
                     tradeTicketMarketOrderPOBase.Quantity = Order.Quantity.Value;
                     break;
 
@@ -556,7 +590,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Orders
                 
                 // A refused response shows a snackbar and leaves _updateOrDeleteIsExecuted false,
                 // so the actions can be enabled again once the busy flag is cleared.
-                if (placeOrderResponse.PlaceOrderResponse.PlaceOrderStatus == PlaceOrderStatus.Refused)
+                if (placeOrderResponse.PlaceOrderResponse.PlaceOrderStatus == PlaceOrderStatus.Failure)
                 {
                     _ordersV2SnackbarService.ShowSnackbar("ErrorDuringProcessingRequest", LocalizationProvider["ErrorDuringProcessingRequest"], SnackbarStyle.Error);
 
@@ -577,28 +611,29 @@ namespace FenvaRex.Mobile.Core.ViewModels.Orders
             return _areEditAndDeleteButtonsValid &&
                    !IsUpdateOrDeleteInProgress() &&
                    CurrentError?.ErrorType != TradeErrorType.OrderPlacementFailed &&
-                   MarketStatus != MarketStatusSummary.NotTradable;
+                   MarketStatus != MarketStatusSummary.Suspended;
         }
 
         private bool CanUpdateOrder()
         {
             return OrderTypeBasePO is not null
                    && _currentOrderTypePO is not null
-                   && OrderTypeBasePO.CanPlaceOrder(MarketStatus, MarketDirectionSelectionPO.Direction)
+                   && OrderTypeBasePO.CanPlaceOrder(Market)
                    && _areEditAndDeleteButtonsValid
                    && !IsUpdateOrDeleteInProgress()
                    && HaveOrderValuesChanged()
                    && ErrorIsEmpty()
-                   && MarketStatus != MarketStatusSummary.NotTradable;
+                   && MarketStatus != MarketStatusSummary.Suspended;
         }
 
         private bool IsUpdateOrDeleteInProgress()
         {
             // Any of the four flags blocks both actions. _updateOrDeleteIsExecuted is only set
             // after a request that was not refused and never cleared, so after one accepted update
-            // or cancel both commands stay disabled for the life of this view model.
-            return _cancelOrderCommand.IsRunning
-                   || _updateOrderCommand.IsRunning
+            // or cancel both commands stay disabled for the life of this view model. A command
+            // that is not created yet (each is made on its first read) is not running.
+            return _cancelOrderCommand?.IsRunning == true
+                   || _updateOrderCommand?.IsRunning == true
                    || _updateOrDeleteIsExecuting
                    || _updateOrDeleteIsExecuted;
         }
@@ -617,9 +652,9 @@ namespace FenvaRex.Mobile.Core.ViewModels.Orders
                     UpdateOrderCommand.RaiseCanExecuteChanged();
                     return;
 
-                case nameof(ITradeTicketOrderTypePOBase.QuantityError):
-                case nameof(ITradeTicketCashEquityStopLimitOrderPOBase.PriceError):
-                case nameof(ITradeTicketOrderTypePOBase.Error):
+                case nameof(ITradeTicketOrderTypePOBase.Quantity):
+                case nameof(ITradeTicketCashEquityStopLimitOrderPOBase.Price):
+                case nameof(ITradeTicketOrderTypePOBase.ValidationErrors):
                     await TryRequestSimulation();
                     UpdateOrderCommand.RaiseCanExecuteChanged();
                     return;
@@ -672,7 +707,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Orders
 
             return _requestSimulationV2FunctionDebouncer.Debounce(async () =>
             {
-                var response = await currentOrder.RequestV2Simulation(MarketPO.Market, MarketStatus, MarketDirectionSelectionPO.Direction, forceRequest);
+                var response = await currentOrder.RequestV2Simulation(MarketPO.Market, MarketDirectionSelectionPO.Direction, forceRequest);
 
                 // A null response means no simulation took place, and any earlier error is
                 // cleared. A refused response sets the cost error. Any other status leaves
@@ -684,7 +719,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Orders
                     return;
                 }
 
-                if (response.PlaceOrderStatus == PlaceOrderStatus.Refused)
+                if (response.PlaceOrderStatus == PlaceOrderStatus.Failure)
                 {
                     CurrentError = new TradeErrorPO(
                         null,
@@ -696,7 +731,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Orders
 
         private bool AreEditAndDeleteButtonsValid(IOrder order)
         {
-            return _editDeleteButtonStateValidator.Validate(order).IsValid && MarketStatus != MarketStatusSummary.NotTradable;
+            return _editDeleteButtonStateValidator.Validate(OrderPO).IsValid && MarketStatus != MarketStatusSummary.Suspended;
         }
 
         /// <summary>
@@ -724,7 +759,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Orders
 
         /// <summary>
         /// A null expiry date in the option is ignored. The applicability is compared only when the
-        /// option is not GoodUntilCancelled, so selecting GoodUntilCancelled never counts as a
+        /// option is not GoodTillCancelled, so selecting GoodTillCancelled never counts as a
         /// change by itself.
         /// </summary>
         private bool IsOrderExpirationChanged()
@@ -739,7 +774,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Orders
                 }
             }
 
-            if (optionExpirationProps.ExpiryType != OrderApplicability.GoodUntilCancelled)
+            if (optionExpirationProps.ExpiryType != OrderApplicability.GoodTillCancelled)
             {
                 return (optionExpirationProps.ExpiryType != Order.Applicability);
             }

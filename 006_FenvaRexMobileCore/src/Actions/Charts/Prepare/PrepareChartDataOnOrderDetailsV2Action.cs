@@ -1,4 +1,5 @@
 using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Actions.Charts.Prepare.Interfaces;
 using FenvaRex.Mobile.Core.Models.Chart.Interfaces;
@@ -27,5 +28,13 @@ namespace FenvaRex.Mobile.Core.Actions.Charts.Prepare
             _chartTransactionsService = chartTransactionsService;
         }
 
+        /// <summary>
+        /// The V2 order details' chart shows what the screen gives as its chart source: its stop or limit order and no position.
+        /// </summary>
+        protected override async Task ExecuteAction()
+        {
+            if (DataContext is IChartDataSource source && DataContext.ChartContainerPO.MarketChartViewModel is { } chart)
+                chart.ChartData = await _chartTransactionsService.GetChartData(source);
+        }
     }
 }

@@ -1,15 +1,13 @@
 using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.Core.Factories.PresentationObjects.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
-using FenvaRex.Mobile.Core.Models.Collection.Specification;
-using FenvaRex.Mobile.Core.Models.Collection.Specification.Base;
-using FenvaRex.Mobile.Core.Models.LocalyticsEvents.OpenPositionActions;
-using FenvaRex.Mobile.Core.Models.LocalyticsEvents.OpenPositionActions.Interfaces;
-using FenvaRex.Mobile.Core.Pools;
-using FenvaRex.Mobile.Core.Pools.FunctionBlock.Interfaces;
-using FenvaRex.Mobile.Core.PresentationObjects.Common.TradeTicketTypes;
+using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.Common;
+using FenvaRex.Mobile.Core.PresentationObjects.Orders;
+using FenvaRex.Mobile.Core.PresentationObjects.Orders.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using SOLRIRO.FenvaRex.Common;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
 
 namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.TradeV2
 {
@@ -41,6 +39,32 @@ namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.TradeV2
             _tradeTicketCashEquityStopOrderPOFactory = tradeTicketCashEquityStopOrderPOFactory;
             _tradeTicketCashEquityLimitOrderPOFactory = tradeTicketCashEquityLimitOrderPOFactory;
             _tradeTicketCashEquityMarketOrderPOFactory = tradeTicketCashEquityMarketOrderPOFactory;
+        }
+
+        /// <summary>
+        /// The market, limit and stop tickets of the market, as tabs; the order's own type is the
+        /// selected one.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public IOrderDetailsOrderTypesPO Create(IMarket market, OrderV2Type orderType)
+        {
+            var marketOrderPO = _tradeTicketCashEquityMarketOrderPOFactory.Create(market, orderType == OrderV2Type.Market);
+            var limitOrderPO = _tradeTicketCashEquityLimitOrderPOFactory.Create(market);
+            var stopOrderPO = _tradeTicketCashEquityStopOrderPOFactory.Create(market);
+
+            ICollectionItem selectedOrderPO = orderType switch
+            {
+                OrderV2Type.Limit => limitOrderPO,
+                OrderV2Type.Stop => stopOrderPO,
+                _ => marketOrderPO
+            };
+            selectedOrderPO.Selected = true;
+
+            return new OrderDetailsOrderTypesPO
+            {
+                CollectionItems = new CiObservableCollection<ICollectionItem> { marketOrderPO, limitOrderPO, stopOrderPO },
+                SelectedCollectionItem = selectedOrderPO
+            };
         }
     }
 }
