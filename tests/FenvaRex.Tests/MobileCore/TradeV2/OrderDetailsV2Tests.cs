@@ -1,0 +1,73 @@
+using FenvaRex.Domain.Pools.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Portfolio.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects;
+using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
+using FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces;
+using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels.Orders;
+using FenvaRex.Mobile.Core.ViewModels.Portfolio;
+using FenvaRex.Tests.Streaming;
+using MvvmCross;
+using MvvmCross.Commands;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
+
+namespace FenvaRex.Tests.MobileCore.TradeV2;
+
+/// <summary>The V2 order details screen, reached as the app routes a cash-equity user's order row to it.</summary>
+public class OrderDetailsV2Tests
+{
+    /// <summary>Cara, a cash-equity user, selects her limit order's row in the orders list: the app opens the V2 order details (not the
+    /// V1 screen) on the order's market, its limit tab selected and filled with the order's level and quantity (nothing to update while
+    /// unchanged); its cancel, once agreed to, cancels the order on the server and ends when the app is told of it.</summary>
+    [Fact]
+    public async Task ACashEquityOrdersRowOpensTheV2DetailsWhoseCancelReachesTheServer()
+    {
+        var (server, url, state) = await StreamingTests.StartServerAsync();
+        try
+        {
+            var cara = state.FindUser("cara");
+            var price = state.Prices.First();
+            var level = Math.Round(price.Bid / 2, 2);
+            var order = state.PlaceOrder(cara, cara.TradingAccounts[0].TradingAccountId, price.Market.Id, true, OrderV2Type.Limit, 4m, level, null, Guid.NewGuid());
+            var view = await CashEquityTradeV2Tests.LogInAsync(url, "cara", "cara-pass-1");
+
+            // The app listens to the account's orders once its background start is done: until then the server's changes are not heard.
+            var listening = new TaskCompletionSource();
+            Mvx.IoCProvider.Resolve<IGlobalLSUpdatesService>().Delivered += (_, _) => listening.TrySetResult();
+            for (var i = 0; i < 100 && !listening.Task.IsCompleted; i++)
+            {
+                state.AmendOrder(cara, order.OrderId, level, 4m, Guid.NewGuid());
+                await Task.Delay(100);
+            }
+
+            await Mvx.IoCProvider.Resolve<IActiveOrdersPool>().GetActiveOrders().WaitAsync(TimeSpan.FromSeconds(20));
+            await Mvx.IoCProvider.Resolve<INavigateToOrdersAction>().ExecuteGuarded();
+            var orders = (OrdersViewModel)Assert.IsType<PortfolioViewModel>(await view.GetCurrentPageViewModel()).OrdersViewModel;
+            orders.ViewStart();
+            for (var i = 0; i < 100 && !orders.OpenItems.Any(); i++) await Task.Delay(50);
+            var row = Assert.IsType<OrderPO>(Assert.Single(orders.OpenItems));
+            await Assert.IsAssignableFrom<IMvxAsyncCommand<IPOBase>>(row.EditOrderCommand).ExecuteAsync(row).WaitAsync(TimeSpan.FromSeconds(20));
+
+            var details = Assert.IsType<OrderDetailsV2ViewModel>(view.Current);
+            for (var i = 0; i < 200 && details.OrderDetailsOrderTypesPO is null; i++) await Task.Delay(50);
+            Assert.Equal((order.OrderId, price.Market.Id), (details.Order.OrderId, details.Market.Id));
+            var limit = Assert.IsAssignableFrom<ITradeTicketCashEquityLimitOrderPO>(details.OrderDetailsOrderTypesPO.SelectedCollectionItem);
+            Assert.Equal(((decimal?)level, (decimal?)4m, true), (limit.Price, limit.Quantity, limit.EditEnabled));
+            Assert.False(details.UpdateOrderCommand.CanExecute(null));
+
+            // Its cancel asks first; the second button agrees to it.
+            var cancel = details.CancelOrderCommand.ExecuteAsync();
+            for (var i = 0; i < 200 && !cancel.IsCompleted; i++)
+            {
+                view.Handle("answer 2");
+                await Task.Delay(50);
+            }
+            await cancel.WaitAsync(TimeSpan.FromSeconds(20));
+            Assert.Equal(OrderStatus.Cancelled, state.Orders(cara).Single(o => o.OrderId == order.OrderId).Status);
+        }
+        finally
+        {
+            await server.StopAsync();
+        }
+    }
+}
