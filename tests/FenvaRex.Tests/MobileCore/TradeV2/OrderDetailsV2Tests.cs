@@ -1,4 +1,8 @@
 using FenvaRex.Domain.Pools.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Charts.Prepare.Interfaces;
+using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Portfolio.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
@@ -18,7 +22,7 @@ public class OrderDetailsV2Tests
 {
     /// <summary>Cara, a cash-equity user, selects her limit order's row in the orders list: the app opens the V2 order details (not the
     /// V1 screen) on the order's market, its limit tab selected and filled with the order's level and quantity (nothing to update while
-    /// unchanged); its cancel, once agreed to, cancels the order on the server and ends when the app is told of it.</summary>
+    /// unchanged), its chart drawing the order; its cancel, once agreed to, cancels the order on the server and ends when the app is told of it.</summary>
     [Fact]
     public async Task ACashEquityOrdersRowOpensTheV2DetailsWhoseCancelReachesTheServer()
     {
@@ -54,6 +58,14 @@ public class OrderDetailsV2Tests
             var limit = Assert.IsAssignableFrom<ITradeTicketCashEquityLimitOrderPO>(details.OrderDetailsOrderTypesPO.SelectedCollectionItem);
             Assert.Equal(((decimal?)level, (decimal?)4m, true), (limit.Price, limit.Quantity, limit.EditEnabled));
             Assert.False(details.UpdateOrderCommand.CanExecute(null));
+
+            // Its chart, prepared on the screen, draws the order at its level and no position.
+            var prepareChart = Mvx.IoCProvider.Resolve<IPrepareChartDataOnOrderDetailsV2Action>();
+            ((IExecutionContextHolder)prepareChart).ExecutionContext.Attach(ExecutionContextKeys.DataContext, details);
+            await prepareChart.ExecuteGuarded().WaitAsync(TimeSpan.FromSeconds(20));
+            var chartOrder = Assert.Single(details.MarketChartViewModel.ChartData.Orders);
+            Assert.Equal((4m, level), (chartOrder.Quantity, chartOrder.Price));
+            Assert.Empty(details.MarketChartViewModel.ChartData.Positions);
 
             // Its cancel asks first; the second button agrees to it.
             var cancel = details.CancelOrderCommand.ExecuteAsync();
