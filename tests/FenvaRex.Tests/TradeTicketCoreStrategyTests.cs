@@ -4,6 +4,8 @@ using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
+using FenvaRex.Mobile.Core.PresentationObjects.TradeV2;
+using FenvaRex.Mobile.Core.Enums.TradeV2;
 using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.TradeV2;
 using FenvaRex.Tests.MobileCore.TradeV2;
@@ -33,6 +35,29 @@ public class TradeTicketCoreStrategyTests
 
             ticket.MarketDirectionSelectionPO.IsDraggingSlider = false;
             Assert.Equal(TransactionTypeV2.Market, ticket.CurrentSegment.TransactionType);
+        }
+        finally
+        {
+            await server.StopAsync();
+        }
+    }
+
+    /// <summary>Cara's ticket on a crypto market (Bitcoin) takes the crypto strategy: its one order type is the crypto market
+    /// order, sized at the quantity the ticket opens with.</summary>
+    [Fact]
+    public async Task TheTicketOnACryptoMarketShowsTheCryptoMarketOrder()
+    {
+        var (server, url, state) = await StreamingTests.StartServerAsync();
+        try
+        {
+            var view = await CashEquityTradeV2Tests.LogInAsync(url, "cara", "cara-pass-1");
+            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.Single(p => p.Market.Name == "Bitcoin").Market.Id);
+
+            await Mvx.IoCProvider.Resolve<INavigateToTradeTicketAction>().ExecuteGuarded(new NavigateToTradeTicketParams(market, Direction.Buy, 2m));
+            var ticket = Assert.IsType<TradeTicketV2ViewModel>(view.Current);
+
+            var order = Assert.IsType<TradeTicketCryptoMarketOrderPO>(Assert.Single(ticket.TradeTicketOrderTypesPO.CollectionItems));
+            Assert.Equal((order, 2m, DisclaimerType.Crypto), (ticket.CurrentSegment, order.Quantity, ticket.TradeTicketCoreStrategyContext.DisclaimerType));
         }
         finally
         {

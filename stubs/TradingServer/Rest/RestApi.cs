@@ -183,13 +183,13 @@ public static class RestApi
         }));
 
         // Markets.
-        // A market's settings: its settings type from markets.json, its underlying type from its tag, its current prices, whether it is a knockout market
+        // A market's settings: its settings type from markets.json, its underlying type as given or else from its tag, its current prices, whether it is a knockout market
         // (and then its bull/bear side and its paired market).
         ApiMarketInformationDTO Info(MarketPrice p) => new()
         {
             MarketId = p.Market.Id, Name = p.Market.Name, PriceDecimalPlaces = p.Market.Decimals, BetPer = 1, BidPrice = p.Bid, OfferPrice = p.Offer,
             MarketSettingsType = Enum.Parse<SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketSettingsType>(p.Market.SettingsType),
-            MarketUnderlyingType = p.Market.Tag switch { "FX" => SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketUnderlyingType.FX, "Indices" => SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketUnderlyingType.Index, _ => SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketUnderlyingType.Commodity },
+            MarketUnderlyingType = p.Market.Underlying != null ? Enum.Parse<SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketUnderlyingType>(p.Market.Underlying) : p.Market.Tag switch { "FX" => SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketUnderlyingType.FX, "Indices" => SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketUnderlyingType.Index, _ => SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketUnderlyingType.Commodity },
             MarketUnderlyingTypeName = p.Market.Tag, PointFactorDivisor = p.Market.Tag == "FX" ? 10000 : 1, MarketType = SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketType.Ordinary,
             MarketCurrencyId = TradingState.CurrencyId(p.Market.Tag == "FX" ? "USD" : "GBP"), WebMinSize = 1, MaxSize = 1000, MarginFactor = 5, MarginFactorUnits = SOLRIRO.FenvaRex.Endpoints.Market.Enums.DistanceUnits.Percentage,
             MinDistance = 0, MinDistanceUnits = SOLRIRO.FenvaRex.Endpoints.Market.Enums.DistanceUnits.Points, AllowRollover = true,

@@ -20,13 +20,12 @@ namespace FenvaRex.Mobile.Core.Factories.Strategies
 
         /// <summary>
         /// One strategy is injected per asset class. Supporting another asset class means adding a
-        /// new constructor parameter and field here. The crypto strategy is held out of the build
-        /// (another version), so none is injected until it joins.
+        /// new constructor parameter and field here.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public TradeTicketCoreStrategyFactory(
             ITradeTicketCoreCashEquityStrategy tradeTicketCoreCashEquityStrategy, 
-            ITradeTicketCoreCryptoStrategy tradeTicketCoreCryptoStrategy = null)
+            ITradeTicketCoreCryptoStrategy tradeTicketCoreCryptoStrategy)
         {
             _tradeTicketCoreCashEquityStrategy = tradeTicketCoreCashEquityStrategy;
             _tradeTicketCoreCryptoStrategy = tradeTicketCoreCryptoStrategy;

@@ -141,12 +141,19 @@ namespace FenvaRex.Mobile.Core.Strategies.TradeTicket.Base
 
         public abstract Task NavigateOnOrderClosed(IPlaceOrderV2Response parameter);
 
+        /// <summary>
+        /// Whether the strategy's events are attached: set by OnAttachEvents, cleared by OnDetachEvents.
+        /// </summary>
+        protected bool ChartEventsAttached { get; private set; }
+
         public virtual void OnAttachEvents()
         {
+            ChartEventsAttached = true;
         }
 
         public virtual void OnDetachEvents()
         {
+            ChartEventsAttached = false;
         }
 
         /// <summary>
