@@ -65,12 +65,14 @@ namespace FenvaRex.Mobile.Core.Strategies.TradeTicket
       ITradeTicketMarketStatusPOFactory tradeTicketMarketStatusPOFactory,
       ILocalizationProvider localizationProvider,
       IPopToRootAndNavigateToViewModelAction<PortfolioViewModel, IPortfolioPrepareParams> navigateToOrdersAndPositionsAction,
-      ITaskFactory taskFactory)
+      ITaskFactory taskFactory,
+      IOrdersSimulatedV2SubscriptionFactory ordersSimulatedV2SubscriptionFactory)
       : base(tradeTicketOrderTypesPoFactory, mapper, tradeTicketV2PreferredTransactionTypeService)
     {
       _tradeTicketMarketStatusPOFactory = tradeTicketMarketStatusPOFactory;
       _localizationProvider = localizationProvider;
       _navigateToOrdersAndPositionsAction = navigateToOrdersAndPositionsAction;
+      _simulatedOrderSubscription = ordersSimulatedV2SubscriptionFactory.Create();
       _requestSimulationV2FunctionDebouncer = new FunctionDebouncer(TimeSpan.FromMilliseconds(500), taskFactory);
       _quantityLock = new object();
       DisclaimerType = DisclaimerType.CashEquity;
@@ -82,7 +84,8 @@ namespace FenvaRex.Mobile.Core.Strategies.TradeTicket
     public override bool IsCloseOkButtonAvailable { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
     /// <summary>
-    /// The order types follow the market's price and status; each shows the market's working hours.
+    /// The order types follow the market's price and status, and the selected one the simulated costs of its order;
+    /// each shows the market's working hours.
     /// </summary>
     [MethodImpl(MethodImplOptions.NoInlining)]
     public override void Prepare(ITradeTicketV2ViewModelParams parameters)
@@ -91,6 +94,7 @@ namespace FenvaRex.Mobile.Core.Strategies.TradeTicket
       _previousMarketStatus = MarketPO.Market.MarketPrice?.MarketStatusSummary ?? MarketStatusSummary.Normal;
       _marketHasPrice = MarketPO.Market.HasPrice;
       MarketPO.PropertyChanged += MarketPOOnPropertyChanged;
+      _simulatedOrderSubscription.ValueChanged += SimulatedOrderSubscriptionOnValueChanged;
       SetupMarketStatus();
       SetupMarketWorkingHours();
       UpdateQuantityInAllTabs(TradeTicketOrderTypesPO.SelectedCollectionItem);
@@ -104,6 +108,7 @@ namespace FenvaRex.Mobile.Core.Strategies.TradeTicket
         MarketPO.PropertyChanged -= MarketPOOnPropertyChanged;
       }
 
+      _simulatedOrderSubscription.ValueChanged -= SimulatedOrderSubscriptionOnValueChanged;
       base.Destroy();
     }
 
