@@ -65,9 +65,6 @@ namespace FenvaRex.Mobile.Core.Strategies.TradeTicket
         {
             base.SelectedTabOnPropertyChanged(sender, e);
 
-            // The sender is the ticket's order types; any other sender type throws here.
-            var tab = (ITradeTicketOrderTypesPO)sender;
-
             if (MarketDirectionSelectionPO == null)
             {
                 return;
