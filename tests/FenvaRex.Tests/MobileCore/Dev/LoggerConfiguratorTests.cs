@@ -27,6 +27,8 @@ public class LoggerConfiguratorTests
             var fileLogs = Mvx.IoCProvider.Resolve<IFileLogsService>();
             var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
             var logger = LogManager.GetLogger(nameof(LoggerConfiguratorTests));
+            // The session's files are named by their start ticks: files another copy named otherwise are cleared first.
+            fileLogs.DeleteAllLogsIfAnyException();
 
             config.SetDevOption(LogType.File.GetDevOptionName(), true);
             configurator.RefreshRules();
