@@ -1,7 +1,13 @@
+using System.Linq;
+using FenvaRex.Domain.Enums;
 using FenvaRex.Mobile.Core.Attributes;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Enums.UILibrary.States.Common;
+using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
+using FenvaRex.Mobile.Core.Factories.Other;
+using FenvaRex.Mobile.Core.Helpers;
 using FenvaRex.Mobile.Core.Models.FormattedText;
+using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.PresentationObjects.Portfolio;
 using FenvaRex.Mobile.Core.Services.LocalizedFormattedText.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Base;
@@ -41,11 +47,11 @@ namespace FenvaRex.Mobile.Core.ViewModels.UILibrary
         /// <summary>
         /// Same sample text as FormattedText, with "3" attached as the superscript character.
         /// </summary>
-        public FormattedText FormattedTextWithSuperscript => FormattedText.FromSuperscriptText(MarketShareHelper.FormatCloseTimeExpiry(new ShareableTradeModel { IsCompliant = true, ExpiryDateTime = System.DateTime.Parse("2022-04-20T14:15:13.707Z"), CurrentCurrencyDateTime = System.DateTime.Parse("2022-04-19T14:15:13.707Z") }), superscriptCharacter: "3");
-        public FormattedText FormattedTextWithSuperscript2 => new FormattedText { Text = "test1", NativeSuperscriptText = "3" };
-        public FormattedText FormattedTextWithSuperscript3 => new FormattedText { Text = "test1", SuperscriptText = "3" };
-        public FormattedText FormattedTextWithSuperscript4 => new FormattedText { FontFamily = "SF-Pro-Text-Regular", NativeText = "test1", NativeSuperscriptText = "2" };
-        public FormattedText FormattedTextWithSuperscript5 => new FormattedText { Text = "TextÂ²", SuperscriptText = "sultan" };
+        public FormattedText FormattedTextWithSuperscript => new FormattedText(FormattedText.StyledTexts.Append(StyledTextFactory.Create("3", LabelStyle.MarketCellPricesSuperscript)).ToArray());
+        public FormattedText FormattedTextWithSuperscript2 => WithSuperscript("test1", "3");
+        public FormattedText FormattedTextWithSuperscript3 => WithSuperscript("test1", "3");
+        public FormattedText FormattedTextWithSuperscript4 => WithSuperscript("test1", "2");
+        public FormattedText FormattedTextWithSuperscript5 => WithSuperscript("TextÂ²", "sultan");
 
 
         public PriceState PriceFormattedTextWithSuperscriptState { set => _priceFormattedTextWithSuperscriptState = value; }
@@ -59,9 +65,9 @@ namespace FenvaRex.Mobile.Core.ViewModels.UILibrary
             }
         }
 
-        public FormattedText FormattedDailyChange => new FormattedText { Text = "-1.179" }.TextWithColor(ToolBoxHelper.SellWithStopPositionPriceStateColorResourceKey);
-        public FormattedText SellLabelFormattedText => _tradeConfirmationMessageLocalizedService.WrapDirection(TransactionType.Sell, true, false);
-        public FormattedText BuyLabelFormattedText => FormattedText.FromEnum(_formattedDecimalFactory, TransactionType.Buy);
+        public FormattedText FormattedDailyChange => new FormattedText("-1.179", LabelStyle.Default).TextWithColor(ToolBoxHelper.SellWithStopPositionPriceStateColorResourceKey);
+        public FormattedText SellLabelFormattedText => new FormattedText(_tradeConfirmationMessageLocalizedService.GetStyledTextsOfResourceText("{Direction}", new TradeOrderConfirmationMessagePrepareParams { Direction = Direction.Sell }).ToArray());
+        public FormattedText BuyLabelFormattedText => new FormattedText(LocalizationProvider[nameof(Direction.Buy)], LabelStyle.Default);
         public string Name => "Test Name";
         public string SpreadFormatted => "0.24";
         public bool ShowChange => true;
@@ -69,8 +75,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.UILibrary
         /// Both lines come from one format string: {1} is filled with "~", and the two times fill
         /// {2} and {3}.
         /// </summary>
-        public FormattedText MultilineFormattedText => FormattedText.FromText(string.Format(@"Market is closing in {0} ~{1}Market times: {2} - {3}", "29m 30s", "~", "Sunday 22:15 UTC", "Monday 02:15 UTC"));
-        public FormattedText SpreadFormattedText => new FormattedText() { NativeText = SpreadFormatted, NativeStyle = NativeFontStyle.Regular };
+        public FormattedText MultilineFormattedText => new FormattedText(string.Format(@"Market is closing in {0} ~{1}Market times: {2} - {3}", "29m 30s", "~", "Sunday 22:15 UTC", "Monday 02:15 UTC"), LabelStyle.Default);
+        public FormattedText SpreadFormattedText => new FormattedText(SpreadFormatted, LabelStyle.Default);
 
 
         public override void ViewResume()
@@ -89,6 +95,9 @@ namespace FenvaRex.Mobile.Core.ViewModels.UILibrary
             // Clearing the flag lets the running loop exit after its current two-second wait.
             _pageActive = false;
         }
+
+        private static FormattedText WithSuperscript(string text, string superscript) =>
+            new FormattedText(StyledTextFactory.Create(text, LabelStyle.Default), StyledTextFactory.Create(superscript, LabelStyle.MarketCellPricesSuperscript));
 
         /// <summary>
         /// async void, so nothing awaits it; it keeps running while the page is active, checking

@@ -1,5 +1,7 @@
 using System.Reflection;
 using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Enums.FormattedText;
+using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
 using FenvaRex.Mobile.Core.PresentationObjects.UILibrary.TemporaryPOs;
 using FenvaRex.Mobile.Core.ViewModels.LogIn;
 using FenvaRex.Mobile.Core.ViewModels.UILibrary;
@@ -52,6 +54,31 @@ public class UILibraryMarketPagesTests
             Assert.Equal(["Not daily", "Daily"], page.GoodTillSegments.Values);
             var firstPopular = (await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetPopularMarkets()).GetMarkets()[0];
             Assert.Equal(firstPopular.Id, Assert.IsType<UILibraryMarketPO>(market.GetValue(page)).Market.Id);
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>After ann's log-in the library's Labels page shows its sample labels: the close time a day off, its
+    /// superscript copy, the sell side in the confirmation's direction style and the daily change in the sell colour.</summary>
+    [Fact]
+    public async Task TheLabelsPageShowsItsLabels()
+    {
+        var (server, view, _) = await FenvaRex.Tests.MobileCore.Account.AccountTests.LogInAnnAsync();
+        try
+        {
+            await Mvx.IoCProvider.Resolve<LoginViewModel>().UILibraryTapCommand.ExecuteAsync();
+            await Assert.IsType<UILibraryViewModel>(view.Current).Items.Single(i => i.Title == "Labels").ClickCommand.ExecuteAsync();
+            var page = Assert.IsType<UILibraryLabelsViewModel>(view.Current);
+
+            Assert.Equal("1d 0h 0m", page.FormattedText.FullText);
+            Assert.Equal("1d 0h 0m3", page.FormattedTextWithSuperscript.FullText);
+            Assert.True(page.FormattedTextWithSuperscript.HasSuperscript);
+            Assert.Equal(LabelStyle.TradeOrderConfirmationMessageDirection, Assert.Single(page.SellLabelFormattedText.StyledTexts).Style);
+            Assert.Equal(page.LocalizationProvider["Sell"], page.SellLabelFormattedText.FullText);
+            Assert.Equal("sellLabelsActiveTextColor", page.FormattedDailyChange.StyledTexts[0].GetStyledProperty<string>(StyledProperty.ForegroundColor));
         }
         finally
         {

@@ -25,6 +25,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.UILibrary.Root
             Add<UILibraryDialogsViewModel>("Dialogs");
             Add<UILibraryIconsViewModel>("Icons");
             Add<UILibraryInfiniteScrollListViewViewModel>("InfiniteScrollListView");
+            Add<UILibraryLabelsViewModel>("Labels");
             Add<UILibrarySearchBarViewModel>("SearchBar");
             Add<UILibrarySegmentedControlsViewModel>("SegmentedControls");
             Add<UILibrarySelectorsViewModel>("Selectors");

@@ -1,0 +1,13 @@
+namespace FenvaRex.Mobile.Core.Helpers
+{
+    /// <summary>
+    /// Theme colour keys of the toolbox's price states.
+    /// </summary>
+    public static class ToolBoxHelper
+    {
+        /// <summary>
+        /// A sell position's price with a stop: the sell side's active text colour.
+        /// </summary>
+        public const string SellWithStopPositionPriceStateColorResourceKey = "sellLabelsActiveTextColor";
+    }
+}
