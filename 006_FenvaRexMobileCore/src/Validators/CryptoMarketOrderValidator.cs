@@ -58,7 +58,7 @@ namespace FenvaRex.Mobile.Core.Validators
                     var factor = (decimal)Math.Pow(10, maximumRoundDectimalPlaces);
                     // Math.Truncate cuts toward zero, so a negative amount is rounded up rather
                     // than down.
-                    var rounded = Math.Truncate(p.MoneyEquivalent * factor) / factor;
+                    var rounded = Math.Truncate((p.MoneyEquivalent ?? decimal.Zero) * factor) / factor;
                     return rounded <= p.MaximumMoneyEquivalent;
                 };
                 // The same maximum check is registered under two conditions, so when both hold it

@@ -56,6 +56,40 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
         public int AccountCurrencyDecimalPlaces { get; }
 
         /// <summary>
+        /// A market order has no limit price, nor bounds on one.
+        /// </summary>
+        public decimal? LimitPriceCrypto => null;
+
+        public decimal MinimumLimitPrice => decimal.Zero;
+
+        public decimal MaximumLimitPrice => decimal.MaxValue;
+
+        /// <summary>
+        /// The units entered, or those the value entered buys at the side's price.
+        /// </summary>
+        public decimal? QuantityCrypto => _currentSegment == MarketOrderQuantityType.NotionalValue ? Quantity / StakeSummaryPrice : Quantity;
+
+        public decimal MinimumQuantity => _market.WebMinSize ?? decimal.Zero;
+
+        public decimal MaximumQuantity => _market.GetMaxLimitForDirection(Direction);
+
+        public bool IsMinimumQuantityMet => QuantityCrypto is decimal quantity && _market.SatisfiesMinimumQuantityForOrder(quantity);
+
+        /// <summary>
+        /// The value entered, or the units entered at the side's price.
+        /// </summary>
+        public decimal? MoneyEquivalent => _currentSegment == MarketOrderQuantityType.NotionalValue ? Quantity : Quantity * StakeSummaryPrice;
+
+        /// <summary>
+        /// The order's value may reach the funds available to trade.
+        /// </summary>
+        public decimal MaximumMoneyEquivalent => _availableQuantity;
+
+        public decimal? StakeSummaryPrice => _market.HasPrice ? _market.GetPriceForDirection(Direction) : null;
+
+        public decimal? StakeSummaryPriceCrypto => _currentSegment == MarketOrderQuantityType.NotionalValue ? null : StakeSummaryPrice;
+
+        /// <summary>
         /// The account the order is placed on: the user's current trading account.
         /// </summary>
         private int TradingAccountId => _userRepository.GetUser().CurrentTradingAccount.TradingAccountId;

@@ -4,13 +4,16 @@ using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Host;
 using FenvaRex.Mobile.Core.Converters.Trade;
 using FenvaRex.Mobile.Core.Enums.TradeV2;
+using FenvaRex.Mobile.Core.Factories.Validators.Interfaces;
 using FenvaRex.Mobile.Core.Factories.PresentationObjects.Interfaces;
 using FenvaRex.Mobile.Core.Factories.PresentationObjects.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Trade;
 using FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
+using FenvaRex.Mobile.Core.Validators.ValidationProperties.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.TradeV2;
 using FenvaRex.Tests.MobileCore.ViewModels;
+using FluentValidation;
 using MvvmCross;
 using MvvmCross.Commands;
 using MvvmCross.Converters;
@@ -59,7 +62,7 @@ public class TradeTicketV2RfqAndCryptoOrderTests
     }
 
     [Fact]
-    public async Task ACryptoOrdersSummaryIsItsValueAtTheMarketsPriceForTheSideAndEmptyOnceTheQuantityIsCleared()
+    public async Task ACryptoOrderBelowTheMinimumIsRefusedAndItsSummaryIsItsValueAtTheMarketsPriceForTheSideAndEmptyOnceTheQuantityIsCleared()
     {
         var (server, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
         try
@@ -69,6 +72,12 @@ public class TradeTicketV2RfqAndCryptoOrderTests
             var selection = new MarketDirectionSelectionPO(marketPO, TransactionOutput.Trade, Direction.Sell);
             var order = Mvx.IoCProvider.Resolve<ITradeTicketCryptoMarketOrderPOFactory>().Create(selection, true);
             var summary = order.OrderSummaryPO;
+
+            ((ITradeTicketOrderTypePOBase)order).Quantity = market.WebMinSize / 2;
+            var properties = (ICryptoValidationProperties)order;
+            var refusal = Mvx.IoCProvider.Resolve<IValidatorFactory<ICryptoValidationProperties>>().Create(properties)
+                .Validate(new ValidationContext<ICryptoValidationProperties>(properties));
+            Assert.Equal("QuantityErrorValueTooSmall", Assert.Single(refusal.Errors).ErrorCode);
 
             ((ITradeTicketOrderTypePOBase)order).Quantity = 3m;
             order.CalculateOrderSummary();

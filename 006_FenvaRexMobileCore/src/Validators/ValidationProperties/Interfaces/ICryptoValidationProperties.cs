@@ -26,5 +26,42 @@ namespace FenvaRex.Mobile.Core.Validators.ValidationProperties.Interfaces
         /// Decimal places used to round amounts in account currency.
         /// </summary>
         int AccountCurrencyDecimalPlaces { get; }
+
+        /// <summary>
+        /// The order's limit price; null when none is entered.
+        /// </summary>
+        decimal? LimitPriceCrypto { get; }
+
+        decimal MinimumLimitPrice { get; }
+
+        decimal MaximumLimitPrice { get; }
+
+        /// <summary>
+        /// The order's size in crypto units, whichever way it is entered.
+        /// </summary>
+        decimal? QuantityCrypto { get; }
+
+        decimal MinimumQuantity { get; }
+
+        decimal MaximumQuantity { get; }
+
+        bool IsMinimumQuantityMet { get; }
+
+        /// <summary>
+        /// The order's value in the account's currency; null when it cannot be valued.
+        /// </summary>
+        decimal? MoneyEquivalent { get; }
+
+        decimal MaximumMoneyEquivalent { get; }
+
+        /// <summary>
+        /// The price the order's summary values a unit at.
+        /// </summary>
+        decimal? StakeSummaryPrice { get; }
+
+        /// <summary>
+        /// That price, while the order is entered in crypto units.
+        /// </summary>
+        decimal? StakeSummaryPriceCrypto { get; }
     }
 }
