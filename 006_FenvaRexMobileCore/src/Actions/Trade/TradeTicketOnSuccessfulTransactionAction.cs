@@ -1,84 +1,62 @@
 using System;
 using FenvaRex.Domain.Enums;
+using System.Threading;
 using System.Threading.Tasks;
-using FenvaRex.Mobile.Core.Constants.OAB;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Domain.Models.Interfaces;
-using FenvaRex.Mobile.Core.Localization.Keys;
-using FenvaRex.Mobile.Core.PresentationObjects.Trade;
-using FenvaRex.Mobile.Core.PresentationObjects.Trade.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels;
 using FenvaRex.Mobile.Core.ViewModels.Trade;
+using FenvaRex.Mobile.Core.ViewModels.Trade.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Trade.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
 using FenvaRex.Domain.Pools.Interfaces;
+using FenvaRex.Mobile.Core.Messenger.Messages.Trade;
 using FenvaRex.Mobile.Core.Messenger.Messages.Trade.Base;
-using FenvaRex.Mobile.Core.PresentationObjects.Extensions;
-
-
-using Mapster;
-using XM.UiLib.Localisation.Mappers;
-using XM.UiLib.Supporting.Profiles;
+using MvvmCross.Navigation;
 
 namespace FenvaRex.Mobile.Core.Actions.Trade
 {
     /// <summary>
-    /// Runs after an order succeeds. It returns the user to the ticket with a success notice, and
-    /// the placed order id triggers an auto refresh.
+    /// Runs after a trade succeeds. It opens the confirmation of the position the trade opened: a trade
+    /// placed from the full ticket navigates to its trade confirmation, one placed from the mini
+    /// ticket opens its mini confirmation.
     /// </summary>
     public class TradeTicketOnSuccessfulTransactionAction : GuardedDataContextAction<ITradeTicketViewModelBase, ITradeOrderResponse>, ITradeTicketOnSuccessfulTransactionAction
     {
         private readonly IAnalyticsService _analyticsService;
         private readonly IOpenPositionsPool _openPositionsPool;
+        private readonly IMvxNavigationService _navigationService;
 
-        public TradeTicketOnSuccessfulTransactionAction(IAnalyticsService analyticsService, IOpenPositionsPool openPositionsPool)
+        public TradeTicketOnSuccessfulTransactionAction(IAnalyticsService analyticsService, IOpenPositionsPool openPositionsPool, IMvxNavigationService navigationService)
         {
             _analyticsService = analyticsService;
             _openPositionsPool = openPositionsPool;
+            _navigationService = navigationService;
         }
 
-        protected override async Task ExecuteGuarded(ITradeOrderResponse parameter)
+        protected override async Task Execute(ITradeOrderResponse parameter, CancellationToken cancellationToken = default)
         {
-            var processedParameter = await GetProcessedParameter(parameter);
-            // If there is a closing order, the view is replaced with the order update view model.
-            // Otherwise it returns to trade entry.
-            var replaceParameters = processedParameter.ClosingOrder != null
-                ? processedParameter.ReplaceToViewModel<TradeOrderUpdateViewModel, TransactionConfirmationPrepareParams<IPosition>>()
-                : processedParameter.ReplaceToViewModel<TradeEntryViewModel, PrepareTradeTicketParams>();
+            var processedParameter = await GetProcessedParameter((SuccessfulTransactionResponse)parameter);
+            // A trade whose position is not in the pool has nothing to confirm.
+            if (processedParameter == null)
+                return;
 
-            await DataContext.NavigateTo(
-                initialViewModelData: DataContext.SourceViewModel.ViewModelDataCombine(
-                    replaceParameters: replaceParameters,
-                    listParameters: new PrepareTradeTicketParams
-                    {
-                        PlacedOrderId = parameter.TradeOrderId,
-                        SuccessMessage = $"{XMSharedKeys.Order} {parameter.TradeOrderId} {OABConstants.HasBeenPlaced}",
-                        AutoRefresh = true
-                    }));
+            if (processedParameter.FromAdvancedTicked)
+                await _navigationService.Navigate<TradeConfirmationViewModel, ITradeConfirmationPrepareParams<IPosition>>(processedParameter);
+            else if (DataContext is MiniTradeTicketViewModel miniTicket)
+                miniTicket.CreateConfirmationViewModel<TradeMiniConfirmationViewModel, IPosition>(processedParameter);
         }
 
-        private async Task<TransactionConfirmationPrepareParams<IPosition>> GetProcessedParameter(ITradeOrderResponse message)
+        private async Task<TransactionConfirmationPrepareParams<IPosition>> GetProcessedParameter(SuccessfulTransactionResponse message)
         {
-            // Looked up by the order id. The direction and trade type below are compared against
-            // this position.
-            var orderDetails = _openPositionsPool.GetPosition(message.TradeOrderId);
+            // Looked up by the order id: the position the trade opened or added to.
+            var orderDetails = await _openPositionsPool.GetPosition(message.TradeOrderResponse.OrderId);
+            if (orderDetails == null)
+                return null;
 
-            var processedParameter = message.Adapt<TransactionConfirmationPrepareParams<IPosition>>();
-
-            // processed parameter
-            processedParameter.NotAllowDraggingHorizontalLines = CurrentTicketMode == TransactionType.Edit || processedParameter.AssociatedOrderDetails == null;
-            processedParameter.AssociatedOrderDetails = await message.GetAssociatedOrderDetails(orderDetails);
-            processedParameter.TransactionType = await message.GetTransactionType(orderDetails);
-
-            // changed parameter
-            processedParameter.ChangedDirection = orderDetails.Direction != message.Direction ? orderDetails.Direction : processedParameter.ChangedDirection;
-            processedParameter.ChangedTradeType = orderDetails.TradeType != message.TradeType ? orderDetails.TradeType : processedParameter.ChangedTradeType;
-
-            // posttrade parameter
-            var position = (IPosition)await message.GetAssociatedItemFromMessage(_openPositionsPool);
-            processedParameter.PostTradeProperties = position.ToPostTradeProperties(content: message.Content);
-
-            return processedParameter;
+            // The direction and quantity asked for are kept beside the position's.
+            return new TransactionConfirmationPrepareParams<IPosition>(message.FromAdvancedTicked, orderDetails.Market, orderDetails, message.Direction, message.TradeOrderResponse, message.OriginalTradeQuantity);
         }
     }
 }

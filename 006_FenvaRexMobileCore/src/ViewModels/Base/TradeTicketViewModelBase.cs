@@ -31,6 +31,8 @@ using FenvaRex.Mobile.Core.NavigationParams;
 using FluentValidation;
 using FluentValidation.Results;
 using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.Actions.Trade.Interfaces;
+using FenvaRex.Mobile.Core.Messenger.Messages.Trade;
 using FenvaRex.Mobile.Core.Commands.Trade.Interfaces;
 using MvvmCross.Commands;
 using MvvmCross.Plugin.Messenger;
@@ -59,6 +61,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 			, IInjector<IMarketPOFactory>
 			, IInjector<ITransactionViewModelPrepareCommandBuilder>
 			, IInjector<IInitializeAddFundsButtonOnTransactionCommandBuilder>
+			, IInjector<ITradeTicketOnSuccessfulTransactionAction>
 	{
 		#region fields
 
@@ -75,6 +78,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		private IMarketPOFactory _marketPOFactory;
 		private ITransactionViewModelPrepareCommandBuilder _transactionViewModelPrepareCommandBuilder;
 		private IMvxAsyncCommand _initializeAddFundsButtonCommand;
+		private ITradeTicketOnSuccessfulTransactionAction _tradeTicketOnSuccessfulTransactionAction;
 		private bool _screensPrepared;
 
 		private IMarket _market;
@@ -264,6 +268,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 
 		public void Inject(IOpenPositionsPool service) => _openPositionsPool = service;
 
+		public void Inject(ITradeTicketOnSuccessfulTransactionAction service) => _tradeTicketOnSuccessfulTransactionAction = service;
+
 		public void Inject(IActiveOrdersPool service) => _activeOrdersPool = service;
 
 		public void Inject(IMarketsRepository service) => _marketsRepository = service;
@@ -396,9 +402,9 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		protected ITransactionResultBase GetPositionPlacementResult() => _transactionResult;
 
 		/// <summary>
-		/// Pushes the confirmation step built from the placed trade: a trade placed from the full
-		/// ticket opens its trade confirmation on the position it opened, one placed from the mini
-		/// ticket its mini confirmation.
+		/// Pushes the confirmation step built from the placed trade: the ticket's on-successful-transaction
+		/// action opens its confirmation on the position it opened (the full ticket's trade confirmation,
+		/// the mini ticket's mini confirmation).
 		/// </summary>
 		protected async Task<bool> PushConfirmationStepAsync<TParams>(Func<TParams> createParams)
 		{
@@ -406,11 +412,10 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 			if (ConfirmationStep is TradeConfirmationPrepareParams step and not KnockoutConfirmationPrepareParams
 				&& PositionToMoveTo.Value is { } position)
 			{
-				var confirmation = new TransactionConfirmationPrepareParams<IPosition>(step.FromAdvancedTicked, position.Market, position, step.OriginalDirection, step.TradeOrderResponse, step.OriginalQuantity);
-				if (step.FromAdvancedTicked)
-					await NavigationService.Navigate<TradeConfirmationViewModel, ITradeConfirmationPrepareParams<IPosition>>(confirmation);
-				else if (this is MiniTradeTicketViewModel miniTicket)
-					miniTicket.CreateConfirmationViewModel<TradeMiniConfirmationViewModel, IPosition>(confirmation);
+				var options = TradeViewModel as TransactionViewModelBase;
+				await _tradeTicketOnSuccessfulTransactionAction.AttachDataContext(this).ExecuteGuarded(new SuccessfulTransactionResponse(
+					step.TradeOrderResponse, position.Market, OrderType.TradeOrder, step.OriginalDirection, step.FromAdvancedTicked, State.Open,
+					options?.TakeProfitOption?.IsSelected == true, options?.StopLossOption?.IsSelected == true, step.OriginalQuantity));
 			}
 			return true;
 		}
