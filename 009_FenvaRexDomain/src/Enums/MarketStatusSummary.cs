@@ -14,6 +14,10 @@ namespace FenvaRex.Domain.Enums
         Expired = 9,
         NearlyOpen = 10,
         /// <summary>
+        /// A closure outside the market's hours (a quick close asks its own confirmation for it).
+        /// </summary>
+        UnscheduledClosure = 11,
+        /// <summary>
         /// Unknown is 128, so the default 0 reads as Normal.
         /// </summary>
         Unknown = 128

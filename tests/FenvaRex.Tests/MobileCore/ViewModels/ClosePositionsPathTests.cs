@@ -59,8 +59,8 @@ public class ClosePositionsPathTests
         }
     }
 
-    /// <summary>A position row's quick close on the positions screen closes the position at the market's price through the
-    /// same-direction close: it is gone on the server.</summary>
+    /// <summary>A position row's quick close on the positions screen, once confirmed, closes the position at the market's
+    /// price through the same-direction close: it is gone on the server.</summary>
     [Fact]
     public async Task APositionRowsQuickCloseClosesItThroughTheSameDirectionClose()
     {
@@ -69,12 +69,10 @@ public class ClosePositionsPathTests
         {
             var responses = new List<PositionsCloseResponseMessage>();
             using var responseToken = Mvx.IoCProvider.Resolve<IMvxMessenger>().Subscribe<PositionsCloseResponseMessage>(responses.Add, MvxReference.Strong);
-            var screen = (PositionsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PositionsViewModel));
-            await screen.Initialize();
-            await Until(() => Task.FromResult(screen.OpenItems.Count() == 1));
-            var row = Assert.IsType<PositionPO>(screen.OpenItems.First());
+            var row = await PositionRowAsync();
 
-            await row.QuickClosePositionCommand.ExecuteAsync(row).WaitAsync(TimeSpan.FromSeconds(20));
+            // The quick close asks the user to confirm first; the test agrees.
+            await AnswerUntilDoneAsync(row.QuickClosePositionCommand.ExecuteAsync(row), "1");
 
             await Until(() => Task.FromResult(!state.Positions(state.FindUser("ann")).Any()));
             Assert.True(Assert.Single(responses).IsSuccessful);
@@ -83,5 +81,46 @@ public class ClosePositionsPathTests
         {
             await app.StopAsync(new CancellationTokenSource(1000).Token);
         }
+    }
+
+    /// <summary>A quick close the user declines closes nothing: the position stays open on the server.</summary>
+    [Fact]
+    public async Task ADeclinedQuickCloseLeavesThePositionOpen()
+    {
+        var (app, state, _) = await MarketPricesAndCloseTests.StartWithAPositionAsync();
+        try
+        {
+            var row = await PositionRowAsync();
+
+            await AnswerUntilDoneAsync(row.QuickClosePositionCommand.ExecuteAsync(row), "2");
+
+            await Task.Delay(1000);
+            Assert.Single(state.Positions(state.FindUser("ann")));
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>The one open position's row on the positions screen.</summary>
+    private static async Task<PositionPO> PositionRowAsync()
+    {
+        var screen = (PositionsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PositionsViewModel));
+        await screen.Initialize();
+        await Until(() => Task.FromResult(screen.OpenItems.Count() == 1));
+        return Assert.IsType<PositionPO>(screen.OpenItems.First());
+    }
+
+    /// <summary>Answers the dialog the command asks with the option given until the command is done.</summary>
+    internal static async Task AnswerUntilDoneAsync(Task command, string option)
+    {
+        var view = (ConsoleView)Mvx.IoCProvider.Resolve<FenvaRex.Mobile.Core.Services.Interfaces.IDialogService>();
+        for (var i = 0; i < 400 && !command.IsCompleted; i++)
+        {
+            await Task.Delay(50);
+            view.Handle($"answer {option}");
+        }
+        await command.WaitAsync(TimeSpan.FromSeconds(1));
     }
 }

@@ -1,19 +1,21 @@
-using System.Threading;
-using System.Threading.Tasks;
-using FenvaRex.Mobile.Core.Commands.Base;
-using FenvaRex.Mobile.Core.Commands.Positions.Close.Interfaces;
-using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
+using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
+using FenvaRex.Mobile.Core.Localization.Interfaces;
+using FenvaRex.Mobile.Core.Services.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Commands.Positions.Close
 {
     /// <summary>
-    /// This version's quick close of a crypto position row (QuickCloseCryptoPositionCommandBuilder.cs is another version's):
-    /// a crypto close is finished by the user on the trade ticket, which is held out (INavigateToTradeTicketAction and its
-    /// params are in no built file), so until the ticket builds the command opens nothing and closes nothing.
+    /// The constructor of the quick close of a crypto position row (QuickCloseCryptoPositionCommandBuilder.cs): the base's
+    /// dialog and localization for the confirmation, and the action that opens the trade ticket the user finishes the
+    /// close on.
     /// </summary>
-    public class QuickCloseCryptoPositionCommandBuilder : AsyncGuardedCommandBuilder<IPOBase>, IQuickCloseCryptoPositionCommandBuilder
+    public partial class QuickCloseCryptoPositionCommandBuilder
     {
-        protected override Task ExecuteCommandAction(IPOBase parameter, CancellationToken cancellationToken = default) =>
-            Task.CompletedTask;
+        public QuickCloseCryptoPositionCommandBuilder(IDialogService dialogService, ILocalizationProvider localizationProvider,
+            INavigateToTradeTicketAction navigateToTradeTicketAction)
+            : base(dialogService, localizationProvider)
+        {
+            _navigateToTradeTicketAction = navigateToTradeTicketAction;
+        }
     }
 }

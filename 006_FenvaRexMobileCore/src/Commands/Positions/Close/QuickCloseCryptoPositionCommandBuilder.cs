@@ -1,3 +1,4 @@
+using FenvaRex.Domain.Extensions;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Transactions.Responses;
@@ -5,6 +6,7 @@ using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Positions.Close.Base;
 using FenvaRex.Mobile.Core.Commands.Positions.Close.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
 using FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces;
@@ -22,7 +24,7 @@ namespace FenvaRex.Mobile.Core.Commands.Positions.Close
     /// Quick close for crypto positions: after the shared base steps it opens a trade ticket
     /// instead of closing directly.
     /// </summary>
-    public class QuickCloseCryptoPositionCommandBuilder
+    public partial class QuickCloseCryptoPositionCommandBuilder
         : QuickClosePositionCommandBuilderBase, IQuickCloseCryptoPositionCommandBuilder
     {
         private readonly INavigateToTradeTicketAction _navigateToTradeTicketAction;
@@ -69,19 +71,16 @@ namespace FenvaRex.Mobile.Core.Commands.Positions.Close
         {
             await base.FireAsync(parameter, cancellationToken);
 
-            _navigateToTradeTicketAction.Route = Route;
-            _navigateToTradeTicketAction.ActionSource = ActionSource;
-            _navigateToTradeTicketAction.InvocationOrigin = InvocationOrigin;
+            _navigateToTradeTicketAction.AttachActionSource(Route.ActionSource);
+            _navigateToTradeTicketAction.AttachInvocationOrigin(Route.InvocationOrigin);
 
-            // The ticket opens with the item's partial direction and crypto quote flag, so the
+            // The ticket opens on the row's market on the side that closes the position, at its quantity, so the
             // user finishes the close on the ticket.
-            await _navigateToTradeTicketAction.OpenTradeTicketAsync(
+            var position = ((IPositionPO)parameter).Position;
+            await _navigateToTradeTicketAction.ExecuteGuarded(
 
-                new OpenTradeTicketInitialization
-                {
-                    PartialDirection = parameter.PartialDirection,
-                    IsCryptoQuoteResponseContext = parameter.IsQuoteCrypto
-                });
+                new NavigateToTradeTicketParams(position.Market, position.Direction.ToOppositeDirection(), position.Quantity.Value),
+                cancellationToken);
         }
     }
 }

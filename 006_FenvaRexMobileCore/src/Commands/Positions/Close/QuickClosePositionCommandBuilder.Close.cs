@@ -5,11 +5,13 @@ using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Models.Interfaces.Aggregates;
 using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
-using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.Commands.Positions.Close.Base;
 using FenvaRex.Mobile.Core.Commands.Positions.Close.Interfaces;
+using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.Models.Trade;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
+using FenvaRex.Mobile.Core.Services.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Commands.Positions.Close
 {
@@ -17,16 +19,18 @@ namespace FenvaRex.Mobile.Core.Commands.Positions.Close
     /// This version's quick close of a row that is not crypto (QuickClosePositionCommandBuilder.cs is another version's):
     /// a netted row closes its aggregate, a single row its own position, at the market's price through the close-positions
     /// actions, as the other version's does: positions held one way through the same-direction close, held both ways
-    /// through the multi-direction close.
+    /// through the multi-direction close, once the user has confirmed it (the base's step).
     /// </summary>
-    public class QuickClosePositionCommandBuilder : AsyncGuardedCommandBuilder<IPOBase>, IQuickClosePositionCommandBuilder
+    public class QuickClosePositionCommandBuilder : QuickClosePositionCommandBuilderBase, IQuickClosePositionCommandBuilder
     {
         private readonly ICloseSameDirectionPositionsAction _closeSameDirectionPositionsAction;
         private readonly ICloseMultiDirectionPositionsAction _closeMultiDirectionPositionsAction;
         private readonly IPositionsAggregateFactory _positionsAggregateFactory;
 
-        public QuickClosePositionCommandBuilder(ICloseSameDirectionPositionsAction closeSameDirectionPositionsAction,
+        public QuickClosePositionCommandBuilder(IDialogService dialogService, ILocalizationProvider localizationProvider,
+            ICloseSameDirectionPositionsAction closeSameDirectionPositionsAction,
             ICloseMultiDirectionPositionsAction closeMultiDirectionPositionsAction, IPositionsAggregateFactory positionsAggregateFactory)
+            : base(dialogService, localizationProvider)
         {
             _closeSameDirectionPositionsAction = closeSameDirectionPositionsAction;
             _closeMultiDirectionPositionsAction = closeMultiDirectionPositionsAction;
@@ -35,6 +39,8 @@ namespace FenvaRex.Mobile.Core.Commands.Positions.Close
 
         protected override async Task ExecuteCommandAction(IPOBase parameter, CancellationToken cancellationToken = default)
         {
+            await base.FireAsync(parameter, cancellationToken);
+
             var aggregate = parameter is IPositionsAggregatePO aggregatePO
                 ? aggregatePO.PositionsAggregate
                 : _positionsAggregateFactory.Create(new List<IPosition> { ((IPositionPO)parameter).Position });

@@ -10,7 +10,10 @@ using FenvaRex.Mobile.Core.PresentationObjects.Interfaces;
 using FenvaRex.Mobile.Core.Models;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using System.Runtime.CompilerServices;
+using System.Threading;
 using System.Threading.Tasks;
+using FenvaRex.Mobile.Core.Common;
+using FenvaRex.Mobile.Core.Common.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Commands.Positions.Close.Base
 {
@@ -31,6 +34,18 @@ namespace FenvaRex.Mobile.Core.Commands.Positions.Close.Base
         }
 
         /// <summary>
+        /// The step every quick close takes first: the user confirms closing the item's position(s) (markets carry no
+        /// status here, so the standard confirmation text); a decline cancels the command.
+        /// </summary>
+        protected async Task FireAsync(IPOBase item, CancellationToken cancellationToken = default)
+        {
+            if (await UserCancelsThePositionIsMoving(null))
+            {
+                throw new OperationCanceledException(cancellationToken);
+            }
+        }
+
+        /// <summary>
         /// Returns true when the user declines, so callers can stop the close on a true result. The
         /// dialog wording depends on the market state; a null summary takes the generic
         /// confirmation branch.
@@ -38,23 +53,22 @@ namespace FenvaRex.Mobile.Core.Commands.Positions.Close.Base
         private async Task<bool> UserCancelsThePositionIsMoving(MarketStatusSummary? statusSummary)
         {
             string confirmMessage;
-            var okLabel = LocalizationProvider.GetConfirmationDialogLabel(ConfirmType.Positive);
-            var cancelLabel = LocalizationProvider.GetConfirmationDialogLabel(ConfirmType.Negative);
+            var okLabel = LocalizationProvider["Yes"];
+            var cancelLabel = LocalizationProvider["No"];
 
             // Only an unscheduled closure gets the dedicated message; every other status,
             // including null, falls to the standard confirmation text.
             if (statusSummary == MarketStatusSummary.UnscheduledClosure)
             {
-                confirmMessage = LocalizationProvider.GetTransactionsCloseMarketIsUnscheduledClosed;
+                confirmMessage = LocalizationProvider["TransactionsCloseMarketIsUnscheduledClosed"];
             }
             else
             {
-                confirmMessage = LocalizationProvider.GetTransactionsConfirmation0;
+                confirmMessage = LocalizationProvider["TransactionsConfirmation0"];
             }
 
-            // Passing null as the title leaves the dialog with the message and the two localized
-            // labels only.
-            var userConfirms = await DialogService.ConfirmAsync(null, confirmMessage, okLabel, cancelLabel);
+            // The dialog has no title: the message and the two localized labels only.
+            var userConfirms = (await DialogService.ShowDialog(DialogBuilder.Builder.AddMessage(confirmMessage).AddFirstButton(okLabel).AddSecondButton(cancelLabel).Create()))?.Option == DialogOption.First;
 
             return !userConfirms;
         }
