@@ -3,6 +3,8 @@ using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Host;
 using FenvaRex.Mobile.Core;
 using FenvaRex.Mobile.Core.Commands.Positions.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Positions.Close.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Positions;
@@ -95,6 +97,31 @@ public class ClosePositionsPathTests
             await AnswerUntilDoneAsync(row.QuickClosePositionCommand.ExecuteAsync(row), "2");
 
             await Task.Delay(1000);
+            Assert.Single(state.Positions(state.FindUser("ann")));
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>A crypto row's quick close (the builder the positions screen gives crypto rows; the stand-in server has no
+    /// crypto market, so a CFD row stands in), once confirmed, opens the trade ticket on the row's market for the user to
+    /// finish the close there; nothing is closed yet.</summary>
+    [Fact]
+    public async Task ACryptoQuickCloseOpensTheTradeTicketOnTheRowsMarket()
+    {
+        var (app, state, position) = await MarketPricesAndCloseTests.StartWithAPositionAsync();
+        try
+        {
+            var row = await PositionRowAsync();
+            var quickClose = Mvx.IoCProvider.Resolve<IQuickCloseCryptoPositionCommandBuilder>().BuildCommand();
+
+            await AnswerUntilDoneAsync(quickClose.ExecuteAsync(row), "1");
+
+            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
+            await Until(() => Task.FromResult(view.Current is TradeTicketViewModel));
+            Assert.Equal(position.Market.Id, ((TradeTicketViewModel)view.Current).Market.Id);
             Assert.Single(state.Positions(state.FindUser("ann")));
         }
         finally
