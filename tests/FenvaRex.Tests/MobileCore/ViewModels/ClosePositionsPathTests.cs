@@ -3,6 +3,8 @@ using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Host;
 using FenvaRex.Mobile.Core;
 using FenvaRex.Mobile.Core.Commands.Positions.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Positions.Close.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Positions;
@@ -59,8 +61,8 @@ public class ClosePositionsPathTests
         }
     }
 
-    /// <summary>A position row's quick close on the positions screen closes the position at the market's price through the
-    /// same-direction close: it is gone on the server.</summary>
+    /// <summary>A position row's quick close on the positions screen, once confirmed, closes the position at the market's
+    /// price through the same-direction close: it is gone on the server.</summary>
     [Fact]
     public async Task APositionRowsQuickCloseClosesItThroughTheSameDirectionClose()
     {
@@ -69,12 +71,10 @@ public class ClosePositionsPathTests
         {
             var responses = new List<PositionsCloseResponseMessage>();
             using var responseToken = Mvx.IoCProvider.Resolve<IMvxMessenger>().Subscribe<PositionsCloseResponseMessage>(responses.Add, MvxReference.Strong);
-            var screen = (PositionsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PositionsViewModel));
-            await screen.Initialize();
-            await Until(() => Task.FromResult(screen.OpenItems.Count() == 1));
-            var row = Assert.IsType<PositionPO>(screen.OpenItems.First());
+            var row = await PositionRowAsync();
 
-            await row.QuickClosePositionCommand.ExecuteAsync(row).WaitAsync(TimeSpan.FromSeconds(20));
+            // The quick close asks the user to confirm first; the test agrees.
+            await AnswerUntilDoneAsync(row.QuickClosePositionCommand.ExecuteAsync(row), "1");
 
             await Until(() => Task.FromResult(!state.Positions(state.FindUser("ann")).Any()));
             Assert.True(Assert.Single(responses).IsSuccessful);
@@ -83,5 +83,71 @@ public class ClosePositionsPathTests
         {
             await app.StopAsync(new CancellationTokenSource(1000).Token);
         }
+    }
+
+    /// <summary>A quick close the user declines closes nothing: the position stays open on the server.</summary>
+    [Fact]
+    public async Task ADeclinedQuickCloseLeavesThePositionOpen()
+    {
+        var (app, state, _) = await MarketPricesAndCloseTests.StartWithAPositionAsync();
+        try
+        {
+            var row = await PositionRowAsync();
+
+            await AnswerUntilDoneAsync(row.QuickClosePositionCommand.ExecuteAsync(row), "2");
+
+            await Task.Delay(1000);
+            Assert.Single(state.Positions(state.FindUser("ann")));
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>A crypto row's quick close (the builder the positions screen gives crypto rows; the stand-in server has no
+    /// crypto market, so a CFD row stands in), once confirmed, opens the trade ticket on the row's market for the user to
+    /// finish the close there; nothing is closed yet.</summary>
+    [Fact]
+    public async Task ACryptoQuickCloseOpensTheTradeTicketOnTheRowsMarket()
+    {
+        var (app, state, position) = await MarketPricesAndCloseTests.StartWithAPositionAsync();
+        try
+        {
+            var row = await PositionRowAsync();
+            var quickClose = Mvx.IoCProvider.Resolve<IQuickCloseCryptoPositionCommandBuilder>().BuildCommand();
+
+            await AnswerUntilDoneAsync(quickClose.ExecuteAsync(row), "1");
+
+            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
+            await Until(() => Task.FromResult(view.Current is TradeTicketViewModel));
+            Assert.Equal(position.Market.Id, ((TradeTicketViewModel)view.Current).Market.Id);
+            Assert.Single(state.Positions(state.FindUser("ann")));
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>The one open position's row on the positions screen.</summary>
+    private static async Task<PositionPO> PositionRowAsync()
+    {
+        var screen = (PositionsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PositionsViewModel));
+        await screen.Initialize();
+        await Until(() => Task.FromResult(screen.OpenItems.Count() == 1));
+        return Assert.IsType<PositionPO>(screen.OpenItems.First());
+    }
+
+    /// <summary>Answers the dialog the command asks with the option given until the command is done.</summary>
+    internal static async Task AnswerUntilDoneAsync(Task command, string option)
+    {
+        var view = (ConsoleView)Mvx.IoCProvider.Resolve<FenvaRex.Mobile.Core.Services.Interfaces.IDialogService>();
+        for (var i = 0; i < 400 && !command.IsCompleted; i++)
+        {
+            await Task.Delay(50);
+            view.Handle($"answer {option}");
+        }
+        await command.WaitAsync(TimeSpan.FromSeconds(1));
     }
 }
