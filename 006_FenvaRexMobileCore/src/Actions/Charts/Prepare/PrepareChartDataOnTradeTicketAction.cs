@@ -1,17 +1,14 @@
 using FenvaRex.Domain.Exceptions;
-using FenvaRex.Domain.Exceptions.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Actions.Charts.Exceptions;
 using FenvaRex.Mobile.Core.Actions.Charts.Prepare.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
-using FenvaRex.Mobile.Core.Exceptions.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
-using FenvaRex.Mobile.Core.Helpers.Guardians;
 using FenvaRex.Mobile.Core.Models.Chart.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Charts.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
-using FenvaRex.Mobile.Validation.Base;
 using System.Threading;
+using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Models.Chart;
 using FenvaRex.Mobile.Core.ViewModels.Orders;
 using FenvaRex.Mobile.Core.ViewModels.Trade;
@@ -21,7 +18,6 @@ using System.Runtime.CompilerServices;
 using NLog;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
 using FenvaRex.Mobile.Core.Extensions;
-using FenvaRex.Domain.Models.Interfaces.Markets;
 
 namespace FenvaRex.Mobile.Core.Actions.Charts.Prepare
 {
@@ -62,8 +58,21 @@ namespace FenvaRex.Mobile.Core.Actions.Charts.Prepare
             base.OnDataContextAttached(dataContext);
             // The children share this action's execution context, which is set again on each data
             // context attach.
-            _prepareChartDataOnTradeAction.ExecutionContext = ExecutionContext;
-            _prepareChartDataOnOrderAction.ExecutionContext = ExecutionContext;
+            _prepareChartDataOnTradeAction.Inject(ExecutionContext);
+            _prepareChartDataOnOrderAction.Inject(ExecutionContext);
+        }
+
+        /// <summary>
+        /// The child for the ticket's segment prepares the chart data of the segment's market; a ticket
+        /// that holds a chart shows it there.
+        /// </summary>
+        protected override async Task ExecuteAction()
+        {
+            var chartData = DataContext.TransactionGeneralType == TransactionGeneralType.Trade
+                ? await _prepareChartDataOnTradeAction.AttachDataContext(DataContext.TradeViewModel).ExecuteGuarded()
+                : await _prepareChartDataOnOrderAction.AttachDataContext(DataContext.OrderViewModel).ExecuteGuarded();
+            if (DataContext is IChartContainerViewModelBase { ChartContainerPO.MarketChartViewModel: { } chart })
+                chart.ChartData = chartData;
         }
     }
 }

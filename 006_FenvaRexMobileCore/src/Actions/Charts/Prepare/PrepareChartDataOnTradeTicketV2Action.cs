@@ -1,4 +1,5 @@
 using System.Threading;
+using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Actions.Charts.Prepare.Interfaces;
 using FenvaRex.Mobile.Core.Models.Chart.Interfaces;
@@ -41,7 +42,16 @@ namespace FenvaRex.Mobile.Core.Actions.Charts.Prepare
         {
             base.OnDataContextAttached(dataContext);
             // Set after base attach so the child gets the context for this data context.
-            _prepareChartDataOnOrderV2Action.ExecutionContext = ExecutionContext;
+            _prepareChartDataOnOrderV2Action.Inject(ExecutionContext);
+        }
+
+        /// <summary>
+        /// The ticket's chart shows what its order child prepares: the ticket market's positions and orders.
+        /// </summary>
+        protected override async Task ExecuteAction()
+        {
+            if (DataContext.ChartContainerPO.MarketChartViewModel is { } chart)
+                chart.ChartData = await _prepareChartDataOnOrderV2Action.ExecuteGuarded();
         }
     }
 }

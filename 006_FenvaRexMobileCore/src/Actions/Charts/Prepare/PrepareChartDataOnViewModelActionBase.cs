@@ -6,19 +6,14 @@ using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
 using FenvaRex.Mobile.Core.Models.Chart;
 using FenvaRex.Mobile.Core.Models.Chart.Interfaces;
 using FenvaRex.Mobile.Core.Services.Charts.Interfaces;
-using FenvaRex.Mobile.Core.Services.Scheduling.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using MapsterMapper;
 using NLog;
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Exceptions;
-using FenvaRex.Domain.Models.Constants;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Extensions;
-using FenvaRex.Mobile.Validation.Base;
-using FenvaRex.Mobile.Core.Helpers.Guardians;
 using MvvmCross;
-using FenvaRex.Domain.Models.Interfaces.Markets;
 
 namespace FenvaRex.Mobile.Core.Actions.Charts.Prepare
 {
