@@ -51,7 +51,7 @@ namespace FenvaRex.Mobile.Core.Actions.Charts.Prepare
         protected override async Task ExecuteAction()
         {
             if (DataContext.ChartContainerPO.MarketChartViewModel is { } chart)
-                chart.ChartData = await _prepareChartDataOnOrderV2Action.ExecuteGuarded();
+                chart.ChartData = await _prepareChartDataOnOrderV2Action.AttachDataContext(DataContext).ExecuteGuarded();
         }
     }
 }
