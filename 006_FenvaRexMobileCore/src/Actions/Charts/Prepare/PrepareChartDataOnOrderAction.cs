@@ -1,31 +1,22 @@
 using System.Runtime.CompilerServices;
-using System.Threading;
-using System.Threading.Tasks;
-using FenvaRex.Mobile.Core.Actions.Base;
+using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Charts.Prepare.Interfaces;
-using FenvaRex.Mobile.Core.Models.Chart.Interfaces;
 using FenvaRex.Mobile.Core.Services.Charts.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Actions.Charts.Prepare
 {
     /// <summary>
-    /// The classic ticket's order child: the chart data of the order's market, its open positions and
-    /// working orders.
+    /// The classic ticket's order child: the chart data of its market.
     /// </summary>
-    public class PrepareChartDataOnOrderAction
-        : GuardedDataContextResultAction<IOrderViewModel, IChartData>,
-            IPrepareChartDataOnOrderAction
+    public class PrepareChartDataOnOrderAction : PrepareChartDataOnMarketActionBase<IOrderViewModel>, IPrepareChartDataOnOrderAction
     {
-        private readonly IChartTransactionsService _chartTransactionsService;
-
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PrepareChartDataOnOrderAction(IChartTransactionsService chartTransactionsService)
+            : base(chartTransactionsService)
         {
-            _chartTransactionsService = chartTransactionsService;
         }
 
-        protected override Task<IChartData> Execute(CancellationToken cancellationToken = default) =>
-            _chartTransactionsService.GetChartData(DataContext.MarketPO.Market);
+        protected override IMarket Market => DataContext.MarketPO.Market;
     }
 }

@@ -1,18 +1,11 @@
-using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
-using FenvaRex.Mobile.Core.Common.Interfaces;
-using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
-using FenvaRex.Mobile.Core.Models.Chart.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.TradeV2.Interfaces;
-using NLog;
 
 namespace FenvaRex.Mobile.Core.Actions.Charts.Prepare.Interfaces
 {
     /// <summary>
-    /// What the V2 ticket's chart action uses of its order child: the chart data of the ticket's
-    /// market, run on the ticket's context and logger.
+    /// The chart data of the V2 ticket, asked for by its ticket's chart action.
     /// </summary>
-    public interface IPrepareChartDataOnOrderV2Action : IGuardedDataContextResultAction<ITradeTicketV2ViewModel, IChartData>, IInjector<IExecutionContext>
+    public interface IPrepareChartDataOnOrderV2Action : IPrepareChartDataChildAction<ITradeTicketV2ViewModel>
     {
-        ILogger LogMe { get; set; }
     }
 }

@@ -1,18 +1,11 @@
-using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
-using FenvaRex.Mobile.Core.Common.Interfaces;
-using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
-using FenvaRex.Mobile.Core.Models.Chart.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
-using NLog;
 
 namespace FenvaRex.Mobile.Core.Actions.Charts.Prepare.Interfaces
 {
     /// <summary>
-    /// What the classic ticket's chart action uses of its trade child: the chart data of the ticket's
-    /// trade, run on the ticket's context and logger.
+    /// The chart data of the classic ticket's trade, asked for by its ticket's chart action.
     /// </summary>
-    public interface IPrepareChartDataOnTradeAction : IGuardedDataContextResultAction<ITradeViewModel, IChartData>, IInjector<IExecutionContext>
+    public interface IPrepareChartDataOnTradeAction : IPrepareChartDataChildAction<ITradeViewModel>
     {
-        ILogger LogMe { get; set; }
     }
 }
