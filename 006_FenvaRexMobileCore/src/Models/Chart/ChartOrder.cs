@@ -37,5 +37,6 @@ namespace FenvaRex.Mobile.Core.Models.Chart
         public OrderV2Type? Type { get; }
         public Guid? TransactionId { get; }
         public OrderStatus? Status { get; }
+        public bool IsInternal { get; init; }
     }
 }

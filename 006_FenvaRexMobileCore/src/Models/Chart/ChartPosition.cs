@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Models.Interfaces;
@@ -30,5 +31,16 @@ namespace FenvaRex.Mobile.Core.Models.Chart
         public decimal OpenPrice { get; }
         public Money? ProfitAndLoss { get; }
         public bool CloseEnabled { get; set; }
+        public ChartOrderFlags CloseLowerOrderFlags { get; private set; }
+        public ChartOrderFlags CloseUpperOrderFlags { get; private set; }
+        public bool IsApplicationLurking { get; private set; }
+        public IList<IMarket> CurrentUserMarkets { get; private set; }
+        public bool IsNetPosition { get; private set; }
+
+        public void SetCloseLowerOrderFlags(ChartOrderFlags flags) => CloseLowerOrderFlags = flags;
+        public void SetCloseUpperOrderFlags(ChartOrderFlags flags) => CloseUpperOrderFlags = flags;
+        public void SetIsApplicationLurking(bool isApplicationLurking) => IsApplicationLurking = isApplicationLurking;
+        public void SetCurrentUserMarkets(IList<IMarket> currentUserMarkets) => CurrentUserMarkets = currentUserMarkets;
+        public void SetIsNetPosition(bool isNetPosition) => IsNetPosition = isNetPosition;
     }
 }

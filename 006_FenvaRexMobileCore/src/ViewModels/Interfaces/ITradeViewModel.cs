@@ -54,5 +54,14 @@ namespace FenvaRex.Mobile.Core.ViewModels.Interfaces
         bool HasLastUpdateException { get; set; }
 
         IClientAccountViewModel ClientAccountViewModel { get; }
+
+        /// <summary>
+        /// The state the trade's chart position is drawn in: the app's lurking state now and when the
+        /// chart was last prepared, the user's markets, and whether default close-order flags are made.
+        /// </summary>
+        bool IsApplicationLurking { get; }
+        bool WasApplicationLurking { get; }
+        System.Collections.Generic.IList<FenvaRex.Domain.Models.Interfaces.IMarket> CurrentUserMarkets { get; }
+        bool AreDefaultOrderFlagsMade { get; }
     }
 }

@@ -1,9 +1,11 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using System.Threading.Tasks;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Charts.Prepare.Interfaces;
+using FenvaRex.Mobile.Core.Models.Chart;
 using FenvaRex.Mobile.Core.Models.Chart.Interfaces;
 using FenvaRex.Mobile.Core.Services.Charts.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Positions;
@@ -24,27 +26,37 @@ namespace FenvaRex.Mobile.Core.Actions.Charts.Prepare
         {
         }
 
+        /// <summary>
+        /// The chart shows the chart data of the closed positions' market, with the positions to close
+        /// drawn too.
+        /// </summary>
+        protected override async Task ExecuteAction()
+        {
+            var market = DataContext.PositionsToClose.FirstOrDefault()?.Market;
+            if (market != null && DataContext.ChartContainerPO?.MarketChartViewModel is { } chart)
+                chart.ChartData = (await ChartTransactionsService.GetChartData(market)).WithPositions(DataContext.PositionsToClose);
+        }
+
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void TryApplyCloseEnabledForPositionsForNfa(IList<IChartPosition> positions)
         {
             // Orders without a valid chart price are dropped, since they cannot be placed on the
             // chart.
             IEnumerable<IChartOrder> ordersWithPrice =
-                DataContext.Orders
-                .Select(order => order.AsOrder())
+                DataContext.PositionsToClose.SelectMany(position => position.PendingOrders())
                 .Where(order => order.IsChartPriceValid());
 
 
             // A position's pending orders are the non-internal orders on the same master account
             // and market. ToList fixes each list once so the flag helpers do not re-run the query.
-            var positionPendingOrdersMaps = DataContext.Positions.Select(position =>
+            var positionPendingOrdersMaps = DataContext.PositionsToClose.Select(position =>
                     new
                     {
-                        Position = position.Position,
+                        Position = position,
                         PendingOrders = ordersWithPrice
                             .Where(order => order.IsInternal == false)
-                            .Where(order => order.MasterAccountId == position.Position.MasterAccountId)
-                            .Where(order => order.MarketId == position.Position.MarketId)
+                            .Where(order => order.ParentOrderId == new OrderId(position.OrderId))
+                            .Where(order => order.MarketId == position.Market.Id)
                             .ToList()
                     })
                 .ToList();
@@ -54,17 +66,17 @@ namespace FenvaRex.Mobile.Core.Actions.Charts.Prepare
                 // Positions with no matching chart entry are skipped, and their flags stay
                 // unchanged.
                 IChartPosition chartPosition = positions.FirstOrDefault(
-                    x => x.Fields.TransactionId == positionPendingOrdersMap.Position.PositionId);
+                    x => x.Id == new PositionId(positionPendingOrdersMap.Position.OrderId));
 
                 if (chartPosition != null)
                 {
                     // The lower and upper flags come from the same position amount and the same
                     // orders, so the two sides stay consistent.
                     ChartOrderFlags closeLowerOrderFlags = GetCloseLowerOrderNfaFlags(
-                        positionPendingOrdersMap.Position.Amount,
+                        positionPendingOrdersMap.Position.Quantity.Value,
                         positionPendingOrdersMap.PendingOrders);
                     ChartOrderFlags closeUpperOrderFlags = GetCloseUpperOrderNfaFlags(
-                        positionPendingOrdersMap.Position.Amount,
+                        positionPendingOrdersMap.Position.Quantity.Value,
                         positionPendingOrdersMap.PendingOrders);
 
                     chartPosition.SetCloseLowerOrderFlags(closeLowerOrderFlags);
@@ -78,20 +90,18 @@ namespace FenvaRex.Mobile.Core.Actions.Charts.Prepare
         {
             // Orders with a null Price are removed before AsOrder, so that step and the price
             // check only see priced orders.
-            IEnumerable<IOrder> ordersWithPrice =
-                DataContext.Orders
-                .Where(order => order.Price != null)
-                .Select(order => order.AsOrder())
+            IEnumerable<IChartOrder> ordersWithPrice =
+                DataContext.PositionsToClose.SelectMany(position => position.PendingOrders())
                 .Where(order => order.IsChartPriceValid());
 
-            var positionPendingOrdersMaps = DataContext.Positions.Select(position =>
+            var positionPendingOrdersMaps = DataContext.PositionsToClose.Select(position =>
                     new
                     {
-                        Position = position.Position,
+                        Position = position,
                         PendingOrders = ordersWithPrice
                             .Where(order => order.IsInternal == false)
-                            .Where(order => order.MasterAccountId == position.Position.MasterAccountId)
-                            .Where(order => order.MarketId == position.Position.MarketId)
+                            .Where(order => order.ParentOrderId == new OrderId(position.OrderId))
+                            .Where(order => order.MarketId == position.Market.Id)
                             .ToList()
                     })
                 .ToList();
@@ -99,15 +109,15 @@ namespace FenvaRex.Mobile.Core.Actions.Charts.Prepare
             foreach (var positionPendingOrdersMap in positionPendingOrdersMaps)
             {
                 IChartPosition chartPosition = positions.FirstOrDefault(
-                    x => x.Fields.TransactionId == positionPendingOrdersMap.Position.PositionId);
+                    x => x.Id == new PositionId(positionPendingOrdersMap.Position.OrderId));
 
                 if (chartPosition != null)
                 {
                     ChartOrderFlags closeLowerOrderFlags = GetCloseLowerOrderFlags(
-                        positionPendingOrdersMap.Position.Amount,
+                        positionPendingOrdersMap.Position.Quantity.Value,
                         positionPendingOrdersMap.PendingOrders);
                     ChartOrderFlags closeUpperOrderFlags = GetCloseUpperOrderFlags(
-                        positionPendingOrdersMap.Position.Amount,
+                        positionPendingOrdersMap.Position.Quantity.Value,
                         positionPendingOrdersMap.PendingOrders);
 
                     chartPosition.SetCloseLowerOrderFlags(closeLowerOrderFlags);

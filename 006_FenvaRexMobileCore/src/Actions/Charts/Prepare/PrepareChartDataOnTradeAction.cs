@@ -1,13 +1,17 @@
 using System;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using System.Threading;
+using System.Threading.Tasks;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Actions.Charts.Prepare.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Helpers.Guardians;
+using FenvaRex.Mobile.Core.Models.Chart;
 using FenvaRex.Mobile.Core.Models.Chart.Interfaces;
 using FenvaRex.Mobile.Core.Services.Charts.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
@@ -21,20 +25,30 @@ namespace FenvaRex.Mobile.Core.Actions.Charts.Prepare
     {
         private readonly IChartTransactionsService _chartTransactionsService;
         private readonly IUser _user;
+        private readonly IOpenPositionsPool _openPositionsPool;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public PrepareChartDataOnTradeAction(
             IMapper mapper,
             IFormattedDecimalFactory formattedDecimalFactory,
             IChartTransactionsService chartTransactionsService,
-            IUserRepository userRepository)
+            IUserRepository userRepository,
+            IOpenPositionsPool openPositionsPool)
             : base(mapper, formattedDecimalFactory)
         {
             _chartTransactionsService = chartTransactionsService;
+            _openPositionsPool = openPositionsPool;
             // The user is read once at construction; later login changes are not seen by this
             // instance.
             _user = userRepository.TryGetUser();
         }
+
+        /// <summary>
+        /// The chart data of the trade's market, with the position the trade is on drawn too.
+        /// </summary>
+        protected override async Task<IChartData> Execute(CancellationToken cancellationToken = default) =>
+            (await _chartTransactionsService.GetChartData(DataContext.MarketPO.Market))
+            .WithPositions(new[] { DataContext.AssociatedPositionsPO?.SelectedPosition?.Position });
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void TryShowCloseEnabledForPosition(IChartPosition chartPosition)
@@ -45,14 +59,14 @@ namespace FenvaRex.Mobile.Core.Actions.Charts.Prepare
             }
 
             // A user with no name is an invalid state here and throws InvalidOperationException.
-            Guard<InvalidOperationException>.ThrowException(this).If(() => _user.UserName == null);
+            Guard<InvalidOperationException>.ThrowException(this).If(() => _user.Username == null);
 
             // Lurking state and user markets are applied for every position, before the NFA-only
             // branch.
             chartPosition.SetIsApplicationLurking(DataContext.IsApplicationLurking);
             chartPosition.SetCurrentUserMarkets(DataContext.CurrentUserMarkets);
 
-            if (!DataContext.IsNfa)
+            if (!DataContext.IsNfaUser)
             {
                 return;
             }
@@ -73,9 +87,8 @@ namespace FenvaRex.Mobile.Core.Actions.Charts.Prepare
             // Uses the first account of the current type that holds net positions; null
             // NetPositions counts as none.
             string accountNumber = _user
-                .AsUser()
-                .Accounts
-                .FirstOrDefault(a => a.Type == DataContext.AccType && (a.NetPositions?.Any()??false))?.Number;
+                .TradingAccountsForCurrentlySelectedClientAccount
+                .FirstOrDefault(a => a.TradingAccountType == _user.CurrentTradingAccount?.TradingAccountType && (_openPositionsPool.GetPositionsForMarket(DataContext.MarketPO.Market.Id.ToString())?.Any()??false))?.TradingAccountCode;
 
             if (string.IsNullOrEmpty(accountNumber))
             {
@@ -89,13 +102,13 @@ namespace FenvaRex.Mobile.Core.Actions.Charts.Prepare
                 chartPosition.SetCloseLowerOrderFlags(
                     GetCloseLowerOrderFlags(
                         accountNumber,
-                        DataContext.Position.Position,
-                        DataContext.Orders.Select(o => o.AsOrder()).ToList()));
+                        DataContext.AssociatedPositionsPO.SelectedPosition.Position,
+                        DataContext.AssociatedPositionsPO.SelectedPosition.Position.PendingOrders().ToList()));
                 chartPosition.SetCloseUpperOrderFlags(
                     GetCloseUpperOrderFlags(
                         accountNumber,
-                        DataContext.Position.Position,
-                        DataContext.Orders.Select(o => o.AsOrder()).ToList()));
+                        DataContext.AssociatedPositionsPO.SelectedPosition.Position,
+                        DataContext.AssociatedPositionsPO.SelectedPosition.Position.PendingOrders().ToList()));
             }
         }
     }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
@@ -43,5 +44,14 @@ namespace FenvaRex.Mobile.Core.Actions.Charts.Prepare
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => _formattedDecimalFactory;
         }
+
+        /// <summary>
+        /// The close-order flags below and above a position on an account: its amount and its pending orders.
+        /// </summary>
+        protected static ChartOrderFlags GetCloseLowerOrderFlags(string accountNumber, IPosition position, IEnumerable<IChartOrder> pendingOrders) =>
+            new ChartOrderFlags(position.Quantity.Value, pendingOrders);
+
+        protected static ChartOrderFlags GetCloseUpperOrderFlags(string accountNumber, IPosition position, IEnumerable<IChartOrder> pendingOrders) =>
+            new ChartOrderFlags(position.Quantity.Value, pendingOrders);
     }
 }

@@ -23,5 +23,10 @@ namespace FenvaRex.Mobile.Core.Models.Chart.Interfaces
         OrderV2Type? Type { get; }
         Guid? TransactionId { get; }
         OrderStatus? Status { get; }
+
+        /// <summary>
+        /// Whether the order is internal to the platform (none is unless set so).
+        /// </summary>
+        bool IsInternal { get; }
     }
 }

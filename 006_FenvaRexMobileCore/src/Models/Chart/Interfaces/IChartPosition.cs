@@ -1,5 +1,7 @@
 using FenvaRex.Domain.Enums;
+using System.Collections.Generic;
 using FenvaRex.Domain.Models;
+using FenvaRex.Domain.Models.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Models.Chart.Interfaces
 {
@@ -15,5 +17,17 @@ namespace FenvaRex.Mobile.Core.Models.Chart.Interfaces
         decimal OpenPrice { get; }
         Money? ProfitAndLoss { get; }
         bool CloseEnabled { get; set; }
+
+        /// <summary>
+        /// The close-order flags below and above the position, as last set (none until set).
+        /// </summary>
+        ChartOrderFlags CloseLowerOrderFlags { get; }
+        ChartOrderFlags CloseUpperOrderFlags { get; }
+
+        void SetCloseLowerOrderFlags(ChartOrderFlags flags);
+        void SetCloseUpperOrderFlags(ChartOrderFlags flags);
+        void SetIsApplicationLurking(bool isApplicationLurking);
+        void SetCurrentUserMarkets(IList<IMarket> currentUserMarkets);
+        void SetIsNetPosition(bool isNetPosition);
     }
 }
