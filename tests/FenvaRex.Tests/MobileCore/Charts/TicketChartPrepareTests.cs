@@ -1,12 +1,14 @@
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Charts.Prepare.Interfaces;
+using FenvaRex.Mobile.Core;
 using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.ViewModels.TradeV2;
 using FenvaRex.Tests.MobileCore.TradeV2;
+using FenvaRex.Tests.MobileCore.ViewModels;
 using FenvaRex.Tests.Streaming;
 using MvvmCross;
 using SOLRIRO.FenvaRex.Core.Factories.Interfaces;
@@ -44,6 +46,31 @@ public class TicketChartPrepareTests
         finally
         {
             await server.StopAsync();
+        }
+    }
+
+    /// <summary>Ann places a limit order on the market her classic ticket trades: the chart of the ticket's trade, prepared
+    /// through the trade's chart action, draws her order at its level.</summary>
+    [Fact]
+    public async Task TheClassicTicketsTradeChartDrawsTheWorkingOrderOnItsMarket()
+    {
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var ticket = await TradeTicketTests.OpenTicketFromMarketRowAsync();
+            var ann = state.FindUser("ann");
+            var level = Math.Round(state.Prices.Single(p => p.Market.Id == ticket.Market.Id).Bid / 2, 2);
+            state.PlaceOrder(ann, ann.TradingAccounts[0].TradingAccountId, ticket.Market.Id, true, OrderV2Type.Limit, 2m, level, null, Guid.NewGuid());
+
+            var chartData = await Mvx.IoCProvider.Resolve<IPrepareChartDataOnTradeAction>()
+                .AttachDataContext(ticket.TradeViewModel).ExecuteGuarded().WaitAsync(TimeSpan.FromSeconds(20));
+
+            var chartOrder = Assert.Single(chartData.Orders);
+            Assert.Equal((2m, level), (chartOrder.Quantity, chartOrder.Price));
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
         }
     }
 }
