@@ -47,8 +47,8 @@ namespace FenvaRex.Mobile.Core.Actions.Charts.Prepare
                 .Where(order => order.IsChartPriceValid());
 
 
-            // A position's pending orders are the non-internal orders on the same master account
-            // and market. ToList fixes each list once so the flag helpers do not re-run the query.
+            // A position's pending orders are the non-internal orders attached to it on its
+            // market. ToList fixes each list once so the flag helpers do not re-run the query.
             var positionPendingOrdersMaps = DataContext.PositionsToClose.Select(position =>
                     new
                     {
@@ -88,8 +88,7 @@ namespace FenvaRex.Mobile.Core.Actions.Charts.Prepare
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void TryApplyCloseEnabledForPositions(IList<IChartPosition> positions)
         {
-            // Orders with a null Price are removed before AsOrder, so that step and the price
-            // check only see priced orders.
+            // Only orders with a chart price are kept.
             IEnumerable<IChartOrder> ordersWithPrice =
                 DataContext.PositionsToClose.SelectMany(position => position.PendingOrders())
                 .Where(order => order.IsChartPriceValid());

@@ -84,8 +84,8 @@ namespace FenvaRex.Mobile.Core.Actions.Charts.Prepare
                 return;
             }
 
-            // Uses the first account of the current type that holds net positions; null
-            // NetPositions counts as none.
+            // Uses the first account of the current account's type while the trade's market holds
+            // net positions in the positions pool; a null list counts as none.
             string accountNumber = _user
                 .TradingAccountsForCurrentlySelectedClientAccount
                 .FirstOrDefault(a => a.TradingAccountType == _user.CurrentTradingAccount?.TradingAccountType && (_openPositionsPool.GetPositionsForMarket(DataContext.MarketPO.Market.Id.ToString())?.Any()??false))?.TradingAccountCode;

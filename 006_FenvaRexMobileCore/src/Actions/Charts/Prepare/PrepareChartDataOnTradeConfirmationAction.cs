@@ -52,8 +52,8 @@ namespace FenvaRex.Mobile.Core.Actions.Charts.Prepare
             // flags.
             if (DataContext.IsNfaUser)
             {
-                // Uses the position's own amount against every order in the context, with no
-                // account or market filter.
+                // Uses the position's own amount against the confirmed transaction's stop and limit
+                // orders, with no account or market filter.
                 ChartOrderFlags closeLowerOrderFlags =
                     GetCloseLowerOrderNfaFlags(position.Quantity, DataContext.TransactionResult.PendingOrders());
                 ChartOrderFlags closeUpperOrderFlags =
