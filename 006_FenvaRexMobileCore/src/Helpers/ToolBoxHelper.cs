@@ -1,3 +1,5 @@
+using FenvaRex.Mobile.Core.Resources.Themes;
+
 namespace FenvaRex.Mobile.Core.Helpers
 {
     /// <summary>
@@ -8,6 +10,6 @@ namespace FenvaRex.Mobile.Core.Helpers
         /// <summary>
         /// A sell position's price with a stop: the sell side's active text colour.
         /// </summary>
-        public const string SellWithStopPositionPriceStateColorResourceKey = "sellLabelsActiveTextColor";
+        public const string SellWithStopPositionPriceStateColorResourceKey = ThemeColors.SellLabelsActiveTextColor;
     }
 }

@@ -16,12 +16,9 @@ namespace FenvaRex.Mobile.Core.Actions.ActionsParameters.TradeV2
         public PlaceTradeV2ActionParams(IMarket market, Direction direction, int tradingAccountId, ushort submitTimeoutInSeconds)
         {
             _trade = new MarketTradeV2ActionParams(tradingAccountId, market, 0, direction);
-            SubmitTimeoutInSeconds = submitTimeoutInSeconds;
         }
 
         public IMarket Market => _trade.Market;
-
-        public ushort SubmitTimeoutInSeconds { get; }
 
         public string Currency { get; init; }
 
