@@ -5,6 +5,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
     using FenvaRex.Mobile.Core.Common;
     using FenvaRex.Mobile.Core.Common.Interfaces;
     using FenvaRex.Mobile.Core.Enums;
+    using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
     using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
     using FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces;
 
@@ -42,7 +43,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
             // Summary items are built once from the default summary, each wrapped in new objects,
             // and UpdateCosts never touches them.
             _summaryItems = new CiObservableCollection<IOrderSummaryItemPO>(
-                _defaultOrderSummary.SummaryItems.Select(i => new OrderSummaryItemPO(new OrderSummaryItem(i))));
+                _defaultOrderSummary.SummaryItems.Select(i => new OrderConfirmationOrderSummaryItemPO(i.Title, LabelStyle.Default, i.Value, LabelStyle.Default)));
         }
 
         #endregion

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Models.Interfaces;
-using SOLRIRO.FenvaRex.Common;
 
 namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
 {
@@ -41,32 +40,5 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
         }
 
         private static string Text(Money amount) => amount.IsEmpty ? null : amount.FormattedWithoutCurrency;
-    }
-
-    /// <summary>
-    /// One row of a cash-equity order's summary: what it is and its amount.
-    /// </summary>
-    public class OrderSummaryItem((string Title, string Value) item)
-    {
-        public string Title => item.Title;
-
-        public string Value => item.Value;
-    }
-
-    /// <summary>
-    /// A summary row as shown; built from its row, not by the container.
-    /// </summary>
-    [ManualIoCRegistration]
-    public class OrderSummaryItemPO(OrderSummaryItem item) : Abstraction.POBase, Interfaces.IOrderSummaryItemPO
-    {
-        private string _value = item.Value;
-
-        public string Text => item.Title;
-
-        public string Value
-        {
-            get => _value;
-            set => SetProperty(ref _value, value);
-        }
     }
 }
