@@ -1,0 +1,4 @@
+// TransactionOptionsDisplayNamesPropertiesToTransactionOptionLabelConverter names this namespace; nothing in this tree is declared in it yet.
+namespace FenvaRex.Mobile.Core.Constants.Resources
+{
+}
