@@ -4,8 +4,10 @@ using System.Reactive.Subjects;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.Localization;
 using FenvaRex.Mobile.Core.PresentationObjects.Trade;
 using FenvaRex.Mobile.Core.ViewModels.TradeV2;
+using FenvaRex.Mobile.Shared.Infrastructure.Validation;
 
 namespace FenvaRex.Mobile.Core.Strategies.TradeTicket
 {
@@ -52,7 +54,7 @@ namespace FenvaRex.Mobile.Core.Strategies.TradeTicket
       Refresh();
       var bet = TradeTicketOrderTypesPO?.TransactionOrders.Bet;
       ErrorChanged?.Invoke(this, bet != null && !_market.SatisfiesMinimumQuantityForOrder(bet.Value)
-        ? new TradeErrorPO(_market.Name, "The quantity is below the market's minimum.", TradeErrorType.OrderPlacementFailed)
+        ? new TradeErrorPO(_market.Name, LocalizationProviderLocator.LocalizationProvider.Get("MinimumQuantityYMinimum", new KeyValuePair<string, decimal>("minimum", _market.WebMinSize ?? 0m)), TradeErrorType.OrderPlacementFailed)
         : null);
     }
 

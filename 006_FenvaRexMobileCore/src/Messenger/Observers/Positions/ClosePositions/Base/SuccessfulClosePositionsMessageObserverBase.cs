@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Threading.Tasks;
+using FenvaRex.Mobile.Core.Localization;
 using FenvaRex.Mobile.Core.Messenger.Messages;
 
 namespace FenvaRex.Mobile.Core.Messenger.Observers.Positions.ClosePositions.Base
@@ -14,7 +15,7 @@ namespace FenvaRex.Mobile.Core.Messenger.Observers.Positions.ClosePositions.Base
 		/// <summary>
 		/// The text told of a close done.
 		/// </summary>
-		protected const string ClosedMessage = "Position closed";
+		protected static string ClosedMessage => AppResources.PositionClosedSuccessfully;
 
 		public override Task Receive(TMessage message, bool messageObservingEventNetWork)
 		{
