@@ -7,6 +7,7 @@ using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
 using FenvaRex.Mobile.Core.Factories.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Options.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.ViewModels;
 using FenvaRex.Mobile.Core.ViewModels.Trade;
 using FenvaRex.Tests.MobileCore.ViewModels;
 using FenvaRex.Tests.MobileCore.TradeV2;
@@ -98,6 +99,27 @@ public class TicketValidationAndConfirmationTextTests
             Assert.Equal("Buy", placeButtonText.Convert(ticket.TransactionType, typeof(string), null, CultureInfo.InvariantCulture));
             ticket.TransactionGeneralType = TransactionGeneralType.Order;
             Assert.Equal("Place buy order", placeButtonText.Convert(ticket.TransactionType, typeof(string), null, CultureInfo.InvariantCulture));
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>Issue 41: the app's texts read through the running app: the news screen's title and a ticket's quantity error for a
+    /// trade below the market's minimum show their texts, not their keys.</summary>
+    [Fact]
+    public async Task AScreensTitleAndATicketsQuantityErrorReadTheirTexts()
+    {
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            Assert.Equal("News", ((NewsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(NewsViewModel))).Title);
+            var ticket = await TradeTicketTests.OpenTicketFromMarketRowAsync();
+            ticket.Quantity = 0.5m;
+            await ticket.PlaceTransactionCommand.ExecuteAsync();
+
+            Assert.Equal("The quantity is too low", ticket.QuantityError);
         }
         finally
         {

@@ -1,11 +1,11 @@
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Inputs.Interfaces;
 using FenvaRex.Mobile.Core.Actions.PushNotifications.Interfaces;
-using FenvaRex.Mobile.Core.Commands.Settings.Notifications;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Constants.Preferences;
 using FenvaRex.Mobile.Core.Enums.PushNotifications;
 using FenvaRex.Mobile.Core.Factories.Strategies.Interfaces;
+using FenvaRex.Mobile.Core.Localization;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels;
@@ -33,7 +33,7 @@ public class SettingsTests
 
     private static IMenuSwitchItemPO OrderConfirmation(SettingsViewModel settings) =>
         settings.SectionItems.SelectMany(s => s.MenuItems).OfType<IMenuSwitchItemPO>()
-            .Single(item => item.Text == SettingsMenuResourceNames.SETTINGS_MULTILINE_SHOULD_ASK_FOR_CONFIRMATION_MENU_ITEM_TEXT);
+            .Single(item => item.Text == LocalizationProviderLocator.LocalizationProvider[SettingsMenuResourceNames.SETTINGS_MULTILINE_SHOULD_ASK_FOR_CONFIRMATION_MENU_ITEM_TEXT]);
 
     /// <summary>The Account tab's settings entry opens the CFD account's settings (trading, profile, security, chart, watchlist);
     /// the order confirmation switch starts off, switching it on saves it in the server's preferences, and the settings opened
@@ -45,12 +45,7 @@ public class SettingsTests
         try
         {
             var settings = await OpenSettingsFromTheAccountTabAsync(view);
-            Assert.Equal(
-                [SettingsMenuResourceNames.SETTINGS_SECTION_SUB_TITLE_TRADING, SettingsMenuResourceNames.SETTINGS_SECTION_SUB_TITLE_PROFILE,
-                 SettingsMenuResourceNames.SETTINGS_SECTION_SUB_TITLE_SECURITY, SettingsMenuResourceNames.SETTINGS_SECTION_SUB_TITLE_CHART,
-                 SettingsMenuResourceNames.SETTINGS_SECTION_SUB_TITLE_WATCHLIST,
-                 PrepareNotificationsSettingsSectionCommandBuilder.NotificationsSectionTitle,
-                 FenvaRex.Mobile.Core.Commands.Settings.UpdatesIntervals.PrepareUpdatesIntervalsCommandBuilder.UpdatesIntervalsSectionTitle],
+            Assert.Equal(["Trading", "Profile", "Security", "Chart", "Watchlist", "Notifications", "Price updates"],
                 settings.SectionItems.Select(s => s.SectionTitle));
             var confirmation = OrderConfirmation(settings);
             Assert.False(confirmation.IsOn);
@@ -76,7 +71,7 @@ public class SettingsTests
         try
         {
             var settings = await OpenSettingsFromTheAccountTabAsync(view);
-            var row = settings.SectionItems.Single(s => s.SectionTitle == PrepareNotificationsSettingsSectionCommandBuilder.NotificationsSectionTitle).MenuItems.Single();
+            var row = settings.SectionItems.Single(s => s.SectionTitle == "Notifications").MenuItems.Single();
             await ((IMvxAsyncCommand)((FenvaRex.Mobile.Core.PresentationObjects.Menu.MenuItemPO)row).ActionCommand).ExecuteAsync();
             var notifications = Assert.IsType<NotificationSettingsViewModel>(view.Current);
             for (var i = 0; i < 100 && notifications.NotificationSettingsSections.Count == 0; i++) await Task.Delay(50);

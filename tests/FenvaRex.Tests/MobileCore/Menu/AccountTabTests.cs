@@ -35,11 +35,11 @@ public class AccountTabTests
             await items.OfType<IMenuHeaderPO>().Single().SupportMenuItem.ActionCommand.ExecuteAsync();
             Assert.IsType<SupportViewModel>(view.Current);
 
-            var addFunds = items.OfType<IMenuItemPO>().Single(item => item.Text == "AddFunds");
+            var addFunds = items.OfType<IMenuItemPO>().Single(item => item.Text == "Add funds");
             await addFunds.ActionCommand.ExecuteAsync();
             Assert.Contains("(browser) https://127.0.0.1/funding?session=", output.ToString());
 
-            await items.OfType<IMenuItemPO>().Single(item => item.Text == "LedgerReportTitle").ActionCommand.ExecuteAsync();
+            await items.OfType<IMenuItemPO>().Single(item => item.Text == "Ledger report").ActionCommand.ExecuteAsync();
             Assert.IsType<LedgerReportViewModel>(view.Current);
 
             await items.OfType<IMenuFooterPO>().Single().LogOutCommand.ExecuteAsync();

@@ -25,7 +25,7 @@ public class UILibraryMarketPagesTests
             var accordions = Assert.IsType<UILibraryAccordionViewModel>(view.Current);
             for (var i = 0; i < 100 && accordions.HedgingOption == null; i++) await Task.Delay(50);
 
-            Assert.Equal(["TakeProfit", "StopLoss"], new[] { accordions.TakeProfitOption.Title, accordions.StopLossOption.Title });
+            Assert.Equal(["Take profit", "Stop loss"], new[] { accordions.TakeProfitOption.Title, accordions.StopLossOption.Title });
             Assert.All(new[] { accordions.AutoRolloverOption.Title, accordions.HedgingOption.Title }, title => Assert.False(string.IsNullOrEmpty(title)));
             Assert.False(accordions.TakeProfitOption.IsSelected || accordions.AutoRolloverOption.IsSelected || accordions.StopLossOption.IsSelected || accordions.HedgingOption.Selected);
         }
