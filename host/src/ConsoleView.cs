@@ -10,6 +10,8 @@ using System.Threading.Tasks;
 using System.Windows.Input;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.Models.Common;
+using FenvaRex.Mobile.Core.PresentationObjects.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels;
@@ -19,6 +21,7 @@ using MvvmCross.Navigation;
 using MvvmCross.Presenters;
 using MvvmCross.Presenters.Hints;
 using MvvmCross.ViewModels;
+using Plugin.Fingerprint.Abstractions;
 
 namespace FenvaRex.Host
 {
@@ -27,14 +30,17 @@ namespace FenvaRex.Host
     /// their values, commands, its presentation objects and numbered list rows, the shell's tabs, the
     /// open dialog), runs its view lifecycle, shows the dialogs and reads typed lines: "set Name value",
     /// "run Command", "run Command #N" (row N as the parameter), "row N run Command", "row N" (a row
-    /// that is a page opens), "tab N", "answer 1|2|cancel", "back", "show", "quit".
+    /// that is a page opens), "tab N", "answer 1|2|cancel", "back", "show", "quit". It is also the device's
+    /// fingerprint reader, answered by "finger ok|fail".
     /// </summary>
-    public class ConsoleView : IMvxViewPresenter, INavigationInformationService, IDialogService, IConsoleWindowService, IUiTestBackdoorService, IFullScreenActionsPlatformService, SOLRIRO.Shared.Abstractions.Services.ISecureBrowserService, INavigationStacksProvider
+    public class ConsoleView : IMvxViewPresenter, INavigationInformationService, IDialogService, IConsoleWindowService, IUiTestBackdoorService, IFullScreenActionsPlatformService, SOLRIRO.Shared.Abstractions.Services.ISecureBrowserService, INavigationStacksProvider, IFingerprint
     {
         private readonly TextWriter _output;
         private readonly Stack<IMvxViewModel> _stack = new();
         private readonly object _lock = new();
         private (object Dialog, TaskCompletionSource<object> Answer)? _dialog;
+        private readonly List<ISubscriber> _subscribed = new();
+        private TaskCompletionSource<FingerprintAuthenticationResultStatus> _finger;
 
         public ConsoleView(TextWriter output)
         {
@@ -61,6 +67,8 @@ namespace FenvaRex.Host
             if (below != null)
                 Disappear(below);
             lock (_lock) _stack.Push(viewModel);
+            // As the shell's view does on showing: its header follows the account's P&L.
+            (viewModel as ShellViewModel)?.ClientFinancialOverviewHeaderPO.Subscribe();
             viewModel.ViewCreated();
             (viewModel as IViewModelBase)?.WillStart();
             Appear(viewModel);
@@ -76,6 +84,7 @@ namespace FenvaRex.Host
                 _stack.Pop();
             }
             Disappear(viewModel);
+            (viewModel as ShellViewModel)?.ClientFinancialOverviewHeaderPO.Unsubscribe();
             (viewModel as IViewModelBase)?.StopObservers();
             viewModel.ViewDestroy();
             if (Current != null)
@@ -122,6 +131,12 @@ namespace FenvaRex.Host
         private void Disappear(IMvxViewModel viewModel)
         {
             viewModel.PropertyChanged -= OnPropertyChanged;
+            // The rows shown go with the screen, as the heads' lists unsubscribe their rows.
+            lock (_subscribed)
+            {
+                _subscribed.ForEach(row => row.Unsubscribe());
+                _subscribed.Clear();
+            }
             if (viewModel is IViewModelBase viewModelBase)
             {
                 viewModelBase.ViewPause();
@@ -199,7 +214,19 @@ namespace FenvaRex.Host
             {
                 _output.WriteLine($"{indent}{name}: {rows.Count} rows");
                 foreach (var item in rows)
+                {
                     _output.WriteLine($"{indent}  #{++row} {item.GetType().Name}: {Line(item)}");
+                    // A row shown follows its live values, as the heads' lists subscribe their visible rows.
+                    if (item is ISubscriber { Subscribed: false } subscriber)
+                        lock (_subscribed)
+                        {
+                            subscriber.Subscribe();
+                            _subscribed.Add(subscriber);
+                        }
+                    // A row's own lists (a menu section's items, a picker's check boxes) are shown under it.
+                    if (shown.Add(item))
+                        PrintLists(item, indent + "    ", shown, ref row);
+                }
             }
         }
 
@@ -227,10 +254,11 @@ namespace FenvaRex.Host
         }
 
         /// <summary>
-        /// The presentation objects a screen binds (e.g. the shell's header, a tab's PresentationObject).
+        /// The presentation objects a screen binds (e.g. the shell's header, a tab's PresentationObject) and the screens
+        /// it hosts (the full-screen chart's mini ticket, the classic ticket's knockout, trade and order parts).
         /// </summary>
         private static IEnumerable<(string Name, object Part)> PresentationObjects(object viewModel) =>
-            Properties(viewModel).Where(p => p.PropertyType.Name.EndsWith("PO") || typeof(IPOBase).IsAssignableFrom(p.PropertyType))
+            Properties(viewModel).Where(p => p.PropertyType.Name.EndsWith("PO") || typeof(IPOBase).IsAssignableFrom(p.PropertyType) || typeof(IMvxViewModel).IsAssignableFrom(p.PropertyType))
                 .Select(p => (p.Name, Part: Read(viewModel, p))).Where(po => po.Part != null);
 
         /// <summary>
@@ -242,13 +270,37 @@ namespace FenvaRex.Host
                 .Select(list => (list.Name, ((IEnumerable)list.List).Cast<object>().ToList())).ToList();
 
         /// <summary>
-        /// The screen's rows, numbered from 1 as they are shown: its lists', then its presentation objects'.
+        /// The screen's rows, numbered from 1 as they are shown: its lists', then its presentation objects', each row followed by its own lists' rows.
         /// </summary>
         private static object Row(object viewModel, string number)
         {
             var shown = new HashSet<object>(ReferenceEqualityComparer.Instance);
-            var rows = Lists(viewModel, shown).Concat(PresentationObjects(viewModel).SelectMany(po => Lists(po.Part, shown))).SelectMany(list => list.Rows);
+            var rows = Rows(viewModel, shown).Concat(PresentationObjects(viewModel).SelectMany(po => Rows(po.Part, shown)));
             return int.TryParse(number.TrimStart('#'), out var index) && rows.ElementAtOrDefault(index - 1) is { } row ? row : throw new ArgumentException($"No row {number}");
+        }
+
+        private static IEnumerable<object> Rows(object part, HashSet<object> shown) =>
+            Lists(part, shown).SelectMany(list => list.Rows).SelectMany(row => shown.Add(row) ? Rows(row, shown).Prepend(row) : [row]);
+
+        /// <summary>
+        /// A typed value: row N ("#N"), a list move ("from>to", the list's positions as the heads' adapters give them) or the text.
+        /// </summary>
+        private static object Parameter(object viewModel, string text) =>
+            text.StartsWith('#') ? Row(viewModel, text) :
+            text.Split('>') is [var from, var to] && int.TryParse(from, out var fromIndex) && int.TryParse(to, out var toIndex) ? new ListItemMoveIndices(fromIndex, toIndex) : text;
+
+        /// <summary>
+        /// Sets a property of the screen, or one down a dotted path (a hosted screen's, a presentation object's, an option's:
+        /// "StopLossOption.Price"), to the typed value, to row N, or empties it (no value), as the phone's fields and picks do.
+        /// </summary>
+        private static void Set(object viewModel, string path, string text)
+        {
+            var names = path.Split('.');
+            var owner = names.SkipLast(1).Aggregate(viewModel, (part, name) => (part.GetType().GetProperty(name) ?? throw new ArgumentException($"No property {name}")).GetValue(part));
+            var property = owner.GetType().GetProperty(names[^1]) ?? throw new ArgumentException($"No property {path}");
+            var type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
+            var value = text == null ? (type == typeof(string) ? "" : null) : Parameter(viewModel, text);
+            property.SetValue(owner, value is not string typed || type == typeof(string) || type == typeof(object) ? value : type.IsEnum ? Enum.Parse(type, typed) : Convert.ChangeType(typed, type));
         }
 
         /// <summary>
@@ -326,14 +378,11 @@ namespace FenvaRex.Host
             var viewModel = Current;
             switch (parts.FirstOrDefault())
             {
-                case "set" when parts.Length == 3 && viewModel != null:
-                    var property = viewModel.GetType().GetProperty(parts[1]) ?? throw new ArgumentException($"No property {parts[1]}");
-                    var type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
-                    property.SetValue(viewModel, type.IsEnum ? Enum.Parse(type, parts[2]) : Convert.ChangeType(parts[2], type));
+                case "set" when parts.Length >= 2 && viewModel != null:
+                    Set(viewModel, parts[1], parts.ElementAtOrDefault(2));
                     break;
                 case "run" when parts.Length >= 2 && viewModel != null:
-                    var parameter = parts.Length == 3 ? parts[2].StartsWith('#') ? Row(viewModel, parts[2]) : parts[2] : null;
-                    Execute(Command(viewModel, parts[1]), parts[1], parameter);
+                    Execute(Command(viewModel, parts[1]), parts[1], parts.Length == 3 ? Parameter(viewModel, parts[2]) : null);
                     break;
                 case "row" when parts.Length == 3 && viewModel != null && parts[2].Split(' ') is ["run", var name]:
                     // As a tap on the row's control: the row is the command's parameter.
@@ -362,13 +411,21 @@ namespace FenvaRex.Host
                     // The device's shake, as its accelerometer tells it.
                     Mvx.IoCProvider.Resolve<MvvmCross.Plugin.Messenger.IMvxMessenger>().Publish(new FenvaRex.Mobile.Core.Messenger.Messages.Dev.DeviceShakeMessage(this));
                     break;
+                case "offline" or "online":
+                    // The device's network goes or comes back, as the connectivity watcher hears it.
+                    Xamarin.Essentials.Connectivity.CurrentNetworkAccess = parts[0] == "online" ? Xamarin.Essentials.NetworkAccess.Internet : Xamarin.Essentials.NetworkAccess.None;
+                    break;
+                case "finger" when parts.Length == 2 && _finger is { } finger:
+                    _finger = null;
+                    finger.SetResult(parts[1] == "ok" ? FingerprintAuthenticationResultStatus.Succeeded : FingerprintAuthenticationResultStatus.Failed);
+                    break;
                 case "background" or "foreground":
                     // The device's own lifecycle: the app goes to the background or comes back.
                     Mvx.IoCProvider.Resolve<FenvaRex.Mobile.Core.Services.Interfaces.IApplicationStateInformer>().Inform(parts[0] == "background"
                         ? FenvaRex.Mobile.Core.Enums.ApplicationState.Background : FenvaRex.Mobile.Core.Enums.ApplicationState.Foreground);
                     break;
                 default:
-                    _output.WriteLine("  ? set Name value | run Command [parameter|#N] | row N [run Command] | tab N | answer 1|2|cancel | back | show | background | foreground | shake | quit");
+                    _output.WriteLine("  ? set Name[.Name] [value|#N] | run Command [parameter|#N|from>to] | row N [run Command] | tab N | answer 1|2|cancel | back | show | background | foreground | offline | online | shake | finger ok|fail | quit");
                     break;
             }
         }
@@ -459,6 +516,20 @@ namespace FenvaRex.Host
             _dialog = (dialog, answer);
             PrintDialog(dialog);
             return answer.Task;
+        }
+
+        #endregion
+
+        #region Fingerprint reader (a typed "finger ok" or "finger fail" answers it)
+
+        public Task<bool> IsAvailableAsync(bool allowAlternativeAuthentication = false) => Task.FromResult(true);
+
+        public async Task<FingerprintAuthenticationResult> AuthenticateAsync(AuthenticationRequestConfiguration authRequestConfig, System.Threading.CancellationToken cancellationToken = default)
+        {
+            var finger = _finger = new TaskCompletionSource<FingerprintAuthenticationResultStatus>(TaskCreationOptions.RunContinuationsAsynchronously);
+            _output.WriteLine($"  ** {authRequestConfig.Title}: {authRequestConfig.Reason} (finger ok | finger fail)");
+            using (cancellationToken.Register(() => finger.TrySetResult(FingerprintAuthenticationResultStatus.Canceled)))
+                return new FingerprintAuthenticationResult { AuthenticationResult = await finger.Task };
         }
 
         #endregion

@@ -13,7 +13,6 @@ using MvvmCross.Plugin.Messenger;
 using MvvmCross.Presenters;
 using MvvmCross.ViewModels;
 using MvvmCross.Views;
-using Plugin.Fingerprint;
 using Plugin.Fingerprint.Abstractions;
 using SOLRIRO.FenvaRex.Common;
 using SOLRIRO.Shared.Infrastructure.IoC;
@@ -23,7 +22,7 @@ namespace FenvaRex.Host
     /// <summary>
     /// The console head's services in place of the Android/iOS ones: the console view presents the
     /// view models, answers the dialogs, shows the full-screen actions and the secure browser's addresses, the calling thread is the main thread, the device is
-    /// this machine (no fingerprint reader, no charts, no UI-test backdoors), and the strings come from the
+    /// this machine (the console answers for its fingerprint reader; no charts, no UI-test backdoors), and the strings come from the
     /// Core's AppResources. Registered after the sweeps, so they replace what those made.
     /// </summary>
     public class HostPlatformModule : IModule
@@ -65,7 +64,7 @@ namespace FenvaRex.Host
             container.Register<ApplicationStateWatcher>(Reuse.Singleton, replace);
             container.RegisterDelegate<IApplicationStateWatcher>(c => c.Resolve<ApplicationStateWatcher>(), Reuse.Singleton, replace);
             container.RegisterDelegate<IApplicationStateInformer>(c => c.Resolve<ApplicationStateWatcher>(), Reuse.Singleton, replace);
-            container.Register<IFingerprint, NoFingerprintReader>(Reuse.Singleton, replace);
+            container.RegisterDelegate<IFingerprint>(_ => _view, Reuse.Singleton, replace);
             container.Register<FenvaRex.Domain.Interfaces.IPlatformCulture, HostPlatformCulture>(Reuse.Singleton, replace);
             container.Register<FenvaRex.Domain.Services.Interfaces.ICurrencySymbolService, HostCurrencySymbolService>(Reuse.Singleton, replace);
             container.Register<SOLRIRO.FenvaRex.Core.Factories.IPlatformClientHandlerProvider, HostClientHandlerProvider>(Reuse.Singleton, replace);
