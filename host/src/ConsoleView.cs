@@ -67,8 +67,6 @@ namespace FenvaRex.Host
             if (below != null)
                 Disappear(below);
             lock (_lock) _stack.Push(viewModel);
-            // As the shell's view does on showing: its header follows the account's P&L.
-            (viewModel as ShellViewModel)?.ClientFinancialOverviewHeaderPO.Subscribe();
             viewModel.ViewCreated();
             (viewModel as IViewModelBase)?.WillStart();
             Appear(viewModel);
@@ -84,7 +82,6 @@ namespace FenvaRex.Host
                 _stack.Pop();
             }
             Disappear(viewModel);
-            (viewModel as ShellViewModel)?.ClientFinancialOverviewHeaderPO.Unsubscribe();
             (viewModel as IViewModelBase)?.StopObservers();
             viewModel.ViewDestroy();
             if (Current != null)
@@ -120,6 +117,8 @@ namespace FenvaRex.Host
                 viewModelBase.ViewResume();
                 viewModelBase.StartObservers();
             }
+            // As the shell's view does on resuming: its header follows the account's P&L.
+            (viewModel as ShellViewModel)?.ClientFinancialOverviewHeaderPO?.Subscribe();
             viewModel.PropertyChanged += OnPropertyChanged;
             Print();
             // A list the screen fills through its own prepare command is filled as it is shown.
@@ -137,6 +136,7 @@ namespace FenvaRex.Host
                 _subscribed.ForEach(row => row.Unsubscribe());
                 _subscribed.Clear();
             }
+            (viewModel as ShellViewModel)?.ClientFinancialOverviewHeaderPO?.Unsubscribe();
             if (viewModel is IViewModelBase viewModelBase)
             {
                 viewModelBase.ViewPause();
@@ -291,12 +291,12 @@ namespace FenvaRex.Host
 
         /// <summary>
         /// Sets a property of the screen, or one down a dotted path (a hosted screen's, a presentation object's, an option's:
-        /// "StopLossOption.Price"), to the typed value, to row N, or empties it (no value), as the phone's fields and picks do.
+        /// "StopLossOption.Price"; a row's: "#3.IsSelected"), to the typed value, to row N, or empties it (no value), as the phone's fields and picks do.
         /// </summary>
         private static void Set(object viewModel, string path, string text)
         {
             var names = path.Split('.');
-            var owner = names.SkipLast(1).Aggregate(viewModel, (part, name) => (part.GetType().GetProperty(name) ?? throw new ArgumentException($"No property {name}")).GetValue(part));
+            var owner = names.SkipLast(1).Aggregate(viewModel, (part, name) => name.StartsWith('#') ? Row(viewModel, name) : (part.GetType().GetProperty(name) ?? throw new ArgumentException($"No property {name}")).GetValue(part));
             var property = owner.GetType().GetProperty(names[^1]) ?? throw new ArgumentException($"No property {path}");
             var type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
             var value = text == null ? (type == typeof(string) ? "" : null) : Parameter(viewModel, text);
