@@ -215,7 +215,6 @@ namespace FenvaRex.Host
                 _output.WriteLine($"{indent}{name}: {rows.Count} rows");
                 foreach (var item in rows)
                 {
-                    _output.WriteLine($"{indent}  #{++row} {item.GetType().Name}: {Line(item)}");
                     // A row shown follows its live values, as the heads' lists subscribe their visible rows.
                     if (item is ISubscriber { Subscribed: false } subscriber)
                         lock (_subscribed)
@@ -223,6 +222,7 @@ namespace FenvaRex.Host
                             subscriber.Subscribe();
                             _subscribed.Add(subscriber);
                         }
+                    _output.WriteLine($"{indent}  #{++row} {item.GetType().Name}: {Line(item)}");
                     // A row's own lists (a menu section's items, a picker's check boxes) are shown under it.
                     if (shown.Add(item))
                         PrintLists(item, indent + "    ", shown, ref row);
@@ -258,7 +258,7 @@ namespace FenvaRex.Host
         /// it hosts (the full-screen chart's mini ticket, the classic ticket's knockout, trade and order parts).
         /// </summary>
         private static IEnumerable<(string Name, object Part)> PresentationObjects(object viewModel) =>
-            Properties(viewModel).Where(p => p.PropertyType.Name.EndsWith("PO") || typeof(IPOBase).IsAssignableFrom(p.PropertyType) || typeof(IMvxViewModel).IsAssignableFrom(p.PropertyType))
+            Properties(viewModel).Where(p => p.PropertyType.Name.EndsWith("PO") || typeof(IPOBase).IsAssignableFrom(p.PropertyType) || p.PropertyType.Name.EndsWith("ViewModel"))
                 .Select(p => (p.Name, Part: Read(viewModel, p))).Where(po => po.Part != null);
 
         /// <summary>
