@@ -151,7 +151,7 @@ namespace FenvaRex.Host
 
         private void OnPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            if (sender == Current)
+            if (sender == Current && !string.IsNullOrEmpty(e.PropertyName))
                 _output.WriteLine($"  {e.PropertyName} = {Value(sender, e.PropertyName)}");
         }
 
@@ -304,11 +304,29 @@ namespace FenvaRex.Host
         }
 
         /// <summary>
-        /// A command of the part or of its presentation objects.
+        /// The commands whose buttons the heads bind to an enabled flag (002's and 012's bindings), with that flag.
         /// </summary>
-        private static ICommand Command(object part, string name) =>
-            new[] { part }.Concat(PresentationObjects(part).Select(po => po.Part)).Select(owner => owner.GetType().GetProperty(name)?.GetValue(owner) as ICommand)
-                .FirstOrDefault(command => command != null) ?? throw new ArgumentException($"No command {name}");
+        private static readonly Dictionary<string, string> EnabledFlags = new()
+        {
+            ["UpdateOrClosePositionCommand"] = "CanUpdateOrCloseTrade", ["ClosePositionCommand"] = "CanClose", ["UpdateCommand"] = "IsUpdateOrderButtonEnabled",
+            ["ViewTransactionResultsCommand"] = "CanExecuteUpdate", ["SubmitCodeCommand"] = "IsSubmitEnabled",
+        };
+
+        /// <summary>
+        /// A command of the part or of its presentation objects; one whose button is disabled (its enabled flag false) says so.
+        /// </summary>
+        private static ICommand Command(object part, string name)
+        {
+            foreach (var owner in new[] { part }.Concat(PresentationObjects(part).Select(po => po.Part)))
+            {
+                if (owner.GetType().GetProperty(name)?.GetValue(owner) is not ICommand command)
+                    continue;
+                if (EnabledFlags.TryGetValue(name, out var flag) && owner.GetType().GetProperty(flag)?.GetValue(owner) is false)
+                    throw new InvalidOperationException($"{name} is disabled ({flag} = False)");
+                return command;
+            }
+            throw new ArgumentException($"No command {name}");
+        }
 
         private static void Execute(ICommand command, string name, object parameter)
         {
@@ -419,13 +437,20 @@ namespace FenvaRex.Host
                     _finger = null;
                     finger.SetResult(parts[1] == "ok" ? FingerprintAuthenticationResultStatus.Succeeded : FingerprintAuthenticationResultStatus.Failed);
                     break;
+                case "snackbar" when parts.Length == 2 && Snackbar is { } snackbar:
+                    // The heads' snackbar: a tap, its button, or a touch that dismisses it (reported by its key, as the heads' dismissal does).
+                    if (parts[1] == "dismiss")
+                        Mvx.IoCProvider.Resolve<MvvmCross.Plugin.Messenger.IMvxMessenger>().Publish(FenvaRex.Mobile.Core.Messenger.Messages.SnackbarMessage.HideSnackbars(this, snackbar.Key));
+                    else
+                        (parts[1] == "tap" ? snackbar.SnackbarTappedCommand : snackbar.ActionButtonTappedCommand)?.ExecuteAsync().Wait();
+                    break;
                 case "background" or "foreground":
                     // The device's own lifecycle: the app goes to the background or comes back.
                     Mvx.IoCProvider.Resolve<FenvaRex.Mobile.Core.Services.Interfaces.IApplicationStateInformer>().Inform(parts[0] == "background"
                         ? FenvaRex.Mobile.Core.Enums.ApplicationState.Background : FenvaRex.Mobile.Core.Enums.ApplicationState.Foreground);
                     break;
                 default:
-                    _output.WriteLine("  ? set Name[.Name] [value|#N] | run Command [parameter|#N|from>to] | row N [run Command] | tab N | answer 1|2|cancel | back | show | background | foreground | offline | online | shake | finger ok|fail | quit");
+                    _output.WriteLine("  ? set Name[.Name] [value|#N] | run Command [parameter|#N|from>to] | row N [run Command] | tab N | answer 1|2|cancel | back | show | background | foreground | offline | online | shake | finger ok|fail | snackbar tap|button|dismiss | quit");
                     break;
             }
         }
@@ -507,6 +532,9 @@ namespace FenvaRex.Host
         }
 
         public void ShowToast(string message) => _output.WriteLine($"  (toast) {message}");
+
+        /// <summary>The snackbar in front, as the snackbar observer shows it.</summary>
+        public FenvaRex.Mobile.Core.Payloads.Snackbars.Interfaces.ISnackbarPayload Snackbar { get; set; }
 
         public void ShowSnackbar(string message) => _output.WriteLine(message == null ? "  (snackbar hidden)" : $"  (snackbar) {message}");
 
