@@ -59,6 +59,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects
         {
             Order = order;
             Market = order.Market;
+            MarketSettingsType = order.Market.MarketSettingsType;
             SetPriceFromInitialData();
         }
 

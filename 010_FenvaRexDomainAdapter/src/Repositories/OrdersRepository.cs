@@ -90,7 +90,7 @@ namespace FenvaRex.Domain.Adapter.Repositories
         {
             var clientAccountId = _userRepository.GetUser().CurrentTradingAccount.ClientAccountId;
             var response = await _tradesAndOrdersEndpoint.GetOrder(orderId, clientAccountId, ct).ConfigureAwait(false);
-            return response.StopLimitOrder != null ? _mapper.Map<IOrder>(response.StopLimitOrder) : _mapper.Map<IOrder>(response.TradeOrder);
+            return response.StopLimitOrder != null ? (await _activeOrdersAggregateFactory.ConvertToOrdersWithMarketAsync(new[] { new ApiActiveOrderDTO { StopLimitOrder = response.StopLimitOrder } }, ct).ConfigureAwait(false)).GetSortedOrders().Single() : _mapper.Map<IOrder>(response.TradeOrder);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -32,7 +32,7 @@ namespace FenvaRex.Tests.MobileCore.ViewModels;
 public class OrderDetailsAndCreateOrderTests
 {
     /// <summary>A working order's row in the orders list opens its details screen (built by the container); a new level entered there
-    /// reaches the server as the order's update, and the screen's cancel, once agreed to, cancels the order on the server.</summary>
+    /// reaches the server as the order's update, with no error told (the offer to enable notifications put off), and the screen's cancel, once agreed to, cancels the order on the server.</summary>
     [Fact]
     public async Task AnOrdersRowOpensItsDetailsWhoseLevelUpdateAndCancelReachTheServer()
     {
@@ -41,9 +41,11 @@ public class OrderDetailsAndCreateOrderTests
         {
             var (ann, price) = (state.FindUser("ann"), state.Prices.First(p => p.Market.SettingsType == "CFD"));
             var order = state.PlaceOrder(ann, ann.TradingAccounts[0].TradingAccountId, price.Market.Id, true, OrderV2Type.Limit, 2, Math.Round(price.Bid / 2, 2), null, Guid.NewGuid());
-            await LogInAsync(url);
+            var output = new StringWriter();
+            await LogInAsync(url, output);
             var orders = await OpenOrdersAsync();
             var row = Assert.IsType<OrderPO>(Assert.Single(orders.OpenItems));
+            Assert.Equal(MarketSettingsType.CFD, row.MarketSettingsType);
 
             await Assert.IsAssignableFrom<IMvxAsyncCommand<IPOBase>>(row.EditOrderCommand).ExecuteAsync(row).WaitAsync(TimeSpan.FromSeconds(20));
             var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
@@ -52,8 +54,15 @@ public class OrderDetailsAndCreateOrderTests
 
             var level = Math.Round(price.Bid / 3, 2);
             details.OrderPrice = level;
-            await details.UpdateOrderCommand.ExecuteAsync().WaitAsync(TimeSpan.FromSeconds(20));
+            var update = details.UpdateOrderCommand.ExecuteAsync();
+            for (var i = 0; i < 100 && !update.IsCompleted; i++)
+            {
+                view.Handle("answer 2");
+                await Task.Delay(50);
+            }
+            await update.WaitAsync(TimeSpan.FromSeconds(20));
             Assert.Equal(level, state.Orders(ann).Single(o => o.OrderId == order.OrderId).Level);
+            Assert.DoesNotContain("Error while", output.ToString());
 
             var cancel = details.CancelOrderCommand.ExecuteAsync(row);
             for (var i = 0; i < 100 && !cancel.IsCompleted; i++)
@@ -153,9 +162,9 @@ public class OrderDetailsAndCreateOrderTests
         });
 
     /// <summary>The app started and logged in as ann on the stand-in server.</summary>
-    private static async Task LogInAsync(string url)
+    private static async Task LogInAsync(string url, TextWriter output = null)
     {
-        HostStart.Start(new ConsoleView(TextWriter.Null));
+        HostStart.Start(new ConsoleView(output ?? TextWriter.Null));
         Mvx.IoCProvider.Resolve<IRestClientFactoryFactory>().CreateManagedClientFactory().UpdateConfiguration(url, url, url);
         MarketPricesAndCloseTests.ClearMarketCaches();
         await Record.ExceptionAsync(() => Mvx.IoCProvider.Resolve<ILogInAction>().ExecuteGuarded(LogInActionParameters.User("ann", "ann-pass-1"), default));
