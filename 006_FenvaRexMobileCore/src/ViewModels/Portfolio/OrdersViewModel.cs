@@ -8,7 +8,10 @@ using FenvaRex.Domain.Adapter.Factories.Interfaces;
 using FenvaRex.Domain.Models.Interfaces.Aggregates;
 using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Actions.ActionsParameters.Portfolio;
 using FenvaRex.Mobile.Core.Actions.Portfolio.Interfaces;
+using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.Models.Common;
 using FenvaRex.Mobile.Core.Attributes;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
@@ -54,7 +57,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio
             IInitializeOrdersHistoryAction initializeOrdersHistoryAction,
             IActiveOrdersPool activeOrdersPool,
             IOrdersHistoryPool ordersHistoryPool,
-            ITimerWrapperFactory timerWrapperFactory)
+            ITimerWrapperFactory timerWrapperFactory,
+            IActiveOrdersMoreMenuAction activeOrdersMoreMenuAction)
             : base(mainThreadAsyncDispatcher, userRepository)
         {
             _userRepository = userRepository;
@@ -63,6 +67,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio
             _activeOrdersPool = activeOrdersPool;
             _ordersHistoryPool = ordersHistoryPool;
             _timerWrapperFactory = timerWrapperFactory;
+            _activeOrdersMoreMenuAction = activeOrdersMoreMenuAction;
 
             // The actions fill this view model's lists, so it is their data context.
             _initializeActiveOrdersAction.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, this);
@@ -124,6 +129,9 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio
             RefreshListInteraction.Raise(false);
             RaisePropertyChanged(nameof(AllowsSelection));
         }
+
+        protected override NavigationBarActions CreateTopMenu() => MoreMenu(NavigationActionItemType.PortfolioActiveOrdersMore, () =>
+            _activeOrdersMoreMenuAction.ExecuteGuarded(new PortfolioItemMoreMenuParams(RequestDismissingSnackbars, false, OpenItems.Any(), OpenItems.ToList())));
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void ForceHistoryUpdate()

@@ -5,7 +5,9 @@ using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Models.Interfaces.Aggregates;
 using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Actions.ActionsParameters.Portfolio;
 using FenvaRex.Mobile.Core.Actions.Portfolio.Interfaces;
+using FenvaRex.Mobile.Core.Models.Common;
 using FenvaRex.Mobile.Core.Actions.Positions.Interfaces;
 using FenvaRex.Mobile.Core.Attributes;
 using FenvaRex.Mobile.Core.Common.Interfaces;
@@ -55,6 +57,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio
         private readonly IInitializeTradesHistoryAction _initializeTradesHistoryAction;
         private readonly ISwitchNettedViewAction _switchNettedViewAction;
         private readonly IOpenPositionsPool _openPositionsPool;
+        private readonly IOpenPositionsMoreMenuAction _openPositionsMoreMenuAction;
         private readonly ITradesHistoryPool _tradesHistoryPool;
         private readonly IUserRepository _userRepository;
 
@@ -78,7 +81,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio
             ISwitchNettedViewAction switchNettedViewAction,
             IOpenPositionsPool openPositionsPool,
             ITradesHistoryPool tradesHistoryPool,
-            ITaskFactory taskFactory)
+            ITaskFactory taskFactory,
+            IOpenPositionsMoreMenuAction openPositionsMoreMenuAction)
             : base(mainThreadAsyncDispatcher, userRepository)
         {
             _userRepository = userRepository;
@@ -89,6 +93,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio
             _switchNettedViewAction = switchNettedViewAction;
             _openPositionsPool = openPositionsPool;
             _tradesHistoryPool = tradesHistoryPool;
+            _openPositionsMoreMenuAction = openPositionsMoreMenuAction;
 
             // The actions fill this view model's lists, so it is their data context.
             _initializeOpenPositionsAction.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, this);
@@ -259,6 +264,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio
         {
             base.ItemsCollectionChanged(sender, e);
         }
+        protected override NavigationBarActions CreateTopMenu() => MoreMenu(NavigationActionItemType.PortfolioOpenPositionsMore, () =>
+            _openPositionsMoreMenuAction.ExecuteGuarded(new OpenPositionsMoreMenuParams(RequestDismissingSnackbars, false, OpenItems.Any(), OpenItems.ToList(), _itemsInNet)));
         protected override void ForceHistoryUpdate()
         {
             // This goes through the same throttler as pool and message updates, so a forced update

@@ -217,7 +217,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio.Base
         {
             base.ViewStart();
 
-            TopMenu = new NavigationBarActions();
+            TopMenu = CreateTopMenu();
 
             // Busy is raised before the history update and subscription so the view shows loading
             // until data arrives.
@@ -235,7 +235,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio.Base
             // flag is then reset, so each change survives only one resume.
             if (_topMenuChanged == false)
             {
-                TopMenu = new NavigationBarActions();
+                TopMenu = CreateTopMenu();
             }
 
             _topMenuChanged = false;
@@ -321,7 +321,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio.Base
         /// <inheritdoc/>
         public void UpdateButtonTitles()
         {
-            TopMenu = new NavigationBarActions();
+            TopMenu = CreateTopMenu();
         }
 
         #endregion
@@ -337,6 +337,19 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio.Base
         /// <param name="e"></param>
         protected virtual void ItemsCollectionChanged(object sender, NotifyCollectionChangedEventArgs e) =>
             RaisePropertyChanged(() => IsNoItemsInfoVisible);
+
+        /// <summary>
+        /// The list's bar: empty unless the list has a more menu.
+        /// </summary>
+        protected virtual NavigationBarActions CreateTopMenu() => new NavigationBarActions();
+
+        /// <summary>
+        /// A bar holding the list's more menu, which the command shows.
+        /// </summary>
+        protected static NavigationBarActions MoreMenu(NavigationActionItemType type, Func<Task> showMenu) => new NavigationBarActions
+        {
+            [type] = new NavigationActionItem { ImageName = "more", AccessibilityId = type.ToString(), Command = new MvxAsyncCommand(showMenu) }
+        };
 
         /// <summary>
         /// Sends PortfolioHistoryUpdatedMessage so that collection handlers reload history;
