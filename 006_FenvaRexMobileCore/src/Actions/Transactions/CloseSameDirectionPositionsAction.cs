@@ -51,8 +51,9 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
                 return failResponseWithReason;
             var (positionsToClose, basePositions, _) = getPositionsDataResult;
 
-            //Group by asset id; each position closes its own quantity
-            var dictionaryForClosing = positionsToClose.GroupBy(p => (long)p.Market.Id).ToDictionary(p => p.Key, pp => pp.Select(p => (p, p.Quantity.Value)).AsEnumerable());
+            //Group by asset id; the quoted quantity is taken from the positions in turn, each giving at most its own quantity
+            var remaining = parameter.Quote?.Quantity ?? positionsToClose.Sum(p => p.Quantity.Value);
+            var dictionaryForClosing = positionsToClose.GroupBy(p => (long)p.Market.Id).ToDictionary(p => p.Key, pp => pp.Select(p => (p, Math.Min(p.Quantity.Value, remaining))).Select(c => { remaining -= c.Item2; return c; }).Where(c => c.Item2 > 0).ToList().AsEnumerable());
 
             // The base positions' quantities are taken apart so dividing them below does not
             // change the positions used later for cost and P&L.

@@ -24,6 +24,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Positions
 
         decimal? QuantityToClose { get; set; }
 
+        string Error { get; set; }
+
         bool IsBusy { get; set; }
 
         /// <summary>

@@ -191,6 +191,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Positions
 
                 _closePositionPO.Quantity = value;
                 RaisePropertyChanged(nameof(QuantityToClose));
+                // A quote asked for another quantity is not the one to close against.
+                CancelQuote();
             }
         }
 

@@ -85,6 +85,37 @@ public class ClosePositionTests
         }
     }
 
+    /// <summary>Part of a position closed from its close page: closing nothing is refused with the page's error and closes nothing; a
+    /// smaller quantity is quoted anew and, that quote accepted, closed, the rest of the position staying open.</summary>
+    [Fact]
+    public async Task APartialCloseLeavesTheRestOpen()
+    {
+        var (app, state, position) = await MarketPricesAndCloseTests.StartWithAPositionAsync();
+        try
+        {
+            var page = await OpenTheClosePageFromItsRowAsync();
+            await Until(() => Task.FromResult(page.Quote != null && page.QuoteCurrentStatus == QuoteStatus.Accepted));
+            var close = (IMvxAsyncCommand)page.ClosePositionCommand;
+            var ann = state.FindUser("ann");
+
+            page.QuantityToClose = 0;
+            await close.ExecuteAsync().WaitAsync(TimeSpan.FromSeconds(20));
+            Assert.False(string.IsNullOrEmpty(page.Error));
+            Assert.Equal(position.Quantity.Value, Assert.Single(state.Positions(ann)).Quantity);
+
+            page.QuantityToClose = 1;
+            await close.ExecuteAsync().WaitAsync(TimeSpan.FromSeconds(20));
+            Assert.Equal((1m, QuoteStatus.Accepted), (page.Quote.Quantity, page.QuoteCurrentStatus));
+            Assert.Null(page.Error);
+            await close.ExecuteAsync().WaitAsync(TimeSpan.FromSeconds(20));
+            await Until(() => Task.FromResult(state.Positions(ann).SingleOrDefault()?.Quantity == position.Quantity.Value - 1));
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
     /// <summary>The positions screen's single row's close, as the screen shown after it (once the account's order stream, which
     /// the app opens at log-in, is live for the page's quote).</summary>
     private static async Task<ClosePositionViewModel> OpenTheClosePageFromItsRowAsync()

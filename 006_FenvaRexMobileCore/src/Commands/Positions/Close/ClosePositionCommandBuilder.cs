@@ -71,7 +71,7 @@ namespace FenvaRex.Mobile.Core.Commands.Positions.Close
 
         protected override async Task ExecuteCommandAction(CancellationToken cancellationToken = default)
         {
-            if (DataContext.PositionsAggregate == null)
+            if (DataContext.PositionsAggregate == null || !Validate())
             {
                 return;
             }

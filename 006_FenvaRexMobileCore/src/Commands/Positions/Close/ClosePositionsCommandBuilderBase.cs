@@ -38,5 +38,15 @@ namespace FenvaRex.Mobile.Core.Commands.Positions.Close
 
             AssignContextToExceptionHandlers(dataContext);
         }
+
+        /// <summary>
+        /// Runs the validator on the screen: its first failure becomes the screen's error.
+        /// </summary>
+        protected bool Validate()
+        {
+            var result = _validator.Validate(new ValidationContext<IClosePositionViewModel>(DataContext));
+            DataContext.Error = result.Errors.FirstOrDefault()?.ErrorMessage;
+            return result.IsValid;
+        }
     }
 }
