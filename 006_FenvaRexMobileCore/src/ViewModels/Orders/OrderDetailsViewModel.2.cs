@@ -786,6 +786,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Orders
         {
             _chartDataAdapter.DetachObservers();
             _marketPriceSubscription?.Dispose();
+            MarketPO?.Unsubscribe();
             base.OnDetachEvents();
         }
 
@@ -898,6 +899,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Orders
         {
             base.OnAttachEvents();
             _chartDataAdapter.AttachObservers();
+            MarketPO?.Subscribe();
             _marketPriceSubscription?.Dispose();
             _marketPriceSubscription = _marketPriceObserver.GetMarketPriceObservable(Market.Id)
                 .Subscribe(marketPrice =>

@@ -440,6 +440,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Positions
 			}
 
 			Subscribed = true;
+			MarketPO.Subscribe();
 
 			// Price, margin and PnL streams are bundled so Unsubscribe can drop them with one
 			// Dispose. MarketPO and PositionsAggregate must already be set, so this can only run
@@ -461,6 +462,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Positions
 			// The composite is not nulled here. Disposing it twice is harmless, and Subscribe
 			// replaces it on the next attach.
 			_lsSubscriptions?.Dispose();
+			MarketPO?.Unsubscribe();
 
 			UnsubscribePositionAndOrdersUpdated();
 

@@ -12,6 +12,8 @@ using FenvaRex.Mobile.Core.Commands.PriceAlerts.Interfaces;
 using MvvmCross.Presenters;
 using PriceAlertDetailsViewModel = FenvaRex.Mobile.Core.ViewModels.PriceAlerts.PriceAlertDetails.PriceAlertDetailsViewModel;
 using MvvmCross;
+using FenvaRex.Mobile.Core.Actions.PriceAlerts.Interfaces;
+using FenvaRex.Mobile.Core.NavigationParams;
 
 namespace FenvaRex.Tests.MobileCore.Details;
 
@@ -73,17 +75,28 @@ public class MarketAndAlertDetailsTests
         }
     }
 
-    /// <summary>An alert's row tapped on the alerts tab opens its details screen, which takes the stored alert (its id, level and market);
-    /// a new level saved from the screen updates that alert on the server, on its side.</summary>
+    /// <summary>An alert set from a market's menu: its new form, titled by the market whose price it follows, creates it on the server from the level entered, with
+    /// no error shown; its row on the alerts tab then opens its details, which take the stored alert (its id, level and market), and a new
+    /// level saved from the screen updates that alert on the server, on its side.</summary>
     [Fact]
-    public async Task AnAlertsRowOpensItsDetailsWhoseNewLevelIsSavedOnTheServer()
+    public async Task AnAlertCreatedFromItsFormOpensFromItsRowAndItsNewLevelIsSavedOnTheServer()
     {
         var (server, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
         try
         {
             var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
             var price = state.Prices.First();
-            var alert = state.AddAlert(state.FindUser("ann"), price.Market.Id, 1.25m, true);
+            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(price.Market.Id);
+            await Mvx.IoCProvider.Resolve<INavigateToPriceAlertDetailsViewModelAction>().ExecuteGuarded(new PriceAlertPrepareParams(null, market));
+            var form = Assert.IsType<PriceAlertDetailsViewModel>(view.Current);
+            Assert.Equal((market.Name, true), (form.Title, form.MarketPO.Subscribed));
+            var level = Math.Round(price.Offer * 1.1m, price.Market.Decimals);
+            form.AlertPrice = level;
+            Assert.Empty(form.Errors?.Select(error => error.ErrorMessage) ?? []);
+            await AnswerLaterAsync(form.CreateButtonCommand.ExecuteAsync(), view);
+            var alert = Assert.Single(state.Alerts(state.FindUser("ann")));
+            Assert.Equal((price.Market.Id, level, true), (alert.MarketId, alert.Target, alert.Rising));
+
             var pool = Mvx.IoCProvider.Resolve<IPriceAlertPool>();
             for (var i = 0; i < 200 && !pool.PriceAlerts.Any(a => a.AlertId == alert.AlertId); i++) await Task.Delay(50);
             var tab = (PriceAlertsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PriceAlertsViewModel));
@@ -94,20 +107,24 @@ public class MarketAndAlertDetailsTests
             for (var i = 0; i < 100 && (view.Current as PriceAlertDetailsViewModel)?.PriceAlertCopyForEdit == null; i++) await Task.Delay(50);
 
             var details = Assert.IsType<PriceAlertDetailsViewModel>(view.Current);
-            Assert.Equal((alert.AlertId, 1.25m, price.Market.Id), (details.Id, details.AlertPrice, details.MarketPO.Id));
+            Assert.Equal((alert.AlertId, level, price.Market.Id), (details.Id, details.AlertPrice, details.MarketPO.Id));
 
-            details.AlertPrice = 1.5m;
-            // The notification confirmation it then offers is left for later.
-            var update = Mvx.IoCProvider.Resolve<IUpdatePriceAlertCommandBuilder>().Get(details).ExecuteAsync();
-            for (var i = 0; i < 200 && !update.IsCompleted; i++) { await Task.Delay(50); view.Handle("answer 2"); }
-            await update;
+            details.AlertPrice = level + 1m;
+            await AnswerLaterAsync(details.UpdateButtonCommand.ExecuteAsync(), view);
 
             var onServer = Assert.Single(state.Alerts(state.FindUser("ann")));
-            Assert.Equal((alert.AlertId, 1.5m, true), (onServer.AlertId, onServer.Target, onServer.Rising));
+            Assert.Equal((alert.AlertId, level + 1m, true), (onServer.AlertId, onServer.Target, onServer.Rising));
         }
         finally
         {
             await server.StopAsync(new CancellationTokenSource(1000).Token);
         }
+    }
+
+    /// <summary>The command run, the notification confirmation it then offers left for later.</summary>
+    private static async Task AnswerLaterAsync(Task command, ConsoleView view)
+    {
+        for (var i = 0; i < 200 && !command.IsCompleted; i++) { await Task.Delay(50); view.Handle("answer 2"); }
+        await command;
     }
 }

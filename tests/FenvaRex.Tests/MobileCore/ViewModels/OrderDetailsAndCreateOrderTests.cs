@@ -51,6 +51,7 @@ public class OrderDetailsAndCreateOrderTests
             var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
             var details = Assert.IsType<OrderDetailsViewModel>(view.Current);
             Assert.Equal(order.Level, details.OrderPrice);
+            Assert.True(details.MarketPO.Subscribed);
 
             var level = Math.Round(price.Bid / 3, 2);
             details.OrderPrice = level;

@@ -81,7 +81,7 @@ public class PositionDetailsTests
     }
 
     /// <summary>The position details screen, built by the container for a held position, shows the position's profit and loss and current
-    /// price as they stream (its price, margin and P&amp;L observers feed its summary) and offers the position's stop and limit as clean
+    /// price as they stream (its price, margin and P&amp;L observers feed its summary, its market follows the price) and offers the position's stop and limit as clean
     /// options.</summary>
     [Fact]
     public async Task APositionsDetailsFollowItsStreamedProfitAndLossAndOfferItsStopAndLimit()
@@ -95,6 +95,7 @@ public class PositionDetailsTests
             for (var i = 0; i < 200 && (Equals(summary.ProfitAndLoss, profitAndLoss) || summary.CurrentPrice == null); i++) await Task.Delay(50);
             Assert.NotEqual(profitAndLoss, summary.ProfitAndLoss);
             Assert.NotNull(summary.CurrentPrice);
+            Assert.True(vm.MarketPO.Subscribed);
             Assert.Equal(position.Quantity.Value, summary.Quantity.Value);
             Assert.NotNull(vm.StopLossOption);
             Assert.NotNull(vm.TakeProfitOption);

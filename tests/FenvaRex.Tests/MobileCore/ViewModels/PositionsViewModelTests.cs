@@ -59,4 +59,28 @@ public class PositionsViewModelTests
             await server.StopAsync();
         }
     }
+
+    /// <summary>A shown position's row, subscribed as the heads subscribe the rows they show, shows its profit and loss, which follows the price.</summary>
+    [Fact]
+    public async Task AShownPositionsRowShowsItsProfitAndLossFollowingThePrice()
+    {
+        var (app, _, _) = await MarketPricesAndCloseTests.StartWithAPositionAsync();
+        try
+        {
+            var screen = (PositionsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PositionsViewModel));
+            await screen.Initialize();
+            await ClosePositionTests.Until(() => Task.FromResult(screen.OpenItems.Count() == 1));
+            var row = Assert.IsType<PositionPO>(screen.OpenItems.First());
+
+            row.Subscribe();
+            await ClosePositionTests.Until(() => Task.FromResult(row.ProfitAndLoss != null));
+            var pnl = row.ProfitAndLossValue;
+            await ClosePositionTests.Until(() => Task.FromResult(row.ProfitAndLossValue != pnl));
+            row.Unsubscribe();
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
 }

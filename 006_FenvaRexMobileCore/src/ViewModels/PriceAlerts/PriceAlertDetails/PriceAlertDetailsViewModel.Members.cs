@@ -4,11 +4,14 @@ using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Mobile.Core.Actions.PriceAlerts.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.Commands.PriceAlerts.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.Services;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using MvvmCross.Commands;
 using MvvmCross.ViewModels;
 
 namespace FenvaRex.Mobile.Core.ViewModels.PriceAlerts.PriceAlertDetails
@@ -24,7 +27,9 @@ namespace FenvaRex.Mobile.Core.ViewModels.PriceAlerts.PriceAlertDetails
         private IPriceAlert _priceAlertCopyForEdit;
 
         public PriceAlertDetailsViewModel(IPriceAlertPool priceAlertPool,
-            IInitializePriceAlertDetailsAction initializePriceAlertDetailsAction)
+            IInitializePriceAlertDetailsAction initializePriceAlertDetailsAction,
+            ICreatePriceAlertCommandBuilder createPriceAlertCommandBuilder,
+            IUpdatePriceAlertCommandBuilder updatePriceAlertCommandBuilder)
         {
             _priceAlertPool = priceAlertPool;
             _initializePriceAlertDetailsAction = initializePriceAlertDetailsAction;
@@ -32,7 +37,16 @@ namespace FenvaRex.Mobile.Core.ViewModels.PriceAlerts.PriceAlertDetails
             SnackbarDismisser = new SnackbarDismisser();
             BusyHandler = new ScreenBusyHandler(this, SnackbarDismisser);
             Source = priceAlertPool.PriceAlerts;
+            CreateButtonCommand = createPriceAlertCommandBuilder.Get(this);
+            UpdateButtonCommand = updatePriceAlertCommandBuilder.Get(this);
         }
+
+        /// <summary>
+        /// The form's create (a new alert) and save (an edited one), as the heads' alert views bind them.
+        /// </summary>
+        public IMvxAsyncCommand CreateButtonCommand { get; }
+
+        public IMvxAsyncCommand UpdateButtonCommand { get; }
 
         public ScreenBusyHandler BusyHandler { get; }
 

@@ -126,6 +126,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.PriceAlerts.PriceAlertDetails
                 _priceAlertPO.MarketPO = value;
                 RaisePropertyChanged(nameof(MarketPO));
                 UpdateDistanceAway();
+                ValidateCanExecuteOfMainAction();
             }
         }
 
@@ -141,8 +142,10 @@ namespace FenvaRex.Mobile.Core.ViewModels.PriceAlerts.PriceAlertDetails
                 }
 
                 _alertPrice = value;
+                _priceAlertPO.AlertPrice = value;
                 UpdateDistanceAway();
                 RaisePropertyChanged(nameof(AlertPrice));
+                ValidateCanExecuteOfMainAction();
             }
         }
 
@@ -229,6 +232,10 @@ namespace FenvaRex.Mobile.Core.ViewModels.PriceAlerts.PriceAlertDetails
         {
             set
             {
+                // A new alert is titled by its market, as the heads title the screen.
+                if (value == State.Create)
+                    Title = MarketPO?.Name;
+
                 if (_state == value)
                 {
                     return;
@@ -270,6 +277,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.PriceAlerts.PriceAlertDetails
 
         public string AlertError
         {
+            get => _alertError;
             set
             {
                 if (_alertError == value)
@@ -335,6 +343,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.PriceAlerts.PriceAlertDetails
 
         public bool CreateAlertButtonEnabled
         {
+            get => _createAlertButtonEnabled;
             set
             {
                 if (_createAlertButtonEnabled == value)
@@ -427,6 +436,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.PriceAlerts.PriceAlertDetails
         {
             base.OnAttachEvents();
 
+            MarketPO?.Subscribe();
             SubscribeEventsFromMarketDirectionSelection();
         }
 
@@ -447,6 +457,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.PriceAlerts.PriceAlertDetails
         {
             base.OnDetachEvents();
 
+            MarketPO?.Unsubscribe();
             UnsubscribeEventsFromMarketDirectionSelection();
         }
 
