@@ -8,6 +8,11 @@ using FenvaRex.Mobile.Core.PresentationObjects.Positions;
 using FenvaRex.Mobile.Core.ViewModels.Portfolio;
 using Microsoft.Extensions.DependencyInjection;
 using MvvmCross;
+using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
+using MvvmCross.ViewModels;
+using MvvmCross.Presenters;
+using MvvmCross.Navigation;
+using MvvmCross.Commands;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
 using TradingServer;
 
@@ -77,6 +82,32 @@ public class PositionsViewModelTests
             var pnl = row.ProfitAndLossValue;
             await ClosePositionTests.Until(() => Task.FromResult(row.ProfitAndLossValue != pnl));
             row.Unsubscribe();
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>The positions screen shown, a position's details opened over it and closed: back on the screen, its row and its
+    /// history's row show again, and it is no longer busy.</summary>
+    [Fact]
+    public async Task BackOnThePositionsScreenItsRowsShowAgain()
+    {
+        var (app, _, _) = await MarketPricesAndCloseTests.StartWithAPositionAsync();
+        try
+        {
+            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
+            var navigation = Mvx.IoCProvider.Resolve<IMvxNavigationService>();
+            await navigation.Navigate(typeof(PositionsViewModel));
+            var screen = Assert.IsType<PositionsViewModel>(view.Current);
+            await ClosePositionTests.Until(() => Task.FromResult(screen.ClosedItems.Count() == 1 && screen.OpenItems.Count() == 1));
+            var row = Assert.IsType<PositionPO>(screen.OpenItems.First());
+            await ((IMvxAsyncCommand<IPositionPO>)row.EditPositionCommand).ExecuteAsync(row).WaitAsync(TimeSpan.FromSeconds(20));
+
+            await navigation.Close((IMvxViewModel)view.Current);
+            Assert.Same(screen, view.Current);
+            await ClosePositionTests.Until(() => Task.FromResult(screen.ClosedItems.Count() == 1 && screen.OpenItems.Count() == 1 && !screen.IsBusy));
         }
         finally
         {

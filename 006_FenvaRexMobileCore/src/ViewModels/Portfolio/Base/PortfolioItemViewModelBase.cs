@@ -120,6 +120,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio.Base
         /// <inheritdoc />
         public override bool IsBusy
         {
+            get => base.IsBusy;
             set
             {
                 // Skips the base setter when the value is unchanged, so no redundant busy
