@@ -345,6 +345,11 @@ namespace FenvaRex.Host
             {
                 return $"({exception.InnerException?.GetType().Name})";
             }
+            catch (ArgumentException)
+            {
+                // A property with a setter only: the heads bind it one way, to the view model.
+                return "(write-only)";
+            }
         }
 
         private void PrintDialog(object dialog)
