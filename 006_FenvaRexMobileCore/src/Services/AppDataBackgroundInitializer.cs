@@ -98,6 +98,7 @@ namespace FenvaRex.Mobile.Core.Services
             await _primaryPoolsInitializer.Initialize(cancellationToken);
             // Stops the monitored tasks before they are started again inside the background task.
             await _tasksMonitoringService.StopAllTasks();
+            RegisterPushToken();
 
             /// Shouldn't be used non managed methods inside managed methods without
             /// awaiting for the corresponded action completion

@@ -5,12 +5,13 @@ using FenvaRex.Mobile.Core.Actions.Feedback.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Services.Application.Interfaces;
 using FenvaRex.Mobile.Core.Services.Device.Interfaces;
+using FenvaRex.Mobile.Core.Services.Interfaces;
 using Xamarin.Essentials;
 
 namespace FenvaRex.Mobile.Core.Actions.Feedback
 {
     /// <summary>
-    /// Sends valid feedback through the device's e-mail composer, its subject naming the app
+    /// Sends valid feedback through the device's e-mail composer to the brand's support address, its subject naming the app
     /// version, the user and the device, and marks the request a success; invalid feedback is not sent.
     /// </summary>
     public class SendFeedbackAction : ISendFeedbackAction
@@ -18,9 +19,11 @@ namespace FenvaRex.Mobile.Core.Actions.Feedback
         private readonly IApplicationInfoProvider _applicationInfoProvider;
         private readonly IUserRepository _userRepository;
         private readonly IDeviceInfoService _deviceInfoService;
+        private readonly IConfigService _configService;
 
-        public SendFeedbackAction(IApplicationInfoProvider applicationInfoProvider, IUserRepository userRepository, IDeviceInfoService deviceInfoService)
+        public SendFeedbackAction(IApplicationInfoProvider applicationInfoProvider, IUserRepository userRepository, IDeviceInfoService deviceInfoService, IConfigService configService)
         {
+            _configService = configService;
             _applicationInfoProvider = applicationInfoProvider;
             _userRepository = userRepository;
             _deviceInfoService = deviceInfoService;
@@ -35,7 +38,8 @@ namespace FenvaRex.Mobile.Core.Actions.Feedback
             await Email.ComposeAsync(new EmailMessage
             {
                 Subject = $"Feedback {_applicationInfoProvider.VersionString} {_userRepository.GetUser()?.Username} {_deviceInfoService.Manufacturer} {_deviceInfoService.Model} ({_deviceInfoService.Platform})",
-                Body = feedback.Content
+                Body = feedback.Content,
+                To = { _configService.PerformanceDiagnosticSupportEmailAddress }
             });
             feedback.ProcessFeedbackRequestState = ProcessFeedbackRequestState.Success;
             return true;

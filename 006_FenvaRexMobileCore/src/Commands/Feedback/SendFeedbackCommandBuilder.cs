@@ -78,10 +78,8 @@ namespace FenvaRex.Mobile.Core.Commands.Feedback
                 return;
             }
 
-            // The page is dismissed before the browser opens, so that returning to the app does
-            // not land back on a feedback form that was already sent.
-            await _navigationService.Close(DataContext);
-
+            // The page was dismissed by its own success handler before the browser opens, so that
+            // returning to the app does not land back on a feedback form that was already sent.
             await Browser.OpenAsync(FeedbackProcessUrl);
         }
     }

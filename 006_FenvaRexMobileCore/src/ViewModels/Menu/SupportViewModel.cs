@@ -64,9 +64,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Menu
             // OpenLiveChatCommand.
             _openSupportCommand = new MvxAsyncCommand(openFaqAction.ExecuteGuarded);
             OpenLiveChatCommand = new MvxAsyncCommand(openLiveChatAction.ExecuteGuarded);
+            IsLiveChatButtonVisible = openLiveChatAction.CanExecute();
 
-            // PrepareItems reads IsLiveChatButtonVisible, which has no setter and is never
-            // assigned in this class, so it holds its default when the items are built.
             PrepareItems();
         }
 

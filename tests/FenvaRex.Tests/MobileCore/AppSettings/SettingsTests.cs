@@ -1,6 +1,5 @@
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Inputs.Interfaces;
-using FenvaRex.Mobile.Core.Actions.PushNotifications.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Settings.Notifications;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Constants.Preferences;
@@ -115,16 +114,14 @@ public class SettingsTests
         }
     }
 
-    /// <summary>Opting in to pushes registers this device with the token the (stand-in) push provider issues, on the server
-    /// under the signed-in user.</summary>
+    /// <summary>The log-in's background start opts in to pushes: it registers this device with the token the (stand-in) push
+    /// provider issues, on the server under the signed-in user.</summary>
     [Fact]
     public async Task OptingInToPushesRegistersThePushProvidersTokenOnTheServer()
     {
         var (server, _, state) = await AccountTests.LogInAnnAsync();
         try
         {
-            await Mvx.IoCProvider.Resolve<IRegisterPushTokenAction>().ExecuteGuarded();
-
             var tokens = state.FindUser("ann").PushTokens;
             for (var i = 0; i < 200 && tokens.Count == 0; i++) await Task.Delay(50);
             Assert.StartsWith("console-push-", Assert.Single(tokens).Value);

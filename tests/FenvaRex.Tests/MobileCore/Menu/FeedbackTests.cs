@@ -12,7 +12,7 @@ namespace FenvaRex.Tests.MobileCore.Menu;
 public class FeedbackTests
 {
     /// <summary>From the Account tab's help screen: empty feedback is not sent and the screen stays; written feedback goes to the
-    /// e-mail composer, and the screen closes with it sent.</summary>
+    /// e-mail composer, to the brand's support address, and the screen closes once, with it sent, back to the screen below.</summary>
     [Fact]
     public async Task FeedbackFromTheHelpScreenGoesToTheEmailComposer()
     {
@@ -26,6 +26,7 @@ public class FeedbackTests
         try
         {
             var support = (SupportViewModel)Mvx.IoCProvider.IoCConstruct(typeof(SupportViewModel));
+            var below = view.Current;
             var opening = support.Items[1].ActionCommand.ExecuteAsync();
             for (var i = 0; i < 100 && view.Current is not FeedbackViewModel; i++) await Task.Delay(50);
             var feedback = Assert.IsType<FeedbackViewModel>(view.Current);
@@ -36,9 +37,9 @@ public class FeedbackTests
             feedback.FeedbackPO.Content = "Charts load slowly";
             await feedback.SendFeedbackCommand.ExecuteAsync();
             Assert.Equal(ProcessFeedbackRequestState.Success, feedback.FeedbackPO.ProcessFeedbackRequestState);
-            Assert.Contains(mails.Logs, log => log.Contains("Feedback") && log.Contains(" ann ") && log.EndsWith("Charts load slowly"));
+            Assert.Contains(mails.Logs, log => log.Contains("to support@localhost: Feedback") && log.Contains(" ann ") && log.EndsWith("Charts load slowly"));
             await opening;
-            Assert.IsNotType<FeedbackViewModel>(view.Current);
+            Assert.Same(below, view.Current);
         }
         finally
         {

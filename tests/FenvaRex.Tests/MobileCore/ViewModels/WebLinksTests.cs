@@ -9,7 +9,7 @@ namespace FenvaRex.Tests.MobileCore.ViewModels;
 
 public class WebLinksTests
 {
-    /// <summary>Links come from the server's settings: the promo screen's start-investing opens its page, under the action's title, in the in-app browser, which its close command closes (the FAQ's secure browser: SupportViewModelTests).</summary>
+    /// <summary>Links come from the server's settings: the promo screen's start-investing opens its page, under the action's title, in the in-app browser, which its close command closes.</summary>
     [Fact]
     public async Task PromoStartInvestingOpensTheServersConfiguredPage()
     {
