@@ -273,6 +273,7 @@ namespace FenvaRex.Mobile.Core.Commands.Settings
                 shouldUseToggleState: shouldUseToggleState,
                 onSwitchItemPOValueChanged: OnSwitchItemPOValueChanged);
 
+            action.AttachDataContext(defaultSwitchItem);
             return defaultSwitchItem;
         }
 

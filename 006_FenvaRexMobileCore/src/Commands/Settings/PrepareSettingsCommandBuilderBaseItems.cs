@@ -130,7 +130,7 @@ namespace FenvaRex.Mobile.Core.Commands.Settings
         /// </summary>
         protected IMenuItemPOBase CreateAlwaysActionLink(string text, IExecutionContext executionContext)
         {
-            var item = new MenuItemPO { Tag = text };
+            var item = new MenuItemPO { Tag = text, ActionCommand = new MvxAsyncCommand(() => Task.Run(text == SettingsMenuResourceNames.SETTINGS_ACTION_SHOW_WATCHLIST_TOOLTIPS ? _spotlightInteractor.UnhideAll : _spotlightInteractor.HideAll)) };
             item.Text = item.LocalizationProvider[text];
             return item;
         }

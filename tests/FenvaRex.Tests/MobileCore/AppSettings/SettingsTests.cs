@@ -66,6 +66,31 @@ public class SettingsTests
         }
     }
 
+    /// <summary>The trading section's ignore-trading-restrictions switch asks to confirm the risk: declined, the switch is put back
+    /// off and nothing is saved.</summary>
+    [Fact]
+    public async Task ADeclinedRiskSwitchIsPutBackAndNotSaved()
+    {
+        var output = new StringWriter();
+        var (server, view, state) = await AccountTests.LogInAnnAsync(output: TextWriter.Synchronized(output));
+        try
+        {
+            var settings = await OpenSettingsFromTheAccountTabAsync(view);
+            var restrictions = settings.SectionItems[0].MenuItems.OfType<IMenuSwitchItemPO>().Last();
+
+            await ((IMvxAsyncCommand<bool>)restrictions.SwitchOnChangedCommand).ExecuteAsync(true);
+            for (var i = 0; i < 100 && !output.ToString().Contains("answer 2 = No"); i++) await Task.Delay(50);
+            view.Handle("answer 2");
+            for (var i = 0; i < 100 && restrictions.IsOn; i++) await Task.Delay(50);
+            Assert.False(restrictions.IsOn);
+            Assert.False(state.FindUser("ann").Preferences.ContainsKey(PreferenceKeys.ClientCan_Override_Trading_Limits));
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
     /// <summary>The settings' notifications row opens the notification settings with the price-alert and order push switches,
     /// on as the log-in stored them; switching the order pushes off saves it in the server's preferences.</summary>
     [Fact]
