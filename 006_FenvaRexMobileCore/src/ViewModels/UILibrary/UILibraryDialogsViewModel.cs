@@ -66,13 +66,14 @@ namespace FenvaRex.Mobile.Core.ViewModels.UILibrary
         #region Private Methods
 
         /// <summary>
-        /// The clicked item is ignored, so every item shows the same sample warning dialog.
+        /// Every item shows the same sample warning dialog, in the clicked item's style.
         /// </summary>
         private async Task OnItemClicked(IDialog arg)
         {
             var dialog = DialogBuilder.Builder
                 .AddTitle("Warning")
                 .AddMessage("Your Password will expire within 7 days")
+                .AddStyle(arg.Style)
                 .Create();
 
             await _dialogService.ShowDialog(dialog);

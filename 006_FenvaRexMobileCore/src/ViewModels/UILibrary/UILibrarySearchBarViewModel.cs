@@ -18,6 +18,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.UILibrary
 
         public UILibrarySearchBarViewModel()
         {
+            _backCommand = CloseCommand;
         }
 
         public IMvxAsyncCommand BackCommand { get => _backCommand; set => _backCommand = value; }

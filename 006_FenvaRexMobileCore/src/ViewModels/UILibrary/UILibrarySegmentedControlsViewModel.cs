@@ -156,13 +156,15 @@ namespace FenvaRex.Mobile.Core.ViewModels.UILibrary
         }
 
         /// <summary>
-        /// async void: the view gets no task back, so an exception from either repository call is
-        /// not returned to the caller of ViewResume.
+        /// async void: the view gets no task back, so an exception from the repository call is
+        /// not returned to the caller of ViewResume. The library opens from the log-in screen: with
+        /// nobody logged in there are no markets to show.
         /// </summary>
         public override async void ViewResume()
         {
             base.ViewResume();
-            var userAccountInformation = (await _userRepository.Get()).AccountInformation;
+            if (!_userRepository.TryGetUser(out _))
+                return;
             var market = (await _marketsRepository.GetPopularMarkets());
 
             // Only the first popular market is used, so an empty market list throws here; the

@@ -28,4 +28,22 @@ public class UILibraryTests
         for (var i = 0; i < 100 && !output.ToString().Contains("** Warning"); i++) await Task.Delay(50);
         Assert.Contains("** Warning: Your Password will expire within 7 days", output.ToString());
     }
+
+    /// <summary>From the log-in screen (nobody logged in): the segmented-controls page opens, with its segments, and the app
+    /// goes on (back to the library).</summary>
+    [Fact]
+    public async Task TheSegmentedControlsPageOpensBeforeLogIn()
+    {
+        var view = new ConsoleView(TextWriter.Null);
+        HostStart.Start(view);
+        await Mvx.IoCProvider.Resolve<LoginViewModel>().UILibraryTapCommand.ExecuteAsync();
+        var library = Assert.IsType<UILibraryViewModel>(view.Current);
+
+        await library.Items.Single(i => i.Title == "SegmentedControls").ClickCommand.ExecuteAsync();
+        var page = Assert.IsType<UILibrarySegmentedControlsViewModel>(view.Current);
+        Assert.Equal(4, page.MarketStatusControl.Count);
+
+        await page.CloseCommand.ExecuteAsync();
+        Assert.Same(library, view.Current);
+    }
 }
