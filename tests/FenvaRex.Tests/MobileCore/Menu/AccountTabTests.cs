@@ -52,6 +52,27 @@ public class AccountTabTests
         }
     }
 
+    /// <summary>The server serves the chasing-returns settings, so the Account tab lists the item: it opens the performance page,
+    /// in the brand's style and the device's time zone, in the in-app browser.</summary>
+    [Fact]
+    public async Task TheChasingReturnsItemOpensThePerformancePage()
+    {
+        var (server, view, _) = await AccountTests.LogInAnnAsync();
+        try
+        {
+            var menu = (MenuViewModel)Mvx.IoCProvider.IoCConstruct(typeof(MenuViewModel));
+            for (var i = 0; i < 100 && menu.Items.Count == 0; i++) await Task.Delay(50);
+            var item = menu.Items.SelectMany(s => s.MenuItems).OfType<IMenuItemPO>().Single(item => item.Text == "ChasingReturns");
+
+            await item.ActionCommand.ExecuteAsync();
+            Assert.StartsWith("https://127.0.0.1/performance?style=FenvaRex&timezone=", Assert.IsType<WebBrowserViewModel>(view.Current).Url);
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
     /// <summary>The Account tab's account list is the linked accounts screen; picking ann's linked account switches the session's user to it.</summary>
     [Fact]
     public async Task OpeningTheAccountListAndPickingTheLinkedAccountSwitchesToIt()
