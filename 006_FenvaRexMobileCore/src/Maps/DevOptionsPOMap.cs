@@ -18,8 +18,8 @@ namespace FenvaRex.Mobile.Core.Maps
         }
 
         /// <summary>
-        /// Tappable options become tappable rows, switchable ones switch rows; the nested lists keep
-        /// no options, so they show as their title only.
+        /// Tappable options (the nested lists and their group too) become tappable rows, switchable
+        /// ones switch rows.
         /// </summary>
         private static IDevOptionPO Create(IDevOption option) => option switch
         {

@@ -32,6 +32,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Dev
             _removeKVPValueAction = removeKVPValueAction;
             _editKVPValueAction.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, this);
             _removeKVPValueAction.ExecutionContext?.Attach(ExecutionContextKeys.DataContext, this);
+            LoadKVPs();
         }
 
         /// <summary>

@@ -5,6 +5,8 @@ using FenvaRex.Mobile.Core.Services.AppInsights.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Dev;
 using FenvaRex.Mobile.Core.ViewModels.LogIn;
 using FenvaRex.Tests.MobileCore.ViewModels;
+using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.Services.Interfaces;
 using MvvmCross;
 using MvvmCross.Presenters;
 
@@ -22,7 +24,7 @@ public class DevScreensTests
         return Assert.IsType<T>(view.Current);
     }
 
-    /// <summary>Dev options open the KVP spoofing screen; editing a key through its prompt makes the repository serve the override, removing it brings the server's value back.</summary>
+    /// <summary>Dev options open the KVP spoofing screen listing the items the log-in loaded; editing a key through its prompt makes the repository serve the override, removing it brings the server's value back.</summary>
     [Fact]
     public async Task EditedKeyValueIsServedUntilItsOverrideIsRemoved()
     {
@@ -32,7 +34,7 @@ public class DevScreensTests
             var vm = await OpenFromDevOptionsAsync<KVPSpoofingViewModel>("Key Value Pair Spoofing");
             var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
             var repository = Mvx.IoCProvider.Resolve<IInterestingItemsRepository>();
-            vm.Load();
+            Assert.Contains(vm.KVPSpoofingPOs, p => p.Key == "NewsRegion" && !p.HasOverwrite);
 
             var edit = vm.KVPSpoofingPOs.Single(p => p.Key == "NewsRegion").ClickedCommand.ExecuteAsync();
             view.Handle("answer USA");
@@ -49,6 +51,28 @@ public class DevScreensTests
         {
             await app.StopAsync(new CancellationTokenSource(1000).Token);
         }
+    }
+
+    /// <summary>From the log-in screen's dev options, the untitled group row lists its option lists; the Logs list lists its
+    /// switches, and the console window picked is switched on.</summary>
+    [Fact]
+    public async Task TheOptionGroupSwitchesTheConsoleWindowLogsOn()
+    {
+        var output = new StringWriter();
+        var view = new ConsoleView(TextWriter.Synchronized(output));
+        HostStart.Start(view);
+        await Mvx.IoCProvider.Resolve<LoginViewModel>().DevOptionsTapCommand.ExecuteAsync();
+        var group = Assert.IsType<DevOptionsViewModel>(view.Current).Options.OfType<IClickableDevOptionPO>().Single(o => o.Title == "");
+        var logTypes = Mvx.IoCProvider.Resolve<IConfigService>();
+        Assert.False(logTypes.EnabledLogTypes[LogType.ConsoleLogWindow]);
+
+        var tap = group.ClickCommand.ExecuteAsync();
+        for (var i = 0; i < 100 && !output.ToString().Contains("answer 2 = Logs"); i++) await Task.Delay(50);
+        view.Handle("answer 2");
+        for (var i = 0; i < 100 && !output.ToString().Contains(": off"); i++) await Task.Delay(50);
+        view.Handle("answer 1");
+        await tap;
+        Assert.True(logTypes.EnabledLogTypes[LogType.ConsoleLogWindow]);
     }
 
     /// <summary>Dev options open the usage statistics screen; the first send prepares its switch, and once collecting is on, the next send writes the tracked methods into the file it e-mails.</summary>
