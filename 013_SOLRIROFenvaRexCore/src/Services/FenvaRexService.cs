@@ -123,6 +123,9 @@ namespace SOLRIRO.FenvaRex.Core.Services
         public Task<ApiLogOnResponseDTO> VerifyTwoFactorCodeAsync(string twoFaToken, string code, CancellationToken cancellationToken) =>
             CreateAuthenticationService().VerifyTwoFactorCode(new ApiVerifyTwoFactorCodeRequestDTO { TwoFaToken = twoFaToken, Code = code }, cancellationToken);
 
+        public Task<ApiChangePasswordResponseDTO> ChangePasswordAsync(string username, string password, string newPassword, CancellationToken cancellationToken) =>
+            CreateAuthenticationService().ChangePassword(new ApiChangePasswordRequestDTO { UserName = username, Password = password, NewPassword = newPassword }, cancellationToken);
+
         private IAuthenticationService CreateAuthenticationService()
         {
             if (_authenticationService == null)

@@ -76,6 +76,14 @@ public static class RestApi
         });
         app.MapPost("/tradingapi/session/2FA/Token/{twoFaToken}/Code", (string twoFaToken) =>
             state.SendTwoFactorCode(twoFaToken) ? Results.Ok() : Error(401, 4011, "The two-factor token is not known."));
+        app.MapPost("/tradingapi/session/changePassword", async (HttpRequest request) =>
+        {
+            var change = await Body<ApiChangePasswordRequestDTO>(request);
+            var user = state.FindUser(change?.UserName);
+            if (user == null || user.Password != change.Password) return Error(401, 4010, "The user name or password is wrong.");
+            lock (user) user.Password = change.NewPassword;
+            return Json(new ApiChangePasswordResponseDTO { IsPasswordChanged = true });
+        });
         app.MapPost("/tradingapi/session/2FA/VerifyAuthCode", async (HttpRequest request) =>
         {
             var verify = await Body<ApiVerifyTwoFactorCodeRequestDTO>(request);

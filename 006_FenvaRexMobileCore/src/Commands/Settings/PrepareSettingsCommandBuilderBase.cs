@@ -393,7 +393,7 @@ namespace FenvaRex.Mobile.Core.Commands.Settings
         {
             // The continuation runs after the change-password screen closes. The two-factor
             // command is started only when the navigation result satisfies IsDefaultResult.
-            await NavigationService.Navigate<ChangePasswordViewModel>().ContinueWith(isSuccess =>
+            await NavigationService.Navigate<ChangePasswordViewModel, bool>().ContinueWith(isSuccess =>
             {
                 if (isSuccess.IsDefaultResult())
                 {

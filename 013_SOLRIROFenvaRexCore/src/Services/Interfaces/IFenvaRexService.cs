@@ -15,6 +15,8 @@ namespace SOLRIRO.FenvaRex.Core.Services.Interfaces
 
         Task<ApiLogOnResponseDTO> VerifyTwoFactorCodeAsync(string twoFaToken, string code, CancellationToken cancellationToken);
 
+        Task<ApiChangePasswordResponseDTO> ChangePasswordAsync(string username, string password, string newPassword, CancellationToken cancellationToken);
+
         /// <summary>
         /// Called by a switch of linked account with the session it leaves: a session an earlier
         /// switch left, and no longer held, is ended on the server.

@@ -66,6 +66,32 @@ public class SettingsTests
         }
     }
 
+    /// <summary>The security section's change-password row opens its screen; the passwords given change it on the server, and
+    /// the screen closes.</summary>
+    [Fact]
+    public async Task ThePasswordChangedFromTheSettingsIsChangedOnTheServer()
+    {
+        var (server, view, state) = await AccountTests.LogInAnnAsync();
+        try
+        {
+            var settings = await OpenSettingsFromTheAccountTabAsync(view);
+            var row = settings.SectionItems.Single(s => s.SectionTitle == SettingsMenuResourceNames.SETTINGS_SECTION_SUB_TITLE_SECURITY).MenuItems
+                .OfType<FenvaRex.Mobile.Core.PresentationObjects.Menu.MenuItemPO>().Single(item => item.Tag == SettingsMenuResourceNames.SETTINGS_MENU_ITEM_TEXT_CHANGE_PASSWORD);
+            var opening = ((IMvxAsyncCommand)row.ActionCommand).ExecuteAsync();
+            var screen = Assert.IsType<ChangePasswordViewModel>(view.Current);
+
+            (screen.CurrentPassword, screen.NewPassword) = ("ann-pass-1", "ann-pass-2");
+            await screen.ChangePasswordCommand.ExecuteAsync();
+            await opening;
+            Assert.Equal("ann-pass-2", state.FindUser("ann").Password);
+            Assert.Same(settings, view.Current);
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
     /// <summary>The trading section's ignore-trading-restrictions switch asks to confirm the risk: declined, the switch is put back
     /// off and nothing is saved.</summary>
     [Fact]
