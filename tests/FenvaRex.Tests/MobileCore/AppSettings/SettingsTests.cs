@@ -1,6 +1,7 @@
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Inputs.Interfaces;
 using FenvaRex.Mobile.Core.Actions.PushNotifications.Interfaces;
+using FenvaRex.Mobile.Core.Commands.Settings.Notifications;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Constants.Preferences;
 using FenvaRex.Mobile.Core.Enums.PushNotifications;
@@ -62,6 +63,57 @@ public class SettingsTests
         }
     }
 
+    /// <summary>The security section's change-password row opens its screen; the passwords given change it on the server, and
+    /// the screen closes.</summary>
+    [Fact]
+    public async Task ThePasswordChangedFromTheSettingsIsChangedOnTheServer()
+    {
+        var (server, view, state) = await AccountTests.LogInAnnAsync();
+        try
+        {
+            var settings = await OpenSettingsFromTheAccountTabAsync(view);
+            var row = settings.SectionItems.Single(s => s.SectionTitle == SettingsMenuResourceNames.SETTINGS_SECTION_SUB_TITLE_SECURITY).MenuItems
+                .OfType<FenvaRex.Mobile.Core.PresentationObjects.Menu.MenuItemPO>().Single(item => item.Tag == SettingsMenuResourceNames.SETTINGS_MENU_ITEM_TEXT_CHANGE_PASSWORD);
+            var opening = ((IMvxAsyncCommand)row.ActionCommand).ExecuteAsync();
+            var screen = Assert.IsType<ChangePasswordViewModel>(view.Current);
+
+            (screen.CurrentPassword, screen.NewPassword) = ("ann-pass-1", "ann-pass-2");
+            await screen.ChangePasswordCommand.ExecuteAsync();
+            await opening;
+            Assert.Equal("ann-pass-2", state.FindUser("ann").Password);
+            Assert.Same(settings, view.Current);
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>The trading section's ignore-trading-restrictions switch asks to confirm the risk: declined, the switch is put back
+    /// off and nothing is saved.</summary>
+    [Fact]
+    public async Task ADeclinedRiskSwitchIsPutBackAndNotSaved()
+    {
+        var output = new StringWriter();
+        var (server, view, state) = await AccountTests.LogInAnnAsync(output: TextWriter.Synchronized(output));
+        try
+        {
+            var settings = await OpenSettingsFromTheAccountTabAsync(view);
+            var restrictions = settings.SectionItems[0].MenuItems.OfType<IMenuSwitchItemPO>().Last();
+
+            await ((IMvxAsyncCommand<bool>)restrictions.SwitchOnChangedCommand).ExecuteAsync(true);
+            for (var i = 0; i < 100 && !output.ToString().Contains("answer 2 = No"); i++) await Task.Delay(50);
+            view.Handle("answer 2");
+            for (var i = 0; i < 100 && restrictions.IsOn; i++) await Task.Delay(50);
+            Assert.False(restrictions.IsOn);
+            Assert.False(state.FindUser("ann").Preferences.ContainsKey(PreferenceKeys.ClientCan_Override_Trading_Limits));
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
     /// <summary>The settings' notifications row opens the notification settings with the price-alert and order push switches,
     /// on as the log-in stored them; switching the order pushes off saves it in the server's preferences.</summary>
     [Fact]
@@ -110,16 +162,14 @@ public class SettingsTests
         }
     }
 
-    /// <summary>Opting in to pushes registers this device with the token the (stand-in) push provider issues, on the server
-    /// under the signed-in user.</summary>
+    /// <summary>The log-in's background start opts in to pushes: it registers this device with the token the (stand-in) push
+    /// provider issues, on the server under the signed-in user.</summary>
     [Fact]
     public async Task OptingInToPushesRegistersThePushProvidersTokenOnTheServer()
     {
         var (server, _, state) = await AccountTests.LogInAnnAsync();
         try
         {
-            await Mvx.IoCProvider.Resolve<IRegisterPushTokenAction>().ExecuteGuarded();
-
             var tokens = state.FindUser("ann").PushTokens;
             for (var i = 0; i < 200 && tokens.Count == 0; i++) await Task.Delay(50);
             Assert.StartsWith("console-push-", Assert.Single(tokens).Value);
