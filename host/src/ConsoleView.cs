@@ -386,6 +386,9 @@ namespace FenvaRex.Host
             {
                 try
                 {
+                    // Each typed line is the user's activity, as the heads report a touch (it resets the inactivity timer).
+                    if (Mvx.IoCProvider.CanResolve<IActivityIndicator>())
+                        Mvx.IoCProvider.Resolve<IActivityIndicator>().IndicateActivity();
                     Handle(line.Trim());
                 }
                 catch (Exception exception)
