@@ -36,7 +36,7 @@ public class RestOfCoreTests
             await Mvx.IoCProvider.Resolve<IOnConfirmSignalsTermsAndConditionsAction>().ExecuteGuarded();
             var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
             var signals = Assert.IsType<SmartSignalsViewModel>(view.Current);
-            await signals.LoadSmartSignalsAction.ExecuteGuarded();
+            await Until(() => signals.CurrentSignalsCount > 0);
             var card = signals.Signals.Single(s => s.SmartSignal.SignalId == 802);
 
             async Task<object> PickAsync(string option, Func<object, bool> opened)

@@ -28,7 +28,7 @@ namespace FenvaRex.Mobile.Core.NavigationParams
 
         public IMarket Market { get; }
 
-        public ISmartSignalPO Signal => null;
+        public ISmartSignalPO Signal { get; init; }
 
         public Direction Direction { get; }
 

@@ -4,6 +4,7 @@ using FenvaRex.Mobile.Core.Attributes;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
+using FenvaRex.Mobile.Core.Extensions.TaskExtensions;
 using FenvaRex.Domain.Constants;
 using SOLRIRO.Shared.Abstractions.Timers;
 using FenvaRex.Mobile.Core.Constants;
@@ -28,7 +29,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
   /// The view title is keyed by "SmartSignals".
   /// </summary>
   [Title("SmartSignals")]
-  public class SmartSignalsViewModel : ViewModelBase, ISmartSignalsViewModel
+  public class SmartSignalsViewModel : ViewModelBase, ISmartSignalsViewModel, ISignalUpdateHandler
   {
     private readonly INotifyAboutSignalsUpdateService _notifyAboutSignalsUpdateService;
     private readonly IClearSmartSignalsAction _clearSmartSignalsAction;
@@ -38,7 +39,11 @@ namespace FenvaRex.Mobile.Core.ViewModels
     /// The flag is fixed at construction, so whether the list refreshes on a timer cannot change
     /// for the life of this view model.
     /// </summary>
-    private readonly bool _isRefreshEnabled;
+    private readonly bool _isRefreshEnabled = true;
+    /// <summary>
+    /// The cards' remaining times are refreshed every second.
+    /// </summary>
+    private const double RefreshInterval = 1000;
     private readonly ILoadSmartSignalsAction _loadSmartSignalsAction;
     private readonly IRequestMoreSignalsIfRequiredAction _requestMoreSignalsIfRequiredAction;
     private readonly ICiObservableCollection<ISmartSignalPO> _signals;
@@ -140,12 +145,28 @@ namespace FenvaRex.Mobile.Core.ViewModels
       ReachedEnd = CurrentSignalsCount == count;
     }
 
+    /// <summary>
+    /// A streamed change of a signal: its card gives way and the list takes the changes since its newest signal.
+    /// </summary>
     public void RespondToSignalUpdate(int signalId)
     {
+      SignalPOsBatch = _signalPOsBatch.Where(signal => signal.SmartSignal.SignalId != signalId).ToArray();
+      _loadSmartSignalsAction.ExecuteGuarded().FireAndForget();
     }
+
+    /// <summary>
+    /// The screen loads its first batch as it opens.
+    /// </summary>
+    protected override Task InitializeViewModel() => TryLoadNextBatch();
 
     public override void OnAttachEvents()
     {
+      _notifyAboutSignalsUpdateService.AddNotificationHandler(this);
+      if (!_isRefreshEnabled)
+        return;
+      _refreshTimer = _timerWrapperFactory.Create(RefreshInterval);
+      _refreshTimer.Elapsed += RefreshTimerOnElapsed;
+      _refreshTimer.Start();
     }
 
     /// <summary>
@@ -153,10 +174,14 @@ namespace FenvaRex.Mobile.Core.ViewModels
     /// </summary>
     public override void OnDetachEvents()
     {
+      _notifyAboutSignalsUpdateService.RemoveNotificationHandler(this);
+      DisposeTimer();
     }
 
     public override void ViewDestroy(bool viewFinishing = true)
     {
+      OnDetachEvents();
+      base.ViewDestroy(viewFinishing);
     }
 
     #region REFRESHER
@@ -165,11 +190,17 @@ namespace FenvaRex.Mobile.Core.ViewModels
     /// </summary>
     private void RefreshTimerOnElapsed(object sender, System.Timers.ElapsedEventArgs e)
     {
-
+      foreach (var signal in _signalPOsBatch)
+        signal.RefreshTime();
     }
 
     private void DisposeTimer()
     {
+      if (_refreshTimer == null)
+        return;
+      _refreshTimer.Elapsed -= RefreshTimerOnElapsed;
+      _refreshTimer.Dispose();
+      _refreshTimer = null;
     }
     #endregion
     

@@ -146,6 +146,7 @@ namespace FenvaRex.Domain.Adapter.Pools
                         // new Id adds a signal and an existing Id overwrites the older copy, so no
                         // Id appears twice.
                         _smartSignalsDictionary[smartSignal.SignalId] = smartSignal;
+                        _notifyAboutSignalsUpdateService.Notify(smartSignal.SignalId);
                     }
                     
                     // After the aggregate is updated we should also update the list - let others know about the new list of smart signals

@@ -31,7 +31,7 @@ namespace FenvaRex.Mobile.Core.Actions.SmartSignals
         /// Opens the trade ticket on the signal's market, in the signal's direction.
         /// </summary>
         protected override Task Execute(ISmartSignalPO parameter, CancellationToken cancellationToken = default) =>
-            _navigateToTradeAction.ExecuteGuarded(new TransactionPrepareParams(parameter.Market, parameter.Direction, parameter.TransactionGeneralType), cancellationToken);
+            _navigateToTradeAction.ExecuteGuarded(new TransactionPrepareParams(parameter.Market, parameter.Direction, parameter.TransactionGeneralType) { Signal = parameter }, cancellationToken);
 
         /// <summary>
         /// Returning true makes the guarded base treat this as a long operation and report it while

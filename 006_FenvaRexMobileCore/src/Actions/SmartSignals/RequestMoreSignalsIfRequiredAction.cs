@@ -47,9 +47,8 @@ namespace FenvaRex.Mobile.Core.Actions.SmartSignals
                 var signalPOsSource = DataContext.SignalPOsBatch;
                 
                 var visibleItems = parameter;
-                // A non-positive count, a missing batch, or a batch shorter than three items is
-                // treated as invalid and throws.
-                if (visibleItems <= 0 || signalPOsSource == null || signalPOsSource.Length < ThreeLastItemsCount)
+                // A non-positive count or a missing batch is treated as invalid and throws.
+                if (visibleItems <= 0 || signalPOsSource == null)
                     throw new InvalidOperationException($"Cannot process signals because of invalid position value received visibleItems={visibleItems}, signalPOsSource={signalPOsSource} signalPOsSource.Length={signalPOsSource?.Length}.");
 
                 var alreadyDisplayedSignalsCount = DataContext.CurrentSignalsCount;

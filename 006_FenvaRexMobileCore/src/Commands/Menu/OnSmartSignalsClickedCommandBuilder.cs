@@ -51,10 +51,10 @@ namespace FenvaRex.Mobile.Core.Commands.Menu
 
         private async Task PerformSmartSignalsClickedCommandBuilderAction()
         {
-            // The stored answer comes back wrapped, and its Value decides the route, so both
+            // The stored answer comes back wrapped (none while unset), and its Value decides the route, so both
             // branches depend on this one read.
             var hasAgreed = (await _clientPreferencesRepository.Get<bool>(ClientPreferencesKeys.SignalsTermsAndConditions)
-                                                                .ConfigureAwait(false)).Value;
+                                                                .ConfigureAwait(false))?.Value == true;
 
             // Exactly one navigation happens per click: the signals screen when the terms were
             // viewed, the terms screen when they were not.

@@ -1,8 +1,9 @@
 using FenvaRex.Domain.Enums;
 using FenvaRex.Host;
 using FenvaRex.Mobile.Core.Actions.Menu.Interfaces;
-using FenvaRex.Mobile.Core.Actions.Trade.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels;
+using FenvaRex.Mobile.Core.ViewModels.Menu;
 using MvvmCross;
 using MvvmCross.Presenters;
 using SOLRIRO.FenvaRex.Endpoints.Signals.DTO;
@@ -11,30 +12,31 @@ namespace FenvaRex.Tests.MobileCore.ViewModels;
 
 public class SmartSignalsViewModelTests
 {
-    /// <summary>Accepting the signals T&amp;C opens the container-built signals screen; its load shows the server's signals as cards (a further batch brings no repeats), and favouriting a card saves it on the server.</summary>
+    /// <summary>The Account tab's Smart signals item first asks a new user to accept the signals T&amp;C; accepting opens the
+    /// container-built signals screen with the server's signals as cards (a further batch brings no repeats).</summary>
     [Fact]
-    public async Task AcceptedTermsOpenTheServersSignalsAndAFavouriteIsSavedOnTheServer()
+    public async Task AcceptedTermsOpenTheServersSignals()
     {
-        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        var output = new StringWriter();
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync(TextWriter.Synchronized(output));
         try
         {
-            await Mvx.IoCProvider.Resolve<IOnConfirmSignalsTermsAndConditionsAction>().ExecuteGuarded();
-            var vm = Assert.IsType<SmartSignalsViewModel>(((ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>()).Current);
+            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
+            var menu = (MenuViewModel)Mvx.IoCProvider.IoCConstruct(typeof(MenuViewModel));
+            for (var i = 0; i < 100 && menu.Items.Count == 0; i++) await Task.Delay(50);
+            var opening = menu.Items.SelectMany(s => s.MenuItems).OfType<IMenuItemPO>().Single(item => item.Text == "SmartSignals").ActionCommand.ExecuteAsync();
+            for (var i = 0; i < 100 && !output.ToString().Contains("** answer 1"); i++) await Task.Delay(50);
+            view.Handle("answer 1");
+            await opening;
 
-            await vm.LoadSmartSignalsAction.ExecuteGuarded();
-
+            var vm = Assert.IsType<SmartSignalsViewModel>(view.Current);
+            for (var i = 0; i < 100 && vm.CurrentSignalsCount == 0; i++) await Task.Delay(50);
             var served = TradingServer.TradingState.Load<List<SignalDTO>>("signals.json");
             Assert.Equal(served.Select(s => s.SignalId).Order(), vm.Signals.Select(s => s.SmartSignal.SignalId).Order());
             // The next batch asks only for what changed since the newest signal: nothing new marks the list's end.
             await vm.TryLoadNextBatch();
             Assert.True(vm.ReachedEnd);
             Assert.Equal(served.Count, vm.CurrentSignalsCount);
-            var card = vm.Signals.First(s => s.SmartSignal.SignalId == 802);
-            Assert.Equal(served.Single(s => s.SignalId == 802).AvailableMarkets[0].Id, card.Market.Id);
-
-            await Mvx.IoCProvider.Resolve<IAddSignalToFavouriteAction>().ExecuteGuarded(card);
-
-            Assert.Contains((card.Market.Id, 802), state.FindUser("ann").FavouriteSignals);
         }
         finally
         {
@@ -42,23 +44,26 @@ public class SmartSignalsViewModelTests
         }
     }
 
-    /// <summary>A signal card's trade opens the classic ticket on the signal's market, in the signal's direction.</summary>
+    /// <summary>A signal card's trade opens the classic ticket on the signal's market, in the signal's direction, and saves the
+    /// signal among the user's favourites on the server.</summary>
     [Fact]
-    public async Task ASignalsTradeOpensTheTicketOnItsMarketAndDirection()
+    public async Task ASignalsTradeOpensTheTicketOnItsMarketAndDirectionAndFavouritesIt()
     {
-        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
         try
         {
             await Mvx.IoCProvider.Resolve<IOnConfirmSignalsTermsAndConditionsAction>().ExecuteGuarded();
             var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
             var vm = Assert.IsType<SmartSignalsViewModel>(view.Current);
-            await vm.LoadSmartSignalsAction.ExecuteGuarded();
+            for (var i = 0; i < 100 && vm.CurrentSignalsCount == 0; i++) await Task.Delay(50);
             var card = vm.Signals.Single(s => s.SmartSignal.SignalId == 802);
 
             await card.NavigateToTradeFromSignalCommand.ExecuteAsync();
 
             var ticket = Assert.IsType<TradeTicketViewModel>(view.Current);
             Assert.Equal((card.Market.Id, Direction.Sell), (ticket.Market.Id, ticket.Direction));
+            for (var i = 0; i < 100 && !state.FindUser("ann").FavouriteSignals.Contains((card.Market.Id, 802)); i++) await Task.Delay(50);
+            Assert.Contains((card.Market.Id, 802), state.FindUser("ann").FavouriteSignals);
         }
         finally
         {
