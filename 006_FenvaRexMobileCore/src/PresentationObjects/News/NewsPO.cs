@@ -137,10 +137,9 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.News
         }
 
         /// <summary>
-        /// Throws if Market has not been set; the timer raises this property, so Market must be set
-        /// before Initialize.
+        /// No market (the News tab) or the News market stands for all markets' headlines.
         /// </summary>
-        public bool IsShowingNewsForSingleMarket => !_market.Name.Equals(Core.Constants.MarketNames.News);
+        public bool IsShowingNewsForSingleMarket => _market != null && !_market.Name.Equals(Core.Constants.MarketNames.News);
 
         public IMarket Market
         {
