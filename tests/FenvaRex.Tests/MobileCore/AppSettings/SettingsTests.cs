@@ -194,4 +194,27 @@ public class SettingsTests
             await server.StopAsync(new CancellationTokenSource(1000).Token);
         }
     }
+
+    /// <summary>The chart settings (as the settings' chart overlays row opens them): volatility reads fixed until stored, and switching the
+    /// volume indicator on saves the chart indicators in the server's preferences.</summary>
+    [Fact]
+    public async Task TheChartSettingsSaveTheIndicators()
+    {
+        var (server, view, state) = await AccountTests.LogInAnnAsync();
+        try
+        {
+            await Mvx.IoCProvider.Resolve<FenvaRex.Mobile.Core.Actions.Settings.Interfaces.INavigateToChartsSettingsAction>().ExecuteAsync();
+            var charts = Assert.IsType<FenvaRex.Mobile.Core.ViewModels.Charts.ChartsSettingsViewModel>(view.Current);
+            for (var i = 0; i < 100 && charts.ChartSettingsSections.Count == 0; i++) await Task.Delay(50);
+            var switches = charts.ChartSettingsSections.SelectMany(s => s.MenuItems).OfType<IMenuSwitchItemPO>().ToList();
+            Assert.True(switches.Single(item => item.Text == AppResourceNames.TEXT_FIXED).IsOn);
+
+            await ((IMvxAsyncCommand<bool>)switches.Single(item => item.Text == AppResourceNames.TEXT_VOLUME).SwitchOnChangedCommand).ExecuteAsync(true);
+            Assert.Equal($"[{(int)PrimaryIndicatorType.VOL}]", state.FindUser("ann").Preferences[PreferenceKeys.ChartIndicators]);
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
 }
