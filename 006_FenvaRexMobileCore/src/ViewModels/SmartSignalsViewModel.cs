@@ -164,6 +164,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
       _notifyAboutSignalsUpdateService.AddNotificationHandler(this);
       if (!_isRefreshEnabled)
         return;
+      DisposeTimer();
       _refreshTimer = _timerWrapperFactory.Create(RefreshInterval);
       _refreshTimer.Elapsed += RefreshTimerOnElapsed;
       _refreshTimer.Start();
