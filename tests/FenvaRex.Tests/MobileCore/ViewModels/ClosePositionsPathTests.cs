@@ -23,9 +23,9 @@ namespace FenvaRex.Tests.MobileCore.ViewModels;
 
 public class ClosePositionsPathTests
 {
-    /// <summary>Positions held both ways on one market (a buy and a sell), opened on the close page as their net position and
-    /// closed there (the quote accepted): the close goes through the multi-direction close, each side closed by an order the
-    /// other way; both are gone on the server.</summary>
+    /// <summary>Positions held both ways on one market (a buy of 3 and a sell of 1), opened on the close page as their net position and
+    /// closed there (the quote accepted): the multi-direction close nets them in one-unit entries, one close for each side: the sell side
+    /// closes 1 of the buy, the buy side 2 more of it with the sell, in one transaction; both are gone on the server.</summary>
     [Fact]
     public async Task PositionsHeldBothWaysCloseThroughTheMultiDirectionClose()
     {
@@ -35,7 +35,7 @@ public class ClosePositionsPathTests
             var ann = state.FindUser("ann");
             await Mvx.IoCProvider.Resolve<IGlobalLSUpdatesService>().SubscribeAccountOrdersV2Async();
             await Task.Delay(1000);
-            state.PlaceOrder(ann, ann.TradingAccounts[0].TradingAccountId, position.Market.Id, false, OrderV2Type.Market, 2, null, null, Guid.NewGuid());
+            state.PlaceOrder(ann, ann.TradingAccounts[0].TradingAccountId, position.Market.Id, false, OrderV2Type.Market, 1, null, null, Guid.NewGuid());
             var pool = Mvx.IoCProvider.Resolve<IOpenPositionsPool>();
             await Until(async () => (await pool.GetOpenPositions()).Count() == 2);
             var responses = new List<MultiDirectionPositionCloseResponseMessage>();
@@ -54,6 +54,10 @@ public class ClosePositionsPathTests
             Assert.True(response.IsSuccessful);
             Assert.NotNull(response.Response.BuyOrder);
             Assert.NotNull(response.Response.SellOrder);
+            var closes = state.Orders(ann).Where(o => o.Type == OrderV2Type.Market && o.PositionId != null).ToList();
+            var sellClose = Assert.Single(closes, o => o.PositionId != position.OrderId);
+            Assert.Equal([1m, 2m], closes.Where(o => o.PositionId == position.OrderId).Select(o => o.Quantity).Order());
+            Assert.Contains(closes, o => o.PositionId == position.OrderId && o.Quantity == 2 && o.TransactionId == sellClose.TransactionId);
         }
         finally
         {
