@@ -188,6 +188,7 @@ public static class RestApi
                 ["feedback_process_url"] = "https://127.0.0.1/feedback-survey",
                 ["PerformanceAnalytics"] = """{"Web_Url":"https://127.0.0.1/performance?style={0}&timezone={1}&culture={2}"}""",
                 ["Mobile_MyAccount_DocumentVerification"] = "https://127.0.0.1/document-verification?session={0}&account={1}&user={2}",
+                ["EnableSignalsComponent"] = "true",
                 ["Recognia_1"] = "[title:Technical Insights],[link:https://127.0.0.1/research/technical-insights]", ["Autochartist_1"] = "[title:Chart Patterns],[link:https://127.0.0.1/research/chart-patterns]"
             }.Select(kv => new ApiClientApplicationMessageTranslationDTO { Key = kv.Key, Value = kv.Value }).ToArray()
         }));
