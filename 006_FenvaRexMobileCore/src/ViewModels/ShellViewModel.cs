@@ -48,7 +48,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
         public IClientFinancialOverviewHeaderPO ClientFinancialOverviewHeaderPO
         {
             get => _clientFinancialOverviewHeaderPO;
-            private set => _clientFinancialOverviewHeaderPO = value;
+            private set => SetProperty(ref _clientFinancialOverviewHeaderPO, value);
         }
         /// <summary>
         /// True only when the user's contract is pending (NIGO). A null User gives false.

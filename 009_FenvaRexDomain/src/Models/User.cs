@@ -122,6 +122,11 @@ namespace FenvaRex.Domain.Models {
                     {
                       return UserType.EqAnotar;
                     }
+
+                    // Otherwise the contract's type (live, demo or test) is the user's.
+                    if (AccountInformation.Contract is { } contract) {
+                        return (UserType)contract.ContractType;
+                    }
                 } catch (Exception ex) {
                     return UserType.Unknown;
                 }

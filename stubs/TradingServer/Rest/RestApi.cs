@@ -651,8 +651,8 @@ public static class RestApi
             ClientAccountId = user.ClientAccountId, TradingAccountId = a.TradingAccountId, TradingAccountType = a.Type, TradingAccountStatus = user.Suspended ? TradingAccountStatus.Closed : TradingAccountStatus.Open,
             TradingAccountCode = $"{(user.Demo ? "DM" : "LV")}{a.TradingAccountId}", TradingAccountName = $"{a.Type} {(user.Demo ? "demo" : "live")}"
         }).ToList(),
-        AccountOperators = [new AccountOperatorDTO { AccountOperatorId = 1, Is2FaEnabledAo = user.TwoFactor }],
-        Contracts = [new ContractDTO { ContractId = user.ClientAccountId, IsNIGO = user.Nigo, ClientAccountId = user.ClientAccountId }],
+        AccountOperators = [new AccountOperatorDTO { AccountOperatorId = 1, Is2FaEnabledAo = user.TwoFactor, DaysUntilExpiryForDemo = user.Demo ? 30 : 0 }],
+        Contracts = [new ContractDTO { ContractId = user.ClientAccountId, IsNIGO = user.Nigo, ClientAccountId = user.ClientAccountId, ContractType = user.Demo ? 1 : 0 }],
         Restrictions = [],
         LinkedClientAccounts = user.Linked.Select(name => state.FindUser(name)).Select(linked =>
         {

@@ -129,6 +129,24 @@ public class AccountTests
         }
     }
 
+    /// <summary>Job 13: dan's contract is a demo one, so his shell stays open and his portfolio tab shows the demo state, not a real client's.</summary>
+    [Fact]
+    public async Task DansPortfolioShowsTheDemoState()
+    {
+        var (server, view, _) = await LogInAnnAsync("dan");
+        try
+        {
+            Assert.IsType<ShellViewModel>(view.Current);
+            view.Handle("tab 1");
+            var portfolio = Assert.IsType<PortfolioViewModel>(view.Current);
+            Assert.Equal((true, false), (portfolio.IsDemoAccount, portfolio.IsRealClient));
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
     /// <summary>Job 14's suspended branch: sam's trading account is closed, so his shell tells him so, and his answer logs him out to the log-in screen.</summary>
     [Fact]
     public async Task ASuspendedUserIsToldAndLoggedOut()
