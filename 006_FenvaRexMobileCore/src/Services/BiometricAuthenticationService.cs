@@ -181,10 +181,14 @@ namespace FenvaRex.Mobile.Core.Services
                 var result = await _biometric.AuthenticateAsync(new AuthenticationRequestConfiguration(
                 string.Empty, string.Empty), cts.Token);
 
-                // A Failed status is reported as NotSupported rather than as a failed attempt.
+                // A Failed status is reported as NotSupported rather than as a failed attempt; too many attempts as such.
                 if (result.AuthenticationResult == FingerprintAuthenticationResultStatus.Failed)
                 {
                     return BiometricAuthenticationState.NotSupported;
+                }
+                if (result.AuthenticationResult == FingerprintAuthenticationResultStatus.TooManyAttempts)
+                {
+                    return BiometricAuthenticationState.TooManyAttempts;
                 }
                 return result.Authenticated ? BiometricAuthenticationState.Success : BiometricAuthenticationState.Failed;
             }

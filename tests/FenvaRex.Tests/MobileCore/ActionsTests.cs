@@ -72,11 +72,11 @@ public partial class ActionsTests
             F<FenvaRex.Mobile.Core.Actions.Logout.Interfaces.IOnLogOutAction>(("ExecuteGuarded", _ => { steps.Add("session cleared"); return Task.CompletedTask; })),
             navigation, F<IApplicationStateWatcher>(), F<FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces.IPerformanceKPIService>(),
             F<FenvaRex.Mobile.Core.Services.Analytics.Interfaces.IDebugAnalyticsService>(), F<IFullScreenActionsService>(),
-            new FenvaRex.Mobile.Core.Services.MapsRegistrationService(null)));
+            new FenvaRex.Mobile.Core.Services.MapsRegistrationService(null), null, null));
 
         await logOut.ExecuteGuarded(FenvaRex.Mobile.Core.Enums.LogOutMode.DueToInactivity);
 
-        Assert.Equal(["session cleared", "Navigate InitialLoginViewModel,LogOutMode DueToInactivity"], steps);
+        Assert.Equal(["session cleared", "ChangePresentation  MvvmCross.Presenters.Hints.MvxPopToRootPresentationHint", "Navigate InitialLoginViewModel,LogOutMode DueToInactivity"], steps);
     }
 
     [Fact]

@@ -141,7 +141,7 @@ namespace FenvaRex.Mobile.Core.Actions.Account
         protected override async Task Execute(CancellationToken cancellationToken = default)
         {
             var picked = await _mvxNavigationService.Navigate<LinkedAccountsViewModel, ILinkedAccountPO>(cancellationToken: cancellationToken);
-            if (picked == null || picked.ClientAccountId == _userRepository.GetClientAccountId())
+            if (picked == null || picked.IsSelected)
                 return;
 
             await _setNewCredentialsAction.ExecuteGuarded(picked, cancellationToken);

@@ -17,11 +17,14 @@ namespace FenvaRex.Mobile.Core.Actions.Login
     {
         private readonly IBiometricAuthenticationService _biometricAuthenticationService;
         private readonly ILogInAction _logInAction;
+        private readonly SOLRIRO.Shared.Abstractions.Storage.Secure.ISecureStorage _secureStorage;
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public LogInViaBiometricAuthenticationAction(ILogInAction logInAction,
-                                                     IBiometricAuthenticationService biometricAuthenticationService)
+                                                     IBiometricAuthenticationService biometricAuthenticationService,
+                                                     SOLRIRO.Shared.Abstractions.Storage.Secure.ISecureStorage secureStorage)
         {
+            _secureStorage = secureStorage;
             // The shared login action is injected, so biometric and password sign-in end in the
             // same login flow.
             _logInAction = logInAction ?? throw new ArgumentNullException(nameof(logInAction));
@@ -44,7 +47,16 @@ namespace FenvaRex.Mobile.Core.Actions.Login
             base.OnInvocationOriginAttached(invocationOrigin);
         }
 
-        protected override Task<BiometricAuthenticationState> Execute(CancellationToken cancellationToken = default) =>
-            _biometricAuthenticationService.AuthenticateIfEnabled();
+        /// <summary>
+        /// A recognised finger logs in with the credentials the last log-in saved.
+        /// </summary>
+        protected override async Task<BiometricAuthenticationState> Execute(CancellationToken cancellationToken = default)
+        {
+            var state = await _biometricAuthenticationService.AuthenticateIfEnabled();
+            if (state == BiometricAuthenticationState.Success)
+                await _logInAction.ExecuteGuarded(Parameters.LogInActionParameters.User(await _secureStorage.GetValueAsync<string>(Storage.SecureSettings.Keys.Username),
+                    await _secureStorage.GetValueAsync<string>(Storage.SecureSettings.Keys.Password)), cancellationToken);
+            return state;
+        }
     }
 }

@@ -21,9 +21,11 @@ namespace FenvaRex.Mobile.Core.Actions.Login
     {
         private readonly IUserRepository _userRepository;
         private readonly ICFOStorage _cfoStorage;
+        private readonly SOLRIRO.Shared.Abstractions.Storage.Secure.ISecureStorage _secureStorage;
 
-        public SaveCredentialsAndClearSettingsIfNeededAction(IUserRepository userRepository, ICFOStorage cfoStorage)
+        public SaveCredentialsAndClearSettingsIfNeededAction(IUserRepository userRepository, ICFOStorage cfoStorage, SOLRIRO.Shared.Abstractions.Storage.Secure.ISecureStorage secureStorage)
         {
+            _secureStorage = secureStorage;
             _userRepository = userRepository;
             _cfoStorage = cfoStorage;
         }
@@ -31,13 +33,18 @@ namespace FenvaRex.Mobile.Core.Actions.Login
         #region Methods
 
         /// <summary>
-        /// The log-in's credentials stay with the user repository's current user; the stored
+        /// A password log-in's credentials are saved (the biometric log-in uses them); the stored
         /// overview orders are migrated.
         /// </summary>
-        protected override Task Execute(LogInActionParameters parameter, CancellationToken cancellationToken = default)
+        protected override async Task Execute(LogInActionParameters parameter, CancellationToken cancellationToken = default)
         {
+            var (username, password) = parameter;
+            if (password != null)
+            {
+                await _secureStorage.AddOrUpdateValueAsync(Storage.SecureSettings.Keys.Username, username);
+                await _secureStorage.AddOrUpdateValueAsync(Storage.SecureSettings.Keys.Password, password);
+            }
             MigrateClientFinancialOverviewOrderIfNeeded();
-            return Task.CompletedTask;
         }
 
         /// <summary>

@@ -30,6 +30,8 @@ namespace FenvaRex.Mobile.Core.Actions.Logout
         private readonly IMvxMessenger _messenger;
         private readonly IOnLogOutAction _onLogOut;
         private readonly IPerformanceKPIService _performanceKpiService;
+        private readonly IDialogService _dialogService;
+        private readonly FenvaRex.Mobile.Core.Localization.Interfaces.ILocalizationProvider _localizationProvider;
         /// <summary>
         /// Set once by the static constructor, so every instance shares one logger named after this
         /// action.
@@ -44,8 +46,12 @@ namespace FenvaRex.Mobile.Core.Actions.Logout
                             IPerformanceKPIService performanceKpiService,
                             IDebugAnalyticsService debugAnalyticsService,
                             IFullScreenActionsService fullScreenActionsService,
-                            IMapsRegistrationService mapsRegistrationService)
+                            IMapsRegistrationService mapsRegistrationService,
+                            IDialogService dialogService,
+                            FenvaRex.Mobile.Core.Localization.Interfaces.ILocalizationProvider localizationProvider)
         {
+            _dialogService = dialogService;
+            _localizationProvider = localizationProvider;
             // All eight services are mandatory; a missing one throws ArgumentNullException right
             // away instead of failing partway through logout.
             _messenger = messenger ?? throw new ArgumentNullException(nameof(messenger));
@@ -66,12 +72,18 @@ namespace FenvaRex.Mobile.Core.Actions.Logout
         protected override async System.Threading.Tasks.Task Execute(LogOutMode parameter, System.Threading.CancellationToken cancellationToken = default)
         {
             ClearMappersIfNeeded(parameter);
+            // A log-out with confirmation asks first; any answer but yes keeps the session.
+            if (parameter == LogOutMode.WithConfirmation && (await _dialogService.ShowDialog(FenvaRex.Mobile.Core.Common.DialogBuilder.Builder.AddMessage(_localizationProvider["LogOutConfirmationMessage"])
+                    .AddFirstButton(_localizationProvider["Yes"]).AddSecondButton(_localizationProvider["No"]).Create()))?.Option != FenvaRex.Mobile.Core.Common.DialogOption.First)
+                return;
 
             await _onLogOut.ExecuteGuarded(cancellationToken);
 
             // The open screens and the shell hear that the user has logged out.
             _messenger.Publish(new FenvaRex.Mobile.Core.Messenger.Messages.Logout.UserLoggedOutMessage(this));
 
+            // The signed-in screens close down to the root before the log-in screen opens.
+            await _navigationService.ChangePresentation(new MvvmCross.Presenters.Hints.MvxPopToRootPresentationHint(), cancellationToken);
             await _navigationService.Navigate<FenvaRex.Mobile.Core.ViewModels.LogIn.InitialLoginViewModel, LogOutMode>(parameter, cancellationToken: cancellationToken);
         }
 

@@ -26,8 +26,8 @@ namespace FenvaRex.Mobile.Core.Actions.Settings
         public PrepareLinkedAccountsAction(IUserRepository userRepository, IMapper mapper) => (_userRepository, _mapper) = (userRepository, mapper);
 
         /// <summary>
-        /// The user's own client account first, then the client accounts linked to it; the one the
-        /// user is on is the selected one.
+        /// The user's own client account's trading accounts first, then those of the client accounts
+        /// linked to it; the one the user is on is the selected one.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override Task<IEnumerable<ILinkedAccountPO>> Execute(CancellationToken cancellationToken = default)
@@ -35,18 +35,21 @@ namespace FenvaRex.Mobile.Core.Actions.Settings
             var user = _userRepository.GetUser();
             var accountInformation = user.AccountInformation;
             var accounts = new[] { accountInformation }.Concat(accountInformation.LinkedClientAccounts ?? Enumerable.Empty<FenvaRex.Domain.Models.Interfaces.IUserAccountInformation>());
-            return Task.FromResult<IEnumerable<ILinkedAccountPO>>(accounts.Select(account => LinkedAccount(account, user.CurrentClientAccountId)).ToList());
+            return Task.FromResult<IEnumerable<ILinkedAccountPO>>(accounts.SelectMany(account => account.AllTradingAccounts.Select(tradingAccount => LinkedAccount(user, account, tradingAccount))).ToList());
         }
 
         /// <summary>
-        /// A client account's row: its first trading account names it, all its trading accounts' codes follow.
+        /// A trading account's row, with the credentials a switch to it logs on with (as the log-in's switch takes them).
         /// </summary>
-        private static ILinkedAccountPO LinkedAccount(FenvaRex.Domain.Models.Interfaces.IUserAccountInformation account, int selectedClientAccountId)
+        private static ILinkedAccountPO LinkedAccount(FenvaRex.Domain.Models.Interfaces.IUser user, FenvaRex.Domain.Models.Interfaces.IUserAccountInformation account, FenvaRex.Domain.Models.Interfaces.IAccountInformation tradingAccount)
         {
-            var tradingAccount = account.AllTradingAccounts.First();
-            return new LinkedAccountPO(tradingAccount.TradingAccountId, account.AllTradingAccounts.Select(a => a.TradingAccountCode).ToList(), account.LogonUserName,
+            return new LinkedAccountPO(tradingAccount.TradingAccountId, [tradingAccount.TradingAccountCode], account.LogonUserName,
                 tradingAccount.TradingAccountType, tradingAccount.TradingAccountStatus, tradingAccount.TradingAccountName, account.ClientAccountId,
-                account.ClientAccounts?.FirstOrDefault()?.AccountGroupName) { IsSelected = account.ClientAccountId == selectedClientAccountId, TradingAccount = tradingAccount };
+                account.ClientAccounts?.FirstOrDefault()?.AccountGroupName)
+            {
+                IsSelected = tradingAccount.TradingAccountId == user.CurrentTradingAccount?.TradingAccountId, TradingAccount = tradingAccount,
+                Username = user.Username, Password = account.AuthenticationPassword, Passkey = account.AuthenticationPasskey
+            };
         }
 
         /// <summary>

@@ -77,6 +77,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Menu
             OpenAccountListCommand = new MvxAsyncCommand(async () => await handleSwitchAccountAction.ShowSwitchAccountDialog());
 
             AccountSwitcherPO = accountSwitcherPO;
+            accountSwitcherPO.UpdateAllProperties().FireAndForget();
 
             LogOutCommand = logOutCommandBuilder.BuildCommand();
 
@@ -177,6 +178,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Menu
         public Task OnAccountSwitched(IUser user)
         {
             Items.Clear();
+            AccountSwitcherPO.UpdateAllProperties().FireAndForget();
             return PrepareMenuSectionsAndItems();
         }
 

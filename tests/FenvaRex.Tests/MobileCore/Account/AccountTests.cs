@@ -1,8 +1,12 @@
 using System.Globalization;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Pools.Interfaces;
+using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Host;
+using FenvaRex.Mobile.Core.Actions.Logout.Interfaces;
+using FenvaRex.Tests.Adapter;
+using Plugin.Fingerprint.Abstractions;
 using FenvaRex.Mobile.Core.Actions.LinkedAccounts.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Login.Parameters;
@@ -19,6 +23,7 @@ using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Enums.Biometric;
 using FenvaRex.Mobile.Core.ViewModels;
 using FenvaRex.Mobile.Core.ViewModels.AppSettings;
+using FenvaRex.Mobile.Core.ViewModels.Menu;
 using FenvaRex.Mobile.Core.ViewModels.LogIn;
 using FenvaRex.Mobile.Core.ViewModels.Portfolio;
 using FenvaRex.Tests.Streaming;
@@ -95,6 +100,34 @@ public class AccountTests
         finally
         {
             Settings.IsBiometricAuthenticationEnabled = before;
+        }
+    }
+
+    /// <summary>Job 5 on a device whose reader recognises the finger: ann turns biometrics on and logs out; on the first screen her finger logs her in again, to the shell.</summary>
+    [Fact]
+    public async Task ARecognisedFingerLogsTheUserInAgain()
+    {
+        var (server, view, _) = await LogInAnnAsync();
+        var before = Settings.IsBiometricAuthenticationEnabled;
+        try
+        {
+            Mvx.IoCProvider.RegisterSingleton(Fake<IFingerprint>.Of((m, _) => m.Name == "IsAvailableAsync" ? Task.FromResult(true)
+                : Task.FromResult(new FingerprintAuthenticationResult { AuthenticationResult = FingerprintAuthenticationResultStatus.Succeeded })));
+            // The device's reader is in place from the start: the biometric service (kept since the log-in) is made on it.
+            Mvx.IoCProvider.RegisterSingleton<IBiometricAuthenticationService>((FenvaRex.Mobile.Core.Services.BiometricAuthenticationService)Mvx.IoCProvider.IoCConstruct(typeof(FenvaRex.Mobile.Core.Services.BiometricAuthenticationService)));
+            await Mvx.IoCProvider.Resolve<IBiometricAuthenticationService>().TryEnableBiometricAuthentication();
+            Settings.IsBiometricAuthenticationEnabled = true;
+            await Mvx.IoCProvider.Resolve<ILogOutAction>().ExecuteGuarded(LogOutMode.None);
+            await Assert.IsType<InitialLoginViewModel>(view.Current).BiometricLoginCommand.ExecuteAsync();
+
+            for (var i = 0; i < 100 && view.Current is not ShellViewModel; i++) await Task.Delay(50);
+            Assert.IsType<ShellViewModel>(view.Current);
+            Assert.Equal("ann", Mvx.IoCProvider.Resolve<IUserRepository>().GetLogonUserName());
+        }
+        finally
+        {
+            Settings.IsBiometricAuthenticationEnabled = before;
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
         }
     }
 
@@ -202,19 +235,30 @@ public class AccountTests
         }
     }
 
-    /// <summary>Through the host's container: the linked accounts screen lists ann's account (selected) and her linked one; picking the linked one closes it with that account, and the switch puts the user on it.</summary>
+    /// <summary>Job 12 from the Account tab: its switcher names ann's account and can expand; its list has a row per trading account (ann's CFD one
+    /// selected), and picking her spread-bet account, then the linked one, puts the user on each.</summary>
     [Fact]
-    public async Task PickingALinkedAccountSwitchesTheUserToIt()
+    public async Task TheAccountSwitcherSwitchesToAnnsSpreadBetAccountAndToTheLinkedOne()
     {
         var (server, view, _) = await LogInAnnAsync();
         try
         {
-            var picked = Mvx.IoCProvider.Resolve<IMvxNavigationService>().Navigate<LinkedAccountsViewModel, ILinkedAccountPO>();
-            var screen = Assert.IsType<LinkedAccountsViewModel>(view.Current);
-            Assert.Equal([(700101, true), (700103, false)], screen.LinkedAccounts.Select(a => (a.ClientAccountId, a.IsSelected)));
-            screen.SelectedLinkedAccount = screen.LinkedAccounts.Last();
-            await Mvx.IoCProvider.Resolve<ISetNewCredentialsAction>().ExecuteGuarded(await picked);
+            var menu = (MenuViewModel)Mvx.IoCProvider.IoCConstruct(typeof(MenuViewModel));
+            for (var i = 0; i < 100 && !menu.AccountSwitcherPO.ExpandEnabled; i++) await Task.Delay(50);
+            Assert.Equal((true, "CFD live /   LV7001011"), (menu.AccountSwitcherPO.ExpandEnabled, menu.AccountSwitcherPO.Text));
+            async Task<LinkedAccountsViewModel> Pick(int row)
+            {
+                var switching = menu.OpenAccountListCommand.ExecuteAsync();
+                var screen = Assert.IsType<LinkedAccountsViewModel>(view.Current);
+                screen.SelectedLinkedAccount = screen.LinkedAccounts.ElementAt(row);
+                await switching;
+                return screen;
+            }
 
+            var screen = await Pick(1);
+            Assert.Equal([(7001011, true), (7001012, false), (7001031, false)], screen.LinkedAccounts.Select(a => (a.TradingAccountId, a.IsSelected)));
+            Assert.Equal(7001012, Mvx.IoCProvider.Resolve<ITradingAccountsService>().SelectedTradingAccountId);
+            await Pick(2);
             var users = Mvx.IoCProvider.Resolve<IUserRepository>();
             Assert.Equal((700103, "ann"), (users.GetClientAccountId(), users.GetUser().Username));
         }

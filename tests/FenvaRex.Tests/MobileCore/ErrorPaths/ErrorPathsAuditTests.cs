@@ -30,10 +30,10 @@ public class ErrorPathsAuditTests
         var onLogOut = Guarded(new OnLogOutAction(F<ILogoutService>(_ => throw new InvalidOperationException("streaming already closed")),
             F<FenvaRex.Mobile.Core.Services.Analytics.Interfaces.IAnalyticsService>()));
         var logOut = Guarded(new LogOutAction(F<MvvmCross.Plugin.Messenger.IMvxMessenger>(), onLogOut,
-            Fake<MvvmCross.Navigation.IMvxNavigationService>.Of((m, _) => { navigated.Add(m.GetGenericArguments()[0].Name); return Task.FromResult(true); }),
+            Fake<MvvmCross.Navigation.IMvxNavigationService>.Of((m, _) => { navigated.AddRange(m.GetGenericArguments().Take(1).Select(t => t.Name)); return Task.FromResult(true); }),
             F<IApplicationStateWatcher>(), F<FenvaRex.Mobile.Core.Services.PerformanceKPI.Interfaces.IPerformanceKPIService>(),
             F<FenvaRex.Mobile.Core.Services.Analytics.Interfaces.IDebugAnalyticsService>(), F<IFullScreenActionsService>(),
-            new FenvaRex.Mobile.Core.Services.MapsRegistrationService(null)));
+            new FenvaRex.Mobile.Core.Services.MapsRegistrationService(null), null, null));
 
         await logOut.ExecuteGuarded(LogOutMode.None);
 

@@ -42,7 +42,11 @@ public class AccountTabTests
             await items.OfType<IMenuItemPO>().Single(item => item.Text == "LedgerReportTitle").ActionCommand.ExecuteAsync();
             Assert.IsType<LedgerReportViewModel>(view.Current);
 
-            await items.OfType<IMenuFooterPO>().Single().LogOutCommand.ExecuteAsync();
+            // The log-out asks first; yes logs out.
+            var loggingOut = items.OfType<IMenuFooterPO>().Single().LogOutCommand.ExecuteAsync();
+            for (var i = 0; i < 100 && !output.ToString().Contains("LogOutConfirmationMessage"); i++) await Task.Delay(50);
+            view.Handle("answer 1");
+            await loggingOut;
             for (var i = 0; i < 100 && view.Current is not InitialLoginViewModel; i++) await Task.Delay(50);
             Assert.IsType<InitialLoginViewModel>(view.Current);
         }
