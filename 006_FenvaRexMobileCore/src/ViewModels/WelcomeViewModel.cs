@@ -50,6 +50,15 @@ namespace FenvaRex.Mobile.Core.ViewModels
             Disclaimer = _regionalDisclaimerProvider.GetRegionalDisclaimer(_brandInfoProvider.GetInternalRegion(), System.Globalization.CultureInfo.CurrentUICulture.TwoLetterISOLanguageName);
         }
 
+        /// <summary>
+        /// Once seen, the welcome is not shown at the next starts.
+        /// </summary>
+        public override void ViewStart()
+        {
+            base.ViewStart();
+            Storage.Settings.ShouldShowWelcomeScreen = false;
+        }
+
         #region Command Properties
 
         public IMvxAsyncCommand NavigateToLoginViewModelCommand  => _navigateToLoginViewModelCommand;

@@ -63,6 +63,8 @@ public static class RestApi
         state.PriceTicked += state.CheckTriggers;
 
         // Log-on, two-factor authentication, demo registration and the app's version check: no session yet.
+        // The brand's open-account pages (live and demo) its regional links name.
+        app.MapGet("/apply/{type}", (string type) => Results.Content($"<html><body><h1>Open a {type} account</h1></body></html>", "text/html"));
         app.MapGet("/TradingApi/ClientApplication/VersionInformation", () =>
             Json(new SOLRIRO.FenvaRex.Endpoints.ClientApplication.DTO.VersionInformationResponseDTO { MinimumRequiredVersion = "1.0", LatestVersion = "1.0", UpgradeUrl = "http://127.0.0.1/upgrade" }));
         app.MapPost("/tradingapi/v2/session", async (HttpRequest request) =>
@@ -173,7 +175,7 @@ public static class RestApi
                 ["CryptoProceedsDisclaimer"] = "Crypto sale proceeds settle the next day.",
                 ["popular_markettag"] = tags[^1].Id.ToString(), ["NewsRegion"] = "ENG", ["Allow_Hedge"] = "true", ["Allow_Trailing_Stop"] = "false",
                 ["mobile_Account2FA"] = U(c).TwoFactor.ToString().ToLowerInvariant(), ["EnableFXRateConversion"] = "true",
-                ["isMetaAccount"] = U(c).MetaTrader.ToString().ToLowerInvariant(),
+                ["isMetaAccount"] = U(c).MetaTrader.ToString().ToLowerInvariant(), ["PlatformPIIMessage"] = "true",
                 ["HelpAndSupportLink"] = "https://127.0.0.1/help", ["Mobile_Chat_URL"] = "https://127.0.0.1/chat",
                 ["Shares_ReadMoreLink"] = "https://127.0.0.1/shares/read-more", ["Shares_StartInvestingLink"] = "https://127.0.0.1/shares/start-investing",
                 ["EconomicCalendar_Link"] = "https://127.0.0.1/economic-calendar", ["mobile_accountTab_fundAccount_fundLink"] = "https://127.0.0.1/funding?session={0}&account={1}&user={2}",
@@ -639,11 +641,11 @@ public static class RestApi
 
     private static T AccountInformation<T>(User user, TradingState state) where T : AccountInformationResponseDTO, new() => new()
     {
-        LegalParties = [new LegalPartiesDTO { PartyId = user.ClientAccountId, PersonalEmailAddress = user.Email }],
+        LegalParties = [new LegalPartiesDTO { PartyId = user.ClientAccountId, PersonalEmailAddress = user.Email, IsPiisProvided = !user.PiiDue }],
         AccountHolders = [],
         ClientAccounts = [new ClientAccountDTO
         {
-            ClientAccountId = user.ClientAccountId, ContractId = user.ClientAccountId, ClientAccountCurrency = user.TradingAccounts[0].Currency, CultureId = 1, AccountOperatorId = 1,
+            ClientAccountId = user.ClientAccountId, ContractId = user.ClientAccountId, ClientAccountCurrency = user.TradingAccounts[0].Currency, CultureId = 1, AccountOperatorId = 1, IsMiFidRegulator = user.PiiDue,
             AccountGroupName = user.Demo ? "Demo" : "Live", ClientAccountCreationDate = new ClientAccountCreationDateDTO { Seconds = 1700000000 }
         }],
         TradingAccounts = user.TradingAccounts.Select(a => new TradingAccountDTO

@@ -24,6 +24,8 @@ public class User
     public bool Suspended, Nigo;
     /// <summary>A MetaTrader user: the interesting items say so (isMetaAccount).</summary>
     public bool MetaTrader;
+    /// <summary>A MiFID client who has not given the personal details: the personal-details message is due.</summary>
+    public bool PiiDue;
     public List<TradingAccount> TradingAccounts = [];
     /// <summary>The users whose client accounts are linked to this one (reached on its log-on).</summary>
     public List<string> Linked = [];

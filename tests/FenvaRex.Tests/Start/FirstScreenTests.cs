@@ -22,7 +22,7 @@ namespace FenvaRex.Tests.Start;
 /// <summary>The app start's first-screen choice and the screens it leads to, through the host's start and container.</summary>
 public class FirstScreenTests
 {
-    /// <summary>With first-time set-up on and slides there, welcome comes first even for a signed-in user, and its account and log-in buttons lead on; with it off, the signed-in user gets the shell.</summary>
+    /// <summary>With first-time set-up on and slides there, welcome comes first (once) even for a signed-in user, and its account and log-in buttons lead on; with it off, the signed-in user gets the shell.</summary>
     [Fact]
     public async Task WelcomeComesFirstWhenSetUpIsOnAndThereAreSlidesElseTheShellForASignedInUser()
     {
@@ -38,8 +38,11 @@ public class FirstScreenTests
             FenvaRexAppStart Start(IConfigService c) => new(Mvx.IoCProvider.Resolve<IResolver>(), Mvx.IoCProvider.Resolve<MvvmCross.ViewModels.IMvxApplication>(),
                 Mvx.IoCProvider.Resolve<IMvxNavigationService>(), slides, c, Mvx.IoCProvider.Resolve<IFeatureFlagsService>());
 
+            FenvaRex.Mobile.Core.Storage.Settings.ShouldShowWelcomeScreen = true;
             await Start(setUpOn).StartAsync();
             var welcome = Assert.IsType<WelcomeViewModel>(view.Current);
+            // Once seen, the welcome is not shown at the next starts.
+            Assert.False(FenvaRex.Mobile.Core.Storage.Settings.ShouldShowWelcomeScreen);
             Assert.Same(slide, Assert.Single(welcome.Slides));
             await welcome.NavigateToCreateAnAccount.ExecuteAsync();
             Assert.IsType<AccountOptionsViewModel>(view.Current);

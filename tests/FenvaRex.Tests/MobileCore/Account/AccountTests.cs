@@ -180,6 +180,27 @@ public class AccountTests
         }
     }
 
+    /// <summary>Job 2: rita, a MiFID client without her personal details, is asked at log-in to verify them; "not now" closes the message and its screen, and she lands on the shell.</summary>
+    [Fact]
+    public async Task ADueRegulatoryMessageIsShownAtLogInAndItsScreenCloses()
+    {
+        var output = new StringWriter();
+        var loggingIn = LogInAnnAsync("rita", TextWriter.Synchronized(output));
+        for (var i = 0; i < 400 && !output.ToString().Contains("RegulatoryPIINotNow"); i++) await Task.Delay(50);
+        ((ConsoleView)Mvx.IoCProvider.Resolve<INavigationInformationService>()).Handle("answer 2");
+        var (server, view, _) = await loggingIn;
+        try
+        {
+            Assert.Contains("** RegulatoryPIITitle2: RegulatoryPIIMessage2", output.ToString());
+            Assert.IsType<ShellViewModel>(view.Current);
+            Assert.DoesNotContain(view.NavigationStacks.Single(), screen => screen is RegulatoryMessageViewModel);
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
     /// <summary>Job 14's suspended branch: sam's trading account is closed, so his shell tells him so, and his answer logs him out to the log-in screen.</summary>
     [Fact]
     public async Task ASuspendedUserIsToldAndLoggedOut()

@@ -12,19 +12,13 @@ namespace FenvaRex.Tests.MobileCore.ApplyForAccount;
 
 public class ApplyForAccountTests
 {
-    /// <summary>From the log-in screen (no log-in): the options list the brand's live then demo link; live opens the live account types, and starting the application for the picked one opens its page in the browser.</summary>
+    /// <summary>From the log-in screen (no log-in): the options list the shipped brand's live then demo link; live opens the live account types, and starting the application for the picked one opens its page (on the stand-in server) in the browser.</summary>
     [Fact]
     public async Task LiveOptionLeadsToTheLiveAccountTypesAndOpensThePickedApplication()
     {
         var output = new StringWriter();
         var view = new ConsoleView(TextWriter.Synchronized(output));
         HostStart.Start(view);
-        var links = Mvx.IoCProvider.Resolve<IWebLinksFactory>();
-        Mvx.IoCProvider.RegisterSingleton<IBrandInfoProvider>(new Brand(new()
-        {
-            [OpenAccountLinkType.Standard] = links.CreateSimpleLink("OpenAStandardAccount", "http://127.0.0.1/apply/live"),
-            [OpenAccountLinkType.Demo] = links.CreateSimpleLink("OpenADemoAccount", "http://127.0.0.1/apply/demo"),
-        }));
 
         await Mvx.IoCProvider.Resolve<LoginViewModel>().NavigateToApplyForAccountCommand.ExecuteAsync();
         var options = Assert.IsType<AccountOptionsViewModel>(view.Current);
@@ -39,7 +33,7 @@ public class ApplyForAccountTests
         types.AccountTypeSelectedCommand.Execute(live);
         types.StartApplicationCommand.Execute(null);
         for (var i = 0; i < 100 && !output.ToString().Contains("(browser)"); i++) await Task.Delay(50);
-        Assert.Contains("(browser) http://127.0.0.1/apply/live", output.ToString());
+        Assert.Contains("(browser) http://127.0.0.1:5050/apply/live", output.ToString());
     }
 
     /// <summary>A brand with more than one demo account type offers no single demo option: only the live one.</summary>
