@@ -19,7 +19,8 @@ namespace FenvaRex.Mobile.Core.ViewModels
     /// Full ticket that navigates to a preview step when warning marks are shown and otherwise goes
     /// straight to confirmation.
     /// </summary>
-    public class TradeTicketViewModel : TradeTicketViewModelBase, ITradeTicketViewModel, IInjector<IChangeKnockoutMarketCommandBuilder>
+    public class TradeTicketViewModel : TradeTicketViewModelBase, ITradeTicketViewModel, IInjector<IChangeKnockoutMarketCommandBuilder>,
+        IInjector<FenvaRex.Mobile.Core.Commands.User.Interfaces.IShowNIGOMessageIfNeededCommandBuilder>
     {
         public IKnockoutTradeTicketViewModel KnockoutTradeTicketViewModel { get; set; }
 
@@ -31,6 +32,13 @@ namespace FenvaRex.Mobile.Core.ViewModels
         /// The knockout part's change of market runs through the ticket's command.
         /// </summary>
         public void Inject(IChangeKnockoutMarketCommandBuilder service) => ChangeKnockoutMarketCommand = service.Get(this);
+
+        /// <summary>
+        /// A tap on the disabled place-trade button: the not-in-good-order message, when the user's contract is so.
+        /// </summary>
+        public MvvmCross.Commands.IMvxAsyncCommand ShowNIGOMessageIfNeededCommand { get; private set; }
+
+        public void Inject(FenvaRex.Mobile.Core.Commands.User.Interfaces.IShowNIGOMessageIfNeededCommandBuilder service) => ShowNIGOMessageIfNeededCommand = service.BuildCommand();
 
         public override void ViewStart()
         {

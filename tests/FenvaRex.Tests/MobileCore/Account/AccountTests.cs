@@ -146,15 +146,25 @@ public class AccountTests
         Assert.Equal("http://127.0.0.1:5050/en/forgotten-password?brand=FenvaRex", ((WebBrowserViewModel)view.Current).Url);
     }
 
-    /// <summary>Job 14: nina's contract is not in good order, so her shell shows the NIGO state; ann's does not.</summary>
+    /// <summary>Job 14: nina's contract is not in good order, so her shell shows the NIGO state, and a tap on her trade ticket's disabled button shows the NIGO alert.</summary>
     [Fact]
-    public async Task TheShellOfANigoUserShowsTheNigoState()
+    public async Task TheShellOfANigoUserShowsTheNigoStateAndHerTicketTheNigoAlert()
     {
-        var (server, view, _) = await LogInAnnAsync("nina");
+        var output = new StringWriter();
+        var (server, view, state) = await LogInAnnAsync("nina", TextWriter.Synchronized(output));
         try
         {
             var shell = Assert.IsType<ShellViewModel>(view.Current);
             Assert.True(shell.IsNIGO);
+
+            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.Last().Market.Id);
+            await Mvx.IoCProvider.Resolve<FenvaRex.Mobile.Core.Actions.Transactions.Interfaces.ISearchMarketNavigateToTradeAction>()
+                .ExecuteGuarded(new FenvaRex.Mobile.Core.NavigationParams.NavigateToTradeTicketParams(market, Direction.Sell));
+            var alert = Assert.IsType<TradeTicketViewModel>(view.Current).ShowNIGOMessageIfNeededCommand.ExecuteAsync();
+            for (var i = 0; i < 100 && !output.ToString().Contains("DefaultNIGOMessageTitle"); i++) await Task.Delay(50);
+            view.Handle("answer 2");
+            await alert;
+            Assert.Contains("** DefaultNIGOMessageTitle: DefaultNIGOMessageBody", output.ToString());
         }
         finally
         {
