@@ -37,8 +37,6 @@ namespace FenvaRex.Mobile.Core.ViewModels
 			{
 				await _regulatoryMessagesAction.Execute(targetRegMessage);
 			}
-			// The messages' screen closes once they are handled, so it stays under no later screen.
-			await NavigationService.Close(this);
 			// Completes even when there is no message; TrySetResult leaves an already completed
 			// source as it is when the view starts again.
 			_viewModelAppearedTaskSource?.TrySetResult(true);

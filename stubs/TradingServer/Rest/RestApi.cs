@@ -179,7 +179,7 @@ public static class RestApi
                 ["HelpAndSupportLink"] = "https://127.0.0.1/help", ["Mobile_Chat_URL"] = "https://127.0.0.1/chat",
                 ["Shares_ReadMoreLink"] = "https://127.0.0.1/shares/read-more", ["Shares_StartInvestingLink"] = "https://127.0.0.1/shares/start-investing",
                 ["EconomicCalendar_Link"] = "https://127.0.0.1/economic-calendar", ["mobile_accountTab_fundAccount_fundLink"] = "https://127.0.0.1/funding?session={0}&account={1}&user={2}",
-                ["feedback_process_url"] = "https://127.0.0.1/feedback-survey",
+                ["feedback_process_url"] = "https://127.0.0.1/feedback-survey", ["PromotionsUrl"] = "https://127.0.0.1/promotions",
                 ["Recognia_1"] = "[title:Technical Insights],[link:https://127.0.0.1/research/technical-insights]", ["Autochartist_1"] = "[title:Chart Patterns],[link:https://127.0.0.1/research/chart-patterns]"
             }.Select(kv => new ApiClientApplicationMessageTranslationDTO { Key = kv.Key, Value = kv.Value }).ToArray()
         }));

@@ -37,6 +37,9 @@ namespace FenvaRex.Mobile.Core.ViewModels.AppSettings
                 // stays null when the user closes without picking an account.
                 await NavigationService.Close(this, _selectedLinkedAccount);
             });
+            // Adding an account opens the promotions page in the app's browser.
+            _addLiveAccountCommand = new MvxAsyncCommand(() => NavigationService.Navigate<WebBrowserViewModel, NavigationParams.Interfaces.IWebBrowserPrepareParams>(
+                NavigationParams.WebBrowserPrepareParams.Create(LocalizationProvider["AddAccount"], _url)));
             // The user is read once at construction, so later changes in the repository are not
             // seen by this view model.
             _user = userRepository.GetUser();
@@ -49,6 +52,10 @@ namespace FenvaRex.Mobile.Core.ViewModels.AppSettings
         {
             await base.Initialize();
             LinkedAccounts = (await _prepareLinkedAccountsAction.ExecuteGuarded()).ToList();
+            PrepareUrl();
+            // The large add-account button for a single account, the small one under several.
+            ShowAddAccountButtonForOneAccount = LinkedAccounts.Count == 1;
+            ShowAddAccountButtonForMoreAccounts = LinkedAccounts.Count > 1;
         }
 
         public IReadOnlyCollection<ILinkedAccountPO> LinkedAccounts

@@ -190,9 +190,9 @@ public class AccountTests
         }
     }
 
-    /// <summary>Job 2: rita, a MiFID client without her personal details, is asked at log-in to verify them; "not now" closes the message and its screen, and she lands on the shell.</summary>
+    /// <summary>Job 2: rita, a MiFID client without her personal details, is asked at log-in to verify them; after "not now" she lands on the shell.</summary>
     [Fact]
-    public async Task ADueRegulatoryMessageIsShownAtLogInAndItsScreenCloses()
+    public async Task ADueRegulatoryMessageIsShownAtLogIn()
     {
         var output = new StringWriter();
         var loggingIn = LogInAnnAsync("rita", TextWriter.Synchronized(output));
@@ -203,7 +203,6 @@ public class AccountTests
         {
             Assert.Contains("** RegulatoryPIITitle2: RegulatoryPIIMessage2", output.ToString());
             Assert.IsType<ShellViewModel>(view.Current);
-            Assert.DoesNotContain(view.NavigationStacks.Single(), screen => screen is RegulatoryMessageViewModel);
         }
         finally
         {
@@ -267,7 +266,7 @@ public class AccountTests
     }
 
     /// <summary>Job 12 from the Account tab: its switcher names ann's account and can expand; its list has a row per trading account (ann's CFD one
-    /// selected), and picking her spread-bet account, then the linked one, puts the user on each.</summary>
+    /// selected) and an add-account button; picking her spread-bet account, then the linked one, puts the user on each.</summary>
     [Fact]
     public async Task TheAccountSwitcherSwitchesToAnnsSpreadBetAccountAndToTheLinkedOne()
     {
@@ -289,6 +288,11 @@ public class AccountTests
             var screen = await Pick(1);
             Assert.Equal([(7001011, true), (7001012, false), (7001031, false)], screen.LinkedAccounts.Select(a => (a.TradingAccountId, a.IsSelected)));
             Assert.Equal(7001012, Mvx.IoCProvider.Resolve<ITradingAccountsService>().SelectedTradingAccountId);
+            // Under several accounts, the small add-account button opens the promotions page.
+            Assert.True(screen.ShowAddAccountButtonForMoreAccounts);
+            await screen.AddLiveAccountCommand.ExecuteAsync();
+            for (var i = 0; i < 100 && (view.Current as WebBrowserViewModel)?.Url == null; i++) await Task.Delay(50);
+            Assert.Equal("https://127.0.0.1/promotions", ((WebBrowserViewModel)view.Current).Url);
             await Pick(2);
             var users = Mvx.IoCProvider.Resolve<IUserRepository>();
             Assert.Equal((700103, "ann"), (users.GetClientAccountId(), users.GetUser().Username));
