@@ -71,6 +71,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.LogIn
             IDevOptionsService devOptionsService,
             INavigateToApplyForAccountCommandBuilder navigateToApplyForAccountCommandBuilder,
             IForgottenPasswordTapCommand forgottenPasswordTapCommand,
+            FenvaRex.Mobile.Core.Commands.Login.Interfaces.IForgottenUsernameTapCommand forgottenUsernameTapCommand,
             IDialogService dialogService,
             IMvxMainThreadAsyncDispatcher mainThreadAsyncDispatcher,
             IApplicationInfoProvider applicationInfoProvider,
@@ -90,6 +91,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.LogIn
             LogInCommand = logInCommandBuilder.BuildCommand();
             NavigateToApplyForAccountCommand = navigateToApplyForAccountCommandBuilder.BuildCommand();
             ForgottenPasswordTapCommand = forgottenPasswordTapCommand.BuildCommand();
+            ForgottenUsernameTapCommand = forgottenUsernameTapCommand.BuildCommand();
             UILibraryTapCommand = new MvxAsyncCommand(() => NavigationService.Navigate<UILibrary.Root.UILibraryViewModel>());
             DevOptionsTapCommand = new MvxAsyncCommand(() => NavigationService.Navigate<Dev.DevOptionsViewModel>());
 
@@ -124,6 +126,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.LogIn
 
         public IMvxAsyncCommand ForgottenPasswordTapCommand { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
+        public IMvxAsyncCommand ForgottenUsernameTapCommand { get; }
+
         public IMvxAsyncCommand UILibraryTapCommand { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
         public IMvxAsyncCommand DevOptionsTapCommand { [MethodImpl(MethodImplOptions.NoInlining)] get; }
@@ -140,6 +144,11 @@ namespace FenvaRex.Mobile.Core.ViewModels.LogIn
         /// Read from _configService on each get.
         /// </summary>
         public bool IsForgotPasswordVisible { [MethodImpl(MethodImplOptions.NoInlining)] get => _configService.Current.TryGetValue("EnableForgotPassword", out var value) && bool.Parse(value); }
+
+        /// <summary>
+        /// The forgotten username-or-password link's visibility, under the name the heads bind.
+        /// </summary>
+        public bool ForgotPasswordVisible => IsForgotPasswordVisible;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Prepare(LoginViewModelParameter parameter)

@@ -131,19 +131,23 @@ public class AccountTests
         }
     }
 
-    /// <summary>Job 7: the log-in screen's forgotten-password link opens the brand's reset page, in the device language's culture, in the in-app browser.</summary>
+    /// <summary>Job 7: the log-in screen's forgotten-password link opens the brand's reset page, in the device language's culture, in the in-app browser;
+    /// its forgotten-username link the brand's username page.</summary>
     [Fact]
     public async Task ForgottenPasswordOpensTheBrandsResetPage()
     {
         var view = new ConsoleView(TextWriter.Null);
         HostStart.Start(view);
         var login = Mvx.IoCProvider.Resolve<LoginViewModel>();
-        Assert.True(login.IsForgotPasswordVisible);
+        Assert.True(login.ForgotPasswordVisible);
 
         await login.ForgottenPasswordTapCommand.ExecuteAsync();
 
         for (var i = 0; i < 100 && (view.Current as WebBrowserViewModel)?.Url == null; i++) await Task.Delay(50);
         Assert.Equal("http://127.0.0.1:5050/en/forgotten-password?brand=FenvaRex", ((WebBrowserViewModel)view.Current).Url);
+        await login.ForgottenUsernameTapCommand.ExecuteAsync();
+        for (var i = 0; i < 100 && (view.Current as WebBrowserViewModel)?.Url?.Contains("username") != true; i++) await Task.Delay(50);
+        Assert.StartsWith("http://127.0.0.1:5050/forgotten-username", ((WebBrowserViewModel)view.Current).Url);
     }
 
     /// <summary>Job 14: nina's contract is not in good order, so her shell shows the NIGO state, and a tap on her trade ticket's disabled button shows the NIGO alert.</summary>
