@@ -92,6 +92,12 @@ namespace FenvaRex.Mobile.Core.ViewModels.LogIn
             NavigateToApplyForAccountCommand = navigateToApplyForAccountCommandBuilder.BuildCommand();
             ForgottenPasswordTapCommand = forgottenPasswordTapCommand.BuildCommand();
             ForgottenUsernameTapCommand = forgottenUsernameTapCommand.BuildCommand();
+            // The phone number's country is picked from the region's countries list.
+            OpenCountriesTapCommand = new MvxAsyncCommand(async () =>
+            {
+                var picked = await NavigationService.Navigate<CountriesViewModel, ICountriesViewModelParameter, ICountriesViewModelResult>(new CountriesViewModelParameter(PhoneNumberPO.CountryInfoPO));
+                if (picked?.CountryInfoPO != null) PhoneNumberPO.CountryInfoPO = picked.CountryInfoPO;
+            });
             UILibraryTapCommand = new MvxAsyncCommand(() => NavigationService.Navigate<UILibrary.Root.UILibraryViewModel>());
             DevOptionsTapCommand = new MvxAsyncCommand(() => NavigationService.Navigate<Dev.DevOptionsViewModel>());
 
@@ -127,6 +133,10 @@ namespace FenvaRex.Mobile.Core.ViewModels.LogIn
         public IMvxAsyncCommand ForgottenPasswordTapCommand { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
         public IMvxAsyncCommand ForgottenUsernameTapCommand { get; }
+
+        public IMvxAsyncCommand OpenCountriesTapCommand { get; }
+
+        public PresentationObjects.Login.Interfaces.IPhoneNumberPO PhoneNumberPO { get; } = new PresentationObjects.Login.PhoneNumberPO();
 
         public IMvxAsyncCommand UILibraryTapCommand { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 

@@ -150,6 +150,24 @@ public class AccountTests
         Assert.StartsWith("http://127.0.0.1:5050/forgotten-username", ((WebBrowserViewModel)view.Current).Url);
     }
 
+    /// <summary>Job 11's country step: the log-in screen's country code opens the region's countries list; the country picked there is the phone number's.</summary>
+    [Fact]
+    public async Task TheCountryPickedInTheCountriesListIsThePhoneNumbers()
+    {
+        var view = new ConsoleView(TextWriter.Null);
+        HostStart.Start(view);
+        var login = Mvx.IoCProvider.Resolve<LoginViewModel>();
+
+        var picking = login.OpenCountriesTapCommand.ExecuteAsync();
+        var countries = Assert.IsType<CountriesViewModel>(view.Current);
+        for (var i = 0; i < 100 && countries.Countries == null; i++) await Task.Delay(50);
+        countries.SelectedCountry = countries.Countries.Single(country => country.Code == "IE");
+        await countries.CloseCountriesListCommand.ExecuteAsync();
+        await picking;
+
+        Assert.Equal("+353", login.PhoneNumberPO.CountryInfoPO.DialingCode);
+    }
+
     /// <summary>Job 14: nina's contract is not in good order, so her shell shows the NIGO state, and a tap on her trade ticket's disabled button shows the NIGO alert.</summary>
     [Fact]
     public async Task TheShellOfANigoUserShowsTheNigoStateAndHerTicketTheNigoAlert()
