@@ -71,6 +71,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.LogIn
             IDevOptionsService devOptionsService,
             INavigateToApplyForAccountCommandBuilder navigateToApplyForAccountCommandBuilder,
             IForgottenPasswordTapCommand forgottenPasswordTapCommand,
+            FenvaRex.Mobile.Core.Commands.Login.Interfaces.IForgottenUsernameTapCommand forgottenUsernameTapCommand,
             IDialogService dialogService,
             IMvxMainThreadAsyncDispatcher mainThreadAsyncDispatcher,
             IApplicationInfoProvider applicationInfoProvider,
@@ -90,6 +91,13 @@ namespace FenvaRex.Mobile.Core.ViewModels.LogIn
             LogInCommand = logInCommandBuilder.BuildCommand();
             NavigateToApplyForAccountCommand = navigateToApplyForAccountCommandBuilder.BuildCommand();
             ForgottenPasswordTapCommand = forgottenPasswordTapCommand.BuildCommand();
+            ForgottenUsernameTapCommand = forgottenUsernameTapCommand.BuildCommand();
+            // The phone number's country is picked from the region's countries list.
+            OpenCountriesTapCommand = new MvxAsyncCommand(async () =>
+            {
+                var picked = await NavigationService.Navigate<CountriesViewModel, ICountriesViewModelParameter, ICountriesViewModelResult>(new CountriesViewModelParameter(PhoneNumberPO.CountryInfoPO));
+                if (picked?.CountryInfoPO != null) PhoneNumberPO.CountryInfoPO = picked.CountryInfoPO;
+            });
             UILibraryTapCommand = new MvxAsyncCommand(() => NavigationService.Navigate<UILibrary.Root.UILibraryViewModel>());
             DevOptionsTapCommand = new MvxAsyncCommand(() => NavigationService.Navigate<Dev.DevOptionsViewModel>());
 
@@ -124,6 +132,12 @@ namespace FenvaRex.Mobile.Core.ViewModels.LogIn
 
         public IMvxAsyncCommand ForgottenPasswordTapCommand { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
+        public IMvxAsyncCommand ForgottenUsernameTapCommand { get; }
+
+        public IMvxAsyncCommand OpenCountriesTapCommand { get; }
+
+        public PresentationObjects.Login.Interfaces.IPhoneNumberPO PhoneNumberPO { get; } = new PresentationObjects.Login.PhoneNumberPO();
+
         public IMvxAsyncCommand UILibraryTapCommand { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
         public IMvxAsyncCommand DevOptionsTapCommand { [MethodImpl(MethodImplOptions.NoInlining)] get; }
@@ -140,6 +154,11 @@ namespace FenvaRex.Mobile.Core.ViewModels.LogIn
         /// Read from _configService on each get.
         /// </summary>
         public bool IsForgotPasswordVisible { [MethodImpl(MethodImplOptions.NoInlining)] get => _configService.Current.TryGetValue("EnableForgotPassword", out var value) && bool.Parse(value); }
+
+        /// <summary>
+        /// The forgotten username-or-password link's visibility, under the name the heads bind.
+        /// </summary>
+        public bool ForgotPasswordVisible => IsForgotPasswordVisible;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Prepare(LoginViewModelParameter parameter)

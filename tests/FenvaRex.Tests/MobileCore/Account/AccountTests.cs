@@ -1,8 +1,12 @@
 using System.Globalization;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Pools.Interfaces;
+using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Host;
+using FenvaRex.Mobile.Core.Actions.Logout.Interfaces;
+using FenvaRex.Tests.Adapter;
+using Plugin.Fingerprint.Abstractions;
 using FenvaRex.Mobile.Core.Actions.LinkedAccounts.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Login.Parameters;
@@ -19,6 +23,7 @@ using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Enums.Biometric;
 using FenvaRex.Mobile.Core.ViewModels;
 using FenvaRex.Mobile.Core.ViewModels.AppSettings;
+using FenvaRex.Mobile.Core.ViewModels.Menu;
 using FenvaRex.Mobile.Core.ViewModels.LogIn;
 using FenvaRex.Mobile.Core.ViewModels.Portfolio;
 using FenvaRex.Tests.Streaming;
@@ -98,30 +103,128 @@ public class AccountTests
         }
     }
 
-    /// <summary>Job 7: the log-in screen's forgotten-password link opens the brand's reset page, in the device language's culture, in the in-app browser.</summary>
+    /// <summary>Job 5 on a device whose reader recognises the finger: ann turns biometrics on and logs out; on the first screen her finger logs her in again, to the shell.</summary>
+    [Fact]
+    public async Task ARecognisedFingerLogsTheUserInAgain()
+    {
+        var (server, view, _) = await LogInAnnAsync();
+        var before = Settings.IsBiometricAuthenticationEnabled;
+        try
+        {
+            Mvx.IoCProvider.RegisterSingleton(Fake<IFingerprint>.Of((m, _) => m.Name == "IsAvailableAsync" ? Task.FromResult(true)
+                : Task.FromResult(new FingerprintAuthenticationResult { AuthenticationResult = FingerprintAuthenticationResultStatus.Succeeded })));
+            // The device's reader is in place from the start: the biometric service (kept since the log-in) is made on it.
+            Mvx.IoCProvider.RegisterSingleton<IBiometricAuthenticationService>((FenvaRex.Mobile.Core.Services.BiometricAuthenticationService)Mvx.IoCProvider.IoCConstruct(typeof(FenvaRex.Mobile.Core.Services.BiometricAuthenticationService)));
+            await Mvx.IoCProvider.Resolve<IBiometricAuthenticationService>().TryEnableBiometricAuthentication();
+            Settings.IsBiometricAuthenticationEnabled = true;
+            await Mvx.IoCProvider.Resolve<ILogOutAction>().ExecuteGuarded(LogOutMode.None);
+            await Assert.IsType<InitialLoginViewModel>(view.Current).BiometricLoginCommand.ExecuteAsync();
+
+            for (var i = 0; i < 100 && view.Current is not ShellViewModel; i++) await Task.Delay(50);
+            Assert.IsType<ShellViewModel>(view.Current);
+            Assert.Equal("ann", Mvx.IoCProvider.Resolve<IUserRepository>().GetLogonUserName());
+        }
+        finally
+        {
+            Settings.IsBiometricAuthenticationEnabled = before;
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>Job 7: the log-in screen's forgotten-password link opens the brand's reset page, in the device language's culture, in the in-app browser;
+    /// its forgotten-username link the brand's username page.</summary>
     [Fact]
     public async Task ForgottenPasswordOpensTheBrandsResetPage()
     {
         var view = new ConsoleView(TextWriter.Null);
         HostStart.Start(view);
         var login = Mvx.IoCProvider.Resolve<LoginViewModel>();
-        Assert.True(login.IsForgotPasswordVisible);
+        Assert.True(login.ForgotPasswordVisible);
 
         await login.ForgottenPasswordTapCommand.ExecuteAsync();
 
         for (var i = 0; i < 100 && (view.Current as WebBrowserViewModel)?.Url == null; i++) await Task.Delay(50);
         Assert.Equal("http://127.0.0.1:5050/en/forgotten-password?brand=FenvaRex", ((WebBrowserViewModel)view.Current).Url);
+        await login.ForgottenUsernameTapCommand.ExecuteAsync();
+        for (var i = 0; i < 100 && (view.Current as WebBrowserViewModel)?.Url?.Contains("username") != true; i++) await Task.Delay(50);
+        Assert.StartsWith("http://127.0.0.1:5050/forgotten-username", ((WebBrowserViewModel)view.Current).Url);
     }
 
-    /// <summary>Job 14: nina's contract is not in good order, so her shell shows the NIGO state; ann's does not.</summary>
+    /// <summary>Job 11's country step: the log-in screen's country code opens the region's countries list; the country picked there is the phone number's.</summary>
     [Fact]
-    public async Task TheShellOfANigoUserShowsTheNigoState()
+    public async Task TheCountryPickedInTheCountriesListIsThePhoneNumbers()
     {
-        var (server, view, _) = await LogInAnnAsync("nina");
+        var view = new ConsoleView(TextWriter.Null);
+        HostStart.Start(view);
+        var login = Mvx.IoCProvider.Resolve<LoginViewModel>();
+
+        var picking = login.OpenCountriesTapCommand.ExecuteAsync();
+        var countries = Assert.IsType<CountriesViewModel>(view.Current);
+        for (var i = 0; i < 100 && countries.Countries == null; i++) await Task.Delay(50);
+        countries.SelectedCountry = countries.Countries.Single(country => country.Code == "IE");
+        await countries.CloseCountriesListCommand.ExecuteAsync();
+        await picking;
+
+        Assert.Equal("+353", login.PhoneNumberPO.CountryInfoPO.DialingCode);
+    }
+
+    /// <summary>Job 14: nina's contract is not in good order, so her shell shows the NIGO state, and a tap on her trade ticket's disabled button shows the NIGO alert.</summary>
+    [Fact]
+    public async Task TheShellOfANigoUserShowsTheNigoStateAndHerTicketTheNigoAlert()
+    {
+        var output = new StringWriter();
+        var (server, view, state) = await LogInAnnAsync("nina", TextWriter.Synchronized(output));
         try
         {
             var shell = Assert.IsType<ShellViewModel>(view.Current);
             Assert.True(shell.IsNIGO);
+
+            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.Last().Market.Id);
+            await Mvx.IoCProvider.Resolve<FenvaRex.Mobile.Core.Actions.Transactions.Interfaces.ISearchMarketNavigateToTradeAction>()
+                .ExecuteGuarded(new FenvaRex.Mobile.Core.NavigationParams.NavigateToTradeTicketParams(market, Direction.Sell));
+            var alert = Assert.IsType<TradeTicketViewModel>(view.Current).ShowNIGOMessageIfNeededCommand.ExecuteAsync();
+            for (var i = 0; i < 100 && !output.ToString().Contains("DefaultNIGOMessageTitle"); i++) await Task.Delay(50);
+            view.Handle("answer 2");
+            await alert;
+            Assert.Contains("** DefaultNIGOMessageTitle: DefaultNIGOMessageBody", output.ToString());
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>Job 13: dan's contract is a demo one, so his shell stays open and his portfolio tab shows the demo state, not a real client's.</summary>
+    [Fact]
+    public async Task DansPortfolioShowsTheDemoState()
+    {
+        var (server, view, _) = await LogInAnnAsync("dan");
+        try
+        {
+            Assert.IsType<ShellViewModel>(view.Current);
+            view.Handle("tab 1");
+            var portfolio = Assert.IsType<PortfolioViewModel>(view.Current);
+            Assert.Equal((true, false), (portfolio.IsDemoAccount, portfolio.IsRealClient));
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>Job 2: rita, a MiFID client without her personal details, is asked at log-in to verify them; after "not now" she lands on the shell.</summary>
+    [Fact]
+    public async Task ADueRegulatoryMessageIsShownAtLogIn()
+    {
+        var output = new StringWriter();
+        var loggingIn = LogInAnnAsync("rita", TextWriter.Synchronized(output));
+        for (var i = 0; i < 400 && !output.ToString().Contains("RegulatoryPIINotNow"); i++) await Task.Delay(50);
+        ((ConsoleView)Mvx.IoCProvider.Resolve<INavigationInformationService>()).Handle("answer 2");
+        var (server, view, _) = await loggingIn;
+        try
+        {
+            Assert.Contains("** RegulatoryPIITitle2: RegulatoryPIIMessage2", output.ToString());
+            Assert.IsType<ShellViewModel>(view.Current);
         }
         finally
         {
@@ -184,19 +287,35 @@ public class AccountTests
         }
     }
 
-    /// <summary>Through the host's container: the linked accounts screen lists ann's account (selected) and her linked one; picking the linked one closes it with that account, and the switch puts the user on it.</summary>
+    /// <summary>Job 12 from the Account tab: its switcher names ann's account and can expand; its list has a row per trading account (ann's CFD one
+    /// selected) and an add-account button; picking her spread-bet account, then the linked one, puts the user on each.</summary>
     [Fact]
-    public async Task PickingALinkedAccountSwitchesTheUserToIt()
+    public async Task TheAccountSwitcherSwitchesToAnnsSpreadBetAccountAndToTheLinkedOne()
     {
         var (server, view, _) = await LogInAnnAsync();
         try
         {
-            var picked = Mvx.IoCProvider.Resolve<IMvxNavigationService>().Navigate<LinkedAccountsViewModel, ILinkedAccountPO>();
-            var screen = Assert.IsType<LinkedAccountsViewModel>(view.Current);
-            Assert.Equal([(700101, true), (700103, false)], screen.LinkedAccounts.Select(a => (a.ClientAccountId, a.IsSelected)));
-            screen.SelectedLinkedAccount = screen.LinkedAccounts.Last();
-            await Mvx.IoCProvider.Resolve<ISetNewCredentialsAction>().ExecuteGuarded(await picked);
+            var menu = (MenuViewModel)Mvx.IoCProvider.IoCConstruct(typeof(MenuViewModel));
+            for (var i = 0; i < 100 && !menu.AccountSwitcherPO.ExpandEnabled; i++) await Task.Delay(50);
+            Assert.Equal((true, "CFD live /   LV7001011"), (menu.AccountSwitcherPO.ExpandEnabled, menu.AccountSwitcherPO.Text));
+            async Task<LinkedAccountsViewModel> Pick(int row)
+            {
+                var switching = menu.OpenAccountListCommand.ExecuteAsync();
+                var screen = Assert.IsType<LinkedAccountsViewModel>(view.Current);
+                screen.SelectedLinkedAccount = screen.LinkedAccounts.ElementAt(row);
+                await switching;
+                return screen;
+            }
 
+            var screen = await Pick(1);
+            Assert.Equal([(7001011, true), (7001012, false), (7001031, false)], screen.LinkedAccounts.Select(a => (a.TradingAccountId, a.IsSelected)));
+            Assert.Equal(7001012, Mvx.IoCProvider.Resolve<ITradingAccountsService>().SelectedTradingAccountId);
+            // Under several accounts, the small add-account button opens the promotions page.
+            Assert.True(screen.ShowAddAccountButtonForMoreAccounts);
+            await screen.AddLiveAccountCommand.ExecuteAsync();
+            for (var i = 0; i < 100 && (view.Current as WebBrowserViewModel)?.Url == null; i++) await Task.Delay(50);
+            Assert.Equal("https://127.0.0.1/promotions", ((WebBrowserViewModel)view.Current).Url);
+            await Pick(2);
             var users = Mvx.IoCProvider.Resolve<IUserRepository>();
             Assert.Equal((700103, "ann"), (users.GetClientAccountId(), users.GetUser().Username));
         }
