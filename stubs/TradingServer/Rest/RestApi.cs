@@ -62,6 +62,9 @@ public static class RestApi
         tags.Add((1000374, "Popular", tags.SelectMany(t => t.Markets).ToList()));
         state.PriceTicked += state.CheckTriggers;
 
+        // The market web pages of the overview's information and research tabs.
+        app.MapGet("/pages/{page}", (string page, int market, string culture) => Results.Content($"<html><body><h1>{page}</h1><p>Market {market} ({culture})</p></body></html>", "text/html"));
+
         // Log-on, two-factor authentication, demo registration and the app's version check: no session yet.
         app.MapGet("/TradingApi/ClientApplication/VersionInformation", () =>
             Json(new SOLRIRO.FenvaRex.Endpoints.ClientApplication.DTO.VersionInformationResponseDTO { MinimumRequiredVersion = "1.0", LatestVersion = "1.0", UpgradeUrl = "http://127.0.0.1/upgrade" }));
@@ -178,6 +181,7 @@ public static class RestApi
                 ["Shares_ReadMoreLink"] = "https://127.0.0.1/shares/read-more", ["Shares_StartInvestingLink"] = "https://127.0.0.1/shares/start-investing",
                 ["EconomicCalendar_Link"] = "https://127.0.0.1/economic-calendar", ["mobile_accountTab_fundAccount_fundLink"] = "https://127.0.0.1/funding?session={0}&account={1}&user={2}",
                 ["feedback_process_url"] = "https://127.0.0.1/feedback-survey",
+                ["MarketInformationUrl"] = $"http://{c.Request.Host}/pages/market-information?market={{0}}", ["TradingCentralWidgetUrl"] = $"http://{c.Request.Host}/pages/research?market={{0}}",
                 ["Recognia_1"] = "[title:Technical Insights],[link:https://127.0.0.1/research/technical-insights]", ["Autochartist_1"] = "[title:Chart Patterns],[link:https://127.0.0.1/research/chart-patterns]"
             }.Select(kv => new ApiClientApplicationMessageTranslationDTO { Key = kv.Key, Value = kv.Value }).ToArray()
         }));

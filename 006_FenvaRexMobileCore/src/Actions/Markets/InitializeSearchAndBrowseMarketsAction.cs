@@ -31,13 +31,15 @@ namespace FenvaRex.Mobile.Core.Actions.Markets
         private readonly IMarketsRepository _marketsRepository;
         private readonly IDeviceInfoService _deviceInfoService;
         private readonly IUserRepository _userRepository;
+        private readonly IMarketOnWatchlistAvailableCheckAction _marketOnWatchlistAvailableCheckAction;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public InitializeSearchAndBrowseMarketsAction(
             IMarketsRepository marketsRepository,
             IDeviceInfoService deviceInfoService,
             IMapper mapper,
-            IUserRepository userRepository)
+            IUserRepository userRepository,
+            IMarketOnWatchlistAvailableCheckAction marketOnWatchlistAvailableCheckAction)
         {
             // The dependencies are stored unchecked. Device info and the user repository are kept
             // alongside the markets repository and mapper.
@@ -45,6 +47,7 @@ namespace FenvaRex.Mobile.Core.Actions.Markets
             _deviceInfoService = deviceInfoService;
             _mapper = mapper;
             _userRepository = userRepository;
+            _marketOnWatchlistAvailableCheckAction = marketOnWatchlistAvailableCheckAction;
         }
 
         /// <summary>
@@ -74,6 +77,7 @@ namespace FenvaRex.Mobile.Core.Actions.Markets
                 : await _marketsRepository.GetMarketsByTagId(tagId, count, cancellationToken);
             MarketsObservableList = new CiObservableCollection<IPOBase>(markets.GetMarkets().Select(_mapper.Map<IMarket, IMarketPO>));
             InitializeAllMarkets();
+            _marketOnWatchlistAvailableCheckAction.Run(MarketsObservableList.OfType<IMarketPO>().ToList());
         }
 
         /// <summary>

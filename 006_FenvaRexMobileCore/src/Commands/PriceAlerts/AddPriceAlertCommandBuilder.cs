@@ -10,6 +10,8 @@ using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using FenvaRex.Mobile.Core.NavigationParams;
+using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using MvvmCross.Navigation;
 
 namespace FenvaRex.Mobile.Core.Commands.PriceAlerts
@@ -54,6 +56,6 @@ namespace FenvaRex.Mobile.Core.Commands.PriceAlerts
         /// From the alerts list the alert's market is picked first, in the market search.
         /// </summary>
         protected override Task ExecuteCommandAction(CancellationToken cancellationToken = default) =>
-            _navigationService.Navigate<SearchMarketsViewModel>(cancellationToken: cancellationToken);
+            _navigationService.Navigate<SearchMarketsViewModel, ISearchMarketPrepareParam>(new SearchMarketPrepareParam { IsForPriceAlertCreation = true }, cancellationToken: cancellationToken);
     }
 }

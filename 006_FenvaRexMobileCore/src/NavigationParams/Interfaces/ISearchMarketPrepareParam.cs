@@ -14,5 +14,10 @@ namespace FenvaRex.Mobile.Core.NavigationParams.Interfaces
         /// The term to search for when the screen opens, if any.
         /// </summary>
         string SearchText { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+
+        /// <summary>
+        /// A market picked in this search opens a new price alert for it.
+        /// </summary>
+        bool IsForPriceAlertCreation { get; }
     }
 }

@@ -5,6 +5,8 @@ using FenvaRex.Mobile.Core.Enums.UILibrary.States.Common;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
+using FenvaRex.Mobile.Core.PresentationObjects.Market.CommandHolders.Interfaces;
+using MvvmCross;
 using MvvmCross.Commands;
 
 namespace FenvaRex.Mobile.Core.PresentationObjects.Market
@@ -23,6 +25,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market
         private bool _subscribed;
         private string _name;
         private bool _onWatchlist;
+        private IMarketPOCommandsHolder _commands;
 
         /// <summary>
         /// A light row with no market, shown while the real markets load.
@@ -72,6 +75,25 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market
         public IMvxAsyncCommand<IMarketPO> AddToWatchlistCommand { get; set; }
 
         public IMvxAsyncCommand<IMarketPO> AddToWatchlistSwipeMenuCommand => AddToWatchlistCommand;
+
+        /// <summary>
+        /// The row's menu, buy and sell commands, made on first use.
+        /// </summary>
+        private IMarketPOCommandsHolder Commands => _commands ??= Mvx.IoCProvider.Resolve<IMarketPOCommandsHolder>();
+
+        public IMvxAsyncCommand<IMarketHolder> OpenMoreMenuCommand => Commands.OpenMoreMenuCommand;
+
+        public IMvxAsyncCommand<IMarketPO> BuyButtonCommand => Commands.BuyButtonCommand;
+
+        public IMvxAsyncCommand<IMarketPO> BuySwipeMenuCommand => Commands.BuySwipeMenuCommand;
+
+        public IMvxAsyncCommand<IMarketPO> BuyFullSwipeCommand => Commands.BuyFullSwipeCommand;
+
+        public IMvxAsyncCommand<IMarketPO> SellButtonCommand => Commands.SellButtonCommand;
+
+        public IMvxAsyncCommand<IMarketPO> SellSwipeMenuCommand => Commands.SellSwipeMenuCommand;
+
+        public IMvxAsyncCommand<IMarketPO> SellFullSwipeCommand => Commands.SellFullSwipeCommand;
 
         /// <summary>
         /// Offer (buy) adjustment first, bid (sell) second, as the market price takes them.

@@ -76,7 +76,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.MarketDetails
         }
 
         /// <summary>
-        /// The market's information and research pages follow its quote, once the market is known.
+        /// The market's information and research pages, chart, news and alerts follow its quote, once the market is known.
         /// </summary>
         private void AddWebPageTabs(IMarketOverviewTabsPO tabs)
         {
@@ -84,6 +84,11 @@ namespace FenvaRex.Mobile.Core.ViewModels.MarketDetails
             {
                 tabs.CollectionItems.Add(_marketInformationTabPOFactory.Create(market));
                 tabs.CollectionItems.Add(_tradingCentralWidgetPOFactory.Create(market));
+                tabs.CollectionItems.Add(_marketDetailsPOFactory.CreateMarketDetailsPO(_market));
+                var newsPO = _newsPOFactory.Build();
+                newsPO.Market = market;
+                tabs.CollectionItems.Add(newsPO);
+                tabs.CollectionItems.Add(_priceAlertsPOFactory.Create());
             }
         }
 

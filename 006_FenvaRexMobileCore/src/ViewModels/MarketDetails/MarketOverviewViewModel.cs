@@ -81,6 +81,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.MarketDetails
             set
             {
                 _market = value;
+                _marketOnWatchlistAvailableCheckAction.Run(new List<IMarketPO> { value });
                 // The factory captures the _market field, not the value, so the chart uses
                 // whatever market is set when Value is first read.
                 _fullscreenChartPO = new Lazy<IMarketDetailsChartPO>(() =>
@@ -107,9 +108,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.MarketDetails
         #region PropertiesGetters
 
         /// <summary>
-        /// _tabsPO is never assigned in this class, so reading TabsPO throws NullReferenceException
-        /// unless it is initialised elsewhere; the null-conditional in SelectedCollectionItem does
-        /// not guard it.
+        /// Built when the view model initializes (MarketOverviewViewModel.Overview.cs).
         /// </summary>
         public IMarketOverviewTabsPO TabsPO => _tabsPO.Value;
 
@@ -227,10 +226,6 @@ namespace FenvaRex.Mobile.Core.ViewModels.MarketDetails
         public override void ViewDestroy(bool viewFinishing = true)
         {
             base.ViewDestroy(viewFinishing);
-
-            // The tabs are disposed here again after OnDetachEvents may already have done so, so
-            // their Dispose must tolerate a repeated call.
-            TabsPO.Dispose();
         }
 
         #endregion

@@ -52,6 +52,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Search
         private readonly IMarketSelectedFromSearchAction _marketSelectedFromSearchAction;
         private readonly INavigateToPriceAlertCreationOnMarketSelectedAction _navigateToPriceAlertCreationOnMarketSelectedAction;
         private string _searchText;
+        private bool _isForPriceAlertCreation;
         private IMvxCommand _clearRecentSearchesCommand;
         private IDisposable _searchSubscription;
         private SearchMarketState _state;
@@ -234,6 +235,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Search
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Prepare(ISearchMarketPrepareParam parameter)
         {
+            _isForPriceAlertCreation = parameter.IsForPriceAlertCreation;
             // A missing or empty term still goes through the setter so that it clears any results
             // instead of leaving stale ones.
             if (string.IsNullOrEmpty(parameter.SearchText))
@@ -299,7 +301,10 @@ namespace FenvaRex.Mobile.Core.ViewModels.Search
             // The market is recorded among the recent searches before the box is cleared.
             _recentMarketSearchesService.AddMarketSearch(m.Id);
             SearchText = string.Empty;
-            _marketSelectedFromSearchAction.ExecuteGuarded(m);
+            if (_isForPriceAlertCreation)
+                _navigateToPriceAlertCreationOnMarketSelectedAction.ExecuteGuarded(m);
+            else
+                _marketSelectedFromSearchAction.ExecuteGuarded(m);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -6,8 +6,7 @@ using System;
 namespace FenvaRex.Mobile.Core.PresentationObjects.Market.CommandHolders
 {
     /// <summary>
-    /// The holder the container gives the screens that take an IMarketPOCommandsHolder (the UI
-    /// library's market pages); none of them reads its commands, which the base leaves unset.
+    /// The holder the container gives the market rows and the screens that take an IMarketPOCommandsHolder.
     /// </summary>
     public class MarketPOCommandsHolder : MarketPOCommandsHolderBase
     {

@@ -6,6 +6,9 @@ using FenvaRex.Mobile.Core.Commands.Watchlists.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Market.CommandHolders.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Market.Interfaces;
 using System;
+using FenvaRex.Domain.Enums;
+using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using FenvaRex.Mobile.Core.NavigationParams;
 using MvvmCross.Commands;
 
 namespace FenvaRex.Mobile.Core.PresentationObjects.Market.CommandHolders
@@ -42,10 +45,6 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market.CommandHolders
         #endregion
 
         #region Constructors
-        /// <summary>
-        /// The constructor ignores its arguments, so every command property returns null unless a
-        /// subclass sets the fields; the fields are readonly, so only this constructor could.
-        /// </summary>
         protected MarketPOCommandsHolderBase(
             IOpenMarketMenuCommandBuilder openMarketMenuCommandBuilder,
             Func<IMarketNavigateToTradeAction> marketTradeActionFactory,
@@ -53,7 +52,20 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market.CommandHolders
         )
         {
             _marketTradeActionFactory = marketTradeActionFactory;
+            _openMoreMenuCommand = openMarketMenuCommandBuilder.BuildCommand();
+            _addToWatchlistCommand = navigateToAddToWatchlistViewModelCommandBuilderFactory().BuildCommand();
+            _addToWatchlistSwipeMenuCommand = navigateToAddToWatchlistViewModelCommandBuilderFactory().BuildCommand();
+            _buyButtonCommand = BuildTradeCommand(Direction.Buy, InvocationOrigin.BuyButton);
+            _buySwipeMenuCommand = BuildTradeCommand(Direction.Buy, InvocationOrigin.SwipeMenuBuy);
+            _buyFullSwipeCommand = BuildTradeCommand(Direction.Buy, InvocationOrigin.FullSwipeBuy);
+            _sellButtonCommand = BuildTradeCommand(Direction.Sell, InvocationOrigin.SellButton);
+            _sellSwipeMenuCommand = BuildTradeCommand(Direction.Sell, InvocationOrigin.SwipeMenuSell);
+            _sellFullSwipeCommand = BuildTradeCommand(Direction.Sell, InvocationOrigin.FullSwipeSell);
         }
+
+        private IMvxAsyncCommand<IMarketPO> BuildTradeCommand(Direction direction, InvocationOrigin invocationOrigin) =>
+            new MvxAsyncCommand<IMarketPO>(marketPO => _marketTradeActionFactory().AttachInvocationOrigin(invocationOrigin)
+                .ExecuteGuarded(new NavigateToTradeTicketParams(marketPO.Market, direction)));
         #endregion
 
         #region Properties

@@ -10,7 +10,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market.Overview
 {
     /// <summary>
     /// Base for market detail tabs that show a web page; subclasses supply the address through
-    /// PrepareUrl.
+    /// PrepareUrl and run Initialize once their fields are set.
     /// </summary>
     public abstract class MarketDetailsWebViewPOBase : POBase, IMarketDetailsWebViewPO, IInitialize
     {
@@ -32,10 +32,6 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market.Overview
         {
             _taskFactory = taskFactory;
             _market = market;
-
-            // Runs from the base constructor, so PrepareUrl can start before a subclass
-            // constructor has assigned its fields.
-            Initialize();
         }
         #endregion
 

@@ -17,6 +17,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market.Overview
             _prepareMarketInformationTabAction = prepareMarketInformationTabAction;
             _javaScriptEventHandlers = new Dictionary<string, Action<string>>();
             InitializeJavaScriptEventHandlers();
+            Initialize();
         }
 
         protected override Task<string> PrepareUrl() => _prepareMarketInformationTabAction.ExecuteGuarded(Market);
@@ -30,6 +31,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market.Overview
         {
             _prepareTradingCentralWidgetUrlAction = prepareTradingCentralWidgetUrlAction;
             _marketTradingWidgetType = marketTradingWidgetType;
+            Initialize();
         }
 
         protected override Task<string> PrepareUrl() =>

@@ -1,3 +1,5 @@
+using FenvaRex.Mobile.Core.PresentationObjects.Market;
+using FenvaRex.Mobile.Core.PresentationObjects.Market.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Trade.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.Market.Interfaces
@@ -8,5 +10,7 @@ namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.Market.Interfaces
     public interface IMarketDetailsPOFactory
     {
         IMarketDirectionSelectionPO CreateMarketDirectionSelectionPO();
+
+        IMarketDetailsPO CreateMarketDetailsPO(IMarketPO marketPO);
     }
 }

@@ -1,4 +1,7 @@
 using FenvaRex.Domain.Enums;
+using FenvaRex.Mobile.Core.PresentationObjects.Market;
+using FenvaRex.Mobile.Core.PresentationObjects.Market.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Market.Overview;
 using FenvaRex.Mobile.Core.PresentationObjects.Trade;
 using FenvaRex.Mobile.Core.PresentationObjects.Trade.Interfaces;
 
@@ -11,5 +14,11 @@ namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.Market.Overview
         /// </summary>
         public IMarketDirectionSelectionPO CreateMarketDirectionSelectionPO() =>
             new MarketDirectionSelectionPO(null, TransactionOutput.Trade);
+
+        /// <summary>
+        /// The overview's chart tab, whose chart opens full screen.
+        /// </summary>
+        public IMarketDetailsPO CreateMarketDetailsPO(IMarketPO marketPO) =>
+            new MarketDetailsPO(marketPO, _navigateToFullscreenChartCommandBuilder, _marketDetailsChartPOFactory);
     }
 }

@@ -56,7 +56,8 @@ namespace SOLRIRO.Watchlists.Application.ViewModels
             IClientPreferencesRepository clientPreferencesRepository,
             INavigateToMarketsSearchAndBrowseAction navigateToMarketsSearchAndBrowseAction,
             INavigateToTradeTicketAction navigateToTradeTicketAction,
-            INavigateToAddToWatchlistViewModelCommandBuilder navigateToAddToWatchlistViewModelCommandBuilder)
+            INavigateToAddToWatchlistViewModelCommandBuilder navigateToAddToWatchlistViewModelCommandBuilder,
+            IRequestQuickTradeAction requestQuickTradeAction)
         {
             _watchlistsService = watchlistsService;
             _marketsRepository = marketsRepository;
@@ -69,7 +70,9 @@ namespace SOLRIRO.Watchlists.Application.ViewModels
             EditWatchlistsCommand = new MvxAsyncCommand(EditWatchlists);
             ReorderMarketCommand = new MvxAsyncCommand<ListItemMoveIndices>(ReorderMarket);
             DeleteMarketCommand = new MvxAsyncCommand<WatchlistMarketPO>(DeleteMarket);
-            NavigateToTradeCommand = new MvxAsyncCommand<IMarketPO>(market => navigateToTradeTicketAction.ExecuteGuarded(new NavigateToTradeTicketParams(market.Market)));
+            NavigateToTradeCommand = new MvxAsyncCommand<IMarketPO>(market => IsInQuickTradeState
+                ? requestQuickTradeAction.ExecuteGuarded(new NavigateToTradeTicketParams(market.Market))
+                : navigateToTradeTicketAction.ExecuteGuarded(new NavigateToTradeTicketParams(market.Market)));
         }
 
         #region Properties
@@ -117,7 +120,7 @@ namespace SOLRIRO.Watchlists.Application.ViewModels
         public IMvxAsyncCommand<WatchlistMarketPO> DeleteMarketCommand { get; }
 
         /// <summary>
-        /// A market row opens the trade ticket on its market.
+        /// A market row opens the trade ticket on its market; in the quick trade state it asks for a quick trade.
         /// </summary>
         public IMvxAsyncCommand<IMarketPO> NavigateToTradeCommand { get; }
         #endregion
@@ -204,7 +207,7 @@ namespace SOLRIRO.Watchlists.Application.ViewModels
             var po = new WatchlistPO(watchlist.Id, watchlist.Name);
             _addToWatchlistCommand ??= _navigateToAddToWatchlistViewModelCommandBuilder.BuildCommand();
             foreach (var marketId in watchlist.MarketIds.Where(markets.ContainsKey))
-                po.Markets.Add(new WatchlistMarketPO(markets[marketId]) { AddToWatchlistCommand = _addToWatchlistCommand });
+                po.Markets.Add(new WatchlistMarketPO(markets[marketId]) { AddToWatchlistCommand = _addToWatchlistCommand, OnWatchlist = true });
             return po;
         }
 
