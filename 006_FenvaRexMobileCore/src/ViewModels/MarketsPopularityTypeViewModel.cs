@@ -36,20 +36,20 @@ namespace FenvaRex.Mobile.Core.ViewModels
         }
 
         /// <summary>
-        /// A tab of a tag's markets: titled by its resource key, it shows the market rows of the
-        /// list it is given as that list changes.
+        /// A tab of a tag's markets, built by the container like the other view models: titled by
+        /// its resource key, it shows the market rows of the list it is given as that list changes.
         /// </summary>
-        public MarketsPopularityTypeViewModel(string resourceText, string iconText, ICiObservableCollection<IPOBase> observableCollection,
+        public static MarketsPopularityTypeViewModel Create(string resourceText, string iconText, ICiObservableCollection<IPOBase> observableCollection,
             string parentItemType, BusyHandlerBase busyHandler)
         {
-            this._marketSelectedCommandBuilder = Mvx.IoCProvider.Resolve<IMarketSelectedCommandBuilder>();
-            this._title = resourceText;
-            this._items = new CiObservableCollection<IMarketPO>();
+            var viewModel = (MarketsPopularityTypeViewModel)Mvx.IoCProvider.IoCConstruct(typeof(MarketsPopularityTypeViewModel));
+            viewModel._title = resourceText;
             observableCollection.CollectionChanged += (_, _) =>
             {
-                this._items.Clear();
-                this._items.AddRange(observableCollection.OfType<IMarketPO>());
+                viewModel._items.Clear();
+                viewModel._items.AddRange(observableCollection.OfType<IMarketPO>());
             };
+            return viewModel;
         }
 
         /// <summary>

@@ -82,12 +82,12 @@ namespace FenvaRex.Mobile.Core.ViewModels
 
             _collectionItems = new CiObservableCollection<IMarketsPopularityTypeViewModel>
             {
-                new MarketsPopularityTypeViewModel(resourceText: "PopularTileTitle",
+                MarketsPopularityTypeViewModel.Create(resourceText: "PopularTileTitle",
                                                    iconText: "&#xe967;",
                                                    observableCollection: _observablePopularMarkets,
                                                    parentItemType: POConstants.PopularMarkets,
                                                    busyHandler: _popularMarketsBusyHandler),
-                new MarketsPopularityTypeViewModel(resourceText: "AllTitleOption",
+                MarketsPopularityTypeViewModel.Create(resourceText: "AllTitleOption",
                                                    iconText: "&#xf051;",
                                                    observableCollection: _observableAllMarkets,
                                                    parentItemType: POConstants.AllMarkets,
@@ -95,13 +95,9 @@ namespace FenvaRex.Mobile.Core.ViewModels
             };
         }
 
-        /// <summary>
-        /// Items exposes the popular collection and PopularItems the full collection; bindings
-        /// depend on this crossing, so the names alone do not say which list is which.
-        /// </summary>
-        public ICiObservableCollection<IPOBase> Items => _observablePopularMarkets;
+        public ICiObservableCollection<IPOBase> Items => _observableAllMarkets;
 
-        public ICiObservableCollection<IPOBase> PopularItems => _observableAllMarkets;
+        public ICiObservableCollection<IPOBase> PopularItems => _observablePopularMarkets;
 
         public IMvxCommand SearchMarketsCommand => _searchMarketsCommand ??
                                                    (
@@ -186,9 +182,9 @@ namespace FenvaRex.Mobile.Core.ViewModels
 
             marketsSource.ForEach(po => _observablePopularMarkets.Add(po));
 
-            // Items returns the same collection instance, so this notification prompts bindings to
+            // PopularItems returns the same collection instance, so this notification prompts bindings to
             // refresh after the batch has been added.
-            RaisePropertyChanged(nameof(Items));
+            RaisePropertyChanged(nameof(PopularItems));
         }
 
         private void FillAllMarkets()

@@ -45,8 +45,8 @@ namespace FenvaRex.Mobile.Core.Actions.Markets
         protected override async Task Execute(CancellationToken cancellationToken = default)
         {
             var markets = await _provider.Resolve<IMarketsRepository>().GetMarketsByTagId(_parameter.MarketTag.MarketTagId, token: cancellationToken);
-            DataContext.PopularItems.Clear();
-            DataContext.PopularItems.AddRange(markets.GetMarkets().Select(_provider.Resolve<IMapper>().Map<IMarket, IMarketPO>));
+            DataContext.Items.Clear();
+            DataContext.Items.AddRange(markets.GetMarkets().Select(_provider.Resolve<IMapper>().Map<IMarket, IMarketPO>));
         }
     }
 }

@@ -33,7 +33,8 @@ public class MarketsBrowseTests
         }
     }
 
-    /// <summary>Tapping a tag on the home opens the inner tag screen, whose loading rows give way to the server's markets of that tag, also on its "all" tab.</summary>
+    /// <summary>Tapping a tag on the home opens the inner tag screen, whose loading rows give way to the server's markets of that tag, also on its
+    /// container-built "all" tab.</summary>
     [Fact]
     public async Task TappedTagOpensItsMarketsInPlaceOfTheLoadingRows()
     {
@@ -44,11 +45,12 @@ public class MarketsBrowseTests
             var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
 
             home.TagsPO.TagSelectionCommand.Execute(home.TagsPO.MarketTags.Single(t => t.Name == "Indices"));
-            for (var i = 0; i < 100 && (view.Current as MarketsSearchInnerTagViewModel)?.PopularItems.Count is not 2; i++) await Task.Delay(50);
+            for (var i = 0; i < 100 && (view.Current as MarketsSearchInnerTagViewModel)?.Items.Count is not 2; i++) await Task.Delay(50);
 
             var inner = Assert.IsType<MarketsSearchInnerTagViewModel>(view.Current);
-            Assert.Equal(["Germany 40", "UK 100"], inner.PopularItems.Cast<IMarketPO>().Select(m => m.Name).Order());
-            Assert.Equal(inner.PopularItems, inner.CollectionItems[1].Items);
+            Assert.Equal(["Germany 40", "UK 100"], inner.Items.Cast<IMarketPO>().Select(m => m.Name).Order());
+            Assert.Equal(inner.Items, inner.CollectionItems[1].Items);
+            Assert.Equal(inner.CurrentNetworkState, inner.CollectionItems[1].CurrentNetworkState);
         }
         finally
         {
