@@ -40,13 +40,14 @@ namespace FenvaRex.Mobile.Core.Actions.Markets
         }
 
         /// <summary>
-        /// Puts the markets of the opened tag in place of the view model's loading rows.
+        /// Puts the markets of the opened tag in place of the view model's loading rows, each saying whether it is on a watchlist.
         /// </summary>
         protected override async Task Execute(CancellationToken cancellationToken = default)
         {
             var markets = await _provider.Resolve<IMarketsRepository>().GetMarketsByTagId(_parameter.MarketTag.MarketTagId, token: cancellationToken);
             DataContext.Items.Clear();
             DataContext.Items.AddRange(markets.GetMarkets().Select(_provider.Resolve<IMapper>().Map<IMarket, IMarketPO>));
+            _provider.Resolve<IMarketOnWatchlistAvailableCheckAction>().Run(DataContext.Items.OfType<IMarketPO>().ToList());
         }
     }
 }
