@@ -113,8 +113,6 @@ namespace FenvaRex.Mobile.Core.ViewModels
                     // path.
                     if (versionValidationResult.State == VersionState.HardUpgradeRequired)
                     {
-                        await _startShellPlatformAction.Run();
-
                         Messenger.Publish(new ShellInitializationMessage(this, StartShellErrors.APPLICATION_VERSION_NOT_SUPPORTED));
                     }
                     else
@@ -129,7 +127,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
                         if (fromConnectivityFallback
                             && IsNIGO)
                         {
-                            _nigoService.Subscribe();
+                            await NavigationService.Navigate<NigoAccountAlertViewModel>();
                         }
                         else
                         {
@@ -157,6 +155,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
                         DoInitializeViewModelForFirstTime();
 
                         Messenger.Publish(new ShellInitializationMessage(this, null));
+                        await _startShellPlatformAction.Run();
                         return;
                     }
                 }
@@ -172,7 +171,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
                 if (fromConnectivityFallback
                     && IsNIGO)
                 {
-                    _nigoService.Subscribe();
+                    await NavigationService.Navigate<NigoAccountAlertViewModel>();
                 }
                 else
                 {
@@ -192,6 +191,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
                 DoInitializeViewModelForFirstTime();
 
                 Messenger.Publish(new ShellInitializationMessage(this, null));
+                await _startShellPlatformAction.Run();
             }
         }
 

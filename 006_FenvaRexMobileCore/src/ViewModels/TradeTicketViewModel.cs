@@ -1,5 +1,6 @@
 using FenvaRex.Mobile.Core.Commands.Trade.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.Commands.User.Interfaces;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
@@ -11,6 +12,7 @@ using FenvaRex.Mobile.Core.ViewModels.Base;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Trade;
 using FenvaRex.Mobile.Core.ViewModels.Trade.Interfaces;
+using MvvmCross.Commands;
 using MvvmCross.Navigation;
 
 namespace FenvaRex.Mobile.Core.ViewModels
@@ -19,7 +21,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
     /// Full ticket that navigates to a preview step when warning marks are shown and otherwise goes
     /// straight to confirmation.
     /// </summary>
-    public class TradeTicketViewModel : TradeTicketViewModelBase, ITradeTicketViewModel, IInjector<IChangeKnockoutMarketCommandBuilder>
+    public class TradeTicketViewModel : TradeTicketViewModelBase, ITradeTicketViewModel, IInjector<IChangeKnockoutMarketCommandBuilder>, IInjector<IShowNIGOMessageIfNeededCommandBuilder>
     {
         public IKnockoutTradeTicketViewModel KnockoutTradeTicketViewModel { get; set; }
 
@@ -31,6 +33,13 @@ namespace FenvaRex.Mobile.Core.ViewModels
         /// The knockout part's change of market runs through the ticket's command.
         /// </summary>
         public void Inject(IChangeKnockoutMarketCommandBuilder service) => ChangeKnockoutMarketCommand = service.Get(this);
+
+        /// <summary>
+        /// The place button's click while it is disabled: the NIGO message, when the account is not in good order.
+        /// </summary>
+        public IMvxAsyncCommand ShowNIGOMessageIfNeededCommand { get; private set; }
+
+        public void Inject(IShowNIGOMessageIfNeededCommandBuilder service) => ShowNIGOMessageIfNeededCommand = service.BuildCommand();
 
         public override void ViewStart()
         {

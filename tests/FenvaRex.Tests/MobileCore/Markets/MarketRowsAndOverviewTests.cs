@@ -71,7 +71,7 @@ public class MarketRowsAndOverviewTests
             PriceAlertDetailsViewModel alert = null;
             for (var i = 0; i < 100 && (alert = view.Current as PriceAlertDetailsViewModel) == null; i++) await Task.Delay(50);
 
-            Assert.Equal(picked.Id, alert.MarketId);
+            Assert.Equal((picked.Id, true), (alert.MarketId, alert.IsNavigatedFromSearchMarket));
         }
         finally
         {

@@ -370,6 +370,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.PriceAlerts.PriceAlertDetails
             }
 
             ValidateCanExecuteOfMainAction();
+            IsNavigatedFromSearchMarket = parameter.IsNavigatedFromSearchMarket;
             if (parameter.IsNavigatedFromSearchMarket)
             {
                 if (!_setToDefaultOnViewStart)
