@@ -62,6 +62,9 @@ public static class RestApi
         tags.Add((1000374, "Popular", tags.SelectMany(t => t.Markets).ToList()));
         state.PriceTicked += state.CheckTriggers;
 
+        // The market web pages of the overview's information and research tabs.
+        app.MapGet("/pages/{page}", (string page, int market, string culture) => Results.Content($"<html><body><h1>{page}</h1><p>Market {market} ({culture})</p></body></html>", "text/html"));
+
         // Log-on, two-factor authentication, demo registration and the app's version check: no session yet.
         // The brand's open-account pages (live and demo) its regional links name.
         app.MapGet("/apply/{type}", (string type) => Results.Content($"<html><body><h1>Open a {type} account</h1></body></html>", "text/html"));
@@ -189,11 +192,15 @@ public static class RestApi
                 ["EconomicCalendar_Link"] = "https://127.0.0.1/economic-calendar", ["mobile_accountTab_fundAccount_fundLink"] = "https://127.0.0.1/funding?session={0}&account={1}&user={2}",
                 ["feedback_process_url"] = "https://127.0.0.1/feedback-survey", ["PromotionsUrl"] = "https://127.0.0.1/promotions",
                 ["PerformanceAnalytics"] = """{"Web_Url":"https://127.0.0.1/performance?style={0}&timezone={1}&culture={2}"}""",
-                ["Mobile_MyAccount_DocumentVerification"] = "https://127.0.0.1/document-verification?session={0}&account={1}&user={2}",
                 ["EnableSignalsComponent"] = "true",
+                ["Mobile_MyAccount_DocumentVerification"] = $"http://{c.Request.Host}/pages/document-verification?session={{0}}&account={{1}}&user={{2}}",
+                ["MarketInformationUrl"] = $"http://{c.Request.Host}/pages/market-information?market={{0}}", ["TradingCentralWidgetUrl"] = $"http://{c.Request.Host}/pages/research?market={{0}}",
                 ["Recognia_1"] = "[title:Technical Insights],[link:https://127.0.0.1/research/technical-insights]", ["Autochartist_1"] = "[title:Chart Patterns],[link:https://127.0.0.1/research/chart-patterns]"
             }.Select(kv => new ApiClientApplicationMessageTranslationDTO { Key = kv.Key, Value = kv.Value }).ToArray()
         }));
+
+        // The document verification page a user whose account is not in good order is sent to.
+        app.MapGet("/pages/document-verification", (string user) => Results.Content($"<html><body><h1>Document verification</h1><p>{System.Net.WebUtility.HtmlEncode(user)}</p></body></html>", "text/html"));
 
         // Markets.
         // A market's settings: its settings type from markets.json, its underlying type as given or else from its tag, its current prices, whether it is a knockout market
