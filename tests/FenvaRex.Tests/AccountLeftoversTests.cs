@@ -67,7 +67,7 @@ public class AccountLeftoversTests
                 var settings = Assert.IsType<SettingsViewModel>(view.Current);
                 for (var i = 0; i < 100 && settings.SectionItems.Count == 0; i++) await Task.Delay(50);
                 var row = (MenuItemPO)settings.SectionItems
-                    .Single(s => s.SectionTitle == PrepareUpdatesIntervalsCommandBuilder.UpdatesIntervalsSectionTitle).MenuItems.Single();
+                    .Single(s => s.SectionTitle == "Price updates").MenuItems.Single();
                 await row.ActionCommand.ExecuteAsync();
                 var screen = Assert.IsType<UpdatesIntervalsViewModel>(view.Current);
                 for (var i = 0; i < 100 && screen.UpdateIntervals.Count == 0; i++) await Task.Delay(50);

@@ -113,6 +113,8 @@ namespace FenvaRex.Mobile.Core.ViewModels
                     // path.
                     if (versionValidationResult.State == VersionState.HardUpgradeRequired)
                     {
+                        await _startShellPlatformAction.Run();
+
                         Messenger.Publish(new ShellInitializationMessage(this, StartShellErrors.APPLICATION_VERSION_NOT_SUPPORTED));
                     }
                     else
@@ -155,7 +157,6 @@ namespace FenvaRex.Mobile.Core.ViewModels
                         DoInitializeViewModelForFirstTime();
 
                         Messenger.Publish(new ShellInitializationMessage(this, null));
-                        await _startShellPlatformAction.Run();
                         return;
                     }
                 }
@@ -191,7 +192,6 @@ namespace FenvaRex.Mobile.Core.ViewModels
                 DoInitializeViewModelForFirstTime();
 
                 Messenger.Publish(new ShellInitializationMessage(this, null));
-                await _startShellPlatformAction.Run();
             }
         }
 

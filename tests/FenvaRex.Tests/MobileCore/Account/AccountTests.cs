@@ -84,6 +84,7 @@ public class AccountTests
     {
         var view = new ConsoleView(TextWriter.Null);
         HostStart.Start(view);
+        Mvx.IoCProvider.RegisterSingleton<Plugin.Fingerprint.Abstractions.IFingerprint>(new Plugin.Fingerprint.NoFingerprintReader());
         var before = Settings.IsBiometricAuthenticationEnabled;
         try
         {
@@ -168,7 +169,7 @@ public class AccountTests
         Assert.Equal("+353", login.PhoneNumberPO.CountryInfoPO.DialingCode);
     }
 
-    /// <summary>Job 14: nina's contract is not in good order, so her shell shows the NIGO state, and a tap on her trade ticket's disabled button shows the NIGO alert.</summary>
+    /// <summary>Job 14: nina's contract is not in good order, so her shell shows the NIGO state, and a tap on her trade ticket's disabled button shows the NIGO alert, whose first button opens her document verification page.</summary>
     [Fact]
     public async Task TheShellOfANigoUserShowsTheNigoStateAndHerTicketTheNigoAlert()
     {
@@ -183,10 +184,14 @@ public class AccountTests
             await Mvx.IoCProvider.Resolve<FenvaRex.Mobile.Core.Actions.Transactions.Interfaces.ISearchMarketNavigateToTradeAction>()
                 .ExecuteGuarded(new FenvaRex.Mobile.Core.NavigationParams.NavigateToTradeTicketParams(market, Direction.Sell));
             var alert = Assert.IsType<TradeTicketViewModel>(view.Current).ShowNIGOMessageIfNeededCommand.ExecuteAsync();
-            for (var i = 0; i < 100 && !output.ToString().Contains("DefaultNIGOMessageTitle"); i++) await Task.Delay(50);
-            view.Handle("answer 2");
+            for (var i = 0; i < 100 && !output.ToString().Contains("answer 1 ="); i++) await Task.Delay(50);
+            Assert.Contains("** Verify your account: We need more documents to verify your account.", output.ToString());
+            view.Handle("answer 1");
             await alert;
-            Assert.Contains("** DefaultNIGOMessageTitle: DefaultNIGOMessageBody", output.ToString());
+
+            // Its document verification button opens the server's verification page for her.
+            var page = Assert.IsType<WebBrowserViewModel>(view.Current).Url;
+            Assert.Contains("nina", await new HttpClient().GetStringAsync(page));
         }
         finally
         {
@@ -218,12 +223,12 @@ public class AccountTests
     {
         var output = new StringWriter();
         var loggingIn = LogInAnnAsync("rita", TextWriter.Synchronized(output));
-        for (var i = 0; i < 400 && !output.ToString().Contains("RegulatoryPIINotNow"); i++) await Task.Delay(50);
+        for (var i = 0; i < 400 && !output.ToString().Contains("Not now"); i++) await Task.Delay(50);
         ((ConsoleView)Mvx.IoCProvider.Resolve<INavigationInformationService>()).Handle("answer 2");
         var (server, view, _) = await loggingIn;
         try
         {
-            Assert.Contains("** RegulatoryPIITitle2: RegulatoryPIIMessage2", output.ToString());
+            Assert.Contains("** Check your details: Your personal details need checking. Please confirm them now.", output.ToString());
             Assert.IsType<ShellViewModel>(view.Current);
         }
         finally

@@ -44,7 +44,7 @@ public class AccountTabTests
 
             // The log-out asks first; yes logs out.
             var loggingOut = items.OfType<IMenuFooterPO>().Single().LogOutCommand.ExecuteAsync();
-            for (var i = 0; i < 100 && !output.ToString().Contains("LogOutConfirmationMessage"); i++) await Task.Delay(50);
+            for (var i = 0; i < 100 && !output.ToString().Contains("Are you sure you want to log out?"); i++) await Task.Delay(50);
             view.Handle("answer 1");
             await loggingOut;
             for (var i = 0; i < 100 && view.Current is not InitialLoginViewModel; i++) await Task.Delay(50);
@@ -66,7 +66,7 @@ public class AccountTabTests
         {
             var menu = (MenuViewModel)Mvx.IoCProvider.IoCConstruct(typeof(MenuViewModel));
             for (var i = 0; i < 100 && menu.Items.Count == 0; i++) await Task.Delay(50);
-            var item = menu.Items.SelectMany(s => s.MenuItems).OfType<IMenuItemPO>().Single(item => item.Text == "ChasingReturns");
+            var item = menu.Items.SelectMany(s => s.MenuItems).OfType<IMenuItemPO>().Single(item => item.Text == "Chasing returns");
 
             await item.ActionCommand.ExecuteAsync();
             Assert.StartsWith("https://127.0.0.1/performance?style=FenvaRex&timezone=", Assert.IsType<WebBrowserViewModel>(view.Current).Url);

@@ -24,7 +24,7 @@ public class SmartSignalsViewModelTests
             var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
             var menu = (MenuViewModel)Mvx.IoCProvider.IoCConstruct(typeof(MenuViewModel));
             for (var i = 0; i < 100 && menu.Items.Count == 0; i++) await Task.Delay(50);
-            var opening = menu.Items.SelectMany(s => s.MenuItems).OfType<IMenuItemPO>().Single(item => item.Text == "SmartSignals").ActionCommand.ExecuteAsync();
+            var opening = menu.Items.SelectMany(s => s.MenuItems).OfType<IMenuItemPO>().Single(item => item.Text == "Smart signals").ActionCommand.ExecuteAsync();
             for (var i = 0; i < 100 && !output.ToString().Contains("** answer 1"); i++) await Task.Delay(50);
             view.Handle("answer 1");
             await opening;
