@@ -106,7 +106,8 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market
 
         public void Subscribe()
         {
-            if (Subscribed)
+            // A light placeholder row (no market yet) has no price to follow.
+            if (Subscribed || _market == null)
                 return;
             _market.ValueChanged += Market_PriceChanged;
             Subscribed = true;
