@@ -72,7 +72,7 @@ public class SettingsTests
         try
         {
             var settings = await OpenSettingsFromTheAccountTabAsync(view);
-            var row = settings.SectionItems.Single(s => s.SectionTitle == SettingsMenuResourceNames.SETTINGS_SECTION_SUB_TITLE_SECURITY).MenuItems
+            var row = settings.SectionItems.Single(s => s.SectionTitle == "Security").MenuItems
                 .OfType<FenvaRex.Mobile.Core.PresentationObjects.Menu.MenuItemPO>().Single(item => item.Tag == SettingsMenuResourceNames.SETTINGS_MENU_ITEM_TEXT_CHANGE_PASSWORD);
             var opening = ((IMvxAsyncCommand)row.ActionCommand).ExecuteAsync();
             var screen = Assert.IsType<ChangePasswordViewModel>(view.Current);
@@ -252,9 +252,9 @@ public class SettingsTests
             var charts = Assert.IsType<FenvaRex.Mobile.Core.ViewModels.Charts.ChartsSettingsViewModel>(view.Current);
             for (var i = 0; i < 100 && charts.ChartSettingsSections.Count == 0; i++) await Task.Delay(50);
             var switches = charts.ChartSettingsSections.SelectMany(s => s.MenuItems).OfType<IMenuSwitchItemPO>().ToList();
-            Assert.True(switches.Single(item => item.Text == AppResourceNames.TEXT_FIXED).IsOn);
+            Assert.True(switches.Single(item => item.Text == "Fixed").IsOn);
 
-            await ((IMvxAsyncCommand<bool>)switches.Single(item => item.Text == AppResourceNames.TEXT_VOLUME).SwitchOnChangedCommand).ExecuteAsync(true);
+            await ((IMvxAsyncCommand<bool>)switches.Single(item => item.Text == "Volume").SwitchOnChangedCommand).ExecuteAsync(true);
             Assert.Equal($"[{(int)PrimaryIndicatorType.VOL}]", state.FindUser("ann").Preferences[PreferenceKeys.ChartIndicators]);
         }
         finally
