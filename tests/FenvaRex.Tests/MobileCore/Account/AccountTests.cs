@@ -85,6 +85,7 @@ public class AccountTests
         var view = new ConsoleView(TextWriter.Null);
         HostStart.Start(view);
         Mvx.IoCProvider.RegisterSingleton<Plugin.Fingerprint.Abstractions.IFingerprint>(new Plugin.Fingerprint.NoFingerprintReader());
+        Mvx.IoCProvider.RegisterSingleton<IBiometricAuthenticationService>((FenvaRex.Mobile.Core.Services.BiometricAuthenticationService)Mvx.IoCProvider.IoCConstruct(typeof(FenvaRex.Mobile.Core.Services.BiometricAuthenticationService)));
         var before = Settings.IsBiometricAuthenticationEnabled;
         try
         {
