@@ -19,8 +19,8 @@ namespace FenvaRex.Tests;
 
 public class TradeConfirmationTests
 {
-    /// <summary>A trade placed from the classic ticket opens the trade confirmation on the position it opened: its summary,
-    /// result and quantity row show the trade the server holds.</summary>
+    /// <summary>A trade placed from the classic ticket (whose simulation shows no warning) opens the trade confirmation on the position it opened: its summary,
+    /// result and quantity row show the trade the server holds; its Done closes it.</summary>
     [Fact]
     public async Task TradePlacedFromTheTicketOpensItsConfirmation()
     {
@@ -31,9 +31,10 @@ public class TradeConfirmationTests
             // The pool's stream is subscribed a subscription delay after the pool starts.
             await Task.Delay(2 * Mvx.IoCProvider.Resolve<ITimeSpanProvider>().GetTimeSpanFor(TimeSpanType.SubscriptionDelay));
             var ticket = await TradeTicketTests.OpenTicketFromMarketRowAsync();
-            // Without warning marks the ticket goes straight to the confirmation (with them, to a preview first).
-            ticket.MarginHandling.WithoutPriceExclamationMarks = true;
             ticket.Quantity = 2;
+            await ticket.SimulateCommand.ExecuteAsync();
+            // The account covers the margin: no warning marks, so the ticket goes straight to the confirmation.
+            Assert.False(ticket.AreExclamationMarksShown);
             await ticket.PlaceTransactionCommand.ExecuteAsync();
 
             var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
@@ -47,6 +48,9 @@ public class TradeConfirmationTests
             var quantityRow = confirmation.TransactionConfirmationItems.OfType<OrderConfirmationOrderSummaryItemPO>().Single(item => item.Text == "Quantity");
             Assert.Equal(confirmation.TransactionSummaryPO.Quantity.FormattedValue, quantityRow.Value);
             Assert.Same(confirmation.PositionPO, confirmation.TransactionConfirmationItems.OfType<FenvaRex.Mobile.Core.PresentationObjects.Positions.PositionPOAdapter>().Single());
+            Assert.Equal((ticket.TransactionResponse.OrderId, 2m, ticket.Market.Name), ((long)confirmation.OrderId, confirmation.Quantity, confirmation.MarketPO.Name));
+            await ((MvvmCross.Commands.IMvxAsyncCommand)confirmation.DoneCommand).ExecuteAsync();
+            Assert.Same(ticket, view.Current);
         }
         finally
         {

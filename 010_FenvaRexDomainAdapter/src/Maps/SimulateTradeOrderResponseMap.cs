@@ -1,6 +1,9 @@
+using Mapster;
 using MapsterMapper;
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
-using SOLRIRO.FenvaRex.Endpoints.DMA.DTO.Response;
+using FenvaRex.Domain.Models;
+using FenvaRex.Domain.Models.Interfaces;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.Response;
 
 
 namespace FenvaRex.Domain.Adapter.Maps
@@ -13,11 +16,10 @@ namespace FenvaRex.Domain.Adapter.Maps
 		{
 			_mapper = mapper;
 		}
-		/// <summary>
-		/// Adds no mapping rule; the mapper is only stored.
-		/// </summary>
 		public void Register()
 		{
+			// The simulation's result is the class that computes Successful from its status.
+			TypeAdapterConfig<ApiSimulateTradeOrderResponseDTO, ISimulateTradeOrderResponse>.NewConfig().MapWith(x => _mapper.Map<SimulateTradeOrderResponse>(x));
 		}
 
 	}

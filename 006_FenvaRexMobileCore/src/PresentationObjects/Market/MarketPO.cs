@@ -39,7 +39,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market
 
         public IMarket Market => _market;
 
-        public int Id => _market.Id;
+        public int Id => _market?.Id ?? _assignedId ?? 0;
 
         public string Name { get => _name ?? _market.Name; set => _name = value; }
 

@@ -409,7 +409,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		protected async Task<bool> PushConfirmationStepAsync<TParams>(Func<TParams> createParams)
 		{
 			ConfirmationStep = createParams();
-			if (ConfirmationStep is TradeConfirmationPrepareParams step and not KnockoutConfirmationPrepareParams
+			if (ConfirmationStep is TradeConfirmationPrepareParams step
 				&& PositionToMoveTo.Value is { } position)
 			{
 				var options = TradeViewModel as TransactionViewModelBase;

@@ -119,7 +119,9 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade.Base
 					stopTransactionOption.Quantity = value.RemainingQty;
 				}
 
+				(OrderId, Quantity) = ((int)value.OrderId, value.Quantity?.Value);
 				MarketPO.Id = value.MarketId;
+				((MarketPO)MarketPO).Name = value.Market?.Name;
 				TransactionDetailsInfoPO.ApplyTransactionResult(value);
 			}
 		}
@@ -199,6 +201,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade.Base
 		public void Inject(ICloseImmediatelyCommandBuilder service)
 		{
 			CloseImmediatelyCommandBuilder = service;
+			DoneCommand = CloseImmediatelyCommand = service.AttachDataContext(this).BuildCommand();
 		}
 
 		public void Inject(ITransactionSummaryPOFactory service)
@@ -214,6 +217,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade.Base
 		public void Inject(IViewTransactionResultsCommandBuilder service)
 		{
 			ViewTransactionResultsCommandBuilder = service;
+			ViewTransactionResultsCommand = service.AttachDataContext(this).BuildCommand();
 		}
 
 		/// <summary>
