@@ -4,6 +4,7 @@ using System.Threading.Tasks;
 using FenvaRex.Domain.Interfaces.Validators;
 using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Domain.Utils;
 using FenvaRex.Mobile.Core.Actions.Trade.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
@@ -52,6 +53,18 @@ namespace FenvaRex.Mobile.Core.Actions.Trade
             ticket.Quote = null;
             ticket.HasLastUpdateException = false;
             return Task.CompletedTask;
+        }
+
+        /// <summary>
+        /// A trade placed from a ticket shows the pre-submit message first (as an order does in CreateOrderAction) when the
+        /// client's preference asks for it; false when the user declines.
+        /// </summary>
+        private async Task<bool> ConfirmTradeRequestAsync()
+        {
+            var tradeTicket = (ExecutionContext.Retrieve<object>(ExecutionContextKeys.DataContext, null) as ITransactionViewModelBase)?.TradeTicket;
+            if (tradeTicket == null || await _clientPreferencesRepository.GetPreferenceValue(Constants.PreferenceKeysStrings.ShowTradeOrderConfirmationsPrefKey, true, false) != true)
+                return true;
+            return await _showTradeOrderConfirmationMessageAction.ExecuteGuarded(new Options.ShowTradeOrderConfirmationMessageActionParams(tradeTicket, _tradeTransactionFactory.TradeRequest));
         }
 
         private ITradeViewModel Ticket => ExecutionContext.Retrieve<ITradeViewModel>(ExecutionContextKeys.DataContext);

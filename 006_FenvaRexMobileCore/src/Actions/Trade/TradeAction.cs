@@ -173,6 +173,8 @@ namespace FenvaRex.Mobile.Core.Actions.Trade
             {
                 case PrepareTradeTicketParams parameters:
                     _tradeTransactionFactory.CreateOpenTradeRequest(parameters);
+                    if (!await ConfirmTradeRequestAsync())
+                        return;
                     break;
                 case TransactionConfirmationPrepareParams<IPosition> parameters:
                     _tradeTransactionFactory.CreateEditTradeRequest(parameters);

@@ -80,8 +80,8 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
         [PerformanceKPIAnalyticsCollector(AnalyticsEvents.CfdAndSpreadBetTradingKPI, parameterIndexForKpiIdAttached: 0)]
         protected override async Task<ITradeOrder> Execute(IEditOrderViewModel parameter, System.Threading.CancellationToken cancellationToken = default)
         {
-            // Only trade ticket view models can go through confirmation; other editors skip it.
-            var tradeTicket = parameter as ITradeTicketViewModelBase;
+            // Only orders of a trade ticket (or the ticket itself) go through confirmation; other editors skip it.
+            var tradeTicket = parameter as ITradeTicketViewModelBase ?? (parameter as ITransactionViewModelBase)?.TradeTicket;
 
             var orderRequest = _orderTransactionFactory.Create(parameter);
 

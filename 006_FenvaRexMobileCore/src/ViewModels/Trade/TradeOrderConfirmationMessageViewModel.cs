@@ -50,6 +50,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade
         {
             _userRepository = userRepository;
             _tradeConfirmationMessageLocalizedService = tradeConfirmationMessageLocalizedService;
+            _submitCommand = new MvxAsyncCommand(() => CloseWithAsync(true));
+            _cancelCommand = new MvxAsyncCommand(() => CloseWithAsync(false));
         }
 
         #endregion
@@ -155,6 +157,16 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade
 
         private static FormattedText ToOptionValue(IFormattedDecimal value) =>
             value == null ? null : new FormattedText(value.FormattedValue, LabelStyle.TradeOrderConfirmationDialogOptionValue);
+
+        /// <summary>
+        /// Hands the answer back; a submit with the switch selected stops the message for later orders.
+        /// </summary>
+        private async Task CloseWithAsync(bool submitted)
+        {
+            if (submitted && IsIgnoreShowConfirmationSwitchSelected)
+                await _clientPreferencesRepository.Save(Constants.PreferenceKeysStrings.ShowTradeOrderConfirmationsPrefKey, false);
+            await NavigationService.Close(this, (RefBool)submitted);
+        }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Inject(IClientPreferencesRepository service)

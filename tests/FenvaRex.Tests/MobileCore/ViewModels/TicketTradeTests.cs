@@ -1,8 +1,14 @@
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
+using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Host;
+using FenvaRex.Mobile.Core.Constants;
 using FenvaRex.Mobile.Core.ViewModels;
+using FenvaRex.Mobile.Core.ViewModels.Trade;
 using MvvmCross;
+using MvvmCross.Commands;
+using MvvmCross.Presenters;
 
 namespace FenvaRex.Tests.MobileCore.ViewModels;
 
@@ -31,6 +37,34 @@ public class TicketTradeTests
             Assert.Equal(position.PositionId, ticket.TransactionResponse.OrderId);
             for (var i = 0; i < 200 && !(await pool.GetOpenPositions()).Any(); i++) await Task.Delay(50);
             Assert.Equal(position.PositionId, Assert.Single(await pool.GetOpenPositions()).OrderId);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>With the pre-submit message on in the client's preferences, a trade placed on the ticket first shows the trade's message;
+    /// its submit places the trade.</summary>
+    [Fact]
+    public async Task PreSubmitMessageShowsBeforeTheTradeAndItsSubmitPlacesIt()
+    {
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            await Mvx.IoCProvider.Resolve<IClientPreferencesRepository>().Save(PreferenceKeysStrings.ShowTradeOrderConfirmationsPrefKey, true);
+            var ticket = await TradeTicketTests.OpenTicketFromMarketRowAsync();
+            ticket.Quantity = 2;
+            var place = ticket.PlaceTransactionCommand.ExecuteAsync();
+
+            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
+            for (var i = 0; i < 100 && view.Current is not TradeOrderConfirmationMessageViewModel; i++) await Task.Delay(50);
+            var message = Assert.IsType<TradeOrderConfirmationMessageViewModel>(view.Current);
+            Assert.NotEmpty(message.InfoFormattedText.FullText);
+            Assert.Empty(state.Positions(state.FindUser("ann")));
+            await ((IMvxAsyncCommand)message.SubmitCommand).ExecuteAsync();
+            await place;
+            Assert.Equal(2m, Assert.Single(state.Positions(state.FindUser("ann"))).Quantity);
         }
         finally
         {
