@@ -15,6 +15,7 @@ using FenvaRex.Mobile.Core.PresentationObjects.Trade.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Strategies.TradeTicket.Interfaces;
+using MvvmCross.Commands;
 using MvvmCross.Plugin.Messenger;
 using MvvmCross.ViewModels;
 
@@ -73,6 +74,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
             _history = history;
             _aggregatedSettingsService = aggregatedSettingsService;
             _errorDispose = currentErrorSubsject.Subscribe(error => CurrentError = error);
+            CloseViewCommand = new MvxAsyncCommand(() => NavigationService.Close(this));
         }
 
         public IMarket Market => NavigationParameter?.Market;

@@ -46,22 +46,24 @@ public class CashEquityTradeV2Tests
             ticket.TradeTicketOrderTypesPO.TransactionOrders.Bet = 3m;
             await Until(() => ticket.PlaceTradeTradeOrder.CanExecute);
 
-            async Task<TradeOrderV2ConfirmationViewModel> PlaceAsync()
+            // The place button's command (as the heads bind it) runs until the confirmation is answered.
+            async Task<(Task Place, TradeOrderV2ConfirmationViewModel Confirmation)> PlaceAsync()
             {
-                ticket.PlaceTradeCommand.Execute();
+                var place = ticket.PlaceTradeCommand.ExecuteAsync();
                 await Until(() => view.Current is TradeOrderV2ConfirmationViewModel);
-                return Assert.IsType<TradeOrderV2ConfirmationViewModel>(view.Current);
+                return (place, Assert.IsType<TradeOrderV2ConfirmationViewModel>(view.Current));
             }
 
-            var cancelled = await PlaceAsync();
+            var (place, cancelled) = await PlaceAsync();
             Assert.Equal((Direction.Buy, TransactionTypeV2.Market, 3m), (cancelled.Direction, cancelled.TransactionType, cancelled.NavigationParameter.Quantity.Value));
             cancelled.CancelCommand.Execute(null);
-            await ticket.PlaceTradeCommand.LastExecution.WaitAsync(TimeSpan.FromSeconds(10));
+            await place.WaitAsync(TimeSpan.FromSeconds(10));
             Assert.Same(ticket, view.Current);
             Assert.Empty(state.Orders(cara));
 
-            (await PlaceAsync()).SubmitCommand.Execute(null);
-            await ticket.PlaceTradeCommand.LastExecution.WaitAsync(TimeSpan.FromSeconds(20));
+            (place, var submitted) = await PlaceAsync();
+            submitted.SubmitCommand.Execute(null);
+            await place.WaitAsync(TimeSpan.FromSeconds(20));
 
             var position = Assert.Single(state.Positions(cara), p => p.MarketId == market.Id && p.IsBuy && p.Quantity == 3);
             var order = Assert.Single(state.Orders(cara));

@@ -1,11 +1,13 @@
 using System;
 using System.ComponentModel;
+using System.Runtime.CompilerServices;
 using System.Reactive.Subjects;
 using System.Threading.Tasks;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Options.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
+using MvvmCross.Commands;
 
 namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
 {
@@ -62,26 +64,17 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
     }
 
     /// <summary>
-    /// Places the ticket's order once per execution; after disposal it places nothing.
+    /// The ticket's place button: places the ticket's order once per execution, one at a time; after disposal it places nothing.
     /// </summary>
-    public class PlaceTradeV2Command : IDisposable
+    public class PlaceTradeV2Command : MvxAsyncCommand, IDisposable
     {
-        private Func<Task> _place;
+        private readonly StrongBox<Func<Task>> _place;
 
-        public PlaceTradeV2Command(Func<Task> place) => _place = place;
+        public PlaceTradeV2Command(Func<Task> place) : this(new StrongBox<Func<Task>>(place)) { }
 
-        public Task LastExecution { get; private set; } = Task.CompletedTask;
+        private PlaceTradeV2Command(StrongBox<Func<Task>> place) : base(() => place.Value?.Invoke() ?? Task.CompletedTask) => _place = place;
 
-        public void Execute()
-        {
-            var place = _place;
-            if (place != null)
-            {
-                LastExecution = place();
-            }
-        }
-
-        public void Dispose() => _place = null;
+        public void Dispose() => _place.Value = null;
     }
 
     /// <summary>
