@@ -7,7 +7,7 @@ using FenvaRex.Mobile.Core.PresentationObjects.SmartSignals.Interfaces;
 namespace FenvaRex.Mobile.Core.NavigationParams
 {
     /// <summary>
-    /// A new transaction on a market: no signal, quantity or existing order.
+    /// A new transaction on a market, at the quantity asked for: no signal or existing order.
     /// </summary>
     public class TransactionPrepareParams : ITransactionPrepareParams
     {
@@ -19,11 +19,12 @@ namespace FenvaRex.Mobile.Core.NavigationParams
         {
         }
 
-        public TransactionPrepareParams(IMarket market, Direction direction, TransactionGeneralType transactionGeneralType)
+        public TransactionPrepareParams(IMarket market, Direction direction, TransactionGeneralType transactionGeneralType, IFormattedDecimal quantity = null)
         {
             Market = market;
             Direction = direction;
             TransactionGeneralType = transactionGeneralType;
+            Quantity = quantity;
         }
 
         public IMarket Market { get; }
@@ -32,7 +33,7 @@ namespace FenvaRex.Mobile.Core.NavigationParams
 
         public Direction Direction { get; }
 
-        public IFormattedDecimal Quantity => null;
+        public IFormattedDecimal Quantity { get; }
 
         public State State => default;
 

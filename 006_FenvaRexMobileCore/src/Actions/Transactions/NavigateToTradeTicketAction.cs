@@ -1,6 +1,8 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
+using FenvaRex.Domain.Extensions;
+using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Common.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
@@ -47,13 +49,17 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
         }
 
         /// <summary>
-        /// Opens the classic ticket on the market, side and segment asked for; a cash-equity user's ticket is the V2
-        /// one, on the market and side at the quantity asked for or else the market's minimum size.
+        /// Opens the classic ticket on the market, side, segment and quantity asked for; a cash-equity or crypto user's ticket is
+        /// the V2 one, on the market and side at the quantity asked for or else the market's minimum size. A crypto market's
+        /// ticket asks a user with no crypto account for the permission to trade crypto instead.
         /// </summary>
         protected override Task Execute(INavigateToTradeTicketParams parameter, CancellationToken cancellationToken = default) =>
-            _userRepository.GetUser()?.Roles?.IsCashEquityUser == true
+            parameter.Market.IsCryptoMarket() && _userRepository.GetUser()?.Roles?.IsCryptoUser != true && _requestPermissionForTradingCryptoAction != null
+                ? _requestPermissionForTradingCryptoAction.ExecuteGuarded(cancellationToken)
+            : _userRepository.GetUser()?.Roles is { IsCashEquityUser: true } or { IsCryptoUser: true }
                 ? _navigateToTradeTicketV2Action.ExecuteGuarded(new TradeTicketV2ViewModelParams(parameter.Market, parameter.Direction, parameter.Quantity ?? parameter.Market.WebMinSize ?? 0), cancellationToken)
-                : _navigateToTradeTicketAction.ExecuteGuarded(new TransactionPrepareParams(parameter.Market, parameter.Direction, parameter.TransactionGeneralType), cancellationToken);
+                : _navigateToTradeTicketAction.ExecuteGuarded(new TransactionPrepareParams(parameter.Market, parameter.Direction, parameter.TransactionGeneralType,
+                    parameter.Quantity is { } quantity ? new FormattedDecimal(quantity, quantity.ToString()) : null), cancellationToken);
 
 
         /// <summary>

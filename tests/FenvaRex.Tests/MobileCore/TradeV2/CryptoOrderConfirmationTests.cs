@@ -1,5 +1,6 @@
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
@@ -17,7 +18,7 @@ namespace FenvaRex.Tests.MobileCore.TradeV2;
 /// <summary>The crypto user of the stand-in server, through the app the host starts.</summary>
 public class CryptoOrderConfirmationTests
 {
-    /// <summary>Cody, a crypto user, places a market order from the V2 ticket; its confirmation shows the order's market, side,
+    /// <summary>Cody, a crypto user, places a market order from the V2 ticket his trade entry opens; its confirmation shows the order's market, side,
     /// quantity and price, its id under his account's code, and the crypto partner's full disclosure the server holds, which its disclosure command opens.</summary>
     [Fact]
     public async Task ACryptoOrdersConfirmationShowsTheOrderItsAccountAndThePartnersDisclosure()
@@ -25,16 +26,16 @@ public class CryptoOrderConfirmationTests
         var (server, url, state) = await StreamingTests.StartServerAsync();
         try
         {
-            await CashEquityTradeV2Tests.LogInAsync(url, "cody", "cody-pass-1");
+            var view = await CashEquityTradeV2Tests.LogInAsync(url, "cody", "cody-pass-1");
             var users = Mvx.IoCProvider.Resolve<IUserRepository>();
             Assert.True(users.GetUser().Roles.IsCryptoUser);
             var cody = state.FindUser("cody");
             var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.First().Market.Id);
             await Mvx.IoCProvider.Resolve<IGlobalLSUpdatesService>().SubscribeAccountOrdersV2Async();
-            var ticket = Mvx.IoCProvider.Resolve<TradeTicketV2ViewModel>();
-            ((IMvxViewModel<ITradeTicketV2ViewModelParams>)ticket).Prepare(new TradeTicketV2ViewModelParams(market, Direction.Buy, 2m));
-            await ticket.Initialize();
-            ticket.TradeTicketOrderTypesPO.TransactionOrders.Bet = 2m;
+            // His ticket (the trade entry's) is the V2 one, at the quantity asked for.
+            await Mvx.IoCProvider.Resolve<INavigateToTradeTicketAction>().ExecuteGuarded(new NavigateToTradeTicketParams(market, Direction.Buy, 2m));
+            var ticket = Assert.IsType<TradeTicketV2ViewModel>(view.Current);
+            Assert.Equal(2m, ticket.TradeTicketOrderTypesPO.TransactionOrders.Bet);
             await Task.Delay(1000);
             var placed = await ticket.CurrentSegment.PlaceOrder(market, Direction.Buy).WaitAsync(TimeSpan.FromSeconds(20));
             var order = Assert.Single(state.Orders(cody), o => o.MarketId == market.Id);
