@@ -46,7 +46,7 @@ public class ChangeKnockoutMarketTests
             var level = knockout.SelectedKnockoutLevel.Value;
             // The positions pool's stream is subscribed a subscription delay after the pool starts.
             await Mvx.IoCProvider.Resolve<FenvaRex.Domain.Pools.Interfaces.IOpenPositionsPool>().GetOpenPositions().WaitAsync(TimeSpan.FromSeconds(20));
-            await Task.Delay(2 * Mvx.IoCProvider.Resolve<FenvaRex.Domain.Services.Interfaces.ITimeSpanProvider>().GetTimeSpanFor(FenvaRex.Domain.Enums.TimeSpanType.SubscriptionDelay));
+            await Task.Delay(2 * Mvx.IoCProvider.Resolve<FenvaRex.Domain.Services.Interfaces.ITimeSpanProvider>().GetTimeSpanFor(TimeSpanType.SubscriptionDelay));
             await ticket.PlaceTransactionCommand.ExecuteAsync();
             // The server's orders stay after the price's moves knock the position out (its stop triggered).
             var orders = state.Orders(state.FindUser("ann"));

@@ -99,7 +99,7 @@ public class OrderDetailsAndCreateOrderTests
         }
     }
 
-    /// <summary>An order placed from a ticket asks for its confirmation first (none stored in the preferences: asked); declined, nothing
+    /// <summary>An order placed from a ticket asks for its confirmation first (on in the client's preferences); declined, nothing
     /// reaches the server and the action ends quietly (no error told) with no order.</summary>
     [Fact]
     public async Task AnOrderWhoseConfirmationIsDeclinedIsNotPlaced()
@@ -108,6 +108,7 @@ public class OrderDetailsAndCreateOrderTests
         try
         {
             var (ann, price) = (state.FindUser("ann"), state.Prices.First(p => p.Market.SettingsType == "CFD"));
+            ann.Preferences[FenvaRex.Mobile.Core.Common.PreferenceKeys.ClientTERMS_SHOW_ORDER_CONFIRM] = "True";
             await LogInAsync(url);
             var asked = new List<IShowTradeOrderConfirmationMessageActionParams>();
             Mvx.IoCProvider.RegisterSingleton(Fake<IShowTradeOrderConfirmationMessageAction>.Of((m, a) =>
