@@ -42,7 +42,7 @@ public class TradeTicketCoreStrategyTests
         }
     }
 
-    /// <summary>Cara's ticket on a crypto market (Bitcoin) takes the crypto strategy: its one order type is the crypto market
+    /// <summary>Cody's ticket on a crypto market (Bitcoin) takes the crypto strategy: its one order type is the crypto market
     /// order, sized at the quantity the ticket opens with.</summary>
     [Fact]
     public async Task TheTicketOnACryptoMarketShowsTheCryptoMarketOrder()
@@ -50,7 +50,7 @@ public class TradeTicketCoreStrategyTests
         var (server, url, state) = await StreamingTests.StartServerAsync();
         try
         {
-            var view = await CashEquityTradeV2Tests.LogInAsync(url, "cara", "cara-pass-1");
+            var view = await CashEquityTradeV2Tests.LogInAsync(url, "cody", "cody-pass-1");
             var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.Single(p => p.Market.Name == "Bitcoin").Market.Id);
 
             await Mvx.IoCProvider.Resolve<INavigateToTradeTicketAction>().ExecuteGuarded(new NavigateToTradeTicketParams(market, Direction.Buy, 2m));
