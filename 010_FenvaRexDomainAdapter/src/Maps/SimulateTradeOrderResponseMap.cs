@@ -10,6 +10,8 @@ namespace FenvaRex.Domain.Adapter.Maps
 {
 	public class SimulateTradeOrderResponseMap : IMap
 	{
+		private static readonly TypeAdapterConfig ResponseConfig = new TypeAdapterConfig();
+
 		private readonly IMapper _mapper;
 
 		public SimulateTradeOrderResponseMap(IMapper mapper)
@@ -18,8 +20,9 @@ namespace FenvaRex.Domain.Adapter.Maps
 		}
 		public void Register()
 		{
-			// The simulation's result is the class that computes Successful from its status.
-			TypeAdapterConfig<ApiSimulateTradeOrderResponseDTO, ISimulateTradeOrderResponse>.NewConfig().MapWith(x => _mapper.Map<SimulateTradeOrderResponse>(x));
+			// The simulation's result is the class that computes Successful from its status (copied by a config of its own,
+			// which holds no rule for the interface, so the copy cannot come back to this rule).
+			TypeAdapterConfig<ApiSimulateTradeOrderResponseDTO, ISimulateTradeOrderResponse>.NewConfig().MapWith(x => x.Adapt<SimulateTradeOrderResponse>(ResponseConfig));
 		}
 
 	}
