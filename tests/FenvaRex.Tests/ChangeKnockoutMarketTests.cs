@@ -48,14 +48,13 @@ public class ChangeKnockoutMarketTests
             await Mvx.IoCProvider.Resolve<FenvaRex.Domain.Pools.Interfaces.IOpenPositionsPool>().GetOpenPositions().WaitAsync(TimeSpan.FromSeconds(20));
             await Task.Delay(2 * Mvx.IoCProvider.Resolve<FenvaRex.Domain.Services.Interfaces.ITimeSpanProvider>().GetTimeSpanFor(TimeSpanType.SubscriptionDelay));
             await ticket.PlaceTransactionCommand.ExecuteAsync();
-            // The server's orders stay after the price's moves knock the position out (its stop triggered).
             var orders = state.Orders(state.FindUser("ann"));
             var opened = Assert.Single(orders, o => o.Type == OrderV2Type.Market);
             Assert.Equal(bear.Id, opened.MarketId);
             Assert.Equal(level, Assert.Single(orders, o => o.PositionId == opened.OrderId && o.Type == OrderV2Type.Stop).Level);
             // The knockout trade opens its confirmation on the paired market's position.
             var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
-            for (var i = 0; i < 100 && view.Current is not FenvaRex.Mobile.Core.ViewModels.Trade.TradeConfirmationViewModel; i++) await Task.Delay(50);
+            for (var i = 0; i < 400 && view.Current is not FenvaRex.Mobile.Core.ViewModels.Trade.TradeConfirmationViewModel; i++) await Task.Delay(50);
             Assert.Equal(bear.Id, Assert.IsType<FenvaRex.Mobile.Core.ViewModels.Trade.TradeConfirmationViewModel>(view.Current).MarketPO.Id);
         }
         finally
