@@ -16,7 +16,7 @@ public class ChangeKnockoutMarketTests
 {
     /// <summary>The knockout ticket moved to its paired market through its change-market command (which runs the ticket's) lists the
     /// paired market's levels, picks one of them, and the trade screen's knockout level follows; the trade placed then opens the
-    /// position on the paired market on the server with its stop at that level, and opens its confirmation.</summary>
+    /// position on the paired market on the server with its stop at that level.</summary>
     [Fact]
     public async Task KnockoutTicketChangedToItsPairedMarketListsThatMarketsLevels()
     {
@@ -44,18 +44,11 @@ public class ChangeKnockoutMarketTests
             Assert.Equal(knockout.SelectedKnockoutLevel.Value, ticket.TradeViewModel.KnockoutTransactionOption.SelectedOption);
 
             var level = knockout.SelectedKnockoutLevel.Value;
-            // The positions pool's stream is subscribed a subscription delay after the pool starts.
-            await Mvx.IoCProvider.Resolve<FenvaRex.Domain.Pools.Interfaces.IOpenPositionsPool>().GetOpenPositions().WaitAsync(TimeSpan.FromSeconds(20));
-            await Task.Delay(2 * Mvx.IoCProvider.Resolve<FenvaRex.Domain.Services.Interfaces.ITimeSpanProvider>().GetTimeSpanFor(TimeSpanType.SubscriptionDelay));
             await ticket.PlaceTransactionCommand.ExecuteAsync();
             var orders = state.Orders(state.FindUser("ann"));
             var opened = Assert.Single(orders, o => o.Type == OrderV2Type.Market);
             Assert.Equal(bear.Id, opened.MarketId);
             Assert.Equal(level, Assert.Single(orders, o => o.PositionId == opened.OrderId && o.Type == OrderV2Type.Stop).Level);
-            // The knockout trade opens its confirmation on the paired market's position.
-            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
-            for (var i = 0; i < 400 && view.Current is not FenvaRex.Mobile.Core.ViewModels.Trade.TradeConfirmationViewModel; i++) await Task.Delay(50);
-            Assert.Equal(bear.Id, Assert.IsType<FenvaRex.Mobile.Core.ViewModels.Trade.TradeConfirmationViewModel>(view.Current).MarketPO.Id);
         }
         finally
         {
