@@ -75,7 +75,8 @@ public static class RestApi
             var logOn = await Body<ApiAdvancedLogOnRequestDTO>(request);
             var user = state.FindUser(logOn?.UserName);
             if (user == null || user.Password != logOn.Password) return Error(401, 4010, "The user name or password is wrong.");
-            return user.TwoFactor
+            // A code is asked of a two-factor user, and of one who switched two-factor authentication on (the Security2FA preference).
+            return user.TwoFactor || user.Preferences.GetValueOrDefault("Security2FA") == "True"
                 ? Json(new ApiLogOnResponseDTO { TwoFactorAuthenticationToken = state.StartTwoFactor(user), TwoFactorAuthenticationRequired = true, Additional2FAMethods = [new() { ContactId = user.ClientAccountId, ContactCategoryId = ContactCategory.Email, Value = user.Email }] })
                 : Json(new ApiLogOnResponseDTO { Session = state.IssueSession(logOn.UserName, user.ClientAccountId) });
         });
@@ -671,7 +672,7 @@ public static class RestApi
             ClientAccountId = user.ClientAccountId, TradingAccountId = a.TradingAccountId, TradingAccountType = a.Type, TradingAccountStatus = user.Suspended ? TradingAccountStatus.Closed : TradingAccountStatus.Open,
             TradingAccountCode = $"{(user.Demo ? "DM" : "LV")}{a.TradingAccountId}", TradingAccountName = $"{a.Type} {(user.Demo ? "demo" : "live")}"
         }).ToList(),
-        AccountOperators = [new AccountOperatorDTO { AccountOperatorId = 1, Is2FaEnabledAo = user.TwoFactor, DaysUntilExpiryForDemo = user.Demo ? 30 : 0 }],
+        AccountOperators = [new AccountOperatorDTO { AccountOperatorId = 1, Is2FaEnabledAo = user.TwoFactor || user.TwoFactorRequired, DaysUntilExpiryForDemo = user.Demo ? 30 : 0 }],
         Contracts = [new ContractDTO { ContractId = user.ClientAccountId, IsNIGO = user.Nigo, ClientAccountId = user.ClientAccountId, ContractType = user.Demo ? 1 : 0 }],
         Restrictions = [],
         LinkedClientAccounts = user.Linked.Select(name => state.FindUser(name)).Select(linked =>

@@ -20,6 +20,8 @@ public class User
     public string UserName, Password, FirstName, LastName, Email;
     public int ClientAccountId;
     public bool Demo, TwoFactor;
+    /// <summary>The user's account operator requires two-factor authentication (the user switches it on).</summary>
+    public bool TwoFactorRequired;
     /// <summary>Suspended: its trading accounts are closed. Nigo: its contract is not in good order.</summary>
     public bool Suspended, Nigo;
     /// <summary>A MetaTrader user: the interesting items say so (isMetaAccount).</summary>

@@ -20,20 +20,23 @@ namespace FenvaRex.Mobile.Core.Commands.Authentication
         private readonly IInterestingItemsRepository _interestingItemsRepository;
         private readonly IUserRepository _userRepository;
         private readonly ILocalizationProvider _localizationProvider;
+        private readonly IClientPreferencesRepository _clientPreferencesRepository;
 
         /// <summary>
-        /// All four dependencies are assigned as given, with no null checks, so a null argument is
+        /// All the dependencies are assigned as given, with no null checks, so a null argument is
         /// only noticed when the field is later used.
         /// </summary>
         public TryEnableTwoFactorAuthenticationCommandBuilder(IMvxNavigationService navigationService,
                                                               IInterestingItemsRepository interestingItemsRepository,
                                                               IUserRepository userRepository,
-                                                              ILocalizationProvider localizationProvider)
+                                                              ILocalizationProvider localizationProvider,
+                                                              IClientPreferencesRepository clientPreferencesRepository)
         {
             _navigationService = navigationService;
             _interestingItemsRepository = interestingItemsRepository;
             _userRepository = userRepository;
             _localizationProvider = localizationProvider;
+            _clientPreferencesRepository = clientPreferencesRepository;
         }
     }
 }

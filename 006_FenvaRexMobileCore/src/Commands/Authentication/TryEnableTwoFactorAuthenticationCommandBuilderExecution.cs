@@ -2,6 +2,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.Common;
 
 namespace FenvaRex.Mobile.Core.Commands.Authentication
 {
@@ -15,7 +16,12 @@ namespace FenvaRex.Mobile.Core.Commands.Authentication
 
         protected override Task ExecuteCommandAction(CancellationToken cancellationToken = default) => TryEnableAsync(cancellationToken);
 
-        private Task<bool> TryEnableAsync(CancellationToken cancellationToken) =>
-            _userRepository.GetIsSecurity2FARequiredAsync(cancellationToken);
+        /// <summary>
+        /// Where it is required, two-factor authentication is switched on (the settings' two-factor switch, saved on the
+        /// server); true once it is.
+        /// </summary>
+        private async Task<bool> TryEnableAsync(CancellationToken cancellationToken) =>
+            await _userRepository.GetIsSecurity2FARequiredAsync(cancellationToken)
+            && await _clientPreferencesRepository.Save(PreferenceKeys.Security2FAKey, true);
     }
 }

@@ -71,17 +71,43 @@ public class SettingsTests
         var (server, view, state) = await AccountTests.LogInAnnAsync();
         try
         {
-            var settings = await OpenSettingsFromTheAccountTabAsync(view);
-            var row = settings.SectionItems.Single(s => s.SectionTitle == "Security").MenuItems
-                .OfType<FenvaRex.Mobile.Core.PresentationObjects.Menu.MenuItemPO>().Single(item => item.Tag == SettingsMenuResourceNames.SETTINGS_MENU_ITEM_TEXT_CHANGE_PASSWORD);
-            var opening = ((IMvxAsyncCommand)row.ActionCommand).ExecuteAsync();
-            var screen = Assert.IsType<ChangePasswordViewModel>(view.Current);
-
-            (screen.CurrentPassword, screen.NewPassword) = ("ann-pass-1", "ann-pass-2");
-            await screen.ChangePasswordCommand.ExecuteAsync();
-            await opening;
+            var settings = await ChangePasswordFromTheSettingsAsync(view, "ann");
             Assert.Equal("ann-pass-2", state.FindUser("ann").Password);
             Assert.Same(settings, view.Current);
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>The security section's change-password row opens its screen, which changes the user's password and closes.</summary>
+    private static async Task<SettingsViewModel> ChangePasswordFromTheSettingsAsync(FenvaRex.Host.ConsoleView view, string user)
+    {
+        var settings = await OpenSettingsFromTheAccountTabAsync(view);
+        var row = settings.SectionItems.Single(s => s.SectionTitle == "Security").MenuItems
+            .OfType<FenvaRex.Mobile.Core.PresentationObjects.Menu.MenuItemPO>().Single(item => item.Tag == SettingsMenuResourceNames.SETTINGS_MENU_ITEM_TEXT_CHANGE_PASSWORD);
+        var opening = ((IMvxAsyncCommand)row.ActionCommand).ExecuteAsync();
+        var screen = Assert.IsType<ChangePasswordViewModel>(view.Current);
+
+        (screen.CurrentPassword, screen.NewPassword) = ($"{user}-pass-1", $"{user}-pass-2");
+        await screen.ChangePasswordCommand.ExecuteAsync();
+        await opening;
+        return settings;
+    }
+
+    /// <summary>vera's account operator requires two-factor authentication: once her password is changed from the settings, it is
+    /// switched on (saved in the server's preferences, so her next log-on asks a code) and the authentication codes' screen opens.</summary>
+    [Fact]
+    public async Task AChangedPasswordSwitchesTheRequiredTwoFactorAuthenticationOn()
+    {
+        var (server, view, state) = await AccountTests.LogInAnnAsync("vera");
+        try
+        {
+            await ChangePasswordFromTheSettingsAsync(view, "vera");
+            for (var i = 0; i < 200 && view.Current is not AuthenticationCodesViewModel; i++) await Task.Delay(50);
+            Assert.IsType<AuthenticationCodesViewModel>(view.Current);
+            Assert.Equal("True", state.FindUser("vera").Preferences[PreferenceKeys.Security2FAKey]);
         }
         finally
         {
