@@ -10,6 +10,7 @@ using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Portfolio.Interfaces;
@@ -52,6 +53,8 @@ namespace FenvaRex.Mobile.Core.Actions.Portfolio
 		/// </summary>
 		private readonly IActiveOrdersFactory _activeOrdersFactory;
 		private readonly IUserRepository _userRepository;
+		private readonly IPositionsAggregateFactory _positionsAggregateFactory;
+		private readonly ITimeSpanProvider _timeSpanProvider;
 		private readonly IMvxAsyncCommand<IPositionBase> _navigateToClosePositionViewModelCommand;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
@@ -64,7 +67,9 @@ namespace FenvaRex.Mobile.Core.Actions.Portfolio
 		                                     IQuickClosePositionCommandBuilder quickClosePositionCommandBuilder,
 		                                     IQuickCloseCryptoPositionCommandBuilder quickCloseCryptoPositionCommandBuilder,
 		                                     IActiveOrdersFactory activeOrdersFactory,
-		                                     IUserRepository userRepository)
+		                                     IUserRepository userRepository,
+		                                     IPositionsAggregateFactory positionsAggregateFactory,
+		                                     ITimeSpanProvider timeSpanProvider)
 		{
 			_openPositionsPool = openPositionsPool;
 			_mapper = mapper;
@@ -75,6 +80,8 @@ namespace FenvaRex.Mobile.Core.Actions.Portfolio
 			_quickCloseCryptoPositionCommandBuilder = quickCloseCryptoPositionCommandBuilder;
 			_activeOrdersFactory = activeOrdersFactory;
 			_userRepository = userRepository;
+			_positionsAggregateFactory = positionsAggregateFactory;
+			_timeSpanProvider = timeSpanProvider;
 			_navigateToClosePositionViewModelCommand = navigateToClosePositionViewModelCommandBuilder.BuildCommand();
 		}
 
@@ -117,16 +124,21 @@ namespace FenvaRex.Mobile.Core.Actions.Portfolio
 
 		/// <summary>
 		/// Shows the pool's open positions as the view model's open items, each with its market
-		/// menu, details and quick-close commands (the crypto one for crypto markets).
+		/// menu, details and quick-close commands (the crypto one for crypto markets); the rows are
+		/// those of the netted rows (one per market), which the netted view shows instead.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override async Task Execute(CancellationToken cancellationToken = default)
 		{
 			var positions = await _openPositionsPool.GetOpenPositions();
 			var openMarketMenuCommand = _openMarketMenuCommandBuilder.BuildCommand();
-			DataContext.OpenItems.ReplaceWith(positions.Select(position =>
+			DataContext.OpenPositions = positions.GroupBy(position => position.Market.Id)
+				.Select(market => (IPositionsAggregatePO)new PositionsAggregatePO(_positionsAggregateFactory.Create(market.ToList()), _mapper, _timeSpanProvider))
+				.ToList();
+			var rows = DataContext.OpenPositions.SelectMany(aggregate => aggregate.Positions).Select(row =>
 			{
-				var positionPO = _mapper.Map<IPosition, PositionPO>(position);
+				var positionPO = (PositionPO)row;
+				var position = positionPO.Position;
 				positionPO.OpenMoreMenuCommand = openMarketMenuCommand;
 				positionPO.EditPositionCommand = _positionSelectedCommandBuilder.BuildCommand();
 				// The row's close opens the close-position page for the row's position.
@@ -135,7 +147,8 @@ namespace FenvaRex.Mobile.Core.Actions.Portfolio
 					? _quickCloseCryptoPositionCommandBuilder.BuildCommand()
 					: _quickClosePositionCommandBuilder.BuildCommand();
 				return (IPOBase)positionPO;
-			}).ToList());
+			}).ToList();
+			DataContext.OpenItems.ReplaceWith(DataContext.ItemsInNet ? DataContext.OpenPositions.ToList<IPOBase>() : rows);
 		}
 	}
 }

@@ -9,6 +9,7 @@ using FenvaRex.Mobile.Core.Actions.Base.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Positions.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Attributes;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Portfolio.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
@@ -66,16 +67,16 @@ namespace FenvaRex.Mobile.Core.Actions.Positions
 		}
 
 		/// <summary>
-		/// Expands every netted row when any of them is collapsed, otherwise collapses them all,
-		/// and shows the rows again.
+		/// Switches between the netted rows (one per market) and the single positions' rows.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override Task Execute(IList<IPositionsAggregatePO> parameter, CancellationToken cancellationToken = default)
 		{
-			var positions = parameter.SelectMany(aggregate => aggregate.Positions).ToList();
-			var isExpanded = positions.Any(p => !p.IsExpanded);
-			positions.ForEach(p => p.IsExpanded = isExpanded);
-			return _replacePositionsWithNewSourceAction.ExecuteGuarded(parameter, cancellationToken);
+			DataContext.ItemsInNet = !DataContext.ItemsInNet;
+			if (DataContext.ItemsInNet)
+				return _replacePositionsWithNewSourceAction.ExecuteGuarded(parameter, cancellationToken);
+			DataContext.OpenItems.ReplaceWith(parameter.SelectMany(aggregate => aggregate.Positions).ToList<IPOBase>());
+			return Task.CompletedTask;
 		}
 	}
 }

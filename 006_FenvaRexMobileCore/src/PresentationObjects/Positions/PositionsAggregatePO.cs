@@ -4,6 +4,7 @@ using System.Linq;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Mobile.Core.Models.FormattedText;
+using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
 using FenvaRex.Mobile.Core.Utilities;
@@ -20,12 +21,7 @@ using System.ComponentModel;
 using FenvaRex.Mobile.Core.PresentationObjects.Base;
 using FenvaRex.Mobile.Core.PresentationObjects.Portfolio;
 using FenvaRex.Mobile.Core.PresentationObjects.Portfolio.Interfaces;
-using FenvaRex.Mobile.Core.Presenters;
-using FenvaRex.Mobile.Core.Services.Localisation;
 using FenvaRex.Domain.Enums;
-using FenvaRex.Domain.Models.Interfaces.TransactionValueStrategies;
-using FenvaRex.Domain.Models.TransactionValueStrategies;
-using FenvaRex.Mobile.Core.Factories.Interfaces;
 
 namespace FenvaRex.Mobile.Core.PresentationObjects.Positions
 {
@@ -33,12 +29,13 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Positions
     /// Display object for all open positions in one market. It keeps one child object per position
     /// and feeds a shared collapsing row shown when the group is folded.
     /// </summary>
-    public class PositionsAggregatePO : POBase, IPositionsAggregatePO, ITransactionOptionsFormatted
+    public class PositionsAggregatePO : POBase, IPositionsAggregatePO
     {
         private readonly ITimeSpanProvider _timeSpanProvider;
         private readonly IScheduler _scheduler;
 
         private IDisposable _propertySubscription;
+        private static readonly string[] InterestingProperties = { nameof(ProfitAndLoss), nameof(Positions) };
 
 		private IPositionsAggregate _positionsAggregate;
 		private IReadOnlyList<IPositionPO> _positions;
@@ -152,60 +149,40 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Positions
             if (PositionsAggregate == null)
                 return;
             
-            MarketName = PositionsAggregate.MarketName;
-            FormattedTextMarketName = MarketName;
-            MarketId = PositionsAggregate.MarketId;
+            MarketName = PositionsAggregate.Market.Name;
+            FormattedTextMarketName = new FormattedText(MarketName, LabelStyle.Default);
+            MarketId = PositionsAggregate.Market.Id;
             Market = PositionsAggregate.Market;
-            OrderTypeLabel = PositionsAggregate.OrderTypeLabel;
             // Children are sorted by creation time, with order id breaking ties, so equal
             // timestamps still give a stable row order.
             Positions = PositionsAggregate.Positions
-                .Select(p => new CollapsiblePositionPO(mapper.Map<IPosition, PositionPO>(p), _timeSpanProvider))
-                .OrderBy(p => p.DateTimeUtcCreated)
+                .Select(p => mapper.Map<IPosition, PositionPO>(p))
+                .OrderBy(p => p.CreatedAt)
                 .ThenBy(p => p.OrderId)
                 .ToList();
 
-            TradesCount = PositionsAggregate.TradesCount;
+            TradesCount = PositionsAggregate.Positions.Count;
             OpenPrice = PositionsAggregate.OpenPrice;
             Quantity = PositionsAggregate.Quantity;
-            IsAssociated = PositionsAggregate.IsAssociated;
             // The group's direction is taken from its first position. First() throws if the
             // aggregate holds no positions.
             OrderDirection = PositionsAggregate.Positions.Select(p => p.Direction).First();
 
             OrderIds = PositionsAggregate.Positions.Select(p => p.OrderId).ToList();
 
-            IsSingleDirection = PositionsAggregate.IsSingleDirection;
-            IsSinglePosition = PositionsAggregate.IsSinglePosition;
+            IsSingleDirection = PositionsAggregate.IsOneDirection;
+            IsSinglePosition = PositionsAggregate.IsSingle;
 
-			_collapsingItem = mapper.Map<IPositionWithExposureItem, PositionCollapsingItemPO>(PositionsAggregate);
+			_collapsingItem = new PositionCollapsingItemPO(this);
 
-	        _collapsingItem.CollapsedItemsCount = Positions.Count;
-	        _collapsingItem.Direction = OrderDirection;
-			_collapsingItem.QuantityFormatted = Quantity;
-			_collapsingItem.FormattedBookCost = new FormattedPrice(PositionsAggregate.TradeBookCost);
-			_collapsingItem.FormattedMarketValue = new FormattedPrice(PositionsAggregate.TradeMarketValue);
-			_collapsingItem.PriceMoveFormatted = new FormattedPrice(PositionsAggregate.PriceMove);
-			_collapsingItem.StopButtonText = new FormattedText(IsInvalid() ? Resources.stop_or_limit_is_invalid : Resources.stop_or_limit);
+			CurrentPrice = PositionsAggregate.Market.MarketPrice != null ? PositionsAggregate.CurrentPrice : null;
+			CurrentPriceFormatted = new FormattedText(CurrentPrice != null? CurrentPrice.FormattedValue: string.Empty, LabelStyle.Default);
 
-			// Missing margin is shown as zero. The formatted value is then rebuilt with the margin
-			// label and the same rounding and decimal places.
-			var formattedMargin = new FormattedCurrency(PositionsAggregate.TradeMargin ?? 0);
-
-			_collapsingItem.MarginFormatted = new FormattedCurrency(formattedMargin.SanitizedDecimalForCalculation, formattedMargin.DecimalPlaces, formattedMargin.RoundingMode, formattedMargin.FormattedDecimalString, formattedMargin.PreRoundedValue, Resources.margin);
-
-			// With no market, the current price falls back to FormattedPrice.Empty rather than
-			// null.
-			CurrentPrice = PositionsAggregate.Market != null ? PriceDirectionHelper.DirectionalPrice(PositionsAggregate.Market.MarketData, OrderDirection) : FormattedPrice.Empty;
-			CurrentPriceFormatted = new FormattedText(CurrentPrice != null? CurrentPrice.Formatted: string.Empty);
-
-            ProfitAndLossValue = PositionsAggregate.ProfitAndLoss ?? 0m;
-			// Missing profit and loss shows as an empty string, while ProfitAndLossValue reads as
-			// zero.
-			FormattedProfitAndLoss = PositionsAggregate.ProfitAndLoss != null? new FormattedCurrency(PositionsAggregate.ProfitAndLoss ?? 0).Formatted: "";
-			FormattedProfitAndLossWithSign = PositionsAggregate.ProfitAndLoss != null? new FormattedCurrency(PositionsAggregate.ProfitAndLoss ?? 0).FormattedWithSign: "";
+            ProfitAndLossValue = PositionsAggregate.ProfitAndLossValue.Value;
+			FormattedProfitAndLoss = PositionsAggregate.ProfitAndLossValue.FormattedWithoutCurrency;
+			FormattedProfitAndLossWithSign = $"{ProfitAndLossValue:+#,##0.0#;-#,##0.0#;0.0}";
 			CollapsingItem = _collapsingItem;
-			MarketStatusSummary = PositionsAggregate.Market?.StatusSummary ?? MarketStatusSummary.NotTraded;
+			MarketStatusSummary = PositionsAggregate.Market.MarketPrice?.MarketStatusSummary ?? default;
 
 	        // Subscribes the children built above. On entry Positions and the new list are the
 	        // same objects, so each child is unsubscribed and then subscribed again.
@@ -236,7 +213,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Positions
                     continue;
 			    }
 
-			    cachedPO.UpdateProperties(newPosition);
+			    cachedPO.UpdateItem(newPosition);
 		    }
 
 		    // The aggregate must be replaced before UpdateProperties, which reads all its values
@@ -269,14 +246,10 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Positions
                     e => PropertyChanged += e,
                     e => PropertyChanged -= e)
                 .Where(m => InterestingProperties.Contains(m.EventArgs.PropertyName))
-                .Throttle(TimeSpan.FromMilliseconds(ThrottleMs))
-                .Subscribe(m => OnPropertyChanged(() => CollapsingItem), _scheduler.ExceptionHandler());
+                .Throttle(_timeSpanProvider.GetTimeSpanFor(TimeSpanType.PositionsAggregatePOPropertyChangedThrottling), _scheduler)
+                .Subscribe(m => RaisePropertyChanged(() => CollapsingItem));
             
-		    // Needs a non-null Market. Adding the subscription to CompositeDisposable lets
-		    // Unsubscribe release it with Clear.
-		    var propertyChangedSub = PositionsAggregate.Market.SubscribeMarketData().Subscribe();
-		    var newSub = new CompositeDisposable(propertyChangedSub);
-		    newSub.DisposeWith(CompositeDisposable);
+		    PositionsAggregate.Subscribe();
 	    }
 
 		/// <summary>
@@ -289,41 +262,25 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Positions
 				return;
 
 			_subscribed = false;
-			// Clear disposes the items but keeps the container usable for a later Subscribe.
-			CompositeDisposable.Clear();
+			PositionsAggregate.Unsubscribe();
 			_propertySubscription?.Dispose();
 			_propertySubscription = null;
 		}
 
 	    /// <summary>
-	    /// Refreshes the derived display values from the current aggregate. Market.Name is read
-	    /// without a null check, while the lines below allow a null Market.
+	    /// Refreshes the derived display values from the current aggregate.
 	    /// </summary>
 	    private void UpdateProperties()
 	    {
-		    _collapsingItem.CollapsedItemsCount = Positions.Count;
-		    _collapsingItem.MarketName = new FormattedText(PositionsAggregate.Market.Name);
-		    _collapsingItem.OrderTypeLabel = new FormattedText(PositionsAggregate.OrderTypeLabel);
-		    _collapsingItem.QuantityFormatted = Quantity;
-
-		    var formattedMargin = new FormattedCurrency(PositionsAggregate.TradeMargin ?? 0);
-
-		    _collapsingItem.MarginFormatted = new FormattedCurrency(formattedMargin.SanitizedDecimalForCalculation, formattedMargin.DecimalPlaces, formattedMargin.RoundingMode, formattedMargin.FormattedDecimalString, formattedMargin.PreRoundedValue, Resources.margin);
-		    _collapsingItem.FormattedBookCost = new FormattedPrice(PositionsAggregate.TradeBookCost);
-		    _collapsingItem.FormattedMarketValue = new FormattedPrice(PositionsAggregate.TradeMarketValue);
-		    _collapsingItem.PriceMoveFormatted = new FormattedPrice(PositionsAggregate.PriceMove);
-
-		    CurrentPrice = PositionsAggregate.Market != null ? PriceDirectionHelper.DirectionalPrice(PositionsAggregate.Market.MarketData, OrderDirection) : FormattedPrice.Empty;
-		    CurrentPriceFormatted = new FormattedText(CurrentPrice != null ? CurrentPrice.Formatted : string.Empty);
+		    CurrentPrice = PositionsAggregate.Market.MarketPrice != null ? PositionsAggregate.CurrentPrice : null;
+		    CurrentPriceFormatted = new FormattedText(CurrentPrice != null ? CurrentPrice.FormattedValue : string.Empty, LabelStyle.Default);
 
 		    // Setting ProfitAndLoss raises change notification, while the other recomputed values
 		    // here do not.
-		    ProfitAndLoss = new ProfitAndLossFormattedText(
-			    new FormattedCurrency(PositionsAggregate.ProfitAndLoss ?? 0).Formatted,
-			    new FormattedPercentage(PositionsAggregate.ProfitAndLossPercentage ?? 0).Formatted);
-		    FormattedProfitAndLoss = PositionsAggregate.ProfitAndLoss != null ? new FormattedCurrency(PositionsAggregate.ProfitAndLoss ?? 0).Formatted : "";
-		    FormattedProfitAndLossWithSign = PositionsAggregate.ProfitAndLoss != null ? new FormattedCurrency(PositionsAggregate.ProfitAndLoss ?? 0).FormattedWithSign : "";
-		    MarketStatusSummary = PositionsAggregate.Market?.StatusSummary ?? MarketStatusSummary.NotTraded;
+		    ProfitAndLoss = new ProfitAndLossFormattedText(PositionsAggregate.ProfitAndLossValue.FormattedWithoutCurrency);
+		    FormattedProfitAndLoss = PositionsAggregate.ProfitAndLossValue.FormattedWithoutCurrency;
+		    FormattedProfitAndLossWithSign = $"{PositionsAggregate.ProfitAndLossValue.Value:+#,##0.0#;-#,##0.0#;0.0}";
+		    MarketStatusSummary = PositionsAggregate.Market.MarketPrice?.MarketStatusSummary ?? default;
 	    }
 
 	    /// <summary>
@@ -332,17 +289,17 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Positions
 	    /// </summary>
 	    private void UpdatePositions(IReadOnlyList<IPositionPO> positions)
 	    {
-		    Positions.ForEach(p => p.SubscribeUnsubscribe(false));
+		    foreach (var p in Positions) p.Unsubscribe();
 
             // Setting the list to null first means a reader between these lines sees null rather
             // than the old list.
             Positions = null;
             Positions = positions.ToList();
 
-            Positions.ForEach(p => p.SubscribeUnsubscribe(true));
+            foreach (var p in Positions) p.Subscribe();
 
             //fire off property changed if something was added, removed, clear. Expanded views need to update.
-            OnPropertyChanged(nameof(Positions));
+            RaisePropertyChanged(nameof(Positions));
 	    }
     }
 }

@@ -121,6 +121,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio
 
         public bool ItemsInNet
         {
+            get => _itemsInNet;
             set
             {
                 if (value == _itemsInNet)
@@ -193,7 +194,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio
         public IList<IPositionsAggregatePO> OpenPositions
         {
             get => _openPositions;
-            private set
+            set
             {
                 _openPositions = value;
                 RaisePropertyChanged();

@@ -227,12 +227,12 @@ namespace FenvaRex.Domain.Models.Aggregates
     
 
         /// <summary>
-        /// Adds up the positions' amounts, in the currency of the first that has one.
+        /// Adds up the positions' amounts, in the currency of the first that has one; none yet, no amount.
         /// </summary>
         private Money Sum(Func<IPosition, Money> amount)
         {
-            var amounts = Positions.Select(amount).ToList();
-            return new Money(amounts.Sum(money => money.Value), amounts.FirstOrDefault(money => !money.IsEmpty).Currency);
+            var amounts = Positions.Select(amount).Where(money => !money.IsEmpty).ToList();
+            return amounts.Any() ? new Money(amounts.Sum(money => money.Value), amounts[0].Currency) : Money.Empty;
         }
 
         public IList<IPosition> GetBuyPositions()

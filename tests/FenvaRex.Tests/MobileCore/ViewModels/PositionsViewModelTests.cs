@@ -89,6 +89,42 @@ public class PositionsViewModelTests
         }
     }
 
+    /// <summary>Two positions on one market (buys of 3 and 2): the netted view switched on shows one row for the market with their summed
+    /// quantity and a profit and loss; switched off, the two positions' rows show again.</summary>
+    [Fact]
+    public async Task TheNettedViewShowsOneRowPerMarketAndSwitchesBack()
+    {
+        var (app, state, position) = await MarketPricesAndCloseTests.StartWithAPositionAsync();
+        try
+        {
+            var ann = state.FindUser("ann");
+            await Mvx.IoCProvider.Resolve<FenvaRex.Mobile.Core.Services.TradeV2.Interfaces.IGlobalLSUpdatesService>().SubscribeAccountOrdersV2Async();
+            await Task.Delay(1000);
+            state.PlaceOrder(ann, ann.TradingAccounts[0].TradingAccountId, position.Market.Id, true, OrderV2Type.Market, 2, null, null, Guid.NewGuid());
+            var pool = Mvx.IoCProvider.Resolve<IOpenPositionsPool>();
+            await ClosePositionTests.Until(async () => (await pool.GetOpenPositions()).Count() == 2);
+            var screen = (PositionsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PositionsViewModel));
+            await screen.Initialize();
+            await ClosePositionTests.Until(() => Task.FromResult(screen.OpenItems.Count() == 2));
+            // The positions' profit and loss comes once their rows are subscribed; the list made again then sums it.
+            await ClosePositionTests.Until(async () => (await pool.GetOpenPositions()).All(p => p.LastValue?.ProfitAndLoss.Value is not (null or 0)));
+            screen.ViewResume();
+            await ClosePositionTests.Until(() => Task.FromResult(((PositionsAggregatePO)screen.OpenPositions.Single()).ProfitAndLossValue != 0));
+
+            await screen.SwitchNettedViewCommand.ExecuteAsync();
+            var netted = Assert.IsType<PositionsAggregatePO>(Assert.Single(screen.OpenItems));
+            Assert.Equal((position.Market.Id, 5m, 2), (netted.MarketId, netted.Quantity.Value, netted.Positions.Count));
+            Assert.Same(screen.OpenPositions.Single(), netted);
+
+            await screen.SwitchNettedViewCommand.ExecuteAsync();
+            Assert.Equal(netted.OrderIds.Order(), screen.OpenItems.Select(item => Assert.IsType<PositionPO>(item).OrderId).Order());
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
     /// <summary>The positions screen shown, a position's details opened over it and closed: back on the screen, its row and its
     /// history's row show again, and it is no longer busy.</summary>
     [Fact]

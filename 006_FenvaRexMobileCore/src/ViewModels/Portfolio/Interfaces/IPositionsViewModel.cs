@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Runtime.CompilerServices;
+using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
 
 namespace FenvaRex.Mobile.Core.ViewModels.Portfolio.Interfaces
 {
@@ -10,5 +12,15 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio.Interfaces
 		bool WaitingAndLoadingInProgress { [MethodImpl(MethodImplOptions.NoInlining)] set; }
 
 		bool SelectionSwitchedOff { [MethodImpl(MethodImplOptions.NoInlining)] set; }
+
+		/// <summary>
+		/// Whether the list shows one netted row per market instead of single positions.
+		/// </summary>
+		bool ItemsInNet { get; set; }
+
+		/// <summary>
+		/// The netted rows, one per market, over the single positions' rows.
+		/// </summary>
+		IList<IPositionsAggregatePO> OpenPositions { get; set; }
 	}
 }
