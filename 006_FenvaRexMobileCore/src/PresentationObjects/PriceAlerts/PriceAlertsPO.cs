@@ -146,7 +146,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts
             {
                 _source = _priceAlertPool.PriceAlerts;
 
-                var priceAlertsMappedToPriceAlertPOList = _source.Select(GetPriceAlertPO)
+                var priceAlertsMappedToPriceAlertPOList = _source.Where(IsShown).Select(GetPriceAlertPO)
                     .ToArray();
 
                 PriceAlerts.ReplaceWith(priceAlertsMappedToPriceAlertPOList);
@@ -263,7 +263,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts
         private void RefreshPriceAlertsList(NotifyCollectionChangedEventArgs e)
         {
             // A null NewItems, as in a Reset or Remove, is treated as no new items.
-            foreach (var newItem in e.NewItems?.Cast<IPriceAlert>() ?? new List<IPriceAlert>())
+            foreach (var newItem in (e.NewItems?.Cast<IPriceAlert>() ?? new List<IPriceAlert>()).Where(IsShown))
             {
                 AddNewlyCreatedPriceAlert(newItem);
             }
@@ -296,6 +296,11 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts
             po.DeletePriceAlertSwipeMenuCommand = po.DeletePriceAlertFullSwipeCommand = _deletePriceAlertCommand;
             return po;
         }
+
+        /// <summary>
+        /// A market's list shows its own alerts; the list of every market shows them all.
+        /// </summary>
+        private bool IsShown(IPriceAlert priceAlert) => Market == null || priceAlert.Market?.Id == Market.Id;
 
         private void Unsubscribe()
         {

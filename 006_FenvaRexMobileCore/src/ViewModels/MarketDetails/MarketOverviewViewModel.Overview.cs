@@ -88,7 +88,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.MarketDetails
                 var newsPO = _newsPOFactory.Build();
                 newsPO.Market = market;
                 tabs.CollectionItems.Add(newsPO);
-                tabs.CollectionItems.Add(_priceAlertsPOFactory.Create());
+                tabs.CollectionItems.Add(_priceAlertsPOFactory.Create(_market));
             }
         }
 

@@ -8,6 +8,7 @@ using MvvmCross.Plugin.Messenger;
 using System.Runtime.CompilerServices;
 using SOLRIRO.FenvaRex.Common;
 using FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts;
+using FenvaRex.Mobile.Core.PresentationObjects.Market;
 using FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.PriceAlerts
@@ -56,9 +57,9 @@ namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.PriceAlerts
         }
 
         /// <summary>
-        /// The alerts of every market (no market of its own).
+        /// The alerts of the given market, or of every market when none is given.
         /// </summary>
-        public IPriceAlertsPO Create() => new PriceAlertsPO(null, _showPriceAlertDetailsCommandBuilder, _addPriceAlertCommandBuilder,
+        public IPriceAlertsPO Create(IMarketPO marketPO = null) => new PriceAlertsPO(marketPO, _showPriceAlertDetailsCommandBuilder, _addPriceAlertCommandBuilder,
             _deleteWithUndoPriceAlertCommandBuilder, _priceAlertPool, _priceAlertPOFactory, _deleteAlertAndHideSnackbarAction, _taskFactory, _messenger);
     }
 }
