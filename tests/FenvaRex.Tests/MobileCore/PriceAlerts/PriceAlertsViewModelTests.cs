@@ -4,6 +4,7 @@ using FenvaRex.Domain.ChangesNotifications;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Mobile.Core.Actions.PriceAlerts;
+using FenvaRex.Mobile.Core.Factories.PresentationObjects.Interfaces;
 using FenvaRex.Mobile.Core.Messenger.Messages;
 using FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.PriceAlerts;
@@ -110,6 +111,31 @@ public class PriceAlertsViewModelTests
     }
 
     /// <summary>The tab built by the container and started once the pool holds the alert.</summary>
+    /// <summary>A market's alerts tab, as the market overview makes it, lists that market's alerts only, while the alerts screen lists
+    /// every market's.</summary>
+    [Fact]
+    public async Task AMarketsAlertsTabListsItsOwnAlertsOnly()
+    {
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var market = await TradeTicketTests.FirstPricedMarketRowAsync();
+            var ann = state.FindUser("ann");
+            var own = state.AddAlert(ann, market.Market.Id, 1.25m, true);
+            state.AddAlert(ann, state.Prices.First(p => p.Market.Id != market.Market.Id).Market.Id, 1.25m, true);
+            var vm = await StartAlertsTabAsync(own.AlertId);
+            await ClosePositionTests.Until(() => Task.FromResult(vm.PresentationObject.PriceAlerts.OfType<IPriceAlertPO>().Count() == 2));
+
+            var tab = Mvx.IoCProvider.Resolve<IPriceAlertsPOFactory>().Create(market);
+            tab.Initialize();
+            Assert.Equal(own.AlertId, Assert.Single(tab.PriceAlerts.OfType<IPriceAlertPO>()).AlertId);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
     private static async Task<PriceAlertsViewModel> StartAlertsTabAsync(int alertId)
     {
         var pool = Mvx.IoCProvider.Resolve<IPriceAlertPool>();
