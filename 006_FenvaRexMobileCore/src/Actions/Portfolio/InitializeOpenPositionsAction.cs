@@ -132,6 +132,8 @@ namespace FenvaRex.Mobile.Core.Actions.Portfolio
 		{
 			var positions = await _openPositionsPool.GetOpenPositions();
 			var openMarketMenuCommand = _openMarketMenuCommandBuilder.BuildCommand();
+			// The rows made before stop following their positions (the netted rows subscribe their rows).
+			foreach (var row in DataContext.OpenPositions?.SelectMany(aggregate => aggregate.Positions) ?? []) row.Unsubscribe();
 			DataContext.OpenPositions = positions.GroupBy(position => position.Market.Id)
 				.Select(market => (IPositionsAggregatePO)new PositionsAggregatePO(_positionsAggregateFactory.Create(market.ToList()), _mapper, _timeSpanProvider))
 				.ToList();
