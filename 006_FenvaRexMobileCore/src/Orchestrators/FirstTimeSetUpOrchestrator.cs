@@ -52,7 +52,10 @@ namespace FenvaRex.Mobile.Core.Orchestrators
             _firstTimeSetUpStepsProvider = firstTimeSetUpStepsProvider;
         }
 
-        private bool ShouldShowFirstTimeSetUp { [MethodImpl(MethodImplOptions.NoInlining)] get => _configService.FirstTimeSetUpEnabled && _steps.Count > 0; }
+        /// <summary>
+        /// Shown at the first log-in only: the set-up, once ended, is remembered in the settings.
+        /// </summary>
+        private bool ShouldShowFirstTimeSetUp { [MethodImpl(MethodImplOptions.NoInlining)] get => _configService.FirstTimeSetUpEnabled && Storage.Settings.IsFirstTimeLogIn && _steps.Count > 0; }
 
         private bool InProgress { [MethodImpl(MethodImplOptions.NoInlining)] get => _taskCompletionSource?.Task.IsCompleted == false; }
 
@@ -97,6 +100,7 @@ namespace FenvaRex.Mobile.Core.Orchestrators
                 return;
             }
 
+            Storage.Settings.IsFirstTimeLogIn = false;
             _taskCompletionSource.TrySetResult(true);
         }
     }

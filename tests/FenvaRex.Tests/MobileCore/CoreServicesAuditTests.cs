@@ -21,7 +21,8 @@ namespace FenvaRex.Tests.MobileCore;
 /// <summary>Core services on the jobs' paths, through the host's start and container against the stand-in server.</summary>
 public class CoreServicesAuditTests
 {
-    /// <summary>With first-time set-up on, the log-in waits on the container's set-up orchestrator; the tooltips step's Skip moves that same set-up on, so the log-in ends on the shell.</summary>
+    /// <summary>At the first log-in the log-in waits on the container's set-up orchestrator (the brand has set-up on); the tooltips step's Skip moves that
+    /// same set-up on, so the log-in ends on the shell, and the set-up is remembered as done.</summary>
     [Fact]
     public async Task LogInWithFirstTimeSetUpEndsOnTheShellOnceTheTooltipsStepIsSkipped()
     {
@@ -30,8 +31,7 @@ public class CoreServicesAuditTests
         {
             HostStart.Start(new ConsoleView(TextWriter.Null));
             Mvx.IoCProvider.Resolve<IRestClientFactoryFactory>().CreateManagedClientFactory().UpdateConfiguration(url, url, url);
-            // The brand config has the set-up off; the app's config service is switched to on.
-            typeof(ConfigService).GetProperty(nameof(ConfigService.FirstTimeSetUpEnabled)).SetValue(Mvx.IoCProvider.Resolve<IConfigService>(), true);
+            FenvaRex.Mobile.Core.Storage.Settings.IsFirstTimeLogIn = true;
             var view = (ConsoleView)Mvx.IoCProvider.Resolve<INavigationInformationService>();
 
             var logIn = Mvx.IoCProvider.Resolve<ILogInAction>().ExecuteGuarded(LogInActionParameters.User("ann", "ann-pass-1"), default);
@@ -40,6 +40,7 @@ public class CoreServicesAuditTests
 
             Assert.Same(logIn, await Task.WhenAny(logIn, Task.Delay(5000)));
             Assert.IsType<ShellViewModel>(view.Current);
+            Assert.False(FenvaRex.Mobile.Core.Storage.Settings.IsFirstTimeLogIn);
         }
         finally
         {

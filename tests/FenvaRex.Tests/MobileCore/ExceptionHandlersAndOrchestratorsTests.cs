@@ -123,6 +123,7 @@ public class ExceptionHandlersAndOrchestratorsTests
         FirstTimeSetUpOrchestrator Create(bool enabled) => new(Fake.Of<IConfigService>((m, a) => m.Name == "get_FirstTimeSetUpEnabled" ? enabled : null),
             navigation, Fake.Of<IUserRepository>(), Fake.Of<IFullScreenActionsService>(), new Steps());
         var orchestrator = Create(true);
+        FenvaRex.Mobile.Core.Storage.Settings.IsFirstTimeLogIn = true;
 
         var started = orchestrator.Start();
         Assert.Equal(new[] { typeof(int) }, shown);

@@ -72,6 +72,7 @@ public class FirstScreenTests
             Mvx.IoCProvider.RegisterSingleton(setUp);
             async Task<bool> TooltipsHiddenAfter(Func<PlatformTooltipsSetUpViewModel, MvvmCross.Commands.IMvxAsyncCommand> answer)
             {
+                FenvaRex.Mobile.Core.Storage.Settings.IsFirstTimeLogIn = true;
                 var started = setUp.Start();
                 await answer(Assert.IsType<PlatformTooltipsSetUpViewModel>(view.Current)).ExecuteAsync();
                 Assert.True(started.IsCompletedSuccessfully);
@@ -85,5 +86,18 @@ public class FirstScreenTests
         {
             await server.StopAsync(new CancellationTokenSource(1000).Token);
         }
+    }
+}
+
+/// <summary>The tests' device has had its first log-in and seen the welcome, whatever the settings file under the data folder holds;
+/// the tests of those screens set them back.</summary>
+internal static class SeenDevice
+{
+    [System.Runtime.CompilerServices.ModuleInitializer]
+    internal static void Initialize()
+    {
+        _ = new FenvaRex.Mobile.Core.Storage.Settings(new SOLRIRO.Shared.Infrastructure.Storage.Storage());
+        FenvaRex.Mobile.Core.Storage.Settings.IsFirstTimeLogIn = false;
+        FenvaRex.Mobile.Core.Storage.Settings.ShouldShowWelcomeScreen = false;
     }
 }

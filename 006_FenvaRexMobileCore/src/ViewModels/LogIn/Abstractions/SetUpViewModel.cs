@@ -23,8 +23,17 @@ namespace FenvaRex.Mobile.Core.ViewModels.LogIn.Abstractions
             // Both commands call SetResult on the source given in Prepare, so they need Prepare to
             // have run first. SetResult throws if the source already holds a result, so only the
             // first of enable, skip or a second resume can complete it.
-            EnableCommand = enableCommandBuilder.EnqueueAfterCommandExecuted(() => _viewModelAppearedTaskSource.SetResult(true)).BuildCommand();
-            SkipForNowCommand = skipForNowCommandBuilder.EnqueueAfterCommandExecuted(() => _viewModelAppearedTaskSource.SetResult(false)).BuildCommand();
+            EnableCommand = enableCommandBuilder.EnqueueAfterCommandExecuted(() => Answered(true)).BuildCommand();
+            SkipForNowCommand = skipForNowCommandBuilder.EnqueueAfterCommandExecuted(() => Answered(false)).BuildCommand();
+        }
+
+        /// <summary>
+        /// Not kept under the next screen (the heads keep the step off the back stack): answered, it closes.
+        /// </summary>
+        private void Answered(bool enabled)
+        {
+            _viewModelAppearedTaskSource.SetResult(enabled);
+            NavigationService.Close(this);
         }
 
         public abstract string IconPath { [MethodImpl(MethodImplOptions.NoInlining)] get; }
