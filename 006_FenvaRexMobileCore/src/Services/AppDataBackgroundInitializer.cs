@@ -13,6 +13,7 @@ using FenvaRex.Domain.Adapter.Repositories.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Adapter.Service.BackgroundCallsMonitoringService.Interfaces;
+using FenvaRex.Domain.Adapter.Service.BackgroundCallsMonitoringService.Enums;
 
 namespace FenvaRex.Mobile.Core.Services
 {
@@ -34,6 +35,7 @@ namespace FenvaRex.Mobile.Core.Services
         private readonly ICheckNotificationEnabledAction _checkNotificationEnabledAction;
         private readonly IChartSettingsService _chartSettingsService;
         private readonly ITaskFactory _taskFactory;
+        private readonly IAmlMessagesRepository _amlMessagesRepository;
         private readonly ITasksMonitoringService _tasksMonitoringService;
         private readonly IGlobalLSUpdatesService _globalLSUpdatesService;
         private readonly IOrdersV2GlobalResponseHandler _ordersV2GlobalResponseHandler;
@@ -54,6 +56,7 @@ namespace FenvaRex.Mobile.Core.Services
             IRegisterPushTokenAction registerPushTokenAction,
             IChartSettingsService chartSettingsService,
             ITaskFactory taskFactory,
+            IAmlMessagesRepository amlMessagesRepository,
             ITasksMonitoringService tasksMonitoringService,
             IGlobalLSUpdatesService globalLSUpdatesService,
             IOrdersV2GlobalResponseHandler ordersV2GlobalResponseHandler,
@@ -73,6 +76,7 @@ namespace FenvaRex.Mobile.Core.Services
             _registerPushTokenAction = registerPushTokenAction;
             _chartSettingsService = chartSettingsService;
             _taskFactory = taskFactory;
+            _amlMessagesRepository = amlMessagesRepository;
             _tasksMonitoringService = tasksMonitoringService;
 
             _globalLSUpdatesService = globalLSUpdatesService;
@@ -96,8 +100,9 @@ namespace FenvaRex.Mobile.Core.Services
             // after this line may rely on the calling thread.
             await _initializeSystemValuesService.Initialize(cancellationToken).ConfigureAwait(false);
             await _primaryPoolsInitializer.Initialize(cancellationToken);
-            // Stops the monitored tasks before they are started again inside the background task.
+            // Stops the monitored tasks before they are started again.
             await _tasksMonitoringService.StopAllTasks();
+            _tasksMonitoringService.StartAndMonitor(TaskMonitoringKey.AmlMessages, _amlMessagesRepository.GetAmlMessages, cancellationToken);
             RegisterPushToken();
 
             /// Shouldn't be used non managed methods inside managed methods without

@@ -13,6 +13,9 @@ using FenvaRex.Mobile.Core.Services.Interfaces;
 using MapsterMapper;
 using SOLRIRO.FenvaRex.Endpoints.AccountInformation.DTO.Response;
 using SOLRIRO.FenvaRex.Endpoints.Preferences;
+using FenvaRex.Domain.Adapter.Repositories.Interfaces;
+using FenvaRex.Domain.Adapter.Service.BackgroundCallsMonitoringService.Enums;
+using FenvaRex.Domain.Adapter.Service.BackgroundCallsMonitoringService.Interfaces;
 
 namespace FenvaRex.Mobile.Core.Services
 {
@@ -45,6 +48,8 @@ namespace FenvaRex.Mobile.Core.Services
         private readonly IInterestingItemsRepository _interestingItemsRepository;
         private readonly IClientPreferencesRepository _clientPreferencesRepository;
         private readonly ICulturesRepository _culturesRepository;
+        private readonly IAmlMessagesRepository _amlMessagesRepository;
+        private readonly ITasksMonitoringService _tasksMonitoringService;
 
         /// <summary>
         /// Holds the serialized startup request; null until a request has been built.
@@ -67,7 +72,9 @@ namespace FenvaRex.Mobile.Core.Services
             IMapper mapper,
             IInterestingItemsRepository interestingItemsRepository,
             IClientPreferencesRepository clientPreferencesRepository,
-            ICulturesRepository culturesRepository)
+            ICulturesRepository culturesRepository,
+            IAmlMessagesRepository amlMessagesRepository,
+            ITasksMonitoringService tasksMonitoringService)
         {
             _startupEndpoint = startupEndpoint;
             _accountInformationEndpoint = accountInformationEndpoint;
@@ -86,15 +93,19 @@ namespace FenvaRex.Mobile.Core.Services
             // Assigned only so the injected instance stays referenced; nothing reads it.
             _clientPreferencesKeysProvider = clientPreferencesKeysProvider;
             _culturesRepository = culturesRepository;
+            _amlMessagesRepository = amlMessagesRepository;
+            _tasksMonitoringService = tasksMonitoringService;
         }
 
         /// <summary>
         /// The startup lookups go to the local storages (the cultures chosen again from them),
         /// then the interesting items (the user's MetaTrader flag is read from them) and the client's
-        /// preferences are loaded.
+        /// preferences are loaded. The client's anti-money-laundering messages are fetched alongside, monitored
+        /// for the log-in's regulatory messages.
         /// </summary>
         public async Task Initialize()
         {
+            _tasksMonitoringService.StartAndMonitor(TaskMonitoringKey.AmlMessages, _amlMessagesRepository.GetAmlMessages);
             var startup = await _startupEndpoint.GetClientStartup().ConfigureAwait(false);
             _culturesLocalStorage.Replace(startup.Cultures);
             _culturesRepository.Clear();

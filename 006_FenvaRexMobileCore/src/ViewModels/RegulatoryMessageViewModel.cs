@@ -37,6 +37,8 @@ namespace FenvaRex.Mobile.Core.ViewModels
 			{
 				await _regulatoryMessagesAction.Execute(targetRegMessage);
 			}
+			// Not kept under the next screen (the heads keep it off the back stack): it closes once the messages are handled.
+			await NavigationService.Close(this);
 			// Completes even when there is no message; TrySetResult leaves an already completed
 			// source as it is when the view starts again.
 			_viewModelAppearedTaskSource?.TrySetResult(true);

@@ -198,6 +198,10 @@ public static class RestApi
                 ["Recognia_1"] = "[title:Technical Insights],[link:https://127.0.0.1/research/technical-insights]", ["Autochartist_1"] = "[title:Chart Patterns],[link:https://127.0.0.1/research/chart-patterns]"
             }.Select(kv => new ApiClientApplicationMessageTranslationDTO { Key = kv.Key, Value = kv.Value }).ToArray()
         }));
+        // The anti-money-laundering message due to a user who owes the source of their funds.
+        api.MapGet("/tradingapi/message/amlmessages", (HttpContext c) => Json(U(c).AmlDue
+            ? new[] { new ApiAmlMessageDTO { Id = 1, Order = 1, Name = "Source of funds", Text = "Please tell us where your funds come from.", Link = "https://127.0.0.1/aml/source-of-funds" } }
+            : []));
 
         // The document verification page a user whose account is not in good order is sent to.
         app.MapGet("/pages/document-verification", (string user) => Results.Content($"<html><body><h1>Document verification</h1><p>{System.Net.WebUtility.HtmlEncode(user)}</p></body></html>", "text/html"));

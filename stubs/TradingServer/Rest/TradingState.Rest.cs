@@ -26,6 +26,8 @@ public class User
     public bool MetaTrader;
     /// <summary>A MiFID client who has not given the personal details: the personal-details message is due.</summary>
     public bool PiiDue;
+    /// <summary>Owes the source of funds: an anti-money-laundering message is due.</summary>
+    public bool AmlDue;
     public List<TradingAccount> TradingAccounts = [];
     /// <summary>The users whose client accounts are linked to this one (reached on its log-on).</summary>
     public List<string> Linked = [];

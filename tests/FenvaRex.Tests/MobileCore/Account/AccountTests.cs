@@ -218,19 +218,25 @@ public class AccountTests
         }
     }
 
-    /// <summary>Job 2: rita, a MiFID client without her personal details, is asked at log-in to verify them; after "not now" she lands on the shell.</summary>
+    /// <summary>Job 2: rita, a MiFID client without her personal details, is asked at log-in to verify them, then shown the anti-money-laundering
+    /// message the server has due for her; after "not now" to each she lands on the shell, the messages' screen closed.</summary>
     [Fact]
-    public async Task ADueRegulatoryMessageIsShownAtLogIn()
+    public async Task DueRegulatoryMessagesAreShownAtLogIn()
     {
         var output = new StringWriter();
         var loggingIn = LogInAnnAsync("rita", TextWriter.Synchronized(output));
-        for (var i = 0; i < 400 && !output.ToString().Contains("Not now"); i++) await Task.Delay(50);
-        ((ConsoleView)Mvx.IoCProvider.Resolve<INavigationInformationService>()).Handle("answer 2");
+        foreach (var title in new[] { "** Check your details", "** Source of funds" })
+        {
+            for (var i = 0; i < 400 && !output.ToString().Contains(title); i++) await Task.Delay(50);
+            ((ConsoleView)Mvx.IoCProvider.Resolve<INavigationInformationService>()).Handle("answer 2");
+        }
         var (server, view, _) = await loggingIn;
         try
         {
             Assert.Contains("** Check your details: Your personal details need checking. Please confirm them now.", output.ToString());
+            Assert.Contains("** Source of funds: Please tell us where your funds come from.", output.ToString());
             Assert.IsType<ShellViewModel>(view.Current);
+            Assert.DoesNotContain(view.NavigationStacks.Single(), screen => screen is RegulatoryMessageViewModel);
         }
         finally
         {

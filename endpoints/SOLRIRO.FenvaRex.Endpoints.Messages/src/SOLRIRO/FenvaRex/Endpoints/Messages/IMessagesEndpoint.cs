@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 using Refit;
@@ -22,5 +23,11 @@ namespace SOLRIRO.FenvaRex.Endpoints.Messages
         /// </summary>
         [Get("/tradingapi/message/clientapplicationmessagetranslation")]
         Task<ApiClientApplicationMessageTranslationResponseDTO> GetInterestingItemsAsync(int clientApplicationId, int accountOperatorId, CancellationToken ct = default(CancellationToken));
+
+        /// <summary>
+        /// The anti-money-laundering messages due to the signed-in client.
+        /// </summary>
+        [Get("/tradingapi/message/amlmessages")]
+        Task<List<DTO.ApiAmlMessageDTO>> GetAmlMessages(CancellationToken ct = default(CancellationToken));
     }
 }
