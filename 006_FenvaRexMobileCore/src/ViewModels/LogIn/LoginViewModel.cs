@@ -28,6 +28,9 @@ using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using FenvaRex.Mobile.Core.Messenger.Observers.Base;
 using FenvaRex.Mobile.Core.Messenger.Observers;
 using FenvaRex.Mobile.Core.Messenger.Observers.Dev;
+using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
+using FenvaRex.Mobile.Core.Factories.Other;
+using FenvaRex.Mobile.Core.Models.FormattedText;
 
 namespace FenvaRex.Mobile.Core.ViewModels.LogIn
 {
@@ -63,6 +66,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.LogIn
         private bool _shouldRelogin;
 
         private bool _rememberCredentials;
+        private FormattedText _forgotFormattedText;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public LoginViewModel(ILogInViaBiometricAuthenticationAction logInViaBiometricAuthenticationAction,
@@ -159,6 +163,16 @@ namespace FenvaRex.Mobile.Core.ViewModels.LogIn
         /// The forgotten username-or-password link's visibility, under the name the heads bind.
         /// </summary>
         public bool ForgotPasswordVisible => IsForgotPasswordVisible;
+
+        /// <summary>
+        /// The forgotten username-or-password line the heads show: its username and password links run the forgotten
+        /// username and forgotten password commands.
+        /// </summary>
+        public FormattedText ForgotFormattedText => _forgotFormattedText ??= new FormattedText(
+            StyledTextFactory.Create(LocalizationProvider["LoginForgotYour"], LabelStyle.LoginForgotText),
+            StyledTextFactory.CreateHyperlink(LocalizationProvider["LoginForgotUsername"], LabelStyle.LoginForgotLink, () => ForgottenUsernameTapCommand.Execute()),
+            StyledTextFactory.Create(LocalizationProvider["LoginForgotOr"], LabelStyle.LoginForgotText),
+            StyledTextFactory.CreateHyperlink(LocalizationProvider["LoginForgotPassword"], LabelStyle.LoginForgotLink, () => ForgottenPasswordTapCommand.Execute()));
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Prepare(LoginViewModelParameter parameter)

@@ -134,7 +134,7 @@ public class AccountTests
     }
 
     /// <summary>Job 7: the log-in screen's forgotten-password link opens the brand's reset page, in the device language's culture, in the in-app browser;
-    /// its forgotten-username link the brand's username page.</summary>
+    /// its forgotten-username link the brand's username page. The links are the username and password runs of its forgotten line.</summary>
     [Fact]
     public async Task ForgottenPasswordOpensTheBrandsResetPage()
     {
@@ -143,11 +143,12 @@ public class AccountTests
         var login = Mvx.IoCProvider.Resolve<LoginViewModel>();
         Assert.True(login.ForgotPasswordVisible);
 
-        await login.ForgottenPasswordTapCommand.ExecuteAsync();
+        var forgot = login.ForgotFormattedText.StyledTexts;
+        forgot[3].OnTextTapped();
 
         for (var i = 0; i < 100 && (view.Current as WebBrowserViewModel)?.Url == null; i++) await Task.Delay(50);
         Assert.Equal("http://127.0.0.1:5050/en/forgotten-password?brand=FenvaRex", ((WebBrowserViewModel)view.Current).Url);
-        await login.ForgottenUsernameTapCommand.ExecuteAsync();
+        forgot[1].OnTextTapped();
         for (var i = 0; i < 100 && (view.Current as WebBrowserViewModel)?.Url?.Contains("username") != true; i++) await Task.Delay(50);
         Assert.StartsWith("http://127.0.0.1:5050/forgotten-username", ((WebBrowserViewModel)view.Current).Url);
     }
