@@ -20,6 +20,7 @@ using FenvaRex.Mobile.Core.Services;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.AppSettings;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+using FenvaRex.Mobile.Core.Localization;
 using MvvmCross.Commands;
 using MvvmCross.Localization;
 using MvvmCross.Navigation;
@@ -299,8 +300,9 @@ namespace FenvaRex.Mobile.Core.Commands.Settings
 
             var indicatorsDescription = $"{FormatIndicators()}";
 
-            var fixedVolatilityDescription = $"{AppResourceNames.TEXT_VOLATILITY}: "
-                                            + $"{(fixedVolatility ? AppResourceNames.TEXT_FIXED : AppResourceNames.TEXT_AUTOMATIC)}";
+            var text = LocalizationProviderLocator.LocalizationProvider;
+            var fixedVolatilityDescription = $"{text[AppResourceNames.TEXT_VOLATILITY]}: "
+                                            + $"{text[fixedVolatility ? AppResourceNames.TEXT_FIXED : AppResourceNames.TEXT_AUTOMATIC]}";
 
             // The description is two lines: the indicator list, then the volatility mode. For
             // example: "Volume, Moving average" on the first line, then "Volatility: Fixed".
@@ -322,7 +324,7 @@ namespace FenvaRex.Mobile.Core.Commands.Settings
             toggleMenuInfoPo.Selected = OnSelected;
 
             _clientPreferencesRepository.CreatePreferenceObserver(PreferenceKeys.ChartIndicators)
-                                        .Subscribe(_ => toggleMenuInfoPo.Description = descriptionToUse);
+                                        .Subscribe(_ => toggleMenuInfoPo.Description = FormatIndicators() + System.Environment.NewLine + fixedVolatilityDescription);
 
             return toggleMenuInfoPo;
         }
@@ -351,13 +353,13 @@ namespace FenvaRex.Mobile.Core.Commands.Settings
             }
 
             var indicators = toggleIndicators
-                             .Select(GetFriendlyIndicatorTestByType)
+                             .Select(value => LocalizationProviderLocator.LocalizationProvider[GetFriendlyIndicatorTestByType(value)])
                              .JoinByCommaAndSpace();
 
             // When the indicator list joins to empty or whitespace, as with no indicators
             // selected, the none text is shown instead of a blank line.
             return string.IsNullOrWhiteSpace(indicators)
-                ? AppResourceNames.TEXT_NONE
+                ? LocalizationProviderLocator.LocalizationProvider[AppResourceNames.TEXT_NONE]
                 : indicators;
         }
 

@@ -25,17 +25,17 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Menu
             _supportMenuItem = supportMenuItem;
             _settingsMenuItem = settingsMenuItem;
             
-            _inboxMenuItem.Text = Inbox;
+            _inboxMenuItem.Text = LocalizationProvider[Inbox];
             // Tags let handlers tell entries apart regardless of their localized text.
             _inboxMenuItem.Tag = TagInbox;
 
             // AppStrings is qualified because the static import also brings in names such as Menu.
-            _text = AppStrings.Menu;
+            _text = LocalizationProvider[AppStrings.Menu];
 
-            _supportMenuItem.Text = Help;
+            _supportMenuItem.Text = LocalizationProvider[Help];
             _supportMenuItem.Tag = TagSupport;
 
-            _settingsMenuItem.Text = SettingsTitle;
+            _settingsMenuItem.Text = LocalizationProvider[SettingsTitle];
             _settingsMenuItem.Tag = TagSettings;
         }
 

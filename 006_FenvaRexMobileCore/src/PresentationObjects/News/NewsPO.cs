@@ -64,7 +64,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.News
             // Thirty seconds between re-evaluations of IsShowingNewsForSingleMarket and
             // ShowNoItemsMessage.
             _timerInterval = 30000;
-            _title = AppStrings.News;
+            _title = LocalizationProvider[AppStrings.News];
             _timerWrapperFactory = timerWrapperFactory;
             _fetchHeadlinesAction = fetchHeadlinesAction;
 

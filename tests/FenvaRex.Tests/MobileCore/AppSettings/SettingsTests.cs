@@ -240,15 +240,19 @@ public class SettingsTests
         }
     }
 
-    /// <summary>The chart settings (as the settings' chart overlays row opens them): volatility reads fixed until stored, and switching the
-    /// volume indicator on saves the chart indicators in the server's preferences.</summary>
+    /// <summary>The chart settings (opened by the settings' chart overlays row, which reads no indicators and fixed volatility): volatility
+    /// reads fixed until stored, switching the volume indicator on saves the chart indicators in the server's preferences, and the row reads it.</summary>
     [Fact]
     public async Task TheChartSettingsSaveTheIndicators()
     {
         var (server, view, state) = await AccountTests.LogInAnnAsync();
         try
         {
-            await Mvx.IoCProvider.Resolve<FenvaRex.Mobile.Core.Actions.Settings.Interfaces.INavigateToChartsSettingsAction>().ExecuteAsync();
+            var overlays = (await OpenSettingsFromTheAccountTabAsync(view)).SectionItems.Single(s => s.SectionTitle == "Chart").MenuItems
+                .OfType<FenvaRex.Mobile.Core.PresentationObjects.Menu.MenuInfoItemPO>().Single(item => item.Text == "Chart overlays");
+            Assert.Equal($"None{Environment.NewLine}Volatility: Fixed", overlays.Description);
+            overlays.SelectCommand.Execute(null);
+            for (var i = 0; i < 100 && view.Current is not FenvaRex.Mobile.Core.ViewModels.Charts.ChartsSettingsViewModel; i++) await Task.Delay(50);
             var charts = Assert.IsType<FenvaRex.Mobile.Core.ViewModels.Charts.ChartsSettingsViewModel>(view.Current);
             for (var i = 0; i < 100 && charts.ChartSettingsSections.Count == 0; i++) await Task.Delay(50);
             var switches = charts.ChartSettingsSections.SelectMany(s => s.MenuItems).OfType<IMenuSwitchItemPO>().ToList();
@@ -256,6 +260,8 @@ public class SettingsTests
 
             await ((IMvxAsyncCommand<bool>)switches.Single(item => item.Text == "Volume").SwitchOnChangedCommand).ExecuteAsync(true);
             Assert.Equal($"[{(int)PrimaryIndicatorType.VOL}]", state.FindUser("ann").Preferences[PreferenceKeys.ChartIndicators]);
+            for (var i = 0; i < 100 && !overlays.Description.StartsWith("Volume"); i++) await Task.Delay(50);
+            Assert.Equal($"Volume{Environment.NewLine}Volatility: Fixed", overlays.Description);
         }
         finally
         {
