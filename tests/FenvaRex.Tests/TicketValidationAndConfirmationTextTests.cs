@@ -19,6 +19,7 @@ using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.Services.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.TradeV2;
 using MvvmCross.ViewModels;
+using MvvmCross.Commands;
 using MvvmCross;
 using MvvmCross.Converters;
 using MvvmCross.Presenters;
@@ -83,8 +84,30 @@ public class TicketValidationAndConfirmationTextTests
         }
     }
 
-    /// <summary>A ticket opened from a market row sets up its add-funds button as it opens (the add-funds builder, run by the ticket);
-    /// its place button reads what the ticket does, a trade or an order.</summary>
+    /// <summary>Issue 37: a ticket's stop/limit order with no price is refused by the order validator, whose price error the order
+    /// screen shows; nothing reaches the server.</summary>
+    [Fact]
+    public async Task AnOrderWithNoPriceIsRefusedWithThePriceError()
+    {
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var ticket = await TradeTicketTests.OpenTicketFromMarketRowAsync();
+            ticket.TransactionGeneralType = TransactionGeneralType.Order;
+            ticket.Quantity = 2;
+            await ticket.PlaceTransactionCommand.ExecuteAsync();
+
+            Assert.Equal("Enter a price above zero", ticket.OrderViewModel.OrderPriceError);
+            Assert.Empty(state.Orders(state.FindUser("ann")));
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>A ticket opened from a market row sets up its add-funds button as it opens (the add-funds builder, run by the ticket),
+    /// whose tap opens the server's funding page in the app's browser; its place button reads what the ticket does, a trade or an order.</summary>
     [Fact]
     public async Task ATicketOpensWithItsAddFundsButtonAndItsPlaceButtonsText()
     {
@@ -94,7 +117,9 @@ public class TicketValidationAndConfirmationTextTests
             var ticket = await TradeTicketTests.OpenTicketFromMarketRowAsync();
 
             Assert.Equal("Add funds", ticket.AddButtonPO.Text);
-            Assert.NotNull(ticket.AddButtonPO.AddFundsCommand);
+            await ((IMvxAsyncCommand)ticket.AddButtonPO.AddFundsCommand).ExecuteAsync();
+            var page = Assert.IsType<WebBrowserViewModel>(((ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>()).Current).Url;
+            Assert.Contains("<h1>Add funds</h1><p>ann</p>", await new HttpClient().GetStringAsync(page));
             IMvxValueConverter placeButtonText = new TransactionTypeToButtonStringConverter();
             Assert.Equal("Buy", placeButtonText.Convert(ticket.TransactionType, typeof(string), null, CultureInfo.InvariantCulture));
             ticket.TransactionGeneralType = TransactionGeneralType.Order;

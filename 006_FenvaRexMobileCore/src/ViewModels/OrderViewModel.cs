@@ -52,12 +52,12 @@ namespace FenvaRex.Mobile.Core.ViewModels
 		public IMvxCommand? PlaceOrderCommand => _placeOrderCommand ?? (_placeOrderCommand = _placeOrderCommandBuilder.Build());
 
 		/// <summary>
-		/// No price error is shown until a price has been entered.
+		/// The order validator's price error, an empty price's too.
 		/// </summary>
-		public string? OrderPriceError => OrderPrice.HasValue ? ErrorService.TransactionStartPriceError(Errors) : null;
+		public string? OrderPriceError => ErrorService.TransactionStartPriceError(Errors);
 
 		/// <summary>
-		/// Trading also needs a price, since an empty price produces no error yet cannot be placed.
+		/// Trading also needs a price.
 		/// </summary>
 		public override bool CanTrade => Errors.Count == 0 && OrderPrice.HasValue;
 		

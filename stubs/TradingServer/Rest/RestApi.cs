@@ -189,7 +189,7 @@ public static class RestApi
                 ["isMetaAccount"] = U(c).MetaTrader.ToString().ToLowerInvariant(), ["PlatformPIIMessage"] = "true",
                 ["HelpAndSupportLink"] = "https://127.0.0.1/help", ["Mobile_Chat_URL"] = "https://127.0.0.1/chat",
                 ["Shares_ReadMoreLink"] = "https://127.0.0.1/shares/read-more", ["Shares_StartInvestingLink"] = "https://127.0.0.1/shares/start-investing",
-                ["EconomicCalendar_Link"] = "https://127.0.0.1/economic-calendar", ["mobile_accountTab_fundAccount_fundLink"] = "https://127.0.0.1/funding?session={0}&account={1}&user={2}",
+                ["EconomicCalendar_Link"] = "https://127.0.0.1/economic-calendar", ["mobile_accountTab_fundAccount_fundLink"] = $"http://{c.Request.Host}/pages/funding?session={{0}}&account={{1}}&user={{2}}",
                 ["feedback_process_url"] = "https://127.0.0.1/feedback-survey", ["PromotionsUrl"] = "https://127.0.0.1/promotions",
                 ["PerformanceAnalytics"] = """{"Web_Url":"https://127.0.0.1/performance?style={0}&timezone={1}&culture={2}"}""",
                 ["EnableSignalsComponent"] = "true",
@@ -201,6 +201,8 @@ public static class RestApi
 
         // The document verification page a user whose account is not in good order is sent to.
         app.MapGet("/pages/document-verification", (string user) => Results.Content($"<html><body><h1>Document verification</h1><p>{System.Net.WebUtility.HtmlEncode(user)}</p></body></html>", "text/html"));
+        // The funding page an add-funds link opens.
+        app.MapGet("/pages/funding", (string user) => Results.Content($"<html><body><h1>Add funds</h1><p>{System.Net.WebUtility.HtmlEncode(user)}</p></body></html>", "text/html"));
 
         // Markets.
         // A market's settings: its settings type from markets.json, its underlying type as given or else from its tag, its current prices, whether it is a knockout market

@@ -8,8 +8,11 @@ using FenvaRex.Mobile.Core.Commands.Dashboard.Interfaces;
 using FenvaRex.Mobile.Core.Constants;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
+using FenvaRex.Mobile.Core.NavigationParams;
+using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Dashboard;
 using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
+using FenvaRex.Mobile.Core.ViewModels;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
@@ -79,9 +82,10 @@ namespace FenvaRex.Mobile.Core.Commands.Dashboard
         {
             // The url is captured by the command's lambda. Each run therefore makes a fresh button
             // tied to the url fetched on that run.
+            var text = _localizationProvider[LocalisedStringIds.AccountAddFundsButtonText];
             var button = new AddFundsButtonPO(
-                _localizationProvider[LocalisedStringIds.AccountAddFundsButtonText],
-                new MvxAsyncCommand(async () => await _navigationService.Navigate(url)));
+                text,
+                new MvxAsyncCommand(async () => await _navigationService.Navigate<WebBrowserViewModel, IWebBrowserPrepareParams>(new WebBrowserPrepareParams { Title = text, Url = url })));
 
             AddButtonPoToViewModel(button);
         }

@@ -37,7 +37,7 @@ public class AccountTabTests
 
             var addFunds = items.OfType<IMenuItemPO>().Single(item => item.Text == "Add funds");
             await addFunds.ActionCommand.ExecuteAsync();
-            Assert.Contains("(browser) https://127.0.0.1/funding?session=", output.ToString());
+            Assert.Contains("/pages/funding?session=", output.ToString());
 
             await items.OfType<IMenuItemPO>().Single(item => item.Text == "Ledger report").ActionCommand.ExecuteAsync();
             Assert.IsType<LedgerReportViewModel>(view.Current);

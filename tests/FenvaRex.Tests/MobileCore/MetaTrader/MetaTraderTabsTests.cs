@@ -32,7 +32,7 @@ public class MetaTraderTabsTests
             Assert.Equal("https://127.0.0.1/economic-calendar", await UrlAsync<EconomicCalendarMetaTraderViewModel>());
             var session = Mvx.IoCProvider.Resolve<ICredentialsHolderReadOnly>().CurrentSessionId;
             var account = Mvx.IoCProvider.Resolve<IUserRepository>().CurrentTradingAccountCode;
-            Assert.Equal($"https://127.0.0.1/funding?session={session}&account={account}&user=ann", await UrlAsync<AddFundsMetaTraderViewModel>());
+            Assert.EndsWith($"/pages/funding?session={session}&account={account}&user=ann", await UrlAsync<AddFundsMetaTraderViewModel>());
 
             // The News tab opens with no market: it lists the general headlines; a row opens its article and back closes it.
             await Mvx.IoCProvider.Resolve<IMvxNavigationService>().Navigate<NewsMetaTraderViewModel>();
