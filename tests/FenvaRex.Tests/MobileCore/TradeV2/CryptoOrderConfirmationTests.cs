@@ -18,7 +18,8 @@ namespace FenvaRex.Tests.MobileCore.TradeV2;
 /// <summary>The crypto user of the stand-in server, through the app the host starts.</summary>
 public class CryptoOrderConfirmationTests
 {
-    /// <summary>Cody, a crypto user, places a market order from the V2 ticket his trade entry opens; its confirmation shows the order's market, side,
+    /// <summary>Cody, a crypto user, places a market order on a crypto market from the V2 ticket his trade entry opens (its place button's
+    /// command); the confirmation it opens shows the order's market, side,
     /// quantity and price, its id under his account's code, and the crypto partner's full disclosure the server holds, which its disclosure command opens.</summary>
     [Fact]
     public async Task ACryptoOrdersConfirmationShowsTheOrderItsAccountAndThePartnersDisclosure()
@@ -30,18 +31,17 @@ public class CryptoOrderConfirmationTests
             var users = Mvx.IoCProvider.Resolve<IUserRepository>();
             Assert.True(users.GetUser().Roles.IsCryptoUser);
             var cody = state.FindUser("cody");
-            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.First().Market.Id);
+            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.Single(p => p.Market.Underlying == "Crypto").Market.Id);
             await Mvx.IoCProvider.Resolve<IGlobalLSUpdatesService>().SubscribeAccountOrdersV2Async();
             // His ticket (the trade entry's) is the V2 one, at the quantity asked for.
             await Mvx.IoCProvider.Resolve<INavigateToTradeTicketAction>().ExecuteGuarded(new NavigateToTradeTicketParams(market, Direction.Buy, 2m));
             var ticket = Assert.IsType<TradeTicketV2ViewModel>(view.Current);
             Assert.Equal(2m, ticket.TradeTicketOrderTypesPO.TransactionOrders.Bet);
             await Task.Delay(1000);
-            var placed = await ticket.CurrentSegment.PlaceOrder(market, Direction.Buy).WaitAsync(TimeSpan.FromSeconds(20));
+            // Its place button's command places the crypto market order (the crypto market's strategy) and opens its confirmation.
+            await ticket.PlaceTradeCommand.ExecuteAsync().WaitAsync(TimeSpan.FromSeconds(20));
             var order = Assert.Single(state.Orders(cody), o => o.MarketId == market.Id);
-
-            var confirmation = Mvx.IoCProvider.Resolve<CryptoOrderConfirmationViewModel>();
-            confirmation.Prepare(new CryptoOrderConfirmationResponse(market, placed.PlaceOrderV2Response, "LV7001081", default));
+            var confirmation = Assert.IsType<CryptoOrderConfirmationViewModel>(view.Current);
             for (var i = 0; i < 100 && confirmation.CurrentTradingAccountCode == null; i++)
                 await Task.Delay(50);
 

@@ -20,7 +20,7 @@ public class DetailsV2Tests
     /// <summary>Cara, a cash-equity user, selects her held position's row: the app opens the V2 position details, whose summary is the
     /// cash-equity one for that position (its quantity, its book cost at the open price, its value at the market's price), whose chart draws
     /// the position with its P&amp;L; its sell opens
-    /// the V2 ticket for the whole held quantity.</summary>
+    /// the V2 ticket for the whole held quantity, its buy more the V2 ticket's buy side.</summary>
     [Fact]
     public async Task ACashEquityPositionRowOpensTheV2DetailsWithItsSummary()
     {
@@ -58,6 +58,11 @@ public class DetailsV2Tests
             await details.NavigateToSellCommand.ExecuteAsync().WaitAsync(TimeSpan.FromSeconds(20));
             var ticket = Assert.IsType<TradeTicketV2ViewModel>(view.Current);
             Assert.Equal((marketId, TradeDirection.Sell, 3m), (ticket.Market.Id, ticket.SelectedDirection, ticket.TradeTicketOrderTypesPO.TransactionOrders.Bet));
+
+            // Buying more opens another V2 ticket on the market's buy side.
+            await details.NavigateToBuyMoreCommand.ExecuteAsync().WaitAsync(TimeSpan.FromSeconds(20));
+            var buyMore = Assert.IsType<TradeTicketV2ViewModel>(view.Current);
+            Assert.Equal((marketId, TradeDirection.Buy), (buyMore.Market.Id, buyMore.SelectedDirection));
         }
         finally
         {
