@@ -377,7 +377,8 @@ public static class RestApi
             var transactionId = request?.TransactionId ?? requestId;
             return Try(() =>
             {
-                foreach (var item in request?.OrderRequests ?? [])
+                // A simulated order is only answered, never placed.
+                foreach (var item in request?.Simulation == true ? [] : request?.OrderRequests ?? [])
                 {
                     var type = request.RequestTypeId ?? ExecutionVenueRequestType.PlaceOrder;
                     var tradingAccountId = item.TradingAccountId ?? request.TradingAccountId;

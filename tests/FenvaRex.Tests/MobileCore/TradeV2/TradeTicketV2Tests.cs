@@ -23,6 +23,26 @@ namespace FenvaRex.Tests.MobileCore;
 /// <summary>The V2 ticket's jobs, through the app the host starts and the stand-in server.</summary>
 public partial class ActionsTests
 {
+    /// <summary>Issue 37: a V2 market order's simulation (its costs asked for) is answered by the server and places nothing.</summary>
+    [Fact]
+    public async Task AV2OrdersSimulationIsAnsweredAndPlacesNothing()
+    {
+        var (server, state) = await ViewModels.SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.First().Market.Id);
+            var answer = await Mvx.IoCProvider.Resolve<IRequestV2SimulationOnMarketOrderAction>()
+                .ExecuteGuarded(new RequestV2SimulationMarketOrderParams(market, Direction.Buy, 3m, Guid.NewGuid())).WaitAsync(TimeSpan.FromSeconds(15));
+
+            Assert.NotNull(answer);
+            Assert.Empty(state.Orders(state.FindUser("ann")));
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
     [Fact]
     public async Task AQuoteRequestedThroughTheActionIsAnsweredToTheTicketByItsTransactionAndAcceptingItFillsAtTheQuotedPrice()
     {
