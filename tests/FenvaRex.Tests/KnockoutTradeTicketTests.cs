@@ -14,7 +14,7 @@ namespace FenvaRex.Tests;
 /// <summary>The knockout ticket (issue 23): the knockout part a knockout market's trade ticket opens with.</summary>
 public class KnockoutTradeTicketTests
 {
-    /// <summary>A knockout market's ticket opens with its knockout part and its levels; a level picked on the levels screen (the
+    /// <summary>A knockout market's ticket opens with its knockout part and its levels; the levels screen lists them, the ticket's level selected; a level picked on it (the
     /// select-level command) is the trade screen's knockout level, and the trade placed opens the position on the server with its
     /// stop at that level.</summary>
     [Fact]
@@ -36,6 +36,8 @@ public class KnockoutTradeTicketTests
             var select = ((MvvmCross.Commands.IMvxAsyncCommand)knockout.SelectKnockoutLevelCommand).ExecuteAsync();
             for (var i = 0; i < 100 && view.Current is not KnockoutLevelsViewModel; i++) await Task.Delay(50);
             var levels = Assert.IsType<KnockoutLevelsViewModel>(view.Current);
+            Assert.Equal(knockout.KnockoutLevels, levels.KnockoutLevels);
+            Assert.Same(knockout.SelectedKnockoutLevel, levels.SelectedKnockoutLevel);
             levels.KnockoutLevelClickedCommand.Execute(level);
             await levels.DoneCommand.ExecuteAsync();
             await select;

@@ -152,6 +152,10 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade
                 // throws here; the catch only logs, and KnockoutLevels then stays null for the
                 // view.
                 KnockoutLevels = _initializeKnockoutLevelsListAction.Initialize(parameter.KnockoutLevel.PriceDividerFormatted, parameter.KnockoutLevel.PriceRound, parameter.KnockoutLevel.Symbol);
+                // The levels handed in (the ticket's) are listed, the ticket's level selected.
+                MarketPO = parameter.MarketPO;
+                if (parameter.KnockoutLevels?.Count > 0)
+                    this.InitializeKnockoutLevelListAndSelectItemAsync(parameter.KnockoutLevels, parameter.SelectedKnockoutLevel, true);
             }
             catch (Exception ex)
             {
