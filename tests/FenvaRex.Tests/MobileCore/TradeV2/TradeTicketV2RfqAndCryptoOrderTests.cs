@@ -2,6 +2,10 @@ using System.Globalization;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Host;
+using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
+using FenvaRex.Mobile.Core.NavigationParams;
+using FenvaRex.Mobile.Core.ViewModels.Portfolio;
+using FenvaRex.Tests.Streaming;
 using FenvaRex.Mobile.Core.Converters.Trade;
 using FenvaRex.Mobile.Core.Enums.TradeV2;
 using FenvaRex.Mobile.Core.Factories.Validators.Interfaces;
@@ -25,39 +29,43 @@ namespace FenvaRex.Tests.MobileCore.TradeV2;
 /// the stand-in server.</summary>
 public class TradeTicketV2RfqAndCryptoOrderTests
 {
+    /// <summary>Cara's V2 ticket's quote (RFQ) order, placed by the ticket's place command, opens the quote screen; its accepted quote
+    /// opens the position at the quoted price and the ticket goes to her portfolio.</summary>
     [Fact]
     public async Task AnRfqOrderOpensTheQuoteScreenWhoseAcceptedQuoteOpensThePositionAtTheQuotedPrice()
     {
-        var (server, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        var (server, url, state) = await StreamingTests.StartServerAsync();
         try
         {
-            var ann = state.FindUser("ann");
+            var view = await CashEquityTradeV2Tests.LogInAsync(url, "cara", "cara-pass-1");
+            var cara = state.FindUser("cara");
             var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.First().Market.Id);
             await Mvx.IoCProvider.Resolve<IGlobalLSUpdatesService>().SubscribeAccountOrdersV2Async();
+            await Mvx.IoCProvider.Resolve<INavigateToTradeTicketAction>().ExecuteGuarded(new NavigateToTradeTicketParams(market, Direction.Buy));
+            var ticket = Assert.IsType<TradeTicketV2ViewModel>(view.Current);
+            ticket.TradeTicketOrderTypesPO.SelectedCollectionItem = ticket.TradeTicketOrderTypesPO.CollectionItems.OfType<ITradeTicketCashEquityRfqOrderPO>().Single();
+            ticket.TradeTicketOrderTypesPO.TransactionOrders.Bet = 4m;
             await Task.Delay(1000);
-            var order = Mvx.IoCProvider.Resolve<ITradeTicketCashEquityRFQOrderPOFactory>().Create(market);
-            ((ITradeTicketOrderTypePOBase)order).Quantity = 4m;
 
-            var placing = order.PlaceOrder(market, Direction.Buy);
-            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
+            var placing = ticket.PlaceTradeCommand.ExecuteAsync();
             RfqOrderV2ConfirmationViewModel screen = null;
             for (var i = 0; i < 300 && (screen = view.Current as RfqOrderV2ConfirmationViewModel)?.Price == null; i++) await Task.Delay(50);
 
-            var asked = Assert.Single(state.Orders(ann), o => o.TransactionId == screen.TransactionId);
+            var asked = Assert.Single(state.Orders(cara), o => o.TransactionId == screen.TransactionId);
             Assert.Equal(asked.Level, screen.Price.Value);
-            Assert.DoesNotContain(state.Positions(ann), p => p.MarketId == market.Id && p.Quantity == 4m);
+            Assert.DoesNotContain(state.Positions(cara), p => p.MarketId == market.Id && p.Quantity == 4m);
 
             await ((IMvxAsyncCommand)screen.SubmitCommand).ExecuteAsync();
-            var placed = await placing.WaitAsync(TimeSpan.FromSeconds(15));
+            await placing.WaitAsync(TimeSpan.FromSeconds(15));
 
-            var position = Assert.Single(state.Positions(ann), p => p.MarketId == market.Id && p.Quantity == 4m);
-            Assert.Equal((true, asked.Level, OrderV2ExecutionResult.Success), (position.IsBuy, position.Price, placed.OrderV2ExecutionResult));
-            Assert.Null(order.HandleErrorResponse(placed));
-            Assert.NotSame(screen, view.Current);
+            var position = Assert.Single(state.Positions(cara), p => p.MarketId == market.Id && p.Quantity == 4m);
+            Assert.Equal((true, asked.Level), (position.IsBuy, position.Price));
+            for (var i = 0; i < 200 && view.Current is not PortfolioViewModel; i++) await Task.Delay(50);
+            Assert.IsType<PortfolioViewModel>(view.Current);
         }
         finally
         {
-            await server.StopAsync(new CancellationTokenSource(1000).Token);
+            await server.StopAsync();
         }
     }
 
