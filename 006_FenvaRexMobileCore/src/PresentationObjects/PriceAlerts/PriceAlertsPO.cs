@@ -104,6 +104,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts
             AddAlertCommand = addPriceAlertCommandBuilder.Get(this);
             PriceAlertSelectedCommand = showPriceAlertDetailsCommandBuilder.Get(this);
             MarketPO = marketPO;
+            Title = LocalizationProvider["PriceAlertsTitle"];
         }
 
         /// <summary>

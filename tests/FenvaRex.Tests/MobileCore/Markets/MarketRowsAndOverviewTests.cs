@@ -7,6 +7,7 @@ using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
 using FenvaRex.Mobile.Core.PresentationObjects.Market.Overview;
 using FenvaRex.Mobile.Core.PresentationObjects.News.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels;
 using FenvaRex.Mobile.Core.ViewModels.Charts;
@@ -79,7 +80,7 @@ public class MarketRowsAndOverviewTests
         }
     }
 
-    /// <summary>A market's overview has its chart, information, research, news and alerts tabs: the news tab is the market's,
+    /// <summary>A market's overview has its chart, information, research, news and alerts tabs, titled: the news tab is the market's,
     /// the information page is served by the server, and the chart opens full screen.</summary>
     [Fact]
     public async Task OverviewShowsTheMarketsNewsAndServedPagesAndItsChartOpensFullScreen()
@@ -97,6 +98,8 @@ public class MarketRowsAndOverviewTests
 
             Assert.Equal(market.Id, tabs.OfType<INewsPO>().Single().Market.Id);
             Assert.True(tabs.OfType<INewsPO>().Single().IsShowingNewsForSingleMarket);
+            Assert.Equal(new[] { "Market information", "Analysis", "Price alerts" },
+                new[] { information.Title, tabs.OfType<TradingCentralWidgetPO>().Single().Title, tabs.OfType<IPriceAlertsPO>().Single().Title });
             Assert.Contains($"Market {market.Id}", await new HttpClient().GetStringAsync(information.Url));
             await tabs.OfType<MarketDetailsPO>().Single().OpenFullscreenMarketChartCommand.ExecuteAsync(true);
             Assert.IsType<FullscreenChartViewModel>(await view.GetCurrentPageViewModel());

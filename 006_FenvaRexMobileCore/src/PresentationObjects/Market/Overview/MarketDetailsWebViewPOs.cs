@@ -15,6 +15,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market.Overview
             : base(market, taskFactory)
         {
             _prepareMarketInformationTabAction = prepareMarketInformationTabAction;
+            Title = LocalizationProvider["MarketInformation"];
             _javaScriptEventHandlers = new Dictionary<string, Action<string>>();
             InitializeJavaScriptEventHandlers();
             Initialize();
@@ -31,6 +32,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market.Overview
         {
             _prepareTradingCentralWidgetUrlAction = prepareTradingCentralWidgetUrlAction;
             _marketTradingWidgetType = marketTradingWidgetType;
+            Title = LocalizationProvider["TradingCentral"];
             Initialize();
         }
 
