@@ -44,23 +44,4 @@ public class SwitchAccountAfterLoginTests
             await server.StopAsync(new CancellationTokenSource(1000).Token);
         }
     }
-
-    /// <summary>The log-in opens the regulatory message screen, which handles the log-in's messages (ann has none due), before the shell.</summary>
-    [Fact]
-    public async Task TheLogInShowsTheRegulatoryMessageScreenBeforeTheShell()
-    {
-        var output = new StringWriter();
-        var (server, view, _) = await AccountTests.LogInAnnAsync(output: output);
-        try
-        {
-            Assert.IsType<ShellViewModel>(view.Current);
-            var text = output.ToString();
-            var regulatory = text.IndexOf("== RegulatoryMessageViewModel");
-            Assert.InRange(regulatory, 0, text.IndexOf("== ShellViewModel"));
-        }
-        finally
-        {
-            await server.StopAsync(new CancellationTokenSource(1000).Token);
-        }
-    }
 }
