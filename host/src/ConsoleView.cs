@@ -446,11 +446,12 @@ namespace FenvaRex.Host
                     finger.SetResult(parts[1] == "ok" ? FingerprintAuthenticationResultStatus.Succeeded : FingerprintAuthenticationResultStatus.Failed);
                     break;
                 case "snackbar" when parts.Length == 2 && Snackbar is { } snackbar:
-                    // The heads' snackbar: a tap, its button, or a touch that dismisses it (reported by its key, as the heads' dismissal does).
-                    if (parts[1] == "dismiss")
-                        Mvx.IoCProvider.Resolve<MvvmCross.Plugin.Messenger.IMvxMessenger>().Publish(FenvaRex.Mobile.Core.Messenger.Messages.SnackbarMessage.HideSnackbars(this, snackbar.Key));
-                    else
-                        (parts[1] == "tap" ? snackbar.SnackbarTappedCommand : snackbar.ActionButtonTappedCommand)?.ExecuteAsync().Wait();
+                    // The heads' snackbar: a tap, its button, or a touch that dismisses it; each takes it away (by its key, as the heads'
+                    // dismissal does), and a dismissed one has had its time, as on its expiry.
+                    Mvx.IoCProvider.Resolve<MvvmCross.Plugin.Messenger.IMvxMessenger>().Publish(FenvaRex.Mobile.Core.Messenger.Messages.SnackbarMessage.HideSnackbars(this, snackbar.Key));
+                    var dismissed = parts[1] == "dismiss" && !snackbar.IsExpired;
+                    snackbar.IsExpired |= dismissed;
+                    (parts[1] == "tap" ? snackbar.SnackbarTappedCommand : parts[1] == "button" ? snackbar.ActionButtonTappedCommand : dismissed ? snackbar.SnackbarExpiredCommand : null)?.ExecuteAsync().Wait();
                     break;
                 case "background" or "foreground":
                     // The device's own lifecycle: the app goes to the background or comes back.

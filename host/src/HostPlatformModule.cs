@@ -79,7 +79,7 @@ namespace FenvaRex.Host
             container.Register<ICrashAnalyticsService, HostCrashAnalyticsService>(Reuse.Singleton, replace);
             container.RegisterInitializer<ICrashAnalyticsService>(async (service, _) => await service.Start());
             container.Register<MvvmCross.Views.IMvxViewsContainer, HostViewsContainer>(Reuse.Singleton, replace);
-            container.RegisterDelegate<FenvaRex.Mobile.Core.Messenger.Observers.Base.IPersistentMessageObserver>(c => new HostSnackbarMessageObserver(c.Resolve<FenvaRex.Domain.Factories.Interfaces.ITaskFactory>(), _view), Reuse.Singleton, IfAlreadyRegistered.AppendNewImplementation);
+            container.RegisterDelegate<FenvaRex.Mobile.Core.Messenger.Observers.Base.IPersistentMessageObserver>(c => new HostSnackbarMessageObserver(c.Resolve<FenvaRex.Domain.Factories.Interfaces.ITaskFactory>(), _view, c.Resolve<IMvxMessenger>()), Reuse.Singleton, IfAlreadyRegistered.AppendNewImplementation);
             container.Register<HostLocalyticsWrapper>(Reuse.Singleton, replace);
             container.RegisterDelegate<FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces.ILocalyticsWrapper>(c => c.Resolve<HostLocalyticsWrapper>(), Reuse.Singleton, replace);
             container.Register<FenvaRex.Mobile.Core.Services.Application.Interfaces.IApplicationInfoProvider, HostApplicationInfoProvider>(Reuse.Singleton, replace);

@@ -3,6 +3,7 @@ using FenvaRex.Domain.Adapter.Maps;
 using FenvaRex.Domain.ChangesNotifications;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Pools.Interfaces;
+using FenvaRex.Host;
 using FenvaRex.Mobile.Core.Actions.PriceAlerts;
 using FenvaRex.Mobile.Core.Messenger.Messages;
 using FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts.Interfaces;
@@ -13,6 +14,7 @@ using Mapster;
 using MapsterMapper;
 using MvvmCross;
 using MvvmCross.Plugin.Messenger;
+using MvvmCross.Presenters;
 using SOLRIRO.FenvaRex.Services.Dralelia;
 using SOLRIRO.FenvaRex.Services.Dralelia.DTO;
 using SOLRIRO.FenvaRex.Services.Dralelia.Factories;
@@ -72,6 +74,47 @@ public class PriceAlertsViewModelTests
             await snackbars.Last().SnackbarPayload.SnackbarExpiredCommand.ExecuteAsync();
             Assert.Empty(state.Alerts(ann));
             Assert.Empty(Mvx.IoCProvider.Resolve<IPriceAlertPool>().PriceAlerts);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>On the console's alerts tab, a deleted row's undo snackbar shows; its button keeps the alert, and once it expires
+    /// (or is dismissed) the delete goes to the server.</summary>
+    [Fact]
+    public async Task TheConsolesUndoSnackbarKeepsTheAlertAndItsExpiryDeletesIt()
+    {
+        var output = new StringWriter();
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync(TextWriter.Synchronized(output));
+        try
+        {
+            var ann = state.FindUser("ann");
+            var alert = state.AddAlert(ann, state.Prices.First().Market.Id, 1.25m, true);
+            await StartAlertsTabAsync(alert.AlertId);
+            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
+            view.Handle("tab 4");
+            var tab = Assert.IsType<PriceAlertsViewModel>(view.Current);
+
+            async Task DeleteRowAsync()
+            {
+                for (var i = 0; i < 100 && !tab.PresentationObject.PriceAlerts.OfType<IPriceAlertPO>().Any(); i++) await Task.Delay(100);
+                var shown = output.ToString().Length;
+                view.Handle("show");
+                view.Handle($"row {System.Text.RegularExpressions.Regex.Match(output.ToString()[shown..], @"#(\d+) PriceAlertPO").Groups[1].Value} run DeletePriceAlertSwipeMenuCommand");
+                for (var i = 0; i < 200 && !output.ToString()[shown..].Contains("(snackbar) Price alert deleted [Undo]"); i++) await Task.Delay(100);
+                Assert.Empty(tab.PresentationObject.PriceAlerts.OfType<IPriceAlertPO>());
+            }
+
+            await DeleteRowAsync();
+            view.Handle("snackbar button");
+            Assert.Single(tab.PresentationObject.PriceAlerts.OfType<IPriceAlertPO>());
+
+            await DeleteRowAsync();
+            for (var i = 0; i < 200 && state.Alerts(ann).Any(); i++) await Task.Delay(100);
+            Assert.Empty(state.Alerts(ann));
+            Assert.Contains("(snackbar hidden)", output.ToString());
         }
         finally
         {
