@@ -151,8 +151,9 @@ namespace FenvaRex.Host
 
         private void OnPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
-            if (sender == Current && !string.IsNullOrEmpty(e.PropertyName))
-                _output.WriteLine($"  {e.PropertyName} = {Value(sender, e.PropertyName)}");
+            // A plain value's change is shown (a list or a part changed is seen on "show").
+            if (sender == Current && !string.IsNullOrEmpty(e.PropertyName) && Value(sender, e.PropertyName) is var value && IsShown(value.GetType()))
+                _output.WriteLine($"  {e.PropertyName} = {value}");
         }
 
         #endregion
@@ -223,6 +224,9 @@ namespace FenvaRex.Host
                             _subscribed.Add(subscriber);
                         }
                     _output.WriteLine($"{indent}  #{++row} {item.GetType().Name}: {Line(item)}");
+                    // A row's parts with their own commands (the Account header's inbox, help and settings entries) are shown under it.
+                    foreach (var (partName, itemPart) in PresentationObjects(item).Where(po => !IsShown(po.Part.GetType()) && Properties(po.Part).Any(p => typeof(ICommand).IsAssignableFrom(p.PropertyType))))
+                        _output.WriteLine($"{indent}      {partName}: {Line(itemPart)}");
                     // A row's own lists (a menu section's items, a picker's check boxes) are shown under it.
                     if (shown.Add(item))
                         PrintLists(item, indent + "    ", shown, ref row);
@@ -295,13 +299,18 @@ namespace FenvaRex.Host
         /// </summary>
         private static void Set(object viewModel, string path, string text)
         {
-            var names = path.Split('.');
-            var owner = names.SkipLast(1).Aggregate(viewModel, (part, name) => name.StartsWith('#') ? Row(viewModel, name) : (part.GetType().GetProperty(name) ?? throw new ArgumentException($"No property {name}")).GetValue(part));
-            var property = owner.GetType().GetProperty(names[^1]) ?? throw new ArgumentException($"No property {path}");
+            var owner = Part(viewModel, path);
+            var property = owner.GetType().GetProperty(path.Split('.')[^1]) ?? throw new ArgumentException($"No property {path}");
             var type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
             var value = text == null ? (type == typeof(string) ? "" : null) : Parameter(viewModel, text);
             property.SetValue(owner, value is not string typed || type == typeof(string) || type == typeof(object) ? value : type.IsEnum ? Enum.Parse(type, typed) : Convert.ChangeType(typed, type));
         }
+
+        /// <summary>
+        /// The part that holds the last name of a dotted path: down the properties and rows ("#3") its other names give.
+        /// </summary>
+        private static object Part(object viewModel, string path) =>
+            path.Split('.').SkipLast(1).Aggregate(viewModel, (part, name) => name.StartsWith('#') ? Row(viewModel, name) : (part.GetType().GetProperty(name) ?? throw new ArgumentException($"No property {name}")).GetValue(part));
 
         /// <summary>
         /// The commands whose buttons the heads bind to an enabled flag (002's and 012's bindings), with that flag.
@@ -411,9 +420,9 @@ namespace FenvaRex.Host
                     Execute(Command(viewModel, parts[1]), parts[1], parts.Length == 3 ? Parameter(viewModel, parts[2]) : null);
                     break;
                 case "row" when parts.Length == 3 && viewModel != null && parts[2].Split(' ') is ["run", var name]:
-                    // As a tap on the row's control: the row is the command's parameter.
-                    var row = Row(viewModel, parts[1]);
-                    Execute(Command(row, name), name, row);
+                    // As a tap on the row's control: the row, or its part down a dotted path ("MarketPO.BuyButtonCommand"), is the command's parameter.
+                    var row = Part(Row(viewModel, parts[1]), name);
+                    Execute(Command(row, name.Split('.')[^1]), name, row);
                     break;
                 case "row" when parts.Length == 2 && viewModel != null:
                     // A row that is a page (a tab's pager) opens as the pager shows it.

@@ -56,6 +56,29 @@ public class AccountTabTests
         }
     }
 
+    /// <summary>On the console's Account tab, the header's entries (inbox, help, settings) show under its row, and a typed line runs one.</summary>
+    [Fact]
+    public async Task TheConsolesAccountHeaderOpensSettings()
+    {
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        var view = (ConsoleView)Mvx.IoCProvider.Resolve<INavigationInformationService>();
+        try
+        {
+            for (var i = 0; i < 200 && view.Current is not ShellViewModel; i++) await Task.Delay(100);
+            view.Handle("tab 5");
+            var menu = Assert.IsType<MenuViewModel>(view.Current);
+            for (var i = 0; i < 100 && menu.Items.Count == 0; i++) await Task.Delay(50);
+
+            view.Handle("row 2 run SettingsMenuItem.ActionCommand");
+            for (var i = 0; i < 100 && view.Current is not SettingsViewModel; i++) await Task.Delay(50);
+            Assert.IsType<SettingsViewModel>(view.Current);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
     /// <summary>The server serves the chasing-returns settings, so the Account tab lists the item: it opens the performance page,
     /// in the brand's style and the device's time zone, in the in-app browser.</summary>
     [Fact]
