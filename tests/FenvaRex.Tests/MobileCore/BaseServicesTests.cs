@@ -10,6 +10,19 @@ namespace FenvaRex.Tests.MobileCore;
 
 public class BaseServicesTests
 {
+    /// <summary>A throttled function that fails ends its run: the next call runs it again.</summary>
+    [Fact]
+    public async Task AThrottledFunctionRunsAgainAfterItFailed()
+    {
+        var runs = 0;
+        var throttler = new FenvaRex.Domain.Adapter.Common.FunctionThrottler(new SOLRIRO.Shared.Abstractions.Factories.TaskFactory(),
+            () => ++runs == 1 ? throw new InvalidOperationException() : Task.CompletedTask, TimeSpan.FromMilliseconds(1));
+
+        await Assert.ThrowsAsync<InvalidOperationException>(throttler.Throttle);
+        await throttler.Throttle();
+        Assert.Equal(2, runs);
+    }
+
     [Fact]
     public async Task LogoutStopsStreamingAndClearsPoolsRepositoriesAndCaches()
     {

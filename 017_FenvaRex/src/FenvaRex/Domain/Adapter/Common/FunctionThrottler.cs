@@ -76,6 +76,10 @@ namespace FenvaRex.Domain.Adapter.Common {
                     Stop();
                     return;
                 }
+                catch {
+                    _isRunning = false;
+                    throw;
+                }
                 finally {
                     _cancellationTokenSource = null;
                 }
