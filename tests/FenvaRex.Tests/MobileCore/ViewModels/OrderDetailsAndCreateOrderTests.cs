@@ -80,6 +80,38 @@ public class OrderDetailsAndCreateOrderTests
         }
     }
 
+    /// <summary>The portfolio's orders tab opened as the console opens it (`row 2`), an order's details opened from its row and left by
+    /// the console's back: no error, and the orders tab, shown again, lists its row again.</summary>
+    [Fact]
+    public async Task BackFromAnOrdersDetailsShowsTheOrdersRowsAgain()
+    {
+        var (app, url, state) = await StreamingTests.StartServerAsync();
+        try
+        {
+            var (ann, price) = (state.FindUser("ann"), state.Prices.First(p => p.Market.SettingsType == "CFD"));
+            state.PlaceOrder(ann, ann.TradingAccounts[0].TradingAccountId, price.Market.Id, true, OrderV2Type.Limit, 2, Math.Round(price.Bid / 2, 2), null, Guid.NewGuid());
+            await LogInAsync(url);
+            await Mvx.IoCProvider.Resolve<IActiveOrdersPool>().GetActiveOrders().WaitAsync(TimeSpan.FromSeconds(20));
+            await Mvx.IoCProvider.Resolve<INavigateToOrdersAction>().ExecuteGuarded();
+            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
+            view.Handle("row 2");
+            var orders = Assert.IsType<OrdersViewModel>(view.Current);
+            for (var i = 0; i < 100 && !orders.OpenItems.Any(); i++) await Task.Delay(50);
+            var row = Assert.IsType<OrderPO>(Assert.Single(orders.OpenItems));
+            await Assert.IsAssignableFrom<IMvxAsyncCommand<IPOBase>>(row.EditOrderCommand).ExecuteAsync(row).WaitAsync(TimeSpan.FromSeconds(20));
+            Assert.IsType<OrderDetailsViewModel>(view.Current);
+
+            view.Handle("back");
+            Assert.Same(orders, view.Current);
+            for (var i = 0; i < 100 && !orders.OpenItems.Any(); i++) await Task.Delay(50);
+            Assert.Equal(row.Order.OrderId, Assert.IsType<OrderPO>(Assert.Single(orders.OpenItems)).Order.OrderId);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
     /// <summary>The container's create-order action sends the order screen's values (market, direction, quantity, level, expiry)
     /// to the server, which places a buy above the price as a stop; the order then shows in the orders list.</summary>
     [Fact]

@@ -328,7 +328,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
         protected virtual void UnsubscribeItems(IEnumerable<ISubscriber> subscribers)
         {
             _observers
-                .Where(o => subscribers.Any(s => s.MessageOberserver.GetType().BaseType.GenericTypeArguments.First() == o.GetType()))
+                .Where(o => subscribers.Any(s => s.MessageOberserver?.GetType().BaseType.GenericTypeArguments.First() == o.GetType()))
                 .ToList()
                 .ForEach(o => o.Stop());
 
