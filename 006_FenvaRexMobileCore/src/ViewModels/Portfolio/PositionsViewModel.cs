@@ -265,8 +265,12 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio
         {
             base.ItemsCollectionChanged(sender, e);
         }
-        protected override NavigationBarActions CreateTopMenu() => MoreMenu(NavigationActionItemType.PortfolioOpenPositionsMore, () =>
-            _openPositionsMoreMenuAction.ExecuteGuarded(new OpenPositionsMoreMenuParams(RequestDismissingSnackbars, false, OpenItems.Any(), OpenItems.ToList(), _itemsInNet)));
+        protected override NavigationBarActions CreateTopMenu() => MoreMenu(NavigationActionItemType.PortfolioOpenPositionsMore, async () =>
+        {
+            var option = await _openPositionsMoreMenuAction.ExecuteGuarded(new OpenPositionsMoreMenuParams(RequestDismissingSnackbars, false, OpenItems.Any(), OpenItems.ToList(), _itemsInNet));
+            if (option?.Id == Actions.Portfolio.OpenPositionsMoreMenuAction.SwitchAggregationTypeOption)
+                await SwitchNettedViewCommand.ExecuteAsync();
+        });
         protected override void ForceHistoryUpdate()
         {
             // This goes through the same throttler as pool and message updates, so a forced update

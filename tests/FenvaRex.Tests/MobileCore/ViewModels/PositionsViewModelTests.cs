@@ -2,6 +2,8 @@ using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Host;
 using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Login.Parameters;
+using FenvaRex.Mobile.Core.Actions.Portfolio;
+using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.PresentationObjects;
 using FenvaRex.Mobile.Core.PresentationObjects.Portfolio;
 using FenvaRex.Mobile.Core.PresentationObjects.Positions;
@@ -89,8 +91,8 @@ public class PositionsViewModelTests
         }
     }
 
-    /// <summary>Two positions on one market (buys of 3 and 2): the netted view switched on shows one row for the market with their summed
-    /// quantity and a profit and loss; switched off, the two positions' rows show again.</summary>
+    /// <summary>Two positions on one market (buys of 3 and 2): the netted view switched on (picked in the bar's more menu) shows one row for
+    /// the market with their summed quantity and a profit and loss; switched off, the two positions' rows show again.</summary>
     [Fact]
     public async Task TheNettedViewShowsOneRowPerMarketAndSwitchesBack()
     {
@@ -111,7 +113,14 @@ public class PositionsViewModelTests
             screen.ViewResume();
             await ClosePositionTests.Until(() => Task.FromResult(((PositionsAggregatePO)screen.OpenPositions.Single()).ProfitAndLossValue != 0));
 
-            await screen.SwitchNettedViewCommand.ExecuteAsync();
+            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
+            var menu = ((IMvxAsyncCommand)screen.TopMenu[NavigationActionItemType.PortfolioOpenPositionsMore].Command).ExecuteAsync();
+            for (var i = 0; i < 100 && !menu.IsCompleted; i++)
+            {
+                view.Handle($"answer {OpenPositionsMoreMenuAction.SwitchAggregationTypeOption}");
+                await Task.Delay(50);
+            }
+            await menu.WaitAsync(TimeSpan.FromSeconds(20));
             var netted = Assert.IsType<PositionsAggregatePO>(Assert.Single(screen.OpenItems));
             Assert.Equal((position.Market.Id, 5m, 2), (netted.MarketId, netted.Quantity.Value, netted.Positions.Count));
             Assert.Same(screen.OpenPositions.Single(), netted);
