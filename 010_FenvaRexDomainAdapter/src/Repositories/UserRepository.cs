@@ -10,6 +10,7 @@ using Microsoft.Extensions.Caching.Memory;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using SOLRIRO.FenvaRex.Common;
+using SOLRIRO.Shared.Abstractions.Storage;
 
 #endregion
 
@@ -29,6 +30,7 @@ namespace FenvaRex.Domain.Adapter.Repositories
         /// </summary>
         private readonly IUserFactory _factory;
         private IUser _currentUser;
+        private readonly IStorage _storage;
 
         #endregion
 
@@ -36,9 +38,10 @@ namespace FenvaRex.Domain.Adapter.Repositories
 
         #region Constructors
 
-        public UserRepository(IUserFactory factory)
+        public UserRepository(IUserFactory factory, IStorage storage)
         {
             _factory = factory;
+            _storage = storage;
         }
 
         #endregion
@@ -79,7 +82,14 @@ namespace FenvaRex.Domain.Adapter.Repositories
 
         public string Email => _currentUser?.AccountInformation?.PersonalEmailAddress ?? string.Empty;
 
-        public bool BiometricEnabled { get; set; }
+        /// <summary>
+        /// Kept in the device's settings under the name the first screen reads (Settings.IsBiometricAuthenticationEnabled).
+        /// </summary>
+        public bool BiometricEnabled
+        {
+            get => _storage.GetValueOrDefault<bool>("IsBiometricAuthenticationEnabled");
+            set => _storage.AddOrUpdateValue("IsBiometricAuthenticationEnabled", value);
+        }
 
         public global::FenvaRex.Domain.Models.ActiveAccount ActiveAccount => new global::FenvaRex.Domain.Models.ActiveAccount(GetUser());
 

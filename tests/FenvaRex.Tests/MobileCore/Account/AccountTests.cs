@@ -19,6 +19,9 @@ using FenvaRex.Mobile.Core.PresentationObjects.Settings.Account.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Storage;
 using FenvaRex.Mobile.Core.Config;
+using FenvaRex.Mobile.Core.Common;
+using FenvaRex.Mobile.Core.Localization;
+using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Enums.Biometric;
 using FenvaRex.Mobile.Core.ViewModels;
@@ -30,6 +33,7 @@ using FenvaRex.Tests.Streaming;
 using Microsoft.AspNetCore.Builder;
 using MvvmCross.Navigation;
 using MvvmCross;
+using MvvmCross.Commands;
 using SOLRIRO.FenvaRex.Common;
 using SOLRIRO.FenvaRex.Core.Factories.Interfaces;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
@@ -105,7 +109,7 @@ public class AccountTests
         }
     }
 
-    /// <summary>Job 5 on a device whose reader recognises the finger: ann turns biometrics on and logs out; on the first screen her finger logs her in again, to the shell.</summary>
+    /// <summary>Job 5 on a device whose reader recognises the finger: ann turns biometrics on with her settings' switch and logs out; the first screen offers biometrics and her finger logs her in again, to the shell.</summary>
     [Fact]
     public async Task ARecognisedFingerLogsTheUserInAgain()
     {
@@ -117,10 +121,16 @@ public class AccountTests
                 : Task.FromResult(new FingerprintAuthenticationResult { AuthenticationResult = FingerprintAuthenticationResultStatus.Succeeded })));
             // The device's reader is in place from the start: the biometric service (kept since the log-in) is made on it.
             Mvx.IoCProvider.RegisterSingleton<IBiometricAuthenticationService>((FenvaRex.Mobile.Core.Services.BiometricAuthenticationService)Mvx.IoCProvider.IoCConstruct(typeof(FenvaRex.Mobile.Core.Services.BiometricAuthenticationService)));
-            await Mvx.IoCProvider.Resolve<IBiometricAuthenticationService>().TryEnableBiometricAuthentication();
-            Settings.IsBiometricAuthenticationEnabled = true;
+            var settings = await AppSettings.SettingsTests.OpenSettingsFromTheAccountTabAsync(view);
+            var biometrics = settings.SectionItems.SelectMany(s => s.MenuItems).OfType<IMenuSwitchItemPO>().Single(item =>
+                item.Text == LocalizationProviderLocator.LocalizationProvider[SettingsMenuResourceNames.SETTINGS_SWITCH_USE_BIOMETRIC_MENU_ITEM_TEXT]);
+            await ((IMvxAsyncCommand<bool>)biometrics.SwitchOnChangedCommand).ExecuteAsync(true);
+            for (var i = 0; i < 100 && !Mvx.IoCProvider.Resolve<IUserRepository>().BiometricEnabled; i++) await Task.Delay(50);
             await Mvx.IoCProvider.Resolve<ILogOutAction>().ExecuteGuarded(LogOutMode.None);
-            await Assert.IsType<InitialLoginViewModel>(view.Current).BiometricLoginCommand.ExecuteAsync();
+            var first = Assert.IsType<InitialLoginViewModel>(view.Current);
+            for (var i = 0; i < 100 && !first.IsBiometricsVisible && view.Current == first; i++) await Task.Delay(50);
+            Assert.True(first.IsBiometricsVisible);
+            await first.BiometricLoginCommand.ExecuteAsync();
 
             for (var i = 0; i < 100 && view.Current is not ShellViewModel; i++) await Task.Delay(50);
             Assert.IsType<ShellViewModel>(view.Current);

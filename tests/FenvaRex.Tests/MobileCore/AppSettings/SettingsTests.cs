@@ -21,7 +21,7 @@ namespace FenvaRex.Tests.MobileCore.AppSettings;
 
 public class SettingsTests
 {
-    private static async Task<SettingsViewModel> OpenSettingsFromTheAccountTabAsync(FenvaRex.Host.ConsoleView view)
+    internal static async Task<SettingsViewModel> OpenSettingsFromTheAccountTabAsync(FenvaRex.Host.ConsoleView view)
     {
         var menu = (MenuViewModel)Mvx.IoCProvider.IoCConstruct(typeof(MenuViewModel));
         for (var i = 0; i < 100 && menu.Items.Count == 0; i++) await Task.Delay(50);
