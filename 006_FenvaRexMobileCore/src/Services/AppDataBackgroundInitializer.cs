@@ -134,12 +134,14 @@ namespace FenvaRex.Mobile.Core.Services
 
         /// <summary>
         /// Same ordering as InitializeServices, but it keeps the existing pools and reinitialises
-        /// them for the new account, and no cancellation token is passed anywhere.
+        /// them for the new account, and no cancellation token is passed anywhere. The switch awaits it
+        /// up to the monitored fetches started again (its regulatory messages read them); the loads below run on.
         /// </summary>
-        public async void ReloadServicesOnLinkedAccountSwitch()
+        public async Task ReloadServicesOnLinkedAccountSwitch()
         {
             await Task.Run(() => _setUpUserNotificationPreferencesAction.Execute());
             await _tasksMonitoringService.StopAllTasks();
+            _tasksMonitoringService.StartAndMonitor(TaskMonitoringKey.AmlMessages, _amlMessagesRepository.GetAmlMessages);
             // Not awaited; if this returns a task, the background loads below can start before it
             // finishes.
             _primaryPoolsInitializer.RestartTransactionPools();

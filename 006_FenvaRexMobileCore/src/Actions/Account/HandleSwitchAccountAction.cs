@@ -4,6 +4,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Actions.LinkedAccounts.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Settings.Parameters;
 using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.PresentationObjects.Settings.Account.Interfaces;
 using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
@@ -136,7 +137,7 @@ namespace FenvaRex.Mobile.Core.Actions.Account
         /// <summary>
         /// Switches to the linked account picked (none, or the current one, changes nothing): the
         /// caches are cleared, the client's preferences read again and the services reloaded for
-        /// the new account.
+        /// the new account, and the regulatory messages due are shown.
         /// </summary>
         protected override async Task Execute(CancellationToken cancellationToken = default)
         {
@@ -151,7 +152,8 @@ namespace FenvaRex.Mobile.Core.Actions.Account
             _currentClientAccountId = picked.ClientAccountId;
             _clearCachesService.Clear();
             await _refreshClientPreferencesAction.ExecuteGuarded(cancellationToken);
-            _appDataBackgroundInitializer.ReloadServicesOnLinkedAccountSwitch();
+            await _appDataBackgroundInitializer.ReloadServicesOnLinkedAccountSwitch();
+            await _handleRegulatoryMessagesAction.ExecuteGuarded(RegulatoryMessageTrigger.AccountSwitch, cancellationToken);
         }
 
         /// <summary>

@@ -13,6 +13,6 @@ namespace FenvaRex.Mobile.Core.Services.Interfaces
         void InitializeServices(CancellationToken cancellationToken = default);
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        void ReloadServicesOnLinkedAccountSwitch();
+        Task ReloadServicesOnLinkedAccountSwitch();
     }
 }

@@ -232,17 +232,22 @@ public class AccountTests
     }
 
     /// <summary>Job 2: rita, a MiFID client without her personal details, is asked at log-in to verify them, then shown the anti-money-laundering
-    /// message the server has due for her; after "not now" to each she lands on the shell, the messages' screen closed.</summary>
+    /// message the server has due for her; after "not now" to each she lands on the shell, the messages' screen closed. A switch from the
+    /// Account tab to her linked account (tess's) shows the anti-money-laundering message again, fetched anew.</summary>
     [Fact]
-    public async Task DueRegulatoryMessagesAreShownAtLogIn()
+    public async Task DueRegulatoryMessagesAreShownAtLogInAndOnAnAccountSwitch()
     {
         var output = new StringWriter();
-        var loggingIn = LogInAnnAsync("rita", TextWriter.Synchronized(output));
-        foreach (var title in new[] { "** Check your details", "** Source of funds" })
+        async Task AnswerTheMessages(params string[] titles)
         {
-            for (var i = 0; i < 400 && !output.ToString().Contains(title); i++) await Task.Delay(50);
-            ((ConsoleView)Mvx.IoCProvider.Resolve<INavigationInformationService>()).Handle("answer 2");
+            foreach (var title in titles)
+            {
+                for (var i = 0; i < 400 && !output.ToString().Contains(title); i++) await Task.Delay(50);
+                ((ConsoleView)Mvx.IoCProvider.Resolve<INavigationInformationService>()).Handle("answer 2");
+            }
         }
+        var loggingIn = LogInAnnAsync("rita", TextWriter.Synchronized(output));
+        await AnswerTheMessages("** Check your details", "** Source of funds");
         var (server, view, _) = await loggingIn;
         try
         {
@@ -250,6 +255,17 @@ public class AccountTests
             Assert.Contains("** Source of funds: Please tell us where your funds come from.", output.ToString());
             Assert.IsType<ShellViewModel>(view.Current);
             Assert.DoesNotContain(view.NavigationStacks.Single(), screen => screen is RegulatoryMessageViewModel);
+
+            output.GetStringBuilder().Clear();
+            var switching = ((MenuViewModel)Mvx.IoCProvider.IoCConstruct(typeof(MenuViewModel))).OpenAccountListCommand.ExecuteAsync();
+            var accounts = Assert.IsType<LinkedAccountsViewModel>(view.Current);
+            accounts.SelectedLinkedAccount = accounts.LinkedAccounts.Single(a => a.ClientAccountId == 700103);
+            await AnswerTheMessages("** Source of funds");
+            await switching;
+            // The personal details are the account's (tess's are given); the anti-money-laundering message is due to rita.
+            Assert.Contains("** Source of funds: Please tell us where your funds come from.", output.ToString());
+            Assert.DoesNotContain("** Check your details", output.ToString());
+            Assert.Equal(700103, Mvx.IoCProvider.Resolve<IUserRepository>().GetClientAccountId());
         }
         finally
         {
