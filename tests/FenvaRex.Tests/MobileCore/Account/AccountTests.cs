@@ -78,14 +78,7 @@ public class AccountTests
         await Record.ExceptionAsync(() => Mvx.IoCProvider.Resolve<ILogInAction>().ExecuteGuarded(LogInActionParameters.User(user, user + "-pass-1"), default));
         // The log-in's background start (system values, then the pools) ends before a test can stop the server.
         await Record.ExceptionAsync(() => Mvx.IoCProvider.Resolve<IMarginPool>().Get().WaitAsync(TimeSpan.FromSeconds(20)));
-        await WaitForInterestingItemsAsync();
         return (server, view, state);
-    }
-
-    /// <summary>The served links (funding, document verification...) are interesting items, loaded in the log-in's background start.</summary>
-    internal static async Task WaitForInterestingItemsAsync()
-    {
-        for (var i = 0; i < 400 && !Mvx.IoCProvider.Resolve<IInterestingItemsRepository>().AreInterestingItemsLoaded; i++) await Task.Delay(50);
     }
 
     /// <summary>Job 5 on a device without a fingerprint reader: with biometric log-in switched on, the first screen offers no biometrics,
@@ -198,6 +191,8 @@ public class AccountTests
         {
             var shell = Assert.IsType<ShellViewModel>(view.Current);
             Assert.True(shell.IsNIGO);
+            // The verification page's link is an interesting item, loaded in the log-in's background start.
+            for (var i = 0; i < 400 && Mvx.IoCProvider.Resolve<IInterestingItemsRepository>().GetItem(FenvaRex.Domain.Constants.InterestingItems.MobileMyAccountDocumentVerification) == null; i++) await Task.Delay(50);
 
             var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.Last().Market.Id);
             await Mvx.IoCProvider.Resolve<FenvaRex.Mobile.Core.Actions.Transactions.Interfaces.ISearchMarketNavigateToTradeAction>()

@@ -77,7 +77,6 @@ public class SearchMarketsViewModelTests
         // The log-in's streaming client takes the streaming URL from the settings: this server's.
         ((IDictionary<string, string>)Mvx.IoCProvider.Resolve<FenvaRex.Mobile.Core.Services.Interfaces.IConfigService>().Current)[FenvaRex.Mobile.Core.Config.ConfigKeys.Urls.Dralelia] = url;
         await Record.ExceptionAsync(() => Mvx.IoCProvider.Resolve<ILogInAction>().ExecuteGuarded(LogInActionParameters.User("ann", "ann-pass-1"), default));
-        await FenvaRex.Tests.MobileCore.Account.AccountTests.WaitForInterestingItemsAsync();
         return (app, state);
     }
 }
