@@ -118,7 +118,9 @@ public class TicketValidationAndConfirmationTextTests
 
             Assert.Equal("Add funds", ticket.AddButtonPO.Text);
             await ((IMvxAsyncCommand)ticket.AddButtonPO.AddFundsCommand).ExecuteAsync();
-            var page = Assert.IsType<WebBrowserViewModel>(((ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>()).Current).Url;
+            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
+            for (var i = 0; i < 100 && (view.Current as WebBrowserViewModel)?.Url == null; i++) await Task.Delay(50);
+            var page = Assert.IsType<WebBrowserViewModel>(view.Current).Url;
             Assert.Contains("<h1>Add funds</h1><p>ann</p>", await new HttpClient().GetStringAsync(page));
             IMvxValueConverter placeButtonText = new TransactionTypeToButtonStringConverter();
             Assert.Equal("Buy", placeButtonText.Convert(ticket.TransactionType, typeof(string), null, CultureInfo.InvariantCulture));

@@ -191,8 +191,6 @@ public class AccountTests
         {
             var shell = Assert.IsType<ShellViewModel>(view.Current);
             Assert.True(shell.IsNIGO);
-            // The verification page's link is an interesting item, loaded in the log-in's background start.
-            for (var i = 0; i < 400 && Mvx.IoCProvider.Resolve<IInterestingItemsRepository>().GetItem(FenvaRex.Domain.Constants.InterestingItems.MobileMyAccountDocumentVerification) == null; i++) await Task.Delay(50);
 
             var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.Last().Market.Id);
             await Mvx.IoCProvider.Resolve<FenvaRex.Mobile.Core.Actions.Transactions.Interfaces.ISearchMarketNavigateToTradeAction>()
@@ -204,6 +202,7 @@ public class AccountTests
             await alert;
 
             // Its document verification button opens the server's verification page for her.
+            for (var i = 0; i < 100 && (view.Current as WebBrowserViewModel)?.Url == null; i++) await Task.Delay(50);
             var page = Assert.IsType<WebBrowserViewModel>(view.Current).Url;
             Assert.Contains("nina", await new HttpClient().GetStringAsync(page));
         }
