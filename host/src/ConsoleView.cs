@@ -66,6 +66,14 @@ namespace FenvaRex.Host
             var below = Current;
             if (below != null)
                 Disappear(below);
+            // A root screen (the shell) replaces the screens under it, as the heads' root activity or window does.
+            if (Mvx.IoCProvider.CanResolve<IPresentationInfoService>() && Mvx.IoCProvider.Resolve<IPresentationInfoService>().IsRootViewModel(viewModel.GetType()))
+                while (Current is { } replaced)
+                {
+                    lock (_lock) _stack.Pop();
+                    (replaced as IViewModelBase)?.StopObservers();
+                    replaced.ViewDestroy();
+                }
             lock (_lock) _stack.Push(viewModel);
             viewModel.ViewCreated();
             (viewModel as IViewModelBase)?.WillStart();

@@ -252,8 +252,8 @@ public class AccountTests
         {
             Assert.Contains("** Check your details: Your personal details need checking. Please confirm them now.", output.ToString());
             Assert.Contains("** Source of funds: Please tell us where your funds come from.", output.ToString());
-            Assert.IsType<ShellViewModel>(view.Current);
-            Assert.DoesNotContain(view.NavigationStacks.Single(), screen => screen is RegulatoryMessageViewModel);
+            // The shell is a root screen: the first screen and the messages' screen are not kept under it.
+            Assert.IsType<ShellViewModel>(Assert.Single(view.NavigationStacks.Single()));
 
             output.GetStringBuilder().Clear();
             var switching = ((MenuViewModel)Mvx.IoCProvider.IoCConstruct(typeof(MenuViewModel))).OpenAccountListCommand.ExecuteAsync();
