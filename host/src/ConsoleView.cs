@@ -12,6 +12,7 @@ using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Models.Common;
 using FenvaRex.Mobile.Core.PresentationObjects.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.News.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels;
@@ -203,6 +204,9 @@ namespace FenvaRex.Host
             foreach (var (name, part) in PresentationObjects(viewModel))
             {
                 _output.WriteLine($"  {name}: {Line(part)}");
+                // Its own parts (the news list's open article) are shown under it.
+                foreach (var (innerName, inner) in PresentationObjects(part).Where(po => !IsShown(po.Part.GetType())))
+                    _output.WriteLine($"    {name}.{innerName}: {Line(inner)}");
                 PrintLists(part, "    ", shown, ref row);
             }
             if (viewModel is ShellViewModel shell)
@@ -425,7 +429,8 @@ namespace FenvaRex.Host
                     Set(viewModel, parts[1], parts.ElementAtOrDefault(2));
                     break;
                 case "run" when parts.Length >= 2 && viewModel != null:
-                    Execute(Command(viewModel, parts[1]), parts[1], parts.Length == 3 ? Parameter(viewModel, parts[2]) : null);
+                    // A command of the screen, or of its part down a dotted path ("PresentationObject.ArticlePO.CloseCommand").
+                    Execute(Command(Part(viewModel, parts[1]), parts[1].Split('.')[^1]), parts[1], parts.Length == 3 ? Parameter(viewModel, parts[2]) : null);
                     break;
                 case "row" when parts.Length == 3 && viewModel != null && parts[2].Split(' ') is ["run", var name]:
                     // As a tap on the row's control: the row, or its part down a dotted path ("MarketPO.BuyButtonCommand"), is the command's parameter.
@@ -443,6 +448,10 @@ namespace FenvaRex.Host
                 case "answer" when parts.Length == 2 && _dialog is { } dialog:
                     _dialog = null;
                     dialog.Answer.SetResult(parts[1]);
+                    break;
+                case "back" when Read(viewModel, viewModel?.GetType().GetProperty("PresentationObject")) is INewsPO { IsShowingNewsForSingleMarket: false, ArticlePO.IsVisible: true } news:
+                    // As the news screens' back (002 NewsFragmentBase): an article open on the general list closes first.
+                    news.ArticlePO.CloseCommand.Execute();
                     break;
                 case "back" when viewModel != null:
                     Close(viewModel).Wait();
