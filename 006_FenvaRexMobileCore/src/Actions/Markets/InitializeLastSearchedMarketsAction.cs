@@ -44,7 +44,7 @@ namespace FenvaRex.Mobile.Core.Actions.Markets
         }
 
         /// <summary>
-        /// Shows the markets last picked from the search, while nothing is searched.
+        /// Shows the markets last picked from the search, while nothing is searched, each saying whether it is on a watchlist.
         /// </summary>
         protected override async Task Execute(CancellationToken cancellationToken = default)
         {
@@ -53,6 +53,7 @@ namespace FenvaRex.Mobile.Core.Actions.Markets
                 return;
             var markets = await _marketsRepository.GetMarketsByIds(marketIds, cancellationToken);
             DataContext.Items = new CiObservableCollection<IMarketPO>(markets.GetMarkets().OrderBy(market => Array.IndexOf(marketIds, market.Id)).Select(_mapper.Map<IMarket, IMarketPO>));
+            _marketOnWatchlistAvailableCheckAction.Run(DataContext.Items.ToList());
         }
 
         /// <summary>
