@@ -34,7 +34,7 @@ public class MarketsBrowseTests
     }
 
     /// <summary>Tapping a tag on the home opens the inner tag screen, whose loading rows give way to the server's markets of that tag, also on its
-    /// container-built "all" tab.</summary>
+    /// container-built "all" tab; its popular tab loads the popular markets.</summary>
     [Fact]
     public async Task TappedTagOpensItsMarketsInPlaceOfTheLoadingRows()
     {
@@ -51,6 +51,9 @@ public class MarketsBrowseTests
             Assert.Equal(["Germany 40", "UK 100"], inner.Items.Cast<IMarketPO>().Select(m => m.Name).Order());
             Assert.Equal(inner.Items, inner.CollectionItems[1].Items);
             Assert.Equal(inner.CurrentNetworkState, inner.CollectionItems[1].CurrentNetworkState);
+            bool PopularTabHasGold() => inner.CollectionItems[0].Items.Any(m => m.Name == "Gold");
+            for (var i = 0; i < 100 && !PopularTabHasGold(); i++) await Task.Delay(50);
+            Assert.True(PopularTabHasGold() && inner.PopularItems.OfType<IMarketPO>().Any(m => m.Name == "Gold"));
         }
         finally
         {
