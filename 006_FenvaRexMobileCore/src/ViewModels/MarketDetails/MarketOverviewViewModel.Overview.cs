@@ -76,7 +76,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.MarketDetails
         }
 
         /// <summary>
-        /// The market's information and research pages, chart, news and alerts follow its quote, once the market is known.
+        /// The market's information and research pages, chart, news (its headlines fetched) and alerts follow its quote, once the market is known.
         /// </summary>
         private void AddWebPageTabs(IMarketOverviewTabsPO tabs)
         {
@@ -87,6 +87,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.MarketDetails
                 tabs.CollectionItems.Add(_marketDetailsPOFactory.CreateMarketDetailsPO(_market));
                 var newsPO = _newsPOFactory.Build();
                 newsPO.Market = market;
+                newsPO.FetchHeadlinesAction.ExecuteGuarded(market).SubscribeExceptionHandler(View);
                 tabs.CollectionItems.Add(newsPO);
                 tabs.CollectionItems.Add(_priceAlertsPOFactory.Create(_market));
             }

@@ -1,6 +1,7 @@
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Host;
+using FenvaRex.Mobile.Core.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Markets;
 using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
@@ -80,27 +81,30 @@ public class MarketRowsAndOverviewTests
         }
     }
 
-    /// <summary>A market's overview has its chart, information, research, news and alerts tabs, titled: the news tab is the market's,
-    /// the information page is served by the server, and the chart opens full screen.</summary>
+    /// <summary>A market's overview has its chart, information, research, news and alerts tabs: the news tab lists the market's headlines,
+    /// the information and research pages are served by the server, the overview says the market is on a watchlist, and the chart opens full screen.</summary>
     [Fact]
     public async Task OverviewShowsTheMarketsNewsAndServedPagesAndItsChartOpensFullScreen()
     {
-        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync();
         try
         {
             var view = (ConsoleView)Mvx.IoCProvider.Resolve<IDialogService>();
-            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.First().Market.Id);
+            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(400494179);
+            var watchlists = Mvx.IoCProvider.Resolve<IWatchlistsService>();
+            await watchlists.AddMarket((await watchlists.CreateWatchlist("Mine")).Id, market.Id);
             await Mvx.IoCProvider.Resolve<IMvxNavigationService>().Navigate<MarketOverviewViewModel, IMarketOverviewPrepareParams>(new MarketOverviewPrepareParams(market));
             var overview = Assert.IsType<MarketOverviewViewModel>(await view.GetCurrentPageViewModel());
             var tabs = overview.TabsPO.CollectionItems;
-            var information = tabs.OfType<MarketInformationTabPO>().Single();
-            for (var i = 0; i < 100 && information.Url == null; i++) await Task.Delay(50);
+            var (information, research, news) = (tabs.OfType<MarketInformationTabPO>().Single(), tabs.OfType<TradingCentralWidgetPO>().Single(), tabs.OfType<INewsPO>().Single());
+            var shown = (MarketPO)((IMarketPOOwner)overview).Market;
+            for (var i = 0; i < 200 && (information.Url == null || research.Url == null || !news.Items.Any() || !shown.OnWatchlist); i++) await Task.Delay(50);
 
-            Assert.Equal(market.Id, tabs.OfType<INewsPO>().Single().Market.Id);
-            Assert.True(tabs.OfType<INewsPO>().Single().IsShowingNewsForSingleMarket);
-            Assert.Equal(new[] { "Market information", "Analysis", "Price alerts" },
-                new[] { information.Title, tabs.OfType<TradingCentralWidgetPO>().Single().Title, tabs.OfType<IPriceAlertsPO>().Single().Title });
+            Assert.Equal(["UK 100 opens higher on miners"], news.Items.Select(h => h.Title));
+            Assert.True(shown.OnWatchlist);
             Assert.Contains($"Market {market.Id}", await new HttpClient().GetStringAsync(information.Url));
+            Assert.StartsWith("http://127.0.0.1:", research.Url);
+            Assert.Contains($"Market {market.Id}", await new HttpClient().GetStringAsync(research.Url));
             await tabs.OfType<MarketDetailsPO>().Single().OpenFullscreenMarketChartCommand.ExecuteAsync(true);
             Assert.IsType<FullscreenChartViewModel>(await view.GetCurrentPageViewModel());
         }
