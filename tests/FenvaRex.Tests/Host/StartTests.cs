@@ -129,7 +129,8 @@ public class StartTests
         }
     }
 
-    /// <summary>The server's isMetaAccount item makes the user a MetaTrader user, whose shell opens the MetaTrader tabs.</summary>
+    /// <summary>The server's isMetaAccount item makes the user a MetaTrader user, whose shell opens the MetaTrader tabs; an article
+    /// opened on his News tab is closed by back.</summary>
     [Fact]
     public async Task MetaTraderUserIsReadFromTheInterestingItemsAndGetsTheMetaTraderTabs()
     {
@@ -144,6 +145,15 @@ public class StartTests
             Assert.True(Mvx.IoCProvider.Resolve<IUserRepository>().GetUser().IsMetaTraderUser);
             view.Handle("tab 3");
             Assert.IsType<AddFundsMetaTraderViewModel>(view.Current);
+            // His News tab: a headline's article opens down the typed path, and back closes the article, not the tab.
+            view.Handle("tab 1");
+            var news = Assert.IsType<NewsMetaTraderViewModel>(view.Current).PresentationObject;
+            await Until(() => news.Items.Any());
+            view.Run(new StringReader("run PresentationObject.ItemSelectedCommand #1"));
+            await Until(() => news.ArticlePO.IsVisible);
+            view.Handle("back");
+            Assert.False(news.ArticlePO.IsVisible);
+            Assert.Same(news, ((NewsMetaTraderViewModel)view.Current).PresentationObject);
         }
         finally
         {
