@@ -1,4 +1,3 @@
-using FenvaRex.Domain.Constants;
 using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Actions.Menu.Interfaces;
 using MvvmCross.Navigation;
@@ -51,10 +50,10 @@ namespace FenvaRex.Mobile.Core.Commands.Menu
 
         private async Task PerformSmartSignalsClickedCommandBuilderAction()
         {
-            // The stored answer comes back wrapped (none while unset), and its Value decides the route, so both
+            // The stored answer comes back wrapped, and its Value decides the route, so both
             // branches depend on this one read.
-            var hasAgreed = (await _clientPreferencesRepository.Get<bool>(ClientPreferencesKeys.SignalsTermsAndConditions)
-                                                                .ConfigureAwait(false))?.Value == true;
+            var hasAgreed = (await _clientPreferencesRepository.HasViewedSignalsTermsAndConditions()
+                                                                .ConfigureAwait(false)).Value;
 
             // Exactly one navigation happens per click: the signals screen when the terms were
             // viewed, the terms screen when they were not.

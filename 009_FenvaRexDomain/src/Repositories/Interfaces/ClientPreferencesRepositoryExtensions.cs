@@ -2,6 +2,7 @@ using System;
 using System.Reactive.Linq;
 using System.Threading;
 using System.Threading.Tasks;
+using FenvaRex.Domain.Constants;
 using FenvaRex.Domain.EventArguments;
 using FenvaRex.Domain.Models.Interfaces;
 
@@ -26,6 +27,13 @@ namespace FenvaRex.Domain.Repositories.Interfaces
             var preference = await repository.Get<T>(key).ConfigureAwait(false);
             return preference == null ? defaultValue : preference.Value;
         }
+
+        /// <summary>
+        /// Whether the client has accepted the signals T&amp;C: not agreed while the preference is unset.
+        /// </summary>
+        public static async Task<IPreference<bool>> HasViewedSignalsTermsAndConditions(this IClientPreferencesRepository repository) =>
+            await repository.Get<bool>(ClientPreferencesKeys.SignalsTermsAndConditions).ConfigureAwait(false)
+            ?? new Models.Preference<bool>(ClientPreferencesKeys.SignalsTermsAndConditions, false);
 
         public static T GetPreferenceValueOrDefaultCached<T>(this IClientPreferencesRepository repository, string key, T defaultValue) =>
             repository.GetPreferenceValueOrDefaultCachedAsync(key, defaultValue).GetAwaiter().GetResult();

@@ -26,6 +26,7 @@ public class SmartSignalsViewModelTests
             for (var i = 0; i < 100 && menu.Items.Count == 0; i++) await Task.Delay(50);
             var opening = menu.Items.SelectMany(s => s.MenuItems).OfType<IMenuItemPO>().Single(item => item.Text == "Smart signals").ActionCommand.ExecuteAsync();
             for (var i = 0; i < 100 && !output.ToString().Contains("** answer 1"); i++) await Task.Delay(50);
+            Assert.Contains("** answer 1", output.ToString());
             view.Handle("answer 1");
             await opening;
 
