@@ -21,7 +21,7 @@ namespace FenvaRex.Domain.Adapter.Service
         }
 
         /// <summary>
-        /// Does nothing, so a handler stays registered until another is added.
+        /// Removes the handler, so it is told of no more changes.
         /// </summary>
         public void RemoveNotificationHandler(ISignalUpdateHandler handler)
         {
