@@ -449,7 +449,7 @@ namespace FenvaRex.Host
                     _dialog = null;
                     dialog.Answer.SetResult(parts[1]);
                     break;
-                case "back" when Read(viewModel, viewModel?.GetType().GetProperty("PresentationObject")) is INewsPO { IsShowingNewsForSingleMarket: false, ArticlePO.IsVisible: true } news:
+                case "back" when viewModel?.GetType().GetProperty("PresentationObject")?.GetValue(viewModel) is INewsPO { IsShowingNewsForSingleMarket: false, ArticlePO.IsVisible: true } news:
                     // As the news screens' back (002 NewsFragmentBase): an article open on the general list closes first.
                     news.ArticlePO.CloseCommand.Execute();
                     break;
