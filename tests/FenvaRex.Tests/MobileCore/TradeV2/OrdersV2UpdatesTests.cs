@@ -27,8 +27,13 @@ public class OrdersV2UpdatesTests
             var notices = new List<(string, string)>();
             var token = Mvx.IoCProvider.Resolve<IMvxMessenger>().Subscribe<SnackbarMessage>(m => { lock (notices) notices.Add((m.SnackbarKey, m.SnackbarPayload.Message)); });
             var sessions = Mvx.IoCProvider.Resolve<IOrderV2SessionService>();
+            // The log-in's background initialisation opens the V2 orders' stream a few seconds after the shell shows.
+            var orders = Mvx.IoCProvider.Resolve<FenvaRex.Domain.Processors.Interfaces.IOrdersV2DraleliaUpdatesListenerProcessor>();
+            await Until(() => orders.ShouldReactOnUpdates);
             await Task.Delay(1000);
             var dialog = typeof(ConsoleView).GetField("_dialog", BindingFlags.NonPublic | BindingFlags.Instance)!;
+            // The dialog waiting for an answer (another one, left by the log-in under load, is not this test's).
+            FenvaRex.Mobile.Core.Common.Interfaces.IDialog Shown() => (FenvaRex.Mobile.Core.Common.Interfaces.IDialog)(((object Dialog, TaskCompletionSource<object> Answer)?)dialog.GetValue(view))?.Dialog;
 
             void Cancel()
             {
@@ -47,15 +52,14 @@ public class OrdersV2UpdatesTests
             Cancel();
             await Task.Delay(1500);
             Assert.Equal(told, notices.Count);
-            Assert.Null(dialog.GetValue(view));
+            Assert.NotEqual("Your order has been cancelled.", Shown()?.Message);
             sessions.EndSession(amend);
 
             var ticket = Guid.NewGuid();
             sessions.StartSession(ticket, OrderV2SessionType.Normal);
             Cancel();
-            await Until(() => dialog.GetValue(view) != null);
-            var shown = (FenvaRex.Mobile.Core.Common.Interfaces.IDialog)(((object Dialog, TaskCompletionSource<object> Answer)?)dialog.GetValue(view))!.Value.Dialog;
-            Assert.Equal(("Cancel", "Your order has been cancelled."), (shown.Title, shown.Message));
+            await Until(() => Shown()?.Title == "Cancel");
+            Assert.Equal(("Cancel", "Your order has been cancelled."), (Shown()?.Title, Shown()?.Message));
             Assert.Equal(told, notices.Count);
             view.Run(new StringReader("answer 1"));
             sessions.EndSession(ticket);
