@@ -30,8 +30,8 @@ namespace FenvaRex.Host
     /// The console view of the app: presents the view model on top (title, bindable properties with
     /// their values, commands, its presentation objects and numbered list rows, the shell's tabs, the
     /// open dialog), runs its view lifecycle, shows the dialogs and reads typed lines: "set Name value",
-    /// "run Command", "run Command #N" (row N as the parameter), "row N run Command", "row N" (a row
-    /// that is a page opens), "tab N", "answer 1|2|cancel", "back", "show", "quit". It is also the device's
+    /// "run Command", "run Command #N" (row N as the parameter), "row N run Command [value]", "row N" (a row
+    /// that is a page opens), "bar Type" (a navigation-bar action), "tab N", "answer 1|2|cancel", "back", "show", "quit". It is also the device's
     /// fingerprint reader, answered by "finger ok|fail".
     /// </summary>
     public class ConsoleView : IMvxViewPresenter, INavigationInformationService, IDialogService, IConsoleWindowService, IUiTestBackdoorService, IFullScreenActionsPlatformService, SOLRIRO.Shared.Abstractions.Services.ISecureBrowserService, INavigationStacksProvider, IFingerprint
@@ -67,7 +67,7 @@ namespace FenvaRex.Host
             var below = Current;
             if (below != null)
                 Disappear(below);
-            // A root screen (the shell) replaces the screens under it, as the heads' root activity or window does.
+            // A root screen (the shell, the log-in) replaces the screens under it, as the heads' root activity or window does.
             if (Mvx.IoCProvider.CanResolve<IPresentationInfoService>() && Mvx.IoCProvider.Resolve<IPresentationInfoService>().IsRootViewModel(viewModel.GetType()))
                 while (Current is { } replaced)
                 {
@@ -198,6 +198,8 @@ namespace FenvaRex.Host
                 _output.WriteLine($"  {property.Name} = {Value(viewModel, property.Name)}{(property.SetMethod?.IsPublic == true ? " (settable)" : "")}");
             foreach (var command in properties.Where(p => typeof(ICommand).IsAssignableFrom(p.PropertyType)).OrderBy(p => p.Name))
                 _output.WriteLine($"  [{command.Name}]");
+            foreach (var (type, action) in Bar(viewModel))
+                _output.WriteLine($"  bar {type}: {Line(action)}");
             var shown = new HashSet<object>(ReferenceEqualityComparer.Instance);
             var row = 0;
             PrintLists(viewModel, "  ", shown, ref row);
@@ -286,6 +288,12 @@ namespace FenvaRex.Host
                 .Select(list => (list.Name, ((IEnumerable)list.List).Cast<object>().ToList())).ToList();
 
         /// <summary>
+        /// The screen's navigation-bar actions (a portfolio list's TopMenu: the positions' or orders' more menu), by their type.
+        /// </summary>
+        private static IEnumerable<(string Type, NavigationActionItem Action)> Bar(object viewModel) =>
+            Properties(viewModel).Select(p => Read(viewModel, p)).OfType<NavigationBarActions>().SelectMany(bar => bar.Select(item => (item.Key.ToString(), item.Value)));
+
+        /// <summary>
         /// The screen's rows, numbered from 1 as they are shown: its lists', then its presentation objects', each row followed by its own lists' rows.
         /// </summary>
         private static object Row(object viewModel, string number)
@@ -325,12 +333,12 @@ namespace FenvaRex.Host
             path.Split('.').SkipLast(1).Aggregate(viewModel, (part, name) => name.StartsWith('#') ? Row(viewModel, name) : (part.GetType().GetProperty(name) ?? throw new ArgumentException($"No property {name}")).GetValue(part));
 
         /// <summary>
-        /// The commands whose buttons the heads bind to an enabled flag (002's and 012's bindings), with that flag.
+        /// The commands whose buttons the heads bind to an enabled flag (002's and 012's bindings), with that flag (down a dotted path from the command's owner).
         /// </summary>
         private static readonly Dictionary<string, string> EnabledFlags = new()
         {
             ["UpdateOrClosePositionCommand"] = "CanUpdateOrCloseTrade", ["ClosePositionCommand"] = "CanClose", ["UpdateCommand"] = "IsUpdateOrderButtonEnabled",
-            ["ViewTransactionResultsCommand"] = "CanExecuteUpdate", ["SubmitCodeCommand"] = "IsSubmitEnabled",
+            ["ViewTransactionResultsCommand"] = "CanExecuteUpdate", ["SubmitCodeCommand"] = "IsSubmitEnabled", ["OpenAccountListCommand"] = "AccountSwitcherPO.ExpandEnabled",
         };
 
         /// <summary>
@@ -342,7 +350,7 @@ namespace FenvaRex.Host
             {
                 if (owner.GetType().GetProperty(name)?.GetValue(owner) is not ICommand command)
                     continue;
-                if (EnabledFlags.TryGetValue(name, out var flag) && owner.GetType().GetProperty(flag)?.GetValue(owner) is false)
+                if (EnabledFlags.TryGetValue(name, out var flag) && Part(owner, flag) is { } flagOwner && flagOwner.GetType().GetProperty(flag.Split('.')[^1])?.GetValue(flagOwner) is false)
                     throw new InvalidOperationException($"{name} is disabled ({flag} = False)");
                 return command;
             }
@@ -432,10 +440,16 @@ namespace FenvaRex.Host
                     // A command of the screen, or of its part down a dotted path ("PresentationObject.ArticlePO.CloseCommand").
                     Execute(Command(Part(viewModel, parts[1]), parts[1].Split('.')[^1]), parts[1], parts.Length == 3 ? Parameter(viewModel, parts[2]) : null);
                     break;
-                case "row" when parts.Length == 3 && viewModel != null && parts[2].Split(' ') is ["run", var name]:
-                    // As a tap on the row's control: the row, or its part down a dotted path ("MarketPO.BuyButtonCommand"), is the command's parameter.
+                case "row" when parts.Length == 3 && viewModel != null && parts[2].Split(' ', 3) is ["run", var name, ..] typed:
+                    // As a tap on the row's control: the row, or its part down a dotted path ("MarketPO.BuyButtonCommand"), is the command's
+                    // parameter; a typed value ("row 2 run SwitchOnChangedCommand true") is passed instead, as "run #2.SwitchOnChangedCommand true" does.
                     var row = Part(Row(viewModel, parts[1]), name);
-                    Execute(Command(row, name.Split('.')[^1]), name, row);
+                    Execute(Command(row, name.Split('.')[^1]), name, typed is [_, _, var value] ? Parameter(viewModel, value) : row);
+                    break;
+                case "bar" when parts.Length == 2 && viewModel != null:
+                    // A tap on the screen's navigation-bar action of that type.
+                    var action = Bar(viewModel).FirstOrDefault(item => item.Type == parts[1]).Action ?? throw new ArgumentException($"No bar action {parts[1]}");
+                    Execute(action.Command, parts[1], null);
                     break;
                 case "row" when parts.Length == 2 && viewModel != null:
                     // A row that is a page (a tab's pager) opens as the pager shows it.
@@ -485,7 +499,7 @@ namespace FenvaRex.Host
                         ? FenvaRex.Mobile.Core.Enums.ApplicationState.Background : FenvaRex.Mobile.Core.Enums.ApplicationState.Foreground);
                     break;
                 default:
-                    _output.WriteLine("  ? set Name[.Name] [value|#N] | run Command [parameter|#N|from>to] | row N [run Command] | tab N | answer 1|2|cancel | back | show | background | foreground | offline | online | shake | finger ok|fail | snackbar tap|button|dismiss | quit");
+                    _output.WriteLine("  ? set Name[.Name] [value|#N] | run Command [parameter|#N|from>to] | row N [run Command [value]] | bar Type | tab N | answer 1|2|cancel | back | show | background | foreground | offline | online | shake | finger ok|fail | snackbar tap|button|dismiss | quit");
                     break;
             }
         }

@@ -25,14 +25,20 @@ namespace FenvaRex.Host
     }
 
     /// <summary>
-    /// The console's views: the shell is drawn by its root view, every other screen by the console view.
+    /// The console's views: the shell and the log-in (012's root LoginViewController) are drawn by root views, every other screen by the console view.
     /// </summary>
     public class HostViewsContainer : IMvxViewsContainer
     {
-        public Type GetViewType(Type viewModelType) => viewModelType == typeof(ShellViewModel) ? typeof(ShellConsoleView) : typeof(ConsoleView);
+        public Type GetViewType(Type viewModelType) =>
+            viewModelType == typeof(ShellViewModel) ? typeof(ShellConsoleView) : viewModelType == typeof(FenvaRex.Mobile.Core.ViewModels.LogIn.InitialLoginViewModel) ? typeof(LogInConsoleView) : typeof(ConsoleView);
 
         [ConsoleRootPresentation]
         private sealed class ShellConsoleView
+        {
+        }
+
+        [ConsoleRootPresentation]
+        private sealed class LogInConsoleView
         {
         }
     }

@@ -36,7 +36,10 @@ namespace MvvmCross.Commands
 
         public void RaiseCanExecuteChanged() => CanExecuteChanged?.Invoke(this, EventArgs.Empty);
 
-        protected static T Cast<T>(object parameter) => parameter is T value ? value : default;
+        /// <summary>The parameter as a T; a text (a view's typed value) is converted to a plain T (a bool, a number, an enum), as MvvmCross's own commands make a safe value.</summary>
+        protected static T Cast<T>(object parameter) => parameter is T value ? value :
+            parameter is string text && (Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T)) is var type && (type.IsEnum || type.IsPrimitive || type == typeof(decimal))
+                ? (T)(type.IsEnum ? Enum.Parse(type, text, true) : Convert.ChangeType(text, type)) : default;
     }
 
     public class MvxCommand : MvxCommandBase, IMvxCommand
