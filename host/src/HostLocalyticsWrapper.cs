@@ -8,11 +8,12 @@ namespace FenvaRex.Host
 {
     /// <summary>
     /// The console's marketing SDK wrapper (the phones wrap Localytics): no sessions or events go anywhere, and the
-    /// inbox holds in memory only the campaigns added to it.
+    /// inbox holds in memory the campaigns of InboxCampaigns.json (beside this file) and those added to it.
     /// </summary>
     public class HostLocalyticsWrapper : ILocalyticsWrapper
     {
-        private readonly List<IInboxCampaign> _inboxCampaigns = new List<IInboxCampaign>();
+        private readonly List<IInboxCampaign> _inboxCampaigns = new List<IInboxCampaign>(
+            Newtonsoft.Json.JsonConvert.DeserializeObject<HostInboxCampaign[]>(System.IO.File.ReadAllText(System.IO.Path.Combine(AppContext.BaseDirectory, "InboxCampaigns.json"))));
 
         public void Add(IInboxCampaign inboxCampaign)
         {

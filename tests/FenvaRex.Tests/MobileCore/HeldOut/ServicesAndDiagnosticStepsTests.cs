@@ -124,12 +124,12 @@ public class ServicesAndDiagnosticStepsTests
             service.RaiseUnreadCampaigns();
             for (var i = 0; i < 100 && raised.Count == 0; i++) await Task.Delay(50);
             var unread = Assert.Single(raised);
-            Assert.Equal([21L, 22L], unread.InboxCampaigns.Select(c => c.CampaignId));
+            Assert.Equal([101L, 102L, 21L, 22L], unread.InboxCampaigns.Select(c => c.CampaignId));
 
             sdk.Add(new HostInboxCampaign { CampaignId = 23, Title = "News", FormatFilter = 2, ReceivedDate = DateTime.UtcNow });
             service.RaiseUnreadCampaigns();
-            for (var i = 0; i < 100 && unread.InboxCampaigns.Count < 3; i++) await Task.Delay(50);
-            Assert.Equal([21L, 22L, 23L], unread.InboxCampaigns.Select(c => c.CampaignId));
+            for (var i = 0; i < 100 && unread.InboxCampaigns.Count < 5; i++) await Task.Delay(50);
+            Assert.Equal([101L, 102L, 21L, 22L, 23L], unread.InboxCampaigns.Select(c => c.CampaignId));
             Assert.Single(raised);
         }
         finally
