@@ -44,7 +44,7 @@ public class AccountLeftoversTests
 
             await research[0].ActionCommand.ExecuteAsync();
             for (var i = 0; i < 100 && (view.Current as WebBrowserViewModel)?.Url == null; i++) await Task.Delay(50);
-            Assert.StartsWith("https://127.0.0.1/research/technical-insights", ((WebBrowserViewModel)view.Current).Url);
+            Assert.Contains("/pages/research/technical-insights?", ((WebBrowserViewModel)view.Current).Url);
         }
         finally
         {

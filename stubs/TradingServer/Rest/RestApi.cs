@@ -62,8 +62,8 @@ public static class RestApi
         tags.Add((1000374, "Popular", tags.SelectMany(t => t.Markets).ToList()));
         state.PriceTicked += state.CheckTriggers;
 
-        // The market web pages of the overview's information and research tabs.
-        app.MapGet("/pages/{page}", (string page, int market, string culture) => Results.Content($"<html><body><h1>{page}</h1><p>Market {market} ({culture})</p></body></html>", "text/html"));
+        // The web pages the server's links name (the market overview's information and research tabs, help, chat, calendar, ...): each shows its name and query.
+        app.MapGet("/pages/{**page}", (string page, HttpRequest request) => Results.Content($"<html><body><h1>{System.Net.WebUtility.HtmlEncode(page)}</h1><p>{System.Net.WebUtility.HtmlEncode(request.QueryString.Value)}</p></body></html>", "text/html"));
 
         // Log-on, two-factor authentication, demo registration and the app's version check: no session yet.
         // The brand's open-account pages (live and demo) its regional links name.
@@ -188,20 +188,20 @@ public static class RestApi
                 ["popular_markettag"] = tags[^1].Id.ToString(), ["NewsRegion"] = "ENG", ["Allow_Hedge"] = "true", ["Allow_Trailing_Stop"] = "false",
                 ["mobile_Account2FA"] = U(c).TwoFactor.ToString().ToLowerInvariant(), ["EnableFXRateConversion"] = "true",
                 ["isMetaAccount"] = U(c).MetaTrader.ToString().ToLowerInvariant(), ["PlatformPIIMessage"] = "true",
-                ["HelpAndSupportLink"] = "https://127.0.0.1/help", ["Mobile_Chat_URL"] = "https://127.0.0.1/chat",
-                ["Shares_ReadMoreLink"] = "https://127.0.0.1/shares/read-more", ["Shares_StartInvestingLink"] = "https://127.0.0.1/shares/start-investing",
-                ["EconomicCalendar_Link"] = "https://127.0.0.1/economic-calendar", ["mobile_accountTab_fundAccount_fundLink"] = $"http://{c.Request.Host}/pages/funding?session={{0}}&account={{1}}&user={{2}}",
-                ["feedback_process_url"] = "https://127.0.0.1/feedback-survey", ["PromotionsUrl"] = "https://127.0.0.1/promotions",
-                ["PerformanceAnalytics"] = """{"Web_Url":"https://127.0.0.1/performance?style={0}&timezone={1}&culture={2}"}""",
+                ["HelpAndSupportLink"] = $"http://{c.Request.Host}/pages/help", ["Mobile_Chat_URL"] = $"http://{c.Request.Host}/pages/chat",
+                ["Shares_ReadMoreLink"] = $"http://{c.Request.Host}/pages/shares/read-more", ["Shares_StartInvestingLink"] = $"http://{c.Request.Host}/pages/shares/start-investing",
+                ["EconomicCalendar_Link"] = $"http://{c.Request.Host}/pages/economic-calendar", ["mobile_accountTab_fundAccount_fundLink"] = $"http://{c.Request.Host}/pages/funding?session={{0}}&account={{1}}&user={{2}}",
+                ["feedback_process_url"] = $"http://{c.Request.Host}/pages/feedback-survey", ["PromotionsUrl"] = $"http://{c.Request.Host}/pages/promotions",
+                ["PerformanceAnalytics"] = $$"""{"Web_Url":"http://{{c.Request.Host}}/pages/performance?style={0}&timezone={1}&culture={2}"}""",
                 ["EnableSignalsComponent"] = "true", ["Signal_TCs_Text"] = "Signals are ideas, not advice; trade them at your own risk.",
-                ["Mobile_MyAccount_DocumentVerification"] = $"http://{c.Request.Host}/pages/document-verification?session={{0}}&account={{1}}&user={{2}}",
+                ["Mobile_MyAccount_DocumentVerification"] = $"http://{c.Request.Host}/pages/document-verification?session={{0}}&account={{1}}&user={{2}}", ["Mobile_MyAccount_PII"] = $"http://{c.Request.Host}/pages/personal-details",
                 ["MarketInformationUrl"] = $"http://{c.Request.Host}/pages/market-information?market={{0}}", ["TradingCentralWidgetUrl"] = $"http://{c.Request.Host}/pages/research?market={{0}}",
-                ["Recognia_1"] = "[title:Technical Insights],[link:https://127.0.0.1/research/technical-insights]", ["Autochartist_1"] = "[title:Chart Patterns],[link:https://127.0.0.1/research/chart-patterns]"
+                ["Recognia_1"] = $"[title:Technical Insights],[link:http://{c.Request.Host}/pages/research/technical-insights]", ["Autochartist_1"] = $"[title:Chart Patterns],[link:http://{c.Request.Host}/pages/research/chart-patterns]"
             }.Select(kv => new ApiClientApplicationMessageTranslationDTO { Key = kv.Key, Value = kv.Value }).ToArray()
         }));
         // The anti-money-laundering message due to a user who owes the source of their funds.
         api.MapGet("/tradingapi/message/amlmessages", (HttpContext c) => Json(U(c).AmlDue
-            ? new[] { new ApiAmlMessageDTO { Id = 1, Order = 1, Name = "Source of funds", Text = "Please tell us where your funds come from.", Link = "https://127.0.0.1/aml/source-of-funds" } }
+            ? new[] { new ApiAmlMessageDTO { Id = 1, Order = 1, Name = "Source of funds", Text = "Please tell us where your funds come from.", Link = $"http://{c.Request.Host}/pages/aml/source-of-funds" } }
             : []));
 
         // The document verification page a user whose account is not in good order is sent to.

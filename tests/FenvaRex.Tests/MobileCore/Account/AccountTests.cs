@@ -230,27 +230,31 @@ public class AccountTests
         }
     }
 
-    /// <summary>Job 2: rita, a MiFID client without her personal details, is asked at log-in to verify them, then shown the anti-money-laundering
-    /// message the server has due for her; after "not now" to each she lands on the shell, the messages' screen closed. A switch from the
+    /// <summary>Job 2: rita, a MiFID client without her personal details, is asked at log-in to verify them ("Verify" opens the page the server
+    /// names and serves, Mobile_MyAccount_PII), then shown the anti-money-laundering message the server has due for her; after "not now" she
+    /// lands on the shell, the messages' screen closed. A switch from the
     /// Account tab to her linked account (tess's) shows the anti-money-laundering message again, fetched anew.</summary>
     [Fact]
     public async Task DueRegulatoryMessagesAreShownAtLogInAndOnAnAccountSwitch()
     {
         var output = new StringWriter();
-        async Task AnswerTheMessages(params string[] titles)
+        async Task AnswerTheMessages(string answer, params string[] titles)
         {
             foreach (var title in titles)
             {
                 for (var i = 0; i < 400 && !output.ToString().Contains(title); i++) await Task.Delay(50);
-                ((ConsoleView)Mvx.IoCProvider.Resolve<INavigationInformationService>()).Handle("answer 2");
+                ((ConsoleView)Mvx.IoCProvider.Resolve<INavigationInformationService>()).Handle($"answer {answer}");
             }
         }
         var loggingIn = LogInAnnAsync("rita", TextWriter.Synchronized(output));
-        await AnswerTheMessages("** Check your details", "** Source of funds");
+        await AnswerTheMessages("1", "** Check your details");
+        await AnswerTheMessages("2", "** Source of funds");
         var (server, view, _) = await loggingIn;
         try
         {
             Assert.Contains("** Check your details: Your personal details need checking. Please confirm them now.", output.ToString());
+            var page = System.Text.RegularExpressions.Regex.Match(output.ToString(), @"Url = (\S+/pages/personal-details)").Groups[1].Value;
+            Assert.Contains("<h1>personal-details</h1>", await new HttpClient().GetStringAsync(page));
             Assert.Contains("** Source of funds: Please tell us where your funds come from.", output.ToString());
             // The shell is a root screen: the first screen and the messages' screen are not kept under it.
             Assert.IsType<ShellViewModel>(Assert.Single(view.NavigationStacks.Single()));
@@ -259,7 +263,7 @@ public class AccountTests
             var switching = ((MenuViewModel)Mvx.IoCProvider.IoCConstruct(typeof(MenuViewModel))).OpenAccountListCommand.ExecuteAsync();
             var accounts = Assert.IsType<LinkedAccountsViewModel>(view.Current);
             accounts.SelectedLinkedAccount = accounts.LinkedAccounts.Single(a => a.ClientAccountId == 700103);
-            await AnswerTheMessages("** Source of funds");
+            await AnswerTheMessages("2", "** Source of funds");
             await switching;
             // The personal details are the account's (tess's are given); the anti-money-laundering message is due to rita.
             Assert.Contains("** Source of funds: Please tell us where your funds come from.", output.ToString());
@@ -354,7 +358,7 @@ public class AccountTests
             Assert.True(screen.ShowAddAccountButtonForMoreAccounts);
             await screen.AddLiveAccountCommand.ExecuteAsync();
             for (var i = 0; i < 100 && (view.Current as WebBrowserViewModel)?.Url == null; i++) await Task.Delay(50);
-            Assert.Equal("https://127.0.0.1/promotions", ((WebBrowserViewModel)view.Current).Url);
+            Assert.EndsWith("/pages/promotions", ((WebBrowserViewModel)view.Current).Url);
             await Pick(2);
             var users = Mvx.IoCProvider.Resolve<IUserRepository>();
             Assert.Equal((700103, "ann"), (users.GetClientAccountId(), users.GetUser().Username));

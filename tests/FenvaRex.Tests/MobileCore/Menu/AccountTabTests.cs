@@ -93,7 +93,7 @@ public class AccountTabTests
 
             await item.ActionCommand.ExecuteAsync();
             for (var i = 0; i < 100 && (view.Current as WebBrowserViewModel)?.Url == null; i++) await Task.Delay(50);
-            Assert.StartsWith("https://127.0.0.1/performance?style=FenvaRex&timezone=", Assert.IsType<WebBrowserViewModel>(view.Current).Url);
+            Assert.Contains("/pages/performance?style=FenvaRex&timezone=", Assert.IsType<WebBrowserViewModel>(view.Current).Url);
         }
         finally
         {

@@ -29,7 +29,7 @@ public class MetaTraderTabsTests
                 return vm.Url;
             }
 
-            Assert.Equal("https://127.0.0.1/economic-calendar", await UrlAsync<EconomicCalendarMetaTraderViewModel>());
+            Assert.EndsWith("/pages/economic-calendar", await UrlAsync<EconomicCalendarMetaTraderViewModel>());
             var session = Mvx.IoCProvider.Resolve<ICredentialsHolderReadOnly>().CurrentSessionId;
             var account = Mvx.IoCProvider.Resolve<IUserRepository>().CurrentTradingAccountCode;
             Assert.EndsWith($"/pages/funding?session={session}&account={account}&user=ann", await UrlAsync<AddFundsMetaTraderViewModel>());

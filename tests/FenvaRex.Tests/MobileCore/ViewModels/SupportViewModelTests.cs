@@ -22,7 +22,7 @@ public class SupportViewModelTests
 
             await support.Items[0].ActionCommand.ExecuteAsync();
             for (var i = 0; i < 100 && (view.Current as WebBrowserViewModel)?.Url == null; i++) await Task.Delay(50);
-            Assert.Equal("https://127.0.0.1/chat", ((WebBrowserViewModel)view.Current).Url);
+            Assert.EndsWith("/pages/chat", ((WebBrowserViewModel)view.Current).Url);
         }
         finally
         {

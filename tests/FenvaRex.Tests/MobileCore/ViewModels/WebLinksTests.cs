@@ -21,7 +21,7 @@ public class WebLinksTests
             await promo.StartInvestingCommand.ExecuteAsync();
             for (var i = 0; i < 100 && (view.Current as WebBrowserViewModel)?.Url == null; i++) await Task.Delay(50);
             var browser = (WebBrowserViewModel)view.Current;
-            Assert.Equal(("https://127.0.0.1/shares/start-investing", Mvx.IoCProvider.Resolve<ILocalizationProvider>()["ViewMyAccount"]), (browser.Url, browser.Title));
+            Assert.Equal(("/pages/shares/start-investing", Mvx.IoCProvider.Resolve<ILocalizationProvider>()["ViewMyAccount"]), (new Uri(browser.Url).AbsolutePath, browser.Title));
 
             // The view's back button closes the page.
             await browser.CloseBrowserCommand.ExecuteAsync();
