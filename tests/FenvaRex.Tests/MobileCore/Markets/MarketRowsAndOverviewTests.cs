@@ -113,4 +113,36 @@ public class MarketRowsAndOverviewTests
             await app.StopAsync(new CancellationTokenSource(1000).Token);
         }
     }
+
+    /// <summary>The Gold overview's menu opens a second overview and back closes it: a headline tapped on the Gold overview opens in its own list.</summary>
+    [Fact]
+    public async Task HeadlineTappedAfterASecondOverviewClosedOpensInItsOwnList()
+    {
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IDialogService>();
+            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(400516270);
+            await Mvx.IoCProvider.Resolve<IMvxNavigationService>().Navigate<MarketOverviewViewModel, IMarketOverviewPrepareParams>(new MarketOverviewPrepareParams(market));
+            var gold = Assert.IsType<MarketOverviewViewModel>(await view.GetCurrentPageViewModel());
+            var news = gold.TabsPO.CollectionItems.OfType<INewsPO>().Single();
+            var shown = (MarketPO)((IMarketPOOwner)gold).Market;
+            var menu = shown.OpenMoreMenuCommand.ExecuteAsync(shown);
+            for (var i = 0; i < 100 && !menu.IsCompleted; i++)
+            {
+                view.Handle("answer 3");
+                await Task.Delay(50);
+            }
+            for (var i = 0; i < 100 && view.Current == gold; i++) await Task.Delay(50);
+            view.Handle("back");
+            for (var i = 0; i < 100 && (view.Current != gold || !news.Items.Any()); i++) await Task.Delay(50);
+
+            await news.ItemSelectedCommand.ExecuteAsync(news.Items.First());
+            Assert.True(news.ArticlePO.IsVisible);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
 }

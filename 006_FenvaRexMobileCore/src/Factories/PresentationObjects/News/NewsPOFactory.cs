@@ -16,11 +16,11 @@ namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.News
     /// </summary>
     public class NewsPOFactory : INewsPOFactory
     {
-        private readonly IFetchHeadlinesAction _fetchHeadlinesAction;
-        private readonly IOpenArticleCommandBuilder _openArticleCommandBuilder;
-        private readonly ICloseArticleCommandBuilder _closeArticleCommandBuilder;
-        private readonly INewHeadlinesCallToActionCommandBuilder _newHeadlinesCallToActionCommandBuilder;
-        private readonly IScrolledCommandBuilder _scrolledCommandBuilder;
+        private readonly Func<IFetchHeadlinesAction> _fetchHeadlinesAction;
+        private readonly Func<IOpenArticleCommandBuilder> _openArticleCommandBuilder;
+        private readonly Func<ICloseArticleCommandBuilder> _closeArticleCommandBuilder;
+        private readonly Func<INewHeadlinesCallToActionCommandBuilder> _newHeadlinesCallToActionCommandBuilder;
+        private readonly Func<IScrolledCommandBuilder> _scrolledCommandBuilder;
         private readonly IArticlePOFactory _articlePOFactory;
         /// <summary>
         /// Timers made here drive periodic work on the feed, so each feed owns its timers.
@@ -29,11 +29,11 @@ namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.News
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public NewsPOFactory(
-            IFetchHeadlinesAction fetchHeadlinesAction,
-            IOpenArticleCommandBuilder openArticleCommandBuilder,
-            ICloseArticleCommandBuilder closeArticleCommandBuilder,
-            INewHeadlinesCallToActionCommandBuilder newHeadlinesCallToActionCommandBuilder,
-            IScrolledCommandBuilder scrolledCommandBuilder,
+            Func<IFetchHeadlinesAction> fetchHeadlinesAction,
+            Func<IOpenArticleCommandBuilder> openArticleCommandBuilder,
+            Func<ICloseArticleCommandBuilder> closeArticleCommandBuilder,
+            Func<INewHeadlinesCallToActionCommandBuilder> newHeadlinesCallToActionCommandBuilder,
+            Func<IScrolledCommandBuilder> scrolledCommandBuilder,
             IArticlePOFactory articlePOFactory,
             ITimerWrapperFactory timerWrapperFactory)
         {
@@ -46,7 +46,10 @@ namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.News
             _timerWrapperFactory = timerWrapperFactory;
         }
 
-        public INewsPO Build() => new NewsPO(_fetchHeadlinesAction, _openArticleCommandBuilder, _closeArticleCommandBuilder,
-            _newHeadlinesCallToActionCommandBuilder, _scrolledCommandBuilder, _articlePOFactory, _timerWrapperFactory);
+        /// <summary>
+        /// Each list gets its own fetch action and command builders, as they keep the list they are given.
+        /// </summary>
+        public INewsPO Build() => new NewsPO(_fetchHeadlinesAction(), _openArticleCommandBuilder(), _closeArticleCommandBuilder(),
+            _newHeadlinesCallToActionCommandBuilder(), _scrolledCommandBuilder(), _articlePOFactory, _timerWrapperFactory);
     }
 }
