@@ -5,6 +5,7 @@ using FenvaRex.Mobile.Core.Actions.SmartSignals.Interfaces;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Enums.SmartSignals;
+using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
 using FenvaRex.Mobile.Core.Enums.UILibrary.States.SmartSignals;
 using FenvaRex.Mobile.Core.Models.FormattedText;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
@@ -16,12 +17,16 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.SmartSignals
     /// <summary>
     /// One signal card of this version's smart signal (SmartSignalPO formats another version's signal, which carries
     /// win rates, timeframes and trimmed prices this one lacks): the signal's own values, direction and expansion.
-    /// Its trade command opens the trade ticket on the signal; the formatted texts and the timeframe bar stay unset; its menu
-    /// command opens the signal's menu.
+    /// Its trade command opens the trade ticket on the signal; its title, entry and distance, remaining time and timeframe bar
+    /// come from the signal (the time ones move on with RefreshTime); its menu command opens the signal's menu.
     /// </summary>
     public class SmartSignalCardPO : SubscriptionPOBase, ISmartSignalPO
     {
         private bool _isExpanded;
+        private bool _isLive;
+        private FormattedText _formattedEntryPriceAndDistance;
+        private FormattedText _formattedRemainingTime;
+        private int _timeframeBarFillPercentage;
 
         public SmartSignalCardPO(ISmartSignal smartSignal, IMarket market, INavigateToTradeFromSignalAction navigateToTradeFromSignalAction,
                                  IOpenSmartSignalMenuAction openSmartSignalMenuAction)
@@ -31,6 +36,10 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.SmartSignals
             SmartSignal = smartSignal;
             Market = market;
             SmartSignalDirectionState = smartSignal.Direction == Direction.Sell ? SmartSignalDirectionState.Sell : SmartSignalDirectionState.Buy;
+            FormattedSignalTitle = new FormattedText($"{market?.Name} {LocalizationProvider[smartSignal.Direction.ToString()]}", LabelStyle.Default);
+            WinRatePercentage = (int)ProbabilityPercentageValue;
+            AssignStatusAndDistance();
+            RefreshTime();
         }
 
         public ISmartSignal SmartSignal { get; }
@@ -68,13 +77,16 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.SmartSignals
 
         public record SignalInstrument(IMarket SymbolId);
         public FormattedText FormattedSignalTitle { get; }
-        public FormattedText FormattedEntryPriceAndDistance { get; }
+        public FormattedText FormattedEntryPriceAndDistance { get => _formattedEntryPriceAndDistance; private set => SetProperty(ref _formattedEntryPriceAndDistance, value); }
         public FormattedText FormattedWinRate { get; }
-        public FormattedText FormattedRemainingTime { get; }
+        public FormattedText FormattedRemainingTime { get => _formattedRemainingTime; private set => SetProperty(ref _formattedRemainingTime, value); }
         public FormattedText FormattedPipReturn { get; }
-        public bool IsLive { get; }
+        /// <summary>
+        /// A triggered signal is live: its trade runs.
+        /// </summary>
+        public bool IsLive { get => _isLive; private set => SetProperty(ref _isLive, value); }
         public int WinRatePercentage { get; }
-        public int TimeframeBarFillPercentage { get; }
+        public int TimeframeBarFillPercentage { get => _timeframeBarFillPercentage; private set => SetProperty(ref _timeframeBarFillPercentage, value); }
         public SmartSignalTimeframeBarState SmartSignalTimeframeBarState { get; }
         public SmartSignalCellMode SmartSignalCellMode { get; }
 
@@ -82,8 +94,27 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.SmartSignals
 
         public void ToggleExpanded() => IsExpanded = !IsExpanded;
 
+        /// <summary>
+        /// The time left to the signal's expiry, and the share of its time from start to expiry gone by.
+        /// </summary>
         public void RefreshTime()
         {
+            var now = DateTime.UtcNow;
+            var left = SmartSignal.ExpirationDateTime - now;
+            left = left < TimeSpan.Zero ? TimeSpan.Zero : left;
+            FormattedRemainingTime = new FormattedText($"{left.Days}d {left.Hours}h {left.Minutes}m", LabelStyle.Default);
+            var span = (SmartSignal.ExpirationDateTime - SmartSignal.StartDateTime).TotalMilliseconds;
+            TimeframeBarFillPercentage = span <= 0 ? 100 : (int)Math.Clamp((now - SmartSignal.StartDateTime).TotalMilliseconds * 100 / span, 0, 100);
+        }
+
+        /// <summary>
+        /// Whether the signal is live, and its entry price with the current price's distance from it once the signal has one.
+        /// </summary>
+        private void AssignStatusAndDistance()
+        {
+            IsLive = SmartSignal.StatusId == SignalStatus.Triggered;
+            var entry = SmartSignal.FormattedTriggerPrice?.FormattedValue;
+            FormattedEntryPriceAndDistance = new FormattedText(SmartSignal.Distance == null ? entry : $"{entry} ({SmartSignal.Distance.FormattedValue})", LabelStyle.Default);
         }
 
         /// <summary>
@@ -97,6 +128,10 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.SmartSignals
                 SmartSignal.PropertyChanged -= SmartSignalOnPropertyChanged;
         }
 
-        private void SmartSignalOnPropertyChanged(object sender, PropertyChangedEventArgs e) => RaisePropertyChanged(e.PropertyName);
+        private void SmartSignalOnPropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            AssignStatusAndDistance();
+            RaisePropertyChanged(e.PropertyName);
+        }
     }
 }

@@ -71,4 +71,32 @@ public class SmartSignalsViewModelTests
             await app.StopAsync(new CancellationTokenSource(1000).Token);
         }
     }
+
+    /// <summary>A triggered signal's card is live and shows its market and direction, its entry price, the time left to its
+    /// expiry and how much of its time has gone by, which the screen's timer moves on; a signal not yet triggered is not live.</summary>
+    [Fact]
+    public async Task ATriggeredSignalsCardIsLiveAndTheScreensTimerMovesItsTimeOn()
+    {
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            await Mvx.IoCProvider.Resolve<IOnConfirmSignalsTermsAndConditionsAction>().ExecuteGuarded();
+            var vm = Assert.IsType<SmartSignalsViewModel>(((ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>()).Current);
+            for (var i = 0; i < 100 && vm.CurrentSignalsCount == 0; i++) await Task.Delay(50);
+            var card = vm.Signals.Single(s => s.SmartSignal.SignalId == 802);
+            var shown = card.FormattedRemainingTime;
+            for (var i = 0; i < 100 && card.FormattedRemainingTime == shown; i++) await Task.Delay(50);
+
+            Assert.NotSame(shown, card.FormattedRemainingTime);
+            Assert.Matches(@"^\d+d \d+h \d+m$", card.FormattedRemainingTime.FullText);
+            Assert.InRange(card.TimeframeBarFillPercentage, 1, 99);
+            Assert.Equal((true, "UK 100 Sell"), (card.IsLive, card.FormattedSignalTitle.FullText));
+            Assert.StartsWith("8,120.0", card.FormattedEntryPriceAndDistance.FullText);
+            Assert.False(vm.Signals.Single(s => s.SmartSignal.SignalId == 803).IsLive);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
 }
