@@ -318,6 +318,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 			Quantity ??= Market.WebMinSize;
 
 			var marketPO = await _marketPOFactory.Create(Market.Id);
+			// The ticket loads as it shows: the screens' market follows its live prices from the start.
+			marketPO.Subscribe();
 			_screensPrepared = true;
 			foreach (var screen in Screens)
 			{
@@ -357,6 +359,24 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		{
 			base.ViewStart();
 			RefreshData();
+		}
+
+		/// <summary>
+		/// The market the hosted screens trade on follows its live prices while the ticket shows, as the order
+		/// details' market does.
+		/// </summary>
+		public override void OnAttachEvents()
+		{
+			base.OnAttachEvents();
+			foreach (var screen in Screens)
+				screen.MarketPO?.Subscribe();
+		}
+
+		public override void OnDetachEvents()
+		{
+			base.OnDetachEvents();
+			foreach (var screen in Screens)
+				screen.MarketPO?.Unsubscribe();
 		}
 
 		/// <summary>

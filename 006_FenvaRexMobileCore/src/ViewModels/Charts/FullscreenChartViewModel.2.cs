@@ -257,14 +257,16 @@ namespace FenvaRex.Mobile.Core.ViewModels.Charts
         {
             base.OnAttachEvents();
             // Adapter observers follow the attach and detach lifecycle pairs, so both must stay in
-            // step.
+            // step; the mini ticket the chart hosts shows with it.
             _chartDataAdapter.AttachObservers();
+            MiniTradeTicketBaseViewModel?.OnAttachEvents();
         }
 
         public override void OnDetachEvents()
         {
             base.OnDetachEvents();
             _chartDataAdapter.DetachObservers();
+            MiniTradeTicketBaseViewModel?.OnDetachEvents();
         }
 
         protected override async Task InitializeViewModel()

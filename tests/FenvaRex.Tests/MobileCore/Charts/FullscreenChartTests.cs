@@ -14,6 +14,7 @@ using FenvaRex.Mobile.Core.NavigationParams.Enums;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
 using FenvaRex.Mobile.Core.ViewModels;
+using FenvaRex.Mobile.Core.ViewModels.Base;
 using FenvaRex.Mobile.Core.ViewModels.Charts;
 using FenvaRex.Tests.MobileCore.ViewModels;
 using MvvmCross;
@@ -26,7 +27,8 @@ namespace FenvaRex.Tests.MobileCore.Charts;
 public class FullscreenChartTests
 {
     /// <summary>"Open chart" in a market row's menu opens the market's full-screen chart, which shows the market's working order;
-    /// its mini ticket, opened on the trade segment, places a trade that is a position on the server and then on the chart.</summary>
+    /// its mini ticket, opened on the trade segment, places a trade that is a position on the server and then on the chart. The mini
+    /// ticket's market follows its live prices while the chart shows, and stops when it goes.</summary>
     [Fact]
     public async Task MarketRowOpensTheFullscreenChartWhoseMiniTicketPlacesATrade()
     {
@@ -61,6 +63,8 @@ public class FullscreenChartTests
             chart.CurrentTransactionType = TransactionGeneralType.Trade;
             Assert.True(chart.IsMiniTradeTicketOpen);
             var ticket = Assert.IsType<MiniTradeTicketViewModel>(chart.MiniTradeTicketBaseViewModel);
+            var screen = (TransactionViewModelBase)ticket.TradeViewModel;
+            await ClosePositionTests.Until(() => Task.FromResult(screen.MarketPO?.Subscribed == true));
             ticket.Quantity = 2;
             await ticket.PlaceTransactionCommand.ExecuteAsync();
 
@@ -68,6 +72,11 @@ public class FullscreenChartTests
             Assert.Equal((row.Market.Id, 2m), (position.MarketId, position.Quantity));
             for (var i = 0; i < 100 && chart.MarketChartViewModel.Positions.Count == 0; i++) await Task.Delay(50);
             Assert.Equal(position.PositionId, Assert.Single(chart.MarketChartViewModel.Positions).Id.Value);
+
+            // The trade's mini confirmation, then the chart, are closed.
+            for (var i = 0; i < 3 && view.Current != chart; i++) view.Handle("back");
+            view.Handle("back");
+            Assert.False(screen.MarketPO.Subscribed);
         }
         finally
         {

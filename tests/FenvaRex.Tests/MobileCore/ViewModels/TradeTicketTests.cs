@@ -18,6 +18,7 @@ using FenvaRex.Mobile.Core.ViewModels.Portfolio;
 using FenvaRex.Mobile.Core.ViewModels.Trade;
 using MvvmCross;
 using MvvmCross.Presenters;
+using FenvaRex.Mobile.Core.ViewModels.Base;
 
 namespace FenvaRex.Tests.MobileCore.ViewModels;
 
@@ -119,6 +120,28 @@ public class TradeTicketTests
             state.CancelOrder(ann, order.OrderId, Guid.NewGuid());
             for (var i = 0; i < 200 && orders.OpenItems.Any(); i++) await Task.Delay(50);
             Assert.Empty(orders.OpenItems);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>The market the ticket's trade screen shows follows its live prices while the ticket shows, and stops when it goes.</summary>
+    [Fact]
+    public async Task TheTicketsMarketFollowsLivePricesWhileItShows()
+    {
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var ticket = await OpenTicketFromMarketRowAsync();
+            var screen = (TransactionViewModelBase)ticket.TradeViewModel;
+            await ClosePositionTests.Until(() => Task.FromResult(screen.MarketPO?.Subscribed == true));
+            var opened = screen.MarketPO.OfferValue;
+            await ClosePositionTests.Until(() => Task.FromResult(screen.MarketPO.OfferValue != opened));
+
+            ((ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>()).Handle("back");
+            Assert.False(screen.MarketPO.Subscribed);
         }
         finally
         {
