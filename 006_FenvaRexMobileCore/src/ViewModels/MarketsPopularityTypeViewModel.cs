@@ -18,6 +18,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
     public partial class MarketsPopularityTypeViewModel : ViewModelBase, IMarketsPopularityTypeViewModel
     {
         private readonly IMarketSelectedCommandBuilder _marketSelectedCommandBuilder;
+        private readonly ILocalizationProvider _localizationProvider;
 
         private bool _selected;
         private string _title;
@@ -28,6 +29,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
             ILocalizationProvider localizationProvider)
         {
             this._marketSelectedCommandBuilder = marketSelectedCommandBuilder;
+            this._localizationProvider = localizationProvider;
             this._items = new CiObservableCollection<IMarketPO>();
 
             // Starts empty rather than null so the equality check in the Title setter compares
@@ -37,13 +39,13 @@ namespace FenvaRex.Mobile.Core.ViewModels
 
         /// <summary>
         /// A tab of a tag's markets, built by the container like the other view models: titled by
-        /// its resource key, it shows the market rows of the list it is given as that list changes.
+        /// its resource key's text, it shows the market rows of the list it is given as that list changes.
         /// </summary>
         public static MarketsPopularityTypeViewModel Create(string resourceText, string iconText, ICiObservableCollection<IPOBase> observableCollection,
             string parentItemType, BusyHandlerBase busyHandler)
         {
             var viewModel = (MarketsPopularityTypeViewModel)Mvx.IoCProvider.IoCConstruct(typeof(MarketsPopularityTypeViewModel));
-            viewModel._title = resourceText;
+            viewModel._title = viewModel._localizationProvider[resourceText];
             observableCollection.CollectionChanged += (_, _) =>
             {
                 viewModel._items.Clear();

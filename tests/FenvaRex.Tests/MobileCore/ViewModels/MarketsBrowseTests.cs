@@ -3,6 +3,7 @@ using FenvaRex.Host;
 using FenvaRex.Mobile.Core.Actions.Markets;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
 using FenvaRex.Mobile.Core.ViewModels;
+using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using MvvmCross;
 using MvvmCross.Presenters;
 
@@ -34,7 +35,7 @@ public class MarketsBrowseTests
     }
 
     /// <summary>Tapping a tag on the home opens the inner tag screen, whose loading rows give way to the server's markets of that tag, also on its
-    /// container-built "all" tab; its popular tab loads the popular markets.</summary>
+    /// container-built "all" tab; its popular tab loads the popular markets. The tabs are titled in the app's texts.</summary>
     [Fact]
     public async Task TappedTagOpensItsMarketsInPlaceOfTheLoadingRows()
     {
@@ -50,6 +51,7 @@ public class MarketsBrowseTests
             var inner = Assert.IsType<MarketsSearchInnerTagViewModel>(view.Current);
             Assert.Equal(["Germany 40", "UK 100"], inner.Items.Cast<IMarketPO>().Select(m => m.Name).Order());
             Assert.Equal(inner.Items, inner.CollectionItems[1].Items);
+            Assert.Equal(["Popular", "All"], inner.CollectionItems.Select(tab => ((ICollectionItem)tab).Title));
             Assert.Equal(inner.CurrentNetworkState, inner.CollectionItems[1].CurrentNetworkState);
             bool PopularTabHasGold() => inner.CollectionItems[0].Items.Any(m => m.Name == "Gold");
             for (var i = 0; i < 100 && !PopularTabHasGold(); i++) await Task.Delay(50);
