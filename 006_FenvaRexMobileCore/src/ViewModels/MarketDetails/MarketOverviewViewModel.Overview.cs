@@ -96,7 +96,14 @@ namespace FenvaRex.Mobile.Core.ViewModels.MarketDetails
         private async Task LoadMarketAsync(int marketId)
         {
             var market = await _marketsRepository.GetMarketById(marketId);
+            // A quote read again while shown: the new market's stream takes over from the old one's.
+            var shown = _market?.Subscribed == true ? QuoteService : null;
             await _prepareMarketPOOwnerAction.AttachDataContext(this).ExecuteGuarded(market);
+            if (shown != null)
+            {
+                shown.DisconnectDralelia();
+                QuoteService.ConnectDraleliaIfNeeded();
+            }
             if (_tabsPO?.GetValueIfSet() is { } tabs)
             {
                 AddWebPageTabs(tabs);

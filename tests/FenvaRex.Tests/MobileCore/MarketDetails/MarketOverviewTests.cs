@@ -32,19 +32,7 @@ public class MarketOverviewTests
         try
         {
             var row = await FenvaRex.Tests.MobileCore.ViewModels.TradeTicketTests.FirstPricedMarketRowAsync();
-
-            // The row's menu asks which of its options to take: "market information" is the third.
-            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
-            var menu = Mvx.IoCProvider.Resolve<IOpenMarketMenuCommandBuilder>().BuildCommand().ExecuteAsync(row);
-            for (var i = 0; i < 100 && view.Current is not MarketOverviewViewModel; i++)
-            {
-                await Task.Delay(50);
-                view.Handle("answer 3");
-            }
-            await menu;
-
-            var overview = Assert.IsAssignableFrom<IMarketOverviewViewModel>(view.Current);
-            for (var i = 0; i < 100 && overview.Market == null; i++) await Task.Delay(50);
+            var overview = await OpenOverviewFromMarketRowAsync(row);
             var onServer = state.Prices.Single(price => price.Market.Id == row.Market.Id).Market;
             Assert.Equal((onServer.Id, onServer.Name), (overview.Market.Id, overview.Market.Name));
             Assert.Same(overview.Market, overview.TabsPO.PricePO.TitlePricePO);
@@ -58,6 +46,48 @@ public class MarketOverviewTests
         {
             await app.StopAsync(new CancellationTokenSource(1000).Token);
         }
+    }
+
+    /// <summary>Back online, the overview reads its market again: its header follows the new market's live prices, the old one's
+    /// stream stops.</summary>
+    [Fact]
+    public async Task BackOnlineTheOverviewsHeaderFollowsTheMarketReadAgain()
+    {
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var overview = await OpenOverviewFromMarketRowAsync(await TradeTicketTests.FirstPricedMarketRowAsync());
+            var before = overview.Market;
+            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
+            view.Handle("offline");
+            view.Handle("online");
+
+            await ClosePositionTests.Until(() => Task.FromResult(overview.Market != before));
+            Assert.False(before.Subscribed);
+            var price = overview.Market.OfferValue;
+            await ClosePositionTests.Until(() => Task.FromResult(overview.Market.OfferValue != price));
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>"Market information" in the row's menu (its third option) opens the overview; its market is read.</summary>
+    internal static async Task<IMarketOverviewViewModel> OpenOverviewFromMarketRowAsync(IMarketPO row)
+    {
+        var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
+        var menu = Mvx.IoCProvider.Resolve<IOpenMarketMenuCommandBuilder>().BuildCommand().ExecuteAsync(row);
+        for (var i = 0; i < 100 && view.Current is not MarketOverviewViewModel; i++)
+        {
+            await Task.Delay(50);
+            view.Handle("answer 3");
+        }
+        await menu;
+
+        var overview = Assert.IsAssignableFrom<IMarketOverviewViewModel>(view.Current);
+        for (var i = 0; i < 100 && overview.Market == null; i++) await Task.Delay(50);
+        return overview;
     }
 
     /// <summary>A push notification kept until the user is in, whose category names the market overview page, opens the overview of the
