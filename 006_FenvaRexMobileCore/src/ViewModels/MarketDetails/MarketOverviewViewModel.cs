@@ -17,6 +17,7 @@ using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
 using FenvaRex.Mobile.Core.PresentationObjects.Market.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.News.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Trade.Interfaces;
 using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
@@ -178,6 +179,25 @@ namespace FenvaRex.Mobile.Core.ViewModels.MarketDetails
                     RequestShowingSpotlightIfNeeded();
                 }
             }));
+        }
+
+        /// <summary>
+        /// The market's alerts tab lists its alerts while the screen shows, as the alerts screen does.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void ViewStart()
+        {
+            base.ViewStart();
+            foreach (var alerts in TabsPO.CollectionItems.OfType<IPriceAlertsPO>())
+                alerts.Initialize();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public override void ViewEnd()
+        {
+            base.ViewEnd();
+            foreach (var alerts in TabsPO.CollectionItems.OfType<IPriceAlertsPO>())
+                alerts.Cleanup();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

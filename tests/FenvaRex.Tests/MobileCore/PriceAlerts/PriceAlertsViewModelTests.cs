@@ -9,6 +9,7 @@ using FenvaRex.Mobile.Core.Factories.PresentationObjects.Interfaces;
 using FenvaRex.Mobile.Core.Messenger.Messages;
 using FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.PriceAlerts;
+using FenvaRex.Tests.MobileCore.MarketDetails;
 using FenvaRex.Tests.MobileCore.ViewModels;
 using FenvaRex.Tests.Streaming;
 using Mapster;
@@ -153,9 +154,8 @@ public class PriceAlertsViewModelTests
         }
     }
 
-    /// <summary>The tab built by the container and started once the pool holds the alert.</summary>
-    /// <summary>A market's alerts tab, as the market overview makes it, lists that market's alerts only, while the alerts screen lists
-    /// every market's.</summary>
+    /// <summary>A market's overview lists that market's alerts only on its alerts tab while it shows, while the alerts screen lists
+    /// every market's; the tab's rows go with the overview.</summary>
     [Fact]
     public async Task AMarketsAlertsTabListsItsOwnAlertsOnly()
     {
@@ -169,9 +169,13 @@ public class PriceAlertsViewModelTests
             var vm = await StartAlertsTabAsync(own.AlertId);
             await ClosePositionTests.Until(() => Task.FromResult(vm.PresentationObject.PriceAlerts.OfType<IPriceAlertPO>().Count() == 2));
 
-            var tab = Mvx.IoCProvider.Resolve<IPriceAlertsPOFactory>().Create(market);
-            tab.Initialize();
+            var overview = await MarketOverviewTests.OpenOverviewFromMarketRowAsync(market);
+            var tab = overview.TabsPO.CollectionItems.OfType<IPriceAlertsPO>().Single();
+            await ClosePositionTests.Until(() => Task.FromResult(tab.PriceAlerts.Any()));
             Assert.Equal(own.AlertId, Assert.Single(tab.PriceAlerts.OfType<IPriceAlertPO>()).AlertId);
+
+            ((ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>()).Handle("back");
+            Assert.Empty(tab.PriceAlerts);
         }
         finally
         {
