@@ -30,15 +30,16 @@ namespace FenvaRex.Domain.Adapter.Service
         {
             _interestingItemsPlugin = interestingItemsPlugin;
             _storage = storage;
-            // The max age is always the 2-hour default. The key/value lookup below is only used to
-            // log whether a value is missing.
-            MaxAge = TimeSpan.FromHours(DefaultCacheMaxAgeInHours);
             _errorMessage = "Error reading the Market Cache Max Age TimeSpan from the Key Value Pairs";
 
             LogErrorForMissingKVPForMarketCacheMaxAgeIfRequired();
         }
 
-        public TimeSpan MaxAge { get; }
+        /// <summary>
+        /// The interesting item named by the storage key (read as it is asked for: the items come with the log-in), the
+        /// 2-hour default while it is missing.
+        /// </summary>
+        public TimeSpan MaxAge => _interestingItemsPlugin.TryGetValue(LocalStorageKey, Guid.Empty, out TimeSpan maxAge) ? maxAge : TimeSpan.FromHours(DefaultCacheMaxAgeInHours);
 
         /// <summary>
         /// Each market is written in its own store update, so N markets mean N deserialize and

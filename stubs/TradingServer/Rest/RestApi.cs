@@ -193,7 +193,7 @@ public static class RestApi
                 ["EconomicCalendar_Link"] = "https://127.0.0.1/economic-calendar", ["mobile_accountTab_fundAccount_fundLink"] = $"http://{c.Request.Host}/pages/funding?session={{0}}&account={{1}}&user={{2}}",
                 ["feedback_process_url"] = "https://127.0.0.1/feedback-survey", ["PromotionsUrl"] = "https://127.0.0.1/promotions",
                 ["PerformanceAnalytics"] = """{"Web_Url":"https://127.0.0.1/performance?style={0}&timezone={1}&culture={2}"}""",
-                ["EnableSignalsComponent"] = "true", ["Signal_TCs_Text"] = "Signals are ideas, not advice; trade them at your own risk.",
+                ["CachedApiMarketInformationDto"] = "00:05:00", ["EnableSignalsComponent"] = "true", ["Signal_TCs_Text"] = "Signals are ideas, not advice; trade them at your own risk.",
                 ["Mobile_MyAccount_DocumentVerification"] = $"http://{c.Request.Host}/pages/document-verification?session={{0}}&account={{1}}&user={{2}}",
                 ["MarketInformationUrl"] = $"http://{c.Request.Host}/pages/market-information?market={{0}}", ["TradingCentralWidgetUrl"] = $"http://{c.Request.Host}/pages/research?market={{0}}",
                 ["Recognia_1"] = "[title:Technical Insights],[link:https://127.0.0.1/research/technical-insights]", ["Autochartist_1"] = "[title:Chart Patterns],[link:https://127.0.0.1/research/chart-patterns]"

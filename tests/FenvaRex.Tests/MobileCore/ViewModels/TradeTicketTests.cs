@@ -18,7 +18,10 @@ using FenvaRex.Mobile.Core.ViewModels.Portfolio;
 using FenvaRex.Mobile.Core.ViewModels.Trade;
 using MvvmCross;
 using MvvmCross.Presenters;
+using FenvaRex.Domain.Adapter.Models;
 using FenvaRex.Mobile.Core.ViewModels.Base;
+using Newtonsoft.Json;
+using SOLRIRO.Shared.Abstractions.Storage;
 
 namespace FenvaRex.Tests.MobileCore.ViewModels;
 
@@ -142,6 +145,35 @@ public class TradeTicketTests
 
             ((ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>()).Handle("back");
             Assert.False(screen.MarketPO.Subscribed);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>A market stored in the markets cache an hour ago has expired (the cache's max age is the server's interesting item,
+    /// five minutes): served once more as cached, it is refreshed from the server behind, and read next with the server's price.</summary>
+    [Fact]
+    public async Task AMarketCachedAnHourAgoIsRefreshedFromTheServer()
+    {
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var repository = Mvx.IoCProvider.Resolve<IMarketsRepository>();
+            var id = state.Prices.First().Market.Id;
+            await repository.GetMarketById(id);
+            // The stored cache is made an hour old, with a price the server never quotes.
+            Mvx.IoCProvider.Resolve<IStorage>().TryUpdateStore(typeof(CachedApiMarketInformationDto).Name, stored =>
+            {
+                var cache = JsonConvert.DeserializeObject<CachedApiMarketInformationDto>(stored);
+                cache.CreatedAt = DateTimeOffset.UtcNow.AddHours(-1);
+                cache.MarketsInformation.Single(market => market.MarketId == id).BidPrice = 1;
+                return JsonConvert.SerializeObject(cache);
+            });
+
+            Assert.Equal(1, (await repository.GetMarketById(id)).BidPrice);
+            await ClosePositionTests.Until(async () => (await repository.GetMarketById(id)).BidPrice != 1);
         }
         finally
         {
