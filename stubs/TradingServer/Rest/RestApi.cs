@@ -193,7 +193,7 @@ public static class RestApi
                 ["EconomicCalendar_Link"] = $"http://{c.Request.Host}/pages/economic-calendar", ["mobile_accountTab_fundAccount_fundLink"] = $"http://{c.Request.Host}/pages/funding?session={{0}}&account={{1}}&user={{2}}",
                 ["feedback_process_url"] = $"http://{c.Request.Host}/pages/feedback-survey", ["PromotionsUrl"] = $"http://{c.Request.Host}/pages/promotions",
                 ["PerformanceAnalytics"] = $$"""{"Web_Url":"http://{{c.Request.Host}}/pages/performance?style={0}&timezone={1}&culture={2}"}""",
-                ["EnableSignalsComponent"] = "true", ["Signal_TCs_Text"] = "Signals are ideas, not advice; trade them at your own risk.",
+                ["CachedApiMarketInformationDto"] = "00:05:00", ["EnableSignalsComponent"] = "true", ["Signal_TCs_Text"] = "Signals are ideas, not advice; trade them at your own risk.",
                 ["Mobile_MyAccount_DocumentVerification"] = $"http://{c.Request.Host}/pages/document-verification?session={{0}}&account={{1}}&user={{2}}", ["Mobile_MyAccount_PII"] = $"http://{c.Request.Host}/pages/personal-details",
                 ["MarketInformationUrl"] = $"http://{c.Request.Host}/pages/market-information?market={{0}}", ["TradingCentralWidgetUrl"] = $"http://{c.Request.Host}/pages/research?market={{0}}",
                 ["Recognia_1"] = $"[title:Technical Insights],[link:http://{c.Request.Host}/pages/research/technical-insights]", ["Autochartist_1"] = $"[title:Chart Patterns],[link:http://{c.Request.Host}/pages/research/chart-patterns]"

@@ -18,6 +18,10 @@ using FenvaRex.Mobile.Core.ViewModels.Portfolio;
 using FenvaRex.Mobile.Core.ViewModels.Trade;
 using MvvmCross;
 using MvvmCross.Presenters;
+using FenvaRex.Domain.Adapter.Models;
+using FenvaRex.Mobile.Core.ViewModels.Base;
+using Newtonsoft.Json;
+using SOLRIRO.Shared.Abstractions.Storage;
 
 namespace FenvaRex.Tests.MobileCore.ViewModels;
 
@@ -119,6 +123,57 @@ public class TradeTicketTests
             state.CancelOrder(ann, order.OrderId, Guid.NewGuid());
             for (var i = 0; i < 200 && orders.OpenItems.Any(); i++) await Task.Delay(50);
             Assert.Empty(orders.OpenItems);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>The market the ticket's trade screen shows follows its live prices while the ticket shows, and stops when it goes.</summary>
+    [Fact]
+    public async Task TheTicketsMarketFollowsLivePricesWhileItShows()
+    {
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var ticket = await OpenTicketFromMarketRowAsync();
+            var screen = (TransactionViewModelBase)ticket.TradeViewModel;
+            await ClosePositionTests.Until(() => Task.FromResult(screen.MarketPO?.Subscribed == true));
+            var opened = screen.MarketPO.OfferValue;
+            await ClosePositionTests.Until(() => Task.FromResult(screen.MarketPO.OfferValue != opened));
+
+            ((ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>()).Handle("back");
+            Assert.False(screen.MarketPO.Subscribed);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>A market stored in the markets cache an hour ago has expired (the cache's max age is the server's interesting item,
+    /// five minutes): served once more as cached, it is refreshed from the server behind, and read next with the server's price.</summary>
+    [Fact]
+    public async Task AMarketCachedAnHourAgoIsRefreshedFromTheServer()
+    {
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var repository = Mvx.IoCProvider.Resolve<IMarketsRepository>();
+            var id = state.Prices.First().Market.Id;
+            await repository.GetMarketById(id);
+            // The stored cache is made an hour old, with a price the server never quotes.
+            Mvx.IoCProvider.Resolve<IStorage>().TryUpdateStore(typeof(CachedApiMarketInformationDto).Name, stored =>
+            {
+                var cache = JsonConvert.DeserializeObject<CachedApiMarketInformationDto>(stored);
+                cache.CreatedAt = DateTimeOffset.UtcNow.AddHours(-1);
+                cache.MarketsInformation.Single(market => market.MarketId == id).BidPrice = 1;
+                return JsonConvert.SerializeObject(cache);
+            });
+
+            Assert.Equal(1, (await repository.GetMarketById(id)).BidPrice);
+            await ClosePositionTests.Until(async () => (await repository.GetMarketById(id)).BidPrice != 1);
         }
         finally
         {
