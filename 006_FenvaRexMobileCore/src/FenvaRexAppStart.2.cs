@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
+using FenvaRex.Mobile.Core.Actions.DeepLink.Interfaces;
 using FenvaRex.Mobile.Core.Config;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
@@ -84,6 +85,12 @@ namespace FenvaRex.Mobile.Core
                     else
                     {
                         await NavigationService.Navigate<InitialLoginViewModel, LogOutMode>(LogOutMode.None, InvocationOrigin.App);
+
+                        // A link the app was opened with logs in with the session it carries; one that carries none stays on the
+                        // log-in screen. The link is handled once.
+                        var deeplink = Storage.Settings.PendingDeeplink;
+                        Storage.Settings.PendingDeeplink = string.Empty;
+                        await _resolver.Resolve<IDeepLinkHandlerAction>().ExecuteGuarded(deeplink);
                     }
                 }
             }

@@ -484,8 +484,16 @@ namespace FenvaRex.Host
                     Mvx.IoCProvider.Resolve<FenvaRex.Mobile.Core.Services.Interfaces.IApplicationStateInformer>().Inform(parts[0] == "background"
                         ? FenvaRex.Mobile.Core.Enums.ApplicationState.Background : FenvaRex.Mobile.Core.Enums.ApplicationState.Foreground);
                     break;
+                case "push" when parts.Length >= 2:
+                    // A push notification received while the app is open, or ("push background ...") in the background and tapped.
+                    var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+                    HostPushesAndLinks.Push(words[1] == "background", words.Skip(words[1] == "background" ? 2 : 1)).Wait();
+                    break;
+                case "link" when parts.Length == 2:
+                    HostPushesAndLinks.OpenFromLink(parts[1]).ContinueWith(start => _output.WriteLine($"  ! {start.Exception?.GetBaseException().Message}"), TaskContinuationOptions.OnlyOnFaulted);
+                    break;
                 default:
-                    _output.WriteLine("  ? set Name[.Name] [value|#N] | run Command [parameter|#N|from>to] | row N [run Command] | tab N | answer 1|2|cancel | back | show | background | foreground | offline | online | shake | finger ok|fail | snackbar tap|button|dismiss | quit");
+                    _output.WriteLine("  ? set Name[.Name] [value|#N] | run Command [parameter|#N|from>to] | row N [run Command] | tab N | answer 1|2|cancel | back | show | background | foreground | offline | online | shake | finger ok|fail | snackbar tap|button|dismiss | push [background] category=C [mId=N] [oId=N] | link URL | quit");
                     break;
             }
         }

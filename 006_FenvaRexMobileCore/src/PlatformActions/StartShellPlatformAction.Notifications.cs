@@ -22,18 +22,23 @@ namespace FenvaRex.Mobile.Core.PlatformActions
         /// <summary>
         /// A notification kept until the user is in (tapped while the app was closed, or not handled
         /// where it arrived) whose category names an app page opens that page, with the values of its
-        /// payload; it is handled once.
+        /// payload; any other goes to the background notification action (a price alert's ticket, an
+        /// executed order's position, else its market's overview). It is handled once.
         /// </summary>
-        private async Task OpenPendingNotificationPage()
+        public async Task OpenPendingNotificationPage()
         {
             var notification = Settings.Notification;
-            if (notification?.Payload?.Category is not { } category
-                || !Enum.TryParse<PageNavigationAction>(category, out var page) || !Enum.IsDefined(page))
+            if (notification?.Payload?.Category is not { } category)
             {
                 return;
             }
 
-            if (await _pushNotificationPageNavigationHandler.Handle(page, PayloadValues(notification)))
+            if (!Enum.TryParse<PageNavigationAction>(category, out var page) || !Enum.IsDefined(page))
+            {
+                Settings.Notification = null;
+                await _notificationFromBackgroundAction.ExecuteGuarded(notification);
+            }
+            else if (await _pushNotificationPageNavigationHandler.Handle(page, PayloadValues(notification)))
             {
                 Settings.Notification = null;
             }

@@ -213,6 +213,17 @@ namespace FenvaRex.Mobile.Core.Storage
             set => _storage.AddOrUpdateValue(nameof(Notification), value);
         }
 
+        /// <summary>
+        /// The link the app was last opened with (empty when opened without one), handed to the log-in at start.
+        /// </summary>
+        public static string PendingDeeplink
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get => _storage.GetValueOrDefault<string>(nameof(PendingDeeplink));
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            set => _storage.AddOrUpdateValue(nameof(PendingDeeplink), value);
+        }
+
         public static FenvaRexNotificationAction SelectedNotificationAction
         {
             [MethodImpl(MethodImplOptions.NoInlining)]

@@ -157,6 +157,8 @@ namespace FenvaRex.Mobile.Core.ViewModels
                         DoInitializeViewModelForFirstTime();
 
                         Messenger.Publish(new ShellInitializationMessage(this, null));
+                        // The notification the splash left for the normal start to pick up opens its page.
+                        await _startShellPlatformAction.OpenPendingNotificationPage();
                         return;
                     }
                 }
@@ -192,6 +194,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
                 DoInitializeViewModelForFirstTime();
 
                 Messenger.Publish(new ShellInitializationMessage(this, null));
+                await _startShellPlatformAction.OpenPendingNotificationPage();
             }
         }
 

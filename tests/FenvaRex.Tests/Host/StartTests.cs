@@ -64,6 +64,59 @@ public class StartTests
         }
     }
 
+    /// <summary>A price alert's push tapped from the background before the log-in is kept; the log-in then opens its market's trade ticket.</summary>
+    [Fact]
+    public async Task APushKeptBeforeTheLogInOpensItsMarketsTicketAfterIt()
+    {
+        var server = ServerApp.Build(["--urls", "http://127.0.0.1:5050"], tickMilliseconds: 100);
+        await server.StartAsync();
+        try
+        {
+            var view = new ConsoleView(TextWriter.Null);
+            HostStart.Start(view);
+            var market = ((TradingState)server.Services.GetService(typeof(TradingState))).Prices.First().Market;
+            view.Handle($"push background category=PA mId={market.Id}");
+            var login = Mvx.IoCProvider.Resolve<LoginViewModel>();
+            (login.Username, login.Password) = ("ann", "ann-pass-1");
+            await login.LogInCommand.ExecuteAsync();
+            for (var i = 0; i < 200 && view.Current is not TradeTicketViewModel; i++) await Task.Delay(50);
+            Assert.Equal(market.Id, Assert.IsType<TradeTicketViewModel>(view.Current).Market.Id);
+        }
+        finally
+        {
+            await server.StopAsync();
+        }
+    }
+
+    /// <summary>The app opened from a link: one without a session is logged and opens the log-in screen; one with the username and
+    /// a session the server gave logs that user in with it, and the shell opens.</summary>
+    [Fact]
+    public async Task ALinkWithASessionLogsItsUserIn()
+    {
+        var server = ServerApp.Build(["--urls", "http://127.0.0.1:5050"], tickMilliseconds: 100);
+        await server.StartAsync();
+        try
+        {
+            var view = new ConsoleView(TextWriter.Null);
+            HostStart.Start(view);
+            var first = view.Current;
+            view.Handle("link https://forex.onelink.me/open?username=ann");
+            for (var i = 0; i < 100 && view.Current == first; i++) await Task.Delay(50);
+            Assert.NotSame(first, Assert.IsType<InitialLoginViewModel>(view.Current));
+
+            var session = ((TradingState)server.Services.GetService(typeof(TradingState))).IssueSession("ann", 700101);
+            view.Handle($"link https://forex.onelink.me/open?username=ann&sessionId={session}");
+            for (var i = 0; i < 200 && view.Current is not ShellViewModel; i++) await Task.Delay(50);
+            Assert.IsType<ShellViewModel>(view.Current);
+            var users = Mvx.IoCProvider.Resolve<IUserRepository>();
+            Assert.Equal(("ann", session), (users.GetLogonUserName(), users.GetUser().SessionId));
+        }
+        finally
+        {
+            await server.StopAsync();
+        }
+    }
+
     [Fact]
     public async Task TwoFactorLogInSendsACodeAndTheVerifiedCodeOpensTheSession()
     {

@@ -50,7 +50,14 @@ namespace FenvaRex.Mobile.Core.Actions.Login
             var (username, password, source, sessionId) = parameter;
 
             if (source == LogInActionParametersSource.LoginWithSession)
-                return _userRepository.SetCurrentUserFromSessionId(username, sessionId).IsAuthenticated;
+            {
+                // A user made from a session has set up none: its first read of the account information takes the session on and
+                // establishes its client account (as the log-on does), from which its roles are then read.
+                var sessionUser = _userRepository.SetCurrentUserFromSessionId(username, sessionId);
+                _ = sessionUser.AccountInformation;
+                sessionUser.RefreshRoles();
+                return sessionUser.IsAuthenticated;
+            }
 
             var authenticationDetails = await _userRepository.SetCurrentUser(username, password).Authenticate(cancellationToken);
 

@@ -66,6 +66,25 @@ public class PersistentObserversTests
         }
     }
 
+    /// <summary>An executed order's push tapped from the background while the user is in opens its position's details.</summary>
+    [Fact]
+    public async Task AnExecutedOrdersPushTappedFromTheBackgroundOpensItsPosition()
+    {
+        var (app, _, position) = await MarketPricesAndCloseTests.StartWithAPositionAsync();
+        try
+        {
+            var view = (ConsoleView)Mvx.IoCProvider.Resolve<MvvmCross.Presenters.IMvxViewPresenter>();
+            view.Handle($"push background category=OE oId={position.OrderId}");
+            for (var i = 0; i < 100 && view.Current is not FenvaRex.Mobile.Core.ViewModels.Positions.PositionDetailsViewModel; i++) await Task.Delay(50);
+            var details = Assert.IsType<FenvaRex.Mobile.Core.ViewModels.Positions.PositionDetailsViewModel>(view.Current);
+            Assert.Equal(position.OrderId, details.PositionsAggregate.Positions.Single().OrderId);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
     /// <summary>A log-out tells the open screens: a positions screen that followed the positions stops following them and turns back to its
     /// open items.</summary>
     [Fact]
