@@ -1,6 +1,7 @@
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Attributes;
 using FenvaRex.Mobile.Core.ViewModels.Base;
+using FenvaRex.Mobile.Shared.Infrastructure.Helpers.v2;
 using MvvmCross.Commands;
 using MvvmCross.Navigation;
 using SOLRIRO.FenvaRex.Core.Services.Interfaces;
@@ -18,8 +19,15 @@ namespace FenvaRex.Mobile.Core.ViewModels.AppSettings
         {
             ChangePasswordCommand = new MvxAsyncCommand(async () =>
             {
-                if ((await fenvaRexService.ChangePasswordAsync(userRepository.GetUser().Username, CurrentPassword, NewPassword, default)).IsPasswordChanged)
-                    await ((IMvxNavigationService)NavigationService).Close(this, true);
+                try
+                {
+                    if ((await fenvaRexService.ChangePasswordAsync(userRepository.GetUser().Username, CurrentPassword, NewPassword, default)).IsPasswordChanged)
+                        await ((IMvxNavigationService)NavigationService).Close(this, true);
+                }
+                catch (Exception exception) when (exception.HandleNonActionableError())
+                {
+                    // The server's refusal (a wrong current password) is shown; the screen stays open.
+                }
             });
         }
 

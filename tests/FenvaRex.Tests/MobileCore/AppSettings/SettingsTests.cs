@@ -81,8 +81,29 @@ public class SettingsTests
         }
     }
 
-    /// <summary>The security section's change-password row opens its screen, which changes the user's password and closes.</summary>
-    private static async Task<SettingsViewModel> ChangePasswordFromTheSettingsAsync(FenvaRex.Host.ConsoleView view, string user)
+    /// <summary>A wrong current password changes nothing: the server's refusal is shown and the change-password screen stays open.</summary>
+    [Fact]
+    public async Task AWrongCurrentPasswordShowsTheServersRefusal()
+    {
+        var output = new StringWriter();
+        var (server, view, state) = await AccountTests.LogInAnnAsync(output: TextWriter.Synchronized(output));
+        try
+        {
+            await ChangePasswordFromTheSettingsAsync(view, "ann", "wrong-pass");
+            for (var i = 0; i < 100 && !output.ToString().Contains("** Error"); i++) await Task.Delay(50);
+            Assert.Contains("** Error: The user name or password is wrong.", output.ToString());
+            Assert.Equal("ann-pass-1", state.FindUser("ann").Password);
+            Assert.IsType<ChangePasswordViewModel>(view.Current);
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>The security section's change-password row opens its screen, which changes the user's password and closes (given the
+    /// current password; another is refused and the screen stays).</summary>
+    private static async Task<SettingsViewModel> ChangePasswordFromTheSettingsAsync(FenvaRex.Host.ConsoleView view, string user, string currentPassword = null)
     {
         var settings = await OpenSettingsFromTheAccountTabAsync(view);
         var row = settings.SectionItems.Single(s => s.SectionTitle == "Security").MenuItems
@@ -90,9 +111,10 @@ public class SettingsTests
         var opening = ((IMvxAsyncCommand)row.ActionCommand).ExecuteAsync();
         var screen = Assert.IsType<ChangePasswordViewModel>(view.Current);
 
-        (screen.CurrentPassword, screen.NewPassword) = ($"{user}-pass-1", $"{user}-pass-2");
+        (screen.CurrentPassword, screen.NewPassword) = (currentPassword ?? $"{user}-pass-1", $"{user}-pass-2");
         await screen.ChangePasswordCommand.ExecuteAsync();
-        await opening;
+        if (currentPassword == null)
+            await opening;
         return settings;
     }
 
