@@ -24,7 +24,9 @@ public class DevScreensTests
         return Assert.IsType<T>(view.Current);
     }
 
-    /// <summary>Dev options open the KVP spoofing screen listing the items the log-in loaded; editing a key through its prompt makes the repository serve the override, removing it brings the server's value back.</summary>
+    /// <summary>The KVP spoofing screen lists the items the log-in loaded; editing a key through its prompt makes the repository serve the override,
+    /// removing it brings the server's value back. (Reached here through the log-in screen's dev options while signed in, which no user can: from
+    /// the log-in screen it lists no rows, see the README.)</summary>
     [Fact]
     public async Task EditedKeyValueIsServedUntilItsOverrideIsRemoved()
     {
