@@ -39,7 +39,8 @@ namespace FenvaRex.Host
                 return NewNotificationAction.Execute(payload);
 
             Settings.Notification = payload;
-            return Mvx.IoCProvider.Resolve<IUserRepository>().TryGetUser(out var user) && user.IsAuthenticated
+            // A user in, as the Core's push observer tells it.
+            return Mvx.IoCProvider.Resolve<IUserRepository>().TryGetUser(out _)
                 ? Mvx.IoCProvider.Resolve<IStartShellPlatformAction>().OpenPendingNotificationPage()
                 : Task.CompletedTask;
         }
