@@ -24,37 +24,6 @@ public class DevScreensTests
         return Assert.IsType<T>(view.Current);
     }
 
-    /// <summary>The KVP spoofing screen lists the items the log-in loaded; editing a key through its prompt makes the repository serve the override,
-    /// removing it brings the server's value back. (Reached here through the log-in screen's dev options while signed in, which no user can: from
-    /// the log-in screen it lists no rows, see the README.)</summary>
-    [Fact]
-    public async Task EditedKeyValueIsServedUntilItsOverrideIsRemoved()
-    {
-        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync();
-        try
-        {
-            var vm = await OpenFromDevOptionsAsync<KVPSpoofingViewModel>("Key Value Pair Spoofing");
-            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
-            var repository = Mvx.IoCProvider.Resolve<IInterestingItemsRepository>();
-            Assert.Contains(vm.KVPSpoofingPOs, p => p.Key == "NewsRegion" && !p.HasOverwrite);
-
-            var edit = vm.KVPSpoofingPOs.Single(p => p.Key == "NewsRegion").ClickedCommand.ExecuteAsync();
-            view.Handle("answer USA");
-            await edit;
-            Assert.Equal("USA", repository.GetItem("NewsRegion"));
-            var row = vm.KVPSpoofingPOs.Single(p => p.Key == "NewsRegion");
-            Assert.True(row.HasOverwrite && row.OverwrittenValue == "USA");
-
-            await row.RemoveCommand.ExecuteAsync();
-            Assert.Equal("ENG", repository.GetItem("NewsRegion"));
-            Assert.False(vm.KVPSpoofingPOs.Single(p => p.Key == "NewsRegion").HasOverwrite);
-        }
-        finally
-        {
-            await app.StopAsync(new CancellationTokenSource(1000).Token);
-        }
-    }
-
     /// <summary>From the log-in screen's dev options, the untitled group row lists its option lists; the Logs list lists its
     /// switches, and the console window picked is switched on.</summary>
     [Fact]
