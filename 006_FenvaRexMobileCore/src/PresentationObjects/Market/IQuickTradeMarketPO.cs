@@ -5,5 +5,9 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market
     /// </summary>
     public interface IQuickTradeMarketPO
     {
+        /// <summary>
+        /// Why the market's last quick trade failed (the failed row's text).
+        /// </summary>
+        string ErrorMessage { get; set; }
     }
 }

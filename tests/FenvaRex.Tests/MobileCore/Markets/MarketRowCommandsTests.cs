@@ -2,13 +2,16 @@ using FenvaRex.Domain.Constants;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Host;
 using FenvaRex.Mobile.Core.Actions.Markets;
+using FenvaRex.Mobile.Core.Constants;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels;
 using FenvaRex.Mobile.Core.ViewModels.Charts;
 using FenvaRex.Mobile.Core.ViewModels.Search;
+using FenvaRex.Mobile.Core.ViewModels.Trade;
 using FenvaRex.Tests.MobileCore.ViewModels;
 using MvvmCross;
+using MvvmCross.Commands;
 using MvvmCross.Navigation;
 using SOLRIRO.Watchlists.Application.Services;
 using SOLRIRO.Watchlists.Application.ViewModels;
@@ -69,24 +72,43 @@ public class MarketRowCommandsTests
         }
     }
 
-    /// <summary>With quick trading on, a watchlist row's tap is a quick trade request, which opens the ticket on its market.</summary>
+    /// <summary>With quick trading on, a watchlist row's tap places the trade at once (confirmed first with the trade's message while
+    /// the client's quick-trading confirmation is on): the position is on the server and the quick-trade snackbar tells it. A trade the
+    /// server refuses (a knockout market's, which has no level) is the row's error, in that snackbar.</summary>
     [Fact]
-    public async Task WatchlistRowQuickTradeOpensTheTicket()
+    public async Task WatchlistRowQuickTradePlacesTheTradeAndShowsItsResultOrError()
     {
-        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
         try
         {
             var view = (ConsoleView)Mvx.IoCProvider.Resolve<IDialogService>();
-            var market = (await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetPopularMarkets()).GetMarkets().First();
+            var (market, knockout) = (state.Prices.First(p => !p.Market.Knockout).Market, state.Prices.First(p => p.Market.Knockout).Market);
             var watchlists = Mvx.IoCProvider.Resolve<IWatchlistsService>();
-            await watchlists.AddMarket((await watchlists.CreateWatchlist("Mine")).Id, market.Id);
-            await Mvx.IoCProvider.Resolve<IClientPreferencesRepository>().Save(ClientPreferencesKeys.QuickTradingEnabled, true);
+            var watchlistId = (await watchlists.CreateWatchlist("Mine")).Id;
+            await watchlists.AddMarket(watchlistId, market.Id);
+            await watchlists.AddMarket(watchlistId, knockout.Id);
+            var preferences = Mvx.IoCProvider.Resolve<IClientPreferencesRepository>();
+            await preferences.Save(ClientPreferencesKeys.QuickTradingEnabled, true);
             await Mvx.IoCProvider.Resolve<IMvxNavigationService>().Navigate<WatchlistsCollectionViewModel>();
             var tab = Assert.IsType<WatchlistsCollectionViewModel>(await view.GetCurrentPageViewModel());
-            for (var i = 0; i < 100 && !(tab.IsInQuickTradeState && tab.CurrentWatchlistHasMarkets); i++) await Task.Delay(50);
+            for (var i = 0; i < 100 && !(tab.IsInQuickTradeState && tab.SelectedCollectionItem?.Markets.Count == 2); i++) await Task.Delay(50);
 
-            await tab.NavigateToTradeCommand.ExecuteAsync(tab.SelectedCollectionItem.Markets[0]);
-            Assert.Equal(market.Id, Assert.IsType<TradeTicketViewModel>(await view.GetCurrentPageViewModel()).Market.Id);
+            var tap = tab.NavigateToTradeCommand.ExecuteAsync(tab.SelectedCollectionItem.Markets.Single(m => m.Id == market.Id));
+            for (var i = 0; i < 100 && view.Current is not TradeOrderConfirmationMessageViewModel; i++) await Task.Delay(50);
+            await ((IMvxAsyncCommand)Assert.IsType<TradeOrderConfirmationMessageViewModel>(view.Current).SubmitCommand).ExecuteAsync();
+            await tap;
+            var position = Assert.Single(state.Positions(state.FindUser("ann")));
+            Assert.Equal(market.Id, position.MarketId);
+            for (var i = 0; i < 100 && view.Snackbar?.Key != SnackbarKeys.QuickTradeInfoSnackbar; i++) await Task.Delay(50);
+            Assert.StartsWith($"Order executed: Buy {position.Quantity} {market.Name} @ ", view.Snackbar.Message);
+
+            await preferences.Save(ClientPreferencesKeys.QuickTradingConfirmation, false);
+            var row = (IQuickTradeMarketPO)tab.SelectedCollectionItem.Markets.Single(m => m.Id == knockout.Id);
+            await tab.NavigateToTradeCommand.ExecuteAsync((IMarketPO)row);
+            Assert.Equal("A knockout trade needs its knockout level.", row.ErrorMessage);
+            for (var i = 0; i < 200 && view.Snackbar?.Message != row.ErrorMessage; i++) await Task.Delay(50);
+            Assert.Equal((SnackbarKeys.QuickTradeInfoSnackbar, row.ErrorMessage), (view.Snackbar.Key, view.Snackbar.Message));
+            Assert.Single(state.Positions(state.FindUser("ann")));
         }
         finally
         {

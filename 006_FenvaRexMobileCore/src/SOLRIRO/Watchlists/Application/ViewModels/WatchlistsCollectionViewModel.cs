@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core;
 using System.Collections.Generic;
 using System.Linq;
 using FenvaRex.Domain.Constants;
@@ -71,7 +72,7 @@ namespace SOLRIRO.Watchlists.Application.ViewModels
             ReorderMarketCommand = new MvxAsyncCommand<ListItemMoveIndices>(ReorderMarket);
             DeleteMarketCommand = new MvxAsyncCommand<WatchlistMarketPO>(DeleteMarket);
             NavigateToTradeCommand = new MvxAsyncCommand<IMarketPO>(market => IsInQuickTradeState
-                ? requestQuickTradeAction.ExecuteGuarded(new NavigateToTradeTicketParams(market.Market))
+                ? requestQuickTradeAction.AttachDataContext(market).ExecuteGuarded(new NavigateToTradeTicketParams(market.Market))
                 : navigateToTradeTicketAction.ExecuteGuarded(new NavigateToTradeTicketParams(market.Market)));
         }
 
