@@ -102,9 +102,9 @@ public class MarketRowsAndOverviewTests
 
             Assert.Equal(["UK 100 opens higher on miners"], news.Items.Select(h => h.Title));
             Assert.True(shown.OnWatchlist);
-            Assert.Contains($"Market {market.Id}", await new HttpClient().GetStringAsync(information.Url));
+            Assert.Contains($"market={market.Id}", await new HttpClient().GetStringAsync(information.Url));
             Assert.StartsWith("http://127.0.0.1:", research.Url);
-            Assert.Contains($"Market {market.Id}", await new HttpClient().GetStringAsync(research.Url));
+            Assert.Contains($"market={market.Id}", await new HttpClient().GetStringAsync(research.Url));
             await tabs.OfType<MarketDetailsPO>().Single().OpenFullscreenMarketChartCommand.ExecuteAsync(true);
             Assert.IsType<FullscreenChartViewModel>(await view.GetCurrentPageViewModel());
         }
