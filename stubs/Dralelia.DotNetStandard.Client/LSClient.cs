@@ -174,7 +174,9 @@ namespace Dralelia.DotNetStandard.Client
                     return;
                 }
 
-                using var reader = new LSStreamReader(await response.Content.ReadAsStreamAsync(token), Encoding.UTF8);
+                // A plain StreamReader awaits its lines; a derived one (LSStreamReader) reads each line synchronously
+                // on a pool thread, one thread held per table, which starves the pool the app's work runs on.
+                using var reader = new StreamReader(await response.Content.ReadAsStreamAsync(token), Encoding.UTF8);
                 string line;
                 while ((line = await reader.ReadLineAsync(token)) != null)
                 {

@@ -12,6 +12,9 @@ using MvvmCross;
 using MvvmCross.ViewModels;
 using MvvmCross.Presenters;
 using FenvaRex.Host;
+using FenvaRex.Domain.Processors.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Market;
+using FenvaRex.Mobile.Core.ViewModels;
 
 namespace FenvaRex.Tests.MobileCore.TradeV2;
 
@@ -55,6 +58,36 @@ public class CryptoOrderConfirmationTests
             await confirmation.NavigateToDisclosureCommand.ExecuteAsync();
             var disclosure = Assert.IsType<ZeroHashDisclosureViewModel>(((ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>()).Current);
             Assert.Contains("<p>Crypto orders are executed by the crypto partner.</p>", disclosure.DisclosureText);
+        }
+        finally
+        {
+            await server.StopAsync();
+        }
+    }
+
+    /// <summary>Cody taps buy on the Markets tab's Bitcoin row with the tab's price rows streaming and places from the ticket it
+    /// opens: the order's reply comes on the V2 orders' stream (open a second) within the first attempt, so one tap places one order.</summary>
+    [Fact]
+    public async Task OneTapFromTheMarketsTabPlacesOneOrder()
+    {
+        var (server, url, state) = await StreamingTests.StartServerAsync();
+        try
+        {
+            var view = await CashEquityTradeV2Tests.LogInAsync(url, "cody", "cody-pass-1");
+            var orders = Mvx.IoCProvider.Resolve<IOrdersV2DraleliaUpdatesListenerProcessor>();
+            view.Run(new StringReader("tab 3"));
+            var markets = Assert.IsType<MarketsSearchAndBrowseViewModel>(view.Current);
+            for (var i = 0; i < 300 && (!orders.ShouldReactOnUpdates || !markets.Items.OfType<MarketPO>().Any(m => m.Name == "Bitcoin")); i++) await Task.Delay(50);
+            await Task.Delay(1000);
+            var row = markets.Items.OfType<MarketPO>().ToList().FindIndex(m => m.Name == "Bitcoin") + 1;
+            view.Run(new StringReader($"row {row} run BuyButtonCommand"));
+            for (var i = 0; i < 200 && view.Current is not TradeTicketV2ViewModel; i++) await Task.Delay(50);
+            view.Run(new StringReader("set TradeTicketOrderTypesPO.TransactionOrders.Bet 2\nrun PlaceTradeCommand"));
+            for (var i = 0; i < 400 && view.Current is not CryptoOrderConfirmationViewModel; i++) await Task.Delay(50);
+            await Task.Delay(6000);
+
+            Assert.IsType<CryptoOrderConfirmationViewModel>(view.Current);
+            Assert.Single(state.Orders(state.FindUser("cody")));
         }
         finally
         {
