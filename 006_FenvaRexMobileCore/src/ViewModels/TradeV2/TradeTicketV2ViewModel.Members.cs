@@ -152,7 +152,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
                 TradeTicketOrderTypesPO.TransactionOrders.OrderExpiration, null, null, true, false);
             _tradeOrderModel.ErrorChanged += TradeTicketCoreStrategyContextOnErrorChanged;
             PlaceTradeTradeOrder.CanExecuteChanged += OnPlaceTradeTradeOrderCanExecuteChanged;
-            PlaceTradeCommand = new PlaceTradeV2Command(PlaceTradeAsync);
+            PlaceTradeCommand = new PlaceTradeV2Command(PlaceTradeAsync, () => PlaceTradeTradeOrder.CanExecute);
             UpdateTradeTicketV2SourceIfNeeded();
             StartTryingToEnablePlaceTradeButton();
             await base.Initialize();
@@ -173,8 +173,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
         }
 
         /// <summary>
-        /// Checks every half second whether the selected order type's order can be placed on the market; the check stops
-        /// once it can.
+        /// Checks every half second whether the selected order type's order (its size as entered) can be placed on the market.
         /// </summary>
         private void StartTryingToEnablePlaceTradeButton()
         {

@@ -163,6 +163,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
             base.ViewDestroy(viewFinishing);
 
             PlaceTradeCommand?.Dispose();
+            _placeTradeOrderCanExecuteTimer?.Dispose();
             // Handlers attached on each chart tap are detached here as well, in case a tap armed
             // one that never fired.
             TradeTicketOrderTypesPO.PropertyChanged -= TradeTicketOrderTypesPOOnSelectedItemPropertyChanged;
@@ -266,14 +267,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
                 return;
             }
 
-            // The timer is stopped once the order can be placed. While it still cannot execute,
-            // the timer keeps running.
-            if (PlaceTradeTradeOrder.CanExecute == false)
-            {
-                return;
-            }
-
-            _placeTradeOrderCanExecuteTimer.Dispose();
+            // The timer keeps following the order (a size changed below the minimum disables the place button again).
+            PlaceTradeCommand?.RaiseCanExecuteChanged();
         }
 
         private void TryAgain()

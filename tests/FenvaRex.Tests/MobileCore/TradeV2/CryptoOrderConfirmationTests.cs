@@ -15,6 +15,7 @@ using FenvaRex.Host;
 using FenvaRex.Domain.Processors.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
 using FenvaRex.Mobile.Core.ViewModels;
+using FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces;
 
 namespace FenvaRex.Tests.MobileCore.TradeV2;
 
@@ -88,6 +89,34 @@ public class CryptoOrderConfirmationTests
 
             Assert.IsType<CryptoOrderConfirmationViewModel>(view.Current);
             Assert.Single(state.Orders(state.FindUser("cody")));
+        }
+        finally
+        {
+            await server.StopAsync();
+        }
+    }
+
+    /// <summary>Cody's size box (the order type's quantity, which the heads bind) taken below Bitcoin's minimum after a size the
+    /// market takes disables the ticket's place button again: its tap places nothing.</summary>
+    [Fact]
+    public async Task ASizeBelowTheMinimumDisablesThePlaceButtonAgain()
+    {
+        var (server, url, state) = await StreamingTests.StartServerAsync();
+        try
+        {
+            var view = await CashEquityTradeV2Tests.LogInAsync(url, "cody", "cody-pass-1");
+            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.Single(p => p.Market.Underlying == "Crypto").Market.Id);
+            await Mvx.IoCProvider.Resolve<INavigateToTradeTicketAction>().ExecuteGuarded(new NavigateToTradeTicketParams(market, Direction.Buy, 2m));
+            var ticket = Assert.IsType<TradeTicketV2ViewModel>(view.Current);
+            for (var i = 0; i < 100 && !ticket.PlaceTradeCommand.CanExecute(); i++) await Task.Delay(50);
+            Assert.True(ticket.PlaceTradeCommand.CanExecute());
+
+            ((ITradeTicketOrderTypePOBase)ticket.TradeTicketOrderTypesPO.SelectedCollectionItem).Quantity = 0.00001m;
+            for (var i = 0; i < 100 && ticket.PlaceTradeCommand.CanExecute(); i++) await Task.Delay(50);
+            await ticket.PlaceTradeCommand.ExecuteAsync();
+
+            Assert.False(ticket.PlaceTradeCommand.CanExecute());
+            Assert.Empty(state.Orders(state.FindUser("cody")));
         }
         finally
         {

@@ -64,15 +64,16 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
     }
 
     /// <summary>
-    /// The ticket's place button: places the ticket's order once per execution, one at a time; after disposal it places nothing.
+    /// The ticket's place button: places the ticket's order once per execution, one at a time, while it can be placed; after
+    /// disposal it places nothing.
     /// </summary>
     public class PlaceTradeV2Command : MvxAsyncCommand, IDisposable
     {
         private readonly StrongBox<Func<Task>> _place;
 
-        public PlaceTradeV2Command(Func<Task> place) : this(new StrongBox<Func<Task>>(place)) { }
+        public PlaceTradeV2Command(Func<Task> place, Func<bool> canPlace) : this(new StrongBox<Func<Task>>(place), canPlace) { }
 
-        private PlaceTradeV2Command(StrongBox<Func<Task>> place) : base(() => place.Value?.Invoke() ?? Task.CompletedTask) => _place = place;
+        private PlaceTradeV2Command(StrongBox<Func<Task>> place, Func<bool> canPlace) : base(() => place.Value?.Invoke() ?? Task.CompletedTask, canPlace) => _place = place;
 
         public void Dispose() => _place.Value = null;
     }
