@@ -31,7 +31,7 @@ namespace FenvaRex.Mobile.Core.Factories.Transactions
             };
 
             return new TradeOrderV2ConfirmationViewModelParams(parameter.Market, parameter.Direction, _formattedDecimalFactory.Create(parameter.Quantity, null, true),
-                transactionType, null, _formattedDecimalFactory.Create(price, _accountCurrencyDecimalPlaces), onSubmitAction);
+                transactionType, parameter.OrderSummaryPO, _formattedDecimalFactory.Create(price, _accountCurrencyDecimalPlaces), onSubmitAction);
         }
 
         public IRfqOrderV2ConfirmationViewModelParams CreateRfq(IMarket market, Direction direction, decimal quantity, TransactionTypeV2 transactionType,

@@ -59,7 +59,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
         /// </summary>
         public override async Task<IPlaceOrderV2ExecutionResult> PlaceOrder(IMarket market, Direction direction)
         {
-            var parameters = new MarketTradeV2ActionParams(_userRepository.GetUser().CurrentTradingAccount.TradingAccountId, market, _estimatedQuantity, direction);
+            var parameters = new MarketTradeV2ActionParams(_userRepository.GetUser().CurrentTradingAccount.TradingAccountId, market, _estimatedQuantity, direction) { OrderSummaryPO = OrderSummaryPO };
             OrderTransactionId = parameters.TransactionId;
             var response = await _placeTradeV2Action.ExecuteGuarded(parameters);
             return new PlaceOrderV2ExecutionResult(response, response?.ExecutionResult ?? OrderV2ExecutionResult.Failed);

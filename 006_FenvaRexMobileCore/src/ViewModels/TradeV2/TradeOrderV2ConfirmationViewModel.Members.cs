@@ -65,10 +65,17 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
             }
         }
 
-        protected override FormattedText GetInfoFormattedText() =>
-            TradeConfirmationLocalizedService == null || NavigationParameter == null
-                ? null
-                : new FormattedText(TradeConfirmationLocalizedService.GetStyledTextsOfResourceText(TextSource.GetText(Locale.textId.OrderConfirmation_Description_Show), NavigationParameter).ToArray());
+        /// <summary>
+        /// The order in words: a market order's side, size and market at its price, a stop or limit order's at its trigger.
+        /// </summary>
+        protected override FormattedText GetInfoFormattedText()
+        {
+            if (TradeConfirmationLocalizedService == null || NavigationParameter == null)
+                return null;
+            TradeConfirmationLocalizedService.Price = NavigationParameter.Price;
+            return new FormattedText(TradeConfirmationLocalizedService.GetStyledTextsOfResourceText(
+                TextSource.GetText(NavigationParameter.TransactionType == Enums.TransactionTypeV2.Market ? "TradeConfirmationLabel" : "OrderConfirmationLabel"), NavigationParameter).ToArray());
+        }
     }
 
     /// <summary>

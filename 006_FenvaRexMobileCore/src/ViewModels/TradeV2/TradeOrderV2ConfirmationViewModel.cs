@@ -42,7 +42,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
         /// </summary>
         private ICryptoOrderSummaryV2PO _cryptoOrderSummaryV2PO => CommonTransactionModel.TransactionData.CryptoOrderSummaryV2PO as ICryptoOrderSummaryV2PO;
 
-        public new IMarket Market { get; }
+        public new IMarket Market { get; private set; }
 
         public string TurnOffConfirmationLabelText
         {
@@ -53,6 +53,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
         public override void Prepare(ITradeOrderV2ConfirmationViewModelParams parameter)
         {
             base.Prepare(parameter);
+            Market = parameter.Market;
         }
 
         public override void OnAttachEvents()

@@ -19,7 +19,8 @@ namespace FenvaRex.Tests.MobileCore.TradeV2;
 public class CashEquityTradeV2Tests
 {
     /// <summary>Cara, a cash-equity user, gets the V2 ticket on the market and side, and asks to confirm her orders: the ticket's
-    /// market order (the order types' first, selected) waits on the confirmation screen; closed without a submit, nothing is placed;
+    /// market order (the order types' first, selected) waits on the confirmation screen (the order in words, its market and summary);
+    /// closed without a submit, nothing is placed;
     /// submitted, the order goes under the order type's transaction id, its update is matched on the V2 orders' stream the log-in
     /// opened, it opens the position and the ticket goes to her portfolio.</summary>
     [Fact]
@@ -56,6 +57,10 @@ public class CashEquityTradeV2Tests
 
             var (place, cancelled) = await PlaceAsync();
             Assert.Equal((Direction.Buy, TransactionTypeV2.Market, 3m), (cancelled.Direction, cancelled.TransactionType, cancelled.NavigationParameter.Quantity.Value));
+            // It shows the order in words, its market and the ticket's order summary.
+            Assert.Equal($"Buy 3 UK 100 at {cancelled.NavigationParameter.Price.FormattedValue}", cancelled.InfoFormattedText.FullText);
+            Assert.Equal((market.Id, marketOrder.OrderSummaryPO), (cancelled.Market.Id, cancelled.OrderSummaryPO));
+            Assert.NotNull(cancelled.OrderSummaryPO);
             cancelled.CancelCommand.Execute(null);
             await place.WaitAsync(TimeSpan.FromSeconds(10));
             Assert.Same(ticket, view.Current);

@@ -34,6 +34,8 @@ namespace FenvaRex.Mobile.Core.Actions.ActionsParameters.TradeV2
 
         public decimal Quantity { get; }
 
+        public FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces.IOrderSummaryV2PO OrderSummaryPO { get; init; }
+
         public Direction Direction { get; }
 
         public Enums.TradeV2.OrderV2Type OrderType => Enums.TradeV2.OrderV2Type.Market;

@@ -30,6 +30,8 @@ namespace FenvaRex.Mobile.Core.Actions.ActionsParameters.TradeV2
 
         public decimal Quantity { get; }
 
+        public FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces.IOrderSummaryV2PO OrderSummaryPO { get; init; }
+
         public OrderV2Type OrderType { get; }
 
         public Guid TransactionId { get; }

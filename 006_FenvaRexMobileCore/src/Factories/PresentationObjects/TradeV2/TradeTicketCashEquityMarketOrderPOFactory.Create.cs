@@ -28,7 +28,7 @@ namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.TradeV2
                 [MarketOrderQuantityType.NumberOfShares] = _localizationProvider["NumberOfShares"],
                 [MarketOrderQuantityType.NotionalValue] = _localizationProvider["NotionalValue"]
             };
-            return new TradeTicketCashEquityMarketOrderPO(_localizationProvider["Market"], isSelected, null, services, market.QuantityDecimalPlaces,
+            return new TradeTicketCashEquityMarketOrderPO(_localizationProvider["Market"], isSelected, new CashEquityOrderSummaryV2PO(_orderSummaryFactory.Create(), false), services, market.QuantityDecimalPlaces,
                 market.QuantityDecimalPlaces > 0, _localizationProvider["NumberOfShares"], quantityTypes);
         }
     }

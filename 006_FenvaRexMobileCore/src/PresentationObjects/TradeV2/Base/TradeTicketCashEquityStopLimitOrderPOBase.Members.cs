@@ -64,7 +64,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Base
             OrderTransactionId = Guid.NewGuid();
             var response = await _placeStopLimitOrderV2Action.ExecuteGuarded(new PlaceStopLimitOrderV2ActionParams(market, direction,
                 Quantity ?? 0, EndpointOrderType, OrderTransactionId, Price ?? 0, OrderExpirationTypeOption?.ExpiryType ?? OrderApplicability.GoodTillCancelled,
-                OrderExpirationTypeOption?.ExpiryDateTimeUtc));
+                OrderExpirationTypeOption?.ExpiryDateTimeUtc) { OrderSummaryPO = OrderSummaryPO });
             return new PlaceOrderV2ExecutionResult(response, response?.ExecutionResult ?? OrderV2ExecutionResult.Failed);
         }
 

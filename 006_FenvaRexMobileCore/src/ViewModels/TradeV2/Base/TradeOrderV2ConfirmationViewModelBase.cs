@@ -54,7 +54,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2.Base
         /// request.
         /// </summary>
         public bool ProcessingARequest { [MethodImpl(MethodImplOptions.NoInlining)] protected set; get; }
-        public FormattedText InfoFormattedText { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public FormattedText InfoFormattedText { [MethodImpl(MethodImplOptions.NoInlining)] get; private set; }
 
         #endregion
 
@@ -85,6 +85,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2.Base
         {
             base.Prepare(parameter);
             (OrderSummaryPO, TransactionType, Direction) = (parameter.OrderSummaryPO, parameter.TransactionType, parameter.Direction);
+            InfoFormattedText = GetInfoFormattedText();
         }
 
         /// <summary>

@@ -20,5 +20,10 @@ namespace FenvaRex.Mobile.Core.Actions.ActionsParameters.TradeV2.Interfaces
         OrderV2Type OrderType { get; }
 
         Guid TransactionId { get; }
+
+        /// <summary>
+        /// The order's summary the ticket showed (its confirmation shows it too).
+        /// </summary>
+        FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces.IOrderSummaryV2PO OrderSummaryPO { get; }
     }
 }
