@@ -14,6 +14,9 @@ using FenvaRex.Mobile.Core.ViewModels.Trade;
 using FenvaRex.Tests.MobileCore.ViewModels;
 using MvvmCross;
 using MvvmCross.Presenters;
+using MvvmCross.Commands;
+using FenvaRex.Mobile.Core.NavigationParams.Enums;
+using FenvaRex.Mobile.Core.ViewModels.Portfolio;
 
 namespace FenvaRex.Tests;
 
@@ -58,7 +61,8 @@ public class TradeConfirmationTests
         }
     }
 
-    /// <summary>A stop/limit order placed from the classic ticket opens the order confirmation on the order the server holds, at its level.</summary>
+    /// <summary>A stop/limit order placed from the classic ticket opens the order confirmation on the order the server holds, at its level;
+    /// its results open the portfolio's orders in place of the confirmation and the ticket.</summary>
     [Fact]
     public async Task OrderPlacedFromTheTicketOpensItsConfirmation()
     {
@@ -81,6 +85,13 @@ public class TradeConfirmationTests
             Assert.Equal(ticket.TransactionResponse.OrderId, confirmation.TransactionResult.OrderId);
             Assert.Equal((order.Level, order.Quantity), (confirmation.OrderPrice, confirmation.OrderInfo.Quantity));
             Assert.Same(confirmation.OrderInfo, Assert.Single(confirmation.Items.OfType<FenvaRex.Mobile.Core.Options.Interfaces.IOrderInfo>()));
+
+            // Its results are the portfolio's orders, opened over the root, the confirmation and the ticket gone.
+            await ((IMvxAsyncCommand)confirmation.ViewTransactionResultsCommand).ExecuteAsync();
+            for (var i = 0; i < 200 && view.Current is not PortfolioViewModel; i++) await Task.Delay(50);
+            Assert.Equal(PortfolioScreen.Orders, confirmation.ResultsScreen);
+            Assert.IsType<OrdersViewModel>(Assert.IsType<PortfolioViewModel>(view.Current).CurrentItem);
+            Assert.DoesNotContain(view.NavigationStacks.Single(), s => s is OrderConfirmationViewModel or TradeTicketViewModel);
         }
         finally
         {

@@ -121,10 +121,10 @@ namespace FenvaRex.Mobile.Core.Commands.Settings
                 SettingsMenuResourceNames.SETTINGS_MULTILINE_HIDE_ON_ORDER_MENU_ITEM_TEXT,
                 SettingsMenuResourceNames.SETTINGS_MULTILINE_HIDE_ON_ORDER_MENU_ITEM_DESCRIPTION));
 
-            // Order confirmation starts switched off when no preference has been stored yet.
+            // Order confirmation starts switched on when no preference has been stored yet, as the trade and order paths read it.
             items.Add(await CreateMultiLineSwitchItem(
                 PreferenceKeys.ClientTERMS_SHOW_ORDER_CONFIRM,
-                false,
+                true,
                 SettingsMenuResourceNames.SETTINGS_MULTILINE_SHOULD_ASK_FOR_CONFIRMATION_MENU_ITEM_TEXT,
                 SettingsMenuResourceNames.SETTINGS_MULTILINE_SHOULD_ASK_FOR_CONFIRMATION_MENU_ITEM_DESCRIPTION));
 

@@ -1,3 +1,4 @@
+using FenvaRex.Mobile.Core.Actions.Common.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.TradeConfirmation.Interfaces;
 using FenvaRex.Mobile.Core.Services.Device.Interfaces;
@@ -33,13 +34,16 @@ namespace FenvaRex.Mobile.Core.Commands.TradeConfirmation
         /// Device details used to pick how the results are presented.
         /// </summary>
         private readonly IDeviceInfoService _deviceInfoService;
+        private readonly IPopToRootAndNavigateToViewModelAction<PortfolioViewModel, IPortfolioPrepareParams> _popToRootAndNavigateToPortfolioAction;
 
         public ViewTransactionResultsCommandBuilder(
             IMvxNavigationService navigationService,
             INavigationInformationService navigationInformationService,
             IMvxViewModelLoader viewModelLoader,
-            IDeviceInfoService deviceInfoService)
+            IDeviceInfoService deviceInfoService,
+            IPopToRootAndNavigateToViewModelAction<PortfolioViewModel, IPortfolioPrepareParams> popToRootAndNavigateToPortfolioAction)
         {
+            _popToRootAndNavigateToPortfolioAction = popToRootAndNavigateToPortfolioAction;
             _navigationService = navigationService;
             _navigationInformationService = navigationInformationService;
             _viewModelLoader = viewModelLoader;
@@ -47,10 +51,10 @@ namespace FenvaRex.Mobile.Core.Commands.TradeConfirmation
         }
 
         /// <summary>
-        /// Opens the portfolio on the screen that shows the data context's results.
+        /// Closes the screens over the root (the confirmation and its ticket) and opens the portfolio on the screen that shows
+        /// the data context's results.
         /// </summary>
         protected override Task ExecuteCommandAction(CancellationToken cancellationToken = default) =>
-            _navigationService.Navigate<PortfolioViewModel, IPortfolioPrepareParams>(
-                new PortfolioPrepareParams(DataContext.ResultsScreen), cancellationToken: cancellationToken);
+            _popToRootAndNavigateToPortfolioAction.ExecuteGuarded(new PortfolioPrepareParams(DataContext.ResultsScreen), cancellationToken);
     }
 }

@@ -26,7 +26,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade.Base
 
 		public bool ShowTakeProfitStopLossOption => TakeProfitOption != null || StopLossOption != null;
 
-		public virtual PortfolioScreen ResultsScreen => PortfolioScreen.Positions;
+		public virtual PortfolioScreen ResultsScreen => typeof(TResult) == typeof(FenvaRex.Domain.Models.Interfaces.IOrder) ? PortfolioScreen.Orders : PortfolioScreen.Positions;
 
 		public bool IsDirty => IsSelectedOptionsChanged;
 
