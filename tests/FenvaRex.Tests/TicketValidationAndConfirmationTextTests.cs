@@ -29,6 +29,32 @@ namespace FenvaRex.Tests;
 /// <summary>Issue 23's validators, confirmation texts and add funds, through the ticket opened from a market row.</summary>
 public class TicketValidationAndConfirmationTextTests
 {
+    /// <summary>The ticket's size emptied after a simulated one shows no margin, and its order screen with no price says only that a
+    /// price is wanted (not that a missing price is above the maximum).</summary>
+    [Fact]
+    public async Task AnEmptiedSizeShowsNoMarginAndAnOrderWithNoPriceAsksForOne()
+    {
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var ticket = await TradeTicketTests.OpenTicketFromMarketRowAsync();
+            ticket.Quantity = 3;
+            await ticket.SimulateCommand.ExecuteAsync();
+            Assert.NotNull(ticket.MarginRequiredFormatted);
+
+            ticket.Quantity = null;
+            await ticket.SimulateCommand.ExecuteAsync();
+            ticket.TransactionGeneralType = TransactionGeneralType.Order;
+
+            Assert.Null(ticket.MarginRequiredFormatted);
+            Assert.Equal(["Enter a price above zero"], ticket.OrderViewModel.Errors.Where(e => e.PropertyName == "OrderPrice").Select(e => e.ErrorMessage));
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
     /// <summary>The confirmation asked before a ticket's order is placed shows the order's side, quantity, market and price, cut
     /// into the message's styled parts by the confirmation's localized text service.</summary>
     [Fact]

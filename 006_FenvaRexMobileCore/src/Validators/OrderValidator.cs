@@ -41,6 +41,7 @@ namespace FenvaRex.Mobile.Core.Validators
         {
             // A guaranteed order must have a price above the market spread, with the market's own
             // message, rather than just above zero.
+            // A missing price is not above the maximum: the rule before it reports it.
             When(p => p.IsGuaranteed, () =>
             {
                 RuleFor(p => p.OrderPrice, PriceErrorZeroValueId)
@@ -48,7 +49,7 @@ namespace FenvaRex.Mobile.Core.Validators
                     .WithMessage(_ => ((ITransactionProperties)properties).Market.PriceZeroMessage);
 
                 RuleFor(p => p.OrderPrice, PriceWrongValueId)
-                    .Must(p => p <= properties.MaximumPriceValue)
+                    .Must(p => p == null || p <= properties.MaximumPriceValue)
                     .WithDisplayName(() => localizationProvider.Get("PriceTooHighYMaximum", new KeyValuePair<string, decimal>("maximum", properties.MaximumPriceValue)));
             });
 
@@ -59,7 +60,7 @@ namespace FenvaRex.Mobile.Core.Validators
                     .WithDisplayName(() => localizationProvider.Get("PriceZero"));
 
                 RuleFor(p => p.OrderPrice, PriceWrongValueId)
-                    .Must(p => p <= properties.MaximumPriceValue)
+                    .Must(p => p == null || p <= properties.MaximumPriceValue)
                     .WithDisplayName(() => localizationProvider.Get("PriceTooHighYMaximum", new KeyValuePair<string, decimal>("maximum", properties.MaximumPriceValue)));
             });
         }

@@ -432,11 +432,17 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 
 		/// <summary>
 		/// Simulates the trade on the server and shows the margin it needs; "-" when it cannot be
-		/// simulated.
+		/// simulated, none with no size.
 		/// </summary>
 		private async Task SimulateAsync()
 		{
 			await _marketLoaded;
+			if (Market != null && !Quantity.HasValue)
+			{
+				_simulation = null;
+				MarginRequiredFormatted = null;
+				RaisePropertyChanged(nameof(RequiredMargin));
+			}
 			if (Market == null || !Quantity.HasValue)
 				return;
 
