@@ -116,7 +116,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
         public string PlaceOrderSuccessMessageTitle
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => string.Format(Translation.GetText(TranslationKeyIDs.PO_SUBMIT_TRADE_CRYPTO_SUCCESS_TEXT), _market.Name);
+            get => Translation.GetText(TranslationKeyIDs.PO_SUBMIT_TRADE_CRYPTO_SUCCESS_TEXT, _market.Name);
         }
 
         public PortfolioPrepareParams FinalScreen

@@ -19,7 +19,7 @@ namespace FenvaRex.Tests.MobileCore.TradeV2;
 public class CashEquityTradeV2Tests
 {
     /// <summary>Cara, a cash-equity user, gets the V2 ticket on the market and side, and asks to confirm her orders: the ticket's
-    /// market order (the order types' first, selected) waits on the confirmation screen (the order in words, its market and summary);
+    /// market order (the order types' first, selected; her limit order's expiry titled) waits on the confirmation screen (the order in words, its market and summary);
     /// closed without a submit, nothing is placed;
     /// submitted, the order goes under the order type's transaction id, its update is matched on the V2 orders' stream the log-in
     /// opened, it opens the position and the ticket goes to her portfolio.</summary>
@@ -44,6 +44,8 @@ public class CashEquityTradeV2Tests
             Assert.Equal((market.Id, TradeDirection.Buy), (ticket.Market.Id, ticket.SelectedDirection));
             var marketOrder = Assert.IsAssignableFrom<ITradeTicketCashEquityMarketOrderPO>(ticket.CurrentSegment);
             Assert.Equal(TransactionTypeWithDirectionV2.Buy, ticket.TransactionType);
+            // Her limit order's expiry option is titled.
+            Assert.Equal("Order expiry", ticket.TradeTicketOrderTypesPO.CollectionItems.OfType<ITradeTicketCashEquityLimitOrderPO>().First().OrderExpirationTypeOption.Title);
             ticket.TradeTicketOrderTypesPO.TransactionOrders.Bet = 3m;
             await Until(() => ticket.PlaceTradeTradeOrder.CanExecute);
 

@@ -76,7 +76,7 @@ namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.TradeV2
             var services = new TradeTicketCashEquityStopLimitOrderPOBase.StopLimitOrderServices(_placeStopLimitOrderV2Action, _updateStopLimitOrderV2Action,
                 _cancelStopLimitOrderV2Action, _requestV2SimulationStopLimitOrderAction, _orderSummaryFactory, _stopLimitCashEquityValidatorFactory.Create(null));
             var orderPO = new TradeTicketCashEquityStopOrderPO(_localizationProvider["Stop"], false, new CashEquityOrderSummaryV2PO(_orderSummaryFactory.Create(), false), services,
-                _orderExpirationTypeOptionFactory.CreateWithCancelledAndTimeOptions(OrderApplicability.GoodTillCancelled, null, null, true, market.IsDMA));
+                _orderExpirationTypeOptionFactory.CreateWithCancelledAndTimeOptions(OrderApplicability.GoodTillCancelled, "GoodTillCanceledOrTime", null, true, market.IsDMA));
             orderPO.Initialize(market.PriceDecimalPlaces ?? 0, market.QuantityDecimalPlaces);
             return orderPO;
         }
