@@ -19,6 +19,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
     using FenvaRex.Mobile.Core.ViewModels.Base;
     using FenvaRex.Mobile.Core.ViewModels.Interfaces;
     using SOLRIRO.Shared.Abstractions.Interfaces;
+    using SOLRIRO.Shared.Abstractions.Popup;
     using FenvaRex.Domain.Models.Enums;
     using FenvaRex.Mobile.Core.Common;
     using FenvaRex.Mobile.Core.Enums;
@@ -138,7 +139,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
                             // The current user is cleared after that.
                             if (User?.CurrentTradingAccount?.TradingAccountStatus == TradingAccountStatus.Closed)
                             {
-                                await DialogService.ShowDialog(DialogBuilder.Builder.AddMessage(LocalizationProvider["AccountSuspendedDialogMessage"]).AddFirstButton(LocalizationProvider["Ok"]).Create());
+                                await Navigate(PopupMessageDictionary.SuspendedForNonPaymentMinimalRequired);
                                 await _logOutAction.ExecuteGuarded(LogOutMode.None);
                                 _userRepository.ClearUser();
 
@@ -178,7 +179,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
                 {
                     if (User?.CurrentTradingAccount?.TradingAccountStatus == TradingAccountStatus.Closed)
                     {
-                        await DialogService.ShowDialog(DialogBuilder.Builder.AddMessage(LocalizationProvider["AccountSuspendedDialogMessage"]).AddFirstButton(LocalizationProvider["Ok"]).Create());
+                        await Navigate(PopupMessageDictionary.SuspendedForNonPaymentMinimalRequired);
                         await _logOutAction.ExecuteGuarded(LogOutMode.None);
                         _userRepository.ClearUser();
 
@@ -254,6 +255,12 @@ namespace FenvaRex.Mobile.Core.ViewModels
             // current user.
             ClientFinancialOverviewHeaderPO = _headerPOFactory.OpenPositionsProfitOrLossPO(User?.AccountInformation?.ClientAccountCurrency);
         }
+
+        /// <summary>
+        /// Opens the popup as a dialog with its title, message and button, and ends when it closes.
+        /// </summary>
+        private Task Navigate(PopupMessage popup) =>
+            DialogService.ShowDialog(DialogBuilder.Builder.AddTitle(LocalizationProvider[popup.TitleKey]).AddMessage(LocalizationProvider[popup.MessageKey]).AddFirstButton(LocalizationProvider[popup.ButtonKey]).Create());
 
         #endregion
     }

@@ -1,6 +1,7 @@
 using FenvaRex.Mobile.Core.Actions.Common.Interfaces;
 using FenvaRex.Mobile.Core.Commands.ApplyForAccount.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
+using FenvaRex.Mobile.Core.Localization;
 using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.ApplyForAccount.Interfaces;
@@ -27,6 +28,6 @@ namespace FenvaRex.Mobile.Core.Commands.ApplyForAccount
         protected override bool ShouldNotifyAboutLongOperation => false;
 
         protected override Task ExecuteCommandAction(CancellationToken cancellationToken = default) =>
-            _navigateToViewModelAction.ExecuteGuarded(new OpenAccountTypePrepareParam { IsLiveAccount = true }, cancellationToken);
+            _navigateToViewModelAction.ExecuteGuarded(new OpenAccountTypePrepareParam { IsLiveAccount = true, Title = AppResources.OpenAStandardAccount }, cancellationToken);
     }
 }

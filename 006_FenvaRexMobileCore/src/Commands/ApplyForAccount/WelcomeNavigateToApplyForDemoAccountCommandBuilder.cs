@@ -13,11 +13,12 @@ using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 namespace FenvaRex.Mobile.Core.Commands.ApplyForAccount
 {
     /// <summary>
-    /// Welcome-screen entry point for the demo account application. It adds nothing of its own, so
-    /// navigation and any checks come entirely from NavigateToApplyForAccountCommandBuilderBase.
+    /// Welcome-screen entry point for the demo account application: it opens the demo account types.
     /// </summary>
     public class WelcomeNavigateToApplyForDemoAccountCommandBuilder : NavigateToApplyForAccountCommandBuilderBase, IWelcomeNavigateToApplyForDemoAccountCommandBuilder
     {
+        private readonly INavigateToDemoAccountTypesViewModelCommandBuilder _navigateToDemoAccountTypesViewModelCommandBuilder;
+
         public WelcomeNavigateToApplyForDemoAccountCommandBuilder(IBrandInfoProvider brandInfoProvider,
                                                                   IDialogService dialogService,
                                                                   IDeviceInfoService deviceInfoService,
@@ -37,15 +38,13 @@ namespace FenvaRex.Mobile.Core.Commands.ApplyForAccount
                    navigateToDemoAccountTypesViewModelCommandBuilder,
                    navigationService)
         {
+            _navigateToDemoAccountTypesViewModelCommandBuilder = navigateToDemoAccountTypesViewModelCommandBuilder;
         }
 
         /// <summary>
-        /// Forwards straight to the base logic; the override only keeps a place for demo-specific
-        /// steps.
+        /// Opens the demo account types rather than the account options.
         /// </summary>
-        protected override async Task ExecuteCommandAction(CancellationToken cancellationToken = default)
-        {
-            await base.ExecuteCommandAction(cancellationToken);
-        }
+        protected override Task ExecuteCommandAction(CancellationToken cancellationToken = default) =>
+            _navigateToDemoAccountTypesViewModelCommandBuilder.BuildCommand().ExecuteAsync();
     }
 }

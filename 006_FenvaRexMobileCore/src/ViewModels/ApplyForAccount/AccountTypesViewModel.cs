@@ -75,7 +75,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.ApplyForAccount
 
             // The command parameter is passed on as a string; the service opens the selected
             // account type's link whatever it is.
-            StartApplicationCommand = new MvxCommand<object>(async s => { await StartApplicationExecute(s as string); });
+            StartApplicationCommand = this.ToMvxCommand(async s => { await StartApplicationExecute(s as string); });
         }
 
         #endregion

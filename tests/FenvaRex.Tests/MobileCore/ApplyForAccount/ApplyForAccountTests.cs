@@ -5,8 +5,11 @@ using FenvaRex.Domain.Models.WebLinks.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Host;
 using FenvaRex.Mobile.Core.ViewModels.ApplyForAccount;
+using FenvaRex.Mobile.Core.ViewModels;
 using FenvaRex.Mobile.Core.ViewModels.LogIn;
 using MvvmCross;
+using MvvmCross.Commands;
+using MvvmCross.Navigation;
 
 namespace FenvaRex.Tests.MobileCore.ApplyForAccount;
 
@@ -23,17 +26,35 @@ public class ApplyForAccountTests
         await Mvx.IoCProvider.Resolve<LoginViewModel>().NavigateToApplyForAccountCommand.ExecuteAsync();
         var options = Assert.IsType<AccountOptionsViewModel>(view.Current);
         Assert.Equal(["OpenAStandardAccount", "OpenADemoAccount"], options.AccountOptions.Select(o => o.TitleTranslationKey));
+        Assert.Equal(["Open account", "Try demo"], options.AccountOptions.Select(o => o.TranslatedButtonTitle));
 
         options.AccountOptions[0].ButtonClickCommand.Execute(null);
         for (var i = 0; i < 100 && view.Current is not AccountTypesViewModel; i++) await Task.Delay(50);
         var types = Assert.IsType<AccountTypesViewModel>(view.Current);
-        Assert.True(types.IsLiveAccount);
+        Assert.Equal((true, "Open a standard account"), (types.IsLiveAccount, types.Title));
         var live = Assert.Single(types.AccountTypes);
 
         types.AccountTypeSelectedCommand.Execute(live);
         types.StartApplicationCommand.Execute(null);
         for (var i = 0; i < 100 && !output.ToString().Contains("(browser)"); i++) await Task.Delay(50);
         Assert.Contains("(browser) http://127.0.0.1:5050/apply/live", output.ToString());
+    }
+
+    /// <summary>The welcome's demo button opens the demo account types; their "Open" with no type picked is reported, not thrown,
+    /// and the screen stays.</summary>
+    [Fact]
+    public async Task TheWelcomesDemoButtonOpensTheDemoAccountTypes()
+    {
+        var view = new ConsoleView(TextWriter.Null);
+        HostStart.Start(view);
+        await Mvx.IoCProvider.Resolve<IMvxNavigationService>().Navigate<WelcomeViewModel>();
+
+        await Assert.IsType<WelcomeViewModel>(view.Current).NavigateToCreateDemoAccount.ExecuteAsync();
+        var types = Assert.IsType<AccountTypesViewModel>(view.Current);
+        Assert.Equal((false, "Open a demo account"), (types.IsLiveAccount, types.Title));
+
+        await ((IMvxAsyncCommand<object>)types.StartApplicationCommand).ExecuteAsync(null);
+        Assert.Same(types, view.Current);
     }
 
     /// <summary>A brand with more than one demo account type offers no single demo option: only the live one.</summary>

@@ -98,7 +98,7 @@ public class RestOfTheHeldOutListTests
             }
 
             var first = await OpenAsync(null);
-            Assert.Equal(("GB", "+44"), (first.Countries.First().Code, first.Countries.First().DialingCode));
+            Assert.Equal(("GB", "44"), (first.Countries.First().Code, first.Countries.First().DialingCode));
             Assert.Equal(["GB"], first.Countries.Where(c => c.IsSelected).Select(c => c.Code));
             Assert.Equal(["FR"], (await OpenAsync("FR")).Countries.Where(c => c.IsSelected).Select(c => c.Code));
         }

@@ -480,6 +480,12 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
         protected Task CiCatchAsync(string name, Func<Task> step) => ExceptionGuard.Guard(this, step);
 
         /// <summary>
+        /// An async command whose run goes under the exception guard, so a failure is reported instead of escaping.
+        /// </summary>
+        protected IMvxCommand ToMvxCommand(Func<object, Task> execute) =>
+            new MvxAsyncCommand<object>(parameter => CiCatchAsync(nameof(ToMvxCommand), () => execute(parameter)));
+
+        /// <summary>
         /// A reload in place lets go of what this view model owns, as when its view is destroyed.
         /// </summary>
         public void AutoClearOnForceClosedAppReload() => ViewDestroy();
