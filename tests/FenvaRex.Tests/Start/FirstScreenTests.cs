@@ -58,7 +58,7 @@ public class FirstScreenTests
         }
     }
 
-    /// <summary>First-time set-up on: its tooltips step (container-built, with the tooltip command builders) shows; skipping hides the tooltips and ends the set-up, enabling on a second run shows them again.</summary>
+    /// <summary>First-time set-up on: its tooltips step (container-built, with the tooltip command builders) shows; skipping hides the tooltips (the settings offer to show them) and ends the set-up, enabling on a second run shows them again.</summary>
     [Fact]
     public async Task TooltipsSetUpStepSkipsOrEnablesTheTooltipsAndEndsTheSetUp()
     {
@@ -76,7 +76,12 @@ public class FirstScreenTests
                 var started = setUp.Start();
                 await answer(Assert.IsType<PlatformTooltipsSetUpViewModel>(view.Current)).ExecuteAsync();
                 Assert.True(started.IsCompletedSuccessfully);
-                return Mvx.IoCProvider.Resolve<IStorage>().GetValueOrDefault<bool>("SpotlightsHidden");
+                // The settings' watchlist-tips row offers to show the tips while they are hidden.
+                var settings = await MobileCore.AppSettings.SettingsTests.OpenSettingsFromTheAccountTabAsync(view);
+                var tips = settings.SectionItems.SelectMany(section => section.MenuItems).OfType<FenvaRex.Mobile.Core.PresentationObjects.Menu.MenuItemPO>()
+                    .Single(item => item.Tag?.EndsWith("_WATCHLIST_TOOLTIPS") == true);
+                await settings.CloseCommand.ExecuteAsync();
+                return tips.Text == "Show watchlist tips";
             }
 
             Assert.True(await TooltipsHiddenAfter(step => step.SkipForNowCommand));

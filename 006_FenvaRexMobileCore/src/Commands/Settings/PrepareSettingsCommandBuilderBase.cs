@@ -215,10 +215,10 @@ namespace FenvaRex.Mobile.Core.Commands.Settings
             items.Add(await CreateShowFind24StatisticsSwitchItem());
             items.Add(await CreateShowPerformanceDataSwitchItem());
 
-            // The link offers the opposite of the current state. While tooltips are suppressed it
+            // The link offers the opposite of the current state. While tooltips are hidden it
             // offers to show them, otherwise it offers to hide them.
             items.Add(CreateAlwaysActionLink(
-                _interestingItemsRepository.IsToolTipSuppressed
+                _spotlightInteractor.AreAllHidden
                     ? SettingsMenuResourceNames.SETTINGS_ACTION_SHOW_WATCHLIST_TOOLTIPS
                     : SettingsMenuResourceNames.SETTINGS_ACTION_HIDE_WATCHLIST_TOOLTIPS,
                 ExecutionContext));
@@ -433,12 +433,13 @@ namespace FenvaRex.Mobile.Core.Commands.Settings
         private async Task<IMenuSwitchItemPO> CreateBiometricAuthItem()
         {
             // Positional arguments: preference key, default value off, text, and
-            // shouldUseToggleState false.
+            // shouldUseToggleState false; unset, the preference falls back to the device's biometric setting.
             var defaultSwitchItem = await CreateDefaultSwitchItem(
                 PreferenceKeys.ClientSecurity_Biometric_Auth,
                 false,
                 SettingsMenuResourceNames.SETTINGS_SWITCH_USE_BIOMETRIC_MENU_ITEM_TEXT,
                 false,
+                getDefaultValueAsync: () => Task.FromResult(UserRepository.BiometricEnabled),
                 onSwitchItemPOValueChanged: TryToggleBiometricAuthItem);
             _biometricAuthItem = defaultSwitchItem;
             return defaultSwitchItem;

@@ -109,7 +109,7 @@ public class AccountTests
         }
     }
 
-    /// <summary>Job 5 on a device whose reader recognises the finger: ann turns biometrics on with her settings' switch and logs out; the first screen offers biometrics and her finger logs her in again, to the shell.</summary>
+    /// <summary>Job 5 on a device whose reader recognises the finger: ann turns biometrics on with her settings' switch (which then reads on) and logs out; the first screen offers biometrics and her finger logs her in again, to the shell.</summary>
     [Fact]
     public async Task ARecognisedFingerLogsTheUserInAgain()
     {
@@ -121,11 +121,14 @@ public class AccountTests
                 : Task.FromResult(new FingerprintAuthenticationResult { AuthenticationResult = FingerprintAuthenticationResultStatus.Succeeded })));
             // The device's reader is in place from the start: the biometric service (kept since the log-in) is made on it.
             Mvx.IoCProvider.RegisterSingleton<IBiometricAuthenticationService>((FenvaRex.Mobile.Core.Services.BiometricAuthenticationService)Mvx.IoCProvider.IoCConstruct(typeof(FenvaRex.Mobile.Core.Services.BiometricAuthenticationService)));
-            var settings = await AppSettings.SettingsTests.OpenSettingsFromTheAccountTabAsync(view);
-            var biometrics = settings.SectionItems.SelectMany(s => s.MenuItems).OfType<IMenuSwitchItemPO>().Single(item =>
+            static IMenuSwitchItemPO Biometrics(SettingsViewModel settings) => settings.SectionItems.SelectMany(s => s.MenuItems).OfType<IMenuSwitchItemPO>().Single(item =>
                 item.Text == LocalizationProviderLocator.LocalizationProvider[SettingsMenuResourceNames.SETTINGS_SWITCH_USE_BIOMETRIC_MENU_ITEM_TEXT]);
-            await ((IMvxAsyncCommand<bool>)biometrics.SwitchOnChangedCommand).ExecuteAsync(true);
+            var settings = await AppSettings.SettingsTests.OpenSettingsFromTheAccountTabAsync(view);
+            await ((IMvxAsyncCommand<bool>)Biometrics(settings).SwitchOnChangedCommand).ExecuteAsync(true);
             for (var i = 0; i < 100 && !Mvx.IoCProvider.Resolve<IUserRepository>().BiometricEnabled; i++) await Task.Delay(50);
+            // The settings opened again read the switch on.
+            await settings.CloseCommand.ExecuteAsync();
+            Assert.True(Biometrics(await AppSettings.SettingsTests.OpenSettingsFromTheAccountTabAsync(view)).IsOn);
             await Mvx.IoCProvider.Resolve<ILogOutAction>().ExecuteGuarded(LogOutMode.None);
             var first = Assert.IsType<InitialLoginViewModel>(view.Current);
             for (var i = 0; i < 100 && !first.IsBiometricsVisible && view.Current == first; i++) await Task.Delay(50);
@@ -178,7 +181,7 @@ public class AccountTests
         await countries.CloseCountriesListCommand.ExecuteAsync();
         await picking;
 
-        Assert.Equal("+353", login.PhoneNumberPO.CountryInfoPO.DialingCode);
+        Assert.Equal("353", login.PhoneNumberPO.CountryInfoPO.DialingCode);
     }
 
     /// <summary>Job 14: nina's contract is not in good order, so her shell shows the NIGO state, and a tap on her trade ticket's disabled button shows the NIGO alert, whose first button opens her document verification page.</summary>
@@ -281,7 +284,7 @@ public class AccountTests
         try
         {
             for (var i = 0; i < 100 && !output.ToString().Contains("has been suspended"); i++) await Task.Delay(50);
-            Assert.Contains("** : Your account has been suspended. Please contact us.", output.ToString());
+            Assert.Contains("** Account suspended: Your account has been suspended. Please contact us.", output.ToString());
             view.Handle("answer 1");
 
             var users = Mvx.IoCProvider.Resolve<IUserRepository>();

@@ -8,5 +8,10 @@ namespace SOLRIRO.Spotlight.Services
         void HideAll();
 
         void UnhideAll();
+
+        /// <summary>
+        /// Whether the tours are hidden, as HideAll and UnhideAll last left them.
+        /// </summary>
+        bool AreAllHidden { get; }
     }
 }

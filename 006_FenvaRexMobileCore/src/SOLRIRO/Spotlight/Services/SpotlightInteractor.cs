@@ -18,5 +18,7 @@ namespace SOLRIRO.Spotlight.Services
         public void HideAll() => _storage.AddOrUpdateValue(SpotlightsHiddenKey, true);
 
         public void UnhideAll() => _storage.AddOrUpdateValue(SpotlightsHiddenKey, false);
+
+        public bool AreAllHidden => _storage.GetValueOrDefault<bool>(SpotlightsHiddenKey);
     }
 }
