@@ -17,8 +17,8 @@ using SOLRIRO.FenvaRex.Common.Extensions;
 namespace FenvaRex.Domain.Models
 {
     /// <summary>
-    /// Read model for the signed-in user. Most values come from the first trading account and the
-    /// client account it points to, so the list order decides which account counts as current.
+    /// Read model for the signed-in user. Most values come from the current trading account (the
+    /// selected one, else the first) and the client account it points to.
     /// </summary>
     internal class UserAccountInformation : IUserAccountInformation
     {
@@ -86,12 +86,12 @@ namespace FenvaRex.Domain.Models
             get
             {
                 // An empty or null list gives null instead of throwing, so callers must handle a
-                // missing current account; the first entry in the list is taken as the current
-                // one.
+                // missing current account; the account the trading accounts service has selected (a
+                // switch's) is the current one, else the first entry in the list.
                 if (tradingAccounts.IsNullOrEmpty())
                     return null;
 
-                return tradingAccounts.First();
+                return tradingAccounts.FirstOrDefault(account => account.TradingAccountId == _tradingAccountsService?.SelectedTradingAccountId) ?? tradingAccounts.First();
             }
         }
 

@@ -665,7 +665,10 @@ public static class RestApi
         return dto;
     }
 
-    private static T AccountInformation<T>(User user, TradingState state) where T : AccountInformationResponseDTO, new() => new()
+    /// <summary>
+    /// The user's account information; a linked account's own links lead back to the logged-on user only (the session's).
+    /// </summary>
+    private static T AccountInformation<T>(User user, TradingState state, User loggedOn = null) where T : AccountInformationResponseDTO, new() => new()
     {
         LegalParties = [new LegalPartiesDTO { PartyId = user.ClientAccountId, PersonalEmailAddress = user.Email, IsPiisProvided = !user.PiiDue }],
         AccountHolders = [],
@@ -682,9 +685,9 @@ public static class RestApi
         AccountOperators = [new AccountOperatorDTO { AccountOperatorId = 1, Is2FaEnabledAo = user.TwoFactor || user.TwoFactorRequired, DaysUntilExpiryForDemo = user.Demo ? 30 : 0 }],
         Contracts = [new ContractDTO { ContractId = user.ClientAccountId, IsNIGO = user.Nigo, ClientAccountId = user.ClientAccountId, ContractType = user.Demo ? 1 : 0 }],
         Restrictions = [],
-        LinkedClientAccounts = user.Linked.Select(name => state.FindUser(name)).Select(linked =>
+        LinkedClientAccounts = state.LinkedUsers(user).Where(linked => loggedOn == null || linked == loggedOn && user != loggedOn).Select(linked =>
         {
-            var account = AccountInformation<LinkedAccountInformationResponseDTO>(linked, state);
+            var account = AccountInformation<LinkedAccountInformationResponseDTO>(linked, state, loggedOn ?? user);
             account.LogonUser = new LogonUserDTO { LogonUserName = linked.UserName };
             return (LinkedAccountInformationResponseDTO)account;
         }).ToList()

@@ -31,7 +31,7 @@ public class User
     /// <summary>Owes the source of funds: an anti-money-laundering message is due.</summary>
     public bool AmlDue;
     public List<TradingAccount> TradingAccounts = [];
-    /// <summary>The users whose client accounts are linked to this one (reached on its log-on).</summary>
+    /// <summary>The users whose client accounts are linked to this one (reached on its log-on, and reaching it on theirs).</summary>
     public List<string> Linked = [];
     public Dictionary<string, string> Preferences = new();
     /// <summary>The push tokens registered per device id.</summary>
@@ -105,6 +105,12 @@ public partial class TradingState
     public User FindUser(string userName)
     {
         lock (_lock) return _users.FirstOrDefault(u => string.Equals(u.UserName, userName, StringComparison.OrdinalIgnoreCase));
+    }
+
+    /// <summary>The users whose client accounts are linked to the user's, either way round: a link joins both accounts.</summary>
+    public List<User> LinkedUsers(User user)
+    {
+        lock (_lock) return _users.Where(u => user.Linked.Contains(u.UserName, StringComparer.OrdinalIgnoreCase) || u.Linked.Contains(user.UserName, StringComparer.OrdinalIgnoreCase)).ToList();
     }
 
     /// <summary>The user of a session the REST calls carry in their Session and UserName headers.</summary>

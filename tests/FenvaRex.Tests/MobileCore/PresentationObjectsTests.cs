@@ -56,11 +56,11 @@ public class PresentationObjectsTests
     {
         var single = new AccountSwitcherPO(null, new Accounts(Account("Spread", "S1", true)), null);
         await single.UpdateAllProperties();
-        Assert.Equal(("Spread /   S1", false), (single.Text, single.ExpandEnabled));
+        Assert.Equal(("Spread / S1", false), (single.Text, single.ExpandEnabled));
 
         var two = new AccountSwitcherPO(null, new Accounts(Account("Spread", "S1", false), Account("CFD", "C1", true)), null);
         await two.UpdateAllProperties();
-        Assert.Equal(("CFD /   C1", true), (two.Text, two.ExpandEnabled));
+        Assert.Equal(("CFD / C1", true), (two.Text, two.ExpandEnabled));
     }
 
     [Fact]

@@ -73,8 +73,12 @@ namespace FenvaRex.Mobile.Core.ViewModels.Menu
             IActiveViewModelsService activeViewModelsService)
         {
             // Opening the account list only shows the switch-account dialog; the actual switch is
-            // left to the handle-switch-account action.
-            OpenAccountListCommand = new MvxAsyncCommand(async () => await handleSwitchAccountAction.ShowSwitchAccountDialog());
+            // left to the handle-switch-account action, and the menu then follows the account.
+            OpenAccountListCommand = new MvxAsyncCommand(async () =>
+            {
+                await handleSwitchAccountAction.ShowSwitchAccountDialog();
+                await OnAccountSwitched(null);
+            });
 
             AccountSwitcherPO = accountSwitcherPO;
             accountSwitcherPO.UpdateAllProperties().FireAndForget();

@@ -331,7 +331,8 @@ public class AccountTests
     }
 
     /// <summary>Job 12 from the Account tab: its switcher names ann's account and can expand; its list has a row per trading account (ann's CFD one
-    /// selected) and an add-account button; picking her spread-bet account, then the linked one, puts the user on each.</summary>
+    /// selected) and an add-account button; picking her spread-bet account, then the linked one, then her CFD one from the linked one's list,
+    /// puts the user on each, and the switcher names it.</summary>
     [Fact]
     public async Task TheAccountSwitcherSwitchesToAnnsSpreadBetAccountAndToTheLinkedOne()
     {
@@ -340,7 +341,7 @@ public class AccountTests
         {
             var menu = (MenuViewModel)Mvx.IoCProvider.IoCConstruct(typeof(MenuViewModel));
             for (var i = 0; i < 100 && !menu.AccountSwitcherPO.ExpandEnabled; i++) await Task.Delay(50);
-            Assert.Equal((true, "CFD live /   LV7001011"), (menu.AccountSwitcherPO.ExpandEnabled, menu.AccountSwitcherPO.Text));
+            Assert.Equal((true, "CFD live / LV7001011"), (menu.AccountSwitcherPO.ExpandEnabled, menu.AccountSwitcherPO.Text));
             async Task<LinkedAccountsViewModel> Pick(int row)
             {
                 var switching = menu.OpenAccountListCommand.ExecuteAsync();
@@ -353,6 +354,10 @@ public class AccountTests
             var screen = await Pick(1);
             Assert.Equal([(7001011, true), (7001012, false), (7001031, false)], screen.LinkedAccounts.Select(a => (a.TradingAccountId, a.IsSelected)));
             Assert.Equal(7001012, Mvx.IoCProvider.Resolve<ITradingAccountsService>().SelectedTradingAccountId);
+            // The switched account is the current one, which the switcher names.
+            for (var i = 0; i < 100 && !menu.AccountSwitcherPO.Text.StartsWith("Spread"); i++) await Task.Delay(50);
+            Assert.Equal((7001012, "Spread Betting live / LV7001012"),
+                (Mvx.IoCProvider.Resolve<IUserRepository>().GetUser().CurrentTradingAccount.TradingAccountId, menu.AccountSwitcherPO.Text));
             // Under several accounts, the small add-account button opens the promotions page.
             Assert.True(screen.ShowAddAccountButtonForMoreAccounts);
             await screen.AddLiveAccountCommand.ExecuteAsync();
@@ -361,6 +366,11 @@ public class AccountTests
             await Pick(2);
             var users = Mvx.IoCProvider.Resolve<IUserRepository>();
             Assert.Equal((700103, "ann"), (users.GetClientAccountId(), users.GetUser().Username));
+            // The linked account's list leads back to ann's own accounts.
+            screen = await Pick(1);
+            Assert.Equal([(7001031, true), (7001011, false), (7001012, false)], screen.LinkedAccounts.Select(a => (a.TradingAccountId, a.IsSelected)));
+            for (var i = 0; i < 100 && !menu.AccountSwitcherPO.Text.EndsWith("7001011"); i++) await Task.Delay(50);
+            Assert.Equal((700101, "CFD live / LV7001011"), (users.GetClientAccountId(), menu.AccountSwitcherPO.Text));
         }
         finally
         {

@@ -45,12 +45,12 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Settings.Account
             _tradingAccountStatus = tradingAccountStatus;
             _tradingAccountName = tradingAccountName;
 
-            // Each code gets a leading space, so codes A and B become " A B". An empty list gives
+            // The codes are joined by a space, so codes A and B become "A B". An empty list gives
             // an empty string. A null list throws.
-            var tradingCodes = tradingAccountCodes.Aggregate(string.Empty, (current, code) => current + " " + code);
-            // When the joined text does not already contain " / ", the separator and a space are
-            // prefixed. For example, " A B" becomes " /  A B", with two spaces.
-            _formattedTradingAccountCodes = tradingCodes.Contains(SectionsSeparator) ? tradingCodes : $"{string.Empty}{SectionsSeparator} {tradingCodes}";
+            var tradingCodes = string.Join(" ", tradingAccountCodes);
+            // When the joined text does not already contain " / ", the separator is prefixed. For
+            // example, "A B" becomes " / A B".
+            _formattedTradingAccountCodes = tradingCodes.Contains(SectionsSeparator) ? tradingCodes : $"{SectionsSeparator}{tradingCodes}";
             // Codes are joined with no separator, so A and B give "AB".
             _concatenatedTradingAccountCodes = string.Join(string.Empty, tradingAccountCodes);
 
