@@ -68,7 +68,7 @@ namespace FenvaRex.Domain.Adapter.Listeners
 
     #region public methods
     [MethodImpl( MethodImplOptions.NoInlining )]
-    public void AddChangesListener( IDraleliaChangeListener listener )
+    public virtual void AddChangesListener( IDraleliaChangeListener listener )
     {
       _changesListeners.Add( listener );
 

@@ -7,6 +7,7 @@ using FenvaRex.Domain.Interfaces.SubscriptionsManagers;
 using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Models.Subscriptions.Interfaces;
+using FenvaRex.Domain.Listeners.Interfaces;
 using FenvaRex.Domain.Processors.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
 
@@ -31,6 +32,18 @@ namespace FenvaRex.Domain.Adapter.Listeners
         }
 
         protected override IOrdersV2Subscription CreateSubscription() => _subscriptionFactory.Create(_ordersV2SubscriptionManager);
+
+        /// <summary>
+        /// A listener added again (the log-in's, an account switch's) hands the kept subscription to the manager, which
+        /// moves it to the current account's stream.
+        /// </summary>
+        public override void AddChangesListener(IDraleliaChangeListener listener)
+        {
+            var kept = Subscription;
+            base.AddChangesListener(listener);
+            if (kept != null)
+                _ordersV2SubscriptionManager.Subscribe(kept);
+        }
 
         protected override string GetId(OrderV2Change change) => change.OrderId.ToString();
 

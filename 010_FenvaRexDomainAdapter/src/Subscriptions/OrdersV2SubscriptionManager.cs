@@ -50,6 +50,20 @@ namespace FenvaRex.Domain.Adapter.Subscriptions
             _userRepository = userRepository;
         }
 
+        /// <summary>
+        /// The stream follows the current account: one kept for another account is dropped first, and a subscription
+        /// already on the current account's stream stays as it is.
+        /// </summary>
+        public override void Subscribe(IOrdersV2Subscription entity)
+        {
+            if (Subscriptions.TryGetValue(entity, out var kept)
+                && ((IClientAccountLsTableSubscriptionData)kept.LSTableSubscriptionData).ClientAccountId != _userRepository.GetUser().CurrentTradingAccount.ClientAccountId)
+                UnsubscribeAll();
+            else if (kept?.SubscribedEntities.Contains(entity) == true)
+                return;
+            base.Subscribe(entity);
+        }
+
         protected override ILsTableSubscriptionData CreateLsTableSubscriptionData(IOrdersV2Subscription subscription) =>
             _ordersV2LsTableSubscriptionDataFactory.Create(_userRepository.GetUser().CurrentTradingAccount.ClientAccountId,
                 dto => ValueUpdated(subscription, dto));

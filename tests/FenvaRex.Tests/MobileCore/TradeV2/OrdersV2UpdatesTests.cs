@@ -71,6 +71,39 @@ public class OrdersV2UpdatesTests
         }
     }
 
+    /// <summary>The V2 orders' stream follows the user: after ann's log-out, cara's cancelled order is told to her.</summary>
+    [Fact]
+    public async Task AfterALogOutTheNextUsersOrdersAreStreamed()
+    {
+        var (server, url, state) = await StreamingTests.StartServerAsync();
+        try
+        {
+            var view = await CashEquityTradeV2Tests.LogInAsync(url, "ann", "ann-pass-1");
+            var orders = Mvx.IoCProvider.Resolve<FenvaRex.Domain.Processors.Interfaces.IOrdersV2DraleliaUpdatesListenerProcessor>();
+            await Until(() => orders.ShouldReactOnUpdates);
+            await Mvx.IoCProvider.Resolve<FenvaRex.Mobile.Core.Actions.Logout.Interfaces.ILogOutAction>().ExecuteGuarded(FenvaRex.Mobile.Core.Enums.LogOutMode.None);
+            view.Run(new StringReader("run GoToLoginCommand\nset Username cara\nset Password cara-pass-1\nrun LogInCommand"));
+            await Until(() => view.Current is FenvaRex.Mobile.Core.ViewModels.ShellViewModel);
+
+            var cara = state.FindUser("cara");
+            var notices = 0;
+            var token = Mvx.IoCProvider.Resolve<IMvxMessenger>().Subscribe<SnackbarMessage>(m => { if (m.SnackbarKey == "SnackbarTokenOrderCanceled") Interlocked.Increment(ref notices); });
+            // Her stream opens a few seconds after her shell shows: an order is cancelled each second until one is told.
+            for (var i = 0; i < 30 && notices == 0; i++)
+            {
+                var order = state.PlaceOrder(cara, cara.TradingAccounts[0].TradingAccountId, state.Prices.First().Market.Id, true, OrderV2Type.Limit, 1, 0.5m, null, Guid.NewGuid());
+                state.CancelOrder(cara, order.OrderId, Guid.NewGuid());
+                await Task.Delay(1000);
+            }
+            Assert.NotEqual(0, notices);
+            token.Dispose();
+        }
+        finally
+        {
+            await server.StopAsync();
+        }
+    }
+
     private static async Task Until(Func<bool> condition)
     {
         for (var i = 0; i < 200 && !condition(); i++)
