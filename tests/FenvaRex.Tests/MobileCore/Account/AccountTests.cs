@@ -109,7 +109,7 @@ public class AccountTests
         }
     }
 
-    /// <summary>Job 5 on a device whose reader recognises the finger: ann turns biometrics on with her settings' switch and logs out; the first screen offers biometrics and her finger logs her in again, to the shell.</summary>
+    /// <summary>Job 5 on a device whose reader recognises the finger: ann turns biometrics on with her settings' switch (which then reads on) and logs out; the first screen offers biometrics and her finger logs her in again, to the shell.</summary>
     [Fact]
     public async Task ARecognisedFingerLogsTheUserInAgain()
     {
@@ -121,11 +121,14 @@ public class AccountTests
                 : Task.FromResult(new FingerprintAuthenticationResult { AuthenticationResult = FingerprintAuthenticationResultStatus.Succeeded })));
             // The device's reader is in place from the start: the biometric service (kept since the log-in) is made on it.
             Mvx.IoCProvider.RegisterSingleton<IBiometricAuthenticationService>((FenvaRex.Mobile.Core.Services.BiometricAuthenticationService)Mvx.IoCProvider.IoCConstruct(typeof(FenvaRex.Mobile.Core.Services.BiometricAuthenticationService)));
-            var settings = await AppSettings.SettingsTests.OpenSettingsFromTheAccountTabAsync(view);
-            var biometrics = settings.SectionItems.SelectMany(s => s.MenuItems).OfType<IMenuSwitchItemPO>().Single(item =>
+            static IMenuSwitchItemPO Biometrics(SettingsViewModel settings) => settings.SectionItems.SelectMany(s => s.MenuItems).OfType<IMenuSwitchItemPO>().Single(item =>
                 item.Text == LocalizationProviderLocator.LocalizationProvider[SettingsMenuResourceNames.SETTINGS_SWITCH_USE_BIOMETRIC_MENU_ITEM_TEXT]);
-            await ((IMvxAsyncCommand<bool>)biometrics.SwitchOnChangedCommand).ExecuteAsync(true);
+            var settings = await AppSettings.SettingsTests.OpenSettingsFromTheAccountTabAsync(view);
+            await ((IMvxAsyncCommand<bool>)Biometrics(settings).SwitchOnChangedCommand).ExecuteAsync(true);
             for (var i = 0; i < 100 && !Mvx.IoCProvider.Resolve<IUserRepository>().BiometricEnabled; i++) await Task.Delay(50);
+            // The settings opened again read the switch on.
+            await settings.CloseCommand.ExecuteAsync();
+            Assert.True(Biometrics(await AppSettings.SettingsTests.OpenSettingsFromTheAccountTabAsync(view)).IsOn);
             await Mvx.IoCProvider.Resolve<ILogOutAction>().ExecuteGuarded(LogOutMode.None);
             var first = Assert.IsType<InitialLoginViewModel>(view.Current);
             for (var i = 0; i < 100 && !first.IsBiometricsVisible && view.Current == first; i++) await Task.Delay(50);
@@ -178,7 +181,7 @@ public class AccountTests
         await countries.CloseCountriesListCommand.ExecuteAsync();
         await picking;
 
-        Assert.Equal("+353", login.PhoneNumberPO.CountryInfoPO.DialingCode);
+        Assert.Equal("353", login.PhoneNumberPO.CountryInfoPO.DialingCode);
     }
 
     /// <summary>Job 14: nina's contract is not in good order, so her shell shows the NIGO state, and a tap on her trade ticket's disabled button shows the NIGO alert, whose first button opens her document verification page.</summary>
@@ -285,7 +288,7 @@ public class AccountTests
         try
         {
             for (var i = 0; i < 100 && !output.ToString().Contains("has been suspended"); i++) await Task.Delay(50);
-            Assert.Contains("** : Your account has been suspended. Please contact us.", output.ToString());
+            Assert.Contains("** Account suspended: Your account has been suspended. Please contact us.", output.ToString());
             view.Handle("answer 1");
 
             var users = Mvx.IoCProvider.Resolve<IUserRepository>();
@@ -332,7 +335,8 @@ public class AccountTests
     }
 
     /// <summary>Job 12 from the Account tab: its switcher names ann's account and can expand; its list has a row per trading account (ann's CFD one
-    /// selected) and an add-account button; picking her spread-bet account, then the linked one, puts the user on each.</summary>
+    /// selected) and an add-account button; picking her spread-bet account, then the linked one, then her CFD one from the linked one's list,
+    /// puts the user on each, and the switcher names it.</summary>
     [Fact]
     public async Task TheAccountSwitcherSwitchesToAnnsSpreadBetAccountAndToTheLinkedOne()
     {
@@ -341,7 +345,7 @@ public class AccountTests
         {
             var menu = (MenuViewModel)Mvx.IoCProvider.IoCConstruct(typeof(MenuViewModel));
             for (var i = 0; i < 100 && !menu.AccountSwitcherPO.ExpandEnabled; i++) await Task.Delay(50);
-            Assert.Equal((true, "CFD live /   LV7001011"), (menu.AccountSwitcherPO.ExpandEnabled, menu.AccountSwitcherPO.Text));
+            Assert.Equal((true, "CFD live / LV7001011"), (menu.AccountSwitcherPO.ExpandEnabled, menu.AccountSwitcherPO.Text));
             async Task<LinkedAccountsViewModel> Pick(int row)
             {
                 var switching = menu.OpenAccountListCommand.ExecuteAsync();
@@ -354,6 +358,10 @@ public class AccountTests
             var screen = await Pick(1);
             Assert.Equal([(7001011, true), (7001012, false), (7001031, false)], screen.LinkedAccounts.Select(a => (a.TradingAccountId, a.IsSelected)));
             Assert.Equal(7001012, Mvx.IoCProvider.Resolve<ITradingAccountsService>().SelectedTradingAccountId);
+            // The switched account is the current one, which the switcher names.
+            for (var i = 0; i < 100 && !menu.AccountSwitcherPO.Text.StartsWith("Spread"); i++) await Task.Delay(50);
+            Assert.Equal((7001012, "Spread Betting live / LV7001012"),
+                (Mvx.IoCProvider.Resolve<IUserRepository>().GetUser().CurrentTradingAccount.TradingAccountId, menu.AccountSwitcherPO.Text));
             // Under several accounts, the small add-account button opens the promotions page.
             Assert.True(screen.ShowAddAccountButtonForMoreAccounts);
             await screen.AddLiveAccountCommand.ExecuteAsync();
@@ -362,6 +370,11 @@ public class AccountTests
             await Pick(2);
             var users = Mvx.IoCProvider.Resolve<IUserRepository>();
             Assert.Equal((700103, "ann"), (users.GetClientAccountId(), users.GetUser().Username));
+            // The linked account's list leads back to ann's own accounts.
+            screen = await Pick(1);
+            Assert.Equal([(7001031, true), (7001011, false), (7001012, false)], screen.LinkedAccounts.Select(a => (a.TradingAccountId, a.IsSelected)));
+            for (var i = 0; i < 100 && !menu.AccountSwitcherPO.Text.EndsWith("7001011"); i++) await Task.Delay(50);
+            Assert.Equal((700101, "CFD live / LV7001011"), (users.GetClientAccountId(), menu.AccountSwitcherPO.Text));
         }
         finally
         {
