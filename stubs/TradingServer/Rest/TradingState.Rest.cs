@@ -294,6 +294,8 @@ public partial class TradingState
                 alert.TriggeredAt = DateTime.UtcNow;
                 PushAlert(alert, "Updated");
             }
+            foreach (var clientAccountId in _positions.Where(p => p.MarketId == price.Market.Id).Select(p => p.ClientAccountId).Distinct().ToList())
+                PushMargin(clientAccountId);
         }
     }
 
@@ -351,7 +353,7 @@ public partial class TradingState
         PushOrder(order);
         PushPosition(position);
         PushFill(fill);
-        PushMargin(order.ClientAccountId, order.TradingAccountId);
+        PushMargin(order.ClientAccountId);
     }
 
     private string MarketName(int marketId) => Price(marketId)?.Market.Name ?? string.Empty;
@@ -393,9 +395,11 @@ public partial class TradingState
         ("OrderId", f.OrderId), ("PositionId", f.PositionId), ("Price", f.Price), ("Quantity", f.Quantity), ("FillPrice", f.Price),
         ("TradeType", f.Action), ("Reference", f.TransactionId), ("transaction_id", f.TransactionId)));
 
-    private void PushMargin(int clientAccountId, int tradingAccountId)
+    /// <summary>The client account's margin (its first trading account's, as the REST margin).</summary>
+    private void PushMargin(int clientAccountId)
     {
         var user = _users.First(u => u.ClientAccountId == clientAccountId);
+        var tradingAccountId = user.TradingAccounts[0].TradingAccountId;
         var m = Margin(user, tradingAccountId);
         SetAccountItem("CLIENTACCOUNTMARGIN", clientAccountId, S(clientAccountId), Fields(
             ("Cash", m.Cash), ("Margin", m.Margin), ("MarginIndicator", m.NetEquity == 0 ? 0 : Math.Round(m.Margin / m.NetEquity * 100, 2)),

@@ -327,6 +327,29 @@ public class AccountTests
         }
     }
 
+    /// <summary>Issue 46 item 8: with a position open, the header follows its profit or loss as the prices move (no trade), the server streaming the client account's margin.</summary>
+    [Fact]
+    public async Task TheShellsHeaderMovesWithThePricesOfAnOpenPosition()
+    {
+        var (server, view, state) = await LogInAnnAsync();
+        try
+        {
+            var ann = state.FindUser("ann");
+            state.PlaceOrder(ann, ann.TradingAccounts[0].TradingAccountId, state.Prices.First().Market.Id, true, OrderV2Type.Market, 1, null, null, Guid.NewGuid());
+            var shell = Assert.IsType<ShellViewModel>(view.Current);
+            for (var i = 0; i < 100 && shell.ClientFinancialOverviewHeaderPO == null; i++) await Task.Delay(50);
+            var header = shell.ClientFinancialOverviewHeaderPO;
+            await header.Subscribe();
+            var seen = new HashSet<string>();
+            for (var i = 0; i < 200 && seen.Count < 3; i++) { seen.Add(header.FirstValue); await Task.Delay(50); }
+            Assert.True(seen.Count >= 3, string.Join(" | ", seen));
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
     /// <summary>Job 12 from the Account tab: its switcher names ann's account and can expand; its list has a row per trading account (ann's CFD one
     /// selected) and an add-account button; picking her spread-bet account, then the linked one, puts the user on each.</summary>
     [Fact]

@@ -51,13 +51,16 @@ namespace FenvaRex.Domain.Models.Subscriptions.Base
             }
         }
 
-        private void UnsubscribeIntention()
+        private void UnsubscribeIntention(EventHandler<TChange> eventHandler)
         {
+            _valueChanged -= eventHandler;
+            if (_valueChanged != null)
+                return;
+
             if (_subscribed)
                 SubscriptionManager.Unsubscribe(Entity);
 
             _subscribed = false;
-            _valueChanged = null;
         }
 
         public event EventHandler<TChange> ValueChanged
@@ -75,9 +78,8 @@ namespace FenvaRex.Domain.Models.Subscriptions.Base
             [MethodImpl(MethodImplOptions.NoInlining)]
             remove
             {
-                // Removing any handler clears every handler and ends the whole subscription, not
-                // only the one given.
-                TaskFactory.CreateAndRun(UnsubscribeIntention);
+                // The last handler removed ends the subscription.
+                TaskFactory.CreateAndRun(() => UnsubscribeIntention(value));
             }
         }
         private event EventHandler<TChange> _valueChanged;
