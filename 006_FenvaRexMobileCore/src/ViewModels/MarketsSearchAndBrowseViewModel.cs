@@ -168,9 +168,9 @@ namespace FenvaRex.Mobile.Core.ViewModels
 
         public override void ViewDestroy(bool viewFinishing = true)
         {
-            // Assumes _tagsPO was set before the view is destroyed; if TagsPO was never assigned
-            // this line throws.
-            _tagsPO.OnTagsExpanded -= TagsPOOnTagsExpanded;
+            // The tags' load may have failed (a session the server refused), leaving no TagsPO.
+            if (_tagsPO != null)
+                _tagsPO.OnTagsExpanded -= TagsPOOnTagsExpanded;
             UnsubscribeMarkets();
 
             if (viewFinishing)

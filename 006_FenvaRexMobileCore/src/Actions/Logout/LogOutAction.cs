@@ -65,11 +65,29 @@ namespace FenvaRex.Mobile.Core.Actions.Logout
         }
 
         /// <summary>
-        /// Clears the session, tells the screens, then returns to the first login screen, which tells the user why
-        /// the session ended (the log-out mode).
+        /// Clears the session, tells the screens, then returns to the first login screen (and, for a session the server
+        /// ended, the log-in screen), which tells the user why the session ended (the log-out mode).
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override async System.Threading.Tasks.Task Execute(LogOutMode parameter, System.Threading.CancellationToken cancellationToken = default)
+        {
+            // A session the server ended is refused to every request under way (and to the stream): it is ended once.
+            if (parameter == LogOutMode.ServerSideLogout && System.Threading.Interlocked.Exchange(ref _endingRefusedSession, 1) == 1)
+                return;
+            try
+            {
+                await LogOut(parameter, cancellationToken);
+            }
+            finally
+            {
+                if (parameter == LogOutMode.ServerSideLogout)
+                    _endingRefusedSession = 0;
+            }
+        }
+
+        private static int _endingRefusedSession;
+
+        private async System.Threading.Tasks.Task LogOut(LogOutMode parameter, System.Threading.CancellationToken cancellationToken)
         {
             ClearMappersIfNeeded(parameter);
             // A log-out with confirmation asks first; any answer but yes keeps the session.
@@ -85,6 +103,10 @@ namespace FenvaRex.Mobile.Core.Actions.Logout
             // The signed-in screens close down to the root before the log-in screen opens.
             await _navigationService.ChangePresentation(new MvvmCross.Presenters.Hints.MvxPopToRootPresentationHint(), cancellationToken);
             await _navigationService.Navigate<FenvaRex.Mobile.Core.ViewModels.LogIn.InitialLoginViewModel, LogOutMode>(parameter, cancellationToken: cancellationToken);
+            // A session the server ended is told by the log-in screen (its alert for that mode), over the first one.
+            if (parameter == LogOutMode.ServerSideLogout)
+                await _navigationService.Navigate<FenvaRex.Mobile.Core.ViewModels.LogIn.LoginViewModel, FenvaRex.Mobile.Core.ViewModels.LogIn.LoginViewModelParameter>(
+                    new FenvaRex.Mobile.Core.ViewModels.LogIn.LoginViewModelParameter(parameter), cancellationToken: cancellationToken);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

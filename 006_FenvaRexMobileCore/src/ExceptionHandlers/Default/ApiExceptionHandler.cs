@@ -1,4 +1,6 @@
 using FenvaRex.Mobile.Core.Messenger.Messages.Commands;
+using FenvaRex.Mobile.Core.Actions.Logout.Interfaces;
+using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Attributes;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Base;
@@ -20,6 +22,7 @@ namespace FenvaRex.Mobile.Core.ExceptionHandlers.Default
     {
         private readonly IMvxMessenger _messenger;
         private readonly ILocalizationProvider _localizationProvider;
+        private readonly Lazy<ILogOutAction> _logOutAction;
 
         /// <summary>
         /// Logger is named after the full type name, so logging rules can target this handler
@@ -31,19 +34,26 @@ namespace FenvaRex.Mobile.Core.ExceptionHandlers.Default
         /// Both dependencies are resolved by the container; the messenger carries user
         /// notifications and the localization provider supplies their text.
         /// </summary>
-        public ApiExceptionHandler(IMvxMessenger messenger, ILocalizationProvider localizationProvider)
+        public ApiExceptionHandler(IMvxMessenger messenger, ILocalizationProvider localizationProvider, Lazy<ILogOutAction> logOutAction)
         {
             _messenger = messenger;
             _localizationProvider = localizationProvider;
+            _logOutAction = logOutAction;
         }
 
         public override Task Handle(IExceptionHandlingAction<Refit.ApiException> exceptionHandlingAction)
         {
             var exception = exceptionHandlingAction.Exception;
             AnotarLogger.Debug(exception, exception.Message);
+            exceptionHandlingAction.HandlingShouldFinish = true;
+            // The server refused the session (it ended it): the user is logged out, and the log-in screen says so.
+            if (exception.StatusCode == System.Net.HttpStatusCode.Unauthorized)
+            {
+                _ = _logOutAction.Value.ExecuteGuarded(LogOutMode.ServerSideLogout);
+                return Task.CompletedTask;
+            }
             _messenger.Publish(new ExceptionMessage(this, exception, _localizationProvider["ApiErrorMessage"],
                 exceptionHandlingAction.FailedActionSource, exceptionHandlingAction.WasPageChangedSinceActionStart));
-            exceptionHandlingAction.HandlingShouldFinish = true;
             return Task.CompletedTask;
         }
     }

@@ -42,7 +42,8 @@ namespace FenvaRex.Mobile.Core.Handlers.Exceptions
         /// </summary>
         internal static async Task<ApiErrorResponseDTO> ServerErrorOf(Exception exception)
         {
-            if (exception is not ApiException apiException)
+            // A refused session (401) is no error to show: the default API handler logs the user out.
+            if (exception is not ApiException apiException || apiException.StatusCode == System.Net.HttpStatusCode.Unauthorized)
             {
                 return null;
             }

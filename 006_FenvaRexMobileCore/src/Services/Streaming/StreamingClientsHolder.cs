@@ -22,8 +22,12 @@ namespace FenvaRex.Mobile.Core.Services.Streaming
 		private readonly ICredentialsHolder _credentialsHolder;
 		private readonly IConnectivityWatcher _connectivityWatcher;
 
-		public StreamingClientsHolder(IConfigService configService, ICredentialsHolder credentialsHolder, IConnectivityWatcher connectivityWatcher)
+		private readonly Lazy<FenvaRex.Mobile.Core.Actions.Logout.Interfaces.ILogOutAction> _logOutAction;
+
+		public StreamingClientsHolder(IConfigService configService, ICredentialsHolder credentialsHolder, IConnectivityWatcher connectivityWatcher,
+			Lazy<FenvaRex.Mobile.Core.Actions.Logout.Interfaces.ILogOutAction> logOutAction)
 		{
+			_logOutAction = logOutAction;
 			_configService = configService;
 			_credentialsHolder = credentialsHolder;
 			_connectivityWatcher = connectivityWatcher;
@@ -82,7 +86,9 @@ namespace FenvaRex.Mobile.Core.Services.Streaming
 						_credentialsHolder.CurrentUsername,
 						_credentialsHolder.CurrentSessionId,
 						type == StreamingClientType.DMA ? DmaAdapterSet : G2AdapterSet);
-					client = new StreamingClient(new LSClientWrapper(), settings, _connectivityWatcher);
+					var lsClientWrapper = new LSClientWrapper();
+					client = new StreamingClient(lsClientWrapper, settings, _connectivityWatcher,
+						new AutoReconnectConnectionListener(lsClientWrapper, new SessionRefusedConnectionListener(_logOutAction)));
 					_streamingClients[type] = client;
 				}
 

@@ -295,6 +295,31 @@ public class AccountTests
         }
     }
 
+    /// <summary>Issue 46 item 9: after a server restart the session is refused; the Markets tab's request (a REST 401) logs the user out
+    /// with the server-side mode, whose log-in screen says so.</summary>
+    [Fact]
+    public async Task ASessionTheServerEndedLogsTheUserOutAndTheLogInScreenSaysSo()
+    {
+        var output = new StringWriter();
+        var (server, view, _) = await LogInAnnAsync("ann", TextWriter.Synchronized(output));
+        var url = server.Urls.First();
+        await server.StopAsync(new CancellationTokenSource(1000).Token);
+        server = ServerApp.Build(["--urls", url], tickMilliseconds: 100);
+        await server.StartAsync();
+        try
+        {
+            for (var i = 0; i < 100 && view.Current is not ShellViewModel; i++) await Task.Delay(50);
+            view.Handle("tab 3");
+            for (var i = 0; i < 200 && !output.ToString().Contains("** Logged out: You have been logged out."); i++) await Task.Delay(50);
+            Assert.Contains("** Logged out: You have been logged out.", output.ToString());
+            Assert.IsType<LoginViewModel>(view.Current);
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
     /// <summary>Job 16: the shell's header, once its view subscribes it, shows the open positions' profit or loss and follows the streamed margin when a trade opens a position.</summary>
     [Fact]
     public async Task TheShellsHeaderFollowsTheOpenPositionsProfitOrLoss()
