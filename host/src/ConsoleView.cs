@@ -334,6 +334,15 @@ namespace FenvaRex.Host
         };
 
         /// <summary>
+        /// The commands whose buttons the heads enable at one value of a property, with the command a tap on the disabled button
+        /// runs (002's DisabledClickCommand binding).
+        /// </summary>
+        private static readonly Dictionary<string, (string State, string EnabledAt, string DisabledClick)> EnabledStates = new()
+        {
+            ["PlaceTransactionCommand"] = ("TransactionPossibilityState", "CandidateForPossibility", "ShowNIGOMessageIfNeededCommand"),
+        };
+
+        /// <summary>
         /// A command of the part or of its presentation objects; one whose button is disabled (its enabled flag false) says so.
         /// </summary>
         private static ICommand Command(object part, string name)
@@ -344,6 +353,10 @@ namespace FenvaRex.Host
                     continue;
                 if (EnabledFlags.TryGetValue(name, out var flag) && owner.GetType().GetProperty(flag)?.GetValue(owner) is false)
                     throw new InvalidOperationException($"{name} is disabled ({flag} = False)");
+                if (EnabledStates.TryGetValue(name, out var button) && owner.GetType().GetProperty(button.State)?.GetValue(owner) is { } state
+                    && state.ToString() != button.EnabledAt)
+                    return owner.GetType().GetProperty(button.DisabledClick)?.GetValue(owner) as ICommand
+                        ?? throw new InvalidOperationException($"{name} is disabled ({button.State} = {state})");
                 return command;
             }
             throw new ArgumentException($"No command {name}");

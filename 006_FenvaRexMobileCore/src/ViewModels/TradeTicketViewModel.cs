@@ -1,6 +1,8 @@
 using FenvaRex.Mobile.Core.Commands.Trade.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.User.Interfaces;
+using FenvaRex.Mobile.Core.Enums.Trade;
+using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
@@ -21,7 +23,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
     /// Full ticket that navigates to a preview step when warning marks are shown and otherwise goes
     /// straight to confirmation.
     /// </summary>
-    public class TradeTicketViewModel : TradeTicketViewModelBase, ITradeTicketViewModel, IInjector<IChangeKnockoutMarketCommandBuilder>, IInjector<IShowNIGOMessageIfNeededCommandBuilder>
+    public class TradeTicketViewModel : TradeTicketViewModelBase, ITradeTicketViewModel, IInjector<IChangeKnockoutMarketCommandBuilder>, IInjector<IShowNIGOMessageIfNeededCommandBuilder>, IInjector<INIGOService>
     {
         public IKnockoutTradeTicketViewModel KnockoutTradeTicketViewModel { get; set; }
 
@@ -40,6 +42,16 @@ namespace FenvaRex.Mobile.Core.ViewModels
         public IMvxAsyncCommand ShowNIGOMessageIfNeededCommand { get; private set; }
 
         public void Inject(IShowNIGOMessageIfNeededCommandBuilder service) => ShowNIGOMessageIfNeededCommand = service.BuildCommand();
+
+        private INIGOService _nigoService;
+
+        public void Inject(INIGOService service) => _nigoService = service;
+
+        /// <summary>
+        /// The place button's state (the heads enable it at CandidateForPossibility): blocked while the account is not in good order.
+        /// </summary>
+        public TransactionPossibilityState TransactionPossibilityState =>
+            _nigoService?.CheckIsNIGO() == true ? TransactionPossibilityState.Blocked : TransactionPossibilityState.CandidateForPossibility;
 
         public override void ViewStart()
         {

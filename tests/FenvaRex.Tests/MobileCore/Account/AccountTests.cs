@@ -195,7 +195,10 @@ public class AccountTests
             var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.Last().Market.Id);
             await Mvx.IoCProvider.Resolve<FenvaRex.Mobile.Core.Actions.Transactions.Interfaces.ISearchMarketNavigateToTradeAction>()
                 .ExecuteGuarded(new FenvaRex.Mobile.Core.NavigationParams.NavigateToTradeTicketParams(market, Direction.Sell));
-            var alert = Assert.IsType<TradeTicketViewModel>(view.Current).ShowNIGOMessageIfNeededCommand.ExecuteAsync();
+            // Her place button is disabled (002 enables it at CandidateForPossibility); its tap runs the NIGO alert.
+            var ticket = Assert.IsType<TradeTicketViewModel>(view.Current);
+            Assert.Equal(FenvaRex.Mobile.Core.Enums.Trade.TransactionPossibilityState.Blocked, ticket.TransactionPossibilityState);
+            var alert = ticket.ShowNIGOMessageIfNeededCommand.ExecuteAsync();
             for (var i = 0; i < 100 && !output.ToString().Contains("answer 1 ="); i++) await Task.Delay(50);
             Assert.Contains("** Verify your account: We need more documents to verify your account.", output.ToString());
             view.Handle("answer 1");
