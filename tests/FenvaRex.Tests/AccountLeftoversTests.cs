@@ -52,6 +52,29 @@ public class AccountLeftoversTests
         }
     }
 
+    /// <summary>Issue 46 item 6: the Account tab shows the server's promo banner, whose tap opens the promo screen; once closed it
+    /// is not shown again.</summary>
+    [Fact]
+    public async Task TheAccountTabsPromoBannerOpensThePromoScreenUntilClosed()
+    {
+        var (server, view, _) = await AccountTests.LogInAnnAsync();
+        try
+        {
+            var banner = (await AccountTabAsync()).Items.SelectMany(s => s.MenuItems).OfType<MenuObsaToOneBannerPO>().Single();
+            banner.ClickedCommand.Execute(null);
+            for (var i = 0; i < 100 && view.Current is not FenvaRex.Mobile.Core.ViewModels.PromoScreen.PromoScreenViewModel; i++) await Task.Delay(50);
+            Assert.Equal("Trade and invest in one place", Assert.IsType<FenvaRex.Mobile.Core.ViewModels.PromoScreen.PromoScreenViewModel>(view.Current).Title);
+
+            banner.CloseCommand.Execute(null);
+            for (var i = 0; i < 100 && (await AccountTabAsync()).Items.SelectMany(s => s.MenuItems).OfType<MenuObsaToOneBannerPO>().Any(); i++) await Task.Delay(50);
+            Assert.Empty((await AccountTabAsync()).Items.SelectMany(s => s.MenuItems).OfType<MenuObsaToOneBannerPO>());
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
     /// <summary>The settings opened from the Account tab have an updates-interval row; its screen offers the intervals with the
     /// stored one selected, and another interval picked there is the one selected when the screen opens again.</summary>
     [Fact]

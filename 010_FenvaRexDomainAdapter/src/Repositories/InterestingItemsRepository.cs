@@ -93,10 +93,14 @@ namespace FenvaRex.Domain.Adapter.Repositories
         public string GetItem(string key) =>
             _interestingItemsLocalStorage.GetInterestingItems().FirstOrDefault(item => item.Key == key)?.Value;
 
+        /// <summary>
+        /// The item as a T: a simple value through its converter, an item that holds a JSON object (a banner's, a screen's data) read as one.
+        /// </summary>
         public T GetItem<T>(string key)
         {
             var value = GetItem(key);
-            return value == null ? default : (T)TypeDescriptor.GetConverter(typeof(T)).ConvertFromInvariantString(value);
+            var converter = TypeDescriptor.GetConverter(typeof(T));
+            return value == null ? default : converter.CanConvertFrom(typeof(string)) ? (T)converter.ConvertFromInvariantString(value) : JsonConvert.DeserializeObject<T>(value);
         }
 
         public bool IsToolTipSuppressed => GetItemAsBool(global::FenvaRex.Domain.Constants.InterestingItems.IsToolTipSuppressed);

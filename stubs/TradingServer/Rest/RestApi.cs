@@ -193,6 +193,8 @@ public static class RestApi
                 ["EconomicCalendar_Link"] = "https://127.0.0.1/economic-calendar", ["mobile_accountTab_fundAccount_fundLink"] = $"http://{c.Request.Host}/pages/funding?session={{0}}&account={{1}}&user={{2}}",
                 ["feedback_process_url"] = "https://127.0.0.1/feedback-survey", ["PromotionsUrl"] = "https://127.0.0.1/promotions",
                 ["PerformanceAnalytics"] = """{"Web_Url":"https://127.0.0.1/performance?style={0}&timezone={1}&culture={2}"}""",
+                ["GetObsaToOneBanner"] = """{"Header":"One account for trading and investing","Text":"Open a share dealing account next to your trading one."}""",
+                ["ObsaToOneSplashScreen"] = """{"ScreenHeader":"Trade and invest in one place","InformationText":"<p>Add a share dealing account to your log-in.</p>","BulletPoints":["One log-in for both accounts","Shares with no commission"],"ReadMoreLink":["Read more","https://127.0.0.1/share-dealing/read-more"],"DisclaimerText":"<p>The value of shares can fall as well as rise.</p>","CTAButton":["Open a share dealing account","https://127.0.0.1/share-dealing/apply?session={0}&account={1}&user={2}"]}""",
                 ["EnableSignalsComponent"] = "true", ["Signal_TCs_Text"] = "Signals are ideas, not advice; trade them at your own risk.",
                 ["Mobile_MyAccount_DocumentVerification"] = $"http://{c.Request.Host}/pages/document-verification?session={{0}}&account={{1}}&user={{2}}",
                 ["MarketInformationUrl"] = $"http://{c.Request.Host}/pages/market-information?market={{0}}", ["TradingCentralWidgetUrl"] = $"http://{c.Request.Host}/pages/research?market={{0}}",

@@ -15,6 +15,9 @@ using FenvaRex.Mobile.Core.PresentationObjects.Menu;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces.Base;
 using FenvaRex.Mobile.Core.Services.Interfaces;
+using FenvaRex.Mobile.Core.Services.ObsaToOneBanner;
+using FenvaRex.Mobile.Core.PresentationObjects.PromoScreen;
+using FenvaRex.Mobile.Core.ViewModels.PromoScreen;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.AppSettings;
 using FenvaRex.Mobile.Core.ViewModels.Menu;
@@ -45,6 +48,7 @@ namespace FenvaRex.Mobile.Core.Actions.Menu
         private readonly IAddChasingReturnsMenuItemAction _addChasingReturnsMenuItemAction;
         private readonly IFundingJavaScriptEventHandlersProvider _fundingJavaScriptEventHandlersProvider;
         private readonly ISecureBrowserService _secureBrowserService;
+        private readonly IObsaToOneBannerProvider _obsaToOneBannerProvider;
 
         /// <summary>
         /// NoInlining keeps this constructor as its own frame, so stack traces and profilers show
@@ -61,6 +65,7 @@ namespace FenvaRex.Mobile.Core.Actions.Menu
             IRefreshInboxMenuItemAction refreshInboxMenuItemAction,
             INIGOService nigoService,
             ICreateSmartSignalsItemAction createSmartSignalsItemAction,
+            IObsaToOneBannerProvider obsaToOneBannerProvider,
             IFundingJavaScriptEventHandlersProvider fundingJavaScriptEventHandlersProvider = null,
             ISecureBrowserService secureBrowserService = null)
 
@@ -79,6 +84,7 @@ namespace FenvaRex.Mobile.Core.Actions.Menu
             _createSmartSignalsItemAction = createSmartSignalsItemAction;
             _fundingJavaScriptEventHandlersProvider = fundingJavaScriptEventHandlersProvider;
             _secureBrowserService = secureBrowserService;
+            _obsaToOneBannerProvider = obsaToOneBannerProvider;
         }
 
         /// <summary>
@@ -99,7 +105,7 @@ namespace FenvaRex.Mobile.Core.Actions.Menu
         protected override void OnActionSourceAttached(ActionSource actionSource) { }
 
         /// <summary>
-        /// Fills the menu: its header (inbox, help, settings), add funds, the research and trade ideas
+        /// Fills the menu: its header (inbox, help, settings), the promo banner, add funds, the research and trade ideas
         /// the account has, the ledger report and the log-out footer; a section without items is left
         /// out. The inbox entry then shows the unread campaigns.
         /// </summary>
@@ -111,6 +117,13 @@ namespace FenvaRex.Mobile.Core.Actions.Menu
 
             var sections = new List<IMenuSectionPO>();
             sections.AddSectionIfHasItems(Section(MenuSectionType.Header, false, header));
+            // The promo banner (while the server has one and the user has not closed it): its tap opens the promo screen.
+            IMenuSectionPO bannerSection = null;
+            var banner = await _obsaToOneBannerProvider.GetBannerPO(
+                () => _navigationService.Navigate<PromoScreenViewModel, IPromoScreenPO>(_obsaToOneBannerProvider.GetPromoScreenPO()),
+                () => DataContext.Items.Remove(bannerSection));
+            bannerSection = Section(MenuSectionType.ObsaToOneBanner, false, banner);
+            sections.AddSectionIfHasItems(bannerSection);
             sections.AddSectionIfHasItems(Section(MenuSectionType.FundingOptions, true, addFunds));
             var research = await _extendedMenuItemsFactory.GetMultipleItems(MenuMultipleItemsType.Research);
             sections.AddSectionIfHasItems(Section(MenuSectionType.ResearchAndTradeIdeas, true,

@@ -30,10 +30,11 @@ namespace FenvaRex.Mobile.Core.Actions.MetaTrader
             IRefreshInboxMenuItemAction refreshInboxMenuItemAction,
             INIGOService nigoService,
             ICreateSmartSignalsItemAction createSmartSignalsItemAction,
+            FenvaRex.Mobile.Core.Services.ObsaToOneBanner.IObsaToOneBannerProvider obsaToOneBannerProvider,
             IFundingJavaScriptEventHandlersProvider fundingJavaScriptEventHandlersProvider = null,
             ISecureBrowserService secureBrowserService = null)
             : base(navigationService, extendedMenuItemsFactory, createFundsUrlAction, addChasingReturnsMenuItemAction, logOutCommandBuilder, userRepository,
-                refreshInboxMenuItemAction, nigoService, createSmartSignalsItemAction, fundingJavaScriptEventHandlersProvider, secureBrowserService)
+                refreshInboxMenuItemAction, nigoService, createSmartSignalsItemAction, obsaToOneBannerProvider, fundingJavaScriptEventHandlersProvider, secureBrowserService)
         {
         }
     }
