@@ -157,6 +157,8 @@ namespace FenvaRex.Mobile.Core.ViewModels
                         DoInitializeViewModelForFirstTime();
 
                         Messenger.Publish(new ShellInitializationMessage(this, null));
+                        // The started shell follows the NIGO contract, tells the account's restrictions and opens a kept notification's page.
+                        await _startShellPlatformAction.Run();
                         return;
                     }
                 }
@@ -192,6 +194,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
                 DoInitializeViewModelForFirstTime();
 
                 Messenger.Publish(new ShellInitializationMessage(this, null));
+                await _startShellPlatformAction.Run();
             }
         }
 

@@ -683,7 +683,7 @@ public static class RestApi
         }).ToList(),
         AccountOperators = [new AccountOperatorDTO { AccountOperatorId = 1, Is2FaEnabledAo = user.TwoFactor || user.TwoFactorRequired, DaysUntilExpiryForDemo = user.Demo ? 30 : 0 }],
         Contracts = [new ContractDTO { ContractId = user.ClientAccountId, IsNIGO = user.Nigo, ClientAccountId = user.ClientAccountId, ContractType = user.Demo ? 1 : 0 }],
-        Restrictions = [],
+        Restrictions = user.CloseOnly ? [new RestrictionsDTO { ClientAccountId = user.ClientAccountId, CloseOnly = true }] : [],
         LinkedClientAccounts = user.Linked.Select(name => state.FindUser(name)).Select(linked =>
         {
             var account = AccountInformation<LinkedAccountInformationResponseDTO>(linked, state);

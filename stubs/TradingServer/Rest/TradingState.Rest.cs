@@ -30,6 +30,8 @@ public class User
     public bool PiiDue;
     /// <summary>Owes the source of funds: an anti-money-laundering message is due.</summary>
     public bool AmlDue;
+    /// <summary>Its client account is restricted to closing positions (it accepts no new business).</summary>
+    public bool CloseOnly;
     public List<TradingAccount> TradingAccounts = [];
     /// <summary>The users whose client accounts are linked to this one (reached on its log-on).</summary>
     public List<string> Linked = [];

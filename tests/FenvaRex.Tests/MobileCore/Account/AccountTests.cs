@@ -298,6 +298,24 @@ public class AccountTests
         }
     }
 
+    /// <summary>Issue 46 item 7: the started shell runs its platform start; dan's client account only closes positions, so he is told
+    /// of its restrictions.</summary>
+    [Fact]
+    public async Task TheStartedShellTellsARestrictedAccountsRestrictions()
+    {
+        var output = new StringWriter();
+        var (server, _, _) = await LogInAnnAsync("dan", TextWriter.Synchronized(output));
+        try
+        {
+            for (var i = 0; i < 100 && !output.ToString().Contains("** Account restrictions:"); i++) await Task.Delay(50);
+            Assert.Contains("** Account restrictions: Some actions are restricted on your account.", output.ToString());
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
     /// <summary>Issue 46 item 9: after a server restart the session is refused; the Markets tab's request (a REST 401) logs the user out
     /// with the server-side mode, whose log-in screen says so.</summary>
     [Fact]
