@@ -215,14 +215,18 @@ public class AccountTests
         }
     }
 
-    /// <summary>Job 13: dan's contract is a demo one, so his shell stays open and his portfolio tab shows the demo state, not a real client's.</summary>
+    /// <summary>Job 13: dan's contract is a demo one, so his shell stays open (telling him of his close-only account's restrictions) and his portfolio tab shows the demo state, not a real client's.</summary>
     [Fact]
     public async Task DansPortfolioShowsTheDemoState()
     {
-        var (server, view, _) = await LogInAnnAsync("dan");
+        var output = new StringWriter();
+        var (server, view, _) = await LogInAnnAsync("dan", TextWriter.Synchronized(output));
         try
         {
             Assert.IsType<ShellViewModel>(view.Current);
+            // Issue 46 item 7: the started shell runs its platform start, which tells dan of his close-only account's restrictions.
+            for (var i = 0; i < 100 && !output.ToString().Contains("** Account restrictions:"); i++) await Task.Delay(50);
+            Assert.Contains("** Account restrictions: Some actions are restricted on your account.", output.ToString());
             view.Handle("tab 1");
             var portfolio = Assert.IsType<PortfolioViewModel>(view.Current);
             Assert.Equal((true, false), (portfolio.IsDemoAccount, portfolio.IsRealClient));
@@ -291,24 +295,6 @@ public class AccountTests
             for (var i = 0; i < 100 && (view.Current is ShellViewModel || users.TryGetUser(out _)); i++) await Task.Delay(50);
             Assert.IsType<InitialLoginViewModel>(view.Current);
             Assert.False(users.TryGetUser(out _));
-        }
-        finally
-        {
-            await server.StopAsync(new CancellationTokenSource(1000).Token);
-        }
-    }
-
-    /// <summary>Issue 46 item 7: the started shell runs its platform start; dan's client account only closes positions, so he is told
-    /// of its restrictions.</summary>
-    [Fact]
-    public async Task TheStartedShellTellsARestrictedAccountsRestrictions()
-    {
-        var output = new StringWriter();
-        var (server, _, _) = await LogInAnnAsync("dan", TextWriter.Synchronized(output));
-        try
-        {
-            for (var i = 0; i < 100 && !output.ToString().Contains("** Account restrictions:"); i++) await Task.Delay(50);
-            Assert.Contains("** Account restrictions: Some actions are restricted on your account.", output.ToString());
         }
         finally
         {
