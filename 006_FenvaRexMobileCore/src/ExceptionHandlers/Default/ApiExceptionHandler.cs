@@ -31,8 +31,9 @@ namespace FenvaRex.Mobile.Core.ExceptionHandlers.Default
         private static Logger AnotarLogger = LogManager.GetLogger(typeof(ApiExceptionHandler).FullName);
 
         /// <summary>
-        /// Both dependencies are resolved by the container; the messenger carries user
-        /// notifications and the localization provider supplies their text.
+        /// The dependencies are resolved by the container; the messenger carries user
+        /// notifications, the localization provider supplies their text and the log-out action
+        /// ends a session the server refused.
         /// </summary>
         public ApiExceptionHandler(IMvxMessenger messenger, ILocalizationProvider localizationProvider, Lazy<ILogOutAction> logOutAction)
         {
