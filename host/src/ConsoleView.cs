@@ -342,6 +342,15 @@ namespace FenvaRex.Host
         };
 
         /// <summary>
+        /// The commands whose buttons the heads enable at one value of a property, with the command a tap on the disabled button
+        /// runs (002's DisabledClickCommand binding).
+        /// </summary>
+        private static readonly Dictionary<string, (string State, string EnabledAt, string DisabledClick)> EnabledStates = new()
+        {
+            ["PlaceTransactionCommand"] = ("TransactionPossibilityState", "CandidateForPossibility", "ShowNIGOMessageIfNeededCommand"),
+        };
+
+        /// <summary>
         /// A command of the part or of its presentation objects; one whose button is disabled (its enabled flag false) says so.
         /// </summary>
         private static ICommand Command(object part, string name)
@@ -352,6 +361,10 @@ namespace FenvaRex.Host
                     continue;
                 if (EnabledFlags.TryGetValue(name, out var flag) && Part(owner, flag) is { } flagOwner && flagOwner.GetType().GetProperty(flag.Split('.')[^1])?.GetValue(flagOwner) is false)
                     throw new InvalidOperationException($"{name} is disabled ({flag} = False)");
+                if (EnabledStates.TryGetValue(name, out var button) && owner.GetType().GetProperty(button.State)?.GetValue(owner) is { } state
+                    && state.ToString() != button.EnabledAt)
+                    return owner.GetType().GetProperty(button.DisabledClick)?.GetValue(owner) as ICommand
+                        ?? throw new InvalidOperationException($"{name} is disabled ({button.State} = {state})");
                 return command;
             }
             throw new ArgumentException($"No command {name}");

@@ -158,8 +158,8 @@ namespace FenvaRex.Mobile.Core.ViewModels
                         DoInitializeViewModelForFirstTime();
 
                         Messenger.Publish(new ShellInitializationMessage(this, null));
-                        // The notification the splash left for the normal start to pick up opens its page.
-                        await _startShellPlatformAction.OpenPendingNotificationPage();
+                        // The started shell follows the NIGO contract, tells the account's restrictions and opens a kept notification's page.
+                        await _startShellPlatformAction.Run();
                         return;
                     }
                 }
@@ -195,7 +195,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
                 DoInitializeViewModelForFirstTime();
 
                 Messenger.Publish(new ShellInitializationMessage(this, null));
-                await _startShellPlatformAction.OpenPendingNotificationPage();
+                await _startShellPlatformAction.Run();
             }
         }
 

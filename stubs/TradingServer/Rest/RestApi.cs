@@ -195,6 +195,8 @@ public static class RestApi
                 ["PerformanceAnalytics"] = $$"""{"Web_Url":"http://{{c.Request.Host}}/pages/performance?style={0}&timezone={1}&culture={2}"}""",
                 ["CachedApiMarketInformationDto"] = "00:05:00", ["EnableSignalsComponent"] = "true", ["Signal_TCs_Text"] = "Signals are ideas, not advice; trade them at your own risk.",
                 ["Mobile_MyAccount_DocumentVerification"] = $"http://{c.Request.Host}/pages/document-verification?session={{0}}&account={{1}}&user={{2}}", ["Mobile_MyAccount_PII"] = $"http://{c.Request.Host}/pages/personal-details",
+                ["GetObsaToOneBanner"] = """{"Header":"One account for trading and investing","Text":"Open a share dealing account next to your trading one."}""",
+                ["ObsaToOneSplashScreen"] = $$"""{"ScreenHeader":"Trade and invest in one place","InformationText":"<p>Add a share dealing account to your log-in.</p>","BulletPoints":["One log-in for both accounts","Shares with no commission"],"ReadMoreLink":["Read more","http://{{c.Request.Host}}/pages/share-dealing/read-more"],"DisclaimerText":"<p>The value of shares can fall as well as rise.</p>","CTAButton":["Open a share dealing account","http://{{c.Request.Host}}/pages/share-dealing/apply?session={0}&account={1}&user={2}"]}""",
                 ["MarketInformationUrl"] = $"http://{c.Request.Host}/pages/market-information?market={{0}}", ["TradingCentralWidgetUrl"] = $"http://{c.Request.Host}/pages/research?market={{0}}",
                 ["Recognia_1"] = $"[title:Technical Insights],[link:http://{c.Request.Host}/pages/research/technical-insights]", ["Autochartist_1"] = $"[title:Chart Patterns],[link:http://{c.Request.Host}/pages/research/chart-patterns]"
             }.Select(kv => new ApiClientApplicationMessageTranslationDTO { Key = kv.Key, Value = kv.Value }).ToArray()
@@ -687,7 +689,7 @@ public static class RestApi
         }).ToList(),
         AccountOperators = [new AccountOperatorDTO { AccountOperatorId = 1, Is2FaEnabledAo = user.TwoFactor || user.TwoFactorRequired, DaysUntilExpiryForDemo = user.Demo ? 30 : 0 }],
         Contracts = [new ContractDTO { ContractId = user.ClientAccountId, IsNIGO = user.Nigo, ClientAccountId = user.ClientAccountId, ContractType = user.Demo ? 1 : 0 }],
-        Restrictions = [],
+        Restrictions = user.CloseOnly ? [new RestrictionsDTO { ClientAccountId = user.ClientAccountId, CloseOnly = true }] : [],
         LinkedClientAccounts = state.LinkedUsers(user).Where(linked => loggedOn == null || linked == loggedOn && user != loggedOn).Select(linked =>
         {
             var account = AccountInformation<LinkedAccountInformationResponseDTO>(linked, state, loggedOn ?? user);

@@ -30,6 +30,8 @@ public class User
     public bool PiiDue;
     /// <summary>Owes the source of funds: an anti-money-laundering message is due.</summary>
     public bool AmlDue;
+    /// <summary>Its client account is restricted to closing positions (it accepts no new business).</summary>
+    public bool CloseOnly;
     public List<TradingAccount> TradingAccounts = [];
     /// <summary>The users whose client accounts are linked to this one (reached on its log-on, and reaching it on theirs).</summary>
     public List<string> Linked = [];
@@ -300,6 +302,8 @@ public partial class TradingState
                 alert.TriggeredAt = DateTime.UtcNow;
                 PushAlert(alert, "Updated");
             }
+            foreach (var clientAccountId in _positions.Where(p => p.MarketId == price.Market.Id).Select(p => p.ClientAccountId).Distinct().ToList())
+                PushMargin(clientAccountId);
         }
     }
 
@@ -357,7 +361,7 @@ public partial class TradingState
         PushOrder(order);
         PushPosition(position);
         PushFill(fill);
-        PushMargin(order.ClientAccountId, order.TradingAccountId);
+        PushMargin(order.ClientAccountId);
     }
 
     private string MarketName(int marketId) => Price(marketId)?.Market.Name ?? string.Empty;
@@ -399,9 +403,11 @@ public partial class TradingState
         ("OrderId", f.OrderId), ("PositionId", f.PositionId), ("Price", f.Price), ("Quantity", f.Quantity), ("FillPrice", f.Price),
         ("TradeType", f.Action), ("Reference", f.TransactionId), ("transaction_id", f.TransactionId)));
 
-    private void PushMargin(int clientAccountId, int tradingAccountId)
+    /// <summary>The client account's margin (its first trading account's, as the REST margin).</summary>
+    private void PushMargin(int clientAccountId)
     {
         var user = _users.First(u => u.ClientAccountId == clientAccountId);
+        var tradingAccountId = user.TradingAccounts[0].TradingAccountId;
         var m = Margin(user, tradingAccountId);
         SetAccountItem("CLIENTACCOUNTMARGIN", clientAccountId, S(clientAccountId), Fields(
             ("Cash", m.Cash), ("Margin", m.Margin), ("MarginIndicator", m.NetEquity == 0 ? 0 : Math.Round(m.Margin / m.NetEquity * 100, 2)),

@@ -198,7 +198,10 @@ public class AccountTests
             var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.Last().Market.Id);
             await Mvx.IoCProvider.Resolve<FenvaRex.Mobile.Core.Actions.Transactions.Interfaces.ISearchMarketNavigateToTradeAction>()
                 .ExecuteGuarded(new FenvaRex.Mobile.Core.NavigationParams.NavigateToTradeTicketParams(market, Direction.Sell));
-            var alert = Assert.IsType<TradeTicketViewModel>(view.Current).ShowNIGOMessageIfNeededCommand.ExecuteAsync();
+            // Her place button is disabled (002 enables it at CandidateForPossibility); its tap runs the NIGO alert.
+            var ticket = Assert.IsType<TradeTicketViewModel>(view.Current);
+            Assert.Equal(FenvaRex.Mobile.Core.Enums.Trade.TransactionPossibilityState.Blocked, ticket.TransactionPossibilityState);
+            var alert = ticket.ShowNIGOMessageIfNeededCommand.ExecuteAsync();
             for (var i = 0; i < 100 && !output.ToString().Contains("answer 1 ="); i++) await Task.Delay(50);
             Assert.Contains("** Verify your account: We need more documents to verify your account.", output.ToString());
             view.Handle("answer 1");
@@ -215,14 +218,18 @@ public class AccountTests
         }
     }
 
-    /// <summary>Job 13: dan's contract is a demo one, so his shell stays open and his portfolio tab shows the demo state, not a real client's.</summary>
+    /// <summary>Job 13: dan's contract is a demo one, so his shell stays open (telling him of his close-only account's restrictions) and his portfolio tab shows the demo state, not a real client's.</summary>
     [Fact]
     public async Task DansPortfolioShowsTheDemoState()
     {
-        var (server, view, _) = await LogInAnnAsync("dan");
+        var output = new StringWriter();
+        var (server, view, _) = await LogInAnnAsync("dan", TextWriter.Synchronized(output));
         try
         {
             Assert.IsType<ShellViewModel>(view.Current);
+            // Issue 46 item 7: the started shell runs its platform start, which tells dan of his close-only account's restrictions.
+            for (var i = 0; i < 100 && !output.ToString().Contains("** Account restrictions:"); i++) await Task.Delay(50);
+            Assert.Contains("** Account restrictions: Some actions are restricted on your account.", output.ToString());
             view.Handle("tab 1");
             var portfolio = Assert.IsType<PortfolioViewModel>(view.Current);
             Assert.Equal((true, false), (portfolio.IsDemoAccount, portfolio.IsRealClient));
@@ -302,6 +309,31 @@ public class AccountTests
         }
     }
 
+    /// <summary>Issue 46 item 9: after a server restart the session is refused; the Markets tab's request (a REST 401) logs the user out
+    /// with the server-side mode, whose log-in screen says so.</summary>
+    [Fact]
+    public async Task ASessionTheServerEndedLogsTheUserOutAndTheLogInScreenSaysSo()
+    {
+        var output = new StringWriter();
+        var (server, view, _) = await LogInAnnAsync("ann", TextWriter.Synchronized(output));
+        var url = server.Urls.First();
+        await server.StopAsync(new CancellationTokenSource(1000).Token);
+        server = ServerApp.Build(["--urls", url], tickMilliseconds: 100);
+        await server.StartAsync();
+        try
+        {
+            for (var i = 0; i < 100 && view.Current is not ShellViewModel; i++) await Task.Delay(50);
+            view.Handle("tab 3");
+            for (var i = 0; i < 200 && !output.ToString().Contains("** Logged out: You have been logged out."); i++) await Task.Delay(50);
+            Assert.Contains("** Logged out: You have been logged out.", output.ToString());
+            Assert.IsType<LoginViewModel>(view.Current);
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
     /// <summary>Job 16: the shell's header, once its view subscribes it, shows the open positions' profit or loss and follows the streamed margin when a trade opens a position.</summary>
     [Fact]
     public async Task TheShellsHeaderFollowsTheOpenPositionsProfitOrLoss()
@@ -327,6 +359,29 @@ public class AccountTests
             }
             Assert.Equal(Streamed(), header.FirstValue);
             Assert.NotEqual("0.0 GBP", header.FirstValue);
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>Issue 46 item 8: with a position open, the header follows its profit or loss as the prices move (no trade), the server streaming the client account's margin.</summary>
+    [Fact]
+    public async Task TheShellsHeaderMovesWithThePricesOfAnOpenPosition()
+    {
+        var (server, view, state) = await LogInAnnAsync();
+        try
+        {
+            var ann = state.FindUser("ann");
+            state.PlaceOrder(ann, ann.TradingAccounts[0].TradingAccountId, state.Prices.First().Market.Id, true, OrderV2Type.Market, 1, null, null, Guid.NewGuid());
+            var shell = Assert.IsType<ShellViewModel>(view.Current);
+            for (var i = 0; i < 100 && shell.ClientFinancialOverviewHeaderPO == null; i++) await Task.Delay(50);
+            var header = shell.ClientFinancialOverviewHeaderPO;
+            await header.Subscribe();
+            var seen = new HashSet<string>();
+            for (var i = 0; i < 200 && seen.Count < 3; i++) { seen.Add(header.FirstValue); await Task.Delay(50); }
+            Assert.True(seen.Count >= 3, string.Join(" | ", seen));
         }
         finally
         {
