@@ -136,6 +136,11 @@ namespace FenvaRex.Mobile.Core.Commands.Positions
             });
         }
 
+        /// <summary>
+        /// The update or close goes out only while the screen's stop loss and take profit pass their rules.
+        /// </summary>
+        protected override bool CanExecute() => base.CanExecute() && (DataContext == null || _validator.Validate(DataContext).IsValid);
+
         protected override async Task ExecuteCommandAction(CancellationToken cancellationToken = default)
         {
             _tradeAndOrderNotificationConfirmationTriggerAction.RunOrderConfirmationActions(DataContext.AreNotificationsEnabled);

@@ -25,13 +25,7 @@ public class PositionDetailsEditTests
         var (app, state, position) = await MarketPricesAndCloseTests.StartWithAPositionAsync();
         try
         {
-            var positions = (PositionsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PositionsViewModel));
-            await positions.Initialize();
-            for (var i = 0; i < 100 && !positions.OpenItems.Any(); i++) await Task.Delay(50);
-            var row = Assert.IsType<PositionPO>(Assert.Single(positions.OpenItems));
-            await Assert.IsAssignableFrom<MvvmCross.Commands.IMvxAsyncCommand<IPositionPO>>(row.EditPositionCommand).ExecuteAsync(row).WaitAsync(TimeSpan.FromSeconds(20));
-            var details = Assert.IsType<PositionDetailsViewModel>(((ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>()).Current);
-            for (var i = 0; i < 100 && details.StopLossOption == null; i++) await Task.Delay(50);
+            var details = await OpenDetailsAsync();
 
             var level = Math.Round(position.OpenPrice.Value * 0.9m, position.Market.PriceDecimalPlaces ?? 2);
             details.StopLossOption.Selected = true;
@@ -48,5 +42,42 @@ public class PositionDetailsEditTests
         {
             await app.StopAsync(new CancellationTokenSource(1000).Token);
         }
+    }
+
+    /// <summary>A stop set on the wrong side of a long position's price disables the update, and the update sends nothing.</summary>
+    [Fact]
+    public async Task AStopOnTheWrongSideOfAPositionIsNotSent()
+    {
+        var (app, state, position) = await MarketPricesAndCloseTests.StartWithAPositionAsync();
+        try
+        {
+            var details = await OpenDetailsAsync();
+
+            details.StopLossOption.Selected = true;
+            details.StopLossOption.PriceValue = Math.Round(position.OpenPrice.Value * 1.5m, position.Market.PriceDecimalPlaces ?? 2);
+            Assert.Equal("The price is too high", details.StopLossOption.Error);
+            Assert.False(details.CanUpdateOrCloseTrade);
+            await ((IMvxAsyncCommand)details.UpdateOrClosePositionCommand).ExecuteAsync();
+
+            var ann = state.FindUser("ann");
+            Assert.DoesNotContain(state.Orders(ann), o => o.Type == OrderV2Type.Stop);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>The single position's details, opened from its row on the positions screen.</summary>
+    private static async Task<PositionDetailsViewModel> OpenDetailsAsync()
+    {
+        var positions = (PositionsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PositionsViewModel));
+        await positions.Initialize();
+        for (var i = 0; i < 100 && !positions.OpenItems.Any(); i++) await Task.Delay(50);
+        var row = Assert.IsType<PositionPO>(Assert.Single(positions.OpenItems));
+        await Assert.IsAssignableFrom<IMvxAsyncCommand<IPositionPO>>(row.EditPositionCommand).ExecuteAsync(row).WaitAsync(TimeSpan.FromSeconds(20));
+        var details = Assert.IsType<PositionDetailsViewModel>(((ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>()).Current);
+        for (var i = 0; i < 100 && details.StopLossOption == null; i++) await Task.Delay(50);
+        return details;
     }
 }
