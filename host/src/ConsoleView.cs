@@ -429,8 +429,10 @@ namespace FenvaRex.Host
                     Set(viewModel, parts[1], parts.ElementAtOrDefault(2));
                     break;
                 case "run" when parts.Length >= 2 && viewModel != null:
-                    // A command of the screen, or of its part down a dotted path ("PresentationObject.ArticlePO.CloseCommand").
-                    Execute(Command(Part(viewModel, parts[1]), parts[1].Split('.')[^1]), parts[1], parts.Length == 3 ? Parameter(viewModel, parts[2]) : null);
+                    // A command of the screen, or of its part down a dotted path ("PresentationObject.ArticlePO.CloseCommand"); a
+                    // parameter that names a property of the screen is its value, as a head binds one ("run CancelOrderCommand Order").
+                    Execute(Command(Part(viewModel, parts[1]), parts[1].Split('.')[^1]), parts[1],
+                        parts.Length == 3 ? viewModel.GetType().GetProperty(parts[2])?.GetValue(viewModel) ?? Parameter(viewModel, parts[2]) : null);
                     break;
                 case "row" when parts.Length == 3 && viewModel != null && parts[2].Split(' ') is ["run", var name]:
                     // As a tap on the row's control: the row, or its part down a dotted path ("MarketPO.BuyButtonCommand"), is the command's parameter.

@@ -49,6 +49,8 @@ namespace FenvaRex.Domain.Models
             InstructionStatusReasonDescription = instructionStatusReasonDescription;
             _activeOrdersDraleliaUpdatesListenerProcessor = activeOrdersDraleliaUpdatesListenerProcessor;
             IsAccepted = status == (int)InstructionStatusCode.Accepted;
+            // A cancel's reply is accepted once the order is cancelled.
+            IsSuccessfullyCancelled = IsAccepted;
         }
 
         public int Status { [MethodImpl(MethodImplOptions.NoInlining)] get; }

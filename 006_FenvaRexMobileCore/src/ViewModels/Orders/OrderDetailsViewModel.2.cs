@@ -113,7 +113,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Orders
         private IOrderPO _orderPO;
         private IMvxAsyncCommand _updateCommand;
         private IMvxAsyncCommand _updateOrderCommand;
-        private IMvxAsyncCommand<IOrderPO> _cancelOrderCommand;
+        private IMvxAsyncCommand<IOrder> _cancelOrderCommand;
         private bool _amountFocused;
         private Direction? _lastInformedDirection;
         /// <summary>
@@ -232,14 +232,22 @@ namespace FenvaRex.Mobile.Core.ViewModels.Orders
             }
         }
 
-        public IMvxAsyncCommand<IOrderPO> CancelOrderCommand
+        /// <summary>
+        /// The heads pass the screen's order (002 binds ViewModel.Order); the cancel takes it as its presentation object.
+        /// </summary>
+        public IMvxAsyncCommand<IOrder> CancelOrderCommand
         {
             get
             {
-                return _cancelOrderCommand ??= _cancelOrderCommandBuilder
-                    .AttachDataContext(this)
-                    .AttachActionSource(ActionSource.UserInteraction)
-                    .BuildCommand();
+                if (_cancelOrderCommand == null)
+                {
+                    var cancelOrderCommand = _cancelOrderCommandBuilder
+                        .AttachDataContext(this)
+                        .AttachActionSource(ActionSource.UserInteraction)
+                        .BuildCommand();
+                    _cancelOrderCommand = new MvxAsyncCommand<IOrder>(order => cancelOrderCommand.ExecuteAsync(_mapper.Map<IOrder, IOrderPO>(order)));
+                }
+                return _cancelOrderCommand;
             }
         }
 

@@ -32,7 +32,7 @@ namespace FenvaRex.Tests.MobileCore.ViewModels;
 public class OrderDetailsAndCreateOrderTests
 {
     /// <summary>A working order's row in the orders list opens its details screen (built by the container); a new level entered there
-    /// reaches the server as the order's update, with no error told (the offer to enable notifications put off), and the screen's cancel, once agreed to, cancels the order on the server.</summary>
+    /// reaches the server as the order's update, with no error told (the offer to enable notifications put off), and the screen's cancel of its order (as 002 binds it), once agreed to, cancels the order on the server and tells it as deleted.</summary>
     [Fact]
     public async Task AnOrdersRowOpensItsDetailsWhoseLevelUpdateAndCancelReachTheServer()
     {
@@ -65,7 +65,7 @@ public class OrderDetailsAndCreateOrderTests
             Assert.Equal(level, state.Orders(ann).Single(o => o.OrderId == order.OrderId).Level);
             Assert.DoesNotContain("Error while", output.ToString());
 
-            var cancel = details.CancelOrderCommand.ExecuteAsync(row);
+            var cancel = details.CancelOrderCommand.ExecuteAsync(details.Order);
             for (var i = 0; i < 100 && !cancel.IsCompleted; i++)
             {
                 view.Handle("answer 1");
@@ -73,6 +73,9 @@ public class OrderDetailsAndCreateOrderTests
             }
             await cancel.WaitAsync(TimeSpan.FromSeconds(20));
             Assert.Equal(OrderStatus.Cancelled, state.Orders(ann).Single(o => o.OrderId == order.OrderId).Status);
+            for (var i = 0; i < 100 && !output.ToString().Contains("(snackbar) Order deleted"); i++) await Task.Delay(50);
+            Assert.Contains("(snackbar) Order deleted", output.ToString());
+            Assert.DoesNotContain("The order could not be cancelled.", output.ToString());
         }
         finally
         {
