@@ -538,11 +538,13 @@ namespace FenvaRex.Mobile.Core.ViewModels.Orders
 
         private async Task ExecuteUpdateOrderCommand()
         {
-            // The navigation stack is popped to root before the update request is awaited, so its
+            // The update request is made from the screen's order type before the navigation stack is
+            // popped to root (leaving the screen disposes its order types) and awaited after, so its
             // result surfaces only through the snackbar service.
+            var updateOrder = _currentOrderTypePO.UpdateOrder(Order);
             await _navigationService.ChangePresentation(new MvxPopToRootPresentationHint());
 
-            await ExecuteOrderRequest(_currentOrderTypePO.UpdateOrder(Order));
+            await ExecuteOrderRequest(updateOrder);
         }
 
         private async Task ExecuteCancelOrderCommand()

@@ -29,31 +29,7 @@ public class OrderDetailsV2Tests
         var (server, url, state) = await StreamingTests.StartServerAsync();
         try
         {
-            var cara = state.FindUser("cara");
-            var price = state.Prices.First();
-            var level = Math.Round(price.Bid / 2, 2);
-            var order = state.PlaceOrder(cara, cara.TradingAccounts[0].TradingAccountId, price.Market.Id, true, OrderV2Type.Limit, 4m, level, null, Guid.NewGuid());
-            var view = await CashEquityTradeV2Tests.LogInAsync(url, "cara", "cara-pass-1");
-
-            // The app listens to the account's orders once its background start is done: until then the server's changes are not heard.
-            var listening = new TaskCompletionSource();
-            Mvx.IoCProvider.Resolve<IGlobalLSUpdatesService>().Delivered += (_, _) => listening.TrySetResult();
-            for (var i = 0; i < 100 && !listening.Task.IsCompleted; i++)
-            {
-                state.AmendOrder(cara, order.OrderId, level, 4m, Guid.NewGuid());
-                await Task.Delay(100);
-            }
-
-            await Mvx.IoCProvider.Resolve<IActiveOrdersPool>().GetActiveOrders().WaitAsync(TimeSpan.FromSeconds(20));
-            await Mvx.IoCProvider.Resolve<INavigateToOrdersAction>().ExecuteGuarded();
-            var orders = (OrdersViewModel)Assert.IsType<PortfolioViewModel>(await view.GetCurrentPageViewModel()).OrdersViewModel;
-            orders.ViewStart();
-            for (var i = 0; i < 100 && !orders.OpenItems.Any(); i++) await Task.Delay(50);
-            var row = Assert.IsType<OrderPO>(Assert.Single(orders.OpenItems));
-            await Assert.IsAssignableFrom<IMvxAsyncCommand<IPOBase>>(row.EditOrderCommand).ExecuteAsync(row).WaitAsync(TimeSpan.FromSeconds(20));
-
-            var details = Assert.IsType<OrderDetailsV2ViewModel>(view.Current);
-            for (var i = 0; i < 200 && details.OrderDetailsOrderTypesPO is null; i++) await Task.Delay(50);
+            var (view, details, cara, order, price, level) = await OpenCarasOrderAsync(state, url);
             Assert.Equal((order.OrderId, price.Market.Id), (details.Order.OrderId, details.Market.Id));
             var limit = Assert.IsAssignableFrom<ITradeTicketCashEquityLimitOrderPO>(details.OrderDetailsOrderTypesPO.SelectedCollectionItem);
             Assert.Equal(((decimal?)level, (decimal?)4m, true), (limit.Price, limit.Quantity, limit.EditEnabled));
@@ -81,5 +57,57 @@ public class OrderDetailsV2Tests
         {
             await server.StopAsync();
         }
+    }
+
+    /// <summary>Cara's V2 order details: a new level on the order's limit tab, updated, reaches the server as the order's level.</summary>
+    [Fact]
+    public async Task AV2OrdersNewLevelReachesTheServer()
+    {
+        var (server, url, state) = await StreamingTests.StartServerAsync();
+        try
+        {
+            var (_, details, cara, order, _, level) = await OpenCarasOrderAsync(state, url);
+            var limit = Assert.IsAssignableFrom<ITradeTicketCashEquityLimitOrderPO>(details.OrderDetailsOrderTypesPO.SelectedCollectionItem);
+            limit.Price = level - 1;
+            await details.UpdateOrderCommand.ExecuteAsync().WaitAsync(TimeSpan.FromSeconds(20));
+            for (var i = 0; i < 100 && state.Orders(cara).Single(o => o.OrderId == order.OrderId).Level != level - 1; i++) await Task.Delay(50);
+            Assert.Equal(level - 1, state.Orders(cara).Single(o => o.OrderId == order.OrderId).Level);
+        }
+        finally
+        {
+            await server.StopAsync();
+        }
+    }
+
+    /// <summary>Cara's limit order placed on the server, and its V2 details opened from its row in the orders list once the app hears her orders.</summary>
+    private static async Task<(FenvaRex.Host.ConsoleView View, OrderDetailsV2ViewModel Details, TradingServer.User Cara, TradingServer.Order Order,
+        TradingServer.MarketPrice Price, decimal Level)> OpenCarasOrderAsync(TradingServer.TradingState state, string url)
+    {
+        var cara = state.FindUser("cara");
+        var price = state.Prices.First();
+        var level = Math.Round(price.Bid / 2, 2);
+        var order = state.PlaceOrder(cara, cara.TradingAccounts[0].TradingAccountId, price.Market.Id, true, OrderV2Type.Limit, 4m, level, null, Guid.NewGuid());
+        var view = await CashEquityTradeV2Tests.LogInAsync(url, "cara", "cara-pass-1");
+
+        // The app listens to the account's orders once its background start is done: until then the server's changes are not heard.
+        var listening = new TaskCompletionSource();
+        Mvx.IoCProvider.Resolve<IGlobalLSUpdatesService>().Delivered += (_, _) => listening.TrySetResult();
+        for (var i = 0; i < 100 && !listening.Task.IsCompleted; i++)
+        {
+            state.AmendOrder(cara, order.OrderId, level, 4m, Guid.NewGuid());
+            await Task.Delay(100);
+        }
+
+        await Mvx.IoCProvider.Resolve<IActiveOrdersPool>().GetActiveOrders().WaitAsync(TimeSpan.FromSeconds(20));
+        await Mvx.IoCProvider.Resolve<INavigateToOrdersAction>().ExecuteGuarded();
+        var orders = (OrdersViewModel)Assert.IsType<PortfolioViewModel>(await view.GetCurrentPageViewModel()).OrdersViewModel;
+        orders.ViewStart();
+        for (var i = 0; i < 100 && !orders.OpenItems.Any(); i++) await Task.Delay(50);
+        var row = Assert.IsType<OrderPO>(Assert.Single(orders.OpenItems));
+        await Assert.IsAssignableFrom<IMvxAsyncCommand<IPOBase>>(row.EditOrderCommand).ExecuteAsync(row).WaitAsync(TimeSpan.FromSeconds(20));
+
+        var details = Assert.IsType<OrderDetailsV2ViewModel>(view.Current);
+        for (var i = 0; i < 200 && details.OrderDetailsOrderTypesPO is null; i++) await Task.Delay(50);
+        return (view, details, cara, order, price, level);
     }
 }
