@@ -345,7 +345,7 @@ public static class RestApi
             Alert = state.Alerts(U(c)).Select(a => new AlertDTO
             {
                 AlertId = a.AlertId, AlertType = "GENERAL", StatusChangeTime = a.TriggeredAt ?? a.Created,
-                TargetPrice = a.Target, Direction = a.Rising ? "Rising" : "Falling",
+                TargetPrice = a.Target, Direction = a.Rising ? "Rising" : "Falling", ExpiryDateTime = a.Expiry,
                 Market = new AlertMarketDTO { MarketId = a.MarketId, MarketStatus = new AlertMarketStatus(a.Triggered ? "Triggered" : "Active", false) },
                 OcoOrderDetails = new OcoOrdersDetails { OcoOrders = [new OcoOrderDTO { PriceAlertId = a.AlertId, BidPrice = a.Target, OfferPrice = a.Target, Direction = a.Rising ? "Rising" : "Falling" }] }
             }).ToList()
@@ -356,7 +356,8 @@ public static class RestApi
             var target = AlertTarget(alert);
             if (state.Price(alert?.MarketId ?? 0) is not { } price || target == null) return Error(400, 400, "An alert needs a known market and a target price.");
             if (state.Alerts(U(c)).Count >= 50) return Error(400, 12009, "The price alert limit is reached.");
-            return Json(new ApiPriceAlertResponseDTO { AlertId = state.AddAlert(U(c), price.Market.Id, target.Value, AlertRising(alert, price, target.Value)).AlertId });
+            return Json(new ApiPriceAlertResponseDTO { AlertId = state.AddAlert(U(c), price.Market.Id, target.Value, AlertRising(alert, price, target.Value),
+                alert.ExpiryDateTimeSpecified ? alert.ExpiryDateTime : null).AlertId });
         });
         api.MapPut("/tradingapi/pricealert", async (HttpContext c) =>
         {

@@ -81,7 +81,7 @@ public class PriceAlert
     public decimal Target;
     public bool Rising, Triggered;
     public DateTime Created = DateTime.UtcNow;
-    public DateTime? TriggeredAt;
+    public DateTime? TriggeredAt, Expiry;
 }
 
 public partial class TradingState
@@ -237,11 +237,11 @@ public partial class TradingState
         else if (level != null) PlaceOrder(user, position.TradingAccountId, position.MarketId, !position.IsBuy, type, position.Quantity, level, positionId, transactionId);
     }
 
-    public PriceAlert AddAlert(User user, int marketId, decimal target, bool rising)
+    public PriceAlert AddAlert(User user, int marketId, decimal target, bool rising, DateTime? expiry = null)
     {
         lock (_lock)
         {
-            var alert = new PriceAlert { AlertId = ++_nextId, ClientAccountId = user.ClientAccountId, MarketId = marketId, Target = target, Rising = rising };
+            var alert = new PriceAlert { AlertId = ++_nextId, ClientAccountId = user.ClientAccountId, MarketId = marketId, Target = target, Rising = rising, Expiry = expiry };
             _alerts.Add(alert);
             PushAlert(alert, "Added");
             return alert;

@@ -4,13 +4,17 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
+using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.PushNotifications;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.PriceAlerts.Interfaces;
+using FenvaRex.Mobile.Core.ConstantsAndEnums;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
+using FenvaRex.Mobile.Core.Extensions.MessengerExtensions;
+using FenvaRex.Mobile.Core.Payloads.Snackbars;
 using FenvaRex.Mobile.Core.Factories.Validators.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts;
 using FenvaRex.Mobile.Core.Services.Analytics;
@@ -73,18 +77,21 @@ namespace FenvaRex.Mobile.Core.Commands.PriceAlerts
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override async Task ExecuteCommandAction(CancellationToken cancellationToken = default)
         {
-            // Only the minimum and maximum rule sets run; a failure throws before anything is
-            // stored, so no alert is added and the screen stays open.
+            // The minimum and maximum rule sets run (an alert with no level fails both); a failure
+            // throws before anything is stored, so no alert is added and the screen stays open.
             await _validator.ValidateAndThrowAsync(DataContext, options => options.IncludeRuleSets(nameof(IPriceAlertDetailsViewModel.MinimumAlertValue), nameof(IPriceAlertDetailsViewModel.MaximumAlertValue)));
 
-            // The trailing false is passed as-is to the factory for the new alert.
+            // The trailing false is passed as-is to the factory for the new alert, with the expiry
+            // picked on the screen.
             var priceAlert = _priceAlertFactory.Build(UnspecifiedAlertId,
                                                       DataContext.MarketId,
                                                       DataContext.ProductOption,
                                                       DataContext.Name,
                                                       DataContext.MinimumAlertValue,
                                                       DataContext.MaximumAlertValue,
-                                                      false);
+                                                      false,
+                                                      DataContext.PriceAlertExpirationTypeOption?.ExpiryType ?? AlertExpiry.GTC,
+                                                      DataContext.PriceAlertExpirationTypeOption?.ExpiryDateTimeUtc);
 
             // The alert is stored before the account lookup, so a missing account still leaves the
             // alert saved, just without a push confirmation.
@@ -156,8 +163,7 @@ namespace FenvaRex.Mobile.Core.Commands.PriceAlerts
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ShowAlertCreatedSnackbarMessage()
-        {
-        }
+        private void ShowAlertCreatedSnackbarMessage() =>
+            Messenger?.RequestDisplayingSnackbar(this, new SnackbarPayload { Key = SnackbarTypes.ToastSuccess, Message = LocalizationProvider?["AlertPlaced"] });
     }
 }

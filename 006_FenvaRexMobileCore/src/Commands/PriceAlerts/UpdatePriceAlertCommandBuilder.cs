@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
@@ -6,7 +7,10 @@ using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.PushNotifications;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.PriceAlerts.Interfaces;
+using FenvaRex.Mobile.Core.ConstantsAndEnums;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
+using FenvaRex.Mobile.Core.Extensions.MessengerExtensions;
+using FenvaRex.Mobile.Core.Payloads.Snackbars;
 using FenvaRex.Mobile.Core.Factories.Validators.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using FluentValidation;
@@ -26,14 +30,17 @@ namespace FenvaRex.Mobile.Core.Commands.PriceAlerts
         private readonly IMvxNavigationService _navigationService;
         private readonly PriceAlertNotificationConfirmationTriggerAction _priceAlertNotificationConfirmationTriggerAction;
         private readonly IValidator<IPriceAlertDetailsViewModel> _validator;
+        private readonly IUserRepository _userRepository;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public UpdatePriceAlertCommandBuilder(IPriceAlertsRepository priceAlertsRepository,
                                               IFormattedDecimalFactory formattedDecimalFactory,
                                               IPriceAlertValidatorFactory priceAlertValidatorFactory,
                                               IMvxNavigationService navigationService,
-                                              PriceAlertNotificationConfirmationTriggerAction priceAlertNotificationConfirmationTriggerAction)
+                                              PriceAlertNotificationConfirmationTriggerAction priceAlertNotificationConfirmationTriggerAction,
+                                              IUserRepository userRepository)
         {
+            _userRepository = userRepository;
             _priceAlertsRepository = priceAlertsRepository;
             _formattedDecimalFactory = formattedDecimalFactory;
             _navigationService = navigationService;
@@ -71,9 +78,9 @@ namespace FenvaRex.Mobile.Core.Commands.PriceAlerts
                 var payload = priceAlert.ToMobileShared(ActionType.Updated.ToString().ToLower())
                     .ToCamelCaseObjectDictionary();
 
-                // The user name is a fixed literal here, unlike create, which reads it from the
-                // first trading account.
-                string username = "sample-user";
+                // The user name is the first trading account's, as on create.
+                var tradingAccounts = await _userRepository.GetTradingAccountsAsync(true, cancellationToken);
+                string username = tradingAccounts?.FirstOrDefault()?.UserName;
                 await _priceAlertNotificationConfirmationTriggerAction.PlaceAction(username, payload);
             }
 
@@ -83,8 +90,7 @@ namespace FenvaRex.Mobile.Core.Commands.PriceAlerts
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void ShowUpdateAlertConfirmationSnackbarMessage()
-        {
-        }
+        private void ShowUpdateAlertConfirmationSnackbarMessage() =>
+            Messenger?.RequestDisplayingSnackbar(this, new SnackbarPayload { Key = SnackbarTypes.ToastSuccess, Message = LocalizationProvider?["AlertUpdated"] });
     }
 }

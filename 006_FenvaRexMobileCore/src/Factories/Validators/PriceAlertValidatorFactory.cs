@@ -9,8 +9,8 @@ using SOLRIRO.FenvaRex.Common;
 namespace FenvaRex.Mobile.Core.Factories.Validators
 {
 	/// <summary>
-	/// The details screen's validator: each bound, when set, is a positive price; one rule set per
-	/// bound, named after it.
+	/// The details screen's validator: the alert's bound (the one set, else both: an alert needs a
+	/// level) is a positive price; one rule set per bound, named after it.
 	/// </summary>
 	[SingleInstanceIoCRegistration(autoActivate: false)]
 	public class PriceAlertValidatorFactory : ValidatorFactory, IPriceAlertValidatorFactory
@@ -29,9 +29,9 @@ namespace FenvaRex.Mobile.Core.Factories.Validators
 			public PriceAlertDetailsValidator()
 			{
 				RuleSet(nameof(IPriceAlertDetailsViewModel.MinimumAlertValue), () =>
-					RuleFor(details => details.MinimumAlertValue).GreaterThan(0m).When(details => details.MinimumAlertValue.HasValue));
+					RuleFor(details => details.MinimumAlertValue).NotNull().GreaterThan(0m).When(details => !details.MaximumAlertValue.HasValue));
 				RuleSet(nameof(IPriceAlertDetailsViewModel.MaximumAlertValue), () =>
-					RuleFor(details => details.MaximumAlertValue).GreaterThan(0m).When(details => details.MaximumAlertValue.HasValue));
+					RuleFor(details => details.MaximumAlertValue).NotNull().GreaterThan(0m).When(details => !details.MinimumAlertValue.HasValue));
 			}
 		}
 	}

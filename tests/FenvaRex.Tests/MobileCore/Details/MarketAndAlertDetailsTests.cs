@@ -14,6 +14,8 @@ using PriceAlertDetailsViewModel = FenvaRex.Mobile.Core.ViewModels.PriceAlerts.P
 using MvvmCross;
 using FenvaRex.Mobile.Core.Actions.PriceAlerts.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams;
+using FenvaRex.Mobile.Core.Messenger.Messages;
+using MvvmCross.Plugin.Messenger;
 
 namespace FenvaRex.Tests.MobileCore.Details;
 
@@ -114,6 +116,40 @@ public class MarketAndAlertDetailsTests
 
             var onServer = Assert.Single(state.Alerts(state.FindUser("ann")));
             Assert.Equal((alert.AlertId, level + 1m, true), (onServer.AlertId, onServer.Target, onServer.Rising));
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>A new alert's form with its level emptied creates nothing; with a level and good till a date, it creates the alert on the
+    /// server with that date and tells it placed.</summary>
+    [Fact]
+    public async Task AnAlertFormCreatesNothingWithoutALevelAndKeepsItsPickedDate()
+    {
+        var (server, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
+            var snackbars = new List<string>();
+            using var token = Mvx.IoCProvider.Resolve<IMvxMessenger>().Subscribe<SnackbarMessage>(m => { lock (snackbars) snackbars.Add(m.SnackbarPayload?.Message); }, MvxReference.Strong);
+            var price = state.Prices.First();
+            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(price.Market.Id);
+            await Mvx.IoCProvider.Resolve<INavigateToPriceAlertDetailsViewModelAction>().ExecuteGuarded(new PriceAlertPrepareParams(null, market));
+            var form = Assert.IsType<PriceAlertDetailsViewModel>(view.Current);
+            form.AlertPrice = null;
+            await AnswerLaterAsync(form.CreateButtonCommand.ExecuteAsync(), view);
+            Assert.Empty(state.Alerts(state.FindUser("ann")));
+
+            form.PriceAlertExpirationTypeOption.ExpiryType = AlertExpiry.GTD;
+            var date = form.PriceAlertExpirationTypeOption.ExpiryDateTimeUtc;
+            form.AlertPrice = Math.Round(price.Offer * 1.1m, price.Market.Decimals);
+            await AnswerLaterAsync(form.CreateButtonCommand.ExecuteAsync(), view);
+            var alert = Assert.Single(state.Alerts(state.FindUser("ann")));
+            Assert.Equal((date != null, date), (true, alert.Expiry));
+            for (var i = 0; i < 100 && !snackbars.Contains("Price alert placed"); i++) await Task.Delay(50);
+            Assert.Contains("Price alert placed", snackbars);
         }
         finally
         {
