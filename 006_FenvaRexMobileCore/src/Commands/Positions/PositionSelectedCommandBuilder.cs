@@ -114,12 +114,13 @@ namespace FenvaRex.Mobile.Core.Commands.Positions
         }
 
         /// <summary>
-        /// Only the market id of the selected item is used; the aggregate is rebuilt from the open
-        /// positions pool so details show the current positions for that market.
+        /// The aggregate is the selected position as the open positions pool holds it now, so its
+        /// details show that position (a market's netted row opens all of them elsewhere).
         /// </summary>
         protected override async Task ExecuteCommandAction(IPositionPO item, CancellationToken cancellationToken = default)
         {
-            var positionsAggregate = _positionsAggregateFactory.Create(await _openPositionsPool.GetOpenPositionsForMarket(item.Position.Market.Id));
+            var positionsAggregate = _positionsAggregateFactory.Create((await _openPositionsPool.GetOpenPositionsForMarket(item.Position.Market.Id))
+                .Where(position => position.OrderId == item.Position.OrderId).ToList());
 
             await _navigateToPositionDetailsAction.ExecuteGuarded(new PositionDetailsPayload(positionsAggregate, false), cancellationToken);
         }

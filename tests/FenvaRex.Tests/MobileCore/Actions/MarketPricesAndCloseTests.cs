@@ -105,19 +105,20 @@ public class MarketPricesAndCloseTests
 
     /// <summary>The stand-in server with ann holding a bought position on a CFD market, the host started against it and ann logged in;
     /// the position as the open positions pool holds it.</summary>
-    internal static async Task<(WebApplication App, TradingState State, IPosition Position)> StartWithAPositionAsync()
+    internal static async Task<(WebApplication App, TradingState State, IPosition Position)> StartWithAPositionAsync(int count = 1)
     {
         var (app, url, state) = await StreamingTests.StartServerAsync();
         var ann = state.FindUser("ann");
         var market = state.Prices.First(p => p.Market.SettingsType == "CFD").Market;
-        state.PlaceOrder(ann, ann.TradingAccounts[0].TradingAccountId, market.Id, true, OrderV2Type.Market, 3, null, null, Guid.NewGuid());
+        for (var i = 0; i < count; i++) state.PlaceOrder(ann, ann.TradingAccounts[0].TradingAccountId, market.Id, true, OrderV2Type.Market, 3 - i, null, null, Guid.NewGuid());
         HostStart.Start(new ConsoleView(TextWriter.Null));
         Mvx.IoCProvider.Resolve<IRestClientFactoryFactory>().CreateManagedClientFactory().UpdateConfiguration(url, url, url);
         ((IDictionary<string, string>)Mvx.IoCProvider.Resolve<FenvaRex.Mobile.Core.Services.Interfaces.IConfigService>().Current)[FenvaRex.Mobile.Core.Config.ConfigKeys.Urls.Dralelia] = url;
         ClearMarketCaches();
         await Record.ExceptionAsync(() => Mvx.IoCProvider.Resolve<ILogInAction>().ExecuteGuarded(LogInActionParameters.User("ann", "ann-pass-1"), default));
         var positions = await Mvx.IoCProvider.Resolve<IOpenPositionsPool>().GetOpenPositions().WaitAsync(TimeSpan.FromSeconds(20));
-        return (app, state, Assert.Single(positions));
+        Assert.Equal(count, positions.Count);
+        return (app, state, positions[0]);
     }
 
     /// <summary>The markets cached on disk by an earlier run (of a server that sent other market settings) are not this server's.</summary>

@@ -68,13 +68,33 @@ public class PositionDetailsEditTests
         }
     }
 
-    /// <summary>The single position's details, opened from its row on the positions screen.</summary>
-    private static async Task<PositionDetailsViewModel> OpenDetailsAsync()
+    /// <summary>Of two positions on one market, the row tapped opens its own position's details, not the market's sum.</summary>
+    [Fact]
+    public async Task APositionsRowOpensThatPositionsDetails()
+    {
+        var (app, state, _) = await MarketPricesAndCloseTests.StartWithAPositionAsync(count: 2);
+        try
+        {
+            var ann = state.FindUser("ann");
+            var details = await OpenDetailsAsync(rows: 2);
+
+            var shown = Assert.Single(details.PositionsAggregate.Positions);
+            Assert.Equal(state.Positions(ann).Single(p => p.PositionId == shown.OrderId).Quantity, shown.Quantity.Value);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>The first position's details, opened from its row on the positions screen once it lists the rows asked for.</summary>
+    private static async Task<PositionDetailsViewModel> OpenDetailsAsync(int rows = 1)
     {
         var positions = (PositionsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PositionsViewModel));
         await positions.Initialize();
-        for (var i = 0; i < 100 && !positions.OpenItems.Any(); i++) await Task.Delay(50);
-        var row = Assert.IsType<PositionPO>(Assert.Single(positions.OpenItems));
+        for (var i = 0; i < 100 && positions.OpenItems.Count() < rows; i++) await Task.Delay(50);
+        Assert.Equal(rows, positions.OpenItems.Count());
+        var row = Assert.IsType<PositionPO>(positions.OpenItems.First());
         await Assert.IsAssignableFrom<IMvxAsyncCommand<IPositionPO>>(row.EditPositionCommand).ExecuteAsync(row).WaitAsync(TimeSpan.FromSeconds(20));
         var details = Assert.IsType<PositionDetailsViewModel>(((ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>()).Current);
         for (var i = 0; i < 100 && details.StopLossOption == null; i++) await Task.Delay(50);
