@@ -113,20 +113,39 @@ public class PositionsViewModelTests
             screen.ViewResume();
             await ClosePositionTests.Until(() => Task.FromResult(((PositionsAggregatePO)screen.OpenPositions.Single()).ProfitAndLossValue != 0));
 
-            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
-            var menu = ((IMvxAsyncCommand)screen.TopMenu[NavigationActionItemType.PortfolioOpenPositionsMore].Command).ExecuteAsync();
-            for (var i = 0; i < 100 && !menu.IsCompleted; i++)
-            {
-                view.Handle($"answer {OpenPositionsMoreMenuAction.SwitchAggregationTypeOption}");
-                await Task.Delay(50);
-            }
-            await menu.WaitAsync(TimeSpan.FromSeconds(20));
+            await PickFromTheMoreMenuAsync(screen, OpenPositionsMoreMenuAction.SwitchAggregationTypeOption);
             var netted = Assert.IsType<PositionsAggregatePO>(Assert.Single(screen.OpenItems));
             Assert.Equal((position.Market.Id, 5m, 2), (netted.MarketId, netted.Quantity.Value, netted.Positions.Count));
             Assert.Same(screen.OpenPositions.Single(), netted);
 
             await screen.SwitchNettedViewCommand.ExecuteAsync();
             Assert.Equal(netted.OrderIds.Order(), screen.OpenItems.Select(item => Assert.IsType<PositionPO>(item).OrderId).Order());
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>The positions tab's more menu (its TopMenu, as the heads call it): its close all closes the open position on the server
+    /// and ends with its result shown.</summary>
+    [Fact]
+    public async Task TheMoreMenusCloseAllClosesThePositionsAndShowsItsResult()
+    {
+        var (app, state, _) = await MarketPricesAndCloseTests.StartWithAPositionAsync();
+        try
+        {
+            var snackbars = new List<string>();
+            using var token = Mvx.IoCProvider.Resolve<MvvmCross.Plugin.Messenger.IMvxMessenger>().Subscribe<FenvaRex.Mobile.Core.Messenger.Messages.SnackbarMessage>(
+                m => { lock (snackbars) snackbars.Add(m.SnackbarPayload?.Message); }, MvvmCross.Plugin.Messenger.MvxReference.Strong);
+            var screen = (PositionsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PositionsViewModel));
+            await screen.Initialize();
+            screen.ViewStart();
+            await ClosePositionTests.Until(() => Task.FromResult(screen.OpenItems.Any()));
+
+            await PickFromTheMoreMenuAsync(screen, PortfolioItemMoreMenuActionBase<FenvaRex.Mobile.Core.Actions.ActionsParameters.Portfolio.OpenPositionsMoreMenuParams>.CloseAllOptions);
+            await ClosePositionTests.Until(() => Task.FromResult(!state.Positions(state.FindUser("ann")).Any()));
+            await ClosePositionTests.Until(() => Task.FromResult(snackbars.Contains("All positions closed")));
         }
         finally
         {
@@ -158,5 +177,18 @@ public class PositionsViewModelTests
         {
             await app.StopAsync(new CancellationTokenSource(1000).Token);
         }
+    }
+
+    /// <summary>The positions tab's more menu (its TopMenu, as the heads call it) opened, and the option picked.</summary>
+    private static async Task PickFromTheMoreMenuAsync(PositionsViewModel screen, int option)
+    {
+        var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
+        var menu = ((IMvxAsyncCommand)screen.TopMenu[NavigationActionItemType.PortfolioOpenPositionsMore].Command).ExecuteAsync();
+        for (var i = 0; i < 100 && !menu.IsCompleted; i++)
+        {
+            view.Handle($"answer {option}");
+            await Task.Delay(50);
+        }
+        await menu.WaitAsync(TimeSpan.FromSeconds(20));
     }
 }

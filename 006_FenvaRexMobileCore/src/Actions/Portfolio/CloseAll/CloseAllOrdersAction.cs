@@ -60,10 +60,13 @@ namespace FenvaRex.Mobile.Core.Actions.Portfolio.CloseAll
         protected override async Task Execute(IEnumerable<IPOBase> parameter, CancellationToken cancellationToken = default)
         {
             StartLongRunningAsyncOperation();
+            var allCancelled = true;
             foreach (var order in parameter.OfType<IOrderPO>().ToList())
             {
-                await _cancelOrderAction.ExecuteGuarded(order.Order, cancellationToken);
+                allCancelled &= (await _cancelOrderAction.ExecuteGuarded(order.Order, cancellationToken))?.IsSuccessfullyCancelled == true;
             }
+
+            ShowResultSnackbar(allCancelled ? "AllOrdersWereDeletedSuccessfully" : "OrderCancellationError");
         }
 
         /// <summary>

@@ -77,18 +77,23 @@ namespace FenvaRex.Mobile.Core.Actions.Portfolio.CloseAll
             StartLongRunningAsyncOperation();
             GetAndSubscribePositionsAggregates(parameter);
 
+            // A close refused (its exception handled) gives no result, and the close-all tells that
+            // some positions stayed open.
+            var allClosed = true;
             foreach (var positionsAggregate in _positionsAggregates)
             {
                 if (positionsAggregate.Market.MarketSettingsType == MarketSettingsType.Crypto)
                 {
                     foreach (var position in positionsAggregate.Positions)
-                        await _closePositionV2Action.ExecuteGuarded(position, cancellationToken);
+                        allClosed &= await _closePositionV2Action.ExecuteGuarded(position, cancellationToken);
                 }
                 else
                 {
-                    await _closePositionAction.ExecuteGuarded(positionsAggregate, cancellationToken);
+                    allClosed &= await _closePositionAction.ExecuteGuarded(positionsAggregate, cancellationToken) != null;
                 }
             }
+
+            ShowResultSnackbar(allClosed ? "AllPositionsClosedSuccessfully" : "SomePositionsWereNotClosed");
         }
 
         /// <summary>

@@ -5,6 +5,9 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Mobile.Core.Common.Interfaces;
+using FenvaRex.Mobile.Core.ConstantsAndEnums;
+using FenvaRex.Mobile.Core.Extensions.MessengerExtensions;
+using FenvaRex.Mobile.Core.Payloads.Snackbars;
 using FenvaRex.Mobile.Core.Messenger;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.Resources;
@@ -45,12 +48,11 @@ namespace FenvaRex.Mobile.Core.Actions.Portfolio.CloseAll
         }
 
         /// <summary>
-        /// Takes a resource key as the snackbar title; the body is empty, so nothing is shown.
+        /// Shows the close-all's result: the text of the resource key given.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        protected void ShowResultSnackbar(string titleKey)
-        {
-        }
+        protected void ShowResultSnackbar(string titleKey) =>
+            Messenger?.RequestDisplayingSnackbar(this, new SnackbarPayload { Key = SnackbarTypes.ToastSuccess, Message = LocalizationProvider?[titleKey] });
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected void StartLongRunningAsyncOperation()
