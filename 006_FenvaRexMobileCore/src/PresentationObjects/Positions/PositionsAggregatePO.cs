@@ -217,8 +217,12 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Positions
 		    }
 
 		    // The aggregate must be replaced before UpdateProperties, which reads all its values
-		    // from it.
+		    // from it; a subscribed row follows the new one.
+		    var subscribed = _subscribed;
+		    Unsubscribe();
 		    PositionsAggregate = newItem.PositionsAggregate;
+		    if (subscribed)
+			    Subscribe();
 
 		    // Quantity, OpenPrice and TradesCount are fixed at construction, so they keep their
 		    // first values after an update.
@@ -249,8 +253,14 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Positions
                 .Throttle(_timeSpanProvider.GetTimeSpanFor(TimeSpanType.PositionsAggregatePOPropertyChangedThrottling), _scheduler)
                 .Subscribe(m => RaisePropertyChanged(() => CollapsingItem));
             
+		    PositionsAggregate.PropertyChanged += OnPositionsAggregatePropertyChanged;
 		    PositionsAggregate.Subscribe();
 	    }
+
+	    /// <summary>
+	    /// A change of one of the aggregate's positions (its live P&amp;L) refreshes the row's values.
+	    /// </summary>
+	    private void OnPositionsAggregatePropertyChanged(object sender, PropertyChangedEventArgs e) => UpdateProperties();
 
 		/// <summary>
 		/// Clears all disposables and drops the throttled watcher, so the next Subscribe builds
@@ -262,6 +272,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Positions
 				return;
 
 			_subscribed = false;
+			PositionsAggregate.PropertyChanged -= OnPositionsAggregatePropertyChanged;
 			PositionsAggregate.Unsubscribe();
 			_propertySubscription?.Dispose();
 			_propertySubscription = null;

@@ -148,8 +148,10 @@ namespace FenvaRex.Domain.Models.Aggregates
                     return;
                 }                        
                 // The flag is set inside the lock, so at most one caller sees it go from false to
-                // true.
+                // true; that caller hears its positions' changes as the aggregate's own.
                 _subscribed = true;
+                foreach (var position in Positions)
+                    position.ValueChanged += PositionOnValueChanged;
             }
         }
 
@@ -169,6 +171,8 @@ namespace FenvaRex.Domain.Models.Aggregates
                 }
 
                 _subscribed = false;
+                foreach (var position in Positions)
+                    position.ValueChanged -= PositionOnValueChanged;
             }
         }
 

@@ -92,7 +92,7 @@ public class PositionsViewModelTests
     }
 
     /// <summary>Two positions on one market (buys of 3 and 2): the netted view switched on (picked in the bar's more menu) shows one row for
-    /// the market with their summed quantity and a profit and loss; switched off, the two positions' rows show again.</summary>
+    /// the market with their summed quantity and a profit and loss that follows its positions' live one; switched off, the two positions' rows show again.</summary>
     [Fact]
     public async Task TheNettedViewShowsOneRowPerMarketAndSwitchesBack()
     {
@@ -108,10 +108,13 @@ public class PositionsViewModelTests
             var screen = (PositionsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PositionsViewModel));
             await screen.Initialize();
             await ClosePositionTests.Until(() => Task.FromResult(screen.OpenItems.Count() == 2));
-            // The positions' profit and loss comes once their rows are subscribed; the list made again then sums it.
+            // The positions' profit and loss comes once their rows are subscribed; the market's row, subscribed, follows it.
+            var market = (PositionsAggregatePO)screen.OpenPositions.Single();
+            market.Subscribe();
             await ClosePositionTests.Until(async () => (await pool.GetOpenPositions()).All(p => p.LastValue?.ProfitAndLoss.Value is not (null or 0)));
+            await ClosePositionTests.Until(() => Task.FromResult(market.FormattedProfitAndLoss == market.PositionsAggregate.ProfitAndLossValue.FormattedWithoutCurrency
+                && market.PositionsAggregate.ProfitAndLossValue.Value != 0));
             screen.ViewResume();
-            await ClosePositionTests.Until(() => Task.FromResult(((PositionsAggregatePO)screen.OpenPositions.Single()).ProfitAndLossValue != 0));
 
             await PickFromTheMoreMenuAsync(screen, OpenPositionsMoreMenuAction.SwitchAggregationTypeOption);
             var netted = Assert.IsType<PositionsAggregatePO>(Assert.Single(screen.OpenItems));
