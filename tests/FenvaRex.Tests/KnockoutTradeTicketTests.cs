@@ -16,7 +16,8 @@ public class KnockoutTradeTicketTests
 {
     /// <summary>A knockout market's ticket opens with its knockout part and its levels; the levels screen lists them, the ticket's level selected; a level picked on it (the
     /// select-level command) is the trade screen's knockout level, and the trade placed opens the position on the server with its
-    /// stop at that level.</summary>
+    /// stop at that level. The ticket's own side has its minimum distance; a level above the price is refused by the server, the
+    /// ticket shows the refusal and places again.</summary>
     [Fact]
     public async Task LevelPickedOnTheKnockoutTicketIsTheStopOfTheTradePlaced()
     {
@@ -32,18 +33,30 @@ public class KnockoutTradeTicketTests
             Assert.True(ticket.ShowKnockoutViewModel.Value);
             Assert.Equal(market.Name, knockout.MarketName.Instrument);
 
-            var level = knockout.KnockoutLevels.First(l => l.Value < knockout.MarketPO.OfferValue && l != knockout.SelectedKnockoutLevel);
-            var select = ((MvvmCross.Commands.IMvxAsyncCommand)knockout.SelectKnockoutLevelCommand).ExecuteAsync();
-            for (var i = 0; i < 100 && view.Current is not KnockoutLevelsViewModel; i++) await Task.Delay(50);
-            var levels = Assert.IsType<KnockoutLevelsViewModel>(view.Current);
-            Assert.Equal(knockout.KnockoutLevels, levels.KnockoutLevels);
-            Assert.Same(knockout.SelectedKnockoutLevel, levels.SelectedKnockoutLevel);
-            levels.KnockoutLevelClickedCommand.Execute(level);
-            await levels.DoneCommand.ExecuteAsync();
-            await select;
-            Assert.Same(level, knockout.SelectedKnockoutLevel);
-            Assert.Equal(level.Value, ticket.TradeViewModel.KnockoutTransactionOption.SelectedOption);
+            for (var i = 0; i < 100 && knockout.MinDistance == null; i++) await Task.Delay(50);
+            Assert.NotNull(knockout.MinDistance);
 
+            async Task PickAsync(FenvaRex.Mobile.Core.PresentationObjects.Knockouts.Interfaces.IKnockoutLevelPO level)
+            {
+                var select = ((MvvmCross.Commands.IMvxAsyncCommand)knockout.SelectKnockoutLevelCommand).ExecuteAsync();
+                for (var i = 0; i < 100 && view.Current is not KnockoutLevelsViewModel; i++) await Task.Delay(50);
+                var levels = Assert.IsType<KnockoutLevelsViewModel>(view.Current);
+                Assert.Equal(knockout.KnockoutLevels, levels.KnockoutLevels);
+                Assert.Same(knockout.SelectedKnockoutLevel, levels.SelectedKnockoutLevel);
+                levels.KnockoutLevelClickedCommand.Execute(level);
+                await levels.DoneCommand.ExecuteAsync();
+                await select;
+                Assert.Same(level, knockout.SelectedKnockoutLevel);
+                Assert.Equal(level.Value, ticket.TradeViewModel.KnockoutTransactionOption.SelectedOption);
+            }
+
+            await PickAsync(knockout.KnockoutLevels.Last(l => l.Value > knockout.MarketPO.OfferValue));
+            await ticket.PlaceTransactionCommand.ExecuteAsync();
+            Assert.Equal("A Bull knockout level must be below the price.", Assert.Single(ticket.Errors).ErrorMessage);
+            Assert.Empty(state.Orders(state.FindUser("ann")));
+
+            var level = knockout.KnockoutLevels.First(l => l.Value < knockout.MarketPO.OfferValue && l != knockout.SelectedKnockoutLevel);
+            await PickAsync(level);
             ticket.Quantity = 2;
             await ticket.PlaceTransactionCommand.ExecuteAsync();
             // The server's orders stay after the price's moves knock the position out (its stop triggered).

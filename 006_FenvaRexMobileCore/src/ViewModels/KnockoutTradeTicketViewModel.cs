@@ -100,8 +100,9 @@ namespace FenvaRex.Mobile.Core.ViewModels
         {
             base.Prepare(parameter);
             this.MarketPO = parameter.MarketPO;
+            this.LoadPairedMarket();
 
-            // Both initialisations start together without being awaited, so their completion order
+            // The paired market and both initialisations start together without being awaited, so their completion order
             // is not fixed and Prepare returns before either finishes.
             TaskExtensions.SafeFireAndForget(() => this._initializeKnockoutLevelsListAction.AttachDataContext(this).ExecuteGuarded(
                 this.CreateKnockoutLevelsParam(parameter.MarketPO, parameter.Direction, this.IsKnockoutLevelInitialized)));

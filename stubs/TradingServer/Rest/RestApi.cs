@@ -611,7 +611,7 @@ public static class RestApi
     }
 
     /// <summary>A market trade: closes the positions named in <paramref name="close"/> (up to its quantity), else opens one with its stop/limit
-    /// (a knockout market's with its knockout level, the stop).</summary>
+    /// (a knockout market's with its knockout level, the stop: a Bull level below the price, a Bear level above it).</summary>
     private static Order PlaceTrade(TradingState state, User user, NewTradeOrderRequestDTO trade, int[] close)
     {
         var transactionId = Guid.NewGuid();
@@ -629,8 +629,12 @@ public static class RestApi
             }
             return last ?? throw new ArgumentException("No open position to close.");
         }
-        if (state.Price(trade.MarketId)?.Market.Knockout == true && trade.IfDone?.FirstOrDefault()?.Stop?.TriggerPrice == null)
-            throw new ArgumentException("A knockout trade needs its knockout level.");
+        if (state.Price(trade.MarketId) is { Market.Knockout: true } knockout)
+        {
+            var level = trade.IfDone?.FirstOrDefault()?.Stop?.TriggerPrice ?? throw new ArgumentException("A knockout trade needs its knockout level.");
+            var bull = knockout.Market.BullBear == "Bull";
+            if (level < knockout.Price != bull) throw new ArgumentException($"A {knockout.Market.BullBear} knockout level must be {(bull ? "below" : "above")} the price.");
+        }
         var order = state.PlaceOrder(user, trade.TradingAccountId, trade.MarketId, isBuy, OrderV2Type.Market, trade.Quantity, null, null, transactionId);
         state.SetPositionOrder(user, order.OrderId, OrderV2Type.Stop, trade.IfDone?.FirstOrDefault()?.Stop?.TriggerPrice, transactionId);
         state.SetPositionOrder(user, order.OrderId, OrderV2Type.Limit, trade.IfDone?.FirstOrDefault()?.Limit?.TriggerPrice, transactionId);

@@ -520,7 +520,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 				token.Dispose();
 			}
 			RaisePropertyChanged(nameof(QuantityError));
-			if (placed == null)
+			if (placed == null || IsRefused(placed.TradeOrderResponse))
 				return;
 
 			TransactionResponse = placed.TradeOrderResponse;
