@@ -101,6 +101,8 @@ namespace SOLRIRO.FenvaRex.Endpoints.Market.DTO
         [DataMember]
         public DateTime? TradingEndTimeUtc { get; set; }
         [DataMember]
+        public int? CorporateActionId { get; set; }
+        [DataMember]
         public List<ApiTradingDayTimesDTO> MarketPricingTimes { get; set; }
         [DataMember]
         public List<ApiTradingDayTimesDTO> MarketBreakTimes { get; set; }

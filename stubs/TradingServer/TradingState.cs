@@ -7,9 +7,9 @@ namespace TradingServer;
 
 /// <summary>A market of markets.json; its settings type (CFD or Spread) names the trading account type that trades it; a knockout
 /// market is traded at a knockout level, is a bull or a bear market and names the market paired with it (its other side); a market
-/// whose underlying is given (Crypto) is of that underlying type, any other of its tag's.</summary>
+/// whose underlying is given (Crypto) is of that underlying type, any other of its tag's; a market may have a corporate action open (its id).</summary>
 public record Market(int Id, string Name, int Decimals, decimal Price, decimal Spread, string Tag, string SettingsType, bool Knockout = false,
-    string BullBear = null, int PairedMarket = 0, string Underlying = null);
+    string BullBear = null, int PairedMarket = 0, string Underlying = null, int? CorporateAction = null);
 
 /// <summary>One market's current price, as the streaming PRICES adapter sends it.</summary>
 public record MarketPrice(Market Market, decimal Bid, decimal Offer, decimal High, decimal Low, decimal Change, int Direction, DateTime TickDate, int AuditId)

@@ -163,7 +163,7 @@ namespace FenvaRex.Domain.Factories
             decimal? trailingStopConversionFactor, decimal? priceTolerance, bool isDMA, decimal? incrementSize,
             bool isKnockout, IMarketKnockout knockout, int exchangeId, string exchangeName, decimal? bidPrice, decimal? offerPrice,
             MarketState? marketState, string identifierCode, DateTime? tradingStartTimeUtc, DateTime? tradingEndTimeUtc, IList<ITradingDayTimes> marketPricingTimes,
-            IList<ITradingDayTimes> marketBreakTimes)
+            IList<ITradingDayTimes> marketBreakTimes, int? corporateActionId = null)
         {
             var isSpotFx = marketUnderlyingType == MarketUnderlyingType.FX && expiryUtc == null;
             var market = new Market(_priceChangesSubscriptionManager, _taskFactory, SubscriptionDelay, _distanceCalculator, new MarketId(marketId),
@@ -172,7 +172,7 @@ namespace FenvaRex.Domain.Factories
                 guaranteedOrderMinDistance, guaranteedMinDistanceUnits, allowGuaranteedOrders, allowRollover, minDistance, minDistanceUnits,
                 marketType, trailingStopConversionFactor, priceTolerance, isDMA, isSpotFx, null, incrementSize, isKnockout, knockout,
                 exchangeId, exchangeName, null, bidPrice, offerPrice, marketState, identifierCode, tradingStartTimeUtc, tradingEndTimeUtc,
-                null, marketPricingTimes, marketBreakTimes)
+                corporateActionId, marketPricingTimes, marketBreakTimes)
             {
                 MarginFactor = marginFactor,
                 MinMarginFactor = minMarginFactor,

@@ -54,7 +54,7 @@ namespace FenvaRex.Domain.Factories
                     (DistanceUnits)info.MinDistanceUnits, (MarketType)info.MarketType, info.TrailingStopConversionFactor, info.PriceTolerance,
                     info.IsDMA, info.IncrementSize, info.IsKnockout, Knockout(info.Knockout), info.ExchangeId, info.ExchangeName,
                     info.BidPrice, info.OfferPrice, info.MarketState, info.IdentifierCode, info.TradingStartTimeUtc, info.TradingEndTimeUtc,
-                    Times(info.MarketPricingTimes), Times(info.MarketBreakTimes));
+                    Times(info.MarketPricingTimes), Times(info.MarketBreakTimes), info.CorporateActionId);
                 market.LimitOrderRange = info.LimitOrderRange;
                 return (IMarket)market;
             }).ToList());

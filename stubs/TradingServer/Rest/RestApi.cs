@@ -64,6 +64,8 @@ public static class RestApi
 
         // The web pages the server's links name (the market overview's information and research tabs, help, chat, calendar, ...): each shows its name and query.
         app.MapGet("/pages/{**page}", (string page, HttpRequest request) => Results.Content($"<html><body><h1>{System.Net.WebUtility.HtmlEncode(page)}</h1><p>{System.Net.WebUtility.HtmlEncode(request.QueryString.Value)}</p></body></html>", "text/html"));
+        // A page a secure form posts to (the corporate actions portal): it shows its name and the form's relay state.
+        app.MapPost("/pages/{**page}", async (string page, HttpRequest request) => Results.Content($"<html><body><h1>{System.Net.WebUtility.HtmlEncode(page)}</h1><p>{System.Net.WebUtility.HtmlEncode((await request.ReadFormAsync())["RelayState"])}</p></body></html>", "text/html"));
 
         // Log-on, two-factor authentication, demo registration and the app's version check: no session yet.
         // The brand's open-account pages (live and demo) its regional links name.
@@ -188,7 +190,7 @@ public static class RestApi
                 ["popular_markettag"] = tags[^1].Id.ToString(), ["NewsRegion"] = "ENG", ["Allow_Hedge"] = "true", ["Allow_Trailing_Stop"] = "false",
                 ["mobile_Account2FA"] = U(c).TwoFactor.ToString().ToLowerInvariant(), ["EnableFXRateConversion"] = "true",
                 ["isMetaAccount"] = U(c).MetaTrader.ToString().ToLowerInvariant(), ["PlatformPIIMessage"] = "true",
-                ["HelpAndSupportLink"] = $"http://{c.Request.Host}/pages/help", ["Mobile_Chat_URL"] = $"http://{c.Request.Host}/pages/chat",
+                ["HelpAndSupportLink"] = $"http://{c.Request.Host}/pages/help", ["FNZPortal"] = $"http://{c.Request.Host}/pages/corporate-actions", ["Mobile_Chat_URL"] = $"http://{c.Request.Host}/pages/chat",
                 ["Shares_ReadMoreLink"] = $"http://{c.Request.Host}/pages/shares/read-more", ["Shares_StartInvestingLink"] = $"http://{c.Request.Host}/pages/shares/start-investing",
                 ["EconomicCalendar_Link"] = $"http://{c.Request.Host}/pages/economic-calendar", ["mobile_accountTab_fundAccount_fundLink"] = $"http://{c.Request.Host}/pages/funding?session={{0}}&account={{1}}&user={{2}}",
                 ["feedback_process_url"] = $"http://{c.Request.Host}/pages/feedback-survey", ["PromotionsUrl"] = $"http://{c.Request.Host}/pages/promotions",
@@ -221,7 +223,8 @@ public static class RestApi
             MarketCurrencyId = TradingState.CurrencyId(p.Market.Tag == "FX" ? "USD" : "GBP"), WebMinSize = 1, MaxSize = 1000, MarginFactor = 5, MarginFactorUnits = SOLRIRO.FenvaRex.Endpoints.Market.Enums.DistanceUnits.Percentage,
             MinDistance = 0, MinDistanceUnits = SOLRIRO.FenvaRex.Endpoints.Market.Enums.DistanceUnits.Points, AllowRollover = true,
             MarketState = SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketState.Tradable, IsKnockout = p.Market.Knockout,
-            Knockout = p.Market.Knockout ? new ApiMarketKnockoutDTO { BullBear = p.Market.BullBear, PairedMarket = p.Market.PairedMarket } : null
+            Knockout = p.Market.Knockout ? new ApiMarketKnockoutDTO { BullBear = p.Market.BullBear, PairedMarket = p.Market.PairedMarket } : null,
+            CorporateActionId = p.Market.CorporateAction
         };
         IEnumerable<MarketPrice> Search(string query, int? tagId) => state.Prices
             .Where(p => string.IsNullOrEmpty(query) || p.Market.Name.Contains(query, StringComparison.OrdinalIgnoreCase) || p.Market.Id.ToString() == query)

@@ -42,6 +42,6 @@ namespace FenvaRex.Domain.Factories.Interfaces
             decimal? trailingStopConversionFactor, decimal? priceTolerance, bool isDMA, decimal? incrementSize,
             bool isKnockout, IMarketKnockout knockout, int exchangeId, string exchangeName, decimal? bidPrice, decimal? offerPrice,
             MarketState? marketState, string identifierCode, DateTime? tradingStartTimeUtc, DateTime? tradingEndTimeUtc, IList<ITradingDayTimes> marketPricingTimes,
-            IList<ITradingDayTimes> marketBreakTimes);
+            IList<ITradingDayTimes> marketBreakTimes, int? corporateActionId = null);
     }
 }

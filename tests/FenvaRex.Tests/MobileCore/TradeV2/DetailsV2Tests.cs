@@ -19,7 +19,7 @@ public class DetailsV2Tests
 {
     /// <summary>Cara, a cash-equity user, selects her held position's row: the app opens the V2 position details, whose summary is the
     /// cash-equity one for that position (its quantity, its book cost at the open price, its value at the market's price), whose chart draws
-    /// the position with its P&amp;L; its sell opens
+    /// the position with its P&amp;L; the market's corporate action shows, its entry's form posting the action to the portal's page; its sell opens
     /// the V2 ticket for the whole held quantity, its buy more the V2 ticket's buy side.</summary>
     [Fact]
     public async Task ACashEquityPositionRowOpensTheV2DetailsWithItsSummary()
@@ -29,7 +29,7 @@ public class DetailsV2Tests
         {
             var view = await CashEquityTradeV2Tests.LogInAsync(url, "cara", "cara-pass-1");
             var cara = state.FindUser("cara");
-            var marketId = state.Prices.First().Market.Id;
+            var marketId = state.Prices.First(p => p.Market.CorporateAction != null).Market.Id;
             state.PlaceOrder(cara, cara.TradingAccounts[0].TradingAccountId, marketId, true, OrderV2Type.Market, 3m, null, null, Guid.NewGuid());
             var held = state.Positions(cara).Single();
 
@@ -45,6 +45,12 @@ public class DetailsV2Tests
             Assert.Equal(3m, summary.Quantity.Value);
             Assert.Contains((3m * held.Price).ToString("#,##0.0#"), summary.BookCostFormatted);
             Assert.False(string.IsNullOrEmpty(summary.TotalValueFormatted));
+
+            Assert.True(details.HasCorporateAction);
+            await details.NavigateToCorporateActionWebViewCommand.ExecuteAsync().WaitAsync(TimeSpan.FromSeconds(20));
+            var portal = Assert.IsType<CorporateActionWebBrowserViewModel>(view.Current);
+            Assert.Equal($"{url}/pages/corporate-actions", portal.PostUrl);
+            Assert.Contains($"'CorporateActionID' : {state.Prices.Single(p => p.Market.Id == marketId).Market.CorporateAction}", portal.Html);
 
             // Its chart, prepared on the screen, draws the held position (closable from the chart) with the position's current P&L.
             var prepareChart = Mvx.IoCProvider.Resolve<IPrepareChartDataOnPositionDetailsV2Action>();
