@@ -64,6 +64,8 @@ public static class RestApi
 
         // The web pages the server's links name (the market overview's information and research tabs, help, chat, calendar, ...): each shows its name and query.
         app.MapGet("/pages/{**page}", (string page, HttpRequest request) => Results.Content($"<html><body><h1>{System.Net.WebUtility.HtmlEncode(page)}</h1><p>{System.Net.WebUtility.HtmlEncode(request.QueryString.Value)}</p></body></html>", "text/html"));
+        // A page a secure form posts to (the corporate actions portal): it shows its name and the form's relay state.
+        app.MapPost("/pages/{**page}", async (string page, HttpRequest request) => Results.Content($"<html><body><h1>{System.Net.WebUtility.HtmlEncode(page)}</h1><p>{System.Net.WebUtility.HtmlEncode((await request.ReadFormAsync())["RelayState"])}</p></body></html>", "text/html"));
 
         // Log-on, two-factor authentication, demo registration and the app's version check: no session yet.
         // The brand's open-account pages (live and demo) its regional links name.
@@ -188,7 +190,7 @@ public static class RestApi
                 ["popular_markettag"] = tags[^1].Id.ToString(), ["NewsRegion"] = "ENG", ["Allow_Hedge"] = "true", ["Allow_Trailing_Stop"] = "false",
                 ["mobile_Account2FA"] = U(c).TwoFactor.ToString().ToLowerInvariant(), ["EnableFXRateConversion"] = "true",
                 ["isMetaAccount"] = U(c).MetaTrader.ToString().ToLowerInvariant(), ["PlatformPIIMessage"] = "true",
-                ["HelpAndSupportLink"] = $"http://{c.Request.Host}/pages/help", ["Mobile_Chat_URL"] = $"http://{c.Request.Host}/pages/chat",
+                ["HelpAndSupportLink"] = $"http://{c.Request.Host}/pages/help", ["FNZPortal"] = $"http://{c.Request.Host}/pages/corporate-actions", ["Mobile_Chat_URL"] = $"http://{c.Request.Host}/pages/chat",
                 ["Shares_ReadMoreLink"] = $"http://{c.Request.Host}/pages/shares/read-more", ["Shares_StartInvestingLink"] = $"http://{c.Request.Host}/pages/shares/start-investing",
                 ["EconomicCalendar_Link"] = $"http://{c.Request.Host}/pages/economic-calendar", ["mobile_accountTab_fundAccount_fundLink"] = $"http://{c.Request.Host}/pages/funding?session={{0}}&account={{1}}&user={{2}}",
                 ["feedback_process_url"] = $"http://{c.Request.Host}/pages/feedback-survey", ["PromotionsUrl"] = $"http://{c.Request.Host}/pages/promotions",
@@ -223,7 +225,8 @@ public static class RestApi
             MarketCurrencyId = TradingState.CurrencyId(p.Market.Tag == "FX" ? "USD" : "GBP"), WebMinSize = 1, MaxSize = 1000, MarginFactor = 5, MarginFactorUnits = SOLRIRO.FenvaRex.Endpoints.Market.Enums.DistanceUnits.Percentage,
             MinDistance = 0, MinDistanceUnits = SOLRIRO.FenvaRex.Endpoints.Market.Enums.DistanceUnits.Points, AllowRollover = true,
             MarketState = SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketState.Tradable, IsKnockout = p.Market.Knockout,
-            Knockout = p.Market.Knockout ? new ApiMarketKnockoutDTO { BullBear = p.Market.BullBear, PairedMarket = p.Market.PairedMarket } : null
+            Knockout = p.Market.Knockout ? new ApiMarketKnockoutDTO { BullBear = p.Market.BullBear, PairedMarket = p.Market.PairedMarket } : null,
+            CorporateActionId = p.Market.CorporateAction
         };
         IEnumerable<MarketPrice> Search(string query, int? tagId) => state.Prices
             .Where(p => string.IsNullOrEmpty(query) || p.Market.Name.Contains(query, StringComparison.OrdinalIgnoreCase) || p.Market.Id.ToString() == query)
@@ -614,7 +617,7 @@ public static class RestApi
     }
 
     /// <summary>A market trade: closes the positions named in <paramref name="close"/> (up to its quantity), else opens one with its stop/limit
-    /// (a knockout market's with its knockout level, the stop).</summary>
+    /// (a knockout market's with its knockout level, the stop: a Bull level below the price, a Bear level above it).</summary>
     private static Order PlaceTrade(TradingState state, User user, NewTradeOrderRequestDTO trade, int[] close)
     {
         var transactionId = Guid.NewGuid();
@@ -632,8 +635,12 @@ public static class RestApi
             }
             return last ?? throw new ArgumentException("No open position to close.");
         }
-        if (state.Price(trade.MarketId)?.Market.Knockout == true && trade.IfDone?.FirstOrDefault()?.Stop?.TriggerPrice == null)
-            throw new ArgumentException("A knockout trade needs its knockout level.");
+        if (state.Price(trade.MarketId) is { Market.Knockout: true } knockout)
+        {
+            var level = trade.IfDone?.FirstOrDefault()?.Stop?.TriggerPrice ?? throw new ArgumentException("A knockout trade needs its knockout level.");
+            var bull = knockout.Market.BullBear == "Bull";
+            if (level < knockout.Price != bull) throw new ArgumentException($"A {knockout.Market.BullBear} knockout level must be {(bull ? "below" : "above")} the price.");
+        }
         var order = state.PlaceOrder(user, trade.TradingAccountId, trade.MarketId, isBuy, OrderV2Type.Market, trade.Quantity, null, null, transactionId);
         state.SetPositionOrder(user, order.OrderId, OrderV2Type.Stop, trade.IfDone?.FirstOrDefault()?.Stop?.TriggerPrice, transactionId);
         state.SetPositionOrder(user, order.OrderId, OrderV2Type.Limit, trade.IfDone?.FirstOrDefault()?.Limit?.TriggerPrice, transactionId);
