@@ -39,6 +39,8 @@ public class ChangeKnockoutMarketTests
             Assert.NotEmpty(knockout.KnockoutLevels);
             Assert.All(knockout.KnockoutLevels, level => Assert.Equal(bear.Name, level.Symbol));
             Assert.Contains(knockout.SelectedKnockoutLevel, knockout.KnockoutLevels);
+            // The server refuses a Bear level below the price: the level furthest above it is picked, which the price's walk does not reach.
+            knockout.SelectedKnockoutLevel = knockout.KnockoutLevels.MaxBy(l => l.Value);
             for (var i = 0; i < 100 && !Equals(ticket.TradeViewModel.KnockoutTransactionOption.SelectedOption, knockout.SelectedKnockoutLevel.Value); i++)
                 await Task.Delay(50);
             Assert.Equal(knockout.SelectedKnockoutLevel.Value, ticket.TradeViewModel.KnockoutTransactionOption.SelectedOption);
