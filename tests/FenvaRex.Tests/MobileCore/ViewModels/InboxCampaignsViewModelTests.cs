@@ -39,6 +39,9 @@ public class InboxCampaignsViewModelTests
             await inbox.DeleteInboxCampaignCommand.ExecuteAsync(inbox.InboxCampaigns[0]);
             Assert.Equal([102L], inbox.InboxCampaigns.Select(c => c.CampaignId));
             Assert.Equal([102L, 8L], (await sdk.RefreshInboxCampaigns()).Select(c => c.CampaignId));
+            // The screen's going deletes the campaign left to its undo on the server's ledger before the server stops.
+            await navigation.Close(inbox);
+            for (var i = 0; i < 100 && (await ledger.FetchAll()).Any(c => c.CampaignId == 101); i++) await Task.Delay(50);
         }
         finally
         {
