@@ -6,7 +6,7 @@ using FenvaRex.Mobile.Core;
 using FenvaRex.Mobile.Core.Actions.PushNotifications.Handlers.ForegroundHandlers;
 using FenvaRex.Mobile.Core.Models.PushNotifications;
 using FenvaRex.Mobile.Core.Models.PushNotifications.Localytics;
-using FenvaRex.Mobile.Core.PlatformActions;
+using FenvaRex.Mobile.Core.Actions.PushNotifications.Handlers.BackgroundHandlers.Interfaces;
 using FenvaRex.Mobile.Core.Storage;
 using MvvmCross;
 using MvvmCross.ViewModels;
@@ -23,7 +23,8 @@ namespace FenvaRex.Host
     {
         /// <summary>
         /// Received while the app is open, a push goes to the Core's foreground handling. Received in the background and tapped,
-        /// it is kept for the start to pick up, and with a user in (the app running behind the splash) its page opens at once.
+        /// with a user in (the app running behind the splash) it goes to the background notification action, else it is kept
+        /// for the start to pick up.
         /// </summary>
         public static Task Push(bool tappedFromBackground, IEnumerable<string> data)
         {
@@ -38,11 +39,12 @@ namespace FenvaRex.Host
             if (!tappedFromBackground)
                 return NewNotificationAction.Execute(payload);
 
+            // A user in, as the Core's push observer tells it: the background action takes it (012's NotificationsHandler).
+            if (Mvx.IoCProvider.Resolve<IUserRepository>().TryGetUser(out _))
+                return Mvx.IoCProvider.Resolve<INotificationFromBackgroundAction>().ExecuteGuarded(payload);
+
             Settings.Notification = payload;
-            // A user in, as the Core's push observer tells it.
-            return Mvx.IoCProvider.Resolve<IUserRepository>().TryGetUser(out _)
-                ? Mvx.IoCProvider.Resolve<IStartShellPlatformAction>().OpenPendingNotificationPage()
-                : Task.CompletedTask;
+            return Task.CompletedTask;
         }
 
         /// <summary>

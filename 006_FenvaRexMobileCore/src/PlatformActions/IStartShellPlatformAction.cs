@@ -7,10 +7,5 @@ namespace FenvaRex.Mobile.Core.PlatformActions
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         Task Run();
-
-        /// <summary>
-        /// Opens the page of a push notification kept until the user is in.
-        /// </summary>
-        Task OpenPendingNotificationPage();
     }
 }

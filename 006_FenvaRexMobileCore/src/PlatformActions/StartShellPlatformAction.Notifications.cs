@@ -25,7 +25,7 @@ namespace FenvaRex.Mobile.Core.PlatformActions
         /// payload; any other goes to the background notification action (a price alert's ticket, an
         /// executed order's position, else its market's overview). It is handled once.
         /// </summary>
-        public async Task OpenPendingNotificationPage()
+        private async Task OpenPendingNotificationPage()
         {
             var notification = Settings.Notification;
             if (notification?.Payload?.Category is not { } category)
