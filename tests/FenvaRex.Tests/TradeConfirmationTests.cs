@@ -30,19 +30,7 @@ public class TradeConfirmationTests
         var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
         try
         {
-            await Mvx.IoCProvider.Resolve<IOpenPositionsPool>().GetOpenPositions().WaitAsync(TimeSpan.FromSeconds(20));
-            // The pool's stream is subscribed a subscription delay after the pool starts.
-            await Task.Delay(2 * Mvx.IoCProvider.Resolve<ITimeSpanProvider>().GetTimeSpanFor(TimeSpanType.SubscriptionDelay));
-            var ticket = await TradeTicketTests.OpenTicketFromMarketRowAsync();
-            ticket.Quantity = 2;
-            await ticket.SimulateCommand.ExecuteAsync();
-            // The account covers the margin: no warning marks, so the ticket goes straight to the confirmation.
-            Assert.False(ticket.AreExclamationMarksShown);
-            await ticket.PlaceTransactionCommand.ExecuteAsync();
-
-            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
-            for (var i = 0; i < 100 && view.Current is not TradeConfirmationViewModel; i++) await Task.Delay(50);
-            var confirmation = Assert.IsType<TradeConfirmationViewModel>(view.Current);
+            var (view, ticket, confirmation) = await TradeTwoFromTheTicketAsync();
 
             var position = Assert.Single(state.Positions(state.FindUser("ann")));
             Assert.Equal(ticket.TransactionResponse.OrderId, confirmation.TransactionResult.OrderId);
@@ -59,6 +47,47 @@ public class TradeConfirmationTests
         {
             await app.StopAsync(new CancellationTokenSource(1000).Token);
         }
+    }
+
+    /// <summary>The confirmation's position row follows the position it opened: its profit or loss (also its Profit/Loss row)
+    /// in the account's currency.</summary>
+    [Fact]
+    public async Task TradeConfirmationsPositionRowShowsItsProfitAndLossAndCurrency()
+    {
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var (_, _, confirmation) = await TradeTwoFromTheTicketAsync();
+            var row = Assert.IsType<FenvaRex.Mobile.Core.PresentationObjects.Positions.PositionPO>(confirmation.PositionPO.PositionPO);
+            for (var i = 0; i < 200 && row.FormattedProfitAndLoss == null; i++) await Task.Delay(50);
+
+            Assert.True(confirmation.PositionPO.Subscribed);
+            Assert.Equal(state.FindUser("ann").TradingAccounts[0].Currency, row.CurrencyISO);
+            Assert.Contains(confirmation.TransactionConfirmationItems.OfType<OrderConfirmationOrderSummaryItemPO>(), item => item.Text == "Profit/Loss" && item.Value == row.FormattedProfitAndLoss);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>A trade of 2 placed from the classic ticket of the first priced market (whose simulation shows no warning), once the
+    /// positions' stream is subscribed; its trade confirmation.</summary>
+    private static async Task<(ConsoleView View, TradeTicketViewModel Ticket, TradeConfirmationViewModel Confirmation)> TradeTwoFromTheTicketAsync()
+    {
+        await Mvx.IoCProvider.Resolve<IOpenPositionsPool>().GetOpenPositions().WaitAsync(TimeSpan.FromSeconds(20));
+        // The pool's stream is subscribed a subscription delay after the pool starts.
+        await Task.Delay(2 * Mvx.IoCProvider.Resolve<ITimeSpanProvider>().GetTimeSpanFor(TimeSpanType.SubscriptionDelay));
+        var ticket = await TradeTicketTests.OpenTicketFromMarketRowAsync();
+        ticket.Quantity = 2;
+        await ticket.SimulateCommand.ExecuteAsync();
+        // The account covers the margin: no warning marks, so the ticket goes straight to the confirmation.
+        Assert.False(ticket.AreExclamationMarksShown);
+        await ticket.PlaceTransactionCommand.ExecuteAsync();
+
+        var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
+        for (var i = 0; i < 100 && view.Current is not TradeConfirmationViewModel; i++) await Task.Delay(50);
+        return (view, ticket, Assert.IsType<TradeConfirmationViewModel>(view.Current));
     }
 
     /// <summary>A stop/limit order placed from the classic ticket opens the order confirmation on the order the server holds, at its level;

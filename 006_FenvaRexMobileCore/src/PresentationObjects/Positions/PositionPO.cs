@@ -267,6 +267,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Positions
             var profitAndLoss = positionChange.ProfitAndLoss;
             ProfitAndLossValue = profitAndLoss.Value;
             FormattedProfitAndLoss = profitAndLoss.FormattedWithoutCurrency;
+            CurrencyISO = profitAndLoss.Currency?.ISO;
             FormattedProfitAndLossWithSign = $"{profitAndLoss.Value:+#,##0.0#;-#,##0.0#;0.0}";
             ProfitAndLoss = new Pnl(FormattedProfitAndLoss);
             FormattedQuoteProfitAndLoss = positionChange.QuoteProfitAndLoss.FormattedWithoutCurrency;

@@ -70,9 +70,12 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade.Base
             OrderData.IsFractionalSize = quantity != decimal.Truncate(quantity);
         }
 
+        /// <summary>
+        /// The rows go; the current position row is added again and keeps following its position.
+        /// </summary>
         protected void UnsubscribeFromAllTPOsIfSubscribed()
         {
-            foreach (var subscriber in TransactionConfirmationItems.OfType<PositionPOAdapter>())
+            foreach (var subscriber in TransactionConfirmationItems.OfType<PositionPOAdapter>().Where(subscriber => subscriber != positionPO))
                 subscriber.UnsubscribeUpdateEvent();
             TransactionConfirmationItems.Clear();
             _gainLossItem = null;
