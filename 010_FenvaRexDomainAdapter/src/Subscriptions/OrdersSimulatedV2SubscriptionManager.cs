@@ -74,6 +74,7 @@ namespace FenvaRex.Domain.Adapter.Subscriptions
         /// </summary>
         protected override void AssignValue(IOrdersSimulatedV2Subscription entity, OrderSimulatedV2Change valueChange)
         {
+            entity.InvokeValueChange(valueChange);
         }
     }
 }

@@ -4,8 +4,8 @@ using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
 namespace SOLRIRO.FenvaRex.Services.Dralelia.DTO
 {
     /// <summary>
-    /// Simulated order state pushed by the stream; values go in only through the write-only setters
-    /// below and no member of this class reads them back.
+    /// Simulated order state pushed by the stream; every property reads and writes its private field
+    /// unchanged.
     /// </summary>
     public class OrderSimulatedV2DTO
     {
@@ -47,34 +47,34 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.DTO
 
         private decimal? _fxConversion;
 
-        public int MarketId { set { _marketId = value; } }
+        public int MarketId { get { return _marketId; } set { _marketId = value; } }
 
-        public OrderDirectionType OrderDirectionId { set { _orderDirectionId = value; } }
+        public OrderDirectionType OrderDirectionId { get { return _orderDirectionId; } set { _orderDirectionId = value; } }
 
-        public decimal? Quantity { set { _quantity = value; } }
+        public decimal? Quantity { get { return _quantity; } set { _quantity = value; } }
 
-        public decimal? Commission { set { _commission = value; } }
+        public decimal? Commission { get { return _commission; } set { _commission = value; } }
 
-        public decimal? Tax { set { _tax = value; } }
+        public decimal? Tax { get { return _tax; } set { _tax = value; } }
 
-        public Guid? RequestId { set { _requestId = value; } }
+        public Guid? RequestId { get { return _requestId; } set { _requestId = value; } }
 
-        public int ClientAccountId { set { _clientAccountId = value; } }
+        public int ClientAccountId { get { return _clientAccountId; } set { _clientAccountId = value; } }
 
-        public int OrderReasonId { set { _orderReasonId = value; } }
+        public int OrderReasonId { get { return _orderReasonId; } set { _orderReasonId = value; } }
 
-        public string ReasonText { set { _reasonText = value; } }
+        public string ReasonText { get { return _reasonText; } set { _reasonText = value; } }
 
-        public OrderStatus StatusId { set { _statusId = value; } }
+        public OrderStatus StatusId { get { return _statusId; } set { _statusId = value; } }
 
-        public Guid? TransactionId { set { _transactionId = value; } }
+        public Guid? TransactionId { get { return _transactionId; } set { _transactionId = value; } }
 
-        public decimal? TriggerPrice { set { _triggerPrice = value; } }
+        public decimal? TriggerPrice { get { return _triggerPrice; } set { _triggerPrice = value; } }
 
-        public decimal? TotalValue { set { _totalValue = value; } }
+        public decimal? TotalValue { get { return _totalValue; } set { _totalValue = value; } }
 
-        public decimal? OrderValue { set { _orderValue = value; } }
+        public decimal? OrderValue { get { return _orderValue; } set { _orderValue = value; } }
 
-        public decimal? FxConversion { set { _fxConversion = value; } }
+        public decimal? FxConversion { get { return _fxConversion; } set { _fxConversion = value; } }
     }
 }

@@ -388,7 +388,10 @@ public static class RestApi
             var transactionId = request?.TransactionId ?? requestId;
             return Try(() =>
             {
-                // A simulated order is only answered, never placed.
+                // A simulated order is only costed, never placed.
+                foreach (var item in request?.Simulation == true ? request.OrderRequests ?? [] : [])
+                    state.SimulateOrder(U(c), item.MarketId ?? request.MarketId, item.OrderDirectionId != OrderDirectionType.Sell, item.OrderTypeId ?? OrderV2Type.Market,
+                        item.Quantity ?? 0, item.Level, transactionId);
                 foreach (var item in request?.Simulation == true ? [] : request?.OrderRequests ?? [])
                 {
                     var type = request.RequestTypeId ?? ExecutionVenueRequestType.PlaceOrder;

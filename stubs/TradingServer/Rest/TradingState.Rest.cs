@@ -90,6 +90,8 @@ public partial class TradingState
 {
     public static readonly string[] Currencies = ["GBP", "USD", "EUR"];
     private const decimal MarginFactor = 0.05m;
+    /// <summary>The commission an order pays, as a part of its value.</summary>
+    private const decimal CommissionRate = 0.001m;
     private readonly object _lock = new();
     private readonly List<User> _users = Load<List<User>>("users.json");
     private readonly List<Order> _orders = [];
@@ -197,6 +199,24 @@ public partial class TradingState
             else PushOrder(order);
             return order;
         }
+    }
+
+    /// <summary>
+    /// What an order would cost, sent (not kept, nothing placed) on the simulated orders' stream under its transaction id: its
+    /// value at its level or at the price for its side, the commission on that value, and the total the account pays for a buy
+    /// (receives for a sale).
+    /// </summary>
+    public void SimulateOrder(User user, int marketId, bool isBuy, OrderV2Type type, decimal quantity, decimal? level, Guid transactionId)
+    {
+        var price = Price(marketId) ?? throw new ArgumentException($"Unknown market {marketId}.");
+        if (quantity <= 0) throw new ArgumentException("The quantity must be above zero.");
+        var at = type == OrderV2Type.Market || level == null ? isBuy ? price.Offer : price.Bid : level.Value;
+        var value = Math.Round(quantity * at, 2);
+        var commission = Math.Round(value * CommissionRate, 2);
+        AccountItemChanged?.Invoke("ORDERSSIMULATEDV2", user.ClientAccountId, Fields(
+            ("market_id", marketId), ("order_direction_id", isBuy ? 1 : 2), ("quantity", quantity), ("level", at), ("order_value", value),
+            ("commission", commission), ("total_value", isBuy ? value + commission : value - commission), ("status_id", (int)OrderStatus.Accepted),
+            ("order_reason_id", 1), ("client_account_id", user.ClientAccountId), ("request_id", transactionId), ("transaction_id", transactionId)));
     }
 
     /// <summary>Moves a waiting order's level and/or quantity.</summary>

@@ -40,10 +40,9 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
             _isTaxesAvailable = showTaxes;
             _isFxConversionAvailable = false;
 
-            // Summary items are built once from the default summary, each wrapped in new objects,
-            // and UpdateCosts never touches them.
-            _summaryItems = new CiObservableCollection<IOrderSummaryItemPO>(
-                _defaultOrderSummary.SummaryItems.Select(i => new OrderConfirmationOrderSummaryItemPO(i.Title, LabelStyle.Default, i.Value, LabelStyle.Default)));
+            // The summary items start from the default summary; UpdateCosts replaces them with the rows of its summary.
+            _summaryItems = new CiObservableCollection<IOrderSummaryItemPO>();
+            SetSummaryItems(_defaultOrderSummary);
         }
 
         #endregion
@@ -116,6 +115,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
         /// </summary>
         public void UpdateCosts(ICashEquityOrderSummaryV2 orderSummary, bool forcedToShowFxConversion = true, bool forcedToShowCommission = true)
         {
+            SetSummaryItems(orderSummary);
             if (forcedToShowFxConversion)
             {
                 // The FX flag follows only whether the excluded amount is present, whichever
@@ -161,6 +161,14 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
             // Restores the defaults in raw form without FX text, while still refreshing the
             // commission flag.
             UpdateCosts(_defaultOrderSummary, false, true);
+        }
+
+        /// <summary>
+        /// One row (title and amount with its currency) per amount the summary has.
+        /// </summary>
+        private void SetSummaryItems(ICashEquityOrderSummaryV2 orderSummary)
+        {
+            _summaryItems.ReplaceWith(orderSummary.SummaryItems.Select(i => new OrderConfirmationOrderSummaryItemPO(i.Title, LabelStyle.Default, i.Value, LabelStyle.Default)));
         }
 
         /// <summary>

@@ -113,6 +113,17 @@ namespace FenvaRex.Mobile.Core.Strategies.TradeTicket
     }
 
     /// <summary>
+    /// The selected order's costs are asked for as it is placed: the simulated orders' stream brings them to its summary, which
+    /// its confirmation shows.
+    /// </summary>
+    public override async Task OnPlaceTrade()
+    {
+      await ((TradeTicketOrderTypesPO.SelectedCollectionItem as ISimulatableOrder)?.RequestV2Simulation(MarketPO.Market, MarketDirectionSelectionPO.Direction, true)
+             ?? Task.CompletedTask);
+      await base.OnPlaceTrade();
+    }
+
+    /// <summary>
     /// A new order goes to the open orders of the portfolio.
     /// </summary>
     public override Task NavigateOnNewOrderReceived() =>

@@ -1,3 +1,4 @@
+using System.Globalization;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Host;
@@ -5,6 +6,7 @@ using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Domain.Processors.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.TradeV2;
 using FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Portfolio;
 using FenvaRex.Mobile.Core.ViewModels;
@@ -19,7 +21,8 @@ namespace FenvaRex.Tests.MobileCore.TradeV2;
 public class CashEquityTradeV2Tests
 {
     /// <summary>Cara, a cash-equity user, gets the V2 ticket on the market and side, and asks to confirm her orders: the ticket's
-    /// market order (the order types' first, selected; her limit order's expiry titled) waits on the confirmation screen (the order in words, its market and summary);
+    /// market order (the order types' first, selected; her limit order's expiry titled) waits on the confirmation screen (the order in words, its market and summary,
+    /// whose rows are the costs the server simulated as she placed it: the shares' value, the commission on it and the total);
     /// closed without a submit, nothing is placed;
     /// submitted, the order goes under the order type's transaction id, its update is matched on the V2 orders' stream the log-in
     /// opened, it opens the position and the ticket goes to her portfolio.</summary>
@@ -69,6 +72,21 @@ public class CashEquityTradeV2Tests
             Assert.Empty(state.Orders(cara));
 
             (place, var submitted) = await PlaceAsync();
+            // Its summary's rows are the costs the server simulated for the order as it was placed (the simulated orders' stream,
+            // followed from a moment after the ticket opens: a confirmation shown before it is live is closed and asked again).
+            for (var i = 0; i < 20 && marketOrder.OrderSummaryPO.Total == null; i++)
+            {
+                await Task.Delay(500);
+                if (marketOrder.OrderSummaryPO.Total != null) break;
+                submitted.CancelCommand.Execute(null);
+                await place.WaitAsync(TimeSpan.FromSeconds(10));
+                (place, submitted) = await PlaceAsync();
+            }
+
+            var rows = submitted.OrderSummaryPO.SummaryItems.Cast<OrderConfirmationOrderSummaryItemPO>()
+                .ToDictionary(r => r.Text, r => decimal.Parse(r.Value.Split(' ')[0], NumberStyles.Number, CultureInfo.InvariantCulture));
+            Assert.Equal((Math.Round(rows["ValueOfShares"] * 0.001m, 2), rows["ValueOfShares"] + rows["Commission"]), (rows["Commission"], rows["TotalValue"]));
+            Assert.InRange(rows["ValueOfShares"], 3 * state.Price(market.Id).Market.Price * 0.95m, 3 * state.Price(market.Id).Market.Price * 1.05m);
             submitted.SubmitCommand.Execute(null);
             await place.WaitAsync(TimeSpan.FromSeconds(20));
 
