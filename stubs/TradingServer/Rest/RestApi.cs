@@ -128,7 +128,7 @@ public static class RestApi
         {
             var user = U(c);
             var account = user.TradingAccounts[0];
-            var m = state.Margin(user, account.TradingAccountId);
+            var m = state.ClientAccountMargin(user);
             return Json(new ApiMargins
             {
                 Cash = m.Cash, Margin = m.Margin, NetEquity = m.NetEquity, OpenTradeEquity = m.OpenPnl, TradeableFunds = m.Tradeable, TradingResource = m.Tradeable,

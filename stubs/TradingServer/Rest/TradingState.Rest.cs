@@ -271,6 +271,11 @@ public partial class TradingState
         }
     }
 
+    /// <summary>The client account's margin: its trading accounts' (one currency here) summed.</summary>
+    public (decimal Cash, decimal OpenPnl, decimal Margin, decimal NetEquity, decimal Tradeable) ClientAccountMargin(User user) =>
+        user.TradingAccounts.Select(a => Margin(user, a.TradingAccountId))
+            .Aggregate((x, y) => (x.Cash + y.Cash, x.OpenPnl + y.OpenPnl, x.Margin + y.Margin, x.NetEquity + y.NetEquity, x.Tradeable + y.Tradeable));
+
     /// <summary>Cash, open P&amp;L, margin and what is left to trade with, for one trading account.</summary>
     public (decimal Cash, decimal OpenPnl, decimal Margin, decimal NetEquity, decimal Tradeable) Margin(User user, int tradingAccountId)
     {
@@ -403,12 +408,12 @@ public partial class TradingState
         ("OrderId", f.OrderId), ("PositionId", f.PositionId), ("Price", f.Price), ("Quantity", f.Quantity), ("FillPrice", f.Price),
         ("TradeType", f.Action), ("Reference", f.TransactionId), ("transaction_id", f.TransactionId)));
 
-    /// <summary>The client account's margin (its first trading account's, as the REST margin).</summary>
+    /// <summary>The client account's margin (its trading accounts' together, as the REST margin).</summary>
     private void PushMargin(int clientAccountId)
     {
         var user = _users.First(u => u.ClientAccountId == clientAccountId);
         var tradingAccountId = user.TradingAccounts[0].TradingAccountId;
-        var m = Margin(user, tradingAccountId);
+        var m = ClientAccountMargin(user);
         SetAccountItem("CLIENTACCOUNTMARGIN", clientAccountId, S(clientAccountId), Fields(
             ("Cash", m.Cash), ("Margin", m.Margin), ("MarginIndicator", m.NetEquity == 0 ? 0 : Math.Round(m.Margin / m.NetEquity * 100, 2)),
             ("NetEquity", m.NetEquity), ("OpenTradeEquity", m.OpenPnl), ("TradeableFunds", m.Tradeable), ("PendingFunds", 0m),

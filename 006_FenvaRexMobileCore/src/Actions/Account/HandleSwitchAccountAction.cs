@@ -10,6 +10,7 @@ using FenvaRex.Mobile.Core.PresentationObjects.Settings.Account.Interfaces;
 using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
 using FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.AppSettings;
+using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Domain.Adapter.Repositories.Interfaces;
@@ -146,6 +147,8 @@ namespace FenvaRex.Mobile.Core.Actions.Account
                 return;
 
             await _setNewCredentialsAction.ExecuteGuarded(picked, cancellationToken);
+            // The new credentials disposed the streaming clients; the new account's one connects, as at the log-in.
+            _streamingClientsHolder.GetStreamingClient(StreamingClientType.G2).Initialize();
             // Kept as the account the next log-in switches to.
             await _preferencesRepository.Save(_preferenceFactory.Create(FenvaRex.Domain.Repositories.Interfaces.IPreferencesRepository.PreferredTradingAccountKey, picked.TradingAccountId.ToString()));
 

@@ -437,6 +437,37 @@ public class AccountTests
         }
     }
 
+    /// <summary>Issue 46: after ann's switch to her spread-bet account the streams run for it: a trade there shows in her open positions
+    /// (streamed), and the shell's header moves with its prices.</summary>
+    [Fact]
+    public async Task AfterASwitchToTheSpreadBetAccountItsTradeAndItsProfitOrLossAreStreamed()
+    {
+        var (server, view, state) = await LogInAnnAsync();
+        try
+        {
+            var shell = Assert.IsType<ShellViewModel>(view.Current);
+            for (var i = 0; i < 100 && shell.ClientFinancialOverviewHeaderPO == null; i++) await Task.Delay(50);
+            await shell.ClientFinancialOverviewHeaderPO.Subscribe();
+            var switching = ((MenuViewModel)Mvx.IoCProvider.IoCConstruct(typeof(MenuViewModel))).OpenAccountListCommand.ExecuteAsync();
+            var accounts = Assert.IsType<LinkedAccountsViewModel>(view.Current);
+            accounts.SelectedLinkedAccount = accounts.LinkedAccounts.Single(a => a.TradingAccountId == 7001012);
+            await switching;
+
+            // A trade streamed before the new connection has opened its tables is missed: one goes every 2 s until one shows.
+            var pool = Mvx.IoCProvider.Resolve<IOpenPositionsPool>();
+            for (var i = 0; i < 300 && !(await pool.GetOpenPositions()).Any(); i++, await Task.Delay(50))
+                if (i % 40 == 0) state.PlaceOrder(state.FindUser("ann"), 7001012, 400494226, true, OrderV2Type.Market, 1, null, null, Guid.NewGuid());
+            Assert.Equal("Germany 40", (await pool.GetOpenPositions()).First().Market.Name);
+            var seen = new HashSet<string>();
+            for (var i = 0; i < 200 && seen.Count < 3; i++) { seen.Add(shell.ClientFinancialOverviewHeaderPO.FirstValue); await Task.Delay(50); }
+            Assert.True(seen.Count >= 3, string.Join(" | ", seen));
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
     /// <summary>Through the host's container: a settings toggle is saved as the client's preference on the server, then set on the device.</summary>
     [Fact]
     public async Task SwitchingASettingOnSavesItsPreferenceThenTheSetting()
