@@ -17,6 +17,7 @@ using MvvmCross.Plugin.Messenger;
 using FenvaRex.Mobile.Core.Localization.Interfaces;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Common;
+using FenvaRex.Mobile.Core.Messenger.Messages.User;
 using FenvaRex.Domain.Constants;
 using System.Threading.Tasks;
 
@@ -49,7 +50,24 @@ namespace FenvaRex.Mobile.Core.Services
         private IContract _contract;
         private readonly IMvxAsyncCommand<IWebBrowserPrepareParams> _navigateToWebViewCommand;
 
-        public event EventHandler<ContractChange> ContractChanged;
+        /// <summary>
+        /// The streamed changes of the user's contract: a handler added follows the current user's contract (kept as
+        /// _contract), and is removed from that contract.
+        /// </summary>
+        public event EventHandler<ContractChange> ContractChanged
+        {
+            add
+            {
+                _contract = _userRepository.GetUser()?.AccountInformation?.Contract;
+                if (_contract != null)
+                    _contract.ValueChanged += value;
+            }
+            remove
+            {
+                if (_contract != null)
+                    _contract.ValueChanged -= value;
+            }
+        }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public NIGOService(
@@ -125,6 +143,10 @@ namespace FenvaRex.Mobile.Core.Services
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnContractChanged(object sender, ContractChange e)
         {
+            // The change is kept under its contract's id, and the shell, the menu and the ticket are told.
+            _contract = (IContract)sender;
+            _contractChanges[_contract.ContractId] = e;
+            _mvxMessenger.Publish(new ContractChangedMessage(this));
         }
     }
 }

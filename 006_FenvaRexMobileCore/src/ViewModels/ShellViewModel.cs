@@ -11,6 +11,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
     using FenvaRex.Mobile.Core.Errors;
     using FenvaRex.Mobile.Core.Listeners;
     using FenvaRex.Mobile.Core.Messenger.Observers.Base;
+    using FenvaRex.Mobile.Core.Messenger.Observers.Shell;
     using FenvaRex.Mobile.Core.Models.Application.Interfaces;
     using FenvaRex.Mobile.Core.PlatformActions;
     using FenvaRex.Mobile.Core.PresentationObjects.ClientFinancialOverview.Interfaces;
@@ -159,7 +160,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
 
                         Messenger.Publish(new ShellInitializationMessage(this, null));
                         // The started shell follows the NIGO contract, tells the account's restrictions and opens a kept notification's page.
-                        await _startShellPlatformAction.Run();
+                        await RunStartShellPlatformActionOnce();
                         return;
                     }
                 }
@@ -195,8 +196,30 @@ namespace FenvaRex.Mobile.Core.ViewModels
                 DoInitializeViewModelForFirstTime();
 
                 Messenger.Publish(new ShellInitializationMessage(this, null));
-                await _startShellPlatformAction.Run();
+                await RunStartShellPlatformActionOnce();
             }
+        }
+
+        /// <summary>
+        /// The shell's start steps run when it first appears, not on each return to it (a closed screen, a log-out's way
+        /// back), so its one NIGO follow is the one the log-out ends.
+        /// </summary>
+        private async System.Threading.Tasks.Task RunStartShellPlatformActionOnce()
+        {
+            if (_alreadyAppeared)
+                return;
+
+            _alreadyAppeared = true;
+            await _startShellPlatformAction.Run();
+        }
+
+        /// <summary>
+        /// The shell reads its NIGO state again when the user's contract changes.
+        /// </summary>
+        public override void OnAttachEvents()
+        {
+            base.OnAttachEvents();
+            this.SubscribeAllMessenger(this, new IMessageObserver[] { new ContractChangedMessageShellObserver(this) });
         }
 
         public override void ViewResume()

@@ -3,6 +3,8 @@ using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.User.Interfaces;
 using FenvaRex.Mobile.Core.Enums.Trade;
 using FenvaRex.Mobile.Core.Services.Interfaces;
+using FenvaRex.Mobile.Core.Messenger.Observers.Base;
+using FenvaRex.Mobile.Core.Messenger.Observers.Trade;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
@@ -63,6 +65,15 @@ namespace FenvaRex.Mobile.Core.ViewModels
             // stack handlers.
             PropertyChanging += OnPropertyChanging;
             LevelsShownPropertyChanged();
+        }
+
+        /// <summary>
+        /// Its place button follows a change of the user's contract while the ticket shows.
+        /// </summary>
+        public override void OnAttachEvents()
+        {
+            base.OnAttachEvents();
+            this.SubscribeAllMessenger(this, new IMessageObserver[] { new ContractChangedTradeTicketObserver(this) });
         }
 
         public override void ViewResume()

@@ -5,12 +5,13 @@ using FenvaRex.Domain.Interfaces.ChangesNotifications;
 namespace FenvaRex.Domain.ChangesNotifications
 {
     /// <summary>
-    /// Properties can be set from outside but read only from within this class.
+    /// The contract id can be set from outside but read only from within this class; the NIGO state is read by the
+    /// contract the change is applied to.
     /// </summary>
     public class ContractChange : EventArgs, ISnapshot, IOriginAware
     {
         public int ContractId { set; private get; }
-        public bool IsNIGO { set; private get; }
+        public bool IsNIGO { set; get; }
         public Origin Origin { set; get; }
 
         /// <summary>

@@ -22,11 +22,24 @@ namespace FenvaRex.Domain.Models
 
         public int ContractId { get; }
 
-        public bool IsNIGO { get; }
+        public bool IsNIGO { get; private set; }
 
         public int ContractType { get; }
 
         protected override IContract Entity => this;
+
+        /// <summary>
+        /// A streamed change's NIGO state is the contract's from then on (set before its handlers run).
+        /// </summary>
+        public override ContractChange LastValue
+        {
+            get => base.LastValue;
+            protected set
+            {
+                base.LastValue = value;
+                IsNIGO = value.IsNIGO;
+            }
+        }
 
         public bool IsSubscriptionEquivalent(IContract entity) => entity?.ContractId == ContractId;
     }

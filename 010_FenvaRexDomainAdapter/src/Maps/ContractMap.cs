@@ -1,4 +1,5 @@
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
+using FenvaRex.Domain.ChangesNotifications;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Interfaces.SubscriptionsManagers;
 using FenvaRex.Domain.Models;
@@ -32,6 +33,8 @@ namespace FenvaRex.Domain.Adapter.Maps
         {
             TypeAdapterConfig<ContractDTO, IContract>.NewConfig().MapWith(dto => new Contract(_contractSubscriptionManager, dto.ContractId, dto.IsNIGO,
                 dto.ContractType, _taskFactory, _timeSpanProvider.GetTimeSpanFor(TimeSpanType.SubscriptionDelay)));
+            // A streamed contract update (its ActiveContract field) becomes a contract change: a contract not active is not in good order.
+            TypeAdapterConfig<ContractDTO, ContractChange>.NewConfig().MapWith(dto => new ContractChange { IsNIGO = dto.IsActive != true });
         }
     }
 }

@@ -208,8 +208,16 @@ public static class RestApi
             ? new[] { new ApiAmlMessageDTO { Id = 1, Order = 1, Name = "Source of funds", Text = "Please tell us where your funds come from.", Link = $"http://{c.Request.Host}/pages/aml/source-of-funds" } }
             : []));
 
-        // The document verification page a user whose account is not in good order is sent to.
-        app.MapGet("/pages/document-verification", (string user) => Results.Content($"<html><body><h1>Document verification</h1><p>{System.Net.WebUtility.HtmlEncode(user)}</p></body></html>", "text/html"));
+        // The document verification page a user whose account is not in good order is sent to; its form sends the documents
+        // for the link's session, which verifies them (a session not the user's is refused).
+        app.MapGet("/pages/document-verification", (string user) => Results.Content($"<html><body><h1>Document verification</h1><p>{System.Net.WebUtility.HtmlEncode(user)}</p><form method=\"post\"><button>Send documents</button></form></body></html>", "text/html"));
+        app.MapPost("/pages/document-verification", (string user, string session) =>
+        {
+            if (state.SessionUser(user, session) is not { } sender)
+                return Results.Unauthorized();
+            state.VerifyDocuments(sender);
+            return Results.Content("<html><body><h1>Documents verified</h1></body></html>", "text/html");
+        });
         // The funding page an add-funds link opens.
         app.MapGet("/pages/funding", (string user) => Results.Content($"<html><body><h1>Add funds</h1><p>{System.Net.WebUtility.HtmlEncode(user)}</p></body></html>", "text/html"));
 

@@ -118,6 +118,14 @@ public partial class TradingState
     /// <summary>The user of a session the REST calls carry in their Session and UserName headers.</summary>
     public User SessionUser(string userName, string session) => TryGetSession(userName, session, out _) ? FindUser(userName) : null;
 
+    /// <summary>The user's documents, sent from the document verification page, are verified: the contract is in good order,
+    /// and the client account's contract stream says it is active.</summary>
+    public void VerifyDocuments(User user)
+    {
+        user.Nigo = false;
+        SetAccountItem("CONTRACT", user.ClientAccountId, S(user.ClientAccountId), Fields(("ActiveContract", true), ("ClientAccountId", user.ClientAccountId)));
+    }
+
     /// <summary>A two-factor token for the user; the code comes with <see cref="SendTwoFactorCode"/>.</summary>
     public string StartTwoFactor(User user)
     {

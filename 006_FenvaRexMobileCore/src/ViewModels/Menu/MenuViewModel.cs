@@ -12,6 +12,7 @@ using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.Extensions.TaskExtensions;
 using FenvaRex.Mobile.Core.Messenger.Messages;
 using FenvaRex.Mobile.Core.Messenger.Observers.Base;
+using FenvaRex.Mobile.Core.Messenger.Observers.Menu;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Menu.Interfaces.Base;
 using FenvaRex.Mobile.Core.ViewModels.Base;
@@ -116,6 +117,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Menu
             // detach must stay paired or the inbox item refreshes more than once per change.
             _clientPreferencesRepository.ClientPreferenceChanged +=
                 ClientPreferencesRepositoryOnClientPreferenceChanged;
+            // The menu is built again when the user's contract changes.
+            this.SubscribeAllMessenger(this, new IMessageObserver[] { new ContractChangedMessageMenuObserver(this) });
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -218,6 +218,40 @@ public class AccountTests
         }
     }
 
+    /// <summary>Issue 46 item 7: nina's documents are verified on the server while her ticket shows: her contract's streamed change
+    /// (the shell's NIGO follow) unblocks her place button, and her shell reads her in good order.</summary>
+    [Fact]
+    public async Task ANigoUsersVerifiedContractUnblocksHerTicket()
+    {
+        var (server, view, state) = await LogInAnnAsync("nina");
+        try
+        {
+            var shell = Assert.IsType<ShellViewModel>(view.Current);
+            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.Last().Market.Id);
+            await Mvx.IoCProvider.Resolve<FenvaRex.Mobile.Core.Actions.Transactions.Interfaces.ISearchMarketNavigateToTradeAction>()
+                .ExecuteGuarded(new FenvaRex.Mobile.Core.NavigationParams.NavigateToTradeTicketParams(market, Direction.Sell));
+            var ticket = Assert.IsType<TradeTicketViewModel>(view.Current);
+            var followed = new TaskCompletionSource();
+            ticket.PropertyChanged += (_, e) => { if (e.PropertyName == nameof(ticket.TransactionPossibilityState)) followed.TrySetResult(); };
+            Assert.Equal(FenvaRex.Mobile.Core.Enums.Trade.TransactionPossibilityState.Blocked, ticket.TransactionPossibilityState);
+
+            // Her verification is sent again until her contract stream (subscribed as the shell starts) has told it.
+            for (var i = 0; i < 100 && !followed.Task.IsCompleted; i++)
+            {
+                state.VerifyDocuments(state.FindUser("nina"));
+                await Task.WhenAny(followed.Task, Task.Delay(200));
+            }
+
+            await followed.Task.WaitAsync(TimeSpan.FromSeconds(1));
+            Assert.Equal(FenvaRex.Mobile.Core.Enums.Trade.TransactionPossibilityState.CandidateForPossibility, ticket.TransactionPossibilityState);
+            Assert.False(shell.IsNIGO);
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
     /// <summary>Job 13: dan's contract is a demo one, so his shell stays open (telling him of his close-only account's restrictions) and his portfolio tab shows the demo state, not a real client's.</summary>
     [Fact]
     public async Task DansPortfolioShowsTheDemoState()
