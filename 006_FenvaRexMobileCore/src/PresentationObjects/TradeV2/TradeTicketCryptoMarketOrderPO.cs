@@ -159,7 +159,8 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
         public override string QuantityError
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => "CryptoPosV2:";
+            get => _cryptoValidator.Validate(new ValidationContext<TradeTicketCryptoMarketOrderPO>(this)).Errors
+                .FirstOrDefault(e => e.PropertyName == nameof(QuantityCrypto))?.ErrorMessage;
         }
 
         public int QuantityDecimalPlaces
@@ -186,7 +187,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
             [MethodImpl(MethodImplOptions.NoInlining)]
             get { return _quantity; }
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set => SetBindableBackingFieldProperty(ref this._quantity, value);
+            set => SetBindableBackingFieldProperty(ref this._quantity, value, nameof(QuantityError));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

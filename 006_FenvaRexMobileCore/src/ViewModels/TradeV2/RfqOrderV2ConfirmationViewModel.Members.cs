@@ -15,6 +15,7 @@ using FenvaRex.Mobile.Core.Actions.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Enums.TradeV2;
 using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
 using FenvaRex.Mobile.Core.Factories.Transactions.Interfaces;
+using FenvaRex.Mobile.Core.Localization;
 using FenvaRex.Mobile.Core.Messenger.Messages.TradeV2;
 using FenvaRex.Mobile.Core.Models.FormattedText;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
@@ -523,7 +524,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
     [ManualIoCRegistration]
     public class ListItemModel(string title, string value) : IListItemModel
     {
-        public string Title => title;
+        public string Title => LocalizationProviderLocator.LocalizationProvider?[title] ?? title;
 
         public string Value { get; set; } = value;
     }

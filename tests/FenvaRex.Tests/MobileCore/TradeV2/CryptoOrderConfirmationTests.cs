@@ -97,7 +97,7 @@ public class CryptoOrderConfirmationTests
     }
 
     /// <summary>Cody's size box (the order type's quantity, which the heads bind) taken below Bitcoin's minimum after a size the
-    /// market takes disables the ticket's place button again: its tap places nothing.</summary>
+    /// market takes disables the ticket's place button again: its tap places nothing; the box says why.</summary>
     [Fact]
     public async Task ASizeBelowTheMinimumDisablesThePlaceButtonAgain()
     {
@@ -116,6 +116,7 @@ public class CryptoOrderConfirmationTests
             await ticket.PlaceTradeCommand.ExecuteAsync();
 
             Assert.False(ticket.PlaceTradeCommand.CanExecute());
+            Assert.StartsWith("Enter a quantity between", ((ITradeTicketMarketOrderPO)ticket.TradeTicketOrderTypesPO.SelectedCollectionItem).QuantityError);
             Assert.Empty(state.Orders(state.FindUser("cody")));
         }
         finally

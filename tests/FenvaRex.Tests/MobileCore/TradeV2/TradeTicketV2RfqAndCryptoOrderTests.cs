@@ -30,7 +30,7 @@ namespace FenvaRex.Tests.MobileCore.TradeV2;
 public class TradeTicketV2RfqAndCryptoOrderTests
 {
     /// <summary>Cara's V2 ticket's quote (RFQ) order, placed by the ticket's place command, opens the quote screen; its accepted quote
-    /// opens the position at the quoted price and the ticket goes to her portfolio.</summary>
+    /// opens the position at the quoted price and the ticket goes to her portfolio. The quote's rows read their texts.</summary>
     [Fact]
     public async Task AnRfqOrderOpensTheQuoteScreenWhoseAcceptedQuoteOpensThePositionAtTheQuotedPrice()
     {
@@ -53,6 +53,7 @@ public class TradeTicketV2RfqAndCryptoOrderTests
 
             var asked = Assert.Single(state.Orders(cara), o => o.TransactionId == screen.TransactionId);
             Assert.Equal(asked.Level, screen.Price.Value);
+            Assert.Equal(new[] { "Quantity", "Price", "Time left" }, screen.OrderSummaryViewSummary.Select(row => row.Title));
             Assert.DoesNotContain(state.Positions(cara), p => p.MarketId == market.Id && p.Quantity == 4m);
 
             await ((IMvxAsyncCommand)screen.SubmitCommand).ExecuteAsync();

@@ -87,12 +87,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Base
         public override string QuantityError
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get
-            {
-                // The prefix ties validation messages for this quantity to the cash-equity
-                // position rules.
-                return $"CashEquityPosV2:{this.quantityErrorMessage}";
-            }
+            get => this.quantityErrorMessage;
         }
     }
 }

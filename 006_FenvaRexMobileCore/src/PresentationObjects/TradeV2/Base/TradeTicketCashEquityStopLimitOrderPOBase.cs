@@ -110,6 +110,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Base
                 }
 
                 base.Quantity = value;
+                Validate();
             }
         }
 
@@ -174,7 +175,9 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Base
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void Validate()
         {
-            _validator.Validate(new ValidationContext<IStopLimitCashEquityProperties>(this));
+            quantityErrorMessage = _validator.Validate(new ValidationContext<IStopLimitCashEquityProperties>(this)).Errors
+                .FirstOrDefault(e => e.PropertyName == nameof(Quantity))?.ErrorMessage;
+            RaisePropertyChanged(nameof(QuantityError));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

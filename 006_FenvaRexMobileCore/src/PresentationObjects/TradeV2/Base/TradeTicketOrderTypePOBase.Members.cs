@@ -43,6 +43,8 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Base
         {
             field = value;
             RaisePropertyChanged(propertyName);
+            if (errorPropertyName != null)
+                RaisePropertyChanged(errorPropertyName);
         }
 
         /// <summary>
