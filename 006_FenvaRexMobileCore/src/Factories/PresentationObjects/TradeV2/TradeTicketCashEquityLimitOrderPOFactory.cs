@@ -70,7 +70,7 @@ namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.TradeV2
         }
 
         /// <summary>
-        /// A good-till-cancelled limit order for the market, at the market's price and size precision; it has no cost summary row.
+        /// A good-till-cancelled limit order for the market, at the market's price and size precision, with its cost summary (empty until simulated).
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ITradeTicketCashEquityLimitOrderPO Create(IMarket market)

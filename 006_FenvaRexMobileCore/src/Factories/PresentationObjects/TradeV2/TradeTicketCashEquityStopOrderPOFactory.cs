@@ -68,7 +68,7 @@ namespace FenvaRex.Mobile.Core.Factories.PresentationObjects.TradeV2
         }
 
         /// <summary>
-        /// A good-till-cancelled stop order for the market, at the market's price and size precision; it has no cost summary row.
+        /// A good-till-cancelled stop order for the market, at the market's price and size precision, with its cost summary (empty until simulated).
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ITradeTicketCashEquityStopOrderPO Create(IMarket market)
