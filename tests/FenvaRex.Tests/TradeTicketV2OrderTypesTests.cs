@@ -22,7 +22,8 @@ namespace FenvaRex.Tests;
 /// <summary>The V2 ticket's order types, through the app the host starts and the stand-in server.</summary>
 public class TradeTicketV2OrderTypesTests
 {
-    /// <summary>Cara picks the limit order the app's factory builds among the ticket's order types: placed and confirmed, the limit order waits on the server
+    /// <summary>Cara picks the limit order the app's factory builds among the ticket's order types: at price 0 its price box says why it cannot be placed,
+    /// none at a good price; placed and confirmed, the limit order waits on the server
     /// at its price; amended, the amend is the cash-equity update session's, and the session takes the order's delivered update.</summary>
     [Fact]
     public async Task ALimitOrderPlacedFromTheOrderTypesWaitsAtItsPriceAndItsAmendIsDeliveredToItsUpdateSession()
@@ -37,7 +38,10 @@ public class TradeTicketV2OrderTypesTests
             orderTypes.SelectedCollectionItem = orderTypes.CollectionItems.Single(t => t.TransactionType == TransactionTypeV2.Limit);
             var price = Math.Round(market.MarketPrice.BuyPrice * 0.9m, 2);
             limit.Quantity = 2m;
+            limit.Price = 0m;
+            Assert.Equal(("The price is too low", false), (limit.PriceError, limit.CanPlaceOrder(market)));
             limit.Price = price;
+            Assert.Null(limit.PriceError);
             Assert.True(orderTypes.SelectedCollectionItem.CanPlaceOrder(market));
             Assert.Equal(TransactionTypeWithDirectionV2.BuyLimit, orderTypes.GetCurrentTransactionTypeWithDirection(Direction.Buy));
 

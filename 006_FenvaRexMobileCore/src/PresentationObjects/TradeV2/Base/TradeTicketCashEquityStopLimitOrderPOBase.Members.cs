@@ -32,11 +32,6 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Base
                 _orderExpirationTypeOption.PropertyChanged += OrderExpirationTypeOptionOnPropertyChanged;
         }
 
-        /// <summary>
-        /// Where the order type's checks name their field.
-        /// </summary>
-        protected string validationMessagePrefix => $"CashEquityV2/{TransactionType}";
-
         public override TransactionTypeWithDirectionV2 GetTransactionTypeWithDirection(Direction direction) =>
             (TransactionType, direction) switch
             {

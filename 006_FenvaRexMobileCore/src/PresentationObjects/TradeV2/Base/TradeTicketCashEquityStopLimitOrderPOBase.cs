@@ -76,19 +76,23 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Base
             [MethodImpl(MethodImplOptions.NoInlining)]
             get => this._price;
             [MethodImpl(MethodImplOptions.NoInlining)]
-            set => SetBindableBackingFieldProperty(ref this._price, value);
+            set
+            {
+                SetBindableBackingFieldProperty(ref this._price, value);
+                Validate();
+            }
         }
 
         public string PriceError
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => $"{this.validationMessagePrefix}/price:";
+            get => ErrorOf(nameof(Price));
         }
 
         public string OrderExpirationTypeOptionError
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => $"{this.validationMessagePrefix}/orderExpiryType:";
+            get => ErrorOf(nameof(OrderExpirationTypeOption));
         }
 
         public IOrderExpirationTypeOption OrderExpirationTypeOption
@@ -175,10 +179,14 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Base
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void Validate()
         {
-            quantityErrorMessage = _validator.Validate(new ValidationContext<IStopLimitCashEquityProperties>(this)).Errors
-                .FirstOrDefault(e => e.PropertyName == nameof(Quantity))?.ErrorMessage;
+            ValidationErrors = _validator.Validate(new ValidationContext<IStopLimitCashEquityProperties>(this)).Errors;
+            quantityErrorMessage = ErrorOf(nameof(Quantity));
             RaisePropertyChanged(nameof(QuantityError));
+            RaisePropertyChanged(nameof(PriceError));
+            RaisePropertyChanged(nameof(OrderExpirationTypeOptionError));
         }
+
+        private string ErrorOf(string propertyName) => ValidationErrors?.FirstOrDefault(e => e.PropertyName == propertyName)?.ErrorMessage;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OrderExpirationTypeOptionOnPropertyChanged(object sender, PropertyChangedEventArgs e)
