@@ -85,8 +85,8 @@ public class CashEquityTradeV2Tests
 
             var rows = submitted.OrderSummaryPO.SummaryItems.Cast<OrderConfirmationOrderSummaryItemPO>()
                 .ToDictionary(r => r.Text, r => decimal.Parse(r.Value.Split(' ')[0], NumberStyles.Number, CultureInfo.InvariantCulture));
-            Assert.Equal((Math.Round(rows["ValueOfShares"] * 0.001m, 2), rows["ValueOfShares"] + rows["Commission"]), (rows["Commission"], rows["TotalValue"]));
-            Assert.InRange(rows["ValueOfShares"], 3 * state.Price(market.Id).Market.Price * 0.95m, 3 * state.Price(market.Id).Market.Price * 1.05m);
+            Assert.Equal((Math.Round(rows["Value of shares"] * 0.001m, 2), rows["Value of shares"] + rows["Commission"]), (rows["Commission"], rows["Total value"]));
+            Assert.InRange(rows["Value of shares"], 3 * state.Price(market.Id).Market.Price * 0.95m, 3 * state.Price(market.Id).Market.Price * 1.05m);
             submitted.SubmitCommand.Execute(null);
             await place.WaitAsync(TimeSpan.FromSeconds(20));
 
