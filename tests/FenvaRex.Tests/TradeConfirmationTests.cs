@@ -71,6 +71,39 @@ public class TradeConfirmationTests
         }
     }
 
+    /// <summary>The confirmation's position row, and the Positions tab's row its results open, show the margin the server streams for
+    /// the position (the account's margin, its only position's).</summary>
+    [Fact]
+    public async Task TradeConfirmationsAndPositionsRowsShowThePositionsMargin()
+    {
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var (view, _, confirmation) = await TradeTwoFromTheTicketAsync();
+            var ann = state.FindUser("ann");
+            async Task AssertServersMarginAsync(FenvaRex.Mobile.Core.PresentationObjects.Positions.PositionPO row)
+            {
+                decimal Shown() => decimal.Parse(row.FormattedMarginValue ?? "0", System.Globalization.CultureInfo.InvariantCulture);
+                for (var i = 0; i < 200 && Shown() == 0; i++) await Task.Delay(50);
+                var margin = state.Margin(ann, ann.TradingAccounts[0].TradingAccountId).Margin;
+                Assert.InRange(Shown(), margin * 0.98m, margin * 1.02m);
+            }
+            await AssertServersMarginAsync(Assert.IsType<FenvaRex.Mobile.Core.PresentationObjects.Positions.PositionPO>(confirmation.PositionPO.PositionPO));
+
+            await ((IMvxAsyncCommand)confirmation.ViewTransactionResultsCommand).ExecuteAsync();
+            for (var i = 0; i < 200 && view.Current is not PortfolioViewModel; i++) await Task.Delay(50);
+            var positions = (PositionsViewModel)Assert.IsType<PortfolioViewModel>(view.Current).PositionsViewModel;
+            // The portfolio's pager shows its positions page.
+            view.Handle("row 1");
+            for (var i = 0; i < 200 && !positions.OpenItems.Any(); i++) await Task.Delay(50);
+            await AssertServersMarginAsync(Assert.IsType<FenvaRex.Mobile.Core.PresentationObjects.Positions.PositionPO>(Assert.Single(positions.OpenItems)));
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
     /// <summary>A trade of 2 placed from the classic ticket of the first priced market (whose simulation shows no warning), once the
     /// positions' stream is subscribed; its trade confirmation.</summary>
     private static async Task<(ConsoleView View, TradeTicketViewModel Ticket, TradeConfirmationViewModel Confirmation)> TradeTwoFromTheTicketAsync()

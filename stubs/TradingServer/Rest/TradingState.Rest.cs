@@ -279,7 +279,7 @@ public partial class TradingState
             var account = Account(user, tradingAccountId);
             var open = _positions.Where(p => p.TradingAccountId == account.TradingAccountId).ToList();
             var pnl = open.Sum(p => Pnl(p, p.Quantity, ClosePrice(p)));
-            var margin = open.Sum(p => p.Quantity * ClosePrice(p) * MarginFactor);
+            var margin = open.Sum(PositionMargin);
             return (account.Cash, pnl, margin, account.Cash + pnl, account.Cash + pnl - margin);
         }
     }
@@ -310,6 +310,8 @@ public partial class TradingState
     private Order WaitingOrder(User user, int orderId) =>
         _orders.FirstOrDefault(o => o.OrderId == orderId && o.ClientAccountId == user.ClientAccountId && o.Status == OrderStatus.Accepted)
         ?? throw new ArgumentException($"No working order {orderId}.");
+
+    private decimal PositionMargin(Position position) => position.Quantity * ClosePrice(position) * MarginFactor;
 
     private decimal ClosePrice(Position position) => position.IsBuy ? Price(position.MarketId).Bid : Price(position.MarketId).Offer;
 
@@ -413,6 +415,11 @@ public partial class TradingState
             ("Cash", m.Cash), ("Margin", m.Margin), ("MarginIndicator", m.NetEquity == 0 ? 0 : Math.Round(m.Margin / m.NetEquity * 100, 2)),
             ("NetEquity", m.NetEquity), ("OpenTradeEquity", m.OpenPnl), ("TradeableFunds", m.Tradeable), ("PendingFunds", 0m),
             ("TradingResource", m.Tradeable), ("TotalMarginRequirement", m.Margin), ("CurrencyId", CurrencyOf(tradingAccountId)), ("CurrencyIsoCode", Account(user, tradingAccountId).Currency), ("CryptoValue", 0m), ("CryptoPnl", 0m)));
+        // Each open position's margin and profit or loss (the trade-margin table, keyed by position).
+        foreach (var p in _positions.Where(p => p.ClientAccountId == clientAccountId))
+            SetAccountItem("TRADEMARGIN", clientAccountId, S(p.PositionId), Fields(("OrderId", p.PositionId), ("MarketId", p.MarketId),
+                ("MarginRequirementConverted", PositionMargin(p)), ("MarginRequirementConvertedCurrencyId", CurrencyOf(p.TradingAccountId)),
+                ("OTEConverted", Pnl(p, p.Quantity, ClosePrice(p))), ("OTEConvertedCurrencyId", CurrencyOf(p.TradingAccountId))));
     }
 
     private void PushAlert(PriceAlert a, string update) => SetAccountItem("PRICEALERTS", a.ClientAccountId, S(a.AlertId), Fields(

@@ -151,6 +151,8 @@ namespace FenvaRex.Mobile.Core.Actions.Portfolio
 				return (IPOBase)positionPO;
 			}).ToList();
 			DataContext.OpenItems.ReplaceWith(DataContext.ItemsInNet ? DataContext.OpenPositions.ToList<IPOBase>() : rows);
+			// The shown positions get their margins from their aggregate's trade-margin changes.
+			DataContext.ActiveOrdersAggregate = _activeOrdersFactory.Create(new List<IOrder>(), positions);
 		}
 	}
 }

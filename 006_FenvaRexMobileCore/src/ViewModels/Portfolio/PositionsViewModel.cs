@@ -145,11 +145,16 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio
                 RaisePropertyChanged();
             }
         }
+        /// <summary>
+        /// The aggregate of the shown positions follows the trade-margin stream while it is this screen's.
+        /// </summary>
         public IActiveOrdersAggregate ActiveOrdersAggregate
         {
             set
             {
+                _activeOrdersAggregate?.UnsubscribeForTradeMarginSubscription();
                 _activeOrdersAggregate = value;
+                _activeOrdersAggregate?.SubscribeForTradeMarginSubscription();
             }
         }
         public bool AllowsSelection
@@ -236,6 +241,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio
             // the pools from calling into a view model whose view is gone.
             _openPositionsPool.ItemsUpdated -= OpenPositionsPoolOnPositionsUpdated;
             _tradesHistoryPool.ItemsUpdated -= TradesHistoryPoolOnTradeHistoryUpdated;
+            ActiveOrdersAggregate = null;
         }
         public override void ViewResume()
         {

@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Linq;
 using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Domain.Models.Interfaces.Aggregates;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Common.Interfaces;
@@ -26,8 +28,10 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade
     /// stop and limit, profit or loss) rebuilt when the position changes.
     /// </summary>
     public partial class TradeConfirmationViewModel :
-        IInjector<ICreatePositionPOFactory>, IInjector<IDataManagerService>, IInjector<IUserRepository>
+        IInjector<ICreatePositionPOFactory>, IInjector<IDataManagerService>, IInjector<IUserRepository>, IInjector<IActiveOrdersFactory>
     {
+        private IActiveOrdersFactory _activeOrdersFactory;
+        private IActiveOrdersAggregate _activeOrdersAggregate;
         private IAutoRolloverSelectableTransactionOption autoRolloverOption;
         private IDataManagerService dataManagerService;
         private IUserRepository _userRepository;
@@ -60,6 +64,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade
 
         public void Inject(IUserRepository service) => _userRepository = service;
 
+        public void Inject(IActiveOrdersFactory service) => _activeOrdersFactory = service;
+
         /// <summary>
         /// The summary and the details of the confirmed position come first (the result's setter fills
         /// them), then the associated positions, which build the position row.
@@ -73,6 +79,15 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade
             var associated = new AssociatedPositionsPO();
             associated.SetSubmittingTransaction(new OrderWithContractModel(position));
             AssociatedPositionsPO = associated;
+            // The confirmed position takes its margin from its aggregate's trade-margin changes while the confirmation lives.
+            _activeOrdersAggregate = _activeOrdersFactory.Create(new List<IOrder>(), new List<IPosition> { position });
+            _activeOrdersAggregate.SubscribeForTradeMarginSubscription();
+        }
+
+        public override void ViewDestroy(bool viewFinishing = true)
+        {
+            base.ViewDestroy(viewFinishing);
+            _activeOrdersAggregate?.UnsubscribeForTradeMarginSubscription();
         }
 
         private void AddPositionDetailsForSetupOrder(IAssociatedPositionsSetupOrderPO setupOrderPO, PositionPOAdapter newPositionPO)

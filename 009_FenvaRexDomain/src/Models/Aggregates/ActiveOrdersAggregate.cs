@@ -38,6 +38,7 @@ namespace FenvaRex.Domain.Models.Aggregates
         private readonly IUserRepository _userRepository;
         private readonly ITimeSpanProvider _timeSpanProvider;
         private readonly IActiveOrdersAggregateTradeMarginSubscription _tradeMarginSubscription;
+        private readonly ITradeMarginChangesSubscriptionManager _tradeMarginChangesSubscriptionManager;
         private readonly IList<IOrder> _orders;
         private readonly IList<IPosition> _positions;
         private readonly ITaskFactory _taskFactory;
@@ -56,6 +57,7 @@ namespace FenvaRex.Domain.Models.Aggregates
             _positionsAggregateFactory = positionsAggregateFactory;
             _userRepository = userRepository;
             _timeSpanProvider = timeSpanProvider;
+            _tradeMarginChangesSubscriptionManager = tradeMarginChangesSubscriptionManager;
             // The subscription is created and hooked up at construction.
             // UnsubscribeForTradeMarginSubscription disposes it, so the aggregate cannot subscribe
             // again after that.
@@ -149,10 +151,12 @@ namespace FenvaRex.Domain.Models.Aggregates
         public void SubscribeForTradeMarginSubscription()
         {
             _tradeMarginSubscription.SubscribeForTradeMarginContainers();
+            _tradeMarginChangesSubscriptionManager.Subscribe(this);
         }
 
         public void UnsubscribeForTradeMarginSubscription()
         {
+            _tradeMarginChangesSubscriptionManager.Unsubscribe(this);
             _tradeMarginSubscription.UnsubscribeForTradeMarginContainers();
             _tradeMarginSubscription.Dispose();
         }

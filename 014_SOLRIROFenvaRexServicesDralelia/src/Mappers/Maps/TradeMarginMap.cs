@@ -33,6 +33,10 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.Mappers.Maps
 			{"TotalMarginRequirement", (p, v) => p.TotalMarginRequirement = (v == null || v.ToString() == string.Empty) ? (decimal?)null : decimal.Parse(v.ToString())},
 			{"PreviousMarginRequirement", (p, v) => p.PreviousMarginRequirement = (v == null || v.ToString() == string.Empty) ? (decimal?)null : decimal.Parse(v.ToString())},
 			{"PreviousTotalMarginRequirement", (p, v) => p.PreviousTotalMarginRequirement = (v == null || v.ToString() == string.Empty) ? (decimal?)null : decimal.Parse(v.ToString())},
+			{"MarginRequirementConverted", (p, v) => p.MarginRequirementConverted = decimal.Parse(v.ToString())},
+			{"MarginRequirementConvertedCurrencyId", (p, v) => p.MarginRequirementConvertedCurrencyId = int.Parse(v.ToString())},
+			{"OTEConverted", (p, v) => p.OTEConverted = decimal.Parse(v.ToString())},
+			{"OTEConvertedCurrencyId", (p, v) => p.OTEConvertedCurrencyId = int.Parse(v.ToString())},
 		};
 	}
 }

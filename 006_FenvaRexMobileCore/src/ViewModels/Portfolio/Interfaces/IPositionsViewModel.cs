@@ -22,5 +22,10 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio.Interfaces
 		/// The netted rows, one per market, over the single positions' rows.
 		/// </summary>
 		IList<IPositionsAggregatePO> OpenPositions { get; set; }
+
+		/// <summary>
+		/// The shown positions' aggregate, whose trade-margin changes give the positions their margin.
+		/// </summary>
+		FenvaRex.Domain.Models.Interfaces.Aggregates.IActiveOrdersAggregate ActiveOrdersAggregate { set; }
 	}
 }
