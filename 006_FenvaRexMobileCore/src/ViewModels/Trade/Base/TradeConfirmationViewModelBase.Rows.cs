@@ -163,7 +163,9 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade.Base
 
         protected void UpdateConfirmationItemsForPropertyChange(string propertyName)
         {
-            AddTradeConfirmationItems();
+            // The position's changes come from the price and the trade-margin streams, each on its own thread: one rebuild at a time.
+            lock (TransactionConfirmationItems)
+                AddTradeConfirmationItems();
             RaisePropertyChanged(propertyName);
         }
 
