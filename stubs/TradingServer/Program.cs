@@ -15,7 +15,8 @@ namespace TradingServer
         /// <summary>The server with its state (loaded from markets.json unless given) and a price ticker.</summary>
         public static WebApplication Build(string[] args, TradingState state = null, int tickMilliseconds = 300)
         {
-            var builder = WebApplication.CreateBuilder(args);
+            // No watch on the settings files: each server built (the tests build one each) would keep an inotify instance.
+            var builder = WebApplication.CreateBuilder([.. args, "--hostBuilder:reloadConfigOnChange=false"]);
             builder.Services.AddSingleton(state ?? TradingState.FromFile(Path.Combine(AppContext.BaseDirectory, "markets.json")));
             var app = builder.Build();
             var tradingState = app.Services.GetRequiredService<TradingState>();
