@@ -138,7 +138,7 @@ namespace FenvaRex.Mobile.Core.Actions.Account
         /// <summary>
         /// Switches to the linked account picked (none, or the current one, changes nothing): the
         /// caches are cleared, the client's preferences read again and the services reloaded for
-        /// the new account, and the regulatory messages due are shown.
+        /// the new account, and the regulatory messages due and the account's restrictions are shown.
         /// </summary>
         protected override async Task Execute(CancellationToken cancellationToken = default)
         {
@@ -157,6 +157,7 @@ namespace FenvaRex.Mobile.Core.Actions.Account
             await _refreshClientPreferencesAction.ExecuteGuarded(cancellationToken);
             await _appDataBackgroundInitializer.ReloadServicesOnLinkedAccountSwitch();
             await _handleRegulatoryMessagesAction.ExecuteGuarded(RegulatoryMessageTrigger.AccountSwitch, cancellationToken);
+            await _handleAccountRestrictionsAction.ExecuteGuarded(cancellationToken);
         }
 
         /// <summary>

@@ -248,18 +248,7 @@ public class AccountTests
     public async Task DueRegulatoryMessagesAreShownAtLogInAndOnAnAccountSwitch()
     {
         var output = new StringWriter();
-        async Task AnswerTheMessages(string answer, params string[] titles)
-        {
-            foreach (var title in titles)
-            {
-                for (var i = 0; i < 400 && !output.ToString().Contains(title); i++) await Task.Delay(50);
-                ((ConsoleView)Mvx.IoCProvider.Resolve<INavigationInformationService>()).Handle($"answer {answer}");
-            }
-        }
-        var loggingIn = LogInAnnAsync("rita", TextWriter.Synchronized(output));
-        await AnswerTheMessages("1", "** Check your details");
-        await AnswerTheMessages("2", "** Source of funds");
-        var (server, view, _) = await loggingIn;
+        var (server, view) = await LogInRitaAsync(output);
         try
         {
             Assert.Contains("** Check your details: Your personal details need checking. Please confirm them now.", output.ToString());
@@ -273,12 +262,57 @@ public class AccountTests
             var switching = ((MenuViewModel)Mvx.IoCProvider.IoCConstruct(typeof(MenuViewModel))).OpenAccountListCommand.ExecuteAsync();
             var accounts = Assert.IsType<LinkedAccountsViewModel>(view.Current);
             accounts.SelectedLinkedAccount = accounts.LinkedAccounts.Single(a => a.ClientAccountId == 700103);
-            await AnswerTheMessages("2", "** Source of funds");
+            await AnswerTheMessages(output, "2", "** Source of funds");
             await switching;
             // The personal details are the account's (tess's are given); the anti-money-laundering message is due to rita.
             Assert.Contains("** Source of funds: Please tell us where your funds come from.", output.ToString());
             Assert.DoesNotContain("** Check your details", output.ToString());
+            Assert.DoesNotContain("** Account restrictions", output.ToString());
             Assert.Equal(700103, Mvx.IoCProvider.Resolve<IUserRepository>().GetClientAccountId());
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>Answers the dialogs with these titles as each shows.</summary>
+    private static async Task AnswerTheMessages(StringWriter output, string answer, params string[] titles)
+    {
+        foreach (var title in titles)
+        {
+            for (var i = 0; i < 400 && !output.ToString().Contains(title); i++) await Task.Delay(50);
+            ((ConsoleView)Mvx.IoCProvider.Resolve<INavigationInformationService>()).Handle($"answer {answer}");
+        }
+    }
+
+    /// <summary>rita logged in, her personal-details message answered "Verify" and her anti-money-laundering one "not now".</summary>
+    private static async Task<(WebApplication Server, ConsoleView View)> LogInRitaAsync(StringWriter output)
+    {
+        var loggingIn = LogInAnnAsync("rita", TextWriter.Synchronized(output));
+        await AnswerTheMessages(output, "1", "** Check your details");
+        await AnswerTheMessages(output, "2", "** Source of funds");
+        var (server, view, _) = await loggingIn;
+        return (server, view);
+    }
+
+    /// <summary>Issue 46: rita's switch to her linked close-only account (dan's) tells her of its restrictions, as dan's shell start does.</summary>
+    [Fact]
+    public async Task ASwitchToARestrictedLinkedAccountTellsOfItsRestrictions()
+    {
+        var output = new StringWriter();
+        var (server, view) = await LogInRitaAsync(output);
+        try
+        {
+            output.GetStringBuilder().Clear();
+            var switching = ((MenuViewModel)Mvx.IoCProvider.IoCConstruct(typeof(MenuViewModel))).OpenAccountListCommand.ExecuteAsync();
+            var accounts = Assert.IsType<LinkedAccountsViewModel>(view.Current);
+            accounts.SelectedLinkedAccount = accounts.LinkedAccounts.First(a => a.ClientAccountId == 700102);
+            await AnswerTheMessages(output, "2", "** Source of funds");
+            await AnswerTheMessages(output, "1", "** Account restrictions");
+            await switching.WaitAsync(TimeSpan.FromSeconds(30));
+            Assert.Contains("** Account restrictions: Some actions are restricted on your account.", output.ToString());
+            Assert.Equal(700102, Mvx.IoCProvider.Resolve<IUserRepository>().GetClientAccountId());
         }
         finally
         {
