@@ -159,8 +159,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
         public override string QuantityError
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => _cryptoValidator.Validate(new ValidationContext<TradeTicketCryptoMarketOrderPO>(this)).Errors
-                .FirstOrDefault(e => e.PropertyName == nameof(QuantityCrypto))?.ErrorMessage;
+            get => _cryptoValidator.Validate(new ValidationContext<TradeTicketCryptoMarketOrderPO>(this)).Errors.GetMessage(nameof(QuantityCrypto));
         }
 
         public int QuantityDecimalPlaces

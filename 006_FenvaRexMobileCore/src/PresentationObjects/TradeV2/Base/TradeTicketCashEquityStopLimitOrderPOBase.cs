@@ -3,6 +3,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Base
     using System;
     using System.ComponentModel;
     using System.Runtime.CompilerServices;
+    using FenvaRex.Mobile.Core.Extensions;
 
     using Actions.ActionsParameters.TradeV2;
     using Actions.TradeV2.Interfaces;
@@ -86,13 +87,13 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Base
         public string PriceError
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => ErrorOf(nameof(Price));
+            get => ValidationErrors.GetMessage(nameof(Price));
         }
 
         public string OrderExpirationTypeOptionError
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => ErrorOf(nameof(OrderExpirationTypeOption));
+            get => ValidationErrors.GetMessage(nameof(OrderExpirationTypeOption));
         }
 
         public IOrderExpirationTypeOption OrderExpirationTypeOption
@@ -180,13 +181,11 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Base
         private void Validate()
         {
             ValidationErrors = _validator.Validate(new ValidationContext<IStopLimitCashEquityProperties>(this)).Errors;
-            quantityErrorMessage = ErrorOf(nameof(Quantity));
+            quantityErrorMessage = ValidationErrors.GetMessage(nameof(Quantity));
             RaisePropertyChanged(nameof(QuantityError));
             RaisePropertyChanged(nameof(PriceError));
             RaisePropertyChanged(nameof(OrderExpirationTypeOptionError));
         }
-
-        private string ErrorOf(string propertyName) => ValidationErrors?.FirstOrDefault(e => e.PropertyName == propertyName)?.ErrorMessage;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OrderExpirationTypeOptionOnPropertyChanged(object sender, PropertyChangedEventArgs e)

@@ -35,8 +35,8 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Base
             SetProperty(ref field, value, propertyName);
 
         /// <summary>
-        /// Stores the value and always tells of it, the same value too, so a view that shows it as typed text is set
-        /// back to it.
+        /// Stores the value and always tells of it (and of its error, where named), the same value too, so a view that shows
+        /// it as typed text is set back to it.
         /// </summary>
         protected void SetBindableBackingFieldProperty<T>(ref T field, T value, string errorPropertyName = null, string valueText = null,
             [CallerMemberName] string propertyName = null)

@@ -1,7 +1,7 @@
 namespace FenvaRex.Mobile.Core.Extensions
 {
     /// <summary>
-    /// Holds no members, so it adds no extension methods yet.
+    /// Extension methods over validation results.
     /// </summary>
     public static class ValidationExtensions
     {
