@@ -53,7 +53,7 @@ public class AccountLeftoversTests
     }
 
     /// <summary>Issue 46 item 6: the Account tab shows the server's promo banner, whose tap opens the promo screen; once closed it
-    /// is not shown again.</summary>
+    /// is not shown again, and the tab lists its other sections (issue 54.1: the dismissal the server keeps reads back).</summary>
     [Fact]
     public async Task TheAccountTabsPromoBannerOpensThePromoScreenUntilClosed()
     {
@@ -67,7 +67,9 @@ public class AccountLeftoversTests
 
             banner.CloseCommand.Execute(null);
             for (var i = 0; i < 100 && (await AccountTabAsync()).Items.SelectMany(s => s.MenuItems).OfType<MenuObsaToOneBannerPO>().Any(); i++) await Task.Delay(50);
-            Assert.Empty((await AccountTabAsync()).Items.SelectMany(s => s.MenuItems).OfType<MenuObsaToOneBannerPO>());
+            var menu = await AccountTabAsync();
+            Assert.Empty(menu.Items.SelectMany(s => s.MenuItems).OfType<MenuObsaToOneBannerPO>());
+            Assert.Equal(["Account", "Funding options", "Research and trade ideas", "Trading history", "Log out"], menu.Items.Select(s => s.SectionTitle));
         }
         finally
         {

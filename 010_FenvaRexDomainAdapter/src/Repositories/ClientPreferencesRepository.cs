@@ -42,16 +42,17 @@ namespace FenvaRex.Domain.Adapter.Repositories
         }
 
         /// <summary>
-        /// A stored text as the preference's type: an enum by its name, a list or object as JSON.
+        /// A stored text as the preference's type (a nullable one as its value's): an enum by its name, a list or object as JSON.
         /// </summary>
         private static T Parse<T>(string value)
         {
-            if (typeof(T).IsEnum)
-                return (T)Enum.Parse(typeof(T), value, ignoreCase: true);
+            var type = Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T);
+            if (type.IsEnum)
+                return (T)Enum.Parse(type, value, ignoreCase: true);
             if (value is T text)
                 return text;
-            return typeof(IConvertible).IsAssignableFrom(typeof(T))
-                ? (T)Convert.ChangeType(value, typeof(T), CultureInfo.InvariantCulture)
+            return typeof(IConvertible).IsAssignableFrom(type)
+                ? (T)Convert.ChangeType(value, type, CultureInfo.InvariantCulture)
                 : Newtonsoft.Json.JsonConvert.DeserializeObject<T>(value);
         }
 
