@@ -37,8 +37,10 @@ namespace FenvaRex.Mobile.Core.ViewModels
 			{
 				await _regulatoryMessagesAction.Execute(targetRegMessage);
 			}
-			// Not kept under the next screen (the heads keep it off the back stack): it closes once the messages are handled.
-			await NavigationService.Close(this);
+			// Not kept under the next screen (the heads keep it off the back stack): it closes once the messages are handled, and
+			// not under a page a message opened: it is shown again (and starts again) once that page is closed.
+			if (!await NavigationService.Close(this))
+				return;
 			// Completes even when there is no message; TrySetResult leaves an already completed
 			// source as it is when the view starts again.
 			_viewModelAppearedTaskSource?.TrySetResult(true);

@@ -320,14 +320,41 @@ public class AccountTests
         }
     }
 
-    /// <summary>rita logged in, her personal-details message answered "Verify" and her anti-money-laundering one "not now".</summary>
+    /// <summary>rita logged in, her personal-details message answered "Verify" and her anti-money-laundering one "not now"; the page
+    /// "Verify" opened closed (the log-in goes on then).</summary>
     private static async Task<(WebApplication Server, ConsoleView View)> LogInRitaAsync(StringWriter output)
     {
         var loggingIn = LogInAnnAsync("rita", TextWriter.Synchronized(output));
         await AnswerTheMessages(output, "1", "** Check your details");
         await AnswerTheMessages(output, "2", "** Source of funds");
+        ((ConsoleView)Mvx.IoCProvider.Resolve<INavigationInformationService>()).Handle("back");
         var (server, view, _) = await loggingIn;
         return (server, view);
+    }
+
+    /// <summary>Issue 54.3: "View my account" on rita's anti-money-laundering message shows its page; the log-in goes on to the shell
+    /// once the page is closed.</summary>
+    [Fact]
+    public async Task TheAmlMessagesPageShowsUntilClosedThenTheShellOpens()
+    {
+        var output = new StringWriter();
+        var loggingIn = LogInAnnAsync("rita", TextWriter.Synchronized(output));
+        await AnswerTheMessages(output, "2", "** Check your details");
+        await AnswerTheMessages(output, "1", "** Source of funds");
+        var view = (ConsoleView)Mvx.IoCProvider.Resolve<INavigationInformationService>();
+        await Task.WhenAny(loggingIn, Task.Delay(2000));
+        var page = view.Current as WebBrowserViewModel;
+        view.Handle("back");
+        var (server, _, _) = await loggingIn;
+        try
+        {
+            Assert.EndsWith("/pages/aml/source-of-funds", page?.Url);
+            Assert.IsType<ShellViewModel>(Assert.Single(view.NavigationStacks.Single()));
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
     }
 
     /// <summary>Issue 46: rita's switch to her linked close-only account (dan's) tells her of its restrictions, as dan's shell start does.</summary>
