@@ -44,7 +44,15 @@ namespace FenvaRex.Mobile.Core.Commands.InboxCampaign
             }
 
             // The page gets the whole list with the chosen campaign, so it can page through them.
-            await _navigationService.Navigate<InboxCampaignViewModel, IInboxCampaignViewModelParameter>(new InboxCampaignViewModelParameter(parameter, DataContext.InboxCampaigns));
+            var deleted = await _navigationService.Navigate<InboxCampaignViewModel, IInboxCampaignViewModelParameter, IInboxCampaignPO>(new InboxCampaignViewModelParameter(parameter, DataContext.InboxCampaigns));
+            if (deleted == null)
+                return;
+            // The page's delete closed it with its campaign: deleted as from the list, once the list shown again is filled anew
+            // (its resume), as that list holds it.
+            var inbox = (InboxCampaignsViewModel)DataContext;
+            await inbox.ViewResumeSemaphore.WaitAsync();
+            inbox.ViewResumeSemaphore.Release();
+            inbox.DeleteInboxCampaignCommand.Execute(inbox.InboxCampaigns.FirstOrDefault(c => c.CampaignId == deleted.CampaignId));
         }
     }
 }

@@ -26,12 +26,13 @@ public class InboxCampaignsViewModelTests
             for (var i = 0; i < 100 && inbox.InboxCampaigns.Count == 0; i++) await Task.Delay(50);
             Assert.Equal([("New markets", InboxCampaignState.UnRead), ("Holiday hours", InboxCampaignState.UnRead)], inbox.InboxCampaigns.Select(c => (c.TitleText, c.State)));
 
-            await inbox.OpenInboxCampaignCommand.ExecuteAsync(inbox.InboxCampaigns[0]);
+            var opening = inbox.OpenInboxCampaignCommand.ExecuteAsync(inbox.InboxCampaigns[0]);
             var page = Assert.IsType<InboxCampaignViewModel>(view.Current);
             await page.SelectionChangedCommand.ExecuteAsync(page.SelectedInboxCampaignPO);
             var ledger = Mvx.IoCProvider.Resolve<ILocalyticsInboxService>();
             for (var i = 0; i < 100 && (await ledger.FetchAll())[0].State != InboxCampaignState.Read; i++) await Task.Delay(50);
             await navigation.Close(page);
+            await opening;
             for (var i = 0; i < 100 && inbox.InboxCampaigns.FirstOrDefault() is var c && (c == null || c == page.SelectedInboxCampaignPO); i++) await Task.Delay(50);
             Assert.Equal(InboxCampaignState.Read, inbox.InboxCampaigns[0].State);
 
@@ -42,6 +43,35 @@ public class InboxCampaignsViewModelTests
             // The screen's going deletes the campaign left to its undo on the server's ledger before the server stops.
             await navigation.Close(inbox);
             for (var i = 0; i < 100 && (await ledger.FetchAll()).Any(c => c.CampaignId == 101); i++) await Task.Delay(50);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>Issue 54.5: "Delete" on a campaign's own page closes it, and the campaign is deleted as from the list: it leaves the
+    /// list and, with no undo, the SDK.</summary>
+    [Fact]
+    public async Task ACampaignDeletedOnItsPageIsDeleted()
+    {
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
+            await Mvx.IoCProvider.Resolve<IMvxNavigationService>().Navigate<InboxCampaignsViewModel>();
+            var inbox = Assert.IsType<InboxCampaignsViewModel>(view.Current);
+            for (var i = 0; i < 100 && inbox.InboxCampaigns.Count == 0; i++) await Task.Delay(50);
+            inbox.WillRestoreInteraction.Requested += (_, e) => e.Value.SetResult(false);
+
+            var opening = inbox.OpenInboxCampaignCommand.ExecuteAsync(inbox.InboxCampaigns[0]);
+            await Assert.IsType<InboxCampaignViewModel>(view.Current).DeleteCommand.ExecuteAsync();
+            await opening;
+            var sdk = Mvx.IoCProvider.Resolve<HostLocalyticsWrapper>();
+            for (var i = 0; i < 100 && (await sdk.RefreshInboxCampaigns()).Any(c => c.CampaignId == 101); i++) await Task.Delay(50);
+            Assert.Same(inbox, view.Current);
+            Assert.Equal([102L], inbox.InboxCampaigns.Select(c => c.CampaignId));
+            Assert.Equal([102L], (await sdk.RefreshInboxCampaigns()).Select(c => c.CampaignId));
         }
         finally
         {
