@@ -70,6 +70,9 @@ public static class RestApi
         // Log-on, two-factor authentication, demo registration and the app's version check: no session yet.
         // The brand's open-account pages (live and demo) its regional links name.
         app.MapGet("/apply/{type}", (string type) => Results.Content($"<html><body><h1>Open a {type} account</h1></body></html>", "text/html"));
+        // The brand's forgotten-password page (in the app's language) and forgotten-username page its config names.
+        app.MapGet("/{lang}/forgotten-password", () => Results.Content("<html><body><h1>Reset your password</h1></body></html>", "text/html"));
+        app.MapGet("/forgotten-username", () => Results.Content("<html><body><h1>Recover your username</h1></body></html>", "text/html"));
         app.MapGet("/TradingApi/ClientApplication/VersionInformation", () =>
             Json(new SOLRIRO.FenvaRex.Endpoints.ClientApplication.DTO.VersionInformationResponseDTO { MinimumRequiredVersion = "1.0", LatestVersion = "1.0", UpgradeUrl = "http://127.0.0.1/upgrade" }));
         app.MapPost("/tradingapi/v2/session", async (HttpRequest request) =>

@@ -147,23 +147,35 @@ public class AccountTests
     }
 
     /// <summary>Job 7: the log-in screen's forgotten-password link opens the brand's reset page, in the device language's culture, in the in-app browser;
-    /// its forgotten-username link the brand's username page. The links are the username and password runs of its forgotten line.</summary>
+    /// its forgotten-username link the brand's username page. The links are the username and password runs of its forgotten line. The stand-in
+    /// server serves both pages (issue 56.4).</summary>
     [Fact]
     public async Task ForgottenPasswordOpensTheBrandsResetPage()
     {
-        var view = new ConsoleView(TextWriter.Null);
-        HostStart.Start(view);
-        var login = Mvx.IoCProvider.Resolve<LoginViewModel>();
-        Assert.True(login.ForgotPasswordVisible);
+        var server = ServerApp.Build(["--urls", "http://127.0.0.1:5050"], tickMilliseconds: 100);
+        await server.StartAsync();
+        try
+        {
+            var view = new ConsoleView(TextWriter.Null);
+            HostStart.Start(view);
+            var login = Mvx.IoCProvider.Resolve<LoginViewModel>();
+            Assert.True(login.ForgotPasswordVisible);
 
-        var forgot = login.ForgotFormattedText.StyledTexts;
-        forgot[3].OnTextTapped();
+            var forgot = login.ForgotFormattedText.StyledTexts;
+            forgot[3].OnTextTapped();
 
-        for (var i = 0; i < 100 && (view.Current as WebBrowserViewModel)?.Url == null; i++) await Task.Delay(50);
-        Assert.Equal("http://127.0.0.1:5050/en/forgotten-password?brand=FenvaRex", ((WebBrowserViewModel)view.Current).Url);
-        forgot[1].OnTextTapped();
-        for (var i = 0; i < 100 && (view.Current as WebBrowserViewModel)?.Url?.Contains("username") != true; i++) await Task.Delay(50);
-        Assert.StartsWith("http://127.0.0.1:5050/forgotten-username", ((WebBrowserViewModel)view.Current).Url);
+            for (var i = 0; i < 100 && (view.Current as WebBrowserViewModel)?.Url == null; i++) await Task.Delay(50);
+            Assert.Equal("http://127.0.0.1:5050/en/forgotten-password?brand=FenvaRex", ((WebBrowserViewModel)view.Current).Url);
+            Assert.Contains("<h1>Reset your password</h1>", await new HttpClient().GetStringAsync(((WebBrowserViewModel)view.Current).Url));
+            forgot[1].OnTextTapped();
+            for (var i = 0; i < 100 && (view.Current as WebBrowserViewModel)?.Url?.Contains("username") != true; i++) await Task.Delay(50);
+            Assert.StartsWith("http://127.0.0.1:5050/forgotten-username", ((WebBrowserViewModel)view.Current).Url);
+            Assert.Contains("<h1>Recover your username</h1>", await new HttpClient().GetStringAsync(((WebBrowserViewModel)view.Current).Url));
+        }
+        finally
+        {
+            await server.StopAsync();
+        }
     }
 
     /// <summary>Job 11's country step: the log-in screen's country code opens the region's countries list; the country picked there is the phone number's.</summary>
