@@ -66,6 +66,31 @@ public class CryptoOrderConfirmationTests
         }
     }
 
+    /// <summary>Issue 56.8: ann (no crypto user) taps buy on Bitcoin and agrees to enable crypto trading: the page the server's
+    /// interesting item names opens for her client account, and the server serves it.</summary>
+    [Fact]
+    public async Task EnablingCryptoTradingOpensTheServersPage()
+    {
+        var output = new StringWriter();
+        var (server, view, state) = await FenvaRex.Tests.MobileCore.Account.AccountTests.LogInAnnAsync(output: TextWriter.Synchronized(output));
+        try
+        {
+            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.Single(p => p.Market.Underlying == "Crypto").Market.Id);
+            var buying = Mvx.IoCProvider.Resolve<INavigateToTradeTicketAction>().ExecuteGuarded(new NavigateToTradeTicketParams(market, Direction.Buy, 1m));
+            for (var i = 0; i < 100 && !output.ToString().Contains("** Enable crypto trading"); i++) await Task.Delay(50);
+            view.Handle("answer 1");
+            await buying;
+            for (var i = 0; i < 100 && (view.Current as WebBrowserViewModel)?.Url == null; i++) await Task.Delay(50);
+            var page = ((WebBrowserViewModel)view.Current).Url;
+            Assert.Contains("/pages/enable-crypto?nftIds=&clientAccountId=700101", page);
+            Assert.Contains("<h1>enable-crypto</h1>", await new HttpClient().GetStringAsync(page));
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
     /// <summary>Cody taps buy on the Markets tab's Bitcoin row with the tab's price rows streaming and places from the ticket it
     /// opens: the order's reply comes on the V2 orders' stream (open a second) within the first attempt, so one tap places one order.</summary>
     [Fact]
