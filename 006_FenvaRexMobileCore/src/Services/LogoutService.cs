@@ -235,6 +235,9 @@ namespace FenvaRex.Mobile.Core.Services
                 await Task.Run(task);
             }
 
+            // The signed-out user is dropped, so the next start (a link's) opens the log-in, not the old session's shell.
+            _userRepository.ClearUser();
+
             // Awaited last so logout takes at least the minimum screen time.
             await minScreenTimeDelayTask;
         }

@@ -1,4 +1,6 @@
 using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Logout.Interfaces;
+using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Host;
 using FenvaRex.Mobile.Core.Models.Application;
 using FenvaRex.Mobile.Core.Services.Application;
@@ -64,7 +66,9 @@ public class StartTests
         }
     }
 
-    /// <summary>A price alert's push tapped from the background before the log-in is kept; the log-in then opens its market's trade ticket.</summary>
+    /// <summary>A price alert's push tapped from the background before the log-in is kept; the log-in then opens its market's trade ticket.
+    /// A log-out signs the user out: a link then opens the log-in screen, not her old session's shell, and a push tapped then is kept
+    /// and opens the ticket after the next log-in.</summary>
     [Fact]
     public async Task APushKeptBeforeTheLogInOpensItsMarketsTicketAfterIt()
     {
@@ -81,6 +85,16 @@ public class StartTests
             await login.LogInCommand.ExecuteAsync();
             for (var i = 0; i < 200 && view.Current is not TradeTicketViewModel; i++) await Task.Delay(50);
             Assert.Equal(market.Id, Assert.IsType<TradeTicketViewModel>(view.Current).Market.Id);
+
+            await Mvx.IoCProvider.Resolve<ILogOutAction>().ExecuteGuarded(LogOutMode.None);
+            var loggedOut = view.Current;
+            view.Handle("link https://forex.onelink.me/open?username=ann");
+            await Until(() => view.Current != loggedOut);
+            Assert.IsType<InitialLoginViewModel>(view.Current);
+            view.Handle($"push background category=PA mId={market.Id}");
+            await login.LogInCommand.ExecuteAsync();
+            await Until(() => view.Current is TradeTicketViewModel);
+            Assert.Equal(market.Id, Assert.IsType<TradeTicketViewModel>(view.Current).Market.Id);
         }
         finally
         {
@@ -88,8 +102,9 @@ public class StartTests
         }
     }
 
-    /// <summary>The app opened from a link: one without a session is logged and opens the log-in screen; one with the username and
-    /// a session the server gave logs that user in with it, and the shell opens.</summary>
+    /// <summary>The app opened from a link: one without a session is logged and opens the log-in screen; one whose session the server
+    /// refuses fails the log-in and leaves no one signed in; one with the username and a session the server gave logs that user in with
+    /// it, the shell opens and her account's data loads (the header's profit or loss).</summary>
     [Fact]
     public async Task ALinkWithASessionLogsItsUserIn()
     {
@@ -97,19 +112,26 @@ public class StartTests
         await server.StartAsync();
         try
         {
-            var view = new ConsoleView(TextWriter.Null);
+            var output = new StringWriter();
+            var view = new ConsoleView(TextWriter.Synchronized(output));
             HostStart.Start(view);
             var first = view.Current;
             view.Handle("link https://forex.onelink.me/open?username=ann");
             for (var i = 0; i < 100 && view.Current == first; i++) await Task.Delay(50);
             Assert.NotSame(first, Assert.IsType<InitialLoginViewModel>(view.Current));
 
+            var users = Mvx.IoCProvider.Resolve<IUserRepository>();
+            view.Handle("link https://forex.onelink.me/open?username=ann&sessionId=0123456789abcdef");
+            await Until(() => output.ToString().Contains("Something went wrong") && !users.TryGetUser(out _));
+            Assert.False(users.TryGetUser(out _));
+
             var session = ((TradingState)server.Services.GetService(typeof(TradingState))).IssueSession("ann", 700101);
             view.Handle($"link https://forex.onelink.me/open?username=ann&sessionId={session}");
             for (var i = 0; i < 200 && view.Current is not ShellViewModel; i++) await Task.Delay(50);
-            Assert.IsType<ShellViewModel>(view.Current);
-            var users = Mvx.IoCProvider.Resolve<IUserRepository>();
+            var shell = Assert.IsType<ShellViewModel>(view.Current);
             Assert.Equal(("ann", session), (users.GetLogonUserName(), users.GetUser().SessionId));
+            await Until(() => !string.IsNullOrEmpty(shell.ClientFinancialOverviewHeaderPO?.FirstValue));
+            Assert.Equal("0.0 GBP", shell.ClientFinancialOverviewHeaderPO.FirstValue);
         }
         finally
         {

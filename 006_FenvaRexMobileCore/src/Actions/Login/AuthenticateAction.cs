@@ -97,9 +97,13 @@ namespace FenvaRex.Mobile.Core.Actions.Login
             UiDisabled = true;
         }
 
+        /// <summary>
+        /// The user the failed log-in set up (a link's refused session) is dropped, so no start takes it as signed in.
+        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void CleanUp()
         {
+            _userRepository.ClearUser();
         }
     }
 }

@@ -154,10 +154,10 @@ namespace FenvaRex.Mobile.Core.Actions.Login
         private bool UserIsAuthenticated => _userRepository.IsCurrentUserAuthenticated;
 
         /// <summary>
-        /// The background data is loaded for a log-in by the user, not for a session carried over.
+        /// The background data (margin, positions, orders and their streams) is loaded for every log-in: the user's own, one
+        /// from the settings and one with a link's session.
         /// </summary>
-        private static bool ShouldInitializeBackgroundTasks(LogInActionParametersSource source) =>
-            source != LogInActionParametersSource.LoginWithSession;
+        private static bool ShouldInitializeBackgroundTasks(LogInActionParametersSource source) => true;
 
         private static void Log(params string[] parts) => AnotarLogger.Error(string.Concat(parts));
 
