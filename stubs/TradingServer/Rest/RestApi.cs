@@ -254,7 +254,8 @@ public static class RestApi
         api.MapGet("/tradingapi/market/informationsearch", (HttpRequest r) =>
         {
             var q = Query<ListMarketSearchRequestDTO>(r);
-            return Json(new ListMarketInformationSearchResponseDTO { MarketInformations = Search(q.Query, null).Take(q.MaxResults > 0 ? q.MaxResults : 50).Select(Info).ToList() });
+            return Json(new ListMarketInformationSearchResponseDTO { MarketInformations = Search(q.Query, null)
+                .Where(p => p.Market.SettingsType == "Spread" ? q.SpreadProductType : q.CfdProductType).Take(q.MaxResults > 0 ? q.MaxResults : 50).Select(Info).ToList() });
         });
         api.MapGet("/tradingapi/market/searchwithtags", (HttpRequest r) =>
         {

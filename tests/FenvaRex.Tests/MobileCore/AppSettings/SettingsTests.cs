@@ -255,7 +255,7 @@ public class SettingsTests
 
     /// <summary>The search screen's filter opens the filter screen with its rows (the search filters, those in use selected);
     /// switching the CFD filter off and going back saves it in the server's preferences and hands the search its settings,
-    /// which its next search sends.</summary>
+    /// which its next search sends: the server lists the spread markets only (GBP/USD, not the CFD market EUR/USD).</summary>
     [Fact]
     public async Task TheSearchFilterSwitchedOffIsSavedOnTheServerAndUsedByTheSearch()
     {
@@ -281,6 +281,9 @@ public class SettingsTests
             Assert.NotSame(filter, view.Current);
             for (var i = 0; i < 100 && search.Settings[SearchFilters.ByCFDS].IsUsed; i++) await Task.Delay(50);
             Assert.False(search.Settings[SearchFilters.ByCFDS].IsUsed);
+            search.SearchText = "usd";
+            for (var i = 0; i < 100 && search.Items == null; i++) await Task.Delay(50);
+            Assert.Equal(["GBP/USD"], search.Items.Select(m => m.Name));
         }
         finally
         {
