@@ -33,7 +33,7 @@ namespace FenvaRex.Domain.Adapter.Service
         /// </summary>
         /// <summary>
         /// The stored entry of the tag for the current account type, with its markets from the
-        /// market cache; null when the tag is not stored.
+        /// market cache (expired with them); null when the tag is not stored.
         /// </summary>
         public CachedTagMarketsInfo GetCachedMarkets(int tagId)
         {
@@ -43,11 +43,12 @@ namespace FenvaRex.Domain.Adapter.Service
             var entry = cache?.TagsWithMarkets?.FirstOrDefault(pair => pair.TagsIds.Contains(tagId) && pair.AccountType == accountType);
             if (entry == null)
                 return null;
+            var markets = _cachedMarketsService.GetCachedMarketsByIds(entry.MarketsIds).ToList();
             return new CachedTagMarketsInfo
             {
-                RequestedNumber = entry.MaxResults, MarketsIds = entry.MarketsIds, ExpiryTime = cache.CreatedAt.UtcDateTime + MaxAge,
-                MarketsList = entry.MarketsIds.Select(id => _cachedMarketsService.GetCachedMarket(id, "basic")?.ApiMarketInformation)
-                    .Where(market => market != null).ToList()
+                RequestedNumber = entry.MaxResults, MarketsIds = entry.MarketsIds,
+                ExpiryTime = markets.Any(market => market.HasExpired()) ? DateTime.MinValue : cache.CreatedAt.UtcDateTime + MaxAge,
+                MarketsList = markets.Select(market => market.ApiMarketInformation).ToList()
             };
         }
 

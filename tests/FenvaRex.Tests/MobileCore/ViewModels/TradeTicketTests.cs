@@ -153,16 +153,21 @@ public class TradeTicketTests
     }
 
     /// <summary>A market stored in the markets cache an hour ago has expired (the cache's max age is the server's interesting item,
-    /// five minutes): served once more as cached, it is refreshed from the server behind, and read next with the server's price.</summary>
-    [Fact]
-    public async Task AMarketCachedAnHourAgoIsRefreshedFromTheServer()
+    /// five minutes): served once more as cached, it is refreshed from the server behind, and read next with the server's price;
+    /// so is its tag's list stored on the device (the tag's entry expires with its markets).</summary>
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public async Task AMarketCachedAnHourAgoIsRefreshedFromTheServer(bool readByTag)
     {
         var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
         try
         {
             var repository = Mvx.IoCProvider.Resolve<IMarketsRepository>();
-            var id = state.Prices.First().Market.Id;
-            await repository.GetMarketById(id);
+            var id = state.Prices.First(price => price.Market.Tag == "FX").Market.Id;
+            async Task<FenvaRex.Domain.Models.Interfaces.IMarket> Read() => readByTag
+                ? (await repository.GetMarketsByTagId(100)).GetMarkets().Single(market => market.Id == id) : await repository.GetMarketById(id);
+            await Read();
             // The stored cache is made an hour old, with a price the server never quotes.
             Mvx.IoCProvider.Resolve<IStorage>().TryUpdateStore(typeof(CachedApiMarketInformationDto).Name, stored =>
             {
@@ -172,8 +177,8 @@ public class TradeTicketTests
                 return JsonConvert.SerializeObject(cache);
             });
 
-            Assert.Equal(1, (await repository.GetMarketById(id)).BidPrice);
-            await ClosePositionTests.Until(async () => (await repository.GetMarketById(id)).BidPrice != 1);
+            Assert.Equal(1, (await Read()).BidPrice);
+            await ClosePositionTests.Until(async () => (await Read()).BidPrice != 1);
         }
         finally
         {
