@@ -56,7 +56,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts
         private bool _selected;
         
         public IMvxCommand AddAlertCommand { [MethodImpl(MethodImplOptions.NoInlining)] get; }
-        public IMarketPO MarketPO { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public IMarketPO MarketPO { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
         public IMvxCommand<IPriceAlertItemPO> PriceAlertSelectedCommand { [MethodImpl(MethodImplOptions.NoInlining)] get; }
         public ICiConcurrentObservableCollection<IPriceAlertItemPO> PriceAlerts
         {

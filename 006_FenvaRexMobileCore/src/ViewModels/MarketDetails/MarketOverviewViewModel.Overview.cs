@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading.Tasks;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.MarketDetails.Interfaces;
@@ -11,6 +12,7 @@ using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
 using FenvaRex.Mobile.Core.PresentationObjects.Market.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Market.Overview;
+using FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Trade.Interfaces;
 using FenvaRex.Mobile.Core.Storage;
 using FenvaRex.Mobile.Core.ViewModels.Base;
@@ -76,7 +78,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.MarketDetails
         }
 
         /// <summary>
-        /// The market's information and research pages, chart, news (its headlines fetched) and alerts follow its quote, once the market is known.
+        /// The market's information and research pages, chart, news (its headlines fetched) and alerts follow its quote, once the market is known;
+        /// a market read again is taken by the chart and alerts.
         /// </summary>
         private void AddWebPageTabs(IMarketOverviewTabsPO tabs)
         {
@@ -90,6 +93,13 @@ namespace FenvaRex.Mobile.Core.ViewModels.MarketDetails
                 newsPO.FetchHeadlinesAction.ExecuteGuarded(market).SubscribeExceptionHandler(View);
                 tabs.CollectionItems.Add(newsPO);
                 tabs.CollectionItems.Add(_priceAlertsPOFactory.Create(_market));
+            }
+            else if (_market != null)
+            {
+                foreach (var details in tabs.CollectionItems.OfType<IMarketDetailsPO>())
+                    details.MarketPO = _market;
+                foreach (var alerts in tabs.CollectionItems.OfType<IPriceAlertsPO>())
+                    alerts.MarketPO = _market;
             }
         }
 

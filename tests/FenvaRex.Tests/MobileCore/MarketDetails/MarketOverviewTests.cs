@@ -9,7 +9,9 @@ using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Mobile.Core.NavigationParams.Enums;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Market;
+using FenvaRex.Mobile.Core.PresentationObjects.Market.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Market.Overview;
+using FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.MarketDetails;
@@ -49,7 +51,7 @@ public class MarketOverviewTests
     }
 
     /// <summary>Back online, the overview reads its market again: its header follows the new market's live prices, the old one's
-    /// stream stops.</summary>
+    /// stream stops, and its chart and alerts tabs take the new market.</summary>
     [Fact]
     public async Task BackOnlineTheOverviewsHeaderFollowsTheMarketReadAgain()
     {
@@ -66,6 +68,8 @@ public class MarketOverviewTests
             Assert.False(before.Subscribed);
             var price = overview.Market.OfferValue;
             await ClosePositionTests.Until(() => Task.FromResult(overview.Market.OfferValue != price));
+            Assert.Same(overview.Market, overview.TabsPO.CollectionItems.OfType<IMarketDetailsPO>().Single().MarketPO);
+            Assert.Same(overview.Market, overview.TabsPO.CollectionItems.OfType<IPriceAlertsPO>().Single().MarketPO);
         }
         finally
         {

@@ -33,6 +33,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market.Interfaces
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get;
+            set;
         }
     }
 }

@@ -52,7 +52,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market.Overview
 
         public IMvxAsyncCommand<bool> OpenFullscreenMarketChartCommand => _openFullscreenMarketChartCommand;
 
-        public IMarketPO MarketPO { get; }
+        public IMarketPO MarketPO { get; set; }
         #endregion
 
         #region Methods

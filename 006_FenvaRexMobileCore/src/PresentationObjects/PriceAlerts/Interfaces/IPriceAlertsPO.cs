@@ -25,7 +25,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.PriceAlerts.Interfaces
 
         IMvxCommand AddAlertCommand { get; }
 
-        IMarketPO MarketPO { get; }
+        IMarketPO MarketPO { get; set; }
 
         bool IsNoAlertsInfoVisible { get; }
 
