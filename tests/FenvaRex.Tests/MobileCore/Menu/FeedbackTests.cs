@@ -1,11 +1,10 @@
 using FenvaRex.Host;
 using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.Providers.Interfaces;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Menu;
 using FenvaRex.Tests.MobileCore.ViewModels;
 using MvvmCross;
-using NLog;
-using NLog.Targets;
 
 namespace FenvaRex.Tests.MobileCore.Menu;
 
@@ -18,11 +17,12 @@ public class FeedbackTests
     {
         var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync();
         var view = (ConsoleView)Mvx.IoCProvider.Resolve<INavigationInformationService>();
-        var mails = new MemoryTarget { Layout = "${message}" };
-        var logging = LogManager.Configuration ?? new NLog.Config.LoggingConfiguration();
-        var rule = new NLog.Config.LoggingRule("Email", LogLevel.Info, mails);
-        logging.LoggingRules.Add(rule);
-        LogManager.Configuration = logging;
+        // The e-mail composer stand-in writes the message to the log: the console window log type, switched on as the dev
+        // options switch it, keeps the console window (the console view) in the rules that every refresh of them builds.
+        var config = Mvx.IoCProvider.Resolve<IConfigService>();
+        var logging = Mvx.IoCProvider.Resolve<ILoggerConfigurator>();
+        config.SetDevOption(LogType.ConsoleLogWindow.GetDevOptionName(), true);
+        logging.RefreshRules();
         try
         {
             var support = (SupportViewModel)Mvx.IoCProvider.IoCConstruct(typeof(SupportViewModel));
@@ -37,14 +37,14 @@ public class FeedbackTests
             feedback.FeedbackPO.Content = "Charts load slowly";
             await feedback.SendFeedbackCommand.ExecuteAsync();
             Assert.Equal(ProcessFeedbackRequestState.Success, feedback.FeedbackPO.ProcessFeedbackRequestState);
-            Assert.Contains(mails.Logs, log => log.Contains("to support@localhost: Feedback") && log.Contains(" ann ") && log.EndsWith("Charts load slowly"));
+            Assert.Contains(view.Logs.ToArray(), log => log.Contains("to support@localhost: Feedback") && log.Contains(" ann ") && log.EndsWith("Charts load slowly"));
             await opening;
             Assert.Same(below, view.Current);
         }
         finally
         {
-            logging.LoggingRules.Remove(rule);
-            LogManager.Configuration = logging;
+            config.SetDevOption(LogType.ConsoleLogWindow.GetDevOptionName(), false);
+            logging.RefreshRules();
             await app.StopAsync(new CancellationTokenSource(1000).Token);
         }
     }
