@@ -8,6 +8,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Input;
+using FenvaRex.Domain.Models;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Models.Common;
@@ -23,6 +24,7 @@ using MvvmCross.Presenters;
 using MvvmCross.Presenters.Hints;
 using MvvmCross.ViewModels;
 using Plugin.Fingerprint.Abstractions;
+using FormattedText = FenvaRex.Mobile.Core.Models.FormattedText.FormattedText;
 
 namespace FenvaRex.Host
 {
@@ -221,7 +223,8 @@ namespace FenvaRex.Host
         }
 
         private static bool IsShown(Type type) =>
-            type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(decimal) || Nullable.GetUnderlyingType(type) is { } inner && IsShown(inner);
+            type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(decimal) || type == typeof(Money) || typeof(FormattedText).IsAssignableFrom(type) ||
+            Nullable.GetUnderlyingType(type) is { } inner && IsShown(inner);
 
         private void PrintLists(object part, string indent, HashSet<object> shown, ref int row)
         {
@@ -381,7 +384,13 @@ namespace FenvaRex.Host
         {
             try
             {
-                return viewModel.GetType().GetProperty(propertyName)?.GetValue(viewModel) ?? "(none)";
+                // As the heads show them: a formatted text as its runs' text (the text views' FullText), money as its formatted amount.
+                return viewModel.GetType().GetProperty(propertyName)?.GetValue(viewModel) switch
+                {
+                    FormattedText text => text.FullText,
+                    Money money => money.IsEmpty ? null : money.FormattedWithCurrency,
+                    var value => value
+                } ?? "(none)";
             }
             catch (TargetInvocationException exception)
             {

@@ -151,7 +151,8 @@ public class StartTests
     }
 
     /// <summary>Typed after the log-in: the shell's portfolio tab opens through the navigation service, its positions page
-    /// (a row) opens, the server's position is read back as a row, and that row's more-menu command shows the market's menu.</summary>
+    /// (a row) opens, the server's position is read back as a row, and that row's more-menu command shows the market's menu;
+    /// the trade's row shows its realised profit or loss as the heads show it (the formatted text's text, the money's amount).</summary>
     [Fact]
     public async Task TypedLinesOpenATabAndAPageAndRunARowsCommand()
     {
@@ -175,6 +176,7 @@ public class StartTests
             var shown = output.ToString().Split($"#{row} PositionPO: ");
             Assert.Contains($"MarketName = {market.Name}", shown[^1]);
             Assert.Contains("** answer", shown[^1]);
+            Assert.Contains("ProfitAndLossFormatted = £0.0, RealisedProfitAndLoss = 0.0 GBP,", shown[^2]);
         }
         finally
         {
