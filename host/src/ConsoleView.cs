@@ -18,6 +18,7 @@ using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels;
 using FenvaRex.Mobile.Core.ViewModels.Base;
+using FenvaRex.Mobile.Core.ViewModels.LogIn.Interfaces;
 using MvvmCross;
 using MvvmCross.Navigation;
 using MvvmCross.Presenters;
@@ -490,6 +491,10 @@ namespace FenvaRex.Host
                 case "back" when viewModel?.GetType().GetProperty("PresentationObject")?.GetValue(viewModel) is INewsPO { IsShowingNewsForSingleMarket: false, ArticlePO.IsVisible: true } news:
                     // As the news screens' back (002 NewsFragmentBase): an article open on the general list closes first.
                     news.ArticlePO.CloseCommand.Execute();
+                    break;
+                case "back" when viewModel is ISetUpViewModel setUp:
+                    // As the set-up steps' back (002 SetUpFragment.TryHandleBackButton): it skips the step.
+                    setUp.SkipForNowCommand.Execute();
                     break;
                 case "back" when viewModel != null:
                     Close(viewModel).Wait();

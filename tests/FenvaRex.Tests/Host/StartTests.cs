@@ -216,6 +216,30 @@ public class StartTests
         }
     }
 
+    /// <summary>At the first log-in a typed back on the tooltips step skips it, as the phone's back does: the log-in ends on the shell.</summary>
+    [Fact]
+    public async Task BackOnTheFirstLogInsSetUpStepSkipsItAndTheLogInGoesOn()
+    {
+        var (server, url, _) = await StreamingTests.StartServerAsync();
+        try
+        {
+            var view = new ConsoleView(TextWriter.Null);
+            HostStart.Start(view);
+            Mvx.IoCProvider.Resolve<IRestClientFactoryFactory>().CreateManagedClientFactory().UpdateConfiguration(url, url, url);
+            FenvaRex.Mobile.Core.Storage.Settings.IsFirstTimeLogIn = true;
+            view.Run(new StringReader("run GoToLoginCommand\nset Username ann\nset Password ann-pass-1\nrun LogInCommand"));
+            await Until(() => view.Current is PlatformTooltipsSetUpViewModel);
+            view.Handle("back");
+            await Until(() => view.Current is ShellViewModel);
+            Assert.IsType<ShellViewModel>(view.Current);
+        }
+        finally
+        {
+            FenvaRex.Mobile.Core.Storage.Settings.IsFirstTimeLogIn = false;
+            await server.StopAsync();
+        }
+    }
+
     private static async Task Until(Func<bool> condition)
     {
         for (var i = 0; i < 400 && !condition(); i++)
