@@ -173,7 +173,8 @@ public class StartTests
     }
 
     /// <summary>Typed after the log-in: the shell's portfolio tab opens through the navigation service, its positions page
-    /// (a row) opens, the server's position is read back as a row, and that row's more-menu command shows the market's menu.</summary>
+    /// (a row) opens, the server's position is read back as a row, and that row's more-menu command shows the market's menu;
+    /// the trade's row shows its realised profit or loss as the heads show it (the formatted text's text, the money's amount).</summary>
     [Fact]
     public async Task TypedLinesOpenATabAndAPageAndRunARowsCommand()
     {
@@ -197,6 +198,7 @@ public class StartTests
             var shown = output.ToString().Split($"#{row} PositionPO: ");
             Assert.Contains($"MarketName = {market.Name}", shown[^1]);
             Assert.Contains("** answer", shown[^1]);
+            Assert.Contains("ProfitAndLossFormatted = £0.0, RealisedProfitAndLoss = 0.0 GBP,", shown[^2]);
         }
         finally
         {
@@ -232,6 +234,30 @@ public class StartTests
         }
         finally
         {
+            await server.StopAsync();
+        }
+    }
+
+    /// <summary>At the first log-in a typed back on the tooltips step skips it, as the phone's back does: the log-in ends on the shell.</summary>
+    [Fact]
+    public async Task BackOnTheFirstLogInsSetUpStepSkipsItAndTheLogInGoesOn()
+    {
+        var (server, url, _) = await StreamingTests.StartServerAsync();
+        try
+        {
+            var view = new ConsoleView(TextWriter.Null);
+            HostStart.Start(view);
+            Mvx.IoCProvider.Resolve<IRestClientFactoryFactory>().CreateManagedClientFactory().UpdateConfiguration(url, url, url);
+            FenvaRex.Mobile.Core.Storage.Settings.IsFirstTimeLogIn = true;
+            view.Run(new StringReader("run GoToLoginCommand\nset Username ann\nset Password ann-pass-1\nrun LogInCommand"));
+            await Until(() => view.Current is PlatformTooltipsSetUpViewModel);
+            view.Handle("back");
+            await Until(() => view.Current is ShellViewModel);
+            Assert.IsType<ShellViewModel>(view.Current);
+        }
+        finally
+        {
+            FenvaRex.Mobile.Core.Storage.Settings.IsFirstTimeLogIn = false;
             await server.StopAsync();
         }
     }
