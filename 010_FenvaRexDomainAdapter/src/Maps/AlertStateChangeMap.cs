@@ -32,7 +32,8 @@ namespace FenvaRex.Domain.Adapter.Maps
 
         /// <summary>
         /// At or below is a falling alert, at or above a rising one (the direction follows the alert direction map,
-        /// as for the alerts read over REST).
+        /// as for the alerts read over REST). An alert with a duration (days from the day it was created) is good till
+        /// that date, one without good till cancelled.
         /// </summary>
         private AlertStateChange Change(PriceAlertDTO src)
         {
@@ -48,7 +49,8 @@ namespace FenvaRex.Domain.Adapter.Maps
                 Direction = _mapper.Map<Direction>(criterion == AlertCriterion.AtOrBelow ? AlertDirection.Falling : AlertDirection.Rising),
                 FillRate = (decimal)(src.MarketRate ?? 0),
                 EmailAddress = src.EmailAccount,
-                Expiry = AlertExpiry.GTC,
+                Expiry = src.Duration == null ? AlertExpiry.GTC : AlertExpiry.GTD,
+                ExpiryDate = src.Duration == null ? null : src.DateTimeCreateUTC?.UtcDateTime.Date.AddDays(src.Duration.Value),
                 Origin = Origin.DraleLia
             };
         }

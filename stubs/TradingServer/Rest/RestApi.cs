@@ -377,7 +377,8 @@ public static class RestApi
             var alert = await Body<PriceAlertRequestDTO>(c.Request);
             var target = AlertTarget(alert);
             var rising = target != null && state.Price(alert.MarketId) is { } price ? AlertRising(alert, price, target.Value) : (bool?)null;
-            return state.UpdateAlert(U(c), alert?.AlertId ?? 0, target, rising, false) ? Results.Ok() : Error(404, 404, "Unknown alert.");
+            return state.UpdateAlert(U(c), alert?.AlertId ?? 0, target, rising, false, alert?.ExpiryDateTimeSpecified == true ? alert.ExpiryDateTime : null)
+                ? Results.Ok() : Error(404, 404, "Unknown alert.");
         });
         api.MapDelete("/tradingapi/pricealert/{alertId}", (HttpContext c, int alertId) =>
             state.UpdateAlert(U(c), alertId, null, null, true) ? Results.Ok() : Error(404, 404, "Unknown alert."));

@@ -284,7 +284,7 @@ public partial class TradingState
         }
     }
 
-    public bool UpdateAlert(User user, int alertId, decimal? target, bool? rising, bool delete)
+    public bool UpdateAlert(User user, int alertId, decimal? target, bool? rising, bool delete, DateTime? expiry = null)
     {
         lock (_lock)
         {
@@ -293,6 +293,7 @@ public partial class TradingState
             if (delete) _alerts.Remove(alert);
             alert.Target = target ?? alert.Target;
             alert.Rising = rising ?? alert.Rising;
+            if (!delete) alert.Expiry = expiry;
             alert.Triggered = false;
             PushAlert(alert, delete ? "Deleted" : "Updated");
             return true;
@@ -455,8 +456,10 @@ public partial class TradingState
                 ("OTEConverted", Pnl(p, p.Quantity, ClosePrice(p))), ("OTEConvertedCurrencyId", CurrencyOf(p.TradingAccountId))));
     }
 
+    /// <summary>An alert's row; its expiry is told as its duration in days from the day it was created (none: good till cancelled).</summary>
     private void PushAlert(PriceAlert a, string update) => SetAccountItem("PRICEALERTS", a.ClientAccountId, S(a.AlertId), Fields(
         ("StrategyId", a.AlertId), ("MarketId", a.MarketId), ("MarketName", MarketName(a.MarketId)), ("MarketRate", a.Target),
+        ("Duration", a.Expiry == null ? null : (int?)(a.Expiry.Value.Date - a.Created.Date).TotalDays),
         ("DateTimeCreateUTC", a.Created), ("Trigger", a.Triggered ? "True" : "False"), ("DateTimeTriggeredUTC", a.TriggeredAt),
         ("PriceDirection", a.Rising ? "AtOrAbove" : "AtOrBelow"), ("UpdateStatus", update), ("Status", a.Triggered ? "Triggered" : "Active")));
 

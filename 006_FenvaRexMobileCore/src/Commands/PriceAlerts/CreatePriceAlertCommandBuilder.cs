@@ -82,7 +82,7 @@ namespace FenvaRex.Mobile.Core.Commands.PriceAlerts
             await _validator.ValidateAndThrowAsync(DataContext, options => options.IncludeRuleSets(nameof(IPriceAlertDetailsViewModel.MinimumAlertValue), nameof(IPriceAlertDetailsViewModel.MaximumAlertValue)));
 
             // The trailing false is passed as-is to the factory for the new alert, with the expiry
-            // picked on the screen.
+            // picked on the screen (its date only when good till a date).
             var priceAlert = _priceAlertFactory.Build(UnspecifiedAlertId,
                                                       DataContext.MarketId,
                                                       DataContext.ProductOption,
@@ -91,7 +91,7 @@ namespace FenvaRex.Mobile.Core.Commands.PriceAlerts
                                                       DataContext.MaximumAlertValue,
                                                       false,
                                                       DataContext.PriceAlertExpirationTypeOption?.ExpiryType ?? AlertExpiry.GTC,
-                                                      DataContext.PriceAlertExpirationTypeOption?.ExpiryDateTimeUtc);
+                                                      DataContext.PriceAlertExpirationTypeOption?.ExpiryType == AlertExpiry.GTD ? DataContext.PriceAlertExpirationTypeOption.ExpiryDateTimeUtc : null);
 
             // The alert is stored before the account lookup, so a missing account still leaves the
             // alert saved, just without a push confirmation.

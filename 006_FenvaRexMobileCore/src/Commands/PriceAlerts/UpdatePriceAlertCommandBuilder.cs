@@ -2,6 +2,7 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
+using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.PushNotifications;
@@ -19,7 +20,7 @@ using MvvmCross.Navigation;
 namespace FenvaRex.Mobile.Core.Commands.PriceAlerts
 {
     /// <summary>
-    /// Validates the edited bounds, saves them on the stored alert, asks for a push confirmation,
+    /// Validates the edited bounds, saves them and the expiry on the stored alert, asks for a push confirmation,
     /// then closes the screen.
     /// </summary>
     public class UpdatePriceAlertCommandBuilder
@@ -72,7 +73,11 @@ namespace FenvaRex.Mobile.Core.Commands.PriceAlerts
 
                 priceAlert.MaximumAlertValue = _formattedDecimalFactory.BuildTruncated(DataContext.MaximumAlertValue, (int)PricePrecisionAppropriateForPriceAlerts.DecimalPlaces);
 
-                // Saved before the push request, so a failed push leaves the new bounds stored.
+                // The expiry picked on the screen, its date only when good till a date.
+                priceAlert.Expiry = DataContext.PriceAlertExpirationTypeOption.ExpiryType;
+                priceAlert.ExpiryDate = priceAlert.Expiry == AlertExpiry.GTD ? DataContext.PriceAlertExpirationTypeOption.ExpiryDateTimeUtc : null;
+
+                // Saved before the push request, so a failed push leaves the new bounds and expiry stored.
                 await _priceAlertsRepository.SavePriceAlertAsync(priceAlert, cancellationToken);
 
                 var payload = priceAlert.ToMobileShared(ActionType.Updated.ToString().ToLower())

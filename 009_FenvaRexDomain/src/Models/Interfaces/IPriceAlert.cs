@@ -26,8 +26,8 @@ namespace FenvaRex.Domain.Models.Interfaces
         /// at or above it.
         /// </summary>
         IFormattedDecimal MaximumAlertValue { get; set; }
-        AlertExpiry Expiry { get; }
-        DateTime? ExpiryDate { get; }
+        AlertExpiry Expiry { get; set; }
+        DateTime? ExpiryDate { get; set; }
         string EmailAddress { get; }
         IFormattedDecimal CurrentPrice { get; }
         IFormattedDecimal MarketBuyPrice { get; }

@@ -77,9 +77,9 @@ public class MarketAndAlertDetailsTests
         }
     }
 
-    /// <summary>An alert set from a market's menu: its new form, titled by the market whose price it follows, creates it on the server from the level entered, with
-    /// no error shown; its row on the alerts tab then opens its details, which take the stored alert (its id, level and market), and a new
-    /// level saved from the screen updates that alert on the server, on its side.</summary>
+    /// <summary>An alert set from a market's menu: its new form, titled by the market whose price it follows, creates it on the server from the level entered
+    /// (left good till cancelled: with no expiry date), with no error shown; its row on the alerts tab then opens its details, which take the stored
+    /// alert (its id, level and market), and a new level saved from the screen updates that alert on the server, on its side.</summary>
     [Fact]
     public async Task AnAlertCreatedFromItsFormOpensFromItsRowAndItsNewLevelIsSavedOnTheServer()
     {
@@ -97,7 +97,7 @@ public class MarketAndAlertDetailsTests
             Assert.Empty(form.Errors?.Select(error => error.ErrorMessage) ?? []);
             await AnswerLaterAsync(form.CreateButtonCommand.ExecuteAsync(), view);
             var alert = Assert.Single(state.Alerts(state.FindUser("ann")));
-            Assert.Equal((price.Market.Id, level, true), (alert.MarketId, alert.Target, alert.Rising));
+            Assert.Equal((price.Market.Id, level, true, (DateTime?)null), (alert.MarketId, alert.Target, alert.Rising, alert.Expiry));
 
             var pool = Mvx.IoCProvider.Resolve<IPriceAlertPool>();
             for (var i = 0; i < 200 && !pool.PriceAlerts.Any(a => a.AlertId == alert.AlertId); i++) await Task.Delay(50);
@@ -150,6 +150,34 @@ public class MarketAndAlertDetailsTests
             Assert.Equal((date != null, date), (true, alert.Expiry));
             for (var i = 0; i < 100 && !snackbars.Contains("Price alert placed"); i++) await Task.Delay(50);
             Assert.Contains("Price alert placed", snackbars);
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>A good till cancelled alert's details given a date on the edit screen: the update saves that date on the server.</summary>
+    [Fact]
+    public async Task AnAlertsDatePickedOnItsDetailsIsSavedOnTheServer()
+    {
+        var (server, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
+            var price = state.Prices.First();
+            var alert = state.AddAlert(state.FindUser("ann"), price.Market.Id, Math.Round(price.Offer * 1.1m, price.Market.Decimals), true);
+            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(price.Market.Id);
+            var pool = Mvx.IoCProvider.Resolve<IPriceAlertPool>();
+            for (var i = 0; i < 200 && !pool.PriceAlerts.Any(a => a.AlertId == alert.AlertId); i++) await Task.Delay(50);
+            await Mvx.IoCProvider.Resolve<INavigateToPriceAlertDetailsViewModelAction>().ExecuteGuarded(new PriceAlertPrepareParams(alert.AlertId, market));
+            var details = Assert.IsType<PriceAlertDetailsViewModel>(view.Current);
+
+            details.PriceAlertExpirationTypeOption.ExpiryType = AlertExpiry.GTD;
+            var date = details.PriceAlertExpirationTypeOption.ExpiryDateTimeUtc;
+            await AnswerLaterAsync(details.UpdateButtonCommand.ExecuteAsync(), view);
+
+            Assert.Equal((date != null, date), (true, alert.Expiry));
         }
         finally
         {

@@ -154,6 +154,28 @@ public class PriceAlertsViewModelTests
         }
     }
 
+    /// <summary>An alert good till a date, added on the server while the alerts tab shows, streams to its row good till that date.</summary>
+    [Fact]
+    public async Task ADatedAlertStreamsToItsRowWithItsDate()
+    {
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var (ann, marketId, date) = (state.FindUser("ann"), state.Prices.First().Market.Id, DateTime.UtcNow.Date.AddDays(7));
+            var first = state.AddAlert(ann, marketId, 1.25m, true);
+            var vm = await StartAlertsTabAsync(first.AlertId);
+            var rows = () => vm.PresentationObject.PriceAlerts.OfType<IPriceAlertPO>().Where(a => a.AlertId != first.AlertId).ToList();
+            // Added until one streams (the tab's stream subscribes as it starts).
+            for (var i = 0; i < 50 && rows().Count == 0; i++, await Task.Delay(100)) state.AddAlert(ann, marketId, 1.5m, true, date);
+
+            Assert.Equal((AlertExpiry.GTD, date), (rows().First().Expiry, rows().First().ExpiryDate));
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
     /// <summary>A market's overview lists that market's alerts only on its alerts tab while it shows, while the alerts screen lists
     /// every market's; the tab's rows go with the overview.</summary>
     [Fact]
