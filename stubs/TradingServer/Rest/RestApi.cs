@@ -443,7 +443,7 @@ public static class RestApi
                 var price = state.Price(order.MarketId) ?? throw new ArgumentException($"Unknown market {order.MarketId}.");
                 var current = isBuy ? price.Offer : price.Bid;
                 var type = order.TriggerPrice > current == isBuy ? OrderV2Type.Stop : OrderV2Type.Limit;
-                return state.PlaceOrder(U(c), order.TradingAccountId, order.MarketId, isBuy, type, order.Quantity, order.TriggerPrice, null, Guid.NewGuid());
+                return state.PlaceOrder(U(c), order.TradingAccountId, order.MarketId, isBuy, type, order.Quantity, order.TriggerPrice, null, Guid.NewGuid(), v1: true);
             });
         });
         api.MapPost("/tradingapi/order/updatestoplimitorder", async (HttpContext c) =>

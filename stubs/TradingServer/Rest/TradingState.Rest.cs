@@ -46,6 +46,8 @@ public class Order
     public int OrderId, ClientAccountId, TradingAccountId, MarketId;
     public int? PositionId;
     public bool IsBuy, Guaranteed;
+    /// <summary>Placed through the V1 API: streamed on the V1 orders table only.</summary>
+    public bool V1;
     public OrderV2Type Type;
     public OrderStatus Status;
     public decimal Quantity, OriginalQuantity;
@@ -188,7 +190,7 @@ public partial class TradingState
     /// A new order: a market order is filled at once at the current price (opening a position, or
     /// closing part or all of the position it names); a stop or limit order waits for the price.
     /// </summary>
-    public Order PlaceOrder(User user, int tradingAccountId, int marketId, bool isBuy, OrderV2Type type, decimal quantity, decimal? level, int? positionId, Guid transactionId)
+    public Order PlaceOrder(User user, int tradingAccountId, int marketId, bool isBuy, OrderV2Type type, decimal quantity, decimal? level, int? positionId, Guid transactionId, bool v1 = false)
     {
         var price = Price(marketId) ?? throw new ArgumentException($"Unknown market {marketId}.");
         lock (_lock)
@@ -200,7 +202,7 @@ public partial class TradingState
             {
                 OrderId = ++_nextId, ClientAccountId = user.ClientAccountId, TradingAccountId = Account(user, tradingAccountId).TradingAccountId,
                 MarketId = marketId, IsBuy = isBuy, Type = type, Quantity = quantity, OriginalQuantity = quantity, Level = level,
-                PositionId = positionId, TransactionId = transactionId, Status = OrderStatus.Accepted
+                PositionId = positionId, TransactionId = transactionId, Status = OrderStatus.Accepted, V1 = v1
             };
             _orders.Add(order);
             if (type == OrderV2Type.Market) Execute(order, price);
@@ -414,10 +416,10 @@ public partial class TradingState
 
     private void PushOrder(Order o)
     {
-        // The V1 orders table (the one normal accounts' pools follow) with the fields of its map.
+        // The V1 orders table (the one normal accounts' pools follow) with the fields of its map; a V1 order goes on it only.
         SetAccountItem("ORDERS", o.ClientAccountId, S(o.OrderId), Fields(("OrderId", o.OrderId), ("TradingAccountId", o.TradingAccountId),
             ("MarketId", o.MarketId), ("CurrencyId", CurrencyOf(o.TradingAccountId)), ("Level", o.Level ?? o.FillPrice), ("Quantity", o.Quantity), ("Status", (int)o.Status)));
-        PushOrderV2(o);
+        if (!o.V1) PushOrderV2(o);
     }
 
     private void PushOrderV2(Order o) => SetAccountItem("ORDERSV2", o.ClientAccountId, S(o.OrderId), Fields(

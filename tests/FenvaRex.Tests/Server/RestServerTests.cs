@@ -90,6 +90,27 @@ public class RestServerTests : IAsyncLifetime
         Assert.Equal(4011, (await noSession.GetContentAsApiErrorResponseDTO()).ErrorCode);
     }
 
+    /// <summary>ann's V1 stop/limit order placed and cancelled through the V1 endpoints is streamed on the V1 orders table only, not on
+    /// ORDERSV2 (which the app's V2 orders' handler answers with "Order cancelled" snackbars).</summary>
+    [Fact]
+    public async Task AV1OrderPlacedAndCancelledIsStreamedOnTheV1OrdersTableOnly()
+    {
+        var clients = await LogOnAsync("ann", "ann-pass-1");
+        var state = _app.Services.GetRequiredService<TradingState>();
+        var pushed = new List<string>();
+        state.AccountItemChanged += (adapter, _, _) => { if (adapter.StartsWith("ORDERS")) lock (pushed) pushed.Add(adapter); };
+        var price = state.Prices.First();
+        var trades = RestService.For<ITradesAndOrdersEndpoint>(clients.Http, Clients.Settings);
+
+        var placed = await trades.PlaceOrder(new NewStopLimitOrderRequestDTO
+        {
+            MarketId = price.Market.Id, TradingAccountId = 7001011, Direction = "buy", Quantity = 2, TriggerPrice = Math.Round(price.Bid / 2, 2)
+        });
+        await trades.CancelOrder(new CancelOrderRequestDTO { OrderId = placed.OrderId, TradingAccountId = 7001011, MarketId = price.Market.Id });
+
+        Assert.Equal(["ORDERS", "ORDERS"], pushed);
+    }
+
     [Fact]
     public async Task MarketOrderBecomesAnOpenPositionWithAPushedUpdate()
     {
