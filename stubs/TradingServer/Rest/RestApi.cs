@@ -382,7 +382,8 @@ public static class RestApi
             var alert = await Body<PriceAlertRequestDTO>(c.Request);
             var target = AlertTarget(alert);
             var rising = target != null && state.Price(alert.MarketId) is { } price ? AlertRising(alert, price, target.Value) : (bool?)null;
-            return state.UpdateAlert(U(c), alert?.AlertId ?? 0, target, rising, false) ? Results.Ok() : Error(404, 404, "Unknown alert.");
+            return state.UpdateAlert(U(c), alert?.AlertId ?? 0, target, rising, false, alert?.ExpiryDateTimeSpecified == true ? alert.ExpiryDateTime : null)
+                ? Results.Ok() : Error(404, 404, "Unknown alert.");
         });
         api.MapDelete("/tradingapi/pricealert/{alertId}", (HttpContext c, int alertId) =>
             state.UpdateAlert(U(c), alertId, null, null, true) ? Results.Ok() : Error(404, 404, "Unknown alert."));
@@ -447,7 +448,7 @@ public static class RestApi
                 var price = state.Price(order.MarketId) ?? throw new ArgumentException($"Unknown market {order.MarketId}.");
                 var current = isBuy ? price.Offer : price.Bid;
                 var type = order.TriggerPrice > current == isBuy ? OrderV2Type.Stop : OrderV2Type.Limit;
-                return state.PlaceOrder(U(c), order.TradingAccountId, order.MarketId, isBuy, type, order.Quantity, order.TriggerPrice, null, Guid.NewGuid());
+                return state.PlaceOrder(U(c), order.TradingAccountId, order.MarketId, isBuy, type, order.Quantity, order.TriggerPrice, null, Guid.NewGuid(), v1: true);
             });
         });
         api.MapPost("/tradingapi/order/updatestoplimitorder", async (HttpContext c) =>

@@ -46,6 +46,8 @@ public class Order
     public int OrderId, ClientAccountId, TradingAccountId, MarketId;
     public int? PositionId;
     public bool IsBuy, Guaranteed;
+    /// <summary>Placed through the V1 API: streamed on the V1 orders table only.</summary>
+    public bool V1;
     public OrderV2Type Type;
     public OrderStatus Status;
     public decimal Quantity, OriginalQuantity;
@@ -188,7 +190,7 @@ public partial class TradingState
     /// A new order: a market order is filled at once at the current price (opening a position, or
     /// closing part or all of the position it names); a stop or limit order waits for the price.
     /// </summary>
-    public Order PlaceOrder(User user, int tradingAccountId, int marketId, bool isBuy, OrderV2Type type, decimal quantity, decimal? level, int? positionId, Guid transactionId)
+    public Order PlaceOrder(User user, int tradingAccountId, int marketId, bool isBuy, OrderV2Type type, decimal quantity, decimal? level, int? positionId, Guid transactionId, bool v1 = false)
     {
         var price = Price(marketId) ?? throw new ArgumentException($"Unknown market {marketId}.");
         lock (_lock)
@@ -200,7 +202,7 @@ public partial class TradingState
             {
                 OrderId = ++_nextId, ClientAccountId = user.ClientAccountId, TradingAccountId = Account(user, tradingAccountId).TradingAccountId,
                 MarketId = marketId, IsBuy = isBuy, Type = type, Quantity = quantity, OriginalQuantity = quantity, Level = level,
-                PositionId = positionId, TransactionId = transactionId, Status = OrderStatus.Accepted
+                PositionId = positionId, TransactionId = transactionId, Status = OrderStatus.Accepted, V1 = v1
             };
             _orders.Add(order);
             if (type == OrderV2Type.Market) Execute(order, price);
@@ -284,7 +286,7 @@ public partial class TradingState
         }
     }
 
-    public bool UpdateAlert(User user, int alertId, decimal? target, bool? rising, bool delete)
+    public bool UpdateAlert(User user, int alertId, decimal? target, bool? rising, bool delete, DateTime? expiry = null)
     {
         lock (_lock)
         {
@@ -293,6 +295,7 @@ public partial class TradingState
             if (delete) _alerts.Remove(alert);
             alert.Target = target ?? alert.Target;
             alert.Rising = rising ?? alert.Rising;
+            if (!delete) alert.Expiry = expiry;
             alert.Triggered = false;
             PushAlert(alert, delete ? "Deleted" : "Updated");
             return true;
@@ -413,10 +416,10 @@ public partial class TradingState
 
     private void PushOrder(Order o)
     {
-        // The V1 orders table (the one normal accounts' pools follow) with the fields of its map.
+        // The V1 orders table (the one normal accounts' pools follow) with the fields of its map; a V1 order goes on it only.
         SetAccountItem("ORDERS", o.ClientAccountId, S(o.OrderId), Fields(("OrderId", o.OrderId), ("TradingAccountId", o.TradingAccountId),
             ("MarketId", o.MarketId), ("CurrencyId", CurrencyOf(o.TradingAccountId)), ("Level", o.Level ?? o.FillPrice), ("Quantity", o.Quantity), ("Status", (int)o.Status)));
-        PushOrderV2(o);
+        if (!o.V1) PushOrderV2(o);
     }
 
     private void PushOrderV2(Order o) => SetAccountItem("ORDERSV2", o.ClientAccountId, S(o.OrderId), Fields(
@@ -455,8 +458,10 @@ public partial class TradingState
                 ("OTEConverted", Pnl(p, p.Quantity, ClosePrice(p))), ("OTEConvertedCurrencyId", CurrencyOf(p.TradingAccountId))));
     }
 
+    /// <summary>An alert's row; its expiry is told as its duration in days from the day it was created (none: good till cancelled).</summary>
     private void PushAlert(PriceAlert a, string update) => SetAccountItem("PRICEALERTS", a.ClientAccountId, S(a.AlertId), Fields(
         ("StrategyId", a.AlertId), ("MarketId", a.MarketId), ("MarketName", MarketName(a.MarketId)), ("MarketRate", a.Target),
+        ("Duration", a.Expiry == null ? null : (int?)(a.Expiry.Value.Date - a.Created.Date).TotalDays),
         ("DateTimeCreateUTC", a.Created), ("Trigger", a.Triggered ? "True" : "False"), ("DateTimeTriggeredUTC", a.TriggeredAt),
         ("PriceDirection", a.Rising ? "AtOrAbove" : "AtOrBelow"), ("UpdateStatus", update), ("Status", a.Triggered ? "Triggered" : "Active")));
 
