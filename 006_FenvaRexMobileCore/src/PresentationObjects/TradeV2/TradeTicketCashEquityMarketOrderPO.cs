@@ -47,7 +47,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
         public override TransactionTypeV2 TransactionType { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
         /// <summary>
-        /// Write-only override; the rounded value goes only to the estimated quantity.
+        /// The rounded value is the order type's size (as entered) and its estimated quantity.
         /// </summary>
         public override decimal? Quantity
         {
@@ -60,6 +60,8 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
                     // places or 3 with zero.
                     value = Math.Round(value.Value, _quantityDecimalPlacesForNumberOfShares);
                 }
+
+                base.Quantity = value;
 
                 // Zero or negative input maps to 0 when shares are whole and to 0.1 otherwise;
                 // null maps to 0.

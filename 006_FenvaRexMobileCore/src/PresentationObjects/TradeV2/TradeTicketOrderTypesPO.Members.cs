@@ -51,9 +51,9 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
             AppAnalytics.AnalyticsManager.TryTrackEvent(AppAnalyticsEvent.ChartingTapEvent(SelectedItem?.TransactionTypeV2?.ToString()));
 
         /// <summary>
-        /// Puts back the last size the order had.
+        /// Puts back the size entered on the selected order type (the last size the order had if it has none).
         /// </summary>
-        public void RefillBet() => TransactionOrders.Bet = _transactionOrders.LastBet;
+        public void RefillBet() => TransactionOrders.Bet = SelectedCollectionItem?.Quantity ?? _transactionOrders.LastBet;
 
         private bool SetAutoNotifyingBackingFieldProperty<T>(ref T field, T value, [CallerMemberName] string propertyName = null) =>
             SetProperty(ref field, value, propertyName);

@@ -102,6 +102,37 @@ public class CashEquityTradeV2Tests
         }
     }
 
+    /// <summary>Cara's size, entered in her market order's box (as the heads bind it), stays the ticket's order after a confirmation closed
+    /// unplaced, and the next place confirms that size.</summary>
+    [Fact]
+    public async Task TheSizeEnteredIsPlacedAfterAConfirmationClosedUnplaced()
+    {
+        var (server, url, state) = await StreamingTests.StartServerAsync();
+        try
+        {
+            var view = await LogInAsync(url, "cara", "cara-pass-1");
+            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.First().Market.Id);
+            await Mvx.IoCProvider.Resolve<INavigateToTradeTicketAction>().ExecuteGuarded(new NavigateToTradeTicketParams(market, Direction.Buy));
+            var ticket = Assert.IsType<TradeTicketV2ViewModel>(view.Current);
+            ticket.TradeTicketOrderTypesPO.SelectedCollectionItem.Quantity = 3m;
+            await Until(() => ticket.PlaceTradeTradeOrder.CanExecute);
+            foreach (var _ in new[] { "closed unplaced", "placed again" })
+            {
+                var place = ticket.PlaceTradeCommand.ExecuteAsync();
+                await Until(() => view.Current is TradeOrderV2ConfirmationViewModel);
+                Assert.Equal(3m, Assert.IsType<TradeOrderV2ConfirmationViewModel>(view.Current).NavigationParameter.Quantity.Value);
+                view.Handle("run CancelCommand");
+                await place.WaitAsync(TimeSpan.FromSeconds(10));
+            }
+
+            Assert.Equal(3m, ticket.TradeTicketOrderTypesPO.TransactionOrders.Bet);
+        }
+        finally
+        {
+            await server.StopAsync();
+        }
+    }
+
     private static async Task Until(Func<bool> condition)
     {
         for (var i = 0; i < 200 && !condition(); i++)
