@@ -219,12 +219,17 @@ public partial class TradingState
         var price = Price(marketId) ?? throw new ArgumentException($"Unknown market {marketId}.");
         if (quantity <= 0) throw new ArgumentException("The quantity must be above zero.");
         var at = type == OrderV2Type.Market || level == null ? isBuy ? price.Offer : price.Bid : level.Value;
+        AccountItemChanged?.Invoke("ORDERSSIMULATEDV2", user.ClientAccountId, Fields([
+            ("market_id", marketId), ("order_direction_id", isBuy ? 1 : 2), ("quantity", quantity), ("level", at), .. Costs(quantity, at, isBuy),
+            ("status_id", (int)OrderStatus.Accepted), ("order_reason_id", 1), ("client_account_id", user.ClientAccountId), ("request_id", transactionId), ("transaction_id", transactionId)]));
+    }
+
+    /// <summary>An order's value at a price, the commission on that value, and the total the account pays for a buy (receives for a sale).</summary>
+    private static (string Name, object Value)[] Costs(decimal quantity, decimal at, bool isBuy)
+    {
         var value = Math.Round(quantity * at, 2);
         var commission = Math.Round(value * CommissionRate, 2);
-        AccountItemChanged?.Invoke("ORDERSSIMULATEDV2", user.ClientAccountId, Fields(
-            ("market_id", marketId), ("order_direction_id", isBuy ? 1 : 2), ("quantity", quantity), ("level", at), ("order_value", value),
-            ("commission", commission), ("total_value", isBuy ? value + commission : value - commission), ("status_id", (int)OrderStatus.Accepted),
-            ("order_reason_id", 1), ("client_account_id", user.ClientAccountId), ("request_id", transactionId), ("transaction_id", transactionId)));
+        return [("order_value", value), ("commission", commission), ("total_value", isBuy ? value + commission : value - commission)];
     }
 
     /// <summary>Moves a waiting order's level and/or quantity.</summary>
@@ -419,14 +424,15 @@ public partial class TradingState
         PushOrderV2(o);
     }
 
-    private void PushOrderV2(Order o) => SetAccountItem("ORDERSV2", o.ClientAccountId, S(o.OrderId), Fields(
+    // A quote tells its costs at the quoted price.
+    private void PushOrderV2(Order o) => SetAccountItem("ORDERSV2", o.ClientAccountId, S(o.OrderId), Fields([
         ("order_id", o.OrderId), ("market_id", o.MarketId), ("market_name", MarketName(o.MarketId)), ("order_direction_id", o.IsBuy ? 1 : 2),
         ("order_type_id", (int)o.Type), ("quantity", o.Quantity), ("level", o.Level ?? o.FillPrice), ("order_expiry_id", (int)OrderExpiryType.GTC),
         ("status_id", (int)o.Status), ("currency_id", CurrencyOf(o.TradingAccountId)), ("original_quantity", o.OriginalQuantity), ("request_id", o.TransactionId),
         ("client_account_id", o.ClientAccountId), ("transaction_id", o.TransactionId), ("fill_level", o.FillPrice), ("position_id", o.PositionId),
         ("last_changed_date_time_utc", o.Changed), ("execution_policy_id", (int)o.ExecutionPolicy),
         ("expiry_date_time_utc", o.ExecutionPolicy == ExecutionPolicyType.RequestForQuote ? o.Created + QuoteLifetime : null),
-        ("request_type_id", (int)o.Request)));
+        ("request_type_id", (int)o.Request), .. o.ExecutionPolicy == ExecutionPolicyType.RequestForQuote ? Costs(o.Quantity, o.Level.Value, o.IsBuy) : []]));
 
     private void PushPosition(Position p) => SetAccountItem("POSITIONSV2", p.ClientAccountId, S(p.PositionId), Fields(
         ("position_id", p.PositionId), ("market_id", p.MarketId), ("market_name", MarketName(p.MarketId)), ("direction_id", p.IsBuy ? 1 : 2),

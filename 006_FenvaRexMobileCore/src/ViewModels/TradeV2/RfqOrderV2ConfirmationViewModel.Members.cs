@@ -10,6 +10,7 @@ using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Actions.ActionsParameters;
 using FenvaRex.Mobile.Core.Actions.ActionsParameters.TradeV2;
 using FenvaRex.Mobile.Core.Actions.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Enums.TradeV2;
@@ -145,8 +146,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
         }
 
         /// <summary>
-        /// The quote of this screen's order: it is kept with the order, and the screen is prepared again with it (its
-        /// countdown starts); a quote turned down ends the wait.
+        /// The quote of this screen's order: it is kept with the order, its costs are the order's summary (as a simulated
+        /// order's are), and the screen is prepared again with it (its countdown starts); a quote turned down ends the wait.
         /// </summary>
         private void OnQuoteAnswered(Guid? transactionId, OrderV2Change change, bool rejected)
         {
@@ -159,6 +160,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
             if (rejected || IsViewDestroyed)
                 return;
 
+            (NavigationParameter.OrderSummaryPO as ICashEquityOrderSummaryV2PO)?.UpdateCosts(_cashEquityOrderSummaryV2Factory.Create(
+                new CreateCashEquityOrderSummaryV2ActionParameter(change.FxConversionCharge, change.Commission, change.Tax, change.OrderValue, change.TotalValue, Market, change.OrderDirectionId)));
             _price = _formattedDecimalFactory.Create(change.TriggerPrice, null);
             RaisePropertyChanged(nameof(Price));
             Prepare(NavigationParameter);

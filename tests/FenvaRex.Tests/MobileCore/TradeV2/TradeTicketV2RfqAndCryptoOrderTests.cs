@@ -30,7 +30,8 @@ namespace FenvaRex.Tests.MobileCore.TradeV2;
 public class TradeTicketV2RfqAndCryptoOrderTests
 {
     /// <summary>Cara's V2 ticket's quote (RFQ) order, placed by the ticket's place command, opens the quote screen; its accepted quote
-    /// opens the position at the quoted price and the ticket goes to her portfolio. The quote's rows read their texts.</summary>
+    /// opens the position at the quoted price and the ticket goes to her portfolio. The quote's rows read their texts, and its costs (the
+    /// shares' value at the quoted price, and the total with the commission on it).</summary>
     [Fact]
     public async Task AnRfqOrderOpensTheQuoteScreenWhoseAcceptedQuoteOpensThePositionAtTheQuotedPrice()
     {
@@ -54,6 +55,10 @@ public class TradeTicketV2RfqAndCryptoOrderTests
             var asked = Assert.Single(state.Orders(cara), o => o.TransactionId == screen.TransactionId);
             Assert.Equal(asked.Level, screen.Price.Value);
             Assert.Equal(new[] { "Quantity", "Price", "Time left" }, screen.OrderSummaryViewSummary.Select(row => row.Title));
+            decimal? Row(string title) => screen.OrderSummaryItems?.SingleOrDefault(row => row.Title == title)?.Value is { } value
+                ? decimal.Parse(value.Split(' ').Last(), NumberStyles.Number, CultureInfo.InvariantCulture) : null;
+            for (var i = 0; i < 100 && Row("Total") == null; i++) await Task.Delay(50);
+            Assert.Equal((4 * asked.Level, Math.Round(4 * asked.Level.Value * 1.001m, 2)), (Row("Value of shares"), Row("Total")));
             Assert.DoesNotContain(state.Positions(cara), p => p.MarketId == market.Id && p.Quantity == 4m);
 
             await ((IMvxAsyncCommand)screen.SubmitCommand).ExecuteAsync();
