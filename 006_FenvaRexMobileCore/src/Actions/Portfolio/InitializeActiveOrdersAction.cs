@@ -106,7 +106,7 @@ namespace FenvaRex.Mobile.Core.Actions.Portfolio
 		/// </summary>
 		/// <summary>
 		/// Shows the pool's working orders, each with its cancel (the V2 stop/limit cancel for a
-		/// cash market), edit and market menu commands.
+		/// cash-equity user's order, as its edit opens the V2 details), edit and market menu commands.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override async Task Execute(CancellationToken cancellationToken = default)
@@ -118,7 +118,7 @@ namespace FenvaRex.Mobile.Core.Actions.Portfolio
 			await DataContext.ReplaceOpenOrders(orders.Select(order =>
 			{
 				var orderPO = (OrderPO)_mapper.Map<IOrder, IOrderPO>(order);
-				orderPO.CancelOrderCommand = order.Market.MarketSettingsType == MarketSettingsType.Cash ? cancelStopLimitOrderV2 : cancelOrder;
+				orderPO.CancelOrderCommand = _userRepository.GetUser().Roles.IsCashEquityUser ? cancelStopLimitOrderV2 : cancelOrder;
 				orderPO.EditOrderCommand = editOrder;
 				orderPO.OpenMoreMenuCommand = openMarketMenu;
 				return (IOrderPO)orderPO;

@@ -79,9 +79,41 @@ public class OrderDetailsV2Tests
         }
     }
 
+    /// <summary>Cara's V2 order's row in the orders list cancels it as its edit opens it, the V2 way: once agreed to, the cancel reaches
+    /// the server.</summary>
+    [Fact]
+    public async Task ACashEquityOrdersRowCancelReachesTheServer()
+    {
+        var (server, url, state) = await StreamingTests.StartServerAsync();
+        try
+        {
+            var (view, row, cara, order, _, _) = await OpenCarasOrdersRowAsync(state, url);
+            var cancel = Assert.IsAssignableFrom<IMvxAsyncCommand<IOrderPO>>(row.CancelOrderCommand).ExecuteAsync(row);
+            for (var i = 0; i < 200 && !cancel.IsCompleted; i++, await Task.Delay(50)) view.Handle("answer 2");
+            await cancel.WaitAsync(TimeSpan.FromSeconds(20));
+            Assert.Equal(OrderStatus.Cancelled, state.Orders(cara).Single(o => o.OrderId == order.OrderId).Status);
+        }
+        finally
+        {
+            await server.StopAsync();
+        }
+    }
+
     /// <summary>Cara's limit order placed on the server, and its V2 details opened from its row in the orders list once the app hears her orders.</summary>
     private static async Task<(FenvaRex.Host.ConsoleView View, OrderDetailsV2ViewModel Details, TradingServer.User Cara, TradingServer.Order Order,
         TradingServer.MarketPrice Price, decimal Level)> OpenCarasOrderAsync(TradingServer.TradingState state, string url)
+    {
+        var (view, row, cara, order, price, level) = await OpenCarasOrdersRowAsync(state, url);
+        await Assert.IsAssignableFrom<IMvxAsyncCommand<IPOBase>>(row.EditOrderCommand).ExecuteAsync(row).WaitAsync(TimeSpan.FromSeconds(20));
+
+        var details = Assert.IsType<OrderDetailsV2ViewModel>(view.Current);
+        for (var i = 0; i < 200 && details.OrderDetailsOrderTypesPO is null; i++) await Task.Delay(50);
+        return (view, details, cara, order, price, level);
+    }
+
+    /// <summary>Cara's limit order placed on the server, and its row in the orders list once the app hears her orders.</summary>
+    private static async Task<(FenvaRex.Host.ConsoleView View, OrderPO Row, TradingServer.User Cara, TradingServer.Order Order,
+        TradingServer.MarketPrice Price, decimal Level)> OpenCarasOrdersRowAsync(TradingServer.TradingState state, string url)
     {
         var cara = state.FindUser("cara");
         var price = state.Prices.First();
@@ -103,11 +135,6 @@ public class OrderDetailsV2Tests
         var orders = (OrdersViewModel)Assert.IsType<PortfolioViewModel>(await view.GetCurrentPageViewModel()).OrdersViewModel;
         orders.ViewStart();
         for (var i = 0; i < 100 && !orders.OpenItems.Any(); i++) await Task.Delay(50);
-        var row = Assert.IsType<OrderPO>(Assert.Single(orders.OpenItems));
-        await Assert.IsAssignableFrom<IMvxAsyncCommand<IPOBase>>(row.EditOrderCommand).ExecuteAsync(row).WaitAsync(TimeSpan.FromSeconds(20));
-
-        var details = Assert.IsType<OrderDetailsV2ViewModel>(view.Current);
-        for (var i = 0; i < 200 && details.OrderDetailsOrderTypesPO is null; i++) await Task.Delay(50);
-        return (view, details, cara, order, price, level);
+        return (view, Assert.IsType<OrderPO>(Assert.Single(orders.OpenItems)), cara, order, price, level);
     }
 }
