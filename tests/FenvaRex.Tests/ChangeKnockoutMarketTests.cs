@@ -15,8 +15,9 @@ namespace FenvaRex.Tests;
 public class ChangeKnockoutMarketTests
 {
     /// <summary>The knockout ticket moved to its paired market through its change-market command (which runs the ticket's) lists the
-    /// paired market's levels, picks one of them, and the trade screen's knockout level follows; the trade placed then opens the
-    /// position on the paired market on the server with its stop at that level.</summary>
+    /// paired market's levels, picks one of them, and the trade screen's knockout level follows (a refusal on the first market is gone);
+    /// the trade placed then opens the position on the paired market on the server with its stop at that level, which the price's
+    /// ticks below it leave open (a Bear level is hit as the price rises to it).</summary>
     [Fact]
     public async Task KnockoutTicketChangedToItsPairedMarketListsThatMarketsLevels()
     {
@@ -32,8 +33,16 @@ public class ChangeKnockoutMarketTests
                 await Task.Delay(50);
             var knockout = Assert.IsType<KnockoutTradeTicketViewModel>(ticket.KnockoutTradeTicketViewModel);
             Assert.All(knockout.KnockoutLevels, level => Assert.Equal(bull.Name, level.Symbol));
+            // A Bull level above the price is refused.
+            knockout.SelectedKnockoutLevel = knockout.KnockoutLevels.MaxBy(l => l.Value);
+            for (var i = 0; i < 100 && !Equals(ticket.TradeViewModel.KnockoutTransactionOption.SelectedOption, knockout.SelectedKnockoutLevel.Value); i++)
+                await Task.Delay(50);
+            await ticket.PlaceTransactionCommand.ExecuteAsync();
+            Assert.NotEmpty(ticket.Errors);
 
             await knockout.ChangeKnockoutMarketCommand.ExecuteAsync();
+            for (var i = 0; i < 100 && ticket.Errors.Any(); i++) await Task.Delay(50);
+            Assert.Empty(ticket.Errors);
 
             Assert.Equal(bear.Id, knockout.MarketId);
             Assert.NotEmpty(knockout.KnockoutLevels);
@@ -51,6 +60,8 @@ public class ChangeKnockoutMarketTests
             var opened = Assert.Single(orders, o => o.Type == OrderV2Type.Market);
             Assert.Equal(bear.Id, opened.MarketId);
             Assert.Equal(level, Assert.Single(orders, o => o.PositionId == opened.OrderId && o.Type == OrderV2Type.Stop).Level);
+            await Task.Delay(1500);
+            Assert.Single(state.Positions(state.FindUser("ann")), p => p.PositionId == opened.OrderId);
         }
         finally
         {

@@ -17,7 +17,7 @@ public class KnockoutTradeTicketTests
     /// <summary>A knockout market's ticket opens with its knockout part and its levels; the levels screen lists them, the ticket's level selected; a level picked on it (the
     /// select-level command) is the trade screen's knockout level, and the trade placed opens the position on the server with its
     /// stop at that level. The ticket's own side has its minimum distance; a level above the price is refused by the server, the
-    /// ticket shows the refusal and places again.</summary>
+    /// ticket shows the refusal until a level is picked and simulated again, and places again.</summary>
     [Fact]
     public async Task LevelPickedOnTheKnockoutTicketIsTheStopOfTheTradePlaced()
     {
@@ -57,6 +57,8 @@ public class KnockoutTradeTicketTests
 
             var level = knockout.KnockoutLevels.First(l => l.Value < knockout.MarketPO.OfferValue && l != knockout.SelectedKnockoutLevel);
             await PickAsync(level);
+            await ticket.SimulateCommand.ExecuteAsync();
+            Assert.Empty(ticket.Errors);
             ticket.Quantity = 2;
             await ticket.PlaceTransactionCommand.ExecuteAsync();
             // The server's orders stay after the price's moves knock the position out (its stop triggered).

@@ -317,7 +317,8 @@ public partial class TradingState
         }
     }
 
-    /// <summary>On each price tick: triggers the waiting stop/limit orders and the price alerts the price has crossed.</summary>
+    /// <summary>On each price tick: triggers the waiting stop/limit orders and the price alerts the price has crossed (a Bear
+    /// knockout market's orders as a buy's: a Bear position's knockout level, above the price, is hit as the price rises to it).</summary>
     public void CheckTriggers(MarketPrice price)
     {
         lock (_lock)
@@ -325,7 +326,7 @@ public partial class TradingState
             foreach (var order in _orders.Where(o => o.MarketId == price.Market.Id && o.Status == OrderStatus.Accepted && o.Level != null).ToList())
             {
                 var current = order.IsBuy ? price.Offer : price.Bid;
-                var risesThrough = order.Type == OrderV2Type.Stop == order.IsBuy;
+                var risesThrough = order.Type == OrderV2Type.Stop == (order.IsBuy || price.Market.BullBear == "Bear");
                 if (risesThrough ? current >= order.Level : current <= order.Level) Execute(order, price);
             }
             foreach (var alert in _alerts.Where(a => a.MarketId == price.Market.Id && !a.Triggered))

@@ -452,7 +452,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 
 		/// <summary>
 		/// Simulates the trade on the server and shows the margin it needs; "-" when it cannot be
-		/// simulated, none with no size.
+		/// simulated, none with no size. A refusal of the values placed before is no error of those simulated.
 		/// </summary>
 		private async Task SimulateAsync()
 		{
@@ -477,6 +477,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 
 			MarginRequiredFormatted = _simulation?.MarginRequired.FormattedWithCurrency ?? ValueWhenSimulationFails;
 			IsUpToDate = true;
+			Errors = new List<ValidationFailure>();
 			RaisePropertyChanged(nameof(RequiredMargin));
 			RaisePropertyChanged(nameof(AreExclamationMarksShown));
 		}
