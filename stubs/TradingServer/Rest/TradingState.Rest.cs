@@ -351,11 +351,13 @@ public partial class TradingState
 
     private static decimal Pnl(Position position, decimal quantity, decimal price) => (price - position.Price) * quantity * (position.IsBuy ? 1 : -1);
 
-    /// <summary>Fills an order at the current price: closes (part of) its position, or opens a new one.</summary>
+    /// <summary>Fills an order at the current price: closes (part of) its position, or opens a new one. A cash-equity or crypto
+    /// account holds no short: its sell closes (part of) its holding of the market.</summary>
     private void Execute(Order order, MarketPrice price)
     {
         var fillPrice = order.IsBuy ? price.Offer : price.Bid;
-        var position = _positions.FirstOrDefault(p => p.PositionId == order.PositionId);
+        var position = _positions.FirstOrDefault(p => p.PositionId == order.PositionId) ?? (!order.IsBuy && Account(_users.First(u => u.ClientAccountId == order.ClientAccountId),
+            order.TradingAccountId).Type is "Cash Equity" or "Crypto" ? _positions.FirstOrDefault(p => p.TradingAccountId == order.TradingAccountId && p.MarketId == order.MarketId && p.IsBuy) : null);
         order.Status = order.Type == OrderV2Type.Market ? OrderStatus.Closed : OrderStatus.Triggered;
         order.FillPrice = fillPrice;
         order.Changed = DateTime.UtcNow;

@@ -15,6 +15,7 @@ using FenvaRex.Mobile.Core.PresentationObjects.Trade.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Services.Analytics.Interfaces;
 using FenvaRex.Mobile.Core.Validators.ValidationProperties.Interfaces;
+using FluentValidation;
 
 namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
 {
@@ -109,10 +110,12 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
         public override Task<IPlaceOrderV2ExecutionResult> PlaceOrder(IMarket market, Direction direction) => PlaceTransactionAsync(market, direction);
 
         /// <summary>
-        /// A quantity (or a value) entered, on a priced market; a number of units the market takes.
+        /// A quantity (or a value) entered, on a priced market; a number of units the market takes, worth no more than the funds
+        /// to trade (the order's validator passes).
         /// </summary>
         public override bool CanPlaceOrder(IMarket market) =>
-            Quantity > 0 && market.HasPrice && (_currentSegment == MarketOrderQuantityType.NotionalValue || market.SatisfiesMinimumQuantityForOrder(Quantity.Value));
+            Quantity > 0 && market.HasPrice && (_currentSegment == MarketOrderQuantityType.NotionalValue || market.SatisfiesMinimumQuantityForOrder(Quantity.Value)) &&
+            _cryptoValidator.Validate(new ValidationContext<TradeTicketCryptoMarketOrderPO>(this)).IsValid;
 
         /// <summary>
         /// The summary of no order, for a quantity entered as units or as a value.

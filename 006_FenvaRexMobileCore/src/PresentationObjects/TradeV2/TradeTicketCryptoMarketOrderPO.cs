@@ -159,7 +159,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
         public override string QuantityError
         {
             [MethodImpl(MethodImplOptions.NoInlining)]
-            get => _cryptoValidator.Validate(new ValidationContext<TradeTicketCryptoMarketOrderPO>(this)).Errors.GetMessage(nameof(QuantityCrypto));
+            get => _cryptoValidator.Validate(new ValidationContext<TradeTicketCryptoMarketOrderPO>(this)).Errors.FirstOrDefault()?.ErrorMessage;
         }
 
         public int QuantityDecimalPlaces

@@ -41,6 +41,7 @@ public class CryptoOrderConfirmationTests
             await Mvx.IoCProvider.Resolve<INavigateToTradeTicketAction>().ExecuteGuarded(new NavigateToTradeTicketParams(market, Direction.Buy, 2m));
             var ticket = Assert.IsType<TradeTicketV2ViewModel>(view.Current);
             Assert.Equal(2m, ticket.TradeTicketOrderTypesPO.TransactionOrders.Bet);
+            for (var i = 0; i < 100 && !ticket.PlaceTradeCommand.CanExecute(); i++) await Task.Delay(50);
             await Task.Delay(1000);
             // Its place button's command places the crypto market order (the crypto market's strategy) and opens its confirmation.
             await ticket.PlaceTradeCommand.ExecuteAsync().WaitAsync(TimeSpan.FromSeconds(20));
@@ -83,7 +84,10 @@ public class CryptoOrderConfirmationTests
             var row = markets.Items.OfType<MarketPO>().ToList().FindIndex(m => m.Name == "Bitcoin") + 1;
             view.Run(new StringReader($"row {row} run BuyButtonCommand"));
             for (var i = 0; i < 200 && view.Current is not TradeTicketV2ViewModel; i++) await Task.Delay(50);
-            view.Run(new StringReader("set TradeTicketOrderTypesPO.TransactionOrders.Bet 2\nrun PlaceTradeCommand"));
+            // The place button is enabled (its half-second check) once the size typed is one the funds cover.
+            view.Run(new StringReader("set TradeTicketOrderTypesPO.TransactionOrders.Bet 2"));
+            for (var i = 0; i < 100 && !((TradeTicketV2ViewModel)view.Current).PlaceTradeCommand.CanExecute(); i++) await Task.Delay(50);
+            view.Run(new StringReader("run PlaceTradeCommand"));
             for (var i = 0; i < 400 && view.Current is not CryptoOrderConfirmationViewModel; i++) await Task.Delay(50);
             await Task.Delay(6000);
 
@@ -96,10 +100,11 @@ public class CryptoOrderConfirmationTests
         }
     }
 
-    /// <summary>Cody's size box (the order type's quantity, which the heads bind) taken below Bitcoin's minimum after a size the
-    /// market takes disables the ticket's place button again: its tap places nothing; the box says why.</summary>
+    /// <summary>Cody's size box (the order type's quantity, which the heads bind) taken below Bitcoin's minimum, or to a size worth more
+    /// than his funds to trade, after a size the market takes disables the ticket's place button again: its tap places nothing; the box
+    /// says why.</summary>
     [Fact]
-    public async Task ASizeBelowTheMinimumDisablesThePlaceButtonAgain()
+    public async Task ASizeBelowTheMinimumOrAboveTheFundsDisablesThePlaceButtonAgain()
     {
         var (server, url, state) = await StreamingTests.StartServerAsync();
         try
@@ -117,7 +122,39 @@ public class CryptoOrderConfirmationTests
 
             Assert.False(ticket.PlaceTradeCommand.CanExecute());
             Assert.StartsWith("Enter a quantity between", ((ITradeTicketMarketOrderPO)ticket.TradeTicketOrderTypesPO.SelectedCollectionItem).QuantityError);
+
+            // 4 Bitcoin are worth about 256,000 USD, his funds 200,000.
+            ((ITradeTicketOrderTypePOBase)ticket.TradeTicketOrderTypesPO.SelectedCollectionItem).Quantity = 4m;
+            await Task.Delay(1000);
+            await ticket.PlaceTradeCommand.ExecuteAsync();
+            Assert.False(ticket.PlaceTradeCommand.CanExecute());
+            Assert.Equal("Enter a quantity and a price to value the order", ((ITradeTicketMarketOrderPO)ticket.TradeTicketOrderTypesPO.SelectedCollectionItem).QuantityError);
             Assert.Empty(state.Orders(state.FindUser("cody")));
+        }
+        finally
+        {
+            await server.StopAsync();
+        }
+    }
+
+    /// <summary>Cody's quick close of his Bitcoin row opens the V2 ticket on the sell side at the held quantity; its place sells the
+    /// holding (a crypto account holds no short): no position is left.</summary>
+    [Fact]
+    public async Task ACryptoQuickCloseSellsTheHolding()
+    {
+        var (server, url, state) = await StreamingTests.StartServerAsync();
+        try
+        {
+            var view = await CashEquityTradeV2Tests.LogInAsync(url, "cody", "cody-pass-1");
+            var cody = state.FindUser("cody");
+            var row = await DetailsV2Tests.HeldRowAsync(state, cody, state.Prices.Single(p => p.Market.Underlying == "Crypto").Market.Id, 2m);
+
+            await FenvaRex.Tests.MobileCore.ViewModels.ClosePositionsPathTests.AnswerUntilDoneAsync(row.QuickClosePositionCommand.ExecuteAsync(row), "1");
+            var ticket = Assert.IsType<TradeTicketV2ViewModel>(view.Current);
+            for (var i = 0; i < 100 && !ticket.PlaceTradeCommand.CanExecute(); i++) await Task.Delay(50);
+            await ticket.PlaceTradeCommand.ExecuteAsync().WaitAsync(TimeSpan.FromSeconds(20));
+
+            Assert.Empty(state.Positions(cody));
         }
         finally
         {

@@ -75,4 +75,49 @@ public class DetailsV2Tests
             await server.StopAsync();
         }
     }
+
+    /// <summary>Cara sells 1 of her 3 held UK 100 shares from the holding's V2 details (its sell's V2 ticket, submitted on its
+    /// confirmation): the server sells them from the holding (a cash-equity account holds no short), which keeps 2.</summary>
+    [Fact]
+    public async Task ASellFromACashEquityHoldingLeavesTheRest()
+    {
+        var (server, url, state) = await StreamingTests.StartServerAsync();
+        try
+        {
+            var view = await CashEquityTradeV2Tests.LogInAsync(url, "cara", "cara-pass-1");
+            var cara = state.FindUser("cara");
+            var row = await HeldRowAsync(state, cara, state.Prices.First().Market.Id, 3m);
+            await Assert.IsAssignableFrom<MvvmCross.Commands.IMvxAsyncCommand<IPositionPO>>(row.EditPositionCommand).ExecuteAsync(row).WaitAsync(TimeSpan.FromSeconds(20));
+            await Assert.IsType<PositionDetailsV2ViewModel>(view.Current).NavigateToSellCommand.ExecuteAsync().WaitAsync(TimeSpan.FromSeconds(20));
+            var ticket = Assert.IsType<TradeTicketV2ViewModel>(view.Current);
+
+            ticket.TradeTicketOrderTypesPO.TransactionOrders.Bet = 1m;
+            for (var i = 0; i < 100 && !ticket.PlaceTradeTradeOrder.CanExecute; i++) await Task.Delay(50);
+            var place = ticket.PlaceTradeCommand.ExecuteAsync();
+            for (var i = 0; i < 200 && view.Current is not TradeOrderV2ConfirmationViewModel; i++) await Task.Delay(50);
+            Assert.IsType<TradeOrderV2ConfirmationViewModel>(view.Current).SubmitCommand.Execute(null);
+            await place.WaitAsync(TimeSpan.FromSeconds(20));
+
+            // (An order whose reply comes after 5 s is sent again: each sell comes off the holding.)
+            var held = Assert.Single(state.Positions(cara));
+            Assert.Equal((true, 3m - state.Orders(cara).Where(o => !o.IsBuy).Sum(o => o.Quantity)), (held.IsBuy, held.Quantity));
+        }
+        finally
+        {
+            await server.StopAsync();
+        }
+    }
+
+    /// <summary>The user's holding of the market (a buy filled on the server) as its row on the positions screen, once the V2 orders'
+    /// stream is live.</summary>
+    internal static async Task<PositionPO> HeldRowAsync(TradingServer.TradingState state, TradingServer.User user, int marketId, decimal quantity)
+    {
+        state.PlaceOrder(user, user.TradingAccounts[0].TradingAccountId, marketId, true, OrderV2Type.Market, quantity, null, null, Guid.NewGuid());
+        var orders = Mvx.IoCProvider.Resolve<FenvaRex.Domain.Processors.Interfaces.IOrdersV2DraleliaUpdatesListenerProcessor>();
+        var positions = (PositionsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PositionsViewModel));
+        await positions.Initialize();
+        for (var i = 0; i < 300 && (!orders.ShouldReactOnUpdates || !positions.OpenItems.Any()); i++) await Task.Delay(50);
+        await Task.Delay(1000);
+        return Assert.IsType<PositionPO>(Assert.Single(positions.OpenItems));
+    }
 }
