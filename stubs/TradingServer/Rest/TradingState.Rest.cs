@@ -325,7 +325,8 @@ public partial class TradingState
         }
     }
 
-    /// <summary>On each price tick: triggers the waiting stop/limit orders and the price alerts the price has crossed.</summary>
+    /// <summary>On each price tick: triggers the waiting stop/limit orders and the price alerts the price has crossed (a Bear
+    /// knockout market's orders as a buy's: a Bear position's knockout level, above the price, is hit as the price rises to it).</summary>
     public void CheckTriggers(MarketPrice price)
     {
         lock (_lock)
@@ -333,7 +334,7 @@ public partial class TradingState
             foreach (var order in _orders.Where(o => o.MarketId == price.Market.Id && o.Status == OrderStatus.Accepted && o.Level != null).ToList())
             {
                 var current = order.IsBuy ? price.Offer : price.Bid;
-                var risesThrough = order.Type == OrderV2Type.Stop == order.IsBuy;
+                var risesThrough = order.Type == OrderV2Type.Stop == (order.IsBuy || price.Market.BullBear == "Bear");
                 if (risesThrough ? current >= order.Level : current <= order.Level) Execute(order, price);
             }
             foreach (var alert in _alerts.Where(a => a.MarketId == price.Market.Id && !a.Triggered))
@@ -358,11 +359,13 @@ public partial class TradingState
 
     private static decimal Pnl(Position position, decimal quantity, decimal price) => (price - position.Price) * quantity * (position.IsBuy ? 1 : -1);
 
-    /// <summary>Fills an order at the current price: closes (part of) its position, or opens a new one.</summary>
+    /// <summary>Fills an order at the current price: closes (part of) its position, or opens a new one. A cash-equity or crypto
+    /// account holds no short: its sell closes (part of) its holding of the market.</summary>
     private void Execute(Order order, MarketPrice price)
     {
         var fillPrice = order.IsBuy ? price.Offer : price.Bid;
-        var position = _positions.FirstOrDefault(p => p.PositionId == order.PositionId);
+        var position = _positions.FirstOrDefault(p => p.PositionId == order.PositionId) ?? (!order.IsBuy && Account(_users.First(u => u.ClientAccountId == order.ClientAccountId),
+            order.TradingAccountId).Type is "Cash Equity" or "Crypto" ? _positions.FirstOrDefault(p => p.TradingAccountId == order.TradingAccountId && p.MarketId == order.MarketId && p.IsBuy) : null);
         order.Status = order.Type == OrderV2Type.Market ? OrderStatus.Closed : OrderStatus.Triggered;
         order.FillPrice = fillPrice;
         order.Changed = DateTime.UtcNow;
