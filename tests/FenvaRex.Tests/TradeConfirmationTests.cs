@@ -104,6 +104,37 @@ public class TradeConfirmationTests
         }
     }
 
+    /// <summary>Issue 55.7: two positions in one market (ann's 2 and 1 on the classic ticket) each show their own margin on the Positions tab
+    /// (the 2's twice the 1's), not one of them for both.</summary>
+    [Fact]
+    public async Task TwoPositionsInOneMarketShowEachItsOwnMargin()
+    {
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var (view, ticket, confirmation) = await TradeTwoFromTheTicketAsync();
+            await ((IMvxAsyncCommand)confirmation.DoneCommand).ExecuteAsync();
+            ticket.Quantity = 1;
+            await ticket.SimulateCommand.ExecuteAsync();
+            await ticket.PlaceTransactionCommand.ExecuteAsync();
+            for (var i = 0; i < 100 && view.Current is not TradeConfirmationViewModel; i++) await Task.Delay(50);
+            await ((IMvxAsyncCommand)Assert.IsType<TradeConfirmationViewModel>(view.Current).ViewTransactionResultsCommand).ExecuteAsync();
+            for (var i = 0; i < 200 && view.Current is not PortfolioViewModel; i++) await Task.Delay(50);
+            var positions = (PositionsViewModel)Assert.IsType<PortfolioViewModel>(view.Current).PositionsViewModel;
+            view.Handle("row 1");
+
+            decimal Margin(decimal quantity) => positions.OpenItems.OfType<FenvaRex.Mobile.Core.PresentationObjects.Positions.PositionPO>()
+                .Where(row => row.Quantity?.Value == quantity).Select(row => decimal.Parse(row.FormattedMarginValue ?? "0", System.Globalization.CultureInfo.InvariantCulture)).FirstOrDefault();
+            bool EachOwn() => Margin(1) > 0 && Margin(2) > Margin(1) * 1.9m;
+            for (var i = 0; i < 300 && !EachOwn(); i++) await Task.Delay(50);
+            Assert.InRange(Margin(2) / Margin(1), 1.9m, 2.1m);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
     /// <summary>A trade of 2 placed from the classic ticket of the first priced market (whose simulation shows no warning), once the
     /// positions' stream is subscribed; its trade confirmation.</summary>
     private static async Task<(ConsoleView View, TradeTicketViewModel Ticket, TradeConfirmationViewModel Confirmation)> TradeTwoFromTheTicketAsync()

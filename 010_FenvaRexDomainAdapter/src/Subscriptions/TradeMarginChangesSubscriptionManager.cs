@@ -89,7 +89,7 @@ namespace FenvaRex.Domain.Adapter.Subscriptions
 
 
         /// <summary>
-        /// The aggregate takes each streamed margin change itself (it keeps them per market).
+        /// The aggregate takes each streamed margin change itself (it keeps them per position).
         /// </summary>
         protected override void AssignValue(IActiveOrdersAggregate entity, TradeMarginChange valueChange) =>
             entity.InvokeValueChange(valueChange);

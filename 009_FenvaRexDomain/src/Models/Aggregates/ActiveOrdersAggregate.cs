@@ -30,7 +30,7 @@ namespace FenvaRex.Domain.Models.Aggregates
         private const int SubscriptionDelayMultiplier = 2;
 
         /// <summary>
-        /// Holds the latest margin change per market id. It is read when a new source of truth is
+        /// Holds the latest margin change per position (its order id). It is read when a new source of truth is
         /// set, so that fresh aggregates get the margins already received.
         /// </summary>
         private readonly ConcurrentDictionary<long, TradeMarginChange> _tradeMarginChangeCache;
@@ -82,7 +82,7 @@ namespace FenvaRex.Domain.Models.Aggregates
                 {
                     foreach (IPosition position in value.Positions)
                     {
-                        long id = position.Market.Id;
+                        long id = position.OrderId;
                         TradeMarginChange changeNotification;
                         if (_tradeMarginChangeCache.TryGetValue(id, out changeNotification))
                             position.UpdateProfitAndLoss(changeNotification);
@@ -327,7 +327,7 @@ namespace FenvaRex.Domain.Models.Aggregates
 
                 // The change is cached before it is re-raised, so a rebuilt source of truth picks
                 // up this margin.
-                _tradeMarginChangeCache[position.Market.Id] = tradeMarginChange;
+                _tradeMarginChangeCache[position.OrderId] = tradeMarginChange;
                 InvokeValueChange(tradeMarginChange);
             }
             
