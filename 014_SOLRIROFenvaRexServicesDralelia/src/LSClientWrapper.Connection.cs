@@ -122,7 +122,16 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia
         /// </summary>
         public void ReConnect() => _lsClient.connect();
 
-        public void Subscribe(SubscribedTableKey subscribedTableKey) => _lsClient.Subscribe(subscribedTableKey);
+        /// <summary>
+        /// Subscribes again a table the reconnection listed before it connected; one unsubscribed since stays closed.
+        /// </summary>
+        public void Subscribe(SubscribedTableKey subscribedTableKey)
+        {
+            if (_lsClient.SubscribedTables.Contains(subscribedTableKey))
+            {
+                _lsClient.Subscribe(subscribedTableKey);
+            }
+        }
 
         public void Dispose() => CloseConnection(true);
 

@@ -261,6 +261,12 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia
 
         private async void AddSubscriptionAction(ILsTableSubscriptionData lsTableSubscriptionData)
         {
+            // A table removed while it waited in the batch queue stays unsubscribed.
+            if (!_subscriptions.TryGetValue(lsTableSubscriptionData, out var state) || !state.IsBusy())
+            {
+                return;
+            }
+
             // The state is expected to move from BatchQueuedSubscribing to Subscribed once
             // Subscribe completes.
             await HandleSubscriptionException(

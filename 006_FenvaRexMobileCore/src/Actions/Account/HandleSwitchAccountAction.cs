@@ -149,6 +149,8 @@ namespace FenvaRex.Mobile.Core.Actions.Account
             await _setNewCredentialsAction.ExecuteGuarded(picked, cancellationToken);
             // The new credentials disposed the streaming clients; the new account's one connects, as at the log-in.
             _streamingClientsHolder.GetStreamingClient(StreamingClientType.G2).Initialize();
+            // The first account's tables are dropped: their subscribers subscribe again, for the new client account.
+            await _streamingClient.RemoveAllSubscriptions();
             // Kept as the account the next log-in switches to.
             await _preferencesRepository.Save(_preferenceFactory.Create(FenvaRex.Domain.Repositories.Interfaces.IPreferencesRepository.PreferredTradingAccountKey, picked.TradingAccountId.ToString()));
 

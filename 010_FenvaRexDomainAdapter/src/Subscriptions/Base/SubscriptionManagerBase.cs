@@ -182,11 +182,14 @@ namespace FenvaRex.Domain.Adapter.Subscriptions.Base
         }
 
         /// <summary>
-        /// The streaming client has dropped every table, so the streams kept here are gone too.
+        /// The streaming client has dropped every table, so the streams kept here are gone too: their entities
+        /// subscribe again, on the current client account's streams.
         /// </summary>
         protected virtual void StreamingClientOnSubscriptionsCleaned(object sender, EventArgs e)
         {
+            var entities = Subscriptions.Values.SelectMany(subscription => subscription.SubscribedEntities).ToList();
             Subscriptions.Clear();
+            entities.ForEach(Subscribe);
         }
 
         /// <summary>

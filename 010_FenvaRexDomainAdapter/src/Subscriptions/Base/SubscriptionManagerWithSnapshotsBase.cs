@@ -74,8 +74,9 @@ namespace FenvaRex.Domain.Adapter.Subscriptions.Base
 
         protected override void StreamingClientOnSubscriptionsCleaned(object sender, EventArgs e)
         {
-            base.StreamingClientOnSubscriptionsCleaned(sender, e);
+            // Cleared first, so the entities subscribing again get no snapshot of the dropped streams.
             LastValues.Clear();
+            base.StreamingClientOnSubscriptionsCleaned(sender, e);
         }
     }
 }

@@ -536,6 +536,37 @@ public class AccountTests
         }
     }
 
+    /// <summary>Issue 54.2: after ann's switch to tess's linked account (no position) the client margin is tess's: ann's open trade no
+    /// longer moves the shell's header (ann's tables were reopened on the new connection and kept streaming her P&amp;L).</summary>
+    [Fact]
+    public async Task AfterASwitchToTheLinkedAccountTheHeaderNoLongerMovesWithTheFirstAccountsTrade()
+    {
+        var (server, view, state) = await LogInAnnAsync();
+        try
+        {
+            var shell = Assert.IsType<ShellViewModel>(view.Current);
+            for (var i = 0; i < 100 && shell.ClientFinancialOverviewHeaderPO == null; i++) await Task.Delay(50);
+            await shell.ClientFinancialOverviewHeaderPO.Subscribe();
+            state.PlaceOrder(state.FindUser("ann"), 7001011, 400494226, true, OrderV2Type.Market, 1, null, null, Guid.NewGuid());
+            var seen = new HashSet<string>();
+            for (var i = 0; i < 200 && seen.Count < 3; i++) { seen.Add(shell.ClientFinancialOverviewHeaderPO.FirstValue); await Task.Delay(50); }
+            Assert.True(seen.Count >= 3, string.Join(" | ", seen));
+            var switching = ((MenuViewModel)Mvx.IoCProvider.IoCConstruct(typeof(MenuViewModel))).OpenAccountListCommand.ExecuteAsync();
+            var accounts = Assert.IsType<LinkedAccountsViewModel>(view.Current);
+            accounts.SelectedLinkedAccount = accounts.LinkedAccounts.Single(a => a.TradingAccountId == 7001031);
+            await switching;
+
+            await Task.Delay(3000);
+            seen.Clear();
+            for (var i = 0; i < 60; i++) { seen.Add(shell.ClientFinancialOverviewHeaderPO.FirstValue); await Task.Delay(50); }
+            Assert.True(seen.Count == 1, string.Join(" | ", seen));
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
     /// <summary>Through the host's container: a settings toggle is saved as the client's preference on the server, then set on the device.</summary>
     [Fact]
     public async Task SwitchingASettingOnSavesItsPreferenceThenTheSetting()
