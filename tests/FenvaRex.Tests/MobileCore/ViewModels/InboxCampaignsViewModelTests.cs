@@ -72,6 +72,9 @@ public class InboxCampaignsViewModelTests
             Assert.Same(inbox, view.Current);
             Assert.Equal([102L], inbox.InboxCampaigns.Select(c => c.CampaignId));
             Assert.Equal([102L], (await sdk.RefreshInboxCampaigns()).Select(c => c.CampaignId));
+            // The list's leave deletes its pending campaigns on the server: it leaves while the server runs, not in a later test.
+            view.Handle("back");
+            await Task.Delay(1000);
         }
         finally
         {
