@@ -84,10 +84,11 @@ namespace FenvaRex.Mobile.Core.ViewModels
 
         public IMvxCommand CancelCommand
         {
-            // Cancel closes without comparing or saving, which discards any edits.
+            // Cancel closes without comparing or saving, which discards any edits: it hands back no
+            // settings, so the search keeps the ones it had.
             get => _cancelCommand ?? (_cancelCommand = new MvxCommand(() => 
                 {
-                    Close(this);
+                    NavigationService.Close(this, (IFilterSettings)null);
                 }));
         }
 

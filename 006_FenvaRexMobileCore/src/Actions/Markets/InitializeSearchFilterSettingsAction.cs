@@ -47,16 +47,20 @@ namespace FenvaRex.Mobile.Core.Actions.Markets
         }
 
         /// <summary>
-        /// The product kinds of the user's trading accounts decide which filters there are.
+        /// The product kinds of the user's trading accounts decide which filters there are; a filter
+        /// the user saved is used as saved.
         /// </summary>
         public IFilterSettings Run()
         {
             var accountTypes = _userRepository.GetUser().TradingAccountsForCurrentlySelectedClientAccount.Select(a => a.TradingAccountType).ToList();
-            return _filterSettingsBuilder.Build(new FilterSettingsConfig
+            var settings = _filterSettingsBuilder.Build(new FilterSettingsConfig
             {
                 [SearchFilters.BySpreads] = accountTypes.Contains(AccountType.SpreadBetting),
                 [SearchFilters.ByCFDS] = accountTypes.Contains(AccountType.ContractForDifference)
             });
+            foreach (var filter in settings.GetCurrentConfig())
+                settings.SetSettingValue(filter.Key, _clientPreferencesRepository.GetPreferenceValueOrDefaultCached(FilterSettingsExtensions.PreferenceKey(filter.Key), filter.Value));
+            return settings;
         }
     }
 }

@@ -255,7 +255,8 @@ public class SettingsTests
 
     /// <summary>The search screen's filter opens the filter screen with its rows (the search filters, those in use selected);
     /// switching the CFD filter off and going back saves it in the server's preferences and hands the search its settings,
-    /// which its next search sends: the server lists the spread markets only (GBP/USD, not the CFD market EUR/USD).</summary>
+    /// which its next search sends: the server lists the spread markets only (GBP/USD, not the CFD market EUR/USD). Spread bets
+    /// switched off and cancelled leave the search's settings as they were; a search screen opened again starts from the saved filter.</summary>
     [Fact]
     public async Task TheSearchFilterSwitchedOffIsSavedOnTheServerAndUsedByTheSearch()
     {
@@ -284,6 +285,19 @@ public class SettingsTests
             search.SearchText = "usd";
             for (var i = 0; i < 100 && search.Items == null; i++) await Task.Delay(50);
             Assert.Equal(["GBP/USD"], search.Items.Select(m => m.Name));
+
+            search.SearchText = string.Empty; // (no search left to run after the server stops)
+            var navigating = ((IMvxAsyncCommand)search.NavigateToFilterCommand).ExecuteAsync();
+            for (var i = 0; i < 100 && view.Current is not SearchFilterSettingsViewModel; i++) await Task.Delay(50);
+            var cancelled = Assert.IsType<SearchFilterSettingsViewModel>(view.Current);
+            for (var i = 0; i < 100 && !cancelled.Items.OfType<FilterSubCategoryPO>().Any(c => c.Children.OfType<MultiSelectableSettingPO>().Any(r => r.IsSelected)); i++) await Task.Delay(50);
+            cancelled.Items.OfType<FilterSubCategoryPO>().Single().Children.Cast<MultiSelectableSettingPO>().Single(r => r.Filter == SearchFilters.BySpreads).SelectCommand.Execute(null);
+            cancelled.CancelCommand.Execute(null);
+            await navigating.WaitAsync(TimeSpan.FromSeconds(5));
+            Assert.True(search.Settings[SearchFilters.BySpreads].IsUsed);
+            var reopened = (SearchMarketsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(SearchMarketsViewModel));
+            reopened.OnAttachEvents();
+            Assert.Equal([false, true], new[] { SearchFilters.ByCFDS, SearchFilters.BySpreads }.Select(f => reopened.Settings[f].IsUsed));
         }
         finally
         {
