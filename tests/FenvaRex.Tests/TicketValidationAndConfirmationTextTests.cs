@@ -55,7 +55,7 @@ public class TicketValidationAndConfirmationTextTests
         }
     }
 
-    /// <summary>The confirmation asked before a ticket's order is placed shows the order's side, quantity, market and price, cut
+    /// <summary>The confirmation asked before a ticket's order is placed shows the order's side, quantity, market and its own price, cut
     /// into the message's styled parts by the confirmation's localized text service.</summary>
     [Fact]
     public async Task AnOrdersConfirmationMessageShowsItsSideQuantityMarketAndPrice()
@@ -66,7 +66,7 @@ public class TicketValidationAndConfirmationTextTests
             var ticket = await TradeTicketTests.OpenTicketFromMarketRowAsync();
             ticket.Quantity = 2;
             ticket.TransactionGeneralType = TransactionGeneralType.Order;
-            ticket.OrderPrice = state.Prices.Single(p => p.Market.Id == ticket.Market.Id).Bid / 2;
+            ticket.OrderPrice = Math.Round(state.Prices.Single(p => p.Market.Id == ticket.Market.Id).Bid / 2);
             var request = Mvx.IoCProvider.Resolve<IOrderTransactionFactory>().Create((IEditOrderViewModel)ticket.OrderViewModel);
             _ = Mvx.IoCProvider.Resolve<IShowTradeOrderConfirmationMessageAction>()
                 .ExecuteGuarded(new ShowTradeOrderConfirmationMessageActionParams(request, null, null));
@@ -76,7 +76,7 @@ public class TicketValidationAndConfirmationTextTests
             var parts = Assert.IsType<TradeOrderConfirmationMessageViewModel>(presenter.Current).InfoFormattedText.StyledTexts;
 
             Assert.Equal(["Buy", " ", "2", " ", ticket.Market.Name, " ", "when the price reaches", " "], parts.Take(8).Select(part => part.Content));
-            Assert.InRange(decimal.Parse(parts[8].Content) - ticket.Market.LastPrice.Value, -0.01m, 0.01m);
+            Assert.Equal(ticket.OrderPrice, decimal.Parse(parts[8].Content));
             Assert.Equal((LabelStyle.TradeOrderConfirmationMessageDirection, LabelStyle.TradeOrderConfirmationMessageConnectors),
                 (parts[0].Style, parts[6].Style));
         }

@@ -12,7 +12,7 @@ namespace FenvaRex.Mobile.Core.Factories.Transactions
 {
     /// <summary>
     /// The confirmation message's values from the request and its stop loss and take profit options:
-    /// a trade request is a trade, any other an order; prices at the market's price decimals.
+    /// a trade request is a trade (at the market's last price), any other an order (at its trigger price); prices at the market's price decimals.
     /// </summary>
     public partial class TradeOrderConfirmationMessagePrepareParamsFactory
     {
@@ -25,7 +25,7 @@ namespace FenvaRex.Mobile.Core.Factories.Transactions
             return new TradeOrderConfirmationMessagePrepareParams
             {
                 TransactionGeneralType = request is ITradeRequest ? TransactionGeneralType.Trade : TransactionGeneralType.Order,
-                Price = _formattedDecimalFactory.Create(market.LastPrice, market.TickDecimalPlaces()),
+                Price = _formattedDecimalFactory.Create(request is IOrderRequest order ? order.TriggerPrice : market.LastPrice, market.TickDecimalPlaces()),
                 Direction = request.Direction,
                 Quantity = _formattedDecimalFactory.Create(request.Quantity, market.QuantityDecimalPlaces, true),
                 MarketName = new FormattedText(market.Name, LabelStyle.Default),

@@ -239,8 +239,8 @@ namespace FenvaRex.Mobile.Core.Options.Abstractions
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ScheduleValidation(DateTime? expiryDateTimeUtc)
         {
-            // The date is checked again when it passes; a long wait goes in steps of at most
-            // MaxTimerInterval.
+            // The date is checked now (a corrected date clears the error) and again when it passes; a
+            // long wait goes in steps of at most MaxTimerInterval.
             DisposeTimer();
             OnPropertyChanged(nameof(IsDirty));
             TriggerOptionChanged(nameof(ExpiryDateTimeUtc));
@@ -248,11 +248,9 @@ namespace FenvaRex.Mobile.Core.Options.Abstractions
                 return;
 
             var remaining = expiryDateTimeUtc.Value - DateTime.UtcNow;
+            Validate();
             if (remaining <= TimeSpan.Zero)
-            {
-                Validate();
                 return;
-            }
 
             _timer = _timerWrapperFactory.Create((remaining < MaxTimerInterval ? remaining : MaxTimerInterval).TotalMilliseconds);
             _timer.AutoReset = false;

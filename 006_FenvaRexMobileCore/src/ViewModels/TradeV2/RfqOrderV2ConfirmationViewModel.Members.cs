@@ -217,7 +217,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
         protected override FormattedText GetInfoFormattedText() =>
             TradeConfirmationLocalizedService == null || NavigationParameter == null
                 ? null
-                : new FormattedText(TradeConfirmationLocalizedService.GetStyledTextsOfResourceText(TextSource.GetText(Locale.textId.RfqOrderConfirmationTitle), NavigationParameter).ToArray());
+                : new FormattedText(TradeConfirmationLocalizedService.GetStyledTextsOfResourceText(string.Format(TextSource.GetText(Locale.textId.RfqOrderConfirmationTitle), NavigationParameter.Market?.Name), NavigationParameter).ToArray());
 
         /// <summary>
         /// The countdown's styles.

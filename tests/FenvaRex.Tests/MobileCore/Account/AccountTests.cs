@@ -161,6 +161,7 @@ public class AccountTests
             var login = Mvx.IoCProvider.Resolve<LoginViewModel>();
             Assert.True(login.ForgotPasswordVisible);
 
+            Assert.Equal("Forgot your username or password", login.ForgotFormattedText.FullText);
             var forgot = login.ForgotFormattedText.StyledTexts;
             forgot[3].OnTextTapped();
 

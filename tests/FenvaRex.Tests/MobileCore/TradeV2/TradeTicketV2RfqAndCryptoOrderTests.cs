@@ -29,7 +29,7 @@ namespace FenvaRex.Tests.MobileCore.TradeV2;
 /// the stand-in server.</summary>
 public class TradeTicketV2RfqAndCryptoOrderTests
 {
-    /// <summary>Cara's V2 ticket's quote (RFQ) order, placed by the ticket's place command, opens the quote screen; its accepted quote
+    /// <summary>Cara's V2 ticket's quote (RFQ) order, placed by the ticket's place command, opens the quote screen (its info names the market); its accepted quote
     /// opens the position at the quoted price and the ticket goes to her portfolio. The quote's rows read their texts, and its costs (the
     /// shares' value at the quoted price, and the total with the commission on it).</summary>
     [Fact]
@@ -54,6 +54,7 @@ public class TradeTicketV2RfqAndCryptoOrderTests
 
             var asked = Assert.Single(state.Orders(cara), o => o.TransactionId == screen.TransactionId);
             Assert.Equal(asked.Level, screen.Price.Value);
+            Assert.Equal($"Quote for {market.Name}", screen.InfoFormattedText.FullText);
             Assert.Equal(new[] { "Quantity", "Price", "Time left" }, screen.OrderSummaryViewSummary.Select(row => row.Title));
             decimal? Row(string title) => screen.OrderSummaryItems?.SingleOrDefault(row => row.Title == title)?.Value is { } value
                 ? decimal.Parse(value.Split(' ').Last(), NumberStyles.Number, CultureInfo.InvariantCulture) : null;
