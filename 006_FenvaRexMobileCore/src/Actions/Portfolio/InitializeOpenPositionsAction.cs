@@ -56,6 +56,7 @@ namespace FenvaRex.Mobile.Core.Actions.Portfolio
 		private readonly IPositionsAggregateFactory _positionsAggregateFactory;
 		private readonly ITimeSpanProvider _timeSpanProvider;
 		private readonly IMvxAsyncCommand<IPositionBase> _navigateToClosePositionViewModelCommand;
+		private readonly IPositionsAggregateEditCommandBuilder _positionsAggregateEditCommandBuilder;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public InitializeOpenPositionsAction(IOpenPositionsPool openPositionsPool,
@@ -69,7 +70,8 @@ namespace FenvaRex.Mobile.Core.Actions.Portfolio
 		                                     IActiveOrdersFactory activeOrdersFactory,
 		                                     IUserRepository userRepository,
 		                                     IPositionsAggregateFactory positionsAggregateFactory,
-		                                     ITimeSpanProvider timeSpanProvider)
+		                                     ITimeSpanProvider timeSpanProvider,
+		                                     IPositionsAggregateEditCommandBuilder positionsAggregateEditCommandBuilder)
 		{
 			_openPositionsPool = openPositionsPool;
 			_mapper = mapper;
@@ -83,6 +85,7 @@ namespace FenvaRex.Mobile.Core.Actions.Portfolio
 			_positionsAggregateFactory = positionsAggregateFactory;
 			_timeSpanProvider = timeSpanProvider;
 			_navigateToClosePositionViewModelCommand = navigateToClosePositionViewModelCommandBuilder.BuildCommand();
+			_positionsAggregateEditCommandBuilder = positionsAggregateEditCommandBuilder;
 		}
 
 		/// <summary>
@@ -125,7 +128,8 @@ namespace FenvaRex.Mobile.Core.Actions.Portfolio
 		/// <summary>
 		/// Shows the pool's open positions as the view model's open items, each with its market
 		/// menu, details and quick-close commands (the crypto one for crypto markets); the rows are
-		/// those of the netted rows (one per market), which the netted view shows instead.
+		/// those of the netted rows (one per market), which the netted view shows instead, each with
+		/// the same commands for the market's positions (its close opens the close page with them).
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		protected override async Task Execute(CancellationToken cancellationToken = default)
@@ -135,7 +139,13 @@ namespace FenvaRex.Mobile.Core.Actions.Portfolio
 			// The rows made before stop following their positions (the netted rows subscribe their rows).
 			foreach (var row in DataContext.OpenPositions?.SelectMany(aggregate => aggregate.Positions) ?? []) row.Unsubscribe();
 			DataContext.OpenPositions = positions.GroupBy(position => position.Market.Id)
-				.Select(market => (IPositionsAggregatePO)new PositionsAggregatePO(_positionsAggregateFactory.Create(market.ToList()), _mapper, _timeSpanProvider))
+				.Select(market => (IPositionsAggregatePO)new PositionsAggregatePO(_positionsAggregateFactory.Create(market.ToList()), _mapper, _timeSpanProvider)
+				{
+					OpenPositionMenuCommand = openMarketMenuCommand,
+					NavigateToPositionCommand = _positionsAggregateEditCommandBuilder.BuildCommand(),
+					CloseAggregatePositionsCommand = new MvxAsyncCommand<IPOBase>(row => _navigateToClosePositionViewModelCommand.ExecuteAsync(((IPositionsAggregatePO)row).PositionsAggregate)),
+					QuickCloseAggregatePositionsCommand = _quickClosePositionCommandBuilder.BuildCommand(),
+				})
 				.ToList();
 			var rows = DataContext.OpenPositions.SelectMany(aggregate => aggregate.Positions).Select(row =>
 			{

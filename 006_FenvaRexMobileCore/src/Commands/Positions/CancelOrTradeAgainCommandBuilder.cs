@@ -2,6 +2,7 @@ using System.Reactive.Disposables;
 using System.Runtime.CompilerServices;
 using FenvaRex.Domain.Models.Enums;
 using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Positions.Interfaces;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
@@ -12,8 +13,7 @@ using FenvaRex.Mobile.Core.ViewModels.Interfaces;
 namespace FenvaRex.Mobile.Core.Commands.Positions
 {
     /// <summary>
-    /// No constructor dependencies and only the long-operation flag is set; all other behaviour
-    /// comes from the base class.
+    /// Only the long-operation flag is set; the trade ticket action opens the ticket for "Trade again".
     /// </summary>
     public partial class CancelOrTradeAgainCommandBuilder
         : AsyncGuardedDataContextCommandBuilder<IPositionDetailsViewModel>, ICancelOrTradeAgainCommandBuilder
@@ -24,9 +24,12 @@ namespace FenvaRex.Mobile.Core.Commands.Positions
             get => false;
         }
 
+        private readonly INavigateToTradeTicketAction _navigateToTradeTicketAction;
+
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public CancelOrTradeAgainCommandBuilder()
+        public CancelOrTradeAgainCommandBuilder(INavigateToTradeTicketAction navigateToTradeTicketAction)
         {
+            _navigateToTradeTicketAction = navigateToTradeTicketAction;
         }
     }
 }

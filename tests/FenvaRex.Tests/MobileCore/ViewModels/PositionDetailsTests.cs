@@ -46,7 +46,7 @@ public class PositionDetailsTests
     }
 
     /// <summary>Selecting a held position's row on the positions screen (its edit command) opens that position's details screen through the app's navigation,
-    /// showing the position's quantity.</summary>
+    /// showing the position's quantity; with no edits its "Trade again" opens the trade ticket on the position's market.</summary>
     [Fact]
     public async Task APositionRowOpensItsDetails()
     {
@@ -60,8 +60,12 @@ public class PositionDetailsTests
 
             await Assert.IsAssignableFrom<MvvmCross.Commands.IMvxAsyncCommand<IPositionPO>>(row.EditPositionCommand).ExecuteAsync(row).WaitAsync(TimeSpan.FromSeconds(20));
 
-            var details = Assert.IsType<PositionDetailsViewModel>(((ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>()).Current);
+            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
+            var details = Assert.IsType<PositionDetailsViewModel>(view.Current);
             Assert.Equal(position.OrderId, details.PositionsAggregate.Positions.Single().OrderId);
+
+            await ((MvvmCross.Commands.IMvxAsyncCommand)details.CancelOrTradeAgainCommand).ExecuteAsync().WaitAsync(TimeSpan.FromSeconds(20));
+            Assert.Equal(position.Market.Id, Assert.IsType<FenvaRex.Mobile.Core.ViewModels.TradeTicketViewModel>(view.Current).Market.Id);
         }
         finally
         {

@@ -92,7 +92,8 @@ public class PositionsViewModelTests
     }
 
     /// <summary>Two positions on one market (buys of 3 and 2): the netted view switched on (picked in the bar's more menu) shows one row for
-    /// the market with their summed quantity and a profit and loss that follows its positions' live one; switched off, the two positions' rows show again.</summary>
+    /// the market with their summed quantity and a profit and loss that follows its positions' live one; its close opens the close page with the
+    /// market's positions, its edit their details; switched off, the two positions' rows show again.</summary>
     [Fact]
     public async Task TheNettedViewShowsOneRowPerMarketAndSwitchesBack()
     {
@@ -120,6 +121,14 @@ public class PositionsViewModelTests
             var netted = Assert.IsType<PositionsAggregatePO>(Assert.Single(screen.OpenItems));
             Assert.Equal((position.Market.Id, 5m, 2), (netted.MarketId, netted.Quantity.Value, netted.Positions.Count));
             Assert.Same(screen.OpenPositions.Single(), netted);
+            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
+            await ((IMvxAsyncCommand<FenvaRex.Mobile.Core.PresentationObjects.Abstraction.IPOBase>)netted.CloseAggregatePositionsCommand).ExecuteAsync(netted).WaitAsync(TimeSpan.FromSeconds(20));
+            Assert.Equal(netted.OrderIds.Order(), Assert.IsType<FenvaRex.Mobile.Core.ViewModels.Positions.ClosePositionViewModel>(view.Current).PositionsToClose.Select(p => p.OrderId).Order());
+            await ((IMvxAsyncCommand<IPositionsAggregatePO>)netted.NavigateToPositionCommand).ExecuteAsync(netted).WaitAsync(TimeSpan.FromSeconds(20));
+            Assert.Equal(5m, Assert.IsType<FenvaRex.Mobile.Core.ViewModels.Positions.PositionDetailsViewModel>(view.Current).Quantity);
+            // The screens opened go before the server does (left shown, the details ask it for their position on an orders change).
+            await Mvx.IoCProvider.Resolve<IMvxNavigationService>().Close((IMvxViewModel)view.Current);
+            await Mvx.IoCProvider.Resolve<IMvxNavigationService>().Close((IMvxViewModel)view.Current);
 
             await screen.SwitchNettedViewCommand.ExecuteAsync();
             Assert.Equal(netted.OrderIds.Order(), screen.OpenItems.Select(item => Assert.IsType<PositionPO>(item).OrderId).Order());
