@@ -234,7 +234,7 @@ public static class RestApi
             MarketSettingsType = Enum.Parse<SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketSettingsType>(p.Market.SettingsType),
             MarketUnderlyingType = p.Market.Underlying != null ? Enum.Parse<SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketUnderlyingType>(p.Market.Underlying) : p.Market.Tag switch { "FX" => SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketUnderlyingType.FX, "Indices" => SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketUnderlyingType.Index, _ => SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketUnderlyingType.Commodity },
             MarketUnderlyingTypeName = p.Market.Tag, PointFactorDivisor = p.Market.Tag == "FX" ? 10000 : 1, MarketType = SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketType.Ordinary,
-            MarketCurrencyId = TradingState.CurrencyId(p.Market.Tag == "FX" ? "USD" : "GBP"), WebMinSize = 1, MaxSize = 1000, MarginFactor = 5, MarginFactorUnits = SOLRIRO.FenvaRex.Endpoints.Market.Enums.DistanceUnits.Percentage,
+            MarketCurrencyId = TradingState.CurrencyId(p.Market.Tag == "FX" || p.Market.Underlying == "Crypto" ? "USD" : "GBP"), WebMinSize = 1, MaxSize = 1000, MarginFactor = 5, MarginFactorUnits = SOLRIRO.FenvaRex.Endpoints.Market.Enums.DistanceUnits.Percentage,
             MinDistance = 0, MinDistanceUnits = SOLRIRO.FenvaRex.Endpoints.Market.Enums.DistanceUnits.Points, AllowRollover = true,
             MarketState = SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketState.Tradable, IsKnockout = p.Market.Knockout,
             Knockout = p.Market.Knockout ? new ApiMarketKnockoutDTO { BullBear = p.Market.BullBear, PairedMarket = p.Market.PairedMarket } : null,

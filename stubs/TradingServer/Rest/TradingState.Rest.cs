@@ -277,7 +277,7 @@ public partial class TradingState
         }
         if (existing != null && level != null) AmendOrder(user, existing.OrderId, level, position.Quantity, transactionId);
         else if (existing != null) CancelOrder(user, existing.OrderId, transactionId);
-        else if (level != null) PlaceOrder(user, position.TradingAccountId, position.MarketId, !position.IsBuy, type, position.Quantity, level, positionId, transactionId);
+        else if (level != null) PlaceOrder(user, position.TradingAccountId, position.MarketId, !position.IsBuy, type, position.Quantity, level, positionId, transactionId, v1: true);
     }
 
     public PriceAlert AddAlert(User user, int marketId, decimal target, bool rising, DateTime? expiry = null)

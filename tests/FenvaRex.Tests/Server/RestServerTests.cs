@@ -90,13 +90,15 @@ public class RestServerTests : IAsyncLifetime
         Assert.Equal(4011, (await noSession.GetContentAsApiErrorResponseDTO()).ErrorCode);
     }
 
-    /// <summary>ann's V1 stop/limit order placed and cancelled through the V1 endpoints is streamed on the V1 orders table only, not on
-    /// ORDERSV2 (which the app's V2 orders' handler answers with "Order cancelled" snackbars).</summary>
+    /// <summary>ann's V1 stop/limit order placed and cancelled through the V1 endpoints, and a stop attached to her position, are streamed
+    /// on the V1 orders table only, not on ORDERSV2 (which the app's V2 orders' handler answers with "Order cancelled" snackbars).</summary>
     [Fact]
     public async Task AV1OrderPlacedAndCancelledIsStreamedOnTheV1OrdersTableOnly()
     {
         var clients = await LogOnAsync("ann", "ann-pass-1");
         var state = _app.Services.GetRequiredService<TradingState>();
+        var ann = state.FindUser("ann");
+        state.PlaceOrder(ann, 7001011, state.Prices.First().Market.Id, true, OrderV2Type.Market, 1, null, null, Guid.NewGuid());
         var pushed = new List<string>();
         state.AccountItemChanged += (adapter, _, _) => { if (adapter.StartsWith("ORDERS")) lock (pushed) pushed.Add(adapter); };
         var price = state.Prices.First();
@@ -107,8 +109,9 @@ public class RestServerTests : IAsyncLifetime
             MarketId = price.Market.Id, TradingAccountId = 7001011, Direction = "buy", Quantity = 2, TriggerPrice = Math.Round(price.Bid / 2, 2)
         });
         await trades.CancelOrder(new CancelOrderRequestDTO { OrderId = placed.OrderId, TradingAccountId = 7001011, MarketId = price.Market.Id });
+        state.SetPositionOrder(ann, state.Positions(ann).Single().PositionId, OrderV2Type.Stop, Math.Round(price.Bid / 2, 2), Guid.NewGuid());
 
-        Assert.Equal(["ORDERS", "ORDERS"], pushed);
+        Assert.Equal(["ORDERS", "ORDERS", "ORDERS"], pushed);
     }
 
     [Fact]

@@ -63,6 +63,8 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Base
             MarketName = basePO.Market.Name;
             Quantity = basePO.Quantity;
             CreatedAt = basePO.CreatedAt;
+            Limit = AttachedOrderPO(basePO.LimitOrder);
+            Stop = AttachedOrderPO(basePO.StopOrder);
         }
 
         public string Id
@@ -253,11 +255,19 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Base
 
         private static string ShortTextOrDash(IOrderPO order) => order?.Order?.TriggerPrice?.FormattedValue ?? Constants.TextConstants.Minus;
 
+        /// <summary>The transaction's attached stop or limit order as its row, or null when it has none.</summary>
+        private IOrderPO AttachedOrderPO(IOrder order) => order == null ? null : new OrderPO(order, FormattedTextFactory, OrderDetailsFormattedTextFactory, _userRoles);
+
         /// <summary>
         /// Virtual so subclasses can merge an incoming item; tryResubscribe defaults to true.
         /// </summary>
         public virtual void UpdateItem(ITransactionPO newItem, bool tryResubscribe = true)
         {
+            if (newItem is TransactionPOBase item)
+            {
+                Limit = item.Limit;
+                Stop = item.Stop;
+            }
         }
     }
 }

@@ -128,7 +128,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Positions
 
         public string FormattedPositionDetailsLabel { [MethodImpl(MethodImplOptions.NoInlining)] get => _formattedPositionDetailsLabel; set => SetProperty(ref _formattedPositionDetailsLabel, value); }
 
-        public bool IsTakeProfitAndStopLossVisible { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public bool IsTakeProfitAndStopLossVisible { [MethodImpl(MethodImplOptions.NoInlining)] get => Limit != null || Stop != null; }
 
         public string FormattedPnLLabel { [MethodImpl(MethodImplOptions.NoInlining)] get => _formattedPnLLabel; set => SetProperty(ref _formattedPnLLabel, value); }
 
@@ -240,6 +240,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Positions
                 Unsubscribe();
             }
 
+            base.UpdateItem(newItem, tryResubscribe);
             Position = positionPO.Position;
             Quantity = Position.Quantity;
             OpenPrice = Position.OpenPrice;

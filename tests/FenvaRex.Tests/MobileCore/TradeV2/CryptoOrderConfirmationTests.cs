@@ -162,6 +162,27 @@ public class CryptoOrderConfirmationTests
         }
     }
 
+    /// <summary>Cody's Bitcoin row opens its details, which tell its profit or loss in its market's currency, USD (as his account is).</summary>
+    [Fact]
+    public async Task ACryptoPositionsDetailsTellItsProfitOrLossInItsMarketsCurrency()
+    {
+        var (server, url, state) = await StreamingTests.StartServerAsync();
+        try
+        {
+            var view = await CashEquityTradeV2Tests.LogInAsync(url, "cody", "cody-pass-1");
+            var row = await DetailsV2Tests.HeldRowAsync(state, state.FindUser("cody"), state.Prices.Single(p => p.Market.Underlying == "Crypto").Market.Id, 2m);
+
+            await ((MvvmCross.Commands.IMvxAsyncCommand<FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces.IPositionPO>)row.EditPositionCommand).ExecuteAsync(row).WaitAsync(TimeSpan.FromSeconds(20));
+            var summary = Assert.IsType<FenvaRex.Mobile.Core.ViewModels.Positions.PositionDetailsViewModel>(view.Current).TransactionSummaryPO;
+            for (var i = 0; i < 200 && summary.ProfitAndLoss?.Currency == null; i++) await Task.Delay(50);
+            Assert.Equal("USD", summary.ProfitAndLoss?.Currency.ISO);
+        }
+        finally
+        {
+            await server.StopAsync();
+        }
+    }
+
     /// <summary>Cody's quick close of his Bitcoin row opens the V2 ticket on the sell side at the held quantity; its place sells the
     /// holding (a crypto account holds no short): no position is left.</summary>
     [Fact]

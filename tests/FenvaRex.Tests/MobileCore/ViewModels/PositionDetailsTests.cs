@@ -46,7 +46,7 @@ public class PositionDetailsTests
     }
 
     /// <summary>Selecting a held position's row on the positions screen (its edit command) opens that position's details screen through the app's navigation,
-    /// showing the position's quantity.</summary>
+    /// showing the position's quantity; a stop and limit updated there show on the position's row (its take-profit and stop-loss block shown).</summary>
     [Fact]
     public async Task APositionRowOpensItsDetails()
     {
@@ -60,8 +60,19 @@ public class PositionDetailsTests
 
             await Assert.IsAssignableFrom<MvvmCross.Commands.IMvxAsyncCommand<IPositionPO>>(row.EditPositionCommand).ExecuteAsync(row).WaitAsync(TimeSpan.FromSeconds(20));
 
-            var details = Assert.IsType<PositionDetailsViewModel>(((ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>()).Current);
+            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
+            var details = Assert.IsType<PositionDetailsViewModel>(view.Current);
             Assert.Equal(position.OrderId, details.PositionsAggregate.Positions.Single().OrderId);
+
+            var (stop, limit) = (Math.Round(position.OpenPrice.Value * 0.9m), Math.Round(position.OpenPrice.Value * 1.1m));
+            view.Run(new StringReader($"set StopLossOption.IsSelected true\nset StopLossOption.PriceValue {stop}\nset TakeProfitOption.IsSelected true\nset TakeProfitOption.PriceValue {limit}\nrun UpdateOrClosePositionCommand"));
+            var pool = Mvx.IoCProvider.Resolve<FenvaRex.Domain.Pools.Interfaces.IOpenPositionsPool>();
+            for (var i = 0; i < 200 && (await pool.GetOpenPositions()).Single().LimitOrder == null; i++) await Task.Delay(50);
+            positions = (PositionsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PositionsViewModel));
+            await positions.Initialize();
+            for (var i = 0; i < 100 && !positions.OpenItems.Any(); i++) await Task.Delay(50);
+            row = Assert.IsType<PositionPO>(Assert.Single(positions.OpenItems));
+            Assert.Equal((true, (decimal?)stop, (decimal?)limit), (row.IsTakeProfitAndStopLossVisible, row.Stop?.Order.TriggerPrice.Value, row.Limit?.Order.TriggerPrice.Value));
         }
         finally
         {
