@@ -74,6 +74,8 @@ public class PositionDetailsTests
             for (var i = 0; i < 100 && !positions.OpenItems.Any(); i++) await Task.Delay(50);
             row = Assert.IsType<PositionPO>(Assert.Single(positions.OpenItems));
             Assert.Equal((true, (decimal?)stop, (decimal?)limit), (row.IsTakeProfitAndStopLossVisible, row.Stop?.Order.TriggerPrice.Value, row.Limit?.Order.TriggerPrice.Value));
+            await Assert.IsAssignableFrom<MvvmCross.Commands.IMvxAsyncCommand<IPositionPO>>(row.EditPositionCommand).ExecuteAsync(row).WaitAsync(TimeSpan.FromSeconds(20));
+            details = Assert.IsType<PositionDetailsViewModel>(view.Current);
             await ((MvvmCross.Commands.IMvxAsyncCommand)details.CancelOrTradeAgainCommand).ExecuteAsync().WaitAsync(TimeSpan.FromSeconds(20));
             Assert.Equal(position.Market.Id, Assert.IsType<FenvaRex.Mobile.Core.ViewModels.TradeTicketViewModel>(view.Current).Market.Id);
         }
