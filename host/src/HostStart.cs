@@ -115,8 +115,11 @@ namespace FenvaRex.Host
             app.StartGlobalObservers();
             container.Resolve<IConnectivityWatcher>().StartWatching();
             container.Resolve<IApplicationStateWatcher>().IsAppInitialized = true;
-            // The maps register their conversions when they are built, as a head's start does.
-            container.Resolve<FenvaRex.Domain.Adapter.Maps.Interfaces.IMapsRegistrationService>().Register();
+            // The maps register their conversions when they are built, as a head's start does; the conversions compiled from an
+            // earlier start's maps (Mapster's settings are the process's) are dropped, so this start's users and accounts are mapped.
+            var maps = container.Resolve<FenvaRex.Domain.Adapter.Maps.Interfaces.IMapsRegistrationService>();
+            maps.Register();
+            maps.ClearAllMaps();
 
             container.Resolve<IMvxAppStart>().Start();
             return app;

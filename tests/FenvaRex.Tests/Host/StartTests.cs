@@ -262,6 +262,29 @@ public class StartTests
         }
     }
 
+    /// <summary>Issue 60.1: a second start's ticket maps its trades with its own maps: its simulation goes on after the first start's user
+    /// is signed out (as a log-out of a test's app left running does, e.g. for inactivity), whose maps compiled the trade's conversion.</summary>
+    [Fact]
+    public async Task ASecondStartsTradeIsMappedWithItsOwnUser()
+    {
+        var (first, _) = await FenvaRex.Tests.MobileCore.ViewModels.SearchMarketsViewModelTests.StartAndLogInAsync();
+        var firstUsers = Mvx.IoCProvider.Resolve<IUserRepository>();
+        await (await FenvaRex.Tests.MobileCore.ViewModels.TradeTicketTests.OpenTicketFromMarketRowAsync()).SimulateCommand.ExecuteAsync();
+        await first.StopAsync(new CancellationTokenSource(1000).Token);
+        var (second, _) = await FenvaRex.Tests.MobileCore.ViewModels.SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            firstUsers.ClearUser();
+            var ticket = await FenvaRex.Tests.MobileCore.ViewModels.TradeTicketTests.OpenTicketFromMarketRowAsync();
+            await ticket.SimulateCommand.ExecuteAsync();
+            Assert.NotNull(ticket.RequiredMargin);
+        }
+        finally
+        {
+            await second.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
     private static async Task Until(Func<bool> condition)
     {
         for (var i = 0; i < 400 && !condition(); i++)

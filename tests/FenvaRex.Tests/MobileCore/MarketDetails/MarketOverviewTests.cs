@@ -64,8 +64,8 @@ public class MarketOverviewTests
             view.Handle("offline");
             view.Handle("online");
 
-            await ClosePositionTests.Until(() => Task.FromResult(overview.Market != before));
-            Assert.False(before.Subscribed);
+            // The market read again is shown first, then the old one's stream is stopped.
+            await ClosePositionTests.Until(() => Task.FromResult(overview.Market != before && !before.Subscribed));
             var price = overview.Market.OfferValue;
             await ClosePositionTests.Until(() => Task.FromResult(overview.Market.OfferValue != price));
             Assert.Same(overview.Market, overview.TabsPO.CollectionItems.OfType<IMarketDetailsPO>().Single().MarketPO);
