@@ -57,6 +57,8 @@ public class Order
     public ExecutionPolicyType ExecutionPolicy = ExecutionPolicyType.MarketOrder;
     /// <summary>The user's last request on the order (a placement, an amend, a cancel), told with its updates.</summary>
     public ExecutionVenueRequestType Request = ExecutionVenueRequestType.PlaceOrder;
+    /// <summary>Why the server rejected the order, told with its update.</summary>
+    public string Reason;
 }
 
 public class Position
@@ -335,7 +337,8 @@ public partial class TradingState
             {
                 var current = order.IsBuy ? price.Offer : price.Bid;
                 var risesThrough = order.Type == OrderV2Type.Stop == (order.IsBuy || price.Market.BullBear == "Bear");
-                if (risesThrough ? current >= order.Level : current <= order.Level) Execute(order, price);
+                try { if (risesThrough ? current >= order.Level : current <= order.Level) Execute(order, price); }
+                catch (ArgumentException) { } // rejected: pushed with its reason
             }
             foreach (var alert in _alerts.Where(a => a.MarketId == price.Market.Id && !a.Triggered))
             {
@@ -360,12 +363,24 @@ public partial class TradingState
     private static decimal Pnl(Position position, decimal quantity, decimal price) => (price - position.Price) * quantity * (position.IsBuy ? 1 : -1);
 
     /// <summary>Fills an order at the current price: closes (part of) its position, or opens a new one. A cash-equity or crypto
-    /// account holds no short: its sell closes (part of) its holding of the market.</summary>
+    /// account holds no short and spends no cash it lacks: its sell closes (part of) its holding of the market, and a sell beyond
+    /// the holding or a buy whose total (with its commission) is more than the cash its holdings left is rejected with its reason.</summary>
     private void Execute(Order order, MarketPrice price)
     {
         var fillPrice = order.IsBuy ? price.Offer : price.Bid;
-        var position = _positions.FirstOrDefault(p => p.PositionId == order.PositionId) ?? (!order.IsBuy && Account(_users.First(u => u.ClientAccountId == order.ClientAccountId),
-            order.TradingAccountId).Type is "Cash Equity" or "Crypto" ? _positions.FirstOrDefault(p => p.TradingAccountId == order.TradingAccountId && p.MarketId == order.MarketId && p.IsBuy) : null);
+        var account = Account(_users.First(u => u.ClientAccountId == order.ClientAccountId), order.TradingAccountId);
+        var cashOnly = account.Type is "Cash Equity" or "Crypto";
+        var position = _positions.FirstOrDefault(p => p.PositionId == order.PositionId) ?? (!order.IsBuy && cashOnly
+            ? _positions.FirstOrDefault(p => p.TradingAccountId == order.TradingAccountId && p.MarketId == order.MarketId && p.IsBuy) : null);
+        var cash = account.Cash - _positions.Where(p => p.TradingAccountId == account.TradingAccountId).Sum(p => p.Quantity * p.Price);
+        order.Reason = !cashOnly ? null : !order.IsBuy ? order.Quantity > (position?.Quantity ?? 0) ? $"The sell of {order.Quantity} is more than the {position?.Quantity ?? 0} held." : null
+            : (decimal)Costs(order.Quantity, fillPrice, true)[2].Value > cash ? $"The buy's total is more than the cash of {cash:0.##} {account.Currency}." : null;
+        if (order.Reason != null)
+        {
+            order.Status = OrderStatus.Rejected;
+            PushOrder(order);
+            throw new ArgumentException(order.Reason);
+        }
         order.Status = order.Type == OrderV2Type.Market ? OrderStatus.Closed : OrderStatus.Triggered;
         order.FillPrice = fillPrice;
         order.Changed = DateTime.UtcNow;
@@ -438,7 +453,7 @@ public partial class TradingState
         ("client_account_id", o.ClientAccountId), ("transaction_id", o.TransactionId), ("fill_level", o.FillPrice), ("position_id", o.PositionId),
         ("last_changed_date_time_utc", o.Changed), ("execution_policy_id", (int)o.ExecutionPolicy),
         ("expiry_date_time_utc", o.ExecutionPolicy == ExecutionPolicyType.RequestForQuote ? o.Created + QuoteLifetime : null),
-        ("request_type_id", (int)o.Request), .. o.ExecutionPolicy == ExecutionPolicyType.RequestForQuote ? Costs(o.Quantity, o.Level.Value, o.IsBuy) : []]));
+        ("request_type_id", (int)o.Request), ("reason_text", o.Reason), .. o.ExecutionPolicy == ExecutionPolicyType.RequestForQuote ? Costs(o.Quantity, o.Level.Value, o.IsBuy) : []]));
 
     private void PushPosition(Position p) => SetAccountItem("POSITIONSV2", p.ClientAccountId, S(p.PositionId), Fields(
         ("position_id", p.PositionId), ("market_id", p.MarketId), ("market_name", MarketName(p.MarketId)), ("direction_id", p.IsBuy ? 1 : 2),

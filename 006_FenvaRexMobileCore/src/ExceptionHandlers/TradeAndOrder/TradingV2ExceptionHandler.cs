@@ -15,7 +15,9 @@ namespace FenvaRex.Mobile.Core.ExceptionHandlers.TradeAndOrder
     /// </summary>
     [ExceptionHandlerFor(
         typeof(IPlaceTradeV2Action),
-        typeof(IPlaceStopLimitOrderV2Action))]
+        typeof(IPlaceStopLimitOrderV2Action),
+        typeof(ITradeAgainstQuoteV2Action),
+        typeof(ITradeOrderV2ConfirmationSubmitAction))]
     public class TradingV2ExceptionHandler : ExceptionHandler<Exception>
     {
         private static readonly Logger AnotarLogger = LogManager.GetCurrentClassLogger();

@@ -49,7 +49,7 @@ public class CashEquityTradeV2Tests
             Assert.Equal(TransactionTypeWithDirectionV2.Buy, ticket.TransactionType);
             // Her limit order's expiry option is titled.
             Assert.Equal("Order expiry", ticket.TradeTicketOrderTypesPO.CollectionItems.OfType<ITradeTicketCashEquityLimitOrderPO>().First().OrderExpirationTypeOption.Title);
-            ticket.TradeTicketOrderTypesPO.TransactionOrders.Bet = 3m;
+            ticket.TradeTicketOrderTypesPO.TransactionOrders.Bet = 2m;
             await Until(() => ticket.PlaceTradeTradeOrder.CanExecute);
 
             // The place button's command (as the heads bind it) runs until the confirmation is answered.
@@ -61,9 +61,9 @@ public class CashEquityTradeV2Tests
             }
 
             var (place, cancelled) = await PlaceAsync();
-            Assert.Equal((Direction.Buy, TransactionTypeV2.Market, 3m), (cancelled.Direction, cancelled.TransactionType, cancelled.NavigationParameter.Quantity.Value));
+            Assert.Equal((Direction.Buy, TransactionTypeV2.Market, 2m), (cancelled.Direction, cancelled.TransactionType, cancelled.NavigationParameter.Quantity.Value));
             // It shows the order in words, its market and the ticket's order summary.
-            Assert.Equal($"Buy 3 UK 100 at {cancelled.NavigationParameter.Price.FormattedValue}", cancelled.InfoFormattedText.FullText);
+            Assert.Equal($"Buy 2 UK 100 at {cancelled.NavigationParameter.Price.FormattedValue}", cancelled.InfoFormattedText.FullText);
             Assert.Equal((market.Id, marketOrder.OrderSummaryPO), (cancelled.Market.Id, cancelled.OrderSummaryPO));
             Assert.NotNull(cancelled.OrderSummaryPO);
             cancelled.CancelCommand.Execute(null);
@@ -86,11 +86,11 @@ public class CashEquityTradeV2Tests
             var rows = submitted.OrderSummaryPO.SummaryItems.Cast<OrderConfirmationOrderSummaryItemPO>()
                 .ToDictionary(r => r.Text, r => decimal.Parse(r.Value.Split(' ')[0], NumberStyles.Number, CultureInfo.InvariantCulture));
             Assert.Equal((Math.Round(rows["Value of shares"] * 0.001m, 2), rows["Value of shares"] + rows["Commission"]), (rows["Commission"], rows["Total value"]));
-            Assert.InRange(rows["Value of shares"], 3 * state.Price(market.Id).Market.Price * 0.95m, 3 * state.Price(market.Id).Market.Price * 1.05m);
+            Assert.InRange(rows["Value of shares"], 2 * state.Price(market.Id).Market.Price * 0.95m, 2 * state.Price(market.Id).Market.Price * 1.05m);
             submitted.SubmitCommand.Execute(null);
             await place.WaitAsync(TimeSpan.FromSeconds(20));
 
-            var position = Assert.Single(state.Positions(cara), p => p.MarketId == market.Id && p.IsBuy && p.Quantity == 3);
+            var position = Assert.Single(state.Positions(cara), p => p.MarketId == market.Id && p.IsBuy && p.Quantity == 2);
             var order = Assert.Single(state.Orders(cara));
             Assert.Equal((marketOrder.OrderTransactionId, marketOrder.OrderTransactionId), (order.TransactionId, position.TransactionId));
             await Until(() => view.Current is PortfolioViewModel);
@@ -133,6 +133,41 @@ public class CashEquityTradeV2Tests
         }
     }
 
+    /// <summary>Cara's cash-equity account holds no short and spends no cash it lacks: her confirmed buy of 3 UK 100 (more than her
+    /// 20,000 GBP) and her sell of 3 she does not hold are refused by the server, whose reason the error dialog shows; nothing is held.</summary>
+    [Fact]
+    public async Task ABuyBeyondTheCashAndASellWithNoHoldingAreRefusedWithTheServersReason()
+    {
+        var (server, url, state) = await StreamingTests.StartServerAsync();
+        try
+        {
+            var output = new StringWriter();
+            var view = await LogInAsync(url, "cara", "cara-pass-1", TextWriter.Synchronized(output));
+            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.First().Market.Id);
+            await Until(() => Mvx.IoCProvider.Resolve<IOrdersV2DraleliaUpdatesListenerProcessor>().ShouldReactOnUpdates);
+            foreach (var (direction, reason) in new[] { (Direction.Buy, "The buy's total is more than the cash of 20000 GBP."), (Direction.Sell, "is more than the 0 held.") })
+            {
+                await Mvx.IoCProvider.Resolve<INavigateToTradeTicketAction>().ExecuteGuarded(new NavigateToTradeTicketParams(market, direction));
+                var ticket = Assert.IsType<TradeTicketV2ViewModel>(view.Current);
+                ticket.TradeTicketOrderTypesPO.TransactionOrders.Bet = 3m;
+                await Until(() => ticket.PlaceTradeTradeOrder.CanExecute);
+                var place = ticket.PlaceTradeCommand.ExecuteAsync();
+                await Until(() => view.Current is TradeOrderV2ConfirmationViewModel);
+                view.Handle("run SubmitCommand");
+                await Until(() => output.ToString().Contains(reason));
+                Assert.Contains(output.ToString().Split('\n'), line => line.Contains("** Error: ") && line.Contains(reason));
+                view.Handle("answer 1");
+                await place.WaitAsync(TimeSpan.FromSeconds(10));
+            }
+
+            Assert.Empty(state.Positions(state.FindUser("cara")));
+        }
+        finally
+        {
+            await server.StopAsync();
+        }
+    }
+
     private static async Task Until(Func<bool> condition)
     {
         for (var i = 0; i < 200 && !condition(); i++)
@@ -140,9 +175,9 @@ public class CashEquityTradeV2Tests
     }
 
     /// <summary>The host started against the server at <paramref name="url"/>, and the user logged in through the log-in screen.</summary>
-    internal static async Task<ConsoleView> LogInAsync(string url, string user, string password)
+    internal static async Task<ConsoleView> LogInAsync(string url, string user, string password, TextWriter output = null)
     {
-        var view = new ConsoleView(TextWriter.Null);
+        var view = new ConsoleView(output ?? TextWriter.Null);
         HostStart.Start(view);
         Mvx.IoCProvider.Resolve<IRestClientFactoryFactory>().CreateManagedClientFactory().UpdateConfiguration(url, url, url);
         ((IDictionary<string, string>)Mvx.IoCProvider.Resolve<FenvaRex.Mobile.Core.Services.Interfaces.IConfigService>().Current)[FenvaRex.Mobile.Core.Config.ConfigKeys.Urls.Dralelia] = url;

@@ -67,6 +67,37 @@ public class CryptoOrderConfirmationTests
         }
     }
 
+    /// <summary>Cody's crypto account holds no short: his sell of 3 Bitcoin while he holds 1 is refused by the server, whose reason the
+    /// error dialog shows, and he still holds 1.</summary>
+    [Fact]
+    public async Task ASellBeyondTheHoldingIsRefusedWithTheServersReason()
+    {
+        var (server, url, state) = await StreamingTests.StartServerAsync();
+        try
+        {
+            var output = new StringWriter();
+            var view = await CashEquityTradeV2Tests.LogInAsync(url, "cody", "cody-pass-1", TextWriter.Synchronized(output));
+            var cody = state.FindUser("cody");
+            var bitcoin = state.Prices.Single(p => p.Market.Underlying == "Crypto").Market.Id;
+            state.PlaceOrder(cody, 7001081, bitcoin, true, SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums.OrderV2Type.Market, 1m, null, null, Guid.NewGuid());
+            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(bitcoin);
+            await Mvx.IoCProvider.Resolve<IGlobalLSUpdatesService>().SubscribeAccountOrdersV2Async();
+            await Mvx.IoCProvider.Resolve<INavigateToTradeTicketAction>().ExecuteGuarded(new NavigateToTradeTicketParams(market, Direction.Sell, 3m));
+            var ticket = Assert.IsType<TradeTicketV2ViewModel>(view.Current);
+            for (var i = 0; i < 100 && !ticket.PlaceTradeCommand.CanExecute(); i++) await Task.Delay(50);
+            await Task.Delay(1000);
+            await ticket.PlaceTradeCommand.ExecuteAsync().WaitAsync(TimeSpan.FromSeconds(20));
+            for (var i = 0; i < 100 && !output.ToString().Contains("** Error: "); i++) await Task.Delay(50);
+
+            Assert.Contains("** Error: The sell of 3.0 is more than the 1 held.", output.ToString());
+            Assert.Equal(1m, Assert.Single(state.Positions(cody)).Quantity);
+        }
+        finally
+        {
+            await server.StopAsync();
+        }
+    }
+
     /// <summary>Issue 56.8: ann (no crypto user) taps buy on Bitcoin and agrees to enable crypto trading: the page the server's
     /// interesting item names opens for her client account, and the server serves it.</summary>
     [Fact]

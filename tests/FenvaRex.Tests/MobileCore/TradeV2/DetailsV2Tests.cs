@@ -30,7 +30,7 @@ public class DetailsV2Tests
             var view = await CashEquityTradeV2Tests.LogInAsync(url, "cara", "cara-pass-1");
             var cara = state.FindUser("cara");
             var marketId = state.Prices.First(p => p.Market.CorporateAction != null).Market.Id;
-            state.PlaceOrder(cara, cara.TradingAccounts[0].TradingAccountId, marketId, true, OrderV2Type.Market, 3m, null, null, Guid.NewGuid());
+            state.PlaceOrder(cara, cara.TradingAccounts[0].TradingAccountId, marketId, true, OrderV2Type.Market, 2m, null, null, Guid.NewGuid());
             var held = state.Positions(cara).Single();
 
             var positions = (PositionsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PositionsViewModel));
@@ -42,8 +42,8 @@ public class DetailsV2Tests
             var details = Assert.IsType<PositionDetailsV2ViewModel>(view.Current);
             Assert.Equal(marketId, details.Market.Id);
             var summary = Assert.IsType<CashEquityPositionDetailsV2SummaryPO>(details.TransactionSummaryPO);
-            Assert.Equal(3m, summary.Quantity.Value);
-            Assert.Contains((3m * held.Price).ToString("#,##0.0#"), summary.BookCostFormatted);
+            Assert.Equal(2m, summary.Quantity.Value);
+            Assert.Contains((2m * held.Price).ToString("#,##0.0#"), summary.BookCostFormatted);
             Assert.False(string.IsNullOrEmpty(summary.TotalValueFormatted));
 
             Assert.True(details.HasCorporateAction);
@@ -57,13 +57,13 @@ public class DetailsV2Tests
             ((IExecutionContextHolder)prepareChart).ExecutionContext.Attach(ExecutionContextKeys.DataContext, details);
             await prepareChart.ExecuteGuarded().WaitAsync(TimeSpan.FromSeconds(20));
             var chartPosition = Assert.Single(details.MarketChartViewModel.ChartData.Positions);
-            Assert.Equal((3m, true), (chartPosition.Quantity, chartPosition.CloseEnabled));
+            Assert.Equal((2m, true), (chartPosition.Quantity, chartPosition.CloseEnabled));
             Assert.NotNull(chartPosition.ProfitAndLoss);
 
             // Selling from the details opens the V2 ticket on the market's sell side for the whole held quantity.
             await details.NavigateToSellCommand.ExecuteAsync().WaitAsync(TimeSpan.FromSeconds(20));
             var ticket = Assert.IsType<TradeTicketV2ViewModel>(view.Current);
-            Assert.Equal((marketId, TradeDirection.Sell, 3m), (ticket.Market.Id, ticket.SelectedDirection, ticket.TradeTicketOrderTypesPO.TransactionOrders.Bet));
+            Assert.Equal((marketId, TradeDirection.Sell, 2m), (ticket.Market.Id, ticket.SelectedDirection, ticket.TradeTicketOrderTypesPO.TransactionOrders.Bet));
 
             // Buying more opens another V2 ticket on the market's buy side.
             await details.NavigateToBuyMoreCommand.ExecuteAsync().WaitAsync(TimeSpan.FromSeconds(20));
@@ -76,8 +76,8 @@ public class DetailsV2Tests
         }
     }
 
-    /// <summary>Cara sells 1 of her 3 held UK 100 shares from the holding's V2 details (its sell's V2 ticket, submitted on its
-    /// confirmation): the server sells them from the holding (a cash-equity account holds no short), which keeps 2.</summary>
+    /// <summary>Cara sells 1 of her 2 held UK 100 shares from the holding's V2 details (its sell's V2 ticket, submitted on its
+    /// confirmation): the server sells them from the holding (a cash-equity account holds no short), which keeps 1.</summary>
     [Fact]
     public async Task ASellFromACashEquityHoldingLeavesTheRest()
     {
@@ -86,7 +86,7 @@ public class DetailsV2Tests
         {
             var view = await CashEquityTradeV2Tests.LogInAsync(url, "cara", "cara-pass-1");
             var cara = state.FindUser("cara");
-            var row = await HeldRowAsync(state, cara, state.Prices.First().Market.Id, 3m);
+            var row = await HeldRowAsync(state, cara, state.Prices.First().Market.Id, 2m);
             await Assert.IsAssignableFrom<MvvmCross.Commands.IMvxAsyncCommand<IPositionPO>>(row.EditPositionCommand).ExecuteAsync(row).WaitAsync(TimeSpan.FromSeconds(20));
             await Assert.IsType<PositionDetailsV2ViewModel>(view.Current).NavigateToSellCommand.ExecuteAsync().WaitAsync(TimeSpan.FromSeconds(20));
             var ticket = Assert.IsType<TradeTicketV2ViewModel>(view.Current);
@@ -100,7 +100,7 @@ public class DetailsV2Tests
 
             // (An order whose reply comes after 5 s is sent again: each sell comes off the holding.)
             var held = Assert.Single(state.Positions(cara));
-            Assert.Equal((true, 3m - state.Orders(cara).Where(o => !o.IsBuy).Sum(o => o.Quantity)), (held.IsBuy, held.Quantity));
+            Assert.Equal((true, 2m - state.Orders(cara).Where(o => !o.IsBuy).Sum(o => o.Quantity)), (held.IsBuy, held.Quantity));
         }
         finally
         {

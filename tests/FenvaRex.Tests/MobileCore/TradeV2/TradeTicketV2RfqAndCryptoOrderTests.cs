@@ -31,21 +31,23 @@ public class TradeTicketV2RfqAndCryptoOrderTests
 {
     /// <summary>Cara's V2 ticket's quote (RFQ) order, placed by the ticket's place command, opens the quote screen; its accepted quote
     /// opens the position at the quoted price and the ticket goes to her portfolio. The quote's rows read their texts, and its costs (the
-    /// shares' value at the quoted price, and the total with the commission on it).</summary>
+    /// shares' value at the quoted price, and the total with the commission on it). A quote to sell 5, more than the 2 she holds, is refused
+    /// by the server, whose reason the error dialog shows.</summary>
     [Fact]
     public async Task AnRfqOrderOpensTheQuoteScreenWhoseAcceptedQuoteOpensThePositionAtTheQuotedPrice()
     {
         var (server, url, state) = await StreamingTests.StartServerAsync();
         try
         {
-            var view = await CashEquityTradeV2Tests.LogInAsync(url, "cara", "cara-pass-1");
+            var output = new StringWriter();
+            var view = await CashEquityTradeV2Tests.LogInAsync(url, "cara", "cara-pass-1", TextWriter.Synchronized(output));
             var cara = state.FindUser("cara");
             var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.First().Market.Id);
             await Mvx.IoCProvider.Resolve<IGlobalLSUpdatesService>().SubscribeAccountOrdersV2Async();
             await Mvx.IoCProvider.Resolve<INavigateToTradeTicketAction>().ExecuteGuarded(new NavigateToTradeTicketParams(market, Direction.Buy));
             var ticket = Assert.IsType<TradeTicketV2ViewModel>(view.Current);
             ticket.TradeTicketOrderTypesPO.SelectedCollectionItem = ticket.TradeTicketOrderTypesPO.CollectionItems.OfType<ITradeTicketCashEquityRfqOrderPO>().Single();
-            ticket.TradeTicketOrderTypesPO.TransactionOrders.Bet = 4m;
+            ticket.TradeTicketOrderTypesPO.TransactionOrders.Bet = 2m;
             await Task.Delay(1000);
 
             var placing = ticket.PlaceTradeCommand.ExecuteAsync();
@@ -58,16 +60,28 @@ public class TradeTicketV2RfqAndCryptoOrderTests
             decimal? Row(string title) => screen.OrderSummaryItems?.SingleOrDefault(row => row.Title == title)?.Value is { } value
                 ? decimal.Parse(value.Split(' ').Last(), NumberStyles.Number, CultureInfo.InvariantCulture) : null;
             for (var i = 0; i < 100 && Row("Total") == null; i++) await Task.Delay(50);
-            Assert.Equal((4 * asked.Level, Math.Round(4 * asked.Level.Value * 1.001m, 2)), (Row("Value of shares"), Row("Total")));
-            Assert.DoesNotContain(state.Positions(cara), p => p.MarketId == market.Id && p.Quantity == 4m);
+            Assert.Equal((2 * asked.Level, Math.Round(2 * asked.Level.Value * 1.001m, 2)), (Row("Value of shares"), Row("Total")));
+            Assert.DoesNotContain(state.Positions(cara), p => p.MarketId == market.Id && p.Quantity == 2m);
 
             await ((IMvxAsyncCommand)screen.SubmitCommand).ExecuteAsync();
             await placing.WaitAsync(TimeSpan.FromSeconds(15));
 
-            var position = Assert.Single(state.Positions(cara), p => p.MarketId == market.Id && p.Quantity == 4m);
+            var position = Assert.Single(state.Positions(cara), p => p.MarketId == market.Id && p.Quantity == 2m);
             Assert.Equal((true, asked.Level), (position.IsBuy, position.Price));
             for (var i = 0; i < 200 && view.Current is not PortfolioViewModel; i++) await Task.Delay(50);
             Assert.IsType<PortfolioViewModel>(view.Current);
+
+            await Mvx.IoCProvider.Resolve<INavigateToTradeTicketAction>().ExecuteGuarded(new NavigateToTradeTicketParams(market, Direction.Sell));
+            ticket = Assert.IsType<TradeTicketV2ViewModel>(view.Current);
+            ticket.TradeTicketOrderTypesPO.SelectedCollectionItem = ticket.TradeTicketOrderTypesPO.CollectionItems.OfType<ITradeTicketCashEquityRfqOrderPO>().Single();
+            ticket.TradeTicketOrderTypesPO.TransactionOrders.Bet = 5m;
+            await Task.Delay(1000);
+            placing = ticket.PlaceTradeCommand.ExecuteAsync();
+            for (var i = 0; i < 300 && (view.Current as RfqOrderV2ConfirmationViewModel)?.Price == null; i++) await Task.Delay(50);
+            await ((IMvxAsyncCommand)((RfqOrderV2ConfirmationViewModel)view.Current).SubmitCommand).ExecuteAsync();
+            for (var i = 0; i < 200 && !output.ToString().Contains("** Error: The sell of 5"); i++) await Task.Delay(50);
+            Assert.Contains("** Error: The sell of 5", output.ToString());
+            Assert.Equal(2m, Assert.Single(state.Positions(cara)).Quantity);
         }
         finally
         {

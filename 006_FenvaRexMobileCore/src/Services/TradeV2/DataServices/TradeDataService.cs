@@ -43,14 +43,13 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2.DataServices
 
 				var orderStatus = orderChange.StatusId;
 
-				// A failed live status is routed through TryHandleV2Exception instead of a direct
-				// throw, so it may or may not stop the flow before the response checks below.
+				// A refused or rejected order fails with the server's reason; any other failed live status with the generic text.
+				placeOrderResponse.CheckForErrors(_localizationProvider);
+
 				if (CommonV2Helpers.IsStatusFailed(orderStatus))
 				{
 					TryHandleV2Exception(new OrderCreationFailedException(_localizationProvider.Get("orderFragment_placingOrder_failed")));
 				}
-
-				placeOrderResponse.CheckForErrors(_localizationProvider);
 
 				TrackPendingEvents(orderStatus, placeOrderResponse);
 
@@ -83,12 +82,12 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2.DataServices
 
 				var orderStatus = orderChange.StatusId;
 
+				placeOrderResponse.CheckForErrors(_localizationProvider);
+
 				if (CommonV2Helpers.IsStatusFailed(orderStatus))
 				{
 					TryHandleV2Exception(new OrderCreationFailedException(_localizationProvider.Get("orderFragment_placingOrder_failed")));
 				}
-
-				placeOrderResponse.CheckForErrors(_localizationProvider);
 
 				TrackPendingEvents(orderStatus, placeOrderResponse);
 

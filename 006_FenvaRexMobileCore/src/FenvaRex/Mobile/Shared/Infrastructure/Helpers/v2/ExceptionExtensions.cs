@@ -1,5 +1,6 @@
 using System;
 using System.Threading.Tasks;
+using FenvaRex.Domain.Exceptions;
 using FenvaRex.Mobile.Core.Localization;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Shared.Infrastructure.v2.Constants;
@@ -16,19 +17,22 @@ namespace FenvaRex.Mobile.Shared.Infrastructure.Helpers.v2
         private static readonly Logger AnotarLogger = LogManager.GetCurrentClassLogger();
 
         /// <summary>
-        /// A refusal that the server tells by its own error code and message leaves the user nothing to do but read it: it is shown
-        /// in the error dialog and the failure is dealt with. Any other failure is left to the next handlers.
+        /// A refusal that the server tells by its own error code and message, or an order it refused or rejected with its reason, leaves
+        /// the user nothing to do but read it: it is shown in the error dialog and the failure is dealt with. Any other failure is left
+        /// to the next handlers.
         /// </summary>
         public static bool HandleNonActionableError(this Exception exception)
         {
-            if (ServerErrorOf(exception) is not { ErrorCode: not 0, ErrorMessage: { Length: > 0 } } serverError)
+            var message = exception is OrderWasNotFilled ? exception.Message
+                : ServerErrorOf(exception) is { ErrorCode: not 0, ErrorMessage: { Length: > 0 } } serverError ? serverError.ErrorMessage : null;
+            if (message == null)
             {
                 return false;
             }
 
-            AnotarLogger.Debug(exception, serverError.ErrorMessage);
+            AnotarLogger.Debug(exception, message);
             _ = Mvx.IoCProvider.Resolve<IDialogService>().ShowErrorDialog(
-                LocalizationProviderLocator.LocalizationProvider[LocalizationKey.Generic.ErrorTitle], serverError.ErrorMessage);
+                LocalizationProviderLocator.LocalizationProvider[LocalizationKey.Generic.ErrorTitle], message);
             return true;
         }
 
