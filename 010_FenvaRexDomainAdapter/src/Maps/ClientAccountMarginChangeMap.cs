@@ -27,6 +27,8 @@ namespace FenvaRex.Domain.Adapter.Maps
                 .MapWith(src => new ClientAccountMarginChange(src.MarginIndicator ?? 0, Money(src.NetEquity, src), Money(src.OpenTradeEquity, src),
                     Money(src.TradeableFunds, src), Money(src.Margin, src), Money(src.Cash, src), Money(src.CryptoValue, src), Money(src.CryptoPnl, src),
                     src.PendingFunds ?? 0, Money(src.TradingResource, src), Money(src.TotalMarginRequirement, src)));
+            // A margin's amounts as the streamed margin's: a second margin (a linked account's, after a switch) subscribing to the table gives its figures as the table's last value.
+            TypeAdapterConfig<Money, decimal>.NewConfig().MapWith(money => money.Value);
         }
 
         private Money Money(decimal? value, ClientAccountMarginDTO margin) => _moneyFactory.Create(value ?? 0, margin.CurrencyIsoCode);

@@ -225,6 +225,8 @@ namespace FenvaRex.Domain.Adapter.Pools
 
 		protected override Task CommitRefreshTransactionSafe(IPendingItemsTransaction<T> pendingTransaction)
 		{
+			// The transaction holds every current account's items: the accounts not among them (the first client account's, after a switch) go.
+			_items.Clear();
 			NotifyAboutUpdateIfNeeded(ReplaceItems(pendingTransaction.Items));
 			return Task.CompletedTask;
 		}

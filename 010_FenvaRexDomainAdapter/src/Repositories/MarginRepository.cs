@@ -35,7 +35,7 @@ namespace FenvaRex.Domain.Adapter.Repositories
         [MethodImpl(MethodImplOptions.NoInlining)]
         public async Task<IMargin> GetClientAccountMargin(CancellationToken token = default)
         {
-            var margins = await _marginEndpoint.GetClientAccountMargin(token).ConfigureAwait(false);
+            var margins = await _marginEndpoint.GetClientAccountMargin(_userRepository.GetClientAccountId(), token).ConfigureAwait(false);
             return _mapper.Map<IMargin>(margins);
         }
     }

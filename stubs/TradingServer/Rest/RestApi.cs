@@ -120,7 +120,9 @@ public static class RestApi
             var headers = context.HttpContext.Request.Headers;
             var user = state.SessionUser(headers["UserName"], headers["Session"]);
             if (user == null) return Error(401, 4011, "The session is not valid.");
-            context.HttpContext.Items[nameof(User)] = user;
+            // A call naming a client or trading account is answered for that account's user (a linked account's).
+            var query = context.HttpContext.Request.Query;
+            context.HttpContext.Items[nameof(User)] = state.AccountUser(user, int.TryParse((string)query["clientAccountId"] ?? query["tradingAccountId"], out var asked) ? asked : null);
             return await next(context);
         });
         User U(HttpContext context) => (User)context.Items[nameof(User)];
@@ -426,7 +428,7 @@ public static class RestApi
         api.MapPost("/tradingapi/order/newtradeorder", async (HttpContext c) =>
         {
             var trade = await Body<NewTradeOrderRequestDTO>(c.Request);
-            return TradeReply(() => PlaceTrade(state, U(c), trade, trade.Close));
+            return TradeReply(() => PlaceTrade(state, state.AccountUser(U(c), trade.TradingAccountId), trade, trade.Close));
         });
         api.MapPost("/tradingapi/order/updatetradeorder", async (HttpContext c) =>
         {
@@ -448,7 +450,7 @@ public static class RestApi
                 var price = state.Price(order.MarketId) ?? throw new ArgumentException($"Unknown market {order.MarketId}.");
                 var current = isBuy ? price.Offer : price.Bid;
                 var type = order.TriggerPrice > current == isBuy ? OrderV2Type.Stop : OrderV2Type.Limit;
-                return state.PlaceOrder(U(c), order.TradingAccountId, order.MarketId, isBuy, type, order.Quantity, order.TriggerPrice, null, Guid.NewGuid(), v1: true);
+                return state.PlaceOrder(state.AccountUser(U(c), order.TradingAccountId), order.TradingAccountId, order.MarketId, isBuy, type, order.Quantity, order.TriggerPrice, null, Guid.NewGuid(), v1: true);
             });
         });
         api.MapPost("/tradingapi/order/updatestoplimitorder", async (HttpContext c) =>
@@ -492,7 +494,7 @@ public static class RestApi
         api.MapPost("/tradingapi/order/activeorders", async (HttpContext c) =>
         {
             var request = await Body<ListActiveOrdersRequestDTO>(c.Request);
-            var user = U(c);
+            var user = state.AccountUser(U(c), request?.TradingAccountId);
             var orders = state.Orders(user).Where(o => o.Status == OrderStatus.Accepted && (request?.TradingAccountId is null || o.TradingAccountId == request.TradingAccountId))
                 .Select(o => new ApiActiveOrderDTO { TypeId = (OrderType)(int)o.Type, StopLimitOrder = StopLimit(o) });
             var positions = state.Positions(user).Where(p => request?.TradingAccountId is null || p.TradingAccountId == request.TradingAccountId)

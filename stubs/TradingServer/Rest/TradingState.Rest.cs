@@ -119,6 +119,10 @@ public partial class TradingState
         lock (_lock) return _users.Where(u => user.Linked.Contains(u.UserName, StringComparer.OrdinalIgnoreCase) || u.Linked.Contains(user.UserName, StringComparer.OrdinalIgnoreCase)).ToList();
     }
 
+    /// <summary>The user whose client or trading account is asked for, where the session user may use it (a linked one); else the session user.</summary>
+    public User AccountUser(User user, int? accountId) =>
+        LinkedUsers(user).FirstOrDefault(u => u.ClientAccountId == accountId || u.TradingAccounts.Any(a => a.TradingAccountId == accountId)) ?? user;
+
     /// <summary>The user of a session the REST calls carry in their Session and UserName headers.</summary>
     public User SessionUser(string userName, string session) => TryGetSession(userName, session, out _) ? FindUser(userName) : null;
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Actions.Base;
@@ -12,6 +13,7 @@ using FenvaRex.Mobile.Core.Services.LocalyticsServices.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.AppSettings;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Pools.Interfaces;
+using FenvaRex.Domain.Pools.Transactions.Enums;
 using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Domain.Adapter.Repositories.Interfaces;
 using FenvaRex.Domain.Adapter.Service.Interfaces;
@@ -157,6 +159,9 @@ namespace FenvaRex.Mobile.Core.Actions.Account
             _currentClientAccountId = picked.ClientAccountId;
             _clearCachesService.Clear();
             await _refreshClientPreferencesAction.ExecuteGuarded(cancellationToken);
+            // The pools load the new account's items; all commit them, or all roll back when one could not start.
+            var started = await Task.WhenAll(_pools.Select(pool => pool.StartRefreshTransaction()));
+            await Task.WhenAll(_pools.Select(pool => started.All(result => result == RefreshTransactionResult.Success) ? pool.CommitRefreshTransaction() : pool.RollbackRefreshTransaction()));
             await _appDataBackgroundInitializer.ReloadServicesOnLinkedAccountSwitch();
             await _handleRegulatoryMessagesAction.ExecuteGuarded(RegulatoryMessageTrigger.AccountSwitch, cancellationToken);
             await _handleAccountRestrictionsAction.ExecuteGuarded(cancellationToken);

@@ -5,6 +5,7 @@ using FenvaRex.Domain.Interfaces.SubscriptionsManagers;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Models.Subscriptions;
+using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Mobile.Core.Constants;
 using Microsoft.Extensions.Caching.Memory;
 using FenvaRex.Domain.Services.Interfaces;
@@ -41,6 +42,9 @@ namespace FenvaRex.Mobile.Core.IoC.Modules
 				// The streamed updates' processors are marked for manual registration: one of each, shared by
 				// the pools' listeners, the maps and the actions.
 				Container.RegisterMany(assembly.GetTypes().Where(type => type.Name.EndsWith("DraleliaUpdatesListenerProcessor")), Reuse.Singleton);
+				// The sweep keeps one pool under the refresh interface they share; the account switch's list holds every pool of it.
+				Container.RegisterDelegate<IList<IRefreshTransactionHandler>>(c => assembly.GetTypes().Where(type => type.IsClass && !type.IsAbstract && typeof(IRefreshTransactionHandler).IsAssignableFrom(type))
+					.Select(type => (IRefreshTransactionHandler)c.Resolve(type)).ToList());
 				// The quote repository (marked for manual registration) over a quote subscription of the quote manager, each
 				// resolve with its own cache, as the portable module registers it.
 				Container.RegisterDelegate<IQuoteRepository>(c => new QuoteRepository(new QuoteSubscription(c.Resolve<IQuoteSubscriptionManager>(), c.Resolve<ITaskFactory>(),

@@ -599,6 +599,13 @@ public class AccountTests
             seen.Clear();
             for (var i = 0; i < 60; i++) { seen.Add(shell.ClientFinancialOverviewHeaderPO.FirstValue); await Task.Delay(50); }
             Assert.True(seen.Count == 1, string.Join(" | ", seen));
+            // Issue 60.2: the pools were read again for tess's account (her funds, none of ann's positions), and a trade placed on it is hers.
+            var (margin, positions) = (Mvx.IoCProvider.Resolve<IMarginPool>(), Mvx.IoCProvider.Resolve<IOpenPositionsPool>());
+            Assert.Equal((15000m, 0), ((await margin.Get()).TradeableFunds.Value, (await positions.GetOpenPositions()).Count()));
+            await Mvx.IoCProvider.Resolve<SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.ITradesAndOrdersEndpoint>().PlaceTrade(
+                new SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.Request.NewTradeOrderRequestDTO { MarketId = 400516270, Direction = "buy", Quantity = 1, TradingAccountId = 7001031 });
+            for (var i = 0; i < 100 && !(await positions.GetOpenPositions()).Any(); i++) await Task.Delay(50);
+            Assert.Equal(("Gold", 700103), ((await positions.GetOpenPositions()).Single().Market.Name, state.Positions(state.FindUser("tess")).Single().ClientAccountId));
         }
         finally
         {
