@@ -207,6 +207,7 @@ public class CryptoOrderConfirmationTests
             var summary = Assert.IsType<FenvaRex.Mobile.Core.ViewModels.Positions.PositionDetailsViewModel>(view.Current).TransactionSummaryPO;
             for (var i = 0; i < 200 && summary.ProfitAndLoss?.Currency == null; i++) await Task.Delay(50);
             Assert.Equal("USD", summary.ProfitAndLoss?.Currency.ISO);
+            await Mvx.IoCProvider.Resolve<MvvmCross.Navigation.IMvxNavigationService>().Close((MvvmCross.ViewModels.IMvxViewModel)view.Current);
         }
         finally
         {
