@@ -45,6 +45,14 @@ namespace FenvaRex.Host
                     Assembly.Load(reference);
             }
 
+            // A start in a process that started an app before (the tests start one after another) replaces it: the earlier app
+            // no longer hears the device's connection or watches for inactivity.
+            if (Mvx.IoCProvider?.CanResolve<IConnectivityWatcher>() == true)
+            {
+                Mvx.IoCProvider.Resolve<IConnectivityWatcher>().StopWatching();
+                Mvx.IoCProvider.Resolve<IActivityWatcher>().StopWatching();
+            }
+
             var container = new Container();
             _ = new DryMvxIocProvider(container);
             // As MvvmCross's set-up does, the IoC provider is registered for those that take it (the tag popularity action).

@@ -263,12 +263,15 @@ public class StartTests
     }
 
     /// <summary>Issue 60.1: a second start's ticket maps its trades with its own maps: its simulation goes on after the first start's user
-    /// is signed out (as a log-out of a test's app left running does, e.g. for inactivity), whose maps compiled the trade's conversion.</summary>
+    /// is signed out (as a log-out of a test's app left running does, e.g. for inactivity), whose maps compiled the trade's conversion.
+    /// The first app, replaced, no longer hears the device's connection change.</summary>
     [Fact]
     public async Task ASecondStartsTradeIsMappedWithItsOwnUser()
     {
         var (first, _) = await FenvaRex.Tests.MobileCore.ViewModels.SearchMarketsViewModelTests.StartAndLogInAsync();
         var firstUsers = Mvx.IoCProvider.Resolve<IUserRepository>();
+        var heardByFirst = 0;
+        Mvx.IoCProvider.Resolve<SOLRIRO.FenvaRex.Common.IConnectivityWatcher>().ConnectivityChanged += (_, _) => heardByFirst++;
         await (await FenvaRex.Tests.MobileCore.ViewModels.TradeTicketTests.OpenTicketFromMarketRowAsync()).SimulateCommand.ExecuteAsync();
         await first.StopAsync(new CancellationTokenSource(1000).Token);
         var (second, _) = await FenvaRex.Tests.MobileCore.ViewModels.SearchMarketsViewModelTests.StartAndLogInAsync();
@@ -278,9 +281,14 @@ public class StartTests
             var ticket = await FenvaRex.Tests.MobileCore.ViewModels.TradeTicketTests.OpenTicketFromMarketRowAsync();
             await ticket.SimulateCommand.ExecuteAsync();
             Assert.NotNull(ticket.RequiredMargin);
+
+            Xamarin.Essentials.Connectivity.CurrentNetworkAccess = Xamarin.Essentials.NetworkAccess.None;
+            Xamarin.Essentials.Connectivity.CurrentNetworkAccess = Xamarin.Essentials.NetworkAccess.Internet;
+            Assert.Equal(0, heardByFirst);
         }
         finally
         {
+            Xamarin.Essentials.Connectivity.CurrentNetworkAccess = Xamarin.Essentials.NetworkAccess.Internet;
             await second.StopAsync(new CancellationTokenSource(1000).Token);
         }
     }
