@@ -9,6 +9,7 @@ using FenvaRex.Mobile.Core.Events.NavigationEvents.Interfaces;
 using FenvaRex.Mobile.Core.Messenger.Observers.Base;
 using FenvaRex.Mobile.Core.Messenger.Observers.Commands;
 using FenvaRex.Mobile.Core.Messenger.Observers.Connection;
+using FenvaRex.Mobile.Core.Messenger.Observers.Navigation;
 using FenvaRex.Mobile.Core.Messenger.Observers.Positions.ClosePositions.MultiDirection;
 using FenvaRex.Mobile.Core.Messenger.Observers.Positions.ClosePositions.SameDirection;
 using FenvaRex.Mobile.Core.Messenger.Observers.PushNotifications;
@@ -48,9 +49,9 @@ namespace FenvaRex.Mobile.Core
             // The app's own observers, on whatever screen is up: a command's failure, no internet for a
             // request, a change of the connection and a push received in the foreground each show to the user; a long-running
             // operation and a request to close the screens of a kind are heard on whatever screen is up; a log-out ends the
-            // shell start's NIGO follow.
+            // shell start's NIGO follow; a modal's close asks the screen below for the snackbar of how it ended.
             var messenger = this._resolver.Resolve<IMvxMessenger>();
-            foreach (var observerType in new[] { typeof(CommandExceptionMessageObserver), typeof(NoInternetConnectionMessageObserver), typeof(ConnectionChangedSnackbarMessageObserver), typeof(NewNotificationMessageObserver), typeof(BusyOnLongRunningAsyncOperation), typeof(CloseAllSpecificViewModelsMessageObserver), typeof(SameDirectionSuccessfulClosePositionsMessageObserver), typeof(SameDirectionDealerApprovalClosePositionMessageObserver), typeof(SameDirectionQuoteClosePositionTransactionObserver), typeof(MultiDirectionSuccessfulClosePositionsMessageObserver), typeof(MultiDirectionDealerApprovalClosePositionMessageObserver), typeof(MultiDirectionQuoteClosePositionTransactionObserver), typeof(UserLoggedOutShellMessageObserver) })
+            foreach (var observerType in new[] { typeof(CommandExceptionMessageObserver), typeof(NoInternetConnectionMessageObserver), typeof(ConnectionChangedSnackbarMessageObserver), typeof(NewNotificationMessageObserver), typeof(BusyOnLongRunningAsyncOperation), typeof(CloseAllSpecificViewModelsMessageObserver), typeof(SameDirectionSuccessfulClosePositionsMessageObserver), typeof(SameDirectionDealerApprovalClosePositionMessageObserver), typeof(SameDirectionQuoteClosePositionTransactionObserver), typeof(MultiDirectionSuccessfulClosePositionsMessageObserver), typeof(MultiDirectionDealerApprovalClosePositionMessageObserver), typeof(MultiDirectionQuoteClosePositionTransactionObserver), typeof(UserLoggedOutShellMessageObserver), typeof(RequestSnackbarMessageObserver) })
             {
                 ((IMessageObserver)Mvx.IoCProvider.IoCConstruct(observerType)).Start(messenger);
             }

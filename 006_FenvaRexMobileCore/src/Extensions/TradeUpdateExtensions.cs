@@ -7,6 +7,7 @@ using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Navigation.Parameters;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Interfaces;
+using FenvaRex.Mobile.Core.Messenger.Observers.Navigation;
 using FenvaRex.Mobile.Core.Factories.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Options.Interfaces;
 using MvvmCross.Navigation;
@@ -37,10 +38,13 @@ namespace FenvaRex.Mobile.Core.Extensions
                 position.PositionMethod == PositionMethod.LongAndShort, position.AutoRollover);
 
         /// <summary>
-        /// Closes the modal screen, handing back how it ended.
+        /// Closes the modal screen, handing how it ended on to the snackbar its closer then asks for.
         /// </summary>
-        public static Task<bool> Close(this IMvxNavigationService navigationService, object viewModel, DismissModalParam dismissModalParam) =>
-            navigationService.Close((IMvxViewModel)viewModel);
+        public static Task<bool> Close(this IMvxNavigationService navigationService, object viewModel, DismissModalParam dismissModalParam)
+        {
+            RequestSnackbarMessageObserver.DismissModalParam = dismissModalParam;
+            return navigationService.Close((IMvxViewModel)viewModel);
+        }
 
         public static string Verb(this InvocationOrigin invocationOrigin) => invocationOrigin.ToString();
 

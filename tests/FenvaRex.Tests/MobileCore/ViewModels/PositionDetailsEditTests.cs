@@ -37,6 +37,17 @@ public class PositionDetailsEditTests
             var serverPosition = state.Positions(ann).Single();
             var stop = state.Orders(ann).Single(o => o.PositionId == serverPosition.PositionId && o.Type == OrderV2Type.Stop);
             Assert.Equal(level, stop.Level);
+            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
+            for (var i = 0; i < 100 && view.Snackbar == null; i++) await Task.Delay(50);
+            Assert.Equal($"{position.Market.Name}: Updated", view.Snackbar?.Message);
+
+            // The stop taken off at the server meanwhile (elsewhere), its cancel from the details is refused: the error snackbar.
+            details = await OpenDetailsAsync();
+            state.CancelOrder(ann, stop.OrderId, Guid.NewGuid());
+            details.StopLossOption.IsSelected = false;
+            await ((IMvxAsyncCommand)details.UpdateOrClosePositionCommand).ExecuteAsync();
+            for (var i = 0; i < 100 && view.Snackbar?.Message?.StartsWith("Something") != true; i++) await Task.Delay(50);
+            Assert.Equal($"Something went wrong: No working order {stop.OrderId}.", view.Snackbar?.Message);
         }
         finally
         {
