@@ -1,5 +1,6 @@
 using FenvaRex.Domain.Adapter.Maps.Interfaces;
 using FenvaRex.Mobile.Core.Factories.Other.Interfaces;
+using FenvaRex.Mobile.Core.Localization;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.Positions;
@@ -30,13 +31,21 @@ namespace FenvaRex.Mobile.Core.Maps
         public void Register()
         {
             // PositionPO takes the position and its factories in its constructor, which also sets
-            // the direction, prices and profit and loss from the position's last change.
+            // the direction, prices and profit and loss from the position's last change; its stop
+            // and limit labels take the order rows' "SL" and "TP" texts.
             TypeAdapterConfig<TradingPosition, PositionPO>
                 .NewConfig()
-                .MapWith(source => new PositionPO(source, _formattedTextFactory, _orderDetailsFormattedTextFactory, _userRepository.GetUser().Roles));
+                .MapWith(source => WithShortTextKeys(new PositionPO(source, _formattedTextFactory, _orderDetailsFormattedTextFactory, _userRepository.GetUser().Roles)));
             TypeAdapterConfig<TradingPosition, IPositionPO>
                 .NewConfig()
-                .MapWith(source => new PositionPO(source, _formattedTextFactory, _orderDetailsFormattedTextFactory, _userRepository.GetUser().Roles));
+                .MapWith(source => WithShortTextKeys(new PositionPO(source, _formattedTextFactory, _orderDetailsFormattedTextFactory, _userRepository.GetUser().Roles)));
+        }
+
+        private static PositionPO WithShortTextKeys(PositionPO position)
+        {
+            position.SetLimitShortTextKey(AppResources.AssociatedLimitShortLabel);
+            position.SetStopShortTextKey(AppResources.AssociatedStopShortLabel);
+            return position;
         }
     }
 }

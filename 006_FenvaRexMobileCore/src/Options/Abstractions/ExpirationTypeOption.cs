@@ -239,16 +239,16 @@ namespace FenvaRex.Mobile.Core.Options.Abstractions
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ScheduleValidation(DateTime? expiryDateTimeUtc)
         {
-            // The date is checked now (a corrected date clears the error) and again when it passes; a
-            // long wait goes in steps of at most MaxTimerInterval.
+            // The date is checked now (a corrected date, or none, clears the error) and again when it
+            // passes; a long wait goes in steps of at most MaxTimerInterval.
             DisposeTimer();
             OnPropertyChanged(nameof(IsDirty));
             TriggerOptionChanged(nameof(ExpiryDateTimeUtc));
+            Validate();
             if (expiryDateTimeUtc == null || _timerWrapperFactory == null)
                 return;
 
             var remaining = expiryDateTimeUtc.Value - DateTime.UtcNow;
-            Validate();
             if (remaining <= TimeSpan.Zero)
                 return;
 

@@ -5,6 +5,7 @@ using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Mobile.Core.Models.FormattedText;
 using FenvaRex.Mobile.Core.Enums.UILibrary.Styles;
+using FenvaRex.Mobile.Core.Localization;
 using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
 using FenvaRex.Mobile.Core.Utilities;
@@ -153,6 +154,8 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Positions
             FormattedTextMarketName = new FormattedText(MarketName, LabelStyle.Default);
             MarketId = PositionsAggregate.Market.Id;
             Market = PositionsAggregate.Market;
+            LimitShortText = AppResources.AssociatedLimitShortLabel;
+            StopShortText = AppResources.AssociatedStopShortLabel;
             // Children are sorted by creation time, with order id breaking ties, so equal
             // timestamps still give a stable row order.
             Positions = PositionsAggregate.Positions

@@ -123,7 +123,7 @@ public class MarketAndAlertDetailsTests
         }
     }
 
-    /// <summary>A new alert's form with its level emptied creates nothing; a past date shows its error, which the date corrected clears; with a
+    /// <summary>A new alert's form with its level emptied creates nothing; a past date shows its error, which the date corrected clears, as does good till cancelled; with a
     /// level and good till a date, it creates the alert on the server with that date and tells it placed.</summary>
     [Fact]
     public async Task AnAlertFormCreatesNothingWithoutALevelAndKeepsItsPickedDate()
@@ -148,6 +148,10 @@ public class MarketAndAlertDetailsTests
             Assert.Equal("The expiry date is in the past", form.PriceAlertExpirationTypeOption.Error);
             form.PriceAlertExpirationTypeOption.ExpiryDateTimeUtc = date;
             Assert.Null(form.PriceAlertExpirationTypeOption.Error);
+            form.PriceAlertExpirationTypeOption.ExpiryDateTimeUtc = DateTime.UtcNow.AddDays(-1);
+            form.PriceAlertExpirationTypeOption.ExpiryType = AlertExpiry.GTC;
+            Assert.Null(form.PriceAlertExpirationTypeOption.Error);
+            form.PriceAlertExpirationTypeOption.ExpiryType = AlertExpiry.GTD;
             form.AlertPrice = Math.Round(price.Offer * 1.1m, price.Market.Decimals);
             await AnswerLaterAsync(form.CreateButtonCommand.ExecuteAsync(), view);
             var alert = Assert.Single(state.Alerts(state.FindUser("ann")));

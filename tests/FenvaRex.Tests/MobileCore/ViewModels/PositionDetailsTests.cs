@@ -46,7 +46,7 @@ public class PositionDetailsTests
     }
 
     /// <summary>Selecting a held position's row on the positions screen (its edit command) opens that position's details screen through the app's navigation,
-    /// showing the position's quantity; a stop and limit updated there show on the position's row (its take-profit and stop-loss block shown);
+    /// showing the position's quantity; a stop and limit updated there show on the position's row (its take-profit and stop-loss block shown, labelled "SL" and "TP");
     /// with no edits its "Trade again" opens the trade ticket on the position's market.</summary>
     [Fact]
     public async Task APositionRowOpensItsDetails()
@@ -73,7 +73,7 @@ public class PositionDetailsTests
             await positions.Initialize();
             for (var i = 0; i < 100 && !positions.OpenItems.Any(); i++) await Task.Delay(50);
             row = Assert.IsType<PositionPO>(Assert.Single(positions.OpenItems));
-            Assert.Equal((true, (decimal?)stop, (decimal?)limit), (row.IsTakeProfitAndStopLossVisible, row.Stop?.Order.TriggerPrice.Value, row.Limit?.Order.TriggerPrice.Value));
+            Assert.Equal((true, (decimal?)stop, (decimal?)limit, "SL", "TP"), (row.IsTakeProfitAndStopLossVisible, row.Stop?.Order.TriggerPrice.Value, row.Limit?.Order.TriggerPrice.Value, row.StopShortText, row.LimitShortText));
             await Assert.IsAssignableFrom<MvvmCross.Commands.IMvxAsyncCommand<IPositionPO>>(row.EditPositionCommand).ExecuteAsync(row).WaitAsync(TimeSpan.FromSeconds(20));
             details = Assert.IsType<PositionDetailsViewModel>(view.Current);
             await ((MvvmCross.Commands.IMvxAsyncCommand)details.CancelOrTradeAgainCommand).ExecuteAsync().WaitAsync(TimeSpan.FromSeconds(20));

@@ -92,7 +92,7 @@ public class PositionsViewModelTests
     }
 
     /// <summary>Two positions on one market (buys of 3 and 2): the netted view switched on (picked in the bar's more menu) shows one row for
-    /// the market with their summed quantity and a profit and loss that follows its positions' live one; its close opens the close page with the
+    /// the market with their summed quantity, its "SL" and "TP" labels and a profit and loss that follows its positions' live one; its close opens the close page with the
     /// market's positions, its edit their details; switched off, the two positions' rows show again.</summary>
     [Fact]
     public async Task TheNettedViewShowsOneRowPerMarketAndSwitchesBack()
@@ -119,7 +119,7 @@ public class PositionsViewModelTests
 
             await PickFromTheMoreMenuAsync(screen, OpenPositionsMoreMenuAction.SwitchAggregationTypeOption);
             var netted = Assert.IsType<PositionsAggregatePO>(Assert.Single(screen.OpenItems));
-            Assert.Equal((position.Market.Id, 5m, 2), (netted.MarketId, netted.Quantity.Value, netted.Positions.Count));
+            Assert.Equal((position.Market.Id, 5m, 2, "SL", "TP"), (netted.MarketId, netted.Quantity.Value, netted.Positions.Count, netted.StopShortText, netted.LimitShortText));
             Assert.Same(screen.OpenPositions.Single(), netted);
             var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
             await ((IMvxAsyncCommand<FenvaRex.Mobile.Core.PresentationObjects.Abstraction.IPOBase>)netted.CloseAggregatePositionsCommand).ExecuteAsync(netted).WaitAsync(TimeSpan.FromSeconds(20));
