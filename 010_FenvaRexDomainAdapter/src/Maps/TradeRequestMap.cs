@@ -47,13 +47,15 @@ namespace FenvaRex.Domain.Adapter.Maps
         /// <summary>
         /// A trade goes out for the user's current trading account at the market's prices adjusted by
         /// its quote, its stop (or, with none, its knockout: a stop at the knockout level) and limit as the one if-done
-        /// entry (none when it has neither).
+        /// entry (none when it has neither). A stop/limit order goes out for that account too.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Register()
         {
             Mapper.Config.NewConfig<ITradeRequest, NewTradeOrderRequestDTO>()
                 .MapWith(src => Fill(src, new NewTradeOrderRequestDTO()));
+            Mapper.Config.NewConfig<IOrderRequest, NewStopLimitOrderRequestDTO>()
+                .Map(dest => dest.TradingAccountId, src => UserRepository.GetUser().CurrentTradingAccount.TradingAccountId);
         }
 
         protected T Fill<T>(ITradeRequest src, T dest) where T : NewTradeOrderRequestDTO

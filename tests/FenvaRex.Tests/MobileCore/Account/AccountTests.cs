@@ -607,6 +607,21 @@ public class AccountTests
                 new SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.Request.NewTradeOrderRequestDTO { MarketId = 400516270, Direction = "buy", Quantity = 1, TradingAccountId = 7001031 });
             for (var i = 0; i < 100 && !(await positions.GetOpenPositions()).Any(); i++) await Task.Delay(50);
             Assert.Equal(("Gold", 700103), ((await positions.GetOpenPositions()).Single().Market.Name, state.Positions(state.FindUser("tess")).Single().ClientAccountId));
+            // Job 12: an order from the ticket on her account is hers: it is confirmed, and its results, the portfolio's orders, list it.
+            var ticket = await MobileCore.ViewModels.TradeTicketTests.OpenTicketFromMarketRowAsync();
+            ticket.TransactionGeneralType = TransactionGeneralType.Order;
+            ticket.OrderPrice = Math.Round(state.Prices.Single(p => p.Market.Id == ticket.Market.Id).Bid / 2);
+            await ticket.PlaceTransactionCommand.ExecuteAsync();
+            for (var i = 0; i < 300 && view.Current is not FenvaRex.Mobile.Core.ViewModels.Trade.OrderConfirmationViewModel; i++) await Task.Delay(50);
+            var confirmation = Assert.IsType<FenvaRex.Mobile.Core.ViewModels.Trade.OrderConfirmationViewModel>(view.Current);
+            Assert.Equal(7001031, state.Orders(state.FindUser("tess")).Single(o => o.OrderId == confirmation.TransactionResult.OrderId).TradingAccountId);
+            await ((IMvxAsyncCommand)confirmation.ViewTransactionResultsCommand).ExecuteAsync();
+            for (var i = 0; i < 200 && view.Current is not PortfolioViewModel; i++) await Task.Delay(50);
+            var orders = Assert.IsType<OrdersViewModel>(Assert.IsType<PortfolioViewModel>(view.Current).CurrentItem);
+            orders.ViewStart();
+            for (var i = 0; i < 100 && !orders.OpenItems.Any(); i++) await Task.Delay(50);
+            var row = Assert.Single(orders.OpenItems);
+            Assert.Equal(confirmation.TransactionResult.OrderId, Assert.IsType<FenvaRex.Mobile.Core.PresentationObjects.OrderPO>(row).Order.OrderId);
         }
         finally
         {
