@@ -364,7 +364,7 @@ public partial class TradingState
 
     private decimal ClosePrice(Position position) => position.IsBuy ? Price(position.MarketId).Bid : Price(position.MarketId).Offer;
 
-    private static decimal Pnl(Position position, decimal quantity, decimal price) => (price - position.Price) * quantity * (position.IsBuy ? 1 : -1);
+    private decimal Pnl(Position position, decimal quantity, decimal price) => (price - position.Price) * quantity * (position.IsBuy != (Price(position.MarketId).Market.BullBear == "Bear") ? 1 : -1);
 
     /// <summary>Fills an order at the current price: closes (part of) its position, or opens a new one. A cash-equity or crypto
     /// account holds no short and spends no cash it lacks: its sell closes (part of) its holding of the market, and a sell beyond

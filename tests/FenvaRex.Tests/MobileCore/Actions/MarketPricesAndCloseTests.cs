@@ -103,13 +103,13 @@ public class MarketPricesAndCloseTests
         }
     }
 
-    /// <summary>The stand-in server with ann holding a bought position on a CFD market, the host started against it and ann logged in;
-    /// the position as the open positions pool holds it.</summary>
-    internal static async Task<(WebApplication App, TradingState State, IPosition Position)> StartWithAPositionAsync(int count = 1)
+    /// <summary>The stand-in server with ann holding a bought position on a CFD market (a knockout market's side given, on that side's), the
+    /// host started against it and ann logged in; the position as the open positions pool holds it.</summary>
+    internal static async Task<(WebApplication App, TradingState State, IPosition Position)> StartWithAPositionAsync(int count = 1, string bullBear = null)
     {
         var (app, url, state) = await StreamingTests.StartServerAsync();
         var ann = state.FindUser("ann");
-        var market = state.Prices.First(p => p.Market.SettingsType == "CFD").Market;
+        var market = state.Prices.First(p => p.Market.SettingsType == "CFD" && p.Market.BullBear == bullBear).Market;
         for (var i = 0; i < count; i++) state.PlaceOrder(ann, ann.TradingAccounts[0].TradingAccountId, market.Id, true, OrderV2Type.Market, 3 - i, null, null, Guid.NewGuid());
         HostStart.Start(new ConsoleView(TextWriter.Null));
         Mvx.IoCProvider.Resolve<IRestClientFactoryFactory>().CreateManagedClientFactory().UpdateConfiguration(url, url, url);

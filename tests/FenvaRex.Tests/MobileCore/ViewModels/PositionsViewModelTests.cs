@@ -1,8 +1,10 @@
+using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Host;
 using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Login.Parameters;
 using FenvaRex.Mobile.Core.Actions.Portfolio;
+using FenvaRex.Mobile.Core.Actions.Positions.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.PresentationObjects;
 using FenvaRex.Mobile.Core.PresentationObjects.Portfolio;
@@ -158,6 +160,30 @@ public class PositionsViewModelTests
             await PickFromTheMoreMenuAsync(screen, PortfolioItemMoreMenuActionBase<FenvaRex.Mobile.Core.Actions.ActionsParameters.Portfolio.OpenPositionsMoreMenuParams>.CloseAllOptions);
             await ClosePositionTests.Until(() => Task.FromResult(!state.Positions(state.FindUser("ann")).Any()));
             await ClosePositionTests.Until(() => Task.FromResult(snackbars.Contains("All positions closed")));
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>A Bear knockout position gains as the price falls: closed, its close's row on the positions screen shows the fall from its
+    /// open's price to its close's times its size as its realised profit or loss (a loss when the price rose).</summary>
+    [Fact]
+    public async Task AClosedBearKnockoutsRealisedProfitAndLossIsThePricesFall()
+    {
+        var (app, _, position) = await MarketPricesAndCloseTests.StartWithAPositionAsync(bullBear: "Bear");
+        try
+        {
+            await Mvx.IoCProvider.Resolve<IClosePositionAction>().ExecuteGuarded(Mvx.IoCProvider.Resolve<IPositionsAggregateFactory>().Create([position])).WaitAsync(TimeSpan.FromSeconds(20));
+            await ClosePositionTests.Until(async () => (await Mvx.IoCProvider.Resolve<ITradesHistoryPool>().GetTradeHistory()).Count == 2);
+            var screen = (PositionsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PositionsViewModel));
+            await screen.Initialize();
+            screen.ViewStart();
+            await ClosePositionTests.Until(() => Task.FromResult(screen.ClosedItems.Count() == 2));
+            var rows = screen.ClosedItems.Cast<ClosedPositionPO>().ToList();
+            var (open, close) = (rows.Single(r => r.Direction == FenvaRex.Domain.Enums.Direction.Buy), rows.Single(r => r.Direction == FenvaRex.Domain.Enums.Direction.Sell));
+            Assert.Equal((open.Price.Value - close.Price.Value) * 3, close.RealisedProfitAndLoss.Value);
         }
         finally
         {
