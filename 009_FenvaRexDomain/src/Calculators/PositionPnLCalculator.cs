@@ -2,6 +2,7 @@ using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Domain.Calculators.Abstractions;
 using FenvaRex.Domain.Calculators.Interfaces;
 using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Extensions;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Repositories.Interfaces;
@@ -33,13 +34,13 @@ namespace FenvaRex.Domain.Calculators
     
 
         /// <summary>
-        /// Price move since opening, signed by the position's direction, times quantity; converted
-        /// to the reporting currency.
+        /// Price move since opening, signed by the position's direction (a bear knockout's by the opposite one: buying it sells the
+        /// underlying), times quantity; converted to the reporting currency.
         /// </summary>
         public virtual Money Calculate(IPosition position, decimal currentPrice)
         {
             Position = position;
-            var sign = position.Direction == Direction.Buy ? 1 : -1;
+            var sign = position.Direction.ToTransactionOptionValidationDirection(position.Market) == Direction.Buy ? 1 : -1;
             var pnl = (currentPrice - position.OpenPrice.Value) * sign * position.Quantity.Value * position.Market.QuantityConversionFactor;
             return _pnlCurrencyConverter.Convert(pnl, new PnLCalculationInput(position.Market, position.Direction));
         }

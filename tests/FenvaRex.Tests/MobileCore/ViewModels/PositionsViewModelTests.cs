@@ -167,7 +167,7 @@ public class PositionsViewModelTests
         }
     }
 
-    /// <summary>A Bear knockout position gains as the price falls: closed, its close's row on the positions screen shows the fall from its
+    /// <summary>A Bear knockout position gains as the price falls: open, its profit or loss at a price above its open is a loss; closed, its close's row on the positions screen shows the fall from its
     /// open's price to its close's times its size as its realised profit or loss (a loss when the price rose).</summary>
     [Fact]
     public async Task AClosedBearKnockoutsRealisedProfitAndLossIsThePricesFall()
@@ -175,6 +175,7 @@ public class PositionsViewModelTests
         var (app, _, position) = await MarketPricesAndCloseTests.StartWithAPositionAsync(bullBear: "Bear");
         try
         {
+            Assert.True(position.CalculateProfitAndLoss(position.OpenPrice.Value + 1).Value < 0);
             await Mvx.IoCProvider.Resolve<IClosePositionAction>().ExecuteGuarded(Mvx.IoCProvider.Resolve<IPositionsAggregateFactory>().Create([position])).WaitAsync(TimeSpan.FromSeconds(20));
             await ClosePositionTests.Until(async () => (await Mvx.IoCProvider.Resolve<ITradesHistoryPool>().GetTradeHistory()).Count == 2);
             var screen = (PositionsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PositionsViewModel));
