@@ -48,6 +48,7 @@ namespace FenvaRex.Mobile.Core.Actions.Login
         private readonly IFirstTimeSetUpOrchestrator _firstTimeSetUpOrchestrator;
         private readonly IAppDataBackgroundInitializer _appDataBackgroundInitializer;
         private readonly IStreamingClientsHolder _streamingClientsHolder;
+        private readonly SOLRIRO.FenvaRex.Services.Dralelia.Interfaces.IStreamingClient _streamingClient;
         private readonly IDebugAnalyticsService _debugAnalyticsService;
         private readonly IConfigService _configService;
         private readonly IMockApiAndLsService _mockApiAndLsService;
@@ -80,7 +81,8 @@ namespace FenvaRex.Mobile.Core.Actions.Login
                 IMockApiAndLsService mockApiAndLsService,
                 IStartupInitializationService startupInitializationService,
                 IUserGuidStorage userGuidStorage,
-                IFullScreenActionsService fullScreenActionsService)
+                IFullScreenActionsService fullScreenActionsService,
+                SOLRIRO.FenvaRex.Services.Dralelia.Interfaces.IStreamingClient streamingClient)
         {
             _messenger = messenger;
             _userRepository = userRepository;
@@ -104,6 +106,7 @@ namespace FenvaRex.Mobile.Core.Actions.Login
             _startupInitializationService = startupInitializationService;
             _userGuidStorage = userGuidStorage;
             _fullScreenActionsService = fullScreenActionsService;
+            _streamingClient = streamingClient;
         }
 
         #endregion Constructor
@@ -203,6 +206,9 @@ namespace FenvaRex.Mobile.Core.Actions.Login
                 if (UserIsAuthenticated)
                 {
                     InitializeDralelia();
+                    // As on an account switch: the tables kept from the user before (a log-out only suspends the connection) are dropped,
+                    // and their subscribers subscribe again, for this user's client account.
+                    await _streamingClient.RemoveAllSubscriptions();
 
                     TrackSuccessfulLogin();
 

@@ -71,7 +71,8 @@ public class OrdersV2UpdatesTests
         }
     }
 
-    /// <summary>The V2 orders' stream follows the user: after ann's log-out, cara's cancelled order is told to her.</summary>
+    /// <summary>The V2 orders' stream follows the user: after ann's log-out, cara's cancelled order is told to her; her header is her own
+    /// (ann's open trade, whose P&amp;L moves ann's header, no longer moves it).</summary>
     [Fact]
     public async Task AfterALogOutTheNextUsersOrdersAreStreamed()
     {
@@ -81,6 +82,10 @@ public class OrdersV2UpdatesTests
             var view = await CashEquityTradeV2Tests.LogInAsync(url, "ann", "ann-pass-1");
             var orders = Mvx.IoCProvider.Resolve<FenvaRex.Domain.Processors.Interfaces.IOrdersV2DraleliaUpdatesListenerProcessor>();
             await Until(() => orders.ShouldReactOnUpdates);
+            var ann = state.FindUser("ann");
+            state.PlaceOrder(ann, ann.TradingAccounts[0].TradingAccountId, state.Prices.First().Market.Id, true, OrderV2Type.Market, 1, null, null, Guid.NewGuid());
+            var header = ((FenvaRex.Mobile.Core.ViewModels.ShellViewModel)view.Current).ClientFinancialOverviewHeaderPO;
+            await Until(() => header.FirstValue is not ("" or "0.0 GBP"));
             await Mvx.IoCProvider.Resolve<FenvaRex.Mobile.Core.Actions.Logout.Interfaces.ILogOutAction>().ExecuteGuarded(FenvaRex.Mobile.Core.Enums.LogOutMode.None);
             view.Run(new StringReader("run GoToLoginCommand\nset Username cara\nset Password cara-pass-1\nrun LogInCommand"));
             await Until(() => view.Current is FenvaRex.Mobile.Core.ViewModels.ShellViewModel);
@@ -97,6 +102,10 @@ public class OrdersV2UpdatesTests
             }
             Assert.NotEqual(0, notices);
             token.Dispose();
+            // Issue item 2: the client margin is cara's (ann's table was reused, her P&L shown as cara's).
+            var seen = new HashSet<string>();
+            for (var i = 0; i < 60; i++) { seen.Add(((FenvaRex.Mobile.Core.ViewModels.ShellViewModel)view.Current).ClientFinancialOverviewHeaderPO.FirstValue); await Task.Delay(50); }
+            Assert.Equal(["0.0 GBP"], seen);
         }
         finally
         {
