@@ -12,13 +12,16 @@ namespace FenvaRex.Host
     /// The streaming client the subscription managers hold: always the holder's current G2 client. The holder
     /// replaces its clients when the log-in changes the credentials, after the managers were built, and the log-in
     /// connects only the new one. The tables the managers opened, and their handlers of cleaned subscriptions, move
-    /// to the new client when it replaces the one they were opened on.
+    /// to the new client when it replaces the one they were opened on; another user's tables do not (his log-in or switch
+    /// has the managers subscribe again for the new user's account).
     /// </summary>
     public class HostStreamingClient : IStreamingClient
     {
         private readonly IStreamingClientsHolder _holder;
+        private readonly SOLRIRO.FenvaRex.Common.ICredentialsHolder _credentialsHolder;
         private readonly List<ILsTableSubscriptionData> _tables = new();
         private IStreamingClient _last;
+        private string _lastUsername;
         private EventHandler _subscriptionsCleaned;
 
         /// <summary>
@@ -28,6 +31,7 @@ namespace FenvaRex.Host
         public HostStreamingClient(IStreamingClientsHolder holder, SOLRIRO.FenvaRex.Common.ICredentialsHolder credentialsHolder)
         {
             _holder = holder;
+            _credentialsHolder = credentialsHolder;
             credentialsHolder.CredentialsChanged += (_, _) => _ = Current;
         }
 
@@ -42,9 +46,13 @@ namespace FenvaRex.Host
                     {
                         _last.SubscriptionsCleaned -= _subscriptionsCleaned;
                         current.SubscriptionsCleaned += _subscriptionsCleaned;
-                        _tables.ForEach(table => current.AddSubscription(table));
+                        if (_credentialsHolder.CurrentUsername == _lastUsername)
+                            _tables.ForEach(table => current.AddSubscription(table));
+                        else
+                            _tables.Clear();
                     }
                     _last = current;
+                    _lastUsername = _credentialsHolder.CurrentUsername;
                 }
                 return current;
             }
