@@ -607,7 +607,7 @@ public class AccountTests
                 new SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.Request.NewTradeOrderRequestDTO { MarketId = 400516270, Direction = "buy", Quantity = 1, TradingAccountId = 7001031 });
             for (var i = 0; i < 100 && !(await positions.GetOpenPositions()).Any(); i++) await Task.Delay(50);
             Assert.Equal(("Gold", 700103), ((await positions.GetOpenPositions()).Single().Market.Name, state.Positions(state.FindUser("tess")).Single().ClientAccountId));
-            // Job 12: an order from the ticket on her account is hers: it is confirmed, and its results, the portfolio's orders, list it.
+            // An order from the ticket on her account is hers: it is confirmed, and its results, the portfolio's orders, list it.
             var ticket = await MobileCore.ViewModels.TradeTicketTests.OpenTicketFromMarketRowAsync();
             ticket.TransactionGeneralType = TransactionGeneralType.Order;
             ticket.OrderPrice = Math.Round(state.Prices.Single(p => p.Market.Id == ticket.Market.Id).Bid / 2);
