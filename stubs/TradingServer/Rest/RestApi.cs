@@ -466,7 +466,7 @@ public static class RestApi
         api.MapPost("/tradingapi/order/simulate/newtradeorder", async (HttpContext c) =>
         {
             var trade = await Body<NewTradeOrderRequestDTO>(c.Request);
-            var user = U(c);
+            var user = state.AccountUser(U(c), trade.TradingAccountId);
             var account = state.Account(user, trade.TradingAccountId);
             var m = state.Margin(user, account.TradingAccountId);
             var price = state.Price(trade.MarketId);
