@@ -436,9 +436,10 @@ public static class RestApi
             return TradeReply(() =>
             {
                 var transactionId = Guid.NewGuid();
-                state.SetPositionOrder(U(c), update.OrderId, OrderV2Type.Stop, update.IfDone?.FirstOrDefault()?.Stop?.TriggerPrice, transactionId);
-                state.SetPositionOrder(U(c), update.OrderId, OrderV2Type.Limit, update.IfDone?.FirstOrDefault()?.Limit?.TriggerPrice, transactionId);
-                return state.Orders(U(c)).First(o => o.OrderId == update.OrderId);
+                var user = state.AccountUser(U(c), update.TradingAccountId);
+                state.SetPositionOrder(user, update.OrderId, OrderV2Type.Stop, update.IfDone?.FirstOrDefault()?.Stop?.TriggerPrice, transactionId);
+                state.SetPositionOrder(user, update.OrderId, OrderV2Type.Limit, update.IfDone?.FirstOrDefault()?.Limit?.TriggerPrice, transactionId);
+                return state.Orders(user).First(o => o.OrderId == update.OrderId);
             });
         });
         api.MapPost("/tradingapi/order/newstoplimitorder", async (HttpContext c) =>
