@@ -457,12 +457,12 @@ public static class RestApi
         api.MapPost("/tradingapi/order/updatestoplimitorder", async (HttpContext c) =>
         {
             var order = await Body<UpdateStopLimitOrderRequestDTO>(c.Request);
-            return TradeReply(() => state.AmendOrder(U(c), order.OrderId, order.TriggerPrice, order.Quantity, Guid.NewGuid()));
+            return TradeReply(() => state.AmendOrder(state.AccountUser(U(c), order.TradingAccountId), order.OrderId, order.TriggerPrice, order.Quantity, Guid.NewGuid()));
         });
         api.MapPost("/tradingapi/order/cancel", async (HttpContext c) =>
         {
             var cancel = await Body<CancelOrderRequestDTO>(c.Request);
-            return TradeReply(() => state.CancelOrder(U(c), cancel.OrderId, Guid.NewGuid()));
+            return TradeReply(() => state.CancelOrder(state.AccountUser(U(c), cancel.TradingAccountId), cancel.OrderId, Guid.NewGuid()));
         });
         api.MapPost("/tradingapi/order/simulate/newtradeorder", async (HttpContext c) =>
         {
