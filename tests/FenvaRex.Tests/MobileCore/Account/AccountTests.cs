@@ -29,6 +29,9 @@ using FenvaRex.Mobile.Core.ViewModels.AppSettings;
 using FenvaRex.Mobile.Core.ViewModels.Menu;
 using FenvaRex.Mobile.Core.ViewModels.LogIn;
 using FenvaRex.Mobile.Core.ViewModels.Portfolio;
+using FenvaRex.Mobile.Core.ViewModels.Orders;
+using FenvaRex.Mobile.Core.PresentationObjects;
+using FenvaRex.Mobile.Core.PresentationObjects.Abstraction;
 using FenvaRex.Tests.Streaming;
 using Microsoft.AspNetCore.Builder;
 using MvvmCross.Navigation;
@@ -622,6 +625,50 @@ public class AccountTests
             for (var i = 0; i < 100 && !orders.OpenItems.Any(); i++) await Task.Delay(50);
             var row = Assert.Single(orders.OpenItems);
             Assert.Equal(confirmation.TransactionResult.OrderId, Assert.IsType<FenvaRex.Mobile.Core.PresentationObjects.OrderPO>(row).Order.OrderId);
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>Issue 66: on tess's linked account what ann does is tess's: the ticket's margin preview is in tess's currency, a stop set in
+    /// her position's details is kept on her position, and her order's edit and cancel from its details are her order's on the server.</summary>
+    [Fact]
+    public async Task OnTheLinkedAccountThePreviewTheStopAndTheOrdersEditAndCancelAreThatAccounts()
+    {
+        var (server, view, state) = await LogInAnnAsync();
+        try
+        {
+            var (tess, price) = (state.FindUser("tess"), state.Prices.Single(p => p.Market.Name == "Gold"));
+            var position = state.PlaceOrder(tess, 7001031, price.Market.Id, true, OrderV2Type.Market, 1, null, null, Guid.NewGuid());
+            var order = state.PlaceOrder(tess, 7001031, price.Market.Id, true, OrderV2Type.Limit, 1, Math.Round(price.Bid / 2), null, Guid.NewGuid());
+            var switching = ((MenuViewModel)Mvx.IoCProvider.IoCConstruct(typeof(MenuViewModel))).OpenAccountListCommand.ExecuteAsync();
+            var accounts = Assert.IsType<LinkedAccountsViewModel>(view.Current);
+            accounts.SelectedLinkedAccount = accounts.LinkedAccounts.Single(a => a.TradingAccountId == 7001031);
+            await switching;
+            var ticket = await MobileCore.ViewModels.TradeTicketTests.OpenTicketFromMarketRowAsync();
+            await ticket.SimulateCommand.ExecuteAsync();
+            Assert.Equal("EUR", ticket.RequiredMargin?.Currency.ISO);
+
+            var details = await MobileCore.ViewModels.PositionDetailsEditTests.OpenDetailsAsync();
+            details.StopLossOption.Selected = true;
+            details.StopLossOption.PriceValue = Math.Round(price.Bid * 0.9m);
+            await ((IMvxAsyncCommand)details.UpdateOrClosePositionCommand).ExecuteAsync();
+            Assert.Equal(Math.Round(price.Bid * 0.9m), state.Orders(tess).Single(o => o.PositionId == position.OrderId && o.Type == OrderV2Type.Stop).Level);
+
+            var row = Assert.Single((await MobileCore.ViewModels.OrderDetailsAndCreateOrderTests.OpenOrdersAsync()).OpenItems);
+            await Assert.IsAssignableFrom<IMvxAsyncCommand<IPOBase>>(((OrderPO)row).EditOrderCommand).ExecuteAsync(row).WaitAsync(TimeSpan.FromSeconds(20));
+            var orderDetails = Assert.IsType<OrderDetailsViewModel>(view.Current);
+            var level = orderDetails.OrderPrice = order.Level - 50;
+            var update = orderDetails.UpdateOrderCommand.ExecuteAsync();
+            for (var i = 0; i < 100 && !update.IsCompleted; i++, await Task.Delay(50)) view.Handle("answer 2");
+            await update.WaitAsync(TimeSpan.FromSeconds(20));
+            Assert.Equal(level, state.Orders(tess).Single(o => o.OrderId == order.OrderId).Level);
+            var cancel = orderDetails.CancelOrderCommand.ExecuteAsync(orderDetails.Order);
+            for (var i = 0; i < 100 && !cancel.IsCompleted; i++, await Task.Delay(50)) view.Handle("answer 1");
+            await cancel.WaitAsync(TimeSpan.FromSeconds(20));
+            Assert.Equal(SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums.OrderStatus.Cancelled, state.Orders(tess).Single(o => o.OrderId == order.OrderId).Status);
         }
         finally
         {

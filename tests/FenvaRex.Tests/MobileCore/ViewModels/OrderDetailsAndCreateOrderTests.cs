@@ -208,7 +208,7 @@ public class OrderDetailsAndCreateOrderTests
     }
 
     /// <summary>The portfolio's orders tab shown with its rows loaded.</summary>
-    private static async Task<OrdersViewModel> OpenOrdersAsync()
+    internal static async Task<OrdersViewModel> OpenOrdersAsync()
     {
         await Mvx.IoCProvider.Resolve<IActiveOrdersPool>().GetActiveOrders().WaitAsync(TimeSpan.FromSeconds(20));
         await Mvx.IoCProvider.Resolve<INavigateToOrdersAction>().ExecuteGuarded();

@@ -99,7 +99,7 @@ public class PositionDetailsEditTests
     }
 
     /// <summary>The first position's details, opened from its row on the positions screen once it lists the rows asked for.</summary>
-    private static async Task<PositionDetailsViewModel> OpenDetailsAsync(int rows = 1)
+    internal static async Task<PositionDetailsViewModel> OpenDetailsAsync(int rows = 1)
     {
         var positions = (PositionsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PositionsViewModel));
         await positions.Initialize();
