@@ -452,7 +452,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 
 		/// <summary>
 		/// Simulates the trade on the server and shows the margin it needs; "-" when it cannot be
-		/// simulated, none with no size. A refusal of the values placed before is no error of those simulated.
+		/// simulated, none with no size. A refusal of the values placed before is no error of those simulated;
+		/// one given while it runs stays.
 		/// </summary>
 		private async Task SimulateAsync()
 		{
@@ -466,7 +467,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 			if (Market == null || !Quantity.HasValue)
 				return;
 
-			var (market, direction, quantity) = (Market, Direction, Quantity);
+			var (market, direction, quantity, errors) = (Market, Direction, Quantity, Errors);
 			var request = _tradeRequestFactory.Create(market, direction, quantity.Value, PositionMethod, null, null, null, false);
 			var response = await _orderSimulationService.SimulateTrade(request);
 			// A simulation of values changed meanwhile is stale: the simulation of the new ones follows.
@@ -477,7 +478,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 
 			MarginRequiredFormatted = _simulation?.MarginRequired.FormattedWithCurrency ?? ValueWhenSimulationFails;
 			IsUpToDate = true;
-			Errors = new List<ValidationFailure>();
+			if (Errors == errors)
+				Errors = new List<ValidationFailure>();
 			RaisePropertyChanged(nameof(RequiredMargin));
 			RaisePropertyChanged(nameof(AreExclamationMarksShown));
 		}
