@@ -579,8 +579,8 @@ public class AccountTests
         }
     }
 
-    /// <summary>Issue 54.2: after ann's switch to tess's linked account (no position) the client margin is tess's: ann's open trade no
-    /// longer moves the shell's header (ann's tables were reopened on the new connection and kept streaming her P&amp;L).</summary>
+    /// <summary>Issue 54.2: after ann's switch to tess's linked account (no position) the client margin is tess's: ann's open trade does
+    /// not move the shell's header.</summary>
     [Fact]
     public async Task AfterASwitchToTheLinkedAccountTheHeaderNoLongerMovesWithTheFirstAccountsTrade()
     {

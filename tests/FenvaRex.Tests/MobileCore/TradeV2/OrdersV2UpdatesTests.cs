@@ -102,7 +102,7 @@ public class OrdersV2UpdatesTests
             }
             Assert.NotEqual(0, notices);
             token.Dispose();
-            // The client margin is cara's (ann's table was reused, her P&L shown as cara's).
+            // The client margin is cara's, not the user's before her.
             var seen = new HashSet<string>();
             for (var i = 0; i < 60; i++) { seen.Add(((FenvaRex.Mobile.Core.ViewModels.ShellViewModel)view.Current).ClientFinancialOverviewHeaderPO.FirstValue); await Task.Delay(50); }
             Assert.Equal(["0.0 GBP"], seen);
