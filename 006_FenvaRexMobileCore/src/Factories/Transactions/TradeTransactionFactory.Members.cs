@@ -81,10 +81,10 @@ namespace FenvaRex.Mobile.Core.Factories.Transactions
             isHedgeSelected ? PositionMethod.LongAndShort : PositionMethod.LongOrShortOnly;
 
         private ILimitRequest CreateLimitRequest(ITakeProfitSelectableTransactionOption option) =>
-            option == null ? null : _stopLimitTransactionFactory.CreateLimitRequest(option);
+            option?.IsSelected == true ? _stopLimitTransactionFactory.CreateLimitRequest(option) : null;
 
         private IStopRequest CreateStopRequest(IStopLossSelectableTransactionOption option) =>
-            option == null ? null : _stopLimitTransactionFactory.CreateStopRequest(option);
+            option?.IsSelected == true ? _stopLimitTransactionFactory.CreateStopRequest(option) : null;
 
         private IStopRequest CreateKnockoutRequest(IKnockoutTransactionOption option) =>
             option == null ? null : _stopLimitTransactionFactory.CreateStopRequest(option);
