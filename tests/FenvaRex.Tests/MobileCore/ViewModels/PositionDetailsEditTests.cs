@@ -55,6 +55,35 @@ public class PositionDetailsEditTests
         }
     }
 
+    /// <summary>A take profit unticked on a position's details is cancelled on the server and not sent again; its stop stays as it was.</summary>
+    [Fact]
+    public async Task ATakeProfitUntickedOnAPositionsDetailsIsRemovedOnTheServer()
+    {
+        var (app, state, position) = await MarketPricesAndCloseTests.StartWithAPositionAsync();
+        try
+        {
+            var details = await OpenDetailsAsync();
+            var places = position.Market.PriceDecimalPlaces ?? 2;
+            details.StopLossOption.Selected = details.TakeProfitOption.Selected = true;
+            details.StopLossOption.PriceValue = Math.Round(position.OpenPrice.Value * 0.9m, places);
+            details.TakeProfitOption.PriceValue = Math.Round(position.OpenPrice.Value * 1.1m, places);
+            await ((IMvxAsyncCommand)details.UpdateOrClosePositionCommand).ExecuteAsync();
+            var ann = state.FindUser("ann");
+            List<(OrderV2Type, int, decimal?)> Working() => state.Orders(ann).Where(o => o.Status == OrderStatus.Accepted).Select(o => (o.Type, o.OrderId, o.Level)).ToList();
+            var stop = Assert.Single(Working(), o => o.Item1 == OrderV2Type.Stop);
+
+            details = await OpenDetailsAsync();
+            details.TakeProfitOption.IsSelected = false;
+            await ((IMvxAsyncCommand)details.UpdateOrClosePositionCommand).ExecuteAsync();
+
+            Assert.Equal([stop], Working());
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
     /// <summary>A stop set on the wrong side of a long position's price disables the update, and the update sends nothing.</summary>
     [Fact]
     public async Task AStopOnTheWrongSideOfAPositionIsNotSent()
