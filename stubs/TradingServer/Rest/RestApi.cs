@@ -402,24 +402,25 @@ public static class RestApi
             var request = await Body<OrderV2RequestDTO>(c.Request);
             var requestId = request?.RequestId ?? Guid.NewGuid();
             var transactionId = request?.TransactionId ?? requestId;
+            var user = state.AccountUser(U(c), request?.TradingAccountId);
             return Try(() =>
             {
                 // A simulated order is only costed, never placed.
                 foreach (var item in request?.Simulation == true ? request.OrderRequests ?? [] : [])
-                    state.SimulateOrder(U(c), item.MarketId ?? request.MarketId, item.OrderDirectionId != OrderDirectionType.Sell, item.OrderTypeId ?? OrderV2Type.Market,
+                    state.SimulateOrder(user, item.MarketId ?? request.MarketId, item.OrderDirectionId != OrderDirectionType.Sell, item.OrderTypeId ?? OrderV2Type.Market,
                         item.Quantity ?? 0, item.Level, transactionId);
                 foreach (var item in request?.Simulation == true ? [] : request?.OrderRequests ?? [])
                 {
                     var type = request.RequestTypeId ?? ExecutionVenueRequestType.PlaceOrder;
                     var tradingAccountId = item.TradingAccountId ?? request.TradingAccountId;
-                    if (type == ExecutionVenueRequestType.CancelOrder) state.CancelOrder(U(c), (int)(item.OrderId ?? 0), transactionId);
-                    else if (type == ExecutionVenueRequestType.AmendOrder) state.AmendOrder(U(c), (int)(item.OrderId ?? 0), item.Level, item.Quantity, transactionId);
+                    if (type == ExecutionVenueRequestType.CancelOrder) state.CancelOrder(user, (int)(item.OrderId ?? 0), transactionId);
+                    else if (type == ExecutionVenueRequestType.AmendOrder) state.AmendOrder(user, (int)(item.OrderId ?? 0), item.Level, item.Quantity, transactionId);
                     else if (type != ExecutionVenueRequestType.PlaceOrder) throw new ArgumentException($"Request type {type} is not served.");
                     else if (item.ExecutionPolicyId == ExecutionPolicyType.RequestForQuote)
-                        state.RequestQuote(U(c), tradingAccountId, item.MarketId ?? request.MarketId, item.OrderDirectionId != OrderDirectionType.Sell, item.Quantity ?? 0, transactionId);
-                    else if (item.ExecutionPolicyId == ExecutionPolicyType.TradeAgainstQuote) state.TradeAgainstQuote(U(c), request.QuoteId ?? 0, item.Level, transactionId);
+                        state.RequestQuote(user, tradingAccountId, item.MarketId ?? request.MarketId, item.OrderDirectionId != OrderDirectionType.Sell, item.Quantity ?? 0, transactionId);
+                    else if (item.ExecutionPolicyId == ExecutionPolicyType.TradeAgainstQuote) state.TradeAgainstQuote(user, request.QuoteId ?? 0, item.Level, transactionId);
                     else
-                        state.PlaceOrder(U(c), tradingAccountId, item.MarketId ?? request.MarketId, item.OrderDirectionId != OrderDirectionType.Sell, item.OrderTypeId ?? OrderV2Type.Market,
+                        state.PlaceOrder(user, tradingAccountId, item.MarketId ?? request.MarketId, item.OrderDirectionId != OrderDirectionType.Sell, item.OrderTypeId ?? OrderV2Type.Market,
                             item.Quantity ?? 0, item.Level, item.PositionId, transactionId);
                 }
                 return Json(new ApiPlaceOrderResponseDTO { RequestId = requestId, Status = PlaceOrderStatus.Success });
