@@ -676,6 +676,38 @@ public class AccountTests
         }
     }
 
+    /// <summary>Issue 69.3: on tess's linked account her Gold position's close page gets its quote and closes 1 of her 2 on her account;
+    /// ann's own Gold position is untouched.</summary>
+    [Fact]
+    public async Task OnTheLinkedAccountTheClosePageClosesThatAccountsPosition()
+    {
+        var (server, view, state) = await LogInAnnAsync();
+        try
+        {
+            var (ann, tess, gold) = (state.FindUser("ann"), state.FindUser("tess"), state.Prices.Single(p => p.Market.Name == "Gold").Market.Id);
+            state.PlaceOrder(ann, 7001011, gold, true, OrderV2Type.Market, 1, null, null, Guid.NewGuid());
+            state.PlaceOrder(tess, 7001031, gold, true, OrderV2Type.Market, 2, null, null, Guid.NewGuid());
+            var switching = ((MenuViewModel)Mvx.IoCProvider.IoCConstruct(typeof(MenuViewModel))).OpenAccountListCommand.ExecuteAsync();
+            var accounts = Assert.IsType<LinkedAccountsViewModel>(view.Current);
+            accounts.SelectedLinkedAccount = accounts.LinkedAccounts.Single(a => a.TradingAccountId == 7001031);
+            await switching;
+
+            var page = await MobileCore.ViewModels.ClosePositionTests.OpenTheClosePageFromItsRowAsync();
+            await MobileCore.ViewModels.ClosePositionTests.Until(() => Task.FromResult(page.Quote != null && page.QuoteCurrentStatus == QuoteStatus.Accepted));
+            page.QuantityToClose = 1;
+            var close = (IMvxAsyncCommand)page.ClosePositionCommand;
+            await close.ExecuteAsync().WaitAsync(TimeSpan.FromSeconds(20));
+            Assert.Equal((1m, QuoteStatus.Accepted), (page.Quote.Quantity, page.QuoteCurrentStatus));
+            await close.ExecuteAsync().WaitAsync(TimeSpan.FromSeconds(20));
+            await MobileCore.ViewModels.ClosePositionTests.Until(() => Task.FromResult(state.Positions(tess).SingleOrDefault()?.Quantity == 1));
+            Assert.Equal(1m, state.Positions(ann).Single().Quantity);
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
     /// <summary>Through the host's container: a settings toggle is saved as the client's preference on the server, then set on the device.</summary>
     [Fact]
     public async Task SwitchingASettingOnSavesItsPreferenceThenTheSetting()

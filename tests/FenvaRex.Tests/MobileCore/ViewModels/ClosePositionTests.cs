@@ -118,7 +118,7 @@ public class ClosePositionTests
 
     /// <summary>The positions screen's single row's close, as the screen shown after it (once the account's order stream, which
     /// the app opens at log-in, is live for the page's quote).</summary>
-    private static async Task<ClosePositionViewModel> OpenTheClosePageFromItsRowAsync()
+    internal static async Task<ClosePositionViewModel> OpenTheClosePageFromItsRowAsync()
     {
         await Mvx.IoCProvider.Resolve<IGlobalLSUpdatesService>().SubscribeAccountOrdersV2Async();
         await Task.Delay(1000);
