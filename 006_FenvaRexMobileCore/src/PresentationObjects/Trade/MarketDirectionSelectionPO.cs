@@ -243,6 +243,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Trade
             set
             {
                 _direction = value;
+                OnPropertyChanged(nameof(Direction));
                 NotifyPropertyChanged(nameof(BuyLabelText));
                 NotifyPropertyChanged(nameof(SellLabelText));
                 OnPropertyChanged(nameof(BuyLabelState));

@@ -2,6 +2,7 @@ using System.ComponentModel;
 using System.Threading.Tasks;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Mobile.Core.NavigationParams.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Trade.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.Strategies.TradeTicket.Base;
 using FenvaRex.Mobile.Core.Strategies.TradeTicket.TradeTicketCryptoCore;
@@ -34,6 +35,7 @@ namespace FenvaRex.Mobile.Core.Strategies.TradeTicket
             // The order types' selection (the ticket's tab) is relayed by the base; the V2 ticket has no margin, limit
             // options, settings or visibility helpers of the classic ticket: the order's total is its exposure.
             AmountPO.OrderSummaryPO.PropertyChanged += MarginOnPropertyChanged;
+            AmountPO.PropertyChanged += AmountPOOnPropertyChanged;
 
             UpdateTradeableFunds();
 
@@ -48,6 +50,7 @@ namespace FenvaRex.Mobile.Core.Strategies.TradeTicket
             }
 
             AmountPO.OrderSummaryPO.PropertyChanged -= MarginOnPropertyChanged;
+            AmountPO.PropertyChanged -= AmountPOOnPropertyChanged;
 
             base.OnDetachEvents();
         }
@@ -85,6 +88,19 @@ namespace FenvaRex.Mobile.Core.Strategies.TradeTicket
         }
 
         /// <summary>
+        /// A new side prices the crypto order's summary on that side (the offer to buy, the bid to sell).
+        /// </summary>
+        protected override void MarketDirectionSelectionPOOnPropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            base.MarketDirectionSelectionPOOnPropertyChanged(sender, e);
+
+            if (e.PropertyName == nameof(IMarketDirectionSelectionPO.Direction))
+            {
+                AmountPO?.CalculateOrderSummary();
+            }
+        }
+
+        /// <summary>
         /// A given quantity is applied and also saved for the current order type (the V2 ticket's tab). Example: 0.5
         /// on the market order is saved, so returning to it restores 0.5.
         /// </summary>
@@ -107,6 +123,14 @@ namespace FenvaRex.Mobile.Core.Strategies.TradeTicket
             {
                 // Without a quantity the crypto order takes its available quantity.
                 AmountPO.UpdateQuantity();
+            }
+        }
+
+        private void AmountPOOnPropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            if (e.PropertyName == nameof(ITradeTicketCryptoMarketOrderPO.Quantity))
+            {
+                AmountPO.CalculateOrderSummary();
             }
         }
 
