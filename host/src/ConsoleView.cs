@@ -211,7 +211,12 @@ namespace FenvaRex.Host
                 _output.WriteLine($"  {name}: {Line(part)}");
                 // Its own parts (the news list's open article) are shown under it.
                 foreach (var (innerName, inner) in PresentationObjects(part).Where(po => !IsShown(po.Part.GetType())))
+                {
                     _output.WriteLine($"    {name}.{innerName}: {Line(inner)}");
+                    // And theirs (the V2 ticket's selected order type's OrderSummaryPO).
+                    foreach (var (deepName, deep) in PresentationObjects(inner).Where(po => !IsShown(po.Part.GetType()) && po.Part != part))
+                        _output.WriteLine($"      {name}.{innerName}.{deepName}: {Line(deep)}");
+                }
                 PrintLists(part, "    ", shown, ref row);
             }
             if (viewModel is ShellViewModel shell)
