@@ -20,6 +20,7 @@ namespace FenvaRex.Domain.Adapter.Maps
     public class TradeRequestMap : TransactionRequestMapBase
     {
         readonly IDMAOrdersIDService _dmaOrdersIdService;
+        readonly ITradingAccountsService _tradingAccountsService;
 
         /// <summary>
         /// Protected and get-only, so subclasses such as UpdateTradeRequestMap can read the
@@ -37,17 +38,18 @@ namespace FenvaRex.Domain.Adapter.Maps
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public TradeRequestMap(IMapper mapper, IUserRepository userRepository,
-            IDMAOrdersIDService dmaOrdersIdService, IPriceWithQuoteCalculator priceWithQuoteCalculator)
+            IDMAOrdersIDService dmaOrdersIdService, IPriceWithQuoteCalculator priceWithQuoteCalculator, ITradingAccountsService tradingAccountsService)
             : base(mapper, userRepository)
         {
             _dmaOrdersIdService = dmaOrdersIdService;
             PriceWithQuoteCalculator = priceWithQuoteCalculator;
+            _tradingAccountsService = tradingAccountsService;
         }
 
         /// <summary>
-        /// A trade goes out for the user's current trading account at the market's prices adjusted by
-        /// its quote, its stop (or, with none, its knockout: a stop at the knockout level) and limit as the one if-done
-        /// entry (none when it has neither). A stop/limit order goes out for that account too.
+        /// A trade goes out for the trading account of its market's kind in the selected client account (as its close and its
+        /// orders' cancel are) at the market's prices adjusted by its quote, its stop (or, with none, its knockout: a stop at the
+        /// knockout level) and limit as the one if-done entry (none when it has neither). A stop/limit order goes out for that account too.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Register()
@@ -55,12 +57,12 @@ namespace FenvaRex.Domain.Adapter.Maps
             Mapper.Config.NewConfig<ITradeRequest, NewTradeOrderRequestDTO>()
                 .MapWith(src => Fill(src, new NewTradeOrderRequestDTO()));
             Mapper.Config.NewConfig<IOrderRequest, NewStopLimitOrderRequestDTO>()
-                .Map(dest => dest.TradingAccountId, src => UserRepository.GetUser().CurrentTradingAccount.TradingAccountId);
+                .Map(dest => dest.TradingAccountId, src => _tradingAccountsService.GetTradingAccountIdFor(src.Market.MarketSettingsType));
         }
 
         protected T Fill<T>(ITradeRequest src, T dest) where T : NewTradeOrderRequestDTO
         {
-            var tradingAccountId = UserRepository.GetUser().CurrentTradingAccount.TradingAccountId;
+            var tradingAccountId = _tradingAccountsService.GetTradingAccountIdFor(src.Market.MarketSettingsType);
             dest.MarketId = src.Market.Id;
             dest.Direction = src.Direction.ToString().ToLowerInvariant();
             dest.Quantity = src.Quantity;

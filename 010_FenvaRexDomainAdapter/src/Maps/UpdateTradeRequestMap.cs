@@ -9,14 +9,14 @@ using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.Request;
 namespace FenvaRex.Domain.Adapter.Maps
 {
     /// <summary>
-    /// Takes the same four dependencies as TradeRequestMap and passes all of them to it unchanged.
+    /// Takes the same five dependencies as TradeRequestMap and passes all of them to it unchanged.
     /// </summary>
     public class UpdateTradeRequestMap : TradeRequestMap
     {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public UpdateTradeRequestMap(IMapper mapper, IUserRepository userRepository,
-            IDMAOrdersIDService dmaOrdersIdService, IPriceWithQuoteCalculator priceWithQuoteCalculator)
-            : base(mapper, userRepository, dmaOrdersIdService, priceWithQuoteCalculator)
+            IDMAOrdersIDService dmaOrdersIdService, IPriceWithQuoteCalculator priceWithQuoteCalculator, ITradingAccountsService tradingAccountsService)
+            : base(mapper, userRepository, dmaOrdersIdService, priceWithQuoteCalculator, tradingAccountsService)
         {
         }
 

@@ -24,13 +24,11 @@ public class MapsTests
     [Fact]
     public void TradeRequestGoesOutWithItsStopAndLimitAsTheIfDoneAtQuoteAdjustedPrices()
     {
-        var account = Fake<IAccountInformation>.Of((m, a) => m.Name == "get_TradingAccountId" ? 7001011 : null);
-        var user = Fake<IUser>.Of((m, a) => m.Name == "get_CurrentTradingAccount" ? account : null);
-        var users = Fake<IUserRepository>.Of((m, a) => m.Name == "GetUser" ? user : null);
+        var accounts = Fake<FenvaRex.Domain.Services.Interfaces.ITradingAccountsService>.Of((m, a) => m.Name == "GetTradingAccountIdFor" ? 7001011 : null);
         var market = Fake<IMarket>.Of((m, a) => m.Name switch { "get_Id" => 42, "get_MarketPrice" => new MarketPrice(42, 1.2m, 1.1m, 4, null, null, null, null), _ => null });
         var mapper = new Mapper(new TypeAdapterConfig());
-        new TradeRequestMap(mapper, users, null, new PriceWithQuoteCalculator()).Register();
-        new UpdateTradeRequestMap(mapper, users, null, new PriceWithQuoteCalculator()).Register();
+        new TradeRequestMap(mapper, null, null, new PriceWithQuoteCalculator(), accounts).Register();
+        new UpdateTradeRequestMap(mapper, null, null, new PriceWithQuoteCalculator(), accounts).Register();
         var requests = new StopLimitRequestFactory();
         var stop = requests.Create<IStopRequest>(Direction.Sell, OrderApplicability.GoodTillCancelled, null, false, 3, 1.0m);
         var limit = requests.Create<ILimitRequest>(Direction.Sell, OrderApplicability.GoodTillCancelled, null, false, 3, 1.5m);

@@ -103,13 +103,12 @@ namespace FenvaRex.Mobile.Core.Actions.Positions
             var quantity = _positionsAggregate.Quantity.Value;
             // Closing takes the direction opposite to the held positions.
             var direction = _positionsAggregate.CloseOrderDirection;
-            var tradingAccountId = _tradingAccountsService.GetTradingAccountIdFor(_positionsAggregate.Market.MarketSettingsType);
             var tradeOrders = new List<ITradeOrder>();
 
-            // A close that fails below is passed to the awaiting task; the trading-account lookup
-            // above stands outside the try.
+            // A close that fails below (no trading account of the market's kind among them) is passed to the awaiting task.
             try
             {
+                var tradingAccountId = _tradingAccountsService.GetTradingAccountIdFor(_positionsAggregate.Market.MarketSettingsType);
                 await ClosePositionTaskAsync(_positionsAggregate, positionsIds, quantity, direction, tradingAccountId, tradeOrders, e);
 
                 _tcs.SetResult(tradeOrders);

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
+using FenvaRex.Domain.Adapter.Exceptions;
 using FenvaRex.Domain.Calculators.Interfaces;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Factories.Interfaces;
@@ -453,9 +454,10 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		/// <summary>
 		/// Simulates the trade on the server and shows the margin it needs; "-" when it cannot be
 		/// simulated, none with no size. A refusal of the values placed before is no error of those simulated;
-		/// one given while it runs stays.
+		/// one given while it runs stays. A market whose kind no trading account of the client account trades is
+		/// refused (false): its reason is the ticket's error.
 		/// </summary>
-		private async Task SimulateAsync()
+		private async Task<bool> SimulateAsync()
 		{
 			await _marketLoaded;
 			if (Market != null && !Quantity.HasValue)
@@ -465,14 +467,24 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 				RaisePropertyChanged(nameof(RequiredMargin));
 			}
 			if (Market == null || !Quantity.HasValue)
-				return;
+				return true;
 
 			var (market, direction, quantity, errors) = (Market, Direction, Quantity, Errors);
 			var request = _tradeRequestFactory.Create(market, direction, quantity.Value, PositionMethod, null, null, null, false);
-			var response = await _orderSimulationService.SimulateTrade(request);
+			ISimulateTradeOrderResponse response;
+			try
+			{
+				response = await _orderSimulationService.SimulateTrade(request);
+			}
+			catch (CriticalException refusal)
+			{
+				MarginRequiredFormatted = ValueWhenSimulationFails;
+				Errors = new List<ValidationFailure> { new ValidationFailure(nameof(TransactionResponse), refusal.Message) };
+				return false;
+			}
 			// A simulation of values changed meanwhile is stale: the simulation of the new ones follows.
 			if ((market, direction, quantity) != (Market, Direction, Quantity))
-				return;
+				return true;
 
 			_simulation = response == null ? null : _tradeSimulationCalculator.Calculate(quantity, direction, market, response);
 
@@ -482,6 +494,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 				Errors = new List<ValidationFailure>();
 			RaisePropertyChanged(nameof(RequiredMargin));
 			RaisePropertyChanged(nameof(AreExclamationMarksShown));
+			return true;
 		}
 
 		/// <summary>
@@ -508,8 +521,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 			}
 
 			// The warnings the next step follows are those of the values placed.
-			if (!IsUpToDate)
-				await SimulateAsync();
+			if (!IsUpToDate && !await SimulateAsync())
+				return;
 
 			TransactionConfirmationPrepareParams<IPosition> placed = null;
 			var token = Messenger.Subscribe<RequestNavigation>(message =>

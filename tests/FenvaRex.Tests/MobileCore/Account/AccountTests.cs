@@ -5,6 +5,8 @@ using FenvaRex.Domain.Services.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Host;
 using FenvaRex.Mobile.Core.Actions.Logout.Interfaces;
+using FenvaRex.Domain.Factories.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Positions.Interfaces;
 using FenvaRex.Tests.Adapter;
 using Plugin.Fingerprint.Abstractions;
 using FenvaRex.Mobile.Core.Actions.LinkedAccounts.Interfaces;
@@ -701,6 +703,50 @@ public class AccountTests
             await close.ExecuteAsync().WaitAsync(TimeSpan.FromSeconds(20));
             await MobileCore.ViewModels.ClosePositionTests.Until(() => Task.FromResult(state.Positions(tess).SingleOrDefault()?.Quantity == 1));
             Assert.Equal(1m, state.Positions(ann).Single().Quantity);
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>Issue 69.2: a trade goes out for the trading account of its market's kind, as its close does: ann's Germany 40 (a spread-bet
+    /// market) from the ticket is on her spread-bet account and the positions' close-all closes it; on tess's account (CFD only) a Germany 40
+    /// ticket is refused with the reason, nothing placed, and a close-all of her Germany 40 position (placed elsewhere) leaves it, the app going on.</summary>
+    [Fact]
+    public async Task ATradeGoesOutForTheAccountOfItsMarketsKindAndOneWithNoneIsRefused()
+    {
+        var (server, view, state) = await LogInAnnAsync();
+        try
+        {
+            var (ann, tess) = (state.FindUser("ann"), state.FindUser("tess"));
+            var held = state.PlaceOrder(tess, 7001031, 400494226, true, OrderV2Type.Market, 1, null, null, Guid.NewGuid());
+            // The close-all closes each market's positions at its next price through the close-position action.
+            async Task CloseAllAsync()
+            {
+                var positions = (PositionsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PositionsViewModel));
+                await positions.Initialize();
+                for (var i = 0; i < 100 && !positions.OpenItems.Any(); i++) await Task.Delay(50);
+                var aggregate = Mvx.IoCProvider.Resolve<IPositionsAggregateFactory>().Create(positions.OpenItems.Cast<FenvaRex.Mobile.Core.PresentationObjects.Positions.PositionPO>().Select(row => row.Position).ToList());
+                await Mvx.IoCProvider.Resolve<IClosePositionAction>().ExecuteGuarded(aggregate).WaitAsync(TimeSpan.FromSeconds(20));
+            }
+
+            var ticket = await MobileCore.ViewModels.TradeTicketTests.OpenTicketFromMarketRowAsync("Germany 40");
+            ticket.Quantity = 1;
+            await ticket.PlaceTransactionCommand.ExecuteAsync();
+            Assert.Equal(7001012, Assert.Single(state.Positions(ann)).TradingAccountId);
+            await Mvx.IoCProvider.Resolve<IMvxNavigationService>().Close(ticket);
+
+            var switching = ((MenuViewModel)Mvx.IoCProvider.IoCConstruct(typeof(MenuViewModel))).OpenAccountListCommand.ExecuteAsync();
+            var accounts = Assert.IsType<LinkedAccountsViewModel>(view.Current);
+            accounts.SelectedLinkedAccount = accounts.LinkedAccounts.Single(a => a.TradingAccountId == 7001031);
+            await switching;
+            ticket = await MobileCore.ViewModels.TradeTicketTests.OpenTicketFromMarketRowAsync("Germany 40");
+            ticket.Quantity = 1;
+            await ticket.PlaceTransactionCommand.ExecuteAsync();
+            Assert.Equal("No appropriate trading account found for trading on SpreadBetting", Assert.Single(ticket.Errors).ErrorMessage);
+            await CloseAllAsync();
+            Assert.Equal(held.OrderId, Assert.Single(state.Positions(tess)).PositionId);
         }
         finally
         {

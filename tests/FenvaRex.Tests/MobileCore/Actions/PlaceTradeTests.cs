@@ -22,7 +22,7 @@ public partial class ActionsTests
         {
             var marketId = state.Prices.First().Market.Id;
 
-            await Mvx.IoCProvider.Resolve<IPlaceTradeAction>().ExecuteGuarded(new TradeRequestFactory().Create(F<IMarket>(("get_Id", _ => marketId)),
+            await Mvx.IoCProvider.Resolve<IPlaceTradeAction>().ExecuteGuarded(new TradeRequestFactory().Create(F<IMarket>(("get_Id", _ => marketId), ("get_MarketSettingsType", _ => MarketSettingsType.CFD)),
                 Direction.Sell, 3, PositionMethod.LongOrShortOnly, null, null, null, false));
 
             Assert.Single(state.Positions(state.FindUser("ann")), p => p.MarketId == marketId && !p.IsBuy && p.Quantity == 3);

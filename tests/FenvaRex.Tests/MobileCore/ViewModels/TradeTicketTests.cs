@@ -186,21 +186,21 @@ public class TradeTicketTests
         }
     }
 
-    /// <summary>The first row with a price on the Indices markets screen.</summary>
-    internal static async Task<IMarketPO> FirstPricedMarketRowAsync()
+    /// <summary>The first row with a price on the Indices markets screen (of the market named, if one is).</summary>
+    internal static async Task<IMarketPO> FirstPricedMarketRowAsync(string name = null)
     {
 var markets = (MarketsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(MarketsViewModel));
         markets.Prepare(new NavigationBehavior<IMarketPrepareParam>(new MarketPrepareParam(DisplayMarkets.ById, "Indices", 101)));
         markets.ViewStart();
-        for (var i = 0; i < 100 && !markets.Items.Cast<IMarketPO>().Any(m => m.Market.HasPrice); i++) await Task.Delay(50);
-        var row = markets.Items.Cast<IMarketPO>().First(m => m.Market.HasPrice);
+        for (var i = 0; i < 100 && !markets.Items.Cast<IMarketPO>().Any(m => m.Market.HasPrice && (name == null || m.Name == name)); i++) await Task.Delay(50);
+        var row = markets.Items.Cast<IMarketPO>().First(m => m.Market.HasPrice && (name == null || m.Name == name));
         return row;
     }
 
-    /// <summary>Picks "place trade" in the menu of the first market row that has a price.</summary>
-    internal static async Task<TradeTicketViewModel> OpenTicketFromMarketRowAsync()
+    /// <summary>Picks "place trade" in the menu of the first market row that has a price (of the market named, if one is).</summary>
+    internal static async Task<TradeTicketViewModel> OpenTicketFromMarketRowAsync(string name = null)
     {
-        var row = await FirstPricedMarketRowAsync();
+        var row = await FirstPricedMarketRowAsync(name);
 
         // The row's menu asks which of its options to take: "place trade" is the first.
         var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
