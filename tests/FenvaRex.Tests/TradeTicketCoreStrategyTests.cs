@@ -44,7 +44,8 @@ public class TradeTicketCoreStrategyTests
     }
 
     /// <summary>Cody's ticket on a crypto market (Bitcoin) takes the crypto strategy: its one order type is the crypto market
-    /// order, sized at the quantity the ticket opens with.</summary>
+    /// order, sized at the quantity the ticket opens with, and sums it up as it opens and as its quantity or side changes: 2, then 1,
+    /// bought at the offer, 1 sold at the bid, and no summary once the quantity is cleared.</summary>
     [Fact]
     public async Task TheTicketOnACryptoMarketShowsTheCryptoMarketOrder()
     {
@@ -59,26 +60,6 @@ public class TradeTicketCoreStrategyTests
 
             var order = Assert.IsType<TradeTicketCryptoMarketOrderPO>(Assert.Single(ticket.TradeTicketOrderTypesPO.CollectionItems));
             Assert.Equal((order, 2m, DisclaimerType.Crypto), (ticket.CurrentSegment, order.Quantity, ticket.TradeTicketCoreStrategyContext.DisclaimerType));
-        }
-        finally
-        {
-            await server.StopAsync();
-        }
-    }
-
-    /// <summary>Cody's Bitcoin ticket sums its crypto order up as it opens and as its quantity or side changes: 2, then 1, bought
-    /// at the offer, 1 sold at the bid, and no summary once the quantity is cleared.</summary>
-    [Fact]
-    public async Task TheCryptoTicketsSummaryIsTheOrdersValueAtItsSidesPriceAsItOpensAndAsItsQuantityOrSideChanges()
-    {
-        var (server, url, state) = await StreamingTests.StartServerAsync();
-        try
-        {
-            var view = await CashEquityTradeV2Tests.LogInAsync(url, "cody", "cody-pass-1");
-            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.Single(p => p.Market.Name == "Bitcoin").Market.Id);
-            await Mvx.IoCProvider.Resolve<INavigateToTradeTicketAction>().ExecuteGuarded(new NavigateToTradeTicketParams(market, Direction.Buy, 2m));
-            var ticket = Assert.IsType<TradeTicketV2ViewModel>(view.Current);
-            var order = Assert.IsType<TradeTicketCryptoMarketOrderPO>(ticket.CurrentSegment);
             string Value(decimal quantity, Direction side) => (quantity * market.GetPriceForDirection(side)).ToString("N2", CultureInfo.CurrentCulture);
 
             Assert.StartsWith(Value(2m, Direction.Buy), order.OrderSummaryPO.EstimatedValue);
