@@ -313,17 +313,11 @@ namespace FenvaRex.Mobile.Core.ViewModels
         }
 
         /// <summary>
-        /// The next three overrides are empty on purpose: this screen does not push direction or
-        /// quantity into its options on each change.
+        /// Empty on purpose: the options take the direction and quantity (the base's), and nothing
+        /// more follows a change of direction on this screen.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void OnDirectionUpdated() { }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override void SetDirectionForOptions(Direction direction) { }
-
-        [MethodImpl(MethodImplOptions.NoInlining)]
-        protected override void SetQuantityForOptions(decimal? value) { }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected override void ResetTransactionOptions()

@@ -43,7 +43,7 @@ namespace FenvaRex.Mobile.Core.Actions.Trade
             var ticket = Ticket;
             var transaction = (ITransactionProperties)ticket;
             await ExecuteGuarded(new PrepareTradeTicketParams(transaction.Market, transaction.Direction, transaction.Quantity.GetValueOrDefault(),
-                ticket.CancelQuoteWithSnackbar, ticket.KnockoutTransactionOption), cancellationToken);
+                ticket.CancelQuoteWithSnackbar, ticket.KnockoutTransactionOption, ticket), cancellationToken);
             return new TradeResponse(_tradeTransactionFactory.TradeRequest, _placeTradeAction.LastTradeOrder);
         }
 

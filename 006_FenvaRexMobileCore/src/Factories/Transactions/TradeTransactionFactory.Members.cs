@@ -24,8 +24,11 @@ namespace FenvaRex.Mobile.Core.Factories.Transactions
         public ITradeRequest TradeRequest { get; private set; }
 
         public void CreateOpenTradeRequest(PrepareTradeTicketParams parameters) =>
-            TradeRequest = _tradeRequestFactory.Create(parameters.Market, parameters.Direction, parameters.Quantity,
-                PositionMethod.LongOrShortOnly, null, null, CreateKnockoutRequest(parameters.KnockoutTransactionOption), false);
+            TradeRequest = parameters.Ticket != null
+                ? CreateTradeRequest(parameters.Ticket, false, parameters.Ticket.TakeProfitOption, parameters.Ticket.StopLossOption,
+                    parameters.Ticket, parameters.Ticket, parameters.KnockoutTransactionOption)
+                : _tradeRequestFactory.Create(parameters.Market, parameters.Direction, parameters.Quantity,
+                    PositionMethod.LongOrShortOnly, null, null, CreateKnockoutRequest(parameters.KnockoutTransactionOption), false);
 
         public void CreateEditTradeRequest(TransactionConfirmationPrepareParams<IPosition> parameters) =>
             TradeRequest = _tradeRequestFactory.Create(parameters.Market, parameters.TransactionResult.Direction,
