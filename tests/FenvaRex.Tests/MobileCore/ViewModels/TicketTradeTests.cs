@@ -9,6 +9,7 @@ using FenvaRex.Mobile.Core.ViewModels.Trade;
 using MvvmCross;
 using MvvmCross.Commands;
 using MvvmCross.Presenters;
+using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
 
 namespace FenvaRex.Tests.MobileCore.ViewModels;
 
@@ -85,6 +86,39 @@ public class TicketTradeTests
             Assert.False(ticket.TradeViewModel.PlaceTransactionCommand.CanExecute(null));
             await ticket.PlaceTransactionCommand.ExecuteAsync();
             Assert.Empty(state.Positions(state.FindUser("ann")));
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>A Sell ticket's ticked stop loss and take profit go out with its trade and are held on its position; a stop below
+    /// the price (the wrong side for a Sell) is refused by the ticket, nothing placed.</summary>
+    [Fact]
+    public async Task TicketsStopLossAndTakeProfitAreHeldOnThePositionAndAWrongSideStopIsRefused()
+    {
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var ann = state.FindUser("ann");
+            var ticket = await TradeTicketTests.OpenTicketFromMarketRowAsync();
+            ticket.Direction = Direction.Sell;
+            var trade = (TradeViewModel)ticket.TradeViewModel;
+            var price = Math.Round(state.Prices.Single(p => p.Market.Id == ticket.Market.Id).Bid);
+            trade.StopLossOption.IsSelected = trade.TakeProfitOption.IsSelected = true;
+            trade.StopLossOption.PriceValue = price - 200;
+            trade.TakeProfitOption.PriceValue = price - 300;
+            await ticket.PlaceTransactionCommand.ExecuteAsync();
+            Assert.Empty(state.Positions(ann));
+
+            trade.StopLossOption.PriceValue = price + 200;
+            await ticket.PlaceTransactionCommand.ExecuteAsync();
+            var position = Assert.Single(state.Positions(ann));
+            Assert.False(position.IsBuy);
+            var orders = state.Orders(ann).Where(o => o.PositionId == position.PositionId);
+            Assert.Equal(price + 200, Assert.Single(orders, o => o.Type == OrderV2Type.Stop).Level);
+            Assert.Equal(price - 300, Assert.Single(orders, o => o.Type == OrderV2Type.Limit).Level);
         }
         finally
         {
