@@ -1,8 +1,10 @@
+using FenvaRex.Domain.Adapter.Exceptions;
 using FenvaRex.Domain.Adapter.Maps.Base;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models.Interfaces.OrderRequestsV2;
 using FenvaRex.Domain.Models.Interfaces.OrderRequestsV2.Base;
 using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Domain.Services.Interfaces;
 using MapsterMapper;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.Request;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
@@ -11,14 +13,18 @@ using ExecutionPolicyType = SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums.Exe
 namespace FenvaRex.Domain.Adapter.Maps
 {
     /// <summary>
-    /// A request for quote goes out as one order item under its execution policy, for the user's current
-    /// trading account, tagged with the request's transaction id; a trade against a quote names the quote
-    /// and the quoted price.
+    /// A request for quote goes out as one order item under its execution policy, for the trading account of its
+    /// market's kind in the selected client account (as the close it is asked for is), or the user's current trading
+    /// account where there is none of that kind, tagged with the request's transaction id; a trade against a quote
+    /// names the quote and the quoted price.
     /// </summary>
     public class RfqOrderRequestV2Map : TransactionRequestMapBase
     {
-        public RfqOrderRequestV2Map(IMapper mapper, IUserRepository userRepository) : base(mapper, userRepository)
+        readonly ITradingAccountsService _tradingAccountsService;
+
+        public RfqOrderRequestV2Map(IMapper mapper, IUserRepository userRepository, ITradingAccountsService tradingAccountsService) : base(mapper, userRepository)
         {
+            _tradingAccountsService = tradingAccountsService;
         }
 
         public override void Register()
@@ -40,6 +46,14 @@ namespace FenvaRex.Domain.Adapter.Maps
 
             var dto = CreateOrderV2Request(request, item);
             dto.QuoteId = againstQuote?.QuoteId;
+            try
+            {
+                dto.TradingAccountId = _tradingAccountsService.GetTradingAccountIdFor(request.Market.MarketSettingsType);
+            }
+            catch (CriticalException)
+            {
+                // A cash-equity or crypto account trades on itself the markets of kinds it has no trading account for.
+            }
             return dto;
         }
     }

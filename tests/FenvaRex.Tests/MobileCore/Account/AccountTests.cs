@@ -71,9 +71,10 @@ public class AccountTests
     }
 
     /// <summary>The host started on a fresh stand-in server (REST and streaming), the user (ann by default) logged in.</summary>
-    internal static async Task<(WebApplication Server, ConsoleView View, TradingState State)> LogInAnnAsync(string user = "ann", TextWriter output = null)
+    internal static async Task<(WebApplication Server, ConsoleView View, TradingState State)> LogInAnnAsync(string user = "ann", TextWriter output = null, Action<TradingState> before = null)
     {
         var (server, url, state) = await StreamingTests.StartServerAsync();
+        before?.Invoke(state);
         var view = new ConsoleView(output ?? TextWriter.Null);
         HostStart.Start(view);
         Mvx.IoCProvider.Resolve<ICredentialsHolder>().ApiUrl = url;
@@ -703,6 +704,30 @@ public class AccountTests
             await close.ExecuteAsync().WaitAsync(TimeSpan.FromSeconds(20));
             await MobileCore.ViewModels.ClosePositionTests.Until(() => Task.FromResult(state.Positions(tess).SingleOrDefault()?.Quantity == 1));
             Assert.Equal(1m, state.Positions(ann).Single().Quantity);
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>Issue 72.4: ann's Germany 40 (on her spread-bet account) closed from its close page, 1 of 2 then the rest, is quoted and
+    /// closed on that account: it leaves her positions and both closes' realised P&L is on 7001012.</summary>
+    [Fact]
+    public async Task TheClosePageQuotesAndClosesOnTheAccountOfItsPosition()
+    {
+        var (server, view, state) = await LogInAnnAsync(before: s => s.PlaceOrder(s.FindUser("ann"), 7001012, 400494226, true, OrderV2Type.Market, 2, null, null, Guid.NewGuid()));
+        try
+        {
+            var ann = state.FindUser("ann");
+            var page = await MobileCore.ViewModels.ClosePositionTests.OpenTheClosePageFromItsRowAsync();
+            await MobileCore.ViewModels.ClosePositionTests.Until(() => Task.FromResult(page.Quote != null && page.QuoteCurrentStatus == QuoteStatus.Accepted));
+            page.QuantityToClose = 1;
+            var close = (IMvxAsyncCommand)page.ClosePositionCommand;
+            // Each close is asked a quote for 1, then accepted: 1 of 2, then the rest.
+            for (var i = 0; i < 4; i++) await close.ExecuteAsync().WaitAsync(TimeSpan.FromSeconds(20));
+            await MobileCore.ViewModels.ClosePositionTests.Until(async () => !state.Positions(ann).Any() && !(await Mvx.IoCProvider.Resolve<IOpenPositionsPool>().GetOpenPositions()).Any());
+            Assert.Equal(new[] { 7001012, 7001012 }, state.Fills(ann).Where(f => f.RealisedPnl != null).Select(f => f.TradingAccountId));
         }
         finally
         {
