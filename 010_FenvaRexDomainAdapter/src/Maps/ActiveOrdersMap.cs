@@ -35,7 +35,8 @@ namespace FenvaRex.Domain.Adapter.Maps
             _transactionService = transactionService;
         }
         /// <summary>
-        /// An active stop/limit order of the trades and orders endpoint, with its market, becomes a working order.
+        /// An active stop/limit order of the trades and orders endpoint, with its market, becomes a working order (with its if-done
+        /// stop and limit).
         /// </summary>
         [SourceTrace]
         public void Register()
@@ -58,7 +59,11 @@ namespace FenvaRex.Domain.Adapter.Maps
                 _formattedDecimalFactory.Create(order.Quantity, null, true), _transactionService.GetFormattedPrice(order.TriggerPrice, market), null,
                 _transactionService.GetDirection(direction, market), order.Associated, order.Guaranteed, order.LastChangedDateTimeUTC,
                 order.TrailingDistance == null ? null : _formattedDecimalFactory.Create(order.TrailingDistance, null, true), applicability, order.ExpiryDateTimeUTC,
-                (FenvaRex.Domain.Enums.PositionMethod)order.PositionMethodId, null, null, order.Reference, order.OrderReference);
+                (FenvaRex.Domain.Enums.PositionMethod)order.PositionMethodId, IfDone(order, true, market), IfDone(order, false, market), order.Reference, order.OrderReference);
         }
+
+        /// <summary>The order's if-done stop (or limit) as a working order of its market, if it has one.</summary>
+        private IOrder IfDone(ApiStopLimitOrderDTO order, bool stop, IMarket market) =>
+            PositionMap.IfDone(order, stop) is { } ifDone ? Create(ifDone, market) : null;
     }
 }

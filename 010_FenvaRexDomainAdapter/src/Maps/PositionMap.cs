@@ -60,8 +60,8 @@ namespace FenvaRex.Domain.Adapter.Maps
 			return position;
 		}
 
-		/// <summary>The working stop (or limit) order the trade carries, if any.</summary>
-		private static ApiStopLimitOrderDTO IfDone(ApiTradeOrderDTO trade, bool stop) =>
+		/// <summary>The working stop (or limit) order the trade (or a working order) carries, if any.</summary>
+		internal static ApiStopLimitOrderDTO IfDone(ApiOrderDTO trade, bool stop) =>
 			trade.IfDone?.Select(ifDone => stop ? ifDone.Stop : ifDone.Limit).FirstOrDefault(order => order != null);
 
 		/// <summary>The position's stop or limit order becomes a working order of its market, as the active orders map makes one.</summary>

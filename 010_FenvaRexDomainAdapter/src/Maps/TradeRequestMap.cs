@@ -49,7 +49,8 @@ namespace FenvaRex.Domain.Adapter.Maps
         /// <summary>
         /// A trade goes out for the trading account of its market's kind in the selected client account (as its close and its
         /// orders' cancel are) at the market's prices adjusted by its quote, its stop (or, with none, its knockout: a stop at the
-        /// knockout level) and limit as the one if-done entry (none when it has neither). A stop/limit order goes out for that account too.
+        /// knockout level) and limit as the one if-done entry (none when it has neither). A stop/limit order goes out for that account too,
+        /// with its position method and its stop and limit as its if-done entry.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Register()
@@ -57,7 +58,9 @@ namespace FenvaRex.Domain.Adapter.Maps
             Mapper.Config.NewConfig<ITradeRequest, NewTradeOrderRequestDTO>()
                 .MapWith(src => Fill(src, new NewTradeOrderRequestDTO()));
             Mapper.Config.NewConfig<IOrderRequest, NewStopLimitOrderRequestDTO>()
-                .Map(dest => dest.TradingAccountId, src => _tradingAccountsService.GetTradingAccountIdFor(src.Market.MarketSettingsType));
+                .Map(dest => dest.TradingAccountId, src => _tradingAccountsService.GetTradingAccountIdFor(src.Market.MarketSettingsType))
+                .Map(dest => dest.PositionMethodId, src => (int)src.PositionMethod)
+                .AfterMapping((src, dest) => dest.IfDone = IfDone(src, dest.TradingAccountId));
         }
 
         protected T Fill<T>(ITradeRequest src, T dest) where T : NewTradeOrderRequestDTO
@@ -72,18 +75,23 @@ namespace FenvaRex.Domain.Adapter.Maps
             dest.BidPrice = PriceWithQuoteCalculator.GetQuoteAdjustedBidPrice(src.Market.MarketPrice?.SellPrice ?? 0, src.Quote);
             dest.OfferPrice = PriceWithQuoteCalculator.GetQuoteAdjustedOfferPrice(src.Market.MarketPrice?.BuyPrice ?? 0, src.Quote);
             dest.TradingAccountId = tradingAccountId;
-            var stopRequest = src.StopRequest ?? src.KnockoutRequest;
-            dest.IfDone = stopRequest == null && src.LimitRequest == null ? null : new List<ApiIfDoneDTO>
-            {
-                new ApiIfDoneDTO { Stop = Create(stopRequest, src, tradingAccountId), Limit = Create(src.LimitRequest, src, tradingAccountId) }
-            };
+            dest.IfDone = IfDone(src, tradingAccountId);
             dest.Source = src.Source;
             dest.OrderReference = src.OrderReference;
             dest.PriceTolerance = src.PriceTolerance;
             return dest;
         }
 
-        private static ApiStopLimitOrderDTO Create(IStopLimitRequestBase request, ITradeRequest trade, int tradingAccountId)
+        private static List<ApiIfDoneDTO> IfDone(ITransactionRequest src, int tradingAccountId)
+        {
+            var stopRequest = src.StopRequest ?? src.KnockoutRequest;
+            return stopRequest == null && src.LimitRequest == null ? null : new List<ApiIfDoneDTO>
+            {
+                new ApiIfDoneDTO { Stop = Create(stopRequest, src, tradingAccountId), Limit = Create(src.LimitRequest, src, tradingAccountId) }
+            };
+        }
+
+        private static ApiStopLimitOrderDTO Create(IStopLimitRequestBase request, ITransactionRequest trade, int tradingAccountId)
         {
             return request == null ? null : new ApiStopLimitOrderDTO
             {

@@ -452,7 +452,11 @@ public static class RestApi
                 var price = state.Price(order.MarketId) ?? throw new ArgumentException($"Unknown market {order.MarketId}.");
                 var current = isBuy ? price.Offer : price.Bid;
                 var type = order.TriggerPrice > current == isBuy ? OrderV2Type.Stop : OrderV2Type.Limit;
-                return state.PlaceOrder(state.AccountUser(U(c), order.TradingAccountId), order.TradingAccountId, order.MarketId, isBuy, type, order.Quantity, order.TriggerPrice, null, Guid.NewGuid(), v1: true);
+                var (stop, limit) = (order.IfDone?.FirstOrDefault()?.Stop?.TriggerPrice, order.IfDone?.FirstOrDefault()?.Limit?.TriggerPrice);
+                // Its if-done stop stands on the losing side of its level, its limit on the winning side.
+                if (stop != null && (isBuy ? stop >= order.TriggerPrice : stop <= order.TriggerPrice) || limit != null && (isBuy ? limit <= order.TriggerPrice : limit >= order.TriggerPrice))
+                    throw new ArgumentException($"A {(isBuy ? "buy" : "sell")} order's stop must be {(isBuy ? "below" : "above")} its level and its limit {(isBuy ? "above" : "below")} it.");
+                return state.PlaceOrder(state.AccountUser(U(c), order.TradingAccountId), order.TradingAccountId, order.MarketId, isBuy, type, order.Quantity, order.TriggerPrice, null, Guid.NewGuid(), v1: true, stop, limit);
             });
         });
         api.MapPost("/tradingapi/order/updatestoplimitorder", async (HttpContext c) =>
@@ -696,8 +700,16 @@ public static class RestApi
     {
         var dto = Fill(new ApiStopLimitOrderDTO { TriggerPrice = o.Level, Guaranteed = o.Guaranteed, ParentOrderId = o.PositionId, Applicability = "GTC" }, o, o.Quantity);
         dto.OrderStatus = o.Status;
+        dto.IfDone = o.IfDoneStop == null && o.IfDoneLimit == null ? null : [new ApiIfDoneDTO { Stop = IfDone(o, OrderV2Type.Stop, o.IfDoneStop), Limit = IfDone(o, OrderV2Type.Limit, o.IfDoneLimit) }];
         return dto;
     }
+
+    /// <summary>A waiting order's if-done stop or limit: pending, for the order's quantity on the other side, until the order fills.</summary>
+    private static ApiStopLimitOrderDTO IfDone(Order o, OrderV2Type type, decimal? level) => level == null ? null : StopLimit(new Order
+    {
+        ClientAccountId = o.ClientAccountId, TradingAccountId = o.TradingAccountId, MarketId = o.MarketId, PositionId = o.OrderId, IsBuy = !o.IsBuy, Type = type,
+        Status = OrderStatus.Pending, Quantity = o.Quantity, OriginalQuantity = o.Quantity, Level = level, Created = o.Created, Changed = o.Changed
+    });
 
     /// <summary>
     /// The user's account information; a linked account's own links lead back to the logged-on user only (the session's).

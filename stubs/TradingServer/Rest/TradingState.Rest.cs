@@ -52,6 +52,8 @@ public class Order
     public OrderStatus Status;
     public decimal Quantity, OriginalQuantity;
     public decimal? Level, FillPrice;
+    /// <summary>A waiting order's if-done stop and limit levels: the stop and limit of the position it opens when it fills.</summary>
+    public decimal? IfDoneStop, IfDoneLimit;
     public Guid TransactionId;
     public DateTime Created = DateTime.UtcNow, Changed = DateTime.UtcNow;
     public ExecutionPolicyType ExecutionPolicy = ExecutionPolicyType.MarketOrder;
@@ -196,7 +198,8 @@ public partial class TradingState
     /// A new order: a market order is filled at once at the current price (opening a position, or
     /// closing part or all of the position it names); a stop or limit order waits for the price.
     /// </summary>
-    public Order PlaceOrder(User user, int tradingAccountId, int marketId, bool isBuy, OrderV2Type type, decimal quantity, decimal? level, int? positionId, Guid transactionId, bool v1 = false)
+    public Order PlaceOrder(User user, int tradingAccountId, int marketId, bool isBuy, OrderV2Type type, decimal quantity, decimal? level, int? positionId, Guid transactionId, bool v1 = false,
+        decimal? ifDoneStop = null, decimal? ifDoneLimit = null)
     {
         var price = Price(marketId) ?? throw new ArgumentException($"Unknown market {marketId}.");
         lock (_lock)
@@ -208,7 +211,7 @@ public partial class TradingState
             {
                 OrderId = ++_nextId, ClientAccountId = user.ClientAccountId, TradingAccountId = Account(user, tradingAccountId).TradingAccountId,
                 MarketId = marketId, IsBuy = isBuy, Type = type, Quantity = quantity, OriginalQuantity = quantity, Level = level,
-                PositionId = positionId, TransactionId = transactionId, Status = OrderStatus.Accepted, V1 = v1
+                PositionId = positionId, TransactionId = transactionId, Status = OrderStatus.Accepted, V1 = v1, IfDoneStop = ifDoneStop, IfDoneLimit = ifDoneLimit
             };
             _orders.Add(order);
             if (type == OrderV2Type.Market) Execute(order, price);
@@ -366,9 +369,10 @@ public partial class TradingState
 
     private decimal Pnl(Position position, decimal quantity, decimal price) => (price - position.Price) * quantity * (position.IsBuy != (Price(position.MarketId).Market.BullBear == "Bear") ? 1 : -1);
 
-    /// <summary>Fills an order at the current price: closes (part of) its position, or opens a new one. A cash-equity or crypto
-    /// account holds no short and spends no cash it lacks: its sell closes (part of) its holding of the market, and a sell beyond
-    /// the holding or a buy whose total (with its commission) is more than the cash its holdings left is rejected with its reason.</summary>
+    /// <summary>Fills an order at the current price: closes (part of) its position, or opens a new one, whose stop and limit are the
+    /// order's if-done stop and limit. A cash-equity or crypto account holds no short and spends no cash it lacks: its sell closes
+    /// (part of) its holding of the market, and a sell beyond the holding or a buy whose total (with its commission) is more than the
+    /// cash its holdings left is rejected with its reason.</summary>
     private void Execute(Order order, MarketPrice price)
     {
         var fillPrice = order.IsBuy ? price.Offer : price.Bid;
@@ -427,6 +431,10 @@ public partial class TradingState
         PushPosition(position);
         PushFill(fill);
         PushMargin(order.ClientAccountId);
+        if (fill.Action != FillPositionActionType.Open) return;
+        var user = _users.First(u => u.ClientAccountId == order.ClientAccountId);
+        SetPositionOrder(user, position.PositionId, OrderV2Type.Stop, order.IfDoneStop, order.TransactionId);
+        SetPositionOrder(user, position.PositionId, OrderV2Type.Limit, order.IfDoneLimit, order.TransactionId);
     }
 
     private string MarketName(int marketId) => Price(marketId)?.Market.Name ?? string.Empty;

@@ -22,6 +22,8 @@ using FenvaRex.Domain.Adapter.Models;
 using FenvaRex.Mobile.Core.ViewModels.Base;
 using Newtonsoft.Json;
 using SOLRIRO.Shared.Abstractions.Storage;
+using OrderStatus = SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums.OrderStatus;
+using OrderV2Type = SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums.OrderV2Type;
 
 namespace FenvaRex.Tests.MobileCore.ViewModels;
 
@@ -123,6 +125,40 @@ public class TradeTicketTests
             state.CancelOrder(ann, order.OrderId, Guid.NewGuid());
             for (var i = 0; i < 200 && orders.OpenItems.Any(); i++) await Task.Delay(50);
             Assert.Empty(orders.OpenItems);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>Issue 72.3: ann's Germany 40 order from the ticket with its stop loss and take profit ticked goes out with them: the server
+    /// holds them with the waiting order (nothing working yet), the app reads them as the order's, and once the order fills they are the
+    /// new position's stop and limit orders, on her spread-bet account.</summary>
+    [Fact]
+    public async Task AnOrdersTickedStopAndLimitWaitWithItAndAreItsPositionsOnceItFills()
+    {
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var ann = state.FindUser("ann");
+            var ticket = await OpenTicketFromMarketRowAsync("Germany 40");
+            var price = state.Prices.Single(p => p.Market.Id == ticket.Market.Id);
+            var (level, stop, limit) = (Math.Round(price.Bid * 0.9m, 1), Math.Round(price.Bid * 0.85m, 1), Math.Round(price.Bid * 1.1m, 1));
+            ticket.TransactionGeneralType = TransactionGeneralType.Order;
+            ticket.OrderPrice = level;
+            (ticket.OrderViewModel.StopLossOption.IsSelected, ticket.OrderViewModel.StopLossOption.PriceValue) = (true, stop);
+            (ticket.OrderViewModel.TakeProfitOption.IsSelected, ticket.OrderViewModel.TakeProfitOption.PriceValue) = (true, limit);
+            await ticket.PlaceTransactionCommand.ExecuteAsync();
+
+            var order = Assert.Single(state.Orders(ann));
+            Assert.Equal((level, (decimal?)stop, (decimal?)limit), (order.Level, order.IfDoneStop, order.IfDoneLimit));
+            var read = await Mvx.IoCProvider.Resolve<IOrdersRepository>().GetOrder(order.OrderId);
+            Assert.Equal((stop, limit), (read.StopOrder.TriggerPrice.Value, read.LimitOrder.TriggerPrice.Value));
+
+            state.CheckTriggers(price with { Bid = level - price.Market.Spread, Offer = level });
+            var attached = state.Orders(ann).Where(o => o.PositionId == order.OrderId && o.Status == OrderStatus.Accepted).ToList();
+            Assert.Equal(new[] { (OrderV2Type.Stop, stop, 7001012), (OrderV2Type.Limit, limit, 7001012) }, attached.Select(o => (o.Type, o.Level.Value, o.TradingAccountId)));
         }
         finally
         {
