@@ -453,9 +453,6 @@ public static class RestApi
                 var current = isBuy ? price.Offer : price.Bid;
                 var type = order.TriggerPrice > current == isBuy ? OrderV2Type.Stop : OrderV2Type.Limit;
                 var (stop, limit) = (order.IfDone?.FirstOrDefault()?.Stop?.TriggerPrice, order.IfDone?.FirstOrDefault()?.Limit?.TriggerPrice);
-                // Its if-done stop stands on the losing side of its level, its limit on the winning side.
-                if (stop != null && (isBuy ? stop >= order.TriggerPrice : stop <= order.TriggerPrice) || limit != null && (isBuy ? limit <= order.TriggerPrice : limit >= order.TriggerPrice))
-                    throw new ArgumentException($"A {(isBuy ? "buy" : "sell")} order's stop must be {(isBuy ? "below" : "above")} its level and its limit {(isBuy ? "above" : "below")} it.");
                 return state.PlaceOrder(state.AccountUser(U(c), order.TradingAccountId), order.TradingAccountId, order.MarketId, isBuy, type, order.Quantity, order.TriggerPrice, null, Guid.NewGuid(), v1: true, stop, limit);
             });
         });
