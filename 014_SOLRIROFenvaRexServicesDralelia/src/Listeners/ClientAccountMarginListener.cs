@@ -18,6 +18,9 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.Listeners
             IUpdatesProcessor updatesProcessor = null) : base(updateReceivedAction,
             clientAccountMarginMapper ?? new ClientAccountMarginMapper(), updatesProcessor)
         {
+            ChannelKeyPositionInUpdateInfo = GetPosition("CurrencyIsoCode");
         }
+
+        protected override int? ChannelKeyPositionInUpdateInfo { get; }
     }
 }

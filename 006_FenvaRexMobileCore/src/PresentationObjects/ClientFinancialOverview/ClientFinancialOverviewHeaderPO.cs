@@ -32,6 +32,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.ClientFinancialOverview
         /// </summary>
         public async Task Subscribe()
         {
+            await _marginPool.Refresh();
             _margin = await _marginPool.Get();
             if (_margin == null) return;
             _margin.ValueChanged += OnMarginChanged;

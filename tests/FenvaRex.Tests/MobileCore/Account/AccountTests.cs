@@ -503,6 +503,42 @@ public class AccountTests
         }
     }
 
+    /// <summary>Issue 72.1: after the last position's close the header reads 0.0 GBP: a close streamed just after the margin's tick (both
+    /// in one cycle of its listener) while the shell shows, and a close while a tab covers the shell (its header subscribed again on its return).</summary>
+    [Fact]
+    public async Task AfterTheLastPositionsCloseTheHeaderReadsNoProfitOrLoss()
+    {
+        var (server, view, state) = await LogInAnnAsync();
+        try
+        {
+            var shell = Assert.IsType<ShellViewModel>(view.Current);
+            for (var i = 0; i < 100 && shell.ClientFinancialOverviewHeaderPO == null; i++) await Task.Delay(50);
+            await Task.Delay(1000);
+            view.Handle("tab 1");
+            view.Handle("back");
+            string Header() => shell.ClientFinancialOverviewHeaderPO.FirstValue;
+            var (ann, market, streamed) = (state.FindUser("ann"), state.Prices.First().Market.Id, new SemaphoreSlim(0));
+            state.AccountItemChanged += (adapter, _, _) => { if (adapter == "CLIENTACCOUNTMARGIN") streamed.Release(); };
+            for (var round = 0; round < 8; round++)
+            {
+                var order = state.PlaceOrder(ann, ann.TradingAccounts[0].TradingAccountId, market, true, OrderV2Type.Market, 1, null, null, Guid.NewGuid());
+                for (var i = 0; i < 100 && Header() is "" or "0.0 GBP"; i++) await Task.Delay(50);
+                if (round == 7) view.Handle("tab 1");
+                await Task.Delay(500);
+                while (streamed.Wait(0)) { }
+                await streamed.WaitAsync();
+                state.PlaceOrder(ann, ann.TradingAccounts[0].TradingAccountId, market, false, OrderV2Type.Market, 1, null, order.OrderId, Guid.NewGuid());
+                if (round == 7) view.Handle("back");
+                await Task.Delay(1000);
+                Assert.Equal("0.0 GBP", Header());
+            }
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
     /// <summary>Job 12 from the Account tab: its switcher names ann's account and can expand; its list has a row per trading account (ann's CFD one
     /// selected) and an add-account button; picking her spread-bet account, then the linked one, then her CFD one from the linked one's list,
     /// puts the user on each, and the switcher names it.</summary>
