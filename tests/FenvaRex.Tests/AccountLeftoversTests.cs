@@ -146,8 +146,8 @@ public class AccountLeftoversTests
     [Fact]
     public async Task WithTheDevicesNotificationsOffTheCheckWarnsOnceAndRecordsItOnTheServer()
     {
-        var output = new StringWriter();
-        var (server, view, state) = await AccountTests.LogInAnnAsync(output: TextWriter.Synchronized(output));
+        var output = new ConsoleOutput();
+        var (server, view, state) = await AccountTests.LogInAnnAsync(output: output.Writer);
         var remoteConfig = Mvx.IoCProvider.Resolve<IConfigService>().RemoteConfig;
         try
         {

@@ -29,8 +29,8 @@ public class RestOfCoreTests
     [Fact]
     public async Task ASignalsMenuOpensItsTradeOrItsChart()
     {
-        var output = new StringWriter();
-        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync(TextWriter.Synchronized(output));
+        var output = new ConsoleOutput();
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync(output.Writer);
         try
         {
             await Mvx.IoCProvider.Resolve<IOnConfirmSignalsTermsAndConditionsAction>().ExecuteGuarded();
@@ -130,8 +130,8 @@ public class RestOfCoreTests
     [Fact]
     public async Task TheLibrarysSnackbarsPageShowsItsSnackbar()
     {
-        var output = new StringWriter();
-        var view = new ConsoleView(TextWriter.Synchronized(output));
+        var output = new ConsoleOutput();
+        var view = new ConsoleView(output.Writer);
         HostStart.Start(view);
 
         await Mvx.IoCProvider.Resolve<LoginViewModel>().UILibraryTapCommand.ExecuteAsync();

@@ -112,8 +112,8 @@ public class StartTests
         await server.StartAsync();
         try
         {
-            var output = new StringWriter();
-            var view = new ConsoleView(TextWriter.Synchronized(output));
+            var output = new ConsoleOutput();
+            var view = new ConsoleView(output.Writer);
             HostStart.Start(view);
             var first = view.Current;
             view.Handle("link https://forex.onelink.me/open?username=ann");
@@ -145,7 +145,7 @@ public class StartTests
         var server = ServerApp.Build(["--urls", "http://127.0.0.1:5050"], tickMilliseconds: 100);
         await server.StartAsync();
         var console = Console.Out;
-        var serverOutput = new StringWriter();
+        var serverOutput = new ConsoleOutput();
         try
         {
             var view = new ConsoleView(TextWriter.Null);
@@ -156,7 +156,7 @@ public class StartTests
             await Until(() => view.Current is TwoFactorAuthenticationViewModel);
             var twoFactor = (TwoFactorAuthenticationViewModel)view.Current;
             // The stand-in server prints the code it sends.
-            Console.SetOut(serverOutput);
+            Console.SetOut(serverOutput.Writer);
             twoFactor.SelectedSendOption = Assert.Single(twoFactor.SendOptions);
             await Until(() => serverOutput.ToString().Contains("tess: "));
             view.Handle("answer 1");
@@ -181,9 +181,9 @@ public class StartTests
         var (server, url, state) = await StreamingTests.StartServerAsync();
         try
         {
-            var (ann, market, output) = (state.FindUser("ann"), state.Prices.First().Market, new StringWriter());
+            var (ann, market, output) = (state.FindUser("ann"), state.Prices.First().Market, new ConsoleOutput());
             state.PlaceOrder(ann, ann.TradingAccounts[0].TradingAccountId, market.Id, true, OrderV2Type.Market, 2, null, null, Guid.NewGuid());
-            var view = new ConsoleView(TextWriter.Synchronized(output));
+            var view = new ConsoleView(output.Writer);
             HostStart.Start(view);
             Mvx.IoCProvider.Resolve<IRestClientFactoryFactory>().CreateManagedClientFactory().UpdateConfiguration(url, url, url);
             view.Run(new StringReader("run GoToLoginCommand\nset Username ann\nset Password ann-pass-1\nrun LogInCommand"));

@@ -52,8 +52,8 @@ public class AccountTests
     [Fact]
     public async Task ForegroundAlertIsKeptWithoutAUserAndHandledOnceItsPromptIsAnswered()
     {
-        var output = new StringWriter();
-        var view = new ConsoleView(output);
+        var output = new ConsoleOutput();
+        var view = new ConsoleView(output.Writer);
         HostStart.Start(view);
         var action = Mvx.IoCProvider.Resolve<IStopLimitAlertNotificationFromForegroundAction>();
         var alert = new PushPayload { Payload = new ApsPayload { Category = "OSL" } };
@@ -207,8 +207,8 @@ public class AccountTests
     [Fact]
     public async Task TheShellOfANigoUserShowsTheNigoStateAndHerTicketTheNigoAlert()
     {
-        var output = new StringWriter();
-        var (server, view, state) = await LogInAnnAsync("nina", TextWriter.Synchronized(output));
+        var output = new ConsoleOutput();
+        var (server, view, state) = await LogInAnnAsync("nina", output.Writer);
         try
         {
             var shell = Assert.IsType<ShellViewModel>(view.Current);
@@ -275,8 +275,8 @@ public class AccountTests
     [Fact]
     public async Task DansPortfolioShowsTheDemoState()
     {
-        var output = new StringWriter();
-        var (server, view, _) = await LogInAnnAsync("dan", TextWriter.Synchronized(output));
+        var output = new ConsoleOutput();
+        var (server, view, _) = await LogInAnnAsync("dan", output.Writer);
         try
         {
             Assert.IsType<ShellViewModel>(view.Current);
@@ -300,7 +300,7 @@ public class AccountTests
     [Fact]
     public async Task DueRegulatoryMessagesAreShownAtLogInAndOnAnAccountSwitch()
     {
-        var output = new StringWriter();
+        var output = new ConsoleOutput();
         var (server, view) = await LogInRitaAsync(output);
         try
         {
@@ -311,7 +311,7 @@ public class AccountTests
             // The shell is a root screen: the first screen and the messages' screen are not kept under it.
             Assert.IsType<ShellViewModel>(Assert.Single(view.NavigationStacks.Single()));
 
-            output.GetStringBuilder().Clear();
+            output.Clear();
             var switching = ((MenuViewModel)Mvx.IoCProvider.IoCConstruct(typeof(MenuViewModel))).OpenAccountListCommand.ExecuteAsync();
             var accounts = Assert.IsType<LinkedAccountsViewModel>(view.Current);
             accounts.SelectedLinkedAccount = accounts.LinkedAccounts.Single(a => a.ClientAccountId == 700103);
@@ -341,9 +341,9 @@ public class AccountTests
 
     /// <summary>rita logged in, her personal-details message answered "Verify" and her anti-money-laundering one "not now"; the page
     /// "Verify" opened closed (the log-in goes on then).</summary>
-    private static async Task<(WebApplication Server, ConsoleView View)> LogInRitaAsync(StringWriter output)
+    private static async Task<(WebApplication Server, ConsoleView View)> LogInRitaAsync(ConsoleOutput output)
     {
-        var loggingIn = LogInAnnAsync("rita", TextWriter.Synchronized(output));
+        var loggingIn = LogInAnnAsync("rita", output.Writer);
         await AnswerTheMessages(output, "1", "** Check your details");
         await AnswerTheMessages(output, "2", "** Source of funds");
         ((ConsoleView)Mvx.IoCProvider.Resolve<INavigationInformationService>()).Handle("back");
@@ -356,8 +356,8 @@ public class AccountTests
     [Fact]
     public async Task TheAmlMessagesPageShowsUntilClosedThenTheShellOpens()
     {
-        var output = new StringWriter();
-        var loggingIn = LogInAnnAsync("rita", TextWriter.Synchronized(output));
+        var output = new ConsoleOutput();
+        var loggingIn = LogInAnnAsync("rita", output.Writer);
         await AnswerTheMessages(output, "2", "** Check your details");
         await AnswerTheMessages(output, "1", "** Source of funds");
         var view = (ConsoleView)Mvx.IoCProvider.Resolve<INavigationInformationService>();
@@ -380,11 +380,11 @@ public class AccountTests
     [Fact]
     public async Task ASwitchToARestrictedLinkedAccountTellsOfItsRestrictions()
     {
-        var output = new StringWriter();
+        var output = new ConsoleOutput();
         var (server, view) = await LogInRitaAsync(output);
         try
         {
-            output.GetStringBuilder().Clear();
+            output.Clear();
             var switching = ((MenuViewModel)Mvx.IoCProvider.IoCConstruct(typeof(MenuViewModel))).OpenAccountListCommand.ExecuteAsync();
             var accounts = Assert.IsType<LinkedAccountsViewModel>(view.Current);
             accounts.SelectedLinkedAccount = accounts.LinkedAccounts.First(a => a.ClientAccountId == 700102);
@@ -404,8 +404,8 @@ public class AccountTests
     [Fact]
     public async Task ASuspendedUserIsToldAndLoggedOut()
     {
-        var output = new StringWriter();
-        var (server, view, _) = await LogInAnnAsync("sam", TextWriter.Synchronized(output));
+        var output = new ConsoleOutput();
+        var (server, view, _) = await LogInAnnAsync("sam", output.Writer);
         try
         {
             for (var i = 0; i < 100 && !output.ToString().Contains("has been suspended"); i++) await Task.Delay(50);
@@ -428,8 +428,8 @@ public class AccountTests
     [Fact]
     public async Task ASessionTheServerEndedLogsTheUserOutAndTheLogInScreenSaysSo()
     {
-        var output = new StringWriter();
-        var (server, view, _) = await LogInAnnAsync("ann", TextWriter.Synchronized(output));
+        var output = new ConsoleOutput();
+        var (server, view, _) = await LogInAnnAsync("ann", output.Writer);
         var url = server.Urls.First();
         await server.StopAsync(new CancellationTokenSource(1000).Token);
         server = ServerApp.Build(["--urls", url], tickMilliseconds: 100);

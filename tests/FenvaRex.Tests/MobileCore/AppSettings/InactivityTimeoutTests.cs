@@ -47,8 +47,8 @@ public class InactivityLogOutTests
     [Fact]
     public async Task InactivityPastTheStoredTimeoutLogsOutWithTheTimedOutAlert()
     {
-        var output = new StringWriter();
-        var (server, view, _) = await FenvaRex.Tests.MobileCore.Account.AccountTests.LogInAnnAsync(output: output);
+        var output = new ConsoleOutput();
+        var (server, view, _) = await FenvaRex.Tests.MobileCore.Account.AccountTests.LogInAnnAsync(output: output.Writer);
         var before = Settings.InactivityTimeout;
         try
         {

@@ -85,8 +85,8 @@ public class SettingsTests
     [Fact]
     public async Task AWrongCurrentPasswordShowsTheServersRefusal()
     {
-        var output = new StringWriter();
-        var (server, view, state) = await AccountTests.LogInAnnAsync(output: TextWriter.Synchronized(output));
+        var output = new ConsoleOutput();
+        var (server, view, state) = await AccountTests.LogInAnnAsync(output: output.Writer);
         try
         {
             await ChangePasswordFromTheSettingsAsync(view, "ann", "wrong-pass");
@@ -142,8 +142,8 @@ public class SettingsTests
     [Fact]
     public async Task ADeclinedRiskSwitchIsPutBackAndNotSaved()
     {
-        var output = new StringWriter();
-        var (server, view, state) = await AccountTests.LogInAnnAsync(output: TextWriter.Synchronized(output));
+        var output = new ConsoleOutput();
+        var (server, view, state) = await AccountTests.LogInAnnAsync(output: output.Writer);
         try
         {
             var settings = await OpenSettingsFromTheAccountTabAsync(view);

@@ -19,8 +19,8 @@ public class ApplyForAccountTests
     [Fact]
     public async Task LiveOptionLeadsToTheLiveAccountTypesAndOpensThePickedApplication()
     {
-        var output = new StringWriter();
-        var view = new ConsoleView(TextWriter.Synchronized(output));
+        var output = new ConsoleOutput();
+        var view = new ConsoleView(output.Writer);
         HostStart.Start(view);
 
         await Mvx.IoCProvider.Resolve<LoginViewModel>().NavigateToApplyForAccountCommand.ExecuteAsync();

@@ -29,8 +29,8 @@ public class DevScreensTests
     [Fact]
     public async Task TheOptionGroupSwitchesTheConsoleWindowLogsOn()
     {
-        var output = new StringWriter();
-        var view = new ConsoleView(TextWriter.Synchronized(output));
+        var output = new ConsoleOutput();
+        var view = new ConsoleView(output.Writer);
         HostStart.Start(view);
         await Mvx.IoCProvider.Resolve<LoginViewModel>().DevOptionsTapCommand.ExecuteAsync();
         var group = Assert.IsType<DevOptionsViewModel>(view.Current).Options.OfType<IClickableDevOptionPO>().Single(o => o.Title == "");

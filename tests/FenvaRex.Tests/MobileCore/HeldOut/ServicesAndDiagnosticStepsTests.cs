@@ -54,8 +54,8 @@ public class ServicesAndDiagnosticStepsTests
     [Fact]
     public async Task TheFundingPagesNavigateEventOpensTheFundingPageAndTracksIt()
     {
-        var output = new StringWriter();
-        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync(TextWriter.Synchronized(output));
+        var output = new ConsoleOutput();
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync(output.Writer);
         try
         {
             var vm = (AddFundsMetaTraderViewModel)Mvx.IoCProvider.IoCConstruct(typeof(AddFundsMetaTraderViewModel));
@@ -81,8 +81,8 @@ public class ServicesAndDiagnosticStepsTests
     [Fact]
     public async Task TheQaMarketToolCopiesAMarketsIdToTheClipboard()
     {
-        var output = new StringWriter();
-        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync(TextWriter.Synchronized(output));
+        var output = new ConsoleOutput();
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync(output.Writer);
         try
         {
             var view = (ConsoleView)Mvx.IoCProvider.Resolve<INavigationInformationService>();

@@ -14,8 +14,8 @@ public class TwoFactorCodeTests
     public async Task SentCodeIsConfirmedAndAWrongCodeAsksToRetry()
     {
         var (server, url, _) = await StreamingTests.StartServerAsync();
-        var output = new StringWriter();
-        var view = new ConsoleView(output);
+        var output = new ConsoleOutput();
+        var view = new ConsoleView(output.Writer);
         HostStart.Start(view);
         Mvx.IoCProvider.Resolve<IRestClientFactoryFactory>().CreateManagedClientFactory().UpdateConfiguration(url, url, url);
         var console = Console.Out;

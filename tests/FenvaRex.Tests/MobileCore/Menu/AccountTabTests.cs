@@ -20,8 +20,8 @@ public class AccountTabTests
     [Fact]
     public async Task AccountTabItemsOpenTheirScreensAndLogOut()
     {
-        var output = new StringWriter();
-        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync(output);
+        var output = new ConsoleOutput();
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync(output.Writer);
         var view = (ConsoleView)Mvx.IoCProvider.Resolve<INavigationInformationService>();
         try
         {

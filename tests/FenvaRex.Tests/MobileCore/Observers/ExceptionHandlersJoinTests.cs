@@ -20,8 +20,8 @@ public class ExceptionHandlersJoinTests
     [Fact]
     public async Task AServerRefusalDuringALogOutOrATradeShowsTheServersMessage()
     {
-        var output = new StringWriter();
-        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync(TextWriter.Synchronized(output));
+        var output = new ConsoleOutput();
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync(output.Writer);
         var messenger = Mvx.IoCProvider.Resolve<IMvxMessenger>();
         var errors = new List<ExceptionMessage>();
         using var errorToken = messenger.Subscribe<ExceptionMessage>(errors.Add);

@@ -44,8 +44,8 @@ public class HandlersAndObserversTests
     [Fact]
     public async Task AFailedCommandShowsItsMessageAndTheScreenOnTopHearsOfTheConnection()
     {
-        var output = new StringWriter();
-        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync(TextWriter.Synchronized(output));
+        var output = new ConsoleOutput();
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync(output.Writer);
         Settings.ReadNews = new();
         var messenger = Mvx.IoCProvider.Resolve<IMvxMessenger>();
         var errors = new List<ExceptionMessage>();

@@ -58,8 +58,8 @@ public class HeldOutHandlersAndObserversTests
     [Fact]
     public async Task AServerRefusalOfATradeOrAnOrderShowsTheServersMessage()
     {
-        var output = new StringWriter();
-        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync(TextWriter.Synchronized(output));
+        var output = new ConsoleOutput();
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync(output.Writer);
         var errors = new List<ExceptionMessage>();
         using var errorToken = Mvx.IoCProvider.Resolve<IMvxMessenger>().Subscribe<ExceptionMessage>(errors.Add);
         try

@@ -60,8 +60,8 @@ public class ObserversAndServicesTests
     [Fact]
     public async Task AFailedCommandsDialogShowsItsStackTraceOnRequest()
     {
-        var output = new StringWriter();
-        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync(TextWriter.Synchronized(output));
+        var output = new ConsoleOutput();
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync(output.Writer);
         try
         {
             var view = (ConsoleView)Mvx.IoCProvider.Resolve<INavigationInformationService>();
@@ -152,8 +152,8 @@ public class ObserversAndServicesTests
     [Fact]
     public async Task TwoShakesWithTheDevCredentialsOnTheLogInScreenSwitchTheDeveloperOptions()
     {
-        var output = new StringWriter();
-        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync(TextWriter.Synchronized(output));
+        var output = new ConsoleOutput();
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync(output.Writer);
         try
         {
             var login = (LoginViewModel)Mvx.IoCProvider.IoCConstruct(typeof(LoginViewModel));

@@ -19,8 +19,8 @@ public class PersistentObserversTests
     [Fact]
     public async Task ALostConnectionShowsTheSnackbarUntilItReturns()
     {
-        var output = new StringWriter();
-        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync(TextWriter.Synchronized(output));
+        var output = new ConsoleOutput();
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync(output.Writer);
         try
         {
             Connectivity.CurrentNetworkAccess = NetworkAccess.None;
@@ -42,8 +42,8 @@ public class PersistentObserversTests
     [Fact]
     public async Task AForegroundPushPromptsItsActionOrIsKeptForLater()
     {
-        var output = new StringWriter();
-        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync(TextWriter.Synchronized(output));
+        var output = new ConsoleOutput();
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync(output.Writer);
         try
         {
             var view = (ConsoleView)Mvx.IoCProvider.Resolve<IDialogService>();

@@ -91,8 +91,8 @@ public class OrderDetailsTests
     [Fact]
     public async Task TheMoreMenuSwitchesTheTicketToAdvanced()
     {
-        var output = new StringWriter();
-        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync(output);
+        var output = new ConsoleOutput();
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync(output.Writer);
         try
         {
             var ticket = new Ticket();

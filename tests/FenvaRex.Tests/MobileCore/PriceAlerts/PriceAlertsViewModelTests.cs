@@ -88,8 +88,8 @@ public class PriceAlertsViewModelTests
     [Fact]
     public async Task TheConsolesUndoSnackbarKeepsTheAlertAndItsExpiryDeletesIt()
     {
-        var output = new StringWriter();
-        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync(TextWriter.Synchronized(output));
+        var output = new ConsoleOutput();
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync(output.Writer);
         try
         {
             var ann = state.FindUser("ann");

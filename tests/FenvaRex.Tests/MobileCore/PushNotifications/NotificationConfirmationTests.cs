@@ -20,8 +20,8 @@ public class NotificationConfirmationTests
     [Fact]
     public async Task AFirstAlertOffersTheNotificationConfirmationAndStoresTheAnswer()
     {
-        var output = new StringWriter();
-        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync(TextWriter.Synchronized(output));
+        var output = new ConsoleOutput();
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync(output.Writer);
         try
         {
             var price = state.Prices.First();

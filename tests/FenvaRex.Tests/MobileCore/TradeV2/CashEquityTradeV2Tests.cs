@@ -141,8 +141,8 @@ public class CashEquityTradeV2Tests
         var (server, url, state) = await StreamingTests.StartServerAsync();
         try
         {
-            var output = new StringWriter();
-            var view = await LogInAsync(url, "cara", "cara-pass-1", TextWriter.Synchronized(output));
+            var output = new ConsoleOutput();
+            var view = await LogInAsync(url, "cara", "cara-pass-1", output.Writer);
             var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.First().Market.Id);
             await Until(() => Mvx.IoCProvider.Resolve<IOrdersV2DraleliaUpdatesListenerProcessor>().ShouldReactOnUpdates);
             foreach (var (direction, reason) in new[] { (Direction.Buy, "The buy's total is more than the cash of 20000 GBP."), (Direction.Sell, "is more than the 0 held.") })

@@ -75,8 +75,8 @@ public class CryptoOrderConfirmationTests
         var (server, url, state) = await StreamingTests.StartServerAsync();
         try
         {
-            var output = new StringWriter();
-            var view = await CashEquityTradeV2Tests.LogInAsync(url, "cody", "cody-pass-1", TextWriter.Synchronized(output));
+            var output = new ConsoleOutput();
+            var view = await CashEquityTradeV2Tests.LogInAsync(url, "cody", "cody-pass-1", output.Writer);
             var cody = state.FindUser("cody");
             var bitcoin = state.Prices.Single(p => p.Market.Underlying == "Crypto").Market.Id;
             state.PlaceOrder(cody, 7001081, bitcoin, true, SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums.OrderV2Type.Market, 1m, null, null, Guid.NewGuid());
@@ -103,8 +103,8 @@ public class CryptoOrderConfirmationTests
     [Fact]
     public async Task EnablingCryptoTradingOpensTheServersPage()
     {
-        var output = new StringWriter();
-        var (server, view, state) = await FenvaRex.Tests.MobileCore.Account.AccountTests.LogInAnnAsync(output: TextWriter.Synchronized(output));
+        var output = new ConsoleOutput();
+        var (server, view, state) = await FenvaRex.Tests.MobileCore.Account.AccountTests.LogInAnnAsync(output: output.Writer);
         try
         {
             var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.Single(p => p.Market.Underlying == "Crypto").Market.Id);

@@ -39,8 +39,8 @@ public class TradeTicketV2RfqAndCryptoOrderTests
         var (server, url, state) = await StreamingTests.StartServerAsync();
         try
         {
-            var output = new StringWriter();
-            var view = await CashEquityTradeV2Tests.LogInAsync(url, "cara", "cara-pass-1", TextWriter.Synchronized(output));
+            var output = new ConsoleOutput();
+            var view = await CashEquityTradeV2Tests.LogInAsync(url, "cara", "cara-pass-1", output.Writer);
             var cara = state.FindUser("cara");
             var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.First().Market.Id);
             await Mvx.IoCProvider.Resolve<IGlobalLSUpdatesService>().SubscribeAccountOrdersV2Async();

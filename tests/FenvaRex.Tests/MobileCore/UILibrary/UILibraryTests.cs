@@ -12,8 +12,8 @@ public class UILibraryTests
     [Fact]
     public async Task LibraryOpensTheDialogsPageWhoseItemsShowTheSampleDialog()
     {
-        var output = new StringWriter();
-        var view = new ConsoleView(TextWriter.Synchronized(output));
+        var output = new ConsoleOutput();
+        var view = new ConsoleView(output.Writer);
         HostStart.Start(view);
 
         await Mvx.IoCProvider.Resolve<LoginViewModel>().UILibraryTapCommand.ExecuteAsync();

@@ -13,10 +13,10 @@ public class LoginErrorTests
     public async Task WrongPasswordShowsTheUnauthorizedLogInDialog()
     {
         var (app, url, _) = await StreamingTests.StartServerAsync();
-        var output = new StringWriter();
+        var output = new ConsoleOutput();
         try
         {
-            var view = new ConsoleView(TextWriter.Synchronized(output));
+            var view = new ConsoleView(output.Writer);
             HostStart.Start(view);
             Mvx.IoCProvider.Resolve<IRestClientFactoryFactory>().CreateManagedClientFactory().UpdateConfiguration(url, url, url);
             var login = Mvx.IoCProvider.Resolve<LoginViewModel>();

@@ -41,8 +41,8 @@ public class OrderDetailsAndCreateOrderTests
         {
             var (ann, price) = (state.FindUser("ann"), state.Prices.First(p => p.Market.SettingsType == "CFD"));
             var order = state.PlaceOrder(ann, ann.TradingAccounts[0].TradingAccountId, price.Market.Id, true, OrderV2Type.Limit, 2, Math.Round(price.Bid / 2, 2), null, Guid.NewGuid());
-            var output = new StringWriter();
-            await LogInAsync(url, output);
+            var output = new ConsoleOutput();
+            await LogInAsync(url, output.Writer);
             var orders = await OpenOrdersAsync();
             var row = Assert.IsType<OrderPO>(Assert.Single(orders.OpenItems));
             Assert.Equal(MarketSettingsType.CFD, row.MarketSettingsType);

@@ -17,8 +17,8 @@ public class SmartSignalsViewModelTests
     [Fact]
     public async Task AcceptedTermsOpenTheServersSignals()
     {
-        var output = new StringWriter();
-        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync(TextWriter.Synchronized(output));
+        var output = new ConsoleOutput();
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync(output.Writer);
         try
         {
             var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
