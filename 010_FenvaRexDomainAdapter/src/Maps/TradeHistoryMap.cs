@@ -3,6 +3,7 @@ using FenvaRex.Domain.Adapter.Maps.Interfaces;
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Models;
+using FenvaRex.Domain.Repositories.Interfaces;
 using MapsterMapper;
 using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.DTO.Response;
 using PositionDirection = SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums.PositionDirection;
@@ -17,12 +18,14 @@ namespace FenvaRex.Domain.Adapter.Maps
     {
         readonly IFormattedDecimalFactory _formattedDecimalFactory;
         readonly IMapper _mapper;
+        readonly ICurrencyRepository _currencyRepository;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public TradeHistoryMap(IMapper mapper, IFormattedDecimalFactory formattedDecimalFactory)
+        public TradeHistoryMap(IMapper mapper, IFormattedDecimalFactory formattedDecimalFactory, ICurrencyRepository currencyRepository)
         {
             _mapper = mapper;
             _formattedDecimalFactory = formattedDecimalFactory;
+            _currencyRepository = currencyRepository;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -41,6 +44,7 @@ namespace FenvaRex.Domain.Adapter.Maps
                 .Map(dest => dest.OriginalQuantity, src => src.FillQuantity ?? 0)
                 .Map(dest => dest.Price, src => src.FillPrice)
                 .Map(dest => dest.RealisedPnl, src => src.RealizedPnL)
+                .Map(dest => dest.RealisedPnlCurrency, src => _currencyRepository.Find(src.CurrencyId).ISO)
                 .Map(dest => dest.ExecutedDateTimeUtc, src => src.TradeDateTimeUtc)
                 .Map(dest => dest.Commissions, src => src.Commission);
         }

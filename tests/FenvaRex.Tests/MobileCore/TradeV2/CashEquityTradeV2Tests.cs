@@ -1,16 +1,19 @@
 using System.Globalization;
 using FenvaRex.Domain.Enums;
+using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Host;
 using FenvaRex.Mobile.Core.Actions.Transactions.Interfaces;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Domain.Processors.Interfaces;
+using FenvaRex.Mobile.Core.PresentationObjects.Portfolio;
 using FenvaRex.Mobile.Core.PresentationObjects.TradeV2;
 using FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Portfolio;
 using FenvaRex.Mobile.Core.ViewModels;
 using FenvaRex.Mobile.Core.ViewModels.TradeV2;
+using FenvaRex.Tests.MobileCore.ViewModels;
 using FenvaRex.Tests.Streaming;
 using MvvmCross;
 using SOLRIRO.FenvaRex.Core.Factories.Interfaces;
@@ -161,6 +164,43 @@ public class CashEquityTradeV2Tests
             }
 
             Assert.Empty(state.Positions(state.FindUser("cara")));
+        }
+        finally
+        {
+            await server.StopAsync();
+        }
+    }
+
+    /// <summary>Cara buys 2 UK 100 and sells 1: her closed rows (her V2 trade history) read their realised P&amp;L and commission in her
+    /// account's GBP.</summary>
+    [Fact]
+    public async Task HerClosedRowsReadTheirAmountsInGbp()
+    {
+        var (server, url, state) = await StreamingTests.StartServerAsync();
+        try
+        {
+            var view = await LogInAsync(url, "cara", "cara-pass-1");
+            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.First().Market.Id);
+            await Until(() => Mvx.IoCProvider.Resolve<IOrdersV2DraleliaUpdatesListenerProcessor>().ShouldReactOnUpdates);
+            foreach (var (direction, size) in new[] { (Direction.Buy, 2m), (Direction.Sell, 1m) })
+            {
+                await Mvx.IoCProvider.Resolve<INavigateToTradeTicketAction>().ExecuteGuarded(new NavigateToTradeTicketParams(market, direction));
+                var ticket = Assert.IsType<TradeTicketV2ViewModel>(view.Current);
+                ticket.TradeTicketOrderTypesPO.TransactionOrders.Bet = size;
+                await Until(() => ticket.PlaceTradeTradeOrder.CanExecute);
+                var place = ticket.PlaceTradeCommand.ExecuteAsync();
+                await Until(() => view.Current is TradeOrderV2ConfirmationViewModel);
+                view.Handle("run SubmitCommand");
+                await place.WaitAsync(TimeSpan.FromSeconds(20));
+            }
+
+            await ClosePositionTests.Until(async () => (await Mvx.IoCProvider.Resolve<ITradesHistoryPool>().GetTradeHistory()).Count == 2);
+            var screen = (PositionsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PositionsViewModel));
+            await screen.Initialize();
+            screen.ViewStart();
+            await Until(() => screen.ClosedItems.Count() == 2);
+            Assert.Equal(2, screen.ClosedItems.Count());
+            Assert.All(screen.ClosedItems.Cast<ClosedPositionPO>(), row => Assert.Equal(("GBP", "GBP"), (row.RealisedProfitAndLoss.Currency.ISO, row.Commissions.Value.Currency.ISO)));
         }
         finally
         {
