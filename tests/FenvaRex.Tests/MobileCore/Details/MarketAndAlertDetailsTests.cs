@@ -173,13 +173,7 @@ public class MarketAndAlertDetailsTests
         try
         {
             var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
-            var price = state.Prices.First();
-            var alert = state.AddAlert(state.FindUser("ann"), price.Market.Id, Math.Round(price.Offer * 1.1m, price.Market.Decimals), true);
-            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(price.Market.Id);
-            var pool = Mvx.IoCProvider.Resolve<IPriceAlertPool>();
-            for (var i = 0; i < 200 && !pool.PriceAlerts.Any(a => a.AlertId == alert.AlertId); i++) await Task.Delay(50);
-            await Mvx.IoCProvider.Resolve<INavigateToPriceAlertDetailsViewModelAction>().ExecuteGuarded(new PriceAlertPrepareParams(alert.AlertId, market));
-            var details = Assert.IsType<PriceAlertDetailsViewModel>(view.Current);
+            var (alert, details) = await OpenAlertsDetailsAsync(state, p => p.Offer * 1.1m, true);
 
             details.PriceAlertExpirationTypeOption.ExpiryType = AlertExpiry.GTD;
             var date = details.PriceAlertExpirationTypeOption.ExpiryDateTimeUtc;
@@ -191,6 +185,41 @@ public class MarketAndAlertDetailsTests
         {
             await server.StopAsync(new CancellationTokenSource(1000).Token);
         }
+    }
+
+    /// <summary>An alert below the price edited on its details to a level above the price is saved on the server at or above, as a new alert there would be.</summary>
+    [Fact]
+    public async Task AnAlertsLevelEditedAcrossThePriceTakesTheOtherSideOnTheServer()
+    {
+        var (server, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
+            var price = state.Prices.First();
+            var (alert, details) = await OpenAlertsDetailsAsync(state, p => p.Bid * 0.9m, false);
+
+            var level = Math.Round(price.Offer * 1.1m, price.Market.Decimals);
+            details.AlertPrice = level;
+            await AnswerLaterAsync(details.UpdateButtonCommand.ExecuteAsync(), view);
+
+            Assert.Equal((level, true), (alert.Target, alert.Rising));
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>ann's alert on the first market, added on the server at a level off its price and on the side given, opened on its details.</summary>
+    private static async Task<(TradingServer.PriceAlert, PriceAlertDetailsViewModel)> OpenAlertsDetailsAsync(TradingServer.TradingState state, Func<TradingServer.MarketPrice, decimal> level, bool rising)
+    {
+        var price = state.Prices.First();
+        var alert = state.AddAlert(state.FindUser("ann"), price.Market.Id, Math.Round(level(price), price.Market.Decimals), rising);
+        var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(price.Market.Id);
+        var pool = Mvx.IoCProvider.Resolve<IPriceAlertPool>();
+        for (var i = 0; i < 200 && !pool.PriceAlerts.Any(a => a.AlertId == alert.AlertId); i++) await Task.Delay(50);
+        await Mvx.IoCProvider.Resolve<INavigateToPriceAlertDetailsViewModelAction>().ExecuteGuarded(new PriceAlertPrepareParams(alert.AlertId, market));
+        return (alert, Assert.IsType<PriceAlertDetailsViewModel>(((ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>()).Current));
     }
 
     /// <summary>The command run, the notification confirmation it then offers left for later.</summary>

@@ -64,12 +64,9 @@ namespace FenvaRex.Mobile.Core.ViewModels.PriceAlerts.PriceAlertDetails
         public decimal? MaximumAlertValue => IsRising ? AlertPrice : null;
 
         /// <summary>
-        /// An edited alert keeps its side; a new one rises when its level is above the market's
-        /// price on the selected side.
+        /// An alert, new or edited, rises when its level is above the market's price on the selected side.
         /// </summary>
-        private bool IsRising => _priceAlertCopyForEdit != null
-            ? _priceAlertCopyForEdit.Criterion == AlertCriterion.AtOrAbove
-            : AlertPrice >= (_directionSelection?.SelectedDirection == Direction.Sell ? MarketPO?.BidValue : MarketPO?.OfferValue);
+        private bool IsRising => AlertPrice >= (_directionSelection?.SelectedDirection == Direction.Sell ? MarketPO?.BidValue : MarketPO?.OfferValue);
 
         public int AlertsCount => _priceAlertPool.PriceAlerts.Count;
 
