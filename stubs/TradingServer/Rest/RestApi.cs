@@ -236,7 +236,7 @@ public static class RestApi
             MarketSettingsType = Enum.Parse<SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketSettingsType>(p.Market.SettingsType),
             MarketUnderlyingType = p.Market.Underlying != null ? Enum.Parse<SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketUnderlyingType>(p.Market.Underlying) : p.Market.Tag switch { "FX" => SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketUnderlyingType.FX, "Indices" => SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketUnderlyingType.Index, _ => SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketUnderlyingType.Commodity },
             MarketUnderlyingTypeName = p.Market.Tag, PointFactorDivisor = p.Market.Tag == "FX" ? 10000 : 1, MarketType = SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketType.Ordinary,
-            MarketCurrencyId = TradingState.CurrencyId(p.Market.Tag == "FX" || p.Market.Underlying == "Crypto" ? "USD" : "GBP"), WebMinSize = 1, MaxSize = 1000, MarginFactor = 5, MarginFactorUnits = SOLRIRO.FenvaRex.Endpoints.Market.Enums.DistanceUnits.Percentage,
+            MarketCurrencyId = TradingState.CurrencyId(TradingState.MarketCurrency(p.Market)), WebMinSize = 1, MaxSize = 1000, MarginFactor = 5, MarginFactorUnits = SOLRIRO.FenvaRex.Endpoints.Market.Enums.DistanceUnits.Percentage,
             MinDistance = 0, MinDistanceUnits = SOLRIRO.FenvaRex.Endpoints.Market.Enums.DistanceUnits.Points, AllowRollover = true,
             MarketState = SOLRIRO.FenvaRex.Endpoints.Market.Enums.MarketState.Tradable, IsKnockout = p.Market.Knockout,
             Knockout = p.Market.Knockout ? new ApiMarketKnockoutDTO { BullBear = p.Market.BullBear, PairedMarket = p.Market.PairedMarket } : null,
@@ -279,10 +279,15 @@ public static class RestApi
         {
             Tags = tags.Select(t => { var tag = Tag<ApiPrimaryMarketTagDTO>(t.Id, t.Name); tag.Children = []; return tag; }).ToList()
         }));
+        // A conversion market for each pair of currencies, at the rate the server converts the open P&L with: the FX market that quotes
+        // the pair, or none (GBP/EUR: crossed through USD).
         api.MapGet("/tradingapi/v2/market/conversionratefxmarkets", () => Json(new ConversionRateFxMarketsListDTO
         {
-            ConversionRateFxMarkets = state.Prices.Where(p => p.Market.Name.Length == 7 && p.Market.Name[3] == '/' && TradingState.Currencies.Contains(p.Market.Name[..3]) && TradingState.Currencies.Contains(p.Market.Name[4..]))
-                .Select(p => new ConversionRateFxMarketDTO { MarketId = p.Market.Id, FromCurrencyId = TradingState.CurrencyId(p.Market.Name[..3]), ToCurrencyId = TradingState.CurrencyId(p.Market.Name[4..]), Bid = p.Bid, Offer = p.Offer }).ToList()
+            ConversionRateFxMarkets = TradingState.Currencies.SelectMany((from, i) => TradingState.Currencies.Skip(i + 1).Select(to => new ConversionRateFxMarketDTO
+            {
+                MarketId = state.Prices.FirstOrDefault(p => p.Market.Name == $"{from}/{to}" || p.Market.Name == $"{to}/{from}")?.Market.Id ?? 0,
+                FromCurrencyId = TradingState.CurrencyId(from), ToCurrencyId = TradingState.CurrencyId(to), Bid = state.Rate(from, to), Offer = state.Rate(from, to)
+            })).ToList()
         }));
         api.MapGet("/tradingapi/market/{marketId}/knockout/mindistance", (int marketId) =>
             state.Price(marketId) is { } p ? Json(new ApiMarketKnockoutMinDistanceDTO { KnockoutMinDistance = p.Market.Spread * 10 }) : Error(404, 404, "Unknown market."));

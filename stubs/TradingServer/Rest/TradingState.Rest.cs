@@ -328,7 +328,7 @@ public partial class TradingState
         {
             var account = Account(user, tradingAccountId);
             var open = _positions.Where(p => p.TradingAccountId == account.TradingAccountId).ToList();
-            var pnl = open.Sum(p => Pnl(p, p.Quantity, ClosePrice(p)));
+            var pnl = open.Sum(OpenPnl);
             var margin = open.Sum(PositionMargin);
             return (account.Cash, pnl, margin, account.Cash + pnl, account.Cash + pnl - margin);
         }
@@ -368,6 +368,20 @@ public partial class TradingState
     private decimal ClosePrice(Position position) => position.IsBuy ? Price(position.MarketId).Bid : Price(position.MarketId).Offer;
 
     private decimal Pnl(Position position, decimal quantity, decimal price) => (price - position.Price) * quantity * (position.IsBuy != (Price(position.MarketId).Market.BullBear == "Bear") ? 1 : -1);
+
+    /// <summary>An open position's P&amp;L in its account's currency, as the margin and the trade margin tell it.</summary>
+    private decimal OpenPnl(Position position) =>
+        Pnl(position, position.Quantity, ClosePrice(position)) * Rate(MarketCurrency(Price(position.MarketId).Market), Currencies[CurrencyOf(position.TradingAccountId) - 1]);
+
+    /// <summary>The currency a market is priced in: USD for an FX or a crypto market, else GBP.</summary>
+    public static string MarketCurrency(Market market) => market.Tag == "FX" || market.Underlying == "Crypto" ? "USD" : "GBP";
+
+    /// <summary>The rate that converts one currency into another, from the FX markets' start prices (markets.json), a pair that no
+    /// market quotes (GBP/EUR) crossed through USD: the conversion markets are listed at these rates and the open P&amp;L is converted
+    /// at them, so the app's rows, converted at the rates it holds, read as the margin does.</summary>
+    public decimal Rate(string from, string to) => UsdValue(from) / UsdValue(to);
+
+    private decimal UsdValue(string currency) => currency == "USD" ? 1 : Prices.Single(p => p.Market.Name == currency + "/USD").Market.Price;
 
     /// <summary>Fills an order at the current price: closes (part of) its position, or opens a new one, whose stop and limit are the
     /// order's if-done stop and limit. A cash-equity or crypto account holds no short and spends no cash it lacks: its sell closes
@@ -491,7 +505,7 @@ public partial class TradingState
         foreach (var p in _positions.Where(p => p.ClientAccountId == clientAccountId))
             SetAccountItem("TRADEMARGIN", clientAccountId, S(p.PositionId), Fields(("OrderId", p.PositionId), ("MarketId", p.MarketId),
                 ("MarginRequirementConverted", PositionMargin(p)), ("MarginRequirementConvertedCurrencyId", CurrencyOf(p.TradingAccountId)),
-                ("OTEConverted", Pnl(p, p.Quantity, ClosePrice(p))), ("OTEConvertedCurrencyId", CurrencyOf(p.TradingAccountId))));
+                ("OTEConverted", OpenPnl(p)), ("OTEConvertedCurrencyId", CurrencyOf(p.TradingAccountId))));
     }
 
     /// <summary>An alert's row; its expiry is told as its duration in days from the day it was created (none: good till cancelled).</summary>

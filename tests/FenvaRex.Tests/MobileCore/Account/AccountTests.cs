@@ -815,6 +815,36 @@ public class AccountTests
         }
     }
 
+    /// <summary>Issue 75.3: on tess's linked account (EUR) her UK 100 (priced in GBP) row reads its profit or loss in EUR on each update, the price
+    /// ticks' (worked out in the app, converted at the GBP/EUR rate it holds) as the streamed trade margin's.</summary>
+    [Fact]
+    public async Task OnTheEurAccountAPositionsRowReadsItsProfitOrLossInEurAfterAPriceTick()
+    {
+        var (server, view, state) = await LogInAnnAsync();
+        try
+        {
+            state.PlaceOrder(state.FindUser("tess"), 7001031, 400494179, true, OrderV2Type.Market, 1, null, null, Guid.NewGuid());
+            var switching = ((MenuViewModel)Mvx.IoCProvider.IoCConstruct(typeof(MenuViewModel))).OpenAccountListCommand.ExecuteAsync();
+            var accounts = Assert.IsType<LinkedAccountsViewModel>(view.Current);
+            accounts.SelectedLinkedAccount = accounts.LinkedAccounts.Single(a => a.TradingAccountId == 7001031);
+            await switching;
+            var screen = (PositionsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PositionsViewModel));
+            await screen.Initialize();
+            await MobileCore.ViewModels.ClosePositionTests.Until(() => Task.FromResult(screen.OpenItems.Count() == 1));
+            var row = Assert.IsType<FenvaRex.Mobile.Core.PresentationObjects.Positions.PositionPO>(screen.OpenItems.First());
+            row.Subscribe();
+            await MobileCore.ViewModels.ClosePositionTests.Until(() => Task.FromResult(row.CurrencyISO != null));
+            var seen = new HashSet<string>();
+            for (var i = 0; i < 80; i++) { seen.Add(row.CurrencyISO); await Task.Delay(50); }
+            row.Unsubscribe();
+            Assert.Equal(["EUR"], seen);
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
     /// <summary>Through the host's container: a settings toggle is saved as the client's preference on the server, then set on the device.</summary>
     [Fact]
     public async Task SwitchingASettingOnSavesItsPreferenceThenTheSetting()
