@@ -453,7 +453,8 @@ namespace FenvaRex.Mobile.Core.Commands.Settings
                 false,
                 SettingsMenuResourceNames.SETTINGS_SWITCH_USE_PASSWORD_MENU_ITEM_TEXT,
                 false,
-                onSwitchItemPOValueChanged: TryTogglePasswordAuthItem);
+                onSwitchItemPOValueChanged: TryTogglePasswordAuthItem,
+                shouldSaveWithHandler: true);
         }
 
         private async Task CommandSetBiometricAuthMethod(bool isOn)

@@ -19,7 +19,7 @@ namespace FenvaRex.Mobile.Core.Commands.Settings
     /// <summary>
     /// Fills the settings screen with its sections, and makes the rows: a switch shows the client
     /// preference stored under its key (or its default) and saves the new value on the server as it
-    /// is switched, unless the row handles the change itself.
+    /// is switched, unless the row handles the change itself and is not saved too.
     /// </summary>
     public abstract partial class PrepareSettingsCommandBuilderBase
     {
@@ -55,7 +55,8 @@ namespace FenvaRex.Mobile.Core.Commands.Settings
             bool shouldUseToggleState,
             string description = null,
             Func<Task<bool>> getDefaultValueAsync = null,
-            Action<bool> onSwitchItemPOValueChanged = null)
+            Action<bool> onSwitchItemPOValueChanged = null,
+            bool shouldSaveWithHandler = false)
         {
             var item = new MenuSwitchItemPO();
             item.Text = item.LocalizationProvider[text];
@@ -65,9 +66,10 @@ namespace FenvaRex.Mobile.Core.Commands.Settings
             item.SwitchOnChangedCommand = new MvxAsyncCommand<bool>(async isOn =>
             {
                 item.IsOn = isOn;
-                if (onSwitchItemPOValueChanged != null)
-                    onSwitchItemPOValueChanged(isOn);
-                else if (shouldUseToggleState)
+                onSwitchItemPOValueChanged?.Invoke(isOn);
+                if (onSwitchItemPOValueChanged != null && !shouldSaveWithHandler)
+                    return;
+                if (shouldUseToggleState)
                     await _clientPreferencesRepository.Save(key, isOn ? ToggleState.On : ToggleState.Off);
                 else
                     await _clientPreferencesRepository.Save(key, isOn);

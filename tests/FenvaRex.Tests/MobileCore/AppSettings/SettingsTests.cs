@@ -1,9 +1,13 @@
 using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Inputs.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Login.Parameters;
+using FenvaRex.Mobile.Core.Actions.Logout.Interfaces;
 using FenvaRex.Mobile.Core.Actions.PushNotifications.Interfaces;
 using FenvaRex.Mobile.Core.Commands.Settings.Notifications;
 using FenvaRex.Mobile.Core.Common;
 using FenvaRex.Mobile.Core.Constants.Preferences;
+using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Enums.PushNotifications;
 using FenvaRex.Mobile.Core.Factories.Strategies.Interfaces;
 using FenvaRex.Mobile.Core.Localization;
@@ -155,6 +159,27 @@ public class SettingsTests
             for (var i = 0; i < 100 && restrictions.IsOn; i++) await Task.Delay(50);
             Assert.False(restrictions.IsOn);
             Assert.False(state.FindUser("ann").Preferences.ContainsKey(PreferenceKeys.ClientCan_Override_Trading_Limits));
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>Job 66: ann switches "Log in with password" on in the security section; after a log-out and a log-in her settings read it on.</summary>
+    [Fact]
+    public async Task ThePasswordLogInSwitchReadsOnAfterALogOutAndALogIn()
+    {
+        var (server, view, _) = await AccountTests.LogInAnnAsync();
+        try
+        {
+            static IMenuSwitchItemPO PasswordLogIn(SettingsViewModel settings) => settings.SectionItems.SelectMany(s => s.MenuItems).OfType<IMenuSwitchItemPO>()
+                .Single(item => item.Text == LocalizationProviderLocator.LocalizationProvider[SettingsMenuResourceNames.SETTINGS_SWITCH_USE_PASSWORD_MENU_ITEM_TEXT]);
+            await ((IMvxAsyncCommand<bool>)PasswordLogIn(await OpenSettingsFromTheAccountTabAsync(view)).SwitchOnChangedCommand).ExecuteAsync(true);
+
+            await Mvx.IoCProvider.Resolve<ILogOutAction>().ExecuteGuarded(LogOutMode.None);
+            await Record.ExceptionAsync(() => Mvx.IoCProvider.Resolve<ILogInAction>().ExecuteGuarded(LogInActionParameters.User("ann", "ann-pass-1"), default));
+            Assert.True(PasswordLogIn(await OpenSettingsFromTheAccountTabAsync(view)).IsOn);
         }
         finally
         {
