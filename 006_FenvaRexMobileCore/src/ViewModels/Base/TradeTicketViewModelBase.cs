@@ -57,6 +57,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 			, IInjector<IOpenPositionsPool>
 			, IInjector<IActiveOrdersPool>
 			, IInjector<IMarketsRepository>
+			, IInjector<IOrdersRepository>
 			, IInjector<ITradeViewModel>
 			, IInjector<IOrderViewModel>
 			, IInjector<IMarketPOFactory>
@@ -76,6 +77,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		private IOpenPositionsPool _openPositionsPool;
 		private IActiveOrdersPool _activeOrdersPool;
 		private IMarketsRepository _marketsRepository;
+		private IOrdersRepository _ordersRepository;
 		private IMarketPOFactory _marketPOFactory;
 		private ITransactionViewModelPrepareCommandBuilder _transactionViewModelPrepareCommandBuilder;
 		private IMvxAsyncCommand _initializeAddFundsButtonCommand;
@@ -274,6 +276,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		public void Inject(IActiveOrdersPool service) => _activeOrdersPool = service;
 
 		public void Inject(IMarketsRepository service) => _marketsRepository = service;
+
+		public void Inject(IOrdersRepository service) => _ordersRepository = service;
 
 		public void Inject(ITradeViewModel service) => TradeViewModel = service;
 
@@ -568,7 +572,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		}
 
 		/// <summary>
-		/// The order placed reaches the active orders' pool on its stream.
+		/// The order placed reaches the active orders' pool on its stream. One that filled at once is never listed there: its
+		/// position reaches the positions' pool (under the order's id, as a trade's), and the filled order is read from the server.
 		/// </summary>
 		private async Task<IOrder> WaitForOrderAsync(long orderId)
 		{
@@ -577,6 +582,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 				var order = await _activeOrdersPool.GetOrder((int)orderId);
 				if (order != null)
 					return order;
+				if (await _openPositionsPool.GetPosition(orderId) != null)
+					return await _ordersRepository.GetOrder((int)orderId);
 				await Task.Delay(PositionWaitStepMs);
 			}
 

@@ -166,6 +166,40 @@ public class TradeTicketTests
         }
     }
 
+    /// <summary>Issue 78.3: ann's Germany 40 order that fills as the server takes it (before the ticket finds it among the working
+    /// orders) still opens its confirmation, on the order filled.</summary>
+    [Fact]
+    public async Task AnOrderThatFillsAtOnceOpensItsConfirmation()
+    {
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            await Mvx.IoCProvider.Resolve<IOpenPositionsPool>().GetOpenPositions().WaitAsync(TimeSpan.FromSeconds(20));
+            await Mvx.IoCProvider.Resolve<IActiveOrdersPool>().GetActiveOrders().WaitAsync(TimeSpan.FromSeconds(20));
+            await Task.Delay(2 * Mvx.IoCProvider.Resolve<ITimeSpanProvider>().GetTimeSpanFor(TimeSpanType.SubscriptionDelay));
+            var ticket = await OpenTicketFromMarketRowAsync("Germany 40");
+            var price = state.Prices.Single(p => p.Market.Id == ticket.Market.Id);
+            var level = Math.Round(price.Bid * 0.9m, 1);
+            // The price reaches the order's level as the server takes the order.
+            state.AccountItemChanged += (adapter, _, fields) =>
+            {
+                if (adapter == "ORDERS" && fields["Status"] == ((int)OrderStatus.Accepted).ToString())
+                    state.CheckTriggers(price with { Bid = level - price.Market.Spread, Offer = level });
+            };
+            ticket.TransactionGeneralType = TransactionGeneralType.Order;
+            ticket.OrderPrice = level;
+            await ticket.PlaceTransactionCommand.ExecuteAsync();
+
+            Assert.Equal(OrderStatus.Triggered, Assert.Single(state.Orders(state.FindUser("ann"))).Status);
+            var confirmation = Assert.IsType<OrderConfirmationViewModel>(((ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>()).Current);
+            Assert.Equal((ticket.TransactionResponse.OrderId, (decimal?)level), (confirmation.TransactionResult.OrderId, confirmation.OrderPrice));
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
     /// <summary>The market the ticket's trade screen shows follows its live prices while the ticket shows, and stops when it goes.</summary>
     [Fact]
     public async Task TheTicketsMarketFollowsLivePricesWhileItShows()
