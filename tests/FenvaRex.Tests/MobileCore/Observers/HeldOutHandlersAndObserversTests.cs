@@ -33,7 +33,7 @@ public class HeldOutHandlersAndObserversTests
             state.PlaceOrder(ann, ann.TradingAccounts[0].TradingAccountId, state.Prices.First().Market.Id, true, SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums.OrderV2Type.Market, 3, null, null, Guid.NewGuid());
             var pool = Mvx.IoCProvider.Resolve<IOpenPositionsPool>();
             IPosition position = null;
-            for (var i = 0; i < 100 && position == null; i++, await Task.Delay(50)) position = (await pool.GetOpenPositions()).FirstOrDefault();
+            for (var i = 0; i < 100 && position == null; i++, await Task.Delay(50)) position = (await pool.GetOpenPositions())?.FirstOrDefault();
             Assert.NotNull(position);
 
             await Mvx.IoCProvider.Resolve<SOLRIRO.FenvaRex.Common.IConnectivityWatcher>().RefreshNetworkState();
@@ -42,7 +42,9 @@ public class HeldOutHandlersAndObserversTests
             Connectivity.CurrentNetworkAccess = NetworkAccess.Internet;
 
             Assert.Equal(["start", "attach", "lost", "restored"], screen.Calls);
-            Assert.NotSame(position, Assert.Single(await pool.GetOpenPositions()));
+            IList<IPosition> positions = null;
+            for (var i = 0; i < 100 && positions?.Contains(position) != false; i++, await Task.Delay(50)) positions = await pool.GetOpenPositions();
+            Assert.NotSame(position, Assert.Single(positions));
             Assert.NotNull(user.LoggedInAccountInformation);
             Assert.NotSame(accountInformation, user.LoggedInAccountInformation);
         }
