@@ -238,16 +238,19 @@ public class TradeTicketTests
             async Task<FenvaRex.Domain.Models.Interfaces.IMarket> Read() => readByTag
                 ? (await repository.GetMarketsByTagId(100)).GetMarkets().Single(market => market.Id == id) : await repository.GetMarketById(id);
             await Read();
-            // The stored cache is made an hour old, with a price the server never quotes.
-            Mvx.IoCProvider.Resolve<IStorage>().TryUpdateStore(typeof(CachedApiMarketInformationDto).Name, stored =>
+            // The stored cache is made an hour old, with a price the server never quotes (made again where the app, saving the
+            // markets it loads, wrote over it the store it had read before).
+            await ClosePositionTests.Until(async () =>
             {
-                var cache = JsonConvert.DeserializeObject<CachedApiMarketInformationDto>(stored);
-                cache.CreatedAt = DateTimeOffset.UtcNow.AddHours(-1);
-                cache.MarketsInformation.Single(market => market.MarketId == id).BidPrice = 1;
-                return JsonConvert.SerializeObject(cache);
+                Mvx.IoCProvider.Resolve<IStorage>().TryUpdateStore(typeof(CachedApiMarketInformationDto).Name, stored =>
+                {
+                    var cache = JsonConvert.DeserializeObject<CachedApiMarketInformationDto>(stored);
+                    cache.CreatedAt = DateTimeOffset.UtcNow.AddHours(-1);
+                    cache.MarketsInformation.Single(market => market.MarketId == id).BidPrice = 1;
+                    return JsonConvert.SerializeObject(cache);
+                });
+                return (await Read()).BidPrice == 1;
             });
-
-            Assert.Equal(1, (await Read()).BidPrice);
             await ClosePositionTests.Until(async () => (await Read()).BidPrice != 1);
         }
         finally
