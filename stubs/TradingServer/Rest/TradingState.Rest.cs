@@ -363,15 +363,18 @@ public partial class TradingState
         _orders.FirstOrDefault(o => o.OrderId == orderId && o.ClientAccountId == user.ClientAccountId && o.Status == OrderStatus.Accepted)
         ?? throw new ArgumentException($"No working order {orderId}.");
 
-    private decimal PositionMargin(Position position) => position.Quantity * ClosePrice(position) * MarginFactor;
+    private decimal PositionMargin(Position position) => position.Quantity * ClosePrice(position) * MarginFactor * AccountRate(position);
 
     private decimal ClosePrice(Position position) => position.IsBuy ? Price(position.MarketId).Bid : Price(position.MarketId).Offer;
 
     private decimal Pnl(Position position, decimal quantity, decimal price) => (price - position.Price) * quantity * (position.IsBuy != (Price(position.MarketId).Market.BullBear == "Bear") ? 1 : -1);
 
     /// <summary>An open position's P&amp;L in its account's currency, as the margin and the trade margin tell it.</summary>
-    private decimal OpenPnl(Position position) =>
-        Pnl(position, position.Quantity, ClosePrice(position)) * Rate(MarketCurrency(Price(position.MarketId).Market), Currencies[CurrencyOf(position.TradingAccountId) - 1]);
+    private decimal OpenPnl(Position position) => Pnl(position, position.Quantity, ClosePrice(position)) * AccountRate(position);
+
+    /// <summary>The rate that converts a position's market's currency into its account's: its margin, open P&amp;L and realised P&amp;L
+    /// are told in the account's currency.</summary>
+    private decimal AccountRate(Position position) => Rate(MarketCurrency(Price(position.MarketId).Market), Currencies[CurrencyOf(position.TradingAccountId) - 1]);
 
     /// <summary>The currency a market is priced in: USD for an FX or a crypto market, else GBP.</summary>
     public static string MarketCurrency(Market market) => market.Tag == "FX" || market.Underlying == "Crypto" ? "USD" : "GBP";
@@ -424,7 +427,7 @@ public partial class TradingState
         else
         {
             fill.Quantity = Math.Min(order.Quantity, position.Quantity);
-            fill.RealisedPnl = Pnl(position, fill.Quantity, fillPrice);
+            fill.RealisedPnl = Math.Round(Pnl(position, fill.Quantity, fillPrice) * AccountRate(position), 2);
             _users.First(u => u.ClientAccountId == order.ClientAccountId).TradingAccounts.First(a => a.TradingAccountId == position.TradingAccountId).Cash += fill.RealisedPnl.Value;
             position.Quantity -= fill.Quantity;
             position.TransactionId = order.TransactionId;

@@ -823,11 +823,7 @@ public class AccountTests
         var (server, view, state) = await LogInAnnAsync();
         try
         {
-            state.PlaceOrder(state.FindUser("tess"), 7001031, 400494179, true, OrderV2Type.Market, 1, null, null, Guid.NewGuid());
-            var switching = ((MenuViewModel)Mvx.IoCProvider.IoCConstruct(typeof(MenuViewModel))).OpenAccountListCommand.ExecuteAsync();
-            var accounts = Assert.IsType<LinkedAccountsViewModel>(view.Current);
-            accounts.SelectedLinkedAccount = accounts.LinkedAccounts.Single(a => a.TradingAccountId == 7001031);
-            await switching;
+            await SwitchToTessAccountHoldingUk100Async(view, state);
             var screen = (PositionsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PositionsViewModel));
             await screen.Initialize();
             await MobileCore.ViewModels.ClosePositionTests.Until(() => Task.FromResult(screen.OpenItems.Count() == 1));
@@ -843,6 +839,46 @@ public class AccountTests
         {
             await server.StopAsync(new CancellationTokenSource(1000).Token);
         }
+    }
+
+    /// <summary>Issue 78.1: on tess's linked account (EUR) her UK 100 (priced in GBP) closed from its close page reads in her closed row
+    /// the realised P&amp;L of the close in EUR: the pounds between its open and close prices at the GBP/EUR rate her open P&amp;L reads at.</summary>
+    [Fact]
+    public async Task OnTheEurAccountAClosedRowReadsItsRealisedProfitOrLossInEur()
+    {
+        var (server, view, state) = await LogInAnnAsync();
+        try
+        {
+            await SwitchToTessAccountHoldingUk100Async(view, state);
+            var tess = state.FindUser("tess");
+            var page = await MobileCore.ViewModels.ClosePositionTests.OpenTheClosePageFromItsRowAsync();
+            await MobileCore.ViewModels.ClosePositionTests.Until(() => Task.FromResult(page.Quote != null && page.QuoteCurrentStatus == QuoteStatus.Accepted));
+            await ((IMvxAsyncCommand)page.ClosePositionCommand).ExecuteAsync().WaitAsync(TimeSpan.FromSeconds(20));
+            await MobileCore.ViewModels.ClosePositionTests.Until(async () => (await Mvx.IoCProvider.Resolve<ITradesHistoryPool>().GetTradeHistory()).Count == 2);
+
+            var screen = (PositionsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(PositionsViewModel));
+            await screen.Initialize();
+            screen.ViewStart();
+            await MobileCore.ViewModels.ClosePositionTests.Until(() => Task.FromResult(screen.ClosedItems.Count() == 2));
+            var (opened, closed) = (state.Fills(tess).Single(f => f.RealisedPnl == null), state.Fills(tess).Single(f => f.RealisedPnl != null));
+            var row = screen.ClosedItems.Cast<FenvaRex.Mobile.Core.PresentationObjects.Portfolio.ClosedPositionPO>().Single(r => r.OrderId == closed.OrderId);
+            Assert.Equal("EUR", row.RealisedProfitAndLoss.Currency.ISO);
+            Assert.Equal((closed.Price - opened.Price) * state.Rate("GBP", "EUR"), row.RealisedProfitAndLoss.Value, 2);
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>tess (EUR) holds 1 UK 100 (priced in GBP), and ann switches through her linked accounts to tess's account.</summary>
+    private static async Task SwitchToTessAccountHoldingUk100Async(ConsoleView view, TradingState state)
+    {
+        state.PlaceOrder(state.FindUser("tess"), 7001031, 400494179, true, OrderV2Type.Market, 1, null, null, Guid.NewGuid());
+        var switching = ((MenuViewModel)Mvx.IoCProvider.IoCConstruct(typeof(MenuViewModel))).OpenAccountListCommand.ExecuteAsync();
+        var accounts = Assert.IsType<LinkedAccountsViewModel>(view.Current);
+        accounts.SelectedLinkedAccount = accounts.LinkedAccounts.Single(a => a.TradingAccountId == 7001031);
+        await switching;
     }
 
     /// <summary>Through the host's container: a settings toggle is saved as the client's preference on the server, then set on the device.</summary>
