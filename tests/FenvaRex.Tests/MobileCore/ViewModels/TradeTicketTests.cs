@@ -240,7 +240,8 @@ public class TradeTicketTests
             await Read();
             // The stored cache is made an hour old, with a price the server never quotes (made again where the app, saving the
             // markets it loads, wrote over it the store it had read before).
-            await ClosePositionTests.Until(async () =>
+            decimal? served = null;
+            for (var i = 0; i < 20 && served != 1; i++)
             {
                 Mvx.IoCProvider.Resolve<IStorage>().TryUpdateStore(typeof(CachedApiMarketInformationDto).Name, stored =>
                 {
@@ -249,8 +250,9 @@ public class TradeTicketTests
                     cache.MarketsInformation.Single(market => market.MarketId == id).BidPrice = 1;
                     return JsonConvert.SerializeObject(cache);
                 });
-                return (await Read()).BidPrice == 1;
-            });
+                served = (await Read()).BidPrice;
+            }
+            Assert.Equal(1, served);
             await ClosePositionTests.Until(async () => (await Read()).BidPrice != 1);
         }
         finally
