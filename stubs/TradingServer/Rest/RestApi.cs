@@ -195,7 +195,7 @@ public static class RestApi
                 ["popular_markettag"] = tags[^1].Id.ToString(), ["NewsRegion"] = "ENG", ["Allow_Hedge"] = "true", ["Allow_Trailing_Stop"] = "false",
                 ["mobile_Account2FA"] = U(c).TwoFactor.ToString().ToLowerInvariant(), ["EnableFXRateConversion"] = "true",
                 ["isMetaAccount"] = U(c).MetaTrader.ToString().ToLowerInvariant(), ["PlatformPIIMessage"] = "true",
-                ["HelpAndSupportLink"] = $"http://{c.Request.Host}/pages/help", ["FNZPortal"] = $"http://{c.Request.Host}/pages/corporate-actions", ["Mobile_Chat_URL"] = $"http://{c.Request.Host}/pages/chat",
+                ["HelpAndSupportLink"] = $"http://{c.Request.Host}/pages/help", ["FNZPortal"] = $"http://{c.Request.Host}/pages/corporate-actions", ["Mobile_Chat_URL"] = U(c).LiveChat ? $"http://{c.Request.Host}/pages/chat" : null,
                 ["Shares_ReadMoreLink"] = $"http://{c.Request.Host}/pages/shares/read-more", ["Shares_StartInvestingLink"] = $"http://{c.Request.Host}/pages/shares/start-investing",
                 ["EconomicCalendar_Link"] = $"http://{c.Request.Host}/pages/economic-calendar", ["mobile_accountTab_fundAccount_fundLink"] = $"http://{c.Request.Host}/pages/funding?session={{0}}&account={{1}}&user={{2}}",
                 ["feedback_process_url"] = $"http://{c.Request.Host}/pages/feedback-survey", ["PromotionsUrl"] = $"http://{c.Request.Host}/pages/promotions",
@@ -207,7 +207,7 @@ public static class RestApi
                 ["ObsaToOneSplashScreen"] = $$"""{"ScreenHeader":"Trade and invest in one place","InformationText":"<p>Add a share dealing account to your log-in.</p>","BulletPoints":["One log-in for both accounts","Shares with no commission"],"ReadMoreLink":["Read more","http://{{c.Request.Host}}/pages/share-dealing/read-more"],"DisclaimerText":"<p>The value of shares can fall as well as rise.</p>","CTAButton":["Open a share dealing account","http://{{c.Request.Host}}/pages/share-dealing/apply?session={0}&account={1}&user={2}"]}""",
                 ["MarketInformationUrl"] = $"http://{c.Request.Host}/pages/market-information?market={{0}}", ["TradingCentralWidgetUrl"] = $"http://{c.Request.Host}/pages/research?market={{0}}",
                 ["Recognia_1"] = $"[title:Technical Insights],[link:http://{c.Request.Host}/pages/research/technical-insights]", ["Autochartist_1"] = $"[title:Chart Patterns],[link:http://{c.Request.Host}/pages/research/chart-patterns]"
-            }.Select(kv => new ApiClientApplicationMessageTranslationDTO { Key = kv.Key, Value = kv.Value }).ToArray()
+            }.Where(kv => kv.Value != null).Select(kv => new ApiClientApplicationMessageTranslationDTO { Key = kv.Key, Value = kv.Value }).ToArray()
         }));
         // The anti-money-laundering message due to a user who owes the source of their funds.
         api.MapGet("/tradingapi/message/amlmessages", (HttpContext c) => Json(U(c).AmlDue

@@ -30,6 +30,8 @@ public class User
     public bool PiiDue;
     /// <summary>Owes the source of funds: an anti-money-laundering message is due.</summary>
     public bool AmlDue;
+    /// <summary>Served a live-chat link (Mobile_Chat_URL): the help page lists live chat; a user without one has its FAQ row.</summary>
+    public bool LiveChat = true;
     /// <summary>Its client account is restricted to closing positions (it accepts no new business).</summary>
     public bool CloseOnly;
     public List<TradingAccount> TradingAccounts = [];

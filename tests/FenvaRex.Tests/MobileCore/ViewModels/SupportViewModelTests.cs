@@ -3,6 +3,7 @@ using FenvaRex.Mobile.Core.ViewModels;
 using FenvaRex.Mobile.Core.ViewModels.Menu;
 using MvvmCross;
 using FenvaRex.Mobile.Core.Services.Interfaces;
+using FenvaRex.Tests.MobileCore.Account;
 
 namespace FenvaRex.Tests.MobileCore.ViewModels;
 
@@ -27,6 +28,33 @@ public class SupportViewModelTests
         finally
         {
             await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>A user served no chat link (cody): the Account tab's help screen lists the FAQ row first, and it opens the help and
+    /// support page in the secure browser.</summary>
+    [Fact]
+    public async Task WithoutLiveChatTheFaqRowOpensTheHelpPage()
+    {
+        var output = new ConsoleOutput();
+        var (server, view, _) = await AccountTests.LogInAnnAsync("cody", output.Writer);
+        try
+        {
+            for (var i = 0; i < 200 && view.Current is not ShellViewModel; i++) await Task.Delay(100);
+            view.Handle("tab 5");
+            var menu = Assert.IsType<MenuViewModel>(view.Current);
+            for (var i = 0; i < 100 && menu.Items.Count == 0; i++) await Task.Delay(50);
+            view.Handle("row 2 run SupportMenuItem.ActionCommand");
+            for (var i = 0; i < 100 && view.Current is not SupportViewModel; i++) await Task.Delay(50);
+            var support = Assert.IsType<SupportViewModel>(view.Current);
+            Assert.Equal("Help and FAQ", support.Items[0].Text);
+
+            await support.Items[0].ActionCommand.ExecuteAsync();
+            Assert.Contains($"(browser) {server.Urls.First()}/pages/help", output.ToString());
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
         }
     }
 }
