@@ -142,12 +142,10 @@ namespace FenvaRex.Domain.Adapter.Service
         public async Task SetUserAccountInformation(string username, string sessionId, int? clientAccountId)
         {
             var response = await _accountInformationEndpoint.GetClientAndTradingAccount();
-            var accountInformation = _mapper.From(response).AddParameters("username", username).AdaptToType<IUserAccountInformation>();
-
-            // A linked client account asked for by id is the one the session trades on.
-            _userAccountInformations[sessionId] = clientAccountId == null || accountInformation.ClientAccountId == clientAccountId
-                ? accountInformation
-                : accountInformation.LinkedClientAccounts?.FirstOrDefault(account => account.ClientAccountId == clientAccountId) ?? accountInformation;
+            // A linked client account asked for by id is the one the session trades on, found among the reply's links (the account
+            // information's LinkedClientAccounts leave out the one whose trading account is selected, as on a reload after a switch).
+            var linked = response.LinkedClientAccounts?.FirstOrDefault(account => account.ClientAccounts.Any(client => client.ClientAccountId == clientAccountId));
+            _userAccountInformations[sessionId] = _mapper.From(linked ?? response).AddParameters("username", linked?.LogonUser?.LogonUserName ?? username).AdaptToType<IUserAccountInformation>();
         }
 
         public async Task SwitchTradingAccount(IAccountInformation tradingAccount, string sessionId)

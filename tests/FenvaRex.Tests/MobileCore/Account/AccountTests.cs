@@ -871,6 +871,43 @@ public class AccountTests
         }
     }
 
+    /// <summary>Issue 81.2: on tess's linked account a connection lost and back keeps her account, as it keeps ann's own: the reloaded open
+    /// positions are hers (her UK 100), the Account tab's switcher names her account and the shell's header, shown again, reads EUR.</summary>
+    [Fact]
+    public async Task OnTheLinkedAccountAConnectionLostAndBackKeepsThatAccount()
+    {
+        var (server, view, state) = await LogInAnnAsync();
+        try
+        {
+            await SwitchToTessAccountHoldingUk100Async(view, state);
+            var pool = Mvx.IoCProvider.Resolve<IOpenPositionsPool>();
+            FenvaRex.Domain.Models.Interfaces.IPosition position = null;
+            for (var i = 0; i < 100 && position == null; i++, await Task.Delay(50)) position = (await pool.GetOpenPositions())?.FirstOrDefault();
+            Assert.NotNull(position);
+            var user = Mvx.IoCProvider.Resolve<IUserRepository>().GetUser();
+            var information = user.AccountInformation;
+
+            Xamarin.Essentials.Connectivity.CurrentNetworkAccess = Xamarin.Essentials.NetworkAccess.None;
+            Xamarin.Essentials.Connectivity.CurrentNetworkAccess = Xamarin.Essentials.NetworkAccess.Internet;
+
+            IList<FenvaRex.Domain.Models.Interfaces.IPosition> positions = null;
+            for (var i = 0; i < 100 && (positions?.Contains(position) != false || user.LoggedInAccountInformation == information); i++, await Task.Delay(50))
+                positions = (await pool.GetOpenPositions()).ToList();
+            var shell = Assert.IsType<ShellViewModel>(view.Current);
+            view.Handle("tab 5");
+            var switcher = Assert.IsType<MenuViewModel>(view.Current).AccountSwitcherPO.Text;
+            view.Handle("tab 1");
+            Assert.Equal((700103, "CFD live / LV7001031", "EUR", "UK 100"), (Mvx.IoCProvider.Resolve<IUserRepository>().GetClientAccountId(), switcher,
+                ((FenvaRex.Mobile.Core.PresentationObjects.ClientFinancialOverview.ClientFinancialOverviewHeaderPO)shell.ClientFinancialOverviewHeaderPO).CurrencyIsoCode,
+                positions.SingleOrDefault()?.Market.Name));
+        }
+        finally
+        {
+            Xamarin.Essentials.Connectivity.CurrentNetworkAccess = Xamarin.Essentials.NetworkAccess.Internet;
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
     /// <summary>tess (EUR) holds 1 UK 100 (priced in GBP), and ann switches through her linked accounts to tess's account.</summary>
     private static async Task SwitchToTessAccountHoldingUk100Async(ConsoleView view, TradingState state)
     {
