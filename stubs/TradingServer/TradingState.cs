@@ -76,6 +76,10 @@ public partial class TradingState
         return session;
     }
 
+    /// <summary>Ends the user's session (a log-out): later calls carrying it are refused as unknown ones.</summary>
+    public bool EndSession(string user, string session) =>
+        TryGetSession(user, session, out _) && _sessions.TryRemove(session, out _);
+
     public bool TryGetSession(string user, string session, out int clientAccountId)
     {
         var found = _sessions.TryGetValue(session ?? string.Empty, out var owner) && owner.User == user;

@@ -64,6 +64,7 @@ namespace FenvaRex.Mobile.Core.Services
         private readonly IPreferencesRepository _preferencesRepository;
         private readonly ITaskFactory _taskFactory;
         private readonly IInboxCampaignsService _inboxCampaignsService;
+        private readonly ITradingAccountsService _tradingAccountsService;
         #endregion
         #region Constructor
 
@@ -100,7 +101,8 @@ namespace FenvaRex.Mobile.Core.Services
             ITaskFactory taskFactory,
             IInboxCampaignsService inboxCampaignsService,
             IObserversCleaner observersCleaner, 
-            IRegulatoryMessagesService regulatoryMessagesService)
+            IRegulatoryMessagesService regulatoryMessagesService,
+            ITradingAccountsService tradingAccountsService)
         {
             _marginPool = marginPool;
             _userRepository = userRepository;
@@ -136,6 +138,7 @@ namespace FenvaRex.Mobile.Core.Services
             _inboxCampaignsService = inboxCampaignsService;
             _observersCleaner = observersCleaner;
             _regulatoryMessagesService = regulatoryMessagesService;
+            _tradingAccountsService = tradingAccountsService;
         }
 
 
@@ -237,6 +240,8 @@ namespace FenvaRex.Mobile.Core.Services
 
             // The signed-out user is dropped, so the next start (a link's) opens the log-in, not the old session's shell.
             _userRepository.ClearUser();
+            // The trading account switched to is not kept for the next log-in's user.
+            _tradingAccountsService.ClearTradingAccount();
 
             // Awaited last so logout takes at least the minimum screen time.
             await minScreenTimeDelayTask;

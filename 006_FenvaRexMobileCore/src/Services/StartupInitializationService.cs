@@ -45,6 +45,12 @@ namespace FenvaRex.Mobile.Core.Services
         /// </summary>
         private readonly IMapper _mapper;
 
+        /// <summary>
+        /// Runs after login to switch to another account when one is required; it must run after
+        /// the account data has been loaded.
+        /// </summary>
+        private readonly ISwitchAccountAfterLoginIfNeededAction _switchAccountAfterLoginIfNeededAction;
+
         private readonly IInterestingItemsRepository _interestingItemsRepository;
         private readonly IClientPreferencesRepository _clientPreferencesRepository;
         private readonly ICulturesRepository _culturesRepository;
@@ -70,6 +76,7 @@ namespace FenvaRex.Mobile.Core.Services
             IClientPreferencesLocalStorage clientPreferencesLocalStorage,
             IClientPreferencesKeysProvider clientPreferencesKeysProvider,
             IMapper mapper,
+            ISwitchAccountAfterLoginIfNeededAction switchAccountAfterLoginIfNeededAction,
             IInterestingItemsRepository interestingItemsRepository,
             IClientPreferencesRepository clientPreferencesRepository,
             ICulturesRepository culturesRepository,
@@ -88,6 +95,8 @@ namespace FenvaRex.Mobile.Core.Services
 
             _mapper = mapper;
 
+            _switchAccountAfterLoginIfNeededAction = switchAccountAfterLoginIfNeededAction;
+
             _interestingItemsRepository = interestingItemsRepository;
             _clientPreferencesRepository = clientPreferencesRepository;
             // Assigned only so the injected instance stays referenced; nothing reads it.
@@ -99,7 +108,7 @@ namespace FenvaRex.Mobile.Core.Services
 
         /// <summary>
         /// The startup lookups go to the local storages (the cultures chosen again from them),
-        /// then the interesting items (the user's MetaTrader flag is read from them) and the client's
+        /// then the switch to the account the user should be on after log-in, then the interesting items (the user's MetaTrader flag is read from them) and the client's
         /// preferences are loaded. The client's anti-money-laundering messages are fetched alongside, monitored
         /// for the log-in's regulatory messages.
         /// </summary>
@@ -110,6 +119,7 @@ namespace FenvaRex.Mobile.Core.Services
             _culturesLocalStorage.Replace(startup.Cultures);
             _culturesRepository.Clear();
             _currenciesLocalStorage.Replace(startup.Currencies);
+            await _switchAccountAfterLoginIfNeededAction.ExecuteGuarded().ConfigureAwait(false);
             await _interestingItemsRepository.LoadInterestingItems().ConfigureAwait(false);
             _userRepository.GetUser().IsMetaTraderUser = _interestingItemsRepository.GetItemAsBool(FenvaRex.Domain.Constants.InterestingItems.IsMetaTraderUser);
             await _clientPreferencesRepository.FetchData(true).ConfigureAwait(false);

@@ -41,11 +41,11 @@ namespace FenvaRex.Domain.Factories
         }
 
         /// <summary>
-        /// A session id does not tell the user type.
+        /// A session id does not tell the user type: the user reads it from its account information, as one made from a password does.
         /// </summary>
         public IUser CreateFromSessionId(string username, string sessionId)
         {
-            return new User(username, sessionId, UserType.Unknown, _domainAuthenticationPlugin, _tradingAccountsService);
+            return new User(username, sessionId, null, _domainAuthenticationPlugin, _tradingAccountsService);
         }
     }
 }

@@ -59,7 +59,7 @@ namespace FenvaRex.Domain.Models {
         /// password is kept.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public User(string username, string sessionId, UserType userType, IDomainAuthenticationPlugin domainAuthenticationPlugin, ITradingAccountsService tradingAccountsService)
+        public User(string username, string sessionId, UserType? userType, IDomainAuthenticationPlugin domainAuthenticationPlugin, ITradingAccountsService tradingAccountsService)
             : this(domainAuthenticationPlugin, tradingAccountsService) {
             v_username = username;
             v_sessionId = sessionId;
@@ -96,8 +96,8 @@ namespace FenvaRex.Domain.Models {
         public UserType UserType {
             [MethodImpl(MethodImplOptions.NoInlining)]
             get {
-                // A session-based login fixes the type at construction, so account information is
-                // never consulted for it.
+                // A type given at construction is kept, so account information is never consulted
+                // for it.
                 if (_userType.HasValue) {
                     return _userType.Value;
                 }

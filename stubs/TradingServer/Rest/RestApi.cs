@@ -95,6 +95,12 @@ public static class RestApi
             lock (user) user.Password = change.NewPassword;
             return Json(new ApiChangePasswordResponseDTO { IsPasswordChanged = true });
         });
+        // A log-off: the session named in the body ends, where it is the named user's.
+        app.MapPost("/tradingapi/session/deleteSession", async (HttpRequest request) =>
+        {
+            var logOff = await Body<ApiDeleteSessionRequestDTO>(request);
+            return state.EndSession(logOff?.UserName, logOff?.Session) ? Json(new ApiLogOffResponseDTO { LoggedOut = true }) : Error(401, 4011, "The session is not valid.");
+        });
         app.MapPost("/tradingapi/session/2FA/VerifyAuthCode", async (HttpRequest request) =>
         {
             var verify = await Body<ApiVerifyTwoFactorCodeRequestDTO>(request);

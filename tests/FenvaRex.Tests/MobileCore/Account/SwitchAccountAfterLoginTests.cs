@@ -1,6 +1,11 @@
+using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.LinkedAccounts.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Login.Interfaces;
+using FenvaRex.Mobile.Core.Actions.Login.Parameters;
+using FenvaRex.Mobile.Core.Actions.Logout.Interfaces;
+using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Mobile.Core.PresentationObjects.ClientFinancialOverview;
 using FenvaRex.Mobile.Core.PresentationObjects.Settings.Account;
 using FenvaRex.Mobile.Core.ViewModels;
 using FenvaRex.Mobile.Core.ViewModels.AppSettings;
@@ -38,6 +43,48 @@ public class SwitchAccountAfterLoginTests
 
             Assert.True(await switchAfterLogIn.ExecuteGuarded());
             Assert.Equal((700103, "ann"), (users.GetClientAccountId(), users.GetUser().Username));
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>Job 12 (issue 81): ann switches to tess's account, logs out and logs in again: she is on tess's account (her last pick), whose
+    /// list holds tess's row and ann's two; her spread-bet pick then switches to it, and the Account tab and the header's currency follow.</summary>
+    [Fact]
+    public async Task AfterASwitchToTessALogOutAndALogInAnnsSpreadBetPickSwitchesToIt()
+    {
+        var (server, view, _) = await AccountTests.LogInAnnAsync();
+        try
+        {
+            // The Account tab as the console opens it ("tab 5"): the screens over the shell give way, and the shell's header is made again.
+            MenuViewModel AccountTab()
+            {
+                view.Handle("tab 5");
+                return Assert.IsType<MenuViewModel>(view.Current);
+            }
+            async Task<LinkedAccountsViewModel> Pick(int tradingAccountId)
+            {
+                var switching = AccountTab().OpenAccountListCommand.ExecuteAsync();
+                var screen = Assert.IsType<LinkedAccountsViewModel>(view.Current);
+                screen.SelectedLinkedAccount = screen.LinkedAccounts.Single(a => a.TradingAccountId == tradingAccountId);
+                await switching;
+                return screen;
+            }
+            await Pick(7001031);
+
+            await Mvx.IoCProvider.Resolve<ILogOutAction>().ExecuteGuarded(LogOutMode.None);
+            await Record.ExceptionAsync(() => Mvx.IoCProvider.Resolve<ILogInAction>().ExecuteGuarded(LogInActionParameters.User("ann", "ann-pass-1"), default));
+            await Record.ExceptionAsync(() => Mvx.IoCProvider.Resolve<IMarginPool>().Get().WaitAsync(TimeSpan.FromSeconds(20)));
+            var shell = Assert.IsType<ShellViewModel>(view.Current);
+            (string, string) Shown() => (AccountTab().AccountSwitcherPO.Text, (shell.ClientFinancialOverviewHeaderPO as ClientFinancialOverviewHeaderPO)?.CurrencyIsoCode);
+            Assert.Equal(("CFD live / LV7001031", "EUR"), Shown());
+
+            var screen = await Pick(7001012);
+            Assert.Equal([7001031, 7001011, 7001012], screen.LinkedAccounts.Select(a => a.TradingAccountId));
+            for (var i = 0; i < 100 && Shown() != ("Spread Betting live / LV7001012", "GBP"); i++) await Task.Delay(50);
+            Assert.Equal(("Spread Betting live / LV7001012", "GBP"), Shown());
         }
         finally
         {

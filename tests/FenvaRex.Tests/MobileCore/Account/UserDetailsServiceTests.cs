@@ -1,6 +1,8 @@
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Dev.PerformanceDiagnostic;
 using FenvaRex.Mobile.Core.Actions.Login.Parameters;
+using FenvaRex.Mobile.Core.Actions.Logout.Interfaces;
+using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Tests.MobileCore.ViewModels;
 using MvvmCross;
 
@@ -19,6 +21,8 @@ public class UserDetailsServiceTests
         {
             var users = Mvx.IoCProvider.Resolve<IUserRepository>();
             Assert.Equal(700101, users.GetClientAccountId());
+            // Changed on the server while ann is logged out (her log-in keeps the preferences it read).
+            await Mvx.IoCProvider.Resolve<ILogOutAction>().ExecuteGuarded(LogOutMode.None);
             state.FindUser("ann").Preferences["PreferredTradingAccount"] = "7001031";
 
             Assert.True(await Mvx.IoCProvider.Resolve<ILogInForPerformanceDiagnosticAction>().ExecuteGuarded(LogInActionParameters.User("ann", "ann-pass-1")));
