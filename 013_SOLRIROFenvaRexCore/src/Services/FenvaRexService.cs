@@ -42,6 +42,7 @@ namespace SOLRIRO.FenvaRex.Core.Services
         private bool _configurationInitialized;
         private string _previousSessionId;
         private string _previousUsername;
+        private static readonly Logger Logger = LogManager.GetCurrentClassLogger();
 
         /// <summary>
         /// Convenience overload; app key, version and comments stay empty, so log-on sends the
@@ -151,7 +152,15 @@ namespace SOLRIRO.FenvaRex.Core.Services
         {
             if (!string.IsNullOrEmpty(_previousSessionId) && _previousSessionId != sessionId && _previousSessionId != _credentialsHolder.CurrentSessionId)
             {
-                await CreateAuthenticationService().LogOff(new ApiDeleteSessionRequestDTO { UserName = _previousUsername, Session = _previousSessionId });
+                // A session the server has ended already is refused: the refusal is logged and the switch goes on.
+                try
+                {
+                    await CreateAuthenticationService().LogOff(new ApiDeleteSessionRequestDTO { UserName = _previousUsername, Session = _previousSessionId });
+                }
+                catch (ApiException ex)
+                {
+                    Logger.Error(ex, "Error happened during LogOff");
+                }
             }
 
             _previousSessionId = sessionId;

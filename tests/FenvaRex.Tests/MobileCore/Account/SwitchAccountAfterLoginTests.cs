@@ -91,4 +91,31 @@ public class SwitchAccountAfterLoginTests
             await server.StopAsync(new CancellationTokenSource(1000).Token);
         }
     }
+
+    /// <summary>Jobs 8 and 4 (issue 84): the server ends ann's session (as its deleteSession does) and the app logs her out as for a
+    /// refused session; her next log-in, whose switch ends the session she had (refused now), opens the shell on her own account, and so
+    /// does a later one.</summary>
+    [Fact]
+    public async Task ALogInAfterTheServerEndedTheSessionOpensTheShell()
+    {
+        var (server, view, state) = await AccountTests.LogInAnnAsync();
+        try
+        {
+            Assert.True(state.EndSession("ann", Mvx.IoCProvider.Resolve<SOLRIRO.FenvaRex.Common.ICredentialsHolder>().CurrentSessionId));
+            foreach (var logOut in new[] { LogOutMode.ServerSideLogout, LogOutMode.None })
+            {
+                await Mvx.IoCProvider.Resolve<ILogOutAction>().ExecuteGuarded(logOut);
+                await Record.ExceptionAsync(() => Mvx.IoCProvider.Resolve<ILogInAction>().ExecuteGuarded(LogInActionParameters.User("ann", "ann-pass-1"), default));
+                await Record.ExceptionAsync(() => Mvx.IoCProvider.Resolve<IMarginPool>().Get().WaitAsync(TimeSpan.FromSeconds(20)));
+                var shell = Assert.IsType<ShellViewModel>(view.Current);
+                view.Handle("tab 5");
+                Assert.Equal(("CFD live / LV7001011", "GBP"), (Assert.IsType<MenuViewModel>(view.Current).AccountSwitcherPO.Text,
+                    (shell.ClientFinancialOverviewHeaderPO as ClientFinancialOverviewHeaderPO)?.CurrencyIsoCode));
+            }
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
 }
