@@ -114,14 +114,7 @@ public class TradeConfirmationTests
         {
             var (view, ticket, confirmation) = await TradeTwoFromTheTicketAsync();
             await ((IMvxAsyncCommand)confirmation.DoneCommand).ExecuteAsync();
-            ticket.Quantity = 1;
-            await ticket.SimulateCommand.ExecuteAsync();
-            await ticket.PlaceTransactionCommand.ExecuteAsync();
-            for (var i = 0; i < 100 && view.Current is not TradeConfirmationViewModel; i++) await Task.Delay(50);
-            await ((IMvxAsyncCommand)Assert.IsType<TradeConfirmationViewModel>(view.Current).ViewTransactionResultsCommand).ExecuteAsync();
-            for (var i = 0; i < 200 && view.Current is not PortfolioViewModel; i++) await Task.Delay(50);
-            var positions = (PositionsViewModel)Assert.IsType<PortfolioViewModel>(view.Current).PositionsViewModel;
-            view.Handle("row 1");
+            var positions = await TradeOneAndShowPositionsAsync(view, ticket);
 
             decimal Margin(decimal quantity) => positions.OpenItems.OfType<FenvaRex.Mobile.Core.PresentationObjects.Positions.PositionPO>()
                 .Where(row => row.Quantity?.Value == quantity).Select(row => decimal.Parse(row.FormattedMarginValue ?? "0", System.Globalization.CultureInfo.InvariantCulture)).FirstOrDefault();
@@ -133,6 +126,45 @@ public class TradeConfirmationTests
         {
             await app.StopAsync(new CancellationTokenSource(1000).Token);
         }
+    }
+
+    /// <summary>Issue 84.3: ann's sell of 1 on the ticket, Hedging unticked, against her buy of 2 closes 1 of it: its confirmation opens,
+    /// and her Positions list the buy reduced to 1.</summary>
+    [Fact]
+    public async Task AnUnhedgedSellReducesTheOpenBuy()
+    {
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var (view, ticket, confirmation) = await TradeTwoFromTheTicketAsync();
+            await ((IMvxAsyncCommand)confirmation.DoneCommand).ExecuteAsync();
+            ticket.Direction = Direction.Sell;
+            Assert.False(((TradeViewModel)ticket.TradeViewModel).HedgingOption.IsSelected);
+            var positions = await TradeOneAndShowPositionsAsync(view, ticket);
+
+            var position = Assert.Single(state.Positions(state.FindUser("ann")));
+            Assert.Equal((true, 1m), (position.IsBuy, position.Quantity));
+            for (var i = 0; i < 200 && positions.OpenItems.OfType<FenvaRex.Mobile.Core.PresentationObjects.Positions.PositionPO>().SingleOrDefault()?.Quantity?.Value != 1; i++) await Task.Delay(50);
+            Assert.Equal(1m, Assert.IsType<FenvaRex.Mobile.Core.PresentationObjects.Positions.PositionPO>(Assert.Single(positions.OpenItems)).Quantity.Value);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>A trade of 1 placed from the ticket: its trade confirmation's results open the Positions tab.</summary>
+    private static async Task<PositionsViewModel> TradeOneAndShowPositionsAsync(ConsoleView view, TradeTicketViewModel ticket)
+    {
+        ticket.Quantity = 1;
+        await ticket.SimulateCommand.ExecuteAsync();
+        await ticket.PlaceTransactionCommand.ExecuteAsync();
+        for (var i = 0; i < 100 && view.Current is not TradeConfirmationViewModel; i++) await Task.Delay(50);
+        await ((IMvxAsyncCommand)Assert.IsType<TradeConfirmationViewModel>(view.Current).ViewTransactionResultsCommand).ExecuteAsync();
+        for (var i = 0; i < 200 && view.Current is not PortfolioViewModel; i++) await Task.Delay(50);
+        var positions = (PositionsViewModel)Assert.IsType<PortfolioViewModel>(view.Current).PositionsViewModel;
+        view.Handle("row 1");
+        return positions;
     }
 
     /// <summary>A trade of 2 placed from the classic ticket of the first priced market (whose simulation shows no warning), once the

@@ -650,23 +650,31 @@ public static class RestApi
     }
 
     /// <summary>A market trade: closes the positions named in <paramref name="close"/> (up to its quantity), else opens one with its stop/limit
-    /// (a knockout market's with its knockout level, the stop: a Bull level below the price, a Bear level above it).</summary>
+    /// (a knockout market's with its knockout level, the stop: a Bull level below the price, a Bear level above it). Unhedged
+    /// (<see cref="PositionMethod.LongOrShortOnly"/>) it first closes the account's positions of the other side on its market, oldest first,
+    /// up to its quantity, and opens the rest (answered as the trade of the position it reduced, when it opened none); hedged it opens beside them.</summary>
     private static Order PlaceTrade(TradingState state, User user, NewTradeOrderRequestDTO trade, int[] close)
     {
         var transactionId = Guid.NewGuid();
         var isBuy = IsBuy(trade.Direction);
         if (close is { Length: > 0 } && trade.QuoteId is { } quoteId) return state.CloseAgainstQuote(user, quoteId, close[0], transactionId);
+        var netted = close is not { Length: > 0 } && trade.PositionMethodId == (int)PositionMethod.LongOrShortOnly;
+        if (netted)
+            close = [.. state.Positions(user).Where(p => p.TradingAccountId == state.Account(user, trade.TradingAccountId).TradingAccountId && p.MarketId == trade.MarketId
+                && p.IsBuy != isBuy).Select(p => p.PositionId)];
         if (close is { Length: > 0 })
         {
             Order last = null;
             var left = trade.Quantity;
-            foreach (var position in state.Positions(user).Where(p => close.Contains(p.PositionId)))
+            foreach (var position in state.Positions(user).Where(p => close.Contains(p.PositionId)).OrderBy(p => p.Opened).TakeWhile(_ => !netted || left > 0))
             {
                 var quantity = left > 0 ? Math.Min(left, position.Quantity) : position.Quantity;
                 last = state.PlaceOrder(user, position.TradingAccountId, position.MarketId, !position.IsBuy, OrderV2Type.Market, quantity, null, position.PositionId, transactionId);
                 left -= quantity;
             }
-            return last ?? throw new ArgumentException("No open position to close.");
+            if (!netted) return last ?? throw new ArgumentException("No open position to close.");
+            if (last != null && left <= 0) return state.Orders(user).First(o => o.OrderId == last.PositionId);
+            trade.Quantity = left;
         }
         if (state.Price(trade.MarketId) is { Market.Knockout: true } knockout)
         {
