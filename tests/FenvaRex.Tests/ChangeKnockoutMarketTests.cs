@@ -26,12 +26,7 @@ public class ChangeKnockoutMarketTests
         {
             var bull = state.Prices.Single(p => p.Market.Knockout && p.Market.BullBear == "Bull").Market;
             var bear = state.Prices.Single(p => p.Market.Id == bull.PairedMarket).Market;
-            var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(bull.Id);
-            await Mvx.IoCProvider.Resolve<ISearchMarketNavigateToTradeAction>().ExecuteGuarded(new NavigateToTradeTicketParams(market, Direction.Buy));
-            var ticket = Assert.IsType<TradeTicketViewModel>(((ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>()).Current);
-            for (var i = 0; i < 100 && ticket.KnockoutTradeTicketViewModel is not { SelectedKnockoutLevel: not null, KnockoutUpDownMarketSelectionPO: not null }; i++)
-                await Task.Delay(50);
-            var knockout = Assert.IsType<KnockoutTradeTicketViewModel>(ticket.KnockoutTradeTicketViewModel);
+            var (ticket, knockout) = await OpenKnockoutTicketAsync(bull.Id);
             Assert.All(knockout.KnockoutLevels, level => Assert.Equal(bull.Name, level.Symbol));
             // A Bull level above the price is refused.
             knockout.SelectedKnockoutLevel = knockout.KnockoutLevels.MaxBy(l => l.Value);
@@ -67,5 +62,42 @@ public class ChangeKnockoutMarketTests
         {
             await app.StopAsync(new CancellationTokenSource(1000).Token);
         }
+    }
+
+    /// <summary>The knockout ticket switched to its paired market (and back) follows that market's live prices on its trade screen
+    /// and its knockout part, and the market it left stops following them.</summary>
+    [Fact]
+    public async Task KnockoutTicketChangedToItsPairedMarketFollowsThatMarketsPrices()
+    {
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var bull = state.Prices.Single(p => p.Market.Knockout && p.Market.BullBear == "Bull").Market;
+            var (ticket, knockout) = await OpenKnockoutTicketAsync(bull.Id);
+            foreach (var id in new[] { bull.PairedMarket, bull.Id })
+            {
+                await knockout.ChangeKnockoutMarketCommand.ExecuteAsync();
+                var shown = ticket.TradeViewModel.MarketPO;
+                Assert.Equal((id, shown), (shown.Id, knockout.MarketPO));
+                var switchedAt = shown.OfferValue;
+                await ClosePositionTests.Until(() => Task.FromResult(shown.Subscribed && shown.OfferValue != switchedAt));
+                Assert.False(knockout.PairedMarket.Subscribed);
+            }
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>Opens the knockout market's ticket to buy, as a Markets row's Buy does, once its knockout part has its levels.</summary>
+    private static async Task<(TradeTicketViewModel Ticket, KnockoutTradeTicketViewModel Knockout)> OpenKnockoutTicketAsync(int marketId)
+    {
+        var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(marketId);
+        await Mvx.IoCProvider.Resolve<ISearchMarketNavigateToTradeAction>().ExecuteGuarded(new NavigateToTradeTicketParams(market, Direction.Buy));
+        var ticket = Assert.IsType<TradeTicketViewModel>(((ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>()).Current);
+        for (var i = 0; i < 100 && ticket.KnockoutTradeTicketViewModel is not { SelectedKnockoutLevel: not null, KnockoutUpDownMarketSelectionPO: not null }; i++)
+            await Task.Delay(50);
+        return (ticket, Assert.IsType<KnockoutTradeTicketViewModel>(ticket.KnockoutTradeTicketViewModel));
     }
 }

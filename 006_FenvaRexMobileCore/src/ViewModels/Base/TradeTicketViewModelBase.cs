@@ -340,13 +340,18 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		}
 
 		/// <summary>
-		/// The ticket moves to another market (a knockout market's paired one): the ticket and its screens trade on it.
+		/// The ticket moves to another market (a knockout market's paired one): the ticket and its screens trade on it and follow its
+		/// live prices, the market they leave no longer.
 		/// </summary>
 		public void AttachMarket(IMarketPO marketPO)
 		{
 			Market = marketPO.Market;
 			foreach (var screen in Screens)
+			{
+				screen.MarketPO?.Unsubscribe();
 				screen.AttachMarket(marketPO);
+			}
+			marketPO.Subscribe();
 		}
 
 		/// <summary>
