@@ -90,6 +90,40 @@ public class ChangeKnockoutMarketTests
         }
     }
 
+    /// <summary>The knockout ticket switched to its paired market (and back) lists that market's levels from a price the server
+    /// streamed since the switch (not the one the market was loaded or last streamed at), and picks by default the first level on
+    /// its side of the price (above it for a Bear market, below for a Bull one), which the server takes.</summary>
+    [Fact]
+    public async Task KnockoutTicketChangedToItsPairedMarketListsLevelsFromItsLivePrice()
+    {
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        var ticked = new System.Collections.Concurrent.ConcurrentBag<(int, decimal)>();
+        state.PriceTicked += price => ticked.Add((price.Market.Id, price.Offer));
+        try
+        {
+            var bull = state.Prices.Single(p => p.Market.Knockout && p.Market.BullBear == "Bull").Market;
+            var (ticket, knockout) = await OpenKnockoutTicketAsync(bull.Id);
+            foreach (var (id, bear) in new[] { (bull.PairedMarket, true), (bull.Id, false) })
+            {
+                await Task.Delay(3000);
+                ticked.Clear();
+                await knockout.ChangeKnockoutMarketCommand.ExecuteAsync();
+                var level = knockout.SelectedKnockoutLevel;
+                Assert.Contains((id, level.Value + (bear ? -1 : 1) * level.PricePerPoint.GetValueOrDefault()), ticked);
+                Assert.Equal(bear, level.Value > knockout.MarketPO.OfferValue);
+
+                await ClosePositionTests.Until(() => Task.FromResult(Equals(ticket.TradeViewModel.KnockoutTransactionOption.SelectedOption, level.Value)));
+                await ticket.PlaceTransactionCommand.ExecuteAsync();
+                var opened = Assert.Single(state.Orders(state.FindUser("ann")), o => o.Type == OrderV2Type.Market && o.MarketId == id);
+                Assert.Equal(level.Value, Assert.Single(state.Orders(state.FindUser("ann")), o => o.PositionId == opened.OrderId && o.Type == OrderV2Type.Stop).Level);
+            }
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
     /// <summary>Opens the knockout market's ticket to buy, as a Markets row's Buy does, once its knockout part has its levels.</summary>
     private static async Task<(TradeTicketViewModel Ticket, KnockoutTradeTicketViewModel Knockout)> OpenKnockoutTicketAsync(int marketId)
     {

@@ -55,11 +55,12 @@ namespace FenvaRex.Domain.Adapter.Subscriptions
 
         /// <summary>
         /// Runs once with the snapshot price, so the market has a value before the first live
-        /// change.
+        /// change; only a snapshot not older than the market's own last price is applied, as for the
+        /// margin and trade snapshots.
         /// </summary>
         protected override void SetInitialValueFromSnapshot(IMarket entity)
         {
-            if (LastValues.TryGetValue(entity.Id, out var snapshot))
+            if (LastValues.TryGetValue(entity.Id, out var snapshot) && snapshot.TickDate >= entity.LastValue?.TickDate)
                 entity.InvokeValueChange(snapshot);
         }
 

@@ -1,3 +1,8 @@
+using System;
+using System.ComponentModel;
+using System.Reactive;
+using System.Reactive.Linq;
+using System.Reactive.Threading.Tasks;
 using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
@@ -8,6 +13,7 @@ using FenvaRex.Mobile.Core.Custom.Collections;
 using FenvaRex.Mobile.Core.ExceptionHandlers.Base;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure;
 using FenvaRex.Mobile.Core.ExecutionContextInfrastructure.Enums;
+using FenvaRex.Mobile.Core.PresentationObjects.Market;
 using FenvaRex.Mobile.Core.PresentationObjects.Trade;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels.Interfaces;
@@ -41,6 +47,15 @@ namespace FenvaRex.Mobile.Core.Commands.Trade
         /// </summary>
         protected override async Task ExecuteCommandAction(CancellationToken cancellationToken = default)
         {
+            // The levels are listed on the first price the market moved to streams (at most two seconds on: a price may not move).
+            IMarketPO marketPO = DataContext.KnockoutTradeTicketViewModel.KnockoutUpDownMarketSelectionPO.MarketPO;
+            Task priceStreamed = Observable.FromEventPattern<PropertyChangedEventHandler, PropertyChangedEventArgs>(
+                    handler => marketPO.PropertyChanged += handler, handler => marketPO.PropertyChanged -= handler)
+                .FirstAsync(change => change.EventArgs.PropertyName == nameof(MarketPO.BuyPrice))
+                .Select(_ => Unit.Default)
+                .Timeout(TimeSpan.FromSeconds(2), Observable.Return(Unit.Default))
+                .ToTask(cancellationToken);
+
             ReinitializeTradeTicket();
             
             // The ticket holds its knockout part as KnockoutTradeTicketViewModel.
@@ -60,6 +75,7 @@ namespace FenvaRex.Mobile.Core.Commands.Trade
                 knockoutTradeTicketViewModel.LevelsMessageObject.Value.IfSome(m => m.ShowMessage("TradeTicket_ChangingMarket_LoadingLM"));
             }
             
+            await priceStreamed;
             await knockoutTradeTicketViewModel.LoadLevelsAsync(cancellationToken);
 
             // Handlers on the level PO's descendants are detached after the new levels load.
