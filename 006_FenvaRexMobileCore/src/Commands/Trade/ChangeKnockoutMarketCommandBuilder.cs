@@ -7,6 +7,7 @@ using System.Runtime.CompilerServices;
 using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Domain;
+using FenvaRex.Domain.Adapter.Extensions;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.Trade.Interfaces;
 using FenvaRex.Mobile.Core.Custom.Collections;
@@ -49,9 +50,8 @@ namespace FenvaRex.Mobile.Core.Commands.Trade
         {
             // The levels are listed on the first price the market moved to streams (at most two seconds on: a price may not move).
             IMarketPO marketPO = DataContext.KnockoutTradeTicketViewModel.KnockoutUpDownMarketSelectionPO.MarketPO;
-            Task priceStreamed = Observable.FromEventPattern<PropertyChangedEventHandler, PropertyChangedEventArgs>(
-                    handler => marketPO.PropertyChanged += handler, handler => marketPO.PropertyChanged -= handler)
-                .FirstAsync(change => change.EventArgs.PropertyName == nameof(MarketPO.BuyPrice))
+            Task priceStreamed = ((INotifyPropertyChanged)marketPO).FromPropertyChangedEvent()
+                .FirstAsync(change => change.PropertyName == nameof(MarketPO.BuyPrice))
                 .Select(_ => Unit.Default)
                 .Timeout(TimeSpan.FromSeconds(2), Observable.Return(Unit.Default))
                 .ToTask(cancellationToken);
