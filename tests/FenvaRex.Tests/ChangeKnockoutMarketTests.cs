@@ -64,34 +64,9 @@ public class ChangeKnockoutMarketTests
         }
     }
 
-    /// <summary>The knockout ticket switched to its paired market (and back) follows that market's live prices on its trade screen
-    /// and its knockout part, and the market it left stops following them.</summary>
-    [Fact]
-    public async Task KnockoutTicketChangedToItsPairedMarketFollowsThatMarketsPrices()
-    {
-        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
-        try
-        {
-            var bull = state.Prices.Single(p => p.Market.Knockout && p.Market.BullBear == "Bull").Market;
-            var (ticket, knockout) = await OpenKnockoutTicketAsync(bull.Id);
-            foreach (var id in new[] { bull.PairedMarket, bull.Id })
-            {
-                await knockout.ChangeKnockoutMarketCommand.ExecuteAsync();
-                var shown = ticket.TradeViewModel.MarketPO;
-                Assert.Equal((id, shown), (shown.Id, knockout.MarketPO));
-                var switchedAt = shown.OfferValue;
-                await ClosePositionTests.Until(() => Task.FromResult(shown.Subscribed && shown.OfferValue != switchedAt));
-                Assert.False(knockout.PairedMarket.Subscribed);
-            }
-        }
-        finally
-        {
-            await app.StopAsync(new CancellationTokenSource(1000).Token);
-        }
-    }
-
-    /// <summary>The knockout ticket switched to its paired market (and back) lists that market's levels from a price the server
-    /// streamed since the switch (not the one the market was loaded or last streamed at), and picks by default the first level on
+    /// <summary>The knockout ticket switched to its paired market (and back) follows that market's live prices on its trade screen, the
+    /// market it left no longer, and lists that market's levels from a price the server streamed since the switch (not the one the
+    /// market was loaded or last streamed at), and picks by default the first level on
     /// its side of the price (above it for a Bear market, below for a Bull one), which the server takes.</summary>
     [Fact]
     public async Task KnockoutTicketChangedToItsPairedMarketListsLevelsFromItsLivePrice()
@@ -108,6 +83,8 @@ public class ChangeKnockoutMarketTests
                 await Task.Delay(3000);
                 ticked.Clear();
                 await knockout.ChangeKnockoutMarketCommand.ExecuteAsync();
+                Assert.Equal((id, knockout.MarketPO, true, false),
+                    (knockout.MarketPO.Id, ticket.TradeViewModel.MarketPO, knockout.MarketPO.Subscribed, knockout.PairedMarket.Subscribed));
                 var level = knockout.SelectedKnockoutLevel;
                 Assert.Contains((id, level.Value + (bear ? -1 : 1) * level.PricePerPoint.GetValueOrDefault()), ticked);
                 Assert.Equal(bear, level.Value > knockout.MarketPO.OfferValue);
