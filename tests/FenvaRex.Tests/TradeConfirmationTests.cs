@@ -153,6 +153,34 @@ public class TradeConfirmationTests
         }
     }
 
+    /// <summary>Issue 87.2: the confirmation of ann's unhedged sell of 1 against her buy of 2 shows the closed part (Sell 1 at its close
+    /// price, the realised P&amp;L of the server's closing fill) and her buy of 1 left.</summary>
+    [Fact]
+    public async Task AnUnhedgedSellConfirmsItsClosedPartAndThePositionLeft()
+    {
+        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var (view, ticket, first) = await TradeTwoFromTheTicketAsync();
+            await ((IMvxAsyncCommand)first.DoneCommand).ExecuteAsync();
+            (ticket.Direction, ticket.Quantity) = (Direction.Sell, 1);
+            await ticket.PlaceTransactionCommand.ExecuteAsync();
+            for (var i = 0; i < 200 && (view.Current == first || view.Current is not TradeConfirmationViewModel); i++) await Task.Delay(50);
+            var confirmation = Assert.IsType<TradeConfirmationViewModel>(view.Current);
+
+            var fill = state.Fills(state.FindUser("ann")).First(f => f.RealisedPnl != null);
+            for (var i = 0; i < 100 && !confirmation.TransactionConfirmationItems.OfType<FenvaRex.Mobile.Core.PresentationObjects.Positions.FullyOrPartialClosedTradeInfoPO>().Any(); i++) await Task.Delay(50);
+            var closed = Assert.Single(confirmation.TransactionConfirmationItems.OfType<FenvaRex.Mobile.Core.PresentationObjects.Positions.FullyOrPartialClosedTradeInfoPO>());
+            Assert.Equal((Direction.Sell, 1m, fill.Price), (closed.Direction, closed.Quantity.Value, closed.Price.Value));
+            Assert.Equal(fill.RealisedPnl.Value, decimal.Parse(closed.PnLText.TrimStart('£'), System.Globalization.CultureInfo.InvariantCulture));
+            Assert.Equal((Direction.Buy, 1m), (confirmation.PositionPO.Position.Direction, confirmation.PositionPO.Position.Quantity.Value));
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
     /// <summary>A trade of 1 placed from the ticket: its trade confirmation's results open the Positions tab.</summary>
     private static async Task<PositionsViewModel> TradeOneAndShowPositionsAsync(ConsoleView view, TradeTicketViewModel ticket)
     {

@@ -62,6 +62,16 @@ namespace FenvaRex.Mobile.Core.Maps
                     CreateMoney(source.RealisedPnl, source), source.ExecutedDateTimeUtc, CreateMoney(source.Commissions, source),
                     CreateMoney(source.SpreadCost, source), CreateMoney(source.Tax, source), source.KnockoutLevel,
                     new FormattedText(source.Market.Name, LabelStyle.Default)));
+
+            // The same closed trade as the order details a confirmation's closed-trade summary reads: its close price at the
+            // market's tick, in the currency its result was realised in.
+            TypeAdapterConfig<ITradeHistory, IOrderDetails>
+                .NewConfig()
+                .Map(dest => dest.Instrument, source => source.Market.Name)
+                .Map(dest => dest.ClosePrice, source => source.Price ?? decimal.Zero)
+                .Map(dest => dest.Quantity, source => source.OriginalQuantity)
+                .Map(dest => dest.Tick, source => new decimal(1, 0, 0, false, (byte)(source.Market.PriceDecimalPlaces ?? 0)))
+                .Map(dest => dest.CurrencyIsoCode, source => source.RealisedPnlCurrency);
         }
 
         private Money CreateMoney(decimal? value, ITradeHistory trade) =>

@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Actions.Base;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Mobile.Core.ViewModels;
+using FenvaRex.Mobile.Core.ViewModels.Base;
 using FenvaRex.Mobile.Core.ViewModels.Trade;
 using FenvaRex.Mobile.Core.ViewModels.Trade.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Trade.Interfaces;
@@ -38,7 +39,7 @@ namespace FenvaRex.Mobile.Core.Actions.Trade
         protected override async Task Execute(ITradeOrderResponse parameter, CancellationToken cancellationToken = default)
         {
             var processedParameter = await GetProcessedParameter((SuccessfulTransactionResponse)parameter);
-            // A trade whose position is not in the pool has nothing to confirm.
+            // A trade with no position (neither in the pool nor one the ticket found) has nothing to confirm.
             if (processedParameter == null)
                 return;
 
@@ -50,8 +51,8 @@ namespace FenvaRex.Mobile.Core.Actions.Trade
 
         private async Task<TransactionConfirmationPrepareParams<IPosition>> GetProcessedParameter(SuccessfulTransactionResponse message)
         {
-            // Looked up by the order id: the position the trade opened or added to.
-            var orderDetails = await _openPositionsPool.GetPosition(message.TradeOrderResponse.OrderId);
+            // Looked up by the order id: the position the trade opened, added to or reduced; one it closed fully is the ticket's, as it stood.
+            var orderDetails = await _openPositionsPool.GetPosition(message.TradeOrderResponse.OrderId) ?? (DataContext as TradeTicketViewModelBase)?.PositionToMoveTo.Value;
             if (orderDetails == null)
                 return null;
 

@@ -444,8 +444,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 			{
 				var options = TradeViewModel as TransactionViewModelBase;
 				await _tradeTicketOnSuccessfulTransactionAction.AttachDataContext(this).ExecuteGuarded(new SuccessfulTransactionResponse(
-					step.TradeOrderResponse, position.Market, OrderType.TradeOrder, step.OriginalDirection, step.FromAdvancedTicked, State.Open,
-					options?.TakeProfitOption?.IsSelected == true, options?.StopLossOption?.IsSelected == true, step.OriginalQuantity));
+					step.TradeOrderResponse, position.Market, OrderType.TradeOrder, Direction, step.FromAdvancedTicked, State.Open,
+					options?.TakeProfitOption?.IsSelected == true, options?.StopLossOption?.IsSelected == true, Quantity));
 			}
 			return true;
 		}
@@ -533,6 +533,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 			if (!IsUpToDate && !await SimulateAsync())
 				return;
 
+			// Unhedged, the trade first closes the market's positions of the other side: the one the server answers with is awaited as the trade left it.
+			var netted = IsHedgeSelected ? new List<IPosition>() : await _openPositionsPool.GetOpenPositionsForMarket(Market.Id);
 			TransactionConfirmationPrepareParams<IPosition> placed = null;
 			var token = Messenger.Subscribe<RequestNavigation>(message =>
 				placed ??= message.TransactionConfirmationPrepareParams as TransactionConfirmationPrepareParams<IPosition>, MvxReference.Strong);
@@ -549,7 +551,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 				return;
 
 			TransactionResponse = placed.TradeOrderResponse;
-			var position = await WaitForPositionAsync(TransactionResponse.OrderId);
+			var position = await WaitForPositionAsync(TransactionResponse.OrderId, netted.FirstOrDefault(p => p.OrderId == TransactionResponse.OrderId && p.Direction != Direction));
 			if (position == null)
 				return;
 
@@ -617,15 +619,16 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 		}
 
 		/// <summary>
-		/// The position a trade opened reaches the pool on its stream.
+		/// The position a trade opened reaches the pool on its stream; one it reduced is read again from the pool once the stream
+		/// has replaced it, one it closed fully is the position as it stood.
 		/// </summary>
-		private async Task<IPosition> WaitForPositionAsync(long orderId)
+		private async Task<IPosition> WaitForPositionAsync(long orderId, IPosition reduced = null)
 		{
 			for (var i = 0; i < PositionWaitSteps; i++)
 			{
 				var position = await _openPositionsPool.GetPosition(orderId);
-				if (position != null)
-					return position;
+				if (position != reduced)
+					return position ?? reduced;
 				await Task.Delay(PositionWaitStepMs);
 			}
 

@@ -152,6 +152,9 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade
                 UnsubscribeFromAllTPOsIfSubscribed();
             }
 
+            if (!AddFullyOrPartialClosedTradeInfoPoIfNeed())
+                return;
+
             AddNetPriceForPushRangePsoOrOrderPO();
 
             AddQuantityConfirmationItem();

@@ -31,7 +31,9 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         protected override void AddTradeConfirmationItems()
         {
-          
+            if (!AddFullyOrPartialClosedTradeInfoPoIfNeed())
+                return;
+
             AddNetPriceForPushRangePsoOrOrderPO();
 
             AddQuantityConfirmationItem();

@@ -35,6 +35,11 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade.Base
         protected TradeOrderData OrderData { get; set; } = new TradeOrderData();
 
         /// <summary>
+        /// The side the trade was placed on (the position confirmed is of the other side when the trade reduced it).
+        /// </summary>
+        protected Domain.Enums.Direction TradeDirection { get; private set; }
+
+        /// <summary>
         /// The modify-info rows keep their subscriptions across a rebuild; this confirmation has none.
         /// </summary>
         protected bool DoesUseModifyInfoTPO => false;
@@ -50,6 +55,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade.Base
             var position = parameter.TransactionResult;
             var resultPO = position.Adapt<IPositionPO>();
             Direction = position.Direction;
+            TradeDirection = parameter.OriginalDirection;
             RecentTradeDto = new RecentTradeDto(position);
             TransactionSummaryPO = new PresentationObjects.Portfolio.TradeOrderSummaryPO(resultPO, MarketPO, parameter.TradeOrderResponse, parameter.NettedEntryPrice ?? position.OpenPrice);
             TransactionDetailsInfoPO = new TradeConfirmationDetailsInfoPO(position.Market?.Name, resultPO, position.Quantity?.FormattedValue ?? string.Empty);
@@ -79,6 +85,17 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade.Base
                 subscriber.UnsubscribeUpdateEvent();
             TransactionConfirmationItems.Clear();
             _gainLossItem = null;
+        }
+
+        /// <summary>
+        /// The closed part of a trade that reduced or closed a position stands before the rows of the position; true when a
+        /// position remains to show.
+        /// </summary>
+        protected bool AddFullyOrPartialClosedTradeInfoPoIfNeed()
+        {
+            if (FullyOrPartialClosedTradeInfoPO != null)
+                TransactionConfirmationItems.Add(FullyOrPartialClosedTradeInfoPO);
+            return positionPO != null;
         }
 
         protected void AddNetPriceForPushRangePsoOrOrderPO()

@@ -1,11 +1,13 @@
 using FenvaRex.Domain.Factories.Interfaces;
 using FenvaRex.Domain.Models;
 using FenvaRex.Domain.Models.Interfaces;
+using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Common.Interfaces;
 using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.PresentationObjects.Positions;
 using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
+using Mapster;
 
 namespace FenvaRex.Mobile.Core.ViewModels.Trade.Base
 {
@@ -13,10 +15,13 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade.Base
     /// Confirmation base for positions. It adds the money, currency and decimal-formatting services
     /// needed for the closed-trade summary.
     /// </summary>
-    public abstract partial class TradeConfirmationViewModelBase : ConfirmationViewModelBase<IPosition, IPositionPO>, IInjector<IMoneyFactory>, IInjector<ICurrencyRepository>, IInjector<IFormattedDecimalFactory>
+    public abstract partial class TradeConfirmationViewModelBase : ConfirmationViewModelBase<IPosition, IPositionPO>, IInjector<IMoneyFactory>, IInjector<ICurrencyRepository>, IInjector<IFormattedDecimalFactory>,
+        IInjector<ITradesHistoryPool>, IInjector<IOpenPositionsPool>
     {
         protected IMoneyFactory MoneyFactory { get; private set; }
         protected ICurrencyRepository CurrencyRepository { get; private set; }
+        protected ITradesHistoryPool TradesHistoryPool { get; private set; }
+        protected IOpenPositionsPool OpenPositionsPool { get; private set; }
 
         protected FullyOrPartialClosedTradeInfoPO FullyOrPartialClosedTradeInfoPO { get; private set; }        
 
@@ -33,6 +38,39 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade.Base
         public void Inject(IFormattedDecimalFactory service)
         {
             FormattedDecimalFactory = service;
+        }
+
+        public void Inject(ITradesHistoryPool service)
+        {
+            TradesHistoryPool = service;
+        }
+
+        public void Inject(IOpenPositionsPool service)
+        {
+            OpenPositionsPool = service;
+        }
+
+        /// <summary>
+        /// A trade of the other side than the position it confirms (hedging unticked nets them) closed part or all of it: its
+        /// closed part is the trade's closing entry in the trade history (the newest of its market on its side), and the
+        /// position it closed fully, open no more, shows no rows of its own.
+        /// </summary>
+        protected override async Task InitializeViewModel()
+        {
+            if (TransactionResult is IPosition position && position.Direction != TradeDirection)
+            {
+                await TradesHistoryPool.ForceItemsUpdate();
+                var closed = (await TradesHistoryPool.GetTradeHistory()).FirstOrDefault(trade =>
+                    trade.Market?.Id == position.Market?.Id && trade.Direction == TradeDirection && trade.RealisedPnl != null);
+                if (closed != null)
+                {
+                    Direction = closed.Direction;
+                    InitializePartialOrFullyClosedTradeInfoPO(MoneyFactory.Create(closed.RealisedPnl.Value, closed.RealisedPnlCurrency), closed.Adapt<IOrderDetails>());
+                    if (await OpenPositionsPool.GetPosition(position.OrderId) == null)
+                        PositionPO = null;
+                }
+            }
+            await base.InitializeViewModel();
         }
 
         /// <summary>
