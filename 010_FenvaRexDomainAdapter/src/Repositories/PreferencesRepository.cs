@@ -90,8 +90,8 @@ namespace FenvaRex.Domain.Adapter.Repositories {
             var preference = await Get(IPreferencesRepository.PreferredTradingAccountKey).ConfigureAwait(false);
             var accounts = await _userRepository.GetUser().GetAllAccounts().ConfigureAwait(false);
             return new DataResult<IAccountInformation>(accounts.Dto
-                .Select(account => account.CurrentTradingAccount)
-                .FirstOrDefault(tradingAccount => tradingAccount != null && tradingAccount.TradingAccountId.ToString() == preference?.Value));
+                .SelectMany(account => account.AllTradingAccounts)
+                .FirstOrDefault(tradingAccount => tradingAccount.TradingAccountId.ToString() == preference?.Value));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

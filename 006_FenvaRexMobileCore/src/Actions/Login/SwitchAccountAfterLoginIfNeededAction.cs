@@ -48,21 +48,21 @@ namespace FenvaRex.Mobile.Core.Actions.Login
         {
             var user = await _userRepository.Get();
 
-            var userAccountInformation = await GetLinkedAccountIfCurrentNotValid(user) as IUserAccountInformation;
+            var (userAccountInformation, tradingAccount) = await GetLinkedAccountIfCurrentNotValid(user);
 
             if (userAccountInformation is null)
                 return false;
 
-            await SwitchToNewAccount(user, userAccountInformation);
+            await SwitchToNewAccount(user, userAccountInformation, tradingAccount);
 
             return true;
         }
 
         /// <summary>
         /// Choice order: preferred account from preferences, then the user's default account, then
-        /// the first linked account. Null when there are none.
+        /// the first linked account; with the client account that holds it. Nulls when there are none.
         /// </summary>
-        private async Task<IAccountInformation> GetLinkedAccountIfCurrentNotValid(IUser user)
+        private async Task<(IUserAccountInformation, IAccountInformation)> GetLinkedAccountIfCurrentNotValid(IUser user)
         {
             // Started before the accounts call so both requests run at once; awaited only if there
             // are accounts to choose from.
@@ -73,19 +73,19 @@ namespace FenvaRex.Mobile.Core.Actions.Login
             // No linked accounts means nothing to switch to, so the pending preference result is
             // never awaited.
             if (linkedAccounts is null || linkedAccounts.Count <= 0)
-                return null;
+                return default;
 
             var preferredAccount = await preferredAccountFuture;
 
             if (TryGetTradingAccountIfExists(linkedAccounts, preferredAccount) is IUserAccountInformation matchingAccount)
-                return matchingAccount;
+                return (matchingAccount, preferredAccount);
 
             if (user.DefaultAccount is not null && TryGetTradingAccountIfExists(linkedAccounts, user.DefaultAccount.CurrentTradingAccount) is IUserAccountInformation defaultAccount)
-                return defaultAccount;
+                return (defaultAccount, user.DefaultAccount.CurrentTradingAccount);
 
             // Neither preference nor default matched a linked account, so the first listed one is
             // used.
-            return linkedAccounts[0];
+            return (linkedAccounts[0], linkedAccounts[0].CurrentTradingAccount);
         }
 
         /// <summary>
@@ -104,28 +104,28 @@ namespace FenvaRex.Mobile.Core.Actions.Login
 
         /// <summary>
         /// A null account gives null without searching; otherwise the first linked account whose
-        /// trading account equals it.
+        /// trading accounts hold it.
         /// </summary>
         private IUserAccountInformation TryGetTradingAccountIfExists(IPagedResult<IUserAccountInformation> linkedAccounts, IAccountInformation accountInformation)
         {
             return accountInformation is not null
-                ? linkedAccounts.Dto.Find(linkedAccount => linkedAccount.CurrentTradingAccount.Equals(accountInformation))
+                ? linkedAccounts.Dto.Find(linkedAccount => linkedAccount.AllTradingAccounts.Contains(accountInformation))
                 : default;
         }
 
-        private async Task SwitchToNewAccount(IUser user, IUserAccountInformation userAccountInformation)
+        private async Task SwitchToNewAccount(IUser user, IUserAccountInformation userAccountInformation, IAccountInformation tradingAccount)
         {
-            await _setNewCredentialsAction.ExecuteGuarded(GetAccountToLinkPO(user, userAccountInformation));
+            await _setNewCredentialsAction.ExecuteGuarded(GetAccountToLinkPO(user, userAccountInformation, tradingAccount));
         }
 
-        private ILinkedAccountPO GetAccountToLinkPO(IUser user, IUserAccountInformation userAccountInformation)
+        private ILinkedAccountPO GetAccountToLinkPO(IUser user, IUserAccountInformation userAccountInformation, IAccountInformation tradingAccount)
         {
             return new LinkedAccountPO
             {
                 Username = user.Username,
                 Password = userAccountInformation.AuthenticationPassword,
                 Passkey = userAccountInformation.AuthenticationPasskey,
-                TradingAccount = userAccountInformation.CurrentTradingAccount
+                TradingAccount = tradingAccount
             };
         }
     }

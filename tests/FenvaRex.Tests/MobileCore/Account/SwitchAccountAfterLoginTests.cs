@@ -92,6 +92,27 @@ public class SwitchAccountAfterLoginTests
         }
     }
 
+    /// <summary>Job 12 (issue 87): ann picks her own spread-bet account, logs out and logs in again: she opens on it, not on her CFD account.</summary>
+    [Fact]
+    public async Task AfterAPickOfAnnsSpreadBetAccountALogOutAndALogInOpenOnIt()
+    {
+        var (server, view, state) = await AccountTests.LogInAnnAsync();
+        try
+        {
+            view.Handle("tab 5");
+            var switching = Assert.IsType<MenuViewModel>(view.Current).OpenAccountListCommand.ExecuteAsync();
+            var screen = Assert.IsType<LinkedAccountsViewModel>(view.Current);
+            screen.SelectedLinkedAccount = screen.LinkedAccounts.Single(a => a.TradingAccountId == 7001012);
+            await switching;
+            Assert.Equal("7001012", state.FindUser("ann").Preferences["PreferredTradingAccount"]);
+            Assert.Equal(("Spread Betting live / LV7001012", "GBP"), await LogOutAndLogInAnnAsync(view, LogOutMode.None));
+        }
+        finally
+        {
+            await server.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
     /// <summary>Jobs 8 and 4 (issue 84): the server ends ann's session (as its deleteSession does) and the app logs her out as for a
     /// refused session; her next log-in, whose switch ends the session she had (refused now), opens the shell on her own account, and so
     /// does a later one.</summary>
@@ -103,19 +124,22 @@ public class SwitchAccountAfterLoginTests
         {
             Assert.True(state.EndSession("ann", Mvx.IoCProvider.Resolve<SOLRIRO.FenvaRex.Common.ICredentialsHolder>().CurrentSessionId));
             foreach (var logOut in new[] { LogOutMode.ServerSideLogout, LogOutMode.None })
-            {
-                await Mvx.IoCProvider.Resolve<ILogOutAction>().ExecuteGuarded(logOut);
-                await Record.ExceptionAsync(() => Mvx.IoCProvider.Resolve<ILogInAction>().ExecuteGuarded(LogInActionParameters.User("ann", "ann-pass-1"), default));
-                await Record.ExceptionAsync(() => Mvx.IoCProvider.Resolve<IMarginPool>().Get().WaitAsync(TimeSpan.FromSeconds(20)));
-                var shell = Assert.IsType<ShellViewModel>(view.Current);
-                view.Handle("tab 5");
-                Assert.Equal(("CFD live / LV7001011", "GBP"), (Assert.IsType<MenuViewModel>(view.Current).AccountSwitcherPO.Text,
-                    (shell.ClientFinancialOverviewHeaderPO as ClientFinancialOverviewHeaderPO)?.CurrencyIsoCode));
-            }
+                Assert.Equal(("CFD live / LV7001011", "GBP"), await LogOutAndLogInAnnAsync(view, logOut));
         }
         finally
         {
             await server.StopAsync(new CancellationTokenSource(1000).Token);
         }
+    }
+
+    /// <summary>ann logs out and logs in again: the Account tab's switcher text and the header's currency she opens on.</summary>
+    private static async Task<(string, string)> LogOutAndLogInAnnAsync(FenvaRex.Host.ConsoleView view, LogOutMode logOut)
+    {
+        await Mvx.IoCProvider.Resolve<ILogOutAction>().ExecuteGuarded(logOut);
+        await Record.ExceptionAsync(() => Mvx.IoCProvider.Resolve<ILogInAction>().ExecuteGuarded(LogInActionParameters.User("ann", "ann-pass-1"), default));
+        await Record.ExceptionAsync(() => Mvx.IoCProvider.Resolve<IMarginPool>().Get().WaitAsync(TimeSpan.FromSeconds(20)));
+        var shell = Assert.IsType<ShellViewModel>(view.Current);
+        view.Handle("tab 5");
+        return (Assert.IsType<MenuViewModel>(view.Current).AccountSwitcherPO.Text, (shell.ClientFinancialOverviewHeaderPO as ClientFinancialOverviewHeaderPO)?.CurrencyIsoCode);
     }
 }
