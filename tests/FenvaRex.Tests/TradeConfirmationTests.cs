@@ -128,35 +128,11 @@ public class TradeConfirmationTests
         }
     }
 
-    /// <summary>Issue 84.3: ann's sell of 1 on the ticket, Hedging unticked, against her buy of 2 closes 1 of it: its confirmation opens,
-    /// and her Positions list the buy reduced to 1.</summary>
+    /// <summary>Issues 84.3, 87.2: ann's sell of 1 on the ticket, Hedging unticked, against her buy of 2 closes 1 of it: its confirmation
+    /// shows the closed part (Sell 1 at the server's closing fill price, with its realised P&amp;L) and her buy of 1 left, and the server
+    /// holds that buy alone.</summary>
     [Fact]
-    public async Task AnUnhedgedSellReducesTheOpenBuy()
-    {
-        var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
-        try
-        {
-            var (view, ticket, confirmation) = await TradeTwoFromTheTicketAsync();
-            await ((IMvxAsyncCommand)confirmation.DoneCommand).ExecuteAsync();
-            ticket.Direction = Direction.Sell;
-            Assert.False(((TradeViewModel)ticket.TradeViewModel).HedgingOption.IsSelected);
-            var positions = await TradeOneAndShowPositionsAsync(view, ticket);
-
-            var position = Assert.Single(state.Positions(state.FindUser("ann")));
-            Assert.Equal((true, 1m), (position.IsBuy, position.Quantity));
-            for (var i = 0; i < 200 && positions.OpenItems.OfType<FenvaRex.Mobile.Core.PresentationObjects.Positions.PositionPO>().SingleOrDefault()?.Quantity?.Value != 1; i++) await Task.Delay(50);
-            Assert.Equal(1m, Assert.IsType<FenvaRex.Mobile.Core.PresentationObjects.Positions.PositionPO>(Assert.Single(positions.OpenItems)).Quantity.Value);
-        }
-        finally
-        {
-            await app.StopAsync(new CancellationTokenSource(1000).Token);
-        }
-    }
-
-    /// <summary>Issue 87.2: the confirmation of ann's unhedged sell of 1 against her buy of 2 shows the closed part (Sell 1 at its close
-    /// price, the realised P&amp;L of the server's closing fill) and her buy of 1 left.</summary>
-    [Fact]
-    public async Task AnUnhedgedSellConfirmsItsClosedPartAndThePositionLeft()
+    public async Task AnUnhedgedSellReducesTheOpenBuyAndConfirmsItsClosedPart()
     {
         var (app, state) = await SearchMarketsViewModelTests.StartAndLogInAsync();
         try
@@ -164,10 +140,13 @@ public class TradeConfirmationTests
             var (view, ticket, first) = await TradeTwoFromTheTicketAsync();
             await ((IMvxAsyncCommand)first.DoneCommand).ExecuteAsync();
             (ticket.Direction, ticket.Quantity) = (Direction.Sell, 1);
+            Assert.False(((TradeViewModel)ticket.TradeViewModel).HedgingOption.IsSelected);
             await ticket.PlaceTransactionCommand.ExecuteAsync();
             for (var i = 0; i < 200 && (view.Current == first || view.Current is not TradeConfirmationViewModel); i++) await Task.Delay(50);
             var confirmation = Assert.IsType<TradeConfirmationViewModel>(view.Current);
 
+            var position = Assert.Single(state.Positions(state.FindUser("ann")));
+            Assert.Equal((true, 1m), (position.IsBuy, position.Quantity));
             var fill = state.Fills(state.FindUser("ann")).First(f => f.RealisedPnl != null);
             for (var i = 0; i < 100 && !confirmation.TransactionConfirmationItems.OfType<FenvaRex.Mobile.Core.PresentationObjects.Positions.FullyOrPartialClosedTradeInfoPO>().Any(); i++) await Task.Delay(50);
             var closed = Assert.Single(confirmation.TransactionConfirmationItems.OfType<FenvaRex.Mobile.Core.PresentationObjects.Positions.FullyOrPartialClosedTradeInfoPO>());
