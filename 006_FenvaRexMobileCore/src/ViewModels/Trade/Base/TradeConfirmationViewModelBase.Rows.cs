@@ -35,11 +35,6 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade.Base
         protected TradeOrderData OrderData { get; set; } = new TradeOrderData();
 
         /// <summary>
-        /// The side the trade was placed on (the position confirmed is of the other side when the trade reduced it).
-        /// </summary>
-        protected Domain.Enums.Direction TradeDirection { get; private set; }
-
-        /// <summary>
         /// The modify-info rows keep their subscriptions across a rebuild; this confirmation has none.
         /// </summary>
         protected bool DoesUseModifyInfoTPO => false;
@@ -54,8 +49,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade.Base
         {
             var position = parameter.TransactionResult;
             var resultPO = position.Adapt<IPositionPO>();
-            Direction = position.Direction;
-            TradeDirection = parameter.OriginalDirection;
+            Direction = parameter.OriginalDirection;
             RecentTradeDto = new RecentTradeDto(position);
             TransactionSummaryPO = new PresentationObjects.Portfolio.TradeOrderSummaryPO(resultPO, MarketPO, parameter.TradeOrderResponse, parameter.NettedEntryPrice ?? position.OpenPrice);
             TransactionDetailsInfoPO = new TradeConfirmationDetailsInfoPO(position.Market?.Name, resultPO, position.Quantity?.FormattedValue ?? string.Empty);

@@ -57,14 +57,13 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade.Base
         /// </summary>
         protected override async Task InitializeViewModel()
         {
-            if (TransactionResult is IPosition position && position.Direction != TradeDirection)
+            if (TransactionResult is IPosition position && position.Direction != Direction)
             {
                 await TradesHistoryPool.ForceItemsUpdate();
                 var closed = (await TradesHistoryPool.GetTradeHistory()).FirstOrDefault(trade =>
-                    trade.Market?.Id == position.Market?.Id && trade.Direction == TradeDirection && trade.RealisedPnl != null);
+                    trade.Market?.Id == position.Market?.Id && trade.Direction == Direction && trade.RealisedPnl != null);
                 if (closed != null)
                 {
-                    Direction = closed.Direction;
                     InitializePartialOrFullyClosedTradeInfoPO(MoneyFactory.Create(closed.RealisedPnl.Value, closed.RealisedPnlCurrency), closed.Adapt<IOrderDetails>());
                     if (await OpenPositionsPool.GetPosition(position.OrderId) == null)
                         PositionPO = null;
