@@ -474,9 +474,9 @@ public class ShellActivity : ActivityBase<ShellViewModel>, IInjector<LocaleChang
 			return;
 		}
 
-		// The first fragment in the list is taken as the current one; the header is subscribed
+		// The last fragment in the list is taken as the current one; the header is subscribed
 		// only when that fragment uses the shared toolbar id or no fragment is present.
-		var currentFragment = SupportFragmentManager.Fragments.FirstOrDefault();
+		var currentFragment = SupportFragmentManager.Fragments.LastOrDefault();
 
 		// && binds tighter than ||, so this reads as (toolbar fragment with toolbar id) or (no
 		// fragment).
