@@ -183,7 +183,7 @@ namespace FenvaRex.Mobile.Droid.Activities.App
             }
 
             // Runs for every intent, even one without a payload.
-            DismissNotification();
+            DismissNotification(intent);
 
             if (pushPayload == null)
             {
@@ -210,12 +210,12 @@ namespace FenvaRex.Mobile.Droid.Activities.App
 
         // Prefers the Marketing Cloud message; otherwise cancels the local notification by its
         // stored id.
-        void DismissNotification()
+        void DismissNotification(Intent intent)
         {
-            var message = global::Salesforce.MarketingCloud.Android.Notifications.NotificationManager.ExtractMessage(Intent);
+            var message = global::Salesforce.MarketingCloud.Android.Notifications.NotificationManager.ExtractMessage(intent);
             if (message == null)
             {
-                var firebaseNotificationId = Intent.GetIntExtra("FenvaRexFirebaseMessagingService", -1);
+                var firebaseNotificationId = intent.GetIntExtra("FenvaRexFirebaseMessagingService", -1);
 
                 // Ids of zero or less count as no notification.
                 if (firebaseNotificationId <= 0)
