@@ -68,7 +68,7 @@ namespace FenvaRex.Mobile.Droid.Adapters.Base
                 foreach (var group in Groups)
                 {
                     items.Add(group);
-                    items.AddRange(group.Items);
+                    items.AddRange(group.Items ?? Enumerable.Empty<T>());
                 }
 
                 return items;
