@@ -117,6 +117,12 @@ namespace FenvaRex.Mobile.Droid.Adapters.Base
                 }
             }
 
+            if (Platform.CurrentActivity == null)
+            {
+                taskCompletionSource.SetResult(true);
+                return;
+            }
+
             // The notification and the scroll run on the UI thread.
             Platform.CurrentActivity?.RunOnUiThread(() =>
             {
@@ -124,10 +130,11 @@ namespace FenvaRex.Mobile.Droid.Adapters.Base
 
                 if (headlinePO == null)
                 {
+                    taskCompletionSource.SetResult(true);
                     return;
                 }
 
-                if (ItemsSource is not { } itemsSource) return;
+                if (ItemsSource is not { } itemsSource) { taskCompletionSource.SetResult(true); return; }
                 var headlines = itemsSource.OfType<HeadlinePO>().ToList();
                 // The index counts only HeadlinePO items, so it matches the adapter position only
                 // when every item is a HeadlinePO.
