@@ -43,7 +43,7 @@ namespace FenvaRex.Mobile.Droid.Adapters.Base
 
         public override long GetItemId(int position)
         {
-            return ItemCount % RealCount;
+            return position % RealCount;
         }
 
         public override object GetItem(int viewPosition)
