@@ -48,8 +48,8 @@ public abstract class TabLayoutAdapterBase : MvxRecyclerAdapter
         if (viewPosition < ItemsSource.Count())
             return ItemsSource?.ElementAt(viewPosition)!;
         var actionButtonIndex = viewPosition - ItemsSource.Count();
-        // Position 0 never maps to an action item, and positions past both lists yield null.
-        if (!(actionButtonIndex >= ActionItemsSource?.Count()) && viewPosition > 0)
+        // Positions past both lists yield null.
+        if (!(actionButtonIndex >= ActionItemsSource?.Count()) && actionButtonIndex >= 0)
             return ActionItemsSource!.ElementAt(actionButtonIndex);
         return null!;
     }
