@@ -43,7 +43,7 @@ namespace FenvaRex.Mobile.Droid.Bindings
 
             if (_view.Background is GradientDrawable gradientDrawable)
             {
-                gradientDrawable.SetColor(color);
+                ((GradientDrawable)gradientDrawable.Mutate()).SetColor(color);
                 return;
             }
 
