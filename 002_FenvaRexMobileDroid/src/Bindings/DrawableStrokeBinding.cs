@@ -26,7 +26,7 @@ namespace FenvaRex.Mobile.Droid.Bindings
             // An existing GradientDrawable is reused, so its fill and radius stay. Missing
             // backgrounds are created, and other drawable types are left alone.
             if (Target.Background is GradientDrawable backGroundGradientDrawable)
-                gradientDrawable = backGroundGradientDrawable;
+                gradientDrawable = (GradientDrawable)backGroundGradientDrawable.Mutate();
             else if(Target.Background == null)
                 gradientDrawable = new GradientDrawable();
             else
