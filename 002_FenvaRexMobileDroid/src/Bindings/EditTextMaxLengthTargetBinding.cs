@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Android.Text;
 using Android.Widget;
 using FenvaRex.Mobile.Droid.Bindings.Base;
@@ -6,7 +7,7 @@ using MvvmCross.Binding.Bindings.Target.Construction;
 namespace FenvaRex.Mobile.Droid.Bindings
 {
     /// <summary>
-    /// Limits input length by replacing the EditText's filters.
+    /// Limits input length by replacing the EditText's length filter.
     /// </summary>
     public class EditTextMaxLengthTargetBinding : CiAndroidTargetBinding<EditText, int>
     {
@@ -19,9 +20,20 @@ namespace FenvaRex.Mobile.Droid.Bindings
 
         protected override void SetValueImpl(EditText target, int value)
         {
-            // Every filter already on the view is discarded, including any decimal-place filter
-            // added by another binding.
-            target.SetFilters(new IInputFilter[] { new InputFilterLengthFilter(value) });
+            // Any existing length filter is replaced; other filters, such as a decimal-place filter
+            // added by another binding, are kept.
+            var filters = new List<IInputFilter>();
+            var existing = target.GetFilters();
+            if (existing != null)
+            {
+                foreach (var filter in existing)
+                {
+                    if (!(filter is InputFilterLengthFilter))
+                        filters.Add(filter);
+                }
+            }
+            filters.Add(new InputFilterLengthFilter(value));
+            target.SetFilters(filters.ToArray());
         }
 
         public static void Register(IMvxTargetBindingFactoryRegistry registry)
