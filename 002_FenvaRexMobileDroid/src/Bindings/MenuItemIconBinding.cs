@@ -25,7 +25,7 @@ namespace FenvaRex.Mobile.Droid.Bindings
             _menuItem = menuItem;
         }
 
-        public override Type TargetValueType => typeof(Color);
+        public override Type TargetValueType => typeof(object);
 
         public override MvvmCross.Binding.MvxBindingMode DefaultMode => MvvmCross.Binding.MvxBindingMode.OneWay;
 
