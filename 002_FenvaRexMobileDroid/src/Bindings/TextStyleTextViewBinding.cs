@@ -30,7 +30,7 @@ public class TextStyleTextViewBinding : CiAndroidTargetBinding
 
         var typefaceStyle = (TypefaceStyle)value;
         // Passing the current typeface keeps the font family and changes only bold or italic.
-        _textView.SetTypeface(_textView.Typeface, typefaceStyle);
+        _textView.SetTypeface(Typeface.Create(_textView.Typeface, typefaceStyle), typefaceStyle);
     }
 
     public static void Register(IMvxTargetBindingFactoryRegistry registry)
