@@ -38,6 +38,9 @@ public class ExtendedWebChromeClient : WebChromeClient
 
     public void ClosePopupWindow()
     {
+        if (_popupWebView == null)
+            return;
+
         OnCloseWindow(_popupWebView);
         _popupWebView.LoadUrl("javascript:window.close();");
 
@@ -52,6 +55,7 @@ public class ExtendedWebChromeClient : WebChromeClient
 
     private void InitializePopupWebView(string url)
     {
+        ClosePopupWindow();
         _popupWebView = new TouchInterceptingWebView(Platform.CurrentActivity);
         _popupWebView.Settings.UseWideViewPort = true;
         _popupWebView.Settings.LoadWithOverviewMode = true;
