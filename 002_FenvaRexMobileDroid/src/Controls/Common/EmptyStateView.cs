@@ -160,6 +160,7 @@ public class EmptyStateView : ConstraintLayout, ICiViewBase, ISpotlightPOHolder,
             }
 
             ToggleVisibilityIfNeeded(_emptyViewButton, IsButtonHidden);
+            OnClickCommandCanExecuteChanged(this, EventArgs.Empty);
         }
     }
 
@@ -263,8 +264,8 @@ public class EmptyStateView : ConstraintLayout, ICiViewBase, ISpotlightPOHolder,
 
     private void OnClickCommandCanExecuteChanged(object sender, EventArgs e)
     {
-        // A missing command leaves the button disabled. The button state changes only when the
-        // command raises CanExecuteChanged.
+        // A missing command leaves the button disabled. The button state changes when a command is
+        // assigned and when the command raises CanExecuteChanged.
         _emptyViewButton.Enabled = ClickCommand?.CanExecute() ?? false;
     }
 
