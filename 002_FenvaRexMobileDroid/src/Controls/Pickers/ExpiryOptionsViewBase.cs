@@ -240,7 +240,7 @@ namespace FenvaRex.Mobile.Droid.Controls.Pickers
         {
             // Focus is cleared so that the next focus change opens the picker again.
             ExpiryDateEntry.ClearFocus();
-            ExpiryDateTimeUtc = dateTime;
+            ExpiryDateTimeUtc = dateTime.ToUniversalTime();
         }
 
         private void AttachEvents()
