@@ -35,7 +35,7 @@ public class TradeTicketMarketStatusView : LinearLayout
     }
 
     /// <summary>
-    /// Inflation also runs when the runtime recreates the wrapper.
+    /// When the runtime recreates the wrapper, the views already inflated are reused.
     /// </summary>
     protected TradeTicketMarketStatusView(nint javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
     {
@@ -55,7 +55,8 @@ public class TradeTicketMarketStatusView : LinearLayout
 
     private void InitializeFields()
     {
-        this.InflateView(Context, Resource.Layout.view_trade_ticket_market_status);
+        if (ChildCount == 0)
+            this.InflateView(Context, Resource.Layout.view_trade_ticket_market_status);
         
         _iconImageView = FindViewById<ImageView>(Resource.Id.icon_image_view);
         _titleTextView = FindViewById<CiTextView>(Resource.Id.title_text_view);
