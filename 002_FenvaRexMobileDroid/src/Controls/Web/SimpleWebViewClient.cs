@@ -40,7 +40,8 @@ namespace FenvaRex.Mobile.Droid.Controls.Web
 		{
 			base.OnReceivedError(view, request, error);
 
-			FinishedLoading?.Invoke(view, false);
+			if (request == null || request.IsForMainFrame)
+				FinishedLoading?.Invoke(view, false);
 		}
 		
 		protected override void Dispose(bool disposing)
