@@ -26,7 +26,7 @@ namespace FenvaRex.Mobile.Droid.Extensions.CiTextViewExtensions
         {
             var key = (int)state;
 
-            if (textView?.CurrentScheme?.StatefulTextColor?.ContainsKey(key) is false)
+            if (textView?.CurrentScheme?.StatefulTextColor?.ContainsKey(key) != true)
             {
                 return System.Drawing.Color.Transparent.ToArgb();
             }
