@@ -257,7 +257,7 @@ namespace FenvaRex.Mobile.Droid.Extensions
             }
 
             var viewHeight = view.Height;
-            var viewTop = view.Bottom;
+            var viewTop = view.Top;
             var toolBarHeight = keyboardToolBarView?.Height;
             // Past the check above, the toolbar is always null here, so only the assumed keyboard
             // height is compared.
