@@ -28,7 +28,7 @@ namespace FenvaRex.Mobile.Droid.Extensions.MenuExtensions
             
             return TypeWithKnownIdDictionary.ContainsValue(resourceId) 
                 ? TypeWithKnownIdDictionary.First(t => t.Value == resourceId).Key
-                : TypeWithKnownIdDictionary.First().Key;
+                : (NavigationActionItemType)resourceId;
         }
     }
 }
