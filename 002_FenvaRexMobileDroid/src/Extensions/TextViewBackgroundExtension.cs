@@ -26,7 +26,7 @@ namespace FenvaRex.Mobile.Droid.Extensions
             shape.SetShape(ShapeType.Rectangle);
             shape.SetCornerRadii(corners);
             shape.SetColor(backgroundColor);
-            shape.SetStroke(borderWidth, new Color(borderColor));
+            shape.SetStroke(borderWidth, borderColor == global::Android.Resource.Color.Transparent ? Color.Transparent : new Color(borderColor));
 
             // A negative inset equal to the stroke width pushes that side's border outside the
             // view bounds, so it is not drawn.
