@@ -93,8 +93,8 @@ namespace FenvaRex.Mobile.Droid.Extensions.TextViewExtensions
             // set that matches. Entry order in the dictionary therefore decides the precedence.
             var states = colorsForStates.Keys.Select(state => new[] { state }).ToArray();
             var colors = colorsForStates.Values.Select(color => (int)color).ToArray();
-            // This tints the foreground drawable, not the text colour.
-            textView.ForegroundTintList = new ColorStateList(states, colors);
+            // This sets the text colour for each state.
+            textView.SetTextColor(new ColorStateList(states, colors));
         }
 
         public static void SetTextColorsForStates(this TextView textView, Android.Graphics.Color normalColor, Android.Graphics.Color pressedColor)
