@@ -313,7 +313,7 @@ namespace FenvaRex.Mobile.Droid.Extensions
               float bottomLeft,
               int backgroundColor,
               int border = 0,
-              int borderColor = Android.Resource.Color.Transparent,
+              int borderColor = 0,
               bool removeLeftBorder = false,
               bool removeTopBorder = false,
               bool removeRightBorder = false,
@@ -508,8 +508,7 @@ namespace FenvaRex.Mobile.Droid.Extensions
         }
 
         /// <summary>
-        /// The first null element stops processing of all the views after it, not only the null
-        /// one.
+        /// Null elements are skipped, and the views after them are still processed.
         /// </summary>
         public static void SetVisibilityIfNotNull(this View[] views, bool isVisible)
         {
@@ -517,7 +516,7 @@ namespace FenvaRex.Mobile.Droid.Extensions
             {
                 if (view is null)
                 {
-                    return;
+                    continue;
                 }
 
                 view.SetVisibilityIfNotNull(isVisible);
