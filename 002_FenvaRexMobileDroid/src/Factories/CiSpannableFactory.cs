@@ -8,9 +8,9 @@ namespace FenvaRex.Mobile.Droid.Factories;
 public class CiSpannableFactory : SpannableFactory
 {
     /// <summary>
-    /// Spannable input is reused as is; any other input, including null or plain text, becomes an
-    /// empty spannable, dropping its text.
+    /// Spannable input is reused as is; plain text is copied into a new spannable, and null
+    /// becomes an empty spannable.
     /// </summary>
     public override ISpannable NewSpannable(ICharSequence? source)
-        => source is ISpannable sp ? sp : new SpannableString(string.Empty);
+        => source is ISpannable sp ? sp : source is null ? new SpannableString(string.Empty) : new SpannableString(source);
 }
