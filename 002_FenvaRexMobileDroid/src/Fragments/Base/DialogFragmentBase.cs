@@ -260,6 +260,7 @@ namespace FenvaRex.Mobile.Droid.Fragments.Base
 
         private void ClearResourcesConnectedToView()
         {
+            StopObservers();
             _observers.Clear();
 
             foreach (View item in ViewsCache.Values)
