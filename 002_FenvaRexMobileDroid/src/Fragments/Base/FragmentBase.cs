@@ -366,6 +366,11 @@ public abstract class FragmentBase<TViewModel> : MvxFragment<TViewModel>, INotif
 
         await Task.Delay(UnreadInboxCampaignsViewTranslationZ); // for some reason a delay is needed for this toolbar version
 
+        if (FragmentView == null || ToolbarTitleTextView == null)
+        {
+            return;
+        }
+
         // Bindings are cleared first so repeated calls do not stack duplicate title bindings.
         this.ClearBindings(ToolbarTitleTextView);
 
@@ -704,6 +709,7 @@ public abstract class FragmentBase<TViewModel> : MvxFragment<TViewModel>, INotif
 
     private void ClearResourcesConnectedToView()
     {
+        StopObservers();
         _observers.Clear();
         ViewsCache.Clear();
 
