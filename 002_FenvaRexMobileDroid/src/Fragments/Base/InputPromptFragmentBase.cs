@@ -55,9 +55,9 @@ namespace FenvaRex.Mobile.Droid.Fragments.Base
         {
             base.OnPause();
 
-            // EditField is not null-checked here as it is in OnResume, so a subclass returning
-            // null for it makes this call throw.
-            EditField.ViewTreeObserver.RemoveOnGlobalLayoutListener(_editFieldGlobalListener);
+            // EditField is null-checked here as it is in OnResume, so a subclass may return
+            // null for it.
+            EditField?.ViewTreeObserver.RemoveOnGlobalLayoutListener(_editFieldGlobalListener);
         }
 
         /// <summary>
