@@ -191,9 +191,9 @@ namespace FenvaRex.Mobile.Droid.Fragments.Base
                 return;
             }
 
-            // Matches by layout id, so two entries sharing a ViewLayoutId resolve to the first one
-            // and the second never receives its view.
-            var currentInfo = _flattenedContentInfos?.FirstOrDefault(info => info.ViewLayoutId == layoutId);
+            // Matches by layout id, so two entries sharing a ViewLayoutId are filled in request
+            // order by taking the first one still without a view.
+            var currentInfo = _flattenedContentInfos?.FirstOrDefault(info => info.ViewLayoutId == layoutId && info.View == null);
 
             if (currentInfo == null)
             {
