@@ -109,6 +109,12 @@ namespace FenvaRex.Mobile.Droid.Fragments.Base
             // attaches.
             ViewPager.ClearOnPageChangeListeners();
             ViewPager.AddOnPageChangeListener(FixedWidthTabLayout);
+
+            if (_changeTabInteraction != null)
+            {
+                _changeTabInteraction.Requested -= OnChangeTabRequested;
+                _changeTabInteraction.Requested += OnChangeTabRequested;
+            }
         }
 
         protected override void DetachEvents()
