@@ -106,6 +106,7 @@ public abstract class
         _chart?.ViewDidDisappear();
 
         base.OnDestroyView();
+        _keyboardStateVolatileViews.Clear();
     }
 
     protected override void OnContentLayoutInflated()
