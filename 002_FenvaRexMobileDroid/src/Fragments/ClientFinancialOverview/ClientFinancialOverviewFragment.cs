@@ -91,7 +91,7 @@ namespace FenvaRex.Mobile.Droid.Fragments.ClientFinancialOverview
                 if (value != null && (value?.Equals(_clientFinancialMarginDetailsView) ?? false))
                     return;
 
-                if (value == null && _clientFinancialMarginDetailsView != null)
+                if (_clientFinancialMarginDetailsView != null)
                 {
                     RemoveClientFinancialMarginDetailsView();
                 }
