@@ -353,6 +353,12 @@ namespace FenvaRex.Mobile.Droid.Fragments.Dialogs
                 return;
             }
             e.Handled = true;
+            // While the dialog is still opening or animating, the close is ignored and the
+            // handler stays subscribed for the next back press.
+            if (!_isViewShown || _isAnimationInProgress)
+            {
+                return;
+            }
             SlideDownAndCancel();
 
             // Unsubscribed after the first back so repeated presses do not close twice.
@@ -412,6 +418,8 @@ namespace FenvaRex.Mobile.Droid.Fragments.Dialogs
             // that's why we need to move the container manually.
             var animation = CreateScaleAnimation(_previousScaledX, ScaledX, _previousScaledY, ScaledY);
             ContentFrame?.StartAnimation(animation);
+            _previousScaledX = ScaledX;
+            _previousScaledY = ScaledY;
 
             // Returns the container to its resting Y with a property animator, since it was moved
             // by SetY.
