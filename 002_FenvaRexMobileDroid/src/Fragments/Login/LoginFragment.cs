@@ -234,7 +234,6 @@ namespace FenvaRex.Mobile.Droid.Fragments.Login
             // The test accounts, dev options and UI library buttons all live in this container, so
             // they are shown together only when dev options are enabled.
             set.Bind(DevContainer).For(v => v.BindVisible()).To(vm => vm.DevOptionsEnabled);
-            set.Bind(UILibraryButton).To(vm => vm.UILibraryTapCommand);
             // The phone number view binds to its own presentation object rather than to
             // LoginViewModel.
             set.Bind(PhoneNumberView).For(v => v.DataContext).To(vm => vm.PhoneNumberPO);
