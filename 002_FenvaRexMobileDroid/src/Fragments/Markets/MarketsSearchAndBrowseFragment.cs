@@ -281,7 +281,7 @@ public class MarketsSearchAndBrowseFragment : TabFragmentBase<MarketsSearchAndBr
     private async Task<CiBogusView> GetBogusSwipeableViewCell()
     {
         var swipeWrapperView = Context.GetString(Resource.String.swipe_wrapper_tag_view);
-        // Picks the first child tagged as a swipe wrapper, keeping its child index for scrolling.
+        // Picks the first child tagged as a swipe wrapper.
         var cell = MarketsRecyclerView.GetChildren().Select((view, position) => (view, position))
             .FirstOrDefault(x => x.view.Tag?.Equals((Java.Lang.Object)swipeWrapperView) ?? false);
 
@@ -313,9 +313,8 @@ public class MarketsSearchAndBrowseFragment : TabFragmentBase<MarketsSearchAndBr
             };
 
             MarketsRecyclerView.AddOnScrollListener(onScrollListener);
-            // Uses the child index as the target position; this matches the adapter position only
-            // when the first child is item 0.
-            MarketsRecyclerView.SmoothScrollToPosition(cell.position);
+            // Uses the row's adapter position as the target position.
+            MarketsRecyclerView.SmoothScrollToPosition(MarketsRecyclerView.GetChildAdapterPosition(cell.view));
             await taskSource.Task;
         }
 
