@@ -81,9 +81,12 @@ namespace FenvaRex.Mobile.Droid.Fragments.Menu
             // Registered non-recursively, so only direct child fragments (the Localytics detail
             // fragment) trigger the web view hookup.
             ChildFragmentManager.RegisterFragmentLifecycleCallbacks(_fragmentLifecycleCallbacks, false);
-            ChildFragmentManager.BeginTransaction()
-                                .Add(Resource.Id.localyticsFragmentContainer, _localyticsFragment)
-                                .Commit();
+            if (ChildFragmentManager.FindFragmentById(Resource.Id.localyticsFragmentContainer) == null)
+            {
+                ChildFragmentManager.BeginTransaction()
+                                    .Add(Resource.Id.localyticsFragmentContainer, _localyticsFragment)
+                                    .Commit();
+            }
             return root;
         }
 
@@ -101,10 +104,16 @@ namespace FenvaRex.Mobile.Droid.Fragments.Menu
         [JavascriptInterface]
         public void DocumentLoaded()
         {
-            _webView.Post(() =>
+            WebView webView = _webView;
+            if (webView == null)
+            {
+                return;
+            }
+
+            webView.Post(() =>
             {
                 _busyProgressBar.Visibility = ViewStates.Gone;
-                _webView.Visibility = ViewStates.Visible;
+                webView.Visibility = ViewStates.Visible;
             });
         }
 
