@@ -75,6 +75,7 @@ namespace FenvaRex.Mobile.Droid.Fragments.Transactions.Orders
         private TradeTicketViewPagerAdapter _orderTypeTabsAdapter = null!;
         private CashEquityOrderSummaryEstimationBar _orderSummaryEstimationBar = null!;
         private CiTextView? _cashEquityDisclaimerTextView;
+        private InflatableViewInfo? _disclaimerInfo;
 
         /// <summary>
         /// Locked to portrait mode. The view returned is the one the base class built, not a new
@@ -89,6 +90,8 @@ namespace FenvaRex.Mobile.Droid.Fragments.Transactions.Orders
 
         public override void OnViewCreated(View view, Bundle? savedInstanceState)
         {
+            // A recreated view needs its tabs set up again.
+            _initialized = false;
             // Must run before base.OnViewCreated so the disclaimer entry is already in
             // ContentInfos when the base class inflates the content.
             AddDisclaimerIfRequired();
@@ -201,8 +204,8 @@ namespace FenvaRex.Mobile.Droid.Fragments.Transactions.Orders
         }
 
         /// <summary>
-        /// The handler unsubscribes itself after the first request, so the tabs are only ever set
-        /// up once.
+        /// The handler unsubscribes itself after the first request, so the tabs are set up once
+        /// per view.
         /// </summary>
         private void UpdateUIInteractionOnRequested(object? sender, EventArgs eventArgs)
         {
@@ -212,7 +215,7 @@ namespace FenvaRex.Mobile.Droid.Fragments.Transactions.Orders
 
         private void InitializeOrderTypeTabs()
         {
-            // Runs only once, and only after the tabs view and the view model both exist.
+            // Runs once per view, and only after the tabs view and the view model both exist.
             if (_orderTypeTabs != null && ViewModel != null && !_initialized)
             {
                 _initialized = true;
@@ -240,10 +243,16 @@ namespace FenvaRex.Mobile.Droid.Fragments.Transactions.Orders
             int? layoutId = ViewModel.IsDisclaimerVisible
                 ? Resource.Layout.trade_ticket_v2_stock_ci_disclaimer_banner
                 : null;
+            if (_disclaimerInfo != null)
+            {
+                ContentInfos.Remove(_disclaimerInfo);
+                _disclaimerInfo = null;
+            }
             if (layoutId.HasValue)
             {
                 // Placed over the bottom container.
-                ContentInfos.Add(new InflatableViewInfo(layoutId.Value, OverBottomContainerResourceId, 0));
+                _disclaimerInfo = new InflatableViewInfo(layoutId.Value, OverBottomContainerResourceId, 0);
+                ContentInfos.Add(_disclaimerInfo);
             }
         }
     }
