@@ -797,7 +797,7 @@ namespace FenvaRex.Mobile.Droid.Fragments.Transactions
         private void DisplayChosenSegment(Type type, IMvxViewModel viewModel)
         {
             var fragmentJavaName = type.FragmentJavaName();
-            _displayedFragment = (MvxFragment)ChildFragmentManager.FindFragmentByTag(fragmentJavaName);
+            _displayedFragment = (MvxFragment)Activity!.SupportFragmentManager.FindFragmentByTag(fragmentJavaName);
 
             // Pending transactions are flushed so that a queued add or remove settles before the
             // instance is replaced in the container.
