@@ -118,7 +118,7 @@ namespace FenvaRex.Mobile.Droid.Fragments.Transactions.Trades
         {
             // Waits until the list items are laid out; false means the view was torn down first,
             // so no spotlight views are returned.
-            if (!(await _tcsSpotlightViewsRendered.Task))
+            if (_tcsSpotlightViewsRendered == null || !(await _tcsSpotlightViewsRendered.Task))
             {
                 return null;
             }
