@@ -341,10 +341,11 @@ namespace FenvaRex.Mobile.Droid.Fragments.Transactions.TradesV2
                 _orderTypeTabs.TabBar.PropertyChanged += TabBarOnPropertyChanged;
             }
 
-            // This adds the handler without removing it first. The RefreshViewInteraction setter
-            // also subscribes, so the two paths together can attach the handler more than once.
+            // The handler is removed before it is added. The RefreshViewInteraction setter also
+            // subscribes, so the two paths together attach the handler only once.
             if (_refreshViewInteraction is not null)
             {
+                _refreshViewInteraction.Requested -= RefreshViewInteractionOnRequested;
                 _refreshViewInteraction.Requested += RefreshViewInteractionOnRequested;
             }
 
