@@ -190,9 +190,12 @@ namespace FenvaRex.Mobile.Droid.Fragments.WebBrowser
 
         public override void OnDestroyView()
         {
-            // Handlers are unsubscribed here; the early returns also skip base.OnDestroyView.
+            // Handlers are unsubscribed here; base.OnDestroyView runs on every path.
             if (WebView == null)
+            {
+                base.OnDestroyView();
                 return;
+            }
             
             WebView.Download -= WebViewOnDownload;
 
@@ -202,7 +205,10 @@ namespace FenvaRex.Mobile.Droid.Fragments.WebBrowser
             }
 
             if (!(WebView.WebViewClient is EventNotifyingWebViewClient client))
+            {
+                base.OnDestroyView();
                 return;
+            }
             
             client.NavigationStarted -= ClientOnNavigationStarted;
             client.NavigationFinished -= ClientOnNavigationFinished;
