@@ -22,7 +22,7 @@ namespace FenvaRex.Mobile.Droid.InputFilters
                 return null;
             }
 
-            return dest;
+            return dest.SubSequenceFormatted(dstart, dend);
         }
     }
 }
