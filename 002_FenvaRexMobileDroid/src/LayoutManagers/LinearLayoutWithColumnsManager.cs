@@ -80,6 +80,10 @@ namespace FenvaRex.Mobile.Droid.LayoutManagers
         {
             // Integer division drops any remainder. The 960 above gives 320 per item; 961 would
             // still give 320.
+            if (_columns == 0)
+            {
+                return layoutParams;
+            }
             layoutParams.Width = HorizontalSpace / _columns;
             return layoutParams;
         }
