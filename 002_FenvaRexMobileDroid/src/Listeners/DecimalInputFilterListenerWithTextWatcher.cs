@@ -43,10 +43,10 @@ public class DecimalInputFilterListenerWithTextWatcher : DigitsKeyListener
     }
         
     /// <summary>
-    /// Unlike the other constructor, this base call passes only the locale, so sign and decimal
-    /// flags come from the base default.
+    /// Unlike the other constructor, this base call also passes the locale along with the sign and
+    /// decimal flags.
     /// </summary>
-    private DecimalInputFilterListenerWithTextWatcher(EditText editText, bool allowNegative = false, Locale locale = null) : base(locale)
+    private DecimalInputFilterListenerWithTextWatcher(EditText editText, bool allowNegative = false, Locale locale = null) : base(locale, allowNegative, true)
     {
         Initialize(editText, allowNegative);
     }
