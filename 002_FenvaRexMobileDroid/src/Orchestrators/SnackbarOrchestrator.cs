@@ -96,17 +96,20 @@ namespace FenvaRex.Mobile.Droid.Orchestrators
             // was already visible, not when this method returns.
             await _semaphore.WaitAsync();
 
-            RefreshSnackbarConstraints();
-
             // Views must be changed on the main thread; from any other thread the work is posted
             // to the container.
             if (Looper.MyLooper() == Looper.MainLooper)
             {
+                RefreshSnackbarConstraints();
                 ShowSnackbarView(snackbarPayload, snackbarContainer, snackbarView);
                 return;
             }
 
-            snackbarContainer.Post(() => { ShowSnackbarView(snackbarPayload, snackbarContainer, snackbarView); });
+            snackbarContainer.Post(() =>
+            {
+                RefreshSnackbarConstraints();
+                ShowSnackbarView(snackbarPayload, snackbarContainer, snackbarView);
+            });
         }
 
         public static async Task HideSnackbar()
