@@ -163,6 +163,13 @@ public class TransactionDetailsOrchestrator
     {
         await _semaphore.WaitAsync();
 
+        var holder = GetWeakObject(_tradeOrderDetailsControlsHolder);
+        if (holder == null)
+        {
+            _semaphore.Release();
+            return;
+        }
+
         var fade = new Fade();
         var constraintSet = new ConstraintSet();
         var transitionListener = new TransitionListener();
@@ -183,16 +190,23 @@ public class TransactionDetailsOrchestrator
         SetTpSlTransition(constraintSet, isTpSlLabelVisible);
         fade.SetDuration(150);
 
+        var isLaidOut = ConstraintLayoutForAnimation.IsLaidOut;
         transitionListener.OnEnd += OnFadeEndAction;
         fade.AddListener(transitionListener);
-        TransitionManager.BeginDelayedTransition(ConstraintLayoutForAnimation, fade);
+        if (isLaidOut)
+        {
+            TransitionManager.EndTransitions(ConstraintLayoutForAnimation);
+            TransitionManager.BeginDelayedTransition(ConstraintLayoutForAnimation, fade);
+        }
         constraintSet.ApplyTo(ConstraintLayoutForAnimation);
+        if (!isLaidOut)
+            OnFadeEndAction();
         return;
 
         void OnFadeEndAction()
         {
-            StopLossTakeProfitLabel.SetVisibilityIfNotNull(tpSlLabelViewState);
-            TradeOrderSummaryLabelsContainer.SetVisibilityIfNotNull(tradeOrderSummaryLabelContainerViewState);
+            holder.StopLossTakeProfitLabel.SetVisibilityIfNotNull(tpSlLabelViewState);
+            holder.TradeOrderSummaryLabelsContainer.SetVisibilityIfNotNull(tradeOrderSummaryLabelContainerViewState);
             fade?.RemoveListener(transitionListener);
             _semaphore.Release();
         }
