@@ -26,10 +26,10 @@ namespace FenvaRex.Mobile.Droid.Services.Analytics
         /// integer division dropping the fraction.
         /// </summary>
         public double ReceivedDate => _campaign.ReceivedDate.Time / 1000;
-        public string ThumbnailUrl => _campaign.ThumbnailUri.ToString();
+        public string ThumbnailUrl => _campaign.ThumbnailUri?.ToString();
         public long SortOrder => _campaign.SortOrder;
         public string DeepLinkURL => _campaign.DeepLinkUrl;
-        public string CreativeFilePath => _campaign.CreativeFilePath.ToString();
+        public string CreativeFilePath => _campaign.CreativeFilePath?.ToString();
         public long CampaignId => _campaign.CampaignId;
         public string Name => _campaign.Name;
         /// <summary>
