@@ -35,7 +35,7 @@ namespace FenvaRex.Mobile.Droid.Services.Analytics
         /// Read without a lock; a call racing initialization may run directly or be queued, and
         /// queued work is drained after this flag is set.
         /// </summary>
-        private bool _isInitialized;
+        private volatile bool _isInitialized;
         private Task _initializeTask;
         private string _pushRegistrationId;
 
@@ -223,6 +223,14 @@ namespace FenvaRex.Mobile.Droid.Services.Analytics
             var (internalAction, task) = action.EncloseWithCompletionSource();
             _initializationQueue.Enqueue(internalAction);
 
+            if (_isInitialized)
+            {
+                while (_initializationQueue.TryDequeue(out var queuedAction))
+                {
+                    queuedAction();
+                }
+            }
+
             return task;
         }
 
@@ -239,6 +247,14 @@ namespace FenvaRex.Mobile.Droid.Services.Analytics
 
             var initializationAction = new InitializationAction<T>(action);
             _initializationQueueWithResult.Enqueue(initializationAction);
+            if (_isInitialized)
+            {
+                while (_initializationQueueWithResult.TryDequeue(out var queuedAction))
+                {
+                    await queuedAction.PerformAndSetResult();
+                }
+            }
+
             return await initializationAction.TaskCompletionSource.Task;
         }
 
