@@ -15,11 +15,12 @@ namespace FenvaRex.Mobile.Droid.Services
         {
             try
             {
-                var ping = new Ping();
-                var result = await ping.SendPingAsync(uri.Host, timeout).ConfigureAwait(false);
-                // RoundtripTime is in milliseconds, but the TimeSpan(long) constructor reads it as
-                // ticks. So 25 ms becomes 25 ticks.
-                return result.Status == IPStatus.Success ? new TimeSpan(result.RoundtripTime) : TimeSpan.Zero;
+                using (var ping = new Ping())
+                {
+                    var result = await ping.SendPingAsync(uri.Host, timeout).ConfigureAwait(false);
+                    // RoundtripTime is in milliseconds, so it is read as milliseconds.
+                    return result.Status == IPStatus.Success ? TimeSpan.FromMilliseconds(result.RoundtripTime) : TimeSpan.Zero;
+                }
             }
             catch
             {
