@@ -11,6 +11,7 @@ using SOLRIRO.FenvaRex.Common;
 using SOLRIRO.FenvaRex.Common.Providers;
 using Java.IO;
 using System;
+using System.Globalization;
 using Java_Lang = Java.Lang;
 
 namespace FenvaRex.Mobile.Droid.Services.AppInsights
@@ -70,13 +71,16 @@ namespace FenvaRex.Mobile.Droid.Services.AppInsights
                         break;
 
                     if (line.Contains("concurrent copying GC freed")
-                        && double.TryParse(line[line.LastIndexOf(" ", StringComparison.InvariantCulture)..].Trim().Replace("ms", string.Empty), out var executedTime))
+                        && double.TryParse(line[line.LastIndexOf(" ", StringComparison.InvariantCulture)..].Trim().Replace("ms", string.Empty), NumberStyles.Float, CultureInfo.InvariantCulture, out var executedTime))
                     {
                         // Entries are created without awaiting so log reading is not held up by
                         // navigation or file writes.
                         CreateEntries(executedTime).FireAndForget();
                     }
                 }
+
+                br.Close();
+                process?.Destroy();
             }, _cancellationTokenSource.Token);
         }
 
@@ -95,7 +99,10 @@ namespace FenvaRex.Mobile.Droid.Services.AppInsights
             if (methodEntry == null)
                 return;
 
-            _completedEntries.Add(methodEntry);
+            lock (_completedEntries)
+            {
+                _completedEntries.Add(methodEntry);
+            }
 
             if (ShouldWriteToConsole)
             {
@@ -129,13 +136,22 @@ namespace FenvaRex.Mobile.Droid.Services.AppInsights
         {
             // Entries are flushed in batches once more than 20 collect, together with a summary,
             // and then cleared.
-            if (_completedEntries.Count > 20)
+            List<MethodEntry> entries = null;
+            List<MethodEntry> gcSummaryEntries = null;
+            lock (_completedEntries)
             {
-                var gcSummaryEntries = GetGCSummaryEntries();
-                await _fileInsightsService.WriteToFile(_completedEntries);
-                await _fileInsightsService.WriteToFile(gcSummaryEntries);
+                if (_completedEntries.Count > 20)
+                {
+                    gcSummaryEntries = GetGCSummaryEntries();
+                    entries = _completedEntries.ToList();
+                    _completedEntries.Clear();
+                }
+            }
 
-                _completedEntries.Clear();
+            if (entries != null)
+            {
+                await _fileInsightsService.WriteToFile(entries);
+                await _fileInsightsService.WriteToFile(gcSummaryEntries);
             }
         }
 
@@ -165,12 +181,12 @@ namespace FenvaRex.Mobile.Droid.Services.AppInsights
 
             double executionTimePerMinute = 0;
 
-            // Each group overwrites the total, so the result is the sum of the last group only.
+            // Group totals are summed and averaged over the groups, giving the mean total per minute.
             foreach (var group in groupedByMinuteEntries)
             {
-                executionTimePerMinute = group.Aggregate(0.0, (current, methodEntry) => current + methodEntry.Duration);
+                executionTimePerMinute += group.Aggregate(0.0, (current, methodEntry) => current + methodEntry.Duration);
             }
-            return executionTimePerMinute;
+            return executionTimePerMinute / groupedByMinuteEntries.Count();
 
         }
         private void WriteEntryToConsole(MethodEntry entry)
