@@ -38,9 +38,11 @@ public class DroidFullScreenActionsService : IFullScreenActionsPlatformService
             {
                 data = _fullscreenActionView.DataContext;
                 // A kept overlay built for another activity is removed and rebuilt on the current
-                // one; on the same activity a second copy is added.
+                // one; on the same activity it is left as it is.
                 if (_fullscreenActionView.Context != CurrentActivity)
                     await Hide();
+                else
+                    return;
             }
             else
             {
