@@ -17,9 +17,11 @@ public class DroidSystemService : ISystemService
 
     public Task<bool> OpenSystemSettings()
     {
-        // Each call replaces the previous completion source, so an earlier pending task is never
-        // completed.
-        _taskCompletionSource = new TaskCompletionSource<bool>();
+        // A call made while an earlier task is still pending shares that task.
+        if (_taskCompletionSource == null || _taskCompletionSource.Task.IsCompleted)
+        {
+            _taskCompletionSource = new TaskCompletionSource<bool>();
+        }
 
         AppInfo.ShowSettingsUI();
 
@@ -27,6 +29,11 @@ public class DroidSystemService : ISystemService
         // never completes.
         if (Platform.CurrentActivity is ShellActivity activity)
         {
+            if (_activity != null)
+            {
+                _activity.ResumeCalled -= MainActivity_ResumeCalled;
+            }
+
             _activity = activity;
             _activity.ResumeCalled += MainActivity_ResumeCalled;
         }
