@@ -140,19 +140,26 @@ namespace FenvaRex.Mobile.Droid.Services
                     };
                 }
 
-                using (var dialog = new BiometricPrompt(fragmentActivity, executor, handler))
+                try
                 {
-                    // The registration is declared inside the dialog's using block, so it is
-                    // disposed first. A late cancellation cannot reach a disposed prompt.
-                    await using var registration = cancellationToken.Register(() =>
+                    using (var dialog = new BiometricPrompt(fragmentActivity, executor, handler))
                     {
-                        dialog.CancelAuthentication();
-                    }).ConfigureAwait(false);
-                    dialog.Authenticate(promptInfo);
+                        // The registration is declared inside the dialog's using block, so it is
+                        // disposed first. A late cancellation cannot reach a disposed prompt.
+                        await using var registration = cancellationToken.Register(() =>
+                        {
+                            dialog.CancelAuthentication();
+                        }).ConfigureAwait(false);
+                        dialog.Authenticate(promptInfo);
 
-                    // ConfigureAwait(true) returns to the captured context after the callback
-                    // thread completes the task.
-                    return await handler.GetTask().ConfigureAwait(true);
+                        // ConfigureAwait(true) returns to the captured context after the callback
+                        // thread completes the task.
+                        return await handler.GetTask().ConfigureAwait(true);
+                    }
+                }
+                finally
+                {
+                    executor.Shutdown();
                 }
 
             }
