@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Newtonsoft.Json;
 
 namespace FenvaRex.Mobile.Droid.Services.PushNotifications.Payloads
@@ -13,6 +14,7 @@ namespace FenvaRex.Mobile.Droid.Services.PushNotifications.Payloads
         public string DeliveredPriority { get; set; }
 
         [JsonProperty("google.sent_time")]
+        [JsonConverter(typeof(EpochMillisecondsConverter))]
         public DateTime? SentTime { get; set; }
 
         [JsonProperty("google.ttl")]
@@ -55,5 +57,35 @@ namespace FenvaRex.Mobile.Droid.Services.PushNotifications.Payloads
         public string Title { get; set; }
         [JsonProperty("sound")]
         public string Sound { get; set; }
+
+        private class EpochMillisecondsConverter : JsonConverter
+        {
+            public override bool CanConvert(Type objectType)
+            {
+                return objectType == typeof(DateTime?) || objectType == typeof(DateTime);
+            }
+
+            public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
+            {
+                if (reader.TokenType == JsonToken.Null)
+                    return null;
+                if (reader.TokenType == JsonToken.Date)
+                    return (DateTime)reader.Value;
+                var text = Convert.ToString(reader.Value, CultureInfo.InvariantCulture);
+                if (string.IsNullOrEmpty(text))
+                    return null;
+                if (long.TryParse(text, NumberStyles.Integer, CultureInfo.InvariantCulture, out var ms))
+                    return DateTimeOffset.FromUnixTimeMilliseconds(ms).UtcDateTime;
+                return DateTime.Parse(text, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind);
+            }
+
+            public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
+            {
+                if (value == null)
+                    writer.WriteNull();
+                else
+                    writer.WriteValue((DateTime)value);
+            }
+        }
     }
 }
