@@ -45,6 +45,7 @@ public class DroidDialogService : IDroidDialogService
     private readonly IThemeRepository _themeRepository;
     private readonly IApplicationStateWatcher _appStateWatcher;
     private readonly Queue<IDialog> _dialogsToShow = new();
+    private readonly Dictionary<IDialog, TaskCompletionSource<IDialogResult>> _queuedDialogTasks = new();
     /// <summary>
     /// Keyed by LocalClassName, so two instances of the same activity class share one list of
     /// visible dialogs.
@@ -75,7 +76,7 @@ public class DroidDialogService : IDroidDialogService
             return new DialogResult(DialogOption.Dismissed);
         }
 
-        var taskSource = new TaskCompletionSource<IDialogResult>();
+        var taskSource = _queuedDialogTasks.Remove(dialog, out var queuedTaskSource) ? queuedTaskSource : new TaskCompletionSource<IDialogResult>();
         // Dialogs are shown only over a live activity that is not the splash screen and not
         // finishing. Otherwise the dialog is queued and shown on the next Resumed state change.
         if (_androidCurrentTopActivity.Activity != null && Platform.CurrentActivity is not null &&
@@ -110,21 +111,23 @@ public class DroidDialogService : IDroidDialogService
         }
         else
         {
+            _queuedDialogTasks[dialog] = taskSource;
             _dialogsToShow.Enqueue(dialog);
         }
 
         // The returned task completes only when a button command or the dismiss listener sets a
-        // result. A queued dialog is shown later through a new ShowDialog call with its own task
+        // result. A queued dialog is shown later through a new ShowDialog call that reuses this task
         // source.
         return await taskSource.Task;
     }
 
     public async Task<IActionSheetOption> ShowActionSheet(IActionSheet actionSheet)
     {
-        // There is one shared source and one shared _actionSheet field. A second sheet started
-        // before the first finishes replaces both, so the first sheet's callbacks complete the
-        // newer task.
-        _sheetTaskSource = new TaskCompletionSource<IActionSheetOption>();
+        // Each sheet's callbacks use its own source and dialog, so a second sheet started before
+        // the first finishes does not take over the first sheet's task.
+        var sheetTaskSource = new TaskCompletionSource<IActionSheetOption>();
+        AlertDialog sheet = null;
+        _sheetTaskSource = sheetTaskSource;
         var droidDialogBuilder = new AlertDialog.Builder(Platform.CurrentActivity);
 
         if (!string.IsNullOrEmpty(actionSheet.Message))
@@ -142,7 +145,7 @@ public class DroidDialogService : IDroidDialogService
             // Cancel returns null, the same as any dismissal, so callers cannot tell cancel from
             // dismiss.
             droidDialogBuilder.SetNeutralButton(GetDefaultColorText(_localizationProvider["Cancel"]),
-                (_, _) => _sheetTaskSource.TrySetResult(null)
+                (_, _) => sheetTaskSource.TrySetResult(null)
             );
         }
 
@@ -150,8 +153,8 @@ public class DroidDialogService : IDroidDialogService
         {
             // Dismiss also fires the dismiss listener, which tries to set null. Only the first
             // result set on the source is kept.
-            _actionSheet?.Dismiss();
-            _sheetTaskSource.TrySetResult(op);
+            sheet?.Dismiss();
+            sheetTaskSource.TrySetResult(op);
         });
 
         var view = _androidCurrentTopActivity.Activity.LayoutInflater.Inflate(Resource.Layout.layout_recyclerview, null);
@@ -161,18 +164,25 @@ public class DroidDialogService : IDroidDialogService
         optionsRecyclerView.SetLayoutManager(new LinearLayoutManager(_androidCurrentTopActivity.Activity));
         optionsRecyclerView.SetAdapter(adapter);
         droidDialogBuilder.SetView(view);
-        droidDialogBuilder.SetOnDismissListener(new DialogDismissListener(() => _sheetTaskSource.TrySetResult(null)));
+        droidDialogBuilder.SetOnDismissListener(new DialogDismissListener(() => sheetTaskSource.TrySetResult(null)));
 
         // With no current activity, or one that is finishing, no sheet is shown and the returned
-        // task stays pending until something sets it.
-        Platform.CurrentActivity?.RunOnUiThread(() =>
+        // task completes with null.
+        var sheetActivity = Platform.CurrentActivity;
+        if (sheetActivity == null)
+        {
+            sheetTaskSource.TrySetResult(null);
+        }
+        sheetActivity?.RunOnUiThread(() =>
         {
             if (Platform.CurrentActivity?.IsFinishing ?? true)
             {
+                sheetTaskSource.TrySetResult(null);
                 return;
             }
 
             _actionSheet = droidDialogBuilder.Create();
+            sheet = _actionSheet;
             _actionSheet.SetCanceledOnTouchOutside(actionSheet.IsCancelable);
             _actionSheet.SetCancelable(actionSheet.IsCancelable);
             _actionSheet.Show();
@@ -181,7 +191,7 @@ public class DroidDialogService : IDroidDialogService
             StyleAlert(_actionSheet);
         });
 
-        return await _sheetTaskSource.Task;
+        return await sheetTaskSource.Task;
     }
 
     /// <summary>
