@@ -132,12 +132,15 @@ public class FrameMetricsService
         shellActivity.Window.RemoveOnFrameMetricsAvailableListener(shellActivity);
         shellActivity.SupportFragmentManager.UnregisterFragmentLifecycleCallbacks(
             _fragmentLifecycleCallbacks);
-        _measurementDetails.Clear();
-        _allFrames = 0;
-        _jankyFrames = 0;
-        // Resetting the name to empty makes any in-flight frame task return early instead of
-        // storing under a stale key.
-        _currentFragmentName = string.Empty;
+        lock (_lock)
+        {
+            _measurementDetails.Clear();
+            _allFrames = 0;
+            _jankyFrames = 0;
+            // Resetting the name to empty makes any in-flight frame task return early instead of
+            // storing under a stale key.
+            _currentFragmentName = string.Empty;
+        }
     }
 
 #pragma warning disable CS0162
@@ -169,18 +172,21 @@ public class FrameMetricsService
     private void LogAverageMeasurements()
     {
         // Average and Max throw on an empty list; each list exists only after a frame was added,
-        // so it holds at least one item. This runs on the UI thread without _lock while frame
-        // tasks may be appending.
-        foreach (var fragmentEntry in _measurementDetails)
+        // so it holds at least one item. This runs on the UI thread under _lock so frame
+        // tasks cannot append meanwhile.
+        lock (_lock)
         {
-            var measurements = fragmentEntry.Value;
-            float averageLayoutMeasureDuration = measurements.Average(x => x.LayoutMeasureDuration);
-            float averageDrawDuration = measurements.Average(x => x.DrawDuration);
-            float averageAnimationDuration = measurements.Average(x => x.AnimationDuration);
-            float averageTotalDuration = measurements.Average(x => x.TotalDuration);
-            float maximumDrawDuration = measurements.Max(x => x.DrawDuration);
-            float maximumTotalDuration = measurements.Max(x => x.TotalDuration);
-            float maximumLayoutMeasureDuration = measurements.Max(x => x.LayoutMeasureDuration);
+            foreach (var fragmentEntry in _measurementDetails)
+            {
+                var measurements = fragmentEntry.Value;
+                float averageLayoutMeasureDuration = measurements.Average(x => x.LayoutMeasureDuration);
+                float averageDrawDuration = measurements.Average(x => x.DrawDuration);
+                float averageAnimationDuration = measurements.Average(x => x.AnimationDuration);
+                float averageTotalDuration = measurements.Average(x => x.TotalDuration);
+                float maximumDrawDuration = measurements.Max(x => x.DrawDuration);
+                float maximumTotalDuration = measurements.Max(x => x.TotalDuration);
+                float maximumLayoutMeasureDuration = measurements.Max(x => x.LayoutMeasureDuration);
+            }
         }
     }
 
