@@ -132,13 +132,17 @@ namespace FenvaRex.Mobile.Droid.UILibrary.Accordion
                     return;
                 }
 
-                // Calculates height of viewToExpand based on content
-                int widthSpec = MeasureSpec.MakeMeasureSpec(((View)value.Parent).Width, MeasureSpecMode.Exactly);
-                // An unspecified height lets the content report its full natural height at the
-                // parent's current width.
-                int heightSpec = MeasureSpec.MakeMeasureSpec(0, MeasureSpecMode.Unspecified);
-                ViewToExpand.Measure(widthSpec, heightSpec);
-                TargetHeight = ViewToExpand.MeasuredHeight;
+                // Calculates height of viewToExpand based on content, once the parent has been laid out
+                value.Post(() =>
+                {
+                    int widthSpec = MeasureSpec.MakeMeasureSpec(((View)value.Parent).Width, MeasureSpecMode.Exactly);
+                    // An unspecified height lets the content report its full natural height at the
+                    // parent's current width.
+                    int heightSpec = MeasureSpec.MakeMeasureSpec(0, MeasureSpecMode.Unspecified);
+                    value.Measure(widthSpec, heightSpec);
+                    TargetHeight = value.MeasuredHeight;
+                    SetViewAccordingToSwitchState();
+                });
             }
         }
 
