@@ -238,6 +238,7 @@ namespace FenvaRex.Mobile.Droid.UILibrary.Base
                     button.SetMinHeight(0);
                     button.SetMinimumHeight(0);
                     button.SetAllCaps(false);
+                    button.Enabled = Enabled;
                     // Weak subscription, so the button's Click event does not hold a strong
                     // reference to this control.
                     button.WeakSubscribe(nameof(Button.Click), OnButtonClick);
