@@ -51,6 +51,7 @@ namespace FenvaRex.Mobile.Droid.UILibrary
         private bool _isBusy;
         private CircularProgressDrawable? _circularProgressDrawable;
         private int32 _paddingLeft;
+        private Drawable? _leftDrawable;
 
         public CiButton(Context context) : base(context)
         {
@@ -317,13 +318,20 @@ namespace FenvaRex.Mobile.Droid.UILibrary
         {
             if (showSpinner)
             {
-                // The current left padding is saved so that hiding the spinner can put it back.
-                _paddingLeft = PaddingLeft;
+                // The current left padding and left icon are saved so that hiding the spinner can
+                // put them back; a spinner already shown keeps the saved ones.
+                var currentLeft = GetCompoundDrawablesRelative()[0];
+                if (_circularProgressDrawable is null || currentLeft != _circularProgressDrawable)
+                {
+                    _paddingLeft = PaddingLeft;
+                    _leftDrawable = currentLeft;
+                }
                 _circularProgressDrawable ??= new CircularProgressDrawable(Context!);
 
                 _circularProgressDrawable.SetBounds(0, 0, ProgressBarSize.DpToPixels(), ProgressBarSize.DpToPixels());
-                _circularProgressDrawable.SetTint(4.DpToPixels());
                 _circularProgressDrawable.SetStyle(CircularProgressDrawable.Large);
+                // Set after SetStyle, which sets its own stroke width.
+                _circularProgressDrawable.SetStrokeWidth(4.DpToPixels());
                 _circularProgressDrawable.SetColorSchemeColors([Color.White]);
                 // This left padding centres the spinner horizontally, because the spinner is
                 // placed as the left compound drawable. Width is 0 before layout, so a spinner
@@ -347,7 +355,10 @@ namespace FenvaRex.Mobile.Droid.UILibrary
                 // in Initialize.
                 SetPadding(_paddingLeft, PaddingTop, PaddingRight, PaddingBottom);
                 var compoundDrawables = GetCompoundDrawablesRelative();
-                SetCompoundDrawables(null, compoundDrawables[1], compoundDrawables[2],
+                SetCompoundDrawables(
+                    _circularProgressDrawable is not null && compoundDrawables[0] == _circularProgressDrawable
+                        ? _leftDrawable
+                        : compoundDrawables[0], compoundDrawables[1], compoundDrawables[2],
                     compoundDrawables[3]);
                 TextScaleX = 1;
             }
@@ -521,7 +532,7 @@ namespace FenvaRex.Mobile.Droid.UILibrary
             // skipped until the view has a size; OnLayout calls it again once it does.
             if (CurrentScheme.CornerRadius == int32.MaxValue && !ViewHasCalculatedDimensions) return;
             var scaledCornerRadius = CurrentScheme.CornerRadius == int32.MaxValue
-                ? Context.DpToPx((int32)(Height * 0.5f))
+                ? (int32)(Height * 0.5f)
                 : Context.DpToPx(CurrentScheme.CornerRadius);
 
             var newDrawable = CurrentScheme.ToBackgroundStateListDrawable(scaledCornerRadius, BorderWidth);
