@@ -299,6 +299,7 @@ namespace FenvaRex.Mobile.Droid.UILibrary
         /// </summary>
         public void ApplyStyle(bool animate = false)
         {
+            _viewMeasured = false;
             SetColors();
             SetTextStyle();
             SetSizes();
@@ -319,18 +320,16 @@ namespace FenvaRex.Mobile.Droid.UILibrary
         {
             base.OnMeasure(widthMeasureSpec, heightMeasureSpec);
 
-            // The popup height is fixed only once; after _viewMeasured is set, later text or style
-            // changes do not resize the popup here.
+            // The popup height is fixed once per ApplyStyle; ApplyStyle clears _viewMeasured so
+            // later text or style changes are measured again here.
             if (_viewMeasured)
             {
                 return;
             }
 
-            // The padding is read as a raw value and then run through DpToPixels, so the available
-            // height depends on how that extension treats the already-pixel padding set in
-            // SetSizes.
-            var bottomPadding = PaddingBottom.DpToPixels();
-            var topPadding = PaddingTop.DpToPixels();
+            // The padding set in SetSizes is already in pixels, so it is used as is.
+            var bottomPadding = PaddingBottom;
+            var topPadding = PaddingTop;
             var availableHeight = MeasuredHeight - bottomPadding - topPadding;
 
             var titleHeight = GetTitleHeight();
@@ -562,9 +561,8 @@ namespace FenvaRex.Mobile.Droid.UILibrary
 
         private void SetCheckboxSizes()
         {
-            // This check reads a visibility that SetVisibility sets later in ApplyStyle, so it
-            // sees the state from the previous ApplyStyle call.
-            if (_checkboxView.Visibility == ViewStates.Gone)
+            // This check uses the same condition that SetVisibility applies later in ApplyStyle.
+            if (_checkboxTitle.IsNullOrEmpty())
             {
                 return;
             }
