@@ -139,7 +139,7 @@ namespace FenvaRex.Mobile.Droid.UILibrary
             // Each button gets the larger of the widest title and Scheme.MinWidth, capped so that
             // all of them fit. For example, a widest title of 70 and a MinWidth of 60 across three
             // buttons gives 210. In 180 px, each button gets 60.
-            var maxWidth = (double)Math.Max(Buttons.Keys.Max(GetButtonExpectedWidth), Scheme.MinWidth) * Buttons.Count;
+            var maxWidth = (double)Math.Max(Buttons.Keys.Max(GetButtonExpectedWidth), Context.DpToPx(Scheme.MinWidth)) * Buttons.Count;
             var expectedWidth = maxWidth <= measuredWidth ? maxWidth : measuredWidth;
             var equalWidth = expectedWidth / Buttons.Count;
 
