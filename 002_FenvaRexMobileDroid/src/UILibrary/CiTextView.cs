@@ -944,7 +944,7 @@ namespace FenvaRex.Mobile.Droid.UILibrary
             }
 
             _displayedTextLength = visibleTextLength;
-            ApplyStyleForFormattedText(forceSetText: false);
+            ApplyStyleForFormattedText(forceSetText: true);
         }
 
         private int GetVisibleTextLengthWithSpaceForEllipsis()
