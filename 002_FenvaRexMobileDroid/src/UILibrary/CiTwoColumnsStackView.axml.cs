@@ -65,6 +65,8 @@ namespace FenvaRex.Mobile.Droid.UILibrary
             set
             {
                 _itemSource = value;
+                _controlWidthIsVerified = false;
+                _controlHeightIsVerified = false;
                 AddItems();
             }
         }
