@@ -155,7 +155,7 @@ namespace FenvaRex.Mobile.Droid.UILibrary
             canvas.DrawRect(0, 0, canvas.Width, canvas.Height, _backgroundPaint);
 
             // the spotlight shape
-            if (SpotlightTarget?.IsAnimationClosing() ?? false)
+            if (SpotlightTarget != null)
             {
                 // The spotlight paint uses Clear mode, so the shape punches a transparent hole
                 // through the dim background.
