@@ -60,7 +60,7 @@ public class CiBorderedTextInput : LinearLayout, ICiViewBase, Core.Spotlight.ISp
     private Placement _hintPlacement;
     private int _maxLength;
     private Placement _inputAlignment;
-    private bool _enabled;
+    private bool _enabled = true;
     private Core.Interfaces.IMessagePresenter _messagePresenter;
     private string _hint;
     private string _error;
@@ -92,12 +92,12 @@ public class CiBorderedTextInput : LinearLayout, ICiViewBase, Core.Spotlight.ISp
 
     public CiBorderedTextInput(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
     {
-        Initialize(context, attrs);
+        Initialize(context, attrs, defStyleAttr);
     }
 
     public CiBorderedTextInput(Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes) : base(context, attrs, defStyleAttr, defStyleRes)
     {
-        Initialize(context, attrs);
+        Initialize(context, attrs, defStyleAttr, defStyleRes);
     }
 
     protected CiBorderedTextInput(IntPtr javaReference, JniHandleOwnership transfer) : base(javaReference, transfer)
@@ -222,8 +222,8 @@ public class CiBorderedTextInput : LinearLayout, ICiViewBase, Core.Spotlight.ISp
 
     /// <summary>
     /// Entering an error remembers the prior state and moves to FocusedWithError or Error depending
-    /// on focus. Leaving an error restores the remembered state. A remembered Error becomes None so
-    /// that clearing the error cannot leave the field red. Replacing one non-empty error with
+    /// on focus. Leaving an error gives Disabled, Focused or None from the current enabled and focus
+    /// flags, so clearing the error cannot leave the field red. Replacing one non-empty error with
     /// another keeps the current state. Null and empty count as the same value, so going from one
     /// to the other does nothing.
     /// </summary>
@@ -246,7 +246,7 @@ public class CiBorderedTextInput : LinearLayout, ICiViewBase, Core.Spotlight.ISp
             }
             else if  (newErrorEmpty) 
             {
-                TextInputState = _stateBeforeError == TextInputState.Error ? TextInputState.None : _stateBeforeError;
+                TextInputState = !_enabled ? TextInputState.Disabled : EditText.IsFocused ? TextInputState.Focused : TextInputState.None;
             }
 
             _error = value;
@@ -469,9 +469,15 @@ public class CiBorderedTextInput : LinearLayout, ICiViewBase, Core.Spotlight.ISp
         ErrorLabel.Click += ErrorLabelOnClick;
         ClearButton.Click += ClearButtonOnClick;
 
-        // The side-by-side layout splits the current Width, so it is computed here and again
-        // whenever a message changes.
+        // The side-by-side layout splits the current Width, so it is computed here, again when
+        // the size changes, and whenever a message changes.
         PositionHintAndError();
+    }
+
+    protected override void OnSizeChanged(int w, int h, int oldw, int oldh)
+    {
+        base.OnSizeChanged(w, h, oldw, oldh);
+        Post(PositionHintAndError);
     }
 
     protected override void OnDetachedFromWindow()

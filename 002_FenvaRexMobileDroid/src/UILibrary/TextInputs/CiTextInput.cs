@@ -430,9 +430,15 @@ namespace FenvaRex.Mobile.Droid.UILibrary.TextInputs
             EditText.EditorAction += EditTextOnEditorAction;
             EditText.FocusChange += EditTextOnFocusChange;
             ErrorLabel.Click += ErrorLabelOnClick;
-            // Runs here because PrepareDifferentSides splits Width, which is 0 before the view is
-            // laid out.
+            // PrepareDifferentSides splits Width, so this runs here and again when the size
+            // changes, since Width is 0 before the view is laid out.
             PositionHintAndError();
+        }
+
+        protected override void OnSizeChanged(int w, int h, int oldw, int oldh)
+        {
+            base.OnSizeChanged(w, h, oldw, oldh);
+            Post(PositionHintAndError);
         }
 
         protected override void OnDetachedFromWindow()
