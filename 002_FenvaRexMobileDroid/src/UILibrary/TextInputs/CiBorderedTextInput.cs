@@ -180,8 +180,8 @@ public class CiBorderedTextInput : LinearLayout, ICiViewBase, Core.Spotlight.ISp
     }
 
     /// <summary>
-    /// The state is derived from the error label's text, not from _error. Disabled always wins.
-    /// Re-enabling goes back to Error if a message is still shown, otherwise to None, so any
+    /// The state is derived from _error, not from the error label's text. Disabled always wins.
+    /// Re-enabling goes back to Error if an error is still set, otherwise to None, so any
     /// focused state is dropped.
     /// </summary>
     public override bool Enabled
@@ -189,7 +189,7 @@ public class CiBorderedTextInput : LinearLayout, ICiViewBase, Core.Spotlight.ISp
         get => _enabled;
         set
         {
-            TextInputState = !value ? TextInputState.Disabled : string.IsNullOrEmpty(ErrorLabel?.Text) ? TextInputState.None : TextInputState.Error;
+            TextInputState = !value ? TextInputState.Disabled : string.IsNullOrEmpty(_error) ? TextInputState.None : TextInputState.Error;
             base.Enabled = value;
             EditText.Enabled = value;
             _enabled = value;

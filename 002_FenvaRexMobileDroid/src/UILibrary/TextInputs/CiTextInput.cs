@@ -62,7 +62,7 @@ namespace FenvaRex.Mobile.Droid.UILibrary.TextInputs
         private Placement               _hintPlacement;
         private int                     _maxLength;
         private Placement               _inputAlignment;
-        private bool                    _enabled;
+        private bool                    _enabled = true;
         private IMessagePresenter       _messagePresenter;
         private string                  _hint;
         private string                  _error;
@@ -90,12 +90,12 @@ namespace FenvaRex.Mobile.Droid.UILibrary.TextInputs
 
         public CiTextInput(Context context, IAttributeSet attrs, int defStyleAttr) : base(context, attrs, defStyleAttr)
         {
-            Initialize(context, attrs);
+            Initialize(context, attrs, defStyleAttr);
         }
 
         public CiTextInput(Context context, IAttributeSet attrs, int defStyleAttr, int defStyleRes) : base(context, attrs, defStyleAttr, defStyleRes)
         {
-            Initialize(context, attrs);
+            Initialize(context, attrs, defStyleAttr, defStyleRes);
         }
 
         /// <summary>
@@ -176,7 +176,7 @@ namespace FenvaRex.Mobile.Droid.UILibrary.TextInputs
             {
                 //If there is an error state then keep it there. Don't do: TextInputState.Normal
                 TextInputState = !value ? TextInputState.Disabled :
-                    (string.IsNullOrEmpty(ErrorLabel?.Text) ? TextInputState.Normal : TextInputState.Error);
+                    (string.IsNullOrEmpty(_error) ? TextInputState.Normal : TextInputState.Error);
 
                 // _enabled is written last; TextInputState above already restyles before the base
                 // and EditText flags change.
@@ -232,9 +232,9 @@ namespace FenvaRex.Mobile.Droid.UILibrary.TextInputs
                 }
                 else if (!hasText)
                 {
-                    // An Error state saved earlier is mapped to Normal so clearing cannot leave
-                    // the control in error.
-                    TextInputState = _stateBeforeError == TextInputState.Error ? TextInputState.Normal : _stateBeforeError;
+                    // The state is taken from the current enabled and focus flags so clearing
+                    // cannot leave the control in error.
+                    TextInputState = !_enabled ? TextInputState.Disabled : (EditText.IsFocused ? TextInputState.Focused : TextInputState.Normal);
                 }
                 _error = value;
                 // With no presenter the value is still stored and the state still changes, but
