@@ -47,7 +47,7 @@ namespace FenvaRex.Mobile.Droid.ViewHolders.Grouping
 
 		private void PrepareFields(View itemView)
 		{
-			_root = itemView.FindViewById<ConstraintLayout>(2131296472);
+			_root = itemView as ConstraintLayout;
 			_titleLabel = itemView.FindViewById<CiTextView>(Resource.Id.titleLabel);
 			_currentValue = itemView.FindViewById<CiTextView>(Resource.Id.currentValue);
 			_itemButton = itemView.FindViewById<CiButton>(Resource.Id.itemButton);
