@@ -68,9 +68,15 @@ namespace FenvaRex.Mobile.Droid.ViewHolders.Grouping
 			//Create a bindingSet for the current view holder
 			var set = this.CreateBindingSet<ThemeViewHolder, ThemePO>();
 
-			// DataContext is read here, when Bind runs after the model is set, so the command gets
-			// this row's ThemePO.
-			set.Bind(_rootView).For(v => v.BindClick()).To(po => po.SelectCommand).CommandParameter(DataContext);
+			// DataContext is read on each click, so the command gets the ThemePO this row shows now.
+			if (_rootView != null)
+			{
+				_rootView.Click += (sender, args) =>
+				{
+					if (DataContext is ThemePO po && po.SelectCommand != null && po.SelectCommand.CanExecute(po))
+						po.SelectCommand.Execute(po);
+				};
+			}
 			// The model colour must be turned into an Android colour before it can be a
 			// background.
 			set.Bind(_indicatorView).For(v => v.BindBackgroundColor()).To(po => po.ImageBackgroundColor).WithConversion<PlatformColorConverter>();
