@@ -1,3 +1,4 @@
+using System.Windows.Input;
 using Android.Views;
 using Android.Widget;
 using AndroidX.ConstraintLayout.Widget;
@@ -72,9 +73,16 @@ namespace FenvaRex.Mobile.Droid.ViewHolders.Grouping
 			//Create a bindingSet for the current view holder
 			var set = this.CreateBindingSet<UpDownThemeViewHolder, UpDownThemePO>();
 
-			// DataContext is read when Bind runs, so the command parameter is this row's
+			// DataContext is read at tap time, so the command parameter is this row's current
 			// UpDownThemePO.
-			set.Bind(_rootView).For(v => v.BindClick()).To(po => po.SelectCommand).CommandParameter(DataContext);
+			if (_rootView != null)
+			{
+				_rootView.Click += (sender, args) =>
+				{
+					if (DataContext is UpDownThemePO po && po.SelectCommand is ICommand command && command.CanExecute(po))
+						command.Execute(po);
+				};
+			}
 			// ImageTint is bound by name; the model colours are turned into Android colours first.
 			set.Bind(_upImageView).For("ImageTint").To(po => po.UpColor).WithConversion<PlatformColorConverter>();
 			set.Bind(_downImageView).For("ImageTint").To(po => po.DownColor).WithConversion<PlatformColorConverter>();
