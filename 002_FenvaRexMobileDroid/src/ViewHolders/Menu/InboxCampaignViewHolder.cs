@@ -84,8 +84,8 @@ namespace FenvaRex.Mobile.Droid.ViewHolders.Menu
             set.Bind(_summaryLabel).For(v => v.Text).To(po => po.SummaryText);
             set.Bind(_dateLabel).For(v => v.Text).To(po => po.ReceivedDate).WithConversion<DateTimeToStringConverter>();
             // Indicator shows only while the state is not Opened: enum-to-bool yields true for
-            // Opened, then the inverted visibility converter hides it.
-            set.Bind(_indicator).For(v => v.Visibility).To(po => po.State).WithConversion<EnumToBoolConverter>(InboxCampaignState.Opened).WithConversion(new MvxInvertedVisibilityValueConverter());
+            // Opened, and the Hidden binding then hides it.
+            set.Bind(_indicator).For("Hidden").To(po => po.State).WithConversion<EnumToBoolConverter>(InboxCampaignState.Opened);
 
             set.Apply();
         }
