@@ -61,6 +61,10 @@ namespace FenvaRex.Mobile.UITests.Backdoors.Droid.Providers
         public static void Clear()
         {
             Platform.ActivityStateChanged -= CurrentOnActivityStateChanged;
+            foreach (var frameMetricsAggregator in _frameMetricsAggregators.Values)
+            {
+                frameMetricsAggregator.Stop();
+            }
             _frameMetricsAggregators.Clear();
         }
 
@@ -68,9 +72,8 @@ namespace FenvaRex.Mobile.UITests.Backdoors.Droid.Providers
         {
             try
             {
-                // Created, Started and Resumed all add the activity, so one activity may be added
-                // more than once.
-                if (new[] { ActivityState.Created, ActivityState.Started, ActivityState.Resumed }.Contains(e.State))
+                // Only Created adds the activity, so each activity is added once.
+                if (e.State == ActivityState.Created)
                 {
                     // ToList takes a snapshot, so the dictionary is not enumerated directly while
                     // the handlers run.
