@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Domain.Repositories.Interfaces;
@@ -59,11 +60,12 @@ namespace FenvaRex.Mobile.Core.Actions.Knockouts
         {
             // Takes only the first result for the id. An empty or null lookup falls back to the
             // default market, which the caller then ignores.
-            var pairedMarket = (await _marketsRepository.GetMarkets(marketId.ToString()).ConfigureAwait(false))?.Dto[0];
+            var pairedMarket = (await _marketsRepository.GetMarkets(marketId.ToString()).ConfigureAwait(false))?.Dto.FirstOrDefault();
 
-            var marketDetails = pairedMarket is not null
-                ? await _marketsRepository.GetMarketDetails(pairedMarket.Id)
-                : ConstructedMarketPO.Default;
+            if (pairedMarket is null)
+                return ConstructedMarketPO.Default;
+
+            var marketDetails = await _marketsRepository.GetMarketDetails(pairedMarket.Id);
 
             // Combines the detail data with the listed market through Mapster.
             return _mapper.From(marketDetails).AdaptWith(pairedMarket);
