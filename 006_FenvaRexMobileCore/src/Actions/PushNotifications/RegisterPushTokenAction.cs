@@ -92,17 +92,17 @@ namespace FenvaRex.Mobile.Core.Actions.PushNotifications
                 {
                     await Task.Delay(DelayBetweenCalls);
 
-                    // The predicate throws once nextAttempt reaches 2. Otherwise it keeps retrying
+                    // The predicate stops retrying once nextAttempt reaches 2. Otherwise it keeps retrying
                     // while no call has succeeded.
                     var result = await _tryAgainService.TryWithDefaultDelayWhileAsync(RegisterNewPushToken, TryAgainDefaultSettings, (nextAttempt) =>
                     {
                         if (nextAttempt >= 2)
-                            throw new Exception("Registering new Push Token failed.");
+                            return false;
 
                         return noSuccess;
                     });
 
-                    if (result is null || !noSuccess)
+                    if (!noSuccess)
                         return;
 
                     _pushRegistrationService.ShowFailureToRegisterPushNotifications();
