@@ -82,14 +82,6 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
                     ? PriceWithQuoteCalculator.GetQuoteAdjustedBidPrice(price, PriceForTrade.Quote)
                     : PriceWithQuoteCalculator.GetQuoteAdjustedOfferPrice(price, PriceForTrade.Quote);
 
-                // Always returns the absolute value, so profitLoss is never negative whatever the
-                // sign.
-                static decimal calcProfitLoss(decimal rpl, decimal sign)
-                {
-                    var val = rpl * sign;
-                    return val > 0 ? val : -val;
-                }
-
                 //Filter to get current position so that we can get the initial cost of trade
                 var foundInBasePosition = basePositions.FirstOrDefault(p => calcKeys.positionId == p.OrderId);
                 // When the first position is not among the base positions, all three values stay
@@ -99,7 +91,8 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
                     var sign = foundInBasePosition.Direction == Direction.Buy ? 1 : -1;
                     // Example: cost 100 over total 4 gives 25, negated to -25 for a Sell.
                     breakEvenPrice = ((foundInBasePosition.BookCost?.Value ?? 0) / totalCaselBasePositions) * sign;
-                    profitLoss = calcProfitLoss(foundInBasePosition.CalculateProfitAndLoss(quote).Value, sign);
+                    // The profit/loss is already signed by the position's direction, so a loss stays negative.
+                    profitLoss = foundInBasePosition.CalculateProfitAndLoss(quote).Value;
                     // Spread between quote and price times quantity, with the subtraction order
                     // chosen so a Buy uses quote minus price.
                     vat = (calcKeys.direction == Direction.Buy ? quote - price : price - quote) * calcKeys.quantity;
