@@ -55,6 +55,33 @@ public class PositionDetailsEditTests
         }
     }
 
+    /// <summary>A stop edited on the details of a position closed at the server meanwhile (elsewhere): the server refuses the update,
+    /// and the error snackbar shows its reason, not "Updated".</summary>
+    [Fact]
+    public async Task AStopEditRefusedByTheServerShowsItsReason()
+    {
+        var (app, state, position) = await MarketPricesAndCloseTests.StartWithAPositionAsync();
+        try
+        {
+            var details = await OpenDetailsAsync();
+            var ann = state.FindUser("ann");
+            var serverPosition = state.Positions(ann).Single();
+            state.PlaceOrder(ann, serverPosition.TradingAccountId, serverPosition.MarketId, !serverPosition.IsBuy, OrderV2Type.Market, serverPosition.Quantity, null, serverPosition.PositionId, Guid.NewGuid());
+
+            details.StopLossOption.Selected = true;
+            details.StopLossOption.PriceValue = Math.Round(position.OpenPrice.Value * 0.9m, position.Market.PriceDecimalPlaces ?? 2);
+            await ((IMvxAsyncCommand)details.UpdateOrClosePositionCommand).ExecuteAsync();
+
+            var view = (ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>();
+            for (var i = 0; i < 100 && view.Snackbar == null; i++) await Task.Delay(50);
+            Assert.Equal($"Something went wrong: Unknown position {serverPosition.PositionId}.", view.Snackbar?.Message);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
     /// <summary>A take profit unticked on a position's details is cancelled on the server and not sent again; its stop stays as it was.</summary>
     [Fact]
     public async Task ATakeProfitUntickedOnAPositionsDetailsIsRemovedOnTheServer()
