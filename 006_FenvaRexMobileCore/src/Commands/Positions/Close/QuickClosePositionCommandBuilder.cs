@@ -120,7 +120,7 @@ namespace FenvaRex.Mobile.Core.Commands.Positions.Close
         {
             // The KPI hash code comes straight from the message's market id, matching how deal
             // ticket KPIs are keyed for the market.
-            var performanceKpiHashCode = (HashCode)message.MarketId;
+            var performanceKpiHashCode = (HashCode)((QuickCloseActionConfirmationReceived)message).MarketId;
 
             if (_performanceKpiService.KpiExists(performanceKpiHashCode,
                 SolriroKpiOperations.MeasureDealTicket))
