@@ -21,14 +21,18 @@ namespace FenvaRex.Mobile.Core.Helpers
 				.GetInnerTags()
 				.OrderBy(x => x.StartMatch.Index)
 				.ThenByDescending(x => x.EndMatch.Index - x.StartMatch.Index)
-				.Where(x => !used.Any(t => t.StartMatch.Index <= x.StartMatch.Index && t.EndMatch.Index >= x.EndMatch.Index))
-				.ToList();
+				.Where(x => !used.Any(t => t.StartMatch.Index <= x.StartMatch.Index && t.EndMatch.Index >= x.EndMatch.Index));
 
 			foreach(var x in innerTags)
 			{
+				used.Add(x);
+			}
+
+			for(int i = used.Count - 1; i >= 0; i--)
+			{
+				var x = used[i];
 				html = html.Remove(x.EndMatch.Index, x.EndMatch.Length + 1);
 				html = html.Insert(x.StartMatch.Index, x.StartMatch.Value.TrimStart() + "\n");
-				used.Add(x);
 			}
 		}
 
