@@ -45,8 +45,7 @@ namespace FenvaRex.Mobile.Core.Maps
 					// A trading account matches the owning account only when every listed field is
 					// equal, with operator, environment and currency compared case-insensitively.
 					Func<IAccountInformation, bool> predicate = accountInformation =>
-						userAccountInformation.Id.Equals(accountInformation.TradingAccountId)
-	                    && userAccountInformation.Operator.Equals(accountInformation.Operator, StringComparison.OrdinalIgnoreCase)
+						userAccountInformation.Operator.Equals(accountInformation.Operator, StringComparison.OrdinalIgnoreCase)
                         && userAccountInformation.Username.Equals(accountInformation.Username)
 	                    && userAccountInformation.Environment.Equals(accountInformation.Environment, StringComparison.OrdinalIgnoreCase)
 	                    && userAccountInformation.Currency.Equals(accountInformation.Currency, StringComparison.OrdinalIgnoreCase)
