@@ -39,7 +39,7 @@ namespace FenvaRex.Mobile.Core.Maps
                 .Map(destination => destination.Opacity, source => source.Status == Domain.Models.SmartSignals.Enums.Status.Fulfilled ? 1 : 0.4)
                 .Map(destination => destination.SignalTitle, source => source.SignalMessage)
                 .Map(destination => destination.TriggerPrice, source => source.FormattedTriggerPrice)
-                .Map(destination => destination.StatusIconMarginLeft, source => source.Status == Domain.Models.SmartSignals.Enums.Status.Fulfilled ? "12px" : "13,5px")
+                .Map(destination => destination.StatusIconMarginLeft, source => source.Status == Domain.Models.SmartSignals.Enums.Status.Fulfilled ? "12px" : "13.5px")
                 .Map(destination => destination.StatusIcon, source => source.Status == Domain.Models.SmartSignals.Enums.Status.Fulfilled ? @"#specticon-check" : @"#specticon-close")
                 .Map(destination => destination.StatusIconStyleClass, source => source.Status == Domain.Models.SmartSignals.Enums.Status.Fulfilled ? @"need-shadow" : @"need-shadow x-small")
                 .Map(destination => destination.SignalStyleClass, source => "likethemes-colour-mode-page-background")
