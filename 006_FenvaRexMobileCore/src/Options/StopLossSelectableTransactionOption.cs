@@ -89,6 +89,7 @@ namespace FenvaRex.Mobile.Core.Options
         public bool IsTrailingStop { [MethodImpl(MethodImplOptions.NoInlining)]get => StopLossType == StopLossType.Trailing; }
         public int DefaultPrecisionForTrailingStop { [MethodImpl(MethodImplOptions.NoInlining)]get; }
         private decimal? _initialPointsForTrailingValue;
+        private StopLossType _initialStopLossType;
 
 
         /// <summary>
@@ -152,7 +153,7 @@ namespace FenvaRex.Mobile.Core.Options
         {
             [MethodImpl(MethodImplOptions.NoInlining)]get
             {
-                return base.IsDirty;
+                return base.IsDirty || PointsForTrailingValue != _initialPointsForTrailingValue || StopLossType != _initialStopLossType;
             }
         }
 
@@ -197,6 +198,7 @@ namespace FenvaRex.Mobile.Core.Options
             // The initial snapshots are taken last, after every setter has run, so they hold the
             // rounded, final values.
             _initialPointsForTrailingValue = PointsForTrailingValue;
+            _initialStopLossType = StopLossType;
             InitialPriceValue = PriceValue;
         }
 
