@@ -33,6 +33,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market
         private ITimerWrapper _initTimer;
         private ITimerWrapper _minuteTimer;
         private bool _isDisposed;
+        private readonly object _timerLock = new object();
         private IList<ITradingDayTimes> _tradingDayTimes;
 
         public MarketWorkingHoursPO(ITimerWrapperFactory timerWrapperFactory,
@@ -86,16 +87,19 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market
         /// </summary>
         protected virtual void Dispose(bool disposing)
         {
-            if (_isDisposed)
-                return;
-
-            if (disposing)
+            lock (_timerLock)
             {
-                DisposeMinuteTimer();
-                DisposeInitTimer();
-            }
+                if (_isDisposed)
+                    return;
 
-            _isDisposed = true;
+                if (disposing)
+                {
+                    DisposeMinuteTimer();
+                    DisposeInitTimer();
+                }
+
+                _isDisposed = true;
+            }
         }
 
         #endregion
@@ -106,13 +110,19 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market
 
             // One millisecond more than a minute, so each tick lands just after the boundary
             // rather than just before it.
-            _minuteTimer = _timerWrapperFactory.Create(OneMinuteMs + 1);
-            _minuteTimer.AutoReset = true;
-            _minuteTimer.Elapsed += MinuteTimerOnElapsed;
-            _minuteTimer.Start();
+            lock (_timerLock)
+            {
+                if (_isDisposed)
+                    return;
 
-            // The init timer removes itself here, since it must run only once.
-            DisposeInitTimer();
+                _minuteTimer = _timerWrapperFactory.Create(OneMinuteMs + 1);
+                _minuteTimer.AutoReset = true;
+                _minuteTimer.Elapsed += MinuteTimerOnElapsed;
+                _minuteTimer.Start();
+
+                // The init timer removes itself here, since it must run only once.
+                DisposeInitTimer();
+            }
         }
 
         private void DisposeInitTimer()
@@ -128,12 +138,15 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Market
 
         private void DisposeMinuteTimer()
         {
-            if (_minuteTimer != null)
+            lock (_timerLock)
             {
-                _minuteTimer.Elapsed -= MinuteTimerOnElapsed;
-                _minuteTimer.Stop();
-                _minuteTimer.Dispose();
-                _minuteTimer = null;
+                if (_minuteTimer != null)
+                {
+                    _minuteTimer.Elapsed -= MinuteTimerOnElapsed;
+                    _minuteTimer.Stop();
+                    _minuteTimer.Dispose();
+                    _minuteTimer = null;
+                }
             }
         }
 
