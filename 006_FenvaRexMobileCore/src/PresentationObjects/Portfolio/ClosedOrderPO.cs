@@ -188,8 +188,10 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Portfolio
 			_formattedTextMarketName = newItem.FormattedTextMarketName;
 			KnockoutLevel = newItem.KnockoutLevel;
 			OrderV2StatusName = newItem.OrderV2StatusName;
-			// FillLevel, IsDMAOrder and DMAOrderStatus are not refreshed here and keep their
-			// constructor values.
+			// FillLevel, IsDMAOrder and DMAOrderStatus are refreshed here as well.
+			FillLevel = newItem.FillLevel;
+			IsDMAOrder = newItem.IsDMAOrder;
+			DMAOrderStatus = newItem.DMAOrderStatus;
 			Quantity = newItem.Quantity;
 		}
 	}
