@@ -45,7 +45,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Portfolio
         public abstract IPositionPOBase BasePositionPO { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
         [PublicAPI]
-        public IFormattedDecimal Price { [MethodImpl(MethodImplOptions.NoInlining)] get; }
+        public IFormattedDecimal Price { [MethodImpl(MethodImplOptions.NoInlining)] get => _fullyOrPartialCloseEntryPrice ?? (TryGetPrice(out var price) ? price : null); }
 
         [PublicAPI]
         public string MarginTitle { [MethodImpl(MethodImplOptions.NoInlining)] get; }
