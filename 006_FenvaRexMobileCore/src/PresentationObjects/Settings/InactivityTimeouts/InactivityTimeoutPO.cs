@@ -7,7 +7,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Settings.InactivityTimeouts
 {
     /// <summary>
     /// Selectable inactivity timeout entry. The timeout passed in is kept in a private field,
-    /// separate from the public InactivityTimeout property.
+    /// which the public InactivityTimeout property reads.
     /// </summary>
     public class InactivityTimeoutPO : POBase, IInactivityTimeoutPO
     {
@@ -33,7 +33,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Settings.InactivityTimeouts
         public InactivityTimeout InactivityTimeout { [MethodImpl(MethodImplOptions.NoInlining)] get => _inactivityTimeout; }
 
         /// <summary>
-        /// Write-only selection flag. Set notifies bound views only when the value changes.
+        /// Selection flag. Set notifies bound views only when the value changes.
         /// </summary>
         public bool IsSelected
         {
