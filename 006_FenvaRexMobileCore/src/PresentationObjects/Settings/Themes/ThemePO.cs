@@ -9,7 +9,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Settings.Themes
 {
     /// <summary>
     /// Selectable colour theme entry. The theme passed in is stored in a private field; the public
-    /// Theme property is a separate auto-property.
+    /// Theme property reads it.
     /// </summary>
     public class ThemePO : POBase, IThemePO
     {
