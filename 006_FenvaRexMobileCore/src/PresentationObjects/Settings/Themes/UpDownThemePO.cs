@@ -8,7 +8,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Settings.Themes
 {
     /// <summary>
     /// Selectable up/down colour pair. The constructor argument is stored in a private field and
-    /// does not assign the public UpDownTheme property.
+    /// read by the public UpDownTheme property.
     /// </summary>
     public sealed class UpDownThemePO : POBase, IUpDownThemePO
     {
