@@ -226,7 +226,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.SmartSignals
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void AssignSmartSignalDirectionState()
         {
-            SmartSignalDirectionState = _entryDirection == Direction.Sell ? SmartSignalDirectionState.Sell : SmartSignalDirectionState.Buy;
+            SmartSignalDirectionState = SmartSignal.Direction == Direction.Sell ? SmartSignalDirectionState.Sell : SmartSignalDirectionState.Buy;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
