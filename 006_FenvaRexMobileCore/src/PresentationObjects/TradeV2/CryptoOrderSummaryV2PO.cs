@@ -47,7 +47,11 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
         public string EstimatedValue
         {
             get => estimatedValue;
-            [MethodImpl(MethodImplOptions.NoInlining)] private set => SetProperty(ref estimatedValue, value);
+            [MethodImpl(MethodImplOptions.NoInlining)] private set
+            {
+                if (SetProperty(ref estimatedValue, value))
+                    RaisePropertyChanged(nameof(IsEstimatedValueTitleVisible));
+            }
         }
 
         public string EstimatedValueLabel
@@ -87,8 +91,8 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
         }
 
         /// <summary>
-        /// Computed from EstimatedValue, so it raises no change notification of its own when
-        /// EstimatedValue changes.
+        /// Computed from EstimatedValue; its change notification is raised when EstimatedValue
+        /// changes.
         /// </summary>
         public bool IsEstimatedValueTitleVisible { [MethodImpl(MethodImplOptions.NoInlining)] get => EstimatedValue != null; }
 
@@ -114,17 +118,16 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
         }
 
         /// <summary>
-        /// Reset appends rows and never clears the collection, so each call after construction adds
-        /// two more rows.
+        /// Reset clears the collection and rebuilds the two rows.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)] public void Reset()
         {
             UpdateValue(_defaultOrderSummary);
-            // Rows copy the current strings; later UpdateValue calls do not change them. The first
-            // row's text is the localization key itself, not the localized label.
+            // Rows copy the current strings; later UpdateValue calls do not change them.
+            summaryItems.Clear();
             summaryItems.AddRange(new[] {
                 new OrderConfirmationOrderSummaryItemPO(
-                    LocalizationKeys.OrderConfirmationEstimatedValueLabel,
+                    EstimatedValueLabel,
                     LabelStyle.TradeOrderSummarySegmentTitle,
                     EstimatedValue,
                     LabelStyle.TradeOrderSummarySegmentValue),
