@@ -175,7 +175,7 @@ namespace FenvaRex.Mobile.Core.Services
 
             try
             {
-                CancellationTokenSource cts = new CancellationTokenSource();
+                using CancellationTokenSource cts = new CancellationTokenSource();
                 cts.CancelAfter(TimeSpan.FromMinutes(1));
 
                 var result = await _biometric.AuthenticateAsync(new AuthenticationRequestConfiguration(
