@@ -65,17 +65,19 @@ namespace FenvaRex.Mobile.Core.Services
 
         public void AppendLogEntry(string logEntry)
         {
+            bool capacityReached;
             lock (_memoryLock)
             {
                 // A null entry throws here; surrounding whitespace and trailing newlines are
                 // dropped because each entry gets its own line when written.
                 logEntry = logEntry.Trim();
                 _logsInMemory.Add(logEntry);
+                capacityReached = _logsInMemory.Count == MemoryCapacity;
             }
             
-            // The count is read outside the lock, so another thread may change it before the check
-            // runs.
-            if (_logsInMemory.Count == MemoryCapacity)
+            // The count is read inside the lock, so each fill to capacity is seen by exactly one
+            // thread.
+            if (capacityReached)
             {
                 DumpLogsIntoFile();
             }
@@ -145,7 +147,8 @@ namespace FenvaRex.Mobile.Core.Services
                 }
 
                 // Cannot add logs if they came from previous session
-                if (_currentLogFileName == DateTime.UtcNow.ToString(MonthNamingPattern))
+                if (_currentLogFileName == DateTime.UtcNow.ToString(MonthNamingPattern) ||
+                    _currentLogFileName == $"{DateTime.UtcNow.ToString(MonthNamingPattern)}_{DateTime.UtcNow.ToString(DayNamingPattern)}")
                 {
                     using (var file = new StreamWriter(CurrentLogFilePath, true))
                     {
