@@ -79,7 +79,14 @@ namespace FenvaRex.Mobile.Core.Services
             {
                 while (!cancellationToken.IsCancellationRequested)
                 {
-                    await CalculateFxCurrencyRates();
+                    try
+                    {
+                        await CalculateFxCurrencyRates();
+                    }
+                    catch (Exception)
+                    {
+                        // A failed refresh is retried after the delay.
+                    }
                     // Cancelling during this delay throws TaskCanceledException, which ends the
                     // loop.
                     await Task.Delay(_timeSpanProvider.GetTimeSpanFor(TimeSpanType.CurrencyRatesLoadDelay), cancellationToken);

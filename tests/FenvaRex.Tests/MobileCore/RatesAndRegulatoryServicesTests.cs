@@ -42,6 +42,31 @@ public class RatesAndRegulatoryServicesTests
         Assert.Equal(1m / 1.25m, fx.Find(2, 1, Direction.Sell));
     }
 
+    /// <summary>A rates refresh that fails with a server error is tried again after the loop's delay: the next refresh's rates are
+    /// published.</summary>
+    [Fact]
+    public async Task TheRatesLoopGoesOnAfterARefreshFailsWithAServerError()
+    {
+        var rate = Fake.Of<IFxConversionRate>();
+        var calls = 0;
+        var refresher = new FxCurrencyRatesRefresher(null, Fake.Of<IMarketsDetailsRepository>((m, a) => ++calls == 1
+                ? Task.FromException<IList<IFxConversionRate>>(new InvalidOperationException("server error"))
+                : Task.FromResult<IList<IFxConversionRate>>(new[] { rate })),
+            Fake.Of<FenvaRex.Domain.Adapter.Factories.Interfaces.ITimerWrapperFactory>((m, a) => Fake.Of<SOLRIRO.Shared.Abstractions.Timers.ITimerWrapper>()));
+        var messenger = new MvxMessengerHub();
+        FxCurrencyRatesCalculatedMessage published = null;
+        using var token = messenger.Subscribe<FxCurrencyRatesCalculatedMessage>(m => published = m);
+        var service = new FxCurrencyRatesService(null, refresher, null,
+            Fake.Of<IUserRepository>((m, a) => m.Name == "get_IsCurrentUserAuthenticated" ? true : null),
+            messenger, new TimeSpanProvider(), new SOLRIRO.Shared.Abstractions.Factories.TaskFactory());
+
+        await service.ExecuteLoop();
+        for (var i = 0; i < 100 && published == null; i++) await Task.Delay(50);
+
+        Assert.Same(rate, published?.Rates.Single());
+        await service.StopLoop();
+    }
+
     [Theory]
     [InlineData(false, "RegulatoryPIITitle1")]
     [InlineData(true, null)]
