@@ -45,7 +45,7 @@ namespace FenvaRex.Mobile.Core.Services.LocalyticsEventSourceService
 
     public void RecordLocalyticsEvent(string eventName)
     {
-      Route contextRoute = null;
+      RouteInfo contextRoute = null;
       var history = _historyService.ReadHistory();
 
       // History index i is compared against route step i, so a route is matched from its first
