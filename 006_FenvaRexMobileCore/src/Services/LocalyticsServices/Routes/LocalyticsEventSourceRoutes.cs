@@ -106,6 +106,7 @@ namespace FenvaRex.Mobile.Core.Services.LocalyticsServices.Routes
           ),
           new(
             source: EventSourceEnum.PositionMarketViewChart,
+            new Step("PositionViewModel", ""),
             new Step("MarketViewModel", "ShowChartView"),
             new Step("ChartViewModel")
           ),
