@@ -100,9 +100,9 @@ namespace FenvaRex.Mobile.Core.Services
 
             _started = false;
 
-            // Raised on the calling thread with the name "Reset", unlike the CurrentItem setter,
+            // Raised on the calling thread with the name "CurrentItem", unlike the CurrentItem setter,
             // which raises on the main thread.
-            OnPropertyChanged();
+            OnPropertyChanged(nameof(CurrentItem));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
