@@ -34,6 +34,6 @@ namespace FenvaRex.Mobile.Core.Services
         }
 
         private IMvxViewsContainer ViewsContainer { [MethodImpl(MethodImplOptions.NoInlining)]
-                                                    get; }
+                                                    get => _lazyViewsContainer.Value; }
     }
 }
