@@ -160,7 +160,7 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2
         private async Task ProcessConditional(OrderV2Change change)
         {
             var currentViewModel = await GetCurrentViewModel();
-            CloseChildViewModels(currentViewModel);
+            await CloseChildViewModels(currentViewModel);
             await UpdateConditionalOrderViewModelIfNeeded(change, currentViewModel, OrderTabType.ActiveOrders);
         }
 
@@ -191,10 +191,9 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2
         }
 
         /// <summary>
-        /// Fire-and-forget: the caller does not wait for the close to finish, so the view model
-        /// refresh that follows may run while the screen is still closing.
+        /// The caller waits for the close to finish before the view model refresh that follows.
         /// </summary>
-        private async void CloseChildViewModels(IMvxViewModel currentViewModel)
+        private async Task CloseChildViewModels(IMvxViewModel currentViewModel)
         {
             // The active orders host is kept open; any other session view model is closed before
             // the refresh.
