@@ -79,12 +79,10 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2
                         // Keys are never removed, so a transaction id confirmed once always goes
                         // to the else branch later, and the dictionary grows for the lifetime of
                         // the handler.
-                        if (!_ordersDuringUpdate.ContainsKey(key))
+                        if (_ordersDuringUpdate.TryAdd(key, true))
                         {
-                            // The update delegate keeps the existing value if another thread added
-                            // the key after the ContainsKey check.
-                            _ordersDuringUpdate.AddOrUpdate(key, true, (k, oldValue) => oldValue);
-
+                            // Only the thread that adds the key gets here, so each transaction id
+                            // is confirmed once.
                             ProcessRfqResponse(change, requestIsRejected);
                         }
                         else
