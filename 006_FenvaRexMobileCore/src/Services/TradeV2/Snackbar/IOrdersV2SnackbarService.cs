@@ -6,12 +6,12 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2.Snackbar
     public interface IOrdersV2SnackbarService
     {
         /// <summary>
-        /// Each overload defaults to Error style and a 5 second lifetime.
+        /// The order change and session overloads default to Informational style, the message overload to Error style; each has a 5 second lifetime.
         /// </summary>
         void ShowSnackbar(
             string key,
             OrderV2Change change,
-            SnackbarStyle snackbarStyle = SnackbarStyle.Error,
+            SnackbarStyle snackbarStyle = SnackbarStyle.Informational,
             double expiresInSeconds = 5);
 
         void ShowSnackbar(
@@ -23,7 +23,7 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2.Snackbar
         void ShowSnackbar(
             string key,
             CashEquityOrderUpdateSession session,
-            SnackbarStyle snackbarStyle = SnackbarStyle.Error,
+            SnackbarStyle snackbarStyle = SnackbarStyle.Informational,
             double expiresInSeconds = 5);
 
         /// <summary>
