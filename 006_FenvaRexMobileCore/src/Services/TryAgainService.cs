@@ -150,6 +150,7 @@ namespace FenvaRex.Mobile.Core.Services
             
             // Nothing can cancel this wait, so the caller may queue here indefinitely.
             await TradingV2TaskQueue.SemaphoreSlim.WaitAsync();
+            var semaphoreReleased = false;
             
             anotarLogger.Debug($"Wait finished");
 
@@ -208,8 +209,10 @@ namespace FenvaRex.Mobile.Core.Services
                     var tryAgainSource = new CancellationTokenSource();
                     _cancellationTokenSources.Add(tryAgainSource);
                     // The retry goes through the cancellable overload with a token held in
-                    // _cancellationTokenSources, so Reset can abandon it. The semaphore is still
-                    // held at this point, and the recursive call waits for the same semaphore.
+                    // _cancellationTokenSources, so Reset can abandon it. The semaphore is
+                    // released first, so the recursive call can take it.
+                    semaphoreReleased = true;
+                    TradingV2TaskQueue.SemaphoreSlim.Release();
                     return await QueueActionToRetryAutomatically(codesToTryAgain, actionToExecute, tryAgainSource.Token, delayBetweenCalls);
                 }
 
@@ -222,7 +225,8 @@ namespace FenvaRex.Mobile.Core.Services
                 anotarLogger.Debug($"Finally - release semaphore");
                 // Runs on every path, so each successful WaitAsync is matched by exactly one
                 // Release.
-                TradingV2TaskQueue.SemaphoreSlim.Release();
+                if (!semaphoreReleased)
+                    TradingV2TaskQueue.SemaphoreSlim.Release();
             }
         }
         
@@ -246,6 +250,7 @@ namespace FenvaRex.Mobile.Core.Services
             // finally block is then skipped, which is correct because the semaphore was never
             // taken.
             await TradingV2TaskQueue.SemaphoreSlim.WaitAsync(cancellationToken);
+            var semaphoreReleased = false;
 
             anotarLogger.Debug($"Wait finished");
             
@@ -311,6 +316,8 @@ namespace FenvaRex.Mobile.Core.Services
                     
                     var tryAgainSource = new CancellationTokenSource();
                     _cancellationTokenSources.Add(tryAgainSource);
+                    semaphoreReleased = true;
+                    TradingV2TaskQueue.SemaphoreSlim.Release();
                     return await QueueActionToRetryAutomatically(codesToTryAgain, actionToExecute, tryAgainSource.Token, delayBetweenCalls);
                 }
 
@@ -320,7 +327,8 @@ namespace FenvaRex.Mobile.Core.Services
             finally
             {
                 anotarLogger.Debug($"Finally - release semaphore");
-                TradingV2TaskQueue.SemaphoreSlim.Release();
+                if (!semaphoreReleased)
+                    TradingV2TaskQueue.SemaphoreSlim.Release();
             }
         }
         
