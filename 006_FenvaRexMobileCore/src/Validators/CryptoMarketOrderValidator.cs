@@ -61,13 +61,13 @@ namespace FenvaRex.Mobile.Core.Validators
                     var rounded = Math.Truncate((p.MoneyEquivalent ?? decimal.Zero) * factor) / factor;
                     return rounded <= p.MaximumMoneyEquivalent;
                 };
-                // The same maximum check is registered under two conditions, so when both hold it
-                // is reported twice.
+                // The same maximum check is registered under two complementary conditions, so it
+                // is reported once.
                 When(p => p.StakeSummaryPrice.HasValue, () =>
                 {
                     RuleFor(p => p, "MaximumMoneyValidRepresentation").Must(maxMoneyEquivalperPricing).WithMessage(() => localizationProvider.Get("Order_ValidLabel_MoneyRepresentation"));
                 });
-                When(p => !p.StakeSummaryPriceCrypto.HasValue, () =>
+                When(p => !p.StakeSummaryPrice.HasValue, () =>
                 {
                     RuleFor(p => p, "MaximumMoneyValidRepresentation").Must(maxMoneyEquivalperPricing).WithMessage(() => localizationProvider.Get("Order_ValidLabel_MoneyRepresentation"));
                 });
