@@ -28,7 +28,7 @@ namespace FenvaRex.Mobile.Core.Validators
         {
             // The stop price rule is added only when the market allows stops, a tolerance is set
             // and a real market is loaded.
-            When(p => p.Market.MarketAllowsTradeStopStop, () =>
+            When(p => p.Market != null && p.Market.MarketAllowsTradeStopStop, () =>
             {
                 When(p => p.Tolerance.HasValue, () =>
                 {
