@@ -25,7 +25,7 @@ namespace FenvaRex.Mobile.Core.Validators
         {
             // The limit price rule is added only when the market allows limits, a tolerance is set
             // and a real market is loaded.
-            When(p => p.Market.MarketAllowsTradeStopLimit, () =>
+            When(p => p.Market != null && p.Market.MarketAllowsTradeStopLimit, () =>
             {
                 When(p => p.Tolerance.HasValue, () =>
                 {
