@@ -483,9 +483,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 
 			if (HedgingOption.IsSelected)
 			{
-				// ConfigureAwait(false) means the code after the dialog may resume off the calling
-				// thread.
-				var confirmation = await Navigation.Navigate<HedgeCoinfirmationDialogViewModel, bool>().ConfigureAwait(false);
+				// The code after the dialog resumes on the calling thread.
+				var confirmation = await Navigation.Navigate<HedgeCoinfirmationDialogViewModel, bool>();
 
 				// A false result means the user declined the dialog; hedging is then turned off
 				// and the rest of the ticket is left as it is.
@@ -784,7 +783,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Base
 					// The trailing stop distance is copied only when both the sender and the
 					// cached option support trailing stops.
 					if(sender is ITrailingStopTransactionOption trailingStopTransactionOption1 && _transactionOptionsCache[0] is ITrailingStopTransactionOption trailingStopTransactionOption2)
-						(trailingStopTransactionOption2 as ITrailingStopTransactionOption).TrailingStopDistance = trailingStopTransactionOption1.TrailingStopDistance;
+						trailingStopTransactionOption1.TrailingStopDistance = trailingStopTransactionOption2.TrailingStopDistance;
 
 				}
 
