@@ -30,6 +30,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Charts
         IInjector<IOpenMiniTradeTicketAction>,
         IInjector<ICloseMiniTradeTicketCommandBuilder>
     {
+        private ICloseMiniTradeTicketCommandBuilder _closeMiniTradeTicketCommandBuilder;
+
         public IMarket Market { get; private set; }
 
         public bool IsMiniTradeTicketOpen
@@ -114,7 +116,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Charts
 
         public void Inject(ICloseMiniTradeTicketCommandBuilder service)
         {
-            CloseMiniTradeTicketCommand = service;
+            _closeMiniTradeTicketCommandBuilder = service;
         }
 
         /// <summary>
