@@ -190,11 +190,12 @@ namespace FenvaRex.Mobile.Core.ViewModels
 
                 knockoutLevel.RefineKnockOuts();
 
-                if (knockoutLevel.Error.HasValue)
+                if (knockoutLevel == this._selectedKnockoutLevel)
                 {
-                    // The last level with an error wins; levels without an error never reset an
-                    // earlier message.
-                    this.SelectedKnockoutLevelError = this.GetKnockoutError(knockoutLevel.Error.Value);
+                    // Only the selected level sets the message; a level without an error clears it.
+                    this.SelectedKnockoutLevelError = knockoutLevel.Error.HasValue
+                        ? this.GetKnockoutError(knockoutLevel.Error.Value)
+                        : null;
                 }
             }
         }
