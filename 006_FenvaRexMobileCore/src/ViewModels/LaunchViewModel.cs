@@ -37,7 +37,13 @@ namespace FenvaRex.Mobile.Core.ViewModels
         /// </summary>
         public string MockServerAddress => this._configService.Host;
 
-        public string MockServerStatus { private get; set; }
+        private string _mockServerStatus;
+
+        public string MockServerStatus
+        {
+            get => this._mockServerStatus;
+            set => this.SetProperty(ref this._mockServerStatus, value);
+        }
 
         public override async void ViewResume()
         {
