@@ -61,7 +61,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.LogIn.Abstractions
             // with true, as enable does.
             if(_appearedBefore)
             {
-                _viewModelAppearedTaskSource.SetResult(true);
+                _viewModelAppearedTaskSource.TrySetResult(true);
             }
 
             _appearedBefore = true;
