@@ -246,7 +246,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
         /// The first start only loads the tags; every later start rebuilds the market list from the
         /// already initialized markets action.
         /// </summary>
-        private void InitializeOnViewStart()
+        private async void InitializeOnViewStart()
         {
             if (_initialized)
             {
@@ -258,10 +258,17 @@ namespace FenvaRex.Mobile.Core.ViewModels
             // pending takes the re-initialize path instead of loading again.
             _initialized = true;
 
-            var initializeSearchAndBrowseMarketsTask = _initializeSearchAndBrowseMarketsTagsAction.Initialize();
-            // Task.WhenAll is not awaited here, so this method returns without waiting for the tag
-            // initialization to finish.
-            Task.WhenAll(initializeSearchAndBrowseMarketsTask);
+            // The caller does not wait for the tag initialization to finish; if it fails, the flag is
+            // cleared so the next start loads the tags again.
+            try
+            {
+                var initializeSearchAndBrowseMarketsTask = _initializeSearchAndBrowseMarketsTagsAction.Initialize();
+                await Task.WhenAll(initializeSearchAndBrowseMarketsTask);
+            }
+            catch (Exception)
+            {
+                _initialized = false;
+            }
         }
 
         private void ReInitializeMarkets()
