@@ -117,6 +117,7 @@ public class LedgerReportViewModel : ViewModelBase
     private async Task<List<LedgerReportPO>> GetLedgerReportItems()
     {
         var results = new List<LedgerReportPO>();
+        var initialEndDate = _endDate;
         var fetchAttempt = 1;
         // Caps a load at four fetches, so an account with sparse history stops after about 300
         // days back instead of looping forever.
@@ -125,8 +126,17 @@ public class LedgerReportViewModel : ViewModelBase
             // Each window grows by 30 days: 30, 60, 90, then 120 days.
             var daysToTake = TimeSpan.FromDays(30 * fetchAttempt);
             var startDate = _endDate - daysToTake;
-            var ledgerItems = await _ledgerReportService.GetForPeriod(startDate, _endDate, _fetchingItemsCancellationTokenSource.Token);
-            results.AddRange(ledgerItems);
+            try
+            {
+                var ledgerItems = await _ledgerReportService.GetForPeriod(startDate, _endDate, _fetchingItemsCancellationTokenSource.Token);
+                results.AddRange(ledgerItems);
+            }
+            catch
+            {
+                // Entries from earlier windows are not returned, so the next load starts again from them.
+                _endDate = initialEndDate;
+                throw;
+            }
 
             var daysToRemove = TimeSpan.FromDays(1);
             // The next window ends one day before this one started, so the two windows do not
