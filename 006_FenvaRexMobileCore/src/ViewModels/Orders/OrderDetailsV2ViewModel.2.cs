@@ -337,8 +337,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Orders
             
             _areEditAndDeleteButtonsValid = AreEditAndDeleteButtonsValid(Order);
             selectedOrderTypeOption.EditEnabled = _areEditAndDeleteButtonsValid;
-            // UpdateOrderCommand is not re-queried here; it refreshes on the next edit, market
-            // status change or simulation result.
+            UpdateOrderCommand.RaiseCanExecuteChanged();
             CancelOrderCommand.RaiseCanExecuteChanged();
         }
 
@@ -675,7 +674,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Orders
                     LocalizationProvider["ErrorCalculatingCosts"],
                     TradeErrorType.CalculateCommissionCostsFailed);
                     
-                _currentOrderTypePO.OrderSummaryPO.Reset();
+                _currentOrderTypePO?.OrderSummaryPO.Reset();
                 return;
             }
             else
@@ -785,25 +784,25 @@ namespace FenvaRex.Mobile.Core.ViewModels.Orders
         }
         
         /// <summary>
-        /// Both commands are re-queried before _areEditAndDeleteButtonsValid is recomputed. Their
-        /// CanExecute results therefore reflect the new MarketStatus but the previous validator
-        /// result, until the next re-query.
+        /// Both commands are re-queried after _areEditAndDeleteButtonsValid is recomputed, so their
+        /// CanExecute results reflect the new MarketStatus and the current validator result.
         /// </summary>
         private void UpdateEditState()
         {
-            UpdateOrderCommand.RaiseCanExecuteChanged();
-            CancelOrderCommand.RaiseCanExecuteChanged();
-        
             // Before the order-type PO exists, for example while InitializeViewModel is setting
             // MarketStatus for the first time, only the commands are refreshed.
             if (_currentOrderTypePO == null)
             {
+                UpdateOrderCommand.RaiseCanExecuteChanged();
+                CancelOrderCommand.RaiseCanExecuteChanged();
                 return;
             }
         
             _areEditAndDeleteButtonsValid = AreEditAndDeleteButtonsValid(Order);
         
             _currentOrderTypePO.EditEnabled = _areEditAndDeleteButtonsValid;
+            UpdateOrderCommand.RaiseCanExecuteChanged();
+            CancelOrderCommand.RaiseCanExecuteChanged();
         }
     }
 }
