@@ -609,6 +609,9 @@ namespace FenvaRex.Mobile.Core.ViewModels.Orders
                 {
                     if (!string.IsNullOrWhiteSpace(OrderPriceString) && decimal.TryParse(OrderPriceString, out _))
                     {
+                        TakeProfitOption.CurrentSelection.IsError = false;
+                        TakeProfitOption.CurrentSelection.InfoText = string.Empty;
+
                         if (Direction == Direction.Buy && MarketPO.MarketInformation.Ask <= decimal.Parse(OrderPriceString))
                         {
                             TakeProfitOption.CurrentSelection.IsError = true;
