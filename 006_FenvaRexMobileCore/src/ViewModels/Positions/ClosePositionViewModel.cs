@@ -237,8 +237,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Positions
                 }
 
                 // This setter raises no property change. The handler is also attached in
-                // OnAttachEvents and detached in OnDetachEvents, so assigning while attached
-                // subscribes it a second time.
+                // OnAttachEvents and detached in OnDetachEvents; OnAttachEvents removes any
+                // existing subscription first, so the handler is attached only once.
                 if (_knockoutUpDownMarketSelection != null )
                 {
                     _knockoutUpDownMarketSelection.OnPropertyChanging -= MarketOnPropertyChanged;
@@ -365,6 +365,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Positions
             // OnDetachEvents.
             if(_knockoutUpDownMarketSelection != null)
             {
+                _knockoutUpDownMarketSelection.OnPropertyChanging -= MarketOnPropertyChanged;
                 _knockoutUpDownMarketSelection.OnPropertyChanging += MarketOnPropertyChanged;
             }
         }
