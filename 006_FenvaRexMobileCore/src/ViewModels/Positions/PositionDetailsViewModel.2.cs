@@ -633,7 +633,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Positions
 			var isPreviewTransaction = false;
 			// Falls back to 0 decimal places when the market is not a spread market.
 			var proper = new NfaUserTransactionProperties(market, direction, isPreviewTransaction,
-				((ISpreadMarket)MarketPO.Market)?.PriceDecimalPlaces ?? 0, null);
+				(MarketPO.Market as ISpreadMarket)?.PriceDecimalPlaces ?? 0, null);
 			await _checkPositionsForNfaUserContextAction.ExecuteGuarded(proper);
 			await _mainThreadAsyncDispatcher.ExecuteOnMainThreadAsync(async () =>
 			{
