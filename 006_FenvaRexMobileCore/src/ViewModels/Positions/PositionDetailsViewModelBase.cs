@@ -143,13 +143,21 @@ namespace FenvaRex.Mobile.Core.ViewModels.Positions
         public override void OnAttachEvents()
         {
             Subscribe();
+            if (_positionDetailsEventsDetached)
+            {
+                _positionDetailsEventsDetached = false;
+                AttachEvents();
+            }
         }
+
+        private bool _positionDetailsEventsDetached;
 
         public override void OnDetachEvents()
         {
             Unsubscribe();
             LocalNavigationService.BeforeNavigate -= NavigationServiceOnBeforeNavigate;
             DetachEvents();
+            _positionDetailsEventsDetached = true;
         }
 
         public override void ViewResume()
