@@ -4,6 +4,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
 	using FenvaRex.Mobile.Core.Extensions;
 	using FenvaRex.Mobile.Core.ViewModels.Base;
 	using FenvaRex.Mobile.Core.ViewModels.Interfaces;
+	using System;
 	using System.Threading.Tasks;
 
 	/// <summary>
@@ -32,10 +33,18 @@ namespace FenvaRex.Mobile.Core.ViewModels
 		public override async void ViewStart()
 		{
 			base.ViewStart();
-			var targetRegMessage = RegMessageHelper.TranslateTargetPo();
-			if (targetRegMessage != null)
+			try
 			{
-				await _regulatoryMessagesAction.Execute(targetRegMessage);
+				var targetRegMessage = RegMessageHelper.TranslateTargetPo();
+				if (targetRegMessage != null)
+				{
+					await _regulatoryMessagesAction.Execute(targetRegMessage);
+				}
+			}
+			catch (Exception ex)
+			{
+				_viewModelAppearedTaskSource?.TrySetException(ex);
+				return;
 			}
 			// Not kept under the next screen (the heads keep it off the back stack): it closes once the messages are handled, and
 			// not under a page a message opened: it is shown again (and starts again) once that page is closed.
