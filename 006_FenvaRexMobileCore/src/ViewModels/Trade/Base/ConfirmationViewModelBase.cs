@@ -245,16 +245,16 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade.Base
 
 		/// <summary>
 		/// One handler serves both the take-profit and stop-loss options. Both nameof checks give
-		/// "Price", so a price change on either option publishes both price messages. The
+		/// "Price", so the sender decides which price message is published. The
 		/// IsDisabled branch requires the sender to be an ITransactionOptionBase.
 		/// </summary>
 		private void TransactionOptionChanged(object sender, PropertyChangedEventArgs e)
 		{
-			if (nameof(ITakeProfitTransactionOption.Price).Equals(e.PropertyName)) {
+			if (nameof(ITakeProfitTransactionOption.Price).Equals(e.PropertyName) && ReferenceEquals(sender, TakeProfitOption)) {
 				MessengerHub.Publish(new TakeProfitPriceChanged(this, TakeProfitOption.Price));
 			}
 
-			if (nameof(IStopLossTransactionOption.Price).Equals(e.PropertyName)) {
+			if (nameof(IStopLossTransactionOption.Price).Equals(e.PropertyName) && ReferenceEquals(sender, StopLossOption)) {
 				MessengerHub.Publish(new StopLossPriceChanged(this, StopLossOption.Price));
 			}
 
