@@ -131,7 +131,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade
         /// <summary>
         /// Write-only: the caller that opened this screen hands in a source to await; it is
         /// completed with the source itself after a successful Done, or with null when the view is
-        /// destroyed without a selection.
+        /// destroyed without a successful Done.
         /// </summary>
         public TaskCompletionSource<object> CloseCompletionSource
         {
@@ -183,11 +183,11 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade
                 Log.ErrorFormat(ex);
             }
 
-            // Closing without a selection (back button, dismiss) completes the waiting caller with
-            // null so it is not left hanging. When a level was selected, DoneCommand has already
-            // set the result, and TrySetResult on an already-completed source would do nothing
-            // anyway.
-            if (_closeCompletionSource != null && _selectedKnockoutLevel == null)
+            // Closing without Done (back button, dismiss) completes the waiting caller with
+            // null so it is not left hanging, even if a level was tapped. When Done succeeded,
+            // DoneCommand has already set the result, and TrySetResult on an already-completed
+            // source does nothing.
+            if (_closeCompletionSource != null)
                 _closeCompletionSource.TrySetResult(null);
         }
 
