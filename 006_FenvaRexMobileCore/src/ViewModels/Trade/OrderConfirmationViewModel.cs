@@ -112,13 +112,18 @@ namespace FenvaRex.Mobile.Core.ViewModels.Trade
         private void RefreshItemsOnTransactionOptionChanged(object sender, string option)
             => _messenger.PublishOnBackgroundThread(new RefreshTransactionPriceMessage(nameof(OrderConfirmationViewModel)));
 
+        private Action _unsubscribePreviewDataQuote;
+
         private void CreateOrderPOAndSubscribe()
         {
             var orderPo = _orderPOBuilder.ByParent(_orderInfoModel);
             orderPo.UpdateAlertAndReferenceChange();
-            // A new PO is created and subscribed each time an expiration is selected. Earlier POs
-            // are not unsubscribed.
-            orderPo.PreviewDataQuote.PropertyChanged += RefreshItemsOnTransactionOptionChanged;
+            // A new PO is created and subscribed each time an expiration is selected. The earlier
+            // PO is unsubscribed first.
+            _unsubscribePreviewDataQuote?.Invoke();
+            var previewDataQuote = orderPo.PreviewDataQuote;
+            previewDataQuote.PropertyChanged += RefreshItemsOnTransactionOptionChanged;
+            _unsubscribePreviewDataQuote = () => previewDataQuote.PropertyChanged -= RefreshItemsOnTransactionOptionChanged;
             Script = orderPo;
         }
 
