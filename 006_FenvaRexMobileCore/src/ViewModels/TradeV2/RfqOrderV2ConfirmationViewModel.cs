@@ -277,10 +277,9 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
         private void AcceptanceTimerOnElapsed(object sender, System.Timers.ElapsedEventArgs e)
         {
             // Each tick adds one second to _quoteAcceptanceCriticalTime before the comparison, and
-            // the short-circuit means this happens only while initialized. Only the Seconds
-            // components are compared, not the total spans, so whole minutes in either value play
-            // no part.
-            if (!_isInitialized || (_quoteAcceptanceCriticalTime += TimeSpan.FromSeconds(1)).Seconds < QuoteExpirationTime.Seconds)
+            // the short-circuit means this happens only while initialized. The total spans are
+            // compared, so whole minutes in either value count.
+            if (!_isInitialized || (_quoteAcceptanceCriticalTime += TimeSpan.FromSeconds(1)) < QuoteExpirationTime)
                 return;
 
             DisposeAcceptanceTimer();
