@@ -65,9 +65,9 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
         {
             // Detach sets _messenger to null, so it is resolved again each time the view attaches.
             _messenger = _messenger ?? Mvx.Resolve<IMvxMessenger>();
-            // This subscription token is overwritten further down by a second
-            // ClearTradeTicketErrorMessage subscription. Only the later one is unsubscribed on
-            // detach.
+            // This subscription is replaced further down by a second
+            // ClearTradeTicketErrorMessage subscription, which unsubscribes it first. Only the later
+            // one is unsubscribed on detach.
             _errorSubscription = _messenger.Subscribe<ClearTradeTicketErrorMessage>(_ =>
             {
                 currentErrorSubsject.OnNext(null);
@@ -124,6 +124,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.TradeV2
                     }
                 });
 
+            _messenger.Unsubscribe<ClearTradeTicketErrorMessage>(_errorSubscription);
             _errorSubscription = this.GetStandardSubscription<ClearTradeTicketErrorMessage>(_ =>
             {
                 currentErrorSubsject.OnNext(null);
