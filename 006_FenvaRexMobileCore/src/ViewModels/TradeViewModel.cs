@@ -402,7 +402,7 @@ namespace FenvaRex.Mobile.Core.ViewModels
             {
                 SetAvailableToTrade(ClientDataProvider.TradeableFunds);
             }
-            else if (e.PropertyName == nameof(ClientDataProvider.TradeableFunds) || e.PropertyName == nameof(ClientDataProvider.AccountInfo))
+            if (e.PropertyName == nameof(ClientDataProvider.TradeableFunds) || e.PropertyName == nameof(ClientDataProvider.AccountInfo))
             {
                 CheckMarginLimit();
             }
