@@ -60,8 +60,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.UILibrary
             set
             {
                 _priceFormattedTextWithSuperscript = value;
-                // Raises the change for FormattedTextWithSuperscript5, not for this property.
-                RaisePropertyChanged(nameof(FormattedTextWithSuperscript5));
+                // Raises the change for this property.
+                RaisePropertyChanged(nameof(PriceFormattedTextWithSuperscript));
             }
         }
 
