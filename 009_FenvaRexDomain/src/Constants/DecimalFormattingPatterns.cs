@@ -19,7 +19,7 @@ namespace FenvaRex.Domain.Constants
         public static readonly IReadOnlyDictionary<string, int> CurrencyNegativePatterns =
             new Dictionary<string, int>
                 {{"($n)", 0}, {"-$n", 1}, {"$-n", 2}, {"$n-", 3}, {"(n$)", 4}, {"-n$", 5}, {"n-$", 6}, {"n$-", 7}
-                    , {"$ n-", 8}, {"$ -n", 9}, {"n $-", 10}, {"-n $", 11}, {"-$ n", 12}, {"n- $", 13}, {"($ n)", 14}
+                    , {"$ n-", 11}, {"$ -n", 12}, {"n $-", 10}, {"-n $", 8}, {"-$ n", 9}, {"n- $", 13}, {"($ n)", 14}
                     , {"(n $)", 15}
                 };
         /// <summary>
@@ -56,8 +56,8 @@ namespace FenvaRex.Domain.Constants
                     { "n%-", 6 },
                     { "-% n", 7 },
                     { "n %-", 8 },
-                    { "% -n", 9 },
-                    { "% n-", 10 },
+                    { "% -n", 10 },
+                    { "% n-", 9 },
                 };
         #endregion
 
