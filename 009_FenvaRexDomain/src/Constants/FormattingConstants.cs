@@ -2,6 +2,7 @@ namespace FenvaRex.Domain.Constants
 {
     using FenvaRex.Domain.Models.Interfaces;
     using System.Diagnostics.CodeAnalysis;
+    using System.Globalization;
     using System.Runtime.CompilerServices;
 
     public static class FormattingConstants
@@ -36,6 +37,7 @@ namespace FenvaRex.Domain.Constants
         [MethodImpl(MethodImplOptions.NoInlining)]
         static FormattingConstants()
         {
+            DefaultCurrencyGroupSizes = CultureInfo.InvariantCulture.NumberFormat.CurrencyGroupSizes;
         }
 
         public static readonly int[] DefaultCurrencyGroupSizes;
