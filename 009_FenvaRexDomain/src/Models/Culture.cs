@@ -3,8 +3,8 @@ using FenvaRex.Domain.Models.Interfaces;
 namespace FenvaRex.Domain.Models
 {
     /// <summary>
-    /// Every property is set-only and the backing fields are never read here, so a value assigned
-    /// to this class cannot be read back through these members.
+    /// Every property has a getter and a setter over a private backing field, so a value assigned
+    /// to this class can be read back through these members.
     /// </summary>
     internal class Culture : ICulture
     {
