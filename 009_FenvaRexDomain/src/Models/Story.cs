@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 namespace FenvaRex.Domain.Models
 {
     /// <summary>
-    /// Story for news items. Every member is write-only, so values set here are read only through
+    /// Story for news items. Every member can be set and read back, including through
     /// the IStory contract.
     /// </summary>
     internal class Story : IStory
