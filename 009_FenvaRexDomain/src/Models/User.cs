@@ -195,14 +195,15 @@ namespace FenvaRex.Domain.Models {
             if (v_accountInformation == null)
             {
                 // Establishes the client account and stores it in the service.
-                // v_accountInformation stays null until a later read loads it again.
+                // v_accountInformation is then loaded again from the service.
                 RefreshCurrentTradingAccount(CancellationToken.None).Wait();
+                v_accountInformation = _tradingAccountsService.GetUserAccountInformation(v_username, v_sessionId).Result;
             }
             else if (v_accountInformation.CurrentTradingAccount == null)
             {
-                // This task is not awaited, so v_accountInformation may be replaced after this
-                // getter has already returned the partly filled object.
-                RefreshUserAccountInformation(CancellationToken.None);
+                // Blocks until the full information has replaced the partly filled object, so
+                // this getter never returns it.
+                RefreshUserAccountInformation(CancellationToken.None).Wait();
             }
 
         }
