@@ -17,7 +17,7 @@ namespace FenvaRex.Domain.Settings.ChartSettings
         private readonly string _closesTradesFifo;
 
         /// <summary>
-        /// Only time frame, chart type, price type and locale are stored here.
+        /// Only time frame, chart type, price type, locale and the hide-market-name flag are stored here.
         /// </summary>
         public ChartUrlSettings(
             TimeFrame timeFrame,
@@ -30,6 +30,7 @@ namespace FenvaRex.Domain.Settings.ChartSettings
             _chartType = chartType;
             _priceType = priceType;
             _locale = locale;
+            _hideMarketName = hideMarketName.ToString().ToLowerInvariant();
         }
 
         public TimeFrame TimeFrame => _timeFrame;
