@@ -15,7 +15,7 @@ namespace FenvaRex.Domain.Adapter.Maps
 	public class CurrencyMap : IMap
 	{
 		private readonly ICurrencySymbolService _currencySymbolService;
-		private readonly IDictionary<int, int> _decimalDigits;
+		private readonly IDictionary<int, int> _decimalDigits = new Dictionary<int, int>();
 
 		public CurrencyMap(ICurrencySymbolService currencySymbolService)
 		{
