@@ -152,8 +152,15 @@ namespace FenvaRex.Domain.Adapter.Pools
                 {
                     if (this.tasksWaitingForDraleliaUpdate.TryGetValue(id, out var taskCompletionSource))
                     {
-                        // SetResult throws if this source has already completed.
-                        taskCompletionSource?.SetResult(transactionResultBase);
+                        // An already-completed source is replaced by one holding the newer result.
+                        if (taskCompletionSource == null || taskCompletionSource.TrySetResult(transactionResultBase))
+                        {
+                            return;
+                        }
+
+                        var completedTaskCompletionSource = new TaskCompletionSource<ITransactionResultBase>(TaskCreationOptions.RunContinuationsAsynchronously);
+                        completedTaskCompletionSource.SetResult(transactionResultBase);
+                        this.tasksWaitingForDraleliaUpdate.TryUpdate(id, completedTaskCompletionSource, taskCompletionSource);
 
                         return;
                     }
