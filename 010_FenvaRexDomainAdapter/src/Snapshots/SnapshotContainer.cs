@@ -68,7 +68,7 @@ namespace FenvaRex.Domain.Adapter.Snapshots
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateSnapshot(int key, T value)
         {
-            var clone = value;
+            var clone = value.Clone();
 
             // An existing key with no expiry entry, or one not yet expired, keeps its old snapshot
             // and the new value is dropped.
