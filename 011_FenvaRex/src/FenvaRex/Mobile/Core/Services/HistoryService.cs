@@ -54,8 +54,8 @@ namespace FenvaRex.Mobile.Core.Services
             // still clears the history first.
             if (invocationOrigin != InvocationOrigin.Unknown)
             {
-                // The innerViewModelType argument is not stored in the entry.
-                var entry = new HistoryEntry( viewModelType, invocationOrigin );
+                // The innerViewModelType argument is stored in the entry.
+                var entry = new HistoryEntry( viewModelType, invocationOrigin ) { InnerViewModelType = innerViewModelType };
                 _history.Add( entry );
 
                 _presentationInfoService.AddOverlayInfo("History",
