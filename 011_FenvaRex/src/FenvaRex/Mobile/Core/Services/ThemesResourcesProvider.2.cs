@@ -11,7 +11,7 @@ namespace FenvaRex.Mobile.Core.Services;
 /// Builds theme definitions from embedded JSON: each theme names colour keys that are looked up in
 /// colors.json and converted to colours.
 /// </summary>
-public abstract class ThemesResourcesProvider<TThemeDefinition, TTheme>
+public abstract partial class ThemesResourcesProvider<TThemeDefinition, TTheme>
     where TThemeDefinition : ThemeDefinitionBase<TTheme>, new()
     where TTheme : struct, IConvertible
 {
