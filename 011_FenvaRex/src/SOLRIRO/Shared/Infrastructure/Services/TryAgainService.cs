@@ -74,15 +74,21 @@ public class TryAgainService : ITryAgainService
         var linkedToken = CancellationTokenSource.CreateLinkedTokenSource(cancellationToken);
         _cancellationTokenSources.Add(linkedToken);
         
-        var result = await Policy.Handle<Exception>(ShouldRetry)
-            .WaitAndRetryForeverAsync(_ => delayBetweenCalls)
-            .ExecuteAsync(_ => actionToExecute(), linkedToken.Token);
-        
-        // Not reached when cancellation or a non-retried exception escapes, so the source then
-        // stays in the list until CancelAll clears it.
-        _cancellationTokenSources.Remove(linkedToken);
-        
-        return result;
+        try
+        {
+            var result = await Policy.Handle<Exception>(ShouldRetry)
+                .WaitAndRetryForeverAsync(_ => delayBetweenCalls)
+                .ExecuteAsync(_ => actionToExecute(), linkedToken.Token);
+            
+            return result;
+        }
+        finally
+        {
+            // Runs on success, cancellation or a non-retried exception, so the source is always
+            // taken out of the list and released.
+            _cancellationTokenSources.Remove(linkedToken);
+            linkedToken.Dispose();
+        }
     }
     
     public async Task Try(Func<Task> actionToExecute, int retryCount, TimeSpan? delayBetweenCalls = default)
