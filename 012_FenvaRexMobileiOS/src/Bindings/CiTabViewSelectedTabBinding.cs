@@ -37,8 +37,8 @@ namespace FenvaRex.Mobile.iOS.Bindings
 
         public void OnValueChanged(object sender, EventArgs eventArgs)
         {
-            // The sender is cast to CiTabView, so this handler must only be attached to that type.
-            FireValueChanged(((CiTabView) sender).SelectedIndicies.Value);
+            // The sender is the SelectedIndicies observable, so the view is read from Target.
+            FireValueChanged(((CiTabView) Target).SelectedIndicies.Value);
         }
 
         protected override void Dispose(bool isDisposing)
