@@ -24,7 +24,7 @@ namespace FenvaRex.Mobile.iOS.Bindings
 
         public static void Register(IMvxTargetBindingFactoryRegistry registry)
         {
-            registry.RegisterFactory(new MvxCustomBindingFactory<UIBarButtonItem>(nameof(Target.Image),
+            registry.RegisterFactory(new MvxCustomBindingFactory<UIBarButtonItem>("ImageTint",
                                                                                    view =>
                                                                                    new UIBarButtonImageTintBinding(view)));
         }
