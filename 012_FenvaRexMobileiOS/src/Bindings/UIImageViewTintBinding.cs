@@ -24,7 +24,7 @@ namespace FenvaRex.Mobile.iOS.Bindings
 
         public static void Register(IMvxTargetBindingFactoryRegistry registry)
         {
-            registry.RegisterFactory(new MvxCustomBindingFactory<UIImageView>(nameof(Target.Image),
+            registry.RegisterFactory(new MvxCustomBindingFactory<UIImageView>("ImageTint",
                                                                                    view => new UIImageViewTintBinding(view)));
         }
     }
