@@ -67,14 +67,15 @@ namespace FenvaRex.Mobile.iOS.Bindings
 					// Force font size and family name
 					// Unfortunately the attributedText fails to contain font property, so we can't extract typography from appearance and just apply that.
 					attributedText.AddAttribute(UIStringAttributeKey.Font, 
-												UIFont.FromName(Target.Font.FamilyName, Target.Font.PointSize), 
+												Target.Font.WithSize(Target.Font.PointSize), 
 												new NSRange(0,(int)attributedText.Length));
 
 
                     Target.AttributedText = attributedText;
                     CGRect frame = Target.Frame;
                     // Only the height changes. Width and origin stay as laid out.
-                    frame.Height = attributedText.Size().Height;
+                    frame.Height = attributedText.GetBoundingRect(new CGSize(frame.Width, float.MaxValue),
+                        NSStringDrawingOptions.UsesLineFragmentOrigin | NSStringDrawingOptions.UsesFontLeading, null).Height;
                     Target.Frame = frame;
                 }
                 catch (Exception ex)
