@@ -42,7 +42,7 @@ namespace FenvaRex.Mobile.iOS.Bindings
 
         protected override void Dispose(bool isDisposing)
         {
-            if (isDisposing)
+            if (isDisposing && Target != null)
             {
                 Target.EditingDidBegin -= TargetOnEditingDidBegin;
                 Target.EditingDidEnd -= TargetOnEditingDidEnd;
