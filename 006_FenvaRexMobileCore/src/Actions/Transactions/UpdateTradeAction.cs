@@ -1,6 +1,5 @@
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
-using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Pools.Interfaces;
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Mobile.Core.Actions.Base;
@@ -106,7 +105,7 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
             // step, so both steps see the same user choices.
             var tradeRequestPayload = _tradeTransactionFactory.CreateUpdateTradeRequest(DataContext.PositionDetailsPayload.PositionsAggregate.Position, DataContext.TakeProfitOption, DataContext.StopLossOption);
             var updatedOrder = await _tradeRepository.UpdateTradeAsync(tradeRequestPayload, ExecutionContextHolder.MandatoryContext);
-            if (updatedOrder != null && updatedOrder.Status != (int)InstructionStatusCode.Accepted)
+            if (updatedOrder != null && !updatedOrder.IsAccepted)
             {
                 OnError(ResultPayload.Create(false, updatedOrder.ErrorMessage ?? updatedOrder.InstructionStatusReasonTranslated));
                 return;
