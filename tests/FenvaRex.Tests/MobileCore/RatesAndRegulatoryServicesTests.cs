@@ -20,6 +20,11 @@ namespace FenvaRex.Tests.MobileCore;
 
 public class RatesAndRegulatoryServicesTests
 {
+    private static FxCurrencyRatesService RatesService(FxCurrencyRatesRefresher refresher, MvxMessengerHub messenger) =>
+        new FxCurrencyRatesService(null, refresher, null,
+            Fake.Of<IUserRepository>((m, a) => m.Name == "get_IsCurrentUserAuthenticated" ? true : null),
+            messenger, new TimeSpanProvider(), new SOLRIRO.Shared.Abstractions.Factories.TaskFactory());
+
     [Fact]
     public async Task RatesFetchedByTheRatesServiceConvertBuysAtOfferAndInvertedPairs()
     {
@@ -30,9 +35,7 @@ public class RatesAndRegulatoryServicesTests
         var messenger = new MvxMessengerHub();
         FxCurrencyRatesCalculatedMessage published = null;
         using var token = messenger.Subscribe<FxCurrencyRatesCalculatedMessage>(m => published = m);
-        var service = new FxCurrencyRatesService(null, refresher, null,
-            Fake.Of<IUserRepository>((m, a) => m.Name == "get_IsCurrentUserAuthenticated" ? true : null),
-            messenger, new TimeSpanProvider(), new SOLRIRO.Shared.Abstractions.Factories.TaskFactory());
+        var service = RatesService(refresher, messenger);
 
         await service.StopLoop();
 
@@ -56,9 +59,7 @@ public class RatesAndRegulatoryServicesTests
         var messenger = new MvxMessengerHub();
         FxCurrencyRatesCalculatedMessage published = null;
         using var token = messenger.Subscribe<FxCurrencyRatesCalculatedMessage>(m => published = m);
-        var service = new FxCurrencyRatesService(null, refresher, null,
-            Fake.Of<IUserRepository>((m, a) => m.Name == "get_IsCurrentUserAuthenticated" ? true : null),
-            messenger, new TimeSpanProvider(), new SOLRIRO.Shared.Abstractions.Factories.TaskFactory());
+        var service = RatesService(refresher, messenger);
 
         await service.ExecuteLoop();
         for (var i = 0; i < 100 && published == null; i++) await Task.Delay(50);

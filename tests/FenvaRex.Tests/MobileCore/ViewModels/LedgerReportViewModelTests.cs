@@ -7,40 +7,17 @@ namespace FenvaRex.Tests.MobileCore.ViewModels;
 
 public class LedgerReportViewModelTests
 {
-    private class TwoPerWindow : ILedgerReportService, IActionHandler
+    private class LedgerWindows : ILedgerReportService, IActionHandler
     {
+        private readonly Func<int, int> _entriesOfCall;
         public readonly List<(DateTime Start, DateTime End)> Windows = new();
+        public LedgerWindows(Func<int, int> entriesOfCall) => _entriesOfCall = entriesOfCall;
         public Task<IList<LedgerReportPO>> GetForPeriod(DateTime start, DateTime end, CancellationToken token = default)
         {
             Windows.Add((start, end));
-            return Task.FromResult<IList<LedgerReportPO>>(Enumerable.Range(0, 2).Select(_ => new LedgerReportPO()).ToList());
-        }
-        public async Task<bool> SafeExecute(Func<Task> action) { await action(); return true; }
-    }
-
-    [Fact]
-    public async Task FirstLoadWidensBackwardWindowsUntilTenEntriesAtMostFourFetches()
-    {
-        var source = new TwoPerWindow();
-        var vm = new LedgerReportViewModel(source, source);
-
-        await vm.Initialize();
-
-        Assert.Equal(8, vm.LedgerReportPOs.Count);
-        Assert.Equal(new[] { 30d, 60, 90, 120 }, source.Windows.Select(w => (w.End - w.Start).TotalDays));
-        Assert.Equal(source.Windows[0].Start.AddDays(-1), source.Windows[1].End);
-        Assert.False(vm.IsEmptyStateVisible);
-    }
-
-    private class SecondLoadFailsAfterOneWindow : ILedgerReportService, IActionHandler
-    {
-        public readonly List<(DateTime Start, DateTime End)> Windows = new();
-        public Task<IList<LedgerReportPO>> GetForPeriod(DateTime start, DateTime end, CancellationToken token = default)
-        {
-            Windows.Add((start, end));
-            if (Windows.Count == 3)
+            var count = _entriesOfCall(Windows.Count);
+            if (count < 0)
                 throw new HttpRequestException("ledger down");
-            var count = Windows.Count == 1 ? 10 : 2;
             return Task.FromResult<IList<LedgerReportPO>>(Enumerable.Range(0, count).Select(_ => new LedgerReportPO()).ToList());
         }
         public async Task<bool> SafeExecute(Func<Task> action)
@@ -51,9 +28,23 @@ public class LedgerReportViewModelTests
     }
 
     [Fact]
+    public async Task FirstLoadWidensBackwardWindowsUntilTenEntriesAtMostFourFetches()
+    {
+        var source = new LedgerWindows(_ => 2);
+        var vm = new LedgerReportViewModel(source, source);
+
+        await vm.Initialize();
+
+        Assert.Equal(8, vm.LedgerReportPOs.Count);
+        Assert.Equal(new[] { 30d, 60, 90, 120 }, source.Windows.Select(w => (w.End - w.Start).TotalDays));
+        Assert.Equal(source.Windows[0].Start.AddDays(-1), source.Windows[1].End);
+        Assert.False(vm.IsEmptyStateVisible);
+    }
+
+    [Fact]
     public async Task ALoadThatFailsAfterAWindowLoadsThatWindowAgainOnTheNextScroll()
     {
-        var source = new SecondLoadFailsAfterOneWindow();
+        var source = new LedgerWindows(call => call == 3 ? -1 : call == 1 ? 10 : 2);
         var vm = new LedgerReportViewModel(source, source);
         await vm.Initialize();
 
