@@ -37,8 +37,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Settings.Themes
         public string ImagePath { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
         /// <summary>
-        /// Write-only, so selection can only be pushed in. Set raises a change notification only
-        /// when the value differs.
+        /// Selection flag. Set raises a change notification only when the value differs.
         /// </summary>
         public bool IsSelected
         {

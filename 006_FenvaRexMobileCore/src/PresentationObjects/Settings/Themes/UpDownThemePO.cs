@@ -43,7 +43,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Settings.Themes
         public Color DownColor { [MethodImpl(MethodImplOptions.NoInlining)] get; }
 
         /// <summary>
-        /// Write-only selection flag. Set raises a change notification only when the value changes.
+        /// Selection flag. Set raises a change notification only when the value changes.
         /// </summary>
         public bool IsSelected
         {
