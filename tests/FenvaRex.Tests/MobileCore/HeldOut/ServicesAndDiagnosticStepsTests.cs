@@ -59,7 +59,10 @@ public class ServicesAndDiagnosticStepsTests
         try
         {
             var vm = (AddFundsMetaTraderViewModel)Mvx.IoCProvider.IoCConstruct(typeof(AddFundsMetaTraderViewModel));
-            var fundingUrl = await Mvx.IoCProvider.Resolve<FenvaRex.Mobile.Core.Actions.SideMenuServiceActions.Interfaces.ICreateAddFundsUrlAction>().Create();
+            // The fund link is an interesting item, loaded after the log-in.
+            var createAddFundsUrl = Mvx.IoCProvider.Resolve<FenvaRex.Mobile.Core.Actions.SideMenuServiceActions.Interfaces.ICreateAddFundsUrlAction>();
+            var fundingUrl = await createAddFundsUrl.Create();
+            for (var i = 0; i < 100 && string.IsNullOrEmpty(fundingUrl); i++) { await Task.Delay(50); fundingUrl = await createAddFundsUrl.Create(); }
             var tracked = Microsoft.AppCenter.Analytics.Analytics.TrackedEvents.Count(e => e.Name == "FundAccount");
 
             vm.JavaScriptEventHandlers["fundingNavigate"]("app://funded");
