@@ -18,9 +18,12 @@ namespace FenvaRex.Mobile.iOS.Controls.Account
     [Register(nameof(AccountSwitcher))]
     public class AccountSwitcher : MvxView
     {
-        private CiLabel _accountLabel;
-        private UIStackView _container;
-        private UIImageView _expandIcon;
+        [Outlet]
+        private CiLabel _accountLabel { get; set; }
+        [Outlet]
+        private UIStackView _container { get; set; }
+        [Outlet]
+        private UIImageView _expandIcon { get; set; }
 
         #region Constructors
         public AccountSwitcher(IntPtr handle) : base(handle)
