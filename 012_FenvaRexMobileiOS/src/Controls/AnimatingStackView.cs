@@ -117,6 +117,7 @@ namespace FenvaRex.Mobile.iOS.Controls
       if (ArrangedSubviews.Length == 0)
         return;
 
+      HideChildren();
       ArrangedSubviews[0].Alpha = 0;
       ArrangedSubviews[0].Transform = CGAffineTransform.MakeTranslation(0, _positionDelta);
       // The transaction's completion block runs when this animation ends and moves on to the next
@@ -152,8 +153,8 @@ namespace FenvaRex.Mobile.iOS.Controls
       viewToAnimate.Alpha = 0;
       viewToAnimate.Transform = CGAffineTransform.MakeTranslation(0, _positionDelta);
 
-      viewToAnimate.Layer.AddAnimation(null, ArrangedSubviews[prevIndex].GetType().Name);
-      viewToAnimate.Layer.AddAnimation(null, viewToAnimate.GetType().Name);
+      viewToAnimate.Layer.RemoveAnimation(ArrangedSubviews[prevIndex].GetType().Name);
+      viewToAnimate.Layer.RemoveAnimation(viewToAnimate.GetType().Name);
       CATransaction.Begin();
       CATransaction.CompletionBlock = () => this.FireAnimation();
       UIView.Animate(0.2 + _duration, 0.0, UIViewAnimationOptions.TransitionNone,
