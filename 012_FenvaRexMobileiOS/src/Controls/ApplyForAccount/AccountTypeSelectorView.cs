@@ -70,7 +70,7 @@ namespace FenvaRex.Mobile.iOS.Controls.ApplyForAccount
 
             // The nib is instantiated again here, so the view added is a different instance from
             // the one checked above.
-            var actualView = (UIView)Nib.Instantiate(null, null)[0];
+            var actualView = (UIView)Nib.Instantiate(this, null)[0];
             // Autoresizing is turned off so the four edge constraints alone pin the nib view to
             // this view's bounds.
             actualView.TranslatesAutoresizingMaskIntoConstraints = false;
@@ -84,6 +84,8 @@ namespace FenvaRex.Mobile.iOS.Controls.ApplyForAccount
                 actualView.BottomAnchor.ConstraintEqualTo(BottomAnchor),
                 actualView.TrailingAnchor.ConstraintEqualTo(TrailingAnchor),
             });
+
+            StyleViews();
         }
 
         private void StyleViews()
