@@ -72,9 +72,19 @@ namespace FenvaRex.Mobile.iOS.Controls
         {
             base.WillMoveToWindow(window);
             
-            // Cleanup runs only when leaving a window and only once, since the recognizer is
-            // nulled afterwards.
-            if (window != null || _closeGestureRecognizer == null)
+            // Cleanup runs only when leaving a window; the recognizer is recreated when the view
+            // moves to a window again.
+            if (window != null)
+            {
+                if (_closeGestureRecognizer == null && CloseImageContainer != null)
+                {
+                    _closeGestureRecognizer = new UITapGestureRecognizer(() => _closeCommand.Execute());
+                    CloseImageContainer.AddGestureRecognizer(_closeGestureRecognizer);
+                }
+                return;
+            }
+
+            if (_closeGestureRecognizer == null)
             {
                 return;
             }
