@@ -43,9 +43,8 @@ namespace FenvaRex.Mobile.iOS.Controls.Base
             base.LayoutSubviews();
 
             // The nib is loaded again whenever either margin constraint no longer matches the
-            // cached values. On the first layout both caches are 0, so a nonzero margin triggers
-            // the load.
-            if (HeaderLeftMarginConstraint.Constant != _leftMargin || HeaderRightMarginConstraint.Constant != _rightMargin)
+            // cached values. It is also loaded while no nib view has been loaded yet.
+            if (FirstViewFromNibsArray == null || HeaderLeftMarginConstraint.Constant != _leftMargin || HeaderRightMarginConstraint.Constant != _rightMargin)
             {
                 XibLoad();
             }
@@ -55,6 +54,8 @@ namespace FenvaRex.Mobile.iOS.Controls.Base
 
         protected virtual void XibLoad()
         {
+            FirstViewFromNibsArray?.RemoveFromSuperview();
+
             FirstViewFromNibsArray = NSBundle.MainBundle
                 .LoadNib(NibName, this, null)
                 .OfType<UIView>()
@@ -70,7 +71,7 @@ namespace FenvaRex.Mobile.iOS.Controls.Base
             _leftMargin = (float)HeaderLeftMarginConstraint.Constant;
             _rightMargin = (float)HeaderRightMarginConstraint.Constant;
 
-            // Each reload adds another copy of the first nib view.
+            // Each reload adds the first nib view in place of the previous one.
             Add(FirstViewFromNibsArray);
         }
 
