@@ -35,7 +35,7 @@ namespace FenvaRex.Mobile.iOS.Controls
         public void PutOnTopAndBind<TViewModel>()
             where TViewModel : IViewModelBase
         {
-            PutOnTopAndBind<TViewModel>(vm => vm.IsBusy, null);
+            PutOnTopAndBind<TViewModel>(vm => vm.IsBusy.IsFalse(), null);
         }
         
         /// <summary>
@@ -96,7 +96,9 @@ namespace FenvaRex.Mobile.iOS.Controls
                 NSLayoutConstraint.Create(_spinner, NSLayoutAttribute.Bottom, NSLayoutRelation.Equal, spinnerView, NSLayoutAttribute.Bottom, 1, 0),
                 NSLayoutConstraint.Create(_spinner, NSLayoutAttribute.Right, NSLayoutRelation.Equal, spinnerView, NSLayoutAttribute.Right, 1, 0),
                 
-                NSLayoutConstraint.Create(_infoLabel, NSLayoutAttribute.CenterY, NSLayoutRelation.Equal, spinnerView, NSLayoutAttribute.CenterY, 0.85f, -spinnerView.Frame.Height / 2),
+                NSLayoutConstraint.Create(_infoLabel, NSLayoutAttribute.CenterY, NSLayoutRelation.Equal, spinnerView, NSLayoutAttribute.CenterY, 0.85f, 0),
+                NSLayoutConstraint.Create(_infoLabel, NSLayoutAttribute.Left, NSLayoutRelation.Equal, spinnerView, NSLayoutAttribute.Left, 1, InfoLabelMargin),
+                NSLayoutConstraint.Create(_infoLabel, NSLayoutAttribute.Right, NSLayoutRelation.Equal, spinnerView, NSLayoutAttribute.Right, 1, -InfoLabelMargin),
                 
                 NSLayoutConstraint.Create(spinnerView, NSLayoutAttribute.Top, NSLayoutRelation.Equal, _spinnerView, NSLayoutAttribute.Top, 1, 0),
                 NSLayoutConstraint.Create(spinnerView, NSLayoutAttribute.Bottom, NSLayoutRelation.Equal, _spinnerView, NSLayoutAttribute.Bottom, 1, 0),
