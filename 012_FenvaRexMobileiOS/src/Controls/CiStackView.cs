@@ -164,14 +164,18 @@ namespace FenvaRex.Mobile.iOS.Controls
                     case NotifyCollectionChangedAction.Add:
                         {
                             // An insert index past the current subview count becomes -1, which
-                            // appends the item. Several new items are all inserted at the same
-                            // index, which puts them in reverse order.
+                            // appends the item. Several new items are inserted at consecutive
+                            // indexes, which keeps them in source order.
                             var index = notifyCollectionChangedEventArgs.NewStartingIndex;
                             if (index >= Subviews.Length)
                                 index = -1;
 
                             foreach (var item in notifyCollectionChangedEventArgs.NewItems)
+                            {
                                 AddView(item, index);
+                                if (index != -1)
+                                    index++;
+                            }
                         }
                         break;
                     case NotifyCollectionChangedAction.Remove:
@@ -180,7 +184,8 @@ namespace FenvaRex.Mobile.iOS.Controls
                                 RemoveView(view);
                         }
                         break;
-                    // A replace rebuilds every view from the whole source, in source order.
+                    case NotifyCollectionChangedAction.Move:
+                    // A move or replace rebuilds every view from the whole source, in source order.
                     case NotifyCollectionChangedAction.Replace:
                         {
                             ClearSubviews();
@@ -192,11 +197,16 @@ namespace FenvaRex.Mobile.iOS.Controls
                         }
                         break;
 
-                    // A reset only clears the views. Nothing is re-added, even if the source still
-                    // holds items.
+                    // A reset clears the views and re-adds any items the source still holds.
                     case NotifyCollectionChangedAction.Reset:
                         {
                             ClearSubviews();
+
+                            if (_itemsSource != null)
+                            {
+                                foreach (var item in _itemsSource)
+                                    AddView(item, -1);
+                            }
                         }
                         break;
 
