@@ -112,11 +112,11 @@ namespace FenvaRex.Mobile.iOS.Controls
                 // stack recognizers.
                 if (value != _enabled)
                 {
+                    _enabled = value;
                     if (value)
                     {
                         _tapGestureRecognizer = new UITapGestureRecognizer(OnClick);
                         AddGestureRecognizer(_tapGestureRecognizer);
-                        ApplyStyle();
                     }
                     else
                     {
@@ -124,6 +124,7 @@ namespace FenvaRex.Mobile.iOS.Controls
                         _tapGestureRecognizer?.Dispose();
                         _tapGestureRecognizer = null;
                     }
+                    ApplyStyle();
                 }
                 _enabled = value;
             }
