@@ -35,7 +35,10 @@ namespace FenvaRex.Mobile.iOS.Controls
 
         public void AppendText(string text)
         {
-            _logBuilder.Append(text + "\n");
+            lock (this._lock)
+            {
+                _logBuilder.Append(text + "\n");
+            }
             InvokeOnMainThread(() =>
             {
                 lock (this._lock)
