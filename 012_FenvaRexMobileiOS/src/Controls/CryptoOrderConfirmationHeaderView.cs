@@ -22,8 +22,8 @@ namespace FenvaRex.Mobile.iOS.Controls
     /// <summary>
     /// Nib and key are shared statics for registering and loading this view.
     /// </summary>
-    public static readonly UINib Nib;
-    public static readonly NSString Key;
+    public static readonly UINib Nib = UINib.FromName("CryptoOrderConfirmationHeaderView", NSBundle.MainBundle);
+    public static readonly NSString Key = new NSString("CryptoOrderConfirmationHeaderView");
 
     private ICryptoOrderConfirmationHeaderPO _dataContext;
     private CiLabel _accountIdLabel;
