@@ -108,9 +108,10 @@ namespace FenvaRex.Mobile.iOS.Controls
                 // each attachment is paired with one detachment.
                 this.EditingDidEnd += new EventHandler(this.OnEditingDidEnd);
                 this.EditingDidBegin += new EventHandler(this.OnEditingDidBegin);
-                // This always rebuilds the toolbar with the +/- item, replacing any Done-only
-                // toolbar built earlier.
-                this.InitializeToolbar(this._plusMinusButtonItem);
+                // The Done toolbar is built only when no toolbar exists yet, so a +/- toolbar
+                // enabled earlier is kept.
+                if (this._toolbar == null)
+                    this.InitializeToolbar();
             }
             else
             {
