@@ -144,7 +144,8 @@ namespace FenvaRex.Mobile.iOS.Controls
             this.LayoutDirectionForText = UIApplication.SharedApplication.UserInterfaceLayoutDirection != UIUserInterfaceLayoutDirection.RightToLeft ? UITextAlignment.Left : UITextAlignment.Right;
             this.LayoutDirectionForTitle = UIApplication.SharedApplication.UserInterfaceLayoutDirection != UIUserInterfaceLayoutDirection.RightToLeft ? UITextAlignment.Left : UITextAlignment.Right;
             this.Font = TextStyle.TextInputTextSmall.GetFont();
-            this.AttributedPlaceholder = new NSAttributedString(this.Placeholder, TextStyle.TextInputPlaceholderTextSmall.GetFont(), ViewColorSettings.TextInputPlaceholderText.Get());
+            if (this.Placeholder != null)
+                this.AttributedPlaceholder = new NSAttributedString(this.Placeholder, TextStyle.TextInputPlaceholderTextSmall.GetFont(), ViewColorSettings.TextInputPlaceholderText.Get());
             this._plusMinusButtonItem = new UIBarButtonItem("+/-", UIBarButtonItemStyle.Plain, new EventHandler(this.PlusMinusButtonOnClicked));
             this._plusMinusButtonItem.SetTitleTextAttributes(new UITextAttributes()
             {

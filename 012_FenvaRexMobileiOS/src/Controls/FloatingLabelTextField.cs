@@ -380,6 +380,7 @@ namespace FenvaRex.Mobile.iOS.Controls
             set
             {
                 base.Placeholder = value;
+                UpdatePlaceholder();
                 if(_titleLabel != null)
                     _titleLabel.Text = value;
                 UpdateTitleLabel();
@@ -569,7 +570,7 @@ namespace FenvaRex.Mobile.iOS.Controls
 
         private void UpdatePlaceholder()
         {
-            if(_placeholderFont != null && _placeholderColor != null)
+            if(_placeholderFont != null && _placeholderColor != null && Placeholder != null)
                 AttributedPlaceholder = new NSAttributedString(Placeholder, font: _placeholderFont, foregroundColor: _placeholderColor);
         }
 
@@ -656,7 +657,7 @@ namespace FenvaRex.Mobile.iOS.Controls
         {
             if(_lineView == null)
                 return;
-            _lineView.BackgroundColor = _lineColor;
+            UpdateLineColor();
             nfloat height = _lineView.Frame.Height;
             CoreGraphics.CGRect rect = new CoreGraphics.CGRect(
                 _lineView.Frame.X,
@@ -801,16 +802,16 @@ namespace FenvaRex.Mobile.iOS.Controls
                 {
                     _titleLabel.Alpha = alpha;
                     _titleLabel.Frame = CGRectForTitleLabel();
-                }, null);
+                }, finished => animationCompletion?.Invoke());
             }
             else
             {
                 _titleLabel.Alpha = alpha;
                 _titleLabel.Frame = CGRectForTitleLabel();
             }
-            // The completion runs at once, without waiting for the animation, and only when the
-            // title ends up visible.
-            if(animationCompletion != null && titleVisible)
+            // Without animation the completion runs at once; with animation it runs when the
+            // animation finishes.
+            if(animationCompletion != null && !animated)
                 animationCompletion();
         }
 
@@ -827,13 +828,13 @@ namespace FenvaRex.Mobile.iOS.Controls
                     {
                         _errorLabel.Alpha = alpha;
                     },
-                    null);
+                    () => animationCompletion?.Invoke());
             }
             else
             {
                 _errorLabel.Alpha = alpha;
             }
-            if(animationCompletion != null && errorVisible)
+            if(animationCompletion != null && !animated)
                 animationCompletion();
         }
 
