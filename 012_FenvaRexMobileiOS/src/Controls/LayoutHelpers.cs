@@ -34,13 +34,14 @@ namespace FenvaRex.Mobile.iOS.Controls
                 // These arrays are rebuilt below, once it is known whether the try-again/cancel
                 // stack is present.
                 var bottomAlignedViews = new UIView[] { orderSummaryEstimationBar, mainButton };
-                var standardMarginViews = new UIView[] { orderSummaryEstimationBar.Container, mainButton };
+                var standardMarginViews = new UIView[] { mainButton };
 
-                // With no try/cancel stack, the overlay button is still bottom-aligned, but it
-                // gets no horizontal constraints.
+                // With no try/cancel stack, the overlay button is still bottom-aligned and within
+                // the margins.
                 if (tryCancelStack == null)
                 {
                     bottomAlignedViews = new UIView[] { orderSummaryEstimationBar, mainButton, overlayButton };
+                    standardMarginViews = new UIView[] { mainButton, overlayButton };
                 }
                 else
                 {
@@ -49,6 +50,7 @@ namespace FenvaRex.Mobile.iOS.Controls
                     tryCancelStack.AddArrangedSubview(tryAgainButton);
                     tryCancelStack.AddArrangedSubview(cancelButton);
                     bottomAlignedViews = new UIView[] { orderSummaryEstimationBar, mainButton, overlayButton, tryCancelStack };
+                    standardMarginViews = new UIView[] { mainButton, overlayButton, tryCancelStack };
                 }
 
                 mainButton.HeightAnchor.ConstraintEqualTo(menuButtonHeight).Active = true;
