@@ -107,16 +107,19 @@ namespace FenvaRex.Mobile.iOS.Controls.News
 
                     // The table is moved to its first row without animation so the list starts at
                     // the top when the article panel opens or closes.
-                    TableView.ScrollToRow(NSIndexPath.Create(0, 0), UITableViewScrollPosition.Top, false);
+                    if (TableView.NumberOfSections() > 0 && TableView.NumberOfRowsInSection(0) > 0)
+                    {
+                        TableView.ScrollToRow(NSIndexPath.Create(0, 0), UITableViewScrollPosition.Top, false);
+                    }
 
                     UIView.Animate(GlobalConstants.ANIMATION_TIME, () => { LayoutIfNeeded(); }, () =>
                     {
                         ApplyStyle();
                     });
 
-                    // This assumes ScrollToTopInteraction has already been bound; with no
-                    // interaction set this line throws.
-                    _scrollToTopInteraction.Send(true);
+                    // The request is sent only when ScrollToTopInteraction has been bound; with no
+                    // interaction set it is skipped.
+                    _scrollToTopInteraction?.Send(true);
                 }
             }
         }
@@ -188,7 +191,7 @@ namespace FenvaRex.Mobile.iOS.Controls.News
         /// </summary>
         public override void ApplyStyle(bool animate = false)
         {
-            base.ApplyStyle();
+            base.ApplyStyle(animate);
 
             NoItemsLabel?.ApplyStyle(animate);
             ProvidedByLabel?.ApplyStyle(animate);
