@@ -64,6 +64,7 @@ namespace FenvaRex.Mobile.iOS.Controls.Progress
             set
             {
                 _state = value;
+                ApplyStyle();
                 SetState();
             }
         }
@@ -106,10 +107,10 @@ namespace FenvaRex.Mobile.iOS.Controls.Progress
             // another pair of rings.
             RemoveExistingLayers();
             SetDimensions();
-            InsertForegroundLayer();
-            // The background ring is added after the foreground, so where they overlap it is drawn
-            // on top.
+            // The background ring is added before the foreground, so where they overlap the arc is
+            // drawn on top.
             InsertBackgroundLayer();
+            InsertForegroundLayer();
         }
 
         private void SetDimensions()
@@ -125,9 +126,8 @@ namespace FenvaRex.Mobile.iOS.Controls.Progress
             // Worked example: 25% gives -90 + 360 * 0.25 = 0 degrees, a quarter ring. 100% reaches
             // 270, and 0% draws an empty arc.
             float endAngle = StartAngle + ((FullCircleEndAngle - StartAngle) * (float)_percentage / 100);
-            // Centred on Frame rather than Bounds, so the arc follows the view's position in its
-            // superview's coordinates.
-            UIBezierPath path = UIBezierPath.FromArc(Frame.Centre(),
+            // Centred on Bounds, so the arc is drawn in the view's own coordinates.
+            UIBezierPath path = UIBezierPath.FromArc(Bounds.Centre(),
                                                      Frame.Height * HalfMultiplier - (float)CurrentScheme.ForegroundLineWidth / 2,
                                                      UIConverter.ToNfloat(StartAngle * Constants.Constants.DegreesToRadians),
                                                      UIConverter.ToNfloat(endAngle * Constants.Constants.DegreesToRadians),
@@ -144,7 +144,7 @@ namespace FenvaRex.Mobile.iOS.Controls.Progress
 
         private void InsertBackgroundLayer()
         {
-            UIBezierPath path = UIBezierPath.FromArc(Frame.Centre(),
+            UIBezierPath path = UIBezierPath.FromArc(Bounds.Centre(),
                                                      Frame.Height * HalfMultiplier - (float)CurrentScheme.BackgroundLineWidth / 2,
                                                      UIConverter.ToNfloat(StartAngle * Constants.Constants.DegreesToRadians),
                                                      UIConverter.ToNfloat(FullCircleEndAngle * Constants.Constants.DegreesToRadians),
@@ -179,8 +179,8 @@ namespace FenvaRex.Mobile.iOS.Controls.Progress
             RemoveExistingLayers();
             SetDimensions();
             SetText();
-            InsertForegroundLayer();
             InsertBackgroundLayer();
+            InsertForegroundLayer();
         }
         #endregion
 
