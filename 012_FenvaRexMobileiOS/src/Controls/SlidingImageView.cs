@@ -62,6 +62,7 @@ namespace FenvaRex.Mobile.iOS.Controls
 
         private string _imageId;
 
+        private int _animationRun;
         private int _deltaX;
         private NSLayoutConstraint _leadingAnchor;
         private NSLayoutConstraint _widthAnchor;
@@ -93,6 +94,8 @@ namespace FenvaRex.Mobile.iOS.Controls
         /// </summary>
         public override void MovedToSuperview()
         {
+            _animationRun++;
+
             if (Superview == null)
             {
                 return;
@@ -138,6 +141,8 @@ namespace FenvaRex.Mobile.iOS.Controls
             {
                 _widthAnchor.Active = false;
             }
+
+            var run = _animationRun;
 
             var sizeRatioView = new UIView();
             
@@ -220,12 +225,17 @@ namespace FenvaRex.Mobile.iOS.Controls
 
             UIView.Animate(_duration, 0, UIViewAnimationOptions.CurveLinear, () =>
             {
-                _leadingAnchor.Constant = -animationDistanceFrame;
+                _leadingAnchor.Constant = _slidingDirection == SlidingDirection.RightToLeft ? 0 : -animationDistanceFrame;
 
                 // update the layout, DURING the animation
                 this.LayoutSubviews();
             }, () =>
             {
+                if (run != _animationRun)
+                {
+                    return;
+                }
+
                 // Once a pass ends, the image is pinned at the end edge, and the reverse pass
                 // animates back from there.
                 switch (_slidingDirection)
@@ -249,25 +259,30 @@ namespace FenvaRex.Mobile.iOS.Controls
                     {
                         case SlidingDirection.LeftToRight:
                             // from left to right: move back the view from right to left
-                            _leadingAnchor.Constant = (float)(Frame.Width - r.Width) - animationDistanceFrame;
+                            _leadingAnchor.Constant = (float)(Frame.Width - r.Width) + animationDistanceFrame;
                             break;
                         case SlidingDirection.RightToLeft:
                             // from right to left: move back the view from left to right
-                            _leadingAnchor.Constant = animationDistanceFrame;
+                            _leadingAnchor.Constant = -animationDistanceFrame;
                             break;
                     }
                     this.LayoutSubviews();
                 }, () =>
                 {
+                    if (run != _animationRun)
+                    {
+                        return;
+                    }
+
                     switch (_slidingDirection)
                     {
                         case SlidingDirection.LeftToRight:
                             // put back into its original position
-                            _leadingAnchor.Constant = (float)Frame.Left;
+                            _leadingAnchor.Constant = (float)Bounds.Left;
                             break;
                         case SlidingDirection.RightToLeft:
                             // put back into its original position
-                            _leadingAnchor.Constant = (float)Frame.Right - r.Width;
+                            _leadingAnchor.Constant = (float)Bounds.Right - r.Width;
                             break;
                     }
                     this.LayoutSubviews();
