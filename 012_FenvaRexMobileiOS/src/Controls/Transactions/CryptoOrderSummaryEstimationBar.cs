@@ -77,8 +77,6 @@ namespace FenvaRex.Mobile.iOS.Controls.Transactions
         private void AddConstraints()
         {
             // Estimated placeholder label constraints.
-            AddLayoutConstraint(NSLayoutConstraint.Create(_estimatedPlaceholderLabel, NSLayoutAttribute.Baseline, NSLayoutRelation.Equal,
-                _estimatedLabel, NSLayoutAttribute.Baseline, 1f, 0f));
             // The left column starts at this view's left margin; the fees and total captions below
             // align their left edges to this one.
             AddLayoutConstraint(NSLayoutConstraint.Create(_estimatedPlaceholderLabel, NSLayoutAttribute.LeftMargin, NSLayoutRelation.Equal,
