@@ -8,7 +8,7 @@ namespace FenvaRex.Mobile.iOS.Controls.Transactions
 {
     /// <summary>
     /// Created from a storyboard or nib through the handle constructor; the label outlets are read
-    /// in the constructor, so they must already be connected when it runs.
+    /// in AwakeFromNib, once they have been connected.
     /// </summary>
     [Register ("SimulationBar")]
     [DesignTimeVisible (true)]
@@ -20,6 +20,11 @@ namespace FenvaRex.Mobile.iOS.Controls.Transactions
         #region Life Cycle
         public SimulationBar (IntPtr handle) : base (handle)
         {
+        }
+
+        public override void AwakeFromNib()
+        {
+            base.AwakeFromNib();
             Initialize();
         }
         #endregion
