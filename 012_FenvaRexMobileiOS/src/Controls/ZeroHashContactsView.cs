@@ -62,6 +62,17 @@ namespace FenvaRex.Mobile.iOS.Controls
 
         void Initialize()
         {
+            _zeroHashAddress = new CiLabel { Lines = 0 };
+            _emailPhoneSiteLabel = new CiLabel { Lines = 0 };
+            var stack = new UIStackView(new UIView[] { _zeroHashAddress, _emailPhoneSiteLabel }) { Axis = UILayoutConstraintAxis.Vertical, TranslatesAutoresizingMaskIntoConstraints = false };
+            AddSubview(stack);
+            NSLayoutConstraint.ActivateConstraints(new[]
+            {
+                stack.TopAnchor.ConstraintEqualTo(TopAnchor),
+                stack.LeadingAnchor.ConstraintEqualTo(LeadingAnchor),
+                stack.BottomAnchor.ConstraintEqualTo(BottomAnchor),
+                stack.TrailingAnchor.ConstraintEqualTo(TrailingAnchor),
+            });
             SetTexts();
         }
     }
