@@ -98,7 +98,12 @@ namespace FenvaRex.Mobile.iOS.DebuggingHelpers
                     DrawRect(textRect, rootRect, AppColors.PeacotkBlue);
                     break;
                 case LabelMetrics.LetterRect:
-                    // An empty attributed string makes First throw here.
+                    // An empty attributed string has no first letter to outline.
+                    if (string.IsNullOrEmpty(AttributedText.Value))
+                    {
+                        break;
+                    }
+
                     var firstLetter = AttributedText.Value.First().ToString();
                     var firstLetterSize = new NSString(firstLetter).StringSize(font);
                     var letterRect = new CGRect(
