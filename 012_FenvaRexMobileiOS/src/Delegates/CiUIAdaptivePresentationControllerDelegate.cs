@@ -16,7 +16,7 @@ namespace FenvaRex.Mobile.iOS.Delegates
 
         public override void DidDismiss(UIPresentationController presentationController)
         {
-            this._onDidDismiss?.Invoke(this);
+            this._onDidDismiss?.Invoke(presentationController);
         }
     }
 }
