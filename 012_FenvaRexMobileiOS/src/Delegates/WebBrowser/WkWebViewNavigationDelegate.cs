@@ -67,9 +67,9 @@ namespace FenvaRex.Mobile.iOS.Delegates.WebBrowser
             WKNavigationAction navigationAction,
             Action<WKNavigationActionPolicy> decisionHandler)
         {
-            // The full URL string is compared with the tel constant, so only an exact match goes
+            // The URL scheme is compared with the tel constant, so only phone links go
             // to the dialer.
-            switch (navigationAction.Request?.Url?.AbsoluteString)
+            switch (navigationAction.Request?.Url?.Scheme)
             {
                 case UrlProtocolSchemes.Tel:
                     // The navigation is cancelled before the dialer event, so the web view never
