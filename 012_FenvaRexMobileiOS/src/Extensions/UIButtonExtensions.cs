@@ -36,12 +36,11 @@ namespace FenvaRex.Mobile.iOS.Extensions
             button.SetSingleSegmentedButtonStyle(leftCornerRadius);
 
             // The divider layer is found by name, so repeated calls reuse one layer instead of
-            // stacking more. Sublayers can be null on a bare layer, which would make the loop
-            // throw.
+            // stacking more. Sublayers can be null on a bare layer, so an empty array stands in.
             CALayer verticalDivider = new CALayer { Name = "VerticalDivider" };
             bool containsDivider = false;
 
-            foreach (var sublayer in button.Layer.Sublayers)
+            foreach (var sublayer in button.Layer.Sublayers ?? new CALayer[0])
             {
                 if (sublayer.Name == verticalDivider.Name)
                 {
@@ -51,10 +50,10 @@ namespace FenvaRex.Mobile.iOS.Extensions
                 }
             }
 
-            // The divider uses the button's Frame, which is in its superview's coordinates, as an
-            // x position inside the button's own layer. It is inset 10 points at the top and
+            // The divider uses the button's Bounds, which are in its own layer's coordinates, for
+            // its x position. It is inset 10 points at the top and
             // bottom, so a 44-point button gets a 24-point line.
-            verticalDivider.Frame = new CGRect(button.Frame.GetMaxX(), 10, 1, button.Frame.Height - 20);
+            verticalDivider.Frame = new CGRect(button.Bounds.GetMaxX(), 10, 1, button.Frame.Height - 20);
             verticalDivider.BackgroundColor = AppInfo.FenvaRexSettingsProvider.GetUIColor("29272D").CGColor;
 
             if (!containsDivider)
