@@ -131,9 +131,9 @@ namespace FenvaRex.Mobile.iOS.Orchestrators
 
         private static void AttachSnackbarContainerToKeyWindowIfNeeded()
         {
-            // Re-adds the container whenever it is not the window's topmost subview, so it is
-            // reattached after something else covers it.
-            if (KeyWindow.Subviews[^1] != _snackbarContainer)
+            // Re-adds the container whenever it is not the window's topmost subview or the dismiss
+            // gesture is missing, so it is reattached after something else covers it.
+            if (KeyWindow.Subviews[^1] != _snackbarContainer || _gestureRecognizer == null)
             {
                 KeyWindow.AddSubview(_snackbarContainer);
 
@@ -187,10 +187,10 @@ namespace FenvaRex.Mobile.iOS.Orchestrators
 
             if (animate)
             {
-                // Uses the fade duration with a delay of 500 seconds before the animation begins.
+                // Uses the fade duration with a delay of 0.5 seconds before the animation begins.
                 UIView.Animate(
                     UIConstants.QUARTZCORE_FADE_ANIMATION_DURATION,
-                    500,
+                    0.5,
                     UIViewAnimationOptions.CurveEaseInOut,
                     animation: () =>
                     {
