@@ -61,7 +61,14 @@ namespace FenvaRex.Mobile.iOS.PushNotifications
 		                                                         UNNotificationResponse response,
 		                                                         Action completionHandler)
 		{
-			await ProcessNotification(response);
+			try
+			{
+				await ProcessNotification(response);
+			}
+			finally
+			{
+				completionHandler?.Invoke();
+			}
 		}
 
 		protected override void Dispose(bool disposing)
