@@ -2,6 +2,7 @@ using FenvaRex.Mobile.Core.Actions.PushNotifications.Handlers.BackgroundHandlers
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.Core.Models.PushNotifications;
 using Foundation;
+using System.Threading.Tasks;
 using MvvmCross.Plugin.Messenger;
 using FenvaRex.Mobile.Core.Actions.PushNotifications.Handlers.ForegroundHandlers;
 
@@ -22,10 +23,10 @@ namespace FenvaRex.Mobile.iOS.PushNotifications
         }
 
         /// <summary>
-        /// async void: an exception thrown by the background action is not returned to the caller,
-        /// so the caller cannot await or catch it.
+        /// async Task: an exception thrown by the background action is returned to the caller,
+        /// so the caller can await and catch it.
         /// </summary>
-        public async void HandleNotification(NSDictionary userInfo, ApplicationState state)
+        public async Task HandleNotification(NSDictionary userInfo, ApplicationState state)
         {
             await _notificationFromBackgroundAction.ExecuteAsync(userInfo, state);
         }
