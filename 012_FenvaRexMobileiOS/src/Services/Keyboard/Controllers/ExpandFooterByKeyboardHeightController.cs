@@ -43,7 +43,7 @@ namespace FenvaRex.Mobile.iOS.Services.Keyboard.Controllers
                     {
                         _tableView.ContentInset = new UIEdgeInsets(_tableView.ContentInset.Top,
                             0,
-                            Math.Max(0.0f - e.KeyboardFrame.Height, 0),
+                            Math.Max(e.KeyboardFrame.Height - (_tableView.TableFooterView?.Frame.Height ?? 0), 0),
                             0);
                     }
                     else
