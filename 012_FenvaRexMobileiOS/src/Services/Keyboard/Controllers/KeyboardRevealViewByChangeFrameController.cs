@@ -68,9 +68,9 @@ namespace FenvaRex.Mobile.iOS.Services.Keyboard.Controllers
                 var viewToSlide = _viewToSlide;
                 UIView.Animate(e.AnimationDuration, 0, animationCurveOption, () =>
                 {
-                    // Applies only while the current Y is at or above the target, so this step
-                    // never moves the view further up.
-                    if (Math.Sign(viewToSlide.Frame.Y - resultingYPosition) <= 0)
+                    // Applies only while the current Y is at or below the target, so this step
+                    // never moves the view back down.
+                    if (Math.Sign(viewToSlide.Frame.Y - resultingYPosition) >= 0)
                     {
                         var frame = viewToSlide.Frame;
 
