@@ -28,10 +28,18 @@ namespace FenvaRex.Mobile.iOS.Services.Keyboard.Controllers
                 {
                     var frame = view.Frame;
 
-                    // Hiding sets the frames directly. The pinning constraints stay in place with
-                    // their last constant.
+                    // Hiding sets the frames directly. The bottom pinning constraint is reset to
+                    // the constant it was created with.
                     var destination = new CoreGraphics.CGRect(0, view.GetRelativeBottomYPosition(), frame.Width,
                         frame.Height);
+
+                    var bottomConstraint = view.FirstAvailableViewController()?.View.Constraints.SingleOrDefault(x =>
+                        x.Identifier == "KeyboardStateControllerBottomConstraint" && x.SecondItem == view);
+
+                    if (bottomConstraint != null)
+                    {
+                        bottomConstraint.Constant = 1.0f;
+                    }
 
                     view.Frame = destination;
                 }
@@ -49,11 +57,11 @@ namespace FenvaRex.Mobile.iOS.Services.Keyboard.Controllers
                     // without a null check.
                     var viewController = view.FirstAvailableViewController();
 
-                    // Looking the constraint up by identifier means the three constraints are
-                    // created only once per controller view. SingleOrDefault throws if two
-                    // constraints share the identifier.
+                    // Looking the constraint up by identifier and view means the three constraints are
+                    // created only once per view. SingleOrDefault throws if two
+                    // constraints share the identifier and view.
                     var bottomConstraint = viewController.View.Constraints.SingleOrDefault(x =>
-                        x.Identifier == "KeyboardStateControllerBottomConstraint");
+                        x.Identifier == "KeyboardStateControllerBottomConstraint" && x.SecondItem == view);
 
                     if (bottomConstraint == null)
                     {
