@@ -10,6 +10,7 @@ namespace FenvaRex.Mobile.iOS.Services.Keyboard.Controllers
     public sealed class KeyboardViewShrinkStateController : KeyboardStateController
     {
         private readonly UIView _view;
+        private NSLayoutConstraint[] _constraints;
 
         /// <summary>
         /// Provides shrink of view if keyboard is present
@@ -45,9 +46,14 @@ namespace FenvaRex.Mobile.iOS.Services.Keyboard.Controllers
                     if (_searchBar != null)
                     {
                         _searchBar.TranslatesAutoresizingMaskIntoConstraints = false;
-                        _searchBar.BottomAnchor.ConstraintEqualTo(_searchBar.Superview.BottomAnchor, 0).Active = true;
-                        _searchBar.LeadingAnchor.ConstraintEqualTo(_searchBar.Superview.LeadingAnchor, 0).Active = true;
-                        _searchBar.TrailingAnchor.ConstraintEqualTo(_searchBar.Superview.TrailingAnchor, 0).Active = true;
+                        if (_constraints != null) NSLayoutConstraint.DeactivateConstraints(_constraints);
+                        _constraints = new[]
+                        {
+                            _searchBar.BottomAnchor.ConstraintEqualTo(_searchBar.Superview.BottomAnchor, 0),
+                            _searchBar.LeadingAnchor.ConstraintEqualTo(_searchBar.Superview.LeadingAnchor, 0),
+                            _searchBar.TrailingAnchor.ConstraintEqualTo(_searchBar.Superview.TrailingAnchor, 0)
+                        };
+                        NSLayoutConstraint.ActivateConstraints(_constraints);
                     }
                 });
             });
@@ -65,9 +71,14 @@ namespace FenvaRex.Mobile.iOS.Services.Keyboard.Controllers
                         _searchBar.TranslatesAutoresizingMaskIntoConstraints = false;
                         // On show, the -5 constant lifts the subview 5 points above the bottom of
                         // its superview.
-                        _searchBar.BottomAnchor.ConstraintEqualTo(_searchBar.Superview.BottomAnchor, -5).Active = true;
-                        _searchBar.LeadingAnchor.ConstraintEqualTo(_searchBar.Superview.LeadingAnchor, 0).Active = true;
-                        _searchBar.TrailingAnchor.ConstraintEqualTo(_searchBar.Superview.TrailingAnchor, 0).Active = true;
+                        if (_constraints != null) NSLayoutConstraint.DeactivateConstraints(_constraints);
+                        _constraints = new[]
+                        {
+                            _searchBar.BottomAnchor.ConstraintEqualTo(_searchBar.Superview.BottomAnchor, -5),
+                            _searchBar.LeadingAnchor.ConstraintEqualTo(_searchBar.Superview.LeadingAnchor, 0),
+                            _searchBar.TrailingAnchor.ConstraintEqualTo(_searchBar.Superview.TrailingAnchor, 0)
+                        };
+                        NSLayoutConstraint.ActivateConstraints(_constraints);
                     }
                 });
             });
