@@ -27,10 +27,10 @@ namespace FenvaRex.Mobile.iOS.Services.Keyboard.Controllers.Transaction
             DispatchQueue.MainQueue.DispatchAsync(() =>
             {
                 var viewToSlide = _chartView.Superview;
-                // The chart is detached and takes its former superview's frame, which is expressed
-                // in that view's own parent coordinates, before being added back.
+                // The chart is detached and takes its former superview's bounds, which are expressed
+                // in that view's own coordinates, before being added back.
                 _chartView.RemoveFromSuperview();
-                _chartView.Frame = viewToSlide.Frame;
+                _chartView.Frame = viewToSlide.Bounds;
                 viewToSlide.AddSubview(_chartView);
             });
         }
