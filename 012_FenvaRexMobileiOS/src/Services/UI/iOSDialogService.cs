@@ -21,8 +21,8 @@ namespace FenvaRex.Mobile.iOS.Services.UI
     public class iOSDialogService : IDialogService
     {
         /// <summary>
-        /// Every custom dialog still awaiting a tap; a source leaves this list only when one of its
-        /// buttons is tapped.
+        /// Every custom dialog still awaiting a tap; a source leaves this list when one of its
+        /// buttons is tapped or when it is cancelled.
         /// </summary>
         private readonly List<TaskCompletionSource<IDialogResult>> _dialogTaskSources;
         private TaskCompletionSource<IActionSheetOption> _sheetTaskSource;
@@ -110,12 +110,14 @@ namespace FenvaRex.Mobile.iOS.Services.UI
         }
 
         /// <summary>
-        /// TrySetResult leaves sources that are already completed untouched. Sources are not
-        /// removed here, so they stay in the list until a button tap removes them.
+        /// TrySetResult leaves sources that are already completed untouched. Sources are
+        /// removed from the list here once cancelled.
         /// </summary>
         private void CloseDialogs()
         {
-            foreach (var source in _dialogTaskSources)
+            var sources = _dialogTaskSources.ToList();
+            _dialogTaskSources.Clear();
+            foreach (var source in sources)
             {
                 source.TrySetResult(DialogResult.TaskCancelled);
             }
@@ -126,6 +128,7 @@ namespace FenvaRex.Mobile.iOS.Services.UI
             if (_sheetTaskSource != null)
             {
                 _sheetTaskSource.TrySetResult(SheetResult.TaskCancelled);
+                _sheetTaskSource = null;
             }
         }
 
@@ -147,8 +150,8 @@ namespace FenvaRex.Mobile.iOS.Services.UI
 
         /// <summary>
         /// The source is removed and the view destroyed before the result is set, so code resuming
-        /// from the await never finds this dialog still listed or on screen. SetResult throws if
-        /// the source was already cancelled by navigation.
+        /// from the await never finds this dialog still listed or on screen. TrySetResult leaves
+        /// a source already cancelled by navigation untouched.
         /// </summary>
         private void OnActionButtonTapped(CiDialog view,
                                           DialogOption dialogOption,
@@ -157,12 +160,12 @@ namespace FenvaRex.Mobile.iOS.Services.UI
         {
             _dialogTaskSources.Remove(taskCompletionSource);
             view.Destroy();
-            taskCompletionSource.SetResult(new DialogResult(dialogOption, isCheckboxChecked));
+            taskCompletionSource.TrySetResult(new DialogResult(dialogOption, isCheckboxChecked));
         }
 
         /// <summary>
-        /// On a tablet, UIKit needs a popover anchor, so a clear view is placed at the dialog's
-        /// DisplayLocation and used as the source.
+        /// On a tablet, UIKit needs a popover anchor, so the dialog's DisplayLocation on the root
+        /// view is used as the source.
         /// </summary>
         private void AttachPopoverPresentationForiPad(IDialogBase dialog, UIViewController alertController)
         {
@@ -178,12 +181,16 @@ namespace FenvaRex.Mobile.iOS.Services.UI
                 BackgroundColor = UIColor.Clear
             };
 
-            // The anchor view is added to the key window's root view and never removed here, so
-            // each call leaves one more clear subview behind.
+            // The anchor frame is taken on the key window's root view; no subview is added.
+            var popover = alertController.PopoverPresentationController;
+            if (popover == null)
+            {
+                return;
+            }
+
             var viewToDisplayOn = KeyWindow.RootViewController.View;
-            viewToDisplayOn.AddSubview(popOverView);
-            alertController.PopoverPresentationController.SourceView = popOverView;
-            alertController.PopoverPresentationController.SourceRect = popOverView.Bounds;
+            popover.SourceView = viewToDisplayOn;
+            popover.SourceRect = popOverView.Frame;
         }
 
         private void OnAlertActionTapped(UIAlertAction action)
@@ -215,9 +222,8 @@ namespace FenvaRex.Mobile.iOS.Services.UI
                 UIAlertActionStyle.Default,
                 a =>
                 {
-                    // Returns prompt.Value as it was when the prompt was built; the text the user
-                    // typed into the field is not read back here.
-                    _promptTaskSource.SetResult(new PromptResult(prompt.PromptType, prompt.Value));
+                    // Returns the text the user typed into the field.
+                    _promptTaskSource.SetResult(new PromptResult(prompt.PromptType, alert.TextFields[0].Text));
                     alert.Dispose();
                     _sheetTaskSource = null;
                 });
@@ -272,7 +278,7 @@ namespace FenvaRex.Mobile.iOS.Services.UI
                     UIAlertActionStyle.Default,
                     action =>
                     {
-                        _sheetTaskSource.SetResult(sheetOption);
+                        _sheetTaskSource?.TrySetResult(sheetOption);
                         // Cleared after completion so a later cancel from navigation finds nothing
                         // to complete.
                         _sheetTaskSource = null;
@@ -284,7 +290,7 @@ namespace FenvaRex.Mobile.iOS.Services.UI
                 UIAlertActionStyle.Cancel,
                 a =>
                 {
-                    _sheetTaskSource.SetResult(SheetResult.TaskCancelled);
+                    _sheetTaskSource?.TrySetResult(SheetResult.TaskCancelled);
                     _sheetTaskSource = null;
                 }));
             if (DeviceType.Tablet.EqualsNoCase(DomainApi.Device.GetDeviceType()))
@@ -324,7 +330,13 @@ namespace FenvaRex.Mobile.iOS.Services.UI
             var viewToDisplayOn = KeyWindow.RootViewController.View;
             viewToDisplayOn.AddSubview(view);
             view.Display();
-            return await taskCompletionSource.Task;
+            var result = await taskCompletionSource.Task;
+            if (result == DialogResult.TaskCancelled)
+            {
+                view.Destroy();
+            }
+
+            return result;
         }
     }
 }
