@@ -25,7 +25,7 @@ namespace FenvaRex.Mobile.iOS.Services
                     WKWebsiteDataTypes.OfflineWebApplicationCache
                 });
 
-                var removeCache = new WebKit.WKWebsiteDataStore();
+                var removeCache = WebKit.WKWebsiteDataStore.DefaultDataStore;
 
                 // The callback runs asynchronously, so removal may finish after RemoveCache has
                 // returned.
