@@ -85,11 +85,11 @@ namespace FenvaRex.Mobile.iOS.Spotlight
                 SpotlightStep.TradeTicketV2BidAskPrices);
             if (tradeTicketV2BidAskPrices != null)
             {
-                // Passes three views, but the markets-selected case only reads the first, so the
-                // bid and offer layers are not used on that path.
+                // With a bid/ask record present, the bid/ask tour follows the main tour.
+                StartSpotlight(spotlightScreen, selectedSegmentHeaderViewCell);
+
                 StartSpotlight(
-                     spotlightScreen,
-                    selectedSegmentHeaderViewCell,
+                    SpotlightScreen.TradeTicketV2BidAskPrices,
                     TradeTicketV2WatchListMarketSelectedMainTableCell.BidTextLayer,
                     TradeTicketV2WatchListMarketSelectedMainTableCell.OfferTextLayer);
 
