@@ -428,7 +428,7 @@ namespace FenvaRex.Mobile.iOS.UILibrary.Accordion
             // Reacts only to On changes that disagree with the current expansion, where On equals
             // Hidden means the view is out of sync.
             if (nameof(SwitchView.On) == e.PropertyName &&
-                SwitchView.On != ViewToExpand.Hidden)
+                SwitchView.On == ViewToExpand.Hidden)
             {
                 OnSwitchStateChanged();
             }
