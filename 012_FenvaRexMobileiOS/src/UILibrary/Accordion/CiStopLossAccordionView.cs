@@ -72,6 +72,7 @@ namespace FenvaRex.Mobile.iOS.UILibrary.Accordion
         /// <inheritdoc />
         public override void LayoutSubviews()
         {
+            base.LayoutSubviews();
         }
 
         /// <inheritdoc />
