@@ -344,6 +344,12 @@ namespace FenvaRex.Mobile.iOS.UILibrary.Base
                 return;
             }
 
+            CleanWeakSubscribe();
+            foreach (var oldButton in Buttons.Keys)
+            {
+                oldButton.RemoveFromSuperview();
+            }
+
             // The dictionary is inverted from the source so a tapped button maps back to its enum;
             // each button is fixed at 48 points tall.
             Buttons = this._segmentsSource.ToDictionary(
@@ -362,6 +368,15 @@ namespace FenvaRex.Mobile.iOS.UILibrary.Base
             foreach (var buttonspair in Buttons)
             {
                 Container.AddSubview(buttonspair.Key);
+            }
+
+            if (Superview != null)
+            {
+                foreach (var key in Buttons.Keys)
+                {
+                    WeakSubsrcibes.Add(new MvxWeakEventSubscription<UIButton>(key,
+                        nameof(UIButton.TouchUpInside), OnButtonClick));
+                }
             }
             ApplyStyle();
         }
