@@ -267,13 +267,13 @@ namespace FenvaRex.Mobile.iOS.UILibrary
     }
 
     /// <summary>
-    /// Runs only from XibLoad and ApplyStyle, so later text changes keep the style last applied.
+    /// Runs from XibLoad and ApplyStyle, and from SetMessage or SetSideNote when their style has bold.
     /// </summary>
     private void SetTextStyle()
     {
       if (CiBannerStyle.MessageStyle.HasBold)
       {
-        string haveBoldTags = _message ?? string.Empty;
+        string haveBoldTags = (string.IsNullOrWhiteSpace(_title) ? "" : _title + "<br>") + (_message ?? string.Empty);
         // Turns every "font>" into "b>", so font tags in the text parse as bold in the HTML below.
         haveBoldTags = System.Text.RegularExpressions.Regex.Replace(haveBoldTags, "font>","b>");
 
@@ -287,7 +287,7 @@ namespace FenvaRex.Mobile.iOS.UILibrary
         // Overrides color and font over the whole range, so HTML colors and sizes do not show.
         attributedMsg.AddAttributes(new UIStringAttributes() { ForegroundColor = CiBannerStyle.MessageStyle.Color, Font = CiBannerStyle.MessageStyle.Font }, new NSRange(0, attributedMsg.Length));
 
-        // Setting Text later through SetMessage replaces this attributed text with plain text.
+        // SetMessage rebuilds this attributed text when the title or message changes.
         BannerMessage.AttributedText = attributedMsg;
       }
       else
@@ -322,6 +322,12 @@ namespace FenvaRex.Mobile.iOS.UILibrary
 
     private void SetSideNote()
     {
+      if (CiBannerStyle.SideNoteStyle.HasBold)
+      {
+        SetTextStyle();
+        return;
+      }
+
       BannerSideNote.Text = _sideNote;
     }
 
@@ -329,6 +335,12 @@ namespace FenvaRex.Mobile.iOS.UILibrary
     {
       // A blank title is left out; otherwise the title goes on its own line above the message,
       // e.g. "Note\nBody".
+      if (CiBannerStyle.MessageStyle.HasBold)
+      {
+        SetTextStyle();
+        return;
+      }
+
       BannerMessage.Text = (string.IsNullOrWhiteSpace(_title) ? "" : _title + "\n") + _message;
     }
 
