@@ -190,6 +190,8 @@ namespace FenvaRex.Mobile.iOS.UILibrary
         {
             set
             {
+                if (!value)
+                    _isBusy = false;
                 Enabled = !value;
                 _isBusy = value;
 
@@ -260,6 +262,7 @@ namespace FenvaRex.Mobile.iOS.UILibrary
                     case ButtonStyle.Md:
                     case ButtonStyle.Lg:
                     case ButtonStyle.Xl:
+                    case ButtonStyle.LightMd:
                         return Core.Schemes.Buttons.ButtonScheme.ColorScheme(themeIsLight);
                     default:
                         throw new InvalidOperationException(InvalidButtonTypeMessage);
@@ -368,7 +371,7 @@ namespace FenvaRex.Mobile.iOS.UILibrary
         {
             SetLayer();
             SetTextStyle();
-            SetColors();
+            SetColorsAccordingToState(animate);
             SetImage();
             SetCornerRadius();
             AddBadgeIfNeeded();
@@ -469,6 +472,9 @@ namespace FenvaRex.Mobile.iOS.UILibrary
 
             if (IsGradientBackground)
             {
+                if (_gradientLayer.SuperLayer == null)
+                    Layer.InsertSublayer(_gradientLayer, 0);
+
                 _gradientLayer.Frame = Layer.Bounds;
 
                 // To support both dark and light mode, CGColor  must be used, which
@@ -515,6 +521,7 @@ namespace FenvaRex.Mobile.iOS.UILibrary
                 Bounds = new CGRect(0, 0, badgeRadius * 2, badgeRadius),
                 Position = new CGPoint(Layer.Bounds.Size.Width, 0),
                 FillColor = ThemeRepository.Highlight.ToNativeColor().CGColor,
+                Path = UIBezierPath.FromRoundedRect(new CGRect(0, 0, badgeRadius * 2, badgeRadius), badgeRadius).CGPath,
                 CornerRadius = badgeRadius
             };
 
