@@ -178,7 +178,7 @@ namespace FenvaRex.Mobile.iOS.UILibrary
 
         /// <summary>
         /// Runs on every superview change, including removal; Bind guards itself with _bindSet, but
-        /// the other steps repeat, and AttachEvents throws if the reload interaction is still null.
+        /// the other steps repeat.
         /// </summary>
         public override void MovedToSuperview ()
         {
@@ -199,9 +199,11 @@ namespace FenvaRex.Mobile.iOS.UILibrary
 
             PropertyChanged = null;
 
-            // Throws if no script interaction was bound; Dispose performs the same removal with a
-            // null check.
-            _evaluateJavaScriptInteraction.OnRequested -= EvaluateJavaScriptInteractionOnRequested;
+            // Skipped if no script interaction was bound, as in Dispose.
+            if (_evaluateJavaScriptInteraction != null)
+            {
+                _evaluateJavaScriptInteraction.OnRequested -= EvaluateJavaScriptInteractionOnRequested;
+            }
 
             DetachNaviDelegateEvents();
         }
@@ -354,9 +356,17 @@ namespace FenvaRex.Mobile.iOS.UILibrary
 
         private void ConfigureWebViewLayout ()
         {
+            if (WebBrowser == null || Superview == null)
+            {
+                return;
+            }
+
             WebBrowser.ScrollView.ContentInset = new UIEdgeInsets(0, 0, TraderConstants.CONTENT_INSET, 0);
 
-            WebBrowser.LoadRequest (new NSUrlRequest (new NSUrl (_url)));
+            if (WebBrowser.Url?.AbsoluteString != _url)
+            {
+                WebBrowser.LoadRequest (new NSUrlRequest (new NSUrl (_url)));
+            }
         }
 
         private void Bind ()
@@ -415,7 +425,11 @@ namespace FenvaRex.Mobile.iOS.UILibrary
 
         private void AttachEvents ()
         {
-            _reloadChartInteraction.OnRequested += ReloadChartInteractionRequested;
+            if (_reloadChartInteraction != null)
+            {
+                _reloadChartInteraction.OnRequested -= ReloadChartInteractionRequested;
+                _reloadChartInteraction.OnRequested += ReloadChartInteractionRequested;
+            }
         }
 
         private void DetachEvents ()
