@@ -96,7 +96,7 @@ namespace FenvaRex.Mobile.iOS.UILibrary
                 // Before the first layout with rounded corners no mask layer exists, so only the
                 // value is stored; LayoutSubviews applies it later.
                 if (_cornerLayer != null)
-                    _cornerLayer.Path = CGPath.FromRoundedRect(Bounds, _currentCornerRadius, _currentCornerRadius);
+                    _cornerLayer.Path = UIBezierPath.FromRoundedRect(Bounds, (UIRectCorner)_roundedBorder, new CGSize(_currentCornerRadius, _currentCornerRadius)).CGPath;
             }
         }
 
@@ -177,11 +177,11 @@ namespace FenvaRex.Mobile.iOS.UILibrary
 
             // Creating the custom button corner style
             var corners = (UIRectCorner)_roundedBorder;
-            // The mask is built from the whole Bounds with one radius, so every corner is rounded
-            // once any flag is set.
+            // The mask is built from the whole Bounds with one radius, rounding only the chosen
+            // corners.
             if (corners != UIRectCorner.None)
             {
-                var currentPath = CGPath.FromRoundedRect(Bounds, _currentCornerRadius, _currentCornerRadius);
+                var currentPath = UIBezierPath.FromRoundedRect(Bounds, corners, new CGSize(_currentCornerRadius, _currentCornerRadius)).CGPath;
                 var cornerLayer = new CAShapeLayer()
                 {
                     Path = currentPath
