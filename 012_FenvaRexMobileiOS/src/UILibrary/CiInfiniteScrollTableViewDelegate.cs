@@ -94,7 +94,7 @@ namespace FenvaRex.Mobile.iOS.UILibrary
             {
                 // Fires only for the last row of its section. Under this strategy the load command
                 // must already be set, or the call throws.
-                if (tableView.NumberOfRowsInSection(indexPath.Section) - 1 == indexPath.Row)
+                if (_isInfiniteScrollEnabled && !_isLoadingMoreItems && tableView.NumberOfRowsInSection(indexPath.Section) - 1 == indexPath.Row)
                     _loadMoreItemsCommand.Execute();
             }
         }
