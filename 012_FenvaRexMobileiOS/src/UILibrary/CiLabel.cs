@@ -130,6 +130,7 @@ namespace FenvaRex.Mobile.iOS.UILibrary
         public void UpdateColorForFormattedText(UIColor color)
         {
             SetColors();
+            if (HasFormattedText) UpdateSuperscriptColor(color);
         }
         #endregion
 
@@ -193,6 +194,7 @@ namespace FenvaRex.Mobile.iOS.UILibrary
             if (_onlySingleStyledTextHasContent) return;
 
             _superscriptLayer.Highlight = _formattedText.StyledTextCollection.Any(s => s.Highlight);
+            _superscriptLayer.ForegroundColor = color?.CGColor;
             CreateSuperscriptModals();
         }
 
@@ -328,8 +330,8 @@ namespace FenvaRex.Mobile.iOS.UILibrary
         void SetTextStyle()
         {
             Font = _labelStyle.GetFont();
-            // Any scheme alignment other than Left is rendered right-aligned.
-            TextAlignment = CurrentScheme.TextAlignment.ToString() == nameof(UITextAlignment.Left) ? UITextAlignment.Left : UITextAlignment.Right;
+            // Scheme alignments are matched to UIKit alignments by name; unmatched ones are rendered right-aligned.
+            TextAlignment = Enum.TryParse(CurrentScheme.TextAlignment.ToString(), out UITextAlignment alignment) ? alignment : UITextAlignment.Right;
             Lines = 0;
         }
 
