@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
 using FenvaRex.Mobile.Core.Enums;
 using FenvaRex.Mobile.iOS.UILibrary.Base;
@@ -49,6 +50,8 @@ namespace FenvaRex.Mobile.iOS.UILibrary
         #endregion
 
         #region Properties
+        private readonly List<NSLayoutConstraint> _buttonWidthLimits = new List<NSLayoutConstraint>();
+
         public override bool Hidden
         {
             set
@@ -101,11 +104,15 @@ namespace FenvaRex.Mobile.iOS.UILibrary
             Array.Sort(sortedButtonArray);
 
             // then want for layout all buttons to sort size themselves to labels
+            NSLayoutConstraint.DeactivateConstraints(_buttonWidthLimits.ToArray());
+            _buttonWidthLimits.Clear();
             for (int i = 1; i < dictionaryLength; i++)
             {
-                // Starting at 1 leaves the first button without a maximum width. New constraints
-                // are added on every layout pass and earlier ones are never removed.
-                sortedButtonArray[i].WidthAnchor.ConstraintLessThanOrEqualTo(totalButtonWidth).Active = true;
+                // Starting at 1 leaves the first button without a maximum width. The limits of the
+                // previous layout pass are removed before new ones are added.
+                var widthLimit = sortedButtonArray[i].WidthAnchor.ConstraintLessThanOrEqualTo(totalButtonWidth);
+                widthLimit.Active = true;
+                _buttonWidthLimits.Add(widthLimit);
             }
 
             // then want for all buttons to be as big of segment as possible
@@ -155,9 +162,13 @@ namespace FenvaRex.Mobile.iOS.UILibrary
             Array.Sort(sortedButtonArray);
 
             // then want for layout all buttons to sort size themselves to labels
+            NSLayoutConstraint.DeactivateConstraints(_buttonWidthLimits.ToArray());
+            _buttonWidthLimits.Clear();
             for (int i = 1; i < dictionaryLength; i++)
             {
-                sortedButtonArray[i].WidthAnchor.ConstraintLessThanOrEqualTo(totalButtonWidth).Active = true;
+                var widthLimit = sortedButtonArray[i].WidthAnchor.ConstraintLessThanOrEqualTo(totalButtonWidth);
+                widthLimit.Active = true;
+                _buttonWidthLimits.Add(widthLimit);
             }
 
             // then want for all buttons to be as big of segment as possible
