@@ -16,6 +16,7 @@ using FenvaRex.Mobile.Core.Spotlight;
 using FenvaRex.Mobile.iOS.UILibrary.Utils;
 using FenvaRex.Domain.Enums;
 using Foundation;
+using MvvmCross;
 using MvvmCross.Binding.BindingContext;
 using MvvmCross.Commands;
 using MvvmCross.Platforms.Ios.Binding.Views;
@@ -55,7 +56,7 @@ namespace FenvaRex.Mobile.iOS.UILibrary
         public event PropertyChangedEventHandler PropertyChanged;
 
         public ISite Site { set; get; }
-        public IThemeRepository ThemeRepository { get; }
+        public IThemeRepository ThemeRepository => Mvx.IoCProvider.Resolve<IThemeRepository>();
 
         public CiView BuySellSpotlightView { get; }
 
