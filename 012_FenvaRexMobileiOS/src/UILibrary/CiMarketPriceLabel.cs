@@ -113,7 +113,7 @@ namespace FenvaRex.Mobile.iOS.UILibrary
         private void Cancel()
         {
             _animationInProgress = false;
-            _displayLink.Pause();
+            _displayLink?.Pause();
         }
 
         /// <summary>
