@@ -52,15 +52,21 @@ namespace FenvaRex.Mobile.iOS.UILibrary
         }
 
         /// <summary>
-        /// Restores the layers saved on the previous pass before saving the current ones, so
-        /// repeated layouts do not stack layers on top of each other.
+        /// Removes layers added since the previous pass, other than subview layers, before saving
+        /// the current ones, so repeated layouts do not stack layers on top of each other.
         /// </summary>
         private void RedrawBorder()
         {
             if (_originalSublayer != null)
             {
-                //remove the previous drawn border and put original layer back
-                Layer.Sublayers = _originalSublayer;
+                //remove the previous drawn border and keep subview layers
+                foreach (var sublayer in Layer.Sublayers ?? new CALayer[0])
+                {
+                    if (Array.IndexOf(_originalSublayer, sublayer) < 0 && !Array.Exists(Subviews, v => v.Layer == sublayer))
+                    {
+                        sublayer.RemoveFromSuperLayer();
+                    }
+                }
             }
 
             this._originalSublayer = Layer.Sublayers;
