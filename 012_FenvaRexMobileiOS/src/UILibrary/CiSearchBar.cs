@@ -214,9 +214,9 @@ namespace FenvaRex.Mobile.iOS.UILibrary
 
             SetSizes();
 
-            SetVisibility();
-
             SetConstraints();
+
+            SetVisibility();
 
             InactiveSearchLabel.Text = _inactivePlaceholder;
 
@@ -285,7 +285,6 @@ namespace FenvaRex.Mobile.iOS.UILibrary
         void SetTextStyle()
         {
             SearchTextField.Font = Constants.SearchBar.ActiveSearchFont;
-            SearchTextField.EditingChanged += SearchTextFieldOnEditingChanged;
             InactiveSearchLabel.Font = Constants.SearchBar.InactiveSearchFont;
             FiltersButton.Font = Constants.SearchBar.FiltersFont;
         }
@@ -496,9 +495,10 @@ namespace FenvaRex.Mobile.iOS.UILibrary
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         void OnClearButtonTap(object sender, EventArgs e)
         {
-            // Setting Text in code does not go through the EditingChanged path above. The clear
-            // button's visibility is left as it was.
+            // Setting Text in code does not go through the EditingChanged path above, so the event
+            // is sent here to update bindings and the clear button's visibility.
             SearchTextField.Text = string.Empty;
+            SearchTextField.SendActionForControlEvents(UIControlEvent.EditingChanged);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
