@@ -75,14 +75,14 @@ namespace FenvaRex.Mobile.iOS.UILibrary
         }
 
         /// <summary>
-        /// Disabling replaces the Checked state; re-enabling returns to Normal regardless of the
-        /// checked flag.
+        /// Disabling replaces the Checked state; re-enabling returns to Checked or Normal according
+        /// to the checked flag.
         /// </summary>
         public bool Enabled
         {
             set
             {
-                State = value ? SelectorState.Normal : SelectorState.Disabled;
+                State = value ? (_checked ? SelectorState.Checked : SelectorState.Normal) : SelectorState.Disabled;
             }
         }
 
@@ -223,6 +223,11 @@ namespace FenvaRex.Mobile.iOS.UILibrary
 
         void OnClick()
         {
+            if (_state == SelectorState.Disabled)
+            {
+                return;
+            }
+
             // With the Xs scheme a checked selector cannot be unchecked by tapping.
             if (CurrentScheme == SelectorTokens.XsScheme && _checked)
             {
