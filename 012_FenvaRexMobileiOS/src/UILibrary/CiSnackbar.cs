@@ -42,6 +42,9 @@ namespace FenvaRex.Mobile.iOS.UILibrary
 
         private UITapGestureRecognizer _snackbarTapGestureRecognizer;
 
+        private NSLayoutConstraint _iconHeightConstraint;
+        private NSLayoutConstraint _iconWidthConstraint;
+
         /// <summary>
         /// Null when the DataContext is anything other than an ISnackbarPayload.
         /// </summary>
@@ -89,8 +92,8 @@ namespace FenvaRex.Mobile.iOS.UILibrary
         public IMvxAsyncCommand SnackbarTappedCommand { private get; set; }
 
         /// <summary>
-        /// Only colours are refreshed here; margins and font taken from the new scheme are picked
-        /// up on the next constraint rebuild.
+        /// Colours are refreshed and the constraints rebuilt here, so margins taken from the new
+        /// scheme apply at once.
         /// </summary>
         public SnackbarStyle SnackbarStyle
         {
@@ -99,6 +102,7 @@ namespace FenvaRex.Mobile.iOS.UILibrary
                 _snackbarStyle = value;
 
                 SetColors();
+                SetConstraints();
             }
         }
 
@@ -204,7 +208,7 @@ namespace FenvaRex.Mobile.iOS.UILibrary
         {
             // The first top-level object of the nib is taken as the content view; a clear
             // background lets the themed BackgroundColor of this view show through.
-            var view = Nib.Instantiate(null, null)[0] as UIView;
+            var view = Nib.Instantiate(this, null)[0] as UIView;
             view.Frame = this.Bounds;
             view.BackgroundColor = UIColor.Clear;
             AddSubview(view);
@@ -270,9 +274,17 @@ namespace FenvaRex.Mobile.iOS.UILibrary
 
         private void SetIconConstraints()
         {
-            // Adds new size constraints each time an icon is set; they are never removed here.
-            SnackbarIcon.HeightAnchor.ConstraintEqualTo(CurrentScheme.IconSize).Active = true;
-            SnackbarIcon.WidthAnchor.ConstraintEqualTo(CurrentScheme.IconSize).Active = true;
+            // Creates the size constraints once and updates their constants on later calls.
+            if (_iconHeightConstraint == null)
+            {
+                _iconHeightConstraint = SnackbarIcon.HeightAnchor.ConstraintEqualTo(CurrentScheme.IconSize);
+                _iconWidthConstraint = SnackbarIcon.WidthAnchor.ConstraintEqualTo(CurrentScheme.IconSize);
+            }
+
+            _iconHeightConstraint.Constant = CurrentScheme.IconSize;
+            _iconWidthConstraint.Constant = CurrentScheme.IconSize;
+            _iconHeightConstraint.Active = true;
+            _iconWidthConstraint.Active = true;
         }
 
         private void SetConstraintsWithoutIcon()
@@ -286,6 +298,7 @@ namespace FenvaRex.Mobile.iOS.UILibrary
         private void SetConstraintsWithIcon()
         {
             SnackbarIcon.Hidden = false;
+            SnackbarIcon.Image = UIImage.FromBundle(_iconName);
             IconStartToStartConstraint.Constant = CurrentScheme.IconLeftMargin;
             IconStartToStartConstraint.Active = true;
             MessageStartToIconEndConstraint.Constant = CurrentScheme.MessageIconMargin;
