@@ -73,7 +73,7 @@ namespace FenvaRex.Mobile.iOS.UILibrary
 
         private void XibLoad()
         {
-            var view = Nib.Instantiate(null, null)[0] as UIView;
+            var view = Nib.Instantiate(this, null)[0] as UIView;
             view.Frame = this.Bounds;
             view.BackgroundColor = UIColor.Clear;
             AddSubview(view);
