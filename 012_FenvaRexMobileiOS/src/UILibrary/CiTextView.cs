@@ -113,11 +113,11 @@ namespace FenvaRex.Mobile.iOS.UILibrary
             try
             {
                 // Version strings that begin with "9" read this view's own constraints; all other
-                // versions search the constraints that affect the horizontal layout.
+                // versions search the constraints that affect the vertical layout.
                 if (UIDevice.CurrentDevice.SystemVersion.StartsWith("9"))
                     LeftButtonHeight = this.Constraints.Where(c => c.Identifier == "LeftButtonHeight").FirstOrDefault();
                 else
-                    LeftButtonHeight = this.ConstraintsAffectingLayout(UILayoutConstraintAxis.Horizontal).Where(c => c.Identifier == "LeftButtonHeight").FirstOrDefault();
+                    LeftButtonHeight = this.ConstraintsAffectingLayout(UILayoutConstraintAxis.Vertical).Where(c => c.Identifier == "LeftButtonHeight").FirstOrDefault();
 
                 if (LeftButtonHeight != null && CurrentScheme.LeftButtonHeight > 0)
                     LeftButtonHeight.Constant = CurrentScheme.LeftButtonHeight;
