@@ -225,9 +225,10 @@ namespace FenvaRex.Mobile.iOS.UILibrary.Pickers
         /// </summary>
         protected override void DetachEvents()
         {
-            // Only the open recognizer is removed, so detaching while the picker is open leaves
-            // the close recognizer on View.
+            // Both recognizers are removed, so detaching while the picker is open leaves neither
+            // on View.
             View.RemoveGestureRecognizer(_openPickerTapGestureRecognizer);
+            View.RemoveGestureRecognizer(_closePickerTapGestureRecognizer);
         }
 
         protected override void ApplyStyles()
@@ -319,12 +320,13 @@ namespace FenvaRex.Mobile.iOS.UILibrary.Pickers
         }
         
         /// <summary>
-        /// The Done and Cancel handlers hide the picker but do not resign first responder or swap
-        /// the recognizers, so only a tap through ClosePicker restores the open recognizer.
+        /// The Done and Cancel handlers close the picker through ClosePicker, which resigns first
+        /// responder and restores the open recognizer.
         /// </summary>
         private void OnDoneClick(object sender, EventArgs args)
         {
             ModelPicker.Hidden = true;
+            ClosePicker();
             
             // The selection is committed before OnDone fires, so handlers see the new value.
             ValueSelected();
@@ -335,6 +337,7 @@ namespace FenvaRex.Mobile.iOS.UILibrary.Pickers
         private void OnCloseClick(object sender, EventArgs args)
         {
             ModelPicker.Hidden = true;
+            ClosePicker();
 
             // Cancellation is handled before OnCancel fires.
             CloseForCanceled();
