@@ -95,6 +95,7 @@ namespace FenvaRex.Mobile.iOS.UILibrary.Pickers
             // must allow for that.
             if (UseDefaultView == true)
             {
+                PickerView?.RemoveFromSuperview();
                 PickerView = CreatePickerView();
 
                 ApplyStyles();
