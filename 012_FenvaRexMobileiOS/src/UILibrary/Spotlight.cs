@@ -54,7 +54,7 @@ namespace FenvaRex.Mobile.iOS.UILibrary
 
         private void XibLoad()
         {
-            var view = Nib.Instantiate(null, null)[0] as UIView;
+            var view = Nib.Instantiate(this, null)[0] as UIView;
             view.Frame = this.Bounds;
             view.BackgroundColor = UIColor.Clear;
             AddSubview(view);
@@ -67,6 +67,7 @@ namespace FenvaRex.Mobile.iOS.UILibrary
             // The screen model is built once, here; later theme changes are not picked up by an
             // overlay that already exists.
             var screenModel = new SpotlightScreenModel(themeRepository.GetCurrentSpotlightScheme().SpotlightScreenModel);
+            DataContext = screenModel;
             var set = this.CreateBindingSet<Spotlight, SpotlightScreenModel>();
             // Button titles are shown in upper case whatever the case of the source text.
             set.Bind(SpotlightNextButton).To(m => m.NextButtonText).WithConversion(new ToUpperValueConverter());
