@@ -294,6 +294,7 @@ namespace FenvaRex.Mobile.iOS.UILibrary.TextInputs
 
         public virtual void SetMessagePresenter(IMessagePresenter presenter)
         {
+            _messagePresenter = presenter;
             CiBaseTextInputDelegate.TextInput = presenter;
         }
 

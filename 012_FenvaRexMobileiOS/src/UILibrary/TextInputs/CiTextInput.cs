@@ -303,7 +303,7 @@ namespace FenvaRex.Mobile.iOS.UILibrary.TextInputs
         /// </summary>
         public override void SetMessagePresenter(IMessagePresenter presenter)
         {
-            CiBaseTextInputDelegate.TextInput = presenter;
+            base.SetMessagePresenter(presenter);
             ShouldChangeCharactersHandler = CiBaseTextInputDelegate.ShouldChangeCharacters;
         }
 
