@@ -19,26 +19,29 @@ namespace FenvaRex.Mobile.iOS.UILibrary.TextInputs
         private decimal? _originalDecimal;
         private bool _isFocused;
         private int _maxDecimalPlaces;
+        private bool _hasMaxDecimalPlaces;
         private CiDecimalTextInputFormatterHelper _decimalFieldFormatterHelper;
         private UIToolbar _toolbar;
         private UIBarButtonItem _doneBarButtonItem;
         private UIBarButtonItem _plusMinusButtonItem;
         private bool _allowsNegativeValue;
         private bool _canTruncateTrailingZeroes;
+        private bool _hasCanTruncateTrailingZeroes;
         private const int PlusMinusSignFontSize = 25;
 
         public new event PropertyChangedEventHandler PropertyChanged;
 
         /// <summary>
-        /// The formatter helper is built only in SetUp, when the view moves to a window, so these
-        /// setters throw if used before that.
+        /// The formatter helper is built only in SetUp, when the view moves to a window; values
+        /// set before that are stored and applied when it is built.
         /// </summary>
         public int MaxDecimalPlaces
         {
             set
             {
                 _maxDecimalPlaces = value;
-                _decimalFieldFormatterHelper.SetMaxDecimalPlaces(value);
+                _hasMaxDecimalPlaces = true;
+                _decimalFieldFormatterHelper?.SetMaxDecimalPlaces(value);
             }
         }        
           
@@ -47,7 +50,8 @@ namespace FenvaRex.Mobile.iOS.UILibrary.TextInputs
             set
             {
                 _canTruncateTrailingZeroes = value;
-                _decimalFieldFormatterHelper.SetCanTruncateTrailingZeroes(value);
+                _hasCanTruncateTrailingZeroes = true;
+                _decimalFieldFormatterHelper?.SetCanTruncateTrailingZeroes(value);
             }
         }
         
@@ -56,7 +60,7 @@ namespace FenvaRex.Mobile.iOS.UILibrary.TextInputs
             set
             {
                 _allowsNegativeValue = value;
-                _decimalFieldFormatterHelper.SetAllowsNegativeValues(value);
+                _decimalFieldFormatterHelper?.SetAllowsNegativeValues(value);
             }
         }
 
@@ -79,9 +83,8 @@ namespace FenvaRex.Mobile.iOS.UILibrary.TextInputs
         }
         
         /// <summary>
-        /// Runs on every window change, so the toolbar, the editing event handlers and the
-        /// formatter helper are created again each time; values passed to the setters earlier are
-        /// not carried into the new helper.
+        /// Runs on every window change, so the toolbar and the formatter helper are created again
+        /// each time; values passed to the setters earlier are carried into the new helper.
         /// </summary>
         public override void WillMoveToWindow(UIWindow window)
         {
@@ -116,12 +119,14 @@ namespace FenvaRex.Mobile.iOS.UILibrary.TextInputs
             var currencyFormatInfo = Mvx.IoCProvider.Resolve<IViewObjectFactory>().ResolveCurrencyFormatInfoCached();
             var menuProvider = Mvx.IoCProvider.Resolve<IMenuItemsProvider>();
             
-            // The decimal places come from the currency format info, not from MaxDecimalPlaces.
+            // The decimal places come from the currency format info unless MaxDecimalPlaces was set.
             _decimalFieldFormatterHelper = new CiDecimalTextInputFormatterHelper(
                 currencyFormatInfo, 
                 currencyFormatInfo.MobileTradingDecimalPlaces,
                 _allowsNegativeValue,
                 menuProvider);            
+            if (_hasMaxDecimalPlaces) _decimalFieldFormatterHelper.SetMaxDecimalPlaces(_maxDecimalPlaces);
+            if (_hasCanTruncateTrailingZeroes) _decimalFieldFormatterHelper.SetCanTruncateTrailingZeroes(_canTruncateTrailingZeroes);
             // Every keystroke is routed through the helper, which decides whether the change is
             // accepted.
             ShouldChangeCharactersHandler = _decimalFieldFormatterHelper.OnEditingChanged;
@@ -148,8 +153,10 @@ namespace FenvaRex.Mobile.iOS.UILibrary.TextInputs
             _toolbar.SizeToFit();
             InputAccessoryView = _toolbar;
             
-            // These handlers are added again on every call, so a field moved between windows more
-            // than once runs EditingEnd more than once per end of editing.
+            // These handlers are removed before being added, so each runs once per event however
+            // often the field moves between windows.
+            base.EditingDidBegin -= OnEditingDidBegin;
+            base.EditingDidEnd -= OnEditingDidEnd;
             base.EditingDidBegin += OnEditingDidBegin;
             base.EditingDidEnd += OnEditingDidEnd;
         }
