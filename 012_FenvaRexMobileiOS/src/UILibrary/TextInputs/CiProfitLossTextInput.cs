@@ -41,8 +41,8 @@ namespace FenvaRex.Mobile.iOS.UILibrary.TextInputs
         private bool _shouldFocusOnFirstOpening;
         private bool _ignoreRequestForFocus;
         /// <summary>
-        /// Setting true with no field selected yet makes the price input the selected field.
-        /// Setting false before any field was ever selected dereferences a null field.
+        /// Setting either value with no field selected yet makes the price input the selected field.
+        /// Setting false before any field was ever selected leaves the price input selected but not opened.
         /// </summary>
         public bool Selected
         {
@@ -50,10 +50,10 @@ namespace FenvaRex.Mobile.iOS.UILibrary.TextInputs
             {
                 _selected = value;
 
-                if (_selected && _selectedField == null)
+                if (_selectedField == null)
                 {
                     _selectedField = PriceTextInput;
-                    _selectedField.ShouldFocusAndOpen = true;
+                    _selectedField.ShouldFocusAndOpen = _selected;
                 }
                 else
                 {
@@ -81,7 +81,7 @@ namespace FenvaRex.Mobile.iOS.UILibrary.TextInputs
 
         /// <summary>
         /// Built from the selected field's current scheme, or its default style when none was
-        /// applied, so it needs a selected field.
+        /// applied; the price input is used when no field is selected yet.
         /// </summary>
         private TextInputScheme DefaultTextInputScheme
         {
@@ -89,7 +89,7 @@ namespace FenvaRex.Mobile.iOS.UILibrary.TextInputs
             {
                 var themeRepository = Mvx.IoCProvider.Resolve<IThemeRepository>();
 
-                return TextInputScheme.GetBuilder(this._selectedField.CurrentTextInputScheme ?? this._selectedField.DefaultStyle)
+                return TextInputScheme.GetBuilder((this._selectedField ?? PriceTextInput).CurrentTextInputScheme ?? (this._selectedField ?? PriceTextInput).DefaultStyle)
                     .AppendColor(themeRepository.LoadUIView().Resources.StyleScheme.TextInputTintColor, nameof(TextInputScheme.TintColor))
                     .AppendColor(themeRepository.LoadUIView().Resources.StyleScheme.TextInputsUnderlineColor, nameof(TextInputScheme.SelectedUnderlineColor))
                     .AppendColor(themeRepository.LoadUIView().Resources.StyleScheme.TextInputsUnderlineColor, nameof(TextInputScheme.UnselectedUnderlineColor))
@@ -118,9 +118,9 @@ namespace FenvaRex.Mobile.iOS.UILibrary.TextInputs
         {
             base.WillMoveToWindow(window);
 
-            // Runs once, and only on removal from a window (window is null), not when the view is
-            // added.
-            if (_openedOnce == true || window != null)
+            // Runs once, and only when the view is added to a window, not on removal (window is
+            // null).
+            if (_openedOnce == true || window == null)
             {
                 return;
             }
@@ -128,12 +128,13 @@ namespace FenvaRex.Mobile.iOS.UILibrary.TextInputs
             // FocusOnFirstOpening asks for focus, but IgnoreRequestForFocus turns the request off.
             if (_shouldFocusOnFirstOpening == true && _ignoreRequestForFocus == false)
             {
-                _selectedField.RequestFocus();
+                _selectedField?.RequestFocus();
             }
 
             _openedOnce = true;
 
-            _selectedField.ShouldFocusAndOpen = _selected;
+            if (_selectedField != null)
+                _selectedField.ShouldFocusAndOpen = _selected;
         }
 
         #endregion Overrides of UIView
