@@ -133,13 +133,15 @@ namespace FenvaRex.Mobile.iOS.UILibrary.TextInputs
         {
             // Only the first subview's frame counts as a hit, so touches on the underline area or
             // outside it do not reach the field.
+            if (Subviews.Length == 0)
+                return base.PointInside(point, uievent);
             return Subviews[0].Frame.Contains(point);
         }
 
         public override void LayoutSubviews()
         {
-            // Redraws the underline to the current width on every layout pass; base layout is not
-            // called.
+            // Redraws the underline to the current width on every layout pass, after base layout.
+            base.LayoutSubviews();
             _underline.DrawLayer(Frame.Width, CurrentScheme.TextInputColorScheme.LineColor.ToNativeColor().CGColor);
         }
 
