@@ -310,7 +310,8 @@ namespace FenvaRex.Mobile.iOS.UILibrary.TextInputs
                 TitleLabel.Frame = frame;
             var fieldRect = TextRect(Bounds);
             var underlineRect = new CGRect(Bounds.X, (Bounds.Y + Bounds.Height - CurrentScheme.UnderlineHeight / 2), Bounds.Width, CurrentScheme.UnderlineHeight);
-            UnderlineView.Frame = underlineRect;
+            if (UnderlineView != null)
+                UnderlineView.Frame = underlineRect;
             SetNeedsDisplay();
 
             // The text scaling factor is read each layout so color and font scaling follow the

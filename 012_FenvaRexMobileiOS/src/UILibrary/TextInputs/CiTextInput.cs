@@ -251,11 +251,10 @@ namespace FenvaRex.Mobile.iOS.UILibrary.TextInputs
             }
 
             var fieldRect = TextRect(Bounds);
-            // The title label is used without a null check, so layout with an underline but no
-            // title throws.
-            TitleLabel.Frame = frame;
+            // The title label and the underline are each laid out only when present.
+            if (TitleLabel != null) TitleLabel.Frame = frame;
             var underlineRect = new CGRect(Bounds.X, (Bounds.Y + Bounds.Height - CurrentScheme.UnderlineHeight / 2), Bounds.Width, CurrentScheme.UnderlineHeight);
-            UnderlineView.Frame = underlineRect;
+            if (UnderlineView != null) UnderlineView.Frame = underlineRect;
 
             // The height is calculated in a way that there is some padding between the messages and the field.
             var errorHeight = Bounds.Height * (1 - Core.Constants.Constants.CalculationHelpers.FontMultiplierComparedWithTextField) * UiLibraryConstants.CiTextInputConstants.ErrorMultiplierTextField;
