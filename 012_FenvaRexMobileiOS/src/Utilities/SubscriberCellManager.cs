@@ -69,12 +69,11 @@ namespace FenvaRex.Mobile.iOS.Utilities
                 return;
             }
             var publicAndMarketingButtonPressed = _visibleButtonCache.Values.SelectMany(x => x);
-            // The first key in the cache is saved, so with several tags present the saved key may
-            // not belong to the button that was checked.
-            var pamcKey = _visibleButtonCache.Keys.FirstOrDefault();
+            // The key of the group holding a selected button is saved.
+            var pamcKey = _visibleButtonCache.FirstOrDefault(kv => kv.Value.Any(b => b.Selected)).Key;
 
-            // Only the last button decides whether the selection is saved.
-            var pres = publicAndMarketingButtonPressed.LastOrDefault();
+            // Any selected button decides whether the selection is saved.
+            var pres = publicAndMarketingButtonPressed.FirstOrDefault(b => b.Selected);
 
             if (pres != null && pres.Selected)
             {
