@@ -25,6 +25,7 @@ namespace FenvaRex.Mobile.iOS.ViewCells.CollectionViewCells.Markets
         {
             set
             {
+                base.Highlighted = value;
                 ViewBackground.BackgroundColor = value ?
                     Pressed : Constants.Colors.IosSpecific.Primary_Dark_Blue;
             }
