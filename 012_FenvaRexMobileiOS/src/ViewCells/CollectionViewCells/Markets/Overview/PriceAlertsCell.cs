@@ -27,6 +27,7 @@ namespace FenvaRex.Mobile.iOS.ViewCells.CollectionViewCells.Markets.Overview
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            base.Dispose(disposing);
         }
     }
 }
