@@ -50,6 +50,9 @@ namespace FenvaRex.Mobile.iOS.ViewCells.TableViewCells.App
             set
             {
                 _spotlightPO = value;
+                var spotlightBindingSet = this.CreateBindingSet<OptionTableViewCell, OptionConfiguration>();
+                spotlightBindingSet.Bind(_spotlightPO.TextSpotlightPO).For(spot => spot.Text).To(vm => vm.IconCharacterCode);
+                spotlightBindingSet.Apply();
                 // A tap on the spotlight fires the button's TouchUpInside, so it goes through the
                 // same handler as a real tap on the icon.
                 value.AddOnTapAction(() => _itemImageButton.SendActionForControlEvents(UIControlEvent.TouchUpInside));
