@@ -10,7 +10,7 @@ namespace FenvaRex.Mobile.iOS.Extensions.TableView
     public static class UITableViewCellExtensions
     {
         /// <summary>
-        /// UIKit's private class for the reorder control, found by its runtime type name. It is not
+        /// UIKit's private class for the reorder control, found by its native class name. It is not
         /// found if UIKit renames it.
         /// </summary>
         private const string ReorderControlClassName = "UITableViewCellReorderControl";
@@ -42,7 +42,7 @@ namespace FenvaRex.Mobile.iOS.Extensions.TableView
             foreach (var view in cell.Subviews)
             {
                 // Only one level below each direct subview of the cell is searched.
-                reorderImage = view.Subviews.FirstOrDefault(v => v.GetType().Name == ReorderControlClassName);
+                reorderImage = view.Subviews.FirstOrDefault(v => v.Class.Name == ReorderControlClassName);
                 if (reorderImage != null)
                     break;
             }

@@ -98,9 +98,9 @@ namespace FenvaRex.Mobile.iOS.ViewCells.TableViewCells.ClientFinancialOverview
         {
             base.AddSubview(view);
 
-            // Only the first reorder control is replaced. The match here is on the exact full type
+            // Only the first reorder control is replaced. The match here is on the exact native class
             // name.
-            if (_replacedImageView != null || view.GetType().FullName != ReorderControlClassName) return;
+            if (_replacedImageView != null || view.Class.Name != ReorderControlClassName) return;
 
             // The image is 22 by 16, and its size is pinned from this frame further down.
             _replacedImageView = new UIImageView(new CGRect(0, 0, ImageWidth, ImageHeight));
@@ -197,19 +197,20 @@ namespace FenvaRex.Mobile.iOS.ViewCells.TableViewCells.ClientFinancialOverview
 
         private void DraggingEnded()
         {
-            // The colour is set to black at full alpha, not to the fully transparent black used in
-            // StyleViews.
-            BackgroundColor = UIColor.Black.ColorWithAlpha(DefaultViewAlpha);
+            // The colour is set back to the fully transparent black used in StyleViews.
+            BackgroundColor = UIColor.Black.ColorWithAlpha(0);
         }
 
         private void CreateBorder()
         {
+            Border?.RemoveFromSuperLayer();
             Border = new CAShapeLayer();
             Border.StrokeColor = ColorPalette.MarketFinancialButtonBorderColour.CGColor;
             // The pattern draws 8 points of dash and then leaves a 2 point gap, repeated.
             Border.LineDashPattern = new[] { NSNumber.FromInt32(DashWidth), NSNumber.FromInt32(DashGap) };
             // A null fill means only the outline is drawn.
             Border.FillColor = null;
+            Container.Layer.AddSublayer(Border);
 
             SetBorderFrame();
         }
