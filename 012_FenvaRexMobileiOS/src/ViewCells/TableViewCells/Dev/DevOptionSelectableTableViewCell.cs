@@ -34,14 +34,13 @@ namespace FenvaRex.Mobile.iOS.ViewCells.TableViewCells.Dev
         {
             set
             {
-                _isNested = value;
-                if (_isNested)
+                if (value != _isNested)
                 {
-                    // Adds 16 points to the current constant instead of setting a fixed value, so
-                    // each true assignment indents further. Assigning false leaves the constant
-                    // unchanged.
-                    StartConstraint.Constant += 16;
+                    // Shifts the constant by 16 points only when the nested state changes, so
+                    // the indent is applied once and removed again for non-nested rows.
+                    StartConstraint.Constant += value ? 16 : -16;
                 }
+                _isNested = value;
         }
     }
 
