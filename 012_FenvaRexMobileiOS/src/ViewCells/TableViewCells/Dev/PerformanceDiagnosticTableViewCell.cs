@@ -20,6 +20,8 @@ namespace FenvaRex.Mobile.iOS.ViewCells.TableViewCells.Dev
         protected PerformanceDiagnosticTableViewCell(IntPtr handle)
             : base(handle)
         {
+            BindCell();
+            LayoutCell();
         }
 
         // Properties
