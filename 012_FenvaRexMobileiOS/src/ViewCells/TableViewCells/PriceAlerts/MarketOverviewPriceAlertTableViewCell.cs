@@ -20,6 +20,10 @@ namespace FenvaRex.Mobile.iOS.ViewCells.TableViewCells.PriceAlerts
 		public static readonly NSString Key = new NSString("MarketOverviewPriceAlertTableViewCell");
 		public static readonly UINib Nib;
 
+		// Keeps the menu callbacks alive; the menu itself only holds weak references to them.
+		private Action setMenuUp;
+		private Action setMenuDown;
+
 		static MarketOverviewPriceAlertTableViewCell()
 		{
 			Nib = UINib.FromName("MarketOverviewPriceAlertTableViewCell", NSBundle.MainBundle);
@@ -50,12 +54,22 @@ namespace FenvaRex.Mobile.iOS.ViewCells.TableViewCells.PriceAlerts
 			CIMenu.SetMenuEventHandlers(PriceAlertBackground);
 
 	        ((IPriceAlertMenu) CIMenu).SetMenuUp =
-		        new WeakReference<Action>(() =>
-			        MarketNameToDirectionConstraint.Priority = UILayoutPriority.Required);
+		        new WeakReference<Action>(setMenuUp = () =>
+		        {
+			        var active = MarketNameToDirectionConstraint.Active;
+			        MarketNameToDirectionConstraint.Active = false;
+			        MarketNameToDirectionConstraint.Priority = UILayoutPriority.Required;
+			        MarketNameToDirectionConstraint.Active = active;
+		        });
 
 	        ((IPriceAlertMenu) CIMenu).SetMenuDown =
-		        new WeakReference<Action>(() =>
-			        MarketNameToDirectionConstraint.Priority = UILayoutPriority.DefaultLow);
+		        new WeakReference<Action>(setMenuDown = () =>
+		        {
+			        var active = MarketNameToDirectionConstraint.Active;
+			        MarketNameToDirectionConstraint.Active = false;
+			        MarketNameToDirectionConstraint.Priority = UILayoutPriority.DefaultLow;
+			        MarketNameToDirectionConstraint.Active = active;
+		        });
 
 			// The swipe gesture moves this view; it must be the same view the menu handlers were
 			// attached to.
