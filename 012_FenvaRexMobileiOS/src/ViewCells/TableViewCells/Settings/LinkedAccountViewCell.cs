@@ -95,8 +95,10 @@ namespace FenvaRex.Mobile.iOS.ViewCells.TableViewCells.Settings
             // Cell content view
             this.Selected = _isSelected;
             this.SelectionStyle = UITableViewCellSelectionStyle.Gray;
-            // SelectedBackgroundView is expected to exist here; only the colour of the existing
-            // view is changed.
+            // SelectedBackgroundView is created here when the table style does not provide one;
+            // then only its colour is changed.
+            if (this.SelectedBackgroundView == null)
+                this.SelectedBackgroundView = new UIView();
             this.SelectedBackgroundView.BackgroundColor = Appearance.BaseSurface1Color;
         }
 
