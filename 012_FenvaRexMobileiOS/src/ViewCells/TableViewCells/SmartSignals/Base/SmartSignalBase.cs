@@ -188,9 +188,10 @@ namespace FenvaRex.Mobile.iOS.ViewCells.TableViewCells.SmartSignals.Base
                     });
                 });
 
-                // Subscribes before a context may be set; if DataContext is still null the cast
-                // fails and the catch logs it.
-                this.AttachEvents();
+                // Subscribes before a context may be set; if DataContext is still null the
+                // subscription is skipped.
+                if (this.DataContext != null)
+                    this.AttachEvents();
                 this.NeedsUpdateConstraints();
             }
             catch (Exception ex)
