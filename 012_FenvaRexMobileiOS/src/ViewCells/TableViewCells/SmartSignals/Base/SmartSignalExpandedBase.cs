@@ -53,9 +53,9 @@ namespace FenvaRex.Mobile.iOS.ViewCells.TableViewCells.SmartSignals.Base
 
         public void AttachEvents()
         {
-            // DataContext must already be an ISmartSignalPO; this base has no try/catch, so a null
-            // context throws out of AwakeFromNib.
-            this.ExpandCellInteraction = ((ISmartSignalPO)this.DataContext).ExpandCellInteraction;
+            // DataContext should be an ISmartSignalPO; a null context leaves the cell with no
+            // expand interaction until events are attached again.
+            this.ExpandCellInteraction = ((ISmartSignalPO)this.DataContext)?.ExpandCellInteraction;
         }
 
         public void DetachEvents()
@@ -173,7 +173,7 @@ namespace FenvaRex.Mobile.iOS.ViewCells.TableViewCells.SmartSignals.Base
                 });
             });
 
-            // Runs after styling; it needs the DataContext to be set before the nib wakes.
+            // Runs after styling; it subscribes only if the DataContext is set before the nib wakes.
             this.AttachEvents();
         }
     }
