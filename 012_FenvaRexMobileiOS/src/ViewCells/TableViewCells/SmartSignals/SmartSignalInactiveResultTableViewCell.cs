@@ -8,6 +8,7 @@ using FenvaRex.Mobile.iOS.ViewCells.TableViewCells.SmartSignals.Base;
 using FenvaRex.Mobile.SignalsApp.Utils;
 using Foundation;
 using MvvmCross.Binding.BindingContext;
+using System.Collections.Generic;
 using UIKit;
 
 namespace FenvaRex.Mobile.iOS.ViewCells.TableViewCells.SmartSignals
@@ -21,6 +22,8 @@ namespace FenvaRex.Mobile.iOS.ViewCells.TableViewCells.SmartSignals
     {
         public static readonly NSString Key = new NSString(nameof(SmartSignalInactiveResultTableViewCell));
         public static readonly UINib Nib;
+        private static readonly HashSet<UISwipeMenu> HookedMenus = new HashSet<UISwipeMenu>();
+        private static System.WeakReference<SmartSignalInactiveResultTableViewCell> _lastMenuCell;
 
         static SmartSignalInactiveResultTableViewCell()
         {
@@ -103,9 +106,11 @@ namespace FenvaRex.Mobile.iOS.ViewCells.TableViewCells.SmartSignals
             menu.IconBackgroundColor = MenuViewConstants.IconBackgroundColor;
             menu.TextColor = MenuViewConstants.TextColor;
             menu.UnderlineTextColors[(int)MenuViewConstants.OpenTrades] = MenuViewConstants.OpenTradeTextColor;
-            // Each call adds another handler, so setting up the same shared menu twice fires
-            // TriggerEvent once per setup for every tap.
-            menu.DelegateChanged += (sender, buttonIndex) => this.TriggerEvent($"Menu: {sender.Title}, {menu.LabelText(buttonIndex)}");
+            // A shared menu gets its handler only once, so TriggerEvent fires once per tap, through
+            // the most recently set-up cell, which the handler holds only weakly.
+            _lastMenuCell = new System.WeakReference<SmartSignalInactiveResultTableViewCell>(this);
+            if (HookedMenus.Add(menu))
+                menu.DelegateChanged += (sender, buttonIndex) => { if (_lastMenuCell.TryGetTarget(out var cell)) cell.TriggerEvent($"Menu: {sender.Title}, {menu.LabelText(buttonIndex)}"); };
         }
 
         private void SetStyles()
