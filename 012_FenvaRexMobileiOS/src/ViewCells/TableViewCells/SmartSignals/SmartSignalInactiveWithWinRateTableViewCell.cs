@@ -22,6 +22,8 @@ namespace FenvaRex.Mobile.iOS.ViewCells.TableViewCells.SmartSignals
     {
         public static readonly NSString Key = new NSString(nameof(SmartSignalInactiveWithWinRateTableViewCell));
         public static readonly UINib Nib;
+        private static readonly System.Collections.Generic.HashSet<UISwipeMenu> WiredMenus = new System.Collections.Generic.HashSet<UISwipeMenu>();
+        private static System.WeakReference<SmartSignalInactiveWithWinRateTableViewCell> _lastMenuCell;
 
         static SmartSignalInactiveWithWinRateTableViewCell()
         {
@@ -92,8 +94,10 @@ namespace FenvaRex.Mobile.iOS.ViewCells.TableViewCells.SmartSignals
             menu.IconBackgroundColor = MenuViewConstants.IconBackgroundColor;
             menu.TextColor = MenuViewConstants.TextColor;
             menu.UnderlineTextColors[(int)MenuViewConstants.OpenTrades] = MenuViewConstants.OpenTradeTextColor;
-            // Handlers add up on the shared static menus each time this runs.
-            menu.DelegateChanged += (sender, buttonIndex) => this.TriggerEvent($"Menu: {sender.Title}, {menu.LabelText(buttonIndex)}");
+            // Each shared static menu gets one handler, which reports through the most recently set-up cell.
+            _lastMenuCell = new System.WeakReference<SmartSignalInactiveWithWinRateTableViewCell>(this);
+            if (WiredMenus.Add(menu))
+                menu.DelegateChanged += (sender, buttonIndex) => { if (_lastMenuCell.TryGetTarget(out var cell)) cell.TriggerEvent($"Menu: {sender.Title}, {menu.LabelText(buttonIndex)}"); };
         }
 
         private void SetStyles()
