@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using FenvaRex.Mobile.Core.PresentationObjects.SmartSignals.Interfaces;
 using FenvaRex.Mobile.Core.PresentationObjects.SmartSignals.Utils;
 using FenvaRex.Mobile.Core.ViewModels;
@@ -27,6 +29,9 @@ namespace FenvaRex.Mobile.iOS.ViewCells.TableViewCells.SmartSignals
         public static readonly NSString SmartSignalOrderTableViewCell;
         public static readonly NSString SmartSignalTradeBuyTableViewCell;
         public static readonly NSString SmartSignalTradeSellTableViewCell;
+
+        private static readonly HashSet<UISwipeMenu> HookedMenus = new HashSet<UISwipeMenu>();
+        private static WeakReference<SmartSignalTableViewCell> MenuOwner;
 
         static SmartSignalTableViewCell()
         {
@@ -100,8 +105,7 @@ namespace FenvaRex.Mobile.iOS.ViewCells.TableViewCells.SmartSignals
             // this branch runs.
             if (SmartSignalUtils.IsSignalClosed(SmartSignalPO))
             {
-                // This setup adds another DelegateChanged handler to menus that were already set
-                // up in SetupAndBindMenus.
+                // Menus already set up in SetupAndBindMenus keep their one DelegateChanged handler.
                 var closedPositionDescriptionSet = this.CreateBindingSet<SmartSignalBase, SmartSignalPO>();
                 SetupMenu(MenuViewConstants.DetailClosedTradeLeadingMenu, closedPositionDescriptionSet);
                 SetupMenu(MenuViewConstants.DetailClosedTradeTrailingMenu, closedPositionDescriptionSet);
@@ -125,8 +129,15 @@ namespace FenvaRex.Mobile.iOS.ViewCells.TableViewCells.SmartSignals
         menu.TextColor = MenuViewConstants.TextColor;
         menu.UnderlineTextColors[(int)MenuViewConstants.OpenTrades] = MenuViewConstants.OpenTradeTextColor;
 
-        // The handler captures this cell, so the shared menus keep a reference to it.
-        menu.DelegateChanged += (sender, buttonIndex) => this.TriggerEvent($"Menu: {sender.Title}, {menu.LabelText(buttonIndex)}");
+        // Each shared menu gets one handler, which holds the latest cell only weakly.
+        MenuOwner = new WeakReference<SmartSignalTableViewCell>(this);
+        if (!HookedMenus.Add(menu))
+            return;
+        menu.DelegateChanged += (sender, buttonIndex) =>
+        {
+            if (MenuOwner != null && MenuOwner.TryGetTarget(out var owner))
+                owner.TriggerEvent($"Menu: {sender.Title}, {menu.LabelText(buttonIndex)}");
+        };
     }
 
         private void SetStyles()
