@@ -267,7 +267,7 @@ namespace FenvaRex.Mobile.iOS.ViewCells.TableViewCells.Transactions
 
                 _datePicker.SetDate(date, false);
 
-                ExpiryDateTextField.Text = date.ToString();
+                ExpiryDateTextField.Text = OrderExpirationTypeOption?.OrderExpiryDateTransactionOption?.ExpiryDateTransactionOptionDescription ?? ExpiryDateTextField.Text;
 
                 _expiryDateTimeUtc = value;
 
