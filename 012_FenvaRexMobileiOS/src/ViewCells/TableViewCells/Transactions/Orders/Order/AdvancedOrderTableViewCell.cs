@@ -83,10 +83,10 @@ namespace FenvaRex.Mobile.iOS.ViewCells.TableViewCells.Transactions.Orders.Order
         /// </summary>
         public bool IsDMA { set { _isDMA = value; } }
         /// <summary>
-        /// Write-only bound target; setting it does not update the view by itself, LayoutSubviews
+        /// Write-only bound target; setting it requests a layout pass, and LayoutSubviews
         /// applies it.
         /// </summary>
-        public bool HideTakeProfitAndStopLossViews { set { _hideTakeProfitAndStopLossViews = value; } }
+        public bool HideTakeProfitAndStopLossViews { set { _hideTakeProfitAndStopLossViews = value; SetNeedsLayout(); } }
         /// <summary>
         /// One tenth of the shorter content side, e.g. a 320 x 80 content view gives a radius of 8;
         /// it is zero until the content view has a frame.
