@@ -49,11 +49,16 @@ namespace FenvaRex.Mobile.iOS.ViewCells.TableViewCells.Transactions.Positions.Po
         #region Constructors
 
         /// <summary>
-        /// Runs Initialize straight from the handle constructor, so outlet fields must already be
-        /// set by this point or the label styling below dereferences null.
+        /// Runs Initialize once the nib has loaded, so outlet fields are already set by then and
+        /// the label styling below can use them.
         /// </summary>
         public PositionAggregateViewBase(nint handle) : base(handle)
         {
+        }
+
+        public override void AwakeFromNib()
+        {
+            base.AwakeFromNib();
             Initialize();
         }
 

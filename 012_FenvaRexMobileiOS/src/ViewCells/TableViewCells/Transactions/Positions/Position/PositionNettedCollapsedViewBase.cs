@@ -74,12 +74,10 @@ namespace FenvaRex.Mobile.iOS.ViewCells.TableViewCells.Transactions.Positions.Po
         #region Constructors
 
         /// <summary>
-        /// Initialize runs from the handle constructor, before AwakeFromNib, so the styling step
-        /// depends on outlets being connected by then.
+        /// Initialize runs from AwakeFromNib, once the outlets the styling step uses are connected.
         /// </summary>
         public PositionNettedCollapsedViewBase(nint handle) : base(handle)
         {
-            Initialize();
         }
 
         #endregion
@@ -146,6 +144,7 @@ namespace FenvaRex.Mobile.iOS.ViewCells.TableViewCells.Transactions.Positions.Po
             _viewMainBackground.BackgroundColor = ColorConstants.ContainerDim;
 
             base.AwakeFromNib();
+            Initialize();
         }
         #endregion
 
