@@ -76,11 +76,10 @@ namespace FenvaRex.Mobile.iOS.ViewCells.TableViewCells.Transactions.Positions.Po
 
         /// <summary>
         /// A new list is built on each read, so callers get a fresh snapshot and adding to it has
-        /// no effect. The two circle views are not in it, so they stay visible whatever the base
-        /// decides.
+        /// no effect. The two circle views are in it, so they are hidden along with the labels.
         /// </summary>
         protected override List<UIView> TakeProfitAndStopLossViewsToHide => new List<UIView>() {
-            _stopLossLabel, _stopLossValue, _takeProfitLabel, _takeProfitValue };
+            _stopLossCircle, _stopLossLabel, _stopLossValue, _takeProfitCircle, _takeProfitLabel, _takeProfitValue };
 
         #endregion
 
