@@ -82,6 +82,11 @@ namespace FenvaRex.Mobile.iOS.ViewCells.TableViewCells.Transactions
                         (
                             () =>
                             {
+                                if ( !this._isOn )
+                                {
+                                    return;
+                                }
+
                                 var radioOptionTextInput = ProfitLossTextInput.SelectionOptionTextInput as CiRadioOptionTextInput;
                                 radioOptionTextInput?.SetAsSelected( true );
                                 // The field is cleared so that each turn-on starts from an empty
@@ -145,7 +150,7 @@ namespace FenvaRex.Mobile.iOS.ViewCells.TableViewCells.Transactions
 
         /// <summary>
         /// Subscribes each time the cell is attached to a superview; a null superview means the
-        /// cell is being detached, so nothing is added.
+        /// cell is being detached, so the handler is removed.
         /// </summary>
         public override void WillMoveToSuperview(UIView newsuper)
         {
@@ -153,9 +158,11 @@ namespace FenvaRex.Mobile.iOS.ViewCells.TableViewCells.Transactions
 
             if ( newsuper == null )
             {
+                ProfitLossTextInput.LayoutChanged -= ProfitLossLayoutChanged;
                 return;
             }
 
+            ProfitLossTextInput.LayoutChanged -= ProfitLossLayoutChanged;
             ProfitLossTextInput.LayoutChanged += ProfitLossLayoutChanged;
         }
 
