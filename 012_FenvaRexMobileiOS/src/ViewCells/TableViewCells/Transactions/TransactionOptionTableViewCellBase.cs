@@ -24,7 +24,10 @@ namespace FenvaRex.Mobile.iOS.ViewCells.TableViewCells.Transactions
     {
         protected abstract CiAccordion AccordionView { get; }
 
-        protected TransactionOptionTableViewCellBase (IntPtr handle) : base (handle) {}
+        protected TransactionOptionTableViewCellBase (IntPtr handle) : base (handle)
+        {
+            this.DelayBind (Bind);
+        }
 
         /// <summary>
         /// This hook runs before Apply, so any bindings added here go live together with the
