@@ -94,7 +94,7 @@ namespace FenvaRex.Mobile.iOS.ViewCells.TableViewCells.Watchlists
             foreach (var subView in Subviews)
             {
                 // we're looking for a class called UITableViewCellReorderControl which can't be directly referenced in code
-                var subViewTypeName = subView.GetType().FullName;
+                var subViewTypeName = subView.Class.Name;
                 // The match is on part of the type name, so any subclass whose name contains this
                 // text is hidden as well.
                 var isReorderControl = subViewTypeName.Contains("UITableViewCellReorderControl");
