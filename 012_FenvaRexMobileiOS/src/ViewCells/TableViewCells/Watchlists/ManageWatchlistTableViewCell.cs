@@ -104,7 +104,7 @@ namespace FenvaRex.Mobile.iOS.ViewCells.TableViewCells.Watchlists
             foreach (var subView in Subviews)
             {
                 // we're looking for a class called UITableViewCellReorderControl which can't be directly referenced in code
-                var subViewTypeName = subView.GetType().FullName;
+                var subViewTypeName = subView.Class.Name;
                 // The class name is matched as text because the type cannot be referenced in code.
                 // Any type whose name contains it is hidden.
                 var isReorderControl = subViewTypeName.Contains("UITableViewCellReorderControl");
