@@ -108,6 +108,8 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.App
                 SetNavigationItemTitleView(value);
 
                 base.SelectedViewController = value;
+
+                SetIsNIGOBadgeIfNeeded();
             }
         }
 
@@ -221,14 +223,16 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.App
 
             if (!(ViewModel?.TransitionReportCommand is null))
             {
-                // Runs on a worker thread; item.Tag must be a valid index into ViewControllers.
+                // The controller name is read on the UI thread; item.Tag must be a valid index into ViewControllers.
+                var viewControllerName = ViewControllers[(int)item.Tag].GetType().Name;
+
                 Task.Run(async () =>
                 {
                     await ViewModel
                     .TransitionReportCommand
                     .ExecuteAsync(new object[]
                     {
-                                ViewControllers[(int)item.Tag].GetType().Name,
+                                viewControllerName,
                                 ViewModel.GetType().Name,
                                 true
                     });
@@ -316,6 +320,12 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.App
         {
             // Keeps the current icon while the badge already shows the NIGO status.
             if (TabBarItem.BadgeValue == BadgeStatics.IsNIGO)
+            {
+                return;
+            }
+
+            // Waits until the selection matches the tab type, so the icon lands on the right tab.
+            if (SelectedViewController?.TabBarItem.GetTabItemType() != ViewModel.TabItemType)
             {
                 return;
             }
