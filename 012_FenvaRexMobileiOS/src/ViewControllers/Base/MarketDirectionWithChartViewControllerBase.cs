@@ -44,8 +44,8 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Base
         }
 
         /// <summary>
-        /// The keyboard controller is disposed when the view disappears and is only created in
-        /// ViewDidLoad. After the first disappearance the screen no longer reacts to the keyboard.
+        /// The keyboard controller is disposed when the view disappears and is created again
+        /// when the view reappears.
         /// </summary>
         public override void ViewDidDisappear(bool animated)
         {
@@ -60,6 +60,15 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Base
         public override void ViewWillAppear(bool animated)
         {
             base.ViewWillAppear(animated);
+            if (_keyboardRevealViewByController == null)
+            {
+                _keyboardRevealViewByController = new KeyboardRevealViewByChangeContentOffsetController(
+                        keyboardManager: Mvx.IoCProvider.Resolve<IKeyboardManager>(),
+                        scrollViewToMove: _scrollView.ToBase(),
+                        viewToReveal: ChartContainer,
+                        padding: AboveKeyboardOffset
+                );
+            }
         }
 
         protected override void CreateViewsAndLayout(UIView contentContainer = null)
