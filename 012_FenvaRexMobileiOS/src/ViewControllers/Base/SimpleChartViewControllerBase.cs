@@ -87,6 +87,16 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Base
         /// </summary>
         private bool _chartIsInitialized;
 
+        /// <summary>
+        /// A value indicating whether the chart setup timer has been scheduled.
+        /// </summary>
+        private bool _chartTimerScheduled;
+
+        /// <summary>
+        /// A value indicating whether the view is currently on screen.
+        /// </summary>
+        private bool _viewIsShown;
+
         protected SimpleChartViewControllerBase() : base()
         {
         }
@@ -140,10 +150,11 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Base
         public override void ViewDidAppear(bool animated)
         {
             base.ViewDidAppear(animated);
+            _viewIsShown = true;
 
-            // The first appearance defers setup behind a timer; later appearances only restore the
-            // constraint state.
-            if (!_chartIsInitialized)
+            // The first appearance defers setup behind a timer; later appearances restore the
+            // constraint state and keyboard monitoring.
+            if (!_chartIsInitialized && !_chartTimerScheduled)
             {
                 try
                 {
@@ -160,16 +171,12 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Base
                 
                         _chartIsInitialized = true;
 
-                        if (UIDevice.CurrentDevice.CheckSystemVersion(9, 0))
+                        if (_viewIsShown && UIDevice.CurrentDevice.CheckSystemVersion(9, 0))
                         {      
-                            // A new detector is created only here, so after ViewWillDisappear
-                            // disposes it, later appearances get no keyboard events.
-                            _keyboardStateChangedDetector = new KeyboardStateChangedDetector();
-                            _keyboardStateChangedDetector.KeyboardHid += OnKeyboardHidden;
-                            _keyboardStateChangedDetector.KeyboardShown += OnKeyboardShown;
-                            _keyboardStateChangedDetector.StartMonitoring();
+                            StartKeyboardMonitoring();
                         }
                     });
+                    _chartTimerScheduled = true;
                 }
                 catch
                 {
@@ -178,6 +185,10 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Base
             else
             {
                 UpdateChartVisibility();
+                if (_chartIsInitialized && UIDevice.CurrentDevice.CheckSystemVersion(9, 0))
+                {
+                    StartKeyboardMonitoring();
+                }
             }
 
             // Runs on every appearance, including the first, before the timer callback has fired.
@@ -189,7 +200,9 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Base
             base.ViewWillDisappear(animated);
 
             // Stops keyboard events while the screen is off-screen.
+            _viewIsShown = false;
             _keyboardStateChangedDetector?.Dispose();
+            _keyboardStateChangedDetector = null;
         }
 
         protected override void BeforeBinding()
@@ -348,6 +361,17 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Base
         {
             _chartContainerHiddenConstraint.Active = !_chartIsVisible;
             _chartContainerVisibleConstraint.Active = _chartIsVisible;
+        }
+
+        /// <summary>
+        /// Creates a new keyboard detector; ViewWillDisappear disposes it.
+        /// </summary>
+        private void StartKeyboardMonitoring()
+        {
+            _keyboardStateChangedDetector = new KeyboardStateChangedDetector();
+            _keyboardStateChangedDetector.KeyboardHid += OnKeyboardHidden;
+            _keyboardStateChangedDetector.KeyboardShown += OnKeyboardShown;
+            _keyboardStateChangedDetector.StartMonitoring();
         }
     }
 }
