@@ -88,6 +88,7 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Base
         protected ViewControllerBase(string nibName, NSBundle bundle)
             : base(nibName, bundle)
         {
+            _isXibUsedForLayout = true;
         }
 
         /// <summary>
@@ -544,8 +545,12 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Base
                 return;
             }
 
-            // Dereferences NavigationController without a null check, so setting a non-null colour
-            // on a screen outside a navigation stack throws.
+            // A screen outside a navigation stack has no bar to colour, so nothing is applied.
+            if (NavigationController == null)
+            {
+                return;
+            }
+
             NavigationController.SetNeedsStatusBarAppearanceUpdate();
 
             var navigationBarColor = _navigationBarColor;
