@@ -169,8 +169,8 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.ClientFinancialOverview
                 .WithConversion<MvxCommandCallbackValueConverter>(new EditCommandParameters { AllowEditIfAlreadyEditing = true });
 
             set.Bind(_clientFinancialOverviewTableViewDropDelegate).For(nameof(_clientFinancialOverviewTableViewDropDelegate.HandleResponseCommand)).To(vm => vm.HandleDropResponseCommand);
-            set.Bind(_cfoOptionsTableView.DragDelegate).To(nameof(_clientFinancialOverviewTableViewDragDelegate));
-            set.Bind(_cfoOptionsTableView.DropDelegate).To(nameof(_clientFinancialOverviewTableViewDropDelegate));
+            _cfoOptionsTableView.DragDelegate = _clientFinancialOverviewTableViewDragDelegate;
+            _cfoOptionsTableView.DropDelegate = _clientFinancialOverviewTableViewDropDelegate;
 
             // The title is combined with a localisation key, with an empty default and -1 as the
             // combiner's last argument.
