@@ -56,11 +56,11 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.ClientFinancialOverview
         {
             set
             {
-                _clientFinancialMarginDetailsView = value;
                 // Reads ViewModel at binding time, so this setter must not run before the view
                 // model is attached.
                 if (ViewModel.ShowClientFinancialMarginDetailsView)
                 {
+                    _clientFinancialMarginDetailsView = value;
                     if (_clientFinancialMarginDetailsView != null)
                     {
                         Container.AddSubview(_clientFinancialMarginDetailsView);
@@ -69,6 +69,7 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.ClientFinancialOverview
                 else
                 {
                     RemoveClientFinancialMarginDetailsView();
+                    _clientFinancialMarginDetailsView = value;
                 }
             }
         }
@@ -84,12 +85,12 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.ClientFinancialOverview
         public override void ViewDidLoad()
         {
             base.ViewDidLoad();
-            AttachEvents();
         }
 
         public override void ViewWillAppear(bool animated)
         {
             base.ViewWillAppear(animated);
+            AttachEvents();
             // ViewWillAppear fires again whenever the modal returns to the top, so the flag blocks
             // a second slide-up.
             if (!_viewHasBeenAlreadyShown)
@@ -102,8 +103,8 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.ClientFinancialOverview
         public override void ViewWillDisappear(bool animated)
         {
             base.ViewWillDisappear(animated);
-            // Events are detached on every disappear but attached only in ViewDidLoad, so handlers
-            // stay off after a return to this screen.
+            // Events are detached on every disappear and attached again in ViewWillAppear when
+            // this screen returns.
             DetachEvents();
         }
 
