@@ -27,11 +27,13 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.FullscreenChart
         public FullscreenChartHeaderView(RectangleF bounds)
             : base(bounds)
         {
+            this.DelayBind(Bind);
         }
 
         public FullscreenChartHeaderView(IntPtr handle)
             : base(handle)
         {
+            this.DelayBind(Bind);
         }
 
         private void Bind()
