@@ -58,6 +58,10 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.FullscreenChart
 
         private bool _viewDidAppear;
 
+        private NSObject _foregroundObserver;
+
+        private IParentController _orientationLockParent;
+
         public override bool HidesBottomBarWhenPushed => false;
 
         /// <summary>
@@ -94,7 +98,7 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.FullscreenChart
             // There is no back button here. Leaving goes through navigation elsewhere.
             NavigationItem.SetHidesBackButton(true, false);
 
-            UIApplication.Notifications.ObserveWillEnterForeground(OnAppEnteredForeground);
+            _foregroundObserver = _foregroundObserver ?? UIApplication.Notifications.ObserveWillEnterForeground(OnAppEnteredForeground);
 
             // Prefers the navigation controller over the direct parent when looking for something
             // that can lock orientation. If neither can, nothing is locked.
@@ -102,6 +106,7 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.FullscreenChart
             if (parent != null)
             {
                 parent.LockOrientation();
+                _orientationLockParent = parent;
             }
         }
 
@@ -117,10 +122,14 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.FullscreenChart
             {
                 // The orientation lock is released on removal to balance the lock taken in
                 // ViewDidLoad.
-                var parentController = (NavigationController as IParentController) ?? ParentViewController as IParentController;
+                var parentController = _orientationLockParent;
+                _orientationLockParent = null;
                 {
                     parentController?.UnlockOrientation();
                 }
+
+                _foregroundObserver?.Dispose();
+                _foregroundObserver = null;
 
                 // The keyboard is reset only if the view has actually appeared, because that is
                 // when it was switched on.
@@ -134,6 +143,7 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.FullscreenChart
             {
                 // Re-adding to a parent clears the flag until ViewDidAppear runs again.
                 _viewDidAppear = false;
+                _foregroundObserver = _foregroundObserver ?? UIApplication.Notifications.ObserveWillEnterForeground(OnAppEnteredForeground);
             }
         }
 
@@ -173,17 +183,21 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.FullscreenChart
         }
 
         /// <summary>
-        /// This tears the view down. Afterwards all subviews are removed and the outlets are null,
+        /// When the controller is leaving for good, this tears the view down. Afterwards all
+        /// subviews are removed and the outlets are null,
         /// so nothing may touch them until the view is rebuilt.
         /// </summary>
         public override void ViewDidDisappear(bool animated)
         {
             base.ViewDidDisappear(animated);
             Messenger.Publish(new SoftKeyboardStateMessage(this, SoftKeyboardType.PriceOfferTicket, false));
-            View.Subviews.ToList().ForEach(v => v.RemoveFromSuperview());
-            View.EndEditing(true);
+            if (IsMovingFromParentViewController || IsBeingDismissed)
+            {
+                View.Subviews.ToList().ForEach(v => v.RemoveFromSuperview());
+                View.EndEditing(true);
 
-            ReleaseDesignerOutlets();
+                ReleaseDesignerOutlets();
+            }
         }
 
         /// <summary>
