@@ -221,9 +221,9 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.FullscreenChart
             set.Bind(TradeAmountDecimalTextField).For(v => v.Error).To(vm => vm.TradeValueDisplayMinimumError);
 
             // Set control visibility
-            set.Bind(MarketClosedButton).For(v => v.Hidden).To(vm => vm.IsMarketOpen).WithConversion(new BoolInverseConverter());
-            // The closed button and the place-trade button use the same inverted IsMarketOpen, so
-            // both are shown or hidden together, and both take their title from
+            set.Bind(MarketClosedButton).For(v => v.Hidden).To(vm => vm.IsMarketOpen).WithConversion(new BoolConverter());
+            // The closed button and the place-trade button use opposite converters on IsMarketOpen,
+            // so exactly one is shown, and both take their title from
             // PlaceTradeButtonState.
             set.Bind(PlaceTradeButton).For(v => v.Hidden).To(vm => vm.IsMarketOpen).WithConversion(new BoolInverseConverter());
 
