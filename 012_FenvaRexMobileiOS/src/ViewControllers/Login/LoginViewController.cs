@@ -1,3 +1,4 @@
+using System;
 using FenvaRex.Mobile.Core.Services.Interfaces;
 using FenvaRex.Mobile.iOS.Controls;
 using FenvaRex.Mobile.iOS.Converters;
@@ -27,6 +28,10 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Login
     {
         private readonly IApplicationStateWatcher _applicationStateWatcher;
 
+		private Action<NSNotification> _keyboardWillHideHandler;
+
+		private NSObject _keyboardWillHideObserver;
+
 		protected override bool ShouldBindTitle
 		{
 			get { return false; }
@@ -40,6 +45,22 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Login
 		public override void ViewWillAppear(bool animated)
 		{
 			base.ViewWillAppear(animated);
+
+			if (_keyboardWillHideHandler != null && _keyboardWillHideObserver == null)
+			{
+				_keyboardWillHideObserver = NSNotificationCenter.DefaultCenter.AddObserver (UIResponder.KeyboardWillHideNotification, _keyboardWillHideHandler);
+			}
+		}
+
+		public override void ViewDidDisappear(bool animated)
+		{
+			base.ViewDidDisappear(animated);
+
+			if (_keyboardWillHideObserver != null)
+			{
+				NSNotificationCenter.DefaultCenter.RemoveObserver (_keyboardWillHideObserver);
+				_keyboardWillHideObserver = null;
+			}
 		}
 
 		/// <summary>
@@ -109,7 +130,7 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Login
             set.Bind(LoginButton).For(v => v.Title).To(vm => vm.LogInText);
 
 			// Observe the keyboard will dismiss notification. When the keyboard is dismissed and the image hasn't animated in yet, show the logo.
-			NSNotificationCenter.DefaultCenter.AddObserver (UIResponder.KeyboardWillHideNotification, (notification) => {			
+			_keyboardWillHideHandler = (notification) => {			
 				// Keyboard hides that arrive while the app is inactive or in the background are
 				// ignored, so the logo is only restored when the user can see the change.
 				if (UIApplication.SharedApplication.ApplicationState != UIApplicationState.Active)
@@ -126,7 +147,11 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Login
                 {
                     ShowLogo();
                 }
-			});
+			};
+			if (_keyboardWillHideObserver == null)
+			{
+				_keyboardWillHideObserver = NSNotificationCenter.DefaultCenter.AddObserver (UIResponder.KeyboardWillHideNotification, _keyboardWillHideHandler);
+			}
 
 
         }
