@@ -56,9 +56,11 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Markets.MarketOverview
 			base.ViewWillTransitionToSize(toSize, coordinator);
 		}
 
-		public override void ViewDidDisappear(bool animated)
+		public override void ViewDidAppear(bool animated)
 		{
-			// Runs only once per controller instance; later disappearances skip the spotlight
+			base.ViewDidAppear(animated);
+
+			// Runs only once per controller instance; later appearances skip the spotlight
 			// check.
 			if (_isFirstRun)
 			{
@@ -66,7 +68,10 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Markets.MarketOverview
 
 				_isFirstRun = false;
 			}
+		}
 
+		public override void ViewDidDisappear(bool animated)
+		{
 			base.ViewDidDisappear(animated);
 		}
 
