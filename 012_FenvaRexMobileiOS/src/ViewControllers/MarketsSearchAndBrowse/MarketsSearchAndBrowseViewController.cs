@@ -54,6 +54,12 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.MarketsSearchAndBrowse
         public override void ViewWillAppear(bool animated)
         {
             base.ViewWillAppear(animated);
+            // Attaches the spotlight handler again after it was detached on disappear.
+            if (_showSpotlightIfNeededInteraction != null)
+            {
+                _showSpotlightIfNeededInteraction.Requested -= OnSpotlightIfNeededRequested;
+                _showSpotlightIfNeededInteraction.Requested += OnSpotlightIfNeededRequested;
+            }
             // The tab draws its own search header, so the navigation bar is hidden here and
             // restored when the tab disappears.
             this.HideNavigationBar(animated);
@@ -69,8 +75,7 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.MarketsSearchAndBrowse
 
         public override void ViewDidDisappear(bool animated)
         {
-            // Runs on every disappear while the subscription happens only at binding, so later
-            // spotlight requests stop reaching this controller.
+            // Detached while the tab is hidden; ViewWillAppear attaches it again.
             _showSpotlightIfNeededInteraction.Requested -= OnSpotlightIfNeededRequested;
             base.ViewDidDisappear(animated);
         }
