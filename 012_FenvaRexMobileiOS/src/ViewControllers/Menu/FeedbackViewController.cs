@@ -199,8 +199,10 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Menu
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void HideKeyboardInteractionRequested(object sender, EventArgs e)
         {
-            // Waits 300 ms off the main thread so the keyboard can finish hiding, then closes on
-            // the main thread because UIKit requires it.
+            // Resigns the keyboard, waits 300 ms off the main thread so the keyboard can finish
+            // hiding, then closes on the main thread because UIKit requires it.
+            InvokeOnMainThread(HideKeyboard);
+
             _ = Task.Run(async () =>
             {
                 await Task.Delay(300);
