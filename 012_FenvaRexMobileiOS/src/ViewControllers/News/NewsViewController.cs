@@ -99,6 +99,7 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.News
             frame.Height -= nav.Y + nav.Height;
             _newsView.Frame = frame;
             _newsView.Resize(frame);
+            View.AddSubview(_newsView);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
