@@ -57,7 +57,8 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Settings.ChartSettings
         protected override void StyleViews(MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<MvvmCross.Binding.BindingContext.IMvxBindingContextOwner, ChartSettingsViewModel> set)
         {
             // Title, tips and buttons
-            set.Bind(Title)
+            set.Bind(this)
+               .For(v => v.Title)
                .To(vm => vm.Title);
 
             set.Bind(FooterButton)
