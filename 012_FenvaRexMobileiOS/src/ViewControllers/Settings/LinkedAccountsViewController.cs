@@ -94,15 +94,11 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Settings
                 .To(v => v.ShowSummary)
                 .WithConversion<InverseBoolConverter>();
 
-            // Hidden on the large button is bound to both ShowSummary and IsBreachedLimit;
-            // whichever updates last wins.
+            // Hidden on the large button combines ShowSummary and IsBreachedLimit; either one
+            // hides it.
             set.Bind(_largeAddAccountButton)
                 .For(button => button.Hidden)
-                .To(v => v.ShowSummary);
-
-            set.Bind(_largeAddAccountButton)
-                .For(button => button.Hidden)
-                .To(v => v.IsBreachedLimit);
+                .ByCombining("Or", v => v.ShowSummary, v => v.IsBreachedLimit);
                 
             set.Bind(_addAccountButton)
                 .For(button => button.Hidden)
