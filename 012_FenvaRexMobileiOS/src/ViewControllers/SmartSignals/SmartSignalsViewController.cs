@@ -106,7 +106,7 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.SmartSignals
 
         private void UpdateDisclaimerView()
         {
-            DisclaimerView.Hidden = ViewModel.IsDemoAccount;
+            DisclaimerView.Hidden = !ViewModel.IsDemoAccount;
         }
 
         private void TableViewScrolled(object sender, CoreGraphics.CGPoint e)
@@ -123,9 +123,13 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.SmartSignals
                 InvokeOnMainThread(() =>
                 {
                     // The stored position counts from one, so the index is position minus one. For
-                    // example, a stored 3 scrolls to row 2 of section 0. A position of 0 or one
-                    // past the row count gives an index outside the table.
-                    _smartSignalsTableView.ScrollToRow(NSIndexPath.FromRowSection(AppSettings.SmartSignalsExplicitScrollPosition - 1, 0), UITableViewScrollPosition.Top, UIView.AnimationsEnabled);
+                    // example, a stored 3 scrolls to row 2 of section 0. A position outside the
+                    // table is skipped.
+                    var position = AppSettings.SmartSignalsExplicitScrollPosition;
+                    if (position > 0 && position <= _smartSignalsTableView.NumberOfRowsInSection(0))
+                    {
+                        _smartSignalsTableView.ScrollToRow(NSIndexPath.FromRowSection(position - 1, 0), UITableViewScrollPosition.Top, UIView.AnimationsEnabled);
+                    }
                 });
 
                 // Set right after queueing the scroll rather than inside the block, so cells
