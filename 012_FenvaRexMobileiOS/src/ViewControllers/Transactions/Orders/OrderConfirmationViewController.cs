@@ -119,9 +119,9 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Transactions.Orders
                .To(vm => vm.Order.Quantity)
                .WithConversion<ValueToStringConverter>();
 
-            // The whole info view's Hidden is bound twice, once to the stop price and once to the
-            // limit price, so the binding that fires last decides whether it shows.
-            set.Bind(TradeOrderInfoChangeableView)
+            // The stop value text view is hidden by the stop price and the limit value text view
+            // by the limit price, so each field shows or hides on its own.
+            set.Bind(TradeOrderInfoChangeableView.StopValueTextView)
                .For("Hidden")
                .To(vm => vm.Order.StopPrice)
                .WithConversion<CheckValueToHidden<double?>>();
@@ -136,7 +136,7 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Transactions.Orders
                .To(vm => vm.Order.StopPrice)
                .WithConversion<StopPriceToTextConverter<double?>>();
 
-            set.Bind(TradeOrderInfoChangeableView)
+            set.Bind(TradeOrderInfoChangeableView.LimitValueTextView)
                .For("Hidden")
                .To(vm => vm.Order.LimitPrice)
                .WithConversion<CheckValueToHidden<double?>>();
