@@ -265,7 +265,7 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Transactions.Orders
 
             _tabsView.Enabled = ViewModel.RequestStatus != RequestStatus.Started;
             
-            _updateButton.Superview.Hidden = _updateButton.Hidden;
+            _updateButton.Superview.Hidden = ViewModel.UpdateButtonHidden;
         }
 
         private void InitializeTabsView()
