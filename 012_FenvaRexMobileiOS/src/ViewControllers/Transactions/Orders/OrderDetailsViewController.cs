@@ -241,7 +241,7 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Transactions.Orders
             set.Bind(MarketClosedButton).For(v => v.Hidden).To(vm => vm.MarketIsTradeable);
             set.Bind(MarketClosedButton).For(v => v.ImageName).To(vm => vm.OrderAllowance.ImageName);
             set.Bind(MarketClosedButton).For(nameof(CiButton.DynamicTitle)).To(vm => vm.DisplayText);
-            _marketDetailsV2.Root.Hidden = true;
+            _marketDetailsV2.Root.Hidden = ViewModel.DirectionCache == null || ViewModel.IsAdvancedTicket;
             // The DMA delete row is hidden while the conditional order's state is active.
             set.Bind(DeleteDMAOrderButton.Superview).For(v => v.Hidden).To(vm => vm.ConditionalOrderDetailsRecord.StateIsActive);
             set.Bind(DeleteOrderButton.Superview).For(v => v.Hidden).To(vm => vm.ViewState).WithConversion<ViewStateToBoolConverter>();
@@ -289,7 +289,7 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Transactions.Orders
             // converter that hides the buttons.
             set.Bind(TableViewBottomConstraint).For(b => b.Active).To(vm => vm.ViewState).WithConversion<ViewStateToBoolConverter>();
 
-            set.Bind(OrderOptionsTableView).For(v => v.Hidden).To(vm => vm.MarketIsTradeable);
+            set.Bind(OrderOptionsTableView).For(v => v.Hidden).To(vm => vm.MarketIsTradeable).WithConversion(new InvertedBoolConverter());
 
             _dataSource.SeparatorInset = UIEdgeInsets.Zero;
             
