@@ -180,10 +180,8 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Transactions
         {
             base.ViewWillAppear(animated);
 
-            // Both adapters are rebound on each appearance; the orders binding applies last, so
-            // where both set the same table property, the orders value wins.
-            BindToPositionsAdapter();
-            BindToOrdersAdapter();
+            // The adapter for the selected tab is rebound on each appearance.
+            BindToSelectedAdapter();
 
             ApplySwipeOptionsAvailability();
             // Removed before it is added, so repeated appearances leave one handler only.
@@ -223,6 +221,7 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Transactions
             base.ViewDidDisappear(animated);
             // Bindings made while visible are cleared here and rebuilt in ViewWillAppear.
             _navigationBarActions?.ClearBindings();
+            this.ClearBindings(BindingsClearKey);
         }
 
         protected override void Bind(MvvmCross.Binding.BindingContext.MvxFluentBindingDescriptionSet<IMvxBindingContextOwner, PortfolioViewModel> set)
@@ -372,7 +371,7 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Transactions
             // explicit set below.
             source.UnbindForDataContextChanged();
 
-            var viewModelBindingSet = this.CreateBindingSet<PortfolioViewController, PortfolioViewModel>();
+            var viewModelBindingSet = this.CreateBindingSet<PortfolioViewController, PortfolioViewModel>(BindingsClearKey);
 
             viewModelBindingSet.Bind(source)
                                .For(v => v.ItemsSource)
@@ -410,7 +409,7 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Transactions
             // Order rows get no swipe options.
             ItemsTableView.PopulateSwipeOptions(() => null);
 
-            var viewModelBindingSet = this.CreateBindingSet<PortfolioViewController, PortfolioViewModel>();
+            var viewModelBindingSet = this.CreateBindingSet<PortfolioViewController, PortfolioViewModel>(BindingsClearKey);
 
             StopOrderTableViewModelAdapter stopOrderTableViewModelAdapter = new StopOrderTableViewModelAdapter(ItemsTableView);
             LimitOrderTableViewModelAdapter limitOrderTableViewModelAdapter = new LimitOrderTableViewModelAdapter(ItemsTableView);
@@ -443,6 +442,22 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Transactions
             viewModelBindingSet.Bind(ItemsTableView).For(v => v.EditSelectedCommand).To(editCommand);
 
             viewModelBindingSet.Apply();
+
+            ItemsTableView.Source = source;
+        }
+
+        void BindToSelectedAdapter()
+        {
+            this.ClearBindings(BindingsClearKey);
+
+            if (TopBarCollectionViewSource?.Index == OpenTab.Position)
+            {
+                BindToPositionsAdapter();
+            }
+            else
+            {
+                BindToOrdersAdapter();
+            }
         }
 
         void TopBarCollectionViewSourceOnSelectedItemChanged(object sender, System.EventArgs e)
@@ -452,8 +467,7 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Transactions
             _topBarFixedWidthCollectionViewLayout.EnableCellWidthAndCenterLayout = TopBarCollectionView.ContentSize.Width < TopBarContainerView.Frame.Width;
             if (_oldSelectedIndex != TopBarSelectedIndex)
             {
-                BindToPositionsAdapter();
-                BindToOrdersAdapter();
+                BindToSelectedAdapter();
             }
             _oldSelectedIndex = TopBarSelectedIndex;
         }
