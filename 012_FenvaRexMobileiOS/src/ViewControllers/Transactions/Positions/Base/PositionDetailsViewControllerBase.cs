@@ -32,6 +32,8 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Transactions.Positions.Base
 
         public override void ViewWillAppear(bool animated)
         {
+            base.ViewWillAppear(animated);
+
             // Start runs only on the first appearance; later appearances only refresh the chart
             // buttons.
             if (!_viewFirstAppeared)
