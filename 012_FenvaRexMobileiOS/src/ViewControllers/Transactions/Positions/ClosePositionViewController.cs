@@ -117,6 +117,7 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Transactions.Positions
             {
                 // This runs after the base call, so the base class has finished its own handling
                 // of the removal before any view is disposed.
+                DelegateManager.Instance.AppDelegateOnAppEnteredForeground -= AppDelegateOnAppEnteredForeground;
                 ReleaseDesignerOutlets();
             }
         }
@@ -259,6 +260,7 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Transactions.Positions
 
             // The handler is subscribed on each call to Bind, using the singleton delegate
             // manager.
+            DelegateManager.Instance.AppDelegateOnAppEnteredForeground -= AppDelegateOnAppEnteredForeground;
             DelegateManager.Instance.AppDelegateOnAppEnteredForeground += AppDelegateOnAppEnteredForeground;
         }
 
