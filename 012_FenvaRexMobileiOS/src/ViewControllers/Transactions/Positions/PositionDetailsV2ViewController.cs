@@ -99,15 +99,15 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Transactions.Positions
 
         /// <summary>
         /// The summary segments are inserted at index 1 so that an arranged subview added in front
-        /// of them, at index 0, keeps its place. This needs at least one arranged subview already
-        /// present, or the insert fails.
+        /// of them, at index 0, keeps its place. When the stack has no arranged subview, they are
+        /// inserted at index 0.
         /// </summary>
         protected override void InitializeDetailsStackView()
         {
             var items = ViewModel.DetailItems;
 
             _tradeOrderSummarySegmentsView = TradeOrderSummarySegmentsViewBuilder.Build(items);
-            DetailsStackView.InsertArrangedSubview(_tradeOrderSummarySegmentsView, 1);
+            DetailsStackView.InsertArrangedSubview(_tradeOrderSummarySegmentsView, (nuint)System.Math.Min(1, DetailsStackView.ArrangedSubviews.Length));
         }
 
         private void ReleaseDesignerOutlets()
