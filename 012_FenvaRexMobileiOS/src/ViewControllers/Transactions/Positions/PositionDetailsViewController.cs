@@ -153,7 +153,7 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Transactions.Positions
         protected override UIStackView DetailsView => DetailsStackView;
 
         /// <summary>
-        /// Compact mode only reserves scroll space, and only once both bottom views exist;
+        /// Compact mode only reserves scroll space, and only once a bottom view exists;
         /// otherwise the bar is hidden when neither view was created.
         /// </summary>
         public override void ViewDidLayoutSubviews()
@@ -162,7 +162,7 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Transactions.Positions
 
             if (_isInCompactMode)
             {
-                if (_simpleTextView != null && _tradeOrderSummarySegmentsView != null)
+                if (_simpleTextView != null || _tradeOrderSummarySegmentsView != null)
                 {
                     ViewBottomBarContainer.LayoutIfNeeded();
                     // Bottom inset is the compact content height minus the visible text height,
@@ -173,7 +173,10 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Transactions.Positions
             }
             else
             {
-                ViewBottomBarContainer.Hidden = _simpleTextView == null && _tradeOrderSummarySegmentsView == null;
+                if (_simpleTextView == null && _tradeOrderSummarySegmentsView == null)
+                {
+                    ViewBottomBarContainer.Hidden = true;
+                }
 
                 // When both views exist the plain text view wins and the summary view is hidden.
                 if (_simpleTextView != null)
@@ -196,8 +199,8 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Transactions.Positions
         }
 
         /// <summary>
-        /// Unsubscribing here pairs with subscribing in ViewDidLoad, which runs only once, so after
-        /// the view disappears once the keyboard handlers stay detached when it comes back.
+        /// Unsubscribing here pairs with subscribing again in ViewWillAppear, so the handlers are
+        /// attached whenever the view comes back.
         /// </summary>
         public override void ViewWillDisappear(bool animated)
         {
@@ -218,6 +221,20 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Transactions.Positions
         public override void ViewWillAppear(bool animated)
         {
             base.ViewWillAppear(animated);
+
+            if (_reloadingItemsInteraction != null)
+            {
+                _reloadingItemsInteraction.Requested -= ReloadingItemsInteractionOnRequested;
+                _reloadingItemsInteraction.Requested += ReloadingItemsInteractionOnRequested;
+            }
+
+            if (_keyboardStateChangedDetector != null)
+            {
+                _keyboardStateChangedDetector.KeyboardShown -= KeyboardStateChangedDetectorOnKeyboardShown;
+                _keyboardStateChangedDetector.KeyboardHidden -= KeyboardStateChangedDetectorOnKeyboardHidden;
+                _keyboardStateChangedDetector.KeyboardShown += KeyboardStateChangedDetectorOnKeyboardShown;
+                _keyboardStateChangedDetector.KeyboardHidden += KeyboardStateChangedDetectorOnKeyboardHidden;
+            }
 
             // Raising the interaction runs CancelLoadingItemsCommand through the handler, so every
             // appearance cancels any item loading still running.
@@ -280,8 +297,10 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Transactions.Positions
             // zero height instead of leaving a gap.
             set.Bind(AssociatedPositionsLabelView)
                .For(v => v.BindVisibility())
-               .To(vm => vm.AssociatedPositionsLabelVisibility)
-               .For(nameof(AssociatedPositionLabelViewHeightConstraint.Constant))
+               .To(vm => vm.AssociatedPositionsLabelVisibility);
+
+            set.Bind(AssociatedPositionLabelViewHeightConstraint)
+               .For(c => c.Constant)
                .To(vm => vm.AssociatedPositionsLabelVisibility)
                .WithConversion(new BooleanToNFloatValueConverter(), AssociatedPositionIndicatorViewHeightShown);
 
