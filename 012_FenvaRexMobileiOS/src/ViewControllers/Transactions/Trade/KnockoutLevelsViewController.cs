@@ -73,6 +73,7 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Transactions.Trade
 
             // The controller is disposed as soon as it leaves the screen, so it must not be
             // presented again after closing.
+            KnockoutLevelsTableView?.RemoveObserver(this, "contentSize");
             Dispose();
         }
 
@@ -150,7 +151,7 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Transactions.Trade
             // Grows the panel to fit its rows only while the content stays under 70% of the view
             // height; a longer list keeps the last height and scrolls. Example: on an 800pt view
             // the limit is 560pt, so 559pt of content still fits.
-            if (contentSize.Height + 1 < View.Frame.Height * MaxHeightSubtraction * 2)
+            if (contentSize.Height < View.Frame.Height * MaxHeightSubtraction * 2)
                 ConstraintKnockoutLevelsViewHeight.Constant = contentSize.Height;
         }
 
