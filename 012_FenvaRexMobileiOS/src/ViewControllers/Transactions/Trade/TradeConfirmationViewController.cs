@@ -147,14 +147,6 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Transactions.Trade
                 .For(nameof(DoneOrCancelButtonBase.TouchUpCommand))
                 .To(vm => vm.DoneButtonCommand);
 
-            // The details stack is also bound to IsMarketClosed in InitializeDetailsStackView with
-            // the inverted converter; here it is unconverted and two-way, so the two bindings
-            // compete and whichever updates last decides visibility.
-            set.Bind(DetailsStackView)
-                .For(v => v.BindVisibility())
-                .To(vm => vm.IsMarketClosed)
-                .TwoWay();
-
             set.Bind(TradeOrderInfoChangeableView.AdditionalInfoLabel)
                 .For(v => v.Text)
                 .To(vm => vm.High)
