@@ -121,7 +121,7 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Transactions.TradeV2
 
             set.Bind(QuoteRequestView).For(v => v.BindBackgroundColor()).To(vm => vm.SubmitTransactionCommand.ExceptionOccurred).WithConversion(ExceptionToBackgroundColor);
 
-            set.Bind(QuoteRequestIndicator).For(v => v.BindVisible()).To(vm => vm.SubmitTransactionCommand);
+            set.Bind(QuoteRequestIndicator).For(v => v.BindVisible()).To(vm => vm.SubmitTransactionCommand.IsExecuting);
 
             // The label text is looked up from resources keyed by the label's accessibility
             // identifier, and changes when a submit fails.
