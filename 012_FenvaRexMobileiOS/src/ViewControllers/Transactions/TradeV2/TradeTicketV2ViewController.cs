@@ -420,7 +420,7 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Transactions.TradeV2
 
             if (_tradeCostsEstimationBarAnimator != null && _tradeCostsEstimationBarAnimator.State != UIViewAnimatingState.Inactive)
             {
-                _tradeCostsEstimationBarAnimator?.PauseAnimation();
+                _tradeCostsEstimationBarAnimator?.StopAnimation(false);
                 _tradeCostsEstimationBarAnimator?.FinishAnimation(UIViewAnimatingPosition.End);
                 _tradeCostsEstimationBarAnimator = null;
             }
@@ -446,8 +446,8 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Transactions.TradeV2
 
             var alpha = !_tradeCostVisible ? 0 : 1f;
 
-            // Both branches pick the same equal-height constraints, so the bar's height is driven
-            // to ContentHeight whether it is opening or closing; only alpha and Hidden differ.
+            // Both branches pick the same equal-height constraints; the bar's height is driven
+            // to ContentHeight when opening and to zero when closing.
             var contentConstraints = _tradeCostVisible ? _orderSummaryEstimationBar.Constraints.Where(a => a.FirstAttribute == NSLayoutAttribute.Height && a.Relation == NSLayoutRelation.Equal).ToArray()
                 : _orderSummaryEstimationBar.Constraints.Where(a => a.FirstAttribute == NSLayoutAttribute.Height && a.Relation == NSLayoutRelation.Equal).ToArray();
             // When showing, this takes View's own height constraints. When hiding, it takes the
@@ -466,7 +466,7 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Transactions.TradeV2
 
                     if (contentConstraints.Length >= 1)
                     {
-                        contentConstraints.ForEach(a => a.Constant = ContentHeight);
+                        contentConstraints.ForEach(a => a.Constant = _tradeCostVisible ? ContentHeight : 0);
 
                         constraints.ToArray().AnimateWithTransitionAndLayout();
 
