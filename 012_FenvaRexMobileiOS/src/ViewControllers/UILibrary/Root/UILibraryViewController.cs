@@ -66,7 +66,7 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.UILibrary.Root
         {
             // The close button is shown only when the standard navigation bar is absent, so there
             // is always one way back.
-            set.Bind(DoneButton).For(cb => cb.Hidden).To(v => v.IsStandardNavigationBar).WithConversion(new BoolInverterValueConverter());
+            set.Bind(DoneButton).For(cb => cb.Hidden).To(v => v.IsStandardNavigationBar);
         }
 
         private void ReleaseDesignerOutlets()
