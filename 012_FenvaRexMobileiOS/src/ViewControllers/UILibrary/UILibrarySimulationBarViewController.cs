@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.CompilerServices;
 using CIABase.Abstractions;
 using FenvaRex.Mobile.Core.ViewModels.UILibrary;
@@ -16,6 +17,7 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.UILibrary
         ViewControllerBase<UILibrarySimulationBarViewModel>
     {
         private UIView _container;
+        private EventHandler _sellBuyTouchHandler;
 
         [UsedImplicitly]
         [Outlet(nameof(Container))]
@@ -50,17 +52,17 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.UILibrary
             set.BindPropertiesWithMapping(ViewModel, () => content, v => v.ChannelVisibilityStatus);
             // DockText is bound to the navigation item, not to the content view.
             set.BindPropertiesWithMapping(ViewModel, () => NavigationItem, v => v.DockText);
-            set.BindPropertiesWithMapping(ViewModel, () => content, v => v.LimitOrSideArrow, StyleBinding.Create<UILibrarySimulationBarViewModel, CiSimulationBarContentView, UILibrarySimulationBarViewModel.SimBarChannel?>(item => item.LimitOrStopControl.SetCurrentTitle(item.ToString())));
+            set.BindPropertiesWithMapping(ViewModel, () => content, v => v.LimitOrSideArrow, StyleBinding.Create<UILibrarySimulationBarViewModel, CiSimulationBarContentView, UILibrarySimulationBarViewModel.SimBarChannel?>(item => item.LimitOrStopControl.SetCurrentTitle(ViewModel.LimitOrSideArrow.ToString())));
             set.BindPropertiesWithMapping(ViewModel, () => _container, v => v.Dock);
-            set.BindPropertiesWithMapping(ViewModel, () => content, v => v.GoodTill, StyleBinding.Create<UILibrarySimulationBarViewModel, CiSimulationBarContentView, UILibrarySimulationBarViewModel.SimBarChannel?>(item => item.GoodTillCancel.SetCurrentTitle(item.ToString())));
+            set.BindPropertiesWithMapping(ViewModel, () => content, v => v.GoodTill, StyleBinding.Create<UILibrarySimulationBarViewModel, CiSimulationBarContentView, UILibrarySimulationBarViewModel.SimBarChannel?>(item => item.GoodTillCancel.SetCurrentTitle(ViewModel.GoodTill.ToString())));
             set.BindPropertiesWithMapping(ViewModel, () => content, v => v.IsLimitOrStopActive, StyleBinding.Create(new CiSimulationBarContentActiveStateMapping()));
             set.BindPropertiesWithMapping(ViewModel, () => content, v => v.IsSideActive, StyleBinding.Create(new CiSimulationBarContentActiveStateMapping()));
             set.BindPropertiesWithMapping(ViewModel, () => content, v => v.LimitOrStopNumber);
             set.BindPropertiesWithMapping(ViewModel, () => content, v => v.MarketStatus);
             set.BindPropertiesWithMapping(ViewModel, () => content, v => v.Quantity);
-            // Each time this binding applies, it adds another TouchUpInside handler. If
-            // SellBuyButton changes again, one tap calls Touch more than once.
-            set.BindPropertiesWithMapping(ViewModel, () => content, v => v.SellBuyButton, StyleBinding.Create<UILibrarySimulationBarViewModel, CiSimulationBarContentView, bool>(item => item.LimitOrStopControl.Button.TouchUpInside += (sender, e) => { item.Touch(); }));
+            // Each time this binding applies, it replaces the previous TouchUpInside handler, so
+            // one tap calls Touch once.
+            set.BindPropertiesWithMapping(ViewModel, () => content, v => v.SellBuyButton, StyleBinding.Create<UILibrarySimulationBarViewModel, CiSimulationBarContentView, bool>(item => { item.LimitOrStopControl.Button.TouchUpInside -= _sellBuyTouchHandler; _sellBuyTouchHandler = (sender, e) => { item.Touch(); }; item.LimitOrStopControl.Button.TouchUpInside += _sellBuyTouchHandler; }));
             set.BindPropertiesWithMapping(ViewModel, () => content, v => v.SideArrowNumber);
         }
 
