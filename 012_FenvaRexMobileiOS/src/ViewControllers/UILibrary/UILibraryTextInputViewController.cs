@@ -83,7 +83,7 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.UILibrary
                                 StopLossTakeProfit,
                                 ThirdTextEntry);
 
-            // Offsets from the top are fixed (10, 70, 140, 280, 420, 490) with 60-point heights,
+            // Offsets from the top are fixed (10, 70, 140, 210, 280, 420, 490) with 60-point heights,
             // leaving gaps between rows; widths are the view width minus 250 to leave room to the
             // right.
             this.View.AddConstraints(
@@ -107,7 +107,7 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.UILibrary
                 FourthTextEntry.WithSameWidth(this.View).Minus(250),
                 FourthTextEntry.Height().EqualTo(60),
 
-                NegativeDecimalInput.AlignBottomWithBottomOf(DecimalInput),
+                NegativeDecimalInput.WithSameTop(this.View).Plus(210),
                 NegativeDecimalInput.AlignLeftWithLeft(DecimalInput),
                 NegativeDecimalInput.AlignRightWithRight(DecimalInput),
                 NegativeDecimalInput.Height().EqualTo(60),
