@@ -151,6 +151,10 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Watchlists
                 // The extra point makes room for the separator under the last row.
                 ConstraintWatchlistsViewHeight.Constant = contentSize.Height + SeparatorHeight;
             }
+            else
+            {
+                ConstraintWatchlistsViewHeight.Constant = UIScreen.MainScreen.Bounds.Height - MaxHeightSubtraction;
+            }
         }
 
         #region Accessibility Identifiers
