@@ -49,6 +49,7 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Welcome
         public override void ViewDidLoad()
         {
             base.ViewDidLoad();
+            Bind();
         }
 
         public override void ViewWillAppear(bool animated)
