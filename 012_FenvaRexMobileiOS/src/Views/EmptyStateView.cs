@@ -151,8 +151,8 @@ namespace FenvaRex.Mobile.iOS.Views
             EmptyViewMessage.Text = _message;
             EmptyViewMessage.TextColor = CiColors.TextBody;
 
-            // This resets the title to the enabled colour whatever CanExecute last reported.
-            EmptyViewButton.SetTitleColor(CiColors.TextButtonEnabled, UIControlState.Normal);
+            // The title colour follows CanExecute of the current command, as in ClickCommand.
+            EmptyViewButton.SetTitleColor((_clickCommand?.CanExecute(null) ?? false) ? CiColors.TextButtonEnabled : CiColors.TextButtonDisabled, UIControlState.Normal);
         }
 
         public override void ApplyStyle(bool animate = false)
