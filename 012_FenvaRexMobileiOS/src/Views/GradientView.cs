@@ -24,9 +24,8 @@ namespace FenvaRex.Mobile.iOS.Views
             set
             {
                 _centerColor = value;
-                // Colours are read only when the layer is first built, so setting them after the
-                // first layout has no effect on the gradient.
-                SetNeedsDisplay();
+                // Colours are applied to the layer on the next layout pass.
+                SetNeedsLayout();
             }
         }
 
@@ -35,7 +34,7 @@ namespace FenvaRex.Mobile.iOS.Views
             set
             {
                 _edgeColor = value;
-                SetNeedsDisplay();
+                SetNeedsLayout();
             }
         }
 
@@ -59,8 +58,9 @@ namespace FenvaRex.Mobile.iOS.Views
             }
             else
             {
-                // Later layouts only resize the layer so it keeps tracking Bounds.
+                // Later layouts resize the layer so it keeps tracking Bounds, and refresh its colours.
                 _gradientLayer.Frame = Bounds;
+                _gradientLayer.Colors = new[] {_edgeColor.CGColor, _centerColor.CGColor, _edgeColor.CGColor};
             }
         }
     }
