@@ -65,7 +65,7 @@ namespace FenvaRex.Mobile.iOS.Views
 
         void XibLoad()
         {
-            BackgroundView.SetSeparator();
+            BackgroundView?.SetSeparator();
         }
 
         [Outlet]
