@@ -157,9 +157,13 @@ namespace FenvaRex.Mobile.iOS.Views.Portfolio
         [global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void UpdateCircles()
         {
-            // A direct cast, so a DataContext of any other type throws during layout rather than
-            // being skipped.
-            TradeOrderSegmentOptions options = (TradeOrderSegmentOptions)this.DataContext;
+            // A DataContext of any other type, or none yet, is skipped rather than thrown on during
+            // layout.
+            TradeOrderSegmentOptions options = this.DataContext as TradeOrderSegmentOptions;
+            if (options == null)
+            {
+                return;
+            }
 
             // A dot shows only for a level that is set and whose IntValue is not zero, so a zero
             // level counts as no level.
@@ -181,11 +185,11 @@ namespace FenvaRex.Mobile.iOS.Views.Portfolio
             if (!this.stopLossCircle.Hidden)
             {
                 // With no take-profit dot, the stop-loss dot sits half a label height below the
-                // label's bottom; with one, it sits at twice the label's midpoint. For a label at
-                // y 10 and height 20, that is 2 × (10 + 10) = 40.
+                // label's bottom; with one, it sits at the label's midpoint. For a label at
+                // y 10 and height 20, that is 10 + 10 = 20.
                 nfloat yPosition = this.takeProfitCircle.Hidden
                                       ? this.stopLossLabel.Frame.Bottom + this.stopLossLabel.Frame.Height / 2.0f
-                                      : 2.0f * (this.stopLossLabel.Frame.Y + this.stopLossLabel.Frame.Height / 2.0f);
+                                      : this.stopLossLabel.Frame.Y + this.stopLossLabel.Frame.Height / 2.0f;
                 this.stopLossCircle.Frame = new CGRect(
                     x: this.ConstraintView.Frame.Right - 6.0f,
                     y: yPosition,
