@@ -24,6 +24,7 @@ namespace FenvaRex.Mobile.iOS.Views
             viewBar.Layer.ShadowRadius = shadowRadius;
             viewBar.Layer.ShadowOpacity = 0.5f;
             viewBar.Layer.ShadowOffset = new CGSize(0, 0);
+            viewBar.Layer.ZPosition = 1;
 
             // The bar must be added first: BarColor and layout use Subviews[0] for it and
             // Subviews[1] for the glow.
