@@ -79,8 +79,7 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia
         {
             var connectionInfo = string.IsNullOrEmpty(_connectionInfo?.PushServerUrl) ? _lsClientWrapper.LsClient.ConnectionInfo : _connectionInfo;
             await _lsClientWrapper.OpenConnection(connectionInfo, this);
-            // The host is set once the server starts a session; the reconnect that an established
-            // connection schedules may already be under way, so the client's state is not read.
+            // The host is set once the server starts a session.
             return connectionInfo.ServerHostName != null;
         }
 
@@ -102,8 +101,6 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia
         {
             _connectionClosed = false;
             _failedReconnectionsInARow = 0;
-            // Passing false means a reconnect triggered from here raises no Reconnected event.
-            StartReconnectionDelayTimer(false);
             _connectionListener?.OnConnectionEstablished();
         }
 
@@ -137,8 +134,8 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia
             {
                 await _semaphore.WaitAsync();
                 // All hangs up will call this method, including proactive client or server hang ups.
-                Connected?.Invoke(this, new EventArgs());
-                _connectionClosed = false;
+                ConnectionLost?.Invoke(this, new EventArgs());
+                _connectionClosed = true;
                 _failedReconnectionsInARow = 0;
                 StartReconnectionDelayTimer(false);
                 // Time to invoke the connection listeners
@@ -284,7 +281,17 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia
                         _semaphore.Release();
                     }
 
-                    await Reconnect(notifyAboutReconnection);
+                    try
+                    {
+                        await Reconnect(notifyAboutReconnection);
+                    }
+                    catch (Exception ex)
+                    {
+                        AnotarLogger.Error(ex, "Reconnection failed");
+                        _semaphore.Wait();
+                        _reconnecting = false;
+                        _semaphore.Release();
+                    }
                 });
             _semaphore.Release();
         }
