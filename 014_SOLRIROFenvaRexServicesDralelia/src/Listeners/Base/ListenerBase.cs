@@ -69,8 +69,8 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.Listeners.Base
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void OnMockedUpdate(IUpdateInfo update)
         {
-            // Passes item position 0 and a null item name; OnUpdate does not read either.
-            OnUpdate(0, null, update);
+            // Stored even while the listener is mocked; only real updates are ignored then.
+            OnUpdate(update, true);
         }
 
         /*
@@ -80,11 +80,17 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.Listeners.Base
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void OnUpdate(int itemPos, string itemName, IUpdateInfo update)
         {
+            OnUpdate(update, false);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnUpdate(IUpdateInfo update, bool isMockedUpdate)
+        {
             try
             {
-                // Snapshot updates and all updates while mocked are ignored. The mocked path via
-                // OnMockedUpdate therefore stores nothing while the flag is set.
-                if (!_isListenerMocked && !update.IsSnapshot())
+                // Snapshot updates and real updates while mocked are ignored. Updates injected via
+                // OnMockedUpdate are stored regardless of the flag.
+                if ((isMockedUpdate || !_isListenerMocked) && !update.IsSnapshot())
                 {
                     // Shares the lock with ProcessLastUpdates so an update cannot land between its
                     // snapshot and Clear and be lost.
