@@ -96,6 +96,8 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.Listeners.Mocks
 
                     await Task.Delay(1000);
 
+                    try
+                    {
                     var actionDetailsContent = await _mockEndpoint.Invoke(CancellationToken.None);
 
                     // An empty or whitespace reply means there is no scripted action for this
@@ -146,6 +148,11 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.Listeners.Mocks
                     var updateData = new UpdateInfoMock(newState.ToArray());
 
                     _queueUpdateFunc(updateData);
+                    }
+                    catch (Exception e)
+                    {
+                        AnotarLogger.Error(e, $"Mocked LS polling error: {_listenerType}");
+                    }
                 }
             });
         }
