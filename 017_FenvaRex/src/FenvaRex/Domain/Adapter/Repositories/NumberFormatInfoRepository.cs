@@ -16,8 +16,8 @@ namespace FenvaRex.Domain.Adapter.Repositories {
 
         private readonly IPlatformCulture _platformCulture;
         /// <summary>
-        /// The cache lives for the whole object and is not emptied by Refresh, so entries built
-        /// before a culture change keep the old separators.
+        /// The cache lives for the whole object and is emptied by Refresh, so entries are built
+        /// again after a culture change.
         /// </summary>
         private readonly ConcurrentDictionary<INumberFormatInfoParams, NumberFormatInfo> _numberFormatInfoCache
             = new ConcurrentDictionary<INumberFormatInfoParams, NumberFormatInfo>();
@@ -79,6 +79,7 @@ namespace FenvaRex.Domain.Adapter.Repositories {
         /// </summary>
         public void Refresh() {
             Setup(_platformCulture);
+            _numberFormatInfoCache.Clear();
         }
 
         private void Setup(IPlatformCulture platformCulture) {
