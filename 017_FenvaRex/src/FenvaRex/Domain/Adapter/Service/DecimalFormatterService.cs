@@ -65,7 +65,7 @@ namespace FenvaRex.Domain.Adapter.Service {
 
             // Strips trailing zeros and then the separator, so "1.50" becomes "1.5" and "2.00"
             // becomes "2".
-            return formatted.TrimEnd('0').TrimEnd(numberFormat.CurrencyDecimalSeparator.ToCharArray());
+            return formatted.TrimEnd('0').TrimEnd(numberFormat.NumberDecimalSeparator.ToCharArray());
         }
 
         public string FromDecimalToPercentsString(decimal? dec) {
