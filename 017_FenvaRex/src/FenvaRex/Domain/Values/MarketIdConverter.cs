@@ -11,7 +11,7 @@ namespace FenvaRex.Domain.Values {
         public override MarketId ReadJson(JsonReader reader, System.Type objectType, MarketId existingValue, bool hasExistingValue, JsonSerializer serializer) {
             // A non-numeric or missing token yields MarketId 0 rather than an error, so an id of 0
             // also stands for "unparseable".
-            if(!int.TryParse((string)reader.Value, out var marketId)) {
+            if(!int.TryParse(System.Convert.ToString(reader.Value, System.Globalization.CultureInfo.InvariantCulture), out var marketId)) {
                 return new MarketId(0);
             }
             return new MarketId(marketId);
