@@ -119,14 +119,13 @@ namespace FenvaRex.Mobile.Core.Helpers
 
                 if (t.IsClosing)
                 {
-                    // A closing marker shifts the parent's StartIndex and an opening marker shifts
-                    // the parent's ClosingIndex, crossed this way round. The opening case also
-                    // subtracts one more.
-                    t.Parent.StartIndex -= textToRemove;
+                    // A closing marker shifts the parent's ClosingIndex and an opening marker shifts
+                    // the parent's StartIndex.
+                    t.Parent.ClosingIndex -= textToRemove;
                 }
                 else
                 {
-                    t.Parent.ClosingIndex -= textToRemove + 1;
+                    t.Parent.StartIndex -= textToRemove;
                 }
             }
 
