@@ -17,8 +17,11 @@ public partial class FormattedText
 
     protected readonly IList<IStyledTextBase> _styledTexts = new List<IStyledTextBase>();
 
-    public FormattedText(string text, LabelStyle style) =>
+    public FormattedText(string text, LabelStyle style)
+    {
         _styledTexts.Add(StyledTextFactory.Create(text, style));
+        UpdateAllProperties();
+    }
 
     /// <summary>
     /// Skips null and empty runs, and collapses consecutive invisible runs into one, so the count
