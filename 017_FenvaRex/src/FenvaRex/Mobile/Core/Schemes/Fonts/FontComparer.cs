@@ -32,8 +32,13 @@ public class FontComparer : IComparer<string>
         var firstFontIndex = Array.IndexOf(FontsOrderByBoldness, x);
         var secondFontIndex = Array.IndexOf(FontsOrderByBoldness, y);
 
-        // Never returns 0 for different names; two unknown names compare as -1 both ways round.
-        return firstFontIndex <= secondFontIndex ? -1 : 1;
+        // Never returns 0 for different names; names at the same place are ordered by ordinal text.
+        if (firstFontIndex == secondFontIndex)
+        {
+            return Math.Sign(string.CompareOrdinal(x, y));
+        }
+
+        return firstFontIndex < secondFontIndex ? -1 : 1;
     }
 
     /// <summary>
@@ -41,6 +46,6 @@ public class FontComparer : IComparer<string>
     /// </summary>
     public bool IsFirstFontBolder(string x, string y)
     {
-        return Compare(x, y) == 1;
+        return Array.IndexOf(FontsOrderByBoldness, x) > Array.IndexOf(FontsOrderByBoldness, y);
     }
 }
