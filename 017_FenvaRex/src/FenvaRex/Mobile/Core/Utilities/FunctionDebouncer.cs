@@ -21,15 +21,17 @@ public sealed class FunctionDebouncer(TimeSpan delay, ITaskFactory taskFactory)
     {
         try
         {
+            CancellationToken token;
             lock (_lockObj)
             {
                 _cts?.Cancel();
                 _cts = new CancellationTokenSource();
+                token = _cts.Token;
             }
 
-            // Reads the field after leaving the lock, so a concurrent Cancel can set it to null
+            // Uses the token taken under the lock, so a concurrent call or Cancel cannot swap it
             // before this line runs.
-            await _taskFactory.Delay(_delay, _cts.Token);
+            await _taskFactory.Delay(_delay, token);
         }
         catch (Exception)
         {
