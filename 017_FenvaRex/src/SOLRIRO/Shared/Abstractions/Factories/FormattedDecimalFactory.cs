@@ -78,9 +78,9 @@ public class FormattedDecimalFactory : IFormattedDecimalFactory
         // plain branch.
         if (fractionalPipSuperscriptIndex != null && fractionalPipSuperscriptIndex < pricePrecision)
         {
-            // The main part is cut from the unrounded input, so rounding can only change the
-            // superscript digits, never the leading ones.
-            var fractionalValue = decimalValue.Value.TruncateWithSpecifiedDecimalPlaces(
+            // The main part is cut from the rounded value, so a carry from rounding reaches the
+            // leading digits as well as the superscript digits.
+            var fractionalValue = value.TruncateWithSpecifiedDecimalPlaces(
                 fractionalPipSuperscriptIndex.Value);
             formattedValue = fractionalValue.FromDecimalToString();
             // With index 0 the main part has no fraction, so the culture's separator is appended
