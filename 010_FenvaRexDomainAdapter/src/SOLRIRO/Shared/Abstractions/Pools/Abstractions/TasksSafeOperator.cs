@@ -76,9 +76,11 @@ public abstract class TasksSafeOperator : ITasksSafeOperator
   {
     await WaitForInitialization();
 
+    var lockTaken = false;
     try
     {
       await SemaphoreSlim.WaitAsync(CancellationToken);
+      lockTaken = true;
 
       var result = await task();
 
@@ -95,7 +97,7 @@ public abstract class TasksSafeOperator : ITasksSafeOperator
     }
     finally
     {
-      SemaphoreSlim.TryRelease();
+      if (lockTaken) SemaphoreSlim.TryRelease();
     }
   }
 
@@ -164,12 +166,14 @@ public abstract class TasksSafeOperator : ITasksSafeOperator
 
   private async Task ExecuteSafeInner(params Func<Task>[] tasks)
   {
+    var lockTaken = false;
     try
     {
       // Skipping before taking the lock avoids queuing behind other work when already cancelled.
       if (CancellationToken.IsCancellationRequested) return;
 
       await SemaphoreSlim.WaitAsync(CancellationToken);
+      lockTaken = true;
 
       foreach (var task in tasks)
       {
@@ -185,7 +189,7 @@ public abstract class TasksSafeOperator : ITasksSafeOperator
     }
     finally
     {
-      SemaphoreSlim.TryRelease();
+      if (lockTaken) SemaphoreSlim.TryRelease();
     }
   }
 
