@@ -24,12 +24,14 @@ namespace Refit.Implementation
 
             
             /// <summary>
-            /// Refit calls this constructor with the client and request builder; only the client is
-            /// stored here, so the Client property and requestBuilder field keep their defaults.
+            /// Refit calls this constructor with the client and request builder; both are stored
+            /// here, in the Client property and the requestBuilder field.
             /// </summary>
             public SOLRIROFenvaRexEndpointsMarketIMarketEndpoint(System.Net.Http.HttpClient client, IRequestBuilder requestBuilder)
             {
                 this.httpClient = client;
+                Client = client;
+                this.requestBuilder = requestBuilder;
             }
         }
     }
