@@ -17,7 +17,7 @@ namespace SOLRIRO.FenvaRex.Endpoints.ChasingReturns.DTO
         /// The wire field is named ActivationDate and carries Unix time as a number, leaving the
         /// ActivationDate name free for the converted value below.
         /// </summary>
-        [DataMember, AliasAs("ActivationDate")]
+        [DataMember(Name = "ActivationDate"), AliasAs("ActivationDate")]
         public long ActivationDateInUnixTime { get; set; }
         /// <summary>
         /// Computed on every read, with no DataMember, so it is never serialized.
