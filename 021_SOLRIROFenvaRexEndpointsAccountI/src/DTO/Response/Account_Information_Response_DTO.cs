@@ -144,9 +144,9 @@ namespace SOLRIRO.FenvaRex.Endpoints.AccountInformation.DTO.Response
         {
             get
             {
-                // Throws if TradingAccounts is null, for example when the key is absent from the
+                // Gives 0 if TradingAccounts is null, for example when the key is absent from the
                 // response; an empty list gives 0.
-                if (TradingAccounts.Any())
+                if (TradingAccounts != null && TradingAccounts.Any())
                 {
                     return TradingAccounts.Count(e => e.TradingAccountStatus == TradingAccountStatus.Open);
                 }
