@@ -184,9 +184,8 @@ namespace SOLRIRO.DebugTools.Helpers {
                                    string additionalMessage = null,
                                    [CallerMemberName] string callerMemberName = null,
                                    bool showTime = false) {
-            // The showTime argument is not passed on, so the Func overload's default of false is
-            // used.
-            PrintIf(target, () => condition, additionalMessage, callerMemberName);
+            // The showTime argument is passed on to the Func overload.
+            PrintIf(target, () => condition, additionalMessage, callerMemberName, showTime);
         }
 
         public static void AttachStopwatch(this Action action,
@@ -247,10 +246,9 @@ namespace SOLRIRO.DebugTools.Helpers {
 
             properties = properties.OrderBy(s => s.Name).ToList();
 
-            // This filter dereferences memberNames before the null check below, so a null array
-            // fails here.
+            // This filter keeps only named parameterless methods, so a null array yields none.
             var methods = type.GetMethods(BindingFlags.Instance | BindingFlags.Public)
-                              .Where(s => memberNames.Contains(s.Name) && s.GetParameters().Length == 0).ToList();
+                              .Where(s => memberNames != null && memberNames.Contains(s.Name) && s.GetParameters().Length == 0).ToList();
             if (memberNames?.Any() == true) {
                 methods = methods.Where(s => memberNames.Contains(s.Name) && s.GetParameters().Length == 0).ToList();
             }
