@@ -96,6 +96,27 @@ public class StreamingTests
     }
 
     [Fact]
+    public async Task AnEstablishedConnectionIsNotReconnected()
+    {
+        var (app, url, state) = await StartServerAsync();
+        var wrapper = new LSClientWrapper();
+        var counter = new EstablishedCounter();
+        try
+        {
+            wrapper.InitializeConnectionSettings(new StreamingSettings(url, "ann", state.IssueSession("ann", 7), "STREAMINGALL"));
+            await wrapper.OpenConnection(wrapper.LsClient.ConnectionInfo, new AutoReconnectConnectionListener(wrapper, counter));
+            await Task.Delay(1000);
+
+            Assert.Equal(1, counter.Count);
+        }
+        finally
+        {
+            wrapper.Dispose();
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    [Fact]
     public async Task ListenerKeepsTheLastUpdatePerKeyAndDropsSnapshots()
     {
         var rows = new List<Row>();
@@ -151,6 +172,13 @@ public class StreamingTests
         public PushServerException Failure { get; private set; }
 
         void IConnectionListener.OnFailure(PushServerException e) => Failure = e;
+    }
+
+    private class EstablishedCounter : DebugConnectionListener, IConnectionListener
+    {
+        public int Count;
+
+        void IConnectionListener.OnConnectionEstablished() => Interlocked.Increment(ref Count);
     }
 
     internal class OnlineWatcher : IConnectivityWatcher
