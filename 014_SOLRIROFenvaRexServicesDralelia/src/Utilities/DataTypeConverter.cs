@@ -31,7 +31,7 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.Utilities
             }
 
             var type = Nullable.GetUnderlyingType(typeof(T)) ?? typeof(T);
-            return (T)(type.IsEnum ? Enum.Parse(type, text, true) : System.Convert.ChangeType(text, type, CultureInfo.CurrentCulture));
+            return (T)(type.IsEnum ? Enum.Parse(type, text, true) : System.Convert.ChangeType(text, type, CultureInfo.InvariantCulture));
         }
     }
 }
