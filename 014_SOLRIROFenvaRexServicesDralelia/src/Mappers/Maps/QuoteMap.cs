@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using SOLRIRO.FenvaRex.Services.Dralelia.DTO;
 using SOLRIRO.FenvaRex.Services.Dralelia.Mappers.Maps.Abstractions;
 
@@ -23,19 +24,19 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.Mappers.Maps
 			{"Indicative", (p, v) => p.Indicative = (v == null || v.ToString() == string.Empty) ? (bool?)null : bool.Parse(v.ToString())},
 			{"ChangeCount", (p, v) => p.ChangeCount = (v == null || v.ToString() == string.Empty) ? (long?)null : long.Parse(v.ToString())},
 			{"MarketStatus", (p, v) => p.MarketStatus = v?.ToString()},
-			{"Bid", (p, v) => p.Bid = (v == null || v.ToString() == string.Empty) ? (decimal?)null : decimal.Parse(v.ToString())},
+			{"Bid", (p, v) => p.Bid = (v == null || v.ToString() == string.Empty) ? (decimal?)null : decimal.Parse(v.ToString(), CultureInfo.InvariantCulture)},
 			{"BidTone", (p, v) => p.BidTone = (v == null || v.ToString() == string.Empty) ? (string)null : v.ToString()},
-			{"PrevBid", (p, v) => p.PrevBid= (v == null || v.ToString() == string.Empty) ? (decimal?)null : decimal.Parse(v.ToString())},
-			{"Offer", (p, v) => p.Offer = (v == null || v.ToString() == string.Empty) ? (decimal?)null : decimal.Parse(v.ToString())},
+			{"PrevBid", (p, v) => p.PrevBid= (v == null || v.ToString() == string.Empty) ? (decimal?)null : decimal.Parse(v.ToString(), CultureInfo.InvariantCulture)},
+			{"Offer", (p, v) => p.Offer = (v == null || v.ToString() == string.Empty) ? (decimal?)null : decimal.Parse(v.ToString(), CultureInfo.InvariantCulture)},
 			{"OfferTone", (p, v) => p.OfferTone = (v == null || v.ToString() == string.Empty) ? (string)null : v.ToString()},
-			{"PrevOffer", (p, v) => p.PrevOffer = (v == null || v.ToString() == string.Empty) ? (decimal?)null : decimal.Parse(v.ToString())},
+			{"PrevOffer", (p, v) => p.PrevOffer = (v == null || v.ToString() == string.Empty) ? (decimal?)null : decimal.Parse(v.ToString(), CultureInfo.InvariantCulture)},
 			{"DecimalPlaces", (p, v) => p.DecimalPlaces = (v == null || v.ToString() == string.Empty) ? (int?)null : int.Parse(v.ToString())},
 			{"QuoteDecimalPlaces", (p, v) => p.QuoteDecimalPlaces = (v == null || v.ToString() == string.Empty) ? (int?)null : int.Parse(v.ToString())},
-			{"High", (p, v) => p.High = (v == null || v.ToString() == string.Empty) ? (decimal?)null : decimal.Parse(v.ToString())},
-			{"Low", (p, v) => p.Low = (v == null || v.ToString() == string.Empty) ? (decimal?)null : decimal.Parse(v.ToString())},
-			{"Price", (p, v) => p.Price = (v == null || v.ToString() == string.Empty) ? (decimal?)null : decimal.Parse(v.ToString())},
-			{"Change", (p, v) => p.Change = (v == null || v.ToString() == string.Empty) ? (decimal?)null : decimal.Parse(v.ToString())},
-			{"PercentageChange", (p, v) => p.PercentageChange = (v == null || v.ToString() == string.Empty) ? (decimal?)null : decimal.Parse(v.ToString())},
+			{"High", (p, v) => p.High = (v == null || v.ToString() == string.Empty) ? (decimal?)null : decimal.Parse(v.ToString(), CultureInfo.InvariantCulture)},
+			{"Low", (p, v) => p.Low = (v == null || v.ToString() == string.Empty) ? (decimal?)null : decimal.Parse(v.ToString(), CultureInfo.InvariantCulture)},
+			{"Price", (p, v) => p.Price = (v == null || v.ToString() == string.Empty) ? (decimal?)null : decimal.Parse(v.ToString(), CultureInfo.InvariantCulture)},
+			{"Change", (p, v) => p.Change = (v == null || v.ToString() == string.Empty) ? (decimal?)null : decimal.Parse(v.ToString(), CultureInfo.InvariantCulture)},
+			{"PercentageChange", (p, v) => p.PercentageChange = (v == null || v.ToString() == string.Empty) ? (decimal?)null : decimal.Parse(v.ToString(), CultureInfo.InvariantCulture)},
 			{"QuoteDate", (p, v) => p.QuoteDate = (v == null || v.ToString() == string.Empty) ? (DateTimeOffset?)null : DateTimeOffset.Parse(v.ToString())},
 			{"AuditId", (p, v) => p.AuditId = v?.ToString()},
 			{"ExchangeCode", (p, v) => p.ExchangeCode = v?.ToString()},
