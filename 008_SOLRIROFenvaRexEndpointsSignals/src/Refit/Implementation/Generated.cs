@@ -34,6 +34,8 @@ namespace Refit.Implementation {
             /// </summary>
             [global::System.Runtime.CompilerServices.MethodImplAttribute(global::System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             public SOLRIROFenvaRexEndpointsSignalsISignalsEndpoint(global::System.Net.Http.HttpClient client, global::Refit.IRequestBuilder requestBuilder) {
+                Client = client;
+                this.requestBuilder = requestBuilder;
             }
 
         }
