@@ -26,4 +26,15 @@ public class FormattedDecimalFactoryTests
         Assert.Equal("2.5", formatted.FormattedValue);
         Assert.Equal(2.4999m, formatted.Value);
     }
+
+    [Fact]
+    public void CreatePriceCarriesTheRoundingIntoTheMainText()
+    {
+        DecimalFormatterExtension.SetImplementation(new InvariantFormatter());
+
+        var formatted = (FenvaRex.Domain.Models.Interfaces.IPriceFormattedDecimal)new FormattedDecimalFactory(null).CreatePrice(1.099996m, 5, 4);
+
+        Assert.Equal("1.1000", formatted.FormattedValue);
+        Assert.Equal("0", formatted.FormattedSuperscriptValue);
+    }
 }
