@@ -19,6 +19,7 @@ namespace FenvaRex.Mobile.Core.Services
         private readonly IMapper _mapper;
 
         private EventHandler<ConnectivityStatusChangedEventArgs> _connectivityChanged;
+        private NetworkAccess _toldNetworkAccess;
 
         /// <summary>
         /// Explicit accessors wrap the backing delegate so NotifyAboutConnectionChanged can read a
@@ -76,16 +77,19 @@ namespace FenvaRex.Mobile.Core.Services
         }
 
         /// <summary>
-        /// Tells the listeners the current network access again.
+        /// Reads the network access again and tells the listeners only when it changed since it was last told.
         /// </summary>
         public virtual Task RefreshNetworkState()
         {
-            NotifyAboutConnectionChanged(CurrentNetworkAccess);
+            var networkAccess = CurrentNetworkAccess;
+            if (networkAccess != _toldNetworkAccess)
+                NotifyAboutConnectionChanged(networkAccess);
             return Task.CompletedTask;
         }
 
         protected void NotifyAboutConnectionChanged(NetworkAccess networkAccess)
         {
+            _toldNetworkAccess = networkAccess;
             // Copies the delegate to a local first, so a handler removed on another thread between
             // the null check and the call cannot cause a null dereference.
             EventHandler<ConnectivityStatusChangedEventArgs> connectivityChanged = _connectivityChanged;

@@ -40,7 +40,7 @@ public class HandlersAndObserversTests
 
     /// <summary>The news screen's article command: a story the server does not know gives the server's own message. Screens shown by the
     /// console view start, attach their events once while on top, and, covered or not, hear of the lost and restored connection (their pools
-    /// reload; the snackbar shows and hides). Offline, the article's failed request shows the no-internet dialog.</summary>
+    /// reload; the snackbar shows and hides). Offline, the article's failed request shows the no-internet dialog and tells no connection change again.</summary>
     [Fact]
     public async Task AFailedCommandShowsItsMessageAndTheScreenOnTopHearsOfTheConnection()
     {
@@ -78,9 +78,13 @@ public class HandlersAndObserversTests
 
             Connectivity.CurrentNetworkAccess = NetworkAccess.None;
             await app.StopAsync(new CancellationTokenSource(1000).Token);
+            // The failed request checks the network again, which tells no change that was told already.
+            var changes = 0;
+            using var changeToken = messenger.Subscribe<FenvaRex.Mobile.Core.Messenger.Messages.Connectivity.InternetConnectionChangedMessage>(_ => changes++);
             await news.PresentationObject.ItemSelectedCommand.ExecuteAsync(news.PresentationObject.Items.First());
             Assert.Single(errors);
             Assert.Contains("** Error: No internet connection", output.ToString());
+            Assert.Equal(0, changes);
         }
         finally
         {
