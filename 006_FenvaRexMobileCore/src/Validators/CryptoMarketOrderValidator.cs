@@ -52,7 +52,7 @@ namespace FenvaRex.Mobile.Core.Validators
                 const int maximumRoundDectimalPlaces = 2;
                 // Rounds the money amount down to two places before comparing, e.g. 100.019
                 // becomes 100.01 and passes a maximum of 100.01.
-                Func<ICryptoValidationProperties, bool> maxMoneyEquivalperPricing = (p) =>
+                Func<ICryptoValidationProperties, bool> withinMaximumMoneyEquivalent = (p) =>
                 {
                     // should always check against two decimal places rounded down.
                     var factor = (decimal)Math.Pow(10, maximumRoundDectimalPlaces);
@@ -65,11 +65,11 @@ namespace FenvaRex.Mobile.Core.Validators
                 // is reported once.
                 When(p => p.StakeSummaryPrice.HasValue, () =>
                 {
-                    RuleFor(p => p, "MaximumMoneyValidRepresentation").Must(maxMoneyEquivalperPricing).WithMessage(() => localizationProvider.Get("Order_ValidLabel_MoneyRepresentation"));
+                    RuleFor(p => p, "MaximumMoneyValidRepresentation").Must(withinMaximumMoneyEquivalent).WithMessage(() => localizationProvider.Get("Order_ValidLabel_MoneyRepresentation"));
                 });
                 When(p => !p.StakeSummaryPrice.HasValue, () =>
                 {
-                    RuleFor(p => p, "MaximumMoneyValidRepresentation").Must(maxMoneyEquivalperPricing).WithMessage(() => localizationProvider.Get("Order_ValidLabel_MoneyRepresentation"));
+                    RuleFor(p => p, "MaximumMoneyValidRepresentation").Must(withinMaximumMoneyEquivalent).WithMessage(() => localizationProvider.Get("Order_ValidLabel_MoneyRepresentation"));
                 });
             });
         }

@@ -63,7 +63,7 @@ namespace FenvaRex.Mobile.Core.Actions.Trade
             // reaching HandleQuoteChange once the run returns.
             using (var quoteChangeEventListener = _quoteOrchestrator.Notifier.WeakSubscribe<QuoteChange>(HandleQuoteChange))
             {
-                var a = await _quoteOrchestrator.Run(parameter, true);
+                var tradeError = await _quoteOrchestrator.Run(parameter, true);
 
                 DataContext.ExecutionCompleted = true;
 
@@ -73,7 +73,7 @@ namespace FenvaRex.Mobile.Core.Actions.Trade
                 
                 DisposeTimer();
 
-                return a;
+                return tradeError;
             }
         }
 

@@ -155,11 +155,11 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
             // Positions with no opposite-direction match on the same asset get both counts zero
             // and contribute no entries at all.
             var listMergedWithSameAndOppositeDirection = new List<IPosition>();
-            var sllListOfDifwr = buildListOfMultipleDirections();
+            var listOfMultipleDirections = buildListOfMultipleDirections();
 
-            for (var i = 0; i < sllListOfDifwr.Length; i++)
+            for (var i = 0; i < listOfMultipleDirections.Length; i++)
             {
-                var listMulti = sllListOfDifwr[i];
+                var listMulti = listOfMultipleDirections[i];
                 // Each iteration adds a separate one-unit copy; for a Buy position with 2 Sells on
                 // the same asset, 2 Buy copies are added here.
                 while (listMulti.sametimes > 0)

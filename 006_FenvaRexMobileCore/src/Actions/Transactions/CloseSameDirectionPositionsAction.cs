@@ -61,7 +61,7 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
             // Reduce quantity on each positions bases
             for (var i = 0; i < forCostOfEachPositionBasePositions.Count; i++)
                 forCostOfEachPositionBasePositions[i] = forCostOfEachPositionBasePositions[i] / positionsToClose.Count;
-            var totalCaselBasePositions = forCostOfEachPositionBasePositions.Sum();
+            var totalBasePositionsQuantity = forCostOfEachPositionBasePositions.Sum();
             // First is safe because GetPositionsData already rejected an empty list.
             var forFirstClosingPosition = positionsToClose.First();
             // Keys are captured before sending so the cost calculation uses the first position's
@@ -74,7 +74,7 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
             var vat = 0.0M;
 
             //Calc cost of trade
-            if (sameDirectionClosePositionResponse?.IsAccepted == true && totalCaselBasePositions > 0)
+            if (sameDirectionClosePositionResponse?.IsAccepted == true && totalBasePositionsQuantity > 0)
             {
                 // The close of a buy sells at the bid, that of a sell buys at the offer; the quote adjusts that price.
                 var price = calcKeys.direction == Direction.Buy ? PriceForTrade.Price.Bid : PriceForTrade.Price.Offer;
@@ -90,7 +90,7 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
                 {
                     var sign = foundInBasePosition.Direction == Direction.Buy ? 1 : -1;
                     // Example: cost 100 over total 4 gives 25, negated to -25 for a Sell.
-                    breakEvenPrice = ((foundInBasePosition.BookCost?.Value ?? 0) / totalCaselBasePositions) * sign;
+                    breakEvenPrice = ((foundInBasePosition.BookCost?.Value ?? 0) / totalBasePositionsQuantity) * sign;
                     // The profit/loss is already signed by the position's direction, so a loss stays negative.
                     profitLoss = foundInBasePosition.CalculateProfitAndLoss(quote).Value;
                     // Spread between quote and price times quantity, with the subtraction order

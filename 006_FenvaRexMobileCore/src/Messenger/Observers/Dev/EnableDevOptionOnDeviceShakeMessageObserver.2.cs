@@ -26,7 +26,7 @@ public class EnableDevOptionOnDeviceShakeMessageObserver : MessageObserver<Devic
     private readonly IDevOptionsService _devOptionsService;
     private readonly IDialogService _dialogService;
     
-    private bool _shackAfterProvidingPass;
+    private bool _shakeAfterProvidingPass;
     private bool _shakeStarted;
     
     public EnableDevOptionOnDeviceShakeMessageObserver(
@@ -71,7 +71,7 @@ public class EnableDevOptionOnDeviceShakeMessageObserver : MessageObserver<Devic
                 return Task.CompletedTask;
             }
             
-            _shackAfterProvidingPass = true;
+            _shakeAfterProvidingPass = true;
             EnableDev();
         }
         
@@ -83,7 +83,7 @@ public class EnableDevOptionOnDeviceShakeMessageObserver : MessageObserver<Devic
     private void LoginViewModelOnPropertyChanged(object sender, PropertyChangedEventArgs e)
     {
         // Runs on every property change, but EnableDev returns early unless a shake has just set
-        // _shackAfterProvidingPass.
+        // _shakeAfterProvidingPass.
         if (_loginViewModel.Username == AfterShakeUsername && _loginViewModel.Password == AfterShakeKeyword)
         {
             // For editor
@@ -93,7 +93,7 @@ public class EnableDevOptionOnDeviceShakeMessageObserver : MessageObserver<Devic
 
     private void EnableDev()
     {
-        if (!_shackAfterProvidingPass)
+        if (!_shakeAfterProvidingPass)
         {
             return;
         }
@@ -110,7 +110,7 @@ public class EnableDevOptionOnDeviceShakeMessageObserver : MessageObserver<Devic
         Settings.DevOptionsAreEnabled = isEnabled;
         _devOptionsService.DevOptionsVisible = isEnabled;
         
-        _shackAfterProvidingPass = false;
+        _shakeAfterProvidingPass = false;
         
         // The dialog is not awaited, so this method returns before the user dismisses it.
         _ = _dialogService.ShowDialog(Common.DialogBuilder.Builder
