@@ -22,14 +22,13 @@ namespace FenvaRex.Domain.Constants
         [MethodImpl(MethodImplOptions.NoInlining)]
         static OrderStatusReasonCodes()
         {
-            var dic = new Dictionary<OrderStatusReasonCode, int[]>
+            OrderStatusDictionary = new Dictionary<OrderStatusReasonCode, int[]>
             {
                 { OrderStatusReasonCode.NEY, new[] { 911 } },
                 { OrderStatusReasonCode.IOU, new[] { 606 } },
                 { OrderStatusReasonCode.MCA, new[] { 732 } },
                 { OrderStatusReasonCode.FTD, new[] { 905 } }
             };
-            OrderStatusDictionary = dic;
         }
         
         /// <summary>

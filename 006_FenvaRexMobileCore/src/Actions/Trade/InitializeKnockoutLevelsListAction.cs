@@ -157,8 +157,7 @@ namespace FenvaRex.Mobile.Core.Actions.Trade
             lastSelectedItemValue = knockoutLevelPOs
                 .LastOrDefault(level =>
                 {
-                    var result = level.PricePerPoint == initialyParams.pricePerPoint;
-                    return result;
+                    return level.PricePerPoint == initialyParams.pricePerPoint;
                 });
 
             (lastSelectedItem, levels) = await DataContext.InitializeKnockoutLevelListAndSelectItemAsync(knockoutLevelPOs, lastSelectedItemValue, selectDefaultValue);

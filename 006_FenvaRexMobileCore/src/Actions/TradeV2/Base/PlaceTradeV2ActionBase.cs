@@ -61,8 +61,7 @@ namespace FenvaRex.Mobile.Core.Actions.TradeV2.Base
 
             if (orderV2ResponseTask.IsCompleted)
             {
-                var orderV2Resonse = await orderV2ResponseTask;
-                return orderV2Resonse;
+                return await orderV2ResponseTask;
             }
 
             // The session type is fixed to TradingAccount, so only the token-renewal branch below
@@ -102,8 +101,7 @@ namespace FenvaRex.Mobile.Core.Actions.TradeV2.Base
                 return await orderV2ResponseAfterRetryTaskTwo;
             }
 
-            var orderV2ResponseAfterRetry = await orderV2ResponseAfterRetryTask;
-            return orderV2ResponseAfterRetry;
+            return await orderV2ResponseAfterRetryTask;
         }
     }
 }

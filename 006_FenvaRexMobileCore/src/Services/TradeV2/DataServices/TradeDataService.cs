@@ -116,9 +116,7 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2.DataServices
 				var response = await _tradeRepository.PlaceTradeV2(requestV2, cancellationToken);
 				// Recorded only after the repository call returns. A rejected trade is tracked by
 				// the catch instead, and other failures are not tracked here.
-				var nt = AppAnalyticsEvent.NewTradeEvent(requestV2, OrderSource.Deal);
-
-				AppAnalytics.AnalyticsManager.TryTrackEvent(nt);
+				AppAnalytics.AnalyticsManager.TryTrackEvent(AppAnalyticsEvent.NewTradeEvent(requestV2, OrderSource.Deal));
 
 				return response;
 			}
@@ -135,8 +133,7 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2.DataServices
 			{
 				var response = await _tradeRepository.TradeAgainstQuote(requestV2, cancellationToken);
 
-				var nt = AppAnalyticsEvent.NewTradeEvent(requestV2, OrderSource.QuoteSpreadBar);
-				AppAnalytics.AnalyticsManager.TryTrackEvent(nt);
+				AppAnalytics.AnalyticsManager.TryTrackEvent(AppAnalyticsEvent.NewTradeEvent(requestV2, OrderSource.QuoteSpreadBar));
 
 				return response;
 			}
