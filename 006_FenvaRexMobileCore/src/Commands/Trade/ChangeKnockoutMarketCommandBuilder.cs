@@ -89,7 +89,7 @@ namespace FenvaRex.Mobile.Core.Commands.Trade
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void ReinitializeTradeTicket()
         {
-            ITradeTicketViewModel tradeTicketViewModel = (ITradeTicketViewModel) DataContext;
+            ITradeTicketViewModel tradeTicketViewModel = DataContext;
             
             IKnockoutTradeTicketViewModel knockoutTradeTicketViewModel = tradeTicketViewModel.KnockoutTradeTicketViewModel;
 

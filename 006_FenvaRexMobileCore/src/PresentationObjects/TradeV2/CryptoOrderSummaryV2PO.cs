@@ -107,8 +107,8 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)] public void UpdateValue(ICryptoOrderSummaryV2 orderSummary, int decimalPlaces = 0)
         {
-            // Fees is set first and the cast assumes the summary's Fees is a Money instance.
-            Fees = (Money)orderSummary.Fees;
+            // Fees is set first.
+            Fees = orderSummary.Fees;
             EstimatedValue = orderSummary.EstimatedValue.FormatLocalizedValue(decimalPlaces, _localizationProvider);
             TotalValue = orderSummary.TotalValue.FormatLocalizedValue(decimalPlaces, _localizationProvider);
             FeesValue = orderSummary.Fees.FormatChargeAmount(decimalPlaces, _localizationProvider);
