@@ -1,4 +1,5 @@
 using FenvaRex.Domain.Repositories.Interfaces;
+using FenvaRex.Mobile.Core.Constants;
 using FenvaRex.Mobile.Core.PresentationObjects.LedgerReport;
 using System;
 using System.Collections.Generic;
@@ -29,7 +30,7 @@ namespace FenvaRex.Mobile.Core.Services.LedgerReport
         /// </summary>
         public async Task<IList<LedgerReportPO>> GetForPeriod(DateTime startDate, DateTime endDate, CancellationToken token = default)
         {
-            var ledgerReport = await _ledgerReportRepository.Get(startDate, endDate, 1, 400, token).ConfigureAwait(false);
+            var ledgerReport = await _ledgerReportRepository.Get(startDate, endDate, 1, LedgerReportConstants.PageSize, token).ConfigureAwait(false);
 
             // Sorting happens after mapping, so the repository's order does not matter.
             return _mapper

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using FenvaRex.Mobile.Core.Attributes;
+using FenvaRex.Mobile.Core.Constants;
 using FenvaRex.Mobile.Core.Extensions;
 using FenvaRex.Mobile.Core.PresentationObjects.LedgerReport;
 using FenvaRex.Mobile.Core.Services.LedgerReport;
@@ -124,7 +125,7 @@ public class LedgerReportViewModel : ViewModelBase
         while (results.Count < LedgerReportMinItemsCount && fetchAttempt < 5)
         {
             // Each window grows by 30 days: 30, 60, 90, then 120 days.
-            var daysToTake = TimeSpan.FromDays(30 * fetchAttempt);
+            var daysToTake = TimeSpan.FromDays(LedgerReportConstants.LedgerReportHistoryPeriodDays * fetchAttempt);
             var startDate = _endDate - daysToTake;
             try
             {

@@ -130,7 +130,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2.Base
 
             // The date is 30 days ahead in UTC, truncated to midnight. For example, 10:00 UTC
             // today gives midnight UTC thirty days later.
-            var dateTime = DateTime.UtcNow.AddDays(30);
+            var dateTime = DateTime.UtcNow.AddDays(DefaultExpiryPeriod);
             OrderExpirationTypeOption.SetExpirationDateTime(dateTime.Date);
         }
 
