@@ -31,8 +31,8 @@ namespace FenvaRex.Mobile.Droid.Bindings
         {
             // Anything else is ignored, for example a bare Color, a string with no underscore or a
             // part that is not a whole number. "8_2" gives an 8 dp radius and a 2 dp stroke.
-            if (value is not (Android.Graphics.Color color, string value2) ||
-                value2.Split('_') is not { Length: >= 2 } p ||
+            if (value is not (Android.Graphics.Color color, string radiusAndStroke) ||
+                radiusAndStroke.Split('_') is not { Length: >= 2 } p ||
                 !int.TryParse(p[0], out var radius) ||
                 !int.TryParse(p[1], out var strokeWidth))
                 return;

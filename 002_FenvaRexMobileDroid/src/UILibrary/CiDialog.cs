@@ -343,10 +343,10 @@ namespace FenvaRex.Mobile.Droid.UILibrary
             // Padding is added to the popup's content heights so the sum can be compared with the
             // space left inside this overlay's own padding. Example: padding 20 top and 24 bottom,
             // title 60, subtitle 0, message 300, checkbox 0, buttons 72 gives 476.
-            var viewSizeNeith = diaglogPopupHeight < availableHeight;
+            var popupFits = diaglogPopupHeight < availableHeight;
             // The explicit height is applied only when the content fits; otherwise the popup keeps
             // its layout height and the message scroll view absorbs the overflow.
-            if (viewSizeNeith)
+            if (popupFits)
             {
                 var layoutParams = _dialogPopupLayout.LayoutParameters as LayoutParams;
                 if (layoutParams == null)

@@ -55,7 +55,7 @@ namespace FenvaRex.Mobile.iOS.Bindings
 					attributedText.EnumerateAttribute(UIStringAttributeKey.ForegroundColor, 
 													  new NSRange(0,(int)attributedText.Length),
 													  NSAttributedStringEnumeration.None, 
-													  (NSObject value1, NSRange range, ref bool stop) =>  { foreground = value1; });
+													  (NSObject attributeValue, NSRange range, ref bool stop) =>  { foreground = attributeValue; });
 
 					// The label's own text colour is applied only when the HTML set no colour, so
 					// colours from the markup are kept.

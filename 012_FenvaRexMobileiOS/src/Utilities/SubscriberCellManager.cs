@@ -82,8 +82,8 @@ namespace FenvaRex.Mobile.iOS.Utilities
                 foreach (var btn in publicAndMarketingButtonPressed)
                 {
                     btn.Selected = false;
-                    var itno = btn as CiButton;
-                    itno?.ChangeUnSelectedStyle();
+                    var ciButton = btn as CiButton;
+                    ciButton?.ChangeUnSelectedStyle();
                 }
                 Xamarin.Essentials.Preferences.Set("publicAndMarketingButtonShouldBeSelectedForClient", pamcKey);
             }
