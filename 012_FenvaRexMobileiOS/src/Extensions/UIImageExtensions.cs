@@ -17,8 +17,7 @@ namespace FenvaRex.Mobile.iOS.Extensions
         {
             if (UIScreen.MainScreen.Scale > 1)
             {
-                UIImage returnImage = UIImage.FromImage(image.CGImage, image.CurrentScale, image.Orientation);
-                return returnImage;
+                return UIImage.FromImage(image.CGImage, image.CurrentScale, image.Orientation);
             }
             else
             {

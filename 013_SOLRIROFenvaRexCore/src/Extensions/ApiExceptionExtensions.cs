@@ -12,8 +12,7 @@ namespace SOLRIRO.FenvaRex.Core.Extensions
         /// </summary>
         public static async Task<ApiErrorResponseDTO> GetContentAsApiErrorResponseDTO(this ApiException exception)
         {
-            var reader = await exception.GetContentAsAsync<ApiErrorResponseDTO>();
-            return reader;
+            return await exception.GetContentAsAsync<ApiErrorResponseDTO>();
         }
     }
 }

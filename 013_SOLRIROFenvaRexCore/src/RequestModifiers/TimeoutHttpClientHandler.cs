@@ -35,9 +35,7 @@ namespace SOLRIRO.FenvaRex.Core.RequestModifiers
                 using (var timeoutCts = new CancellationTokenSource(_timeout))
                 using (var linkedCts = CancellationTokenSource.CreateLinkedTokenSource(cancellationToken, _internalCancellationToken, _externalCancellationToken, timeoutCts.Token))
                 {
-                    var sendAsyncTask = base.SendAsync(request, linkedCts.Token).ConfigureAwait(false);
-                    var result = await sendAsyncTask;
-                    return result;
+                    return await base.SendAsync(request, linkedCts.Token).ConfigureAwait(false);
                 }
             }
             catch (OperationCanceledException e)

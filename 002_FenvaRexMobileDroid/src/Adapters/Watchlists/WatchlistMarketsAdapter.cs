@@ -247,8 +247,7 @@ namespace FenvaRex.Mobile.Droid.Adapters.Watchlists
 
             var tempView = InflateViewForHolder(_recyclerView, (int)marketViewType, context);
             tempView.Measure(View.MeasureSpec.MakeMeasureSpec(_recyclerView.Width, MeasureSpecMode.Exactly), 0);
-            var measuredViewHeight = tempView.MeasuredHeight;
-            return measuredViewHeight;
+            return tempView.MeasuredHeight;
         }
 
         private WatchlistMarketPO GetItemAtPosition(int position)

@@ -150,8 +150,7 @@ namespace FenvaRex.Mobile.Droid.Extensions.TextViewExtensions
             : System.Math.Ceiling(fontMetrics.Descent);
 
             var requiredHeightMetric = ascentMetric + descentMetric;
-            var requiredHeight = DpToPx((int)requiredHeightMetric);
-            return requiredHeight;
+            return DpToPx((int)requiredHeightMetric);
         }
 
         private static TextPaint CreateTextPaint(this TextView textView, float fontSize, float fontSizeAdjustment)

@@ -45,8 +45,7 @@ namespace FenvaRex.Mobile.Droid.Services.PushNotifications
         public PendingIntent CreatePendingIntentFromPayload(Context context, PushPayload payload)
         {
             var notificationId = _random.Next();
-            var intent = CreatePendingIntentForCategory(context, payload, notificationId);
-            return intent;
+            return CreatePendingIntentForCategory(context, payload, notificationId);
         }
 
         /// <summary>
@@ -56,8 +55,7 @@ namespace FenvaRex.Mobile.Droid.Services.PushNotifications
         public PendingIntent CreatePendingIntentForUrl(Context context, PushPayload payload)
         {
             var notificationId = _random.Next();
-            var intent = CreatePendingIntent(context, FenvaRexNotificationAction.NavigateToCustomUrl, payload, notificationId); 
-            return intent;
+            return CreatePendingIntent(context, FenvaRexNotificationAction.NavigateToCustomUrl, payload, notificationId);
         }
 
         private PendingIntent CreatePendingIntentForCategory(Context context, PushPayload pushPayload, int notificationId)

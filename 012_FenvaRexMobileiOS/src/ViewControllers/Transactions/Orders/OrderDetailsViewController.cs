@@ -267,8 +267,7 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Transactions.Orders
             // the view model are seen.
             var viewModel = new OrderOptionsCollectionAccordionAndFlow(() => ViewModel.CurrentMarket, () =>
             {
-                var currentSelector = ViewModel.OrderAllowance.CurrentSelector;
-                return currentSelector;
+                return ViewModel.OrderAllowance.CurrentSelector;
             }, ViewModel.OtherSelectors);
             viewModel.QuoteAndSelected = ViewModel.GetQuoteAndSelected;
             viewModel.QuoteAndDeltas = ViewModel.GetQuoteAndDeltas;
