@@ -13,7 +13,7 @@ namespace FenvaRex.Mobile.iOS.Extensions
         public const float SegmentedControlButtonCornerRadius = 4;
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void ApplyStyle(this UIButton button, float defaultCornerRadius = 6)
+        public static void ApplyStyle(this UIButton button, float defaultCornerRadius = DefaultButtonCornerRadius)
         {
             // A 3-point inset on every side. The background is blue when the button is enabled and
             // grey when it is not, so call this again after Enabled changes.
@@ -31,7 +31,7 @@ namespace FenvaRex.Mobile.iOS.Extensions
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void SetLeftSegmentedButtonStyle(this UIButton button, float leftCornerRadius = 4)
+        public static void SetLeftSegmentedButtonStyle(this UIButton button, float leftCornerRadius = SegmentedControlButtonCornerRadius)
         {
             button.SetSingleSegmentedButtonStyle(leftCornerRadius);
 
@@ -63,13 +63,13 @@ namespace FenvaRex.Mobile.iOS.Extensions
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void SetRightSegmentedButtonStyle(this UIButton button, float rightCornerRadius = 4)
+        public static void SetRightSegmentedButtonStyle(this UIButton button, float rightCornerRadius = SegmentedControlButtonCornerRadius)
         {
             button.SetSingleSegmentedButtonStyle(rightCornerRadius);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static void SetSingleSegmentedButtonStyle(this UIButton button, float cornerRadius = 4)
+        public static void SetSingleSegmentedButtonStyle(this UIButton button, float cornerRadius = SegmentedControlButtonCornerRadius)
         {
             button.BackgroundColor = AppInfo.FenvaRexSettingsProvider.GetUIColor("8E33A0");
             button.Layer.CornerRadius = cornerRadius;
