@@ -751,7 +751,7 @@ public static class RestApi
         {
             var account = AccountInformation<LinkedAccountInformationResponseDTO>(linked, state, loggedOn ?? user);
             account.LogonUser = new LogonUserDTO { LogonUserName = linked.UserName };
-            return (LinkedAccountInformationResponseDTO)account;
+            return account;
         }).ToList()
     };
 

@@ -118,7 +118,7 @@ namespace SOLRIRO.FenvaRex.Services.Dralelia.Listeners.Mocks
                     // "order_id client_account_id" this gives two fields.
                     var parsedSchema = _mapperSchema.Split(new[] { " " }, StringSplitOptions.None);
 
-                    var children = ((JToken) content).Children();
+                    var children = content.Children();
 
                     // The JSON must have exactly one top-level property per schema field; on a
                     // mismatch the update is logged and skipped rather than mapped at the wrong
