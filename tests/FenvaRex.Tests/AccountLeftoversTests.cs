@@ -52,8 +52,8 @@ public class AccountLeftoversTests
         }
     }
 
-    /// <summary>Issue 46 item 6: the Account tab shows the server's promo banner, whose tap opens the promo screen; once closed it
-    /// is not shown again, and the tab lists its other sections (issue 54.1: the dismissal the server keeps reads back).</summary>
+    /// <summary>The Account tab shows the server's promo banner, whose tap opens the promo screen; once closed it
+    /// is not shown again, and the tab lists its other sections (the dismissal the server keeps reads back).</summary>
     [Fact]
     public async Task TheAccountTabsPromoBannerOpensThePromoScreenUntilClosed()
     {

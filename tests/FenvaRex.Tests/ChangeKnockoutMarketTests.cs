@@ -11,7 +11,7 @@ using SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.Enums;
 
 namespace FenvaRex.Tests;
 
-/// <summary>The knockout ticket's change of market (issue 23): ChangeKnockoutMarketCommandBuilder, the trade ticket's command.</summary>
+/// <summary>The knockout ticket's change of market: ChangeKnockoutMarketCommandBuilder, the trade ticket's command.</summary>
 public class ChangeKnockoutMarketTests
 {
     /// <summary>The knockout ticket moved to its paired market through its change-market command (which runs the ticket's) lists the

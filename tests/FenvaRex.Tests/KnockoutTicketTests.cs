@@ -16,7 +16,7 @@ using MvvmCross;
 
 namespace FenvaRex.Tests;
 
-/// <summary>The ticket's own commands (issue 23's ticket builders), through the ticket opened from a market row.</summary>
+/// <summary>The ticket's own commands (the ticket builders), through the ticket opened from a market row.</summary>
 public class KnockoutTicketTests
 {
     /// <summary>The segment command shows the order segment: the ticket's more menu then acts on the order screen (not the trade screen),

@@ -11,7 +11,7 @@ using MvvmCross.Presenters;
 
 namespace FenvaRex.Tests;
 
-/// <summary>The knockout ticket (issue 23): the knockout part a knockout market's trade ticket opens with.</summary>
+/// <summary>The knockout ticket: the knockout part a knockout market's trade ticket opens with.</summary>
 public class KnockoutTradeTicketTests
 {
     /// <summary>A knockout market's ticket opens with its knockout part and its levels; the levels screen lists them, the ticket's level selected; a level picked on it (the

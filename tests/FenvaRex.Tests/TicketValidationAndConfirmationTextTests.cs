@@ -26,7 +26,7 @@ using MvvmCross.Presenters;
 
 namespace FenvaRex.Tests;
 
-/// <summary>Issue 23's validators, confirmation texts and add funds, through the ticket opened from a market row.</summary>
+/// <summary>The ticket's validators, confirmation texts and add funds, through the ticket opened from a market row.</summary>
 public class TicketValidationAndConfirmationTextTests
 {
     /// <summary>The ticket's size emptied after a simulated one shows no margin, and its order screen with no price says only that a
@@ -110,7 +110,7 @@ public class TicketValidationAndConfirmationTextTests
         }
     }
 
-    /// <summary>Issue 37: a ticket's stop/limit order with no price is refused by the order validator, whose price error the order
+    /// <summary>A ticket's stop/limit order with no price is refused by the order validator, whose price error the order
     /// screen shows; nothing reaches the server.</summary>
     [Fact]
     public async Task AnOrderWithNoPriceIsRefusedWithThePriceError()
@@ -159,7 +159,7 @@ public class TicketValidationAndConfirmationTextTests
         }
     }
 
-    /// <summary>Issue 41: the app's texts read through the running app: the news screen's title and a ticket's quantity error for a
+    /// <summary>The app's texts read through the running app: the news screen's title and a ticket's quantity error for a
     /// trade below the market's minimum show their texts, not their keys.</summary>
     [Fact]
     public async Task AScreensTitleAndATicketsQuantityErrorReadTheirTexts()

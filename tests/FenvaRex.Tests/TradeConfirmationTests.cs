@@ -104,7 +104,7 @@ public class TradeConfirmationTests
         }
     }
 
-    /// <summary>Issue 55.7: two positions in one market (ann's 2 and 1 on the classic ticket) each show their own margin on the Positions tab
+    /// <summary>Two positions in one market (ann's 2 and 1 on the classic ticket) each show their own margin on the Positions tab
     /// (the 2's twice the 1's), not one of them for both.</summary>
     [Fact]
     public async Task TwoPositionsInOneMarketShowEachItsOwnMargin()
@@ -128,7 +128,7 @@ public class TradeConfirmationTests
         }
     }
 
-    /// <summary>Issues 84.3, 87.2: ann's sell of 1 on the ticket, Hedging unticked, against her buy of 2 closes 1 of it: its confirmation
+    /// <summary>ann's sell of 1 on the ticket, Hedging unticked, against her buy of 2 closes 1 of it: its confirmation
     /// shows the closed part (Sell 1 at the server's closing fill price, with its realised P&amp;L) and her buy of 1 left, and the server
     /// holds that buy alone.</summary>
     [Fact]

@@ -39,7 +39,7 @@ public class AdapterAuditTests
         Assert.Equal((true, true, 4L), (information.Is2FAEnabledAO, information.IsDMAClient, information.DaysUntilExpiryForDemo));
     }
 
-    /// <summary>Job 53: a cancelled sell limit order comes back in the order history (a trade and a working order do not) with its direction, type, status and market, and shows as a row.</summary>
+    /// <summary>A cancelled sell limit order comes back in the order history (a trade and a working order do not) with its direction, type, status and market, and shows as a row.</summary>
     [Fact]
     public async Task OrderHistoryRowsCarryTheirMarketDirectionTypeAndStatus()
     {

@@ -262,7 +262,7 @@ public class StartTests
         }
     }
 
-    /// <summary>Issue 60.1: a second start's ticket maps its trades with its own maps: its simulation goes on after the first start's user
+    /// <summary>A second start's ticket maps its trades with its own maps: its simulation goes on after the first start's user
     /// is signed out (as a log-out of a test's app left running does, e.g. for inactivity), whose maps compiled the trade's conversion.
     /// The first app, replaced, no longer hears the device's connection change.</summary>
     [Fact]

@@ -18,7 +18,7 @@ using SOLRIRO.Shared.Abstractions.Services;
 
 namespace FenvaRex.Tests.MobileCore;
 
-/// <summary>Core services on the jobs' paths, through the host's start and container against the stand-in server.</summary>
+/// <summary>Core services on the app's paths, through the host's start and container against the stand-in server.</summary>
 public class CoreServicesAuditTests
 {
     /// <summary>At the first log-in the log-in waits on the container's set-up orchestrator (the brand has set-up on); the tooltips step's Skip moves that

@@ -87,7 +87,7 @@ public class AccountTests
         return (server, view, state);
     }
 
-    /// <summary>Job 5 on a device without a fingerprint reader: with biometric log-in switched on, the first screen offers no biometrics,
+    /// <summary>On a device without a fingerprint reader: with biometric log-in switched on, the first screen offers no biometrics,
     /// its biometric button leaves the user there (still enabled), and the biometric log-in says the reader is not available.</summary>
     [Fact]
     public async Task WithoutAFingerprintReaderTheBiometricLogInIsNotOffered()
@@ -115,7 +115,7 @@ public class AccountTests
         }
     }
 
-    /// <summary>Job 5 on a device whose reader recognises the finger: ann turns biometrics on with her settings' switch (which then reads on) and logs out; the first screen offers biometrics and her finger logs her in again, to the shell.</summary>
+    /// <summary>On a device whose reader recognises the finger: ann turns biometrics on with her settings' switch (which then reads on) and logs out; the first screen offers biometrics and her finger logs her in again, to the shell.</summary>
     [Fact]
     public async Task ARecognisedFingerLogsTheUserInAgain()
     {
@@ -152,9 +152,9 @@ public class AccountTests
         }
     }
 
-    /// <summary>Job 7: the log-in screen's forgotten-password link opens the brand's reset page, in the device language's culture, in the in-app browser;
+    /// <summary>The log-in screen's forgotten-password link opens the brand's reset page, in the device language's culture, in the in-app browser;
     /// its forgotten-username link the brand's username page. The links are the username and password runs of its forgotten line. The stand-in
-    /// server serves both pages (issue 56.4).</summary>
+    /// server serves both pages.</summary>
     [Fact]
     public async Task ForgottenPasswordOpensTheBrandsResetPage()
     {
@@ -185,7 +185,7 @@ public class AccountTests
         }
     }
 
-    /// <summary>Job 11's country step: the log-in screen's country code opens the region's countries list; the country picked there is the phone number's.</summary>
+    /// <summary>The log-in screen's country code opens the region's countries list; the country picked there is the phone number's.</summary>
     [Fact]
     public async Task TheCountryPickedInTheCountriesListIsThePhoneNumbers()
     {
@@ -203,7 +203,7 @@ public class AccountTests
         Assert.Equal("353", login.PhoneNumberPO.CountryInfoPO.DialingCode);
     }
 
-    /// <summary>Job 14: nina's contract is not in good order, so her shell shows the NIGO state, and a tap on her trade ticket's disabled button shows the NIGO alert, whose first button opens her document verification page.</summary>
+    /// <summary>nina's contract is not in good order, so her shell shows the NIGO state, and a tap on her trade ticket's disabled button shows the NIGO alert, whose first button opens her document verification page.</summary>
     [Fact]
     public async Task TheShellOfANigoUserShowsTheNigoStateAndHerTicketTheNigoAlert()
     {
@@ -237,7 +237,7 @@ public class AccountTests
         }
     }
 
-    /// <summary>Issue 46 item 7: nina's documents are verified on the server while her ticket shows: her contract's streamed change
+    /// <summary>nina's documents are verified on the server while her ticket shows: her contract's streamed change
     /// (the shell's NIGO follow) unblocks her place button, and her shell reads her in good order.</summary>
     [Fact]
     public async Task ANigoUsersVerifiedContractUnblocksHerTicket()
@@ -271,7 +271,7 @@ public class AccountTests
         }
     }
 
-    /// <summary>Job 13: dan's contract is a demo one, so his shell stays open (telling him of his close-only account's restrictions) and his portfolio tab shows the demo state, not a real client's.</summary>
+    /// <summary>dan's contract is a demo one, so his shell stays open (telling him of his close-only account's restrictions) and his portfolio tab shows the demo state, not a real client's.</summary>
     [Fact]
     public async Task DansPortfolioShowsTheDemoState()
     {
@@ -280,7 +280,7 @@ public class AccountTests
         try
         {
             Assert.IsType<ShellViewModel>(view.Current);
-            // Issue 46 item 7: the started shell runs its platform start, which tells dan of his close-only account's restrictions.
+            // The started shell runs its platform start, which tells dan of his close-only account's restrictions.
             for (var i = 0; i < 100 && !output.ToString().Contains("** Account restrictions:"); i++) await Task.Delay(50);
             Assert.Contains("** Account restrictions: Some actions are restricted on your account.", output.ToString());
             view.Handle("tab 1");
@@ -293,7 +293,7 @@ public class AccountTests
         }
     }
 
-    /// <summary>Job 2: rita, a MiFID client without her personal details, is asked at log-in to verify them ("Verify" opens the page the server
+    /// <summary>rita, a MiFID client without her personal details, is asked at log-in to verify them ("Verify" opens the page the server
     /// names and serves, Mobile_MyAccount_PII), then shown the anti-money-laundering message the server has due for her; after "not now" she
     /// lands on the shell, the messages' screen closed. A switch from the
     /// Account tab to her linked account (tess's) shows the anti-money-laundering message again, fetched anew.</summary>
@@ -351,7 +351,7 @@ public class AccountTests
         return (server, view);
     }
 
-    /// <summary>Issue 54.3: "View my account" on rita's anti-money-laundering message shows its page; the log-in goes on to the shell
+    /// <summary>"View my account" on rita's anti-money-laundering message shows its page; the log-in goes on to the shell
     /// once the page is closed.</summary>
     [Fact]
     public async Task TheAmlMessagesPageShowsUntilClosedThenTheShellOpens()
@@ -376,7 +376,7 @@ public class AccountTests
         }
     }
 
-    /// <summary>Issue 46: rita's switch to her linked close-only account (dan's) tells her of its restrictions, as dan's shell start does.</summary>
+    /// <summary>rita's switch to her linked close-only account (dan's) tells her of its restrictions, as dan's shell start does.</summary>
     [Fact]
     public async Task ASwitchToARestrictedLinkedAccountTellsOfItsRestrictions()
     {
@@ -400,7 +400,7 @@ public class AccountTests
         }
     }
 
-    /// <summary>Job 14's suspended branch: sam's trading account is closed, so his shell tells him so, and his answer logs him out to the log-in screen.</summary>
+    /// <summary>sam's trading account is closed, so his shell tells him so, and his answer logs him out to the log-in screen.</summary>
     [Fact]
     public async Task ASuspendedUserIsToldAndLoggedOut()
     {
@@ -423,7 +423,7 @@ public class AccountTests
         }
     }
 
-    /// <summary>Issue 46 item 9: after a server restart the session is refused; the Markets tab's request (a REST 401) logs the user out
+    /// <summary>After a server restart the session is refused; the Markets tab's request (a REST 401) logs the user out
     /// with the server-side mode, whose log-in screen says so.</summary>
     [Fact]
     public async Task ASessionTheServerEndedLogsTheUserOutAndTheLogInScreenSaysSo()
@@ -448,7 +448,7 @@ public class AccountTests
         }
     }
 
-    /// <summary>Job 16: the shell's header, once its view subscribes it, shows the open positions' profit or loss and follows the streamed margin when a trade opens a position.</summary>
+    /// <summary>The shell's header, once its view subscribes it, shows the open positions' profit or loss and follows the streamed margin when a trade opens a position.</summary>
     [Fact]
     public async Task TheShellsHeaderFollowsTheOpenPositionsProfitOrLoss()
     {
@@ -480,7 +480,7 @@ public class AccountTests
         }
     }
 
-    /// <summary>Issue 46 item 8: with a position open, the header follows its profit or loss as the prices move (no trade), the server streaming the client account's margin.</summary>
+    /// <summary>With a position open, the header follows its profit or loss as the prices move (no trade), the server streaming the client account's margin.</summary>
     [Fact]
     public async Task TheShellsHeaderMovesWithThePricesOfAnOpenPosition()
     {
@@ -503,7 +503,7 @@ public class AccountTests
         }
     }
 
-    /// <summary>Issue 72.1: after the last position's close the header reads 0.0 GBP: a close streamed just after the margin's tick (both
+    /// <summary>After the last position's close the header reads 0.0 GBP: a close streamed just after the margin's tick (both
     /// in one cycle of its listener) while the shell shows, and a close while a tab covers the shell (its header subscribed again on its return).</summary>
     [Fact]
     public async Task AfterTheLastPositionsCloseTheHeaderReadsNoProfitOrLoss()
@@ -539,7 +539,7 @@ public class AccountTests
         }
     }
 
-    /// <summary>Job 12 from the Account tab: its switcher names ann's account and can expand; its list has a row per trading account (ann's CFD one
+    /// <summary>The Account tab's switcher names ann's account and can expand; its list has a row per trading account (ann's CFD one
     /// selected) and an add-account button; picking her spread-bet account, then the linked one, then her CFD one from the linked one's list,
     /// puts the user on each, and the switcher names it.</summary>
     [Fact]
@@ -587,7 +587,7 @@ public class AccountTests
         }
     }
 
-    /// <summary>Issue 46: after ann's switch to her spread-bet account the streams run for it: a trade there shows in her open positions
+    /// <summary>After ann's switch to her spread-bet account the streams run for it: a trade there shows in her open positions
     /// (streamed), and the shell's header moves with its prices.</summary>
     [Fact]
     public async Task AfterASwitchToTheSpreadBetAccountItsTradeAndItsProfitOrLossAreStreamed()
@@ -618,7 +618,7 @@ public class AccountTests
         }
     }
 
-    /// <summary>Issue 54.2: after ann's switch to tess's linked account (no position) the client margin is tess's: ann's open trade does
+    /// <summary>After ann's switch to tess's linked account (no position) the client margin is tess's: ann's open trade does
     /// not move the shell's header.</summary>
     [Fact]
     public async Task AfterASwitchToTheLinkedAccountTheHeaderNoLongerMovesWithTheFirstAccountsTrade()
@@ -642,7 +642,7 @@ public class AccountTests
             seen.Clear();
             for (var i = 0; i < 60; i++) { seen.Add(shell.ClientFinancialOverviewHeaderPO.FirstValue); await Task.Delay(50); }
             Assert.True(seen.Count == 1, string.Join(" | ", seen));
-            // Issue 60.2: the pools were read again for tess's account (her funds, none of ann's positions), and a trade placed on it is hers.
+            // The pools were read again for tess's account (her funds, none of ann's positions), and a trade placed on it is hers.
             var (margin, positions) = (Mvx.IoCProvider.Resolve<IMarginPool>(), Mvx.IoCProvider.Resolve<IOpenPositionsPool>());
             Assert.Equal((15000m, 0), ((await margin.Get()).TradeableFunds.Value, (await positions.GetOpenPositions()).Count()));
             await Mvx.IoCProvider.Resolve<SOLRIRO.FenvaRex.Endpoints.TradesAndOrders.ITradesAndOrdersEndpoint>().PlaceTrade(
@@ -671,7 +671,7 @@ public class AccountTests
         }
     }
 
-    /// <summary>Issue 66: on tess's linked account what ann does is tess's: the ticket's margin preview is in tess's currency, a stop set in
+    /// <summary>On tess's linked account what ann does is tess's: the ticket's margin preview is in tess's currency, a stop set in
     /// her position's details is kept on her position, and her order's edit and cancel from its details are her order's on the server.</summary>
     [Fact]
     public async Task OnTheLinkedAccountThePreviewTheStopAndTheOrdersEditAndCancelAreThatAccounts()
@@ -715,7 +715,7 @@ public class AccountTests
         }
     }
 
-    /// <summary>Issue 69.3: on tess's linked account her Gold position's close page gets its quote and closes 1 of her 2 on her account;
+    /// <summary>On tess's linked account her Gold position's close page gets its quote and closes 1 of her 2 on her account;
     /// ann's own Gold position is untouched.</summary>
     [Fact]
     public async Task OnTheLinkedAccountTheClosePageClosesThatAccountsPosition()
@@ -747,7 +747,7 @@ public class AccountTests
         }
     }
 
-    /// <summary>Issue 72.4: ann's Germany 40 (on her spread-bet account) closed from its close page, 1 of 2 then the rest, is quoted and
+    /// <summary>ann's Germany 40 (on her spread-bet account) closed from its close page, 1 of 2 then the rest, is quoted and
     /// closed on that account: it leaves her positions and both closes' realised P&L is on 7001012.</summary>
     [Fact]
     public async Task TheClosePageQuotesAndClosesOnTheAccountOfItsPosition()
@@ -771,7 +771,7 @@ public class AccountTests
         }
     }
 
-    /// <summary>Issue 69.2: a trade goes out for the trading account of its market's kind, as its close does: ann's Germany 40 (a spread-bet
+    /// <summary>A trade goes out for the trading account of its market's kind, as its close does: ann's Germany 40 (a spread-bet
     /// market) from the ticket is on her spread-bet account and the positions' close-all closes it; on tess's account (CFD only) a Germany 40
     /// ticket is refused with the reason, nothing placed, and a close-all of her Germany 40 position (placed elsewhere) leaves it, the app going on.</summary>
     [Fact]
@@ -815,7 +815,7 @@ public class AccountTests
         }
     }
 
-    /// <summary>Issue 75.3: on tess's linked account (EUR) her UK 100 (priced in GBP) row reads its profit or loss in EUR on each update, the price
+    /// <summary>On tess's linked account (EUR) her UK 100 (priced in GBP) row reads its profit or loss in EUR on each update, the price
     /// ticks' (worked out in the app, converted at the GBP/EUR rate it holds) as the streamed trade margin's.</summary>
     [Fact]
     public async Task OnTheEurAccountAPositionsRowReadsItsProfitOrLossInEurAfterAPriceTick()
@@ -841,7 +841,7 @@ public class AccountTests
         }
     }
 
-    /// <summary>Issue 78.1: on tess's linked account (EUR) her UK 100 (priced in GBP) closed from its close page reads in her closed row
+    /// <summary>On tess's linked account (EUR) her UK 100 (priced in GBP) closed from its close page reads in her closed row
     /// the realised P&amp;L of the close in EUR: the pounds between its open and close prices at the GBP/EUR rate her open P&amp;L reads at.</summary>
     [Fact]
     public async Task OnTheEurAccountAClosedRowReadsItsRealisedProfitOrLossInEur()
@@ -871,7 +871,7 @@ public class AccountTests
         }
     }
 
-    /// <summary>Issue 81.2: on tess's linked account a connection lost and back keeps her account, as it keeps ann's own: the reloaded open
+    /// <summary>On tess's linked account a connection lost and back keeps her account, as it keeps ann's own: the reloaded open
     /// positions are hers (her UK 100), the Account tab's switcher names her account and the shell's header, shown again, reads EUR.</summary>
     [Fact]
     public async Task OnTheLinkedAccountAConnectionLostAndBackKeepsThatAccount()

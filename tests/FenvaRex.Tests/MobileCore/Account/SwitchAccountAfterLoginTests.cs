@@ -50,7 +50,7 @@ public class SwitchAccountAfterLoginTests
         }
     }
 
-    /// <summary>Job 12 (issue 81): ann switches to tess's account, logs out and logs in again: she is on tess's account (her last pick), whose
+    /// <summary>ann switches to tess's account, logs out and logs in again: she is on tess's account (her last pick), whose
     /// list holds tess's row and ann's two; her spread-bet pick then switches to it, and the Account tab and the header's currency follow.</summary>
     [Fact]
     public async Task AfterASwitchToTessALogOutAndALogInAnnsSpreadBetPickSwitchesToIt()
@@ -92,7 +92,7 @@ public class SwitchAccountAfterLoginTests
         }
     }
 
-    /// <summary>Job 12 (issue 87): ann picks her own spread-bet account, logs out and logs in again: she opens on it, not on her CFD account.</summary>
+    /// <summary>ann picks her own spread-bet account, logs out and logs in again: she opens on it, not on her CFD account.</summary>
     [Fact]
     public async Task AfterAPickOfAnnsSpreadBetAccountALogOutAndALogInOpenOnIt()
     {
@@ -113,7 +113,7 @@ public class SwitchAccountAfterLoginTests
         }
     }
 
-    /// <summary>Jobs 8 and 4 (issue 84): the server ends ann's session (as its deleteSession does) and the app logs her out as for a
+    /// <summary>The server ends ann's session (as its deleteSession does) and the app logs her out as for a
     /// refused session; her next log-in, whose switch ends the session she had (refused now), opens the shell on her own account, and so
     /// does a later one.</summary>
     [Fact]

@@ -166,7 +166,7 @@ public class SettingsTests
         }
     }
 
-    /// <summary>Job 66: ann switches "Log in with password" on in the security section; after a log-out and a log-in her settings read it on.</summary>
+    /// <summary>ann switches "Log in with password" on in the security section; after a log-out and a log-in her settings read it on.</summary>
     [Fact]
     public async Task ThePasswordLogInSwitchReadsOnAfterALogOutAndALogIn()
     {

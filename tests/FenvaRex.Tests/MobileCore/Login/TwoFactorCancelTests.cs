@@ -9,7 +9,7 @@ namespace FenvaRex.Tests.MobileCore.Login;
 
 public class TwoFactorCancelTests
 {
-    /// <summary>Job 6: leaving the second-factor screen without a code hands the log-in a null result (MvvmCross's Navigate returns default), so the log-in stops quietly instead of showing the error dialog.</summary>
+    /// <summary>Leaving the second-factor screen without a code hands the log-in a null result (MvvmCross's Navigate returns default), so the log-in stops quietly instead of showing the error dialog.</summary>
     [Fact]
     public async Task LeavingTheSecondFactorScreenStopsTheLogInWithoutAnError()
     {

@@ -9,7 +9,7 @@ namespace FenvaRex.Tests.MobileCore.Login;
 
 public class TwoFactorCodeTests
 {
-    /// <summary>Job 6 through the host's container: the sent code is confirmed, and a wrong code is answered with the retry message while the screen stays for another try.</summary>
+    /// <summary>Through the host's container: the sent code is confirmed, and a wrong code is answered with the retry message while the screen stays for another try.</summary>
     [Fact]
     public async Task SentCodeIsConfirmedAndAWrongCodeAsksToRetry()
     {

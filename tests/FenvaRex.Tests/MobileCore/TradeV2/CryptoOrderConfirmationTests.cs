@@ -98,7 +98,7 @@ public class CryptoOrderConfirmationTests
         }
     }
 
-    /// <summary>Issue 56.8: ann (no crypto user) taps buy on Bitcoin and agrees to enable crypto trading: the page the server's
+    /// <summary>ann (no crypto user) taps buy on Bitcoin and agrees to enable crypto trading: the page the server's
     /// interesting item names opens for her client account, and the server serves it.</summary>
     [Fact]
     public async Task EnablingCryptoTradingOpensTheServersPage()

@@ -23,7 +23,7 @@ namespace FenvaRex.Tests.MobileCore;
 /// <summary>The V2 ticket's jobs, through the app the host starts and the stand-in server.</summary>
 public partial class ActionsTests
 {
-    /// <summary>Issue 37: a V2 market order's simulation (its costs asked for) is answered by the server and places nothing.</summary>
+    /// <summary>A V2 market order's simulation (its costs asked for) is answered by the server and places nothing.</summary>
     [Fact]
     public async Task AV2OrdersSimulationIsAnsweredAndPlacesNothing()
     {

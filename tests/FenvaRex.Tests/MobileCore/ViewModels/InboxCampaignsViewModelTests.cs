@@ -50,7 +50,7 @@ public class InboxCampaignsViewModelTests
         }
     }
 
-    /// <summary>Issue 54.5: "Delete" on a campaign's own page closes it, and the campaign is deleted as from the list: it leaves the
+    /// <summary>"Delete" on a campaign's own page closes it, and the campaign is deleted as from the list: it leaves the
     /// list and, with no undo, the SDK.</summary>
     [Fact]
     public async Task ACampaignDeletedOnItsPageIsDeleted()

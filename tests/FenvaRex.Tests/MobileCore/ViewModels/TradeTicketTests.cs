@@ -132,7 +132,7 @@ public class TradeTicketTests
         }
     }
 
-    /// <summary>Issue 72.3: ann's Germany 40 order from the ticket with its stop loss and take profit ticked goes out with them: the server
+    /// <summary>ann's Germany 40 order from the ticket with its stop loss and take profit ticked goes out with them: the server
     /// holds them with the waiting order (nothing working yet), the app reads them as the order's, and once the order fills they are the
     /// new position's stop and limit orders, on her spread-bet account.</summary>
     [Fact]
@@ -166,7 +166,7 @@ public class TradeTicketTests
         }
     }
 
-    /// <summary>Issue 78.3: ann's Germany 40 order that fills as the server takes it (before the ticket finds it among the working
+    /// <summary>ann's Germany 40 order that fills as the server takes it (before the ticket finds it among the working
     /// orders) still opens its confirmation, on the order filled.</summary>
     [Fact]
     public async Task AnOrderThatFillsAtOnceOpensItsConfirmation()
