@@ -484,7 +484,7 @@ public static class RestApi
             var account = state.Account(user, trade.TradingAccountId);
             var m = state.Margin(user, account.TradingAccountId);
             var price = state.Price(trade.MarketId);
-            var added = price == null ? 0 : trade.Quantity * (IsBuy(trade.Direction) ? price.Offer : price.Bid) * 0.05m * state.Rate(TradingState.MarketCurrency(price.Market), account.Currency);
+            var added = price == null ? 0 : trade.Quantity * (IsBuy(trade.Direction) ? price.Offer : price.Bid) * TradingState.MarginFactor * state.Rate(TradingState.MarketCurrency(price.Market), account.Currency);
             return Json(new ApiSimulateTradeOrderResponseDTO
             {
                 Status = price == null || added > m.Tradeable ? 2 : 1, ActualCash = m.Tradeable, SimulatedCash = m.Tradeable - added, CurrencyId = TradingState.CurrencyId(account.Currency),
@@ -751,7 +751,7 @@ public static class RestApi
         {
             var account = AccountInformation<LinkedAccountInformationResponseDTO>(linked, state, loggedOn ?? user);
             account.LogonUser = new LogonUserDTO { LogonUserName = linked.UserName };
-            return (LinkedAccountInformationResponseDTO)account;
+            return account;
         }).ToList()
     };
 

@@ -97,7 +97,7 @@ public class PriceAlert
 public partial class TradingState
 {
     public static readonly string[] Currencies = ["GBP", "USD", "EUR"];
-    private const decimal MarginFactor = 0.05m;
+    public const decimal MarginFactor = 0.05m;
     /// <summary>The commission an order pays, as a part of its value.</summary>
     private const decimal CommissionRate = 0.001m;
     private readonly object _lock = new();

@@ -99,7 +99,7 @@ namespace FenvaRex.Mobile.Core.Actions.Positions
 
             // The ids, quantity, opposite direction and account are read from the aggregate once,
             // after the lock, and passed on together.
-            var positionsIds = _positionsAggregate.Positions.Select(p => (long)p.OrderId).ToArray();
+            var positionsIds = _positionsAggregate.Positions.Select(p => p.OrderId).ToArray();
             var quantity = _positionsAggregate.Quantity.Value;
             // Closing takes the direction opposite to the held positions.
             var direction = _positionsAggregate.CloseOrderDirection;

@@ -123,10 +123,10 @@ namespace FenvaRex.Mobile.Core.Commands.Portfolio
             var menuPresentTask = _dialogService.ShowActionSheet(ActionSheetBuilder.Builder.ShowCancelButton(true).AddOption(
                 new[]
                 {
-                        new ActionSheetOptionBase(_localizationProvider["MarketMoreOptionPlaceTrade"], 1, IsEnabled(marketHolder)),
-                        new ActionSheetOptionBase(_localizationProvider["MarketMoreOptionOpenChart"], 2),
-                        new ActionSheetOptionBase(_localizationProvider["MarketMoreOptionMarketInformation"], 3),
-                        new ActionSheetOptionBase(_localizationProvider["MarketMoreOptionCreateAlert"], 4),
+                        new ActionSheetOptionBase(_localizationProvider["MarketMoreOptionPlaceTrade"], PlaceTradeOptionId, IsEnabled(marketHolder)),
+                        new ActionSheetOptionBase(_localizationProvider["MarketMoreOptionOpenChart"], OpenChartOptionId),
+                        new ActionSheetOptionBase(_localizationProvider["MarketMoreOptionMarketInformation"], OpenMarketInformationOptionId),
+                        new ActionSheetOptionBase(_localizationProvider["MarketMoreOptionCreateAlert"], CreateAlertOptionId),
                 }.Where(option => option.IsEnabled).ToArray()).Create());
             // Ties the wait for a menu choice to the command's token so a cancelled command stops
             // waiting instead of hanging on an open sheet.

@@ -112,7 +112,7 @@ public class SettingsTests
         var settings = await OpenSettingsFromTheAccountTabAsync(view);
         var row = settings.SectionItems.Single(s => s.SectionTitle == "Security").MenuItems
             .OfType<FenvaRex.Mobile.Core.PresentationObjects.Menu.MenuItemPO>().Single(item => item.Tag == SettingsMenuResourceNames.SETTINGS_MENU_ITEM_TEXT_CHANGE_PASSWORD);
-        var opening = ((IMvxAsyncCommand)row.ActionCommand).ExecuteAsync();
+        var opening = row.ActionCommand.ExecuteAsync();
         var screen = Assert.IsType<ChangePasswordViewModel>(view.Current);
 
         (screen.CurrentPassword, screen.NewPassword) = (currentPassword ?? $"{user}-pass-1", $"{user}-pass-2");
@@ -197,7 +197,7 @@ public class SettingsTests
         {
             var settings = await OpenSettingsFromTheAccountTabAsync(view);
             var row = settings.SectionItems.Single(s => s.SectionTitle == "Notifications").MenuItems.Single();
-            await ((IMvxAsyncCommand)((FenvaRex.Mobile.Core.PresentationObjects.Menu.MenuItemPO)row).ActionCommand).ExecuteAsync();
+            await ((FenvaRex.Mobile.Core.PresentationObjects.Menu.MenuItemPO)row).ActionCommand.ExecuteAsync();
             var notifications = Assert.IsType<NotificationSettingsViewModel>(view.Current);
             for (var i = 0; i < 100 && notifications.NotificationSettingsSections.Count == 0; i++) await Task.Delay(50);
             var switches = notifications.NotificationSettingsSections.Single().MenuItems.OfType<IMenuSwitchItemPO>().ToList();

@@ -172,7 +172,7 @@ public class CryptoOrderConfirmationTests
             for (var i = 0; i < 100 && !ticket.PlaceTradeCommand.CanExecute(); i++) await Task.Delay(50);
             Assert.True(ticket.PlaceTradeCommand.CanExecute());
 
-            ((ITradeTicketOrderTypePOBase)ticket.TradeTicketOrderTypesPO.SelectedCollectionItem).Quantity = 0.00001m;
+            ticket.TradeTicketOrderTypesPO.SelectedCollectionItem.Quantity = 0.00001m;
             for (var i = 0; i < 100 && ticket.PlaceTradeCommand.CanExecute(); i++) await Task.Delay(50);
             await ticket.PlaceTradeCommand.ExecuteAsync();
 
@@ -180,7 +180,7 @@ public class CryptoOrderConfirmationTests
             Assert.StartsWith("Enter a quantity between", ((ITradeTicketMarketOrderPO)ticket.TradeTicketOrderTypesPO.SelectedCollectionItem).QuantityError);
 
             // 4 Bitcoin are worth about 256,000 USD, his funds 200,000.
-            ((ITradeTicketOrderTypePOBase)ticket.TradeTicketOrderTypesPO.SelectedCollectionItem).Quantity = 4m;
+            ticket.TradeTicketOrderTypesPO.SelectedCollectionItem.Quantity = 4m;
             await Task.Delay(1000);
             await ticket.PlaceTradeCommand.ExecuteAsync();
             Assert.False(ticket.PlaceTradeCommand.CanExecute());
@@ -207,7 +207,7 @@ public class CryptoOrderConfirmationTests
             var summary = Assert.IsType<FenvaRex.Mobile.Core.ViewModels.Positions.PositionDetailsViewModel>(view.Current).TransactionSummaryPO;
             for (var i = 0; i < 200 && summary.ProfitAndLoss?.Currency == null; i++) await Task.Delay(50);
             Assert.Equal("USD", summary.ProfitAndLoss?.Currency.ISO);
-            await Mvx.IoCProvider.Resolve<MvvmCross.Navigation.IMvxNavigationService>().Close((MvvmCross.ViewModels.IMvxViewModel)view.Current);
+            await Mvx.IoCProvider.Resolve<MvvmCross.Navigation.IMvxNavigationService>().Close(view.Current);
         }
         finally
         {

@@ -79,8 +79,8 @@ public class PositionDetailsTests
             await ((MvvmCross.Commands.IMvxAsyncCommand)details.CancelOrTradeAgainCommand).ExecuteAsync().WaitAsync(TimeSpan.FromSeconds(20));
             Assert.Equal(position.Market.Id, Assert.IsType<FenvaRex.Mobile.Core.ViewModels.TradeTicketViewModel>(view.Current).Market.Id);
             // The ticket and details go before the server does (left shown, the details ask it for their market on an orders change).
-            await Mvx.IoCProvider.Resolve<MvvmCross.Navigation.IMvxNavigationService>().Close((MvvmCross.ViewModels.IMvxViewModel)view.Current);
-            await Mvx.IoCProvider.Resolve<MvvmCross.Navigation.IMvxNavigationService>().Close((MvvmCross.ViewModels.IMvxViewModel)view.Current);
+            await Mvx.IoCProvider.Resolve<MvvmCross.Navigation.IMvxNavigationService>().Close(view.Current);
+            await Mvx.IoCProvider.Resolve<MvvmCross.Navigation.IMvxNavigationService>().Close(view.Current);
         }
         finally
         {

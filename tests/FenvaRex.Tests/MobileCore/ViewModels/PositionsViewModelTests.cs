@@ -13,7 +13,6 @@ using FenvaRex.Mobile.Core.ViewModels.Portfolio;
 using Microsoft.Extensions.DependencyInjection;
 using MvvmCross;
 using FenvaRex.Mobile.Core.PresentationObjects.Positions.Interfaces;
-using MvvmCross.ViewModels;
 using MvvmCross.Presenters;
 using MvvmCross.Navigation;
 using MvvmCross.Commands;
@@ -129,8 +128,8 @@ public class PositionsViewModelTests
             await ((IMvxAsyncCommand<IPositionsAggregatePO>)netted.NavigateToPositionCommand).ExecuteAsync(netted).WaitAsync(TimeSpan.FromSeconds(20));
             Assert.Equal(5m, Assert.IsType<FenvaRex.Mobile.Core.ViewModels.Positions.PositionDetailsViewModel>(view.Current).Quantity);
             // The screens opened go before the server does (left shown, the details ask it for their position on an orders change).
-            await Mvx.IoCProvider.Resolve<IMvxNavigationService>().Close((IMvxViewModel)view.Current);
-            await Mvx.IoCProvider.Resolve<IMvxNavigationService>().Close((IMvxViewModel)view.Current);
+            await Mvx.IoCProvider.Resolve<IMvxNavigationService>().Close(view.Current);
+            await Mvx.IoCProvider.Resolve<IMvxNavigationService>().Close(view.Current);
 
             await screen.SwitchNettedViewCommand.ExecuteAsync();
             Assert.Equal(netted.OrderIds.Order(), screen.OpenItems.Select(item => Assert.IsType<PositionPO>(item).OrderId).Order());
@@ -208,7 +207,7 @@ public class PositionsViewModelTests
             var row = Assert.IsType<PositionPO>(screen.OpenItems.First());
             await ((IMvxAsyncCommand<IPositionPO>)row.EditPositionCommand).ExecuteAsync(row).WaitAsync(TimeSpan.FromSeconds(20));
 
-            await navigation.Close((IMvxViewModel)view.Current);
+            await navigation.Close(view.Current);
             Assert.Same(screen, view.Current);
             await ClosePositionTests.Until(() => Task.FromResult(screen.ClosedItems.Count() == 1 && screen.OpenItems.Count() == 1 && !screen.IsBusy));
         }

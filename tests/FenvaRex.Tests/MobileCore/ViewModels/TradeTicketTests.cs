@@ -268,8 +268,7 @@ var markets = (MarketsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(MarketsViewM
         markets.Prepare(new NavigationBehavior<IMarketPrepareParam>(new MarketPrepareParam(DisplayMarkets.ById, "Indices", 101)));
         markets.ViewStart();
         for (var i = 0; i < 100 && !markets.Items.Cast<IMarketPO>().Any(m => m.Market.HasPrice && (name == null || m.Name == name)); i++) await Task.Delay(50);
-        var row = markets.Items.Cast<IMarketPO>().First(m => m.Market.HasPrice && (name == null || m.Name == name));
-        return row;
+        return markets.Items.Cast<IMarketPO>().First(m => m.Market.HasPrice && (name == null || m.Name == name));
     }
 
     /// <summary>Picks "place trade" in the menu of the first market row that has a price (of the market named, if one is).</summary>
