@@ -19,9 +19,9 @@ using SOLRIRO.Shared.Abstractions.Storage;
 
 namespace FenvaRex.Tests;
 
-/// <summary>The Account tab's leftovers as the app reaches them: the research items of its menu, the settings' updates intervals,
+/// <summary>The Account tab's other parts as the app reaches them: the research items of its menu, the settings' updates intervals,
 /// the push soft ask's re-asking rule, the warning that the device's notifications are off, a log-in failing with an API error.</summary>
-public class AccountLeftoversTests
+public class AccountTabAndNotificationsTests
 {
     private static async Task<MenuViewModel> AccountTabAsync()
     {

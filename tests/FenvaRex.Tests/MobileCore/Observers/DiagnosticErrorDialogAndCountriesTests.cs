@@ -16,8 +16,8 @@ using MvvmCross.Navigation;
 
 namespace FenvaRex.Tests.MobileCore.Observers;
 
-/// <summary>The pieces of the held-out list that joined: the diagnostic's trade and order steps, the countries screen's list.</summary>
-public class RestOfTheHeldOutListTests
+/// <summary>The diagnostic's trade and order steps, a failed command's error dialog, the countries screen's list.</summary>
+public class DiagnosticErrorDialogAndCountriesTests
 {
     /// <summary>A diagnostic run buys the first trending market at its price and leaves a working buy order a tenth below it, both for the
     /// market's minimum quantity, on the account the run logged in with.</summary>

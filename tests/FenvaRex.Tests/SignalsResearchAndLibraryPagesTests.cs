@@ -22,7 +22,7 @@ using MvvmCross.Presenters;
 
 namespace FenvaRex.Tests;
 
-public class RestOfCoreTests
+public class SignalsResearchAndLibraryPagesTests
 {
     /// <summary>A signal card's more-menu shows the signal's sheet: "place trade" opens the ticket on the signal's market and
     /// direction, "open chart" the full-screen chart of its market.</summary>

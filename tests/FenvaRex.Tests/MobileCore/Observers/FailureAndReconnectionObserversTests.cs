@@ -14,8 +14,8 @@ using Xamarin.Essentials;
 
 namespace FenvaRex.Tests.MobileCore.Observers;
 
-/// <summary>The exception handlers and message observers that joined last: what the user sees of a failure, and what a reconnection reloads.</summary>
-public class HeldOutHandlersAndObserversTests
+/// <summary>Exception handlers and message observers: what the user sees of a failure, and what a reconnection reloads.</summary>
+public class FailureAndReconnectionObserversTests
 {
     /// <summary>An open screen that hears the connection come back reloads the fed products (its open positions come anew from the server) and the
     /// client's account information from the server; a repeated message of the same state reloads nothing.</summary>
