@@ -132,7 +132,7 @@ public class TradeTicketTests
         }
     }
 
-    /// <summary>Issue 72.3: ann's Germany 40 order from the ticket with its stop loss and take profit ticked goes out with them: the server
+    /// <summary>ann's Germany 40 order from the ticket with its stop loss and take profit ticked goes out with them: the server
     /// holds them with the waiting order (nothing working yet), the app reads them as the order's, and once the order fills they are the
     /// new position's stop and limit orders, on her spread-bet account.</summary>
     [Fact]
@@ -166,7 +166,7 @@ public class TradeTicketTests
         }
     }
 
-    /// <summary>Issue 78.3: ann's Germany 40 order that fills as the server takes it (before the ticket finds it among the working
+    /// <summary>ann's Germany 40 order that fills as the server takes it (before the ticket finds it among the working
     /// orders) still opens its confirmation, on the order filled.</summary>
     [Fact]
     public async Task AnOrderThatFillsAtOnceOpensItsConfirmation()
@@ -268,8 +268,7 @@ var markets = (MarketsViewModel)Mvx.IoCProvider.IoCConstruct(typeof(MarketsViewM
         markets.Prepare(new NavigationBehavior<IMarketPrepareParam>(new MarketPrepareParam(DisplayMarkets.ById, "Indices", 101)));
         markets.ViewStart();
         for (var i = 0; i < 100 && !markets.Items.Cast<IMarketPO>().Any(m => m.Market.HasPrice && (name == null || m.Name == name)); i++) await Task.Delay(50);
-        var row = markets.Items.Cast<IMarketPO>().First(m => m.Market.HasPrice && (name == null || m.Name == name));
-        return row;
+        return markets.Items.Cast<IMarketPO>().First(m => m.Market.HasPrice && (name == null || m.Name == name));
     }
 
     /// <summary>Picks "place trade" in the menu of the first market row that has a price (of the market named, if one is).</summary>

@@ -19,9 +19,9 @@ using SOLRIRO.Shared.Abstractions.Storage;
 
 namespace FenvaRex.Tests;
 
-/// <summary>The Account tab's leftovers as the app reaches them: the research items of its menu, the settings' updates intervals,
+/// <summary>The Account tab's other parts as the app reaches them: the research items of its menu, the settings' updates intervals,
 /// the push soft ask's re-asking rule, the warning that the device's notifications are off, a log-in failing with an API error.</summary>
-public class AccountLeftoversTests
+public class AccountTabAndNotificationsTests
 {
     private static async Task<MenuViewModel> AccountTabAsync()
     {
@@ -52,8 +52,8 @@ public class AccountLeftoversTests
         }
     }
 
-    /// <summary>Issue 46 item 6: the Account tab shows the server's promo banner, whose tap opens the promo screen; once closed it
-    /// is not shown again, and the tab lists its other sections (issue 54.1: the dismissal the server keeps reads back).</summary>
+    /// <summary>The Account tab shows the server's promo banner, whose tap opens the promo screen; once closed it
+    /// is not shown again, and the tab lists its other sections (the dismissal the server keeps reads back).</summary>
     [Fact]
     public async Task TheAccountTabsPromoBannerOpensThePromoScreenUntilClosed()
     {
