@@ -342,7 +342,7 @@ namespace FenvaRex.Host
             path.Split('.').SkipLast(1).Aggregate(viewModel, (part, name) => name.StartsWith('#') ? Row(viewModel, name) : (part.GetType().GetProperty(name) ?? throw new ArgumentException($"No property {name}")).GetValue(part));
 
         /// <summary>
-        /// The commands whose buttons the heads bind to an enabled flag (002's and 012's bindings), with that flag (down a dotted path from the command's owner).
+        /// The commands whose buttons the heads bind to an enabled flag (the Android and iOS heads' bindings), with that flag (down a dotted path from the command's owner).
         /// </summary>
         private static readonly Dictionary<string, string> EnabledFlags = new()
         {
@@ -352,7 +352,7 @@ namespace FenvaRex.Host
 
         /// <summary>
         /// The commands whose buttons the heads enable at one value of a property, with the command a tap on the disabled button
-        /// runs (002's DisabledClickCommand binding).
+        /// runs (the Android head's DisabledClickCommand binding).
         /// </summary>
         private static readonly Dictionary<string, (string State, string EnabledAt, string DisabledClick)> EnabledStates = new()
         {
@@ -494,11 +494,11 @@ namespace FenvaRex.Host
                     dialog.Answer.SetResult(parts[1]);
                     break;
                 case "back" when viewModel?.GetType().GetProperty("PresentationObject")?.GetValue(viewModel) is INewsPO { IsShowingNewsForSingleMarket: false, ArticlePO.IsVisible: true } news:
-                    // As the news screens' back (002 NewsFragmentBase): an article open on the general list closes first.
+                    // As the news screens' back (the Android head's NewsFragmentBase): an article open on the general list closes first.
                     news.ArticlePO.CloseCommand.Execute();
                     break;
                 case "back" when viewModel is ISetUpViewModel setUp:
-                    // As the set-up steps' back (002 SetUpFragment.TryHandleBackButton): it skips the step.
+                    // As the set-up steps' back (the Android head's SetUpFragment.TryHandleBackButton): it skips the step.
                     setUp.SkipForNowCommand.Execute();
                     break;
                 case "back" when viewModel != null:

@@ -25,7 +25,7 @@ namespace FenvaRex.Host
     }
 
     /// <summary>
-    /// The console's views: the shell and the log-in (012's root LoginViewController) are drawn by root views, every other screen by the console view.
+    /// The console's views: the shell and the log-in (the iOS head's root LoginViewController) are drawn by root views, every other screen by the console view.
     /// </summary>
     public class HostViewsContainer : IMvxViewsContainer
     {

@@ -16,8 +16,8 @@ namespace FenvaRex.Host
 {
     /// <summary>
     /// The heads' part in pushes and links: a push's data (key=value, as the push provider delivers it: category, mId, oId)
-    /// made into the Core's payload as 002's BundleExtensions makes it, and handed on as 002's FenvaRexFirebaseMessagingService
-    /// and SplashScreenActivity (012's NotificationsHandler) hand it; a link the app is opened with kept as the splash keeps it.
+    /// made into the Core's payload as the Android head's BundleExtensions makes it, and handed on as its FenvaRexFirebaseMessagingService
+    /// and SplashScreenActivity (the iOS head's NotificationsHandler) hand it; a link the app is opened with kept as the splash keeps it.
     /// </summary>
     public static class HostPushesAndLinks
     {
@@ -39,7 +39,7 @@ namespace FenvaRex.Host
             if (!tappedFromBackground)
                 return NewNotificationAction.Execute(payload);
 
-            // A user in, as the Core's push observer tells it: the background action takes it (012's NotificationsHandler).
+            // A user in, as the Core's push observer tells it: the background action takes it (the iOS head's NotificationsHandler).
             if (Mvx.IoCProvider.Resolve<IUserRepository>().TryGetUser(out _))
                 return Mvx.IoCProvider.Resolve<INotificationFromBackgroundAction>().ExecuteGuarded(payload);
 

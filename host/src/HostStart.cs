@@ -70,7 +70,7 @@ namespace FenvaRex.Host
             container.Register<Plugin.StoreReview.Abstractions.IStoreReview, Plugin.StoreReview.LoggingStoreReview>(Reuse.Singleton);
             // The decimal formatter (marked for manual registration) that the domain's formatting extension goes through.
             container.Register<IDecimalFormatterService, DecimalFormatterService>(Reuse.Singleton);
-            // The file logs (017's copy, marked for manual registration) that the log targets and the crash reporting write and read.
+            // The file logs (SOLRIRO.Shared.Abstractions.Services' copy, marked for manual registration) that the log targets and the crash reporting write and read.
             container.Register<IFileLogsService, FileLogsService>(Reuse.Singleton);
 
             // The credentials the REST endpoints' clients (registered by the Core's endpoints module) send.

@@ -19,7 +19,7 @@ using TradingServer;
 
 namespace FenvaRex.Tests.Server;
 
-/// <summary>The app's 013 log-on and the endpoint parts' Refit clients against the stand-in server's REST part.</summary>
+/// <summary>The app's SOLRIRO.FenvaRex.Core log-on and the endpoint parts' Refit clients against the stand-in server's REST part.</summary>
 public class RestServerTests : IAsyncLifetime
 {
     private WebApplication _app;

@@ -233,7 +233,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Orders
         }
 
         /// <summary>
-        /// The heads pass the screen's order (002 binds ViewModel.Order); the cancel takes it as its presentation object.
+        /// The heads pass the screen's order (the Android head binds ViewModel.Order); the cancel takes it as its presentation object.
         /// </summary>
         public IMvxAsyncCommand<IOrder> CancelOrderCommand
         {

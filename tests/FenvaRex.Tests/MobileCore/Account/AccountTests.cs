@@ -217,7 +217,7 @@ public class AccountTests
             var market = await Mvx.IoCProvider.Resolve<IMarketsRepository>().GetMarketById(state.Prices.Last().Market.Id);
             await Mvx.IoCProvider.Resolve<FenvaRex.Mobile.Core.Actions.Transactions.Interfaces.ISearchMarketNavigateToTradeAction>()
                 .ExecuteGuarded(new FenvaRex.Mobile.Core.NavigationParams.NavigateToTradeTicketParams(market, Direction.Sell));
-            // Her place button is disabled (002 enables it at CandidateForPossibility); its tap runs the NIGO alert.
+            // Her place button is disabled (the Android head enables it at CandidateForPossibility); its tap runs the NIGO alert.
             var ticket = Assert.IsType<TradeTicketViewModel>(view.Current);
             Assert.Equal(FenvaRex.Mobile.Core.Enums.Trade.TransactionPossibilityState.Blocked, ticket.TransactionPossibilityState);
             var alert = ticket.ShowNIGOMessageIfNeededCommand.ExecuteAsync();
