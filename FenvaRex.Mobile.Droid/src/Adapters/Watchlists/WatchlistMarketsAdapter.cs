@@ -99,16 +99,16 @@ namespace FenvaRex.Mobile.Droid.Adapters.Watchlists
             {
                 switch (market.TransactionState)
                 {
-                    // A pending quote request is shown with the fail layout.
-                    case QuickTransactionState.QuoteRequested:
+                    case QuickTransactionState.ConfirmationFail:
                         return (int)MarketViewType.QuickTradeFail;
 
-                    case QuickTransactionState.QuoteReceived:
+                    // A requested quote, pending or received, is shown with the quote layout.
+                    case QuickTransactionState.Quoting:
                         return (int)MarketViewType.QuickTradeQuote;
-                    case QuickTransactionState.TransactionConfirmed:
+                    case QuickTransactionState.ConfirmationPopup:
                         return (int)MarketViewType.QuickTradeConfirmation;
 
-                    case QuickTransactionState.TransactionExecuted:
+                    case QuickTransactionState.ConfirmationSuccess:
                         return (int)MarketViewType.QuickTradeSuccess;
 
                     default:
