@@ -171,9 +171,9 @@ public class FeedbackFragment
 
         var constraintSet = new ConstraintSet();
         constraintSet.Clone(FeedbackConstraintLayout);
-        // With no text, the field is pinned SmallMargin below the top of the feedback toolbar, so
-        // it overlaps the hint label.
-        constraintSet.Connect(Resource.Id.feedback_edit_text, ConstraintSet.Top, Resource.Id.feedback_toolbar, ConstraintSet.Top, SmallMargin);
+        // With no text, the field is pinned SmallMargin below the top of the hint label, so it
+        // sits back beside the hint.
+        constraintSet.Connect(Resource.Id.feedback_edit_text, ConstraintSet.Top, Resource.Id.label, ConstraintSet.Top, SmallMargin);
         constraintSet.ApplyTo(FeedbackConstraintLayout);
 
         TransitionManager.BeginDelayedTransition(FeedbackConstraintLayout);
