@@ -178,8 +178,14 @@ namespace FenvaRex.Mobile.Core.Common
             ExecuteSafeWriteWithNotification(() =>
             {
                 _suppressEvents = true;
-                action.Invoke(this);
-                _suppressEvents = false;
+                try
+                {
+                    action.Invoke(this);
+                }
+                finally
+                {
+                    _suppressEvents = false;
+                }
 
                 return new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset);
             });
