@@ -24,6 +24,10 @@ namespace FenvaRex.Mobile.Core.Actions.Common
      
 
         private ITimerWrapper _timer;
+        /// <summary>
+        /// Guards _timer, which the caller's thread and the timer's thread both read and replace.
+        /// </summary>
+        private readonly object _timerLock = new object();
 
         private static Logger AnotarLogger = NLog.LogManager.GetLogger("AnotarLogger");
 
@@ -80,8 +84,11 @@ namespace FenvaRex.Mobile.Core.Actions.Common
             AnotarLogger.Log(NLog.LogLevel.Fatal, "ThrottlingAction.TimerOnElapsed");
             // Detach and forget the timer before draining, so a Throttle during the drain starts a
             // fresh one.
-            _timer.Elapsed -= TimerOnElapsed;
-            _timer = null;
+            lock (_timerLock)
+            {
+                _timer.Elapsed -= TimerOnElapsed;
+                _timer = null;
+            }
 
             while (_queue.Count > 0)
             {
@@ -112,17 +119,20 @@ namespace FenvaRex.Mobile.Core.Actions.Common
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void RestartTheTimer()
         {
-            // Reset restarts the countdown on the existing timer instead of building a new one.
-            if (_timer != null)
+            lock (_timerLock)
             {
-                AnotarLogger.Log(NLog.LogLevel.Fatal, "ThrottlingAction: _timer != null");
-                _timer.Restart();
-            }
-            else
-            {
-                AnotarLogger.Log(NLog.LogLevel.Fatal, "ThrottlingAction: _timer == null");
-                CreateNewTimer();
-                _timer.Start();
+                // Reset restarts the countdown on the existing timer instead of building a new one.
+                if (_timer != null)
+                {
+                    AnotarLogger.Log(NLog.LogLevel.Fatal, "ThrottlingAction: _timer != null");
+                    _timer.Restart();
+                }
+                else
+                {
+                    AnotarLogger.Log(NLog.LogLevel.Fatal, "ThrottlingAction: _timer == null");
+                    CreateNewTimer();
+                    _timer.Start();
+                }
             }
         }
     }
