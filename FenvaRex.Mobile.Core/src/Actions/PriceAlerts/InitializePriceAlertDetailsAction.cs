@@ -49,10 +49,9 @@ namespace FenvaRex.Mobile.Core.Actions.PriceAlerts
             DataContext.PriceAlertCopyForEdit = _mapper.Map<IPriceAlert>(await _priceAlertPool.Create());
 
         /// <summary>
-        /// The options are built from DefaultExpiryPeriod; the value returned by the factory is not
-        /// kept here.
+        /// The options are built from DefaultExpiryPeriod and given to the data context.
         /// </summary>
-        private void SetupExpiryOptions() => _priceAlertExpirationTypeOptionFactory.CreateFromDefaultValue(DefaultExpiryPeriod);
+        private void SetupExpiryOptions() => DataContext.PriceAlertExpirationTypeOption = _priceAlertExpirationTypeOptionFactory.CreateFromDefaultValue(DefaultExpiryPeriod);
 
         /// <summary>
         /// Gives the screen the market and the alert it was opened for: a stored alert is read from
