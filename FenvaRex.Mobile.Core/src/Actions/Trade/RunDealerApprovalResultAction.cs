@@ -54,9 +54,13 @@ namespace FenvaRex.Mobile.Core.Actions.Trade
             
             var cancellationTokenSource = new CancellationTokenSource(oneMinute);
             
-            // When the minute elapses, only the subscription is removed. The task is not completed
-            // or cancelled, so without a matching update the await does not finish.
-            cancellationTokenSource.Token.Register(RemoveSubscription);
+            // When the minute elapses, the subscription is removed and the wait ends with no change,
+            // which the caller reads as a failed approval.
+            cancellationTokenSource.Token.Register(() =>
+            {
+                RemoveSubscription();
+                _tradeApproveTaskSource?.TrySetResult(null);
+            });
 
             _tradeApproveTaskSource = new TaskCompletionSource<OrdersChange>();
 

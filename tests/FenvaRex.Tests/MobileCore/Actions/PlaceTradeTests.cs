@@ -2,7 +2,9 @@ using FenvaRex.Domain.Enums;
 using FenvaRex.Domain.Factories;
 using FenvaRex.Domain.Models.Interfaces;
 using FenvaRex.Host;
+using FenvaRex.Mobile.Core.Actions.Trade;
 using FenvaRex.Mobile.Core.Actions.Trade.Interfaces;
+using FenvaRex.Mobile.Core.Status.Transaction;
 using FenvaRex.Tests.Streaming;
 using MvvmCross;
 using SOLRIRO.FenvaRex.Common;
@@ -31,5 +33,17 @@ public partial class ActionsTests
         {
             await server.StopAsync(new CancellationTokenSource(1000).Token);
         }
+    }
+
+    /// <summary>A trade waiting for the dealer's approval, whose order no update names within the minute, ends as a failed approval.</summary>
+    [Fact]
+    public async Task ADealerApprovalThatNoUpdateAnswersWithinTheMinuteFails()
+    {
+        var approval = Guarded(new RunDealerApprovalResultAction(F<FenvaRex.Domain.Processors.Interfaces.IActiveOrdersDraleliaUpdatesListenerProcessor>()));
+
+        var result = await approval.Execute(null, new DealerApprovalResultActionParameters(null, F<ITradeOrder>(("get_ApprovalResponseId", _ => 1), ("get_OrderId", _ => 7))))
+            .WaitAsync(TimeSpan.FromSeconds(75));
+
+        Assert.Equal(DealerApprovalResultStatus.Failed, result.DealerApprovalResultStatus);
     }
 }
