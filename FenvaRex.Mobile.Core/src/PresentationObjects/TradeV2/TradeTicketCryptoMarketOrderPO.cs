@@ -192,9 +192,12 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
         [MethodImpl(MethodImplOptions.NoInlining)]
         public async Task<IPlaceOrderV2ExecutionResult> PlaceTransactionAsync(IMarket market, Direction direction)
         {
-            // The returned validation result is not checked. Placement goes ahead regardless of
-            // what Validate produces.
-            Validate();
+            // An order that fails the validator is not placed; its quantity error says why.
+            if (!Validate())
+            {
+                return null;
+            }
+
             // Quantity.Value throws if no quantity has been entered, so callers must set one
             // before placing the order.
             PlaceTradeV2ActionParams actionParams = new PlaceTradeV2ActionParams(market, direction, TradingAccountId, SubmitOperationTimeoutInSeconds)
@@ -342,9 +345,9 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.TradeV2
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private void Validate()
+        private bool Validate()
         {
-            _cryptoValidator.Validate(new ValidationContext<TradeTicketCryptoMarketOrderPO>(this));
+            return _cryptoValidator.Validate(new ValidationContext<TradeTicketCryptoMarketOrderPO>(this)).IsValid;
         }
     }
 }

@@ -107,6 +107,7 @@ public class TradeTicketV2RfqAndCryptoOrderTests
             var refusal = Mvx.IoCProvider.Resolve<IValidatorFactory<ICryptoValidationProperties>>().Create(properties)
                 .Validate(new ValidationContext<ICryptoValidationProperties>(properties));
             Assert.Equal("QuantityErrorValueTooSmall", Assert.Single(refusal.Errors).ErrorCode);
+            Assert.Null(await order.PlaceTransactionAsync(market, Direction.Sell));
 
             ((ITradeTicketOrderTypePOBase)order).Quantity = 3m;
             order.CalculateOrderSummary();
