@@ -90,4 +90,15 @@ public partial class ActionsTests
             await app.StopAsync(new CancellationTokenSource(1000).Token);
         }
     }
+
+    /// <summary>An order the server answers but whose change is never streamed ends when its call is cancelled.</summary>
+    [Fact]
+    public async Task AV2OrderAnsweredButNeverStreamedEndsWhenItsCallIsCancelled()
+    {
+        var data = new OrderDataService(F<IGlobalLSUpdatesService>(), F<IOrderV2SessionService>(), F<IOrderRepository>());
+
+        var placing = data.PlaceStopLimitOrderV2(F<FenvaRex.Domain.Models.Interfaces.OrderRequestsV2.IStopLimitOrderCreateRequestV2>(), new CancellationTokenSource(200).Token);
+
+        await Assert.ThrowsAnyAsync<OperationCanceledException>(() => placing.WaitAsync(TimeSpan.FromSeconds(5)));
+    }
 }

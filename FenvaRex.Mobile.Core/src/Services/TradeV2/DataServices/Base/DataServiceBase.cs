@@ -61,9 +61,9 @@ namespace FenvaRex.Mobile.Core.Services.TradeV2.DataServices.Base
 
 			var chain = await requestTask;
 
-			// If the response came first, this waits until a matching update arrives. With no
-			// matching update and no cancellation, it never completes.
-			var orderChange = await updateDeliveredTask;
+			// If the response came first, this waits until a matching update arrives, or until the
+			// token is cancelled.
+			var orderChange = await updateDeliveredTask.WaitAsync(cancellationToken);
 
 			return (chain, orderChange);
 		}
