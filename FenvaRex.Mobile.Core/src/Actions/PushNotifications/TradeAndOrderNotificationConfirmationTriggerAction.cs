@@ -48,9 +48,9 @@ namespace FenvaRex.Mobile.Core.Actions.PushNotifications
 
             var shouldConfirm = await notificationConfirmationTriggerStrategy.ShouldConfirmAsync();
 
-            // On Android phones the dialog is awaited no matter what the strategy says, and the
-            // flag is saved only on Yes.
-            if (_deviceInfoService.Platform == Platform.Android)
+            // On Android phones the dialog is awaited when the strategy asks for it, and the flag
+            // is saved only on Yes.
+            if (shouldConfirm && _deviceInfoService.Platform == Platform.Android)
             {
                 var result = await _notificationConfirmationDialog.ShowAsync();
 

@@ -1,8 +1,10 @@
 using FenvaRex.Domain.Repositories.Interfaces;
 using FenvaRex.Host;
 using FenvaRex.Mobile.Core.Actions.PriceAlerts.Interfaces;
+using FenvaRex.Mobile.Core.Actions.PushNotifications;
 using FenvaRex.Mobile.Core.Commands.Base;
 using FenvaRex.Mobile.Core.Commands.PriceAlerts.Interfaces;
+using FenvaRex.Mobile.Core.Enums.PushNotifications;
 using FenvaRex.Mobile.Core.Localization;
 using FenvaRex.Mobile.Core.NavigationParams;
 using FenvaRex.Tests.MobileCore.ViewModels;
@@ -12,7 +14,7 @@ using PriceAlertDetailsViewModel = FenvaRex.Mobile.Core.ViewModels.PriceAlerts.P
 
 namespace FenvaRex.Tests.MobileCore.PushNotifications;
 
-/// <summary>The notification confirmation the app offers after a price alert is saved.</summary>
+/// <summary>The notification confirmation the app offers after a price alert is saved or a trade or order is made.</summary>
 public class NotificationConfirmationTests
 {
     /// <summary>A first alert created from a market's details screen offers the price-alert notification confirmation;
@@ -40,6 +42,26 @@ public class NotificationConfirmationTests
 
             Assert.Equal("True", state.FindUser("ann").Preferences["NotificationConfirmationDialogHasBeenShown.PriceAlertNotification"]);
             Assert.NotSame(details, view.Current);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>The offer after a trade or order waits for its strategy, which asks at the tenth: the first offers no
+    /// confirmation and waits for no answer.</summary>
+    [Fact]
+    public async Task TheFirstTradeOrOrderOffersNoNotificationConfirmation()
+    {
+        var output = new ConsoleOutput();
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync(output.Writer);
+        try
+        {
+            await Mvx.IoCProvider.Resolve<TradeAndOrderNotificationConfirmationTriggerAction>()
+                .ExecuteAsync(NotificationConfirmationSource.TradesAndOrdersNotification).WaitAsync(TimeSpan.FromSeconds(10));
+
+            Assert.DoesNotContain(AppResources.EnableNotificationToReceiveOrderInfo, output.ToString());
         }
         finally
         {

@@ -32,7 +32,7 @@ namespace FenvaRex.Tests.MobileCore.ViewModels;
 public class OrderDetailsAndCreateOrderTests
 {
     /// <summary>A working order's row in the orders list opens its details screen (built by the container); a new level entered there
-    /// reaches the server as the order's update, with no error told (the offer to enable notifications put off), and the screen's cancel of its order (as the Android head binds it), once agreed to, cancels the order on the server and tells it as deleted.</summary>
+    /// reaches the server as the order's update, with no error told (any offer to enable notifications put off), and the screen's cancel of its order (as the Android head binds it), once agreed to, cancels the order on the server and tells it as deleted.</summary>
     [Fact]
     public async Task AnOrdersRowOpensItsDetailsWhoseLevelUpdateAndCancelReachTheServer()
     {
