@@ -109,11 +109,6 @@ namespace FenvaRex.Mobile.Core.Actions.Transactions
         /// <returns>An instance after merge operations</returns>
         private List<IPosition> MergeInPositions(List<IPosition> listMergedWithSameAndOppositeDirection, List<IPosition> basePositions)
         {
-            // Every base position is forced to Buy before merging, so mergeQuantity only ever sees
-            // Buy as the destination direction and the final Sell/Sell branch is unreachable here.
-            foreach (var kv in basePositions)
-                kv.Direction = TransactionDirection.Buy;
-
             // Same direction adds, opposite direction subtracts. Example: base Buy 5, entry Sell 1
             // gives 4; base Buy 5, entry Buy 1 gives 6.
             static decimal mergeQuantity(decimal quantityDst, decimal quantitySrc, TransactionDirection directionDst, TransactionDirection directionSrc)

@@ -24,8 +24,9 @@ namespace FenvaRex.Tests.MobileCore.ViewModels;
 public class ClosePositionsPathTests
 {
     /// <summary>Positions held both ways on one market (a buy of 3 and a sell of 1), opened on the close page as their net position and
-    /// closed there (the quote accepted): the multi-direction close nets them in one-unit entries, one close for each side: the sell side
-    /// closes 1 of the buy, the buy side 2 more of it with the sell, in one transaction; both are gone on the server.</summary>
+    /// closed there (the quote accepted): the multi-direction close nets them in one-unit entries, one close for each side: the buy side
+    /// closes 1 of the buy, the sell side 2 more of it with the sell, in one transaction, each side's order answered as its own; both
+    /// are gone on the server.</summary>
     [Fact]
     public async Task PositionsHeldBothWaysCloseThroughTheMultiDirectionClose()
     {
@@ -58,6 +59,8 @@ public class ClosePositionsPathTests
             var sellClose = Assert.Single(closes, o => o.PositionId != position.OrderId);
             Assert.Equal([1m, 2m], closes.Where(o => o.PositionId == position.OrderId).Select(o => o.Quantity).Order());
             Assert.Contains(closes, o => o.PositionId == position.OrderId && o.Quantity == 2 && o.TransactionId == sellClose.TransactionId);
+            var buyClose = Assert.Single(closes, o => o.PositionId == position.OrderId && o.Quantity == 1);
+            Assert.Equal((buyClose.OrderId, sellClose.OrderId), (response.Response.BuyOrder.OrderId, response.Response.SellOrder.OrderId));
         }
         finally
         {
