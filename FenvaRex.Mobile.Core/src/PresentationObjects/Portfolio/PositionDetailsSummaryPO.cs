@@ -15,8 +15,7 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Portfolio
     public partial class PositionDetailsSummaryPO : TransactionSummaryPOBase, IPositionDetailsSummaryPO
     {
         /// <summary>
-        /// This backing field is never read here. TradeCreatedLocalDate is a get-only auto-property
-        /// with its own storage.
+        /// The first trade's creation time, as TradeCreatedLocalDate shows it.
         /// </summary>
         private string _tradeCreatedLocalDate;
 
@@ -72,10 +71,19 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Portfolio
         )
         : base(positionsAggregatePO.PositionPO.OrderInfoOrigin)
         {
-            // The overridden get-only properties are not assigned here, so they keep their default
-            // values.
+            var position = positionsAggregatePO.PositionPO.Position;
             PositionsAggregatePO = positionsAggregatePO;
+            PositionsAggregate = positionsAggregatePO.PositionsAggregate;
+            BasePositionPO = positionsAggregatePO;
             _embeddedPageInd = embeddedPageInd;
+            MarketName = PositionsAggregate.Market?.Name;
+            FormattedTitle = new FormattedText(MarketName ?? string.Empty, Enums.UILibrary.Styles.LabelStyle.Default);
+            OrderDirection = PositionsAggregate.OrderDirection;
+            DisplayOrderId = position.OrderId.ToString();
+            Quantity = PositionsAggregate.Quantity;
+            IsKnockout = PositionsAggregate.Market?.IsKnockout ?? false;
+            IsCurrentPriceVisible = true;
+            _tradeCreatedLocalDate = position.CreatedAt.ToLocalTime().ToString(Use12HourFormat ? "g" : "dd/MM/yyyy HH:mm");
         }
     }
 }
