@@ -16,8 +16,8 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.UILibrary
         #region Properties
 
         /// <summary>
-        /// Write-only, so values go in only through object initialisers such as those in
-        /// UILibraryIconsPO, and are kept in the fields.
+        /// Set through object initialisers such as those in UILibraryIconsPO, kept in the fields
+        /// and read back for the catalogue entry.
         /// </summary>
         public string ImagePath
         {
