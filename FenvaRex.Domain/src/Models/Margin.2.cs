@@ -145,20 +145,29 @@ internal class Margin : Subscription<IMargin, ClientAccountMarginChange>, IMargi
     }
 
     /// <summary>
-    /// Of the streamed change, only OpenTradeEquity and MarginValue are copied here; every other
-    /// figure keeps whatever was last assigned to it.
+    /// Every figure the streamed change carries is copied here; Consideration, which the change
+    /// does not carry, keeps whatever was last assigned to it.
     /// </summary>
     public override ClientAccountMarginChange LastValue
     {
         get => base.LastValue;
         protected set
         {
-            // Stored before the figures are copied, so handlers reacting to those two changes
+            // Stored before the figures are copied, so handlers reacting to those changes
             // already see the new LastValue.
             base.LastValue = value;
+            Cash = value.Cash;
+            MarginIndicator = value.MarginIndicator;
+            NetEquity = value.NetEquity;
+            TradeableFunds = value.TradeableFunds;
+            PendingFunds = value.PendingFunds;
+            TradingResource = value.TradingResource;
+            TotalMarginRequirement = value.TotalMarginRequirement;
             OpenTradeEquity = value.OpenTradeEquity;
             MarginValue = value.MarginValue;
-            // Raised as "LastValue" on every assignment, even when neither copied figure changed.
+            CryptoValue = value.CryptoValue;
+            CryptoPnl = value.CryptoPnl;
+            // Raised as "LastValue" on every assignment, even when no copied figure changed.
             OnPropertyChanged();
         }
     }

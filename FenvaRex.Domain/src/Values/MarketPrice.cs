@@ -137,10 +137,10 @@ namespace FenvaRex.Domain.Values
             SellPrice += _changeFromLastUpdateSell;
             DailyPriceChange = priceChange.Change;
 
-            // Once the origin is DraleLia (streaming), later updates only move the prices and daily change.
-            // Direction states, high/low, spread and status keep their last values, and Origin
-            // itself is never replaced.
-            if (Origin == Origin.DraleLia)
+            // Once the origin is DraleLia (streaming), later updates from elsewhere only move the
+            // prices and daily change: direction states, high/low, spread and status keep the
+            // streamed values, and Origin stays DraleLia. Streamed updates apply in full.
+            if (Origin == Origin.DraleLia && priceChange.Origin != Origin.DraleLia)
             {
                 return;
             }

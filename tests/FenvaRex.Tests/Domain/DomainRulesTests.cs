@@ -90,6 +90,34 @@ public class DomainRulesTests
     }
 
     [Fact]
+    public void Each_streamed_price_update_sets_direction_spread_and_range()
+    {
+        var price = Price(1.2000m, 1.1998m);
+
+        price.Update(new PriceChange { Offer = 1.2003m, Bid = 1.1997m, High = 1.2100m, Low = 1.1900m, Origin = Origin.DraleLia });
+        price.Update(new PriceChange { Offer = 1.2001m, Bid = 1.1999m, High = 1.2200m, Low = 1.1800m, Origin = Origin.DraleLia });
+
+        Assert.Equal((PriceState.Down, PriceState.Up), (price.BuyPriceState, price.SellPriceState));
+        Assert.Equal(("2.0", 1.2200m, 1.1800m), (price.Spread.FormattedValue, price.High.Value, price.Low.Value));
+    }
+
+    /// <summary>A streamed account margin change: the margin takes every figure the change carries.</summary>
+    [Fact]
+    public void A_streamed_margin_change_updates_every_figure_it_carries()
+    {
+        var money = new MoneyFactory(new Currencies());
+        var margin = new MarginFactory(null, money, new Currencies(), null).Create("GBP", 1000, 5, 1000, 0, 900, 0, 900, 100, 2, 100, 0, 0);
+        Money Gbp(decimal value) => money.Create(value, "GBP");
+
+        margin.InvokeValueChange(new ClientAccountMarginChange(8, Gbp(1480), Gbp(-20), Gbp(1360), Gbp(120), Gbp(1500.5m), Gbp(0), Gbp(0),
+            0, Gbp(1360), Gbp(120)));
+
+        Assert.Equal((1500.5m, 1480m, 1360m, 1360m, 120m, 8m, -20m, 120m),
+            (margin.Cash.Value, margin.NetEquity.Value, margin.TradeableFunds.Value, margin.TradingResource.Value,
+                margin.TotalMarginRequirement.Value, margin.MarginIndicator, margin.OpenTradeEquity.Value, margin.MarginValue.Value));
+    }
+
+    [Fact]
     public void Position_profit_and_loss_follows_direction_and_converts_to_account_currency()
     {
         var ccy = new Currencies();
