@@ -22,9 +22,9 @@ namespace FenvaRex.Domain.Models.Subscriptions.Base
         protected readonly ITaskFactory TaskFactory;
 
         /// <summary>
-        /// The first subscriber waits for the delay and only then registers and subscribes, and the
-        /// _subscribed check stops a repeat. Later subscribers get the last value again at once,
-        /// unless it came from database initialization.
+        /// The first subscriber marks the subscription taken, waits for the delay and only then
+        /// registers and subscribes; one that comes during the delay is only registered. Later
+        /// subscribers get the last value again at once, unless it came from database initialization.
         /// </summary>
         private void SubscribeIntention(EventHandler<TChange> eventHandler, bool isFirstSubscriber)
         {
@@ -33,11 +33,14 @@ namespace FenvaRex.Domain.Models.Subscriptions.Base
                 TaskFactory.CreateAndRun(async () =>
                 {
                     if (_subscribed)
+                    {
+                        _valueChanged += eventHandler;
                         return;
-
-                    await Task.Delay(_subscriptionDelay);
+                    }
 
                     _subscribed = true;
+                    await Task.Delay(_subscriptionDelay);
+
                     _valueChanged += eventHandler;
                     SubscriptionManager.Subscribe(Entity);
                 }).Wait();
