@@ -42,7 +42,9 @@ namespace FenvaRex.Host
         private readonly TextWriter _output;
         private readonly Stack<IMvxViewModel> _stack = new();
         private readonly object _lock = new();
-        private (object Dialog, TaskCompletionSource<object> Answer)? _dialog;
+        /// <summary>The dialog waiting for its typed answer: one reference, so a line typed on another thread reads it whole.</summary>
+        private sealed record OpenDialog(object Dialog, TaskCompletionSource<object> Answer);
+        private OpenDialog _dialog;
         private readonly List<ISubscriber> _subscribed = new();
         private TaskCompletionSource<FingerprintAuthenticationResultStatus> _finger;
 
@@ -489,8 +491,7 @@ namespace FenvaRex.Host
                 case "tab" when parts.Length == 2 && int.TryParse(parts[1], out var tab):
                     OpenTab(tab);
                     break;
-                case "answer" when parts.Length == 2 && _dialog is { } dialog:
-                    _dialog = null;
+                case "answer" when parts.Length == 2 && System.Threading.Interlocked.Exchange(ref _dialog, null) is { } dialog:
                     dialog.Answer.SetResult(parts[1]);
                     break;
                 case "back" when viewModel?.GetType().GetProperty("PresentationObject")?.GetValue(viewModel) is INewsPO { IsShowingNewsForSingleMarket: false, ArticlePO.IsVisible: true } news:
@@ -632,7 +633,7 @@ namespace FenvaRex.Host
         private Task<object> Ask(object dialog)
         {
             var answer = new TaskCompletionSource<object>(TaskCreationOptions.RunContinuationsAsynchronously);
-            _dialog = (dialog, answer);
+            _dialog = new OpenDialog(dialog, answer);
             PrintDialog(dialog);
             return answer.Task;
         }
