@@ -33,7 +33,7 @@ public class OrdersV2UpdatesTests
             await Task.Delay(1000);
             var dialog = typeof(ConsoleView).GetField("_dialog", BindingFlags.NonPublic | BindingFlags.Instance)!;
             // The dialog waiting for an answer (another one, left by the log-in under load, is not this test's).
-            FenvaRex.Mobile.Core.Common.Interfaces.IDialog Shown() => (FenvaRex.Mobile.Core.Common.Interfaces.IDialog)(((object Dialog, TaskCompletionSource<object> Answer)?)dialog.GetValue(view))?.Dialog;
+            FenvaRex.Mobile.Core.Common.Interfaces.IDialog Shown() => dialog.GetValue(view) is { } open ? (FenvaRex.Mobile.Core.Common.Interfaces.IDialog)open.GetType().GetProperty("Dialog")!.GetValue(open) : null;
 
             void Cancel()
             {
