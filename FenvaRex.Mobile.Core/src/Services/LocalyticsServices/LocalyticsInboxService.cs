@@ -55,13 +55,15 @@ namespace FenvaRex.Mobile.Core.Services.LocalyticsServices
           && !Convert.ToBoolean(inboxCampaign.FormatFilter))
       {
         await _semaphore.WaitAsync();
-
-        await _localyticsWrapper.SetDisplayed(inboxCampaign.CampaignId);
-        await UpdateInboxCampaignPlatformLedger(InboxCampaignState.Displayed, inboxCampaign.CampaignId);
-
-        // Release is not in a finally block, so an exception in the awaited calls above leaves the
-        // semaphore held.
-        _semaphore.Release();
+        try
+        {
+          await _localyticsWrapper.SetDisplayed(inboxCampaign.CampaignId);
+          await UpdateInboxCampaignPlatformLedger(InboxCampaignState.Displayed, inboxCampaign.CampaignId);
+        }
+        finally
+        {
+          _semaphore.Release();
+        }
 
         return true;
       }
@@ -81,8 +83,14 @@ namespace FenvaRex.Mobile.Core.Services.LocalyticsServices
     public async Task<bool> SetRead(long campaignId)
     {
       await _semaphore.WaitAsync();
-      await UpdateInboxCampaignPlatformLedger(InboxCampaignState.Read, campaignId);
-      _semaphore.Release();
+      try
+      {
+        await UpdateInboxCampaignPlatformLedger(InboxCampaignState.Read, campaignId);
+      }
+      finally
+      {
+        _semaphore.Release();
+      }
 
       return await _localyticsWrapper.SetRead(campaignId);
     }
@@ -90,8 +98,14 @@ namespace FenvaRex.Mobile.Core.Services.LocalyticsServices
     public async Task<bool> DeleteInboxCampaignMessage(long campaignId)
     {
       await _semaphore.WaitAsync();
-      await UpdateInboxCampaignPlatformLedger(InboxCampaignState.Deleted, campaignId);
-      _semaphore.Release();
+      try
+      {
+        await UpdateInboxCampaignPlatformLedger(InboxCampaignState.Deleted, campaignId);
+      }
+      finally
+      {
+        _semaphore.Release();
+      }
 
       return await _localyticsWrapper.DeleteInboxCampaignMessage(campaignId);
     }

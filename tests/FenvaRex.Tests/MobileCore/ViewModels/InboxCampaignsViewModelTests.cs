@@ -5,6 +5,7 @@ using FenvaRex.Mobile.Core.ViewModels.Menu;
 using MvvmCross;
 using MvvmCross.Navigation;
 using MvvmCross.Presenters;
+using SOLRIRO.FenvaRex.Core.Factories.Interfaces;
 
 namespace FenvaRex.Tests.MobileCore.ViewModels;
 
@@ -75,6 +76,35 @@ public class InboxCampaignsViewModelTests
             // The list's leave deletes its pending campaigns on the server: it leaves while the server runs, not in a later test.
             view.Handle("back");
             await Task.Delay(1000);
+        }
+        finally
+        {
+            await app.StopAsync(new CancellationTokenSource(1000).Token);
+        }
+    }
+
+    /// <summary>A read that fails with the server out of reach leaves the ledger free: back on the list, the inbox lists again.</summary>
+    [Fact]
+    public async Task AReadThatFailsLeavesTheInboxListing()
+    {
+        var (app, _) = await SearchMarketsViewModelTests.StartAndLogInAsync();
+        try
+        {
+            var (view, url) = ((ConsoleView)Mvx.IoCProvider.Resolve<IMvxViewPresenter>(), app.Urls.First());
+            var navigation = Mvx.IoCProvider.Resolve<IMvxNavigationService>();
+            await navigation.Navigate<InboxCampaignsViewModel>();
+            var inbox = Assert.IsType<InboxCampaignsViewModel>(view.Current);
+            for (var i = 0; i < 100 && inbox.InboxCampaigns.Count == 0; i++) await Task.Delay(50);
+            var (shown, opening) = (inbox.InboxCampaigns[0], inbox.OpenInboxCampaignCommand.ExecuteAsync(inbox.InboxCampaigns[0]));
+            var page = Assert.IsType<InboxCampaignViewModel>(view.Current);
+            var client = Mvx.IoCProvider.Resolve<IRestClientFactoryFactory>().CreateManagedClientFactory();
+            client.UpdateConfiguration("http://127.0.0.1:1", url, url);
+            await page.SelectionChangedCommand.ExecuteAsync(page.SelectedInboxCampaignPO);
+            client.UpdateConfiguration(url, url, url);
+            await navigation.Close(page);
+            await opening;
+            for (var i = 0; i < 100 && inbox.InboxCampaigns.FirstOrDefault() == shown; i++) await Task.Delay(50);
+            Assert.NotSame(shown, inbox.InboxCampaigns[0]);
         }
         finally
         {
