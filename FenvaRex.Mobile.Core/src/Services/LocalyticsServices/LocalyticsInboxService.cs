@@ -114,36 +114,40 @@ namespace FenvaRex.Mobile.Core.Services.LocalyticsServices
     {
       IInboxCampaignPO[] inboxCampaigns;
       await _semaphore.WaitAsync();
+      try
+      {
+        var platformLedger = await GetInboxCampaignPlatformLedger();
+        var inboxCampaignsAsync = await _localyticsWrapper.RefreshInboxCampaigns();
 
-      var platformLedger = await GetInboxCampaignPlatformLedger();
-      var inboxCampaignsAsync = await _localyticsWrapper.RefreshInboxCampaigns();
-
-      // Only campaigns with FormatFilter 2 are kept.
-      inboxCampaigns = inboxCampaignsAsync
-        .Select(campaign => _inboxCampaignPOFactory(campaign))
-        .Where(po => po.FormatFilter == 2)
-        .Select(po =>
-        {
-          // The checks run in the order Read, Displayed, Deleted, and a later match overwrites an
-          // earlier one. An id found in several sets therefore ends as Deleted, or else Displayed.
-          if (platformLedger[InboxCampaignState.Read].Contains(po.CampaignId))
+        // Only campaigns with FormatFilter 2 are kept.
+        inboxCampaigns = inboxCampaignsAsync
+          .Select(campaign => _inboxCampaignPOFactory(campaign))
+          .Where(po => po.FormatFilter == 2)
+          .Select(po =>
           {
-            po.State = InboxCampaignState.Read;
-          }
-          if (platformLedger[InboxCampaignState.Displayed].Contains(po.CampaignId))
-          {
-            po.State = InboxCampaignState.Displayed;
-          }
-          if (platformLedger[InboxCampaignState.Deleted].Contains(po.CampaignId))
-          {
-            po.State = InboxCampaignState.Deleted;
-          }
+            // The checks run in the order Read, Displayed, Deleted, and a later match overwrites an
+            // earlier one. An id found in several sets therefore ends as Deleted, or else Displayed.
+            if (platformLedger[InboxCampaignState.Read].Contains(po.CampaignId))
+            {
+              po.State = InboxCampaignState.Read;
+            }
+            if (platformLedger[InboxCampaignState.Displayed].Contains(po.CampaignId))
+            {
+              po.State = InboxCampaignState.Displayed;
+            }
+            if (platformLedger[InboxCampaignState.Deleted].Contains(po.CampaignId))
+            {
+              po.State = InboxCampaignState.Deleted;
+            }
 
-          return po;
-        })
-        .ToArray();
-
-      _semaphore.Release();
+            return po;
+          })
+          .ToArray();
+      }
+      finally
+      {
+        _semaphore.Release();
+      }
 
       return inboxCampaigns;
     }
