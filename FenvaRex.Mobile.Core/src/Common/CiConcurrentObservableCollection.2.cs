@@ -240,7 +240,7 @@ namespace FenvaRex.Mobile.Core.Common
                 return;
             }
 
-            if (_suppressEvents)
+            if (_suppressEvents && _readerWriterLock.IsWriteLockHeld)
             {
                 action.Invoke();
                 return;
