@@ -26,7 +26,7 @@ namespace FenvaRex.Mobile.Core.Commands.Positions.Close
 {
     /// <summary>
     /// Quick close for non-crypto positions: it may ask for confirmation, then closes the
-    /// opposite-direction part and the same-direction part in turn and shows a success or error
+    /// same-direction part and the opposite-direction part in turn and shows a success or error
     /// popup.
     /// </summary>
     public class QuickClosePositionCommandBuilder : QuickClosePositionCommandBuilderBase, IQuickClosePositionCommandBuilder
@@ -247,13 +247,13 @@ namespace FenvaRex.Mobile.Core.Commands.Positions.Close
                 return new MultiDirectionClosePositionResponse([]);
             }
 
-            // The first call sends only the related positions and deals opposite to the main
-            // position's direction, through the same-direction action.
+            // The first call sends only the related positions and deals in the main position's
+            // own direction, through the same-direction action.
             var closableRelatedPositions = closePositionsParameter.Position.RelatedPositions
-                .Where(p => p.Direction != closePositionsParameter.Position.Direction)
+                .Where(p => p.Direction == closePositionsParameter.Position.Direction)
                 .ToList();
             var closableDeals = closePositionsParameter.Deals
-                .Where(d => d.Direction != closePositionsParameter.Position.Direction)
+                .Where(d => d.Direction == closePositionsParameter.Position.Direction)
                 .ToList();
 
             _closeSameDirectionPositionsAction.ActionSource = ActionSource;
@@ -270,13 +270,13 @@ namespace FenvaRex.Mobile.Core.Commands.Positions.Close
                 async res =>
                 {
                     var closeMultiDirectionPositionResult = _mapper.Map<MultiDirectionClosePositionResponse>(res);
-                    // The second call gets the positions and deals in the main position's own
-                    // direction, through the multi-direction action.
+                    // The second call gets the positions and deals opposite to the main
+                    // position's direction, through the multi-direction action.
                     var positionsToBeClosedWithOppositeDirection = closePositionsParameter.Position.RelatedPositions
-                        .Where(p => p.Direction == closePositionsParameter.Position.Direction)
+                        .Where(p => p.Direction != closePositionsParameter.Position.Direction)
                         .ToList();
                     var dealsToBeClosedWithOppositeDirection = closePositionsParameter.Deals
-                        .Where(d => d.Direction == closePositionsParameter.Position.Direction)
+                        .Where(d => d.Direction != closePositionsParameter.Position.Direction)
                         .ToList();
 
                     _closeMultiDirectionPositionsAction.ActionSource = ActionSource;
