@@ -179,10 +179,10 @@ public class InitialLoginViewModel : ViewModelBase<LogOutMode>, IInitialLoginVie
     public override async void Prepare(LogOutMode parameter)
     {
         base.Prepare(parameter);
-        // Prepare is async void, so _logOutMode and CanTryBiometric may still hold their defaults
-        // when the view starts using them.
-        var isBiometricAvailable = await _fingerprint.IsAvailableAsync();
+        // Prepare is async void, so CanTryBiometric may still hold its default when the view starts
+        // using it; the logout mode is kept before the wait.
         _logOutMode = parameter;
+        var isBiometricAvailable = await _fingerprint.IsAvailableAsync();
         // Biometric login is offered only when the user enabled it in settings and the device
         // supports it.
         CanTryBiometric = Settings.IsBiometricAuthenticationEnabled & isBiometricAvailable;

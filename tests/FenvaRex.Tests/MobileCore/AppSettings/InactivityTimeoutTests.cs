@@ -1,4 +1,7 @@
 using FenvaRex.Host;
+using FenvaRex.Mobile.Core.Enums;
+using FenvaRex.Tests.Adapter;
+using Plugin.Fingerprint.Abstractions;
 using System.Reflection;
 using FenvaRex.Mobile.Core.Models;
 using FenvaRex.Mobile.Core.Services.Interfaces;
@@ -70,5 +73,21 @@ public class InactivityLogOutTests
             Settings.InactivityTimeout = before;
             await server.StopAsync(new CancellationTokenSource(1000).Token);
         }
+    }
+
+    /// <summary>A fingerprint reader that answers late: the log-in screen an inactivity log-out opens still shows the session timed-out alert.</summary>
+    [Fact]
+    public async Task TheTimedOutAlertShowsWhileTheFingerprintReaderIsStillAnswering()
+    {
+        var output = new ConsoleOutput();
+        HostStart.Start(new ConsoleView(output.Writer));
+        var available = new TaskCompletionSource<bool>();
+        Mvx.IoCProvider.RegisterSingleton(Fake<IFingerprint>.Of((_, _) => available.Task));
+
+        await Mvx.IoCProvider.Resolve<IMvxNavigationService>().Navigate<InitialLoginViewModel, LogOutMode>(LogOutMode.DueToInactivity);
+        available.SetResult(true);
+
+        for (var i = 0; i < 40 && !output.ToString().Contains("** Session timed out"); i++) await Task.Delay(50);
+        Assert.Contains("** Session timed out", output.ToString());
     }
 }
