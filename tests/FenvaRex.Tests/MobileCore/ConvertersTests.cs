@@ -1,7 +1,9 @@
 using System.Globalization;
 using FenvaRex.Domain.Extensions;
 using FenvaRex.Domain.Services.Interfaces;
+using FenvaRex.Domain.Enums;
 using FenvaRex.Mobile.Core.Converters;
+using FenvaRex.Mobile.Core.Converters.Alerts;
 using FenvaRex.Mobile.Core.Converters.Transaction;
 using FenvaRex.Mobile.Core.Enums.UILibrary.States;
 using FenvaRex.Mobile.Core.Models.FormattedText;
@@ -44,5 +46,14 @@ public class ConvertersTests
         Assert.Equal((int)ProfitAndLossState.Loss, Convert(converter, -0.01m));
         Assert.Equal((int)ProfitAndLossState.Neutral, Convert(converter, 0m));
         Assert.Equal((int)ProfitAndLossState.Profit, Convert(converter, 12.5m));
+    }
+
+    [Fact]
+    public void AlertExpiryDateIsVisibleOnlyForAGoodTillDateAlert()
+    {
+        var visible = new AlertExpiryToVisibleConverter();
+
+        Assert.Equal(true, Convert(visible, AlertExpiry.GTD));
+        Assert.Equal(false, Convert(visible, AlertExpiry.GTC));
     }
 }

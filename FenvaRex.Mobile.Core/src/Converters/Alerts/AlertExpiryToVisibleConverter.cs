@@ -1,10 +1,11 @@
 using System.Runtime.CompilerServices;
+using FenvaRex.Domain.Enums;
 
 namespace FenvaRex.Mobile.Core.Converters.Alerts
 {
     /// <summary>
-    /// Inherits all conversion behaviour from the invisible converter; this type adds no members of
-    /// its own.
+    /// Maps an AlertExpiry value to a flag that shows the bound view: the invisible converter's flag
+    /// inverted.
     /// </summary>
     public class AlertExpiryToVisibleConverter : AlertExpiryToInvisibleConverter
     {
@@ -12,5 +13,7 @@ namespace FenvaRex.Mobile.Core.Converters.Alerts
         public AlertExpiryToVisibleConverter()
         {
         }
+
+        protected override bool Convert(AlertExpiry value) => !base.Convert(value);
     }
 }
