@@ -129,8 +129,8 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Portfolio {
         }
 
         /// <summary>
-        /// Rebuilt on each read from the current Commissions. The setter raises no notification, so
-        /// bound views refresh only when they read the value again.
+        /// Rebuilt on each read from the current Commissions. The setter raises no notification;
+        /// UpdateItem raises this text's once it has stored the new amount.
         /// </summary>
         [PublicAPI]
         public FormattedText CommissionsFormatted
@@ -258,16 +258,19 @@ namespace FenvaRex.Mobile.Core.PresentationObjects.Portfolio {
             // returns false. A null update hides the row while the old amount is kept.
             ShowCommissions = newItem.Commissions?.IsZeroOrNotNullable() == false;
             // The visibility flag is set before the amount, so a view reacting to ShowCommissions
-            // may still read the previous Commissions value.
+            // may still read the previous Commissions value; the text's change below brings the new one.
             Commissions = newItem.Commissions ?? Commissions;
+            RaisePropertyChanged(() => CommissionsFormatted);
             // Same rule as commissions: a null spread cost hides the row, and the stored amount
             // stays as it was.
             ShowSpreadCost = newItem.SpreadCost?.IsZeroOrNotNullable() == false;
             SpreadCost = newItem.SpreadCost ?? SpreadCost;
+            RaisePropertyChanged(() => SpreadCostFormatted);
             // Same rule for taxes. This flag is not set by the constructor, so it stays false
             // until the first UpdateItem call.
             ShowTaxes = newItem.Taxes?.IsZeroOrNotNullable() == false;
             Taxes = newItem.Taxes ?? Taxes;
+            RaisePropertyChanged(() => TaxesFormatted);
         }
     }
 }
