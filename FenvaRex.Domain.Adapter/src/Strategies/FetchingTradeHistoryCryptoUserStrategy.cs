@@ -32,7 +32,7 @@ namespace FenvaRex.Domain.Adapter.Strategies
                 // Every per-account fetch is started here before any is awaited, so the requests
                 // run at the same time rather than one after another.
                 taskWrappers.Add(new TaskExecutionWrapper<int, IList<ITradeHistory>>(tradingAccountId,
-                    Fetch(tradingAccountId, maxResults, ct)));
+                    Fetch(UserAccountIdsProvider.GetCurrentClientAccountId(), tradingAccountId, maxResults, ct)));
             }
 
             // Waits for every account fetch to finish. If one fails, the exception comes out here

@@ -118,4 +118,28 @@ public class TradeRepositoryTests
             await app.StopAsync(new CancellationTokenSource(1000).Token);
         }
     }
+
+    /// <summary>cody's (a crypto user's) trade history is his V2 history: his buy of 2 Bitcoin and the sell of 1 that part closed it are
+    /// both listed under the position.</summary>
+    [Fact]
+    public async Task ACryptoUsersTradeHistoryListsEachFillUnderItsPosition()
+    {
+        var (server, url, state) = await StreamingTests.StartServerAsync();
+        try
+        {
+            var cody = state.FindUser("cody");
+            var bitcoin = state.Prices.Single(p => p.Market.Name == "Bitcoin").Market.Id;
+            var opened = state.PlaceOrder(cody, 7001081, bitcoin, true, OrderV2Type.Market, 2, null, null, Guid.NewGuid());
+            state.PlaceOrder(cody, 7001081, bitcoin, false, OrderV2Type.Market, 1, null, opened.OrderId, Guid.NewGuid());
+            await MobileCore.TradeV2.CashEquityTradeV2Tests.LogInAsync(url, "cody", "cody-pass-1");
+            var pool = MvvmCross.Mvx.IoCProvider.Resolve<FenvaRex.Domain.Pools.Interfaces.ITradesHistoryPool>();
+            await MobileCore.ViewModels.ClosePositionTests.Until(async () => (await pool.GetTradeHistory()).Count == 2);
+
+            Assert.Equal(new long[] { opened.OrderId, opened.OrderId }, (await pool.GetTradeHistory()).Select(trade => trade.OrderId));
+        }
+        finally
+        {
+            await server.StopAsync();
+        }
+    }
 }
