@@ -64,9 +64,9 @@ namespace FenvaRex.Domain.Adapter.Repositories {
             else if (alertId != null)
             {
                 // Reached for any non-null id that matched no predefined alert. When the alert is
-                // found, the update is sent without comparing statuses first.
+                // found on a locally known market, the update is sent without comparing statuses first.
                 var alert = alerts.Where(x => x.AlertId == alertId).Select(x => x).SingleOrDefault();
-                if (alert != null)
+                if (alert != null && info.MarketsById.ContainsKey(alert.Market.MarketId))
                 {
                     var actMarketStatus = info.MarketsById.ContainsKey(alert.Market.MarketId) ? info.MarketsById[alert.Market.MarketId].MarketStatus : null;
                     MarketStatus marketStatusEndpoint = new MarketStatus(actMarketStatus.MarketStatusType, actMarketStatus.IsTradingHalted);
