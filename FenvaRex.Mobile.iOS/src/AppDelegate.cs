@@ -99,9 +99,7 @@ namespace FenvaRex.Mobile.iOS
         public override void DidReceiveRemoteNotification(UIApplication application, NSDictionary userInfo,
             Action<UIBackgroundFetchResult> completionHandler)
         {
-            // The base call comes first; the handler then receives the same completion handler.
-            base.DidReceiveRemoteNotification(application, userInfo, completionHandler);
-
+            // No base call: the base optional method throws.
             LogHelper.LogToConsole($"Entered {nameof(DidReceiveRemoteNotification)}\n" +
                                    $"{userInfo.ToSerializedString()}");
 
