@@ -134,7 +134,12 @@ namespace FenvaRex.Mobile.iOS.UILibrary.TabViews.Base
 
         private void InitializeView()
         {
+            _tabs = CreateTabs();
+            _content = new CiTabViewContent();
+
+            // Both views are subviews before their constraints are made.
             var tabs = new UICollectionView(new RectangleF(), Tabs?.TabsCollectionViewLayout);
+            AddSubview(tabs);
 
             if (Tabs != null)
             {
@@ -143,6 +148,7 @@ namespace FenvaRex.Mobile.iOS.UILibrary.TabViews.Base
 
             // The content view is created with the tabs layout too.
             var content = new UICollectionView(new RectangleF(), Tabs?.TabsCollectionViewLayout);
+            AddSubview(content);
 
             if (Content != null)
             {
