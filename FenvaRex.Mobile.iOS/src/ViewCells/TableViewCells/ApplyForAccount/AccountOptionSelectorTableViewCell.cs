@@ -76,13 +76,13 @@ namespace FenvaRex.Mobile.iOS.ViewCells.TableViewCells.ApplyForAccount
 
         private void StyleViews()
         {
-            _applyForAccountButton = new CiButton(AccountSetupButtonStyles.AccountOptionOn);
+            _applyForAccountButton.SetStyle(AccountSetupButtonStyles.AccountOptionOn);
 
             // The rounded corner comes from the shared account-setup "on" style, so the radius
             // stays consistent with the other account option views.
             _containerView.Layer.CornerRadius = AccountSetupViewStyles.AccountOptionContainerViewBorderRadiusOn.Radius;
 
-            _accountDescriptionLabel = new CiLabel(AccountSetupTextStyles.AccountOptionDescription);
+            _accountDescriptionLabel.SetStyle(AccountSetupTextStyles.AccountOptionDescription);
 
             // The separator colour comes from the shared account-setup style so it matches the
             // other account option screens.
