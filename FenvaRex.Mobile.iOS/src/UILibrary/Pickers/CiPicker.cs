@@ -209,6 +209,8 @@ namespace FenvaRex.Mobile.iOS.UILibrary.Pickers
             // ClosePicker swap them so a tap toggles the picker.
             _openPickerTapGestureRecognizer = new UITapGestureRecognizer(OpenPicker);            
             _closePickerTapGestureRecognizer = new UITapGestureRecognizer(ClosePicker);
+
+            ApplyStyles();
         }
 
         /// <summary>
