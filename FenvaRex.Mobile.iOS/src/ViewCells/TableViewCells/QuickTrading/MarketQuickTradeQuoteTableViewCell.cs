@@ -142,6 +142,12 @@ namespace FenvaRex.Mobile.iOS.ViewCells.TableViewCells.QuickTrading
                .To(vm => vm.IsSubmitTransactionInProgress)
                .WithConversion("InverseBooleanToVisibility");
 
+            // Cell background follows the order direction, the same colour used on the separator.
+            set.Bind(this)
+               .For(v => v.BindBackgroundColor())
+               .To(vm => vm.OrderDirection)
+               .WithConversion("QuicktradeDirectionToDirectionUIColor");
+
             set.Bind(DottedSeparator)
                .For(v => v.BindBackgroundColor())
                .To(vm => vm.OrderDirection)
