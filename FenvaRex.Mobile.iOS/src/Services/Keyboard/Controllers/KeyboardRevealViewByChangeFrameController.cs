@@ -54,10 +54,10 @@ namespace FenvaRex.Mobile.iOS.Services.Keyboard.Controllers
 
                 var obstructingViewVerticalDistance = obstructingViewRelativeYPosition + obstructingViewHeight;
 
-                // Example: screen 800, slide Y 0 and reveal height 50 give 750. A reveal at Y 700
-                // with offset 20 reaches 770, so the new Y is -20.
+                // Example: screen 800, slide Y 0 and keyboard height 300 give 500. A reveal at Y 450
+                // with height 50 and offset 20 reaches 520, so the new Y is -20.
                 var screenHeight = UIScreen.MainScreen.Bounds.Height -
-                                   (_viewToSlide.Frame.Y + _viewToReveal.Frame.Height);
+                                   (_viewToSlide.Frame.Y + e.KeyboardFrame.Height);
 
                 var resultingYPosition = obstructingViewVerticalDistance >= screenHeight ?
                     -(obstructingViewVerticalDistance - screenHeight) :
