@@ -215,9 +215,8 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Transactions.Base
             // lets other constraints win.
             BaseTableViewToDetailsStackViewConstraint.Priority = shouldShowSimpleText ? 999 : 750;
 
-            // Hidden is set to the same flag used to show the text, so the view is hidden exactly
-            // when shouldShowSimpleText is true.
-            SimpleTextView.Hidden = shouldShowSimpleText;
+            // The view is hidden exactly when shouldShowSimpleText is false.
+            SimpleTextView.Hidden = !shouldShowSimpleText;
         }
     }
 }
