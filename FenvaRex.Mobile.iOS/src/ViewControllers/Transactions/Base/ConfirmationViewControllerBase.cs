@@ -99,19 +99,18 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Transactions.Base
         public override void ViewDidLoad()
         {
             base.ViewDidLoad();
-            // Handlers are added once on load but removed on every disappearance, so a screen that
-            // appears a second time without loading again gets no keyboard events.
-            _keyboardStateChangedDetector.KeyboardShown += KeyboardStateChangedDetectorOnKeyboardShown;
-            _keyboardStateChangedDetector.KeyboardHidden += KeyboardStateChangedDetectorOnKeyboardHidden;
-            DoneOrCancelButtonBase.TouchUpInside += DoneOrUpdateButtonBaseOnTouchUpInside;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void ViewWillAppear(bool animated)
         {
             base.ViewWillAppear(animated);
-            // The detector only reports changes between appearing and disappearing.
+            // The detector only reports changes between appearing and disappearing; the handlers
+            // are added on every appearance and removed on every disappearance.
             _keyboardStateChangedDetector?.Start();
+            _keyboardStateChangedDetector.KeyboardShown += KeyboardStateChangedDetectorOnKeyboardShown;
+            _keyboardStateChangedDetector.KeyboardHidden += KeyboardStateChangedDetectorOnKeyboardHidden;
+            DoneOrCancelButtonBase.TouchUpInside += DoneOrUpdateButtonBaseOnTouchUpInside;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -119,17 +118,17 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Transactions.Base
         {
             base.ViewWillDisappear(animated);
             _keyboardStateChangedDetector?.Stop();
+            _keyboardStateChangedDetector.KeyboardShown -= KeyboardStateChangedDetectorOnKeyboardShown;
+            _keyboardStateChangedDetector.KeyboardHidden -= KeyboardStateChangedDetectorOnKeyboardHidden;
+            // The button handler dismisses the screen, and the button is also bound to
+            // ExitScreenCommand below, so one tap runs both.
+            DoneOrCancelButtonBase.TouchUpInside -= DoneOrUpdateButtonBaseOnTouchUpInside;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void ViewDidDisappear(bool animated)
         {
             base.ViewDidDisappear(animated);
-            _keyboardStateChangedDetector.KeyboardShown -= KeyboardStateChangedDetectorOnKeyboardShown;
-            _keyboardStateChangedDetector.KeyboardHidden -= KeyboardStateChangedDetectorOnKeyboardHidden;
-            // The button handler dismisses the screen, and the button is also bound to
-            // ExitScreenCommand below, so one tap runs both.
-            DoneOrCancelButtonBase.TouchUpInside -= DoneOrUpdateButtonBaseOnTouchUpInside;
         }
 
         #endregion
