@@ -125,7 +125,6 @@ namespace FenvaRex.Domain.Adapter.Pools
         /// or <see cref="FenvaRex.Domain.ChangesNotifications.SmartSignalChange.SmartSignalAction.Deleted"/>
         /// <see cref="FenvaRex.Domain.ChangesNotifications.SmartSignalChange.From"/>
         /// - is a nullable long that is the time ticks of the moment of the change (and it is used by the methods that need to sign up on SignalR notifications).
-        /// At the moment of the implementation of this method, the only supported value is <see cref="FenvaRex.Domain.ChangesNotifications.SmartSignalChange.SmartSignalAction.Updated"/>.
         /// </summary>
         /// <returns>The alert state change.</returns>
         /// <param name="sender">Sender.</param>
@@ -156,10 +155,14 @@ namespace FenvaRex.Domain.Adapter.Pools
                     _smartSignalsAggregate.Progression = aggregate.Progression;
                     
                     break;
+                case SmartSignalChange.SmartSignalAction.Deleted:
+                    // The deleted signal leaves the known set and the list others see.
+                    _smartSignalsDictionary.Remove(smartSignalChange.SignalId);
+                    Replace(_smartSignalsDictionary.Values);
+                    break;
                 default:
-                    // Any action other than Updated, including Deleted, throws here; since the
-                    // handler is async void, the exception does not reach the code that raised the
-                    // event.
+                    // Any other action throws here; since the handler is async void, the exception
+                    // does not reach the code that raised the event.
                     throw new ArgumentOutOfRangeException();
             }
         }

@@ -69,9 +69,9 @@ namespace FenvaRex.Mobile.Core.Services
                 _currentUpDownTheme = value;
                 _themeStorage.UpDownTheme = value;
 
-                UpDownThemeChanged?.Invoke(null, value);
-
                 DefinitionForCurrentUpDownTheme =  UpDownThemeDefinitions.First(x => x.Type == _currentUpDownTheme);
+
+                UpDownThemeChanged?.Invoke(null, value);
             }
         }
 
@@ -95,10 +95,10 @@ namespace FenvaRex.Mobile.Core.Services
                 _currentTheme = value;
                 _themeStorage.Theme = _currentTheme;
 
-                ThemeChanged?.Invoke(null, value);
-
                 DefinitionForCurrentTheme =
                     ThemeDefinitions.First(x => x.Type == _currentTheme);
+
+                ThemeChanged?.Invoke(null, value);
             }
         }
 

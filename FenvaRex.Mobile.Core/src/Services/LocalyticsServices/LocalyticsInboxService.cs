@@ -125,15 +125,15 @@ namespace FenvaRex.Mobile.Core.Services.LocalyticsServices
           .Where(po => po.FormatFilter == 2)
           .Select(po =>
           {
-            // The checks run in the order Read, Displayed, Deleted, and a later match overwrites an
-            // earlier one. An id found in several sets therefore ends as Deleted, or else Displayed.
-            if (platformLedger[InboxCampaignState.Read].Contains(po.CampaignId))
-            {
-              po.State = InboxCampaignState.Read;
-            }
+            // The checks run in the order Displayed, Read, Deleted, and a later match overwrites an
+            // earlier one. An id found in several sets therefore ends as Deleted, or else Read.
             if (platformLedger[InboxCampaignState.Displayed].Contains(po.CampaignId))
             {
               po.State = InboxCampaignState.Displayed;
+            }
+            if (platformLedger[InboxCampaignState.Read].Contains(po.CampaignId))
+            {
+              po.State = InboxCampaignState.Read;
             }
             if (platformLedger[InboxCampaignState.Deleted].Contains(po.CampaignId))
             {

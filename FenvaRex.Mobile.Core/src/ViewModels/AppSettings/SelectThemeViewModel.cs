@@ -81,14 +81,14 @@ namespace FenvaRex.Mobile.Core.ViewModels.AppSettings
         public IThemePO SelectedTheme
         {
             get => _selectedTheme;
-            set => CiCatchAsync(nameof(SelectedTheme), () =>
+            set => CiCatchAsync(nameof(SelectedTheme), async () =>
             {
                 _selectedTheme = value;
-                // The theme is applied synchronously before the reload starts, so the reloaded app
-                // starts with the new theme already stored.
-                value.SelectTheme().Execute();
+                // The theme is applied before the reload starts, so the reloaded app starts with
+                // the new theme already stored.
+                await value.SelectTheme().ExecuteAsync();
 
-                return _reloadAppAction.ExecuteGuarded();
+                await _reloadAppAction.ExecuteGuarded();
             });
         }
 
