@@ -57,8 +57,8 @@ namespace FenvaRex.Mobile.iOS.Controls
             set
             {
                 _spotlightPO = value;
-                SetIcon();
                 ApplyStyle();
+                SetIcon();
             }
         }
 
@@ -106,6 +106,7 @@ namespace FenvaRex.Mobile.iOS.Controls
             {
                 _imageName = value;
                 SetIcon();
+                ApplyStyle();
             }
         }
 
