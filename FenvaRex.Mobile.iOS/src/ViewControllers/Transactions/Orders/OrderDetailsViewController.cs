@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Immutable;
 using System.Linq;
 using FenvaRex.Mobile.Core.Messages;
@@ -52,6 +53,10 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Transactions.Orders
         
         private IKeyboardStateChangedDetector _keyboardStateChangedDetector;
         private bool _isAdvancedTicket;
+        private bool _keyboardLayoutApplied;
+        private bool _tableViewBottomConstraintWasActive;
+        private bool _deleteUpdateButtonsWereHidden;
+        private nfloat _chartContainerVisibleConstant;
         
         [Outlet] private CiButton ChartFloatingButton { get; set; }
 
@@ -334,7 +339,18 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Transactions.Orders
         private void KeyboardStateChangedDetectorOnKeyboardHidden(object sender, KeyboardToggleEventArgs e)
         {
             HookChartButton.ViewModel = ViewModel.DataBinding.ChartFloatingButtonViewModel;
-            
+
+            // Puts back what the keyboard-shown handler changed, from the values it recorded, and
+            // lets Auto Layout place the bottom bar again. Nothing is put back if it has not run.
+            if (!_keyboardLayoutApplied)
+                return;
+
+            _keyboardLayoutApplied = false;
+            TableViewBottomConstraint.Active = _tableViewBottomConstraintWasActive;
+            ViewOrderDeleteUpdateButtons.Hidden = _deleteUpdateButtonsWereHidden;
+            ConstraintChartContainerVisible.Constant = _chartContainerVisibleConstant;
+            DialogHider.Hidden = true;
+            AnimationExtensions.Animate(AppStyle.DefaultAnimationTime, View.LayoutIfNeeded);
         }
 
         private void KeyboardStateChangedDetectorOnKeyboardShown(object sender, KeyboardToggleEventArgs e)
@@ -342,6 +358,15 @@ namespace FenvaRex.Mobile.iOS.ViewControllers.Transactions.Orders
             // The container frame is captured before it is moved. The animation uses its original
             // Y.
             var controlFrame = ViewBottomBarContainer.Frame;
+            // Recorded on the first show only, so a repeated show does not record its own changes
+            // and the keyboard-hidden handler can restore them.
+            if (!_keyboardLayoutApplied)
+            {
+                _keyboardLayoutApplied = true;
+                _tableViewBottomConstraintWasActive = TableViewBottomConstraint.Active;
+                _deleteUpdateButtonsWereHidden = ViewOrderDeleteUpdateButtons.Hidden;
+                _chartContainerVisibleConstant = ConstraintChartContainerVisible.Constant;
+            }
 
             // Deactivated so the manual frame changes below are not overridden by Auto Layout.
             TableViewBottomConstraint.Active = false;
