@@ -43,14 +43,14 @@ namespace FenvaRex.Mobile.iOS.Controls
         public IMvxCommand ExpandCommand { set => _expandCommand = value; }
 
         /// <summary>
-        /// Setting this only stores the string; the label changes when LayoutSubviews calls
-        /// OnTextChanged, not at the moment of binding.
+        /// Setting this stores the string and requests a layout pass; the label changes when
+        /// LayoutSubviews calls OnTextChanged, not at the moment of binding.
         /// </summary>
-        public string FirstValue { set => _firstValue = value; }
+        public string FirstValue { set { _firstValue = value; SetNeedsLayout(); } }
 
-        public string SecondValue { set => _secondValue = value; }
+        public string SecondValue { set { _secondValue = value; SetNeedsLayout(); } }
 
-        public string ThirdValue { set => _thirdValue = value; }
+        public string ThirdValue { set { _thirdValue = value; SetNeedsLayout(); } }
 
         [Preserve(Conditional = true)]
         public ClientFinancialOverviewHeaderView()
@@ -101,13 +101,13 @@ namespace FenvaRex.Mobile.iOS.Controls
         public void Pause()
         {
             _isPaused = true;
-            BackgroundColor = ViewColorSettings.Background.Get(UITraitCollection.CurrentTraitCollection);
+            BackgroundColor = ViewColorSettings.Warning.Get(UITraitCollection.CurrentTraitCollection);
         }
 
         public void Resume()
         {
             _isPaused = false;
-            BackgroundColor = ViewColorSettings.Warning.Get(UITraitCollection.CurrentTraitCollection);
+            BackgroundColor = ViewColorSettings.Background.Get(UITraitCollection.CurrentTraitCollection);
         }
 
         private void Initialize()
@@ -199,9 +199,9 @@ namespace FenvaRex.Mobile.iOS.Controls
             set.Bind(this).For(x => x.FirstValue).To(x => x.AvailableFunds);
             set.Bind(this).For(x => x.SecondValue).To(x => x.Equity);
             set.Bind(this).For(x => x.ThirdValue).To(x => x.Margin);
-            // Hidden is bound to the inverse of IsDisplayingVerificationFailed, so the header
-            // shows only while verification has failed.
-            set.Bind(this).For(v => v.Hidden).To(vm => vm.IsDisplayingVerificationFailed).WithConversion<BoolInverterValueConverter>();
+            // Hidden is bound to IsDisplayingVerificationFailed, so the header hides only while
+            // verification has failed.
+            set.Bind(this).For(v => v.Hidden).To(vm => vm.IsDisplayingVerificationFailed);
             set.Apply();
         }
 
