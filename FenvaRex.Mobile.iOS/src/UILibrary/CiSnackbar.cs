@@ -161,7 +161,6 @@ namespace FenvaRex.Mobile.iOS.UILibrary
             Initialize();
         }
 
-        [Export("initWithCoder:")]
         public CiSnackbar(IntPtr handle) : base(handle)
         {
             Initialize();

@@ -40,7 +40,6 @@ namespace FenvaRex.Mobile.iOS.UILibrary
             Initialize();
         }
 
-        [Export("initWithCoder:")]
         public Spotlight(IntPtr handle) : base(handle)
         {
             Initialize();
