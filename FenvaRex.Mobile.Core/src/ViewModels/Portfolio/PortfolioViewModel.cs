@@ -173,8 +173,8 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio
 
         public override void ViewPause()
         {
-            // Subscriptions are dropped while paused and this view model stops being the active
-            // collection view model until WillStart registers it again.
+            // Subscriptions are dropped while paused and taken again on resume, and this view model
+            // stops being the active collection view model until WillStart registers it again.
             base.ViewPause();
             Unsubscribe();
             _tabsManager.PerformPause();
@@ -186,6 +186,7 @@ namespace FenvaRex.Mobile.Core.ViewModels.Portfolio
             // User data is reloaded on resume because account flags may have changed while the
             // view was paused.
             ProcessRequiredUserData(_userRepository.GetUser());
+            _tabsManagerWeakSubscription ??= _tabsManager.WeakSubscribe(TabsManagerPropertyChanged);
         }
 
         public override void ViewCreated()
